@@ -1,0 +1,7 @@
+namespace EltaDor.Framework.Interfaces
+{
+    public interface IOnlineBackup
+    {
+        void OnlineBackup();
+    }
+}

@@ -1,0 +1,7 @@
+namespace EltaDor.Framework.Interfaces
+{
+    public interface IRefreshForm
+    {
+        void RefreshForm();
+    }
+}

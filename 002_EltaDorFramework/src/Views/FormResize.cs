@@ -1,0 +1,7 @@
+namespace EltaDor.Framework.Views
+{
+    /// <summary>
+    /// Parameterless notification that a form was resized.
+    /// </summary>
+    public delegate void FormResize();
+}

@@ -1,0 +1,7 @@
+namespace EltaDor.Framework.Views
+{
+    /// <summary>
+    /// Handler for clicks on virtual grid cells.
+    /// </summary>
+    public delegate void GridCellClickHandler(object sender, VirtualGridCellClickEventArgs e);
+}

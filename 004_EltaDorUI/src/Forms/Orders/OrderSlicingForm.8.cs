@@ -1,0 +1,148 @@
+#region Using Directives
+using System;
+using System.Windows.Forms;
+
+using EltaDor.UI.Forms.Base;
+using EltaDor.UI.Utility; 
+using EltaDor.Framework.Constants;
+using Syncfusion.Windows.Forms.Grid;
+using EltaDor.Framework.XMLMessage;
+using EltaDor.Utility.Enums;
+using EltaDor.Utility.CacheData;
+using EltaDor.Framework.Utility;
+using EltaDor.DataFeed;
+using EltaDor.UI.CustomControls.Controls;
+using EltaDor.DataFeed.CancelReplaceManager;
+using System.Diagnostics;
+using EltaDor.UI.CustomControls.Base;
+using EltaDor.UI.Headers;
+using EltaDor.DAL.DataService;
+using EltaDor.UI.CustomControls;
+using EltaDor.Framework.Enums;
+using EltaDor.Framework.Views;
+using EltaDor.Utility.Cache;
+using EltaDor.Framework.Interfaces;
+
+#endregion
+
+namespace EltaDor.UI.Forms.Orders
+{
+    public partial class OrderSlicingForm : BaseForm, ISecurityToolbar, IWorkspace, IPrintable, ITradeForm
+    {
+        #region Enums
+        private enum enumControlName
+        {
+            //Control name
+            Exchange, InstrumentType, Code, InstrumentName, Symbol, Series, ExpiryDate, StrikePrice, OptionType
+        }
+        #endregion
+
+        #region Delegates
+
+        /// <summary>
+        /// delegate for calculate sliced quantity
+        /// </summary>
+        /// <param name="sender">sender</param>
+        /// <param name="e">event arguments</param>
+        private delegate void delCalculateSlicedQty(object sender, KeyEventArgs e);
+
+        /// <summary>
+        /// Delegate for calculate slicing quantity
+        /// </summary>
+        /// <param name="sender">sender</param>
+        /// <param name="e">event arguments</param>
+        private delegate void delCalculateSlicingQty(object sender, KeyEventArgs e);
+
+        /// <summary>
+        /// delegate for submit POV
+        /// </summary>
+        /// <param name="dt">the time</param>
+        private delegate void AsyncSubmitPOVHandler(DateTime dt);
+
+        /// <summary>
+        /// Creates trading Objects
+        /// </summary>
+        private delegate void delegateCreateTradingObject();
+        /// <summary>
+        /// Delegate for Add to grid
+        /// </summary>
+        /// <returns>process id</returns>
+        private delegate string delAddToGrid();
+        #endregion Delegates
+
+        /// <summary>
+        /// Successfull execution of order
+        /// </summary>
+        private void OrderSuccess()
+        {
+            AddToGrid();
+        }
+
+        /// <summary>
+        ///When Order Process Complete
+        /// </summary>
+        private void OrderProcessComplete()
+        {
+            AddToGrid();      
+        }
+
+        /// <summary>
+        /// Add to Cancel replace state
+        /// </summary>
+        private void AddToCRState()
+        {
+            // Only slicedQty is read afterwards; colValue and pendingQty exist to satisfy the ref
+            // parameters of SlicingHeldQty.
+            string colValue = "";
+            string slicedQty = "0";
+            string pendingQty = "0";
+            _bulkOrderGridView.SlicingHeldQty(FAOrderID, ref colValue, ref slicedQty, ref pendingQty);
+            // The value SlicingHeldQty wrote into slicedQty is replaced here, so the held quantity
+            // from GetHeldQty is the one applied below.
+            slicedQty = _bulkOrderGridView.GetHeldQty(FAOrderID);
+            // On a null or empty held quantity the form, entry view and RemainingHeldQty are left
+            // unchanged.
+            if (!string.IsNullOrEmpty(slicedQty))
+            {
+                // Slice quantity and total quantity are both set to the held quantity, so the
+                // cancel-replace starts as a single slice of everything still held.
+                txtQtyOfSlice.Text = txtTotalQty.Text = Convert.ToString(slicedQty);
+                _bulkOrderDataEntryView.SetValue((int)OrderEntryView.OrderEntryViewColumns.Quantity, Convert.ToString(slicedQty));
+                _bulkOrderDataEntryView.SetValue((int)OrderEntryView.OrderEntryViewColumns.DisclosedQuantity, Convert.ToString(slicedQty));
+                // Convert.ToInt32 throws if the held quantity is not a whole number that fits in
+                // an int, after the text boxes and entry view are already updated.
+                _bulkOrderGridView.RemainingHeldQty = Convert.ToInt32(slicedQty);
+                // Refresh comes after both SetValue calls so the entry view redraws once with
+                // quantity and disclosed quantity in step.
+                _bulkOrderDataEntryView.Refresh();
+            }
+        }
+
+        /// <summary>
+        /// Order Error
+        /// </summary>
+        private void OrderError()
+        {
+            TradingObjectEnableDisable("OrderError");
+            // Slicing controls are re-enabled after the trading objects are updated, so the user
+            // can slice again after the failed order.
+            grpSlicing.Enabled = true;
+        }
+
+        /// <summary>
+        /// Sets Button Text
+        /// </summary>
+        private void SetButtonText()
+        {
+            // Any slice type other than "POV", including null or empty, is labelled "Re-Slicing".
+            if (Slice_Type != "POV")
+            {
+                btnAdd.Text = "Re-Slicing";
+            }
+            else
+            {
+                btnAdd.Text = "Re-Submit";
+            }
+        }
+    }
+}

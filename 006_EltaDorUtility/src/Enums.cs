@@ -1,0 +1,514 @@
+using System;
+
+namespace EltaDor.Utility
+{
+    /// <summary>
+    /// Holds the enumerations used across the application
+    /// </summary>
+  public class Enums
+   {
+      #region Constructor
+      /// Custom privatar class for enum values in FT2
+      public Enums()
+      {
+      }
+      #endregion
+
+      #region ContextMenuDesc
+      /// <summary>
+      /// Values 1 and 3 are not used.
+      /// </summary>
+      public enum ContextMenuDesc
+      {
+         TitleBar = 0,
+         CreateProfile = 2,
+         Customize = 4,
+         ColumnProfile = 5,
+         SaveColumnProfile = 6
+      }
+      #endregion
+      #region CommandContextSender
+
+      /// <summary>
+      /// Only the first two values are explicit; the rest count up from 1, so inserting a member
+      /// shifts every later value.
+      /// </summary>
+      public enum CommandContextSender
+      {
+         MENU = 0,
+         ORDERBOOK = 1,
+         PORTFOLIOWATCH,
+         TRADESFORM,
+         NETPOSITION,
+         MTFPOSITION,
+         DPHOLDINGPLEDGE,
+         DPHOLDINGRELEASE,
+         PANICWITHDRAW,
+         EXBOOK,
+         DPHOLDINGREPORTNSE,
+         DPHOLDINGREPORTBSE,
+         DPHOLDINGREPORTSAMEEXCHANGE,
+         DPHOLDINGREPORTCROSSEXCHANGE,
+         DPHOLDINGREPORTEXCHANGE3,
+         DPHOLDINGREPORTEXCHANGE4,
+         MTFREPORTNSE,
+         MTFREPORTBSE,
+         DELIVERYREPORTMODIFY,
+         DELIVERYREPORTCANCEL,
+         OBLIGATIONREPORT,
+         OBLIGATIONREPORTNSE,
+         OBLIGATIONREPORTBSE,
+         POSITIONCONVERSION,
+         FAORDERINSTRUCTIONBOOK,
+         EXCEL,
+         BULKORDERCSV,
+         MODIFYORDER,
+         BULKORDERSLICING,
+         ANYORDERFORM,
+         MARKETPICTURE,
+         READJUSTMENTREPORT,
+         NETPOSITIONORDERFORM,
+         DPH,
+         COMBINEDMARKETDEPTH,
+         PUTCALL,
+         SQUAREOFFALLFROMDPH,
+         AtControllerService,
+         MARKETDEPTH,
+         RESEARCHCALL,
+         ALERTLOG,
+         ORDERFORMCALL,
+         ORDERFORMPUT,
+         TRADEBOOK,
+         COMBINEDNETPOSITION,
+         BASKETORDER,
+         VOICETRADING,
+         SLICINGORDERREPORT,
+         ADVANCINGSTOPLOSS
+      }
+      #endregion
+
+      #region BuyOrSellType
+
+      public enum BuyOrSellType
+      {
+         BUY = 0,
+         SELL,
+         SUBMIT
+      }
+      #endregion
+
+      #region MapScrip
+
+      public enum MapScrip
+      {
+         ScripMap
+      }
+      #endregion
+
+      #region MapClient
+
+      public enum MapClient
+      {
+         ClientsMap,
+         SubBrokerMap,
+         ParticipantMap,
+         FamilyMap
+      }
+      #endregion
+
+      #region RequiredPortion
+
+      public enum RequiredPortion
+      {
+         Day,
+         Month,
+         Year,
+         Time,
+         ddMMMyyyyFormat
+      }
+      #endregion
+
+      #region PassedFormat
+
+      public enum PassedFormat
+      {
+         DDMM,
+         MMDD,
+         DDMMMYYYY
+      }
+      #endregion
+
+      #region TableNames
+
+      /// <summary>
+      /// Counted from 0 in this order; the order does not match ExchangeList, where FONSE is 2 but
+      /// FOBSE is 4 and CDNSE is 5.
+      /// </summary>
+      public enum TableNames
+      {
+         BSEScripMaster = 0,
+         NSEScripMaster,
+         FONSEScripMaster,
+         CDNSEScripMaster,
+         FOBSEScripMaster
+      }
+      #endregion
+
+      #region ProducType
+
+      public enum ProducType
+      {
+         CASH,
+         FUTURE,
+         OPTION
+      }
+      #endregion
+
+      #region ColumnType
+
+      /// <summary>
+      /// Starts at 1, so default(ColumnType), which is 0, is not a named member.
+      /// </summary>
+      public enum ColumnType
+      {
+         String = 1,
+         Image,
+         Number,
+         ImageButton,
+         Double,
+         DateTime,
+         Date,
+         Time,
+         TimeDate,
+         LongDate,
+         Boolean,
+         CheckBox
+      }
+      #endregion
+
+      #region InstrumentType
+
+      public enum InstrumentType
+      {
+         E,
+         F,
+         O,
+         I
+      }
+      #endregion
+
+      #region ExchangeList
+
+      /// <summary>
+      /// Every value is explicit from 0 to 12, so members can be reordered without changing their
+      /// numbers.
+      /// </summary>
+      public enum ExchangeList
+      {
+         BSE=0,
+         NSE=1,
+         FONSE=2,
+         NCDEX=3,
+         FOBSE=4,
+         CDNSE=5,
+         CDBSE=6,
+         MCX=7,
+         ANY = 8,
+         MCXSX=9,
+         OFSNSE=10,
+         COMNSE=11,
+         COMBSE=12
+      }
+
+      #endregion
+
+      #region ExchangeType
+
+      /// <summary>
+      /// NCDEX is 2 here but 3 in ExchangeList, so the two enums cannot be cast into each other.
+      /// </summary>
+      public enum ExchangeType
+      {
+         BSE = 0,
+         NSE,
+         NCDEX
+      }
+      #endregion
+
+      #region OrderType
+
+      public enum OrderType
+      {
+         Buy,
+         Sell,
+         Modify,
+         Cancel
+      }
+      #endregion
+
+      #region RetrunType
+
+      /// <summary>
+      /// Returns the datatype object that invoked method
+      /// </summary>
+      public enum RetrunType
+      {
+         Dataset = 0,
+         Object = 1,
+         ByteArray = 2
+      }
+      #endregion
+
+      #region SecurityLevel
+
+      public enum SecurityLevel
+      {
+         System = 0,
+         User = 1,
+         Form = 2
+      }
+       #endregion
+
+      #region ProviderType
+
+      public enum ProviderType
+      {
+         None =0,
+         Oracle=1,
+         SQL=2,
+         Access=3
+      }
+      #endregion
+
+      #region OnlineBackUpFileShortCutName
+
+      public  enum OnlineBackUpFileShortCutName
+      {
+         TRD = 0, TR = 1, ORD = 2, SPD = 3, EX = 4, DEL = 5
+      }
+
+      #endregion
+
+      #region RMSRequestType
+
+      //Added on 29-03-2012 for RMS function
+
+      public enum RMSRequestType
+      {
+         UPDATEREMARKS = 0,
+         OREWITHDRAWUPDATE = 1,
+         NONE = 2
+      }
+
+      #endregion
+
+      #region CustomizeProperty
+
+      /// <summary>
+      /// Starts at 1, so 0 is not a named member.
+      /// </summary>
+      public enum CustomizeProperty
+      {
+         Background = 1, Foreground = 2
+      }
+
+      #endregion
+
+      #region CustomizeAttribute
+
+      /// <summary>
+      /// These values are also used by CacheUtil as indexes into CustomizeNodeList, so renumbering
+      /// them moves the cached node lists.
+      /// </summary>
+      public enum CustomizeAttribute
+      {
+         /// <summary>
+         /// Refering To Database[NSE_DownTrend] & [BSE_DownTrend]
+         /// </summary>
+         DownTrend = 0,
+         /// <summary>
+         /// Refering To Database[NSE_UpTrend] & [BSE_UpTrend]
+         /// </summary>
+         UpTrend,
+         View
+      }
+      #endregion
+
+      #region Action
+      public enum Action
+      {
+         ADDORDER = 0,
+         CONFIRM,
+         DELETE,
+         MODIFYTRADE,
+         DELIVERY,
+         /// <summary>
+         /// The explicit 5 equals the position it already holds, so the numbering stays contiguous
+         /// from 0 to 16.
+         /// </summary>
+         BULKMODIFYORDER = 5,
+         PICK,
+         UNPICK,
+         ADDORDERINSTRUCTION,
+         CONFIRMINSTRUCTION,
+         DELETEINSTRUCTION,
+         REJECTINSTRUCTION,
+         READJUSTMENT,
+         SIPADDOrder,
+         SIPModifyOrder,
+         INPROCESSREJECT,
+         MODIFYSTATUS
+      }
+      #endregion
+
+      #region OrderEntryType
+
+      public enum OrderEntryType
+      {
+         EquityOrderEntry = 0,
+         DerivativeOrderEntry = 1,
+         PledgeOrderEntry = 2,
+         ReleaseOrderEntry = 3,
+         FastEquityOrderEntry = 4,
+         FastDerivativeOrderEntry = 5,
+         CommodityOrderEntry = 6,
+         ANYOrderEntry = 7,
+         None = 8,
+      }
+
+      #endregion
+
+      #region Commands
+
+      /// <summary>
+      /// Every value is explicit and contiguous from 0 to 34; the region blocks do not affect the
+      /// numbering.
+      /// </summary>
+      public enum Commands
+      {
+         #region Defining the Orders
+         EQUITYORDER = 0,
+         EQUITYFASTORDER = 1,
+         DERIVATIVEORDER = 2,
+         PLEDGEORDER = 3,
+         RELEASEORDER = 4,
+         COMMODITYORDER = 5,
+         DERIVATIVEFASTORDER = 6,
+         MODIFYORDER = 7,
+         BULKMODIFYORDER = 8,
+         CANCELORDER = 9,
+         #endregion
+         #region FA
+         FAUNPICKORDER = 10,
+         FAPICKORDER = 11,
+         #endregion
+         #region spread
+         SPREADORDER = 12,
+         #endregion
+         #region exchange
+         EXENTRY = 13,
+         EXOFFLINEENTRY = 14,
+         #endregion
+         #region BULKORDERS
+         BULKORDERS = 15,
+         #endregion
+         #region MODIFYTRADE
+         MODIFYTRADE = 16,
+         #endregion
+         #region DELIVERY
+         SQUAREOFF = 17,
+         DELIVERYINTENTIONORDER = 18,
+         WITHDRAW = 19,
+         SQUAREOFFANDWITHDRAW = 20,
+         #endregion
+         #region ARBITRAGEORDER
+         ARBITRAGEORDER = 21,
+         #endregion
+         #region SLICING
+         BULKORDERSLICING = 22,
+         #endregion
+         #region REJECTINSTRUCTION
+         REJECTINSTRUCTION = 23,
+         #endregion
+         SLICEORDER = 24,
+         ANYEQUITYORDER = 25,
+         READJUSTMENT = 26,
+         #region SIP
+         SIPORDERS = 27,
+         SIPDETAILS = 28,
+         #endregion
+         #region NETPOSITION
+         NETPOSITION = 29,
+         #endregion
+         SQUAREOFFALLDPH = 30,
+         CANCELINPROCESS = 31,
+         #region BASKETORDER
+         BASKETORDERPLACE = 32,
+         #endregion
+         ORDERSLICING = 33,
+         #region Rollover
+         ROLLOVER = 34
+         #endregion
+      }
+      #endregion
+
+      #region TOUCHLINE
+      public enum TOUCHLINE
+      {
+         LIMITEDPRICE = 0, PERCENTAGECOUNTERTOUCHLINE, COUNTERTOUCHLINE, SAMESIDETOUCHLINE, TOUCHLINEDIFF, PERCENTAGESAMETOUCHLINE, MARKETORDER,LTP
+      }
+      #endregion
+
+      #region TradeOrderType
+      /// <summary>
+      /// The numbering differs from Commands: DERIVATIVEORDER is 4 here but 2 in Commands, so the
+      /// two enums must not be cast into each other.
+      /// </summary>
+      public enum TradeOrderType
+      {
+         EQUITYORDER = 0,
+         EQUITYFASTORDER,
+         PLEDGEORDER,
+         RELEASEORDER,
+         DERIVATIVEORDER,
+         DERIVATIVEFASTORDER,
+         COMMODITYORDER,
+         BULKORDER,
+         BULKMODIFYORDER,
+         BASKETORDER,
+         SPREADORDER,
+         EXOFFLINEENTRY,
+         EXENTRY,
+         DELIVERYINTENTIONORDER,
+         DELIVERY,
+         SIPORDERS,
+         NONE
+      }
+      #endregion
+
+      #region ReportDownloadType
+      public enum ReportDownloadType
+      {
+         AllClients = 0,
+         LoggedInUser,
+         SpecificClient,
+         ActiveClient,
+         ScripMaster
+      }
+      #endregion
+
+      #region FATYPE
+      public enum FATYPE
+      {
+         ADHOCAMOUNT = 0, INTERSEGMENTAMOUNT, CASHCORPUSAMOUNT, PLEDGEREQUESTFOI
+      }
+      #endregion
+
+      #region PRICE
+      public enum PRICE
+      {
+         BidPrice = 0, OfferPrice
+      }
+      #endregion
+   }
+}

@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using EltaDor.DAL;
+
+namespace EltaDor.UI.CustomControls
+{
+    public partial class SecurityToolBar : UserControl
+    {
+        private void cboInsNameCDBSE_S_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this._isToolBarCleared)
+                return;
+            // Only a change made while the user has focus runs the reload and fetch; other changes
+            // just refresh the display.
+            if (!this.cboInsNameCDBSE_S.Focused)
+            {
+                this.DisplayTextBoxComboBox(this.txtCDBSESpread, this.cboSecSymbolCDBSE_S_USDCUR);
+            }
+            else
+            {
+                string str1 = string.Empty;
+                if (!this._isLookUpObjectChanged)
+                    this._isLookUpObjectChanged = true;
+                this._controlName = ((Control)sender).Name;
+                this.SetStructureData("cboInsNameCDBSE_S", this.cboInsNameCDBSE_S.Text.Trim().ToUpper());
+                this.DisplayTextBoxComboBox(this.txtCDBSESpread, this.cboSecSymbolCDBSE_S_USDCUR);
+
+                if (this.cboSecSymbolCDBSE_S_USDCUR.Items.Count > 0)
+                {
+                    this.cboSecSymbolCDBSE_S_USDCUR.SelectedItem = this.cboSecSymbolCDBSE_S_USDCUR.Items[0];
+                    // Captured before the reload below replaces DataSource and clears Text, so the
+                    // recorded symbol is the first item of the list shown before the reload.
+                    str1 = Convert.ToString(this.cboSecSymbolCDBSE_S_USDCUR.SelectedValue);
+                }
+                else
+                    this.cboSecSymbolCDBSE_S_USDCUR.Text = string.Empty;
+
+                string str2 = Convert.ToString(this.cboExchange.SelectedItem);
+                if (!string.IsNullOrEmpty(str2) && str2.Equals("CDBSE") && Convert.ToString(this.cboInsTyp.SelectedItem).Equals("S"))
+                {
+                    // Any failure here leaves the current list in place, and the symbol is still
+                    // recorded and data fetched.
+                    try
+                    {
+                        using (SecurityMasterDAL securityMasterDal = new SecurityMasterDAL())
+                        {
+                            // Single quotes are doubled so the instrument name stays inside the
+                            // SQL string literal.
+                            List<string> dataSource = securityMasterDal.GetDataSource("DISTINCT ShortName", "CDBSEScripMaster", "WHERE InstrumentName='" + Convert.ToString(this.cboInsNameCDBSE_S.SelectedValue).Replace("'", "''") + "' ORDER BY ShortName ASC");
+                            if (dataSource != null)
+                            {
+                                this.cboSecSymbolCDBSE_S_USDCUR.DataSource = (object)dataSource;
+                                this.cboSecSymbolCDBSE_S_USDCUR.Text = string.Empty;
+                            }
+                        }
+                    }
+                    catch
+                    {
+                    }
+                }
+                // The symbol entry is recorded under the symbol combo's name, not the sender's.
+                this._controlName = "cboSecSymbolCDBSE_S_USDCUR";
+                this.SetStructureData("cboSecSymbolCDBSE_S_USDCUR", str1);
+                this._data.instrumentType = this.cboInsTyp.Text.ToUpper();
+                this._data.isValidData = true;
+                this.FetchData(null, false);
+            }
+        }
+    }
+}

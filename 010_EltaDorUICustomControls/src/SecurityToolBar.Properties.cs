@@ -1,0 +1,6 @@
+namespace EltaDor.UI.CustomControls
+{
+    public partial class SecurityToolBar
+    {
+    }
+}
