@@ -13,5 +13,7 @@ namespace EltaDor.Collections
 		/// Returns -1, or 0 or 1 depending if o1 is LowerThan, EqualTo, or Greater than o2
 		/// </summary>
 		int compare(System.Object o1, System.Object o2);
+
+		bool Equals(System.Object obj);
 	}
 }

@@ -1,0 +1,18 @@
+using EltaDor.Utility;
+using Xunit;
+
+namespace EltaDor.Tests
+{
+    public class TokenizerTests
+    {
+        [Fact]
+        public void SplitsAReplyOnItsDelimiter()
+        {
+            Tokenizer tokens = new Tokenizer("1000^0^Logged in", "^");
+            Assert.Equal(3, tokens.Count);
+            Assert.Equal("1000", tokens.NextToken());
+            Assert.Equal("0", tokens.NextToken());
+            Assert.Equal("Logged in", tokens.NextToken());
+        }
+    }
+}

@@ -1,0 +1,8 @@
+#!/usr/bin/env bash
+# Builds EltaDor.sln and runs the xunit tests under Mono and Xvfb.
+set -euo pipefail
+cd "$(dirname "$0")/.."
+dotnet build EltaDor.sln -nologo -v q -clp:ErrorsOnly
+RUNNER="$(ls -d ${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
+export MONO_IOMAP=all
+xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none
