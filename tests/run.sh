@@ -5,4 +5,11 @@ cd "$(dirname "$0")/.."
 dotnet build EltaDor.sln -nologo -v q -clp:ErrorsOnly
 RUNNER="$(ls -d ${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 export MONO_IOMAP=all
-xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none
+status=0
+xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none -xml tests/results.xml || status=$?
+python3 - <<'PY'
+import xml.etree.ElementTree as ET
+a = ET.parse("tests/results.xml").getroot().find("assembly")
+print(f"{a.get('passed')} passed, {a.get('failed')} failed, {a.get('skipped')} skipped")
+PY
+exit $status
