@@ -12,7 +12,7 @@ using EltaDor.TradeAPI.Entity;
 using EltaDor.TradeAPI.Manager;
 using EltaDor.Utility.Logging;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
 using EltaDor.Framework.Controllers;

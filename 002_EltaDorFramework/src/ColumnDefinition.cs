@@ -1,5 +1,5 @@
 using System;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 
 namespace EltaDor.Framework
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using EltaDor.DataFeed;
 using EltaDor.Framework.Views;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Helpers;
 
 namespace EltaDor.Framework.Controllers
 {

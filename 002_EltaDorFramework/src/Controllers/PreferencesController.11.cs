@@ -3,9 +3,7 @@ using EltaDor.Collections;
 using System.Data;
 using EltaDor.Utility;
 using EltaDor.DAL;
-using EltaDor.UI;
 using System.Windows.Forms;
-using EltaDor.BusinessLayer;
 
 namespace EltaDor.Framework.Controllers
 {

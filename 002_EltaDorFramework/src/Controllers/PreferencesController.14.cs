@@ -1,7 +1,5 @@
 using System;
-using EltaDor.Framework.Classes;
 using System.Data;
-using EltaDor.Framework.Properties;
 
 namespace EltaDor.Framework.Controllers
 {

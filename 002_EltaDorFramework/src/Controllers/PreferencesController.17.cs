@@ -7,7 +7,7 @@ namespace EltaDor.Framework.Controllers
     using System.Windows.Forms;
     using EltaDor.DAL;
     using EltaDor.Utility;
-    using EltaDor.Utility.Enums;
+    using static EltaDor.Utility.Enums;
 
     #endregion USING DIRECTIVES
 

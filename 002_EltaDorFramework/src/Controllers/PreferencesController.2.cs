@@ -2,8 +2,6 @@
 
 using System.Windows.Forms;
 
-using EltaDor.Framework.Utilities;
-using EltaDor.Framework.GUI.Enum;
 
 #endregion
 

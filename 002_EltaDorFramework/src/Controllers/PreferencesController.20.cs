@@ -8,54 +8,11 @@ namespace EltaDor.Framework.Controllers
     /// <summary>
     /// This Class is created to Retrieve the Values of Order Preferences for Stocks
     /// </summary>
-    public static class PreferencesController
+    public static partial class PreferencesController
     {
         #region ORDER PREFERENCES For NSE-F&O
 
         #region FOOrderPreferences
-
-        private static bool _IsAutoFillLoginIdForPRO;
-        private static bool _isSkipClientforRetainlastClient_ForNSEFO;
-        private static bool _IsSkipTabRequired_NSEFO;
-        private static bool _IsOneTouchSmartSLModify_NSEFO;
-        private static bool _IsOrderSlicingMaxSingleOrderQty_NSEFO;
-        private static int _marketSegmentID_ForNSEFO;
-        private static bool _isPrintOrderConfirmations_ForNSEFO;
-        private static bool _isPrintTradeConfirmations_ForNSEFO;
-        private static bool _isMTMOnlineCalculation_ForNSEFO;
-        private static string _marginOrDelivery_ForNSEFO;
-        private static string _validity_ForNSEFO;
-        private static bool _isFreshOrder_ForNSEFO;
-        private static bool _isOrderModification_ForNSEFO;
-        private static bool _isMarketOrder_ForNSEFO;
-        private static bool _isOrderCancellation_ForNSEFO;
-        private static bool _isUseMinOrderQty_ForNSEFO;
-        private static bool _isSetDefaultButtonAsYesForOrdersAlertMsg_ForNSEFO;
-        private static bool _isUseDerivativeMinOrder_ForNSEFO;
-        private static int _minOrderQty_ForNSEFO;
-        private static bool _isSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForNSEFO;
-        private static int _qtyAlert_ForNSEFO;
-        private static bool _isMarketOrderWithProt_ForNSEFO;
-        private static int _marketOrderWithProt_ForNSEFO;
-        private static int _priceAlertPercentage_ForNSEFO;
-        private static double _valueAlert_ForNSEFO;
-        private static int _theoreticalAlertPercentage_ForNSEFO;
-        private static string _proOrCli_ForNSEFO;
-        private static bool _isRetainLastClientID_ForNSEFO;
-        private static bool _isPrefixWithClientID_ForNSEFO;
-        private static string _prefixClientIDWith_ForNSEFO;
-        private static string _scripCodePrefix_ForNSEFO;
-        private static bool _isRetainUserRemarks_ForNSEFO;
-        private static string _retainLastclientID_ForNSEFO;
-        private static string _retainUserRemarks_ForNSEFO;
-        private static bool _isCtrlCaptionRequired_ForNSEFO;
-        private static string _dealerType_ForNSEFO;
-        private static bool _isFullParticipant_ForNSEFO;
-        private static bool _isOrderDetails_ForNSEFO;
-        private static string _ordercategory_ForNSEFO;
-        private static bool _isAlertBanScrip_ForFONSE;
-        private static bool _IsSkipTradingAcc_ForNSEFO;
-        private static int _DisclosedQtyFONSE;
 
         /// <summary>
         /// Fills the NSE F&amp;O order preferences from one settings row, where each column is one

@@ -1,15 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using EltaDor.Dal.TradeApiAccess;
-using EltaDor.Dal.TradeApiAccess.Request;
-using Utility;
-using Framework.Configuration;
-using EltaDor.DataFeed.Networking;
-using EltaDor.Framework.CheckListItems;
-using EltaDor.Dal.Classes;
-using Framework;
-using EltaDor.Framework.Classes;
 using EltaDor.Utility;
 
 namespace EltaDor.Framework.Controllers

@@ -8,13 +8,7 @@ using System.Web;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.Web.UI.WebControls;
-using EltaDor.Framework.Utilities;
 using EltaDor.Utility;
-using EltaDor.Utility.Messages;
-using EltaDor.Utility.Messages.Entity;
-using EltaDor.Utility.Messages.DataMessage;
-using EltaDor.Utility.Compression;
-using EltaDor.Framework.Common;
 using System.Windows.Forms;
 
 namespace EltaDor.Framework.Controllers

@@ -1,7 +1,5 @@
-using EltaDor.Framework.Controllers.Interface;
 namespace EltaDor.Framework.Controllers
 {
-    using EltaDor.DataFeed.MarketPicture;
     using System.Data;
 
     public static partial class PreferencesController

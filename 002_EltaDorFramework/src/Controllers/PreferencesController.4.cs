@@ -1,8 +1,4 @@
-using EltaDor.Framework.Models;
-using EltaDor.Framework.ViewerObjects;
 using EltaDor.Framework.Views;
-using EltaDorOrdersPreference;
-using EltaDorService;
 
 namespace EltaDor.Framework.Controllers
 {

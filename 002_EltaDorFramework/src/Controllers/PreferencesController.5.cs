@@ -1,5 +1,5 @@
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using System;
 
 namespace EltaDor.Framework.Controllers

@@ -2,7 +2,6 @@ namespace EltaDor.Framework.Controllers
 {
     #region using
 
-    using Model;
     using System.Windows.Forms;
 
     #endregion using
@@ -15,12 +14,6 @@ namespace EltaDor.Framework.Controllers
         #region preferences parameters - MCX - SX
 
          #region OR Page
-         /// <summary>
-         /// Every value in this class is a static field with no initializer. Until something
-         /// assigns it, a bool reads false, an int reads 0, a double reads 0.0 and a string reads
-         /// null. Code that reads these before the preferences are loaded gets those defaults.
-         /// </summary>
-         static bool _isOrderCancellation_ForMCXSX;
         /// <summary>
         /// The setters store any value unchecked, here and throughout this class. Range checks,
         /// such as a non-negative quantity or a percentage limit, must happen wherever the value is
@@ -36,21 +29,18 @@ namespace EltaDor.Framework.Controllers
         /// This flag and MinOrderQty_ForMCXSX are separate settings. Changing one never changes the
         /// other, so callers that honour the quantity have to check both.
         /// </summary>
-        static bool _isUseMinOrderQty_ForMCXSX;
         public static bool IsUseMinOrderQty_ForMCXSX
         {
              get { return _isUseMinOrderQty_ForMCXSX; }
              set { _isUseMinOrderQty_ForMCXSX = value; }
         }
 
-        static bool _isSetDefaultButtonAsYesForOrdersAlertMsg_ForMCXSX;
         public static bool IsSetDefaultButtonAsYesForOrdersAlertMsg_ForMCXSX
         {
              get { return _isSetDefaultButtonAsYesForOrdersAlertMsg_ForMCXSX; }
              set { _isSetDefaultButtonAsYesForOrdersAlertMsg_ForMCXSX = value; }
         }
 
-        static bool _isUseDerivativeMinOrder_ForMCXSX;
         public static bool IsUseDerivativeMinOrder_ForMCXSX
         {
              get { return _isUseDerivativeMinOrder_ForMCXSX; }
@@ -61,21 +51,18 @@ namespace EltaDor.Framework.Controllers
         /// Holds any int, including 0 or a negative number. Nothing here ties it to
         /// IsUseMinOrderQty_ForMCXSX.
         /// </summary>
-        static int _minOrderQty_ForMCXSX;
         public static int MinOrderQty_ForMCXSX
         {
              get { return _minOrderQty_ForMCXSX; }
              set { _minOrderQty_ForMCXSX = value; }
         }
 
-        static bool _isSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForMCXSX;
         public static bool IsSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForMCXSX
         {
              get { return _isSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForMCXSX; }
              set { _isSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForMCXSX = value; }
         }
 
-        static int _qtyAlert_ForMCXSX;
         public static int QtyAlert_ForMCXSX
         {
              get { return _qtyAlert_ForMCXSX; }
@@ -86,14 +73,12 @@ namespace EltaDor.Framework.Controllers
         /// This flag and MarketOrderWithProt_ForMCXSX are stored independently. The int keeps its
         /// last value even while this flag is false.
         /// </summary>
-        static bool _isMarketOrderWithProt_ForMCXSX;
         public static bool IsMarketOrderWithProt_ForMCXSX
         {
              get { return _isMarketOrderWithProt_ForMCXSX; }
              set { _isMarketOrderWithProt_ForMCXSX = value; }
         }
 
-        static int _marketOrderWithProt_ForMCXSX;
         public static int MarketOrderWithProt_ForMCXSX
         {
              get { return _marketOrderWithProt_ForMCXSX; }
@@ -104,7 +89,6 @@ namespace EltaDor.Framework.Controllers
         /// Kept as an int, so a percentage entered with a fraction cannot be held here. A value set
         /// to 2 reads back as 2, not 2.0 or 0.02.
         /// </summary>
-        static int _priceAlertPercentage_ForMCXSX;
         public static int PriceAlertPercentage_ForMCXSX
         {
              get { return _priceAlertPercentage_ForMCXSX; }
@@ -115,14 +99,12 @@ namespace EltaDor.Framework.Controllers
         /// This is the only alert threshold in the block stored as a double. The quantity and
         /// percentage alerts are ints.
         /// </summary>
-        static double _valueAlert_ForMCXSX;
         public static double ValueAlert_ForMCXSX
         {
              get { return _valueAlert_ForMCXSX; }
              set { _valueAlert_ForMCXSX = value; }
         }
 
-        static int _theoreticalAlertPercentage_ForMCXSX;
         public static int TheoreticalAlertPercentage_ForMCXSX
         {
             get { return _theoreticalAlertPercentage_ForMCXSX; }
@@ -133,7 +115,6 @@ namespace EltaDor.Framework.Controllers
         /// Free-form string with no set of allowed values enforced here. Comparisons against it
         /// depend on the exact text that was stored, including case.
         /// </summary>
-        static string _proOrCli_ForMCXSX;
         public static string ProOrCli_ForMCXSX
         {
             get { return _proOrCli_ForMCXSX; }
@@ -144,7 +125,6 @@ namespace EltaDor.Framework.Controllers
         /// The bool and RetainLastClientID_ForMCXSX are separate members. Clearing the flag does
         /// not clear the stored ID.
         /// </summary>
-        static bool _isRetainLastClientID_ForMCXSX;
         public static bool IsRetainLastClientID_ForMCXSX
         {
              get { return _isRetainLastClientID_ForMCXSX; }
@@ -155,21 +135,18 @@ namespace EltaDor.Framework.Controllers
         /// Paired with PrefixClientIDWith_ForMCXSX. The prefix string is kept even when this flag
         /// is false, and may be null if it was never assigned.
         /// </summary>
-        static bool _isPrefixWithClientID_ForMCXSX;
         public static bool IsPrefixWithClientID_ForMCXSX
         {
              get { return _isPrefixWithClientID_ForMCXSX; }
              set { _isPrefixWithClientID_ForMCXSX = value; }
         }
 
-        static string _prefixClientIDWith_ForMCXSX;
         public static string PrefixClientIDWith_ForMCXSX
         {
             get { return _prefixClientIDWith_ForMCXSX; }
             set { _prefixClientIDWith_ForMCXSX = value; }
         }
 
-        static string _scripCodePrefix_ForMCXSX;
         public static string ScripCodePrefix_ForMCXSX
         {
             get { return _scripCodePrefix_ForMCXSX; }
@@ -180,14 +157,12 @@ namespace EltaDor.Framework.Controllers
         /// Paired with RetainUserRemarks_ForMCXSX. As with the client ID, turning the flag off
         /// leaves the stored remarks in place.
         /// </summary>
-        static bool _isRetainUserRemarks_ForMCXSX;
         public static bool IsRetainUserRemarks_ForMCXSX
         {
              get { return _isRetainUserRemarks_ForMCXSX; }
              set { _isRetainUserRemarks_ForMCXSX = value; }
         }
 
-        static string _retainUserRemarks_ForMCXSX;
         public static string RetainUserRemarks_ForMCXSX
         {
             get { return _retainUserRemarks_ForMCXSX; }
@@ -198,21 +173,18 @@ namespace EltaDor.Framework.Controllers
         /// The backing field spells "client" in lower case, unlike the property name. Search for
         /// both spellings when tracing uses.
         /// </summary>
-        static string _retainLastclientID_ForMCXSX;
         public static string RetainLastClientID_ForMCXSX
         {
             get { return _retainLastclientID_ForMCXSX; }
             set { _retainLastclientID_ForMCXSX = value; }
         }
 
-        static bool _isCtrlCaptionRequired_ForMCXSX;
         public static bool IsCtrlCaptionRequired_ForMCXSX
         {
             get { return _isCtrlCaptionRequired_ForMCXSX; }
             set { _isCtrlCaptionRequired_ForMCXSX = value; }
         }
 
-        static string _dealerType_ForMCXSX;
         public static string DealerType_ForMCXSX
         {
             get { return _dealerType_ForMCXSX; }
@@ -223,7 +195,6 @@ namespace EltaDor.Framework.Controllers
 
         #region TW Page
 
-        static bool _isOrderDetails_ForMCXSX;
         public static bool IsOrderDetails_ForMCXSX
         {
              get { return _isOrderDetails_ForMCXSX; }
@@ -234,7 +205,6 @@ namespace EltaDor.Framework.Controllers
         /// The name has no "_For" infix, unlike most members here. It follows the same pattern as
         /// DisclosedQtyBSEEQ, DisclosedQtyFOBSE and DisclosedQtyNCDEX.
         /// </summary>
-        static int _DisclosedQtyMCXSX;
         public static int DisclosedQtyMCXSX
         {
             get { return _DisclosedQtyMCXSX; }
@@ -251,28 +221,24 @@ namespace EltaDor.Framework.Controllers
        /// Being static, the state in this class is shared by every form in the application domain.
        /// No locking is done, so reads and writes from more than one thread are not coordinated.
        /// </summary>
-       static int _marketSegmentID_ForBSEEQ;
         public static int MarketSegmentID_ForBSEEQ
         {
              get { return _marketSegmentID_ForBSEEQ; }
              set { _marketSegmentID_ForBSEEQ = value; }
         }
 
-        static bool _isPrintOrderConfirmations_ForBSEEQ;
         public static bool IsPrintOrderConfirmations_ForBSEEQ
         {
              get { return _isPrintOrderConfirmations_ForBSEEQ; }
              set { _isPrintOrderConfirmations_ForBSEEQ = value; }
         }
 
-        static bool _isPrintTradeConfirmations_ForBSEEQ;
         public static bool IsPrintTradeConfirmations_ForBSEEQ
         {
              get { return _isPrintTradeConfirmations_ForBSEEQ; }
              set { _isPrintTradeConfirmations_ForBSEEQ = value; }
         }
 
-        static bool _isMTMOnlineCalculation_ForBSEEQ;
         public static bool IsMTMOnlineCalculation_ForBSEEQ
         {
              get { return _isMTMOnlineCalculation_ForBSEEQ; }
@@ -283,7 +249,6 @@ namespace EltaDor.Framework.Controllers
         /// Free-form string, null until assigned. The matching settings for the commodity segments
         /// are kept in the BSEFO general-page region further down.
         /// </summary>
-        static string _marginOrDelivery_ForBSEEQ;
         public static string MarginOrDelivery_ForBSEEQ
         {
             get { return _marginOrDelivery_ForBSEEQ; }
@@ -293,147 +258,126 @@ namespace EltaDor.Framework.Controllers
 
         #region OR Page
 
-        static string _validity_ForBSEEQ;
         public static string Validity_ForBSEEQ
         {
             get { return _validity_ForBSEEQ; }
             set { _validity_ForBSEEQ = value; }
         }
 
-        static bool _isFreshOrder_ForBSEEQ;
         public static bool IsFreshOrder_ForBSEEQ
         {
              get { return _isFreshOrder_ForBSEEQ; }
              set { _isFreshOrder_ForBSEEQ = value; }
         }
 
-        static bool _isOrderModification_ForBSEEQ;
         public static bool IsOrderModification_ForBSEEQ
         {
              get { return _isOrderModification_ForBSEEQ; }
              set { _isOrderModification_ForBSEEQ = value; }
         }
 
-        static bool _isMarketOrder_ForBSEEQ;
         public static bool IsMarketOrder_ForBSEEQ
         {
              get { return _isMarketOrder_ForBSEEQ; }
              set { _isMarketOrder_ForBSEEQ = value; }
         }
 
-        static bool _isOrderCancellation_ForBSEEQ;
         public static bool IsOrderCancellation_ForBSEEQ
         {
              get { return _isOrderCancellation_ForBSEEQ; }
              set { _isOrderCancellation_ForBSEEQ = value; }
         }
 
-        static bool _isUseMinOrderQty_ForBSEEQ;
         public static bool IsUseMinOrderQty_ForBSEEQ
         {
              get { return _isUseMinOrderQty_ForBSEEQ; }
              set { _isUseMinOrderQty_ForBSEEQ = value; }
         }
 
-        static bool _isSetDefaultButtonAsYesForOrdersAlertMsg_ForBSEEQ;
         public static bool IsSetDefaultButtonAsYesForOrdersAlertMsg_ForBSEEQ
         {
              get { return _isSetDefaultButtonAsYesForOrdersAlertMsg_ForBSEEQ; }
              set { _isSetDefaultButtonAsYesForOrdersAlertMsg_ForBSEEQ = value; }
         }
 
-        static bool _isUseDerivativeMinOrder_ForBSEEQ;
         public static bool IsUseDerivativeMinOrder_ForBSEEQ
         {
              get { return _isUseDerivativeMinOrder_ForBSEEQ; }
              set { _isUseDerivativeMinOrder_ForBSEEQ = value; }
         }
 
-        static int _minOrderQty_ForBSEEQ;
         public static int MinOrderQty_ForBSEEQ
         {
              get { return _minOrderQty_ForBSEEQ; }
              set { _minOrderQty_ForBSEEQ = value; }
         }
 
-        static bool _isSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForBSEEQ;
         public static bool IsSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForBSEEQ
         {
              get { return _isSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForBSEEQ; }
              set { _isSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForBSEEQ = value; }
         }
 
-        static int _qtyAlert_ForBSEEQ;
         public static int QtyAlert_ForBSEEQ
         {
              get { return _qtyAlert_ForBSEEQ; }
              set { _qtyAlert_ForBSEEQ = value; }
         }
 
-        static bool _isMarketOrderWithProt_ForBSEEQ;
         public static bool IsMarketOrderWithProt_ForBSEEQ
         {
              get { return _isMarketOrderWithProt_ForBSEEQ; }
              set { _isMarketOrderWithProt_ForBSEEQ = value; }
         }
 
-        static int _marketOrderWithProt_ForBSEEQ;
         public static int MarketOrderWithProt_ForBSEEQ
         {
              get { return _marketOrderWithProt_ForBSEEQ; }
              set { _marketOrderWithProt_ForBSEEQ = value; }
         }
 
-        static int _priceAlertPercentage_ForBSEEQ;
         public static int PriceAlertPercentage_ForBSEEQ
         {
              get { return _priceAlertPercentage_ForBSEEQ; }
              set { _priceAlertPercentage_ForBSEEQ = value; }
         }
 
-        static double _valueAlert_ForBSEEQ;
         public static double ValueAlert_ForBSEEQ
         {
              get { return _valueAlert_ForBSEEQ; }
              set { _valueAlert_ForBSEEQ = value; }
         }
 
-        static int _theoreticalAlertPercentage_ForBSEEQ;
         public static int TheoreticalAlertPercentage_ForBSEEQ
         {
             get { return _theoreticalAlertPercentage_ForBSEEQ; }
             set { _theoreticalAlertPercentage_ForBSEEQ = value; }
         }
 
-        static string _proOrCli_ForBSEEQ;
         public static string ProOrCli_ForBSEEQ
         {
             get { return _proOrCli_ForBSEEQ; }
             set { _proOrCli_ForBSEEQ = value; }
         }
 
-        static bool _isRetainLastClientID_ForBSEEQ;
         public static bool IsRetainLastClientID_ForBSEEQ
         {
              get { return _isRetainLastClientID_ForBSEEQ; }
              set { _isRetainLastClientID_ForBSEEQ = value; }
         }
 
-        static bool _isPrefixWithClientID_ForBSEEQ;
         public static bool IsPrefixWithClientID_ForBSEEQ
         {
              get { return _isPrefixWithClientID_ForBSEEQ; }
              set { _isPrefixWithClientID_ForBSEEQ = value; }
         }
 
-        static string _prefixClientIDWith_ForBSEEQ;
         public static string PrefixClientIDWith_ForBSEEQ
         {
             get { return _prefixClientIDWith_ForBSEEQ; }
             set { _prefixClientIDWith_ForBSEEQ = value; }
         }
 
-        static string _scripCodePrefix_ForBSEEQ;
         public static string ScripCodePrefix_ForBSEEQ
         {
             get { return _scripCodePrefix_ForBSEEQ; }
@@ -444,7 +388,6 @@ namespace EltaDor.Framework.Controllers
         /// This BSEEQ region also holds IsAlertMsgT_ForNSEEQ just below. Locate members by name
         /// rather than by the region they sit in.
         /// </summary>
-        static bool _isAlertMsgT_ForBSEEQ;
         public static bool IsAlertMsgT_ForBSEEQ
         {
              get { return _isAlertMsgT_ForBSEEQ; }
@@ -455,42 +398,36 @@ namespace EltaDor.Framework.Controllers
         /// Declared among the BSEEQ members, but its name refers to NSEEQ. No other NSEEQ member
         /// appears in this part of the partial class.
         /// </summary>
-        static bool _isAlertMsgT_ForNSEEQ;
         public static bool IsAlertMsgT_ForNSEEQ
         {
              get { return _isAlertMsgT_ForNSEEQ; }
              set { _isAlertMsgT_ForNSEEQ = value; }
         }
 
-        static bool _isRetainUserRemarks_ForBSEEQ;
         public static bool IsRetainUserRemarks_ForBSEEQ
         {
              get { return _isRetainUserRemarks_ForBSEEQ; }
              set { _isRetainUserRemarks_ForBSEEQ = value; }
         }
 
-        static string _retainUserRemarks_ForBSEEQ;
         public static string RetainUserRemarks_ForBSEEQ
         {
             get { return _retainUserRemarks_ForBSEEQ; }
             set { _retainUserRemarks_ForBSEEQ = value; }
         }
 
-        static string _retainLastclientID_ForBSEEQ;
         public static string RetainLastClientID_ForBSEEQ
         {
             get { return _retainLastclientID_ForBSEEQ; }
             set { _retainLastclientID_ForBSEEQ = value; }
         }
 
-        static bool _isCtrlCaptionRequired_ForBSEEQ;
         public static bool IsCtrlCaptionRequired_ForBSEEQ
         {
             get { return _isCtrlCaptionRequired_ForBSEEQ; }
             set { _isCtrlCaptionRequired_ForBSEEQ = value; }
         }
 
-        static string _dealerType_ForBSEEQ;
         public static string DealerType_ForBSEEQ
         {
             get { return _dealerType_ForBSEEQ; }
@@ -501,7 +438,6 @@ namespace EltaDor.Framework.Controllers
         /// The full-participant flags are kept per segment. The CDBSE and CDNSE ones follow in the
         /// nested region, and the BSEFO and NCDEX ones appear in their own sections.
         /// </summary>
-        static bool _isFullParticipant_ForBSEEQ;
         public static bool IsFullParticipant_ForBSEEQ
         {
             get { return _isFullParticipant_ForBSEEQ; }
@@ -512,13 +448,11 @@ namespace EltaDor.Framework.Controllers
         /// Although they sit inside the BSEEQ order region, these two flags are named for the CD
         /// segments of each exchange.
         /// </summary>
-        static bool _isFullParticipant_ForCDBSE;
         public static bool IsFullParticipant_ForCDBSE
         {
             get { return _isFullParticipant_ForCDBSE; }
             set { _isFullParticipant_ForCDBSE = value; }
         }
-        static bool _isFullParticipant_ForCDNSE;
         public static bool IsFullParticipant_ForCDNSE
         {
             get { return _isFullParticipant_ForCDNSE; }
@@ -529,7 +463,6 @@ namespace EltaDor.Framework.Controllers
         #endregion OR Page
         #region TW Page
 
-        static bool _isOrderDetails_ForBSEEQ;
         public static bool IsOrderDetails_ForBSEEQ
         {
              get { return _isOrderDetails_ForBSEEQ; }
@@ -543,7 +476,6 @@ namespace EltaDor.Framework.Controllers
         /// This bool is separate from DisclosedQtyBSEEQ. The quantity keeps whatever value it holds
         /// regardless of this flag.
         /// </summary>
-        static bool _IsDiscloseQty_ForBSEEQ;
         public static bool IsDiscloseQty_ForBSEEQ
         {
             get { return _IsDiscloseQty_ForBSEEQ; }
@@ -554,14 +486,12 @@ namespace EltaDor.Framework.Controllers
         /// <summary>
         /// This member and DisclosedQtyBSEEQ sit outside any page region within the BSEEQ section.
         /// </summary>
-        static string _orderCategory_ForBSEEQ;
         public static string OrderCategory_ForBSEEQ
         {
              get { return _orderCategory_ForBSEEQ; }
              set { _orderCategory_ForBSEEQ = value; }
         }
 
-        static int _DisclosedQtyBSEEQ;
         public static int DisclosedQtyBSEEQ
         {
             get { return _DisclosedQtyBSEEQ; }
@@ -572,35 +502,30 @@ namespace EltaDor.Framework.Controllers
         #region preferences parameters - BSEFO
 
         #region GN Page
-       static int _marketSegmentID_ForBSEFO;
         public static int MarketSegmentID_ForBSEFO
         {
              get { return _marketSegmentID_ForBSEFO; }
              set { _marketSegmentID_ForBSEFO = value; }
         }
 
-        static bool _isPrintOrderConfirmations_ForBSEFO;
         public static bool IsPrintOrderConfirmations_ForBSEFO
         {
              get { return _isPrintOrderConfirmations_ForBSEFO; }
              set { _isPrintOrderConfirmations_ForBSEFO = value; }
         }
 
-        static bool _isPrintTradeConfirmations_ForBSEFO;
         public static bool IsPrintTradeConfirmations_ForBSEFO
         {
              get { return _isPrintTradeConfirmations_ForBSEFO; }
              set { _isPrintTradeConfirmations_ForBSEFO = value; }
         }
 
-        static bool _isMTMOnlineCalculation_ForBSEFO;
         public static bool IsMTMOnlineCalculation_ForBSEFO
         {
              get { return _isMTMOnlineCalculation_ForBSEFO; }
              set { _isMTMOnlineCalculation_ForBSEFO = value; }
         }
 
-        static string _marginOrDelivery_ForBSEFO;
         public static string MarginOrDelivery_ForBSEFO
         {
             get { return _marginOrDelivery_ForBSEFO; }
@@ -611,25 +536,21 @@ namespace EltaDor.Framework.Controllers
         /// These four margin-or-delivery strings are named for MCX, COMNSE, COMBSE and NCDEX, but
         /// they are declared in the BSEFO general-page region.
         /// </summary>
-        static string _marginOrDelivery_ForMCX;
         public static string MarginOrDelivery_ForMCX
         {
             get { return _marginOrDelivery_ForMCX; }
             set { _marginOrDelivery_ForMCX = value; }
         }
-        static string _marginOrDelivery_ForCOMNSE;
         public static string MarginOrDelivery_ForCOMNSE
         {
             get { return _marginOrDelivery_ForCOMNSE; }
             set { _marginOrDelivery_ForCOMNSE = value; }
         }
-        static string _marginOrDelivery_ForCOMBSE;
         public static string MarginOrDelivery_ForCOMBSE
         {
             get { return _marginOrDelivery_ForCOMBSE; }
             set { _marginOrDelivery_ForCOMBSE = value; }
         }
-        static string _marginOrDelivery_ForNCDEX;
         public static string MarginOrDelivery_ForNCDEX
         {
             get { return _marginOrDelivery_ForNCDEX; }
@@ -643,189 +564,162 @@ namespace EltaDor.Framework.Controllers
         /// Free-form validity string, null until assigned. Each segment keeps its own copy; for
         /// NCDEX it is placed in a CD page region.
         /// </summary>
-        static string _validity_ForBSEFO;
         public static string Validity_ForBSEFO
         {
             get { return _validity_ForBSEFO; }
             set { _validity_ForBSEFO = value; }
         }
 
-        static bool _isFreshOrder_ForBSEFO;
         public static bool IsFreshOrder_ForBSEFO
         {
             get { return _isFreshOrder_ForBSEFO; }
             set { _isFreshOrder_ForBSEFO = value; }
         }
 
-        static bool _isOrderModification_ForBSEFO;
         public static bool IsOrderModification_ForBSEFO
         {
              get { return _isOrderModification_ForBSEFO; }
              set { _isOrderModification_ForBSEFO = value; }
         }
 
-        static bool _isMarketOrder_ForBSEFO;
         public static bool IsMarketOrder_ForBSEFO
         {
              get { return _isMarketOrder_ForBSEFO; }
              set { _isMarketOrder_ForBSEFO = value; }
         }
 
-        static bool _isOrderCancellation_ForBSEFO;
         public static bool IsOrderCancellation_ForBSEFO
         {
              get { return _isOrderCancellation_ForBSEFO; }
              set { _isOrderCancellation_ForBSEFO = value; }
         }
 
-        static bool _isUseMinOrderQty_ForBSEFO;
         public static bool IsUseMinOrderQty_ForBSEFO
         {
              get { return _isUseMinOrderQty_ForBSEFO; }
              set { _isUseMinOrderQty_ForBSEFO = value; }
         }
 
-        static bool _isSetDefaultButtonAsYesForOrdersAlertMsg_ForBSEFO;
         public static bool IsSetDefaultButtonAsYesForOrdersAlertMsg_ForBSEFO
         {
              get { return _isSetDefaultButtonAsYesForOrdersAlertMsg_ForBSEFO; }
              set { _isSetDefaultButtonAsYesForOrdersAlertMsg_ForBSEFO = value; }
         }
 
-        static bool _isUseDerivativeMinOrder_ForBSEFO;
         public static bool IsUseDerivativeMinOrder_ForBSEFO
         {
              get { return _isUseDerivativeMinOrder_ForBSEFO; }
              set { _isUseDerivativeMinOrder_ForBSEFO = value; }
         }
 
-        static int _minOrderQty_ForBSEFO;
         public static int MinOrderQty_ForBSEFO
         {
              get { return _minOrderQty_ForBSEFO; }
              set { _minOrderQty_ForBSEFO = value; }
         }
 
-        static bool _isSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForBSEFO;
         public static bool IsSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForBSEFO
         {
              get { return _isSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForBSEFO; }
              set { _isSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForBSEFO = value; }
         }
 
-        static int _qtyAlert_ForBSEFO;
         public static int QtyAlert_ForBSEFO
         {
              get { return _qtyAlert_ForBSEFO; }
              set { _qtyAlert_ForBSEFO = value; }
         }
 
-        static bool _isMarketOrderWithProt_ForBSEFO;
         public static bool IsMarketOrderWithProt_ForBSEFO
         {
              get { return _isMarketOrderWithProt_ForBSEFO; }
              set { _isMarketOrderWithProt_ForBSEFO = value; }
         }
 
-        static int _marketOrderWithProt_ForBSEFO;
         public static int MarketOrderWithProt_ForBSEFO
         {
              get { return _marketOrderWithProt_ForBSEFO; }
              set { _marketOrderWithProt_ForBSEFO = value; }
         }
 
-        static int _priceAlertPercentage_ForBSEFO;
         public static int PriceAlertPercentage_ForBSEFO
         {
              get { return _priceAlertPercentage_ForBSEFO; }
              set { _priceAlertPercentage_ForBSEFO = value; }
         }
 
-        static double _valueAlert_ForBSEFO;
         public static double ValueAlert_ForBSEFO
         {
              get { return _valueAlert_ForBSEFO; }
              set { _valueAlert_ForBSEFO = value; }
         }
 
-        static int _theoreticalAlertPercentage_ForBSEFO;
         public static int TheoreticalAlertPercentage_ForBSEFO
         {
             get { return _theoreticalAlertPercentage_ForBSEFO; }
             set { _theoreticalAlertPercentage_ForBSEFO = value; }
         }
 
-        static string _proOrCli_ForBSEFO;
         public static string ProOrCli_ForBSEFO
         {
             get { return _proOrCli_ForBSEFO; }
             set { _proOrCli_ForBSEFO = value; }
         }
 
-        static bool _isRetainLastClientID_ForBSEFO;
         public static bool IsRetainLastClientID_ForBSEFO
         {
              get { return _isRetainLastClientID_ForBSEFO; }
              set { _isRetainLastClientID_ForBSEFO = value; }
         }
 
-        static bool _isPrefixWithClientID_ForBSEFO;
         public static bool IsPrefixWithClientID_ForBSEFO
         {
              get { return _isPrefixWithClientID_ForBSEFO; }
              set { _isPrefixWithClientID_ForBSEFO = value; }
         }
 
-        static string _prefixClientIDWith_ForBSEFO;
         public static string PrefixClientIDWith_ForBSEFO
         {
             get { return _prefixClientIDWith_ForBSEFO; }
             set { _prefixClientIDWith_ForBSEFO = value; }
         }
 
-        static string _scripCodePrefix_ForBSEFO;
         public static string ScripCodePrefix_ForBSEFO
         {
             get { return _scripCodePrefix_ForBSEFO; }
             set { _scripCodePrefix_ForBSEFO = value; }
         }
 
-        static bool _isRetainUserRemarks_ForBSEFO;
         public static bool IsRetainUserRemarks_ForBSEFO
         {
              get { return _isRetainUserRemarks_ForBSEFO; }
              set { _isRetainUserRemarks_ForBSEFO = value; }
         }
 
-        static string _retainUserRemarks_ForBSEFO;
         public static string RetainUserRemarks_ForBSEFO
         {
             get { return _retainUserRemarks_ForBSEFO; }
             set { _retainUserRemarks_ForBSEFO = value; }
         }
 
-        static string _retainLastclientID_ForBSEFO;
         public static string RetainLastClientID_ForBSEFO
         {
             get { return _retainLastclientID_ForBSEFO; }
             set { _retainLastclientID_ForBSEFO = value; }
         }
 
-        static bool _isCtrlCaptionRequired_ForBSEFO;
         public static bool IsCtrlCaptionRequired_ForBSEFO
         {
             get { return _isCtrlCaptionRequired_ForBSEFO; }
             set { _isCtrlCaptionRequired_ForBSEFO = value; }
         }
 
-        static string _dealerType_ForBSEFO;
         public static string DealerType_ForBSEFO
         {
             get { return _dealerType_ForBSEFO; }
             set { _dealerType_ForBSEFO = value; }
         }
 
-        static bool _isFullParticipant_ForBSEFO;
         public static bool IsFullParticipant_ForBSEFO
         {
             get { return _isFullParticipant_ForBSEFO; }
@@ -835,7 +729,6 @@ namespace EltaDor.Framework.Controllers
 
         #region TW Page
 
-        static bool _isOrderDetails_ForBSEFO;
         public static bool IsOrderDetails_ForBSEFO
         {
              get { return _isOrderDetails_ForBSEFO; }
@@ -845,14 +738,12 @@ namespace EltaDor.Framework.Controllers
 
         #region FO Page
 
-        static string _orderCategory_ForBSEFO;
         public static string OrderCategory_ForBSEFO
         {
              get { return _orderCategory_ForBSEFO; }
              set { _orderCategory_ForBSEFO = value; }
         }
 
-        static int _DisclosedQtyFOBSE;
         public static int DisclosedQtyFOBSE
         {
             get { return _DisclosedQtyFOBSE; }
@@ -866,28 +757,24 @@ namespace EltaDor.Framework.Controllers
         #region preferences parameters - NCDEX
 
         #region GN Page
-        static int _marketSegmentID_ForNCDEX;
         public static int MarketSegmentID_ForNCDEX
         {
             get { return _marketSegmentID_ForNCDEX; }
             set { _marketSegmentID_ForNCDEX = value; }
         }
 
-        static bool _isPrintOrderConfirmations_ForNCDEX;
         public static bool IsPrintOrderConfirmations_ForNCDEX
         {
             get { return _isPrintOrderConfirmations_ForNCDEX; }
             set { _isPrintOrderConfirmations_ForNCDEX = value; }
         }
 
-        static bool _isPrintTradeConfirmations_ForNCDEX;
         public static bool IsPrintTradeConfirmations_ForNCDEX
         {
             get { return _isPrintTradeConfirmations_ForNCDEX; }
             set { _isPrintTradeConfirmations_ForNCDEX = value; }
         }
 
-        static bool _isMTMOnlineCalculation_ForNCDEX;
         public static bool IsMTMOnlineCalculation_ForNCDEX
         {
             get { return _isMTMOnlineCalculation_ForNCDEX; }
@@ -897,98 +784,84 @@ namespace EltaDor.Framework.Controllers
 
         #region OR Page
 
-        static bool _isFreshOrder_ForNCDEX;
         public static bool IsFreshOrder_ForNCDEX
         {
             get { return _isFreshOrder_ForNCDEX; }
             set { _isFreshOrder_ForNCDEX = value; }
         }
 
-        static bool _isOrderModification_ForNCDEX;
         public static bool IsOrderModification_ForNCDEX
         {
              get { return _isOrderModification_ForNCDEX; }
              set { _isOrderModification_ForNCDEX = value; }
         }
 
-        static bool _isMarketOrder_ForNCDEX;
         public static bool IsMarketOrder_ForNCDEX
         {
              get { return _isMarketOrder_ForNCDEX; }
              set { _isMarketOrder_ForNCDEX = value; }
         }
 
-        static bool _isOrderCancellation_ForNCDEX;
         public static bool IsOrderCancellation_ForNCDEX
         {
              get { return _isOrderCancellation_ForNCDEX; }
              set { _isOrderCancellation_ForNCDEX = value; }
         }
 
-        static bool _isUseMinOrderQty_ForNCDEX;
         public static bool IsUseMinOrderQty_ForNCDEX
         {
              get { return _isUseMinOrderQty_ForNCDEX; }
              set { _isUseMinOrderQty_ForNCDEX = value; }
         }
 
-        static bool _isSetDefaultButtonAsYesForOrdersAlertMsg_ForNCDEX;
         public static bool IsSetDefaultButtonAsYesForOrdersAlertMsg_ForNCDEX
         {
              get { return _isSetDefaultButtonAsYesForOrdersAlertMsg_ForNCDEX; }
              set { _isSetDefaultButtonAsYesForOrdersAlertMsg_ForNCDEX = value; }
         }
 
-        static bool _isUseDerivativeMinOrder_ForNCDEX;
         public static bool IsUseDerivativeMinOrder_ForNCDEX
         {
              get { return _isUseDerivativeMinOrder_ForNCDEX; }
              set { _isUseDerivativeMinOrder_ForNCDEX = value; }
         }
 
-        static int _minOrderQty_ForNCDEX;
         public static int MinOrderQty_ForNCDEX
         {
              get { return _minOrderQty_ForNCDEX; }
              set { _minOrderQty_ForNCDEX = value; }
         }
 
-        static bool _isSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForNCDEX;
         public static bool IsSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForNCDEX
         {
              get { return _isSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForNCDEX; }
              set { _isSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForNCDEX = value; }
         }
 
-        static int _qtyAlert_ForNCDEX;
         public static int QtyAlert_ForNCDEX
         {
              get { return _qtyAlert_ForNCDEX; }
              set { _qtyAlert_ForNCDEX = value; }
         }
 
-        static bool _isMarketOrderWithProt_ForNCDEX;
         public static bool IsMarketOrderWithProt_ForNCDEX
         {
              get { return _isMarketOrderWithProt_ForNCDEX; }
              set { _isMarketOrderWithProt_ForNCDEX = value; }
         }
 
-        static int _marketOrderWithProt_ForNCDEX;
         public static int MarketOrderWithProt_ForNCDEX
         {
              get { return _marketOrderWithProt_ForNCDEX; }
              set { _marketOrderWithProt_ForNCDEX = value; }
         }
 
-        static int _priceAlertPercentage_ForNCDEX;
         public static int PriceAlertPercentage_ForNCDEX
         {
              get { return _priceAlertPercentage_ForNCDEX; }
              set { _priceAlertPercentage_ForNCDEX = value; }
         }
 
-        static double _valueAlert_ForNCDEX;
         public static double ValueAlert_ForNCDEX
         {
              get { return _valueAlert_ForNCDEX; }
@@ -998,7 +871,6 @@ namespace EltaDor.Framework.Controllers
         /// <summary>
         /// Present only for NCDEX in this file; the other segments have no matching member here.
         /// </summary>
-        static bool _isLot_ForNCDEX;
         public static bool IsLot_ForNCDEX
         {
              get { return _isLot_ForNCDEX; }
@@ -1006,21 +878,18 @@ namespace EltaDor.Framework.Controllers
         }
 
 
-        static int _theoreticalAlertPercentage_ForNCDEX;
         public static int TheoreticalAlertPercentage_ForNCDEX
         {
             get { return _theoreticalAlertPercentage_ForNCDEX; }
             set { _theoreticalAlertPercentage_ForNCDEX = value; }
         }
 
-        static string _proOrCli_ForNCDEX;
         public static string ProOrCli_ForNCDEX
         {
             get { return _proOrCli_ForNCDEX; }
             set { _proOrCli_ForNCDEX = value; }
         }
 
-        static bool _isRetainLastClientID_ForNCDEX;
         public static bool IsRetainLastClientID_ForNCDEX
         {
             get { return _isRetainLastClientID_ForNCDEX; }
@@ -1031,63 +900,54 @@ namespace EltaDor.Framework.Controllers
         /// Placed between the retain-client-ID and prefix members, unlike the other segments. Its
         /// order in the file has no effect.
         /// </summary>
-        static bool _isFullParticipant_ForNCDEX;
         public static bool IsFullParticipant_ForNCDEX
         {
             get { return _isFullParticipant_ForNCDEX; }
             set { _isFullParticipant_ForNCDEX = value; }
         }
 
-        static bool _isPrefixWithClientID_ForNCDEX;
         public static bool IsPrefixWithClientID_ForNCDEX
         {
              get { return _isPrefixWithClientID_ForNCDEX; }
              set { _isPrefixWithClientID_ForNCDEX = value; }
         }
 
-        static string _prefixClientIDWith_ForNCDEX;
         public static string PrefixClientIDWith_ForNCDEX
         {
             get { return _prefixClientIDWith_ForNCDEX; }
             set { _prefixClientIDWith_ForNCDEX = value; }
         }
 
-        static string _scripCodePrefix_ForNCDEX;
         public static string ScripCodePrefix_ForNCDEX
         {
             get { return _scripCodePrefix_ForNCDEX; }
             set { _scripCodePrefix_ForNCDEX = value; }
         }
 
-        static bool _isRetainUserRemarks_ForNCDEX;
         public static bool IsRetainUserRemarks_ForNCDEX
         {
              get { return _isRetainUserRemarks_ForNCDEX; }
              set { _isRetainUserRemarks_ForNCDEX = value; }
         }
 
-        static string _retainUserRemarks_ForNCDEX;
         public static string RetainUserRemarks_ForNCDEX
         {
             get { return _retainUserRemarks_ForNCDEX; }
             set { _retainUserRemarks_ForNCDEX = value; }
         }
 
-        static string _retainLastclientID_ForNCDEX;
         public static string RetainLastClientID_ForNCDEX
         {
             get { return _retainLastclientID_ForNCDEX; }
             set { _retainLastclientID_ForNCDEX = value; }
         }
 
-        static bool _isCtrlCaptionRequired_ForNCDEX;
         public static bool IsCtrlCaptionRequired_ForNCDEX
         {
             get { return _isCtrlCaptionRequired_ForNCDEX; }
             set { _isCtrlCaptionRequired_ForNCDEX = value; }
         }
 
-        static string _dealerType_ForNCDEX;
         public static string DealerType_ForNCDEX
         {
             get { return _dealerType_ForNCDEX; }
@@ -1098,7 +958,6 @@ namespace EltaDor.Framework.Controllers
        
         #region TW Page
 
-        static bool _isOrderDetails_ForNCDEX;
         public static bool IsOrderDetails_ForNCDEX
         {
              get { return _isOrderDetails_ForNCDEX; }
@@ -1111,7 +970,6 @@ namespace EltaDor.Framework.Controllers
         /// The NCDEX validity sits in a region labelled for the CD page, not in the NCDEX order
         /// region.
         /// </summary>
-        static string _validity_ForNCDEX;
         public static string Validity_ForNCDEX
         {
             get { return _validity_ForNCDEX; }
@@ -1123,7 +981,6 @@ namespace EltaDor.Framework.Controllers
         /// This member is outside any page region, and it has no companion bool flag for NCDEX in
         /// this file.
         /// </summary>
-        static int _DisclosedQtyNCDEX;
         public static int DisclosedQtyNCDEX
         {
             get { return _DisclosedQtyNCDEX; }
@@ -1138,28 +995,24 @@ namespace EltaDor.Framework.Controllers
         /// The MCX section defines fewer members here than the other segments. Its
         /// margin-or-delivery string lives in the BSEFO region as MarginOrDelivery_ForMCX.
         /// </summary>
-        static int _marketSegmentID_ForMCX;
         public static int MarketSegmentID_ForMCX
         {
             get { return _marketSegmentID_ForMCX; }
             set { _marketSegmentID_ForMCX = value; }
         }
 
-        static bool _isPrintOrderConfirmations_ForMCX;
         public static bool IsPrintOrderConfirmations_ForMCX
         {
             get { return _isPrintOrderConfirmations_ForMCX; }
             set { _isPrintOrderConfirmations_ForMCX = value; }
         }
 
-        static bool _isPrintTradeConfirmations_ForMCX;
         public static bool IsPrintTradeConfirmations_ForMCX
         {
             get { return _isPrintTradeConfirmations_ForMCX; }
             set { _isPrintTradeConfirmations_ForMCX = value; }
         }
 
-        static bool _isMTMOnlineCalculation_ForMCX;
         public static bool IsMTMOnlineCalculation_ForMCX
         {
             get { return _isMTMOnlineCalculation_ForMCX; }
@@ -1169,49 +1022,42 @@ namespace EltaDor.Framework.Controllers
 
         #region OR Page
 
-        static bool _isFreshOrder_ForMCX;
         public static bool IsFreshOrder_ForMCX
         {
             get { return _isFreshOrder_ForMCX; }
             set { _isFreshOrder_ForMCX = value; }
         }
 
-        static bool _isOrderModification_ForMCX;
         public static bool IsOrderModification_ForMCX
         {
             get { return _isOrderModification_ForMCX; }
             set { _isOrderModification_ForMCX = value; }
         }
 
-        static bool _isMarketOrder_ForMCX;
         public static bool IsMarketOrder_ForMCX
         {
             get { return _isMarketOrder_ForMCX; }
             set { _isMarketOrder_ForMCX = value; }
         }
 
-        static bool _isOrderCancellation_ForMCX;
         public static bool IsOrderCancellation_ForMCX
         {
             get { return _isOrderCancellation_ForMCX; }
             set { _isOrderCancellation_ForMCX = value; }
         }
 
-        static bool _isUseMinOrderQty_ForMCX;
         public static bool IsUseMinOrderQty_ForMCX
         {
             get { return _isUseMinOrderQty_ForMCX; }
             set { _isUseMinOrderQty_ForMCX = value; }
         }
 
-        static bool _isSetDefaultButtonAsYesForOrdersAlertMsg_ForMCX;
         public static bool IsSetDefaultButtonAsYesForOrdersAlertMsg_ForMCX
         {
             get { return _isSetDefaultButtonAsYesForOrdersAlertMsg_ForMCX; }
             set { _isSetDefaultButtonAsYesForOrdersAlertMsg_ForMCX = value; }
         }
 
-        static bool _isUseDerivativeMinOrder_ForMCX;
         public static bool IsUseDerivativeMinOrder_ForMCX
         {
             get { return _isUseDerivativeMinOrder_ForMCX; }
@@ -1221,21 +1067,18 @@ namespace EltaDor.Framework.Controllers
         /// <summary>
         /// Holds any int, including 0 or a negative number, independent of IsUseMinOrderQty_ForMCX.
         /// </summary>
-        static int _minOrderQty_ForMCX;
         public static int MinOrderQty_ForMCX
         {
             get { return _minOrderQty_ForMCX; }
             set { _minOrderQty_ForMCX = value; }
         }
 
-        static bool _isSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForMCX;
         public static bool IsSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForMCX
         {
             get { return _isSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForMCX; }
             set { _isSetDefaultButtonAsYesForOrdersAfterMarketClosed_ForMCX = value; }
         }
 
-        static int _qtyAlert_ForMCX;
         public static int QtyAlert_ForMCX
         {
             get { return _qtyAlert_ForMCX; }

@@ -4,7 +4,6 @@ namespace EltaDor.Framework.Controllers
     using System.Data;
     using EltaDor.Collections;
     using EltaDor.DAL;
-    using Utility.ApplicationFramework.CollectionParser;
     using Utility.Logging;
 
     /// <summary>

@@ -1,10 +1,6 @@
 using System;
 using System.Data;
-using EltaDor.Collections.Collections;
-using EltaDor.DAL.DataAccessLayer;
-using EltaDor.Utility.Constants;
-using EltaDor.Utility.Enums;
-using EltaDor.Utility.Methods;
+using static EltaDor.Utility.Enums;
 
 namespace EltaDor.Framework.Controllers
 {

@@ -9,19 +9,15 @@ using System.Windows.Forms;
 
 using EltaDor.Utility.Logging;
 using EltaDor.Utility;
-using EltaDor.App25.View;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.DAL;
 
-using EltaDor.Framework.Forms;
-using EltaDor.Framework.Generic;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Trading;
 
 using EltaDor.TradeAPI;
 using EltaDor.TradeAPI.Entity;
-using PortfolioGroupSetting = EltaDor.Framework.Views.PortfolioGroupSetting;
 
 namespace EltaDor.Framework.Controllers
 {

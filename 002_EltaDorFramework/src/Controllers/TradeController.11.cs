@@ -1,11 +1,8 @@
 using EltaDor.Collections;
 using EltaDor.Utility;
-using EltaDor.Core;
 using EltaDor.DataFeed;
 using EltaDor.TradeAPI;
-using EltaDor.Framework.Common;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Forms;
 
 namespace EltaDor.Framework.Controllers
 {

@@ -11,19 +11,12 @@ using EltaDor.Utility;
 using EltaDorApplication = EltaDor.Framework.Application.EltaDorApplication;
 using EltaDor.Utility.Logging;
 using EltaDor.TradeAPI.Entity;
-using Message = EltaDor.TradeAPI.Entity.FastMessage;
 using EltaDor.TradeAPI.Manager;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.Application;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using Framework.Securities;
-using Framework.Helpers;
 using ICSharpCode.SharpZipLib.Zip;
-using EltaDor.Framework.Constants;
 using System.Dynamic;
-using Framework.DataServices.Models;
-using Framework.DataServices;
 
 namespace EltaDor.Framework.Controllers
 {

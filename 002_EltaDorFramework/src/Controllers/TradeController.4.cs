@@ -3,17 +3,13 @@ using System.Diagnostics;
 using System.Collections.Generic;
 using System.Collections;
 using EltaDor.Utility;
-using EltaDor.BSEInteractiveApi;
 using EltaDor.TradeAPI;
 using EltaDor.Utility.Logging;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Datacache;
 using EltaDor.TradeAPI.Entity;
-using EltaDor.Utility.Enums;
-using EltaDor.Framework.DTOs;
+using static EltaDor.Utility.Enums;
 using System.Collections.Concurrent;
 using EltaDor.Framework.Services;
-using EltaDor.Utility.Tripper;
 using System.Windows.Forms;
 
 namespace EltaDor.Framework.Controllers

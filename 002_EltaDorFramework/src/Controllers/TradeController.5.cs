@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility;
-using EltaDor.Utility.Constants;
 using EltaDor.Framework.Controllers;
 using EltaDor.DAL;
 using EltaDor.Utility.Logging;
-using EltaDor.Utility.Crypto;
 using EltaDor.Framework.Interfaces;
 
 namespace EltaDor.Framework.Controllers

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using EltaDor.DAL;
 using EltaDor.DataFeed;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Models;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Views;
 using EltaDor.TradeAPI;

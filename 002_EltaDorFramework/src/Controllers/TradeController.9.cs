@@ -2,12 +2,7 @@
 
 using System;
 using EltaDor.DataFeed;
-using EltaDor.Entity;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Utility;
-using EltaDor.TradeAPI.Strategy;
-using EltaDor.TradeAPI.TradeAPICore;
-using EltaDor.TradeAPI.Trades;
 using EltaDor.Utility;
 
 #endregion

@@ -3,7 +3,7 @@ namespace EltaDor.Framework.Interfaces
     using EltaDor.Framework.Trading;
     using EltaDor.DataFeed;
     using EltaDor.Utility;
-    using EltaDor.Utility.Enums;
+    using static EltaDor.Utility.Enums;
     using System;
     using System.Data;
     using System.Windows.Forms;

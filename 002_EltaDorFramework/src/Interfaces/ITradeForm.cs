@@ -1,6 +1,6 @@
 namespace EltaDor.Framework.Interfaces
 {
-    using EltaDor.Utility.Enums;
+    using static EltaDor.Utility.Enums;
     using System;
 
     /// <summary>

@@ -6,7 +6,6 @@ using EltaDor.Framework;
 using System.Windows.Forms;
 using EltaDor.Framework.Controllers;
 using System.Globalization;
-using EltaDor.Framework.TradingScreens.Common;
 using System.Collections.Generic;
 using EltaDor.Utility.Logging;
 using EltaDor.Utility;

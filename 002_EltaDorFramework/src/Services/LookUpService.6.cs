@@ -14,7 +14,6 @@ using EltaDor.Utility;
 using EltaDor.Framework.Trading;
 
 
-using EltaDor.Framework.Logging;
 
 using EltaDor.Collections;
 
@@ -835,18 +834,5 @@ namespace EltaDor.Framework.Services
 
         #endregion
         #endregion
-
-        /// <summary>
-        /// Doubles single quotes so the value can sit inside a quoted SQL literal. Null is passed
-        /// through unchanged.
-        /// </summary>
-        private static string EscapeSqlValue(string value)
-        {
-            if (value == null)
-            {
-                return value;
-            }
-            return value.Replace("'", "''");
-        }
     }
 }

@@ -137,15 +137,6 @@ namespace EltaDor.Framework.Services
         #region - Private Methods -
 
         /// <summary>
-        /// Doubles single quotes so the value stays inside its SQL string literal. For example,
-        /// O'NEIL becomes O''NEIL.
-        /// </summary>
-        private static string EscapeSqlText(string value)
-        {
-            return value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// The number is parsed with the invariant culture and written back in canonical form. For
         /// example, " 1,000.50 " becomes 1000.50. Text that is not a number becomes the SQL keyword
         /// NULL, and under standard SQL comparison "= NULL" matches no row.

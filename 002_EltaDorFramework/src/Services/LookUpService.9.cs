@@ -6,7 +6,6 @@ using System.Data;
 using EltaDor.Framework.Trading;
 using EltaDor.Utility.Logging;
 using System.IO;
-using EltaDor.Utility.Configuration;
 using EltaDor.DAL;
 using System.Data.SqlClient;
 

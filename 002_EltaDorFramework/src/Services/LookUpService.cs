@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using EltaDor.Framework.Trading;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 
 namespace EltaDor.Framework.Services
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using EltaDor.Utility;
-using EltaDor.Utility.Compression;
 namespace EltaDor.Framework.Services
 {
     /// <summary>

@@ -1,14 +1,8 @@
 using System;
 using System.Data;
 using System.Linq;
-using EltaDor.Framework.Helper;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Data;
 using EltaDor.Utility;
-using EltaDor.Collections.Generic;
-using EltaDor.Framework.Enum;
-using EltaDor.Framework.Collections;
-using EltaDor.Framework.FilterControl;
 using DAL=EltaDor.DAL;
 
 namespace EltaDor.Framework.Services

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using EltaDor.Collections;
 using EltaDor.DAL;
-using EltaDor.DataFeed.Communicator;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Utility;

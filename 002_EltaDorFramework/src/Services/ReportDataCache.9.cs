@@ -6,7 +6,6 @@ using System.Threading;
 using System.Data;
 using System.Windows.Forms;
 using System.Web.Script.Serialization;
-using EltaDor.Utility.NetWorking;
 using EltaDor.DAL;
 using EltaDor.Utility.Logging;
 using System.Timers;

@@ -8,15 +8,9 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
-using EltaDor.Utility.Classes;
+using static EltaDor.Utility.Enums;
 using EltaDor.Framework.Views;
-using EltaDor.Framework.Helpers;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.ViewModel;
-using EltaDor.Framework.UICollections;
-using EltaDor.Framework.B2C_Cache_Chnages;
-using EltaDor.AlertLogrithm.ViewModel;
 #endregion
 namespace EltaDor.Framework.Services
 {

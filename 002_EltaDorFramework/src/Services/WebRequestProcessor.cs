@@ -7,16 +7,13 @@ using System.Net;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
-using EltaDor.Framework.Classes.CredentialManager;
 using EltaDor.Utility;
-using EltaDor.TradeAPI.WebSocket;
 using System.Security.Cryptography;
 using EltaDor.Utility.Logging;
 using System.Runtime.Serialization.Formatters.Binary;
 using EltaDor.TradeAPI.Manager;
 using EltaDor.TradeAPI.Entity;
 
-using EltaDor.TradeAPI.Util;
 using Newtonsoft.Json;
 using CryptoCS;
 using System.Collections;

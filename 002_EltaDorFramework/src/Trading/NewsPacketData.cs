@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using EltaDor.Framework.Helper;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
 using EltaDor.DataFeed.Util;

@@ -3,11 +3,8 @@ using System.Collections;
 using EltaDor.DataFeed;
 using System.Collections.Generic;
 using EltaDor.DataFeed.Util;
-using EltaDor.Framework.Models.DataAccess;
-using EltaDor.DataFeed.Definitions;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
-using EltaDor.DataFeed.Packets;
 using System.Data;
 
 namespace EltaDor.Framework.Trading

@@ -11,12 +11,8 @@ using EltaDor.DataFeed.Util;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
 using EltaDor.Utility;
-using StatusCode;
-using StatusResponse;
 using System.Windows.Forms;
 using EltaDor.Framework.Trading;
-using EltaDor.DAL.GlobalDAL.DO;
-using EltaDor.DAL.GlobalDAL.BO;
 
 namespace EltaDor.Framework.Trading
 {

@@ -6,14 +6,10 @@ using System.Collections.Generic;
 
 using EltaDor.TradeAPI.Manager;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.TradeAPI.Entity;
-using EltaDor.Framework.Helper;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Master;
-using EltaDor.Framework.BusinessProtocol.Helper;
 using EltaDor.Utility.Logging;
-using EltaDor.Framework.Controls;
 
 
 using System.Runtime.Serialization;

@@ -4,11 +4,9 @@ namespace EltaDor.Framework.Trading
     using System.Collections;
     using System.Data;
 
-    using EltaDor.Core;
     using EltaDor.Collections;
     using EltaDor.DataFeed;
     using EltaDor.DataFeed.Util;
-    using EltaDor.Framework.Dialogs;
     using EltaDor.Framework.Interfaces;
     using EltaDor.Framework.Services;
 

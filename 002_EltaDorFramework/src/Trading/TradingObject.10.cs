@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Runtime.Serialization;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.StartUp;
 using EltaDor.TradeAPI.Manager;
 using EltaDor.Utility;
 

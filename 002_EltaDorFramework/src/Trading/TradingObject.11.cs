@@ -3,22 +3,14 @@ using System.Collections;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 using System.Windows.Forms;
-using EltaDor.DataFeed.DataManagement;
-using EltaDor.Framework.Authentication;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.Data;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Layout.UserControlManager;
-using EltaDor.Framework.Utility;
 using EltaDor.TradeAPI.Manager;
-using EltaDor.TradeAPI.Properties;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
-using Functions = EltaDor.Framework.Utility.Functions;
+using static EltaDor.Utility.Enums;
 
 using System.Xml.Serialization;
 using EltaDor.DataFeed;
-using EltaDor.Framework.UserControls.Trade;
 using System.Linq;
 
 

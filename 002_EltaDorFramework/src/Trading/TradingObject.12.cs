@@ -19,7 +19,7 @@ namespace EltaDor.Framework.Trading
     using EltaDor.TradeAPI.Entity;
     using EltaDor.TradeAPI.Manager;
     using EltaDor.Utility;
-    using EltaDor.Utility.Enums;
+    using static EltaDor.Utility.Enums;
 
     #endregion
 

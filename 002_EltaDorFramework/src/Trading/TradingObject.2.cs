@@ -2,11 +2,9 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Collections.Generic;
-using EltaDorInterfaces;
 using EltaDor.Utility;
 using EltaDor.Utility.Logging;
-using EltaDor.Utility.Enums;
-using EltaDor.Utility.ConfigurationManager;
+using static EltaDor.Utility.Enums;
 using EltaDor.Framework;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Interfaces;
@@ -14,9 +12,7 @@ using EltaDor.Framework.Interfaces;
 using System.Windows.Forms;
 
 using System.Runtime.Serialization;
-using EltaDor.DAL.Configuration.Framework;
 
-using EltaDor.Plugins.SpecificReports;
 
 
 namespace EltaDor.Framework.Trading

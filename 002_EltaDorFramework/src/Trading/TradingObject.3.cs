@@ -1,9 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 using EltaDor.Framework.Interfaces;
-using EltaDor.TradeAPI.Enumerators;
 using EltaDor.TradeAPI.Manager;
-using EltaDor.TradeAPI.APIRequests;
 using EltaDor.Utility;
 
 namespace EltaDor.Framework.Trading

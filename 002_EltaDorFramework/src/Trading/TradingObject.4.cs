@@ -10,10 +10,9 @@ using EltaDor.TradeAPI.Manager;
 using EltaDor.DataFeed;
 using EltaDor.DAL;
 
-using EltaDor.Framework.SystemNames;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Controllers;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 
 using Action = EltaDor.Utility.Enums.Action;
 

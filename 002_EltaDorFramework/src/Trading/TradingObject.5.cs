@@ -4,13 +4,7 @@ using System.Collections.Generic;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
 using EltaDor.TradeAPI.Manager;
-using EltaDor.TradeAPI.Messages;
 using EltaDor.DataFeed;
-using EltaDor.DataFeed.NetwFeed.Messages.HandShake;
-using EltaDor.Utility.CryptoCS;
-using EltaDor.Framework.Globals;
-using EltaDor.TradeAPI.Enums;
-using EltaDor.Framework.Utils;
 using System.Runtime.Serialization;
 
 

@@ -8,7 +8,7 @@ using System.Runtime.Serialization;
 //Project References
 using EltaDor.Utility;
 using EltaDor.DataFeed;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Framework.Interfaces;
 using EltaDor.DAL;
 using EltaDor.Framework.Controllers;

@@ -7,7 +7,6 @@ using EltaDor.DAL;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
 using EltaDor.TradeAPI.Manager;
-using EltaDor.TradeAPI.Models;
 using EltaDor.Utility;
 
 namespace EltaDor.Framework.Trading

@@ -5,21 +5,12 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using EltaDor.TradeAPI.Entity;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 using EltaDor.TradeAPI.Manager;
 using EltaDor.Framework.Interfaces;
-using EltaDor.DataFeed.Core;
 using System.Collections;
-using EltaDor.DataFeed.Client;
-using EltaDor.Framework.Command;
-using EltaDor.TradeAPI.ControllerAPI;
-using EltaDor.DataFeed.Objects;
-using EltaDor.ClientAPI.CommandContexts;
-using EltaDor.Framework.Core;
 using EltaDor.Utility;
-using EltaDor.TradeAPI.RMSEntity;
-using EltaDor.TradeAPI.Backoffice;
 using Action = EltaDor.Utility.Enums.Action;
 
 namespace EltaDor.Framework.Trading

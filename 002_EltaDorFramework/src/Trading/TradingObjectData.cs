@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
-using EltaDor.DataAccessLayer;
 using System.Collections.Generic;
 using System.Data;
 using System.Collections.Concurrent;

@@ -15,12 +15,11 @@ using System.Windows.Forms;
 using EltaDor.DAL;
 using EltaDor.DataFeed;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.Enums;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 
 namespace EltaDor.Framework.Views

@@ -11,7 +11,7 @@ using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.DAL;
 using EltaDor.DataFeed;
 using System.Web.Script.Serialization;

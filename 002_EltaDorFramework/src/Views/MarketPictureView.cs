@@ -10,10 +10,8 @@ namespace EltaDor.Framework.Views
     using EltaDor.Framework.Interfaces;
     using EltaDor.Framework.Services;
     using EltaDor.Utility;
-    using EltaDor.Utility.Enums;
+    using static EltaDor.Utility.Enums;
     using EltaDor.Framework.Controllers;
-    using EltaDor.Collections.LowLevel;
-    using EltaDor.Collections.MidLevel;
     using System.Globalization;
 
 

@@ -16,7 +16,6 @@ using EltaDor.Utility;
 using EltaDor.Framework.Trading;
 
 
-using SortDirection = EltaDor.Framework.Interfaces.SortDirection;
 using System.Threading;
 #endregion
 

@@ -16,7 +16,6 @@ using System.Linq;
 using System.Timers;
 using EltaDor.Framework.Trading;
 using System.Threading;
-using EltaDor.DAL.EltaDorData;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Collections;
 using System.Data.SqlClient;

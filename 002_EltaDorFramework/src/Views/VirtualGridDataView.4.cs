@@ -1,11 +1,9 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using EltaDor.Framework.Enums;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
-using EltaDor.Framework.Utilities;
 using EltaDor.DataFeed;
 
 namespace EltaDor.Framework.Views

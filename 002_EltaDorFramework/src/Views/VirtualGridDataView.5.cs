@@ -25,14 +25,11 @@ using Syncfusion.Windows.Forms.Tools;
 
 using EltaDor.DataFeed;
 using EltaDor.Utility;
-using EltaDor.Utility.Interfaces;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Interfaces;
 using EltaDor.TradeAPI;
-using EltaDor.TradeAPI.Request;
-using EltaDor.TradeAPI.Response;
 
 #endregion
 

@@ -13,18 +13,12 @@ using EltaDor.Framework.Interfaces;
 using System.Linq;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.Reporting;
 using EltaDor.Utility;
 using EltaDor.DataFeed;
-using EltaDor.Utility.Enums;
-using EltaDor.Framework.BaseForms;
-using EltaDor.Utility.Interfaces;
-using EltaDor.Utility.Utilities;
+using static EltaDor.Utility.Enums;
 
 using EltaDor.Framework.Trading;
-using EltaDor.Utility.Interfaces.Forms;
 using CryptoCS;
-using EltaDor.Utility.StringResources.StringLib;
 
 #endregion
 
