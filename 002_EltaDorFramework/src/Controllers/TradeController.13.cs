@@ -8,7 +8,6 @@ using System.Data;
 using EltaDor.Framework.Interfaces;
 using System.Windows.Forms;
 using EltaDor.Utility;
-using EltaDorApplication = EltaDor.Framework.Application.EltaDorApplication;
 using EltaDor.Utility.Logging;
 using EltaDor.TradeAPI.Entity;
 using EltaDor.TradeAPI.Manager;

@@ -20,6 +20,35 @@ namespace EltaDor.Framework.Controllers
     public partial class TradeController : ITradeController, ITradeMessageView
     {
         /// <summary>
+        /// Handles an order or trade message from the trading server. Its KEY=value$ pairs fill a
+        /// TradesEntity by property name (case ignored, unknown keys skipped); the message type
+        /// becomes the Work code that startProcessingReverseMessage dispatches on.
+        /// </summary>
+        public void OnTradeMessageReceived(string responseString, MessageType messageType)
+        {
+            try
+            {
+                EltaDor.DAL.TradesEntity tradeEntity = new EltaDor.DAL.TradesEntity();
+                foreach (string pair in responseString.Split(new string[] { Constants.TM_PACKET_DELIMITER }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    int index = pair.IndexOf('=');
+                    if (index <= 0)
+                        continue;
+                    System.Reflection.PropertyInfo property = typeof(EltaDor.DAL.TradesEntity).GetProperty(pair.Substring(0, index).Trim(),
+                        System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
+                    if (property != null && property.CanWrite && property.PropertyType == typeof(string))
+                        property.SetValue(tradeEntity, pair.Substring(index + 1), null);
+                }
+                tradeEntity.Work = ((int)messageType).ToString();
+                ReverseQueue.Enqueue(tradeEntity);
+            }
+            catch (Exception ex)
+            {
+                ErrorLogger.Errorlog("OnTradeMessageReceived: " + ex.Message + " " + responseString);
+            }
+        }
+
+        /// <summary>
         /// Handles a '#'-delimited risk-check message under lockObject, so only one message at a
         /// time is parsed and queued. Only MessageType.RMSRejection is acted on; any other type is
         /// tokenized and then dropped.

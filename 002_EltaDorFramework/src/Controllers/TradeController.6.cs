@@ -25,6 +25,34 @@ namespace EltaDor.Framework.Controllers
 {
     public partial class TradeController : ITradeController, ITradeMessageView
     {
+        /// <summary>
+        /// Handles a report sent as delimited text: rows are split on '#', columns on '^'. The
+        /// first row holds the report name and then the column names; every later row holds one
+        /// value per column ('~' inside a value is kept, it separates the value's own parts). The
+        /// rows go on as a DataSet to the DataSet overload.
+        /// </summary>
+        public void OnReportResponse(string reportData)
+        {
+            string[] rows = reportData.Split(new string[] { Services.Constants.TM_REPORT_ROW_DELIMITER }, StringSplitOptions.RemoveEmptyEntries);
+            if (rows.Length == 0)
+                return;
+            string[] header = rows[0].Split(new string[] { Services.Constants.TM_REPORT_COLUMN_DELIMITER }, StringSplitOptions.None);
+            DataTable table = new DataTable(header[0].Trim());
+            for (int i = 1; i < header.Length; i++)
+                table.Columns.Add(header[i].Trim());
+            for (int r = 1; r < rows.Length; r++)
+            {
+                string[] values = rows[r].Split(new string[] { Services.Constants.TM_REPORT_COLUMN_DELIMITER }, StringSplitOptions.None);
+                DataRow row = table.NewRow();
+                for (int c = 0; c < table.Columns.Count && c < values.Length; c++)
+                    row[c] = values[c];
+                table.Rows.Add(row);
+            }
+            DataSet ds = new DataSet();
+            ds.Tables.Add(table);
+            OnReportResponse((object)ds);
+        }
+
         public void OnReportResponse(object reportData)
         {
             DataSet ds = null;
