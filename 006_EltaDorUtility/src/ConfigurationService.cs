@@ -203,6 +203,7 @@ namespace EltaDor.Utility
         public static string Company_ATS = "ATS";
         public static string Company_ARCH = "ARCH";
         public static string Company_BRINEVIK = "BRINEVIK";
+        public static string Company_MELVATOR = "MELVATOR";
 
         #region RMS
 
