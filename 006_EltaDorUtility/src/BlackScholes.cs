@@ -593,7 +593,7 @@ namespace EltaDor.Utility
 
         private double ND(double x)
         {
-            double expF = 1.0 / Math.Sqrt(2 * Math.PI) * this.CalculateExponential(-0.5 * x);
+            double expF = 1.0 / Math.Sqrt(2 * Math.PI) * this.CalculateExponential(-0.5 * x * x);
             return expF;
         }
 
