@@ -45,13 +45,20 @@ namespace XceedZipLib
             if (!Append(pendingUncompress, vaSource, bEndOfData))
                 return;
             pendingUncompress.Position = 0;
-            using (MemoryStream output = new MemoryStream())
+            try
             {
-                using (DeflateStream inflate = new DeflateStream(pendingUncompress, CompressionMode.Decompress, true))
-                    inflate.CopyTo(output);
-                vaUncompressed = output.ToArray();
+                using (MemoryStream output = new MemoryStream())
+                {
+                    using (DeflateStream inflate = new DeflateStream(pendingUncompress, CompressionMode.Decompress, true))
+                        inflate.CopyTo(output);
+                    vaUncompressed = output.ToArray();
+                }
             }
-            pendingUncompress.SetLength(0);
+            finally
+            {
+                // Data that fails to inflate is dropped with the call, not carried into the next.
+                pendingUncompress.SetLength(0);
+            }
         }
 
         /// <summary>
