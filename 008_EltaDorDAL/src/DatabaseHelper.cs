@@ -4,10 +4,6 @@ using System.Text.RegularExpressions;
 using System.Data;
 using System.Data.Common;
 using EltaDor.Utility;
-using EltaDor.Utility.EnumUtil;
-using ConnectionState = EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState;
-using EltaDor.Utility.ConstantUtil;
-using EltaDor.Utility.Resources;
 using EltaDor.Utility.Logging;
 
 namespace EltaDor.DAL 
@@ -180,12 +176,12 @@ namespace EltaDor.DAL
           return ExecuteNonQuery(query, commandtype, ConnectionState.KeepOpen);
           
       }
-      public int ExecuteNonQuery(string query, EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState connectionstate)
+      public int ExecuteNonQuery(string query, ConnectionState connectionstate)
       {
           return ExecuteNonQuery(query, System.Data.CommandType.Text, connectionstate);
       }
 
-      public int ExecuteNonQuery(string query, EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState connectionstate, bool retainParameters)
+      public int ExecuteNonQuery(string query, ConnectionState connectionstate, bool retainParameters)
       {
           return ExecuteNonQuery(query, System.Data.CommandType.Text, connectionstate);
       }
@@ -194,7 +190,7 @@ namespace EltaDor.DAL
       /// Parameters are cleared in finally, so they apply to exactly one execution whether it
       /// succeeds or fails.
       /// </summary>
-      public int ExecuteNonQuery(string query, System.Data.CommandType commandtype, EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState connectionstate)
+      public int ExecuteNonQuery(string query, System.Data.CommandType commandtype, ConnectionState connectionstate)
       {
           _objCommand.CommandText = query;
           _objCommand.CommandType = commandtype;
@@ -232,7 +228,7 @@ namespace EltaDor.DAL
               _objCommand.Parameters.Clear();
               // CloseOnExit always closes. Otherwise the connection is closed only when
               // KeepOpenMySQLConnection is true.
-              if (connectionstate == EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState.CloseOnExit)
+              if (connectionstate == ConnectionState.CloseOnExit)
               {
                   if (_objConnection.State == System.Data.ConnectionState.Open)
                   {
@@ -259,7 +255,7 @@ namespace EltaDor.DAL
       {
           return ExecuteScalar(query, commandtype, ConnectionState.KeepOpen);
       }
-      public object ExecuteScalar(string query, EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState connectionstate)
+      public object ExecuteScalar(string query, ConnectionState connectionstate)
       {
           return ExecuteScalar(query, System.Data.CommandType.Text, connectionstate);
       }
@@ -267,7 +263,7 @@ namespace EltaDor.DAL
       /// Returns null both on failure and when the query yields no row, and DBNull when the first
       /// cell is NULL.
       /// </summary>
-      public object ExecuteScalar(string query, System.Data.CommandType commandtype, EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState connectionstate)
+      public object ExecuteScalar(string query, System.Data.CommandType commandtype, ConnectionState connectionstate)
       {
           _objCommand.CommandText = query;
           _objCommand.CommandType = commandtype;
@@ -290,7 +286,7 @@ namespace EltaDor.DAL
           finally
           {
               _objCommand.Parameters.Clear();
-              if (connectionstate == EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState.CloseOnExit)
+              if (connectionstate == ConnectionState.CloseOnExit)
               {
                   if (_objConnection.State == System.Data.ConnectionState.Open)
                   {
@@ -316,7 +312,7 @@ namespace EltaDor.DAL
       {
           return ExecuteReader(query, commandtype, ConnectionState.KeepOpen);
       }
-      public DbDataReader ExecuteReader(string query, EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState connectionstate)
+      public DbDataReader ExecuteReader(string query, ConnectionState connectionstate)
       {
           return ExecuteReader(query, System.Data.CommandType.Text, connectionstate);
       }
@@ -324,7 +320,7 @@ namespace EltaDor.DAL
       /// No catch here, so errors propagate to the caller. The caller owns the returned reader and
       /// must dispose it.
       /// </summary>
-      public DbDataReader ExecuteReader(string query, System.Data.CommandType commandtype, EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState connectionstate)
+      public DbDataReader ExecuteReader(string query, System.Data.CommandType commandtype, ConnectionState connectionstate)
       {
           _objCommand.CommandText = query;
           _objCommand.CommandType = commandtype;
@@ -339,7 +335,7 @@ namespace EltaDor.DAL
                   // With CloseOnExit, disposing the reader closes the connection. With KeepOpen,
                   // the connection stays open and is busy until the reader is closed, so no other
                   // command can run on this instance meanwhile.
-                  if (connectionstate == EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState.CloseOnExit)
+                  if (connectionstate == ConnectionState.CloseOnExit)
                   {
                       return _objCommand.ExecuteReader(CommandBehavior.CloseConnection);
                   }
@@ -376,7 +372,7 @@ namespace EltaDor.DAL
       {
           return ExecuteDataSet(query, commandtype, ConnectionState.KeepOpen, string.Empty);
       }
-      public DataSet ExecuteDataSet( string query, EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState connectionstate)
+      public DataSet ExecuteDataSet( string query, ConnectionState connectionstate)
       {
           return ExecuteDataSet(query, System.Data.CommandType.Text, connectionstate, string.Empty);
       }
@@ -387,7 +383,7 @@ namespace EltaDor.DAL
       /// "Orders,Lines" maps Table to Orders and Table1 to Lines. Names are not trimmed, so spaces
       /// after commas become part of the name.
       /// </summary>
-      public DataSet ExecuteDataSet(string query, System.Data.CommandType commandtype, string TableColumnMapping, EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState connectionstate)
+      public DataSet ExecuteDataSet(string query, System.Data.CommandType commandtype, string TableColumnMapping, ConnectionState connectionstate)
       {
           DbDataAdapter objDbAdapter = _objFactory.CreateDataAdapter();
           _objCommand.CommandText = query;
@@ -433,7 +429,7 @@ namespace EltaDor.DAL
           finally
           {
               _objCommand.Parameters.Clear();
-              if (connectionstate == EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState.CloseOnExit)
+              if (connectionstate == ConnectionState.CloseOnExit)
               {
                   if (_objConnection.State == System.Data.ConnectionState.Open)
                       _objConnection.Close();
@@ -451,7 +447,7 @@ namespace EltaDor.DAL
       /// <summary>
       /// sourceName does not change how the table is filled. Both branches run the same Fill.
       /// </summary>
-      public DataTable ExecuteDataTable(string query, System.Data.CommandType commandtype, EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState connectionstate, string sourceName)
+      public DataTable ExecuteDataTable(string query, System.Data.CommandType commandtype, ConnectionState connectionstate, string sourceName)
       {
 
           DbDataAdapter objDbAdapter = _objFactory.CreateDataAdapter();
@@ -492,7 +488,7 @@ namespace EltaDor.DAL
                   // Runs on every attempt, including retried ones, so a retry runs with an empty
                   // parameter collection and may close the connection between attempts.
                   _objCommand.Parameters.Clear();
-                  if (connectionstate == EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState.CloseOnExit)
+                  if (connectionstate == ConnectionState.CloseOnExit)
                   {
                       if (_objConnection.State == System.Data.ConnectionState.Open)
                           _objConnection.Close();
@@ -513,7 +509,7 @@ namespace EltaDor.DAL
       /// When sourceName is given, the first result set becomes a table of that name, and further
       /// sets get that name plus 1, 2 and so on. Otherwise the tables are Table, Table1 and so on.
       /// </summary>
-      public DataSet ExecuteDataSet(string query, System.Data.CommandType commandtype, EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState connectionstate, string sourceName)
+      public DataSet ExecuteDataSet(string query, System.Data.CommandType commandtype, ConnectionState connectionstate, string sourceName)
       {
 
           DbDataAdapter objDbAdapter = _objFactory.CreateDataAdapter();
@@ -552,7 +548,7 @@ namespace EltaDor.DAL
               finally
               {
                   _objCommand.Parameters.Clear();
-                  if (connectionstate == EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState.CloseOnExit)
+                  if (connectionstate == ConnectionState.CloseOnExit)
                   {
                       if (_objConnection.State == System.Data.ConnectionState.Open)
                           _objConnection.Close();
@@ -576,7 +572,7 @@ namespace EltaDor.DAL
       /// following the ADO.NET Fill rule. For example, startRec 20 and maxRec 10 gives rows 20
       /// through 29. A negative value skips the query and returns an empty DataSet.
       /// </summary>
-      public DataSet ExecuteDataSet(string query, System.Data.CommandType commandtype, EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState connectionstate, int startRec, int maxRec, string sourceName)
+      public DataSet ExecuteDataSet(string query, System.Data.CommandType commandtype, ConnectionState connectionstate, int startRec, int maxRec, string sourceName)
       {
 
           DbDataAdapter objDbAdapter = _objFactory.CreateDataAdapter();
@@ -603,7 +599,7 @@ namespace EltaDor.DAL
           finally
           {
               _objCommand.Parameters.Clear();
-              if (connectionstate == EltaDor.Utility.EnumUtil.CommonEnum.ConnectionState.CloseOnExit)
+              if (connectionstate == ConnectionState.CloseOnExit)
               {
                   if (_objConnection.State == System.Data.ConnectionState.Open)
                       _objConnection.Close();

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data;
 
 using EltaDor.Utility;
-using EltaDor.Utility.CommonDataTypes;
 using EltaDor.Utility.Logging;
 
 #endregion

@@ -3,8 +3,6 @@ using EltaDor.Utility.Logging;
 using System;
 using System.Data;
 using System.Data.Common;
-using EltaDorUtilityLib;
-using EltaDor.Utility.LimitManager;
 using System.Data.SqlClient;
 
 namespace EltaDor.DAL

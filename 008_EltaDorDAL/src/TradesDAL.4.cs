@@ -2,9 +2,6 @@ using System;
 using System.Data;
 using MySql.Data.MySqlClient;
 using EltaDor.Utility;
-using EltaDor.DAL.LoginEntity;
-using EltaDor.DAL.SQLConnection;
-using EltaDor.Utility.TradeConfig;
 using EltaDor.Utility.Logging;
 using System.Data.SqlClient;
 

@@ -5,8 +5,6 @@ using System.Data.Odbc;
 //App Ref
 using EltaDor.Utility;
 using EltaDor.Utility.Logging;
-using EltaDor.Utility.Constants;
-using EltaDor.Utility.Sql;
 using System.Data.Common;
 
 namespace EltaDor.DAL
