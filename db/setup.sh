@@ -14,7 +14,7 @@ if ! mysqladmin --protocol=tcp -h127.0.0.1 -P"$PORT" -uroot -pYOUR_DB_PASSWORD p
     mysql_install_db --user=root --datadir="$DATADIR" --lower-case-table-names=1 >/dev/null
   fi
   (mariadbd --user=root --datadir="$DATADIR" --port="$PORT" --bind-address=127.0.0.1 --socket="$SOCK" \
-      --lower-case-table-names=1 --local-infile=1 --max-connections=500 >"$DATADIR/server.log" 2>&1 &)
+      --lower-case-table-names=1 --local-infile=1 --max-connections=500 --skip-name-resolve >"$DATADIR/server.log" 2>&1 &)
   for i in $(seq 1 60); do
     mysqladmin --socket="$SOCK" -uroot ping >/dev/null 2>&1 && break
     sleep 1
