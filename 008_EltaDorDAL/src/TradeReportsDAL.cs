@@ -519,7 +519,7 @@ namespace EltaDor.DAL
             {
                 Directory.CreateDirectory(path);
             }
-            string fullpath = path + "\\" + TableName + ".csv";
+            string fullpath = Path.GetFullPath(Path.Combine(path, TableName + ".csv"));
 
             return fullpath;
 
@@ -648,7 +648,7 @@ namespace EltaDor.DAL
             {
                 TableName = tablename,
                 FieldTerminator = csvseperator,
-                LineTerminator = "\r\n",
+                LineTerminator = Environment.NewLine,
                 FileName = csvFilePath,
                 NumberOfLinesToSkip = 0
             };
