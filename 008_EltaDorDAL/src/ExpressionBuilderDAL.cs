@@ -247,7 +247,7 @@ namespace EltaDor.DAL
             try
             {
                 // Each row is meant to pair a column name with its formula, joined by "::".
-                string sSql = "SELECT StrategyColumns.ColumnName+'::'+StrategyColumns.FormulaName FROM StrategyColumns " +
+                string sSql = "SELECT CONCAT(StrategyColumns.ColumnName,'::',StrategyColumns.FormulaName) FROM StrategyColumns " +
                             "WHERE StrategyColumns.StrategyID = ( SELECT Strategy.StrategyID FROM Strategy " +
                             "WHERE StrategyName = @StrategyName )";
                 _dbHelper.AddParameter("@StrategyName", StrategyName);

@@ -721,7 +721,7 @@ namespace EltaDor.DAL
         public int DeleteInvalidClient(string clientID)
         {
             int rows = 0;
-            string deleteQuery = " Delete from dbo.DealerClientMap where ClientID=@ClientID";
+            string deleteQuery = " Delete from DealerClientMap where ClientID=@ClientID";
             _dbHelper.AddParameter("@ClientID", clientID);
             rows = _dbHelper.ExecuteNonQuery(deleteQuery, CommandType.Text);
 
