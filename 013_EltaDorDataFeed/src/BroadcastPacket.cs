@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using EltaDor.Utility;
 using EltaDor.DataFeed.Util;
+using Tokenizer = EltaDor.DataFeed.Util.Tokenizer;
 using EltaDor.Collections;
 
 namespace EltaDor.DataFeed

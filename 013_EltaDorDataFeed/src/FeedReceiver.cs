@@ -16,6 +16,7 @@ using System.Web;
 using EltaDor.Collections;
 using EltaDor.Utility;
 using EltaDor.DataFeed.Util;
+using Tokenizer = EltaDor.DataFeed.Util.Tokenizer;
 using EltaDor.DataFeed.FeedReader;
 using EltaDor.Utility.Logging;
 using System.IO.Compression;

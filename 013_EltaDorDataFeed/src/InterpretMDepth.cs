@@ -3,6 +3,7 @@ using System.IO;
 using System.Data;
 using EltaDor.Collections;
 using EltaDor.DataFeed.Util;
+using Tokenizer = EltaDor.DataFeed.Util.Tokenizer;
 using EltaDor.DataFeed.FeedReader;
 using EltaDor.Utility;
 

@@ -3,6 +3,7 @@ namespace EltaDor.DataFeed
     using EltaDor.Collections;
     using EltaDor.DataFeed.FeedReader;
     using EltaDor.DataFeed.Util;
+    using Tokenizer = EltaDor.DataFeed.Util.Tokenizer;
     using EltaDor.Utility;
     using System;
     using System.Collections;

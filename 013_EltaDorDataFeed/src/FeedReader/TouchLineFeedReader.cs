@@ -9,6 +9,7 @@ namespace EltaDor.DataFeed.FeedReader {
     using ComponentAce.Compression.Libs.zlib;
     using EltaDor.DataFeed.DataURL;
     using EltaDor.DataFeed.Util;
+    using Tokenizer = EltaDor.DataFeed.Util.Tokenizer;
     using EltaDor.Utility;
     using EltaDor.Utility.Logging;
     using EltaDor.Collections;
