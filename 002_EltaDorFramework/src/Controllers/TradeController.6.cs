@@ -13,8 +13,6 @@ using System.IO;
 using System.Threading;
 using EltaDor.Framework.Interfaces;
 using System.Windows.Forms;
-using Syncfusion.Tools.Windows;
-using Syncfusion.Tools;
 using System.Windows.Forms.VisualStyles;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;

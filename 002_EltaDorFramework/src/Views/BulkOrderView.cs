@@ -27,7 +27,7 @@ namespace EltaDor.Framework.Views
     /// <summary>
     /// This view represents BulkOrderView class for virtual grid view of BulkOrder
     /// </summary>
-    public class BulkOrderView : VirtualGridDataView, ITradeMessageView
+    public class BulkOrderView : VirtualGridDataView, IBaseView, ITradeMessageView
     {
         #region Private Declerations
         private const string _statusNXmitted = "N.Xmitted";

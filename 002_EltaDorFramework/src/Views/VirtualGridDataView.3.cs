@@ -17,7 +17,6 @@ using System.Timers;
 using EltaDor.Framework.Trading;
 using System.Threading;
 using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.Collections;
 using System.Data.SqlClient;
 using Application = System.Windows.Forms.Application;
 

@@ -6,8 +6,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Xml.Serialization;
 using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.Windows.Forms.Grouping;
-using Syncfusion.Runtime.Serialization;
 using System.Windows.Forms;
 using EltaDor.Framework.Interfaces;
 using System.Linq;
