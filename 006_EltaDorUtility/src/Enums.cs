@@ -83,7 +83,62 @@ namespace EltaDor.Utility
          BASKETORDER,
          VOICETRADING,
          SLICINGORDERREPORT,
-         ADVANCINGSTOPLOSS
+         ADVANCINGSTOPLOSS,
+         // Names the callers of this version use; "A = B" makes A another name of B.
+         None,
+         MarketWatch,
+         WATCH,
+         QuickDepth,
+         OrderForm,
+         ModifyOrderForm,
+         Instruction,
+         FXOrder,
+         ReinitQueryPosition,
+         TradegridActions,
+         BULKORDER,
+         BULK_QUICK,
+         BASKET_BUY_FORM,
+         BASKET_SELL_FORM,
+         CONDITIONAL_BUY_FORM,
+         CONDITIONAL_SELL_FORM,
+         FT_SELL_FORM,
+         BOOKSPREADORDER,
+         BSAFO,
+         BSANSE,
+         CLIENTPOSITION,
+         FTNETPOSITION,
+         NETPHOLDING,
+         NETPOSITIONCLIENTWISE,
+         DELIVERYINFN,
+         DELIVERYINFNFROMBOTH,
+         DELIVERYINFNFROMONATS,
+         DELIVERYINNORMAL,
+         RETURNNORMAL,
+         DOWNLOAD,
+         HOLDINGS_BSE,
+         HOLDINGS_NSE,
+         HOLDINGS_NSEDERIVATIVES,
+         HOLDINGS_NSEUNDERLYING,
+         HSISBSE,
+         HSISCOMM,
+         HSISNSE,
+         MARKETMOVERS,
+         ModifyCallAuctionOrderForm,
+         ModifyClosePriceForm,
+         ModifyExchProtectedOrdForm,
+         ModifyOrdCallAuctionSendToDealer,
+         OFFLINEORDERBOOK,
+         ONATS,
+         ONATSBSE,
+         ONATSNSE,
+         OPTIONCHAIN,
+         TICKERBAR,
+         TRADEDETAILS,
+         TRADEENTRYVIEW,
+         TRADE_LOGIN,
+         DPHOLDING = DPH,
+         DPHoldings = DPH,
+         NetPositionWindow = NETPOSITION
       }
       #endregion
 
@@ -93,7 +148,10 @@ namespace EltaDor.Utility
       {
          BUY = 0,
          SELL,
-         SUBMIT
+         SUBMIT,
+         // Names the callers of this version use; "A = B" makes A another name of B.
+         Buy = BUY,
+         Sell = SELL
       }
       #endregion
 
@@ -182,7 +240,29 @@ namespace EltaDor.Utility
          TimeDate,
          LongDate,
          Boolean,
-         CheckBox
+         CheckBox,
+         // Names the callers of this version use; "A = B" makes A another name of B.
+         COMBO,
+         Action,
+         Custom,
+         DateWithDayextAndyearMonthAndTime,
+         DateWithDayextAndyearMonthAndTimeAMPM,
+         EXPIRY_DATE,
+         EditableDropDown,
+         EqualImage,
+         FILTERED_NUMERIC,
+         SERVER_DATE,
+         STRING = String,
+         NUMERIC = Number,
+         Int = Number,
+         Integer = Number,
+         NUM = Number,
+         Money = Double,
+         DATE = Date,
+         DATETIME = DateTime,
+         TIME = Time,
+         ImageWithButton = ImageButton,
+         ComboBox = COMBO
       }
       #endregion
 
@@ -193,7 +273,11 @@ namespace EltaDor.Utility
          E,
          F,
          O,
-         I
+         I,
+         // Names the callers of this version use; "A = B" makes A another name of B.
+         EQ = E,
+         FUTIDX = F,
+         OPTIDX = O
       }
       #endregion
 
@@ -217,7 +301,13 @@ namespace EltaDor.Utility
          MCXSX=9,
          OFSNSE=10,
          COMNSE=11,
-         COMBSE=12
+         COMBSE=12,
+         // Names the callers of this version use; "A = B" makes A another name of B.
+         NSEEQ = NSE,
+         BSEEQ = BSE,
+         NSEFO = FONSE,
+         BSEFO = FOBSE,
+         BFO = FOBSE
       }
 
       #endregion
@@ -297,7 +387,10 @@ namespace EltaDor.Utility
       {
          UPDATEREMARKS = 0,
          OREWITHDRAWUPDATE = 1,
-         NONE = 2
+         NONE = 2,
+         // Names the callers of this version use; "A = B" makes A another name of B.
+         REFUNDREQUEST = 3,
+         REMARKS = UPDATEREMARKS
       }
 
       #endregion
@@ -357,7 +450,25 @@ namespace EltaDor.Utility
          SIPADDOrder,
          SIPModifyOrder,
          INPROCESSREJECT,
-         MODIFYSTATUS
+         MODIFYSTATUS,
+         // Names the callers of this version use; "A = B" makes A another name of B.
+         MODIFY,
+         BUY,
+         CONVERSION,
+         ExerciseOrder,
+         INPROCESSMODIFY,
+         SQUAREOFF,
+         ADD = ADDORDER,
+         AddOrder = ADDORDER,
+         NewOrder = ADDORDER,
+         Place = ADDORDER,
+         CANCEL = DELETE,
+         Cancel = DELETE,
+         TRADEMODIFY = MODIFYTRADE,
+         Modify = MODIFY,
+         ModifyOrder = MODIFY,
+         EDIT = MODIFY,
+         EDITORDER = MODIFY
       }
       #endregion
 
@@ -447,7 +558,16 @@ namespace EltaDor.Utility
          #endregion
          ORDERSLICING = 33,
          #region Rollover
-         ROLLOVER = 34
+         ROLLOVER = 34,
+         // Names the callers of this version use; "A = B" makes A another name of B.
+         PLACE,
+         DELETEBULKORDER,
+         RESETBULKORDER,
+         SUBMITBULKORDER,
+         MODIFY = MODIFYORDER,
+         Modify = MODIFYORDER,
+         MODIFYBULKORDER = BULKMODIFYORDER,
+         SLICING = ORDERSLICING
          #endregion
       }
       #endregion
@@ -455,7 +575,15 @@ namespace EltaDor.Utility
       #region TOUCHLINE
       public enum TOUCHLINE
       {
-         LIMITEDPRICE = 0, PERCENTAGECOUNTERTOUCHLINE, COUNTERTOUCHLINE, SAMESIDETOUCHLINE, TOUCHLINEDIFF, PERCENTAGESAMETOUCHLINE, MARKETORDER,LTP
+         LIMITEDPRICE = 0, PERCENTAGECOUNTERTOUCHLINE, COUNTERTOUCHLINE, SAMESIDETOUCHLINE, TOUCHLINEDIFF, PERCENTAGESAMETOUCHLINE, MARKETORDER,LTP,
+         // Names the callers of this version use; "A = B" makes A another name of B.
+         ATMARKET,
+         PERCENTAGETOUCHLINE,
+         PERCENTAGEMARKETPRICE,
+         PERCENTAGESTOP,
+         PERCENTAGELASTHIGHER,
+         PERCENTAGELASTLOWER,
+         PERCENTAGEweigtedlower
       }
       #endregion
 
@@ -482,7 +610,35 @@ namespace EltaDor.Utility
          DELIVERYINTENTIONORDER,
          DELIVERY,
          SIPORDERS,
-         NONE
+         NONE,
+         // Names the callers of this version use; "A = B" makes A another name of B.
+         BULKORDERSLICING,
+         AHOQuote,
+         AHOQuoteFirstOrderBookSecond,
+         Bundled,
+         BuyAtBestAsk,
+         BuyAtBestBid,
+         BuyAtMarket,
+         SellAtBestAsk,
+         SellAtBestBid,
+         SellAtMarket,
+         DELIVERYINSTRUCTION,
+         EXERCISECANCEL,
+         EXERCISECONFIRM,
+         EXERCISEREFUSE,
+         ExAutomatedExercise,
+         ExOfflineAllocation,
+         ExOnlineAllocation,
+         INT,
+         MTC,
+         OtherOrder,
+         RETAIL,
+         Trigger,
+         WAROrder,
+         WOROrder,
+         WebBulk,
+         SIPORDER = SIPORDERS,
+         SPREAD = SPREADORDER
       }
       #endregion
 
@@ -493,7 +649,36 @@ namespace EltaDor.Utility
          LoggedInUser,
          SpecificClient,
          ActiveClient,
-         ScripMaster
+         ScripMaster,
+         // Names the callers of this version use; "A = B" makes A another name of B.
+         For,
+         Full,
+         FullMaster,
+         FromCache,
+         IncrementallyWise,
+         ExchangeWise,
+         UserDownload,
+         CDownload,
+         DownloadDatabase,
+         DynamicDealer,
+         OrderBook,
+         OrderHistory,
+         TradeLog,
+         NetPosition,
+         MyNetPosition,
+         CombinedNetPosition,
+         ClientMargin,
+         DPHoldingReport,
+         AssetReport,
+         AlertLog,
+         MessageLog,
+         BulkOrder,
+         SliceOrder,
+         SIPRejectedReport,
+         VirtualOrderBook,
+         PortfolioNetworth,
+         AllClient = AllClients,
+         LoggedIn = LoggedInUser
       }
       #endregion
 
@@ -507,7 +692,10 @@ namespace EltaDor.Utility
       #region PRICE
       public enum PRICE
       {
-         BidPrice = 0, OfferPrice
+         BidPrice = 0, OfferPrice,
+         // Names the callers of this version use; "A = B" makes A another name of B.
+         BID = BidPrice,
+         OFFER = OfferPrice
       }
       #endregion
    }

@@ -16,6 +16,21 @@ namespace EltaDor.TradeAPI.Entity
         LiveChat = 2010,
         SquareOffPosition = 1090,
         RMSREQUEST = 1070,
+        // Names the callers of this version use; "A = B" makes A another name of B. Report replies
+        // reach the case named LogoutMessage.
+        ChangePassword = 1001,
+        ReportMessage = 1021,
+        NodeReportMessage = 1022,
+        SIPOrder = 1011,
+        CPModifyFailure = 1012,
+        TimeOut = 3000,
+        LogInDenied = 3001,
+        LogoffRequestFailed = 3002,
+        OtherError = 3003,
+        LoginMessage = Login,
+        LoginWithTradePassword = TradePasswordRequired,
+        SubmitOrder = Order,
+        LogoutMessage = Report
     }
     /// <summary>
     /// Trading type Login, ChangePassword,Logout
@@ -34,6 +49,30 @@ namespace EltaDor.TradeAPI.Entity
         GeneratePassword = 10,
         LiveChatOn = 11,
         RMSRequest = 12,
+        // Names the callers of this version use; "A = B" makes A another name of B.
+        DeadlyLogin = 13,
+        EmergencyLogin = 14,
+        Modify = 15,
+        ModifyMF = 16,
+        PlaceOrderMF = 17,
+        SIP = 18,
+        RELOGIN = 19,
+        RESETPASSWORD = 20,
+        LOGINSTATUS = 21,
+        DEALERLOGINFIELDS = 22,
+        LoggedIn = 23,
+        AdminLogIn = 24,
+        Guest = 25,
+        GuestLoggedInRelogin = 26,
+        LOGIN = Login,
+        ORDER = PlaceOrder,
+        Report = ReportRequest,
+        REPORTING = ReportRequest,
+        LiveChat = LiveChatOn,
+        TPassword = TradePassword,
+        TRADINGPASSWORD = TradePassword,
+        GENERATETRADEPASSWORD = GeneratePassword,
+        RMS = RMSRequest
     }
 
     /// <summary>
@@ -67,7 +106,11 @@ namespace EltaDor.TradeAPI.Entity
         DynamicClientAdd = 9,
         DynamicSwapProfile = 11,
         RejectResponse = 19,
-        UpdateRemarks = 45
+        UpdateRemarks = 45,
+        // Message types the callers of this version name.
+        RMSRejection = 60,
+        ORDERREVERSE = 61,
+        Logoff = 62
     }
 
     /// <summary>
@@ -77,7 +120,8 @@ namespace EltaDor.TradeAPI.Entity
     {
         None = 0,
         DES = 1,
-        TripleDES = 2
+        TripleDES = 2,
+        Aes_512 = 3
     }
 
 }
