@@ -297,7 +297,7 @@ namespace EltaDor.Framework.Services
         /// Runs a SELECT on one master table and returns all of its rows. Returns null for an empty
         /// table name, and also when any error occurs.
         /// </summary>
-        private static DataRow[] LookupTable(string tableName, string fieldNames, string searchString, string orderByFieldName)
+        private static DataRow[] LookupTable(string tableName, string fieldNames, string searchString, string orderByFieldName = "")
         {
             DataRow[] datarow = null;
 
@@ -357,7 +357,7 @@ namespace EltaDor.Framework.Services
         /// GetNewTableFromDB returns. Each non-blank filter gets its own "Where " prefix, and blank
         /// or null filters are passed through unchanged. Any error results in null.
         /// </summary>
-        private static object[] NewLookupTable(string tableName, string fieldNames, string searchString, string strikepricesearchstr, string orderByFieldName)
+        private static object[] NewLookupTable(string tableName, string fieldNames, string searchString, string strikepricesearchstr, string orderByFieldName = "")
         {
             object[] returnListObject = null;
             DataSet localMasterDataSet = new DataSet();

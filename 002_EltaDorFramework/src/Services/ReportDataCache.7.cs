@@ -20,7 +20,7 @@ namespace EltaDor.Framework.Services
         /// <param name="TableName">The Table name for which the count has to be found.</param>
         /// <param name="filterExpression"></param>
         /// <returns>Integer of the count of datarows for the reportname.</returns>
-        public int GetDataCount(string TableName, string filterExpression)
+        public int GetDataCount(string TableName, string filterExpression = "")
         {
             //UPDATE DERIVATIVES  
             if (TableName.Equals("SELFNETPOSITIONQUERY") || TableName == "NSESETTLEMENT" || TableName == "CLIENTWISE" || TableName == "SECURITYWISE" || TableName == "PARTICULARCLIENT" || TableName == "PARTICULARSECURITY" || TableName == "DAILY" || TableName == "DAILYINTEGRATED" || TableName == "NETPOSITIONQUERY")

@@ -601,9 +601,9 @@ namespace EltaDor.Framework.Views
                             _viewColumnProfile.AvailableColumnList.Add(definition);
 
                         }
-                        if (aw != null)
+                        if (onLastUpDatedTime != null)
                         {
-                            aw(this, new LastUpdatedTimeEventArgs(newsPacket.SourceName, newsPacket.DateTime, "NP"));
+                            onLastUpDatedTime(this, new LastUpdatedTimeEventArgs(newsPacket.SourceName, newsPacket.DateTime, "NP"));
                         }
                     }
 
@@ -621,9 +621,9 @@ namespace EltaDor.Framework.Views
                 {
                     _listData.AddComplete(qP);
                     _grid.RefreshGrid();
-                    if (aw != null)
+                    if (onLastUpDatedTime != null)
                     {
-                        aw(this, new LastUpdatedTimeEventArgs(qP.SourceName, DateTime.Now.ToString(), "MP"));
+                        onLastUpDatedTime(this, new LastUpdatedTimeEventArgs(qP.SourceName, DateTime.Now.ToString(), "MP"));
                     }
 
                 }
@@ -642,9 +642,9 @@ namespace EltaDor.Framework.Views
 
                     _grid.RefreshGrid();
 
-                    if (aw != null)
+                    if (onLastUpDatedTime != null)
                     {
-                        aw(this, new LastUpdatedTimeEventArgs(qP.SourceName, DateTime.Now.ToString(), _dataSourceType));
+                        onLastUpDatedTime(this, new LastUpdatedTimeEventArgs(qP.SourceName, DateTime.Now.ToString(), _dataSourceType));
                     }
 
                     if (_form.Name.Equals("DerivativeWatchForm"))
@@ -684,9 +684,9 @@ namespace EltaDor.Framework.Views
                 {
                     _listData.AddComplete(qP);
                     _grid.RefreshGrid();
-                    if (aw != null)
+                    if (onLastUpDatedTime != null)
                     {
-                        aw(this, new LastUpdatedTimeEventArgs(qP.SourceName, DateTime.Now.ToString(), "CMP"));
+                        onLastUpDatedTime(this, new LastUpdatedTimeEventArgs(qP.SourceName, DateTime.Now.ToString(), "CMP"));
                     }
                 }
             }

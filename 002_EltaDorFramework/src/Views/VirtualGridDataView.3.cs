@@ -818,9 +818,9 @@ namespace EltaDor.Framework.Views
                     {
                         _grid.RefreshGrid(row, false, false);
                     }
-                    if (aw != null)
+                    if (onLastUpDatedTime != null)
                     {
-                        aw((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), "QP"));
+                        onLastUpDatedTime((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), "QP"));
                     }
                     return;
                 }
@@ -851,9 +851,9 @@ namespace EltaDor.Framework.Views
             if (_isPaused == false)
             {
                 _grid.RefreshGrid();
-                if (aw != null)
+                if (onLastUpDatedTime != null)
                 {
-                    aw((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), _dataSourceType));
+                    onLastUpDatedTime((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), _dataSourceType));
                 }
             }
         }
@@ -901,9 +901,9 @@ namespace EltaDor.Framework.Views
                     QuotePacket qP = EltaDorApplication.ApplicationController.GetQuotePacket(exchange, tempScripCode) as QuotePacket;
                     int row = ((QuotePacketData)_listData).GetDataItemIndex(qP);
                     _grid.RefreshGrid(row, false, false);
-                    if (aw != null)
+                    if (onLastUpDatedTime != null)
                     {
-                        aw((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), "QP"));
+                        onLastUpDatedTime((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), "QP"));
                     }
                     return;
                 }
@@ -923,9 +923,9 @@ namespace EltaDor.Framework.Views
                 // Yield briefly so that several open windows refresh properly.
                 System.Threading.Thread.Sleep(1);
                 _grid.RefreshGrid();
-                if (aw != null)
+                if (onLastUpDatedTime != null)
                 {
-                    aw((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), _dataSourceType));
+                    onLastUpDatedTime((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), _dataSourceType));
                 }
             }
         }
@@ -1073,7 +1073,7 @@ namespace EltaDor.Framework.Views
         /// <summary>
         /// Only report views ("RS") react; every other source type ignores this call.
         /// </summary>
-        public void UpdateView(UpdateType updateType, string[] mapkey)
+        public void UpdateView(UpdateType updateType, string[] mapkey = null)
         {
             if (_dataSourceType == "RS")
             {

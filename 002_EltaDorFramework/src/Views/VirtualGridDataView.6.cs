@@ -231,9 +231,9 @@ namespace EltaDor.Framework.Views
             // right clicks never raise it.
             if (dataItem != null)
             { 
-                if (at != null)
+                if (OnGridCellClicked != null)
                 {
-                    at(this, new VirtualGridCellClickEventArgs(dataItem, rowIndex, colIndex, isOverImage, isDoubleClick));
+                    OnGridCellClicked(this, new VirtualGridCellClickEventArgs(dataItem, rowIndex, colIndex, isOverImage, isDoubleClick));
                 }
             }
         }
@@ -372,7 +372,7 @@ namespace EltaDor.Framework.Views
             RowColorEventArgs color = null;
             // The colour handler is asked about a newly inserted row only for DataRow items; other
             // item types get no colour event here.
-            if (ax != null && dRow != null)
+            if (onRowColorChange != null && dRow != null)
             {
                 if (dRow is DataRow)
                 {
@@ -380,7 +380,7 @@ namespace EltaDor.Framework.Views
                 }
                 if (color != null)
                 {
-                    ax(this, color);
+                    onRowColorChange(this, color);
                 }
             }
 
@@ -388,9 +388,9 @@ namespace EltaDor.Framework.Views
 
             RefreshGrid();
 
-            if (ay != null)
+            if (OnViewDataChanged != null)
             {
-                ay(this, new VirtualGridDataChangedEventArgs(updateType));
+                OnViewDataChanged(this, new VirtualGridDataChangedEventArgs(updateType));
             }
         }
 
@@ -402,7 +402,7 @@ namespace EltaDor.Framework.Views
 
                 object dRow = _listData.GetDataItem(rowIndex);
                 RowColorEventArgs color = null;
-                if (ax != null && dRow != null)
+                if (onRowColorChange != null && dRow != null)
                 {
                     if (dRow is DataRow)
                     {
@@ -427,7 +427,7 @@ namespace EltaDor.Framework.Views
                     }
                     if (color != null)
                     {
-                        ax(this, color);
+                        onRowColorChange(this, color);
                     }
                     // Returns null when there is no colour handler or no data item, and an event
                     // args object with no colour set for other item types.
@@ -484,9 +484,9 @@ namespace EltaDor.Framework.Views
         /// </summary>
         public void RefreshGrid()
         {
-            if (az != null)
+            if (OnGridAdd != null)
             {
-                az(this, new VirtualGridDataChangedEventArgs(UpdateType.None));
+                OnGridAdd(this, new VirtualGridDataChangedEventArgs(UpdateType.None));
             }
 
             _grid.RefreshGrid();
@@ -580,9 +580,9 @@ namespace EltaDor.Framework.Views
 
                 _grid.RefreshGrid();
 
-                if (ba != null)
+                if (OnViewDataDeleted != null)
                 {
-                    ba(this, new VirtualGridDataChangedEventArgs(UpdateType.RowUpdate));
+                    OnViewDataDeleted(this, new VirtualGridDataChangedEventArgs(UpdateType.RowUpdate));
                 }
             }
 
@@ -631,9 +631,9 @@ namespace EltaDor.Framework.Views
 
                 _grid.RefreshGrid();
 
-                if (ba != null)
+                if (OnViewDataDeleted != null)
                 {
-                    ba(this, new VirtualGridDataChangedEventArgs(UpdateType.RowUpdate));
+                    OnViewDataDeleted(this, new VirtualGridDataChangedEventArgs(UpdateType.RowUpdate));
                 }
             }
         }
@@ -1033,9 +1033,9 @@ namespace EltaDor.Framework.Views
             }
             _grid.RefreshGrid();
 
-            if (ba != null)
+            if (OnViewDataDeleted != null)
             {
-                ba(this, new VirtualGridDataChangedEventArgs(UpdateType.None));
+                OnViewDataDeleted(this, new VirtualGridDataChangedEventArgs(UpdateType.None));
             }
         }
 

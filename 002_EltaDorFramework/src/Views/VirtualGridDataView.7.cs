@@ -589,8 +589,8 @@ namespace EltaDor.Framework.Views
             {
                 this._grid.RefreshGrid();
             }
-            if (ay != null)
-                ay(this, new VirtualGridDataChangedEventArgs(e.UpdateType));
+            if (OnViewDataChanged != null)
+                OnViewDataChanged(this, new VirtualGridDataChangedEventArgs(e.UpdateType));
 
         }
         private string GetCellValue(ColumnDefinition colDef, int rowIndex, int columnIndex)
@@ -958,8 +958,8 @@ namespace EltaDor.Framework.Views
 
             _grid.RefreshGrid();
             // Listeners are told about the row change after the grid has refreshed.
-            if (ay != null)
-                ay(this, new VirtualGridDataChangedEventArgs(EltaDor.Framework.Services.UpdateType.RowUpdate));
+            if (OnViewDataChanged != null)
+                OnViewDataChanged(this, new VirtualGridDataChangedEventArgs(EltaDor.Framework.Services.UpdateType.RowUpdate));
 
 
         }      
@@ -976,8 +976,8 @@ namespace EltaDor.Framework.Views
             }
 
             _grid.RefreshGrid();
-            if (ay != null)
-                ay(this, new VirtualGridDataChangedEventArgs(EltaDor.Framework.Services.UpdateType.RowUpdate));
+            if (OnViewDataChanged != null)
+                OnViewDataChanged(this, new VirtualGridDataChangedEventArgs(EltaDor.Framework.Services.UpdateType.RowUpdate));
 
         }
     }

@@ -179,9 +179,9 @@ namespace EltaDor.Framework.Views
 				if (pasteFlag)
 				{
 					this._grid.RefreshGrid();
-					if (this.ay != null)
+					if (this.OnViewDataChanged != null)
 					{
-						this.ay(this, new VirtualGridDataChangedEventArgs(UpdateType.RowUpdate));
+						this.OnViewDataChanged(this, new VirtualGridDataChangedEventArgs(UpdateType.RowUpdate));
 					}
 				}
 			}
@@ -555,16 +555,16 @@ namespace EltaDor.Framework.Views
 					else if (eltaDorToolStripMenuItem.MenuItemDescriptor.IsUserMenu && eltaDorToolStripMenuItem.MenuItemDescriptor.IsCommonService)
 					{
 						bool MaximizeFlag;
-						if (av != null)
+						if (OnCommonMenuItemClicked != null)
 						{
 							// The basket column change event is raised first so the portfolio
 							// column list is updated before any other handler below reads it.
-							av(sender, new EltaDorMenuItemClickEventArgs(this, eltaDorToolStripMenuItem.MenuItemDescriptor, _form));//always raise basket column change event first so that portfolio column list can be changed before any other user menu event try to access column list
+							OnCommonMenuItemClicked(sender, new EltaDorMenuItemClickEventArgs(this, eltaDorToolStripMenuItem.MenuItemDescriptor, _form));//always raise basket column change event first so that portfolio column list can be changed before any other user menu event try to access column list
 							if (_form.Text.EndsWith(" Portfolio"))//update portfolio column
 							{
-								if (bb != null)
+								if (OnPortfolioSaved != null)
 								{
-									this.bb(this, new VirtualGridDataChangedEventArgs(Services.UpdateType.None));
+									this.OnPortfolioSaved(this, new VirtualGridDataChangedEventArgs(Services.UpdateType.None));
 								}
 							}
 							if (_form.ActiveControl != null)
@@ -668,11 +668,11 @@ namespace EltaDor.Framework.Views
 					{
 						// Plain user menus are forwarded to subscribers as they are; the click
 						// args are null here when e is not a ToolStripItemClickedEventArgs.
-						if (ar != null)
-							ar(sender, e as ToolStripItemClickedEventArgs);
-						if (au != null)
+						if (UserMenuClicked != null)
+							UserMenuClicked(sender, e as ToolStripItemClickedEventArgs);
+						if (OnUserMenuItemClicked != null)
 						{
-							au(sender, new EltaDorMenuItemClickEventArgs(this, eltaDorToolStripMenuItem.MenuItemDescriptor, this._form));
+							OnUserMenuItemClicked(sender, new EltaDorMenuItemClickEventArgs(this, eltaDorToolStripMenuItem.MenuItemDescriptor, this._form));
 						}
 					}
 				}

@@ -56,7 +56,7 @@ namespace EltaDor.Utility.Logging
         /// <param name="MethodName">Method name in which the error occured.</param>
         /// <param name="e">Exception</param>
         /// <param name="MessageID">Word to indicate the current execution point</param>
-        public static void HandleError(string MethodName, Exception e, string MessageID)
+        public static void HandleError(string MethodName, Exception e, string MessageID = "")
         {
             try
             {
