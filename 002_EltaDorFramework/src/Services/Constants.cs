@@ -427,5 +427,24 @@ namespace EltaDor.Framework.Services
         public const string FA_UNPICK_MSG = "FAOrderID {0) Unpicked by Dealer.";
         public const string TA_MARGINPLUS = "MPT";
         #endregion Fad Message Constants
+
+        /// <summary>
+        /// Column definition IDs the grids test for. Strike price, option type and placed-by are
+        /// the TradingObject columns; the others are the column mapper's IDs for these fields.
+        /// </summary>
+        public enum FieldColumn
+        {
+            STRIKEPRICE = 384,
+            OPTIONTYPE = 385,
+            ENTERBY = 627,
+            INSTRUMENTGROUP = 3301,
+            DESCRIPTION = 3302,
+            PCHANGE = 3303,
+            BPL = 3304,
+            M2MBOOKPL = 3305,
+            PUTLTP = 3306,
+            IMPLIEDVOLATILITY = 3307,
+            THEORITICAL = 3308
+        }
     }
 }

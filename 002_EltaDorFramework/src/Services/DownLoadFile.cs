@@ -195,7 +195,7 @@ namespace EltaDor.Framework.Services
                             {
                                 strWebServer = ConfigurationService.getUpdatedDataURL() + "EltaDor.zip";
 
-                                webClient.Credentials = global::EltaDorApplication.ProxyCredientials.GetProxyUserCredentials();
+                                webClient.Credentials = EltaDorApplication.ProxyCredientials.GetProxyUserCredentials();
 
                                 webClient.DownloadFile(strWebServer, strOpenFile + @"\EltaDor.zip");
                                 _isFileDownLoaded = true;
@@ -379,7 +379,7 @@ namespace EltaDor.Framework.Services
                     filePathToDownload = dirInfo.ToString() + "\\" + ((partialRequest == "ALL") ? "Security" + ".zip" : "Security" + partialRequest + ".zip");
 
                     string _bc_msg = "Downloading " + ((partialRequest == "ALL") ? "Security Master" : partialRequest + " Security Master... ");
-                    global::EltaDorApplication.MainFormController.SetBroadcastMessage(_bc_msg);
+                    EltaDorApplication.MainFormController.SetBroadcastMessage(_bc_msg);
                     try
                     {
                         using (FtpWebResponse ftpResponse = (FtpWebResponse)request.GetResponse())
@@ -403,7 +403,7 @@ namespace EltaDor.Framework.Services
                         }
 
                         string _bc_value = "Download " + ((partialRequest == "ALL") ? "Security Master" : partialRequest + " Security Master") + " complete.";
-                        global::EltaDorApplication.MainFormController.SetBroadcastMessage(_bc_value);
+                        EltaDorApplication.MainFormController.SetBroadcastMessage(_bc_value);
                     }
                     catch (WebException webExc)
                     {
@@ -416,17 +416,17 @@ namespace EltaDor.Framework.Services
                             fileNotFound = fileNotFound + ",Security" + partialRequest + ".zip";
                         }
                         string _bc_msg1 = strRequestString + " file not found.";
-                        global::EltaDorApplication.MainFormController.SetBroadcastMessage(_bc_msg1);
+                        EltaDorApplication.MainFormController.SetBroadcastMessage(_bc_msg1);
                         ErrorLogger.Errorlog(webExc.Message);
                         if (webExc.Message.Contains("550"))
                         {
                             string _msg = partialRequest + " Security Master not found";
-                            global::EltaDorApplication.MainFormController.SetBroadcastMessage(_msg);
+                            EltaDorApplication.MainFormController.SetBroadcastMessage(_msg);
                         }
                         else if (webExc.Message.Contains("502"))
                         {
                             string _msg = ConfigurationService.getFtpServer() + " not found";
-                            global::EltaDorApplication.MainFormController.SetBroadcastMessage(_msg);
+                            EltaDorApplication.MainFormController.SetBroadcastMessage(_msg);
                         }
                         _isFileDownLoaded = false;
                     }

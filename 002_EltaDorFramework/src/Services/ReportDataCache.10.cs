@@ -27,7 +27,7 @@ namespace EltaDor.Framework.Services
                         // Each profile column is named by its definition's Key and left untyped,
                         // so it holds strings. A key that repeats a name here or one of the fixed
                         // names below makes Columns.Add throw.
-                        DataColumn col = new DataColumn(((EltaDor.Framework.Helper.ColumnDefinition)(colmprofile.AvailableColumnList[I])).Key.ToString());
+                        DataColumn col = new DataColumn(((ColumnDefinition)(colmprofile.AvailableColumnList[I])).Key.ToString());
                         dtSliceOrder.Columns.Add(col);
 
                     }

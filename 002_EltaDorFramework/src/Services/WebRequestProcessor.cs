@@ -623,8 +623,8 @@ namespace EltaDor.Framework.Services
         {
             sbyte[] _buff = null;
             _buff = EltaDor.TradeAPI.Util.HelperClass.ToSByteArray(System.Convert.FromBase64String(data));
-            _buff = EltaDor.TradeAPI.Manager.TradeHelper.DecryptData(_buff, EncryptionType.Aes_512);
-            string res = EltaDor.TradeAPI.Manager.TradeHelper.DeCompress(_buff);
+            _buff = EltaDor.TradeAPI.Util.TradeHelper.DecryptData(_buff, EncryptionType.Aes_512);
+            string res = EltaDor.TradeAPI.Util.TradeHelper.DeCompress(_buff);
             res = res.Replace('\0', ' ');
             return res;
         }

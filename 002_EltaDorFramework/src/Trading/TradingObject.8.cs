@@ -625,7 +625,7 @@ namespace EltaDor.Framework.Trading
                     // option type, so the dropdown the user is choosing from stays as it is.
                     if (sender != COLUMNDEFID_EXPIRYDATE && sender != COLUMNDEFID_STRIKEPRICE && sender != COLUMNDEFID_OPTIONTYPE)
                     {
-                        ArrayList expdtList = null;
+                        List<string> expdtList = null;
                         if (exchange.Equals("MCX") || exchange.Equals("NCDEX") || exchange.Equals("COMNSE") || exchange.Equals("COMBSE"))
                         {
                             expdtList = LookUpService.GetSecurityToolBarDistinctValues(obj.GetFieldValue("EXCHANGE").ToString(),

@@ -1012,10 +1012,10 @@ namespace EltaDor.Framework.Views
                                 // These two removals run synchronously, so the view has left both
                                 // the trade controller and the report cache before CloseView
                                 // returns.
-                                closeIViewDel = new CloseWatchConroller(EltaDorApplication.TradeController.RemoveView);
+                                closeIViewDel = view => EltaDorApplication.TradeController.RemoveView((Interfaces.ITradeMessageView)view);
                                 closeIViewDel.Invoke(this);
 
-                                closeIViewDel = new CloseWatchConroller(EltaDorApplication.ReportDataCache.RemoveView);
+                                closeIViewDel = view => EltaDorApplication.ReportDataCache.RemoveView((Interfaces.ITradeMessageView)view);
                                 closeIViewDel.Invoke(this);
                             }
                         } break;

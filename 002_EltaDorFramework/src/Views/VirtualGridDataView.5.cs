@@ -103,7 +103,7 @@ namespace EltaDor.Framework.Views
             // In the options watch the implied-volatility column is not shown raw. The theoretical
             // value is fetched in its place and later compared with the LTP to show BUY or SELL.
             // colIndexImp keeps the original column so that it can be restored afterwards.
-            if (_form.Name.Equals("OptionsWatch") && ((ColumnDefinition)_viewColumnProfile.SelectedColumnList[colIndex]).ID.Equals((int)EltaDor.Utility.Constants.FieldColumn.IMPLIEDVOLATILITY))
+            if (_form.Name.Equals("OptionsWatch") && ((ColumnDefinition)_viewColumnProfile.SelectedColumnList[colIndex]).ID.Equals((int)Constants.FieldColumn.IMPLIEDVOLATILITY))
             {
                 colIndexImp = colIndex;
                 // IndexOf returns -1 when no "THEORITICAL" entry exists, and the indexer on the
@@ -133,7 +133,7 @@ namespace EltaDor.Framework.Views
             String cellValue = String.Empty;
             // On these screens the instrument-group column always shows a fixed "|" marker instead
             // of data.
-            if ((_form.Name.Equals("MarketWatchForm")||_form.Name.Equals("MainForm")||_form.Name.Equals("MarketPicture")||_form.Name.Equals("AdvanceMarketPicture")||_form.Name.Equals("MarketDepth")) && (columnDevifnition.ID.Equals((int)EltaDor.Utility.Constants.FieldColumn.INSTRUMENTGROUP)))
+            if ((_form.Name.Equals("MarketWatchForm")||_form.Name.Equals("MainForm")||_form.Name.Equals("MarketPicture")||_form.Name.Equals("AdvanceMarketPicture")||_form.Name.Equals("MarketDepth")) && (columnDevifnition.ID.Equals((int)Constants.FieldColumn.INSTRUMENTGROUP)))
             {
                 cellValue = "|";
             }
@@ -143,7 +143,7 @@ namespace EltaDor.Framework.Views
                 // header.
                 cellValue = GetCellValue(columnDevifnition, rowIndex - 1, colIndex);
             }
-            if(_form.Name.Equals("OptionChain") && columnDevifnition.ID.Equals((int)EltaDor.Utility.Constants.FieldColumn.STRIKEPRICE))
+            if(_form.Name.Equals("OptionChain") && columnDevifnition.ID.Equals((int)Constants.FieldColumn.STRIKEPRICE))
             {
                 // An empty or non-positive strike falls back to the LTP taken from history. A
                 // non-numeric strike throws here.
@@ -199,7 +199,7 @@ namespace EltaDor.Framework.Views
                 }
                 else
                 {
-                    if (_form.Name.Equals("AdminMessages") && columnDevifnition.ID.Equals((int)EltaDor.Utility.Constants.FieldColumn.DESCRIPTION) && !string.IsNullOrEmpty(cellValue) && (cellValue.Contains(" : ") || cellValue.Contains("\n")))
+                    if (_form.Name.Equals("AdminMessages") && columnDevifnition.ID.Equals((int)Constants.FieldColumn.DESCRIPTION) && !string.IsNullOrEmpty(cellValue) && (cellValue.Contains(" : ") || cellValue.Contains("\n")))
                     {
                         // Admin messages keep only the text after the first colon and join the
                         // lines with commas. Example: "Info : a\nb" becomes "a, b".
@@ -207,7 +207,7 @@ namespace EltaDor.Framework.Views
                         gridStyleInfo.WrapText = true;
                         gridStyleInfo.Trimming = StringTrimming.None;
                     }
-                    else if (_form.Name.Equals("MessageLog") && columnDevifnition.ID.Equals((int)EltaDor.Utility.Constants.FieldColumn.DESCRIPTION) && !string.IsNullOrEmpty(cellValue) && (cellValue.Contains("\n")))
+                    else if (_form.Name.Equals("MessageLog") && columnDevifnition.ID.Equals((int)Constants.FieldColumn.DESCRIPTION) && !string.IsNullOrEmpty(cellValue) && (cellValue.Contains("\n")))
                     {
                         gridStyleInfo.CellValue = cellValue.Replace("\n", ", ");
                         gridStyleInfo.WrapText = true;
@@ -423,10 +423,10 @@ namespace EltaDor.Framework.Views
                         gridStyleInfo.TextColor = System.Drawing.Color.Red;
                     else if (columnDevifnition.Key.ToUpper().Contains("BUY"))
                         gridStyleInfo.TextColor = System.Drawing.Color.Blue;
-                    else if (columnDevifnition.ID.Equals((int)EltaDor.Utility.Constants.FieldColumn.INSTRUMENTGROUP))
+                    else if (columnDevifnition.ID.Equals((int)Constants.FieldColumn.INSTRUMENTGROUP))
                         gridStyleInfo.TextColor = Color.Black;
                 }
-                else if (PreferencesController.M2MBPLColorInNP && _form.Name.Equals("NetPositionIntegratedForm") && _listData.RowCount > 1 && !cellValue.Equals("---------") && (columnDevifnition.ID.Equals(3062) || columnDevifnition.ID.Equals((int)EltaDor.Utility.Constants.FieldColumn.BPL) || columnDevifnition.ID.Equals((int)EltaDor.Utility.Constants.FieldColumn.M2MBOOKPL)))
+                else if (PreferencesController.M2MBPLColorInNP && _form.Name.Equals("NetPositionIntegratedForm") && _listData.RowCount > 1 && !cellValue.Equals("---------") && (columnDevifnition.ID.Equals(3062) || columnDevifnition.ID.Equals((int)Constants.FieldColumn.BPL) || columnDevifnition.ID.Equals((int)Constants.FieldColumn.M2MBOOKPL)))
                 {
                     try
                     {
@@ -509,7 +509,7 @@ namespace EltaDor.Framework.Views
                 }
                 else if (_form.Name.Equals("AdminMessages"))
                 {
-                    if (columnDevifnition.ID.Equals((int)EltaDor.Utility.Constants.FieldColumn.ENTERBY))
+                    if (columnDevifnition.ID.Equals((int)Constants.FieldColumn.ENTERBY))
                     {
                         // On admin messages the enter-by column is bold and underlined. Its text
                         // colour follows BUY, SELL or BASKETTRADING, and any other value keeps the
@@ -610,7 +610,7 @@ namespace EltaDor.Framework.Views
             }
             // quotepacket may be null here when the row is not a quote packet or the lookup
             // failed, and SetColor receives it as it is.
-            if (_form.Name.Equals("MarketWatchForm") && columnDevifnition.ID.Equals((int)EltaDor.Utility.Constants.FieldColumn.PCHANGE) && PreferencesController.IsEnableHeatMapOnMW)
+            if (_form.Name.Equals("MarketWatchForm") && columnDevifnition.ID.Equals((int)Constants.FieldColumn.PCHANGE) && PreferencesController.IsEnableHeatMapOnMW)
             {
                 this.SetColor(gridStyleInfo, quotepacket);
             }
@@ -659,7 +659,7 @@ namespace EltaDor.Framework.Views
             }
             else if (_form.Name.Equals("OptionsWatch"))
             {
-                if (columnDevifnition.ID.Equals((int)EltaDor.Utility.Constants.FieldColumn.IMPLIEDVOLATILITY) && !string.IsNullOrEmpty(cellValue))
+                if (columnDevifnition.ID.Equals((int)Constants.FieldColumn.IMPLIEDVOLATILITY) && !string.IsNullOrEmpty(cellValue))
                 {
                     if (cellValue.Equals("BUY"))
                     {
@@ -692,7 +692,7 @@ namespace EltaDor.Framework.Views
                         gridStyleInfo.BackColor = System.Drawing.Color.Black;
                     }
                 }
-                if (columnDevifnition.ID.Equals((int)EltaDor.Utility.Constants.FieldColumn.THEORITICAL))
+                if (columnDevifnition.ID.Equals((int)Constants.FieldColumn.THEORITICAL))
                 {
                     // A non-zero implied volatility marks the theoretical column in dark grey.
                     if (ImpliedVolatility != 0.00)

@@ -199,7 +199,7 @@ namespace EltaDor.Framework.Views
                 // name is set.
                 if (this._form.Text.Contains("Market Picture") || this._form.Text.Contains("MDepth"))
                 {
-                    if (!marketPictureViewname.Equals(string.Empty))
+                    if (!_marketPictureViewname.Equals(string.Empty))
                     {
                         dataItem = SetSelectedItem(rowIndex, null);
                     }

@@ -160,7 +160,7 @@ namespace EltaDor.Framework.Views
             
                 double mpPrice = 0.0;
                 int mpQuantity = 0;
-                if(!marketPictureViewname.Equals(string.Empty))
+                if(!_marketPictureViewname.Equals(string.Empty))
                 {
                     // Depth rows sit in Values. Column 1 is read as quantity on the sell path,
                     // column 4 on the other path, and columns 2 and 3 are read as prices.
@@ -174,7 +174,7 @@ namespace EltaDor.Framework.Views
                         // quantity is 35 and the price comes from row 2.
                         for (int i = 0; i <= _marketPictureRowIndex - 1; i++)
                         {
-                            if (marketPictureViewname != null && BuySellForm.Equals("SELL"))
+                            if (_marketPictureViewname != null && BuySellForm.Equals("SELL"))
                             {
                                 if (!string.IsNullOrEmpty(values[i][1]))
                                 {
@@ -189,7 +189,7 @@ namespace EltaDor.Framework.Views
                                 }
                             }
                         }
-                        if (marketPictureViewname != null && BuySellForm.Equals("SELL"))
+                        if (_marketPictureViewname != null && BuySellForm.Equals("SELL"))
                         {
                             mpPrice = Convert.ToDouble(values[_marketPictureRowIndex - 1][2]);
                             // A "SELL" form is set to "Buy" here, and any other form to "Sell";
