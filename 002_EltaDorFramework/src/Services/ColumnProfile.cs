@@ -135,7 +135,22 @@ namespace EltaDor.Framework.Services
         /// </summary>
         public static ColumnDefinition GetColumnDefinition(string columnName, string dataType, int index, bool visible)
         {
+            return GetColumnDefinition(columnName, dataType, index, visible, false, null, null, null, false);
+        }
+
+        /// <summary>
+        /// As above, for a column computed from an expression, placed in a section, with a default
+        /// value and marked dynamic as given.
+        /// </summary>
+        public static ColumnDefinition GetColumnDefinition(string columnName, string dataType, int index, bool visible,
+            bool calculate, string expression, string section, string defaultValue, bool isDynamic)
+        {
             ColumnDefinition definition = new ColumnDefinition();
+            definition.Calculate = calculate;
+            definition.Expression = expression;
+            definition.Section = section;
+            definition.DefaultValue = defaultValue;
+            definition.IsDynamic = isDynamic;
             definition.ID = index;
             definition.Key = columnName;
             definition.DisplayText = columnName;
