@@ -1212,7 +1212,7 @@ namespace EltaDor.Framework.Services
                         {
                             int Length = sb.Length;
                             if ( Length.Equals( 0 ) )
-                                sb.AppendLine( "Insert into [dbo].SuperLeverageTAList" );
+                                sb.AppendLine( "Insert into SuperLeverageTAList" );
                             else
                                 sb.AppendLine( " Union All " );
                             sb.AppendLine(" select '" + EscapeSqlValue(TA.Split('~')[0]) + "','" + EscapeSqlValue(TA.Split('~')[1]) + "'");

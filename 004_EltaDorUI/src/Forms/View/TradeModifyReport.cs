@@ -243,7 +243,7 @@ namespace EltaDor.UI.Forms.View
             if (FilterCondition != null && FilterCondition.Trim().Length != 0)
             {
 
-                DataTable Qty = _ordersbookDal.GetOrdersQty("select count(*) from [OrderDetailsQuery] where " + FilterCondition + "");
+                DataTable Qty = _ordersbookDal.GetOrdersQty("select count(*) from OrderDetailsQuery where " + FilterCondition + "");
                 if (Qty.Rows.Count > 0)
                 {
                     statusBarRowCount.Text = Qty.Rows[0][0].ToString();
