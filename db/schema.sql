@@ -1667,3 +1667,746 @@ SELECT s.SIPCode, s.SIPName, s.ClientCode, s.TradingAccount, s.StartDate, s.EndD
 FROM SIPDetailMaster s
 LEFT JOIN SIPFrequencyMaster f ON f.FrequencyID = s.Frequency
 LEFT JOIN DealerClientMap d ON d.ClientID = s.ClientCode;
+
+-- Preference rows the code updates in place (UPDATE PreferencesSetting ... WHERE PreferenceKey = ...):
+-- a fresh database needs them present, with the defaults the code starts from.
+INSERT INTO PreferencesSetting (PreferenceKey, PreferenceValue, PreferenceType)
+SELECT d.k, d.v, d.t FROM (
+  SELECT 'IsServerSideportfolio' AS k, '0' AS v, 'OtherPreferences' AS t UNION ALL
+  SELECT 'ShowProfilePicture', 'False', 'OtherPreferences' UNION ALL
+  SELECT 'SelectedPROClient', '', 'OtherPreferences' UNION ALL
+  SELECT 'IsPROClient', '0', 'OtherPreferences' UNION ALL
+  SELECT 'Source', '6', 'OtherPreferences' UNION ALL
+  SELECT 'IsQtyNCDEXFT', '0', 'OtherPreferences' UNION ALL
+  SELECT 'IsQtyNCDEXMPU', '0', 'OtherPreferences' UNION ALL
+  SELECT 'IsTrendIndicatorInAdvanceMP', '0', 'OtherPreferences' UNION ALL
+  SELECT 'InMemoryAssetReport', '0', 'OtherPreferences' UNION ALL
+  SELECT 'InMemoryOrderAndTrade', '0', 'OtherPreferences' UNION ALL
+  SELECT 'IsLoadNetPosition', '0', 'GeneralPreferences' UNION ALL
+  SELECT 'IsAsciiFeedStructure', '0', 'GeneralPreferences' UNION ALL
+  SELECT 'IsHistoryPacketFromService', '0', 'GeneralPreferences' UNION ALL
+  SELECT 'IsDepthHistoryPacketFromService', '0', 'GeneralPreferences' UNION ALL
+  SELECT 'DefaultWorkSpace', '', 'WorkSpacePreferences') d
+WHERE NOT EXISTS (SELECT 1 FROM PreferencesSetting p WHERE p.PreferenceKey = d.k AND p.PreferenceType = d.t);
+
+-- Stored procedures. Parameters added with AddParameterFP arrive as P_<Name>; the declared
+-- parameters are those every call site sends (extra ones a caller adds are ignored).
+DELIMITER $$
+
+DROP PROCEDURE IF EXISTS usp_CreateOrderEntry $$
+CREATE PROCEDURE usp_CreateOrderEntry(IN P_Scrip VARCHAR(200), IN P_Quantity VARCHAR(50), IN P_DisclosedQuantity VARCHAR(50),
+  IN P_PendingQuantity VARCHAR(50), IN P_Price VARCHAR(50), IN P_TriggerPrice VARCHAR(50), IN P_BuySellIndicator VARCHAR(10),
+  IN P_ClientCode VARCHAR(100), IN P_Exchange VARCHAR(50), IN P_MarketOrder VARCHAR(10), IN P_OrderTerms VARCHAR(50),
+  IN P_GoodTillDaysOrDates VARCHAR(50), IN P_OrderPlacedBy VARCHAR(100), IN P_UserRemarks VARCHAR(1000), IN P_ProtectionPer VARCHAR(50),
+  IN P_TradingAccount VARCHAR(100), IN P_CPBrokerId VARCHAR(100), IN P_AccRefCode VARCHAR(100), IN P_AuctionNo VARCHAR(50),
+  IN P_OrderID VARCHAR(100), IN P_OrderType VARCHAR(50), IN P_Status VARCHAR(100), IN P_TotalQuantity VARCHAR(50),
+  IN P_OrderDateTime VARCHAR(50), IN P_TranID VARCHAR(100), IN P_ExchangeOrderNumber VARCHAR(100), IN P_Group VARCHAR(50),
+  IN P_ContractSize VARCHAR(50), IN P_OrderCategory VARCHAR(50), IN P_TradeType VARCHAR(50), IN P_SegmentAccount VARCHAR(100),
+  IN P_Message VARCHAR(1000), IN P_ErrorCode VARCHAR(50), IN P_OrderInitiator VARCHAR(100), IN P_TotalExecutedQuantity VARCHAR(50))
+BEGIN
+  -- A new order goes into the book; an order seen again (same OrderID) is brought up to date.
+  IF EXISTS (SELECT 1 FROM OrdersBook WHERE OrderID = P_OrderID) THEN
+    UPDATE OrdersBook SET Scrip = P_Scrip, Quantity = P_Quantity, DisclosedQuantity = P_DisclosedQuantity,
+      PendingQuantity = P_PendingQuantity, Price = P_Price, TriggerPrice = P_TriggerPrice, BuySellIndicator = P_BuySellIndicator,
+      ClientCode = P_ClientCode, Exchange = P_Exchange, MarketOrder = P_MarketOrder, OrderTerms = P_OrderTerms,
+      GoodTillDaysOrDates = P_GoodTillDaysOrDates, OrderPlacedBy = P_OrderPlacedBy, UserRemarks = P_UserRemarks,
+      ProtectionPer = P_ProtectionPer, TradingAccount = P_TradingAccount, CPBrokerId = P_CPBrokerId, AccRefCode = P_AccRefCode,
+      AuctionNo = P_AuctionNo, OrderType = P_OrderType, Status = P_Status, TotalQuantity = P_TotalQuantity,
+      LastModifiedTime = P_OrderDateTime, BrokerTranID = P_TranID, ExchangeOrderNumber = P_ExchangeOrderNumber, `Group` = P_Group,
+      ContractSize = P_ContractSize, OrderCategory = P_OrderCategory, TradeType = P_TradeType, SegmentAccount = P_SegmentAccount,
+      Message = P_Message, ErrorCode = P_ErrorCode, OrderInitiator = P_OrderInitiator, TotalExecutedQuantity = P_TotalExecutedQuantity
+    WHERE OrderID = P_OrderID;
+  ELSE
+    INSERT INTO OrdersBook (OrderID, BrokerTranID, ExchangeOrderNumber, ClientCode, TradingAccount, Exchange, `Group`, Scrip,
+      BuySellIndicator, Quantity, TotalQuantity, DisclosedQuantity, PendingQuantity, TotalExecutedQuantity, Price, TriggerPrice,
+      MarketOrder, OrderTerms, GoodTillDaysOrDates, OrderType, OrderCategory, TradeType, Status, Message, ErrorCode, AccRefCode,
+      ProClientId, OrderPlacedBy, OrderInitiator, UserRemarks, CPBrokerId, AuctionNo, ProtectionPer, ContractSize, SegmentAccount,
+      OrderDateTime, LastModifiedTime)
+    VALUES (P_OrderID, P_TranID, P_ExchangeOrderNumber, P_ClientCode, P_TradingAccount, P_Exchange, P_Group, P_Scrip,
+      P_BuySellIndicator, P_Quantity, P_TotalQuantity, P_DisclosedQuantity, P_PendingQuantity, P_TotalExecutedQuantity, P_Price,
+      P_TriggerPrice, P_MarketOrder, P_OrderTerms, P_GoodTillDaysOrDates, P_OrderType, P_OrderCategory, P_TradeType, P_Status,
+      P_Message, P_ErrorCode, P_AccRefCode, P_AccRefCode, P_OrderPlacedBy, P_OrderInitiator, P_UserRemarks, P_CPBrokerId,
+      P_AuctionNo, P_ProtectionPer, P_ContractSize, P_SegmentAccount, P_OrderDateTime, P_OrderDateTime);
+  END IF;
+  -- Every state of the order is kept in its history.
+  INSERT INTO OrderHistory SELECT o.*, NULL FROM OrdersBook o WHERE o.OrderID = P_OrderID LIMIT 1;
+  SELECT * FROM OrdersBookQuery WHERE OrderID = P_OrderID;
+  SELECT * FROM OrderDetailsQuery WHERE OrderId = P_OrderID AND BrokerTranId = P_TranID;
+END $$
+
+DROP PROCEDURE IF EXISTS usp_InprocessOrderModifyCancelStatus $$
+CREATE PROCEDURE usp_InprocessOrderModifyCancelStatus(IN P_OrderID VARCHAR(100), IN P_OrderType VARCHAR(50), IN P_Status VARCHAR(100),
+  IN P_TranID VARCHAR(100), IN P_Price VARCHAR(50), IN P_MarketOrder VARCHAR(10), IN P_Quantity VARCHAR(50),
+  IN P_DisclosedQuantity VARCHAR(50), IN P_TriggerPrice VARCHAR(50), IN P_ProtectionPer VARCHAR(50),
+  IN P_GoodTillDaysOrDates VARCHAR(50), IN P_OrderTerms VARCHAR(50), IN P_OrderPlacedBy VARCHAR(100), IN P_AccRefCode VARCHAR(100),
+  IN P_UserRemarks VARCHAR(1000), IN P_OrderDateTime VARCHAR(50), IN P_ErrorCode VARCHAR(50), IN P_Message VARCHAR(1000))
+BEGIN
+  -- A modify or cancel request sent for a live order: the order is flagged as under process until the reply.
+  UPDATE OrdersBook SET ModifyUnderProcess = IF(UPPER(P_Status) LIKE '%MODIF%', 1, ModifyUnderProcess),
+    CancelUnderProcess = IF(UPPER(P_Status) LIKE '%CANCEL%', 1, CancelUnderProcess), Status = P_Status,
+    Message = P_Message, ErrorCode = P_ErrorCode, LastModifiedTime = P_OrderDateTime
+  WHERE OrderID = P_OrderID;
+  SELECT * FROM OrdersBookQuery WHERE OrderID = P_OrderID;
+  SELECT * FROM OrderDetailsQuery WHERE OrderId = P_OrderID ORDER BY BrokerTranId DESC LIMIT 1;
+END $$
+
+DROP PROCEDURE IF EXISTS usp_UpdateModifyCancelStatus $$
+CREATE PROCEDURE usp_UpdateModifyCancelStatus(IN P_OrderID VARCHAR(100), IN P_OrderType VARCHAR(50), IN P_Status VARCHAR(100),
+  IN P_TranID VARCHAR(100), IN P_Price VARCHAR(50), IN P_MarketOrder VARCHAR(10), IN P_Quantity VARCHAR(50),
+  IN P_DisclosedQuantity VARCHAR(50), IN P_TriggerPrice VARCHAR(50), IN P_ProtectionPer VARCHAR(50),
+  IN P_GoodTillDaysOrDates VARCHAR(50), IN P_OrderTerms VARCHAR(50), IN P_OrderPlacedBy VARCHAR(100), IN P_AccRefCode VARCHAR(100),
+  IN P_UserRemarks VARCHAR(1000), IN P_OrderDateTime VARCHAR(50), IN P_ErrorCode VARCHAR(50), IN P_Message VARCHAR(1000))
+BEGIN
+  -- The reply to a modify or cancel: the order takes the new terms and leaves the under-process state.
+  UPDATE OrdersBook SET OrderType = P_OrderType, Status = P_Status, BrokerTranID = P_TranID, Price = P_Price,
+    MarketOrder = P_MarketOrder, Quantity = P_Quantity, DisclosedQuantity = P_DisclosedQuantity, TriggerPrice = P_TriggerPrice,
+    ProtectionPer = P_ProtectionPer, GoodTillDaysOrDates = P_GoodTillDaysOrDates, OrderTerms = P_OrderTerms,
+    OrderPlacedBy = P_OrderPlacedBy, AccRefCode = P_AccRefCode, UserRemarks = P_UserRemarks, LastModifiedTime = P_OrderDateTime,
+    ErrorCode = P_ErrorCode, Message = P_Message, ModifyUnderProcess = 0, CancelUnderProcess = 0,
+    PendingQuantity = IF(UPPER(P_Status) LIKE '%CANCEL%', 0, P_Quantity - TotalExecutedQuantity)
+  WHERE OrderID = P_OrderID;
+  INSERT INTO OrderHistory SELECT o.*, NULL FROM OrdersBook o WHERE o.OrderID = P_OrderID LIMIT 1;
+  SELECT * FROM OrdersBookQuery WHERE OrderID = P_OrderID;
+  SELECT * FROM OrderDetailsQuery WHERE OrderId = P_OrderID AND BrokerTranId = P_TranID;
+END $$
+
+DROP PROCEDURE IF EXISTS usp_UpdateOrder $$
+CREATE PROCEDURE usp_UpdateOrder(IN P_ExchangeOrderNumber VARCHAR(100), IN P_ClientCode VARCHAR(100), IN P_OrderPlacedBy VARCHAR(100),
+  IN P_TranID VARCHAR(100), IN P_PreviousTranID VARCHAR(100), IN P_PendingQuantity VARCHAR(50), IN P_Price VARCHAR(50),
+  IN P_DisclosedQuantity VARCHAR(50), IN P_TriggerPrice VARCHAR(50), IN P_OrderTerms VARCHAR(50), IN P_GoodTillDaysOrDates VARCHAR(50),
+  IN P_OrderDateTime VARCHAR(50), IN P_AuctionNo VARCHAR(50), IN P_UserRemarks VARCHAR(1000), IN P_Status VARCHAR(100),
+  IN P_CPBrokerId VARCHAR(100), IN P_ProtectionPer VARCHAR(50), IN P_TradingAccount VARCHAR(100), IN P_Quantity VARCHAR(50),
+  IN P_MarketOrder VARCHAR(10), IN P_OrderType VARCHAR(50), IN P_AccRefCode VARCHAR(100), IN P_ErrorCode VARCHAR(50),
+  IN P_Message VARCHAR(1000), IN P_ContractSize VARCHAR(50), IN P_OrderCategory VARCHAR(50), IN P_TradeType VARCHAR(50),
+  IN P_TotalExecutedQuantity VARCHAR(50), IN P_TotalQuantity VARCHAR(50), IN P_SegmentAccount VARCHAR(100), IN P_OrderID VARCHAR(100))
+BEGIN
+  -- An order update from the exchange (accepted, modified, partly filled ...) for a known order.
+  UPDATE OrdersBook SET ExchangeOrderNumber = P_ExchangeOrderNumber, ClientCode = P_ClientCode, OrderPlacedBy = P_OrderPlacedBy,
+    BrokerTranID = P_TranID, PendingQuantity = P_PendingQuantity, Price = P_Price, DisclosedQuantity = P_DisclosedQuantity,
+    TriggerPrice = P_TriggerPrice, OrderTerms = P_OrderTerms, GoodTillDaysOrDates = P_GoodTillDaysOrDates,
+    LastModifiedTime = P_OrderDateTime, AuctionNo = P_AuctionNo, UserRemarks = P_UserRemarks, Status = P_Status,
+    CPBrokerId = P_CPBrokerId, ProtectionPer = P_ProtectionPer, TradingAccount = P_TradingAccount, Quantity = P_Quantity,
+    MarketOrder = P_MarketOrder, OrderType = P_OrderType, AccRefCode = P_AccRefCode, ErrorCode = P_ErrorCode, Message = P_Message,
+    ContractSize = P_ContractSize, OrderCategory = P_OrderCategory, TradeType = P_TradeType,
+    TotalExecutedQuantity = P_TotalExecutedQuantity, TotalQuantity = P_TotalQuantity, SegmentAccount = P_SegmentAccount,
+    ModifyUnderProcess = 0, CancelUnderProcess = 0
+  WHERE OrderID = P_OrderID;
+  INSERT INTO OrderHistory SELECT o.*, NULL FROM OrdersBook o WHERE o.OrderID = P_OrderID LIMIT 1;
+  SELECT * FROM OrdersBookQuery WHERE OrderID = P_OrderID;
+  SELECT * FROM OrderDetailsQuery WHERE OrderId = P_OrderID AND BrokerTranId = P_TranID;
+END $$
+
+DROP PROCEDURE IF EXISTS USP_UpdateRemarks $$
+CREATE PROCEDURE USP_UpdateRemarks(IN P_OrderID VARCHAR(100), IN P_UserRemarks VARCHAR(1000))
+BEGIN
+  UPDATE OrdersBook SET UserRemarks = P_UserRemarks WHERE OrderID = P_OrderID;
+  UPDATE OrderHistory SET UserRemarks = P_UserRemarks WHERE OrderID = P_OrderID;
+  SELECT * FROM OrdersBookQuery WHERE OrderID = P_OrderID;
+END $$
+
+DROP PROCEDURE IF EXISTS usp_InsertTradeOrder $$
+CREATE PROCEDURE usp_InsertTradeOrder(IN P_ExchangeTradeID VARCHAR(100), IN P_ExchangeOrderNo VARCHAR(100), IN P_Exchange VARCHAR(50),
+  IN P_Group VARCHAR(50), IN P_BuySellIndicator VARCHAR(10), IN P_Scrip VARCHAR(200), IN P_Quantity VARCHAR(50), IN P_Price VARCHAR(50),
+  IN P_Amount VARCHAR(50), IN P_ExchangeTradeDate VARCHAR(50), IN P_ExchangeTradeTime VARCHAR(50), IN P_BrokerTranID VARCHAR(100),
+  IN P_ClientCode VARCHAR(100), IN P_TradingAccount VARCHAR(100), IN P_OrderPlacedBy VARCHAR(100), IN P_Currency VARCHAR(50),
+  IN P_OrderType VARCHAR(50), IN P_ProductType VARCHAR(50), IN P_Expirydate VARCHAR(50), IN P_TradeType VARCHAR(50),
+  IN P_SymbolScripID VARCHAR(100), IN P_InstrumentType VARCHAR(50), IN P_InstrumentName VARCHAR(50), IN P_ScripCode VARCHAR(100),
+  IN P_OptionType VARCHAR(20), IN P_ScripName VARCHAR(200), IN P_Series VARCHAR(50), IN P_StrikePrice VARCHAR(50),
+  IN P_DFCScripCode VARCHAR(100), IN P_PQFactor VARCHAR(50), IN P_AccRefCode VARCHAR(100), IN P_Remarks VARCHAR(1000))
+BEGIN
+  -- A trade read back from the server's trade book; a trade already stored is not stored twice.
+  IF NOT EXISTS (SELECT 1 FROM Trade WHERE ExchangeTradeID = P_ExchangeTradeID AND ExchangeOrderNumber = P_ExchangeOrderNo AND Exchange = P_Exchange) THEN
+    INSERT INTO Trade (ExchangeTradeID, ExchangeOrderNumber, Exchange, `Group`, BuySellIndicator, Scrip, Quantity, Price, Amount,
+      ExchangeTradeDate, ExchangeTradeTime, BrokerTranID, ClientCode, TradingAccount, OrderPlacedBy, Currency, OrderType, ProductType,
+      ExpiryDate, TradeType, SymbolScripID, Symbol, InstrumentType, InstrumentName, ScripCode, OptionType, ScripName, Series,
+      StrikePrice, DFCScripCode, PQFactor, AccRefCode, Remarks)
+    VALUES (P_ExchangeTradeID, P_ExchangeOrderNo, P_Exchange, P_Group, P_BuySellIndicator, P_Scrip, P_Quantity, P_Price, P_Amount,
+      P_ExchangeTradeDate, P_ExchangeTradeTime, P_BrokerTranID, P_ClientCode, P_TradingAccount, P_OrderPlacedBy, P_Currency,
+      P_OrderType, P_ProductType, P_Expirydate, P_TradeType, P_SymbolScripID, P_SymbolScripID, P_InstrumentType, P_InstrumentName,
+      P_ScripCode, P_OptionType, P_ScripName, P_Series, P_StrikePrice, P_DFCScripCode, P_PQFactor, P_AccRefCode, P_Remarks);
+  END IF;
+  SELECT * FROM TradeDetails WHERE TradeId = P_ExchangeTradeID AND OrderNo = P_ExchangeOrderNo AND Exchange = P_Exchange;
+END $$
+
+DROP PROCEDURE IF EXISTS usp_CreateTradeEntry $$
+CREATE PROCEDURE usp_CreateTradeEntry(IN P_ClientCode VARCHAR(100), IN P_OrderPlacedBy VARCHAR(100), IN P_ExchangeTradeID VARCHAR(100),
+  IN P_ExchangeOrderNo VARCHAR(100), IN P_OrderID VARCHAR(100), IN P_Exchange VARCHAR(50), IN P_BuySellIndicator VARCHAR(10),
+  IN P_TradingAccount VARCHAR(100), IN P_Group VARCHAR(50), IN P_Scrip VARCHAR(200), IN P_PQFactor VARCHAR(50), IN P_Quantity VARCHAR(50),
+  IN P_Price VARCHAR(50), IN P_Amount VARCHAR(50), IN P_ExchangeTradeDate VARCHAR(50), IN P_ExchangeTradeTime VARCHAR(50),
+  IN P_OrderType VARCHAR(50), IN P_ProductType VARCHAR(50), IN P_TradeType VARCHAR(50), IN P_Remarks VARCHAR(1000),
+  IN P_AccRefCode VARCHAR(100), IN P_RemainingQty VARCHAR(50), IN P_TotalExecutedQuantity VARCHAR(50), IN P_AvgTradePrice VARCHAR(50),
+  IN P_BuyQty VARCHAR(50), IN P_BuyAvg VARCHAR(50), IN P_SellQty VARCHAR(50), IN P_SellAvg VARCHAR(50), IN P_OpenPosition VARCHAR(10),
+  IN P_OpenQuantity VARCHAR(50), IN P_OpenPrice VARCHAR(50), IN P_M2M VARCHAR(50), IN P_BPL VARCHAR(50), IN P_LastUpdatedDate VARCHAR(50),
+  IN P_LastUpdatedTime VARCHAR(50), IN P_BEPrice VARCHAR(50), IN P_DailyBuyQty VARCHAR(50), IN P_DailySellQty VARCHAR(50),
+  IN P_DailyBuyAvg VARCHAR(50), IN P_DailySellAvg VARCHAR(50), IN P_DailyOpenPosition VARCHAR(10), IN P_DailyOpenQuantity VARCHAR(50),
+  IN P_DailyOpenPrice VARCHAR(50), IN P_DailyM2M VARCHAR(50), IN P_DailyBPL VARCHAR(50), IN P_DailyBEPrice VARCHAR(50),
+  IN P_CPBrokerId VARCHAR(100), IN P_OpenReport VARCHAR(100))
+BEGIN
+  DECLARE vInserted VARCHAR(5) DEFAULT 'False';
+  DECLARE vType VARCHAR(20);
+  DECLARE vDone INT DEFAULT 0;
+  -- 1. the trade, with the contract details of its order
+  IF NOT EXISTS (SELECT 1 FROM Trade WHERE ExchangeTradeID = P_ExchangeTradeID AND ExchangeOrderNumber = P_ExchangeOrderNo AND Exchange = P_Exchange) THEN
+    INSERT INTO Trade (ExchangeTradeID, ExchangeOrderNumber, OrderID, BrokerTranID, Exchange, `Group`, BuySellIndicator, Scrip,
+      ScripCode, ScripName, Symbol, SymbolScripID, Series, InstrumentType, InstrumentName, ExpiryDate, StrikePrice, OptionType,
+      Quantity, Price, Amount, PQFactor, ExchangeTradeDate, ExchangeTradeTime, ClientCode, ClientName, TradingAccount, OrderPlacedBy,
+      OrderType, ProductType, TradeType, AccRefCode, Remarks, CPBrokerId, OrderEntryTime)
+    SELECT P_ExchangeTradeID, P_ExchangeOrderNo, P_OrderID, o.BrokerTranID, P_Exchange, P_Group, P_BuySellIndicator, P_Scrip,
+      o.ScripCode, o.ScripName, o.Symbol, o.SymbolScripID, o.Series, o.InstrumentType, o.InstrumentName, o.ExpiryDate, o.StrikePrice,
+      o.OptionType, P_Quantity, P_Price, P_Amount, P_PQFactor, P_ExchangeTradeDate, P_ExchangeTradeTime, P_ClientCode, o.ClientName,
+      P_TradingAccount, P_OrderPlacedBy, P_OrderType, P_ProductType, P_TradeType, P_AccRefCode, P_Remarks, P_CPBrokerId, o.OrderDateTime
+    FROM (SELECT 1) one LEFT JOIN OrdersBook o ON o.OrderID = P_OrderID LIMIT 1;
+  END IF;
+  -- 2. the order: executed and pending quantities, average price
+  UPDATE OrdersBook SET TotalExecutedQuantity = P_TotalExecutedQuantity, PendingQuantity = P_RemainingQty, AvgPrice = P_AvgTradePrice,
+    Status = IF(P_RemainingQty + 0 = 0, 'TRADED', Status), LastModifiedTime = CONCAT(P_ExchangeTradeDate, ' ', P_ExchangeTradeTime)
+  WHERE OrderID = P_OrderID;
+  INSERT INTO OrderHistory SELECT o.*, NULL FROM OrdersBook o WHERE o.OrderID = P_OrderID LIMIT 1;
+  -- 3. the net positions (settlement-wise and daily) take the totals the server sent with the trade
+  WHILE vDone < 2 DO
+    SET vType = IF(vDone = 0, 'Settlement', 'Daily');
+    IF EXISTS (SELECT 1 FROM NetPosition WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount
+               AND Exchange = P_Exchange AND NetPositionType = vType) THEN
+      UPDATE NetPosition SET
+        BuyQty = IF(vDone = 0, P_BuyQty, P_DailyBuyQty), BuyAvg = IF(vDone = 0, P_BuyAvg, P_DailyBuyAvg),
+        SellQty = IF(vDone = 0, P_SellQty, P_DailySellQty), SellAvg = IF(vDone = 0, P_SellAvg, P_DailySellAvg),
+        OpenPosition = IF(vDone = 0, P_OpenPosition, P_DailyOpenPosition), OpenQuantity = IF(vDone = 0, P_OpenQuantity, P_DailyOpenQuantity),
+        OpenPrice = IF(vDone = 0, P_OpenPrice, P_DailyOpenPrice), M2M = IF(vDone = 0, P_M2M, P_DailyM2M),
+        BPL = IF(vDone = 0, P_BPL, P_DailyBPL), BEPrice = IF(vDone = 0, P_BEPrice, P_DailyBEPrice),
+        LastTradedPrice = P_Price, MarketPrice = P_Price, LastUpdatedDate = P_LastUpdatedDate, LastUpdatedTime = P_LastUpdatedTime
+      WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount AND Exchange = P_Exchange
+        AND NetPositionType = vType;
+    ELSE
+      INSERT INTO NetPosition (ClientCode, ClientType, TradingAccount, Exchange, `Group`, Scrip, ScripCode, ScripName, Symbol,
+        SymbolScripID, Series, InstrumentName, InstrumentType, StrikePrice, OptionType, ContractSize, ProductType, TradeType,
+        NetPositionType, BuyQty, BuyAvg, SellQty, SellAvg, OpenPosition, OpenQuantity, OpenPrice, M2M, BPL, BEPrice, LastTradedPrice,
+        MarketPrice, LastUpdatedDate, LastUpdatedTime)
+      SELECT P_ClientCode, P_AccRefCode, P_TradingAccount, P_Exchange, P_Group, P_Scrip, o.ScripCode, o.ScripName, o.Symbol,
+        o.SymbolScripID, o.Series, o.InstrumentName, o.InstrumentType, o.StrikePrice, o.OptionType, P_PQFactor, P_ProductType,
+        P_TradeType, vType, IF(vDone = 0, P_BuyQty, P_DailyBuyQty), IF(vDone = 0, P_BuyAvg, P_DailyBuyAvg),
+        IF(vDone = 0, P_SellQty, P_DailySellQty), IF(vDone = 0, P_SellAvg, P_DailySellAvg),
+        IF(vDone = 0, P_OpenPosition, P_DailyOpenPosition), IF(vDone = 0, P_OpenQuantity, P_DailyOpenQuantity),
+        IF(vDone = 0, P_OpenPrice, P_DailyOpenPrice), IF(vDone = 0, P_M2M, P_DailyM2M), IF(vDone = 0, P_BPL, P_DailyBPL),
+        IF(vDone = 0, P_BEPrice, P_DailyBEPrice), P_Price, P_Price, P_LastUpdatedDate, P_LastUpdatedTime
+      FROM (SELECT 1) one LEFT JOIN OrdersBook o ON o.OrderID = P_OrderID LIMIT 1;
+      SET vInserted = 'True';
+    END IF;
+    UPDATE NetPosition SET BuyVal = BuyQty * BuyAvg, SellVal = SellQty * SellAvg, NetQty = BuyQty - SellQty
+    WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount AND Exchange = P_Exchange
+      AND NetPositionType = vType;
+    SET vDone = vDone + 1;
+  END WHILE;
+  -- result sets: trade, settlement and daily position, order, order history, insert flag
+  SELECT * FROM TradeDetails WHERE TradeId = P_ExchangeTradeID AND OrderNo = P_ExchangeOrderNo AND Exchange = P_Exchange LIMIT 1;
+  SELECT * FROM NetPositionQuery WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount
+    AND Exchange = P_Exchange AND NetPositionType = 'Settlement';
+  SELECT * FROM NetPositionQuery WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount
+    AND Exchange = P_Exchange AND NetPositionType = 'Daily';
+  SELECT * FROM OrdersBookQuery WHERE OrderID = P_OrderID;
+  SELECT * FROM OrderDetailsQuery WHERE OrderId = P_OrderID ORDER BY BrokerTranId DESC LIMIT 1;
+  SELECT vInserted AS NetPositionInsert;
+END $$
+
+DROP PROCEDURE IF EXISTS usp_Trade_InsertNetPosition $$
+CREATE PROCEDURE usp_Trade_InsertNetPosition(IN P_ClientCode VARCHAR(100), IN P_TradingAccount VARCHAR(100), IN P_Exchange VARCHAR(50),
+  IN P_Group VARCHAR(50), IN P_Scrip VARCHAR(200), IN P_SellQty VARCHAR(50), IN P_SellVal VARCHAR(50), IN P_SellLot VARCHAR(50),
+  IN P_BuyVal VARCHAR(50), IN P_BuyLot VARCHAR(50), IN P_BuyQty VARCHAR(50), IN P_OpenPosition VARCHAR(10), IN P_OpenQuantity VARCHAR(50),
+  IN P_OpenPrice VARCHAR(50), IN P_LastTradedPrice VARCHAR(50), IN P_M2M VARCHAR(50), IN P_BPL VARCHAR(50),
+  IN P_LastUpdatedDate VARCHAR(50), IN P_LastUpdatedTime VARCHAR(50), IN P_ProductType VARCHAR(50), IN P_TradeType VARCHAR(50),
+  IN P_ContractSize VARCHAR(50), IN P_InstrumentName VARCHAR(50), IN P_InstrumentType VARCHAR(50), IN P_ScripCode VARCHAR(100),
+  IN P_ScripName VARCHAR(200), IN P_OptionType VARCHAR(20), IN P_MarketPrice VARCHAR(50), IN P_Series VARCHAR(50),
+  IN P_UMC VARCHAR(100), IN P_StrikePrice VARCHAR(50), IN P_BuyAvg VARCHAR(50), IN P_SellAvg VARCHAR(50),
+  IN P_NetPositionType VARCHAR(50), IN P_DFCScripCode VARCHAR(100), IN P_ClientType VARCHAR(50), IN P_SymbolScripID VARCHAR(100))
+BEGIN
+  -- The first trade of a client in a scrip opens its net position; a later trade for the same key
+  -- adds its quantities and values (TradesDAL updates existing rows itself, so this is the guard).
+  IF EXISTS (SELECT 1 FROM NetPosition WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount
+             AND Exchange = P_Exchange AND NetPositionType = P_NetPositionType) THEN
+    UPDATE NetPosition SET BuyQty = BuyQty + P_BuyQty, BuyVal = BuyVal + P_BuyVal, SellQty = SellQty + P_SellQty,
+      SellVal = SellVal + P_SellVal, OpenPosition = P_OpenPosition, OpenQuantity = P_OpenQuantity, OpenPrice = P_OpenPrice,
+      LastTradedPrice = P_LastTradedPrice, MarketPrice = P_MarketPrice, M2M = P_M2M, BPL = P_BPL,
+      LastUpdatedDate = P_LastUpdatedDate, LastUpdatedTime = P_LastUpdatedTime
+    WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount AND Exchange = P_Exchange
+      AND NetPositionType = P_NetPositionType;
+    UPDATE NetPosition SET BuyAvg = IF(BuyQty > 0, BuyVal / BuyQty, 0), SellAvg = IF(SellQty > 0, SellVal / SellQty, 0)
+    WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount AND Exchange = P_Exchange
+      AND NetPositionType = P_NetPositionType;
+  ELSE
+    INSERT INTO NetPosition (ClientCode, TradingAccount, Exchange, `Group`, Scrip, SellQty, SellVal, SellLot, BuyVal, BuyLot, BuyQty,
+      OpenPosition, OpenQuantity, OpenPrice, LastTradedPrice, M2M, BPL, LastUpdatedDate, LastUpdatedTime, ProductType, TradeType,
+      ContractSize, InstrumentName, InstrumentType, ScripCode, ScripName, OptionType, MarketPrice, Series, UMC, StrikePrice, BuyAvg,
+      SellAvg, NetPositionType, DFCScripCode, ClientType, SymbolScripID, Symbol)
+    VALUES (P_ClientCode, P_TradingAccount, P_Exchange, P_Group, P_Scrip, P_SellQty, P_SellVal, P_SellLot, P_BuyVal, P_BuyLot,
+      P_BuyQty, P_OpenPosition, P_OpenQuantity, P_OpenPrice, P_LastTradedPrice, P_M2M, P_BPL, P_LastUpdatedDate, P_LastUpdatedTime,
+      P_ProductType, P_TradeType, P_ContractSize, P_InstrumentName, P_InstrumentType, P_ScripCode, P_ScripName, P_OptionType,
+      P_MarketPrice, P_Series, P_UMC, P_StrikePrice, P_BuyAvg, P_SellAvg, P_NetPositionType, P_DFCScripCode, P_ClientType,
+      P_SymbolScripID, P_SymbolScripID);
+  END IF;
+  UPDATE NetPosition SET NetQty = BuyQty - SellQty
+  WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount AND Exchange = P_Exchange
+    AND NetPositionType = P_NetPositionType;
+END $$
+
+DROP PROCEDURE IF EXISTS Usp_UpdateMyNetPosition $$
+CREATE PROCEDURE Usp_UpdateMyNetPosition(IN P_Exchange VARCHAR(50), IN P_Scrip VARCHAR(200), IN P_ClientCode VARCHAR(100),
+  IN P_TradingAccount VARCHAR(100), IN P_OrderPlacedBy VARCHAR(100))
+BEGIN
+  -- The dealer's own net position for one scrip, rebuilt from the trades that dealer placed.
+  DELETE FROM SelfNetPosition WHERE Exchange = P_Exchange AND Scrip = P_Scrip AND ClientCode = P_ClientCode
+    AND TradingAccount = P_TradingAccount;
+  INSERT INTO SelfNetPosition (ClientCode, ClientType, TradingAccount, Exchange, `Group`, Scrip, ScripCode, ScripName, Symbol,
+    SymbolScripID, Series, InstrumentName, InstrumentType, StrikePrice, OptionType, ContractSize, ProductType, TradeType,
+    NetPositionType, BuyQty, BuyVal, BuyAvg, SellQty, SellVal, SellAvg, OpenPosition, OpenQuantity, OpenPrice, LastTradedPrice,
+    MarketPrice, LastUpdatedDate, LastUpdatedTime)
+  SELECT ClientCode, MAX(AccRefCode), TradingAccount, Exchange, MAX(`Group`), Scrip, MAX(ScripCode), MAX(ScripName), MAX(Symbol),
+    MAX(SymbolScripID), MAX(Series), MAX(InstrumentName), MAX(InstrumentType), MAX(StrikePrice), MAX(OptionType), MAX(PQFactor),
+    MAX(ProductType), MAX(TradeType), 'Settlement',
+    SUM(IF(BuySellIndicator = 'B', Quantity, 0)), SUM(IF(BuySellIndicator = 'B', Amount, 0)),
+    IFNULL(SUM(IF(BuySellIndicator = 'B', Amount, 0)) / NULLIF(SUM(IF(BuySellIndicator = 'B', Quantity, 0)), 0), 0),
+    SUM(IF(BuySellIndicator = 'S', Quantity, 0)), SUM(IF(BuySellIndicator = 'S', Amount, 0)),
+    IFNULL(SUM(IF(BuySellIndicator = 'S', Amount, 0)) / NULLIF(SUM(IF(BuySellIndicator = 'S', Quantity, 0)), 0), 0),
+    CASE WHEN SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity)) > 0 THEN 'B'
+         WHEN SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity)) < 0 THEN 'S' ELSE '' END,
+    ABS(SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity))), 0, MAX(Price), MAX(Price), MAX(ExchangeTradeDate), MAX(ExchangeTradeTime)
+  FROM Trade
+  WHERE Exchange = P_Exchange AND Scrip = P_Scrip AND ClientCode = P_ClientCode AND TradingAccount = P_TradingAccount
+    AND OrderPlacedBy = P_OrderPlacedBy
+  GROUP BY ClientCode, TradingAccount, Exchange, Scrip;
+  SELECT * FROM SelfNetPositionQuery WHERE Exchange = P_Exchange AND Scrip = P_Scrip AND ClientCode = P_ClientCode
+    AND TradingAccount = P_TradingAccount;
+END $$
+
+DROP PROCEDURE IF EXISTS Usp_UpdateDBAfterTradeDownload $$
+CREATE PROCEDURE Usp_UpdateDBAfterTradeDownload(IN P_ClientCode VARCHAR(100))
+BEGIN
+  -- After the trade book is downloaded, orders take their executed quantity and average price from it.
+  UPDATE OrdersBook o
+    JOIN (SELECT Exchange, ExchangeOrderNumber, SUM(Quantity) AS Qty, SUM(Amount) / NULLIF(SUM(Quantity * IF(PQFactor > 0, PQFactor, 1)), 0) AS Avg
+          FROM Trade GROUP BY Exchange, ExchangeOrderNumber) t
+      ON t.Exchange = o.Exchange AND t.ExchangeOrderNumber = o.ExchangeOrderNumber
+  SET o.TotalExecutedQuantity = t.Qty, o.AvgPrice = IFNULL(t.Avg, 0),
+      o.PendingQuantity = IF(o.Quantity > t.Qty, o.Quantity - t.Qty, 0)
+  WHERE IFNULL(P_ClientCode, '') IN ('', 'ALL') OR o.ClientCode = P_ClientCode;
+END $$
+
+DROP PROCEDURE IF EXISTS usp_GetOrderTradeDetails $$
+CREATE PROCEDURE usp_GetOrderTradeDetails(IN P_TableName VARCHAR(100), IN P_Filter TEXT)
+BEGIN
+  SET @sql = CONCAT('SELECT * FROM `', REPLACE(P_TableName, '`', ''), '`', IF(IFNULL(P_Filter, '') = '', '', CONCAT(' WHERE ', P_Filter)));
+  PREPARE stmt FROM @sql; EXECUTE stmt; DEALLOCATE PREPARE stmt;
+END $$
+
+DROP PROCEDURE IF EXISTS Usp_UpdateDPHoldingReport $$
+CREATE PROCEDURE Usp_UpdateDPHoldingReport(IN P_OpenQuantity VARCHAR(50), IN P_PendingQty VARCHAR(50), IN P_TradedQty VARCHAR(50),
+  IN P_AvailableQty VARCHAR(50), IN P_LastTradedPrice VARCHAR(50), IN P_AMSID VARCHAR(50), IN P_CollateralValue VARCHAR(50))
+BEGIN
+  UPDATE DPHoldingReport SET OpenQty = P_OpenQuantity, PendingQty = P_PendingQty, TradedQty = P_TradedQty,
+    AvailableQty = P_AvailableQty, LastTradedPrice = P_LastTradedPrice, CollateralValue = P_CollateralValue,
+    CalcMarketValue = TotalAssetQty * P_LastTradedPrice, CalcM2M = TotalAssetQty * (P_LastTradedPrice - HoldAvgPrice),
+    DailyGainloss = TotalAssetQty * (P_LastTradedPrice - ClosePrice)
+  WHERE AMSID = P_AMSID;
+  SELECT * FROM DPHoldingReportView WHERE AMSID = P_AMSID;
+END $$
+
+DROP PROCEDURE IF EXISTS Usp_UpdateAssetReport $$
+CREATE PROCEDURE Usp_UpdateAssetReport(IN P_OpenQuantity VARCHAR(50), IN P_PendingQty VARCHAR(50), IN P_TradedQty VARCHAR(50),
+  IN P_AvailableQty VARCHAR(50), IN P_LastTradedPrice VARCHAR(50), IN P_AMSID VARCHAR(50), IN P_CollateralValue VARCHAR(50))
+BEGIN
+  UPDATE AssetReport SET OpenQty = P_OpenQuantity, PendingQty = P_PendingQty, TradedQty = P_TradedQty,
+    AvailableQty = P_AvailableQty, LastTradedPrice = P_LastTradedPrice, CollateralValue = P_CollateralValue,
+    CalcMarketValue = TotalAssetQty * P_LastTradedPrice, CalcM2M = TotalAssetQty * (P_LastTradedPrice - HoldAvgPrice),
+    DailyGainloss = TotalAssetQty * (P_LastTradedPrice - ClosePrice)
+  WHERE AMSID = P_AMSID;
+  SELECT * FROM AssetReportView WHERE AMSID = P_AMSID;
+END $$
+
+DROP PROCEDURE IF EXISTS USP_UpdateLotSizeOrderhistory $$
+CREATE PROCEDURE USP_UpdateLotSizeOrderhistory()
+BEGIN
+  -- Order history rows take the lot size of their contract from the scrip masters.
+  UPDATE OrderHistory h JOIN FONSEScripMaster m ON m.Token = h.ScripCode SET h.LotSize = m.LotSize WHERE h.Exchange = 'FONSE';
+  UPDATE OrderHistory h JOIN FOBSEScripMaster m ON m.Token = h.ScripCode SET h.LotSize = m.LotSize WHERE h.Exchange = 'FOBSE';
+  UPDATE OrderHistory h JOIN CDNSEScripMaster m ON m.Token = h.ScripCode SET h.LotSize = m.LotSize WHERE h.Exchange = 'CDNSE';
+  UPDATE OrderHistory h JOIN CDBSEScripMaster m ON m.Token = h.ScripCode SET h.LotSize = m.LotSize WHERE h.Exchange = 'CDBSE';
+  UPDATE OrderHistory h JOIN MCXScripMaster m ON m.Token = h.ScripCode SET h.LotSize = m.LotSize WHERE h.Exchange = 'MCX';
+  UPDATE OrderHistory h JOIN NCDEXScripMaster m ON m.Token = h.ScripCode SET h.LotSize = m.LotSize WHERE h.Exchange = 'NCDEX';
+  UPDATE OrderHistory h JOIN NSEScripMaster m ON m.Token = h.ScripCode SET h.LotSize = m.LotSize WHERE h.Exchange = 'NSE';
+  UPDATE OrderHistory h JOIN BSEScripMaster m ON m.Token = h.ScripCode SET h.LotSize = m.LotSize WHERE h.Exchange = 'BSE';
+END $$
+
+DROP PROCEDURE IF EXISTS Usp_DeleteDuplicateRecord $$
+CREATE PROCEDURE Usp_DeleteDuplicateRecord()
+BEGIN
+  -- A report download can bring an order in twice: one row per OrderID is kept (the latest
+  -- BrokerTranID) and the rows taken out are returned, so the cache can drop them too.
+  DROP TEMPORARY TABLE IF EXISTS tmpRemoved;
+  DROP TEMPORARY TABLE IF EXISTS tmpKeep;
+  CREATE TEMPORARY TABLE tmpRemoved AS
+    SELECT OrderID, BrokerTranID FROM (SELECT OrderID, BrokerTranID,
+      ROW_NUMBER() OVER (PARTITION BY OrderID ORDER BY BrokerTranID + 0 DESC) AS rn FROM OrdersBook) x WHERE rn > 1;
+  CREATE TEMPORARY TABLE tmpKeep LIKE OrdersBook;
+  INSERT INTO tmpKeep SELECT o.* FROM OrdersBook o
+    WHERE o.OrderID IN (SELECT OrderID FROM tmpRemoved)
+      AND o.BrokerTranID + 0 = (SELECT MAX(b.BrokerTranID + 0) FROM OrdersBook b WHERE b.OrderID = o.OrderID)
+    GROUP BY o.OrderID;
+  DELETE FROM OrdersBook WHERE OrderID IN (SELECT OrderID FROM tmpRemoved);
+  INSERT INTO OrdersBook SELECT * FROM tmpKeep;
+  SELECT OrderID, BrokerTranID FROM tmpRemoved;
+  DROP TEMPORARY TABLE tmpKeep;
+  DROP TEMPORARY TABLE tmpRemoved;
+END $$
+
+DROP PROCEDURE IF EXISTS USP_RemoveFetchTrailingStopLossEntry $$
+CREATE PROCEDURE USP_RemoveFetchTrailingStopLossEntry()
+BEGIN
+  -- Trailing stop losses of orders that are no longer open are dropped; the rest are returned.
+  DELETE t FROM trailingstoploss t JOIN OrdersBook o ON o.OrderID = t.OrderId
+  WHERE UPPER(o.Status) IN ('TRADED', 'EXECUTED', 'CANCELLED', 'REJECTED', 'EXPIRED');
+  SELECT * FROM trailingstoploss;
+END $$
+
+DROP PROCEDURE IF EXISTS Usp_InsertIndexScripInScripMaster $$
+CREATE PROCEDURE Usp_InsertIndexScripInScripMaster(IN P_Exchange VARCHAR(50))
+BEGIN
+  -- Index tokens from IndexMapping become rows of the exchange's scrip master, so they can be looked up like scrips.
+  IF P_Exchange IN ('ALL', 'NSE') THEN
+    INSERT INTO NSEScripMaster (Token, ShortName, Symbol, Scrip, CompanyName, InstrumentName, InstrumentType, Series)
+    SELECT i.Token, i.DisplayIndex, i.TradingIndex, i.TradingIndex, i.DisplayIndex, 'INDEX', 'INDEX', 'IDX' FROM IndexMapping i
+    WHERE i.Exchange = 'NSE' AND NOT EXISTS (SELECT 1 FROM NSEScripMaster m WHERE m.Token = i.Token);
+  END IF;
+  IF P_Exchange IN ('ALL', 'BSE') THEN
+    INSERT INTO BSEScripMaster (Token, ShortName, Symbol, Scrip, CompanyName, InstrumentName, InstrumentType, Series)
+    SELECT i.Token, i.DisplayIndex, i.TradingIndex, i.TradingIndex, i.DisplayIndex, 'INDEX', 'INDEX', 'IDX' FROM IndexMapping i
+    WHERE i.Exchange = 'BSE' AND NOT EXISTS (SELECT 1 FROM BSEScripMaster m WHERE m.Token = i.Token);
+  END IF;
+END $$
+
+DROP PROCEDURE IF EXISTS Usp_DeleteSpreadContractFromScripMaster $$
+CREATE PROCEDURE Usp_DeleteSpreadContractFromScripMaster()
+BEGIN
+  -- Spread contracts (two legs, "SPD"/"-" in the contract) are not traded from the terminal's masters.
+  DELETE FROM FONSEScripMaster WHERE InstrumentName LIKE '%SPD%' OR ContractName LIKE '%SPREAD%';
+  DELETE FROM CDNSEScripMaster WHERE InstrumentName LIKE '%SPD%' OR ContractName LIKE '%SPREAD%';
+  DELETE FROM MCXScripMaster WHERE InstrumentName LIKE '%SPD%' OR ContractName LIKE '%SPREAD%';
+  DELETE FROM NCDEXScripMaster WHERE InstrumentName LIKE '%SPD%' OR ContractName LIKE '%SPREAD%';
+END $$
+
+DROP PROCEDURE IF EXISTS Usp_ReplaceDasFromScripMaster $$
+CREATE PROCEDURE Usp_ReplaceDasFromScripMaster()
+BEGIN
+  -- Equity masters (NSE, BSE, OFSNSE) carry '-' for an empty company or ISIN; it is cleared.
+  UPDATE NSEScripMaster SET CompanyName = IF(CompanyName = '-', '', CompanyName), ISINCode = IF(ISINCode = '-', '', ISINCode);
+  UPDATE BSEScripMaster SET CompanyName = IF(CompanyName = '-', '', CompanyName), ISINCode = IF(ISINCode = '-', '', ISINCode);
+  UPDATE OFSNSEScripMaster SET CompanyName = IF(CompanyName = '-', '', CompanyName), ISINCode = IF(ISINCode = '-', '', ISINCode);
+END $$
+
+DROP PROCEDURE IF EXISTS sp_GetTokenForScrip $$
+CREATE PROCEDURE sp_GetTokenForScrip(IN P_Exchange VARCHAR(50), IN P_ScripList TEXT)
+BEGIN
+  -- Tokens of the scrips named in a comma separated list, from the exchange's scrip master.
+  SET @sql = CONCAT('SELECT Token, ShortName, Scrip, Series FROM `', REPLACE(P_Exchange, '`', ''),
+                    'ScripMaster` WHERE FIND_IN_SET(ShortName, ?) > 0 OR FIND_IN_SET(Scrip, ?) > 0');
+  SET @list = REPLACE(IFNULL(P_ScripList, ''), '''', '');
+  PREPARE stmt FROM @sql; EXECUTE stmt USING @list, @list; DEALLOCATE PREPARE stmt;
+END $$
+
+DROP PROCEDURE IF EXISTS usp_GetSecurityMasterSchema $$
+CREATE PROCEDURE usp_GetSecurityMasterSchema(IN `Schema` INT)
+BEGIN
+  -- 1: the scrip master tables and their number; 0: the columns of every scrip master.
+  IF `Schema` = 1 THEN
+    SELECT TABLE_NAME FROM information_schema.TABLES WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME LIKE '%scripmaster' ORDER BY TABLE_NAME;
+    SELECT COUNT(*) FROM information_schema.TABLES WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME LIKE '%scripmaster';
+  ELSE
+    SELECT TABLE_NAME, COLUMN_NAME, DATA_TYPE FROM information_schema.COLUMNS
+    WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME LIKE '%scripmaster' ORDER BY TABLE_NAME, ORDINAL_POSITION;
+  END IF;
+END $$
+
+DROP PROCEDURE IF EXISTS usp_CreateScripMapping $$
+CREATE PROCEDURE usp_CreateScripMapping(IN P_MappedName VARCHAR(100), IN P_NSESymbol VARCHAR(100), IN P_BSESymbol VARCHAR(100),
+  IN P_NSESeries VARCHAR(50), IN P_ScripDesc VARCHAR(1000), IN P_Action VARCHAR(20))
+BEGIN
+  -- Maps one name to the NSE and BSE scrip; codes and ISIN come from the scrip masters.
+  DELETE FROM ScripMapping WHERE MappedName = P_MappedName;
+  IF UPPER(IFNULL(P_Action, '')) NOT IN ('DELETE', 'D', 'REMOVE') THEN
+    INSERT INTO ScripMapping (MappedName, NSESymbol, BSESymbol, NSESeries, NSEScripCode, BSEScripCode, ISINCode, ScripDesc)
+    VALUES (P_MappedName, P_NSESymbol, P_BSESymbol, P_NSESeries,
+      (SELECT Token FROM NSEScripMaster WHERE ShortName = P_NSESymbol AND Series = P_NSESeries LIMIT 1),
+      (SELECT Token FROM BSEScripMaster WHERE ShortName = P_BSESymbol LIMIT 1),
+      IFNULL((SELECT ISINCode FROM NSEScripMaster WHERE ShortName = P_NSESymbol AND Series = P_NSESeries LIMIT 1),
+             (SELECT ISINCode FROM BSEScripMaster WHERE ShortName = P_BSESymbol LIMIT 1)), P_ScripDesc);
+  END IF;
+  SELECT * FROM ScripMapping WHERE MappedName = P_MappedName;
+END $$
+
+DROP PROCEDURE IF EXISTS sp_ReportComboboxFill $$
+CREATE PROCEDURE sp_ReportComboboxFill(IN P_TableName VARCHAR(100), IN P_Filter1 TEXT, IN P_Filter2 TEXT, IN P_Filter3 TEXT,
+  IN P_Filter4 TEXT, IN P_Filter5 TEXT, IN P_Filter6 TEXT, IN P_Filter7 TEXT)
+BEGIN
+  -- One result set per filter given: the distinct values of the column the filter names (its first
+  -- word, e.g. "Scrip <> ''" gives the Scrip values), from the report table, where the filter holds.
+  DECLARE i INT DEFAULT 1;
+  DECLARE f TEXT;
+  DECLARE c VARCHAR(100);
+  WHILE i <= 7 DO
+    SET f = TRIM(ELT(i, P_Filter1, P_Filter2, P_Filter3, P_Filter4, P_Filter5, P_Filter6, P_Filter7));
+    IF IFNULL(f, '') <> '' THEN
+      SET c = REPLACE(REPLACE(REPLACE(SUBSTRING_INDEX(f, ' ', 1), '`', ''), '<', ''), '>', '');
+      SET c = SUBSTRING_INDEX(SUBSTRING_INDEX(c, '=', 1), '!', 1);
+      SET @sql = CONCAT('SELECT DISTINCT `', c, '` FROM `', REPLACE(P_TableName, '`', ''), '` WHERE ', f, ' ORDER BY `', c, '`');
+      PREPARE stmt FROM @sql; EXECUTE stmt; DEALLOCATE PREPARE stmt;
+    END IF;
+    SET i = i + 1;
+  END WHILE;
+END $$
+
+DROP PROCEDURE IF EXISTS usp_ReportComboboxFillScripTradingAc $$
+CREATE PROCEDURE usp_ReportComboboxFillScripTradingAc(IN P_TableName VARCHAR(100), IN P_Filter1 TEXT, IN P_Filter2 TEXT)
+BEGIN
+  -- The scrips (where Filter1 holds) and trading accounts (where Filter2 holds) a report's filter combos show.
+  SET @sql = CONCAT('SELECT DISTINCT Scrip FROM `', REPLACE(P_TableName, '`', ''), '`',
+                    IF(IFNULL(P_Filter1, '') = '', '', CONCAT(' WHERE ', P_Filter1)), ' ORDER BY Scrip');
+  PREPARE stmt FROM @sql; EXECUTE stmt; DEALLOCATE PREPARE stmt;
+  SET @sql = CONCAT('SELECT DISTINCT TradingAccount FROM `', REPLACE(P_TableName, '`', ''), '`',
+                    IF(IFNULL(P_Filter2, '') = '', '', CONCAT(' WHERE ', P_Filter2)), ' ORDER BY TradingAccount');
+  PREPARE stmt FROM @sql; EXECUTE stmt; DEALLOCATE PREPARE stmt;
+END $$
+
+DROP PROCEDURE IF EXISTS USP_GetClientSegmentFromDPHolding $$
+CREATE PROCEDURE USP_GetClientSegmentFromDPHolding(IN P_IsAutoAsset VARCHAR(10))
+BEGIN
+  -- Clients and segment accounts that hold stock: from the asset report when auto asset is on, else the DP holding.
+  IF P_IsAutoAsset = 'YES' THEN
+    SELECT DISTINCT ClientCode, SegmentAccount FROM AssetReport WHERE ClientCode <> '' ORDER BY ClientCode, SegmentAccount;
+  ELSE
+    SELECT DISTINCT ClientCode, SegmentAccount FROM DPHoldingReport WHERE ClientCode <> '' ORDER BY ClientCode, SegmentAccount;
+  END IF;
+END $$
+
+DROP PROCEDURE IF EXISTS GetDPHoldingComboBoxFill $$
+CREATE PROCEDURE GetDPHoldingComboBoxFill(IN P_Source VARCHAR(50), IN P_IsSequnce VARCHAR(10))
+BEGIN
+  -- Filter values of the DP holding (or asset, when Source names it) report: clients, then scrips, then segments.
+  IF UPPER(IFNULL(P_Source, '')) LIKE '%ASSET%' THEN
+    SELECT DISTINCT ClientCode FROM AssetReport ORDER BY ClientCode;
+    SELECT DISTINCT IF(NSECode <> '', NSECode, BSECode) AS Scrip FROM AssetReport ORDER BY Scrip;
+    SELECT DISTINCT SegmentAccount FROM AssetReport ORDER BY IF(P_IsSequnce = 'YES', SourceSequence, SegmentAccount);
+  ELSE
+    SELECT DISTINCT ClientCode FROM DPHoldingReport ORDER BY ClientCode;
+    SELECT DISTINCT IF(NSECode <> '', NSECode, BSECode) AS Scrip FROM DPHoldingReport ORDER BY Scrip;
+    SELECT DISTINCT SegmentAccount FROM DPHoldingReport ORDER BY IF(P_IsSequnce = 'YES', SourceSequence, SegmentAccount);
+  END IF;
+END $$
+
+DROP PROCEDURE IF EXISTS USP_GetExchangeWiseNetValue $$
+CREATE PROCEDURE USP_GetExchangeWiseNetValue(IN P_exchange VARCHAR(50), IN P_logincode VARCHAR(100))
+BEGIN
+  -- Net value (sell value less buy value) of the settlement positions, per exchange, for one client or ALL.
+  SELECT ROUND(SUM(SellVal - BuyVal), 2) AS NetValue, Exchange FROM NetPosition
+  WHERE NetPositionType = 'Settlement' AND (P_exchange = 'ALL' OR Exchange = P_exchange)
+    AND (P_logincode = 'ALL' OR ClientCode = P_logincode)
+  GROUP BY Exchange;
+END $$
+
+DROP PROCEDURE IF EXISTS USP_fetchNetPositionDFCScripCode $$
+CREATE PROCEDURE USP_fetchNetPositionDFCScripCode(IN P_PreferredExchange VARCHAR(50))
+BEGIN
+  -- Scrips held in the net position (for the feed to subscribe), for one exchange or ALL.
+  SELECT DISTINCT Exchange, UMC, DFCScripCode, Scrip, Symbol, InstrumentType FROM NetPosition
+  WHERE IFNULL(P_PreferredExchange, 'ALL') IN ('', 'ALL') OR Exchange = P_PreferredExchange;
+END $$
+
+DROP PROCEDURE IF EXISTS Usp_InsertMessageLog $$
+CREATE PROCEDURE Usp_InsertMessageLog(IN P_Exchange VARCHAR(50), IN P_Scrip VARCHAR(200), IN P_MessageType VARCHAR(100),
+  IN P_ETime VARCHAR(50), IN P_Message TEXT, IN P_IsReturn INT)
+BEGIN
+  INSERT INTO MessageLog (MessageType, Message, ETime, Exchange, Scrip) VALUES (P_MessageType, P_Message, P_ETime, P_Exchange, P_Scrip);
+  IF P_IsReturn = 1 THEN
+    SELECT * FROM MessageLog WHERE SrNo = LAST_INSERT_ID();
+  END IF;
+END $$
+
+DROP PROCEDURE IF EXISTS Usp_InsertAdminMessageLog $$
+CREATE PROCEDURE Usp_InsertAdminMessageLog(IN P_Exchange VARCHAR(50), IN P_MessageType VARCHAR(100), IN P_Message TEXT,
+  IN P_ETime VARCHAR(50), IN P_Scrip VARCHAR(200), IN P_Price VARCHAR(50), IN P_Quantity VARCHAR(50), IN P_CoverTargetPrice VARCHAR(50),
+  IN P_CoverTriggerPrice VARCHAR(50), IN P_TradingAccount VARCHAR(100), IN P_BS VARCHAR(10), IN P_BasketName VARCHAR(100),
+  IN P_IsReturn INT)
+BEGIN
+  INSERT INTO MessageLog (MessageType, Message, ETime, Exchange, Scrip, Price, Quantity, CoverTargetPrice, CoverTriggerPrice,
+    TradingAccount, BS, BasketName)
+  VALUES (P_MessageType, P_Message, P_ETime, P_Exchange, P_Scrip, P_Price, P_Quantity, P_CoverTargetPrice, P_CoverTriggerPrice,
+    P_TradingAccount, P_BS, P_BasketName);
+  IF P_IsReturn = 1 THEN
+    SELECT * FROM MessageLog WHERE SrNo = LAST_INSERT_ID();
+  END IF;
+END $$
+
+DROP PROCEDURE IF EXISTS Usp_InsertOrdersTradesInMessageLog $$
+CREATE PROCEDURE Usp_InsertOrdersTradesInMessageLog(IN P_Exchange VARCHAR(50), IN P_Scrip VARCHAR(200), IN P_BS VARCHAR(10),
+  IN P_Client VARCHAR(100), IN P_MessageType VARCHAR(100), IN P_ETime VARCHAR(50), IN P_Message TEXT)
+BEGIN
+  INSERT INTO MessageLog (MessageType, Message, ETime, `Client`, Exchange, Scrip, BS)
+  VALUES (P_MessageType, P_Message, P_ETime, P_Client, P_Exchange, P_Scrip, P_BS);
+  SELECT * FROM MessageLog WHERE SrNo = LAST_INSERT_ID();
+END $$
+
+DROP PROCEDURE IF EXISTS USP_InsertAlertLog $$
+CREATE PROCEDURE USP_InsertAlertLog(IN P_Exchange VARCHAR(50), IN P_Scrip VARCHAR(200), IN P_InstrumentType VARCHAR(100),
+  IN P_InstrumentName VARCHAR(100), IN P_Code VARCHAR(100), IN P_Symbol VARCHAR(100), IN P_Series VARCHAR(50),
+  IN P_ExpiryDate VARCHAR(50), IN P_StrikePrice VARCHAR(50), IN P_OptionType VARCHAR(20), IN P_AlertTime VARCHAR(50),
+  IN P_AlertCondition TEXT, IN P_AlertName VARCHAR(100), IN P_Message TEXT)
+BEGIN
+  -- The caller sends the alert type and sub type in the InstrumentType and InstrumentName parameters.
+  INSERT INTO AlertLog (Exchange, Scrip, AlertType, AlertSubType, Code, Symbol, Series, ExpiryDate, StrikePrice, OptionType,
+    AlertTime, AlertCondition, AlertName, Message, AlertDate, InstrumentType, InstrumentName)
+  VALUES (P_Exchange, P_Scrip, P_InstrumentType, P_InstrumentName, P_Code, P_Symbol, P_Series, P_ExpiryDate, P_StrikePrice,
+    P_OptionType, P_AlertTime, P_AlertCondition, P_AlertName, P_Message, SUBSTRING_INDEX(P_AlertTime, ' ', 1), P_InstrumentType,
+    P_InstrumentName);
+  SELECT AlertLogId, Exchange, Scrip, AlertType, AlertSubType, Code, Symbol, Series, ExpiryDate, StrikePrice, OptionType, AlertTime,
+    AlertCondition, AlertName, Message, AlertDate FROM AlertLog WHERE AlertLogId = LAST_INSERT_ID();
+END $$
+
+DROP PROCEDURE IF EXISTS Usp_InsertPortfolioScanner $$
+CREATE PROCEDURE Usp_InsertPortfolioScanner(IN P_ConditionName VARCHAR(100), IN P_PortfolioName VARCHAR(100))
+BEGIN
+  IF NOT EXISTS (SELECT 1 FROM PortfolioScanner WHERE ConditionName = P_ConditionName AND PortfolioName = P_PortfolioName) THEN
+    INSERT INTO PortfolioScanner (ConditionName, PortfolioName) VALUES (P_ConditionName, P_PortfolioName);
+  END IF;
+  SELECT * FROM PortfolioScanner WHERE ConditionName = P_ConditionName;
+END $$
+
+DROP PROCEDURE IF EXISTS usp_InsertExternalOrderRequestLog $$
+CREATE PROCEDURE usp_InsertExternalOrderRequestLog(IN P_Exchange VARCHAR(50), IN P_ScripCode VARCHAR(100), IN P_BuySell VARCHAR(10),
+  IN P_OrderCategory VARCHAR(50), IN P_Price VARCHAR(50), IN P_TriggerPrice VARCHAR(50), IN P_Quantity VARCHAR(50),
+  IN P_ClientCode VARCHAR(100), IN P_TradingAccount VARCHAR(100), IN P_Validity VARCHAR(50), IN P_Remarks TEXT)
+BEGIN
+  -- An order request received from outside (the automated trading service), logged before it is acted on.
+  INSERT INTO ExternalOrderRequestLog (LogTime, Exchange, ScripCode, BuySell, OrderCategory, Price, TriggerPrice, Quantity, ClientCode,
+    TradingAccount, Validity, Remarks, Action)
+  VALUES (DATE_FORMAT(NOW(), '%Y-%m-%d %H:%i:%s'), P_Exchange, P_ScripCode, P_BuySell, P_OrderCategory, P_Price, P_TriggerPrice,
+    P_Quantity, P_ClientCode, P_TradingAccount, P_Validity, P_Remarks, 'Received');
+  SELECT * FROM ExternalOrderRequestLog WHERE Id = LAST_INSERT_ID();
+END $$
+
+DROP PROCEDURE IF EXISTS Usp_InsertUpdateSliceOrder $$
+CREATE PROCEDURE Usp_InsertUpdateSliceOrder(IN P_StartTime VARCHAR(50), IN P_EndTime VARCHAR(50), IN P_TotalSlicingQty VARCHAR(50),
+  IN P_QtyPerSlice VARCHAR(50), IN P_SlicingType VARCHAR(50), IN P_SlicingStatus VARCHAR(50), IN P_SlicingDate VARCHAR(50),
+  IN P_RemainingQty VARCHAR(50), IN P_Completed INT, IN P_SlicingHeldQty VARCHAR(50), IN P_RejectedQty VARCHAR(50),
+  IN P_OrderSliceId INT, IN P_EXCHANGE VARCHAR(50), IN P_Code VARCHAR(100), IN P_Symbol VARCHAR(100), IN P_TradingAccount VARCHAR(100),
+  IN P_PRICE VARCHAR(50), IN P_ProCli VARCHAR(20), IN P_BuySellType VARCHAR(10), IN P_ClientCode VARCHAR(100),
+  IN P_TriggerPrice VARCHAR(50), IN P_ExpiryDate VARCHAR(50), IN P_StrikePrice VARCHAR(50), IN P_OptionType VARCHAR(20),
+  IN P_Scrip VARCHAR(200), IN P_ProductType VARCHAR(50), IN P_OrderType VARCHAR(50), IN P_TermValidity VARCHAR(50),
+  IN P_SliceName VARCHAR(100))
+BEGIN
+  -- The slicing plan of an order: the slice order row is created, or its plan and counters updated.
+  IF NOT EXISTS (SELECT 1 FROM SliceOrder WHERE OrderSliceID = P_OrderSliceId) THEN
+    INSERT INTO SliceOrder (OrderSliceID, Exchange, ScripCode, Symbol, TradingAccount, Price, ProOrCli, BuySellType, BuySellIndicator,
+      ClientCode, TriggerPrice, ExpiryDate, StrikePrice, OptionType, Scrip, ProductType, OrderType, Validity)
+    VALUES (P_OrderSliceId, P_EXCHANGE, P_Code, P_Symbol, P_TradingAccount, P_PRICE, P_ProCli, P_BuySellType, P_BuySellType,
+      P_ClientCode, P_TriggerPrice, P_ExpiryDate, P_StrikePrice, P_OptionType, P_Scrip, P_ProductType, P_OrderType, P_TermValidity);
+  END IF;
+  UPDATE SliceOrder SET StartTime = P_StartTime, EndTime = P_EndTime, TotalSlicingQty = P_TotalSlicingQty, QtyPerSlice = P_QtyPerSlice,
+    SlicingType = P_SlicingType, SlicingStatus = P_SlicingStatus, SlicingDate = P_SlicingDate, RemainingQty = P_RemainingQty,
+    Completed = P_Completed, SlicingHeldQty = P_SlicingHeldQty, RejectedQty = P_RejectedQty, SliceName = P_SliceName
+  WHERE OrderSliceID = P_OrderSliceId;
+  SELECT * FROM SliceOrder WHERE OrderSliceID = P_OrderSliceId;
+END $$
+
+DROP PROCEDURE IF EXISTS Usp_InsertOrderSlicingDetails $$
+CREATE PROCEDURE Usp_InsertOrderSlicingDetails(IN P_OrderSliceID INT, IN P_SliceDetailID INT, IN P_OrderID VARCHAR(100),
+  IN P_ClientCode VARCHAR(100), IN P_TriggerPrice VARCHAR(50), IN P_TermValidity VARCHAR(50), IN P_SliceStatus VARCHAR(50),
+  IN P_SliceType VARCHAR(50), IN P_SliceScheduledTime VARCHAR(50), IN P_SliceCreatedTime VARCHAR(50), IN P_TotalQuantity VARCHAR(50),
+  IN P_EXCHANGE VARCHAR(50), IN P_Code VARCHAR(100), IN P_Symbol VARCHAR(100), IN P_Series VARCHAR(50), IN P_TradedQuantity VARCHAR(50),
+  IN P_PendingQuantity VARCHAR(50), IN P_PRICE VARCHAR(50), IN P_ProOrCli VARCHAR(20), IN P_BuySellType VARCHAR(10),
+  IN P_GoodTillDaysOrDates VARCHAR(50), IN P_InstrumentName VARCHAR(50), IN P_ExpiryDate VARCHAR(50), IN P_StrikePrice VARCHAR(50),
+  IN P_OptionType VARCHAR(20), IN P_Scrip VARCHAR(200), IN P_ProductType VARCHAR(50), IN P_InstrumentType VARCHAR(50),
+  IN P_BlockVolume VARCHAR(50), IN P_VolumePercentage VARCHAR(50))
+BEGIN
+  -- One scheduled slice of a sliced order.
+  INSERT INTO OrderSlicingDetails (OrderSliceId, SliceDetailID, OrderId, ClientCode, TriggerPrice, TermValidity, SliceStatus, SliceType,
+    SliceScheduledTime, SliceCreatedTime, TotalQuantity, Exchange, Code, Symbol, Series, TradedQuantity, PendingQuantity, Price,
+    ProOrCli, BuySellType, GoodTillDaysOrDates, InstrumentName, ExpiryDate, StrikePrice, OptionType, Scrip, ProductType,
+    InstrumentType, BlockVolume, VolumePercentage, OrderType)
+  SELECT P_OrderSliceID, P_SliceDetailID, P_OrderID, P_ClientCode, P_TriggerPrice, P_TermValidity, P_SliceStatus, P_SliceType,
+    P_SliceScheduledTime, P_SliceCreatedTime, P_TotalQuantity, P_EXCHANGE, P_Code, P_Symbol, P_Series, P_TradedQuantity,
+    P_PendingQuantity, P_PRICE, P_ProOrCli, P_BuySellType, P_GoodTillDaysOrDates, P_InstrumentName, P_ExpiryDate, P_StrikePrice,
+    P_OptionType, P_Scrip, P_ProductType, P_InstrumentType, P_BlockVolume, P_VolumePercentage,
+    (SELECT OrderType FROM SliceOrder WHERE OrderSliceID = P_OrderSliceID LIMIT 1);
+  SELECT * FROM OrderSlicingDetails WHERE OrderSliceId = P_OrderSliceID AND SliceDetailID = P_SliceDetailID;
+END $$
+
+DROP PROCEDURE IF EXISTS USP_CombinedNetPosition $$
+CREATE PROCEDURE USP_CombinedNetPosition(IN pClientCode VARCHAR(100), IN pTradingAccount VARCHAR(100), IN pScripKey VARCHAR(100),
+  IN pReserved VARCHAR(100))
+BEGIN
+  -- Net position of a client across exchanges: NSE and BSE positions join on the ISIN, the others on
+  -- the DFC scrip code. 'ALL' (or '') leaves a key open.
+  SELECT ClientCode, TradingAccount, IF(Exchange IN ('NSE', 'BSE'), ISINCode, DFCScripCode) AS ScripKey,
+    GROUP_CONCAT(DISTINCT Exchange) AS Exchange, MAX(Scrip) AS Scrip, MAX(Symbol) AS Symbol, MAX(ScripName) AS ScripName,
+    SUM(BuyQty) AS `Buy Qty`, SUM(BuyVal) AS `Buy Val`, IFNULL(SUM(BuyVal) / NULLIF(SUM(BuyQty), 0), 0) AS `Buy Avg`,
+    SUM(SellQty) AS `Sell Qty`, SUM(SellVal) AS `Sell Val`, IFNULL(SUM(SellVal) / NULLIF(SUM(SellQty), 0), 0) AS `Sell Avg`,
+    SUM(BuyQty - SellQty) AS `Net Qty`, SUM(SellVal - BuyVal) AS `Net Val`, SUM(M2M) AS M2M, SUM(BPL) AS BPL,
+    MAX(LastTradedPrice) AS LastTradedPrice
+  FROM NetPosition
+  WHERE NetPositionType = 'Settlement'
+    AND (IFNULL(pClientCode, '') IN ('', 'ALL') OR ClientCode = pClientCode)
+    AND (IFNULL(pTradingAccount, '') IN ('', 'ALL') OR TradingAccount = pTradingAccount)
+    AND (IFNULL(pScripKey, '') IN ('', 'ALL') OR ISINCode = pScripKey OR DFCScripCode = pScripKey)
+  GROUP BY ClientCode, TradingAccount, IF(Exchange IN ('NSE', 'BSE'), ISINCode, DFCScripCode);
+END $$
+
+DROP PROCEDURE IF EXISTS usp_GetM2MBPLAvailableCash $$
+CREATE PROCEDURE usp_GetM2MBPLAvailableCash(IN ClientCode VARCHAR(100))
+BEGIN
+  -- A client's M2M and booked P/L (settlement positions) with the cash left in the margin report.
+  SELECT IFNULL((SELECT SUM(n.M2M) FROM NetPosition n WHERE n.ClientCode = ClientCode AND n.NetPositionType = 'Settlement'), 0) AS M2M,
+    IFNULL((SELECT SUM(n.BPL) FROM NetPosition n WHERE n.ClientCode = ClientCode AND n.NetPositionType = 'Settlement'), 0) AS BPL,
+    IFNULL((SELECT SUM(m.CashDeposited - m.CashUsed) FROM ClientMargin m WHERE m.ClientCode = ClientCode), 0) AS CashAvailable;
+END $$
+
+DROP PROCEDURE IF EXISTS USP_GetClientListFromClientGroupMap $$
+CREATE PROCEDURE USP_GetClientListFromClientGroupMap(IN GroupName VARCHAR(100))
+BEGIN
+  SELECT g.ClientCode, g.ClientName, g.PercentageQty FROM ClientGroupMap g WHERE g.GroupName = GroupName ORDER BY g.ClientCode;
+END $$
+
+DROP PROCEDURE IF EXISTS usp_GetNetPositionDataForMDepth $$
+CREATE PROCEDURE usp_GetNetPositionDataForMDepth(IN Umc VARCHAR(100), IN Exchange VARCHAR(50), IN TableName VARCHAR(100),
+  IN NetPositionType VARCHAR(50), IN MarketPrice VARCHAR(50), IN ClientCode VARCHAR(100), IN OrderPalcedBy VARCHAR(100))
+BEGIN
+  -- Totals of one scrip's net position for the market depth window, valued at the market price given,
+  -- with the quantity still pending in open orders.
+  SET @sql = CONCAT('SELECT IFNULL(SUM(M2M), 0) AS M2M, IFNULL(SUM(BPL), 0) AS BPL,',
+    ' IFNULL(SUM(`Net Val` + `Net Qty` * ?), 0) AS M2MGainLoss, IFNULL(SUM(`Net Qty` * ?), 0) AS M2MPosition,',
+    ' IFNULL(SUM(`Net Qty`), 0) AS NetQty, IFNULL(MAX(LotSize), 0) AS LotSize, IFNULL(SUM(`Net Val`), 0) AS NetVal,',
+    ' IFNULL((SELECT SUM(PendingQuantity) FROM OrdersBook WHERE Exchange = ? AND ScripCode = ? AND BuySellIndicator = ''B''',
+    ' AND Status IN (''ACCEPTED'', ''INPROCESS'')), 0) AS PendingBuyQty,',
+    ' IFNULL((SELECT SUM(PendingQuantity) FROM OrdersBook WHERE Exchange = ? AND ScripCode = ? AND BuySellIndicator = ''S''',
+    ' AND Status IN (''ACCEPTED'', ''INPROCESS'')), 0) AS PendingSellQty',
+    ' FROM `', REPLACE(TableName, '`', ''), '` WHERE UMC = ? AND Exchange = ? AND NetPositionType = ? AND (? = '''' OR ClientCode = ?)');
+  SET @mp = MarketPrice, @ex = Exchange, @umc = Umc, @npt = NetPositionType, @cc = IFNULL(ClientCode, '');
+  PREPARE stmt FROM @sql;
+  EXECUTE stmt USING @mp, @mp, @ex, @umc, @ex, @umc, @umc, @ex, @npt, @cc, @cc;
+  DEALLOCATE PREPARE stmt;
+END $$
+
+DROP PROCEDURE IF EXISTS Usp_ClientCumulativeNetposition $$
+CREATE PROCEDURE Usp_ClientCumulativeNetposition()
+BEGIN
+  -- Each client's position in each scrip, summed over trading accounts and exchanges.
+  SELECT ClientCode, Scrip, SUM(BuyQty) AS `Buy Qty`, SUM(BuyVal) AS `Buy Val`, SUM(SellQty) AS `Sell Qty`, SUM(SellVal) AS `Sell Val`,
+    SUM(BuyQty - SellQty) AS `Net Qty`, SUM(SellVal - BuyVal) AS `Net Val`, SUM(M2M) AS M2M, SUM(BPL) AS BPL
+  FROM NetPosition WHERE NetPositionType = 'Settlement' GROUP BY ClientCode, Scrip ORDER BY ClientCode, Scrip;
+END $$
+
+DROP PROCEDURE IF EXISTS Usp_scripcumulativenetposition $$
+CREATE PROCEDURE Usp_scripcumulativenetposition()
+BEGIN
+  -- Each scrip's position summed over all clients.
+  SELECT Scrip, SUM(BuyQty) AS `Buy Qty`, SUM(BuyVal) AS `Buy Val`, SUM(SellQty) AS `Sell Qty`, SUM(SellVal) AS `Sell Val`,
+    SUM(BuyQty - SellQty) AS `Net Qty`, SUM(SellVal - BuyVal) AS `Net Val`, SUM(M2M) AS M2M, SUM(BPL) AS BPL
+  FROM NetPosition WHERE NetPositionType = 'Settlement' GROUP BY Scrip ORDER BY Scrip;
+END $$
+
+DELIMITER ;
