@@ -13,25 +13,13 @@ CREATE TABLE IF NOT EXISTS `NSEScripMaster` (
   `ShortName` VARCHAR(100),
   `Series` VARCHAR(100),
   `CompanyName` VARCHAR(1000),
-  `ContractName` VARCHAR(100),
   `Scrip` VARCHAR(100),
-  `ScripCode` VARCHAR(100),
-  `Symbol` VARCHAR(100),
-  `InstrumentName` VARCHAR(100),
-  `InstrumentType` VARCHAR(100),
-  `ExpiryDate` VARCHAR(30),
-  `ExpiryMonth` VARCHAR(100),
-  `StrikePrice` DOUBLE DEFAULT 0,
-  `OptionType` VARCHAR(100),
   `MarketType` VARCHAR(100),
   `ISINCode` VARCHAR(100),
   `TickSize` DOUBLE DEFAULT 0,
   `LotSize` BIGINT DEFAULT 0,
   `MaxSingleTransactionQuantity` BIGINT DEFAULT 0,
   `CommonCode` VARCHAR(100),
-  `UMC` VARCHAR(100),
-  `LongName` VARCHAR(1000),
-  `PQFactor` DOUBLE DEFAULT 0,
   `Remarks` VARCHAR(100),
   `BanFlag` BIGINT DEFAULT 0
 );
@@ -40,25 +28,13 @@ CREATE TABLE IF NOT EXISTS `BSEScripMaster` (
   `ShortName` VARCHAR(100),
   `Series` VARCHAR(100),
   `CompanyName` VARCHAR(1000),
-  `ContractName` VARCHAR(100),
   `Scrip` VARCHAR(100),
-  `ScripCode` VARCHAR(100),
-  `Symbol` VARCHAR(100),
-  `InstrumentName` VARCHAR(100),
-  `InstrumentType` VARCHAR(100),
-  `ExpiryDate` VARCHAR(30),
-  `ExpiryMonth` VARCHAR(100),
-  `StrikePrice` DOUBLE DEFAULT 0,
-  `OptionType` VARCHAR(100),
   `MarketType` VARCHAR(100),
   `ISINCode` VARCHAR(100),
   `TickSize` DOUBLE DEFAULT 0,
   `LotSize` BIGINT DEFAULT 0,
   `MaxSingleTransactionQuantity` BIGINT DEFAULT 0,
   `CommonCode` VARCHAR(100),
-  `UMC` VARCHAR(100),
-  `LongName` VARCHAR(1000),
-  `PQFactor` DOUBLE DEFAULT 0,
   `Remarks` VARCHAR(100),
   `BanFlag` BIGINT DEFAULT 0
 );
@@ -418,25 +394,13 @@ CREATE TABLE IF NOT EXISTS `OFSNSEScripMaster` (
   `ShortName` VARCHAR(100),
   `Series` VARCHAR(100),
   `CompanyName` VARCHAR(1000),
-  `ContractName` VARCHAR(100),
   `Scrip` VARCHAR(100),
-  `ScripCode` VARCHAR(100),
-  `Symbol` VARCHAR(100),
-  `InstrumentName` VARCHAR(100),
-  `InstrumentType` VARCHAR(100),
-  `ExpiryDate` VARCHAR(30),
-  `ExpiryMonth` VARCHAR(100),
-  `StrikePrice` DOUBLE DEFAULT 0,
-  `OptionType` VARCHAR(100),
   `MarketType` VARCHAR(100),
   `ISINCode` VARCHAR(100),
   `TickSize` DOUBLE DEFAULT 0,
   `LotSize` BIGINT DEFAULT 0,
   `MaxSingleTransactionQuantity` BIGINT DEFAULT 0,
   `CommonCode` VARCHAR(100),
-  `UMC` VARCHAR(100),
-  `LongName` VARCHAR(1000),
-  `PQFactor` DOUBLE DEFAULT 0,
   `Remarks` VARCHAR(100),
   `BanFlag` BIGINT DEFAULT 0
 );
@@ -472,25 +436,13 @@ CREATE TABLE IF NOT EXISTS `NEPSEScripMaster` (
   `ShortName` VARCHAR(100),
   `Series` VARCHAR(100),
   `CompanyName` VARCHAR(1000),
-  `ContractName` VARCHAR(100),
   `Scrip` VARCHAR(100),
-  `ScripCode` VARCHAR(100),
-  `Symbol` VARCHAR(100),
-  `InstrumentName` VARCHAR(100),
-  `InstrumentType` VARCHAR(100),
-  `ExpiryDate` VARCHAR(30),
-  `ExpiryMonth` VARCHAR(100),
-  `StrikePrice` DOUBLE DEFAULT 0,
-  `OptionType` VARCHAR(100),
   `MarketType` VARCHAR(100),
   `ISINCode` VARCHAR(100),
   `TickSize` DOUBLE DEFAULT 0,
   `LotSize` BIGINT DEFAULT 0,
   `MaxSingleTransactionQuantity` BIGINT DEFAULT 0,
   `CommonCode` VARCHAR(100),
-  `UMC` VARCHAR(100),
-  `LongName` VARCHAR(1000),
-  `PQFactor` DOUBLE DEFAULT 0,
   `Remarks` VARCHAR(100),
   `BanFlag` BIGINT DEFAULT 0,
   `FiftyTwoWeekHigh` VARCHAR(100),
@@ -1431,8 +1383,8 @@ CREATE TABLE IF NOT EXISTS `LoggedInDealerCode` (
   `DealerCode` VARCHAR(100)
 );
 CREATE TABLE IF NOT EXISTS `SuperLeverageTAList` (
-  `TradingAccount` VARCHAR(100),
-  `Exchange` VARCHAR(100)
+  `Exchange` VARCHAR(100),
+  `TradingAccount` VARCHAR(100)
 );
 CREATE TABLE IF NOT EXISTS `ColumnProfile` (
   `Name` VARCHAR(100),
@@ -2070,13 +2022,13 @@ CREATE PROCEDURE Usp_InsertIndexScripInScripMaster(IN P_Exchange VARCHAR(50))
 BEGIN
   -- Index tokens from IndexMapping become rows of the exchange's scrip master, so they can be looked up like scrips.
   IF P_Exchange IN ('ALL', 'NSE') THEN
-    INSERT INTO NSEScripMaster (Token, ShortName, Symbol, Scrip, CompanyName, InstrumentName, InstrumentType, Series)
-    SELECT i.Token, i.DisplayIndex, i.TradingIndex, i.TradingIndex, i.DisplayIndex, 'INDEX', 'INDEX', 'IDX' FROM IndexMapping i
+    INSERT INTO NSEScripMaster (Token, ShortName, Scrip, CompanyName, Series, MarketType)
+    SELECT i.Token, i.DisplayIndex, i.TradingIndex, i.DisplayIndex, 'IDX', 'IDX' FROM IndexMapping i
     WHERE i.Exchange = 'NSE' AND NOT EXISTS (SELECT 1 FROM NSEScripMaster m WHERE m.Token = i.Token);
   END IF;
   IF P_Exchange IN ('ALL', 'BSE') THEN
-    INSERT INTO BSEScripMaster (Token, ShortName, Symbol, Scrip, CompanyName, InstrumentName, InstrumentType, Series)
-    SELECT i.Token, i.DisplayIndex, i.TradingIndex, i.TradingIndex, i.DisplayIndex, 'INDEX', 'INDEX', 'IDX' FROM IndexMapping i
+    INSERT INTO BSEScripMaster (Token, ShortName, Scrip, CompanyName, Series, MarketType)
+    SELECT i.Token, i.DisplayIndex, i.TradingIndex, i.DisplayIndex, 'IDX', 'IDX' FROM IndexMapping i
     WHERE i.Exchange = 'BSE' AND NOT EXISTS (SELECT 1 FROM BSEScripMaster m WHERE m.Token = i.Token);
   END IF;
 END $$
