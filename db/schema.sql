@@ -2,10 +2,11 @@
 -- Re-runnable: tables are created if missing, views replaced, procedures dropped and created again.
 -- Most dates are kept as text, the way the code writes and reads them.
 
--- The code stores '' in numeric columns and loads reports whose fields may be empty; as on the
--- MySQL installs the terminal was written for, such values become 0 instead of failing.
-SET GLOBAL sql_mode = 'NO_ENGINE_SUBSTITUTION';
-SET SESSION sql_mode = 'NO_ENGINE_SUBSTITUTION';
+-- The code stores '' in numeric columns and loads reports whose fields may be empty: such values
+-- become 0 instead of failing (no strict mode). Its SQL also writes "Sum (x)" with a space
+-- (PortfoliowatchDAL), which parses as a function call under IGNORE_SPACE.
+SET GLOBAL sql_mode = 'IGNORE_SPACE,NO_ENGINE_SUBSTITUTION';
+SET SESSION sql_mode = 'IGNORE_SPACE,NO_ENGINE_SUBSTITUTION';
 
 -- Scrip masters (downloaded from the trading server, bulk loaded; column order is read from information_schema)
 CREATE TABLE IF NOT EXISTS `NSEScripMaster` (
@@ -1029,12 +1030,11 @@ CREATE TABLE IF NOT EXISTS `ScripWiseMinimumStopDistance` (
 CREATE TABLE IF NOT EXISTS `DealerClientMap` (
   `ClientID` VARCHAR(100),
   `ClientName` VARCHAR(100),
-  `ClientType` VARCHAR(100),
   `ClientCategory` VARCHAR(100),
-  `Custodianname` VARCHAR(100),
-  `DPIDList` VARCHAR(1000),
-  `L2Name` VARCHAR(100),
   `TAList` VARCHAR(1000),
+  `DPIDList` VARCHAR(1000),
+  `Custodianname` VARCHAR(100),
+  `ClientType` VARCHAR(100),
   `TimeStamp` VARCHAR(30)
 );
 CREATE TABLE IF NOT EXISTS `FADealerPoolArea` (
@@ -1398,6 +1398,7 @@ CREATE TABLE IF NOT EXISTS `ReverseMessageColumnSelection` (
   `ReverseMessageColumn` TEXT
 );
 CREATE TABLE IF NOT EXISTS `NewFunctionality` (
+  `Key` VARCHAR(100),
   `Value` DOUBLE DEFAULT 0
 );
 CREATE TABLE IF NOT EXISTS `PreferencesSetting` (
@@ -1512,7 +1513,9 @@ SELECT h.OrderID AS OrderId, h.BrokerTranID AS BrokerTranId, h.ExchangeOrderNumb
   h.ScripCode AS `Code`, h.Symbol, h.Series, h.InstrumentName, h.InstrumentType, h.StrikePrice, h.OptionType,
   h.BuySellIndicator AS BS, h.Quantity, h.DisclosedQuantity, h.PendingQuantity, h.TotalExecutedQuantity, h.Price,
   h.TriggerPrice, CASE WHEN h.MarketOrder = 1 THEN 'MARKET' ELSE 'LIMIT' END AS MarketOrders, h.GoodTillDaysOrDates,
-  h.AccRefCode AS ProOrCli, h.OrderPlacedBy, h.OrderInitiator, h.Message, h.Status, h.OrderDateTime, h.AvgPrice
+  h.AccRefCode AS ProOrCli, h.OrderPlacedBy, h.OrderInitiator, h.Message, h.Status, h.OrderDateTime, h.AvgPrice,
+  h.OrderType, h.OrderTerms, h.ProductType, h.OrderCategory, h.TradeType, h.ExpiryDate, h.UserRemarks, h.LastModifiedTime,
+  h.MarketOrder, h.TotalQuantity, h.`Group`, h.LotSize
 FROM OrderHistory h
 LEFT JOIN DealerClientMap d ON d.ClientID = h.ClientCode;
 
@@ -1640,6 +1643,11 @@ SELECT d.k, d.v, d.t FROM (
   SELECT 'IsDepthHistoryPacketFromService', '0', 'GeneralPreferences' UNION ALL
   SELECT 'DefaultWorkSpace', '', 'WorkSpacePreferences') d
 WHERE NOT EXISTS (SELECT 1 FROM PreferencesSetting p WHERE p.PreferenceKey = d.k AND p.PreferenceType = d.t);
+
+-- Features the code marks as seen (UPDATE NewFunctionality SET `Value` = <time> WHERE `Key` = ...).
+INSERT INTO NewFunctionality (`Key`, `Value`)
+SELECT d.k, '' FROM (SELECT 'OrderbyMyPosition' AS k UNION ALL SELECT 'OrderbyCombinePosition' UNION ALL SELECT 'OrderbyPosition') d
+WHERE NOT EXISTS (SELECT 1 FROM NewFunctionality n WHERE n.`Key` = d.k);
 
 -- Stored procedures. Parameters added with AddParameterFP arrive as P_<Name>; the declared
 -- parameters are those every call site sends (extra ones a caller adds are ignored).
