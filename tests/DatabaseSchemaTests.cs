@@ -38,12 +38,41 @@ namespace EltaDor.Tests
 
             using (OrdersBookDAL book = new OrdersBookDAL())
             {
-                DataRow row = Assert.Single(book.GetOrdersDetails("ORDERSBOOKQUERY", "", "ClientCode = 'DBT-ORD'").Select());
+                DataRow row = Assert.Single(book.GetOrdersDetails("ORDERSBOOKQUERY", "", "").Select("ClientCode = 'DBT-ORD'"));
                 Assert.Equal("700001", row["OrderID"]);
                 Assert.Equal("B", row["BS"]);
                 Assert.Equal(10L, Convert.ToInt64(row["PendingQuantity"]));
                 Assert.Equal(2500.5, Convert.ToDouble(row["Price"]));
                 Assert.Equal("Limit", row["OrderCategory"]);
+            }
+        }
+
+        [Fact]
+        public void TradeEntryFillsTheOrderAndOpensThePosition()
+        {
+            Execute("DELETE FROM OrdersBook WHERE ClientCode = 'DBT-TRD'");
+            Execute("DELETE FROM Trade WHERE ClientCode = 'DBT-TRD'");
+            Execute("DELETE FROM NetPosition WHERE ClientCode = 'DBT-TRD'");
+            using (TradesDAL trades = new TradesDAL())
+            {
+                trades.CreateOrderEntry(new TradesEntity
+                {
+                    OREOrderID = "700002", BrokerTranID = "1", ExchangeOrderId = "X700002", ClientCode = "DBT-TRD",
+                    TradingAccount = "TA1", Exchange = "NSE", Scrip = "INFY", BuySellIndicator = "S", Quantity = "5",
+                    TotalQuantity = "5", OriginalRemainingQty = "5", Price = "1500", OrderStatus = "ACCEPTED", OrderCategory = "NORMAL"
+                });
+                object[] result = trades.CreateTradeEntry(new TradesEntity
+                {
+                    OREOrderID = "700002", ExchangeOrderId = "X700002", ExchangeTradeID = "T700002", ClientCode = "DBT-TRD",
+                    TradingAccount = "TA1", Exchange = "NSE", Scrip = "INFY", BuySellIndicator = "S", Quantity = "5", Price = "1500",
+                    Amount = "7500", ExchangeTradeDate = "15/12/2026", ExchangeTradeTime = "10:20:00", RemainingQty = "0",
+                    TradedQuantity = "5", TradePrice = "1500", M2MBuyQty = "0", M2MBuyPrice = "0", M2MSellQty = "5",
+                    M2MSellPrice = "1500", M2MOpenQty = "5", M2MOpenPrice = "1500", M2MBuySellInd = "S", ContractSize = "1"
+                });
+                Assert.Equal("T700002", ((DataRow)result[0])["TradeId"]);
+                Assert.Equal("TRADED", ((DataRow)result[3])["Status"]);
+                Assert.Equal(-5L, Convert.ToInt64(((DataRow)result[1])["Net Qty"]));
+                Assert.Equal("True", ((DataRow)result[5])["NetPositionInsert"]);
             }
         }
 
