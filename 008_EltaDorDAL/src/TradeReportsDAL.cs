@@ -707,11 +707,11 @@ namespace EltaDor.DAL
                     {
                         if (i == reportTable.Rows.Count - 1)
                         {
-                            strQuery += "[Group]";
+                            strQuery += "`Group`";
                         }
                         else
                         {
-                            strQuery += "[Group] ,";
+                            strQuery += "`Group` ,";
                         }
                     }
                     else
@@ -1102,11 +1102,11 @@ namespace EltaDor.DAL
                     {
                         if (i == reportTable.Rows.Count - 1)
                         {
-                            strQuery += "[Group]";
+                            strQuery += "`Group`";
                         }
                         else
                         {
-                            strQuery += "[Group] ,";
+                            strQuery += "`Group` ,";
                         }
                     }
                     else
@@ -1319,11 +1319,11 @@ namespace EltaDor.DAL
                     {
                         if (i == reportTable.Rows.Count - 1)
                         {
-                            strQuery += "[Group]";
+                            strQuery += "`Group`";
                         }
                         else
                         {
-                            strQuery += "[Group] ,";
+                            strQuery += "`Group` ,";
                         }
                     }
                     else
