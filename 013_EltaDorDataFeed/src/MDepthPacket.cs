@@ -22,6 +22,7 @@ namespace EltaDor.DataFeed
         private long _sequenceNumber = Int64.MaxValue;
         private string _dateStamp = "";
         private IExternalFields _lookUpObject;
+        private string _series;
 
         public MDepthPacket(string sourceName, string scripCode, string umc, string shortName, string mapKey)
         {
@@ -92,6 +93,34 @@ namespace EltaDor.DataFeed
         {
             object index = InterpretMDepth.fieldReference == null ? null : InterpretMDepth.fieldReference.Get(fieldName.ToUpper());
             return index == null ? null : GetFieldValue(record, (int)index, asPrice);
+        }
+
+        /// <summary>
+        /// Sets a field the ASCII way: row counts levels from 1, column the depth slots from 0 (the
+        /// StaticModel MD_ numbers).
+        /// </summary>
+        public void setFieldValueAscii(int row, int column, string value)
+        {
+            SetFieldValue(row - 1, column + 1, value);
+        }
+
+        /// <summary>
+        /// Orders the levels by field fieldIndex (1-based), as numbers where both parse.
+        /// </summary>
+        public void Sort(int fieldIndex)
+        {
+            lock (this)
+            {
+                Array.Sort(_values, delegate (string[] a, string[] b)
+                {
+                    string va = fieldIndex - 1 < a.Length ? a[fieldIndex - 1] : null;
+                    string vb = fieldIndex - 1 < b.Length ? b[fieldIndex - 1] : null;
+                    double da, db;
+                    if (double.TryParse(va, out da) && double.TryParse(vb, out db))
+                        return da.CompareTo(db);
+                    return string.Compare(va, vb, StringComparison.Ordinal);
+                });
+            }
         }
 
         /// <summary>
@@ -177,9 +206,13 @@ namespace EltaDor.DataFeed
             get { return _lookUpObject != null ? _lookUpObject.GetFieldValue("InstrumentGroup").ToString() : ""; }
         }
 
+        /// <summary>
+        /// The series set on the packet (e.g. FUTURE, OPTION), else the instrument's series.
+        /// </summary>
         public string Series
         {
-            get { return _lookUpObject != null ? _lookUpObject.GetFieldValue("Series").ToString() : null; }
+            get { return _series ?? (_lookUpObject != null ? _lookUpObject.GetFieldValue("Series").ToString() : null); }
+            set { _series = value; }
         }
 
         public string MarketType

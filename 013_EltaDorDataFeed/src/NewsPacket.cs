@@ -20,6 +20,7 @@ namespace EltaDor.DataFeed
         private string _headline;
         private List<string> _columns = new List<string>();
         private List<string[]> _rows = new List<string[]>();
+        private string _dateTime = "";
 
         public NewsPacket(DiagnosticInfo diag, int noOfFields)
         {
@@ -52,6 +53,7 @@ namespace EltaDor.DataFeed
                 for (int i = 3; i < values.Count; i++)
                     if (values[i].Length > 0)
                         _rows.Add(Cells(values[i]));
+                _dateTime = System.DateTime.Now.ToString();
                 _diagnostic.NewsPacketRecvd();
                 return this;
             }
@@ -73,6 +75,38 @@ namespace EltaDor.DataFeed
         public List<string> AvailableColumns { get { return _columns; } }
         public int ColumnCount { get { return _columns.Count; } }
         public int RowCount { get { return _rows.Count; } }
+
+        /// <summary>
+        /// When the packet was read.
+        /// </summary>
+        public string DateTime { get { return _dateTime; } }
+
+        /// <summary>
+        /// The .NET type name of each column: System.Double where every non-empty cell of the
+        /// column is a number, else System.String.
+        /// </summary>
+        public string[] ColumnType
+        {
+            get
+            {
+                string[] types = new string[_columns.Count];
+                for (int column = 0; column < types.Length; column++)
+                {
+                    bool numeric = false;
+                    foreach (string[] cells in _rows)
+                    {
+                        double number;
+                        if (column >= cells.Length || cells[column].Length == 0)
+                            continue;
+                        numeric = double.TryParse(cells[column], out number);
+                        if (!numeric)
+                            break;
+                    }
+                    types[column] = numeric ? "System.Double" : "System.String";
+                }
+                return types;
+            }
+        }
 
         /// <summary>
         /// The cell text, "" for a cell the row does not carry.
