@@ -12,6 +12,68 @@ namespace EltaDor.Framework.Trading
     }
 
     /// <summary>
+    /// Order form fields by column definition ID. Fields with no column in this version's
+    /// TradingObject take IDs from 9001: the form and the TradingObject keep them, no column
+    /// definition sends them.
+    /// </summary>
+    public enum DataFieldConstants
+    {
+        action = TradingObject.COLUMNDEFID_TRADE_ACTION,
+        Exchange = TradingObject.COLUMNDEFID_TRADE_EXCHANGE,
+        Code = TradingObject.COLUMNDEFID_CODE,
+        ScripCode = TradingObject.COLUMNDEFID_CODE,
+        Symbol = TradingObject.COLUMNDEFID_SYMBOL,
+        ExchangeSymbol = TradingObject.COLUMNDEFID_SYMBOL,
+        Series = TradingObject.COLUMNDEFID_SERIES,
+        Qty = TradingObject.COLUMNDEFID_TRADE_TOTALQTY,
+        Price = TradingObject.COLUMNDEFID_TRADE_PRICE,
+        TriggerPrice = TradingObject.COLUMNDEFID_TRADE_TRIGPRICE,
+        DisclosedQty = TradingObject.COLUMNDEFID_TRADE_DISCLOSEQTY,
+        ExchangeClientCode = TradingObject.COLUMNDEFID_TRADE_CLIENTCODE,
+        ClientName = TradingObject.COLUMNDEFID_CLIENTNAME,
+        RemarkClientCode = TradingObject.COLUMNDEFID_TRADE_USERREMARK,
+        BuyOrSell = TradingObject.COLUMNDEFID_TRADE_BUYORSELL,
+        BuySell = TradingObject.COLUMNDEFID_TRADE_BUYSELLINDICATOR,
+        ExpiryDate = TradingObject.COLUMNDEFID_EXPIRYDATE,
+        StrikePrice = TradingObject.COLUMNDEFID_STRIKEPRICE,
+        OptionType = TradingObject.COLUMNDEFID_OPTIONTYPE,
+        Instrument = TradingObject.COLUMNDEFID_INSTRUMENTNAME,
+        Instruments = TradingObject.COLUMNDEFID_INSTRUMENTNAME,
+        InstrumentType = TradingObject.COLUMNDEFID_LONGINSTRUMENTTYPE,
+        ScripLongName = TradingObject.COLUMNDEFID_SCRIPNAME,
+        OrderType = TradingObject.COLUMNDEFID_ORDERTYPE,
+        InternalOrderType = TradingObject.COLUMNDEFID_TRADE_ORDERTYPE,
+        ProductType = TradingObject.COLUMNDEFID_TRADE_PRODUCTTYPE,
+        Qualifier = TradingObject.COLUMNDEFID_TRADE_ORDERTERMS,
+        IsValidDate = TradingObject.COLUMNDEFID_TRADE_TERMVALIDITY,
+        PriceCondition = TradingObject.COLUMNDEFID_TRADE_MARKET,
+        MarketProtection = TradingObject.COLUMNDEFID_PROTECTIONPERCENTAGE,
+        ParticipantOwnIndicator = TradingObject.COLUMNDEFID_PROCLI,
+        TradingId = TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT,
+        EnteredBy = TradingObject.COLUMNDEFID_TRADE_ORDERPLACEDBY,
+        CommandContextSender = TradingObject.COLUMNDEFID_TRADINGOBJECTOWNER,
+        OrderMode = TradingObject.COLUMNDEFID_TRADINGOBJECTOWNER,
+        ResponseMessage = TradingObject.COLUMNDEFID_ORDERSTATUS,
+        FromSegmentAccount = TradingObject.COLUMNDEFID_TRADE_FROMSEGMENTACCOUNT,
+        ToSegmentAccount = TradingObject.COLUMNDEFID_TRADE_PRSEGMENTACCOUNT,
+        CoverOrderFlag = TradingObject.COLUMNDEFID_COVEREDUNCOVERED,
+        SmartOrderType = TradingObject.COLUMNDEFID_TRADE_AMOBULKINDICATOR,
+        CLOSEQTY = TradingObject.COLUMNDEFID_LOTSIZE,
+        ASLOrder = 9001,
+        ASLTriggerPrice = 9002,
+        BranchID = 9003,
+        ControllingBranch = 9004,
+        ClearingClientCode = 9005,
+        FairValue = 9006,
+        IsRequestForDelivery = 9007,
+        IsRetentionQty = 9008,
+        IsUserRemarks = 9009,
+        OfsMarket = 9010,
+        TradingMode = 9011,
+        TradingPAN = 9012
+    }
+
+    /// <summary>
     /// Order form fields by column definition ID.
     /// </summary>
     public enum Fields
@@ -88,6 +150,34 @@ namespace EltaDor.Framework.Trading
 
 namespace EltaDor.Framework
 {
+    /// <summary>
+    /// Order kinds shown by name on the order forms.
+    /// </summary>
+    public enum OrderVarietyType
+    {
+        NORMAL,
+        RL,
+        AU,
+        AMO,
+        VTD
+    }
+
+    public enum PledgeOPTypes
+    {
+        AMO,
+        VTD
+    }
+
+    public enum ProductTypes
+    {
+        DELIVERY
+    }
+
+    public enum priceTypes
+    {
+        PER
+    }
+
     public static class DBConstants
     {
         public const string DELIVERY = "DELIVERY";
