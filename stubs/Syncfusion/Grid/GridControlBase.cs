@@ -91,6 +91,8 @@ namespace Syncfusion.Windows.Forms.Grid
         public int DefaultColWidth { get { return _model.Cols.DefaultSize; } set { _model.Cols.DefaultSize = value; } }
         public bool NumberedColHeaders { get { return _model.Options.NumberedColHeaders; } set { _model.Options.NumberedColHeaders = value; } }
         public bool NumberedRowHeaders { get { return _model.Options.NumberedRowHeaders; } set { _model.Options.NumberedRowHeaders = value; } }
+        /// <summary>Whether an editing text box may grow; cells here are not edited in place, so it is only kept.</summary>
+        public bool AllowTextBoxAutoSize { get; set; } = true;
         public bool ReadOnly { get { return _model.Options.ReadOnly; } set { _model.Options.ReadOnly = value; } }
         public bool AllowDragSelectedRows { get { return _model.Options.AllowDragSelectedRows; } set { _model.Options.AllowDragSelectedRows = value; } }
         public SelectionMode ListBoxSelectionMode { get { return _model.Options.ListBoxSelectionMode; } set { _model.Options.ListBoxSelectionMode = value; } }

@@ -38,7 +38,7 @@ namespace Syncfusion.Windows.Forms.Grid
             if (list == null || index < 0 || index >= list.Images.Count)
                 return Rectangle.Empty;
             Size s = list.ImageSize;
-            if (style.ImageSizeMode == GridImageSizeMode.StretchImage)
+            if (style.ImageSizeMode == GridImageSizeMode.Stretch)
                 return r;
             return new Rectangle(r.X + Padding, r.Y + Math.Max(0, (r.Height - s.Height) / 2), Math.Min(s.Width, r.Width), Math.Min(s.Height, r.Height));
         }

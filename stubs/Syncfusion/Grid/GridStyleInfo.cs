@@ -14,7 +14,18 @@ namespace Syncfusion.Windows.Forms.Grid
     public enum GridCellAppearance { Flat, Raised, Sunken }
     public enum GridBorderStyle { None, Solid, Dotted, Dashed, DashDot, DashDotDot, Standard, Custom }
     public enum GridBorderWeight { ExtraThin, Thin, Medium, Thick, ExtraThick }
-    public enum GridImageSizeMode { Normal, CenterImage, StretchImage, ZoomImage }
+    public enum GridImageSizeMode { Normal, CenterImage, Stretch, Zoom }
+
+    /// <summary>Names of the cell types the grid draws.</summary>
+    public static class GridCellTypeName
+    {
+        public const string Header = "Header";
+        public const string ColumnHeader = "ColumnHeader";
+        public const string Static = "Static";
+        public const string TextBox = "TextBox";
+        public const string CheckBox = "CheckBox";
+        public const string Image = "Image";
+    }
 
     /// <summary>One side of a cell's border.</summary>
     public class GridBorder
