@@ -85,6 +85,9 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridModelHideRowColsIndexer HideCols { get { return _model.HideCols; } }
         public GridCellModelCollection CellModels { get { return _model.CellModels; } }
         public GridStyleInfo TableStyle { get { return _model.TableStyle; } }
+        public GridBaseStylesMap BaseStylesMap { get { return _model.BaseStylesMap; } }
+        public GridColWidthsCollection ColWidthEntries { get { return _model.ColWidthEntries; } }
+        public GridRowHeightsCollection RowHeightEntries { get { return _model.RowHeightEntries; } }
         public int RowCount { get { return _model.RowCount; } set { _model.RowCount = value; } }
         public int ColCount { get { return _model.ColCount; } set { _model.ColCount = value; } }
         public int DefaultRowHeight { get { return _model.Rows.DefaultSize; } set { _model.Rows.DefaultSize = value; } }

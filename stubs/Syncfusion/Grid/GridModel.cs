@@ -290,7 +290,14 @@ namespace Syncfusion.Windows.Forms.Grid
             HideRows = new GridModelHideRowColsIndexer(this);
             HideCols = new GridModelHideRowColsIndexer(this);
             Selections = new GridModelSelections(this);
+            BaseStylesMap = new GridBaseStylesMap(this);
+            ColWidthEntries = new GridColWidthsCollection(this);
+            RowHeightEntries = new GridRowHeightsCollection(this);
         }
+
+        public GridBaseStylesMap BaseStylesMap { get; private set; }
+        public GridColWidthsCollection ColWidthEntries { get; private set; }
+        public GridRowHeightsCollection RowHeightEntries { get; private set; }
 
         public event GridRowColCountEventHandler QueryRowCount;
         public event GridRowColCountEventHandler QueryColCount;
@@ -387,11 +394,14 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridStyleInfo GetCellInfo(int rowIndex, int colIndex)
         {
             GridStyleInfo style = new GridStyleInfo();
+            BaseStylesMap.Apply("Standard", style, 0);
             style.ModifyStyle(TableStyle);
             bool header = rowIndex <= Rows.HeaderCount || colIndex <= Cols.HeaderCount;
             if (header)
             {
                 style.ModifyStyle(HeaderStyle);
+                BaseStylesMap.Apply("Header", style, 0);
+                BaseStylesMap.Apply(rowIndex <= Rows.HeaderCount ? "Column Header" : "Row Header", style, 0);
                 if (rowIndex == 0 && colIndex > 0 && Options.NumberedColHeaders)
                     style.CellValue = ColumnLetters(colIndex);
                 else if (colIndex == 0 && rowIndex > 0 && Options.NumberedRowHeaders)

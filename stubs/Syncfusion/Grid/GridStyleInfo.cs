@@ -89,6 +89,8 @@ namespace Syncfusion.Windows.Forms.Grid
 
         public string Facename { get { return _facename ?? Control.DefaultFont.Name; } set { _facename = value; } }
         public float Size { get { return _size ?? Control.DefaultFont.Size; } set { _size = value; } }
+        internal GraphicsUnit? _unit;
+        public GraphicsUnit Unit { get { return _unit ?? GraphicsUnit.Point; } set { _unit = value; } }
         public bool Bold { get { return _bold ?? false; } set { _bold = value; } }
         public bool Italic { get { return _italic ?? false; } set { _italic = value; } }
         public bool Underline { get { return _underline ?? false; } set { _underline = value; } }
@@ -104,12 +106,13 @@ namespace Syncfusion.Windows.Forms.Grid
         public void SetFont(Font font) { Facename = font.Name; Size = font.Size; FontStyle = font.Style; }
 
         /// <summary>A GDI+ font for drawing.</summary>
-        public Font GdipFont { get { return new Font(Facename, Size, FontStyle); } }
+        public Font GdipFont { get { return new Font(Facename, Size, FontStyle, Unit); } }
 
         internal void MergeFrom(GridFontInfo o)
         {
             if (o._facename != null) _facename = o._facename;
             if (o._size.HasValue) _size = o._size;
+            if (o._unit.HasValue) _unit = o._unit;
             if (o._bold.HasValue) _bold = o._bold;
             if (o._italic.HasValue) _italic = o._italic;
             if (o._underline.HasValue) _underline = o._underline;
@@ -165,6 +168,8 @@ namespace Syncfusion.Windows.Forms.Grid
         public string FormattedText { get { return Text; } }
         public string Description { get { return Get<string>("Description", null); } set { Set("Description", value); } }
         public string CellTipText { get { return Get<string>("CellTipText", null); } set { Set("CellTipText", value); } }
+        /// <summary>Name of the base style this style builds on.</summary>
+        public string BaseStyle { get { return Get<string>("BaseStyle", null); } set { Set("BaseStyle", value); } }
         public string CellType { get { return Get<string>("CellType", "TextBox"); } set { Set("CellType", value); } }
         public Color TextColor { get { return Get("TextColor", SystemColors.WindowText); } set { Set("TextColor", value); } }
         public BrushInfo Interior { get { return Get<BrushInfo>("Interior", new BrushInfo(SystemColors.Window)); } set { Set("Interior", value); } }
