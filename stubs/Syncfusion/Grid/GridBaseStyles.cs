@@ -69,6 +69,42 @@ namespace Syncfusion.Windows.Forms.Grid
         readonly GridModel _model;
         internal GridRowHeightsCollection(GridModel model) { _model = model; }
         public void Add(GridRowHeight h) { _model.RowHeights[h.Index] = h.Height; }
+        /// <summary>Number of rows whose height was set.</summary>
+        public int Count { get { return _model.RowHeights.Sizes.Count; } }
         public void AddRange(GridRowHeight[] heights) { foreach (GridRowHeight h in heights) Add(h); }
     }
+
+    /// <summary>A style laid over every cell of a range.</summary>
+    public class GridRangeStyle
+    {
+        public GridRangeStyle() { Range = GridRangeInfo.Empty; StyleInfo = new GridStyleInfo(); }
+        public GridRangeStyle(GridRangeInfo range, GridStyleInfo style) { Range = range; StyleInfo = style ?? new GridStyleInfo(); }
+        public GridRangeInfo Range { get; set; }
+        public GridStyleInfo StyleInfo { get; set; }
+    }
+
+    /// <summary>The range styles of a grid, applied in the order added.</summary>
+    public class GridRangeStyleCollection : List<GridRangeStyle>
+    {
+        public new void AddRange(IEnumerable<GridRangeStyle> styles) { base.AddRange(styles); }
+
+        internal void Apply(int row, int col, GridStyleInfo style)
+        {
+            foreach (GridRangeStyle r in this)
+                if (r.Range != null && r.Range.Contains(row, col))
+                    style.ModifyStyle(r.StyleInfo);
+        }
+    }
+
+    [System.Flags]
+    public enum GridSerializeCellsBehavior
+    {
+        None = 0, SerializeIntoCode = 1, SerializeAsRangeStylesIntoCode = 2, SerializeIntoResource = 4, SerializeValues = 8,
+        SerializeAsString = 16, SerializeStyles = 32, SerializeDisplayText = 64, SerializeDisplayElements = 128, SerializeDataSource = 256,
+        SerializeData = 512, SerializeCurrentCellsOnly = 1024, SerializeColumns = 2048, SerializeAsFormattedText = 4096, IncludeValues = 8192,
+        IncludeStaticCells = 16384, CurrentRecordOnly = 32768, Binary = 65536
+    }
+
+    /// <summary>When a scroll bar shows: Automatic when needed, Enabled always, Disabled never.</summary>
+    public enum GridScrollbarMode { Automatic, Enabled, Disabled, Shared }
 }

@@ -12,7 +12,7 @@ namespace Syncfusion.Windows.Forms.Grid
 {
     public enum GridVisualStyles { SystemTheme, Office2007Blue, Office2010Blue, Metro, Office2016White }
 
-    public class GridControlBase : Control
+    public class GridControlBase : Control, ISupportInitialize
     {
         internal struct Band
         {
@@ -26,7 +26,8 @@ namespace Syncfusion.Windows.Forms.Grid
         int _topRow = 1, _hOffset, _updateLevel;
         int _downRow = -1, _downCol = -1, _resizeCol = -1, _resizeWidth, _moveCol = -1, _moveTarget = -1, _anchorRow = -1;
         Point _downPoint;
-        bool _dragStarted;
+        bool _dragStarted, _hThumbDragging;
+        int _hoverRow = -1, _hoverCol = -1;
 
         public GridControlBase() : this(new GridModel()) { }
 
@@ -40,7 +41,12 @@ namespace Syncfusion.Windows.Forms.Grid
             _hbar.Dock = DockStyle.Bottom;
             _vbar.Visible = _hbar.Visible = false;
             _vbar.ValueChanged += (s, e) => { _topRow = FrozenRows + 1 + _vbar.Value; Invalidate(); };
-            _hbar.ValueChanged += (s, e) => { _hOffset = _hbar.Value; Invalidate(); };
+            _hbar.ValueChanged += (s, e) => { if (!_hThumbDragging) { _hOffset = _hbar.Value; Invalidate(); } };
+            _hbar.Scroll += (s, e) =>
+            {
+                _hThumbDragging = !HorizontalThumbTrack && e.Type == ScrollEventType.ThumbTrack;
+                if (!_hThumbDragging) { _hOffset = e.NewValue; Invalidate(); }
+            };
             Controls.Add(_vbar);
             Controls.Add(_hbar);
             HScrollIncrement = 20;
@@ -88,6 +94,31 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridBaseStylesMap BaseStylesMap { get { return _model.BaseStylesMap; } }
         public GridColWidthsCollection ColWidthEntries { get { return _model.ColWidthEntries; } }
         public GridRowHeightsCollection RowHeightEntries { get { return _model.RowHeightEntries; } }
+        public GridRangeStyleCollection RangeStyles { get { return _model.RangeStyles; } }
+        /// <summary>How the designer stored the cells; they are kept in the model either way.</summary>
+        public GridSerializeCellsBehavior SerializeCellsBehavior { get; set; }
+        /// <summary>Fills the corner between the two scroll bars.</summary>
+        public bool SmartSizeBox { get; set; } = true;
+        /// <summary>When false, dragging the horizontal thumb scrolls only when it is let go.</summary>
+        public bool HorizontalThumbTrack { get; set; } = true;
+        public GridScrollbarMode VScrollBehavior { get; set; }
+        public GridScrollbarMode HScrollBehavior { get; set; }
+        /// <summary>Colour laid over selected cells.</summary>
+        public Color AlphaBlendSelectionColor { get; set; } = Color.FromArgb(64, SystemColors.Highlight);
+
+        /// <summary>The styles the cells of the range are shown with, row by row.</summary>
+        public GridStyleInfo[] GetCellsInfo(GridRangeInfo range)
+        {
+            List<GridStyleInfo> list = new List<GridStyleInfo>();
+            GridRangeInfo r = range.ExpandRange(0, 0, _model.RowCount, _model.ColCount);
+            for (int row = r.Top; row <= r.Bottom; row++)
+                for (int col = r.Left; col <= r.Right; col++)
+                    list.Add(_model.GetCellInfo(row, col));
+            return list.ToArray();
+        }
+
+        public void BeginInit() { BeginUpdate(); }
+        public void EndInit() { EndUpdate(true); }
         public int RowCount { get { return _model.RowCount; } set { _model.RowCount = value; } }
         public int ColCount { get { return _model.ColCount; } set { _model.ColCount = value; } }
         public int DefaultRowHeight { get { return _model.Rows.DefaultSize; } set { _model.Rows.DefaultSize = value; } }
@@ -142,6 +173,9 @@ namespace Syncfusion.Windows.Forms.Grid
         public event GridRowColSizeChangingEventHandler ColWidthsChanging;
         public event GridSelectionChangingEventHandler SelectionChanging;
         public event GridSelectionChangedEventHandler SelectionChanged;
+        public event GridCellMouseEventHandler CellMouseHoverEnter;
+        public event GridCellMouseEventHandler CellMouseHoverLeave;
+        public event GridCellCursorEventHandler CellCursor;
 
         protected virtual void OnQueryRowCount(GridRowColCountEventArgs e) { if (QueryRowCount != null) QueryRowCount(this, e); }
         protected virtual void OnQueryColCount(GridRowColCountEventArgs e) { if (QueryColCount != null) QueryColCount(this, e); }
@@ -160,6 +194,9 @@ namespace Syncfusion.Windows.Forms.Grid
         protected virtual void OnColWidthsChanging(GridRowColSizeChangingEventArgs e) { if (ColWidthsChanging != null) ColWidthsChanging(this, e); }
         protected virtual void OnSelectionChanging(GridSelectionChangingEventArgs e) { if (SelectionChanging != null) SelectionChanging(this, e); }
         protected virtual void OnSelectionChanged(GridSelectionChangedEventArgs e) { if (SelectionChanged != null) SelectionChanged(this, e); }
+        protected virtual void OnCellMouseHoverEnter(GridCellMouseEventArgs e) { if (CellMouseHoverEnter != null) CellMouseHoverEnter(this, e); }
+        protected virtual void OnCellMouseHoverLeave(GridCellMouseEventArgs e) { if (CellMouseHoverLeave != null) CellMouseHoverLeave(this, e); }
+        protected virtual void OnCellCursor(GridCellCursorEventArgs e) { if (CellCursor != null) CellCursor(this, e); }
         /// <summary>Called at the start of every paint.</summary>
         protected virtual void OnBeforePaint(EventArgs e) { }
 
@@ -318,6 +355,8 @@ namespace Syncfusion.Windows.Forms.Grid
             bool needV = fixedHeight + scrollHeight > ClientSize.Height;
             bool needH = fixedWidth + scrollWidth > ClientSize.Width - (needV ? _vbar.Width : 0);
             needV = fixedHeight + scrollHeight > ClientSize.Height - (needH ? _hbar.Height : 0);
+            needV = VScrollBehavior == GridScrollbarMode.Enabled || (needV && VScrollBehavior != GridScrollbarMode.Disabled);
+            needH = HScrollBehavior == GridScrollbarMode.Enabled || (needH && HScrollBehavior != GridScrollbarMode.Disabled);
             _vbar.Visible = needV;
             _hbar.Visible = needH;
             int scrollRows = Math.Max(0, rows - frozenRows);
@@ -423,8 +462,7 @@ namespace Syncfusion.Windows.Forms.Grid
             int frozenWidth = 0;
             foreach (Band c in cols)
                 if (c.Index <= frozenCols) frozenWidth = c.Pos + c.Size;
-            GridBorder gridLine = _model.Options.DefaultGridBorderStyle == GridBorderStyle.None ? null
-                : new GridBorder(_model.Options.DefaultGridBorderStyle == GridBorderStyle.Custom || _model.Options.DefaultGridBorderStyle == GridBorderStyle.Standard ? GridBorderStyle.Solid : _model.Options.DefaultGridBorderStyle, _model.Properties.GridLineColor);
+            GridBorder gridLine = GridLineFor(_model.Options.DefaultGridBorderStyle, _model.Properties.GridLineColor);
             bool showCurrent = ShowCurrentCellBorderBehavior == GridShowCurrentCellBorder.AlwaysVisible
                 || (ShowCurrentCellBorderBehavior == GridShowCurrentCellBorder.WhenGridActive && ContainsFocus)
                 || ShowCurrentCellBorderBehavior == GridShowCurrentCellBorder.GrayWhenLostFocus;
@@ -441,6 +479,23 @@ namespace Syncfusion.Windows.Forms.Grid
                 }
             if (_resizeCol >= 0 || _moveTarget >= 0)
                 PaintDragMark(g, cols);
+            if (SmartSizeBox && _vbar.Visible && _hbar.Visible)
+                g.FillRectangle(SystemBrushes.Control, _vbar.Left, _hbar.Top, _vbar.Width, _hbar.Height);
+        }
+
+        /// <summary>The line drawn between cells for a grid border style: dotted and dashed kinds as named, WhiteBar white, FlatBlue blue, the rest solid.</summary>
+        static GridBorder GridLineFor(GridBorderStyle style, Color color)
+        {
+            switch (style)
+            {
+                case GridBorderStyle.None: return null;
+                case GridBorderStyle.Dotted: case GridBorderStyle.Dashed: case GridBorderStyle.DashDot: case GridBorderStyle.DashDotDot:
+                    return new GridBorder(style, color);
+                case GridBorderStyle.WhiteBar: return new GridBorder(GridBorderStyle.Solid, Color.White);
+                case GridBorderStyle.FlatBlue: return new GridBorder(GridBorderStyle.Solid, Color.SteelBlue);
+                case GridBorderStyle.Flat3DLight: return new GridBorder(GridBorderStyle.Solid, SystemColors.ControlLight);
+                default: return new GridBorder(GridBorderStyle.Solid, color);
+            }
         }
 
         void PaintCell(Graphics g, Rectangle cell, int row, int col, GridBorder gridLine, bool showCurrent)
@@ -449,7 +504,7 @@ namespace Syncfusion.Windows.Forms.Grid
             GridPainter.DrawCell(g, cell, row, col, style, _model);
             bool header = row <= _model.Rows.HeaderCount || col <= _model.Cols.HeaderCount;
             if (!header && _model.Selections.Ranges.AnyRangeContains(row, col))
-                using (SolidBrush sel = new SolidBrush(Color.FromArgb(64, SystemColors.Highlight)))
+                using (SolidBrush sel = new SolidBrush(AlphaBlendSelectionColor.A == 255 ? Color.FromArgb(64, AlphaBlendSelectionColor) : AlphaBlendSelectionColor))
                     g.FillRectangle(sel, cell);
             GridPainter.DrawBorders(g, cell, style, gridLine, _model.Properties.DisplayHorzLines, _model.Properties.DisplayVertLines);
             if (showCurrent && CurrentCell.HasCurrentCellAt(row, col) && ListBoxSelectionMode == SelectionMode.None)
@@ -577,7 +632,25 @@ namespace Syncfusion.Windows.Forms.Grid
                 base.Invalidate();
                 return;
             }
-            Cursor = ResizeColAt(e.Location) >= 0 ? Cursors.VSplit : Cursors.Default;
+            int hr, hc;
+            PointToRowCol(e.Location, out hr, out hc);
+            if (hr != _hoverRow || hc != _hoverCol)
+            {
+                if (_hoverRow >= 0 && _hoverCol >= 0)
+                    OnCellMouseHoverLeave(new GridCellMouseEventArgs(_hoverRow, _hoverCol, e));
+                _hoverRow = hr; _hoverCol = hc;
+                if (hr >= 0 && hc >= 0)
+                    OnCellMouseHoverEnter(new GridCellMouseEventArgs(hr, hc, e));
+            }
+            Cursor cursor = ResizeColAt(e.Location) >= 0 ? Cursors.VSplit : Cursors.Default;
+            if (hr >= 0 && hc >= 0)
+            {
+                GridCellCursorEventArgs ce = new GridCellCursorEventArgs(hr, hc, cursor);
+                OnCellCursor(ce);
+                if (ce.Cancel)
+                    cursor = ce.Cursor;
+            }
+            Cursor = cursor;
             if (e.Button != MouseButtons.Left || _downRow < 0)
                 return;
             bool moved = Math.Abs(e.X - _downPoint.X) > SystemInformation.DragSize.Width || Math.Abs(e.Y - _downPoint.Y) > SystemInformation.DragSize.Height;
@@ -712,6 +785,14 @@ namespace Syncfusion.Windows.Forms.Grid
                 _anchorRow = CurrentCell.RowIndex;
             }
             e.Handled = true;
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            if (_hoverRow >= 0 && _hoverCol >= 0)
+                OnCellMouseHoverLeave(new GridCellMouseEventArgs(_hoverRow, _hoverCol, new MouseEventArgs(MouseButtons.None, 0, -1, -1, 0)));
+            _hoverRow = _hoverCol = -1;
         }
 
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Invalidate(); }

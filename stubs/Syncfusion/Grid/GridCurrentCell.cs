@@ -60,8 +60,10 @@ namespace Syncfusion.Windows.Forms.Grid
                 if (selectRow)
                     _grid.SelectOnlyRow(rowIndex);
                 _grid.RaiseCurrentCellActivated();
-                if ((moving.Options & GridSetCurrentCellOptions.ScrollInView) != 0)
+                if ((moving.Options & (GridSetCurrentCellOptions.ScrollInView | GridSetCurrentCellOptions.ForceScroll)) != 0)
                     _grid.ScrollCellInView(rowIndex, colIndex);
+                if ((moving.Options & GridSetCurrentCellOptions.SetFocus) != 0 && _grid.CanFocus)
+                    _grid.Focus();
             }
             finally
             {

@@ -19,6 +19,26 @@ namespace Syncfusion.Windows.Forms.Grid
     public delegate void GridRowColSizeChangingEventHandler(object sender, GridRowColSizeChangingEventArgs e);
     public delegate void GridSelectionChangingEventHandler(object sender, GridSelectionChangingEventArgs e);
     public delegate void GridSelectionChangedEventHandler(object sender, GridSelectionChangedEventArgs e);
+    public delegate void GridCellMouseEventHandler(object sender, GridCellMouseEventArgs e);
+    public delegate void GridCellCursorEventHandler(object sender, GridCellCursorEventArgs e);
+
+    /// <summary>The mouse entered or left a cell.</summary>
+    public class GridCellMouseEventArgs : EventArgs
+    {
+        public GridCellMouseEventArgs(int rowIndex, int colIndex, MouseEventArgs mouseEventArgs) { RowIndex = rowIndex; ColIndex = colIndex; MouseEventArgs = mouseEventArgs; }
+        public int RowIndex { get; private set; }
+        public int ColIndex { get; private set; }
+        public MouseEventArgs MouseEventArgs { get; private set; }
+    }
+
+    /// <summary>Asks for the cursor over a cell; a handler sets Cursor and Cancel to use it.</summary>
+    public class GridCellCursorEventArgs : CancelEventArgs
+    {
+        public GridCellCursorEventArgs(int rowIndex, int colIndex, Cursor cursor) { RowIndex = rowIndex; ColIndex = colIndex; Cursor = cursor; }
+        public int RowIndex { get; private set; }
+        public int ColIndex { get; private set; }
+        public Cursor Cursor { get; set; }
+    }
 
     /// <summary>Asks for the number of rows or columns; a handler sets Count and Handled.</summary>
     public class GridRowColCountEventArgs : EventArgs
@@ -66,7 +86,7 @@ namespace Syncfusion.Windows.Forms.Grid
     }
 
     [Flags]
-    public enum GridSetCurrentCellOptions { None = 0, ScrollInView = 1, SetFocus = 2, AllowActivationWhenDisabled = 4, BeginEndUpdate = 8 }
+    public enum GridSetCurrentCellOptions { None = 0, ScrollInView = 1, SetFocus = 2, AllowActivationWhenDisabled = 4, BeginEndUpdate = 8, ForceScroll = 16 }
 
     public class GridCurrentCellMovingEventArgs : CancelEventArgs
     {

@@ -182,6 +182,7 @@ namespace Syncfusion.Windows.Forms.Grid
         internal GridModelSelections(GridModel model) { _model = model; }
 
         public GridRangeInfoList Ranges { get; } = new GridRangeInfoList();
+        public int Count { get { return Ranges.Count; } }
 
         /// <summary>Selects the range unless a SelectionChanging handler cancels.</summary>
         public bool Add(GridRangeInfo range) { return Change(range, GridSelectionReason.SelectRange, () => Ranges.Add(range)); }
@@ -298,6 +299,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridBaseStylesMap BaseStylesMap { get; private set; }
         public GridColWidthsCollection ColWidthEntries { get; private set; }
         public GridRowHeightsCollection RowHeightEntries { get; private set; }
+        public GridRangeStyleCollection RangeStyles { get; } = new GridRangeStyleCollection();
 
         public event GridRowColCountEventHandler QueryRowCount;
         public event GridRowColCountEventHandler QueryColCount;
@@ -407,6 +409,7 @@ namespace Syncfusion.Windows.Forms.Grid
                 else if (colIndex == 0 && rowIndex > 0 && Options.NumberedRowHeaders)
                     style.CellValue = rowIndex;
             }
+            RangeStyles.Apply(rowIndex, colIndex, style);
             GridStyleInfo stored;
             if (_cells.TryGetValue(Key(rowIndex, colIndex), out stored))
                 style.ModifyStyle(stored);

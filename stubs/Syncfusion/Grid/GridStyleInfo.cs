@@ -12,7 +12,7 @@ namespace Syncfusion.Windows.Forms.Grid
     public enum GridHorizontalAlignment { Left, Center, Right }
     public enum GridVerticalAlignment { Top, Middle, Bottom }
     public enum GridCellAppearance { Flat, Raised, Sunken }
-    public enum GridBorderStyle { None, Solid, Dotted, Dashed, DashDot, DashDotDot, Standard, Custom }
+    public enum GridBorderStyle { None, Solid, Dotted, Dashed, DashDot, DashDotDot, Standard, Custom, Flat, FlatBorders, Flat3DLight, FlatBlue, FixedSingle, Header3D, WhiteBar, Rightandbottom, Office2007Custom }
     public enum GridBorderWeight { ExtraThin, Thin, Medium, Thick, ExtraThick }
     public enum GridImageSizeMode { Normal, CenterImage, Stretch, Zoom }
 
