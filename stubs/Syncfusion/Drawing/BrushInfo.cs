@@ -6,7 +6,7 @@ using System.Drawing.Drawing2D;
 namespace Syncfusion.Drawing
 {
     /// <summary>Direction of a two-colour gradient.</summary>
-    public enum GradientStyle { None, Horizontal, Vertical, ForwardDiagonal, BackwardDiagonal }
+    public enum GradientStyle { None, Horizontal, Vertical, ForwardDiagonal, BackwardDiagonal, Diagonal }
 
     /// <summary>What a BrushInfo paints with.</summary>
     public enum BrushStyle { Solid, Gradient }
@@ -42,7 +42,7 @@ namespace Syncfusion.Drawing
                 return;
             }
             LinearGradientMode mode = GradientStyle == GradientStyle.Horizontal ? LinearGradientMode.Horizontal
-                : GradientStyle == GradientStyle.ForwardDiagonal ? LinearGradientMode.ForwardDiagonal
+                : GradientStyle == GradientStyle.ForwardDiagonal || GradientStyle == GradientStyle.Diagonal ? LinearGradientMode.ForwardDiagonal
                 : GradientStyle == GradientStyle.BackwardDiagonal ? LinearGradientMode.BackwardDiagonal
                 : LinearGradientMode.Vertical;
             using (LinearGradientBrush b = new LinearGradientBrush(r, ForeColor, BackColor, mode))

@@ -12,7 +12,6 @@ namespace Syncfusion.Windows.Forms.Tools
 {
     public enum ToolStripBorderStyle { None, StaticEdge, Etched, Sunken, Raised }
     public enum CaptionTextStyle { Plain, Bold, ExpandedCaption }
-    public enum ColorScheme { Managed, Silver, Black, Blue, Metro }
 
     /// <summary>A group of tool items with a caption drawn along its bottom.</summary>
     public class ToolStripEx : ToolStrip
@@ -21,6 +20,44 @@ namespace Syncfusion.Windows.Forms.Tools
         {
             GripStyle = ToolStripGripStyle.Hidden;
             CaptionFont = Control.DefaultFont;
+        }
+
+        /// <summary>Office colour schemes; each gives the strip a background colour.</summary>
+        public enum ColorScheme { Managed, Silver, Black, Blue, Metro }
+
+        ColorScheme _scheme;
+
+        /// <summary>Sets the strip's background colour from the scheme.</summary>
+        public ColorScheme OfficeColorScheme
+        {
+            get { return _scheme; }
+            set { _scheme = value; BackColor = SchemeColor(value); }
+        }
+
+        internal static Color SchemeColor(ColorScheme scheme)
+        {
+            switch (scheme)
+            {
+                case ColorScheme.Silver: return Color.FromArgb(233, 236, 240);
+                case ColorScheme.Black: return Color.FromArgb(83, 83, 83);
+                case ColorScheme.Blue: return Color.FromArgb(214, 228, 245);
+                case ColorScheme.Metro: return Color.White;
+                default: return SystemColors.Control;
+            }
+        }
+
+        /// <summary>Buttons of the strip act as one group: checking one unchecks the others.</summary>
+        public bool GroupedButtons { get; set; }
+
+        protected override void OnItemClicked(ToolStripItemClickedEventArgs e)
+        {
+            base.OnItemClicked(e);
+            ToolStripButton clicked = e.ClickedItem as ToolStripButton;
+            if (!GroupedButtons || clicked == null)
+                return;
+            foreach (ToolStripItem i in Items)
+                if (i is ToolStripButton)
+                    ((ToolStripButton)i).Checked = i == clicked;
         }
 
         public ToolStripBorderStyle BorderStyle { get; set; }
@@ -94,7 +131,14 @@ namespace Syncfusion.Windows.Forms.Tools
         }
 
         public RibbonHeader Header { get; private set; }
-        public ColorScheme OfficeColorScheme { get; set; }
+        ToolStripEx.ColorScheme _scheme;
+
+        /// <summary>Colours the tab strip from the scheme.</summary>
+        public ToolStripEx.ColorScheme OfficeColorScheme
+        {
+            get { return _scheme; }
+            set { _scheme = value; _tabs.BackColor = ToolStripEx.SchemeColor(value); }
+        }
         public bool IsFormManager { get; set; }
         public ToolStripTabItem SelectedTab { get { return _selected; } set { Select(value); } }
 

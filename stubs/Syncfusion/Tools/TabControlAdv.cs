@@ -26,6 +26,29 @@ namespace Syncfusion.Windows.Forms.Tools
         public bool ThemesEnabled { get; set; }
         public bool ShowCloseButton { get; set; }
 
+        TabControl _owner;
+        int _hiddenIndex;
+
+        /// <summary>False takes the page's tab out of its tab control; true puts it back where it was.</summary>
+        public bool TabVisible
+        {
+            get { return _owner == null; }
+            set
+            {
+                if (value && _owner != null)
+                {
+                    _owner.TabPages.Insert(System.Math.Min(_hiddenIndex, _owner.TabPages.Count), this);
+                    _owner = null;
+                }
+                else if (!value && _owner == null && Parent is TabControl)
+                {
+                    _owner = (TabControl)Parent;
+                    _hiddenIndex = _owner.TabPages.IndexOf(this);
+                    _owner.TabPages.Remove(this);
+                }
+            }
+        }
+
         /// <summary>The page's tab image: added to the parent's ImageList and shown on the tab.</summary>
         public Image Image
         {

@@ -6,7 +6,9 @@ using Syncfusion.Drawing;
 
 namespace Syncfusion.Windows.Forms
 {
-    public enum ButtonAppearance { Classic, Office, Office2007, Office2010, Metro, Office2016 }
+    public enum ButtonAppearance { Classic, Office, Office2000, Office2007, Office2010, Metro, Office2016 }
+
+    public enum ButtonAdvBorderStyle { Default, None, Flat, Raised, Sunken, Etched, Bump }
 
     /// <summary>A button; with UseVisualStyle off and a BackgroundColor brush set, the brush fills its face.</summary>
     public class ButtonAdv : Button
@@ -16,6 +18,15 @@ namespace Syncfusion.Windows.Forms
         public ButtonAppearance Appearance { get; set; }
         public bool UseVisualStyle { get; set; } = true;
         public bool IsBackStageButton { get; set; }
+        public Size BeforeTouchSize { get { return Size; } set { Size = value; } }
+        /// <summary>Back colour of the combo edit part; the button has none, so it only keeps the value.</summary>
+        public Color ComboEditBackColor { get; set; }
+        /// <summary>True while a mouse button is held on the button.</summary>
+        public bool IsMouseDown { get; set; }
+        public ButtonAdvBorderStyle BorderStyleAdv { get; set; }
+
+        protected override void OnMouseDown(MouseEventArgs e) { IsMouseDown = true; base.OnMouseDown(e); }
+        protected override void OnMouseUp(MouseEventArgs e) { IsMouseDown = false; base.OnMouseUp(e); }
 
         public BrushInfo BackgroundColor
         {
@@ -28,6 +39,10 @@ namespace Syncfusion.Windows.Forms
             base.OnPaintBackground(e);
             if (!UseVisualStyle && _background != null)
                 _background.Fill(e.Graphics, ClientRectangle);
+            if (BorderStyleAdv != ButtonAdvBorderStyle.Default && BorderStyleAdv != ButtonAdvBorderStyle.None)
+                ControlPaint.DrawBorder3D(e.Graphics, ClientRectangle, BorderStyleAdv == ButtonAdvBorderStyle.Sunken ? Border3DStyle.Sunken
+                    : BorderStyleAdv == ButtonAdvBorderStyle.Etched ? Border3DStyle.Etched : BorderStyleAdv == ButtonAdvBorderStyle.Bump ? Border3DStyle.Bump
+                    : BorderStyleAdv == ButtonAdvBorderStyle.Flat ? Border3DStyle.Flat : Border3DStyle.Raised);
         }
     }
 }
