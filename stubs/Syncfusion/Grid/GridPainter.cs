@@ -61,8 +61,23 @@ namespace Syncfusion.Windows.Forms.Grid
                 cellModel.Draw(g, content, row, col, style);
             else if (style.CellType == "CheckBox")
                 DrawCheckBox(g, content, style);
+            else if (style.CellType == "ProgressBar")
+                DrawProgressBar(g, content, style);
             else
                 DrawText(g, content, style);
+        }
+
+        static void DrawProgressBar(Graphics g, Rectangle r, GridStyleInfo style)
+        {
+            double value;
+            if (!double.TryParse(style.Text, out value))
+                return;
+            Rectangle bar = Rectangle.Inflate(r, -Padding, -Padding);
+            int filled = (int)(bar.Width * Math.Max(0, Math.Min(100, value)) / 100);
+            int segment = Math.Max(2, style.ProgressBar.SegmentWidth);
+            using (SolidBrush b = new SolidBrush(style.ProgressBar.ForeColor))
+                for (int x = 0; x < filled; x += segment)
+                    g.FillRectangle(b, bar.X + x, bar.Y, Math.Min(segment - 1, filled - x), bar.Height);
         }
 
         static void DrawCheckBox(Graphics g, Rectangle r, GridStyleInfo style)

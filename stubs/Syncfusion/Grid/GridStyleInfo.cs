@@ -120,6 +120,13 @@ namespace Syncfusion.Windows.Forms.Grid
         }
     }
 
+    /// <summary>How a "ProgressBar" cell draws its value (0 to 100): in segments of SegmentWidth pixels.</summary>
+    public class GridProgressBarInfo
+    {
+        public int SegmentWidth { get; set; } = 10;
+        public Color ForeColor { get; set; } = SystemColors.Highlight;
+    }
+
     /// <summary>Values a check box cell shows as checked, unchecked and undecided.</summary>
     public class GridCheckBoxCellInfo
     {
@@ -187,6 +194,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public ImageList ImageList { get { return Get<ImageList>("ImageList", null); } set { Set("ImageList", value); } }
         public int ImageIndex { get { return Get("ImageIndex", -1); } set { Set("ImageIndex", value); } }
         public GridImageSizeMode ImageSizeMode { get { return Get("ImageSizeMode", GridImageSizeMode.Normal); } set { Set("ImageSizeMode", value); } }
+        public GridProgressBarInfo ProgressBar { get { GridProgressBarInfo p = Get<GridProgressBarInfo>("ProgressBar", null); if (p == null) Set("ProgressBar", p = new GridProgressBarInfo()); return p; } set { Set("ProgressBar", value); } }
         public GridCheckBoxCellInfo CheckBoxOptions { get { return Get("CheckBoxOptions", new GridCheckBoxCellInfo()); } set { Set("CheckBoxOptions", value); } }
 
         public GridFontInfo Font { get { return _font ?? (_font = new GridFontInfo()); } set { _font = value; } }
