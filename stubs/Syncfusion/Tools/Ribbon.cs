@@ -105,7 +105,14 @@ namespace Syncfusion.Windows.Forms.Tools
 
         public void AddMainItem(ToolStripTabItem item) { MainItems.Add(item); _ribbon.AddTab(item); }
 
-        public void AddQuickItem(ToolStripItem item) { QuickItems.Add(item); _ribbon.AddQuickItem(item); }
+        /// <summary>Adds a quick access copy of a button (or the item itself when it is no button).</summary>
+        public void AddQuickItem(ToolStripItem item)
+        {
+            ToolStripButton button = item as ToolStripButton;
+            ToolStripItem quick = button != null ? new QuickButtonReflectable(button) : item;
+            QuickItems.Add(quick);
+            _ribbon.AddQuickItem(quick);
+        }
     }
 
     /// <summary>
