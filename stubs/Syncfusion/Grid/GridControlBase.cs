@@ -60,6 +60,7 @@ namespace Syncfusion.Windows.Forms.Grid
             _model.QueryColCount -= ModelQueryColCount; _model.QueryColCount += ModelQueryColCount;
             _model.QueryCellInfo -= ModelQueryCellInfo; _model.QueryCellInfo += ModelQueryCellInfo;
             _model.SaveCellInfo -= ModelSaveCellInfo; _model.SaveCellInfo += ModelSaveCellInfo;
+            _model.QueryCoveredRange -= ModelQueryCoveredRange; _model.QueryCoveredRange += ModelQueryCoveredRange;
             _model.SelectionChanging -= ModelSelectionChanging; _model.SelectionChanging += ModelSelectionChanging;
             _model.SelectionChanged -= ModelSelectionChanged; _model.SelectionChanged += ModelSelectionChanged;
             _model.Changed -= ModelChanged; _model.Changed += ModelChanged;
@@ -69,6 +70,7 @@ namespace Syncfusion.Windows.Forms.Grid
         void ModelQueryColCount(object s, GridRowColCountEventArgs e) { OnQueryColCount(e); }
         void ModelQueryCellInfo(object s, GridQueryCellInfoEventArgs e) { OnQueryCellInfo(e); }
         void ModelSaveCellInfo(object s, GridSaveCellInfoEventArgs e) { OnSaveCellInfo(e); }
+        void ModelQueryCoveredRange(object s, GridQueryCoveredRangeEventArgs e) { OnQueryCoveredRange(e); }
         void ModelSelectionChanging(object s, GridSelectionChangingEventArgs e) { OnSelectionChanging(e); }
         void ModelSelectionChanged(object s, GridSelectionChangedEventArgs e) { OnSelectionChanged(e); }
         void ModelChanged(object s, EventArgs e) { if (_updateLevel == 0) Invalidate(); }
@@ -160,6 +162,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public event GridRowColCountEventHandler QueryColCount;
         public event GridQueryCellInfoEventHandler QueryCellInfo;
         public event GridSaveCellInfoEventHandler SaveCellInfo;
+        public event GridQueryCoveredRangeEventHandler QueryCoveredRange;
         public event GridPrepareViewStyleInfoEventHandler PrepareViewStyleInfo;
         public event GridCellClickEventHandler CellClick;
         public event GridCellClickEventHandler CellDoubleClick;
@@ -181,6 +184,7 @@ namespace Syncfusion.Windows.Forms.Grid
         protected virtual void OnQueryColCount(GridRowColCountEventArgs e) { if (QueryColCount != null) QueryColCount(this, e); }
         protected virtual void OnQueryCellInfo(GridQueryCellInfoEventArgs e) { if (QueryCellInfo != null) QueryCellInfo(this, e); }
         protected virtual void OnSaveCellInfo(GridSaveCellInfoEventArgs e) { if (SaveCellInfo != null) SaveCellInfo(this, e); }
+        protected virtual void OnQueryCoveredRange(GridQueryCoveredRangeEventArgs e) { if (QueryCoveredRange != null) QueryCoveredRange(this, e); }
         protected virtual void OnPrepareViewStyleInfo(GridPrepareViewStyleInfoEventArgs e) { if (PrepareViewStyleInfo != null) PrepareViewStyleInfo(this, e); }
         protected virtual void OnCellClick(GridCellClickEventArgs e) { if (CellClick != null) CellClick(this, e); }
         protected virtual void OnCellDoubleClick(GridCellClickEventArgs e) { if (CellDoubleClick != null) CellDoubleClick(this, e); }
@@ -467,9 +471,17 @@ namespace Syncfusion.Windows.Forms.Grid
                 || (ShowCurrentCellBorderBehavior == GridShowCurrentCellBorder.WhenGridActive && ContainsFocus)
                 || ShowCurrentCellBorderBehavior == GridShowCurrentCellBorder.GrayWhenLostFocus;
             foreach (Band r in rows)
-                foreach (Band c in cols)
+                for (int i = 0; i < cols.Count; i++)
                 {
+                    Band c = cols[i];
                     Rectangle cell = new Rectangle(c.Pos, r.Pos, c.Size, r.Size);
+                    GridRangeInfo covered = _model.GetCoveredRange(r.Index, c.Index);
+                    if (!covered.IsEmpty && covered.Right > c.Index)
+                        while (i + 1 < cols.Count && cols[i + 1].Index <= covered.Right)
+                        {
+                            i++;
+                            cell.Width = cols[i].Pos + cols[i].Size - cell.X;
+                        }
                     if (!cell.IntersectsWith(e.ClipRectangle))
                         continue;
                     Rectangle clip = c.Index > frozenCols ? Rectangle.FromLTRB(frozenWidth, area.Top, area.Right, area.Bottom) : area;

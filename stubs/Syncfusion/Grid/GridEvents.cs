@@ -19,6 +19,18 @@ namespace Syncfusion.Windows.Forms.Grid
     public delegate void GridRowColSizeChangingEventHandler(object sender, GridRowColSizeChangingEventArgs e);
     public delegate void GridSelectionChangingEventHandler(object sender, GridSelectionChangingEventArgs e);
     public delegate void GridSelectionChangedEventHandler(object sender, GridSelectionChangedEventArgs e);
+    public delegate void GridQueryCoveredRangeEventHandler(object sender, GridQueryCoveredRangeEventArgs e);
+
+    /// <summary>Asks whether a cell is the top left of a block drawn as one cell; a handler sets Range and Handled.</summary>
+    public class GridQueryCoveredRangeEventArgs : EventArgs
+    {
+        public GridQueryCoveredRangeEventArgs(int rowIndex, int colIndex) { RowIndex = rowIndex; ColIndex = colIndex; Range = GridRangeInfo.Empty; }
+        public int RowIndex { get; private set; }
+        public int ColIndex { get; private set; }
+        public GridRangeInfo Range { get; set; }
+        public bool Handled { get; set; }
+    }
+
     public delegate void GridCellMouseEventHandler(object sender, GridCellMouseEventArgs e);
     public delegate void GridCellCursorEventHandler(object sender, GridCellCursorEventArgs e);
 

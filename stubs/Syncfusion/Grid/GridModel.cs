@@ -305,6 +305,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public event GridRowColCountEventHandler QueryColCount;
         public event GridQueryCellInfoEventHandler QueryCellInfo;
         public event GridSaveCellInfoEventHandler SaveCellInfo;
+        public event GridQueryCoveredRangeEventHandler QueryCoveredRange;
         public event GridSelectionChangingEventHandler SelectionChanging;
         public event GridSelectionChangedEventHandler SelectionChanged;
         /// <summary>Raised when anything shown changed, so views can repaint.</summary>
@@ -437,6 +438,16 @@ namespace Syncfusion.Windows.Forms.Grid
         protected virtual void OnQueryRowCount(GridRowColCountEventArgs e) { if (QueryRowCount != null) QueryRowCount(this, e); }
         protected virtual void OnQueryColCount(GridRowColCountEventArgs e) { if (QueryColCount != null) QueryColCount(this, e); }
         protected virtual void OnQueryCellInfo(GridQueryCellInfoEventArgs e) { if (QueryCellInfo != null) QueryCellInfo(this, e); }
+        protected virtual void OnQueryCoveredRange(GridQueryCoveredRangeEventArgs e) { if (QueryCoveredRange != null) QueryCoveredRange(this, e); }
+
+        /// <summary>The block of cells in one row drawn as one cell starting at this cell, or Empty.</summary>
+        public GridRangeInfo GetCoveredRange(int rowIndex, int colIndex)
+        {
+            GridQueryCoveredRangeEventArgs e = new GridQueryCoveredRangeEventArgs(rowIndex, colIndex);
+            OnQueryCoveredRange(e);
+            return e.Handled && e.Range != null ? e.Range : GridRangeInfo.Empty;
+        }
+
         protected virtual void OnSaveCellInfo(GridSaveCellInfoEventArgs e) { if (SaveCellInfo != null) SaveCellInfo(this, e); }
         internal void OnSelectionChanging(GridSelectionChangingEventArgs e) { if (SelectionChanging != null) SelectionChanging(this, e); }
         internal void OnSelectionChanged(GridSelectionChangedEventArgs e) { if (SelectionChanged != null) SelectionChanged(this, e); }

@@ -45,6 +45,7 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
         protected override void OnQueryRowCount(GridRowColCountEventArgs e) { e.Count = _owner.LayoutRowCount; e.Handled = true; }
         protected override void OnQueryColCount(GridRowColCountEventArgs e) { e.Count = _owner.VisibleColumns.Count; e.Handled = true; }
         protected override void OnQueryCellInfo(GridQueryCellInfoEventArgs e) { _owner.FillCell(e.RowIndex, e.ColIndex, e.Style); e.Handled = true; }
+        protected override void OnQueryCoveredRange(GridQueryCoveredRangeEventArgs e) { _owner.CoverCaption(e); }
     }
 
     /// <summary>The expand and collapse commands of the table's groups.</summary>
@@ -484,6 +485,16 @@ namespace Syncfusion.Windows.Forms.Grid.Grouping
                 style.CellValue = "";
             if (QueryCellStyleInfo != null)
                 QueryCellStyleInfo(this, new GridTableCellStyleInfoEventArgs(style, new GridTableCellStyleInfoIdentity(type, row, col, column, record)));
+        }
+
+        /// <summary>A group caption spans every column after the plus-minus cell.</summary>
+        internal void CoverCaption(GridQueryCoveredRangeEventArgs e)
+        {
+            int index = e.RowIndex - HeaderRows;
+            if (e.ColIndex != 1 || index < 0 || index >= _elements.Count || _elements[index].Kind != Kind.Caption)
+                return;
+            e.Range = GridRangeInfo.Cells(e.RowIndex, 1, e.RowIndex, VisibleColumns.Count);
+            e.Handled = true;
         }
 
         static bool SummarisesColumn(GridSummaryRowDescriptor s, GridColumnDescriptor column)
