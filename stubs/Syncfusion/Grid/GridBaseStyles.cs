@@ -105,6 +105,6 @@ namespace Syncfusion.Windows.Forms.Grid
         IncludeStaticCells = 16384, CurrentRecordOnly = 32768, Binary = 65536
     }
 
-    /// <summary>When a scroll bar shows: Automatic when needed, Enabled always, Disabled never.</summary>
-    public enum GridScrollbarMode { Automatic, Enabled, Disabled, Shared }
+    /// <summary>When a scroll bar shows: Enabled always, Disabled never, the others when needed.</summary>
+    public enum GridScrollbarMode { Automatic, Enabled, Disabled, Shared, Near, Enhanced }
 }

@@ -24,14 +24,14 @@ namespace Syncfusion.Windows.Forms.Tools
         public AutoLabel() { AutoSize = true; }
     }
 
-    public enum BackgroundStyle { Plain, Gradient }
+    public enum CheckBoxAdvBackStyle { Plain, Gradient }
 
     /// <summary>A radio button; with BackgroundStyle Gradient its back is filled from GradientStart to GradientEnd.</summary>
     public class RadioButtonAdv : RadioButton
     {
         public Color GradientStart { get; set; } = SystemColors.Control;
         public Color GradientEnd { get; set; } = SystemColors.Control;
-        public BackgroundStyle BackgroundStyle { get; set; }
+        public CheckBoxAdvBackStyle BackgroundStyle { get; set; }
         public bool ThemesEnabled { get; set; }
         public Color MetroColor { get; set; }
         public bool BorderSingle { get; set; }
@@ -50,7 +50,7 @@ namespace Syncfusion.Windows.Forms.Tools
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             base.OnPaintBackground(e);
-            if (BackgroundStyle == BackgroundStyle.Gradient)
+            if (BackgroundStyle == CheckBoxAdvBackStyle.Gradient)
                 new BrushInfo(GradientStyle.Vertical, GradientStart, GradientEnd).Fill(e.Graphics, ClientRectangle);
         }
     }

@@ -8,7 +8,7 @@ namespace Syncfusion.Windows.Forms
 {
     public enum ButtonAppearance { Classic, Office, Office2000, Office2007, Office2010, Metro, Office2016 }
 
-    public enum ButtonAdvBorderStyle { Default, None, Flat, Raised, Sunken, Etched, Bump }
+    public enum ButtonAdvBorderStyle { Default, None, Flat, Raised, Sunken, Etched, Bump, RoundedRectangle }
 
     /// <summary>A button; with UseVisualStyle off and a BackgroundColor brush set, the brush fills its face.</summary>
     public class ButtonAdv : Button
@@ -42,7 +42,7 @@ namespace Syncfusion.Windows.Forms
             if (BorderStyleAdv != ButtonAdvBorderStyle.Default && BorderStyleAdv != ButtonAdvBorderStyle.None)
                 ControlPaint.DrawBorder3D(e.Graphics, ClientRectangle, BorderStyleAdv == ButtonAdvBorderStyle.Sunken ? Border3DStyle.Sunken
                     : BorderStyleAdv == ButtonAdvBorderStyle.Etched ? Border3DStyle.Etched : BorderStyleAdv == ButtonAdvBorderStyle.Bump ? Border3DStyle.Bump
-                    : BorderStyleAdv == ButtonAdvBorderStyle.Flat ? Border3DStyle.Flat : Border3DStyle.Raised);
+                    : BorderStyleAdv == ButtonAdvBorderStyle.Flat || BorderStyleAdv == ButtonAdvBorderStyle.RoundedRectangle ? Border3DStyle.Flat : Border3DStyle.Raised);
         }
     }
 }
