@@ -127,6 +127,29 @@ namespace Syncfusion.Windows.Forms.Grid
         public int DefaultColWidth { get { return _model.Cols.DefaultSize; } set { _model.Cols.DefaultSize = value; } }
         public bool NumberedColHeaders { get { return _model.Options.NumberedColHeaders; } set { _model.Options.NumberedColHeaders = value; } }
         public bool NumberedRowHeaders { get { return _model.Options.NumberedRowHeaders; } set { _model.Options.NumberedRowHeaders = value; } }
+        BorderStyle _borderStyle = BorderStyle.Fixed3D;
+
+        /// <summary>The border around the grid: none, a single line or a sunken edge.</summary>
+        public BorderStyle BorderStyle
+        {
+            get { return _borderStyle; }
+            set { _borderStyle = value; if (IsHandleCreated) RecreateHandle(); }
+        }
+
+        protected override CreateParams CreateParams
+        {
+            get
+            {
+                const int WS_BORDER = 0x00800000, WS_EX_CLIENTEDGE = 0x00000200;
+                CreateParams cp = base.CreateParams;
+                if (_borderStyle == BorderStyle.FixedSingle)
+                    cp.Style |= WS_BORDER;
+                else if (_borderStyle == BorderStyle.Fixed3D)
+                    cp.ExStyle |= WS_EX_CLIENTEDGE;
+                return cp;
+            }
+        }
+
         /// <summary>Whether an editing text box may grow; cells here are not edited in place, so it is only kept.</summary>
         public bool AllowTextBoxAutoSize { get; set; } = true;
         public bool ReadOnly { get { return _model.Options.ReadOnly; } set { _model.Options.ReadOnly = value; } }
