@@ -6,14 +6,44 @@ using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Tools
 {
-    /// <summary>Tab renderers the forms name by type; the tabs are drawn by TabControl itself.</summary>
-    public class TabRendererVS2010 { }
+    /// <summary>Draws a tab flat, the selected one white with a blue top line.</summary>
+    public class TabRendererVS2010
+    {
+        public virtual void DrawTab(Graphics g, Rectangle bounds, string text, Font font, bool selected)
+        {
+            g.FillRectangle(selected ? Brushes.White : SystemBrushes.Control, bounds);
+            if (selected)
+                using (Pen p = new Pen(Color.FromArgb(0, 122, 204), 2))
+                    g.DrawLine(p, bounds.Left, bounds.Top + 1, bounds.Right, bounds.Top + 1);
+            TextRenderer.DrawText(g, text, font, bounds, SystemColors.ControlText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        }
+    }
 
     /// <summary>A tab control; selecting a tab shows its page and raises SelectedIndexChanged.</summary>
     public class TabControlAdv : TabControl
     {
-        /// <summary>Renderer type the designer names; tabs are drawn by TabControl.</summary>
-        public Type TabStyle { get; set; }
+        Type _tabStyle;
+        TabRendererVS2010 _renderer;
+
+        /// <summary>Type of the renderer that draws the tabs; without one TabControl draws them.</summary>
+        public Type TabStyle
+        {
+            get { return _tabStyle; }
+            set
+            {
+                _tabStyle = value;
+                _renderer = value != null && typeof(TabRendererVS2010).IsAssignableFrom(value) ? (TabRendererVS2010)Activator.CreateInstance(value) : null;
+                DrawMode = _renderer != null ? TabDrawMode.OwnerDrawFixed : TabDrawMode.Normal;
+            }
+        }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            base.OnDrawItem(e);
+            if (_renderer != null && e.Index >= 0 && e.Index < TabPages.Count)
+                _renderer.DrawTab(e.Graphics, e.Bounds, TabPages[e.Index].Text, Font, e.Index == SelectedIndex);
+        }
+
         public Size BeforeTouchSize { get { return Size; } set { Size = value; } }
     }
 
