@@ -74,7 +74,7 @@ namespace Syncfusion.Windows.Forms.Tools
             using (Font f = new Font(CaptionFont, CaptionTextStyle == CaptionTextStyle.Bold ? FontStyle.Bold : FontStyle.Regular))
             {
                 int h = f.Height + 2;
-                TextRenderer.DrawText(e.Graphics, Text, f, new Rectangle(0, Height - h, Width, h), ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.Bottom);
+                TextRenderer.DrawText(e.Graphics, Text, f, new Rectangle(0, Height - h, Width, h), ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.Bottom | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis);
             }
             if (BorderStyle != ToolStripBorderStyle.None)
                 ControlPaint.DrawBorder3D(e.Graphics, ClientRectangle, BorderStyle == ToolStripBorderStyle.Sunken ? Border3DStyle.SunkenOuter : Border3DStyle.Etched);

@@ -34,15 +34,25 @@ namespace Syncfusion.Windows.Forms
             set { _background = value; Invalidate(); }
         }
 
-        protected override void OnPaintBackground(PaintEventArgs e)
+        /// <summary>With UseVisualStyle off and a BackgroundColor brush, the face is the brush with the text on it.</summary>
+        protected override void OnPaint(PaintEventArgs e)
         {
-            base.OnPaintBackground(e);
-            if (!UseVisualStyle && _background != null)
-                _background.Fill(e.Graphics, ClientRectangle);
-            if (BorderStyleAdv != ButtonAdvBorderStyle.Default && BorderStyleAdv != ButtonAdvBorderStyle.None)
-                ControlPaint.DrawBorder3D(e.Graphics, ClientRectangle, BorderStyleAdv == ButtonAdvBorderStyle.Sunken ? Border3DStyle.Sunken
-                    : BorderStyleAdv == ButtonAdvBorderStyle.Etched ? Border3DStyle.Etched : BorderStyleAdv == ButtonAdvBorderStyle.Bump ? Border3DStyle.Bump
-                    : BorderStyleAdv == ButtonAdvBorderStyle.Flat || BorderStyleAdv == ButtonAdvBorderStyle.RoundedRectangle ? Border3DStyle.Flat : Border3DStyle.Raised);
+            if (UseVisualStyle || _background == null)
+            {
+                base.OnPaint(e);
+                return;
+            }
+            _background.Fill(e.Graphics, ClientRectangle);
+            Border3DStyle border = BorderStyleAdv == ButtonAdvBorderStyle.Sunken || IsMouseDown ? Border3DStyle.Sunken
+                : BorderStyleAdv == ButtonAdvBorderStyle.Etched ? Border3DStyle.Etched : BorderStyleAdv == ButtonAdvBorderStyle.Bump ? Border3DStyle.Bump
+                : BorderStyleAdv == ButtonAdvBorderStyle.Flat || BorderStyleAdv == ButtonAdvBorderStyle.RoundedRectangle ? Border3DStyle.Flat : Border3DStyle.Raised;
+            if (BorderStyleAdv != ButtonAdvBorderStyle.None)
+                ControlPaint.DrawBorder3D(e.Graphics, ClientRectangle, border);
+            if (Image != null)
+                e.Graphics.DrawImage(Image, 4, (Height - Image.Height) / 2);
+            TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+            if (Focused && ShowFocusCues)
+                ControlPaint.DrawFocusRectangle(e.Graphics, Rectangle.Inflate(ClientRectangle, -3, -3));
         }
     }
 }
