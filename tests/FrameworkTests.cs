@@ -11,6 +11,7 @@ using EltaDor.Framework.Trading;
 using EltaDor.Utility;
 using Xunit;
 using static EltaDor.Utility.Enums;
+using Action = EltaDor.Utility.Enums.Action;
 
 namespace EltaDor.Tests
 {
@@ -28,6 +29,52 @@ namespace EltaDor.Tests
             Assert.Equal("201.0000", ExpressionEvaluator.ParseEquation("{LTP*2}", quote));
             Assert.Equal("HIGH", ExpressionEvaluator.ParseEquation("[{LTP}>100:HIGH:LOW]", quote));
             Assert.Equal("LOW", ExpressionEvaluator.ParseEquation("[{LTP}>200:HIGH:LOW]", quote));
+        }
+
+        /// <summary>
+        /// The order columns as the column mapper gives them: every TradingObject column as a
+        /// text field keyed by its name, quantities as whole numbers and prices as decimals.
+        /// </summary>
+        private static void DefineOrderColumns()
+        {
+            if (EltaDorApplication.ColumnDefinitions.Count > 0)
+                return;
+            foreach (FieldInfo field in typeof(TradingObject).GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                if (!field.IsLiteral || field.FieldType != typeof(int) || !field.Name.StartsWith("COLUMNDEFID_"))
+                    continue;
+                ColumnDefinition column = new ColumnDefinition();
+                column.ID = (int)field.GetValue(null);
+                column.Key = field.Name.Replace("COLUMNDEFID_", "").Replace("TRADE_", "");
+                column.Source = "TO";
+                column.ColumnType = column.Key == "TOTALQTY" || column.Key == "DISCLOSEQTY" ? ColumnType.Int
+                    : column.Key == "PRICE" || column.Key == "TRIGPRICE" ? ColumnType.Double : ColumnType.String;
+                EltaDorApplication.ColumnDefinitions.Add(column);
+            }
+        }
+
+        [Fact]
+        public void OrderMessageIsKeyValuePairsWithDefaultsByColumnType()
+        {
+            ConfigurationService.SetDataBaseProviderAndConnectionString();
+            DefineOrderColumns();
+            EltaDorApplication.DealerInfo = new DealerClass();
+            TradingObject order = new TradingObject(CommandContextSender.MENU, Action.ADDORDER, BuyOrSellType.BUY, TradeOrderType.OtherOrder, null);
+            order.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, "NSE");
+            order.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "25");
+            order.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_PRICE, "101.50");
+
+            string message = order.GetRequestString();
+
+            Assert.StartsWith("ACTION=ADDORDER$", message);
+            Assert.Contains("$TOTALQTY=25$", message);
+            Assert.Contains("$PRICE=101.50$", message);
+            Assert.Contains("$EXCHANGE=NSE$", message);
+            Assert.Contains("$BUYSELLINDICATOR=B$", message);
+            Assert.Contains("$DISCLOSEQTY=0$", message);
+            Assert.Contains("$TRIGPRICE=0.00$", message);
+            Assert.Contains("$CLIENTCODE= $", message);
+            Assert.EndsWith("$", message);
         }
 
         [Fact]

@@ -84,7 +84,7 @@ namespace EltaDor.Utility
          VOICETRADING,
          SLICINGORDERREPORT,
          ADVANCINGSTOPLOSS,
-         // Names the callers of this version use; "A = B" makes A another name of B.
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
          None,
          MarketWatch,
          WATCH,
@@ -136,9 +136,9 @@ namespace EltaDor.Utility
          TRADEDETAILS,
          TRADEENTRYVIEW,
          TRADE_LOGIN,
-         DPHOLDING = DPH,
-         DPHoldings = DPH,
-         NetPositionWindow = NETPOSITION
+         DPHOLDING,
+         DPHoldings,
+         NetPositionWindow
       }
       #endregion
 
@@ -149,9 +149,9 @@ namespace EltaDor.Utility
          BUY = 0,
          SELL,
          SUBMIT,
-         // Names the callers of this version use; "A = B" makes A another name of B.
-         Buy = BUY,
-         Sell = SELL
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
+         Buy,
+         Sell
       }
       #endregion
 
@@ -241,7 +241,7 @@ namespace EltaDor.Utility
          LongDate,
          Boolean,
          CheckBox,
-         // Names the callers of this version use; "A = B" makes A another name of B.
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
          COMBO,
          Action,
          Custom,
@@ -254,15 +254,15 @@ namespace EltaDor.Utility
          SERVER_DATE,
          Int,
          Integer,
-         STRING = String,
-         NUMERIC = Number,
-         NUM = Number,
-         Money = Double,
-         DATE = Date,
-         DATETIME = DateTime,
-         TIME = Time,
-         ImageWithButton = ImageButton,
-         ComboBox = COMBO
+         STRING,
+         NUMERIC,
+         NUM,
+         Money,
+         DATE,
+         DATETIME,
+         TIME,
+         ImageWithButton,
+         ComboBox
       }
       #endregion
 
@@ -274,10 +274,10 @@ namespace EltaDor.Utility
          F,
          O,
          I,
-         // Names the callers of this version use; "A = B" makes A another name of B.
-         EQ = E,
-         FUTIDX = F,
-         OPTIDX = O
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
+         EQ,
+         FUTIDX,
+         OPTIDX
       }
       #endregion
 
@@ -302,12 +302,12 @@ namespace EltaDor.Utility
          OFSNSE=10,
          COMNSE=11,
          COMBSE=12,
-         // Names the callers of this version use; "A = B" makes A another name of B.
-         NSEEQ = NSE,
-         BSEEQ = BSE,
-         NSEFO = FONSE,
-         BSEFO = FOBSE,
-         BFO = FOBSE
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
+         NSEEQ,
+         BSEEQ,
+         NSEFO,
+         BSEFO,
+         BFO
       }
 
       #endregion
@@ -388,9 +388,9 @@ namespace EltaDor.Utility
          UPDATEREMARKS = 0,
          OREWITHDRAWUPDATE = 1,
          NONE = 2,
-         // Names the callers of this version use; "A = B" makes A another name of B.
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
          REFUNDREQUEST = 3,
-         REMARKS = UPDATEREMARKS
+         REMARKS
       }
 
       #endregion
@@ -451,24 +451,24 @@ namespace EltaDor.Utility
          SIPModifyOrder,
          INPROCESSREJECT,
          MODIFYSTATUS,
-         // Names the callers of this version use; "A = B" makes A another name of B.
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
          MODIFY,
          BUY,
          CONVERSION,
          ExerciseOrder,
          INPROCESSMODIFY,
          SQUAREOFF,
-         ADD = ADDORDER,
-         AddOrder = ADDORDER,
-         NewOrder = ADDORDER,
-         Place = ADDORDER,
-         CANCEL = DELETE,
-         Cancel = DELETE,
-         TRADEMODIFY = MODIFYTRADE,
-         Modify = MODIFY,
-         ModifyOrder = MODIFY,
-         EDIT = MODIFY,
-         EDITORDER = MODIFY
+         ADD,
+         AddOrder,
+         NewOrder,
+         Place,
+         CANCEL,
+         Cancel,
+         TRADEMODIFY,
+         Modify,
+         ModifyOrder,
+         EDIT,
+         EDITORDER
       }
       #endregion
 
@@ -559,15 +559,15 @@ namespace EltaDor.Utility
          ORDERSLICING = 33,
          #region Rollover
          ROLLOVER = 34,
-         // Names the callers of this version use; "A = B" makes A another name of B.
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
          PLACE,
          DELETEBULKORDER,
          RESETBULKORDER,
          SUBMITBULKORDER,
-         MODIFY = MODIFYORDER,
-         Modify = MODIFYORDER,
-         MODIFYBULKORDER = BULKMODIFYORDER,
-         SLICING = ORDERSLICING
+         MODIFY,
+         Modify,
+         MODIFYBULKORDER,
+         SLICING
          #endregion
       }
       #endregion
@@ -576,7 +576,7 @@ namespace EltaDor.Utility
       public enum TOUCHLINE
       {
          LIMITEDPRICE = 0, PERCENTAGECOUNTERTOUCHLINE, COUNTERTOUCHLINE, SAMESIDETOUCHLINE, TOUCHLINEDIFF, PERCENTAGESAMETOUCHLINE, MARKETORDER,LTP,
-         // Names the callers of this version use; "A = B" makes A another name of B.
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
          ATMARKET,
          PERCENTAGETOUCHLINE,
          PERCENTAGEMARKETPRICE,
@@ -611,7 +611,7 @@ namespace EltaDor.Utility
          DELIVERY,
          SIPORDERS,
          NONE,
-         // Names the callers of this version use; "A = B" makes A another name of B.
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
          BULKORDERSLICING,
          AHOQuote,
          AHOQuoteFirstOrderBookSecond,
@@ -637,8 +637,8 @@ namespace EltaDor.Utility
          WAROrder,
          WOROrder,
          WebBulk,
-         SIPORDER = SIPORDERS,
-         SPREAD = SPREADORDER
+         SIPORDER,
+         SPREAD
       }
       #endregion
 
@@ -650,7 +650,7 @@ namespace EltaDor.Utility
          SpecificClient,
          ActiveClient,
          ScripMaster,
-         // Names the callers of this version use; "A = B" makes A another name of B.
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
          For,
          Full,
          FullMaster,
@@ -677,8 +677,8 @@ namespace EltaDor.Utility
          SIPRejectedReport,
          VirtualOrderBook,
          PortfolioNetworth,
-         AllClient = AllClients,
-         LoggedIn = LoggedInUser
+         AllClient,
+         LoggedIn
       }
       #endregion
 
@@ -693,9 +693,9 @@ namespace EltaDor.Utility
       public enum PRICE
       {
          BidPrice = 0, OfferPrice,
-         // Names the callers of this version use; "A = B" makes A another name of B.
-         BID = BidPrice,
-         OFFER = OfferPrice
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
+         BID,
+         OFFER
       }
       #endregion
    }
