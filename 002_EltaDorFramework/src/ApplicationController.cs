@@ -1329,7 +1329,7 @@ namespace EltaDor.Framework
             {
                 switch (messageIndentifier)
                 {
-                    case MessageIdentifier.LoginMessage:
+                    case MessageIdentifier.Login:
                         // "action=otplogout" sets the change-password-only flag before exiting.
                         // The next login reply then takes the _changePasswordOnly branch below.
                         if (response.ToLower().Contains("action=otplogout"))
@@ -1422,7 +1422,7 @@ namespace EltaDor.Framework
                         EltaDorApplication.MainFormController.SetBroadcastMessage(response);
                         break;
 
-                    case MessageIdentifier.LogoutMessage:
+                    case MessageIdentifier.Report:
                         EltaDorApplication.TradeController.ProcessRequest(new object[]{"ReportResponse",response});
                         break;
 
@@ -1601,7 +1601,7 @@ namespace EltaDor.Framework
                 // type. Not being logged in, or any exception, counts as explicit.
                 if (EltaDorApplication.DealerInfo.IsLoginSuccess)
                 {
-                    return EltaDorApplication.DealerInfo.MessageType.Equals(TradingType.TPassword);
+                    return EltaDorApplication.DealerInfo.MessageType.Equals(TradingType.TradePassword);
                 }
             }
             catch { }
@@ -1618,7 +1618,7 @@ namespace EltaDor.Framework
             {
                 switch (messageIndentifier)
                 {
-                    case MessageIdentifier.LoginMessage:
+                    case MessageIdentifier.Login:
                         // The DTS login reply is handled the same way as LoginWithTradePassword:
                         // it is stored, then OnLoginSuccess is queued.
                         EltaDorApplication.DealerInfo.SetResponseString(data.ToString());
@@ -1626,13 +1626,13 @@ namespace EltaDor.Framework
                         upData.BeginInvoke(data.ToString(), null, null);
                         break;
 
-                    case MessageIdentifier.SubmitOrder:
+                    case MessageIdentifier.Order:
                         // Submitted orders and SIP orders share one handler. The identifier name
                         // tells them apart.
                         EltaDorApplication.TradeController.OnPlaceOrderResponse(messageIndentifier.ToString(), (TradingObject)data);
                         break;
 
-                    case MessageIdentifier.LogoutMessage:
+                    case MessageIdentifier.Report:
                         EltaDorApplication.TradeController.ProcessRequest(new object[]{"DTSReportResponse", data});
                         break;
 
@@ -1853,7 +1853,7 @@ namespace EltaDor.Framework
                     reportClass.Periodicity = 2;
                 }
 
-                reportClass.messageType = TradingType.Report; 
+                reportClass.messageType = TradingType.ReportRequest; 
                 // Replies are routed back to this controller. It is set before every send so that
                 // another sender cannot leave it pointing elsewhere.
                 EltaDorApplication.TradeManager.TradeResponse = EltaDorApplication.ApplicationController;
@@ -1894,7 +1894,7 @@ namespace EltaDor.Framework
                     reportClass.Message = ChatMessage;
                 }
                 
-                reportClass.messageType = TradingType.LiveChat; // To make Live Chat type 
+                reportClass.messageType = TradingType.LiveChatOn; // To make Live Chat type 
                 EltaDorApplication.TradeManager.TradeResponse = EltaDorApplication.ApplicationController;
                 EltaDorApplication.TradeController.SendRequest(reportClass);
             }
@@ -2088,7 +2088,7 @@ namespace EltaDor.Framework
                         reportClass.ProClient = reportParams.ProClient;
                         reportClass.DataFormat = 1; //As Delimited string from services
                     }
-                    reportClass.messageType = TradingType.Report; // To make Report type
+                    reportClass.messageType = TradingType.ReportRequest; // To make Report type
                     EltaDorApplication.TradeManager.TradeResponse = EltaDorApplication.ApplicationController;
                     EltaDorApplication.TradeController.SendRequest(reportClass);
                 }

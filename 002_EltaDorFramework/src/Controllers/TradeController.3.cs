@@ -41,7 +41,7 @@ namespace EltaDor.Framework.Controllers
                 }
                 // The message type must be set before processing so the request is handled as RMS
                 // rather than as an order.
-                RMSObject.MessageType = TradingType.RMS;
+                RMSObject.MessageType = TradingType.RMSRequest;
                 EltaDorApplication.ApplicationController.ProcessTradingRequest(RMSObject);
             }
         }
@@ -63,7 +63,7 @@ namespace EltaDor.Framework.Controllers
                 _orderViewMapping.Add(tradingObject,(ITradeMessageView) sender);
             }
              
-            tradingObject.MessageType = TradingType.ORDER;
+            tradingObject.MessageType = TradingType.PlaceOrder;
             // The order type is read before any rewriting so the catch below can restore it. A
             // null value throws in Split, and that lands in the catch.
             object orderType = tradingObject.GetValue((int)TradingField.OrderType);
@@ -312,7 +312,7 @@ namespace EltaDor.Framework.Controllers
                     PreferencesController.IsIntegratedNetPosition = false;
                     PreferencesController.PreferredSelfOrderTrade = true;
                 }
-                if (EltaDorApplication.DealerInfo.MessageType == TradingType.LOGIN || EltaDorApplication.DealerInfo.MessageType == TradingType.LOGINSTATUS)
+                if (EltaDorApplication.DealerInfo.MessageType == TradingType.Login || EltaDorApplication.DealerInfo.MessageType == TradingType.LOGINSTATUS)
                 {
                     #region Check Inmemory Netposition and OrderandTradebook
                     PreferencesDAL ppDAL = new PreferencesDAL();
@@ -419,7 +419,7 @@ namespace EltaDor.Framework.Controllers
                 }
                 if (!string.IsNullOrEmpty(EltaDorApplication.DealerInfo.LoginMessage))
                 {
-                    if ((EltaDorApplication.DealerInfo.MessageType == TradingType.LOGIN) || (EltaDorApplication.DealerInfo.MessageType == TradingType.LOGINSTATUS))
+                    if ((EltaDorApplication.DealerInfo.MessageType == TradingType.Login) || (EltaDorApplication.DealerInfo.MessageType == TradingType.LOGINSTATUS))
                     {
                         if (!EltaDorApplication.DealerInfo.IsRelogin)
                         {

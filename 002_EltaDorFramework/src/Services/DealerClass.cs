@@ -463,7 +463,7 @@ namespace EltaDor.Framework.Services
         public string GetRequestString()
         {
             StringBuilder requestString = new StringBuilder();
-            if ( _messageType == TradingType.LOGIN || _messageType == TradingType.RESETPASSWORD )
+            if ( _messageType == TradingType.Login || _messageType == TradingType.RESETPASSWORD )
             {
                 if (ConfigurationService.isGuestLogin)
                 {
@@ -515,7 +515,7 @@ namespace EltaDor.Framework.Services
                 // when a change-after-login flag is set, otherwise a relogin.
                 if ( _newPassowrd.Trim().Equals( string.Empty ) && _sessionNo.Trim().Equals( string.Empty ) )
                 {
-                    _messageType = TradingType.LOGIN;
+                    _messageType = TradingType.Login;
                 }
                 else if ( !_newPassowrd.Trim().Equals( string.Empty ) && _sessionNo.Trim().Equals( string.Empty ) )
                 {
@@ -552,7 +552,7 @@ namespace EltaDor.Framework.Services
                 requestString.AppendFormat("{0}{1}{2}{3}",GetFormatString("Action", _action));
                 requestString.AppendFormat("{0}{1}{2}{3}",GetFormatString("SessionNo", _sessionNo));
             }
-            else if ( _messageType == TradingType.GENERATETRADEPASSWORD )
+            else if ( _messageType == TradingType.GeneratePassword )
             {
                 requestString.AppendFormat("{0}{1}{2}{3}",GetFormatString("UserID", _userID));
                 requestString.AppendFormat("{0}{1}{2}{3}",GetFormatString("Password", _password));
@@ -564,7 +564,7 @@ namespace EltaDor.Framework.Services
                 requestString.AppendFormat("{0}{1}{2}{3}",GetFormatString("SessionNo", _sessionNo));
                 requestString.AppendFormat("{0}{1}{2}{3}",GetFormatString("TRADEPASSWORD", _tradePassowrd));
             }
-            else if ( _messageType == TradingType.TRADINGPASSWORD )
+            else if ( _messageType == TradingType.TradePassword )
             {
                 requestString.AppendFormat("{0}{1}{2}{3}",GetFormatString("UserID", _userID));
                 requestString.AppendFormat("{0}{1}{2}{3}",GetFormatString("Password", _password));

@@ -34,7 +34,7 @@ namespace EltaDor.Framework.Services
         private string _reportType = "3";
         private string _tradingAccount = "ALL";
         private string _orderCategory = "ALL";
-        private TradingType _messageType = TradingType.REPORTING;
+        private TradingType _messageType = TradingType.ReportRequest;
         private string _action = "REPORT";
         /// <summary>
         /// Both dates default to today in ddMMyyyy form, e.g. "05032024" for 5 March 2024, so a

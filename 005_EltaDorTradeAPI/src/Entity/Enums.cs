@@ -16,8 +16,7 @@ namespace EltaDor.TradeAPI.Entity
         LiveChat = 2010,
         SquareOffPosition = 1090,
         RMSREQUEST = 1070,
-        // Names the callers of this version use; "A = B" makes A another name of B. Report replies
-        // reach the case named LogoutMessage.
+        // Identifiers the callers of this version name.
         ChangePassword = 1001,
         ReportMessage = 1021,
         NodeReportMessage = 1022,
@@ -27,10 +26,7 @@ namespace EltaDor.TradeAPI.Entity
         LogInDenied = 3001,
         LogoffRequestFailed = 3002,
         OtherError = 3003,
-        LoginMessage = Login,
-        LoginWithTradePassword = TradePasswordRequired,
-        SubmitOrder = Order,
-        LogoutMessage = Report
+        LoginWithTradePassword = 2001
     }
     /// <summary>
     /// Trading type Login, ChangePassword,Logout
@@ -49,7 +45,7 @@ namespace EltaDor.TradeAPI.Entity
         GeneratePassword = 10,
         LiveChatOn = 11,
         RMSRequest = 12,
-        // Names the callers of this version use; "A = B" makes A another name of B.
+        // Trading types the callers of this version name.
         DeadlyLogin = 13,
         EmergencyLogin = 14,
         Modify = 15,
@@ -64,15 +60,6 @@ namespace EltaDor.TradeAPI.Entity
         AdminLogIn = 24,
         Guest = 25,
         GuestLoggedInRelogin = 26,
-        LOGIN = Login,
-        ORDER = PlaceOrder,
-        Report = ReportRequest,
-        REPORTING = ReportRequest,
-        LiveChat = LiveChatOn,
-        TPassword = TradePassword,
-        TRADINGPASSWORD = TradePassword,
-        GENERATETRADEPASSWORD = GeneratePassword,
-        RMS = RMSRequest
     }
 
     /// <summary>
