@@ -371,16 +371,25 @@ namespace Syncfusion.Windows.Forms.Grid
             set { _colCount = value; _cachedColCount = null; RaiseChanged(); }
         }
 
-        /// <summary>The stored style of a cell; what is set on it stays with the cell.</summary>
+        /// <summary>
+        /// The style a cell is shown with (as GetCellInfo); what is set on it is stored with the
+        /// cell and announced through SaveCellInfo.
+        /// </summary>
         public GridStyleInfo this[int rowIndex, int colIndex]
         {
             get
             {
                 long key = Key(rowIndex, colIndex);
-                GridStyleInfo s;
-                if (!_cells.TryGetValue(key, out s))
-                    _cells[key] = s = new GridStyleInfo();
-                return s;
+                GridStyleInfo stored;
+                if (!_cells.TryGetValue(key, out stored))
+                    _cells[key] = stored = new GridStyleInfo();
+                GridStyleInfo shown = GetCellInfo(rowIndex, colIndex);
+                shown.BindStore(stored, () =>
+                {
+                    OnSaveCellInfo(new GridSaveCellInfoEventArgs(rowIndex, colIndex, stored));
+                    RaiseChanged();
+                });
+                return shown;
             }
             set
             {

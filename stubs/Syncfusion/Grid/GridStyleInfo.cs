@@ -151,8 +151,30 @@ namespace Syncfusion.Windows.Forms.Grid
         GridFontInfo _font;
         GridBordersInfo _borders;
 
+        GridStyleInfo _store;
+        System.Action _stored;
+
         T Get<T>(string name, T def) { object v; return _values.TryGetValue(name, out v) ? (T)v : def; }
-        void Set(string name, object value) { _values[name] = value; }
+
+        void Set(string name, object value)
+        {
+            _values[name] = value;
+            if (_store != null)
+            {
+                _store._values[name] = value;
+                _stored();
+            }
+        }
+
+        /// <summary>
+        /// Makes this shown style write what is set on it through to the cell's stored style;
+        /// stored is called after each write.
+        /// </summary>
+        internal void BindStore(GridStyleInfo store, System.Action stored)
+        {
+            _store = store;
+            _stored = stored;
+        }
         public bool HasValue(string name) { return _values.ContainsKey(name); }
 
         public object CellValue { get { return Get<object>("CellValue", null); } set { Set("CellValue", value); } }
@@ -197,8 +219,9 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridProgressBarInfo ProgressBar { get { GridProgressBarInfo p = Get<GridProgressBarInfo>("ProgressBar", null); if (p == null) Set("ProgressBar", p = new GridProgressBarInfo()); return p; } set { Set("ProgressBar", value); } }
         public GridCheckBoxCellInfo CheckBoxOptions { get { return Get("CheckBoxOptions", new GridCheckBoxCellInfo()); } set { Set("CheckBoxOptions", value); } }
 
-        public GridFontInfo Font { get { return _font ?? (_font = new GridFontInfo()); } set { _font = value; } }
-        public GridBordersInfo Borders { get { return _borders ?? (_borders = new GridBordersInfo()); } set { _borders = value; } }
+        /// <summary>The font; on a cell's shown style it is the stored style's font, so changes stay with the cell.</summary>
+        public GridFontInfo Font { get { return _store != null ? _store.Font : _font ?? (_font = new GridFontInfo()); } set { if (_store != null) _store.Font = value; else _font = value; } }
+        public GridBordersInfo Borders { get { return _store != null ? _store.Borders : _borders ?? (_borders = new GridBordersInfo()); } set { if (_store != null) _store.Borders = value; else _borders = value; } }
         public Font GdipFont { get { return Font.GdipFont; } }
 
         /// <summary>Lays the values set in other over this style.</summary>
