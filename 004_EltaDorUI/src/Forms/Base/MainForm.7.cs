@@ -225,10 +225,6 @@ namespace EltaDor.UI.Forms.Base
         public static string _segmentExchanges = string.Empty;
 
         /// <summary>
-        /// Signature for marshalling a security's identifying fields across threads.
-        /// </summary>
-        private delegate void AsyncCallSendSecurity(string sourceName, string scripCode, string Umc, string ISINNo, string shortName, string longName);
-        /// <summary>
         /// Signature for passing the voice trading on/off state across threads.
         /// </summary>
         private delegate void CallVoiceTrading(bool flag);

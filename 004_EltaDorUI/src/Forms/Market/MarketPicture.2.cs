@@ -156,6 +156,7 @@ namespace EltaDor.UI.Forms.Market
                     label14.Location = new Point(484, 1);
                     txtSeriesSI.Location = new Point(428, 15);
                     txtISINNo.Location = new Point(470, 15);
+                    lblMarketType.Location = new Point(758, 16);
 
                     // A null SelectedItem throws here and is logged by the catch below.
                     if (this.cboInstrTypeCI.SelectedItem.Equals("OPTIONS"))
@@ -195,6 +196,7 @@ namespace EltaDor.UI.Forms.Market
                         label14.Location = new Point(560, 1);
                         txtSeriesSI.Location = new Point(509, 15);
                         txtISINNo.Location = new Point(550, 15);
+                        lblMarketType.Location = new Point(630, 16);
                         this.txtSeriesSI.Enabled = true;
                         this.txtISINNo.Enabled = true;
                         // OFSNSE equity takes no ISIN entry.

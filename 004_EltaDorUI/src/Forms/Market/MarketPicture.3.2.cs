@@ -18,16 +18,6 @@ namespace EltaDor.UI.Forms.Market
       #region "Private methods"
 
         /// <summary>
-        /// Escapes a value for use inside a quoted SQL literal.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            // Doubles single quotes so a value stays inside its quoted literal, e.g. "O'Neil"
-            // gives "O''Neil". null returns null.
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// This function enable the security User Control form i.e. Controls on the form.
         /// </summary>
         private void SecurityUserControl_Load(bool Eventregister)

@@ -38,7 +38,6 @@ namespace EltaDor.UI.Forms.Orders
     /// </summary>
     public partial class OrderEntry : BaseForm, ISecurityToolbar, ICustomize, IWorkspace
     {
-        public delegate void delMarginAnalysisDisplay(string allTickData);
         /// <summary>
         /// Fills the price band and the day high and low labels from a '|' separated quote string;
         /// calls from other threads are marshalled onto the UI thread through Invoke.

@@ -40,8 +40,6 @@ namespace EltaDor.UI.Forms.Orders
 {
     public partial class OrderEntry : EltaDor.UI.Forms.Base.BaseForm, EltaDor.Framework.Interfaces.ISecurityToolbar, EltaDor.Framework.Interfaces.ICustomize, EltaDor.UI.Utility.IWorkspace
     {
-        delegate void delMarginAnalysis(string Scrip, string ClientCode, string TradingAccount, string Exchange, string Qty, string price, string trigprice, bool frmButtonClick);
-        delegate void delMarginAnalysisDisplay(string urldata);
 
         /// <summary>
         /// Doubles each single quote so a value such as a company name with an apostrophe stays

@@ -29,16 +29,6 @@ namespace EltaDor.UI.Forms.Orders
     {
       #region variableDeclaration
       
-        private EltaDor.Utility.Enums.Action _action;
-        private BuyOrSellType _buyOrSell;
-        private OrderEntryType OrderEntryType { get; set; }
-        private object _data;
-        private DataEntryView _orderEntryView;
-
-        private System.Timers.Timer tmr;
-        private bool AddScripFromSecurityToolBar = false;
-        private bool getdpr = false;
-        private bool _pricechange = false;
         #endregion
         
         #region Events
@@ -455,27 +445,7 @@ namespace EltaDor.UI.Forms.Orders
 
         #region component
 
-        private TextBox txtInstName;
-        private ComboBox cboCpBroker;
-        private TextBox txtPrice;
-        private Button btnSubmit;
-        private ComboBox cboExchange;
-        private TextBox txtCode;
-        private TextBox txtClient;
-        private TextBox txtTotalQty;
-        private TextBox txtSeries;
-        private TextBox txtSymbol;
-        private Label lbldpr;
-        private Label lblDayHighLow;
-        private RadioButton rdbNSE;
-        private RadioButton rdbBSE;
-        private Label lblNSE;
-        private Label lblBSE;
-        private Panel pnlCombinedPrice;
-        private RadioButton rdbOFSNSE;
-        private RadioButton rdbSell;
 
-        private IContainer components = null;
 
 
         protected override void Dispose(bool disposing)
@@ -489,26 +459,14 @@ namespace EltaDor.UI.Forms.Orders
         }
 
 
-        string BuySellCaption;
-        OrdersBookForm objOrdersBookForm;
-        TradesForm objTradesForm;
-        ClientMarginReportForm objClientMarginReportForm;
-        DPHoldingReport objDPHoldingReport;
-        NetPositionIntegratedForm objNetPositionIntegratedForm;
-        private EltaDor.UI.Forms.Market.CombinedMarketDepth objCombinedDepth;
-        MessageLog objMessageLog;
         #endregion
 
-        private string _Scrip;
 
-        public string Action;
-        string TmExchange, TmSymbol, NSESymbol, BSESymbol, TmSeries, ISINCode, BestPriceExecution;
         /// <summary>
         /// _prevClientCode starts as "Initial" so that the first client lookup never matches it and
         /// always applies the filters. _prevsymbol starts empty, which means no symbol filter has
         /// been applied yet.
         /// </summary>
         string _prevClientCode = "Initial", _prevsymbol = "";
-        String client = "";
     }
 }

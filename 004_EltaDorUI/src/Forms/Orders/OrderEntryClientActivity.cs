@@ -72,8 +72,6 @@ namespace EltaDor.UI.Forms.Orders
         private string Exch2 = string.Empty;
         private bool istimmerrunning;
         private object _lockobj = new object();
-        private string _prevClientCode = string.Empty;
-        private string _prevsymbol = string.Empty;
         private bool _pricechange;
         private string client = string.Empty;
 

@@ -25,9 +25,6 @@ namespace EltaDor.UI.Forms.Orders
     {
         #region Delegate
 
-        public delegate void GetServerUrlDetails(string[] split, string nseprice, string bseprice);
-        public delegate void delMarginAnalysis(string Scrip, string ClientCode, string TradingAccount, string Exchange, string Qty, string price, string trigprice, bool frmButtonClick);
-        public delegate void delMarginAnalysisDisplay(string urldata);
         #endregion
 
         #region "URL BASED - Drilldown - 17Jun09"

@@ -279,8 +279,6 @@ namespace EltaDor.UI.Forms.View
             }
         }
 
-        delegate void DelScripDashBoard(string Scrip);
-
         /// <summary>
         /// Filters by a UMC from the scrip dashboard and may be called off the UI thread.
         /// </summary>
