@@ -299,7 +299,7 @@ namespace EltaDor.UI.Controllers
                             // include TRADEMODIFY, and never when the trading source is "7".
                             if (!EltaDorApplication.DealerInfo.ClientType.Equals("A"))
                             {
-                                if (!ConfigurationService.getTradingSource().Equals("7"))
+                                if (!ConfigurationService.getTradingSource().Equals("7") && menuItem.DropDown.Items["mnuTradeModify"] != null)
                                 {
                                     if (EltaDorApplication.DealerInfo.AccRefCodeList.Contains("TRADEMODIFY"))
                                     {

@@ -44,12 +44,6 @@ namespace EltaDor.UI.Controllers
     {
         #region Variables
 
-        /// <summary>
-        /// These delegates carry the DataRow through BeginInvoke so the same method can run again
-        /// on the UI thread.
-        /// </summary>
-        private delegate void delOpenExternalOrderFormConfirmationBox(System.Data.DataRow data);
-        private delegate void delOpenExternalOrderForm(System.Data.DataRow data);
         #endregion
 
 

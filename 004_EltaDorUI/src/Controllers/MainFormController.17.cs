@@ -56,7 +56,6 @@ namespace EltaDor.UI.Controllers
         #region Private Member Variable
 
 
-        private WorkSpaceInfo _workspace;
         
         #endregion
 
@@ -787,12 +786,6 @@ namespace EltaDor.UI.Controllers
 
             _mainForm.btnTS.BackColor = Color.Red;
             _mainForm.btnIVR.BackColor = Color.Tomato;
-        }
-
-        public struct Menuinfo
-        {
-            public string Text;
-            public int Index;
         }
 
         private Hashtable MenuDetails(XmlNode node)

@@ -614,9 +614,9 @@ namespace EltaDor.UI.Forms.Chart
                 }
             }
 
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                EltaDor.Utility.Logging.ErrorLogger.Errorlog("GroupBarListForCandle: " + ex.Message);
             }
             // An exception partway through returns the buckets built so far, not null as the EOD
             // grouping does.

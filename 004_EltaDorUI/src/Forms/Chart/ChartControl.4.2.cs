@@ -526,6 +526,10 @@ namespace EltaDor.UI.Forms.Chart
                         strExpDate = dateStrig.Substring(5, 12).ToUpper();
                         string strikePrice = objField.GetFieldValue("Symbol").ToString();
                         strSymbol = sourceName + " " + shortName + " " + instrumentName + " " + strikePrice + " " + strExpDate.Trim();
+                        // Option type and strike price are appended only when an option type is
+                        // present.
+                        if (!String.IsNullOrEmpty(objField.GetFieldValue("OptionType").ToString()))
+                            strSymbol += " " + objField.GetFieldValue("OptionType").ToString() + " " + objField.GetFieldValue("strikeprice").ToString();
                     }
                 }
                 return strSymbol;

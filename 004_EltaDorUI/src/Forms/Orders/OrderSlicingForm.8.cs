@@ -29,47 +29,6 @@ namespace EltaDor.UI.Forms.Orders
 {
     public partial class OrderSlicingForm : BaseForm, ISecurityToolbar, IWorkspace, IPrintable, ITradeForm
     {
-        #region Enums
-        private enum enumControlName
-        {
-            //Control name
-            Exchange, InstrumentType, Code, InstrumentName, Symbol, Series, ExpiryDate, StrikePrice, OptionType
-        }
-        #endregion
-
-        #region Delegates
-
-        /// <summary>
-        /// delegate for calculate sliced quantity
-        /// </summary>
-        /// <param name="sender">sender</param>
-        /// <param name="e">event arguments</param>
-        private delegate void delCalculateSlicedQty(object sender, KeyEventArgs e);
-
-        /// <summary>
-        /// Delegate for calculate slicing quantity
-        /// </summary>
-        /// <param name="sender">sender</param>
-        /// <param name="e">event arguments</param>
-        private delegate void delCalculateSlicingQty(object sender, KeyEventArgs e);
-
-        /// <summary>
-        /// delegate for submit POV
-        /// </summary>
-        /// <param name="dt">the time</param>
-        private delegate void AsyncSubmitPOVHandler(DateTime dt);
-
-        /// <summary>
-        /// Creates trading Objects
-        /// </summary>
-        private delegate void delegateCreateTradingObject();
-        /// <summary>
-        /// Delegate for Add to grid
-        /// </summary>
-        /// <returns>process id</returns>
-        private delegate string delAddToGrid();
-        #endregion Delegates
-
         /// <summary>
         /// Successfull execution of order
         /// </summary>

@@ -65,11 +65,6 @@ namespace EltaDor.UI.Forms.Orders
 
         public string FAOrderID { get; set; }
 
-        public int RowCount
-        {
-            get;
-        }
-
         #endregion
 
         #region Events
