@@ -33,7 +33,6 @@ using System.Speech;
 
 using EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
-using Microsoft.Office.Interop.Excel;
 using EltaDor.DataFeed.ServiceCommunication;
 using System.DirectoryServices;
 using EltaDor.Utility;

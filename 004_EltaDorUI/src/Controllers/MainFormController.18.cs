@@ -19,10 +19,8 @@ using EltaDor.Utility;
 using EltaDor.Utility.Logging;
 using EltaDor.UI.Forms.Orders;
 using EltaDor.Framework.Communication;
-using UFXTradeEngine;
 using EltaDor.Utility.XmlSecurity;
 
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace EltaDor.UI.Controllers
 {

@@ -26,7 +26,6 @@ using EltaDor.UI.Forms.View;
 using EltaDor.UI.Interfaces;
 using EltaDor.UI.Properties;
 using EltaDor.UI.Utility;
-using Excel = Microsoft.Office.Interop.Excel;
 using EltaDor.Framework;
 using EltaDor.Framework.Services;
 using System.Web.Script.Serialization;

@@ -16,7 +16,6 @@ using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.Orders;
 using EltaDor.UI.Forms.View;
 using EltaDor.UI.Forms.SecondryMarket;
-using DotNet.Utility.OCMP;
 using System.Diagnostics.CodeAnalysis;
 using EltaDor.UI.Forms.BulkOrders;
 using EltaDor.Framework.Controllers;

@@ -16,13 +16,11 @@ using EltaDor.Framework.DataFeed;
 using System.Drawing.Drawing2D;
 using Syncfusion.Windows.Forms.Tools;
 using EltaDor.Utility;
-using WpfAnimatedGif;
 using EltaDor.UI.CustomControls;
 using System.Windows.Controls;
 using Syncfusion.Windows.Forms.PdfViewer;
 using System.Threading;
 using Syncfusion.Windows.PdfViewer;
-using Microsoft.Office.Interop.Excel;
 namespace EltaDor.UI.Controllers
 {
     /// <summary>

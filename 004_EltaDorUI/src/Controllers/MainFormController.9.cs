@@ -22,9 +22,7 @@ namespace EltaDor.UI.Controllers
     using EltaDor.UI.Forms.View;
     using EltaDor.TradeAPI;
     using EltaDor.UI.Utility;
-    using EltaDorAPI.BusinessObjects;
     using ICSharpCode.SharpZipLib.Zip;
-    using SelectionSortAlgorithmLibrary;
     using Syncfusion.Windows.Forms.Grid;
     using Syncfusion.Windows.Forms.Tools;
     using EltaDor.Utility;

@@ -12,7 +12,6 @@ namespace EltaDor.UI.Forms.Base
     using EltaDor.Framework.Interfaces;
     using EltaDor.Utility;
 
-    using SampleFormTest.WinForms;
 
     using Syncfusion.Windows.Forms.Grid;
     using Syncfusion.Windows.Forms.Tools;

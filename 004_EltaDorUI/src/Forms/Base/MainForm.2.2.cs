@@ -23,7 +23,6 @@ namespace EltaDor.UI.Forms.Base
     using System.ServiceModel ;
     using System.Web.Services;
     using System.ServiceModel.Web;
-    using CustomException;
     using Newtonsoft.Json;
     using Syncfusion.Windows.Forms.Grid;
     using Syncfusion.Windows.Forms.Tools;
@@ -43,7 +42,6 @@ namespace EltaDor.UI.Forms.Base
     using EltaDor.CustomControls;
     using EltaDor.CustomForms.Forms;
 
-    using GenerateReport;
 
     public partial class MainForm : BaseForm, ICustomize
     {

@@ -9,7 +9,6 @@ using System.Threading;
 using EltaDor.UI.Utility;
 using EltaDor.UI.CustomControls;
 using Syncfusion.Windows.Forms.Tools;
-using TradeApplication.UI.Widgets;
 using EltaDor.Framework.Views;
 
 using EltaDor.Framework;
@@ -28,7 +27,6 @@ using EltaDor.DataFeed.Processor.DepthGraph;
 using Syncfusion.Windows.Forms;
 using RibbonControlAdv = Syncfusion.Windows.Forms.Tools.RibbonControlAdv;
 using ToolStripRenderer = Syncfusion.Windows.Forms.Tools.ToolStripRenderer;
-using Microsoft.Office.Interop.Excel;
 using EltaDor.UI.Forms.Base;
 using EltaDor.ChartLib;
 using EltaDor.UI.Forms.DevX;
@@ -65,7 +63,6 @@ using EltaDor.UI.BackOffice.Forms.NSE_CDS_Reports;
 using EltaDor.DataBasket.Concrete;
 using System.Diagnostics.Eventing.Reader;
 using EltaDor.UI.BackOffice.Forms.BSE_CDS_Reports;
-using HidLibrary;
 using EltaDor.UI.BackOffice.Forms.MCXSX;
 using ICSharpCode.SharpZipLib.Zip;
 

@@ -13,7 +13,6 @@ using EltaDor.Utility.Logging;
 using EltaDor.UI.Controllers;
 using EltaDor.DataFeed;
 using EltaDor.UI.Utility;
-using TradeAPIServiceRest;
 using EltaDor.UI.Forms.Base;
 using System.Configuration;
 using System.Linq;

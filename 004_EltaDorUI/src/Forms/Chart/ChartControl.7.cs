@@ -8,7 +8,6 @@ using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Utility;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
-using Microsoft.Office.Interop.Excel;
 using Color = System.Drawing.Color;
 using Font = System.Drawing.Font;
 using EltaDor.DataFeed;

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using FastDelegates;
 using EltaDor.CustomControls;
 using EltaDor.DAL;
 using EltaDor.Framework;

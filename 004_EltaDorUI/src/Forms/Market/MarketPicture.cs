@@ -15,7 +15,6 @@ using EltaDor.Utility.Logging;
 using Syncfusion.Windows.Forms.Chart;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
-using Excel = Microsoft.Office.Interop.Excel;
 using WinForms = System.Windows.Forms;
 using System.Windows.Forms;
 using Common = EltaDor.UI.Utility.CommonUtility;

@@ -7,7 +7,6 @@ using EltaDor.Framework.Trading;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Views;
 using EltaDor.Utility;
-using dsEltaDorr;
 using EltaDor.UI.Services;
 using Syncfusion.Windows.Forms.Grid;
 using EltaDor.Framework.Interfaces;

@@ -11,7 +11,6 @@ using System.Web.Security;
 using System.Data.SqlTypes;
 using System.Xml.Serialization;
 using System.Timers;
-using DataFeed_Service;
 using System.Text.RegularExpressions;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Forms.Base;

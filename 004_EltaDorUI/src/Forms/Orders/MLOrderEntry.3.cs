@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using FastPublisherAPI;
 using EltaDor.DAL;
 using EltaDor.Framework;
 using EltaDor.Framework.Constants;

@@ -6,7 +6,6 @@ using EltaDor.DAL.OrderCode;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Forms.Orders.Order_Execution_Window;
 using EltaDor.UI.Utility;
-using MultiLegOrderClient;
 
 using Syncfusion.Grouping;
 

@@ -22,7 +22,6 @@ using EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 using EltaDor.Utility.Properties;
 using Syncfusion.Windows.Forms;
-using VTTrading;
 using EltaDor.Framework.LoadConfiguration;
 using System.Web.Script.Serialization;
 using System.Web;

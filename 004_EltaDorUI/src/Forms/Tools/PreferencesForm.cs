@@ -21,7 +21,6 @@ using EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 using System.ServiceModel;
 using EltaDor.Utility.Security;
-using Microsoft.Office.Interop;
 
 
 #endregion
