@@ -345,7 +345,8 @@ namespace AxSTOCKCHARTXLib
 
         /// <summary>
         /// Sets the values of a custom indicator (null clears them), or appends them when append is
-        /// set. The name must belong to one series only.
+        /// set. The name must belong to one series only. A window showing the last record keeps
+        /// showing it.
         /// </summary>
         public void SetCustomIndicatorData(string name, double[] data, bool append)
         {
@@ -360,11 +361,16 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new ArgumentException("The chart has " + records + " records, the data " + data.Length, "data");
             }
+            int before = RecordCount;
             if (!append)
             {
                 indicator.Values.Clear();
             }
             indicator.Values.AddRange(data ?? Enumerable.Repeat(double.NaN, records).ToArray());
+            if (lastVisible == before - 1)
+            {
+                lastVisible = RecordCount - 1;
+            }
             Invalidate();
         }
 

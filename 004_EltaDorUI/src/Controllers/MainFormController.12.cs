@@ -36,7 +36,6 @@ using EltaDor.UI.Forms.View;
 using EltaDor.UI.Partners;
 using EltaDor.Framework.Controls;
 using EltaDor.UI.Utility;
-using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;

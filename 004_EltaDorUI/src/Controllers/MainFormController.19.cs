@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml.Schema;
-using ICSharpCode.SharpZipLib.Zip;
 using EltaDor.Framework.User;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;

@@ -22,7 +22,6 @@ namespace EltaDor.UI.Controllers
     using EltaDor.UI.Forms.View;
     using EltaDor.TradeAPI;
     using EltaDor.UI.Utility;
-    using ICSharpCode.SharpZipLib.Zip;
     using Syncfusion.Windows.Forms.Grid;
     using Syncfusion.Windows.Forms.Tools;
     using EltaDor.Utility;

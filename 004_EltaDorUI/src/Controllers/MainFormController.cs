@@ -43,7 +43,6 @@ using EltaDor.UI.WPF.Forms;
 using EltaDor.UI.WPF.Forms.Orders;
 using EltaDor.Utility;
 using EltaDor.Utility.Logging;
-using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Win32;
 
 #endregion

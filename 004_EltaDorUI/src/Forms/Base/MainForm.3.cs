@@ -11,7 +11,6 @@ using System.Reflection;
 using System.Speech.Recognition;
 using System.Windows.Forms.Integration;
 using System.Net.NetworkInformation;
-using ICSharpCode.SharpZipLib.Zip;
 
 using EltaDor.UI.Forms.File;
 using EltaDor.UI.Forms.Market;

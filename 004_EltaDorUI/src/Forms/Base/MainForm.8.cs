@@ -64,7 +64,6 @@ using EltaDor.DataBasket.Concrete;
 using System.Diagnostics.Eventing.Reader;
 using EltaDor.UI.BackOffice.Forms.BSE_CDS_Reports;
 using EltaDor.UI.BackOffice.Forms.MCXSX;
-using ICSharpCode.SharpZipLib.Zip;
 
 
 #endregion

@@ -27,7 +27,6 @@ using EltaDor.Framework.IPOProcess;
 using Exception = System.Exception;
 using EltaDor.UI.Forms.Popups;
 using System.Linq;
-using ICSharpCode.SharpZipLib.Zip;
 using EltaDor.UI.CustomControls;
 using EltaDor.Utility.Logging;
 using EltaDor.UI.Forms.Utilities;

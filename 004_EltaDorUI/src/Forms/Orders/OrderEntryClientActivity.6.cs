@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using EltaDor.Framework.Trading;
 using EltaDor.UI.CustomControls;
 using EltaDor.UI.Utility;
-using ICSharpCode.SharpZipLib.Zip;
 using EltaDor.Framework.Controls;
 using EltaDor.Enums;
 using EltaDor.Framework.Views;

@@ -13,7 +13,6 @@ using System.Data;
 using EltaDor.DAL;
 using EltaDor.Utility.Constants;
 using EltaDor.DataFeed;
-using ICSharpCode.SharpZipLib.Zip;
 
 namespace EltaDor.UI.Forms.Tools
 {

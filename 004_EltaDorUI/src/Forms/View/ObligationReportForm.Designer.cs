@@ -10,7 +10,6 @@ namespace EltaDor.UI.Forms.View
     using System.Text;
     using System.Windows.Forms;
 
-    using ICSharpCode.SharpZipLib.Zip;
 
     using EltaDor.DAL;
     using EltaDor.CustomControls;
