@@ -21,7 +21,15 @@ namespace EltaDor.Collections
 
         public System.Collections.ICollection Keys
         {
-            get { return null; }
+            // A copy of the keys in order, so callers may change the map while they go through it.
+            get
+            {
+                System.Collections.ArrayList keys = new System.Collections.ArrayList();
+                Enumerator en = GetTMEnumerator();
+                while (en.MoveNext())
+                    keys.Add(en.Key);
+                return keys;
+            }
         }
 
         public System.Collections.ICollection Values
