@@ -1,4 +1,5 @@
 using System;
+using EltaDor.Collections;
 using EltaDor.Utility;
 
 namespace EltaDor.DataFeed
@@ -6,7 +7,8 @@ namespace EltaDor.DataFeed
     /// <summary>
     /// Market depth of one instrument: NumberOfRecords price levels, each holding the depth fields
     /// numbered 1..n as InterpretMDepth.fieldReference lists them (e.g. BESTBUYQTY, BESTBUYRATE,
-    /// BESTSELLRATE, BESTSELLQTY). Values[level][field - 1] holds the latest text of a field.
+    /// BESTSELLRATE, BESTSELLQTY); ASCII feeds fill the six StaticModel.MD_ slots, so their field
+    /// list names those in that order. Values[level][field - 1] holds the latest text of a field.
     /// </summary>
     [Serializable]
     public class MDepthPacket : IPacket
@@ -95,29 +97,38 @@ namespace EltaDor.DataFeed
         }
 
         /// <summary>
-        /// Fills the levels from an ASCII depth message: its fifth '$' section holds '|'-separated
-        /// levels, each "buyRate^buyQty^buyOrders^sellRate^sellQty^sellOrders". The layout is the
-        /// same for every exchange.
+        /// Fills the levels from an ASCII depth message: after the header (StaticModel.FP_Hd_*) its
+        /// fifth '$' section holds '|'-separated levels, each
+        /// "buyRate^buyQty^buyOrders^sellRate^sellQty^sellOrders". Each level becomes a row of the
+        /// six StaticModel.MD_ slots. The layout is the same for every exchange.
         /// </summary>
         public void setAllFieldValue(string feedData, string exchange)
         {
             string[] sections = feedData.Split('$');
             string[] levels = sections[4].Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
-            string[] names = { "BESTBUYRATE", "BESTBUYQTY", "BUYNOOFORDERS", "BESTSELLRATE", "BESTSELLQTY", "SELLNOOFORDERS" };
-            if (levels.Length != _values.Length || _numberOfFields < InterpretMDepth.fieldReference.Count)
-                Realloc(InterpretMDepth.fieldReference.Count, levels.Length);
-            _dateStamp = sections[3];
+            int[] slots = { StaticModel.MD_BestBuyRate, StaticModel.MD_BestBuyQty, StaticModel.MD_BuyNoOfOrders, StaticModel.MD_BestSellRate, StaticModel.MD_BestSellQty, StaticModel.MD_SellNoOfOrders };
+            if (levels.Length != _values.Length || _numberOfFields < slots.Length)
+                Realloc(slots.Length, levels.Length);
+            _dateStamp = sections[StaticModel.FP_Hd_LogTime];
             _isFromFeed = true;
             for (int record = 0; record < levels.Length; record++)
             {
                 string[] level = levels[record].Split('^');
-                for (int i = 0; i < names.Length && i < level.Length; i++)
+                for (int i = 0; i < slots.Length && i < level.Length; i++)
                 {
-                    object index = InterpretMDepth.fieldReference.Get(names[i]);
-                    if (index != null && level[i].Length > 0)
-                        SetFieldValue(record, (int)index, level[i]);
+                    if (level[i].Length > 0)
+                        setFieldValueAscii(record + 1, slots[i], level[i]);
                 }
             }
+        }
+
+        /// <summary>
+        /// ASCII feeds number the levels from 1 and the fields by their 0-based StaticModel.MD_
+        /// slot.
+        /// </summary>
+        public void setFieldValueAscii(int recordNumber, int slot, string value)
+        {
+            SetFieldValue(recordNumber - 1, slot + 1, value);
         }
 
         /// <summary>

@@ -13,7 +13,6 @@ namespace EltaDor.DataFeed
         private string _umc;
         private string _shortName;
         private string _longName;
-        private string _mapKey;
         private bool _fando;
         private string _sid;
         private QuotePacket _quotePacket;
@@ -27,7 +26,6 @@ namespace EltaDor.DataFeed
             _umc = umc;
             _shortName = shortName;
             _longName = longName;
-            _mapKey = mapKey;
             _quotePacket = new QuotePacket(numberOfFields, umc, shortName, longName, sourceName, _scripCode, mapKey, clientCode, tradingAccount);
             _mdepthPacket = new MDepthPacket(sourceName, _scripCode, umc, shortName, mapKey);
         }
@@ -38,7 +36,6 @@ namespace EltaDor.DataFeed
         public string Umc { get { return _umc; } set { _umc = value; } }
         public string ShortName { get { return _shortName; } }
         public string LongName { get { return _longName; } }
-        public string MapKey { get { return _mapKey; } }
         public bool Fando { get { return _fando; } set { _fando = value; } }
         public string SID { get { return _sid; } set { _sid = value == null ? null : value.ToUpper(); } }
         public QuotePacket QuotePacket { get { return _quotePacket; } set { _quotePacket = value; } }

@@ -26,9 +26,10 @@ namespace EltaDor.DataFeed.FeedReader {
     /// big-endian length and the payload. The first frame is the login reply, e.g.
     /// "306^Login is Successful..." ("LZ4" in it selects LZ4 over ZLIB compression). After it:
     /// 0x19 is one ASCII packet "length^service^fields^...", 0x1A a compressed block of such packets
-    /// one per line, 0x00 a compressed block of ASCII ('$') feed lines, and any other type a
-    /// compressed collection (2-byte count, then 2-byte length and packet each; a packet starting
-    /// with 0x1B is binary). With UDP each datagram carries one such frame.
+    /// one per line, 0x00 a compressed block of ASCII ('$') feed lines ("1$service$key$..."; lines
+    /// of keys not registered are dropped), and any other type a compressed collection (2-byte
+    /// count, then 2-byte length and packet each; a packet starting with 0x1B is binary). With UDP
+    /// each datagram carries one such frame, after a JFD header when StripHeader is on.
     /// </para>
     /// </summary>
     public class FeedReader : IDataUrlDisplay {
@@ -369,10 +370,24 @@ namespace EltaDor.DataFeed.FeedReader {
                 IPEndPoint endPoint = null;
                 while (_connectionFlag && _udpSocket != null) {
                     byte[] datagram = _udpSocket.Receive(ref endPoint);
-                    if (datagram.Length >= 3) {
-                        byte[] payload = new byte[Math.Min(datagram.Length - 3, (datagram[1] << 8) | datagram[2])];
-                        Array.Copy(datagram, 3, payload, 0, payload.Length);
-                        ReceiveFrame(datagram[0], payload);
+                    int start = 0;
+                    if (_withJFDHeaders) {
+                        // JFD header: four '^'-ended fields, the third naming the client or "*".
+                        for (int fields = 0; fields < 4 && start < datagram.Length; start++) {
+                            if (datagram[start] == '^') {
+                                fields++;
+                            }
+                        }
+                        JFDHeader = Encoding.UTF8.GetString(datagram, 0, start);
+                        string toClientID = JFDHeader.Split('^')[2].ToUpper();
+                        if (!toClientID.Equals(UserName.ToUpper()) && !toClientID.Equals("*")) {
+                            continue;
+                        }
+                    }
+                    if (datagram.Length - start >= 3) {
+                        byte[] payload = new byte[Math.Min(datagram.Length - start - 3, (datagram[start + 1] << 8) | datagram[start + 2])];
+                        Array.Copy(datagram, start + 3, payload, 0, payload.Length);
+                        ReceiveFrame(datagram[start], payload);
                     }
                 }
             } catch (Exception ex) {
@@ -412,7 +427,8 @@ namespace EltaDor.DataFeed.FeedReader {
                 }
             } else if (type == 0) {
                 foreach (string line in Encoding.UTF8.GetString(DecompressData(payload)).Split('\n')) {
-                    if (line.Trim().Length > 0) {
+                    string[] fields = line.Trim().Split('$');
+                    if (fields.Length > 2 && _registeredKeys.Contains(fields[2])) {
                         _dataArrivedEventAdapter.FeedArrivedAscii(line.Trim());
                     }
                 }
