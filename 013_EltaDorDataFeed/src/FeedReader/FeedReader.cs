@@ -301,6 +301,7 @@ namespace EltaDor.DataFeed.FeedReader {
             } catch (Exception ex) {
                 if (_connectionFlag && readSocket == socket) {
                     ErrorLogger.Errorlog("Exception on FeedReader RunTCP: " + ex.Message);
+                    readSocket.Close();
                     Disconnected();
                 }
             }
