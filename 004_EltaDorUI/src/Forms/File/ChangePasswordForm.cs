@@ -1,0 +1,112 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using EltaDor.Framework;
+using EltaDor.TradeAPI.Entity;
+using EltaDor.Utility;
+using EltaDor.Utility.Logging;
+using EltaDor.UI.Utility;
+using EltaDor.UI.Forms.Base;
+
+namespace EltaDor.UI.Forms.File
+{
+    /// <summary>
+    /// Changes the login password of the logged-in user on the trading server. The request is
+    /// the dealer's login request with the change-after-login flag set, so it carries the new
+    /// password and the session number.
+    /// </summary>
+    public partial class ChangePasswordForm : BaseForm
+    {
+        /// <summary>
+        /// Seconds to wait for the reply before the form can be used again.
+        /// </summary>
+        private const int ReplyWaitSeconds = 30;
+
+        private DateTime _sentAt;
+
+        public ChangePasswordForm()
+        {
+            InitializeComponent();
+        }
+
+        private void ChangePasswordForm_Load(object sender, EventArgs e)
+        {
+            ApplyTheam(this.Name, System.Windows.Forms.Application.OpenForms);
+            txtUserId.Text = EltaDorApplication.DealerInfo.UserID;
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            string message = string.Empty;
+            if (txtOldPassword.Text.Equals(string.Empty))
+                message = "Old Password should not be empty";
+            else if (txtNewPassword.Text.Equals(string.Empty))
+                message = "New Password should not be empty";
+            else if (!txtNewPassword.Text.Equals(txtConfirmPassword.Text))
+                message = "New Password and Confirm Password do not match";
+            else if (txtNewPassword.Text.Equals(txtOldPassword.Text))
+                message = "New Password should differ from Old Password";
+            if (message.Length > 0)
+            {
+                CommonUtility.ShowMessage(message, "EltaDor", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            // The trading server's reply to this request clears the flag again.
+            ConfigurationService._changePasswordAfterLogin = true;
+            EltaDorApplication.DealerInfo.Password = txtOldPassword.Text;
+            EltaDorApplication.DealerInfo.NewPassowrd = txtNewPassword.Text;
+            EltaDorApplication.DealerInfo.Action = "CHANGEPASSWORD";
+            EltaDorApplication.DealerInfo.MessageType = TradingType.ChangePassword;
+            SetWaiting(true);
+            ThreadPool.QueueUserWorkItem(SendChangePassword);
+        }
+
+        private void SendChangePassword(object state)
+        {
+            try
+            {
+                EltaDorApplication.ApplicationController.ProcessTradingRequest(EltaDorApplication.DealerInfo);
+            }
+            catch (Exception ex)
+            {
+                ErrorLogger.Errorlog("ChangePasswordForm.SendChangePassword: " + ex.Message);
+                ConfigurationService._changePasswordAfterLogin = false;
+            }
+        }
+
+        private void SetWaiting(bool waiting)
+        {
+            txtOldPassword.Enabled = txtNewPassword.Enabled = txtConfirmPassword.Enabled = btnOK.Enabled = !waiting;
+            lblStatus.Text = waiting ? "Changing password..." : string.Empty;
+            _sentAt = DateTime.Now;
+            tmrReply.Enabled = waiting;
+        }
+
+        private void tmrReply_Tick(object sender, EventArgs e)
+        {
+            if (!ConfigurationService._changePasswordAfterLogin)
+            {
+                // The reply has come; the server's message has been shown to the user.
+                tmrReply.Enabled = false;
+                EltaDorApplication.DealerInfo.NewPassowrd = string.Empty;
+                DialogResult = DialogResult.OK;
+                Close();
+            }
+            else if (DateTime.Now.Subtract(_sentAt).TotalSeconds > ReplyWaitSeconds)
+            {
+                ConfigurationService._changePasswordAfterLogin = false;
+                EltaDorApplication.DealerInfo.NewPassowrd = string.Empty;
+                SetWaiting(false);
+                lblStatus.Text = "No reply from the trading server.";
+            }
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            tmrReply.Enabled = false;
+            DialogResult = DialogResult.Cancel;
+            Close();
+        }
+    }
+}
