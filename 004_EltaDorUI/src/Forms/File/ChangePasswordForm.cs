@@ -57,7 +57,9 @@ namespace EltaDor.UI.Forms.File
             EltaDorApplication.DealerInfo.Password = txtOldPassword.Text;
             EltaDorApplication.DealerInfo.NewPassowrd = txtNewPassword.Text;
             EltaDorApplication.DealerInfo.Action = "CHANGEPASSWORD";
-            EltaDorApplication.DealerInfo.MessageType = TradingType.ChangePassword;
+            // With the session number of this login and the flag set, the dealer's login request
+            // turns itself into the password reset.
+            EltaDorApplication.DealerInfo.MessageType = TradingType.Login;
             SetWaiting(true);
             ThreadPool.QueueUserWorkItem(SendChangePassword);
         }

@@ -60,7 +60,8 @@ namespace EltaDor.UI.Forms.File
             EltaDorApplication.DealerInfo.TradePassowrd = txtTradePassword.Text;
             EltaDorApplication.DealerInfo.Source = ConfigurationService.getTradingSource();
             EltaDorApplication.DealerInfo.IsTradeLoginSuccess = false;
-            EltaDorApplication.DealerInfo.MessageType = TradingType.LoginWithTradePassword;
+            // The dealer's TRADINGPASSWORD request: user, session and trade password.
+            EltaDorApplication.DealerInfo.MessageType = TradingType.TradePassword;
             SetWaiting(true);
             ThreadPool.QueueUserWorkItem(SendTradePassword);
         }
