@@ -22,7 +22,6 @@ using EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 using EltaDor.Utility.Properties;
 using Syncfusion.Windows.Forms;
-using VTTrading;
 using EltaDor.Framework.LoadConfiguration;
 using System.Web.Script.Serialization;
 using System.Web;
@@ -38,7 +37,6 @@ namespace EltaDor.UI.Forms.Orders
     /// </summary>
     public partial class OrderEntry : BaseForm, ISecurityToolbar, ICustomize, IWorkspace
     {
-        public delegate void delMarginAnalysisDisplay(string allTickData);
         /// <summary>
         /// Fills the price band and the day high and low labels from a '|' separated quote string;
         /// calls from other threads are marshalled onto the UI thread through Invoke.
