@@ -21,6 +21,9 @@ namespace EltaDor.Framework.Services
         {
             switch (command)
             {
+                case Commands.MODIFYORDER:
+                case Commands.MODIFY:
+                case Commands.Modify: return Action.MODIFY;
                 case Commands.CANCELORDER: return Action.DELETE;
                 case Commands.MODIFYTRADE: return Action.MODIFYTRADE;
                 case Commands.BULKMODIFYORDER: return Action.BULKMODIFYORDER;
