@@ -103,6 +103,7 @@ namespace EltaDor.Framework
 
             ProxyCredientials = new ProxyCredentials();
             DealerInfo = new DealerClass();
+            DealerInfo.ExecutionClass = ConfigurationService.getTradingSource().Trim().Equals("7") ? Constants.EXECUTIONCLASS_MP : Constants.EXECUTIONCLASS_IXVANIA;
             ApplicationController = new ApplicationController();
             TradeManager = new TradeManager(ProxyCredientials, DealerInfo.ExecutionClass);
             TradeManager.TradeResponse = ApplicationController;
