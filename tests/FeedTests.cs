@@ -118,6 +118,10 @@ namespace EltaDor.Tests
                 {
                     reader.ConnectionFlag = false;
                     reader.Disconnect();
+                    // The reader's thread is a foreground thread: the test run cannot end while it lives.
+                    Thread runtcp = (Thread)typeof(TouchLineFeedReader).GetField("runtcp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(reader);
+                    for (int i = 0; i < 50 && !runtcp.Join(100); i++)
+                        runtcp.Abort();
                 }
             }
         }
