@@ -1,14 +1,8 @@
 using System;
 using System.Data;
 using System.Linq;
-using EltaDor.Framework.Helper;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Data;
 using EltaDor.Utility;
-using EltaDor.Collections.Generic;
-using EltaDor.Framework.Enum;
-using EltaDor.Framework.Collections;
-using EltaDor.Framework.FilterControl;
 using DAL=EltaDor.DAL;
 
 namespace EltaDor.Framework.Services
@@ -33,7 +27,7 @@ namespace EltaDor.Framework.Services
                         // Each profile column is named by its definition's Key and left untyped,
                         // so it holds strings. A key that repeats a name here or one of the fixed
                         // names below makes Columns.Add throw.
-                        DataColumn col = new DataColumn(((EltaDor.Framework.Helper.ColumnDefinition)(colmprofile.AvailableColumnList[I])).Key.ToString());
+                        DataColumn col = new DataColumn(((ColumnDefinition)(colmprofile.AvailableColumnList[I])).Key.ToString());
                         dtSliceOrder.Columns.Add(col);
 
                     }

@@ -16,7 +16,6 @@ using EltaDor.Utility;
 using EltaDor.Framework.Trading;
 
 
-using SortDirection = EltaDor.Framework.Interfaces.SortDirection;
 using System.Threading;
 #endregion
 
@@ -602,9 +601,9 @@ namespace EltaDor.Framework.Views
                             _viewColumnProfile.AvailableColumnList.Add(definition);
 
                         }
-                        if (aw != null)
+                        if (onLastUpDatedTime != null)
                         {
-                            aw(this, new LastUpdatedTimeEventArgs(newsPacket.SourceName, newsPacket.DateTime, "NP"));
+                            onLastUpDatedTime(this, new LastUpdatedTimeEventArgs(newsPacket.SourceName, newsPacket.DateTime, "NP"));
                         }
                     }
 
@@ -622,9 +621,9 @@ namespace EltaDor.Framework.Views
                 {
                     _listData.AddComplete(qP);
                     _grid.RefreshGrid();
-                    if (aw != null)
+                    if (onLastUpDatedTime != null)
                     {
-                        aw(this, new LastUpdatedTimeEventArgs(qP.SourceName, DateTime.Now.ToString(), "MP"));
+                        onLastUpDatedTime(this, new LastUpdatedTimeEventArgs(qP.SourceName, DateTime.Now.ToString(), "MP"));
                     }
 
                 }
@@ -643,9 +642,9 @@ namespace EltaDor.Framework.Views
 
                     _grid.RefreshGrid();
 
-                    if (aw != null)
+                    if (onLastUpDatedTime != null)
                     {
-                        aw(this, new LastUpdatedTimeEventArgs(qP.SourceName, DateTime.Now.ToString(), _dataSourceType));
+                        onLastUpDatedTime(this, new LastUpdatedTimeEventArgs(qP.SourceName, DateTime.Now.ToString(), _dataSourceType));
                     }
 
                     if (_form.Name.Equals("DerivativeWatchForm"))
@@ -685,9 +684,9 @@ namespace EltaDor.Framework.Views
                 {
                     _listData.AddComplete(qP);
                     _grid.RefreshGrid();
-                    if (aw != null)
+                    if (onLastUpDatedTime != null)
                     {
-                        aw(this, new LastUpdatedTimeEventArgs(qP.SourceName, DateTime.Now.ToString(), "CMP"));
+                        onLastUpDatedTime(this, new LastUpdatedTimeEventArgs(qP.SourceName, DateTime.Now.ToString(), "CMP"));
                     }
                 }
             }
