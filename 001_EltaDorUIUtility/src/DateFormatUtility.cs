@@ -138,11 +138,11 @@ namespace EltaDor.UI.Utility
                     {
                         switch (reqPortion)
                         {
-                            case Enums.RequiredPortion.DAY:
+                            case Enums.RequiredPortion.Day:
                                 position = date.IndexOf("/");
                                 requiredPortion = date.Substring(0, position);
                                 break;
-                            case Enums.RequiredPortion.MONTH:
+                            case Enums.RequiredPortion.Month:
                                 initial = 0;
                                 main = 0;
                                 initial = date.IndexOf("/");
@@ -151,18 +151,18 @@ namespace EltaDor.UI.Utility
                                 // gives start 3 and length 2, which is "12".
                                 requiredPortion = date.Substring(initial + 1, main - initial - 1);
                                 break;
-                            case Enums.RequiredPortion.YEAR:
+                            case Enums.RequiredPortion.Year:
                                 last = date.Length;
                                 position = date.LastIndexOf("/");
                                 // Takes everything after the last separator, e.g. length 10 minus
                                 // position 5 minus 1 gives 4 characters, "2023".
                                 requiredPortion = date.Substring(position + 1, last - position - 1);
                                 break;
-                            case Enums.RequiredPortion.TIME:
+                            case Enums.RequiredPortion.Time:
                                 // "hh" with "tt" gives 12-hour time with an AM or PM designator.
                                 requiredPortion = enteredDateVal.ToString("hh:mm:ss tt");
                                 break;
-                            case Enums.RequiredPortion.DDMMMYYYY:
+                            case Enums.RequiredPortion.ddMMMyyyyFormat:
                                 // Re-parses the dd/MM/yyyy text with the current culture, so day
                                 // and month can be swapped or the parse can fail where the culture
                                 // reads month first.
@@ -185,26 +185,26 @@ namespace EltaDor.UI.Utility
                     {
                         switch (reqPortion)
                         {
-                            case Enums.RequiredPortion.MONTH:
+                            case Enums.RequiredPortion.Month:
                                 position = indtFormat.IndexOf("/");
                                 requiredPortion = indtFormat.Substring(0, position);
                                 break;
-                            case Enums.RequiredPortion.DAY:
+                            case Enums.RequiredPortion.Day:
                                 inposition = 0;
                                 mainposition = 0;
                                 inposition = indtFormat.IndexOf("/");
                                 mainposition = indtFormat.LastIndexOf("/");
                                 requiredPortion = indtFormat.Substring(inposition + 1, mainposition - inposition - 1);
                                 break;
-                            case Enums.RequiredPortion.YEAR:
+                            case Enums.RequiredPortion.Year:
                                 inlast = indtFormat.Length;
                                 position = indtFormat.LastIndexOf("/");
                                 requiredPortion = indtFormat.Substring(position + 1, inlast - position - 1);
                                 break;
-                            case Enums.RequiredPortion.TIME:
+                            case Enums.RequiredPortion.Time:
                                 requiredPortion = enteredDateVal.ToString("hh:mm:ss tt");
                                 break;
-                            case Enums.RequiredPortion.DDMMMYYYY:
+                            case Enums.RequiredPortion.ddMMMyyyyFormat:
                                 requiredPortion = enteredDateVal.ToString("ddMMMyyyy");
                                 break;
                         }

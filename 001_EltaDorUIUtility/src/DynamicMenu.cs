@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 
 namespace EltaDor.UI.Utility
 {

@@ -1,10 +1,6 @@
 using System;
 using System.Collections;
 using EltaDor.Utility.Logging;
-using EltaDor.DataFeed.Configuration.CustomConfigurationSection;
-using EltaDor.Framework.Logging;
-using EltaDor.Framework.Constants;
-using EltaDor.UI.Utility.Constants;
 using EltaDor.UI.Utility.Constants.QueryConstants;
 
 namespace EltaDor.UI.Utility
@@ -168,10 +164,7 @@ namespace EltaDor.UI.Utility
                             }
                             if (enableFilters["TradingAccount"] != null && enableFilters["TradingAccount"].ToString().ToUpper() != "(ALL)")
                             {
-                                // The TradingAccount template is filled through the
-                                // "$ProductType$" token. If that template uses some other token,
-                                // its text is added unchanged.
-                                part2 = part2 + QueryInsTypeLookup.TradingAccount.Replace("$ProductType$", EscapeSqlValue(enableFilters["TradingAccount"].ToString())) + " AND ";
+                                part2 = part2 + QueryInsTypeLookup.TradingAccount.Replace("$TradingAccount$", EscapeSqlValue(enableFilters["TradingAccount"].ToString())) + " AND ";
                             }
                             if (enableFilters["Date"] != null)
                             {

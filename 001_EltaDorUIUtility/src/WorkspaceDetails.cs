@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using EltaDor.Framework.Controllers;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 
 namespace EltaDor.UI.Utility
 {

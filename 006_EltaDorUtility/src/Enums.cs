@@ -192,7 +192,10 @@ namespace EltaDor.Utility
       {
          DDMM,
          MMDD,
-         DDMMMYYYY
+         DDMMMYYYY,
+         DDMMYYYY,
+         MMDDYYYY,
+         MMDDYYYY12
       }
       #endregion
 
