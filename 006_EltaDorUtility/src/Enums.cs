@@ -277,6 +277,9 @@ namespace EltaDor.Utility
          F,
          O,
          I,
+         EQUITY,
+         FUTURE,
+         OPTION,
          // Names the callers of this version use; "A = B" makes A another name of B.
          EQ = E,
          FUTIDX = F,
@@ -680,6 +683,7 @@ namespace EltaDor.Utility
          SIPRejectedReport,
          VirtualOrderBook,
          PortfolioNetworth,
+         Automatic,
          AllClient = AllClients,
          LoggedIn = LoggedInUser
       }

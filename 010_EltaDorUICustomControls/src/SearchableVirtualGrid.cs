@@ -18,10 +18,11 @@ using EltaDor.Utility.Logging;
 using System.Net;
 using Syncfusion.Grouping;
 using EltaDor.TradeAPI.Manager;
+using EltaDor.TradeAPI.Util;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 
 
 namespace EltaDor.UI.CustomControls

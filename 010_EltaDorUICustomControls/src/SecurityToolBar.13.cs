@@ -2,22 +2,10 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
-using EltaDor.Framework.DataFeed;
-using EltaDor.Framework.UtilityClasses;
-using EltaDor.Framework.Utility;
 using EltaDor.Utility;
-using EltaDor.UI.Core;
-using EltaDor.UI.Log;
-using EltaDor.UI.Screens;
 using EltaDor.UI.Utility;
-using EltaDor.UI.GenericLookUp;
 using EltaDor.UI.CustomControls;
-using EltaDor.UI.CustomValidator;
-using EltaDor.UI.Keys;
 using Syncfusion.Windows.Forms.Grid.Grouping;
-using EltaDor.DAL.DBCommon;
-using EltaDor.DAL.DBOInteractions;
-using EltaDor.DAL.Utilities;
 
 using Syncfusion.Windows.Forms;
 namespace EltaDor.UI.CustomControls

@@ -2,17 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using EltaDor.Framework;
-using EltaDor.Framework.Caching;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.Data.Definitions;
-using EltaDor.Framework.Enums;
-using EltaDor.Framework.EltaDorInternal.Interfaces;
-using EltaDor.Framework.StaticMessages;
-using EltaDor.UI.CustomControls.Data.Definitions;
-using EltaDor.UI.CustomControls.Helper;
-using EltaDor.UI.CustomControls.Properties;
-using EltaDor.Utility.Helpers;
-using EltaDor.Utility.Singletons;
 using Microsoft.VisualBasic;
 
 namespace EltaDor.UI.CustomControls

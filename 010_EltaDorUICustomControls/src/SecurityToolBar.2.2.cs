@@ -3,9 +3,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using EltaDor.Core.MDIParent;
-using EltaDor.Core.Security;
-using EltaDor.Core;
 using EltaDor.Utility;
 using EltaDor.DAL;
 

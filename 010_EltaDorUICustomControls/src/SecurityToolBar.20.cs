@@ -10,17 +10,10 @@ using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.DAL;
 using EltaDor.Framework.Trading;
-using EltaDor.Framework.OrderEntry;
-using EltaDor.Framework.Preferences;
-using EltaDor.DataCaching;
-using EltaDor.Framework.UserProfile;
 using EltaDor.Utility;
 using EltaDor.UI;
 using EltaDor.UI.CustomControls;
-using EltaDor.UI.NetworkCommunication;
 using EltaDor.UI.Utility;
-using TradeAPI.Detail;
-using TradeAPI.Enums;
 
 namespace EltaDor.UI.CustomControls
 {

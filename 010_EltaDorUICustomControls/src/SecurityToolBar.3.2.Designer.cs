@@ -1,14 +1,9 @@
 using System;
 using System.Windows.Forms;
-using EltaDor.Framework.BusinessLayer;
-using EltaDor.Framework.CacheManager;
-using EltaDor.Framework.Settings;
 using EltaDor.Framework.Trading;
 using EltaDor.Framework.Services;
-using EltaDor.Framework.Utility;
 using EltaDor.DataFeed;
 using EltaDor.UI.Utility;
-using EltaDor.Framework.Threads;
 using System.Drawing.Drawing2D;
 
 namespace EltaDor.UI.CustomControls

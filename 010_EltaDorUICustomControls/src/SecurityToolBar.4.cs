@@ -3,18 +3,14 @@ using System.Data;
 using System.Web;
 using System.Windows.Forms;
 
-using Syncfusion.GridHelperClasses.Windows;
 using EltaDor.DataFeed;
 using EltaDor.Framework;
 using EltaDor.Utility;
 using EltaDor.UI.Utility;
 using EltaDor.TradeAPI;
-using EltaDor.UI.Delegate;
 
 using EltaDor.DAL;
-using EltaDor.UI.MappingEngine;
 
-using EltaDor.UI.CustomForm;
 using EltaDor.UI.CustomControls;
 
 namespace EltaDor.UI.CustomControls

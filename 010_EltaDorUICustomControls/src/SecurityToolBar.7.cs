@@ -1,8 +1,5 @@
 using System;
-using Syncfusion.GridHelperClasses.Windows;
 using System.Windows.Forms;
-using EltaDor.UI.Utility.Data;
-using EltaDor.UI.CustomControls.events;
 
 namespace EltaDor.UI.CustomControls
 {

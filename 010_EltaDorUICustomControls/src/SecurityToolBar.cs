@@ -5,13 +5,7 @@ namespace EltaDor.UI.CustomControls
     using System.Data;
     using System.Resources;
     using System.Windows.Forms;
-    using DataProvider;
-    using EltaDor.UI.CommonControl;
-    using FT.DataFeed.WindowsClient.CustomControls;
-    using EltaDor.UI.CustomControls.SysytemGenerated;
     using EltaDor.DAL;
-    using IndicesFramework;
-    using Message = EltaDor.Framework.CommonFunctions.Message;
     #endregion
 
     /// <summary>

@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using EltaDor.UI.FormStockWatch;
 using System.Windows.Forms.VisualStyles;
-using EltaDor.UI.FormReports;
 
 namespace EltaDor.UI.CustomControls
 {

@@ -1,0 +1,191 @@
+using System;
+using System.Windows.Forms;
+
+namespace EltaDor.UI.CustomControls
+{
+    /// <summary>
+    ///     Shows the fields of the chosen exchange and instrument type
+    /// </summary>
+    public partial class SecurityToolBar : UserControl
+    {
+        /// <summary>
+        /// Instrument type of the contract the toolbar shows (E, F, O, S, I ...), as the look-ups take it.
+        /// </summary>
+        public string InstrumentType { get; private set; }
+
+        /// <summary>
+        /// Reads the instrument type now chosen in cboInsTyp into InstrumentType.
+        /// </summary>
+        private void GetInstrumentType()
+        {
+            InstrumentType = cboInsTyp.Text.Trim().ToUpper();
+        }
+
+        /// <summary>
+        /// Gives the focus back to the first field of the contract.
+        /// </summary>
+        private void SetFocus()
+        {
+            SetFocusToControls(string.Empty);
+        }
+
+        /// <summary>
+        /// Hides every exchange field and shows those of the exchange and instrument type given. On
+        /// the main form each exchange has its own fields on the one row; any other host shows the
+        /// child fields the instrument type needs. isUserAction is false for the first display at
+        /// Load, which also puts the exchange into cboExchange.
+        /// </summary>
+        private void DisplayControls(string exchange, string instrumentType, bool isUserAction)
+        {
+            if (!isUserAction && cboExchange.Items.Contains(exchange) && !cboExchange.Text.Equals(exchange))
+            {
+                cboExchange.Text = exchange;
+            }
+
+            // Only these exchanges have more than one instrument type to choose from.
+            cboInsTyp.Visible = exchange == "NSE" || exchange == "BSE" || exchange == "CDNSE" || exchange == "CDBSE" || exchange == "MCXSX" || exchange == "MCXSXEQ";
+
+            if (!_parentName.Equals(_mainFormName))
+            {
+                bool option = instrumentType == "O" || instrumentType.StartsWith("OPT");
+                bool future = option || instrumentType == "F" || instrumentType == "S" || instrumentType.StartsWith("FUT") || instrumentType == "SPREAD";
+                txtSymbolChild.Visible = true;
+                txtSeriesChild.Visible = !future;
+                txtScripCodeChild.Visible = !future && exchange == "BSE";
+                txtInstrumentNameChild.Visible = future;
+                cboExpDateChild.Visible = future;
+                cboStrikePriceChild.Visible = option;
+                cboOptionTypeChild.Visible = option;
+                return;
+            }
+
+            foreach (Control control in Controls)
+            {
+                if ((control is ComboBox || control is TextBox || control is Button || control is Label)
+                    && control != cboExchange && control != cboInsTyp && !control.Name.EndsWith("Child"))
+                {
+                    control.Visible = false;
+                }
+            }
+
+            switch (exchange + "_" + instrumentType)
+            {
+                case "NSE_E":
+                    DisplayTextBoxComboBox(txtNSEEQ, cboSecSymbolNSE_E);
+                    ShowControls(cboSecSeries, cboSecName, btnNSEEqSearch);
+                    break;
+                case "NSE_F":
+                    ShowControls(cboInsNameNSE_F, cboExpDateNSE_F, btnNSEFutSearch);
+                    break;
+                case "NSE_O":
+                    ShowControls(cboInsNameNSE_O, cboExpDateNSE_O, cboStrikePrice, cboTyp, btnNSEOptSearchMode);
+                    break;
+                case "NSE_I":
+                    DisplayTextBoxComboBox(txtNSEIndex, cboIndexSymbol);
+                    ShowControls(btnIndex);
+                    break;
+                case "BSE_E":
+                    DisplayTextBoxComboBox(txtBSEEqSymbol, cboScripID);
+                    ShowControls(cboScripCodeBSE, cboSecGrp, cboSecDesc, btnBSEEqSearch);
+                    break;
+                case "BSE_F":
+                    ShowControls(cboInsNameBSE_F, cboExpDateBSE_F, btnBSEFutSearch);
+                    break;
+                case "BSE_O":
+                    ShowControls(cboInsNameBSE_O, cboExpDateBSE_O, cboStrikePriceBSE, cboTypBSE, btnBSEOptSearch);
+                    break;
+                case "BSE_I":
+                    DisplayTextBoxComboBox(txtBSEIndex, cboIndexSymbol);
+                    ShowControls(btnIndex);
+                    break;
+                case "CDNSE_F":
+                    ShowControls(cboInsNameCDNSE_F, cboExpDateCDNSE_F, btnCDNSEFutSearch);
+                    break;
+                case "CDNSE_O":
+                    ShowControls(cboInsNameCDNSE_O, cboExpDateCDNSE_O, cboCDNSE_StrikePrice, cboCDNSETyp, btnCDNSEOpt);
+                    break;
+                case "CDNSE_S":
+                    ShowControls(cboInsNameCDNSE_S, btnCDNSESpread);
+                    break;
+                case "CDBSE_F":
+                    ShowControls(cboInsNameCDBSE_F, cboExpDateCDBSE_F, btnCDBSEFutSpread);
+                    break;
+                case "CDBSE_O":
+                    ShowControls(cboInsNameCDBSE_O, cboExpDateCDBSE_O, cboCDBSE_StrikePrice, cboCDBSETyp, btnCDBSEOpt);
+                    break;
+                case "CDBSE_S":
+                    ShowControls(cboInsNameCDBSE_S);
+                    break;
+                case "MCXSX_F":
+                    ShowControls(cboInsNameMCXSX_F, cboExpDateMCXSX_F, btnMCXSXFut);
+                    break;
+                case "MCXSX_O":
+                    ShowControls(cboInsNameMCXSX_O, cboExpDateMCXSX_O, cboMCXSX_StrikePrice, cboMCXSXTyp, btnMCXSXOpt);
+                    break;
+                case "MCXSX_S":
+                    ShowControls(cboInsNameMCXSX_S, btnMCXSXSpread);
+                    break;
+                case "OFSNSE_E":
+                    DisplayTextBoxComboBox(txtOFSNSESymbol, cboOFSNSESymbol);
+                    ShowControls(cboOFSNSESeries, cboOFSNSECompanyName);
+                    break;
+                case "SLBMN_E":
+                    DisplayTextBoxComboBox(txtSLBMNEQSymbol, cboSLBMNEQSymbol);
+                    ShowControls(cboSLBMNSeries, cboSLBMNCompanyName);
+                    break;
+                case "NSE+BSE_E":
+                    DisplayTextBoxComboBox(txtSymbolNSEBSE, cboSecSymbolNSEBSE);
+                    ShowControls(btnSearchNSEBSE);
+                    break;
+                default:
+                    // The commodity exchanges name the instrument in their own combo; the
+                    // instrument-name handler then shows its symbol fields.
+                    if (exchange == "MCX")
+                        ShowInstrumentName(cboInsNameMCX, instrumentType, btnMCXSearch);
+                    else if (exchange == "NCDEX")
+                        ShowInstrumentName(cboInsNameNCDEX, instrumentType, btnNCDEXSearch);
+                    else if (exchange == "COMNSE")
+                        ShowInstrumentName(cboInsNameCOMNSE, instrumentType, btnCOMNSESearchFUTCOM);
+                    else if (exchange == "MCXSXEQ")
+                        ShowControls(cboInsNameMCXSXEQ);
+                    else if (exchange == "ACE")
+                        ShowControls(cboSecSymbolACE_FUTCOM);
+                    else if (exchange == "ANY")
+                        ShowControls(cboCommonCode_ANY, cboNSECode_ANY, cboBSECode_ANY, lblISINCode_ANY);
+                    break;
+            }
+
+            ShowHideSymbolControls(exchange, instrumentType);
+        }
+
+        /// <summary>
+        /// Makes the controls given visible.
+        /// </summary>
+        private static void ShowControls(params Control[] controls)
+        {
+            foreach (Control control in controls)
+            {
+                control.Visible = true;
+            }
+        }
+
+        /// <summary>
+        /// Shows a commodity instrument-name combo with its search button, selects the instrument
+        /// name when the combo lists it, and lets its handler show the symbol fields.
+        /// </summary>
+        private void ShowInstrumentName(ComboBox insName, string instrumentName, Button search)
+        {
+            ShowControls(insName, search);
+            if (insName.Items.Count > 0 && insName.FindStringExact(instrumentName) >= 0)
+            {
+                insName.SelectedIndex = insName.FindStringExact(instrumentName);
+            }
+            if (insName == cboInsNameMCX)
+                cboInsNameMCX_SelectedIndexChanged(insName, EventArgs.Empty);
+            else if (insName == cboInsNameNCDEX)
+                cboInsNameNCDEX_SelectedIndexChanged(insName, EventArgs.Empty);
+            else
+                cboInsNameCOMNSE_SelectedIndexChanged(insName, EventArgs.Empty);
+        }
+    }
+}
