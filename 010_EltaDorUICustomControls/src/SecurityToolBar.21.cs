@@ -187,5 +187,129 @@ namespace EltaDor.UI.CustomControls
             else
                 cboInsNameCOMNSE_SelectedIndexChanged(insName, EventArgs.Empty);
         }
+
+        /// <summary>
+        /// Shows the symbol field of the instrument name chosen and hides the other symbol pickers
+        /// of its row. A change the user makes also records the instrument name and selects its
+        /// first symbol, clearing the expiry dates (if the row has any) when there is none.
+        /// </summary>
+        private void SelectInstrumentName(ComboBox insName, ComboBox symbol, TextBox symbolBox, ComboBox expiry, params ComboBox[] symbols)
+        {
+            if (_isToolBarCleared)
+            {
+                return;
+            }
+
+            foreach (ComboBox other in symbols)
+            {
+                if (other != symbol)
+                {
+                    other.Visible = false;
+                }
+            }
+            DisplayTextBoxComboBox(symbolBox, symbol);
+            if (!insName.Focused)
+            {
+                return;
+            }
+
+            string id = string.Empty;
+            _isLookUpObjectChanged = true;
+            _controlName = insName.Name;
+            SetStructureData(insName.Name, insName.Text.Trim().ToUpper());
+            if (symbol.Items.Count > 0)
+            {
+                symbol.SelectedItem = symbol.Items[0];
+                id = Convert.ToString(symbol.SelectedValue);
+            }
+            else
+            {
+                symbol.Text = string.Empty;
+                if (expiry != null)
+                {
+                    expiry.Items.Clear();
+                    expiry.Text = string.Empty;
+                }
+            }
+            _controlName = symbol.Name;
+            SetStructureData(symbol.Name, id);
+        }
+
+        private void cboInsNameBSE_F_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            string name = cboInsNameBSE_F.Text.Trim().ToUpper();
+            ComboBox symbol = name.Equals("FUTIDX") ? cboSecSymbolBSE_F_FUTIDX : name.Equals("FUTINT") ? cboSecSymbolBSE_F_FUTINT : cboSecSymbolBSE_F_FUTSTK;
+            SelectInstrumentName(cboInsNameBSE_F, symbol, txtBSE_F_Symbol, cboExpDateBSE_F, cboSecSymbolBSE_F_FUTIDX, cboSecSymbolBSE_F_FUTINT, cboSecSymbolBSE_F_FUTSTK);
+        }
+
+        private void cboInsNameBSE_O_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ComboBox symbol = cboInsNameBSE_O.Text.Trim().ToUpper().Equals("OPTIDX") ? cboSecSymbolBSE_O_OPTIDX : cboSecSymbolBSE_O_OPTSTK;
+            SelectInstrumentName(cboInsNameBSE_O, symbol, txtBSE_O_Symbol, cboExpDateBSE_O, cboSecSymbolBSE_O_OPTIDX, cboSecSymbolBSE_O_OPTSTK);
+        }
+
+        private void cboInsNameCDNSE_S_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            SelectInstrumentName(cboInsNameCDNSE_S, cboSecSymbolCDNSE_S_USDCUR, txtCDNSESpot, null);
+        }
+
+        /// <summary>
+        /// MCX names its contracts FUTCOM, FUTIDX, SPREAD, OPTFUT, OPTCOM, OPTIDX, INDEX or the
+        /// commodity itself; options show their own expiry, strike and type.
+        /// </summary>
+        private void cboInsNameMCX_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            string name = cboInsNameMCX.Text.Trim().ToUpper();
+            bool option = name.StartsWith("OPT");
+            ComboBox symbol = cboSecSymbolMCX_COM;
+            TextBox symbolBox = txtMCXCOMSymbol;
+            switch (name)
+            {
+                case "FUTCOM": symbol = cboSecSymbolMCX_FUTCOM; symbolBox = txtMCXFUTSymbol; break;
+                case "FUTIDX": symbol = cboSymbolMCX_FUTIDX; symbolBox = txtMCXFUTSymbol; break;
+                case "SPREAD": symbol = cboSecSymbolMCX_SPREAD; symbolBox = txtMCXSpread; break;
+                case "OPTFUT": symbol = cboMCXOptionSymbol; symbolBox = txtMCXOptionSymbol; break;
+                case "OPTCOM": symbol = cboMCXOPTCOMSymbol; symbolBox = txtMCXOptionSymbol; break;
+                case "OPTIDX": symbol = cboMCXOPINDSymbol; symbolBox = txtMCXOptionSymbol; break;
+                case "INDEX": symbol = cboComIndex; symbolBox = txtMCXIndex; break;
+            }
+            cboExpDateMCX.Visible = name.StartsWith("F") || name.Equals("SPREAD");
+            cboMCXOptionExpiryDate.Visible = option;
+            cboMCXOptionStrikePrice.Visible = option;
+            cboMCXOptionType.Visible = option;
+            SelectInstrumentName(cboInsNameMCX, symbol, symbolBox, option ? cboMCXOptionExpiryDate : cboExpDateMCX,
+                cboSecSymbolMCX_COM, cboSecSymbolMCX_FUTCOM, cboSymbolMCX_FUTIDX, cboSecSymbolMCX_SPREAD, cboMCXOptionSymbol, cboMCXOPTCOMSymbol, cboMCXOPINDSymbol, cboComIndex);
+        }
+
+        /// <summary>
+        /// Strike price of the child toolbar: digits, one decimal point and the editing keys.
+        /// </summary>
+        private void cboStrikePriceChild_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            _isLookUpObjectChanged = true;
+            if (!char.IsDigit(e.KeyChar) && e.KeyChar != 8 && e.KeyChar != 127 && !(e.KeyChar == '.' && !cboStrikePriceChild.Text.Contains(".")))
+            {
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>
+        /// A double click on the M2M / buying power line opens the net position.
+        /// </summary>
+        private void rchM2MBPL_DoubleClick(object sender, EventArgs e)
+        {
+            if (openNetPositionDelegate != null)
+            {
+                openNetPositionDelegate();
+            }
+        }
+
+        /// <summary>
+        /// Hovering the M2M / buying power line shows its details.
+        /// </summary>
+        private void rchM2MBPL_MouseHover(object sender, EventArgs e)
+        {
+            ToolTipM2MBPLdetails.SetToolTip(rchM2MBPL, M2MBPLDetails);
+        }
     }
 }
