@@ -1,0 +1,95 @@
+using System;
+using System.Collections;
+using System.Linq;
+using EltaDor.DAL;
+using EltaDor.UI.Utility;
+using EltaDor.Utility;
+using Xunit;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// EltaDor.UI.Utility: the filters the order and trade books are searched with, the condition
+    /// fields of alerts and scanners, and the dates the order forms show.
+    /// </summary>
+    public class UiUtilityTests
+    {
+        [Fact]
+        public void TradeFilterFindsTheScripOfTheMatchingOrderInTheOrderBook()
+        {
+            ConfigurationService.SetDataBaseProviderAndConnectionString();
+            using (DatabaseHelper db = new DatabaseHelper())
+                db.ExecuteNonQuery("DELETE FROM OrdersBook WHERE ClientCode = 'UIT-FLT'");
+            using (TradesDAL trades = new TradesDAL())
+            {
+                foreach (string[] o in new[] { new[] { "700101", "NSE", "RELIANCE", "B" }, new[] { "700102", "NSE", "INFY", "S" }, new[] { "700103", "BSE", "TCS", "S" } })
+                {
+                    trades.CreateOrderEntry(new TradesEntity
+                    {
+                        OREOrderID = o[0], BrokerTranID = "1", ExchangeOrderId = "X" + o[0], ClientCode = "UIT-FLT", OrderPlacedBy = "UIT-D1",
+                        TradingAccount = "TA1", AccRefCode = "CLI", Exchange = o[1], Scrip = o[2], BuySellIndicator = o[3], Quantity = "5",
+                        TotalQuantity = "5", OriginalRemainingQty = "5", Price = "100", OrderTerms = "DAY", OrderType = "RL", OrderStatus = "ACCEPTED",
+                        OrderCategory = "NORMAL"
+                    });
+                }
+            }
+
+            Hashtable filters = new Hashtable { { "NSEBSE", "NSE" }, { "ClientCode", "UIT-FLT" }, { "BS", "Sell" }, { "ProductType", "(ALL)" } };
+            string where = QueryBuilder.BuildQuery("", filters, false, false, false);
+
+            using (TradesDAL trades = new TradesDAL())
+                Assert.Equal("INFY", trades.GetScripFromOrderTrade("Select Scrip From OrdersBookQuery where " + where));
+        }
+
+        [Fact]
+        public void UserFiltersAreJoinedWithAndEscapedAndAllMeansNoFilter()
+        {
+            Hashtable filters = new Hashtable { { "ClientCode", "O'NEIL" }, { "ProductType", "(ALL)" }, { "OrderType", "(all)" }, { "BS", "Both" } };
+            Assert.Equal("(ClientCode = 'O''NEIL')", QueryBuilder.BuildQuery("", filters, false, false, false));
+
+            filters = new Hashtable { { "OrderStatus", "('Accepted','Traded')" }, { "PCWithOutClient", "PRO" } };
+            string where = QueryBuilder.BuildQuery("", filters, false, false, false);
+            Assert.Contains("Status in('Accepted','Traded')", where);
+            Assert.Contains("ProOrCli = 'PRO'", where);
+            Assert.Matches(@"^\(.* AND .*\)$", where);
+        }
+
+        [Fact]
+        public void InstrumentTypesAreOredAheadOfTheUserFilters()
+        {
+            Hashtable filters = new Hashtable { { "BS", "Buy" } };
+            Assert.Equal("(Exchange = 'NSE' OR Exchange = 'BSE') AND (BS = 'B')", QueryBuilder.BuildQuery(" & NSEEq & BSEEq", filters, true, true, false));
+
+            // A single instrument type without the filter form's OR list narrows to the chosen contract.
+            string contract = QueryBuilder.BuildQuery("NSEFut", new Hashtable(), true, false, false);
+            Assert.StartsWith(new QueryBuilder().getInstrumentFilter(Instrumenttype.NSEFut) + " AND ( ", contract);
+            Assert.Contains("ExpiryDate = '$ExpiryDate$'", contract);
+
+            // An instrument type name the enum does not know drops the security filter, not the user filters.
+            Assert.Equal("(BS = 'B')", QueryBuilder.BuildQuery("NSEXYZ", filters, true, true, false));
+        }
+
+        [Fact]
+        public void ConditionFieldsOfOneCategoryAreOnlyComparableValues()
+        {
+            ConditionField ltp = ConditionUtility.ConditionFields.Single(f => f.DisplayText == "Last Traded Price");
+            string[] comparable = ConditionUtility.ConditionFields.Where(f => f.Category == ltp.Category).Select(f => f.Key).ToArray();
+
+            Assert.Equal("LTP", ltp.Key);
+            Assert.Contains("BidPrice", comparable);
+            Assert.Contains("Close", comparable);
+            Assert.DoesNotContain("BidQty", comparable);
+            Assert.DoesNotContain("Volume", comparable);
+            Assert.Equal("LTP-Close", ConditionUtility.ConditionFields.Single(f => f.DisplayText == "Net Change In Rs").Key);
+        }
+
+        [Fact]
+        public void DatesAreShownInTheRequestedFormatAndBadOnesAsEmpty()
+        {
+            Assert.Equal("28MAR2024", DateFormatUtility.ConvertRequiredDateFmt("2024-03-28", "ddMMMyyyy", false));
+            Assert.Equal(new DateTime(2024, 3, 28, 15, 30, 0).ToShortTimeString().ToUpper(), DateFormatUtility.ConvertRequiredDateFmt("2024-03-28 15:30:00", "ddMMMyyyy", true));
+            Assert.Equal("", DateFormatUtility.ConvertRequiredDateFmt("", "ddMMMyyyy", false));
+            Assert.Equal("", DateFormatUtility.ConvertRequiredDateFmt("not a date", "ddMMMyyyy", false));
+        }
+    }
+}
