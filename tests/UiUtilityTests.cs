@@ -1,7 +1,12 @@
 using System;
 using System.Collections;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using EltaDor.DAL;
+using EltaDor.Framework;
+using EltaDor.Framework.Services;
+using EltaDor.UI.CustomControls;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
 using Xunit;
@@ -9,7 +14,7 @@ using Xunit;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// EltaDor.UI.Utility: the filters the order and trade books are searched with, the condition
+    /// EltaDor.UI.Utility and the security toolbar of EltaDor.UI.CustomControls: the filters the order and trade books are searched with, the condition
     /// fields of alerts and scanners, and the dates the order forms show.
     /// </summary>
     public class UiUtilityTests
@@ -90,6 +95,37 @@ namespace EltaDor.Tests
             Assert.Equal(new DateTime(2024, 3, 28, 15, 30, 0).ToShortTimeString().ToUpper(), DateFormatUtility.ConvertRequiredDateFmt("2024-03-28 15:30:00", "ddMMMyyyy", true));
             Assert.Equal("", DateFormatUtility.ConvertRequiredDateFmt("", "ddMMMyyyy", false));
             Assert.Equal("", DateFormatUtility.ConvertRequiredDateFmt("not a date", "ddMMMyyyy", false));
+        }
+
+        [Fact]
+        public void SymbolTypedInTheSecurityToolbarIsLookedUpToItsTokenInTheScripMaster()
+        {
+            ConfigurationService.SetDataBaseProviderAndConnectionString();
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM NSEScripMaster WHERE ShortName LIKE 'UITSCRIP%'");
+                db.ExecuteNonQuery("INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES " +
+                    "(990011, 'UITSCRIP', 'EQ', 'UI TEST SCRIP LTD', 'UITSCRIPEQ'), (990012, 'UITSCRIPB', 'EQ', 'UI TEST SCRIP B LTD', 'UITSCRIPBEQ')");
+            }
+            EltaDorApplication.DealerInfo = new DealerClass();
+            EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
+
+            using (Form mainForm = new Form { Name = "MainForm" })
+            {
+                SecurityToolBar toolbar = new SecurityToolBar();
+                mainForm.Controls.Add(toolbar);
+                toolbar.PopulateDataSet();
+                mainForm.Show();
+                string token = null;
+                toolbar.FetchValues += (exchange, scripCode, umc, shortName, longName) => token = umc;
+
+                // The user types the symbol into the NSE equity box and presses Enter.
+                TextBox symbol = (TextBox)toolbar.Controls["txtNSEEQ"];
+                symbol.Text = "UITSCRIPB";
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(symbol, new object[] { new KeyEventArgs(Keys.Enter) });
+
+                Assert.Equal("990012", token);
+            }
         }
     }
 }
