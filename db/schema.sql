@@ -39,6 +39,9 @@ CREATE TABLE IF NOT EXISTS `BSEScripMaster` (
   `Remarks` VARCHAR(100),
   `BanFlag` BIGINT DEFAULT 0
 );
+-- LookUpService finds an NSE or BSE equity by its Symbol (security toolbar); added in place on a database made before
+ALTER TABLE `NSEScripMaster` ADD COLUMN IF NOT EXISTS `Symbol` VARCHAR(100) AFTER `Scrip`;
+ALTER TABLE `BSEScripMaster` ADD COLUMN IF NOT EXISTS `Symbol` VARCHAR(100) AFTER `Scrip`;
 CREATE TABLE IF NOT EXISTS `FONSEScripMaster` (
   `Token` BIGINT DEFAULT 0,
   `ShortName` VARCHAR(100),

@@ -98,14 +98,14 @@ namespace EltaDor.Tests
         }
 
         [Fact]
-        public void SymbolTypedInTheSecurityToolbarIsLookedUpToItsTokenInTheScripMaster()
+        public void SymbolPickedInTheSecurityToolbarIsLookedUpToItsTokenInTheScripMaster()
         {
             ConfigurationService.SetDataBaseProviderAndConnectionString();
             using (DatabaseHelper db = new DatabaseHelper())
             {
                 db.ExecuteNonQuery("DELETE FROM NSEScripMaster WHERE ShortName LIKE 'UITSCRIP%'");
-                db.ExecuteNonQuery("INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES " +
-                    "(990011, 'UITSCRIP', 'EQ', 'UI TEST SCRIP LTD', 'UITSCRIPEQ'), (990012, 'UITSCRIPB', 'EQ', 'UI TEST SCRIP B LTD', 'UITSCRIPBEQ')");
+                db.ExecuteNonQuery("INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol) VALUES " +
+                    "(990011, 'UITSCRIP', 'EQ', 'UI TEST SCRIP LTD', 'UITSCRIPEQ', 'UITSCRIP'), (990012, 'UITSCRIPB', 'EQ', 'UI TEST SCRIP B LTD', 'UITSCRIPBEQ', 'UITSCRIPB')");
             }
             EltaDorApplication.DealerInfo = new DealerClass();
             EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
@@ -119,10 +119,11 @@ namespace EltaDor.Tests
                 string token = null;
                 toolbar.FetchValues += (exchange, scripCode, umc, shortName, longName) => token = umc;
 
-                // The user types the symbol into the NSE equity box and presses Enter.
-                TextBox symbol = (TextBox)toolbar.Controls["txtNSEEQ"];
-                symbol.Text = "UITSCRIPB";
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(symbol, new object[] { new KeyEventArgs(Keys.Enter) });
+                // The user picks the symbol in the NSE equity list the toolbar filled from the scrip master, then presses Enter.
+                ComboBox symbols = (ComboBox)toolbar.Controls["cboSecSymbolNSE_E"];
+                symbols.Focus();
+                symbols.SelectedIndex = symbols.FindStringExact("UITSCRIPB");
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(symbols, new object[] { new KeyEventArgs(Keys.Enter) });
 
                 Assert.Equal("990012", token);
             }
