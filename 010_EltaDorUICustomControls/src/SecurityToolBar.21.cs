@@ -1,5 +1,7 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
+using EltaDor.DAL;
 
 namespace EltaDor.UI.CustomControls
 {
@@ -12,6 +14,47 @@ namespace EltaDor.UI.CustomControls
         /// Instrument type of the contract the toolbar shows (E, F, O, S, I ...), as the look-ups take it.
         /// </summary>
         public string InstrumentType { get; private set; }
+
+        /// <summary>
+        /// The security the toolbar last looked up in the scrip master (null before any).
+        /// </summary>
+        public Framework.Trading.ExternalFields LookUpObject
+        {
+            get { return _lookupObject; }
+        }
+
+        /// <summary>
+        /// Shows the mark-to-market and booked profit of the client margin report on the toolbar
+        /// line (totals of M2M, BPL and M2M+BPL); hovering it lists them per client and segment.
+        /// </summary>
+        public void ShowM2MBPL()
+        {
+            if (rchM2MBPL.InvokeRequired)
+            {
+                rchM2MBPL.BeginInvoke(new DisplayM2MBPL(ShowM2MBPL));
+                return;
+            }
+
+            DataTable margin;
+            using (OrdersBookDAL ordersBook = new OrdersBookDAL())
+            {
+                margin = ordersBook.GetOrdersDetails("CLIENTMARGIN", "", "");
+            }
+            double m2m = 0, bpl = 0;
+            M2MBPL.Length = 0;
+            if (margin != null)
+            {
+                foreach (DataRow row in margin.Rows)
+                {
+                    m2m += Convert.ToDouble(row["M2M"]);
+                    bpl += Convert.ToDouble(row["BPL"]);
+                    M2MBPL.AppendLine(row["ClientCode"] + " " + row["SegmentAccount"] + "  M2M: " + row["M2M"] + "  BPL: " + row["BPL"] + "  M2M+BPL: " + row["M2M+BPL"]);
+                }
+            }
+            M2MBPLDetails = M2MBPL.ToString();
+            rchM2MBPL.Text = "M2M: " + m2m.ToString("0.00") + "  BPL: " + bpl.ToString("0.00") + "  M2M+BPL: " + (m2m + bpl).ToString("0.00");
+            rchM2MBPL.Visible = true;
+        }
 
         /// <summary>
         /// Reads the instrument type now chosen in cboInsTyp into InstrumentType.
