@@ -192,7 +192,10 @@ namespace EltaDor.Utility
       {
          DDMM,
          MMDD,
-         DDMMMYYYY
+         DDMMMYYYY,
+         DDMMYYYY,
+         MMDDYYYY,
+         MMDDYYYY12
       }
       #endregion
 
@@ -277,7 +280,10 @@ namespace EltaDor.Utility
          // Names the callers of this version use (new members after the first version's, so those keep their values and names).
          EQ,
          FUTIDX,
-         OPTIDX
+         OPTIDX,
+         EQUITY,
+         FUTURE,
+         OPTION
       }
       #endregion
 
@@ -678,7 +684,8 @@ namespace EltaDor.Utility
          VirtualOrderBook,
          PortfolioNetworth,
          AllClient,
-         LoggedIn
+         LoggedIn,
+         Automatic
       }
       #endregion
 
