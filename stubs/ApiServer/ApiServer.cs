@@ -1,0 +1,299 @@
+// Stands in for the REST API server (APIServerDetail) and the load balancer (LoadBalancerURL) the terminal asks over
+// HTTP: auth tokens (/TokenAPI/Services.GenerateAuthToken), the AES-encrypted ProcessRequest services WebRequestProcessor
+// posts, the plain FeedAPI GETs (quotes, chart bars, top gainers / losers, watch lists) and /ContainerAPI/Services.GetServerInfo.
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Web;
+using System.Web.Script.Serialization;
+
+namespace EltaDor.Stubs.ApiServer
+{
+    public class ApiServer : IDisposable
+    {
+        /// <summary>Margin asked of an order that is not for delivery, as a part of its value</summary>
+        public const double IntradayMarginRate = 0.2;
+        /// <summary>ErrorCode of a request whose token is unknown or expired; WebRequestProcessor fetches a new token on it</summary>
+        public const string TokenExpired = "2006";
+
+        class Token
+        {
+            public string Key, IV;
+            public DateTime ExpiredOn;
+        }
+
+        private readonly HttpListener _listener = new HttpListener();
+        private readonly Dictionary<string, Token> _tokens = new Dictionary<string, Token>();
+        private readonly JavaScriptSerializer _json = new JavaScriptSerializer();
+        private readonly CryptoCS.AES _aes = new CryptoCS.AES();
+        private readonly RandomNumberGenerator _random = RandomNumberGenerator.Create();
+        private readonly string _apiKey;
+        private readonly TimeSpan _tokenLife;
+        public readonly Market Market;
+        /// <summary>The load balancer's answer: TradingServer, FeedServer, APIServer, TradingService</summary>
+        public readonly Dictionary<string, string> Servers = new Dictionary<string, string>();
+        /// <summary>Available balance by client code, for the margin computation</summary>
+        public readonly Dictionary<string, double> Funds = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>Watch lists: user, list name, "EXCHANGE.TICKER" items; a user's first list is the default</summary>
+        public readonly List<Tuple<string, string, string[]>> WatchLists = new List<Tuple<string, string, string[]>>();
+
+        public ApiServer(int port, Market market, string apiKey, TimeSpan tokenLife)
+        {
+            _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            Market = market;
+            _apiKey = apiKey;
+            _tokenLife = tokenLife;
+            Servers["APIServer"] = "http://127.0.0.1:" + port;
+        }
+
+        /// <summary>Adds the watch lists of lines "user|list name|EXCHANGE.TICKER,EXCHANGE.TICKER..."</summary>
+        public void AddWatchLists(IEnumerable<string> lines)
+        {
+            foreach (string[] parts in lines.Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#")).Select(l => l.Split('|')))
+                WatchLists.Add(Tuple.Create(parts[0], parts[1], parts[2].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)));
+        }
+
+        public void Start()
+        {
+            _listener.Start();
+            new Thread(Listen) { IsBackground = true }.Start();
+        }
+
+        public void Dispose()
+        {
+            _listener.Close();
+        }
+
+        private void Listen()
+        {
+            while (true)
+            {
+                HttpListenerContext context;
+                try { context = _listener.GetContext(); }
+                catch (HttpListenerException) { return; }
+                catch (ObjectDisposedException) { return; }
+                ThreadPool.QueueUserWorkItem(_ => Reply(context));
+            }
+        }
+
+        private void Reply(HttpListenerContext context)
+        {
+            string reply;
+            int status = 200;
+            try
+            {
+                Dictionary<string, object> answer = Answer(context.Request);
+                reply = answer == null ? null : _json.Serialize(answer);
+            }
+            catch (Exception e)
+            {
+                status = 400;
+                reply = e.Message;
+            }
+            if (reply == null)
+            {
+                status = 404;
+                reply = context.Request.Url.AbsolutePath + " is not served";
+            }
+            byte[] bytes = Encoding.UTF8.GetBytes(reply);
+            context.Response.StatusCode = status;
+            context.Response.ContentType = "application/json";
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        private Dictionary<string, object> Answer(HttpListenerRequest request)
+        {
+            NameValueCollection query = HttpUtility.ParseQueryString(request.Url.Query);
+            switch (request.Url.AbsolutePath)
+            {
+                case "/TokenAPI/Services.GenerateAuthToken":
+                    return GenerateAuthToken(request);
+                case "/TradingAPI/Services.ProcessRequest":
+                case "/FeedAPI/Services.ProcessRequest":
+                    return ProcessRequest(request);
+                case "/ContainerAPI/Services.GetServerInfo":
+                    // both instances are pointed at the same stand-ins
+                    Dictionary<string, object> servers = Servers.ToDictionary(s => s.Key, s => (object)s.Value);
+                    servers["ErrorCode"] = Servers.Count > 1 ? "0" : "1";
+                    return servers;
+                case "/FeedAPI/Services.GetSpecifiedQuote":
+                    return GetSpecifiedQuote(query["Tickers"] ?? "", query["Columns"] ?? "");
+                case "/FeedAPI/Services.LoadTopGainerLoser":
+                    return LoadTopGainerLoser(query["Exchange"], query["NoOfRecs"], query["ReportType"]);
+                case "/FeedAPI/Services.GetTVChartData":
+                case "/FeedAPI/Services.GetTVChartDataEOD":
+                    return GetTVChartData(query, request.Url.AbsolutePath.EndsWith("EOD"));
+                case "/FeedAPI/Services.LoadMWatch":
+                    return LoadMWatch(query["UserId"], query["TemplateName"]);
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>A new token: hex of "aesKey,aesIV", the key and IV of the Data payloads until ExpiredOn</summary>
+        private Dictionary<string, object> GenerateAuthToken(HttpListenerRequest request)
+        {
+            if (string.IsNullOrEmpty(_apiKey) || request.Headers["APIKey"] != _apiKey)
+                return new Dictionary<string, object> { { "ErrorCode", "2001" }, { "Message", "Invalid APIKey" } };
+            Token token = new Token { Key = RandomText(32), IV = RandomText(16), ExpiredOn = DateTime.Now.Add(_tokenLife) };
+            string hex = BitConverter.ToString(Encoding.UTF8.GetBytes(token.Key + "," + token.IV)).Replace("-", "");
+            lock (_tokens)
+                _tokens[hex] = token;
+            return new Dictionary<string, object> { { "ErrorCode", "0" }, { "Token", hex }, { "ExpiredOn", token.ExpiredOn.ToString("yyyy-MM-ddTHH:mm:ss") } };
+        }
+
+        private string RandomText(int length)
+        {
+            const string letters = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789";
+            byte[] bytes = new byte[length];
+            _random.GetBytes(bytes);
+            return new string(bytes.Select(b => letters[b % letters.Length]).ToArray());
+        }
+
+        /// <summary>{"Data":AES(payload),"ServiceName","ServiceType"} under a Bearer token; the answer goes back AES-encrypted in Data</summary>
+        private Dictionary<string, object> ProcessRequest(HttpListenerRequest request)
+        {
+            string bearer = (request.Headers["Authorization"] ?? "").Replace("Bearer ", "").Trim();
+            Token token;
+            lock (_tokens)
+            {
+                if (_tokens.TryGetValue(bearer, out token) && token.ExpiredOn < DateTime.Now)
+                    _tokens.Remove(bearer);
+                if (token == null || token.ExpiredOn < DateTime.Now)
+                    return new Dictionary<string, object> { { "ErrorCode", TokenExpired }, { "Message", "Token is invalid or has expired" } };
+            }
+            Dictionary<string, object> body = _json.DeserializeObject(new StreamReader(request.InputStream).ReadToEnd()) as Dictionary<string, object>;
+            Dictionary<string, object> args = _json.DeserializeObject(_aes.Decrypt((string)body["Data"], token.Key, token.IV, true)) as Dictionary<string, object>;
+            Dictionary<string, object> answer;
+            switch ((string)body["ServiceName"])
+            {
+                case "ListMWatches":
+                    string user = Convert.ToString(args["UserId"]);
+                    List<Dictionary<string, string>> lists = WatchLists.Where(w => w.Item1.Equals(user, StringComparison.OrdinalIgnoreCase)).Select((w, i) => new Dictionary<string, string>
+                        { { "Template_Name", w.Item2 }, { "Default_marketWatch", i == 0 ? "1" : "0" }, { "SystemTag", "0" } }).ToList();
+                    answer = new Dictionary<string, object> { { "ErrorCode", "0" }, { "data", _json.Serialize(lists) } };
+                    break;
+                case "LoadMWatch":
+                    // "^ExpiryDateWiseMWatch=1" may follow the list name
+                    answer = LoadMWatch(Convert.ToString(args["UserId"]), Convert.ToString(args["TemplateName"]).Split('^')[0]);
+                    break;
+                case "GetMarginComputation":
+                    answer = GetMarginComputation(args);
+                    break;
+                default:
+                    return null;
+            }
+            return new Dictionary<string, object> { { "ErrorCode", "0" }, { "Data", _aes.Encrypt(_json.Serialize(answer), token.Key, token.IV, true) } };
+        }
+
+        private Dictionary<string, object> LoadMWatch(string user, string name)
+        {
+            Tuple<string, string, string[]> list = WatchLists.FirstOrDefault(w => w.Item1.Equals(user, StringComparison.OrdinalIgnoreCase) && w.Item2.Equals(name, StringComparison.OrdinalIgnoreCase));
+            if (list == null)
+                return new Dictionary<string, object> { { "ErrorCode", "1" }, { "Message", "No watch list " + name } };
+            var tickers = list.Item3.Select(t => new Dictionary<string, string> { { "exchange", t.Substring(0, t.IndexOf('.')) }, { "ticker", t.Substring(t.IndexOf('.') + 1) } });
+            return new Dictionary<string, object> { { "ErrorCode", "0" }, { "TickerList", _json.Serialize(tickers.ToList()) } };
+        }
+
+        /// <summary>Tickers "EXCHANGE.TICKER,...": one row a known scrip, with exchange, ticker and the columns asked, under the names asked</summary>
+        private Dictionary<string, object> GetSpecifiedQuote(string tickers, string columns)
+        {
+            List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
+            lock (Market)
+            {
+                foreach (string name in tickers.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    Scrip scrip = Market.Get(name.Trim());
+                    if (scrip == null)
+                        continue;
+                    Dictionary<string, string> row = new Dictionary<string, string> { { "exchange", scrip.Exchange }, { "ticker", scrip.Ticker } };
+                    foreach (string column in columns.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                        row[column.Trim()] = scrip.Field(column);
+                    rows.Add(row);
+                }
+            }
+            return new Dictionary<string, object> { { "ErrorCode", "0" }, { "data", _json.Serialize(rows) } };
+        }
+
+        /// <summary>The exchange's scrips that rose (Gainer) or fell (Loser) since the close, the largest change first</summary>
+        private Dictionary<string, object> LoadTopGainerLoser(string exchange, string noOfRecs, string reportType)
+        {
+            bool gainers = !"Loser".Equals(reportType, StringComparison.OrdinalIgnoreCase);
+            int count;
+            if (!int.TryParse(noOfRecs, out count))
+                count = int.MaxValue;
+            string[] columns = { "LTP", "Close", "Open", "High", "Low", "%Change", "Volume", "TTQ", "52WeekHigh", "52WeekLow",
+                "BidQty", "BidPrice", "OfferQty", "OfferPrice", "TotalBuyQty", "TotalSellQty", "LastTradeTime" };
+            List<Dictionary<string, string>> rows;
+            lock (Market)
+            {
+                IEnumerable<Scrip> moved = Market.All().Where(s => string.IsNullOrEmpty(exchange) || s.Exchange.Equals(exchange, StringComparison.OrdinalIgnoreCase))
+                    .Where(s => gainers ? s.Change > 0 : s.Change < 0);
+                rows = (gainers ? moved.OrderByDescending(s => s.Change) : moved.OrderBy(s => s.Change)).Take(count)
+                    .Select(s => columns.Aggregate(new Dictionary<string, string> { { "Exchange", s.Exchange }, { "Ticker", s.Ticker } }, (row, c) => { row[c] = s.Field(c); return row; })).ToList();
+            }
+            return new Dictionary<string, object> { { "ErrorCode", "0" }, { "data", _json.Serialize(rows) } };
+        }
+
+        /// <summary>Bars t,o,h,l,c,v of the scrip's ticks, a minute each (a day each for EOD), FromDate..ToDate yyyyMMddHHmmss, the last CountBack</summary>
+        private Dictionary<string, object> GetTVChartData(NameValueCollection query, bool daily)
+        {
+            Func<string, DateTime, DateTime> date = (key, otherwise) =>
+            {
+                DateTime value;
+                string text = query.AllKeys.Where(k => k != null && k.Trim() == key).Select(k => query[k].Trim()).FirstOrDefault();
+                return DateTime.TryParseExact(text, "yyyyMMddHHmmss", CultureInfo.InvariantCulture, DateTimeStyles.None, out value) ? value : otherwise;
+            };
+            int countBack;
+            if (!int.TryParse((query.AllKeys.Where(k => k != null && k.Trim() == "CountBack").Select(k => query[k]).FirstOrDefault() ?? "").Trim(), out countBack))
+                countBack = int.MaxValue;
+            lock (Market)
+            {
+                Scrip scrip = Market.Get(query["Exchange"] + "." + query["Scrip"]);
+                if (scrip == null)
+                    return new Dictionary<string, object> { { "ErrorCode", "1" }, { "data", "No data available." } };
+                return new Dictionary<string, object> { { "ErrorCode", "0" }, { "data", scrip.Bars(daily, date("FromDate", DateTime.MinValue), date("ToDate", DateTime.MaxValue), countBack) } };
+            }
+        }
+
+        /// <summary>
+        /// CustomMessage "0|text|available|order value|margin|balance after|shortfall": the order's value at its price (the last
+        /// price for a market order), all of it for DELIVERY and IntradayMarginRate of it otherwise, against the client's funds.
+        /// </summary>
+        private Dictionary<string, object> GetMarginComputation(Dictionary<string, object> order)
+        {
+            double price = Number(order, "Price"), funds;
+            if (price <= 0)
+                price = Number(order, "TriggerPrice");
+            if (price <= 0)
+            {
+                Scrip scrip = Market.Get(order["Exchange"] + "." + order["Scrip"]);
+                lock (Market)
+                    price = scrip == null ? 0 : scrip.Ltp;
+            }
+            double value = Number(order, "Quantity") * price;
+            double margin = "DELIVERY".Equals(Convert.ToString(order["DeliveryFlag"]), StringComparison.OrdinalIgnoreCase) ? value : value * IntradayMarginRate;
+            Funds.TryGetValue(Convert.ToString(order["ClientCode"]), out funds);
+            Func<double, string> text = v => v.ToString("0.00", CultureInfo.InvariantCulture);
+            string message = "Current Available Balance :" + text(funds) + "\r\rProjected Margin Requirement for this Order :" + text(margin)
+                + "\r\rTentative Post execution the Available Balance Would be :" + text(funds - margin);
+            string shortfall = margin > funds ? "Margin shortfall of " + text(margin - funds) : "";
+            return new Dictionary<string, object> { { "ErrorCode", "0" },
+                { "CustomMessage", string.Join("|", "0", message, text(funds), text(value), text(margin), text(funds - margin), shortfall) } };
+        }
+
+        private static double Number(Dictionary<string, object> values, string key)
+        {
+            double number;
+            return values.ContainsKey(key) && double.TryParse(Convert.ToString(values[key]), NumberStyles.Float, CultureInfo.InvariantCulture, out number) ? number : 0;
+        }
+    }
+}
