@@ -35,7 +35,7 @@ namespace EltaDor.Tests
         /// The order columns as the column mapper gives them: every TradingObject column as a
         /// text field keyed by its name, quantities as whole numbers and prices as decimals.
         /// </summary>
-        private static void DefineOrderColumns()
+        internal static void DefineOrderColumns()
         {
             if (EltaDorApplication.ColumnDefinitions.Count > 0)
                 return;

@@ -11,7 +11,6 @@ using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
-using System.Web;
 using System.Web.Script.Serialization;
 
 namespace EltaDor.Stubs.ApiServer
@@ -111,7 +110,10 @@ namespace EltaDor.Stubs.ApiServer
 
         private Dictionary<string, object> Answer(HttpListenerRequest request)
         {
-            NameValueCollection query = HttpUtility.ParseQueryString(request.Url.Query);
+            // not HttpUtility: under Mono it swaps in System.Web's configuration, and a terminal in the same process loses its appSettings
+            NameValueCollection query = new NameValueCollection();
+            foreach (string pair in request.Url.Query.TrimStart('?').Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+                query.Add(Uri.UnescapeDataString(pair.Split('=')[0].Replace('+', ' ')), Uri.UnescapeDataString(pair.Substring(pair.Split('=')[0].Length).TrimStart('=').Replace('+', ' ')));
             switch (request.Url.AbsolutePath)
             {
                 case "/TokenAPI/Services.GenerateAuthToken":
@@ -203,7 +205,10 @@ namespace EltaDor.Stubs.ApiServer
             return new Dictionary<string, object> { { "ErrorCode", "0" }, { "TickerList", _json.Serialize(tickers.ToList()) } };
         }
 
-        /// <summary>Tickers "EXCHANGE.TICKER,...": one row a known scrip, with exchange, ticker and the columns asked, under the names asked</summary>
+        /// <summary>
+        /// Tickers "EXCHANGE.TICKER,...": one row a known scrip, with exchange, ticker, LTP and Close (TradingObject reads
+        /// them whatever it asks) and the columns asked, under the names asked ("ltp" is read back as "ltp")
+        /// </summary>
         private Dictionary<string, object> GetSpecifiedQuote(string tickers, string columns)
         {
             List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
@@ -214,7 +219,8 @@ namespace EltaDor.Stubs.ApiServer
                     Scrip scrip = Market.Get(name.Trim());
                     if (scrip == null)
                         continue;
-                    Dictionary<string, string> row = new Dictionary<string, string> { { "exchange", scrip.Exchange }, { "ticker", scrip.Ticker } };
+                    Dictionary<string, string> row = new Dictionary<string, string> { { "exchange", scrip.Exchange }, { "ticker", scrip.Ticker },
+                        { "LTP", scrip.Field("LTP") }, { "Close", scrip.Field("Close") } };
                     foreach (string column in columns.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                         row[column.Trim()] = scrip.Field(column);
                     rows.Add(row);

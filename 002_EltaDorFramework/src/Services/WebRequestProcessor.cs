@@ -558,6 +558,8 @@ namespace EltaDor.Framework.Services
 
                 if (Return["ErrorCode"].Equals("2006"))
                 {
+                    // The server no longer takes the token, so a new one is fetched even before its expiry time.
+                    ConfigurationService.APITokenTime = DateTime.MinValue;
                     GenerateAuthToken();
                 }
                 if (Return.ContainsKey("Data") && Return["Data"] != null)
