@@ -113,7 +113,10 @@ namespace EltaDor.Stubs.ApiServer
             // not HttpUtility: under Mono it swaps in System.Web's configuration, and a terminal in the same process loses its appSettings
             NameValueCollection query = new NameValueCollection();
             foreach (string pair in request.Url.Query.TrimStart('?').Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
-                query.Add(Uri.UnescapeDataString(pair.Split('=')[0].Replace('+', ' ')), Uri.UnescapeDataString(pair.Substring(pair.Split('=')[0].Length).TrimStart('=').Replace('+', ' ')));
+            {
+                string[] parts = pair.Replace('+', ' ').Split(new[] { '=' }, 2);
+                query.Add(Uri.UnescapeDataString(parts[0]), parts.Length > 1 ? Uri.UnescapeDataString(parts[1]) : "");
+            }
             switch (request.Url.AbsolutePath)
             {
                 case "/TokenAPI/Services.GenerateAuthToken":

@@ -14,7 +14,7 @@ namespace EltaDor.Stubs.ApiServer
 
         /// <summary>
         /// Prices walk from the seed (default: the time) for the scrips named and any other asked for, or follow the tick
-        /// file's lines "EXCHANGE.TICKER price [quantity]", one a step (default 1000 ms). Tokens last -token seconds (900).
+        /// file's lines "EXCHANGE.TICKER price [quantity]", one a step (default 1000 ms; 0 holds the prices still). Tokens last -token seconds (900).
         /// The watch file holds lines "user|list name|EXCHANGE.TICKER,...". -trading, -feed and -service are what the
         /// load balancer answers for TradingServer, FeedServer and TradingService; APIServer is this server.
         /// </summary>
@@ -66,7 +66,7 @@ namespace EltaDor.Stubs.ApiServer
             Console.WriteLine("API server and load balancer stand-in on http://127.0.0.1:" + port + "/");
             while (true)
             {
-                Thread.Sleep(step);
+                Thread.Sleep(step > 0 ? step : Timeout.Infinite);
                 market.Step();
             }
         }
