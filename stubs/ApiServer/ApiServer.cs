@@ -110,7 +110,7 @@ namespace EltaDor.Stubs.ApiServer
 
         private Dictionary<string, object> Answer(HttpListenerRequest request)
         {
-            // not HttpUtility: under Mono it swaps in System.Web's configuration, and a terminal in the same process loses its appSettings
+            // not HttpUtility: in a Mono test AppDomain it swaps in System.Web's configuration, and the terminal code in the same process loses its appSettings
             NameValueCollection query = new NameValueCollection();
             foreach (string pair in request.Url.Query.TrimStart('?').Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
             {
