@@ -1,0 +1,235 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
+using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Views;
+using EltaDor.UI.Forms.Base;
+using EltaDor.UI.Utility;
+using EltaDor.Utility;
+using EltaDor.Utility.Logging;
+using static EltaDor.Utility.Enums;
+using Action = EltaDor.Utility.Enums.Action;
+
+namespace EltaDor.UI.Forms.BulkOrders
+{
+    /// <summary>
+    /// Bulk order upload: orders are entered, loaded from a .bst/.csv file or handed over from a
+    /// book, kept in a BulkOrderView grid and submitted from there.
+    /// </summary>
+    public partial class BulkOrderUploadForm : BaseForm, ISecurityToolbar
+    {
+        /// <summary>
+        /// Exchange, symbol and side of the row last opened for modification; the bulk modify
+        /// form reads them.
+        /// </summary>
+        public static string Exchg = string.Empty;
+        public static string Scrip = string.Empty;
+        public static string BuySellData = string.Empty;
+
+        private readonly string _fileType = "Bulk Order Files (*.bst)|*.bst|Bulk Order Files (*.csv)|*.csv";
+        private readonly string _command;
+        private BulkOrderView _bulkOrderGridView;
+        private DataEntryView _bulkOrderDataEntryView;
+        private string _filterBy = "All";
+        private bool _isChange;
+
+        public BulkOrderUploadForm(string command, object data)
+        {
+            InitializeComponent();
+            _command = command;
+            // The view is named after the command: BulkOrderView checks it for the modify variants.
+            _bulkOrderGridView = new BulkOrderView(grdBulkOrder, cxtBulkOrders, "RS", command, true, this, Action.None, BuyOrSellType.None, TradeOrderType.BulkOrder, data, "BulkOrder");
+            _bulkOrderGridView.CanShowRowHeader = false;
+            _bulkOrderGridView.CanDragRow = false;
+            grdBulkOrder.DataSource = _bulkOrderGridView;
+            _bulkOrderDataEntryView = _bulkOrderGridView.TradeEntryView;
+            _bulkOrderDataEntryView.SetControls(164, cboExchange, "EXCHANGE");
+            _bulkOrderDataEntryView.SetControls(322, cboBuySell, "BUYSELLTYPES");
+            _bulkOrderDataEntryView.SetControls(166, txtCode);
+            _bulkOrderDataEntryView.SetControls(167, txtSymbol);
+            _bulkOrderDataEntryView.SetControls(168, txtSeries);
+            _bulkOrderDataEntryView.SetControls(169, txtTotalQty);
+            _bulkOrderDataEntryView.SetControls(170, txtPrice);
+            _bulkOrderDataEntryView.SetControls(181, txtTrigPrice);
+            _bulkOrderDataEntryView.SetControls(172, cboProCli, "PROCLI");
+            _bulkOrderDataEntryView.SetControls(174, txtClient);
+            _bulkOrderDataEntryView.SetControls(177, cboProductType, "TRADINGACCOUNTS");
+            _bulkOrderDataEntryView.Refresh();
+            txtTotalQty.KeyPress += CommonUtility.numericTextBox_KeyPress;
+            txtPrice.KeyPress += CommonUtility.EQAndDerPriceTextBox_KeyPress;
+            txtTrigPrice.KeyPress += CommonUtility.EQAndDerPriceTextBox_KeyPress;
+            AcceptButton = btnAdd;
+            // Orders handed over from a book (modify and price modify) open as rows of the grid.
+            _bulkOrderGridView.SetDataForBulkOrder(data);
+        }
+
+        /// <summary>
+        /// True while the entry fields hold a row opened for modification.
+        /// </summary>
+        public bool IsModify
+        {
+            get { return btnAdd.Text == "Modify"; }
+        }
+
+        public string FilterBy
+        {
+            get { return _filterBy; }
+        }
+
+        private void btnAdd_Click(object sender, EventArgs e)
+        {
+            Select(true, true);
+            if (IsModify)
+            {
+                if (_bulkOrderGridView.SetModifyTradingObject())
+                    btnAdd.Text = "Add";
+            }
+            else
+                _bulkOrderGridView.AddTradingObjectToGrid();
+            _isChange = true;
+        }
+
+        private void btnSubmitAll_Click(object sender, EventArgs e)
+        {
+            SubmitAll();
+        }
+
+        private void grdBulkOrder_CellDoubleClick(object sender, Syncfusion.Windows.Forms.Grid.GridCellClickEventArgs e)
+        {
+            if (e.RowIndex > 0 && e.RowIndex <= _bulkOrderGridView.RowCount)
+                Modify();
+        }
+
+        private void BulkOrderUploadForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (_isChange && _bulkOrderGridView.RowCount > 0 && PreferencesController.IsAskToSavePrevBulkOrder
+                && CommonUtility.ShowMessage("The contents have been changed. \n Do you want to save the changes?", string.Empty, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                FileSave();
+        }
+
+        /// <summary>
+        /// "Combo" and "PathToolStrip" load fileName when it exists, other sources ask for a file.
+        /// A .bst file is read in the text format for the given exchange ("ALL" or "NSE"), any
+        /// other file as CSV.
+        /// </summary>
+        public void LoadData(string source, string fileName, string exchange)
+        {
+            try
+            {
+                if (!((source == "Combo" || source == "PathToolStrip") && System.IO.File.Exists(fileName)))
+                {
+                    using (OpenFileDialog dlg = new OpenFileDialog())
+                    {
+                        dlg.Filter = _fileType;
+                        dlg.InitialDirectory = Path.GetFullPath(ConfigurationService.getWorkSpacePath());
+                        dlg.RestoreDirectory = true;
+                        if (dlg.ShowDialog() != DialogResult.OK)
+                            return;
+                        fileName = dlg.FileName;
+                    }
+                }
+                if (fileName.EndsWith(".bst", StringComparison.OrdinalIgnoreCase))
+                    _bulkOrderGridView.ReadFromTextFile(fileName, exchange);
+                else
+                    _bulkOrderGridView.ReadFromCSVFile(fileName);
+                _bulkOrderGridView.ClearTradingObject();
+                btnAdd.Text = "Add";
+                Text = "Bulk Order - " + Path.GetFileNameWithoutExtension(fileName);
+                _isChange = false;
+            }
+            catch (Exception ex)
+            {
+                ErrorLogger.HandleError("LoadData - Corrupt File", ex, "BulkOrderUploadForm");
+            }
+        }
+
+        /// <summary>
+        /// Saves the grid in the .bst text format that LoadData reads back.
+        /// </summary>
+        public void FileSave()
+        {
+            using (SaveFileDialog dlg = new SaveFileDialog())
+            {
+                dlg.Filter = "Bulk Order Files (*.bst)|*.bst";
+                dlg.DefaultExt = "bst";
+                dlg.InitialDirectory = Path.GetFullPath(ConfigurationService.getWorkSpacePath());
+                dlg.RestoreDirectory = true;
+                if (dlg.ShowDialog() != DialogResult.OK)
+                    return;
+                _bulkOrderGridView.SaveToTextFile(dlg.FileName);
+                Text = "Bulk Order - " + Path.GetFileNameWithoutExtension(dlg.FileName);
+                _isChange = false;
+            }
+        }
+
+        public void Submit()
+        {
+            if (CommonUtility.ShowMessage("Submit the Selected Inprocess Orders?", string.Empty, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                _bulkOrderGridView.Submit();
+        }
+
+        public void SubmitAll()
+        {
+            if (CommonUtility.ShowMessage("Submit All Inprocess Orders?", string.Empty, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                _bulkOrderGridView.SubmitAll();
+        }
+
+        public void Copy()
+        {
+            _bulkOrderGridView.CopyTradingObject();
+            _isChange = true;
+        }
+
+        public void Remove()
+        {
+            _bulkOrderGridView.RemoveBulkOrder();
+            btnAdd.Text = "Add";
+            _isChange = true;
+        }
+
+        public void RemoveAll()
+        {
+            if (CommonUtility.ShowMessage("Remove all the orders?", string.Empty, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                _bulkOrderGridView.RemoveAllBulkOrder();
+                btnAdd.Text = "Add";
+                _isChange = true;
+            }
+        }
+
+        /// <summary>
+        /// Brings the selected in-process row into the entry fields and remembers its exchange,
+        /// symbol and side for the bulk modify form.
+        /// </summary>
+        public void Modify()
+        {
+            _bulkOrderGridView.GetModifyTradingObject();
+            Exchg = Convert.ToString(_bulkOrderGridView.GetValueOfSelectedTradingObject(164));
+            Scrip = Convert.ToString(_bulkOrderGridView.GetValueOfSelectedTradingObject(167));
+            BuySellData = Convert.ToString(_bulkOrderGridView.GetValueOfSelectedTradingObject(322));
+            btnAdd.Text = "Modify";
+        }
+
+        /// <summary>
+        /// Maps the menu captions to the status keys the grid filters on.
+        /// </summary>
+        public void CreateFilter(string criteria)
+        {
+            _filterBy = criteria;
+            if (criteria == "Non Transmitted")
+                criteria = "N.Xmitted";
+            else if (criteria == "Transmitted")
+                criteria = "Xmitted";
+            else if (criteria == "All")
+                criteria = "ALL";
+            _bulkOrderGridView.ChangeFilter(criteria);
+        }
+
+        public void AddScrip(string sourceName, string scripCode, string umc, string shortName, string longName)
+        {
+            _bulkOrderGridView.AddScrip(sourceName, scripCode, umc, shortName, longName);
+        }
+    }
+}
