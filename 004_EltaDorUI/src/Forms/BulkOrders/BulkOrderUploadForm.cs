@@ -40,7 +40,7 @@ namespace EltaDor.UI.Forms.BulkOrders
             InitializeComponent();
             _command = command;
             // The view is named after the command: BulkOrderView checks it for the modify variants.
-            _bulkOrderGridView = new BulkOrderView(grdBulkOrder, cxtBulkOrders, "RS", command, true, this, Action.None, BuyOrSellType.None, TradeOrderType.BulkOrder, data, "BulkOrder");
+            _bulkOrderGridView = new BulkOrderView(grdBulkOrder, cxtBulkOrders, "RS", command, true, this, Action.ADDORDER, BuyOrSellType.BUY, TradeOrderType.BULKORDER, data, "BulkOrder");
             _bulkOrderGridView.CanShowRowHeader = false;
             _bulkOrderGridView.CanDragRow = false;
             grdBulkOrder.DataSource = _bulkOrderGridView;
