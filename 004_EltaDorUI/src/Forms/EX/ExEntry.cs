@@ -1,0 +1,113 @@
+using System;
+using System.Windows.Forms;
+using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
+using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Trading;
+using EltaDor.Framework.Views;
+using EltaDor.UI.Forms.Base;
+using EltaDor.UI.Utility;
+using EltaDor.Utility;
+using EltaDor.Utility.Logging;
+using static EltaDor.Utility.Enums;
+using Action = EltaDor.Utility.Enums.Action;
+
+namespace EltaDor.UI.Forms.EX
+{
+    /// <summary>
+    /// Exercise entry: an option contract, quantity and client sent as an exercise request
+    /// (order type EXERCISE) through a DataEntryView, as the derivative order form sends orders.
+    /// </summary>
+    public partial class ExEntry : BaseForm, ISecurityToolbar
+    {
+        private Action _action;
+        private readonly BuyOrSellType _buyOrSell;
+        private readonly object _data;
+        private DataEntryView _exEntryView;
+
+        public ExEntry(BuyOrSellType buyOrSell, Action action, object data)
+        {
+            InitializeComponent();
+            _buyOrSell = buyOrSell;
+            _action = action;
+            _data = data;
+            AcceptButton = btnSubmit;
+        }
+
+        private void ExEntry_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                _exEntryView = new DataEntryView(this, _action, _buyOrSell, TradeOrderType.EXERCISECONFIRM, _data);
+            }
+            catch (Exception ex)
+            {
+                ErrorLogger.HandleError("ExEntry.Load", ex, "3");
+                return;
+            }
+            // Field keys as bound in DerivativeOrderEntry.
+            _exEntryView.SetControls(323, toolStripStatusLabel);
+            _exEntryView.SetControls(164, cboExchange, "EXCHANGE");
+            _exEntryView.SetControls(381, txtInstrumentName);
+            _exEntryView.SetControls(167, txtSymbol);
+            _exEntryView.SetControls(383, cboExpiryDate, "EXPIRYDATE");
+            _exEntryView.SetControls(384, cboStrikePrice, "STRIKEPRICE");
+            _exEntryView.SetControls(385, cboOptionType, "OPTIONTYPE");
+            _exEntryView.SetControls(169, txtQuantity);
+            _exEntryView.SetControls(172, cboProCli, "PROCLI");
+            _exEntryView.SetControls(174, txtClient);
+            _exEntryView.SetControls(177, cboTradingAccount, "TRADINGACCOUNTS");
+            _exEntryView.Refresh();
+            txtQuantity.KeyPress += CommonUtility.numericTextBox_KeyPress;
+            txtQuantity.KeyDown += _exEntryView.QunatityTextBox_KeyDown;
+            Text = _action.Equals(Action.ModifyOrder) || _action.Equals(Action.Modify) ? "Exercise Entry - Modify" : "Exercise Entry";
+        }
+
+        private void btnSubmit_Click(object sender, EventArgs e)
+        {
+            if (ConfigurationService.isGuestLogin)
+            {
+                CommonUtility.ShowMessage("Guest User does not have Order Permission.");
+                return;
+            }
+            Select(true, true);
+            try
+            {
+                _exEntryView.SubmitOrder();
+                if (_action.Equals(Action.ModifyOrder) || _action.Equals(Action.Modify))
+                    Close();
+            }
+            catch (Exception ex)
+            {
+                ErrorLogger.HandleError("ExEntry.Submit", ex, "1");
+            }
+        }
+
+        private void btnClear_Click(object sender, EventArgs e)
+        {
+            _exEntryView.Clear();
+        }
+
+        private void ExEntry_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (_exEntryView != null)
+                _exEntryView.Dispose();
+        }
+
+        public void AddScrip(string sourceName, string scripCode, string umc, string shortName, string longName)
+        {
+            _exEntryView.AddScrip(sourceName, scripCode, umc, shortName, longName);
+        }
+
+        /// <summary>
+        /// Applies a repeat request to the open form: only the first row of the array is used.
+        /// </summary>
+        public void SetDataToForm(BuyOrSellType buyOrSell, object data, Action action, string sender)
+        {
+            _action = action;
+            if (data != null && ((TradingObject[])data).Length > 0)
+                _exEntryView.SetValue(((TradingObject[])data)[0]);
+            txtQuantity.Focus();
+        }
+    }
+}
