@@ -1,0 +1,169 @@
+namespace EltaDor.UI.Forms.EX
+{
+    partial class ExOfflineEntry
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.cboExchange = new System.Windows.Forms.ComboBox();
+            this.lblExchange = new System.Windows.Forms.Label();
+            this.txtInstrumentName = new System.Windows.Forms.TextBox();
+            this.lblInstrumentName = new System.Windows.Forms.Label();
+            this.txtSymbol = new System.Windows.Forms.TextBox();
+            this.lblSymbol = new System.Windows.Forms.Label();
+            this.cboExpiryDate = new System.Windows.Forms.ComboBox();
+            this.lblExpiryDate = new System.Windows.Forms.Label();
+            this.cboStrikePrice = new System.Windows.Forms.ComboBox();
+            this.lblStrikePrice = new System.Windows.Forms.Label();
+            this.cboOptionType = new System.Windows.Forms.ComboBox();
+            this.lblOptionType = new System.Windows.Forms.Label();
+            this.txtQuantity = new System.Windows.Forms.TextBox();
+            this.lblQuantity = new System.Windows.Forms.Label();
+            this.cboProCli = new System.Windows.Forms.ComboBox();
+            this.lblProCli = new System.Windows.Forms.Label();
+            this.txtClient = new System.Windows.Forms.TextBox();
+            this.lblClient = new System.Windows.Forms.Label();
+            this.btnAdd = new System.Windows.Forms.Button();
+            this.grdExercise = new EltaDor.CustomControls.VirtualGrid();
+            this.cxtExercise = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.SuspendLayout();
+            this.lblExchange.AutoSize = true;
+            this.lblExchange.Location = new System.Drawing.Point(8, 11);
+            this.lblExchange.Name = "lblExchange";
+            this.lblExchange.Text = "Exchange";
+            this.cboExchange.Location = new System.Drawing.Point(103, 8);
+            this.cboExchange.Name = "cboExchange";
+            this.cboExchange.Size = new System.Drawing.Size(90, 21);
+            this.lblInstrumentName.AutoSize = true;
+            this.lblInstrumentName.Location = new System.Drawing.Point(208, 11);
+            this.lblInstrumentName.Name = "lblInstrumentName";
+            this.lblInstrumentName.Text = "Instrument";
+            this.txtInstrumentName.Location = new System.Drawing.Point(303, 8);
+            this.txtInstrumentName.Name = "txtInstrumentName";
+            this.txtInstrumentName.Size = new System.Drawing.Size(90, 21);
+            this.lblSymbol.AutoSize = true;
+            this.lblSymbol.Location = new System.Drawing.Point(408, 11);
+            this.lblSymbol.Name = "lblSymbol";
+            this.lblSymbol.Text = "Symbol";
+            this.txtSymbol.Location = new System.Drawing.Point(503, 8);
+            this.txtSymbol.Name = "txtSymbol";
+            this.txtSymbol.Size = new System.Drawing.Size(90, 21);
+            this.lblExpiryDate.AutoSize = true;
+            this.lblExpiryDate.Location = new System.Drawing.Point(608, 11);
+            this.lblExpiryDate.Name = "lblExpiryDate";
+            this.lblExpiryDate.Text = "Expiry Date";
+            this.cboExpiryDate.Location = new System.Drawing.Point(703, 8);
+            this.cboExpiryDate.Name = "cboExpiryDate";
+            this.cboExpiryDate.Size = new System.Drawing.Size(90, 21);
+            this.lblStrikePrice.AutoSize = true;
+            this.lblStrikePrice.Location = new System.Drawing.Point(8, 38);
+            this.lblStrikePrice.Name = "lblStrikePrice";
+            this.lblStrikePrice.Text = "Strike Price";
+            this.cboStrikePrice.Location = new System.Drawing.Point(103, 35);
+            this.cboStrikePrice.Name = "cboStrikePrice";
+            this.cboStrikePrice.Size = new System.Drawing.Size(90, 21);
+            this.lblOptionType.AutoSize = true;
+            this.lblOptionType.Location = new System.Drawing.Point(208, 38);
+            this.lblOptionType.Name = "lblOptionType";
+            this.lblOptionType.Text = "Option Type";
+            this.cboOptionType.Location = new System.Drawing.Point(303, 35);
+            this.cboOptionType.Name = "cboOptionType";
+            this.cboOptionType.Size = new System.Drawing.Size(90, 21);
+            this.lblQuantity.AutoSize = true;
+            this.lblQuantity.Location = new System.Drawing.Point(408, 38);
+            this.lblQuantity.Name = "lblQuantity";
+            this.lblQuantity.Text = "Quantity";
+            this.txtQuantity.Location = new System.Drawing.Point(503, 35);
+            this.txtQuantity.Name = "txtQuantity";
+            this.txtQuantity.Size = new System.Drawing.Size(90, 21);
+            this.lblProCli.AutoSize = true;
+            this.lblProCli.Location = new System.Drawing.Point(608, 38);
+            this.lblProCli.Name = "lblProCli";
+            this.lblProCli.Text = "Pro/Cli";
+            this.cboProCli.Location = new System.Drawing.Point(703, 35);
+            this.cboProCli.Name = "cboProCli";
+            this.cboProCli.Size = new System.Drawing.Size(90, 21);
+            this.lblClient.AutoSize = true;
+            this.lblClient.Location = new System.Drawing.Point(8, 65);
+            this.lblClient.Name = "lblClient";
+            this.lblClient.Text = "Client";
+            this.txtClient.Location = new System.Drawing.Point(103, 62);
+            this.txtClient.Name = "txtClient";
+            this.txtClient.Size = new System.Drawing.Size(90, 21);
+            this.btnAdd.Location = new System.Drawing.Point(208, 60);
+            this.btnAdd.Name = "btnAdd";
+            this.btnAdd.Size = new System.Drawing.Size(90, 21);
+            this.btnAdd.Text = "Add";
+            this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
+            this.cxtExercise.Name = "cxtExercise";
+            this.grdExercise.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.grdExercise.ContextMenuStrip = this.cxtExercise;
+            this.grdExercise.Location = new System.Drawing.Point(0, 92);
+            this.grdExercise.Name = "grdExercise";
+            this.grdExercise.ReadOnly = true;
+            this.grdExercise.Size = new System.Drawing.Size(800, 308);
+            this.Controls.Add(this.grdExercise);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(800, 400);
+            this.Controls.Add(this.lblExchange);
+            this.Controls.Add(this.cboExchange);
+            this.Controls.Add(this.lblInstrumentName);
+            this.Controls.Add(this.txtInstrumentName);
+            this.Controls.Add(this.lblSymbol);
+            this.Controls.Add(this.txtSymbol);
+            this.Controls.Add(this.lblExpiryDate);
+            this.Controls.Add(this.cboExpiryDate);
+            this.Controls.Add(this.lblStrikePrice);
+            this.Controls.Add(this.cboStrikePrice);
+            this.Controls.Add(this.lblOptionType);
+            this.Controls.Add(this.cboOptionType);
+            this.Controls.Add(this.lblQuantity);
+            this.Controls.Add(this.txtQuantity);
+            this.Controls.Add(this.lblProCli);
+            this.Controls.Add(this.cboProCli);
+            this.Controls.Add(this.lblClient);
+            this.Controls.Add(this.txtClient);
+            this.Controls.Add(this.btnAdd);
+            this.Name = "ExOfflineEntry";
+            this.Text = "Exercise Offline Entry";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+
+        private System.Windows.Forms.ComboBox cboExchange;
+        private System.Windows.Forms.Label lblExchange;
+        private System.Windows.Forms.TextBox txtInstrumentName;
+        private System.Windows.Forms.Label lblInstrumentName;
+        private System.Windows.Forms.TextBox txtSymbol;
+        private System.Windows.Forms.Label lblSymbol;
+        private System.Windows.Forms.ComboBox cboExpiryDate;
+        private System.Windows.Forms.Label lblExpiryDate;
+        private System.Windows.Forms.ComboBox cboStrikePrice;
+        private System.Windows.Forms.Label lblStrikePrice;
+        private System.Windows.Forms.ComboBox cboOptionType;
+        private System.Windows.Forms.Label lblOptionType;
+        private System.Windows.Forms.TextBox txtQuantity;
+        private System.Windows.Forms.Label lblQuantity;
+        private System.Windows.Forms.ComboBox cboProCli;
+        private System.Windows.Forms.Label lblProCli;
+        private System.Windows.Forms.TextBox txtClient;
+        private System.Windows.Forms.Label lblClient;
+        private System.Windows.Forms.Button btnAdd;
+        private EltaDor.CustomControls.VirtualGrid grdExercise;
+        private System.Windows.Forms.ContextMenuStrip cxtExercise;
+    }
+}
