@@ -61,8 +61,12 @@ namespace EltaDor.UI.Forms.BulkOrders
             txtPrice.KeyPress += CommonUtility.EQAndDerPriceTextBox_KeyPress;
             txtTrigPrice.KeyPress += CommonUtility.EQAndDerPriceTextBox_KeyPress;
             AcceptButton = btnAdd;
-            // Orders handed over from a book (modify and price modify) open as rows of the grid.
-            _bulkOrderGridView.SetDataForBulkOrder(data);
+            // Orders handed over from a book (modify and price modify) open as rows of the grid;
+            // a data set (square off, withdrawal, research basket) is turned into orders.
+            if (data is System.Data.DataSet)
+                _bulkOrderGridView.LoadSquareOffWithdrawData((System.Data.DataSet)data);
+            else
+                _bulkOrderGridView.SetDataForBulkOrder(data);
         }
 
         /// <summary>
