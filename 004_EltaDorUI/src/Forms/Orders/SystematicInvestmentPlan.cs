@@ -21,6 +21,7 @@ namespace EltaDor.UI.Forms.Orders
     {
         private readonly string _mode;
         private readonly string _sipCode = string.Empty;
+        private DataTable _frequencies;
 
         public SystematicInvestmentPlan() : this(string.Empty, null) { }
 
@@ -38,7 +39,7 @@ namespace EltaDor.UI.Forms.Orders
                 txtSIPName.Text = Convert.ToString(drRow["SIPName"]);
                 txtClientCode.Text = _mode.Equals("DefaultSIP") ? string.Empty : Convert.ToString(drRow["ClientCode"]);
                 cboSIPType.Text = Convert.ToString(drRow["SIPType"]);
-                cboFrequency.Text = Convert.ToString(drRow["Frequency"]);
+                cboFrequency.Text = FrequencyName(Convert.ToString(drRow["Frequency"]));
                 txtAmount.Text = Convert.ToString(drRow["Amount"]);
                 txtQuantity.Text = Convert.ToString(drRow["Quantity"]);
                 SetDate(dtpStartDate, Convert.ToString(drRow["StartDate"]));
@@ -69,11 +70,23 @@ namespace EltaDor.UI.Forms.Orders
         {
             using (OrdersBookDAL ordersBookDAL = new OrdersBookDAL())
             {
-                DataTable dt = ordersBookDAL.GetOrdersDetails("SELECT DISTINCT Name FROM SIPFrequencyMaster ORDER BY Name", "", "");
-                if (dt != null)
-                    foreach (DataRow row in dt.Rows)
+                _frequencies = ordersBookDAL.GetOrdersDetails("SELECT DISTINCT FrequencyID, Name FROM SIPFrequencyMaster ORDER BY Name", "", "");
+                if (_frequencies != null)
+                    foreach (DataRow row in _frequencies.Rows)
                         cboFrequency.Items.Add(Convert.ToString(row["Name"]));
             }
+        }
+
+        /// <summary>
+        /// A plan row holds its frequency by name (V_SIPDetailMaster) or by id (SIPDetailMaster).
+        /// </summary>
+        private string FrequencyName(string frequency)
+        {
+            if (_frequencies != null)
+                foreach (DataRow row in _frequencies.Rows)
+                    if (Convert.ToString(row["FrequencyID"]) == frequency)
+                        return Convert.ToString(row["Name"]);
+            return frequency;
         }
 
         private static void SetDate(DateTimePicker picker, string value)
