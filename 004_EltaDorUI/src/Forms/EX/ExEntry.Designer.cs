@@ -36,6 +36,8 @@ namespace EltaDor.UI.Forms.EX
             this.lblClient = new System.Windows.Forms.Label();
             this.cboTradingAccount = new System.Windows.Forms.ComboBox();
             this.lblTradingAccount = new System.Windows.Forms.Label();
+            this.cboExType = new System.Windows.Forms.ComboBox();
+            this.lblExType = new System.Windows.Forms.Label();
             this.btnSubmit = new System.Windows.Forms.Button();
             this.btnClear = new System.Windows.Forms.Button();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
@@ -111,10 +113,17 @@ namespace EltaDor.UI.Forms.EX
             this.cboTradingAccount.Location = new System.Drawing.Point(323, 116);
             this.cboTradingAccount.Name = "cboTradingAccount";
             this.cboTradingAccount.Size = new System.Drawing.Size(110, 21);
-            this.btnSubmit.Location = new System.Drawing.Point(292, 146);
+            this.lblExType.AutoSize = true;
+            this.lblExType.Location = new System.Drawing.Point(8, 146);
+            this.lblExType.Name = "lblExType";
+            this.lblExType.Text = "Exercise Type";
+            this.cboExType.Location = new System.Drawing.Point(103, 143);
+            this.cboExType.Name = "cboExType";
+            this.cboExType.Size = new System.Drawing.Size(110, 21);
+            this.btnSubmit.Location = new System.Drawing.Point(292, 170);
             this.btnSubmit.Name = "btnSubmit";
             this.btnSubmit.Size = new System.Drawing.Size(70, 21);
-            this.btnClear.Location = new System.Drawing.Point(368, 146);
+            this.btnClear.Location = new System.Drawing.Point(368, 170);
             this.btnClear.Name = "btnClear";
             this.btnClear.Size = new System.Drawing.Size(70, 21);
             this.btnSubmit.Text = "Submit";
@@ -128,7 +137,7 @@ namespace EltaDor.UI.Forms.EX
             this.MaximizeBox = false;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(446, 198);
+            this.ClientSize = new System.Drawing.Size(446, 222);
             this.Controls.Add(this.lblExchange);
             this.Controls.Add(this.cboExchange);
             this.Controls.Add(this.lblInstrumentName);
@@ -149,6 +158,8 @@ namespace EltaDor.UI.Forms.EX
             this.Controls.Add(this.txtClient);
             this.Controls.Add(this.lblTradingAccount);
             this.Controls.Add(this.cboTradingAccount);
+            this.Controls.Add(this.lblExType);
+            this.Controls.Add(this.cboExType);
             this.Controls.Add(this.btnSubmit);
             this.Controls.Add(this.btnClear);
             this.Name = "ExEntry";
@@ -181,6 +192,8 @@ namespace EltaDor.UI.Forms.EX
         private System.Windows.Forms.Label lblClient;
         private System.Windows.Forms.ComboBox cboTradingAccount;
         private System.Windows.Forms.Label lblTradingAccount;
+        private System.Windows.Forms.ComboBox cboExType;
+        private System.Windows.Forms.Label lblExType;
         private System.Windows.Forms.Button btnSubmit;
         private System.Windows.Forms.Button btnClear;
         private System.Windows.Forms.StatusStrip statusStrip;

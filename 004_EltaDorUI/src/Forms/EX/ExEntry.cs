@@ -57,6 +57,7 @@ namespace EltaDor.UI.Forms.EX
             _exEntryView.SetControls(172, cboProCli, "PROCLI");
             _exEntryView.SetControls(174, txtClient);
             _exEntryView.SetControls(177, cboTradingAccount, "TRADINGACCOUNTS");
+            _exEntryView.SetControls(TradingObject.COLUMNDEFID_TRADE_EXERCISETYPE, cboExType, "EXTYPE");
             _exEntryView.Refresh();
             txtQuantity.KeyPress += CommonUtility.numericTextBox_KeyPress;
             txtQuantity.KeyDown += _exEntryView.QunatityTextBox_KeyDown;

@@ -34,6 +34,8 @@ namespace EltaDor.UI.Forms.EX
             this.lblProCli = new System.Windows.Forms.Label();
             this.txtClient = new System.Windows.Forms.TextBox();
             this.lblClient = new System.Windows.Forms.Label();
+            this.cboExType = new System.Windows.Forms.ComboBox();
+            this.lblExType = new System.Windows.Forms.Label();
             this.btnAdd = new System.Windows.Forms.Button();
             this.grdExercise = new EltaDor.CustomControls.VirtualGrid();
             this.cxtExercise = new System.Windows.Forms.ContextMenuStrip(this.components);
@@ -101,7 +103,14 @@ namespace EltaDor.UI.Forms.EX
             this.txtClient.Location = new System.Drawing.Point(103, 62);
             this.txtClient.Name = "txtClient";
             this.txtClient.Size = new System.Drawing.Size(90, 21);
-            this.btnAdd.Location = new System.Drawing.Point(208, 60);
+            this.lblExType.AutoSize = true;
+            this.lblExType.Location = new System.Drawing.Point(208, 65);
+            this.lblExType.Name = "lblExType";
+            this.lblExType.Text = "Exercise Type";
+            this.cboExType.Location = new System.Drawing.Point(303, 62);
+            this.cboExType.Name = "cboExType";
+            this.cboExType.Size = new System.Drawing.Size(90, 21);
+            this.btnAdd.Location = new System.Drawing.Point(408, 60);
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Size = new System.Drawing.Size(90, 21);
             this.btnAdd.Text = "Add";
@@ -135,6 +144,8 @@ namespace EltaDor.UI.Forms.EX
             this.Controls.Add(this.cboProCli);
             this.Controls.Add(this.lblClient);
             this.Controls.Add(this.txtClient);
+            this.Controls.Add(this.lblExType);
+            this.Controls.Add(this.cboExType);
             this.Controls.Add(this.btnAdd);
             this.Name = "ExOfflineEntry";
             this.Text = "Exercise Offline Entry";
@@ -162,6 +173,8 @@ namespace EltaDor.UI.Forms.EX
         private System.Windows.Forms.Label lblProCli;
         private System.Windows.Forms.TextBox txtClient;
         private System.Windows.Forms.Label lblClient;
+        private System.Windows.Forms.ComboBox cboExType;
+        private System.Windows.Forms.Label lblExType;
         private System.Windows.Forms.Button btnAdd;
         private EltaDor.CustomControls.VirtualGrid grdExercise;
         private System.Windows.Forms.ContextMenuStrip cxtExercise;

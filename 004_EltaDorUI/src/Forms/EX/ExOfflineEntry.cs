@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using EltaDor.Framework;
 using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Trading;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
@@ -42,6 +43,7 @@ namespace EltaDor.UI.Forms.EX
             _exerciseEntryView.SetControls(169, txtQuantity);
             _exerciseEntryView.SetControls(172, cboProCli, "PROCLI");
             _exerciseEntryView.SetControls(174, txtClient);
+            _exerciseEntryView.SetControls(TradingObject.COLUMNDEFID_TRADE_EXERCISETYPE, cboExType, "EXTYPE");
             _exerciseEntryView.Refresh();
             txtQuantity.KeyPress += CommonUtility.numericTextBox_KeyPress;
             AcceptButton = btnAdd;
