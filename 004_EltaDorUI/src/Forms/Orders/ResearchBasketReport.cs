@@ -15,8 +15,7 @@ namespace EltaDor.UI.Forms.Orders
     /// </summary>
     public partial class ResearchBasketReport : BaseForm
     {
-        private readonly DataView _baskets = new DataView();
-        private readonly DataView _scrips = new DataView();
+        private DataView _scrips;
 
         public ResearchBasketReport() : this(string.Empty) { }
 
@@ -26,8 +25,6 @@ namespace EltaDor.UI.Forms.Orders
             cboProCli.Items.AddRange(new object[] { "CLI", "PRO", "GRP" });
             cboProCli.SelectedIndex = 0;
             txtMultiplier.Text = "1";
-            grdBaskets.DataSource = _baskets;
-            grdScrips.DataSource = _scrips;
             LoadBaskets();
             // The grid has its rows once the form is loaded.
             Load += (sender, e) => SelectBasket((basketName ?? string.Empty).Trim());
@@ -41,8 +38,9 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     DataSet calls = dbHelper.ExecuteDataSet("SELECT SrNo, BasketName, ETime, Message FROM MessageLog WHERE IFNULL(BasketName, '') <> '' AND IFNULL(Scrip, '') = '' ORDER BY SrNo DESC", CommandType.Text);
                     DataSet scrips = dbHelper.ExecuteDataSet("SELECT BasketName, Exchange, Scrip, ShortName, Series, BS, Quantity, Price, TradingAccount FROM MessageLog WHERE IFNULL(BasketName, '') <> '' AND IFNULL(Scrip, '') <> '' ORDER BY SrNo", CommandType.Text);
-                    _baskets.Table = calls.Tables[0];
-                    _scrips.Table = scrips.Tables[0];
+                    grdBaskets.DataSource = calls.Tables[0];
+                    _scrips = new DataView(scrips.Tables[0]);
+                    grdScrips.DataSource = _scrips;
                 }
             }
             catch (Exception ex)
@@ -72,7 +70,7 @@ namespace EltaDor.UI.Forms.Orders
 
         private void ShowScrips()
         {
-            if (_scrips.Table == null)
+            if (_scrips == null)
                 return;
             _scrips.RowFilter = "BasketName = '" + CurrentBasket.Replace("'", "''") + "'";
             Text = "Research Basket - " + CurrentBasket;
@@ -97,7 +95,7 @@ namespace EltaDor.UI.Forms.Orders
         private void btnTrade_Click(object sender, EventArgs e)
         {
             int multiplier;
-            if (_scrips.Count == 0)
+            if (_scrips == null || _scrips.Count == 0)
                 lblStatus.Text = "The basket has no scrips.";
             else if (string.IsNullOrEmpty(txtClient.Text.Trim()))
                 lblStatus.Text = "Enter the client code.";

@@ -13,17 +13,15 @@ namespace EltaDor.UI.Forms.Orders
     /// </summary>
     public partial class SlicingOrderReport : BaseForm
     {
-        private readonly DataView _sliceOrders = new DataView();
-        private readonly DataView _sliceDetails = new DataView();
+        private DataView _sliceOrders;
+        private DataView _sliceDetails;
 
         public SlicingOrderReport()
         {
             InitializeComponent();
             cboStatus.Items.AddRange(new object[] { "All", "Started", "Inprocess", "Stop", "Completed" });
-            cboStatus.SelectedIndex = 0;
-            grdSliceOrders.DataSource = _sliceOrders;
-            grdSliceDetails.DataSource = _sliceDetails;
             LoadSlices();
+            cboStatus.SelectedIndex = 0;
         }
 
         /// <summary>
@@ -38,8 +36,10 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     DataSet orders = orderSliceDAL.GetSlicingDeatils("SELECT * FROM sliceorderquery ORDER BY OrderSliceID DESC");
                     DataSet details = orderSliceDAL.GetSlicingDeatils("SELECT * FROM OrderSlicingDetails ORDER BY SliceDetailID");
-                    _sliceOrders.Table = orders != null && orders.Tables.Count > 0 ? orders.Tables[0] : null;
-                    _sliceDetails.Table = details != null && details.Tables.Count > 0 ? details.Tables[0] : null;
+                    _sliceOrders = new DataView(orders.Tables[0]);
+                    _sliceDetails = new DataView(details.Tables[0]);
+                    grdSliceOrders.DataSource = _sliceOrders;
+                    grdSliceDetails.DataSource = _sliceDetails;
                 }
                 ApplyStatusFilter();
             }
@@ -51,7 +51,7 @@ namespace EltaDor.UI.Forms.Orders
 
         private void ApplyStatusFilter()
         {
-            if (_sliceOrders.Table == null)
+            if (_sliceOrders == null)
                 return;
             _sliceOrders.RowFilter = cboStatus.SelectedIndex > 0 ? "SlicingStatus = '" + cboStatus.Text + "'" : string.Empty;
             lblCount.Text = _sliceOrders.Count + " slice order(s)";
@@ -60,7 +60,7 @@ namespace EltaDor.UI.Forms.Orders
 
         private void ShowDetails()
         {
-            if (_sliceDetails.Table == null)
+            if (_sliceDetails == null)
                 return;
             DataRowView current = grdSliceOrders.CurrentRow != null ? grdSliceOrders.CurrentRow.DataBoundItem as DataRowView : null;
             _sliceDetails.RowFilter = current != null ? "OrderSliceId = " + Convert.ToInt64(current["OrderSliceID"]) : "OrderSliceId = -1";
