@@ -24,6 +24,7 @@ namespace EltaDor.DataFeed
         private long _sequenceNumber = Int64.MaxValue;
         private string _dateStamp = "";
         private IExternalFields _lookUpObject;
+        private string _series;
 
         public MDepthPacket(string sourceName, string scripCode, string umc, string shortName, string mapKey)
         {
@@ -94,6 +95,25 @@ namespace EltaDor.DataFeed
         {
             object index = InterpretMDepth.fieldReference == null ? null : InterpretMDepth.fieldReference.Get(fieldName.ToUpper());
             return index == null ? null : GetFieldValue(record, (int)index, asPrice);
+        }
+
+        /// <summary>
+        /// Orders the levels by field fieldIndex (1-based), as numbers where both parse.
+        /// </summary>
+        public void Sort(int fieldIndex)
+        {
+            lock (this)
+            {
+                Array.Sort(_values, delegate (string[] a, string[] b)
+                {
+                    string va = fieldIndex - 1 < a.Length ? a[fieldIndex - 1] : null;
+                    string vb = fieldIndex - 1 < b.Length ? b[fieldIndex - 1] : null;
+                    double da, db;
+                    if (double.TryParse(va, out da) && double.TryParse(vb, out db))
+                        return da.CompareTo(db);
+                    return string.Compare(va, vb, StringComparison.Ordinal);
+                });
+            }
         }
 
         /// <summary>
@@ -188,9 +208,13 @@ namespace EltaDor.DataFeed
             get { return _lookUpObject != null ? _lookUpObject.GetFieldValue("InstrumentGroup").ToString() : ""; }
         }
 
+        /// <summary>
+        /// The series set on the packet (e.g. FUTURE, OPTION), else the instrument's series.
+        /// </summary>
         public string Series
         {
-            get { return _lookUpObject != null ? _lookUpObject.GetFieldValue("Series").ToString() : null; }
+            get { return _series ?? (_lookUpObject != null ? _lookUpObject.GetFieldValue("Series").ToString() : null); }
+            set { _series = value; }
         }
 
         public string MarketType

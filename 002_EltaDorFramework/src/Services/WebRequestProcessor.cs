@@ -7,16 +7,13 @@ using System.Net;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
-using EltaDor.Framework.Classes.CredentialManager;
 using EltaDor.Utility;
-using EltaDor.TradeAPI.WebSocket;
 using System.Security.Cryptography;
 using EltaDor.Utility.Logging;
 using System.Runtime.Serialization.Formatters.Binary;
 using EltaDor.TradeAPI.Manager;
 using EltaDor.TradeAPI.Entity;
 
-using EltaDor.TradeAPI.Util;
 using Newtonsoft.Json;
 using CryptoCS;
 using System.Collections;
@@ -626,8 +623,8 @@ namespace EltaDor.Framework.Services
         {
             sbyte[] _buff = null;
             _buff = EltaDor.TradeAPI.Util.HelperClass.ToSByteArray(System.Convert.FromBase64String(data));
-            _buff = EltaDor.TradeAPI.Manager.TradeHelper.DecryptData(_buff, EncryptionType.Aes_512);
-            string res = EltaDor.TradeAPI.Manager.TradeHelper.DeCompress(_buff);
+            _buff = EltaDor.TradeAPI.Util.TradeHelper.DecryptData(_buff, EncryptionType.Aes_512);
+            string res = EltaDor.TradeAPI.Util.TradeHelper.DeCompress(_buff);
             res = res.Replace('\0', ' ');
             return res;
         }

@@ -16,6 +16,17 @@ namespace EltaDor.TradeAPI.Entity
         LiveChat = 2010,
         SquareOffPosition = 1090,
         RMSREQUEST = 1070,
+        // Identifiers the callers of this version name.
+        ChangePassword = 1001,
+        ReportMessage = 1021,
+        NodeReportMessage = 1022,
+        SIPOrder = 1011,
+        CPModifyFailure = 1012,
+        TimeOut = 3000,
+        LogInDenied = 3001,
+        LogoffRequestFailed = 3002,
+        OtherError = 3003,
+        LoginWithTradePassword = 2001
     }
     /// <summary>
     /// Trading type Login, ChangePassword,Logout
@@ -34,6 +45,21 @@ namespace EltaDor.TradeAPI.Entity
         GeneratePassword = 10,
         LiveChatOn = 11,
         RMSRequest = 12,
+        // Trading types the callers of this version name.
+        DeadlyLogin = 13,
+        EmergencyLogin = 14,
+        Modify = 15,
+        ModifyMF = 16,
+        PlaceOrderMF = 17,
+        SIP = 18,
+        RELOGIN = 19,
+        RESETPASSWORD = 20,
+        LOGINSTATUS = 21,
+        DEALERLOGINFIELDS = 22,
+        LoggedIn = 23,
+        AdminLogIn = 24,
+        Guest = 25,
+        GuestLoggedInRelogin = 26,
     }
 
     /// <summary>
@@ -67,7 +93,11 @@ namespace EltaDor.TradeAPI.Entity
         DynamicClientAdd = 9,
         DynamicSwapProfile = 11,
         RejectResponse = 19,
-        UpdateRemarks = 45
+        UpdateRemarks = 45,
+        // Message types the callers of this version name.
+        RMSRejection = 60,
+        ORDERREVERSE = 61,
+        Logoff = 62
     }
 
     /// <summary>
@@ -77,7 +107,8 @@ namespace EltaDor.TradeAPI.Entity
     {
         None = 0,
         DES = 1,
-        TripleDES = 2
+        TripleDES = 2,
+        Aes_512 = 3
     }
 
 }
