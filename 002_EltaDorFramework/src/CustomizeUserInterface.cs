@@ -1472,7 +1472,7 @@ namespace EltaDor.Framework
         /// Apply theme to the forms
         /// </summary>
         /// <param name="form"></param>
-        private static void ApplyThemes(Form form)
+        public static void ApplyThemes(Form form)
         {
             try
             {

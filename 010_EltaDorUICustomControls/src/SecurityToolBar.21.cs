@@ -67,7 +67,7 @@ namespace EltaDor.UI.CustomControls
         /// <summary>
         /// Gives the focus back to the first field of the contract.
         /// </summary>
-        private void SetFocus()
+        public void SetFocus()
         {
             SetFocusToControls(string.Empty);
         }

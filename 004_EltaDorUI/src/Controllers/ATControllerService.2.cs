@@ -3,7 +3,6 @@ namespace EltaDor.UI.Controllers {
     using System.Data;
     using System.Linq;
     using System.Windows.Forms;
-    using EltaDor.UI.Forms.Trade;
     using EltaDor.DataFeed;
     using EltaDor.Framework;
     using EltaDor.Utility;

@@ -7,7 +7,6 @@ using System.ServiceModel.Activation;
 using System.Windows.Forms;
 using System.Threading;
 using EltaDor.Framework.Services;
-using EltaDor.Framework.Utilities;
 using Newtonsoft.Json;
 using System.Net.Sockets;
 using EltaDor.Framework;

@@ -21,7 +21,7 @@ using EltaDor.UI.Forms.WebLinks;
 using EltaDor.UI.Utility;
 using EltaDor.UI.Controllers;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 
 
 

@@ -6,7 +6,6 @@ using EltaDor.Utility;
 using EltaDor.Framework.Interfaces;
 using EltaDor.UI.CustomControls;
 using EltaDor.Framework.Services;
-using EltaDor.Framework.ControlForms.Behaviour;
 
 namespace EltaDor.UI.Controllers
 {

@@ -5,7 +5,6 @@ using EltaDor.Framework.Interfaces;
 using System.Windows.Forms;
 using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.View;
-using EltaDor.UI.Forms.Analysis;
 using EltaDor.UI.Forms.Base;
 using EltaDor.Utility;
 

@@ -5,7 +5,6 @@ using System.Collections;
 using EltaDor.Framework;
 using System.Windows.Forms;
 using EltaDor.UI.Forms;
-using EltaDor.TradeAPI.Interfaces;
 using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.View;
 #endregion

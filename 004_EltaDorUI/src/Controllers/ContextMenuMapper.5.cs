@@ -10,16 +10,11 @@ using EltaDor.Framework;
 using EltaDor.Utility;
 using EltaDor.UI.Forms;
 // UI Work
-using EltaDor.UI.Forms.Transaction;
 using EltaDor.UI.Forms.BulkOrders;
 using EltaDor.UI.Forms.Orders;
-using EltaDor.UI.Forms.ImportData;
 using EltaDor.UI.Forms.View;
 using EltaDor.UI.Forms.Tools;
 
-using EltaDor.UI.Forms.BseStarMF;
-using EltaDor.UI.Forms.BseStarMFMaster;
-using EltaDor.UI.Forms.Query;
 
 
 namespace EltaDor.UI.Controllers

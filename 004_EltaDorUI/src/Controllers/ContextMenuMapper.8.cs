@@ -6,16 +6,10 @@ using EltaDor.Framework.Services;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.EX;
-using EltaDor.UI.Forms.ExOrderBook.Controllers;
-using EltaDor.UI.Forms.MatrixGrid;
 using EltaDor.UI.Forms.Orders;
 using EltaDor.UI.Forms.Tools;
 using EltaDor.UI.Forms.View;
-using EltaDor.UI.Forms.Options;
-using EltaDor.UI.Forms.TickByTick;
-using EltaDor.UI.Forms.Common;
 using EltaDor.UI.Forms.BulkOrders;
-using EltaDor.UI.InteractorControllers;
 using EltaDor.Utility;
 
 namespace EltaDor.UI.Controllers

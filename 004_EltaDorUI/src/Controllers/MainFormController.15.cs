@@ -5,14 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.Enums;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
-using EltaDor.Shared;
-using EltaDor.Shared.Logging.Services;
-using EltaDor.Shared.Packet.Messages;
-using EltaDor.Shared.Packet.Services;
-using EltaDor.UI.Forms.MarketWatch;
 using EltaDor.Utility;
 using EltaDor.UI.Controllers;
 using System.Xml;
@@ -24,17 +18,13 @@ using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.WebLinks;
 using EltaDor.UI.Forms.Orders;
 using EltaDor.UI.CustomControls;
-using EltaDor.UI.Forms.Charts.ChartUI;
-using EltaDor.UI.Forms.Common;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using DevStudio=EltaDor.UI;
-using EltaDor.Utility.Constants;
 using EltaDor.DataFeed;
 using System.Drawing;
 using System.Data.SqlClient;
 using EltaDor.UI.Forms.Tools;
 using EltaDor.DAL;
-using EltaDor.UI.Forms.Charts.Report;
 
 
 

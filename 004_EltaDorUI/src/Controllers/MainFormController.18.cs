@@ -18,8 +18,6 @@ using EltaDor.UI.Utility;
 using EltaDor.Utility;
 using EltaDor.Utility.Logging;
 using EltaDor.UI.Forms.Orders;
-using EltaDor.Framework.Communication;
-using EltaDor.Utility.XmlSecurity;
 
 
 namespace EltaDor.UI.Controllers

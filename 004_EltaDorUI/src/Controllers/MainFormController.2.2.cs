@@ -10,7 +10,6 @@ using System.Data;
 using EltaDor.DataFeed;
 using EltaDor.Framework;
 using EltaDor.DAL;
-using EltaDor.Framework.ValueObjects;
 using EltaDor.Utility;
 using EltaDor.Framework.Controllers;
 using EltaDor.Utility.Logging;

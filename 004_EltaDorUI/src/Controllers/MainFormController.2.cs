@@ -14,10 +14,6 @@ using EltaDor.UI.Utility;
 
 using EltaDor.UI.Forms.Tools;
 using EltaDor.UI.Forms.View;
-using EltaDor.Framework.OrderEntry;
-using EltaDor.TradeAPI.DataModels;
-using EltaDor.UI.Forms.GridPanel;
-using EltaDor.UI.Forms.Panel;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Controllers;
 using EltaDor.UI.CustomControls;

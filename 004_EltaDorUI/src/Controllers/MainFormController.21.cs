@@ -4,7 +4,6 @@ using Syncfusion.Windows.Forms;
 using EltaDor.DAL;
 using System.Windows.Forms;
 using EltaDor.DataFeed;
-using Syncfusion.Runtime;
 using EltaDor.UI.Forms;
 using EltaDor.UI.Utility;
 using EltaDor.Framework;

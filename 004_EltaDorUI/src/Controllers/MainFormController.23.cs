@@ -24,7 +24,6 @@ using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.WebLinks;
 using EltaDor.UI.Forms.BulkOrders;
 using EltaDor.UI.Forms.EX;
-using EltaDor.UxComponents.UX;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
 using EltaDor.UI.Forms.Base;
@@ -32,15 +31,9 @@ using EltaDor.UI.Forms.Base;
 using EltaDor.DataFeed;
 
 using EltaDor.Framework;
-using EltaDor.Framework.Classes;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.Exceptions;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Forms;
-using EltaDor.Framework.Resources;
 using EltaDor.Framework.Services;
-using EltaDor.Framework.Strategies;
-using EltaDor.Framework.Types;
 using EltaDor.Utility.Logging;
 
 using Syncfusion.Windows.Forms.Tools;

@@ -2,29 +2,19 @@ using System;
 using System.Windows.Forms;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
-using EltaDor.UI.Common;
 using EltaDor.Utility;
-using EltaDor.UI.Forms.Alerts;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Forms.File;
-using EltaDor.UI.Forms.Help;
 using EltaDor.UI.Utility;
 using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.Orders;
 using EltaDor.UI.Forms.View;
 using EltaDor.DataFeed;
-using EltaDor.Framework.Global;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Utility.Logging;
-using EltaDor.UI.Forms.Market.IntradayGraph;
-using EltaDor.UI.Controls;
-using EltaDor.UI.Forms.Orders.Views;
 using System.Data;
 using EltaDor.DAL;
-using EltaDor.Framework.Enums;
 using System.Windows.Threading;
-using EltaDor.UI.Forms.Market.BestFive;
-using KeyboardNavigation = EltaDor.UI.Utility.Navigation.KeyboardNavigation;
 
 
 namespace EltaDor.UI.Controllers

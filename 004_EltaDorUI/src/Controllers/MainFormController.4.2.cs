@@ -8,7 +8,7 @@ using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.Orders;
 using EltaDor.UI.Forms.View;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using System;
 using System.Collections.Generic;
 using System.Data;

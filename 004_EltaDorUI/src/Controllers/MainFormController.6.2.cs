@@ -12,14 +12,11 @@ using EltaDor.UI.Forms.Tools;
 using EltaDor.UI.Forms.File;
 using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.Orders;
-using EltaDor.UI.Forms.TickWatch;
 using EltaDor.UI.Utility;
 using EltaDor.UI.Forms.Base;
 using EltaDor.Framework;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Interfaces.API;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.API;
 using Syncfusion.Windows.Forms;
 
 namespace EltaDor.UI.Controllers

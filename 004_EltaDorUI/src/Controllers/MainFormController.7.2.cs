@@ -9,14 +9,7 @@ using EltaDor.Framework.Controllers;
 using System.Collections.Specialized;
 using EltaDor.Framework;
 using EltaDor.DAL;
-using EltaDor.SDK;
 using EltaDor.UI.Forms.Base;
-using res = EltaDor.UI.Forms.Properties.Resources;
-using EltaDor.DataFeed.Adapter;
-using EltaDor.Framework.Base;
-using EltaDor.Utility.Caching;
-using EltaDor.UI.CustomControls.Chart;
-using EltaDor.UI.Forms.Polymorphism;
 
 namespace EltaDor.UI.Controllers
 {

@@ -2,23 +2,18 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using EltaDor.DataFeed;
-using EltaDor.DataFeed.Enum;
 using EltaDor.Framework;
-using EltaDor.Framework.Entities;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
-using EltaDor.UI.CustomControls.Windows;
 using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.Orders;
 using EltaDor.UI.Forms.View;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
-using Syncfusion.Grid;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Chart;
-using Syncfusion.Windows.Forms.Gallery;
 using Syncfusion.Windows.Forms.Tools;
 
 namespace EltaDor.UI.Controllers

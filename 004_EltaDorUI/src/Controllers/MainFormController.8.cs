@@ -12,7 +12,7 @@ using EltaDor.UI.Forms.View;
 using EltaDor.UI.Utility;
 using EltaDor.UI.Forms.Market;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using System.Collections;
 using System.IO;
 using EltaDor.UI.Forms.Tools;

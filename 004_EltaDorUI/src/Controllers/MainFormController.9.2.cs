@@ -1,26 +1,16 @@
 using System;
 using System.Windows;
 using System.Windows.Forms;
-using EltaDor.Framework.Implementations;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Shared;
-using EltaDor.Shared.Constants;
-using EltaDor.Shared.Enum;
-using EltaDor.Shared.RefreshCommand;
 using EltaDor.UI.Forms;
-using EltaDor.UI.Implementations;
 using EltaDor.UI.Utility;
 using System.Collections.Generic;
-using EltaDor.Framework.Object;
-using EltaDor.Framework.DataFeed;
 using System.Drawing.Drawing2D;
 using Syncfusion.Windows.Forms.Tools;
 using EltaDor.Utility;
 using EltaDor.UI.CustomControls;
 using System.Windows.Controls;
-using Syncfusion.Windows.Forms.PdfViewer;
 using System.Threading;
-using Syncfusion.Windows.PdfViewer;
 namespace EltaDor.UI.Controllers
 {
     /// <summary>

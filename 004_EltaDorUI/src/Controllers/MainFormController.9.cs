@@ -8,28 +8,19 @@ namespace EltaDor.UI.Controllers
     using EltaDor.DAL;
     using EltaDor.DataFeed;
     using EltaDor.Framework;
-    using EltaDor.Framework.Collections;
     using EltaDor.Framework.Controllers;
-    using EltaDor.Framework.Controls;
-    using EltaDor.Framework.Helper;
     using EltaDor.Framework.Interfaces;
     using EltaDor.Framework.Services;
-    using EltaDor.UI.BusinessObjects.ScripBarInformation;
     using EltaDor.UI.Forms;
     using EltaDor.UI.Forms.Base;
     using EltaDor.UI.Forms.Orders;
-    using EltaDor.UI.Forms.Research;
     using EltaDor.UI.Forms.View;
     using EltaDor.TradeAPI;
     using EltaDor.UI.Utility;
     using Syncfusion.Windows.Forms.Grid;
     using Syncfusion.Windows.Forms.Tools;
     using EltaDor.Utility;
-    using EltaDor.Utility.Enums;
-    using EltaDor.UI.Forms.BuySellAdv;
-    using EltaDor.UI.Forms.Settings;
-    using BlockDeal = Forms.View.BlockDeal;
-    using InfoTip = EltaDor.Framework.Controls.InfoTip;
+    using static EltaDor.Utility.Enums;
 
     /// <summary>
     /// MainFormController contains methods that are used for display popups in status bar region.

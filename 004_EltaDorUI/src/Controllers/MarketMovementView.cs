@@ -7,7 +7,7 @@ using System.Text;
 using System.DirectoryServices;
 using EltaDor.Framework.Services;
 using EltaDor.Utility;
-using EltaDor.Framework.EltaDorApplication;
+using static EltaDor.Framework.EltaDorApplication;
 using Newtonsoft.Json;
 
 namespace EltaDor.UI.Controllers

@@ -5,13 +5,13 @@ namespace EltaDor.UI.Controllers
     using System.IO;
     using System.Windows.Forms;
     using EltaDor.DAL;
-    using EltaDor.Framework.EltaDorApplication;
+    using static EltaDor.Framework.EltaDorApplication;
     using EltaDor.Framework.Services;
     using EltaDor.Framework.Views;
     using EltaDor.UI.Forms.Tools;
     using EltaDor.UI.Utility;
     using EltaDor.Utility;
-    using EltaDor.Utility.Enums;
+    using static EltaDor.Utility.Enums;
     using EltaDor.Utility.Logging;
 
     /// <summary>

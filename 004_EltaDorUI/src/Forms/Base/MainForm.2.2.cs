@@ -33,14 +33,12 @@ namespace EltaDor.UI.Forms.Base
     using System.ServiceModel;
     using System.ServiceModel.Channels;
     using WindowsFormsApplication1;
-    using EltaDor.Framework.EltaDorApplication;
-    using EltaDor.Framework.IBusinessObjects;
+    using static EltaDor.Framework.EltaDorApplication;
     using Object = System.Object;
 
     using EltaDor.Framework.Views;
     using System.Reflection;
     using EltaDor.CustomControls;
-    using EltaDor.CustomForms.Forms;
 
 
     public partial class MainForm : BaseForm, ICustomize

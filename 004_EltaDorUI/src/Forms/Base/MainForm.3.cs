@@ -19,27 +19,18 @@ using EltaDor.UI.Utility;
 using EltaDor.UI.Controllers;
 
 using EltaDor.Utility;
-using EltaDor.Utility.CommonServices;
 using EltaDor.Utility.Logging;
 
 using EltaDor.Framework;
-using EltaDor.Framework.Enums;
-using EltaDor.Framework.Controls;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Views;
-using EltaDor.Framework.Collections;
 
 using EltaDor.DAL;
-using EltaDor.Vo;
-using EltaDor.Vo.Forms;
-using EltaDor.Vo.Domain;
 using EltaDor.DataFeed;
-using EltaDor.UI.Utility.Logging;
 using EltaDor.CustomControls;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
-using Syncfusion.Windows.Forms.Tools.Rendering;
 
 namespace EltaDor.UI.Forms.Base
 {

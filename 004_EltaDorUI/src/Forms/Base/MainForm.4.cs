@@ -9,37 +9,20 @@ using System.Windows.Input;
 using System.Windows.Media;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.Enums;
-using EltaDor.Framework.Events;
-using EltaDor.Framework.EventsArgs;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
 using EltaDor.UI.Controllers;
 using EltaDor.UI.CustomControls;
-using EltaDor.UI.CustomControls.Dialogs;
-using EltaDor.UI.Forms.BackOffice;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Forms.Graph;
-using EltaDor.UI.Forms.Leader;
 using EltaDor.UI.Forms.Market;
-using EltaDor.UI.Forms.Margin;
-using EltaDor.UI.Forms.Offline;
 using EltaDor.UI.Forms.View;
-using EltaDor.UI.Forms.Watch;
 using EltaDor.UI.Forms.Tools;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
-using EltaDor.Utility.CommonUtilities;
-using EltaDor.Utility.CommonUtilities.Logging;
-using EltaDor.Utility.Enums;
-using EltaDor.Utility.Gadgets;
-using EltaDor.Utility.Gadgets.Logging;
+using static EltaDor.Utility.Enums;
 using EltaDor.DAL;
 using System.Data.SqlClient;
-using EltaDor.Framework.BusinessLayers.ScripMaster;
 using System.ServiceModel;
-using EltaDor.UI.Forms.Pledge;
-using EltaDor.Framework.BusinessLayers.Order;
 
 
 namespace EltaDor.UI.Forms.Base

@@ -8,20 +8,10 @@ using System.Net.Security;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Chart;
 using Syncfusion.Windows.Forms.Tools;
-using EltaDor.Framework.Entities.EntityClasses;
-using EltaDor.Framework.Entities.Base;
-using EltaDor.Framework.Entities.Collections;
-using EltaDor.Framework.Enums;
-using EltaDor.Framework.Helpers;
-using EltaDor.Framework.Structs;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
-using EltaDor.DAL.DataService;
-using EltaDor.DAL.ExceptionHandling;
-using EltaDor.DataFeed.Api;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Controllers;
-using EltaDor.UI.UserInterface;
 using System.Speech.Recognition;
 
 namespace EltaDor.UI.Forms.Base

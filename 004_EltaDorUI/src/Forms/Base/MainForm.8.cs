@@ -13,57 +13,25 @@ using EltaDor.Framework.Views;
 
 using EltaDor.Framework;
 using EltaDor.Framework.Interfaces;
-using EltaDor.UI.Forms.Transaction;
 using EltaDor.Utility;
 using EltaDor.UI.Controllers;
-using EltaDor.UI.Forms.MarketTrend;
 using EltaDor.DataFeed;
 
 using System.Runtime.InteropServices;
 using System.Data.SqlClient;
 
 using EltaDor.DAL;
-using EltaDor.DataFeed.Processor.DepthGraph;
 using Syncfusion.Windows.Forms;
 using RibbonControlAdv = Syncfusion.Windows.Forms.Tools.RibbonControlAdv;
-using ToolStripRenderer = Syncfusion.Windows.Forms.Tools.ToolStripRenderer;
 using EltaDor.UI.Forms.Base;
-using EltaDor.ChartLib;
-using EltaDor.UI.Forms.DevX;
 using WinSF = System.Windows.Forms;
-using EltaDor.UI.Forms.Security;
-using EltaDor.UI.Forms.NetPosition;
-using EltaDor.UI.Forms.Option;
-using EltaDor.UI.Forms.PriceWatch;
-using EltaDor.UI.Forms.Application;
-using EltaDor.UI.Commodity.Forms;
 using System.Runtime.InteropServices.ComTypes;
-using EltaDor.UI.BackOffice.Forms.TWS_BseDocs;
-using Syncfusion.Windows.Forms.Gauge;
 using Syncfusion.Drawing;
-using EltaDor.UI.Commodity.Forms.Order_Entry_Tickets;
-using EltaDor.UI.Commodity.Forms.Net_Position;
-using EltaDor.UI.Commodity.Forms.OrderBook;
-using EltaDor.UI.Forms.Backup;
-using EltaDor.UI.Forms.MarketWatch;
-using EltaDor.UI.Forms.MarketWatch.MarketPicture;
-using EltaDor.UI.Forms.MarketWatch.DepthView;
-using EltaDor.UI.Forms.MarketWatch.Tick;
 using System.Web.Script.Serialization;
 using Newtonsoft.Json;
-using EltaDor.UI.Forms.MarketWatch.Snapshot;
-using EltaDor.UI.BackOffice.Forms.MWSP;
-using EltaDor.UI.BackOffice.Forms.BSE;
-using EltaDor.UI.BackOffice.Forms.Commodity;
-using EltaDor.UI.BackOffice.Forms.NCDEX;
-using EltaDor.UI.BackOffice.Forms.NSE;
 
 
-using EltaDor.UI.BackOffice.Forms.NSE_CDS_Reports;
-using EltaDor.DataBasket.Concrete;
 using System.Diagnostics.Eventing.Reader;
-using EltaDor.UI.BackOffice.Forms.BSE_CDS_Reports;
-using EltaDor.UI.BackOffice.Forms.MCXSX;
 
 
 #endregion

@@ -7,19 +7,12 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using EltaDor.DataFeed;
-using EltaDor.DataFeed.DataProcessing;
 using EltaDor.Framework;
 
 using EltaDor.Framework.Interfaces;
 using EltaDor.UI.CustomControls;
-using EltaDor.UI.CustomControls.Controls;
-using EltaDor.UI.CustomControls.Exchange;
 
-using EltaDor.UI.Forms.Global;
 using EltaDor.UI.Forms.Market;
-using EltaDor.UI.Forms.Order;
-using EltaDor.UI.Forms.Trade;
-using EltaDor.UI.Forms.ATS;
 using EltaDor.UI.Utility;
 
 using Syncfusion.Windows.Forms;
@@ -27,10 +20,9 @@ using Syncfusion.Windows.Forms.Tools;
 using Microsoft.Win32;
 
 
-using Ticker = EltaDor.UI.Forms.CommonForms.Ticker;
+using Ticker = EltaDor.CustomControls.Ticker;
 using System.Web.Security;
 using System.Web;
-using EltaDor.UI.Forms.Tutorial;
 using System.Net.NetworkInformation;
 
 #endregion

@@ -1,12 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using EltaDor.Framework.Helpers;
 using EltaDor.Framework.Interfaces;
-using EltaDor.UI.CustomControls.General;
-using EltaDor.UI.Utility.Helper;
-using EltaDor.UI.Utility.Helpers;
-using EltaDor.UI.Utility.Interfaces;
 using Syncfusion.Windows.Forms.Tools;
 
 namespace EltaDor.UI.Forms.Base

@@ -7,7 +7,6 @@ using System.Data;
 using EltaDor.DAL;
 using EltaDor.Framework.Interfaces;
 using EltaDor.CustomControls;
-using EltaDor.Framework.Constants;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Trading;
 using EltaDor.Utility;

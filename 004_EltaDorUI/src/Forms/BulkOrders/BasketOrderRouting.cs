@@ -11,13 +11,10 @@ using EltaDor.Framework.Views;
 using EltaDor.Framework.Trading;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.EltaDorApplication;
-using EltaDor.Framework.DataObjects;
-using EltaDor.Utility.Enums;
-using EltaDor.Utility.Messaging;
+using static EltaDor.Framework.EltaDorApplication;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 using EltaDor.Utility;
-using EltaDor.Utility.EntityHandling;
 
 using EltaDor.UI.Utility;
 

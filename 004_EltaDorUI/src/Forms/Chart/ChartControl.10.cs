@@ -6,12 +6,9 @@ using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
 using EltaDor.CustomControls;
 using EltaDor.Framework;
-using EltaDor.Framework.Components.EventArguments;
-using EltaDor.Framework.Components;
 using System.Drawing.Printing;
 using System.Windows.Forms.DataVisualization.Charting;
 using EltaDor.Framework.Interfaces;
-using EltaDor.UI.Utility.Properties;
 using EltaDor.Utility;
 
 namespace EltaDor.UI.Forms.Chart

@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using System.Windows.Forms.DataVisualization.Charting;
-using EltaDor.DataFeed.Bll;
-using EltaDor.DataFeed.Dal;
 using EltaDor.Utility;
 using EltaDor.Utility.Logging;
 using EltaDor.UI.Controllers;
@@ -18,7 +16,6 @@ using System.Configuration;
 using System.Linq;
 using System.Web.Hosting;
 using System.Web;
-using EltaDor.UI.Forms.Utility;
 
 #endregion
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using EltaDor.UI.Forms.Base;
 using EltaDor.Framework.Interfaces;
 using EltaDor.UI.Utility;
-using EltaDor.DAL.BusinessLayer;
 
 namespace EltaDor.UI.Forms.Chart
 {

@@ -11,7 +11,6 @@ using EltaDor.Framework;
 using EltaDor.Framework.Interfaces;
 using EltaDor.UI.Controllers;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Forms.Mediator;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
 using Syncfusion.Windows.Forms.Tools;

@@ -11,7 +11,6 @@ namespace EltaDor.UI.Forms.Chart
     using EltaDor.UI.Controllers;
     using EltaDor.Framework.Interfaces;
     using EltaDor.UI.Forms.Base;
-    using EltaDor.UI.Forms.Customers;
     using Syncfusion.Windows.Forms.Tools;
     using EltaDor.UI.Utility;
     using Forms;

@@ -1,13 +1,8 @@
 using EltaDor.DataFeed;
-using EltaDor.Framework.Enums;
-using EltaDor.Framework.Global;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
 using EltaDor.UI.Controllers;
-using EltaDor.UI.CustomControls.Controls;
-using EltaDor.UI.CustomControls.Enums;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Forms.Utilities;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
 using EltaDor.Utility.Logging;

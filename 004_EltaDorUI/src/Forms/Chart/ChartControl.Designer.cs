@@ -1,13 +1,11 @@
 using System.Runtime.CompilerServices;
 using EltaDor.CustomControls;
 using EltaDor.UI.Utility;
-using EltaDor.UI.Forms.Setting;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using EltaDor.UI.Forms;
-using EltaDor.UI.Utility.Preset;
 
 namespace EltaDor.UI.Forms.Chart
 {

@@ -14,12 +14,7 @@ using EltaDor.Utility;
 using System.Globalization;
 using System.Configuration;
 using EltaDor.Framework;
-using EltaDor.Framework.BaseClasses;
-using EltaDor.Framework.EventConstants;
-using EltaDor.Framework.EventHandlers;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Interfaces.Base;
-using EltaDor.Framework.Patterns;
 using EltaDor.UI.Controllers;
 using System.IO.Compression;
 

@@ -10,22 +10,12 @@ using EltaDor.Utility;
 using EltaDor.Utility.Logging;
 using EltaDor.Framework;
 using EltaDor.UI.Utility;
-using EltaDor.TradeAPI.OrderAPI;
 using EltaDor.UI.CustomControls;
 using System.DirectoryServices;
-using EltaDor.UI.Forms.FundView;
-using EltaDor.BLL;
-using EltaDor.UI.Controllers.DataServices;
-using EltaDor.UI.Forms.Order;
 using System.Drawing;
-using EltaDor.DataFeed.QuoteFeed;
-using EltaDor.DataFeed.QuoteFeed.Packets;
 using System.Xml.Serialization;
-using EltaDor.UI.Controllers.FundViewClass;
-using EltaDor.DataFeed.QuoteFeed.Url;
 using System.IO;
 using Newtonsoft.Json.Linq;
-using EltaDor.UI.Controllers.market;
 using EltaDor.DAL;
 
 namespace EltaDor.UI.Forms.Chart

@@ -9,8 +9,6 @@ using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Controllers;
 using EltaDor.UI.Utility;
 using AxSTOCKCHARTXLib;
-using EltaDor.Framework.ValueObjects;
-using EltaDor.Utility.ErrorWarningDialogBox;
 
 #endregion
 

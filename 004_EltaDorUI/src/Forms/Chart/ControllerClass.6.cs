@@ -2,15 +2,10 @@
 
 using EltaDor.DataFeed;
 using EltaDor.Framework;
-using EltaDor.Framework.Configuration;
-using EltaDor.Framework.Events;
-using EltaDor.Framework.Interface;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
-using EltaDor.Framework.Utilities;
 using EltaDor.UI.Controllers;
 using EltaDor.UI.CustomControls;
-using EltaDor.UI.DataFeedController;
 using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;

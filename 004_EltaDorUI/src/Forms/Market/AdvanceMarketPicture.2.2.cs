@@ -8,22 +8,19 @@ using System.Speech.Synthesis;
 using EltaDor.Framework;
 using EltaDor.Utility;
 using EltaDor.Utility.Logging;
-using EltaDor.Framework.Entity;
 using EltaDor.Framework.Interfaces;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.CustomControls;
 using EltaDor.UI.Utility;
-using EltaDor.Framework.Constants;
-using EltaDor.Framework.Enums;
 using EltaDor.Framework.Controllers;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms;
-using StructureSize = EltaDor.Framework.Structures.Sizes;
 using FTUtility = EltaDor.UI.Utility.CommonUtility;
 
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Chart;
 #endregion
+using enumControlName = EltaDor.UI.Forms.Market.MarketPicture.enumControlName;
 
 namespace EltaDor.UI.Forms.Market
 {

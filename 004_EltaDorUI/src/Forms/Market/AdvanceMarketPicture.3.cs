@@ -10,21 +10,15 @@ using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using Microsoft.Win32;
 using System.Linq;
-using EltaDor.DataFeed.DataProvider;
-using EltaDor.DataFeed.Controller;
-using EltaDor.DataFeed.Mode;
 using EltaDor.UI.Utility;
 using EltaDor.UI.Forms.Base;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
-using EltaDor.UI.Utility.Class;
 using EltaDor.Utility.Logging;
 using EltaDor.Utility;
-using EltaDor.Framework.Repositories;
 using EltaDor.UI.Forms.Market;
 using EltaDor.DAL;
-using EltaDor.UI.Forms.MyAccount;
-using EltaDor.UI.CustomControls.ControlsDataSource;
+using enumControlName = EltaDor.UI.Forms.Market.MarketPicture.enumControlName;
 
 namespace EltaDor.UI.Forms.Market
 {

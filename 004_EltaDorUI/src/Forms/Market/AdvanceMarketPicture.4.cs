@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using EltaDor.UI.Forms.Base;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Managers;
-using EltaDor.Framework.Utilities;
 using EltaDor.Framework;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Views;
@@ -14,11 +12,10 @@ using EltaDor.UI.Forms.Orders;
 using EltaDor.Framework.Trading;
 using System.Xml.Serialization;
 using EltaDor.Utility;
-using EltaDor.Framework.DataService;
-using EltaDor.UI.Utility.Interfaces;
 using System.Collections.Generic;
 using System.Drawing;
 using EltaDor.DAL;
+using enumControlName = EltaDor.UI.Forms.Market.MarketPicture.enumControlName;
 
 namespace EltaDor.UI.Forms.Market
 {

@@ -11,7 +11,7 @@ using EltaDor.UI.Forms.Base;
 using EltaDor.Framework.Views;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.CustomControls;
 using Syncfusion.Windows.Forms.Tools;
 using EltaDor.Utility.Logging;

@@ -2,11 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using EltaDor.Framework;
-using EltaDor.Framework.Conversion;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Listeners;
-using EltaDor.Framework.Pools;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
 using EltaDor.UI.CustomControls;
@@ -16,22 +13,14 @@ using EltaDor.Utility;
 using EltaDor.Utility.Logging;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
-using Syncfusion.Grid;
-using EltaDor.Framework.Exchange;
-using EltaDor.UI.Forms.Authentication;
 using EltaDor.UI.Forms.Market;
-using EltaDor.UI.Forms.CommonAlert;
 using System.Data;
 using System.Drawing.Drawing2D;
-using EltaDor.UI.User_Control;
 using EltaDor.DAL;
-using EltaDor.UI.Forms.CommonPopups;
 
-using EltaDor.UI.WinForms.Market;
 using System.Collections.Generic;
 using EltaDor.TradeAPI;
 using Syncfusion.Windows.Forms;
-using EltaDor.UI.WinForms.UI;
 
 namespace EltaDor.UI.Forms.Market
 {

@@ -6,7 +6,7 @@ namespace EltaDor.UI.Forms.Market
     {
         private delegate void AsyncCallSendSecurity(string sourceName, string scripCode, string Umc, string ISINNo, string shortName, string longName);
         
-        private enum enumControlName
+        internal enum enumControlName
         {
             Exchange,
             

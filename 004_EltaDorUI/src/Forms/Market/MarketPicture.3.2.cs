@@ -9,7 +9,6 @@ using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
 using EltaDor.Framework.Controllers;
-using EltaDor.UI.Utility.Configuration;
 using EltaDor.Utility.Logging;
 namespace EltaDor.UI.Forms.Market
 {

@@ -5,10 +5,9 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using System.ComponentModel;
+using Syncfusion.Windows.Forms.Grid;
 using EltaDor.Framework;
-using Syncfusion.Grid.Windows;
 using System.Collections.Generic;
-using EltaDor.Framework.Entity;
 using EltaDor.Framework.Views;
 using EltaDor.CustomControls;
 using EltaDor.Framework.Trading;
@@ -20,16 +19,10 @@ using EltaDor.Framework.Controllers;
 using EltaDor.Utility;
 using EltaDor.UI.Controllers;
 using System.Text.RegularExpressions;
-using EltaDor.UI.Forms.Securities.Pages;
 using EltaDor.DAL;
-using EltaDor.Utility.CoreComponents;
-using EltaDor.Framework.Utilities.Profile;
-using EltaDor.UI.Support;
 using System.Threading;
 using System.Xml.Serialization;
-using EltaDor.Framework.Entity.MarketController;
 using System.Windows.Forms.DataVisualization.Charting;
-using EltaDor.UI.Support.SharePointWatchVS.Model;
 #endregion
 
 namespace EltaDor.UI.Forms.Market

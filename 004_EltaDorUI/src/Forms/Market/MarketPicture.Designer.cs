@@ -4,18 +4,14 @@ using System.Linq;
 using System.Windows.Forms;
 using EltaDor.CustomControls;
 using EltaDor.DataFeed;
-using EltaDor.DataFeed.Wealth.Data;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.ServiceLocatorClasses;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Utility;
-using EltaDor.UI.Base;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Utility.Market;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using Syncfusion.Windows.Forms.Grid;
 
 

@@ -7,11 +7,8 @@ using EltaDor.Framework.Views;
 using EltaDor.Framework.Interfaces;
 using EltaDor.UI.CustomControls.SecurityToolbar;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Forms.Grid;
 using EltaDor.UI.Utility;
 using EltaDor.Framework;
-using EltaDor.Framework.Objects;
-using EltaDor.UI.Forms.GTCOrder;
 
 namespace EltaDor.UI.Forms.Market
 {

@@ -18,7 +18,7 @@ using EltaDor.DAL;
 using EltaDor.DataFeed;
 
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 
 using Syncfusion.Windows.Forms.Tools;
 

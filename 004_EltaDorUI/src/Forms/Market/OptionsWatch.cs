@@ -15,7 +15,6 @@ using EltaDor.DataFeed;
 using EltaDor.DAL;
 using EltaDor.Framework;
 using EltaDor.Framework.Views;
-using EltaDor.Framework.Utility;
 using EltaDor.Framework.Trading;
 using EltaDor.Utility.Logging;
 using EltaDor.UI.Forms.Base;
@@ -23,7 +22,6 @@ using EltaDor.UI.Utility;
 using EltaDor.UI.Controllers;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
-using EltaDor.Framework.CommonStructure;
 
 using Common = EltaDor.Utility.ConversionUtility;
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using EltaDor.UI.Forms.Base;
-using EltaDor.Framework.Entities;
 
 namespace EltaDor.UI.Forms.Market
 {

@@ -8,7 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using EltaDor.DataFeed;
 using EltaDor.DAL;
-using EltaDor.Framework.EltaDorApplication;
+using static EltaDor.Framework.EltaDorApplication;
 using EltaDor.Framework.Services;
 using EltaDor.UI.Forms.Base;
 using System.Text;

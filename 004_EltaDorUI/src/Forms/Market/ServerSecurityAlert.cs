@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using EltaDor.Framework;
 using EltaDor.Utility;
 using EltaDor.UI.Forms.View;
-using EltaDor.Utility.Data;
 using EltaDor.DataFeed;
 using EltaDor.UI.Utility;
 using System.Web;

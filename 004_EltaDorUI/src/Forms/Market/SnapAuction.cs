@@ -7,14 +7,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
-using EltaDor.Framework.DataAccess;
 using EltaDor.UI.Controllers;
 using EltaDor.DAL;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
 using EltaDor.Utility.Logging;
-using EltaDor.Framework.EltaDorApplication;
+using static EltaDor.Framework.EltaDorApplication;
 using System.Xml.XPath;
 
 namespace EltaDor.UI.Forms.Market

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using EltaDor.UI.Forms.Base;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.EltaDorApplication;
+using static EltaDor.Framework.EltaDorApplication;
 using EltaDor.Framework.Views;
 using EltaDor.Framework.Trading;
 using EltaDor.Framework.Controllers;

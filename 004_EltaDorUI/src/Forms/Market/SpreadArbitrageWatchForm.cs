@@ -9,7 +9,6 @@ using System.Xml;
 using EltaDor.DAL;
 using EltaDor.DataFeed;
 using EltaDor.Framework;
-using EltaDor.Framework.Account;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;

@@ -7,20 +7,16 @@ using EltaDor.Framework.Trading;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Views;
 using EltaDor.Utility;
-using EltaDor.UI.Services;
 using Syncfusion.Windows.Forms.Grid;
 using EltaDor.Framework.Interfaces;
 using EltaDor.UI.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 using System.Collections.Concurrent;
 using System.Linq.Expressions;
 using Syncfusion.Windows.Forms;
-using EltaDor.UI.Admin;
 using EltaDor.Framework;
-using EltaDor.Framework.EltaDorApplication;
-using EltaDor.UI.Forms.Account;
-using EltaDor.UI.Utility.Controller;
+using static EltaDor.Framework.EltaDorApplication;
 
 namespace EltaDor.UI.Forms.Market
 {

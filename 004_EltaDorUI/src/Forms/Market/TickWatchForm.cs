@@ -18,7 +18,6 @@ using EltaDor.UI.Utility;
 using EltaDor.Utility;
 using EltaDor.Utility.Logging;
 using Syncfusion.Windows.Forms.Grid;
-using WinFormUtil = EltaDor.UI.Utility.WinForm;
 
 namespace EltaDor.UI.Forms.Market
 {

@@ -10,7 +10,7 @@ using EltaDor.UI.CustomControls;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.DataFeed;
 using EltaDor.Framework;
 using EltaDor.Framework.Views;
@@ -18,7 +18,6 @@ using EltaDor.CustomControls;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Trading;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.Models;
 using EltaDor.DAL;
 
 namespace EltaDor.UI.Forms.Market

@@ -7,11 +7,9 @@ using Newtonsoft.Json;
 using EltaDor.Framework;
 using EltaDor.Utility;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Forms.MarketWatches;
 using EltaDor.DataFeed;
 using EltaDor.Framework.Services;
 using EltaDor.Utility.Logging;
-using EltaDor.TradeAPI.DataManager;
 using EltaDor.TradeAPI.Manager;
 
 namespace EltaDor.UI.Forms.Market

@@ -10,7 +10,6 @@ namespace EltaDor.UI.Forms.Orders
     using System.Web.Script.Serialization;
     using System.Windows.Forms;
     using EltaDor.DAL;
-    using EltaDor.DataFeed.Library;
     using EltaDor.Framework;
     using EltaDor.Framework.Controllers;
     using EltaDor.Framework.Interfaces;
@@ -24,7 +23,7 @@ namespace EltaDor.UI.Forms.Orders
     using EltaDor.UI.Forms.View;
     using EltaDor.UI.Utility;
     using EltaDor.Utility;
-    using EltaDor.Utility.Enums;
+    using static EltaDor.Utility.Enums;
     using EltaDor.Utility.Logging;
     using Syncfusion.Windows.Forms.Tools;
 

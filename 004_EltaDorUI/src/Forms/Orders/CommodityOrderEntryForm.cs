@@ -14,7 +14,7 @@ using System.Timers;
 using System.Text.RegularExpressions;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Forms.Base;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Framework.Trading;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Utility;

@@ -10,7 +10,7 @@ namespace EltaDor.UI.Forms.Orders
     using EltaDor.UI.Forms.Base;
     using EltaDor.UI.Utility;
     using EltaDor.Utility;
-    using EltaDor.Utility.Enums;
+    using static EltaDor.Utility.Enums;
     using EltaDor.Utility.Logging;
     using System;
     using System.Collections;

@@ -13,7 +13,7 @@ using EltaDor.Framework.Views;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 using System.Timers;
 using EltaDor.UI.Controllers;

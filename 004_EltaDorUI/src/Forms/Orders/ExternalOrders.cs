@@ -7,7 +7,7 @@ using EltaDor.DAL;
 using EltaDor.UI.Forms.Base;
 using EltaDor.Utility;
 using EltaDor.Framework;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 using System.Linq;
 

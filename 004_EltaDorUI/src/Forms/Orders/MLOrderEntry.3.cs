@@ -4,35 +4,20 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using EltaDor.DAL;
 using EltaDor.Framework;
-using EltaDor.Framework.Constants;
-using EltaDor.Framework.DataStructures;
-using EltaDor.Framework.FastOrders;
-using EltaDor.Framework.FastOrders.Service.Bussiness;
-using EltaDor.Framework.FastOrders.Service.Transfer;
-using EltaDor.Framework.FastOrders.Utility;
-using EltaDor.Framework.EltaDorServices.EltaDorDataProvider;
-using EltaDor.Framework.EltaDorServices.EltaDorDataProvider.ApplicationFailure;
-using EltaDor.Framework.Formulas;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.MasterLoad;
 using EltaDor.UI.Controllers;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Forms.View;
-using EltaDor.UI.Melon.Reports;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
-using Syncfusion.Windows.Forms.Language;
 using Syncfusion.Windows.Forms.Tools;
-using FastOrdersService = EltaDor.Framework.FastOrders.Service.Bussiness.FastOrdersService;
 using Action = EltaDor.Utility.Enums.Action;
 using System.DirectoryServices;
 using System.Timers;
 using System.ServiceModel;
-using EltaDor.BoltOn.TradeAPIWrapper;
 using EltaDor.TradeAPI;
-using EltaDor.UI.Melon.Core;
 
 namespace EltaDor.UI.Forms.Orders
 {

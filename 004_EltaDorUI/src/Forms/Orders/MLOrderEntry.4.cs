@@ -3,13 +3,11 @@ using System.Windows.Forms;
 
 using EltaDor.Framework;
 using EltaDor.Framework.Views;
-using EltaDor.Framework.BusinessObjects;
 using EltaDor.Framework.Interfaces;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Forms.Portfolio;
 using EltaDor.Utility;
 using EltaDor.UI.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 
 using Syncfusion.Windows.Forms.Grid;

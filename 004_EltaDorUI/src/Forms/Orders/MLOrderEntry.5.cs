@@ -14,24 +14,16 @@ using EltaDor.UI.Forms.Base;
 using EltaDor.UI.CustomControls;
 using System.Drawing;
 using EltaDor.UI.Utility;
-using EltaDor.Utility.Enums;
-using EltaDor.Framework.Services.Cache;
+using static EltaDor.Utility.Enums;
 using EltaDor.Framework.Services;
-using EltaDor.Framework.Models;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Trading;
-using EltaDor.Framework.Views.Interfaces;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Services.Extensions;
 using System.ServiceModel;
-using EltaDor.Framework.Configuration.Contracts;
-using IConfigurationService = EltaDor.Framework.Services.Interfaces.IConfigurationService;
 using Action = EltaDor.Utility.Enums.Action;
-using EltaDor.Utility.ServiceClients;
 using EltaDor.TradeAPI;
 using EltaDor.DAL;
-using EltaDor.Framework.Controllers.Interactors;
 
 #endregion 
 
@@ -920,7 +912,7 @@ namespace EltaDor.UI.Forms.Orders
         /// </summary>
         /// <param name="buyOrSell"></param>
         /// <param name="data"></param>
-        public void SetDataToForm(BuyOrSellType buyOrSell, object data)
+        public void SetDataToForm(BuyOrSellType buyOrSell, object data, Action action, string sender)
         {
             if (data != null)
             {

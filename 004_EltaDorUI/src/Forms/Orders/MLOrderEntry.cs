@@ -3,26 +3,15 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using EltaDor.Framework.BusinessTasks;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
 using Newtonsoft.Json;
 
-using EltaDor.UI.Forms.Dialogs;
 using EltaDor.UI.Forms.View;
-using EltaDor.Framework.Extension;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Views;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
-using EltaDor.Utility.Log;
-using EltaDor.Utility.Serializer;
-using EltaDor.Utility.Utilities;
-using EltaDor.DAL.Enumerations;
-using EltaDor.Framework.Models;
-using EltaDor.DAL.ExtensionMethods;
-using EltaDor.Model.Portfolio;
-using EltaDor.UI.Dialogs;
+using static EltaDor.Utility.Enums;
 
 
 #endregion USING DIRECTIVES

@@ -6,17 +6,13 @@ using System.Windows.Forms;
 using EltaDor.DAL;
 using EltaDor.DataFeed;
 using EltaDor.Framework;
-using EltaDor.TradeAPI.Authentication;
-using EltaDor.TradeAPI.Market;
 using EltaDor.UI.CustomControls;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Forms.Orders.UserControls;
 using EltaDor.UI.Utility;
 
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
 
-using TokenLookup = EltaDor.TradeAPI.ScripBar.TokenLookup;
 
 using Utility = EltaDor.Utility;
 

@@ -2,17 +2,12 @@ using System.Collections;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;
-using EltaDor.DAL.OrderCode;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Forms.Orders.Order_Execution_Window;
 using EltaDor.UI.Utility;
 
 using Syncfusion.Grouping;
 
 using EltaDor.Framework;
-using EltaDor.TradeAPI.Common;
-using EltaDor.TradeAPI.Helpers;
-using EltaDor.TradeAPI.Orders;
 
 
 namespace EltaDor.UI.Forms.Orders

@@ -5,12 +5,10 @@ using System.Data;
 using System.Data.SqlClient;
 
 using EltaDor.Framework;
-using EltaDor.Framework.EltaDorApplication;
+using static EltaDor.Framework.EltaDorApplication;
 using EltaDor.DAL;
 using EltaDor.Utility;
-using EltaDor.DataFeed.TradeEngine;
-using EltaDor.Utility.StringResources;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.UI.Utility;
 using EltaDor.UI.Forms.Base;
 

@@ -10,19 +10,14 @@ using System.Collections.Generic;
 #region User defined namespaces
 
 using EltaDor.Framework;
-using EltaDor.Framework.EltaDorApplication;
+using static EltaDor.Framework.EltaDorApplication;
 using EltaDor.Framework.Services;
 using EltaDor.DataFeed;
-using EltaDor.DataFeed.Classes;
-using EltaDor.DataFeed.Constants;
-using EltaDor.DataAccess;
 using EltaDor.Utility;
 using EltaDor.Utility.Logging;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
-using EltaDor.UI.Preferences;
-using EltaDor.UI.CustomControls.ControlDesigns;
 
     #endregion
 

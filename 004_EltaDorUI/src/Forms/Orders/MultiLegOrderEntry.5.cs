@@ -10,7 +10,6 @@ using EltaDor.Utility;
 using EltaDor.UI.Forms.Base;
 using EltaDor.DataFeed;
 using EltaDor.UI.CustomControls;
-using EltaDor.UI.Forms.Admin;
 using System.Timers;
 using EltaDor.Framework;
 #endregion

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Trading;
-using EltaDor.Framework.Rules.Collections;
 using EltaDor.Framework.Views;
 
 using EltaDor.UI.Utility;

@@ -6,17 +6,13 @@ using System.Linq;
 using System.Windows.Forms.Integration;
 using System.Windows.Forms;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.Kernel.Authentication;
 using EltaDor.Framework.Trading;
 using EltaDor.DAL;
 using EltaDor.UI.CustomControls;
 using EltaDor.UI.Forms.Base;
 using EltaDor.Utility;
-using EltaDor.Utility.MemberConnect;
 using EltaDor.UI.Utility;
-using EltaDor.Utility.Delegates;
 using EltaDor.Utility.Logging;
-using Syncfusion.Grid.Windows;
 using Color = System.Drawing.Color;
 
 

@@ -8,14 +8,12 @@ using Syncfusion.Windows.Forms;
 
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
-using EltaDor.Framework.Trading.Schemafiles;
 using EltaDor.DataFeed;
 using EltaDor.DAL;
 using EltaDor.Utility;
 using EltaDor.Utility.Logging;
 
 using EltaDor.UI.Utility;
-using EltaDor.UI.Forms.Reports;
 using EltaDor.UI.Forms.Base;
 
 

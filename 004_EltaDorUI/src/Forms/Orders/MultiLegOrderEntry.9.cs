@@ -7,35 +7,15 @@ using System.Data.OleDb;
 using System.Media;
 using System.Windows.Forms;
 
-using EltaDor.Company;
-using EltaDor.Core.ConfigurationsandSettings;
 using EltaDor.DAL;
-using EltaDor.DataFeed.Helper;
 using EltaDor.Framework;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
-using EltaDor.Properties;
-using EltaDor.Shared.BusinessLogic;
-using EltaDor.Shared.Helpers;
-using EltaDor.TradeAPI.MessageObjects.AccountObjects;
-using EltaDor.TradeAPI.MessageObjects.ConfirmationObjects;
-using EltaDor.TradeAPI.MessageObjects.TradeObjects;
-using EltaDor.TradeAPI.MessageObjects.TradeUpdates;
-using EltaDor.TradeAPI.OrderDesk;
-using EltaDor.UI.Controls;
-using EltaDor.UI.CustomControls.Base;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Forms.GeneralForms;
-using EltaDor.UI.Forms.Marketwatch;
-using EltaDor.UI.Forms.Orders.OrderTemplate;
-using EltaDor.UI.GeneralForms;
 using EltaDor.UI.Utility;
-using EltaDor.UI.Utility.Types;
 using EltaDor.Utility;
 using EltaDor.Utility.Logging;
-using EltaDor.Utility.Messaging;
 
-using Syncfusion.Windows.Tools.Controls;
 
 #endregion
 

@@ -8,8 +8,6 @@ namespace EltaDor.UI.Forms.Orders
     using System.Windows.Forms;
     using EltaDor.Framework;
     using EltaDor.Framework.Controllers;
-    using EltaDor.Framework.DO;
-    using EltaDor.Framework.Entities;
     using EltaDor.Framework.Interfaces;
     using EltaDor.Framework.Trading;
     using EltaDor.Framework.Views;
@@ -17,8 +15,7 @@ namespace EltaDor.UI.Forms.Orders
     using EltaDor.UI.Forms.Base;
     using EltaDor.UI.Utility;
     using EltaDor.Utility;
-    using EltaDor.Utility.Alerts;
-    using EltaDor.Utility.Enums;
+    using static EltaDor.Utility.Enums;
     using EltaDor.Utility.Logging;
     using EltaDor.DAL;
     using System.Web;

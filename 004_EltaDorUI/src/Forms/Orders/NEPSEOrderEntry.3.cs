@@ -13,18 +13,13 @@ using System.Windows.Forms;
 using EltaDor.DAL;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.EltaDorrAPIWSLogic;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Views;
-using EltaDor.UI.CustomControls.CustomControl;
-using EltaDor.UI.CustomControls.ExceptionHandling;
-using EltaDor.UI.CustomControls.Render;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
-using EltaDor.UI.Utility.Eventargs;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using Syncfusion.Windows.Forms.Grid;
 
 #endregion

@@ -6,9 +6,7 @@ using EltaDor.Framework.Views;
 using EltaDor.DAL;
 using EltaDor.Framework;
 using EltaDor.Framework.Interfaces;
-using ViewId = EltaDor.Framework.EltaDorApplication.ViewId;
 using EltaDor.Utility;
-using EltaDor.Framework.Configurations;
 using EltaDor.UI.Forms.Base;
 using Syncfusion.Windows.Forms;
 

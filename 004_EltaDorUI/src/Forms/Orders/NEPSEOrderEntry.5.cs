@@ -1,30 +1,12 @@
-using EltaDor.Framework.Custom;
-using EltaDor.Framework.Enums;
-using EltaDor.Framework.Events;
-using EltaDor.Framework.GlobalUtilities.ClienttoModule;
-using EltaDor.Framework.GlobalUtilities.ModuletoClient;
-using EltaDor.Framework.GlobalUtilities.Moduletouser;
-using EltaDor.Framework.GlobalUtilities.Usertouser;
 using EltaDor.Framework.Interfaces;
-using EltaDor.UI.CustomControls.Forms;
 using EltaDor.UI.Utility;
 using EltaDor.UI.Utility.Constants;
-using EltaDor.UI.Utility.Delegates;
-using EltaDor.UI.Utility.Order.ProcessOrders;
-using EltaDor.UI.Utility.Order.Struct;
-using EltaDor.UI.Utility.Services;
-using EltaDor.UI.Utility.SettingData;
-using EltaDor.UI.Utility.UtilityClass;
-using EltaDor.UI.Utility.Validations;
 using EltaDor.Utility;
-using EltaDor.Utility.LoggingManager;
 using STOCKCHARTXLib;
 using System;
 using System.Windows.Forms;
 using System.Data.SqlTypes;
 using EltaDor.UI.Forms.Base;
-using EltaDor.Utility.CustomException;
-using EltaDor.Framework.SettingManager;
 
 namespace EltaDor.UI.Forms.Orders
 {

@@ -15,25 +15,18 @@ using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 
-using EltaDor.Framework.Views.Base;
 
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Controllers;
 using EltaDor.UI.Utility;
-using EltaDor.UI.Forms.Login;
-using EltaDor.UI.Forms.Enquiry;
-using EltaDor.UI.Forms.Wealth;
 
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
-using EltaDor.Framework.DAL;
 using EltaDor.Framework.Trading;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.Utility;
-using EltaDor.Framework.Models;
 using EltaDor.Framework.Views;
 
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDorUtil = EltaDor.Utility;
 using EltaDor.Utility.Logging;
 using EltaDorUtilAction = EltaDor.Utility.Enums.Action;

@@ -11,7 +11,7 @@ using EltaDor.Framework.Views;
 using EltaDor.UI.Controllers;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using Syncfusion.Windows.Forms.Grid;
 
 namespace EltaDor.UI.Forms.Orders

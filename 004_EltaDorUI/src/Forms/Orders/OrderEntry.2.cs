@@ -10,7 +10,7 @@ using EltaDor.UI.Utility;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Views;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 using Action = EltaDor.Utility.Enums.Action;
 

@@ -4,24 +4,18 @@ using System.Windows.Forms;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Controllers;
 using EltaDor.UI.CustomControls;
-using EltaDor.Utility.CustomAttributes;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.UI.Utility;
 using EltaDor.DataFeed;
 using EltaDor.Framework.Views;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Trading;
-using EltaDor.Framework.Dealing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Web.Script.Serialization;
-using EltaDor.Framework.Common;
-using EltaDor.Framework.Accounts;
-using EltaDor.UI.Forms.MarginAvailabilityforCombinedAndBasketOrders;
-using EltaDor.UI.Forms.MarginStatus;
 
 namespace EltaDor.UI.Forms.Orders
 {

@@ -4,23 +4,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Timers;
 using EltaDor.UI.Utility;
-using EltaDor.Core;
 using EltaDor.Framework.Trading;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Helper;
 using EltaDor.Framework.Views;
-using EltaDor.Framework.Forms;
 using EltaDor.Utility;
-using EltaDor.Utility.Constants;
-using EltaDor.Utility.Enums;
-using EltaDor.Services.Credentials;
+using static EltaDor.Utility.Enums;
 using EltaDor.Framework.Services;
-using EltaDor.Framework.Processor;
-using EltaDor.Framework.Services.Logging;
-using EltaDor.DataFeed.AutoResponder;
 using EltaDor.Framework.Controllers;
 using EltaDor.UI.Forms.Base;
-using EltaDor.TradeAPI.Trading.Orders;
 
 namespace EltaDor.UI.Forms.Orders
 {

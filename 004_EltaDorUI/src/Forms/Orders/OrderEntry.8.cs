@@ -5,25 +5,13 @@ using System.Drawing;
 
 using EltaDor.UI.Forms.Base;
 using EltaDor.Framework;
-using EltaDor.Framework.Common;
-using EltaDor.DAL.DataStore;
-using EltaDor.DAL.DataConnection;
 using EltaDor.UI.Utility;
-using EltaDor.DAL.DataModel;
 using EltaDor.Utility;
 using EltaDor.TradeAPI;
-using EltaDor.UI.Forms.Portfolio;
 using EltaDor.Framework.Interfaces;
-using ModifyOrder = EltaDor.DAL.DataModel.ModifyOrder;
-using OrderBook = EltaDor.DAL.DataModel.OrderBook;
-using EltaDor.UI.Forms.Orders.FloatingOrder;
-using Exchange = EltaDor.DAL.DataModel.Exchange;
-using ExchangeDetails = EltaDor.Framework.Common.ExchangeDetails;
-using EltaDor.DAL.BusinessStore;
 using EltaDor.UI.Forms.Chart;
 using System.Windows.Forms.DataVisualization.Charting;
 using EltaDor.UI.CustomControls;
-using OrderParameter = EltaDor.Framework.OrderParameter;
 
 namespace EltaDor.UI.Forms.Orders
 {

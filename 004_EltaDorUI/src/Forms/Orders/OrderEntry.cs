@@ -14,21 +14,13 @@ using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
-using EltaDor.Framework.Utility;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Controllers;
-using EltaDor.UI.Forms.Analysis;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Forms.MarketView;
-using EltaDor.UI.Forms.NetPosition;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
-using EltaDor.Utility.Collections;
-using EltaDor.Utility.Constants;
-using EltaDor.Utility.Enums;
-using EltaDor.Utility.EventArgsConvertor;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
-using EltaDor.Utility.NetworkUtils;
 using SysToolTip = System.Windows.Forms.ToolTip;
 #endregion
 namespace EltaDor.UI.Forms.Orders

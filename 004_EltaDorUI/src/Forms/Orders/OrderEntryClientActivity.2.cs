@@ -1,17 +1,14 @@
 using System;
 using System.Windows.Forms;
 using EltaDor.Framework;
-using EltaDor.Framework.DTO;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Trading;
-using EltaDor.Utility.Constants;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Framework.Views;
 using EltaDor.Utility.Logging;
 using EltaDor.UI.Utility;
 using EltaDor.UI.Controllers;
 using EltaDor.UI.Forms.Base;
-using EltaDor.Utility.DTO;
 
 namespace EltaDor.UI.Forms.Orders
 {

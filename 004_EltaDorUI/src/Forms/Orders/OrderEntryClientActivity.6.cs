@@ -7,20 +7,17 @@ using System.Windows.Forms;
 using EltaDor.Framework.Trading;
 using EltaDor.UI.CustomControls;
 using EltaDor.UI.Utility;
-using EltaDor.Framework.Controls;
-using EltaDor.Enums;
 using EltaDor.Framework.Views;
 using EltaDor.DAL;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Forms.View;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.Data;
 using EltaDor.Framework.Services;
 using EltaDor.Utility;
 using EltaDor.Utility.Logging;
 using EltaDor.Framework;
 using Action = EltaDor.Utility.Enums.Action;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Framework.Interfaces;
 namespace EltaDor.UI.Forms.Orders
 {

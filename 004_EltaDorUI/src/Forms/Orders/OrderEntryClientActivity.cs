@@ -17,7 +17,7 @@ using System.Reflection;
 using System.Timers;
 using System.Windows.Forms;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 using Action = EltaDor.Utility.Enums.Action;
 
@@ -47,7 +47,7 @@ namespace EltaDor.UI.Forms.Orders
         private decimal _Price;
         private string BuySellCaption = string.Empty;
 
-        private EltaDor.UI.Forms.View.OrdersBookForm objOrdersBookForm = new OrdersBookForm("1=2", true);
+        private OrdersBookForm objOrdersBookForm = new OrdersBookForm("1=2", true);
         private TradesForm objTradesForm = new TradesForm("1=2", true);
         private ClientMarginReportForm objClientMarginReportForm = new ClientMarginReportForm("1=2", true);
         private DPHoldingReport objDPHoldingReport = new DPHoldingReport("1=2", true);

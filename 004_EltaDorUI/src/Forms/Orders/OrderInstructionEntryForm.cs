@@ -6,14 +6,11 @@ using EltaDor.Framework.Interfaces;
 using EltaDor.UI.Forms.Base;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Utility;
-using EltaDor.Utility.Classes;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using BuyOrSellType = EltaDor.Utility.Enums.BuyOrSellType;
-using ProcliType = EltaDor.Utility.Enums.ProcliType;
 using TradeOrderType = EltaDor.Utility.Enums.TradeOrderType;
 using EltaDor.Framework;
 using EltaDor.UI.CustomControls;
-using EltaDor.Framework.Enums;
 using FormControls = EltaDor.Framework.Enums.Controls;
 
 #endregion Using

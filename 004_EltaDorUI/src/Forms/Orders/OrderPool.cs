@@ -16,14 +16,13 @@ using EltaDor.Framework.Trading;
 using EltaDor.Framework.Services;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.Core;
 using EltaDor.CustomControls;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Controllers;
 using EltaDor.UI.Utility;
 
 using EltaDor.DAL;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using System.Web.Script.Serialization;
 using EltaDor.Utility;
 using EltaDor.UI.Forms.View;

@@ -9,27 +9,19 @@ using System.Reflection;  //for reflection ie., class definition and its members
 using System.Threading;
 using System.Windows.Forms;
 using EltaDor.DAL;
-using EltaDor.DataProvider;
-using EltaDor.DataProvider.Exchanges;
-using EltaDor.DataProvider.Trades;
 using EltaDor.Framework;
-using EltaDor.Framework.Connectivity;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Pools;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
-using EltaDor.Framework.TradingTerminal;
 using EltaDor.Framework.Views;
 using EltaDor.UI.CustomControls;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.WPFUserControls;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 using EltaDor.UI.Utility;
 using EltaDor.UI.CustomControls;
-using Syncfusion.Grid;
 using Syncfusion.Windows.Forms.Grid;
 
 namespace EltaDor.UI.Forms.Orders

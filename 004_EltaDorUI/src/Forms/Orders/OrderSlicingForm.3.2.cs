@@ -10,11 +10,9 @@ using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Trading;
 using EltaDor.Framework.Views;
-using EltaDor.UI.Small.MessageForms;
 using EltaDor.DAL;
-using EltaDor.UI.Forms.Orders.Parameters;
 using EltaDor.UI.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 using EltaDor.UI.CustomControls;
 

@@ -2,22 +2,14 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Structures;
 using EltaDor.Framework.Views;
 using EltaDor.UI.CustomControls;
-using EltaDor.UI.CustomControls.Controls;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Forms.DataTransfer;
-using EltaDor.UI.Forms.MarketWatch;
 using EltaDor.UI.Forms.Orders;
-using EltaDor.UI.Forms.Watchlist;
 using EltaDor.UI.Utility;
-using EltaDor.UI.Utility.Workspace;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
-using Syncfusion.Styles;
+using static EltaDor.Utility.Enums;
 using Syncfusion.Windows.Forms.Grid;
-using TWSMessage = EltaDor.UI.CustomControls.Controls.Messages.TWSMessage;
 
 namespace EltaDor.UI.Forms.Orders
 {

@@ -11,12 +11,9 @@ using System.Diagnostics;
 
 using EltaDor.Utility;
 using EltaDor.UI.Utility;
-using EltaDor.Framework.Controls;
 using EltaDor.Framework;
 using EltaDor.DataFeed;
-using EltaDor.Framework.Messages;
 using EltaDor.Framework.Views;
-using EltaDor.Framework.Models;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
 using Syncfusion.Windows.Forms.Grid;

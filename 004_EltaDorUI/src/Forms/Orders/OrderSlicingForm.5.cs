@@ -4,31 +4,21 @@ using System.Windows.Forms;
 
 using EltaDor.Framework;
 using EltaDor.Framework.Services;
-using EltaDor.Framework.Events;
 using EltaDor.Framework.Views;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.Components;
-using EltaDor.Framework.Commands;
 
 using EltaDor.Utility;
 
 using EltaDor.DataFeed;
 
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Forms.Dialogs;
-using EltaDor.UI.Forms.ViewForms;
 
 using EltaDor.UI.Utility;
 using EltaDor.CustomControls;
-using EltaDor.Framework.ExceptionHandling;
-using EltaDor.UI.Forms.Report;
-using EltaDor.Framework.Objects;
 
 
 
-using EltaDor.UI.Forms.Admin;
-using EltaDor.UI.Forms.Settings;
 
 namespace EltaDor.UI.Forms.Orders
 {

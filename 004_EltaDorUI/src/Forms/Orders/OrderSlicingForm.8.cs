@@ -4,23 +4,12 @@ using System.Windows.Forms;
 
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility; 
-using EltaDor.Framework.Constants;
 using Syncfusion.Windows.Forms.Grid;
-using EltaDor.Framework.XMLMessage;
-using EltaDor.Utility.Enums;
-using EltaDor.Utility.CacheData;
-using EltaDor.Framework.Utility;
+using static EltaDor.Utility.Enums;
 using EltaDor.DataFeed;
-using EltaDor.UI.CustomControls.Controls;
-using EltaDor.DataFeed.CancelReplaceManager;
 using System.Diagnostics;
-using EltaDor.UI.CustomControls.Base;
-using EltaDor.UI.Headers;
-using EltaDor.DAL.DataService;
 using EltaDor.UI.CustomControls;
-using EltaDor.Framework.Enums;
 using EltaDor.Framework.Views;
-using EltaDor.Utility.Cache;
 using EltaDor.Framework.Interfaces;
 
 #endregion

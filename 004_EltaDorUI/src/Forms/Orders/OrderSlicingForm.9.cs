@@ -8,13 +8,11 @@ using EltaDor.DAL;
 using EltaDor.DataFeed;
 using EltaDor.Framework;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Predicates;
-using EltaDor.Framework.Utility;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using UIForms = EltaDor.UI.Forms;
 
 namespace EltaDor.UI.Forms.Orders

@@ -4,16 +4,13 @@ using System;
 using System.Windows.Forms;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Framework.Views;
 using EltaDor.DAL;
 using System.Data;
 
-using EltaDor.Utility.TransferObjects.Orders;
 
 using EltaDor.UI.Forms.Base;
-using EltaDor.Utility.TransferObjects.WebResponseResult;
-using EltaDor.Utility.TransferObjects.Securities;
 
 #endregion
 

@@ -14,10 +14,8 @@ namespace EltaDor.UI.Forms.Orders
     using Framework.Trading;
     using UI.Utility;
     using UI.Controllers;
-    using UI.Presenters;
-    using Utility;
-    using Utility.Logging;
-    using Framework.ResourceMgr;
+    using EltaDor.Utility;
+    using EltaDor.Utility.Logging;
     using System.Text.RegularExpressions;
     using EltaDor.Framework.Services;
     using UI.Forms.Base;
@@ -46,7 +44,7 @@ namespace EltaDor.UI.Forms.Orders
         /// <summary>
         /// Property that lets the user to toggle between EQ and Der orders
         /// </summary>
-        private Utility.Enums.OrderEntryType OrderEntryType
+        private EltaDor.Utility.Enums.OrderEntryType OrderEntryType
         {
             get { return _orderEntryType; }
             set

@@ -3,16 +3,12 @@ using System.Windows.Forms;
 using EltaDor.Framework.Views;
 using EltaDor.Framework.Trading;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.UI.Forms.Base;
 using EltaDor.Framework.Interfaces;
 using EltaDor.UI.CustomControls;
-using EltaDor.Utility.Formatting;
-using EltaDor.Framework.Resources.Strings;
 using EltaDor.UI.Utility;
 using System.Timers;
-using EltaDor.Framework.DataSchema;
-using EltaDor.DataFeed.Trading;
 
 
 namespace EltaDor.UI.Forms.Orders

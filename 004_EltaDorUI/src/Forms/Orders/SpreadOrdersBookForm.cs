@@ -5,20 +5,14 @@ using System.Windows.Forms;
 
 using EltaDor.Framework;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Report;
-using EltaDor.Framework.ValueObjects2;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.CustomControls;
-using EltaDor.UI.CustomControls.GridCustomControl;
-using EltaDor.UI.CustomControls.OrderBook;
-using EltaDor.UI.Utility.WatchControls.MarketWatches;
 using EltaDor.Utility;
 using EltaDor.Utility.Logging;
-using EltaDor.Utility.OrderBookProperties;
 
 using Syncfusion.Windows.Forms.Grid;
 using EltaDor.Framework.Trading;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 
 namespace EltaDor.UI.Forms.Orders
 {

@@ -6,9 +6,7 @@ using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
 using System.IO;
-using EltaDor.Framework.Enums;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.ReportingEngine.Controllers;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
 using EltaDor.Utility;
@@ -18,19 +16,16 @@ using EltaDor.DataFeed;
 using EltaDor.Framework.Views;
 using EltaDor.DAL;
 using EltaDor.Framework;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.UI.Forms.Base;
-using EltaDor.Framework.ExceptionHandling;
 using Syncfusion.Windows.Forms.Grid;
 
 using System.Collections.Generic;
 using Syncfusion.Windows.Forms;
-using Syncfusion.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using Syncfusion.Windows.Forms.Tools;
 using EltaDor.CustomControls;
 using System.Linq;
-using EltaDor.Framework.BusinessLayer;
 #endregion
 
 namespace EltaDor.UI.Forms.Orders

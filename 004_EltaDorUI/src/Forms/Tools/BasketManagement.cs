@@ -10,13 +10,12 @@ using System.Windows.Forms;
 using EltaDor.UI.Forms.Base;
 using EltaDor.CustomControls;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Models;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Utility;
 using EltaDor.Framework.Controllers;
 using Syncfusion.Windows.Forms.Grid;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 using Action = EltaDor.Utility.Enums.Action;
 

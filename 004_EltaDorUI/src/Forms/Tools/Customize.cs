@@ -15,7 +15,6 @@ using EltaDor.Framework.Trading;
 using EltaDor.CustomControls;
 using EltaDor.DAL;
 using EltaDor.Utility.Logging;
-using EltaDor.UI.Forms.Factory;
 using EltaDor.UI.Forms;
 using EltaDor.TradeAPI;
 using EltaDor.UI.Utility;

@@ -4,13 +4,8 @@ using EltaDor.UI.Forms.Base;
 using System.Data;
 using EltaDor.UI.Utility;
 using EltaDor.Framework;
-using EltaDor.General;
 using Syncfusion.Windows.Forms;
-using Syncfusion.WinGrid;
-using EltaDor.UI.Forms.Shell;
-using EltaDor.Utility.Methods;
 using EltaDor.Utility;
-using EltaDor.DAL.DBServices;
 using EltaDor.UI.CustomControls;
 using Newtonsoft.Json.Linq;
 

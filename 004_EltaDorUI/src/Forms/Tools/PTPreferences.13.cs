@@ -4,14 +4,11 @@ using System.Windows.Forms;
 
 using Syncfusion.Windows.Forms.Tools;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Forms.ZF;
 using Syncfusion.GridHelperClasses;
 using EltaDor.UI.Utility;
 
-using EltaDor.DataFeed.Manager;
 using EltaDor.Framework;
 using EltaDor.Utility;
-using EltaDor.UI.Messaging;
 
 namespace EltaDor.UI.Forms.Tools
 {

@@ -13,15 +13,12 @@ using EltaDor.DAL;
 using EltaDor.Utility;
 
 using EltaDor.DataFeed;
-using EltaDor.Utility.Common;
 using EltaDor.Utility.Logging;
 
 using System.Collections;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Data.OleDb;
-using EltaDor.Framework.Attributes;
-using EltaDor.Framework.DTO;
 using EltaDor.UI.Forms.Base;
 
 

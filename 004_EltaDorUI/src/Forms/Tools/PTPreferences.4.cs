@@ -11,7 +11,6 @@ using EltaDor.Utility.Logging;
 using System.Linq;
 using EltaDor.DAL;
 using Syncfusion.Windows.Forms;
-using EltaDor.Framework.Model;
 using EltaDor.UI.CustomControls;
 
 

@@ -11,7 +11,6 @@ using System.Collections.Generic; // provides interfaces and classes that define
 using EltaDor.UI.Forms.Base;
 using System.Data;
 using EltaDor.DAL;
-using EltaDor.Utility.Constants;
 using EltaDor.DataFeed;
 
 namespace EltaDor.UI.Forms.Tools

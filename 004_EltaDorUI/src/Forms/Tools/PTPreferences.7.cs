@@ -7,12 +7,8 @@ using System.Windows.Forms;
 using EltaDor.DataFeed;
 using EltaDor.Framework;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Forms.Common;
-using EltaDor.UI.Forms.Models;
-using EltaDor.UI.Forms.UserControls.MarketWatch;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
-using EltaDor.UI.Forms.CustomWindow;
 using System.Linq;
 #endregion
 namespace EltaDor.UI.Forms.Tools

@@ -5,9 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.Error;
-using EltaDor.Framework.WindowUtility;
-using EltaDor.UI.CustomControls.Controls;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;

@@ -5,14 +5,9 @@ using System.Text;
 using Microsoft.Win32;
 
 
-using EltaDor.UI.Forms.PopUps;
-using EltaDor.UI.Forms.DataNavigation;
-using EltaDor.UI.UIProperty;
 using EltaDor.Framework;
-using ClsSetTheamColor = EltaDor.UI.Forms.Preferences.ClsSetTheamColor;
 using EltaDor.UI.Forms;
 using EltaDor.DataFeed;
-using EltaDor.UI.Forms.ObjectEntities;
 
 namespace EltaDor.UI.Forms.Tools
 {

@@ -12,9 +12,7 @@ using EltaDor.UI.Utility;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.CustomControls;
 using EltaDor.Utility;
-using EltaDor.Framework.Configurator;
-using EltaDor.Framework.Trading.InterActiveSettings;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 
 namespace EltaDor.UI.Forms.Tools

@@ -9,8 +9,6 @@ using EltaDor.Framework.Controllers;
 using EltaDor.Utility.Logging;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
-using EltaDor.UI.Utility.Images;
-using EltaDor.UI.Forms.Setting;
 using EltaDor.DAL;
 using System.Speech.Synthesis;
 using Syncfusion.Windows.Forms;

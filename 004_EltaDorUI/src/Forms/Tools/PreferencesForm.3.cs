@@ -2,13 +2,11 @@ using System;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
-using EltaDor.Framework.Common;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
-using EltaDor.UI.ClientApp;
 using System.Linq;
 using Syncfusion.Windows.Forms;
 

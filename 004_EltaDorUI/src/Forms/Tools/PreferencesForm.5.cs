@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EltaDor.UI.Forms.Components;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;

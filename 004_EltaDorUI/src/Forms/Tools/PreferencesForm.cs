@@ -8,19 +8,15 @@ using System.IO;
 using System.ServiceModel.Security;
 using System.Windows.Forms;
 using EltaDor.DAL;
-using EltaDor.DataFeed.Wrapper;
 using EltaDor.Framework;
 using EltaDor.UI.CustomControls;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Forms.Main.Web;
 using EltaDor.UI.Forms.Orders;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
-using EltaDor.Utility.Constants;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 using System.ServiceModel;
-using EltaDor.Utility.Security;
 
 
 #endregion

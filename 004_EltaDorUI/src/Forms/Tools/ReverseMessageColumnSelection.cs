@@ -9,7 +9,6 @@ using EltaDor.Framework;
 using EltaDor.UI.Utility;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Forms.View;
-using EltaDor.UI.Utility.View;
 
 
 namespace EltaDor.UI.Forms.Tools

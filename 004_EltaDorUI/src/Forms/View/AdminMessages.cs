@@ -11,16 +11,14 @@ using System.Windows.Forms;
 using EltaDor.CustomControls;
 using EltaDor.DAL;
 using EltaDor.Framework;
-using EltaDor.Framework.Global;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Forms.Enum;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 
 using Syncfusion.Windows.Forms.Grid;

@@ -7,14 +7,14 @@ using System.Text;
 using System.Windows.Forms;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.EltaDorApplication;
+using static EltaDor.Framework.EltaDorApplication;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 using Syncfusion.Windows.Forms.Grid;
 

@@ -10,7 +10,7 @@ using EltaDor.Framework.Interfaces;
 using EltaDor.UI.Forms.Orders;
 using EltaDor.UI.Forms.Tools;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using Syncfusion.Windows.Forms.Tools;
 using EltaDor.Utility.Logging;
 using EltaDor.UI.Forms.Base;

@@ -8,7 +8,7 @@ using System.Drawing;
 using EltaDor.UI.Forms.Base;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Views;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 using EltaDor.DAL;
 using EltaDor.UI.Utility;

@@ -20,10 +20,8 @@ using EltaDor.Framework;
 using EltaDor.Framework.Services;
 
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
-using EltaDor.Utility.Inteface;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
-using EltaDor.Utility.Providers;
 
 using EltaDor.DAL;
 

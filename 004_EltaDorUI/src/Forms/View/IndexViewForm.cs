@@ -8,11 +8,9 @@ using System.Collections.Generic;
 using EltaDor.CustomControls;
 using EltaDor.DAL;
 using EltaDor.DataFeed;
-using EltaDor.DataFeed.QuoteEngine;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Trading;
-using EltaDor.Framework.Utility;
 using EltaDor.Framework.Views;
 
 using EltaDor.UI.Controllers;

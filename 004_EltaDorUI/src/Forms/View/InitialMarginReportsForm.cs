@@ -13,13 +13,9 @@ using EltaDor.UI.Forms.Base;
 using EltaDor.Utility;
 using EltaDor.CustomControls;
 using EltaDor.Framework;
-using EltaDor.Framework.Diagnostics;
-using EltaDor.Framework.Providers;
 using EltaDor.UI.Utility;
 
 using EltaDor.Utility.Logging;
-using EltaDor.Framework.Session;
-using EltaDor.Framework.Validation;
 using EltaDor.Framework.Views;
 using EltaDor.DAL;
 using EltaDor.Framework.Services;

@@ -8,26 +8,18 @@ using System.Windows.Forms;
 using EltaDor.DAL;
 using EltaDor.CustomControls;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.FastControl;
-using EltaDor.Framework.FastControl.DataGrid;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.Messages.Outbound;
 using EltaDor.Framework.Trading;
 using EltaDor.Framework.Views;
 using EltaDor.Utility.Logging;
 using EltaDor.Utility;
-using EltaDor.Framework.Messages.Inbound;
 using Syncfusion.Windows.Forms.Grid;
 using System.Collections;
 using Syncfusion.Windows.Forms.Grid.Grouping;
-using Syncfusion.Collections;
-using EltaDor.Framework.Events;
 using EltaDor.Framework;
 using EltaDor.UI.Utility;
 using EltaDor.UI.Forms.Base;
 using System.Collections.Generic;
-using EltaDor.Framework.Converters;
-using EltaDor.UI.Forms.Services;
 
 
 namespace EltaDor.UI.Forms.View

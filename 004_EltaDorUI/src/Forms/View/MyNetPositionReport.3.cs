@@ -12,7 +12,6 @@ using EltaDor.CustomControls;
 using EltaDor.DAL;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.FunctionalInterfaces;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Views;
@@ -21,12 +20,9 @@ using EltaDor.UI.CustomControls;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.Orders;
-using EltaDor.UI.Forms.SystemClasses;
-using EltaDor.UI.Forms.Utility;
-using EltaDor.UI.Forms.WatchControl.Components;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 
 namespace EltaDor.UI.Forms.View

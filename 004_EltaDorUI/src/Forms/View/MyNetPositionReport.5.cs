@@ -9,13 +9,10 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 //****************************************Reference of our Assemblies***********************
 using EltaDor.DAL;
-using EltaDor.Framework.Enums;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.ServiceLocator;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Framework.EltaDorApplication;
+using static EltaDor.Framework.EltaDorApplication;
 using EltaDor.Framework.Services;
-using EltaDor.Framework.AuthService;
 using EltaDor.Framework.Trading;
 using EltaDor.Framework.Views;
 using EltaDor.Utility;

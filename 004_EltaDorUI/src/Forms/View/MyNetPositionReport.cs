@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Xml;
 using EltaDor.CustomControls;
 using EltaDor.Framework;
-using EltaDor.Framework.Common;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Views;
@@ -15,7 +14,6 @@ using EltaDor.UI.Utility;
 using EltaDor.DataFeed;
 using EltaDor.Utility;
 using EltaDor.Utility.Logging;
-using EltaDor.Utility.Xml;
 using System.Windows.Threading;
 using System.Web.UI;
 namespace EltaDor.UI.Forms.View

@@ -13,14 +13,12 @@ using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
-using EltaDor.Framework.Services.PublishSubscribe;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Controllers;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
 using EltaDor.Utility.Logging;
-using EltaDor.DataFeed.Tap;
 
 namespace EltaDor.UI.Forms.View
 {

@@ -16,7 +16,7 @@ using EltaDor.UI.CustomControls;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Framework.Interfaces;
 using System.Web.UI;
 

@@ -15,7 +15,6 @@ namespace EltaDor.UI.Forms.View
     using EltaDor.CustomControls;
     using EltaDor.Framework;
     using EltaDor.Framework.Controllers;
-    using EltaDor.Framework.ID3Tag;
     using EltaDor.Framework.Interfaces;
     using EltaDor.Framework.Services;
     using EltaDor.Framework.Views;
@@ -30,7 +29,6 @@ namespace EltaDor.UI.Forms.View
     using Syncfusion.Windows.Forms.Grid;
     using Syncfusion.Windows.Forms.Tools;
     using Syncfusion.Windows.Forms;
-    using Syncfusion.Windows.Forms.Tools.XPMenus;
 
     public class ObligationReportForm : BaseForm, ICustomize, IWorkspace, IPrintable
     {

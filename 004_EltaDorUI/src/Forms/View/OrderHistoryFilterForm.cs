@@ -1,15 +1,9 @@
 using System;
 using System.Windows.Forms;
-using EltaDor.Framework.Common;
-using EltaDor.Framework.MY_EXCEPTION;
 using EltaDor.Framework.Trading;
-using EltaDor.Framework.Trading.Events;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
 using EltaDor.Utility.Logging;
-using Syncfusion.Grid.Windows.Utilities;
-using Syncfusion.Tools.Windows;
-using FieldData = EltaDor.Framework.Common.Tuple<string, string, string>;
 using System.Data;
 using System.Drawing;
 

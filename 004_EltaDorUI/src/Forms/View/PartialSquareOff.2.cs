@@ -9,7 +9,7 @@ namespace EltaDor.UI.Forms.View
     using EltaDor.DAL;
     using EltaDor.Framework;
     using EltaDor.UI.Utility;
-    using EltaDor.Utility.Enums;
+    using static EltaDor.Utility.Enums;
 
     /// <summary>
     /// Represents partial square off.

@@ -5,12 +5,8 @@ using System.Windows.Forms;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
 using EltaDor.Framework.Trading;
-using EltaDor.Framework.Errors;
-using EltaDor.Framework.KnownColor;
-using EltaDor.Utility.Threads;
 using EltaDor.Framework.Views;
 using EltaDor.Framework.Interfaces;
-using EltaDor.Utility.Logs;
 
 namespace EltaDor.UI.Forms.View
 {

@@ -9,23 +9,18 @@ using System.IO;
 
 
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.EltaDorService;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Trading;
 using EltaDor.Framework.Views;
-using EltaDor.Framework.Constants;
 using EltaDor.Framework.Services;
-using EltaDor.Framework.Helpers;
-using EltaDor.Framework.CashAccounts;
 using EltaDor.Framework;
 using EltaDor.UI.Utility;
 using EltaDor.DAL;
-using EltaDor.CustomDataType;
 using EltaDor.CustomControls;
 using EltaDor.UI.Forms;
 using EltaDor.UI.Forms.Base;
 using EltaDor.Utility.Logging;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility;
 
 namespace EltaDor.UI.Forms.View

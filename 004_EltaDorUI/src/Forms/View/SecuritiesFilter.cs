@@ -7,22 +7,15 @@ using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
 
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Property;
 using EltaDor.UI.CustomControls;
 using EltaDor.UI.Utility;
-using EltaDor.UI.Constants;
 using EltaDor.Utility;
-using EltaDor.Utility.Language;
 using EltaDor.Utility.Logging;
 using EltaDor.DAL;
 using EltaDor.DataFeed;
-using EltaDor.DataFeed.Data;
-using EltaDor.DataFeed.Mapping;
 using EltaDor.Framework;
-using EltaDor.Framework.Messengers;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
-using EltaDor.Framework.Indicators.Caculator;
 using EltaDor.UI.Forms.View;
 namespace EltaDor.UI.Forms.View
 {

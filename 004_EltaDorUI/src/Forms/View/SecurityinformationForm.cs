@@ -8,7 +8,7 @@ using System.Collections;
 
 #region EltaDor.Framework.
 
-using EltaDor.Framework.EltaDorApplication;
+using static EltaDor.Framework.EltaDorApplication;
 using EltaDor.Framework.Trading;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Controllers;

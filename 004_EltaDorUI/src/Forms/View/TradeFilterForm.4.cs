@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using EltaDor.Framework;
-using EltaDor.Framework.Utility;
 using EltaDor.Framework.Trading;
 using EltaDor.Framework.Services;
 using EltaDor.UI.Forms.Base;

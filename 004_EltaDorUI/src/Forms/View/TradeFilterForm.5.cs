@@ -4,18 +4,12 @@ using System.Collections.Generic;
 using System.Resources;
 using System.Windows.Forms;
 using EltaDor.UI.CustomControls;
-using EltaDor.UI.CustomMessageBox;
-using EltaDor.Framework.ValueObjects;
 using EltaDor.Utility.Logging;
-using EltaDor.Utility.DataFormatUtility;
-using EltaDor.UI.CacheManager;
 using EltaDor.UI.Utility;
 using EltaDor.Framework;
 using EltaDor.DataFeed;
 using EltaDor.DAL;
-using EltaDor.UI.GridBuilder;
 using Syncfusion.Windows.Forms.Grid;
-using EltaDor.UI.Converter;
 using Syncfusion.Windows.Forms.Tools;
 using EltaDor.UI.Forms.Base;
 

@@ -1,10 +1,6 @@
 using System.Collections;
 using System.Windows.Forms;
-using EltaDor.Framework.StatusLine;
-using EltaDor.Framework.StatusLine.Cache;
-using EltaDor.Framework.Utility;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Forms.Common;
 using EltaDor.Framework.Trading;
 
 namespace EltaDor.UI.Forms.View

@@ -15,7 +15,7 @@ using EltaDor.Framework;
 using EltaDor.CustomControls;
 using EltaDor.Utility.Logging;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 
 namespace EltaDor.UI.Forms.View
 {

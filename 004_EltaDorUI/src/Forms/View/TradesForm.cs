@@ -21,7 +21,7 @@ using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.Tools;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
 using EltaDor.UI.Controllers;
 using EltaDor.DAL;

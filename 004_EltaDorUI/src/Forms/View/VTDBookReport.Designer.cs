@@ -7,7 +7,6 @@ namespace EltaDor.UI.Forms.View
     using EltaDor.Framework;
     using System.Collections.Generic;
     using EltaDor.Utility.Logging;
-    using EltaDor.UI.Forms.CustomControls;
     using EltaDor.Framework.Controllers;
     using EltaDor.Framework.Interfaces;
     using EltaDor.Framework.Services;
@@ -16,7 +15,7 @@ namespace EltaDor.UI.Forms.View
     using EltaDor.Utility;
     using EltaDor.UI.Utility;
     using Syncfusion.Windows.Forms.Grid;
-    using EltaDor.Utility.Enums;
+    using static EltaDor.Utility.Enums;
     using EltaDor.Framework.Trading;
 
     /// <summary>
