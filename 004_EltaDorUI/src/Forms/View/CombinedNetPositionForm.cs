@@ -99,10 +99,9 @@ namespace EltaDor.UI.Forms.View
         /// </summary>
         private void SquareOff()
         {
-            ArrayList selected = _combinedView.GetSelectedItem() as ArrayList;
-            if (selected == null || selected.Count == 0 || !(selected[0] is DataRow))
+            DataRow row = _combinedView.GetSelectedItem() as DataRow;
+            if (row == null)
                 return;
-            DataRow row = (DataRow)selected[0];
             double netQuantity = Convert.ToDouble(row["Net Qty"]);
             if (netQuantity == 0)
                 return;
