@@ -1,13 +1,15 @@
 using System;
 using System.Globalization;
 using System.Windows.Forms;
+using EltaDor.Framework.Services;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
 
 namespace EltaDor.UI.Forms.Tools
 {
     /// <summary>
-    /// Fair value of a future by cost of carry: F = S * e^((r - q) * t), t in years. Against a
+    /// Fair value of a future by cost of carry, F = S * e^((r - q) * t) as ExpressionEvaluator
+    /// computes it for the watch columns. Against a
     /// quoted futures price it shows the premium over fair value.
     /// </summary>
     public partial class FairValueCalculator : BaseForm
@@ -17,14 +19,6 @@ namespace EltaDor.UI.Forms.Tools
             InitializeComponent();
             txtInterestRate.Text = "10";
             txtDividend.Text = "0";
-        }
-
-        /// <summary>
-        /// Cost-of-carry fair value of a future on spot with the given annual rates in percent.
-        /// </summary>
-        public static double FairValue(double spot, double interestRate, double dividendYield, double daysToExpiry)
-        {
-            return spot * Math.Exp((interestRate - dividendYield) / 100.0 * daysToExpiry / 365.0);
         }
 
         private static double Read(TextBox box, string name)
@@ -40,7 +34,7 @@ namespace EltaDor.UI.Forms.Tools
             try
             {
                 double spot = Read(txtSpotPrice, "the spot price");
-                double fairValue = FairValue(spot, Read(txtInterestRate, "the interest rate"), Read(txtDividend, "the dividend yield"), Read(txtDaysToExpiry, "the days to expiry"));
+                double fairValue = ExpressionEvaluator.calculateFairValue(spot, Read(txtInterestRate, "the interest rate"), Read(txtDividend, "the dividend yield"), Read(txtDaysToExpiry, "the days to expiry"));
                 lblFairValue.Text = fairValue.ToString("0.00");
                 lblCostOfCarry.Text = (fairValue - spot).ToString("0.00");
                 if (txtFuturesPrice.Text.Trim().Length > 0)
