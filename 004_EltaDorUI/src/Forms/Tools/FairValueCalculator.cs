@@ -9,8 +9,8 @@ namespace EltaDor.UI.Forms.Tools
 {
     /// <summary>
     /// Fair value of a future by cost of carry, F = S * e^((r - q) * t) as ExpressionEvaluator
-    /// computes it for the watch columns. Against a
-    /// quoted futures price it shows the premium over fair value.
+    /// computes it for the watch columns. Against a quoted futures price it shows the premium
+    /// over fair value.
     /// </summary>
     public partial class FairValueCalculator : BaseForm
     {
