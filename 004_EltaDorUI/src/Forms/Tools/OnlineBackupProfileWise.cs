@@ -60,7 +60,7 @@ namespace EltaDor.UI.Forms.Tools
             }
             Directory.CreateDirectory(txtFolder.Text);
             string file = Path.Combine(txtFolder.Text, exchange + "_" + reportType + "_" + DateTime.Today.ToString("ddMMyyyy") + ".txt");
-            File.WriteAllText(file, BuildFile(profile, separator, data));
+            System.IO.File.WriteAllText(file, BuildFile(profile, separator, data));
             lblStatus.Text = data.Rows.Count + " record(s) written to " + file;
         }
 
