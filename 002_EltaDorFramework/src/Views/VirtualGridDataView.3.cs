@@ -16,9 +16,7 @@ using System.Linq;
 using System.Timers;
 using EltaDor.Framework.Trading;
 using System.Threading;
-using EltaDor.DAL.EltaDorData;
 using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.Collections;
 using System.Data.SqlClient;
 using Application = System.Windows.Forms.Application;
 
@@ -820,9 +818,9 @@ namespace EltaDor.Framework.Views
                     {
                         _grid.RefreshGrid(row, false, false);
                     }
-                    if (aw != null)
+                    if (onLastUpDatedTime != null)
                     {
-                        aw((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), "QP"));
+                        onLastUpDatedTime((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), "QP"));
                     }
                     return;
                 }
@@ -853,9 +851,9 @@ namespace EltaDor.Framework.Views
             if (_isPaused == false)
             {
                 _grid.RefreshGrid();
-                if (aw != null)
+                if (onLastUpDatedTime != null)
                 {
-                    aw((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), _dataSourceType));
+                    onLastUpDatedTime((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), _dataSourceType));
                 }
             }
         }
@@ -903,9 +901,9 @@ namespace EltaDor.Framework.Views
                     QuotePacket qP = EltaDorApplication.ApplicationController.GetQuotePacket(exchange, tempScripCode) as QuotePacket;
                     int row = ((QuotePacketData)_listData).GetDataItemIndex(qP);
                     _grid.RefreshGrid(row, false, false);
-                    if (aw != null)
+                    if (onLastUpDatedTime != null)
                     {
-                        aw((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), "QP"));
+                        onLastUpDatedTime((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), "QP"));
                     }
                     return;
                 }
@@ -925,9 +923,9 @@ namespace EltaDor.Framework.Views
                 // Yield briefly so that several open windows refresh properly.
                 System.Threading.Thread.Sleep(1);
                 _grid.RefreshGrid();
-                if (aw != null)
+                if (onLastUpDatedTime != null)
                 {
-                    aw((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), _dataSourceType));
+                    onLastUpDatedTime((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), _dataSourceType));
                 }
             }
         }
@@ -1014,10 +1012,10 @@ namespace EltaDor.Framework.Views
                                 // These two removals run synchronously, so the view has left both
                                 // the trade controller and the report cache before CloseView
                                 // returns.
-                                closeIViewDel = new CloseWatchConroller(EltaDorApplication.TradeController.RemoveView);
+                                closeIViewDel = view => EltaDorApplication.TradeController.RemoveView((Interfaces.ITradeMessageView)view);
                                 closeIViewDel.Invoke(this);
 
-                                closeIViewDel = new CloseWatchConroller(EltaDorApplication.ReportDataCache.RemoveView);
+                                closeIViewDel = view => EltaDorApplication.ReportDataCache.RemoveView((Interfaces.ITradeMessageView)view);
                                 closeIViewDel.Invoke(this);
                             }
                         } break;
@@ -1075,7 +1073,7 @@ namespace EltaDor.Framework.Views
         /// <summary>
         /// Only report views ("RS") react; every other source type ignores this call.
         /// </summary>
-        public void UpdateView(UpdateType updateType, string[] mapkey)
+        public void UpdateView(UpdateType updateType, string[] mapkey = null)
         {
             if (_dataSourceType == "RS")
             {

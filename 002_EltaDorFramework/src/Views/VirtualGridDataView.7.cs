@@ -6,25 +6,17 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Xml.Serialization;
 using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.Windows.Forms.Grouping;
-using Syncfusion.Runtime.Serialization;
 using System.Windows.Forms;
 using EltaDor.Framework.Interfaces;
 using System.Linq;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.Reporting;
 using EltaDor.Utility;
 using EltaDor.DataFeed;
-using EltaDor.Utility.Enums;
-using EltaDor.Framework.BaseForms;
-using EltaDor.Utility.Interfaces;
-using EltaDor.Utility.Utilities;
+using static EltaDor.Utility.Enums;
 
 using EltaDor.Framework.Trading;
-using EltaDor.Utility.Interfaces.Forms;
 using CryptoCS;
-using EltaDor.Utility.StringResources.StringLib;
 
 #endregion
 
@@ -168,7 +160,7 @@ namespace EltaDor.Framework.Views
             
                 double mpPrice = 0.0;
                 int mpQuantity = 0;
-                if(!marketPictureViewname.Equals(string.Empty))
+                if(!_marketPictureViewname.Equals(string.Empty))
                 {
                     // Depth rows sit in Values. Column 1 is read as quantity on the sell path,
                     // column 4 on the other path, and columns 2 and 3 are read as prices.
@@ -182,7 +174,7 @@ namespace EltaDor.Framework.Views
                         // quantity is 35 and the price comes from row 2.
                         for (int i = 0; i <= _marketPictureRowIndex - 1; i++)
                         {
-                            if (marketPictureViewname != null && BuySellForm.Equals("SELL"))
+                            if (_marketPictureViewname != null && BuySellForm.Equals("SELL"))
                             {
                                 if (!string.IsNullOrEmpty(values[i][1]))
                                 {
@@ -197,7 +189,7 @@ namespace EltaDor.Framework.Views
                                 }
                             }
                         }
-                        if (marketPictureViewname != null && BuySellForm.Equals("SELL"))
+                        if (_marketPictureViewname != null && BuySellForm.Equals("SELL"))
                         {
                             mpPrice = Convert.ToDouble(values[_marketPictureRowIndex - 1][2]);
                             // A "SELL" form is set to "Buy" here, and any other form to "Sell";
@@ -597,8 +589,8 @@ namespace EltaDor.Framework.Views
             {
                 this._grid.RefreshGrid();
             }
-            if (ay != null)
-                ay(this, new VirtualGridDataChangedEventArgs(e.UpdateType));
+            if (OnViewDataChanged != null)
+                OnViewDataChanged(this, new VirtualGridDataChangedEventArgs(e.UpdateType));
 
         }
         private string GetCellValue(ColumnDefinition colDef, int rowIndex, int columnIndex)
@@ -966,8 +958,8 @@ namespace EltaDor.Framework.Views
 
             _grid.RefreshGrid();
             // Listeners are told about the row change after the grid has refreshed.
-            if (ay != null)
-                ay(this, new VirtualGridDataChangedEventArgs(EltaDor.Framework.Services.UpdateType.RowUpdate));
+            if (OnViewDataChanged != null)
+                OnViewDataChanged(this, new VirtualGridDataChangedEventArgs(EltaDor.Framework.Services.UpdateType.RowUpdate));
 
 
         }      
@@ -984,8 +976,8 @@ namespace EltaDor.Framework.Views
             }
 
             _grid.RefreshGrid();
-            if (ay != null)
-                ay(this, new VirtualGridDataChangedEventArgs(EltaDor.Framework.Services.UpdateType.RowUpdate));
+            if (OnViewDataChanged != null)
+                OnViewDataChanged(this, new VirtualGridDataChangedEventArgs(EltaDor.Framework.Services.UpdateType.RowUpdate));
 
         }
     }
