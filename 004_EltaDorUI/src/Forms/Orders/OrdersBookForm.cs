@@ -8,6 +8,7 @@ using EltaDor.DAL;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Services;
+using EltaDor.Framework.Trading;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Forms.View;
@@ -16,12 +17,14 @@ using EltaDor.Utility;
 using EltaDor.Utility.Logging;
 using Syncfusion.Windows.Forms.Grid;
 using static EltaDor.Utility.Enums;
+using Action = EltaDor.Utility.Enums.Action;
 
 namespace EltaDor.UI.Forms.Orders
 {
     /// <summary>
     /// The orders book: the day's orders from OrdersBookQuery, kept current by ReportDataCache.
-    /// Modify and cancel hand the selected rows to the order forms through TradeAdaptor.
+    /// Modify and cancel go to the trading server through TradeController.PlaceOrder, as
+    /// MultipleOrderModification's resubmission does.
     /// </summary>
     public partial class OrdersBookForm : BaseForm, IWorkspace, IPrintable
     {
@@ -32,6 +35,11 @@ namespace EltaDor.UI.Forms.Orders
         /// </summary>
         private static int _obCount = 0;
         private const string ReportName = "OrdersBook^OrdersBookQuery^OrderDateTime|Descending";
+        /// <summary>
+        /// Statuses of orders still at the exchange, the ones TradingObject modifies and cancels.
+        /// </summary>
+        private static readonly string[] OpenStatuses = { "ACCEPTED", "AMO", "VTD", "INPROCESS" };
+        private readonly string _strMessageString = "Forms.Orders.OrdersBookForm.";
         private VirtualGridDataView _orderView = null;
         private TradeFilterForm _tradeFilterForm = null;
         private string _searchString = string.Empty;
@@ -180,6 +188,13 @@ namespace EltaDor.UI.Forms.Orders
                 case "mnuSelectedBulkOrder":
                     ModifyOrder();
                     break;
+                case "mnuAllOrders":
+                    ModifyOrders(OpenRows(null));
+                    break;
+                case "mnuTriggerPrice":
+                case "mnuLimitandTriggerPrice":
+                    ModifyOrders(OpenRows(r => Convert.ToDouble(r["TriggerPrice"]) > 0));
+                    break;
                 case "mnuCancel":
                     CancelOrder();
                     break;
@@ -237,17 +252,25 @@ namespace EltaDor.UI.Forms.Orders
         #region -- Methods --
 
         /// <summary>
-        /// Opens the order form on the selected order to modify it.
+        /// Opens the price modification window on the selected pending orders; it resubmits
+        /// them through DataEntryView and TradeController.PlaceOrder.
         /// </summary>
         public void ModifyOrder()
         {
-            DataRow row = SelectedRows().Find(IsOpenOrder);
-            if (row == null)
+            ModifyOrders(SelectedRows().FindAll(IsOpenOrder));
+        }
+
+        private void ModifyOrders(List<DataRow> rows)
+        {
+            if (rows.Count == 0)
             {
                 CommonUtility.ShowMessage("Select a pending order to modify.", "EltaDor", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            EltaDorApplication.TradeAdaptor.ProcessCommand(new TradingCommandContext(CommandContextSender.ORDERBOOK, Commands.MODIFYORDER, Side(row), row));
+            TradingObject[] orders = rows.ConvertAll(r => new TradingObject(CommandContextSender.MODIFYORDER, Action.MODIFY, Side(r), OrderType(r), r)).ToArray();
+            MultipleOrderModification modification = new MultipleOrderModification(Side(rows[0]), OrderEntryType.EquityOrderEntry, Action.MODIFY, orders);
+            modification.MdiParent = this.MdiParent;
+            modification.Show();
         }
 
         /// <summary>
@@ -266,6 +289,10 @@ namespace EltaDor.UI.Forms.Orders
             CancelOrders(OpenRows(null), "all pending orders");
         }
 
+        /// <summary>
+        /// Sends one cancel per order to the trading server, as the order book's cancel
+        /// TradingObject built from the order's row.
+        /// </summary>
         private void CancelOrders(List<DataRow> rows, string what)
         {
             if (rows.Count == 0)
@@ -275,22 +302,51 @@ namespace EltaDor.UI.Forms.Orders
             }
             if (CommonUtility.ShowMessage("Do you want to cancel " + what + "?", "EltaDor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
-            object data = rows.Count == 1 ? (object)rows[0] : rows.ToArray();
-            EltaDorApplication.TradeAdaptor.ProcessCommand(new TradingCommandContext(CommandContextSender.ORDERBOOK, Commands.CANCELORDER, Side(rows[0]), data));
+            foreach (DataRow row in rows)
+            {
+                try
+                {
+                    EltaDorApplication.TradeController.PlaceOrder(new TradingObject(CommandContextSender.ORDERBOOK, Action.CANCEL, Side(row), OrderType(row), row), this);
+                }
+                catch (Exception ex)
+                {
+                    ErrorLogger.HandleError("OrdersBookForm - CancelOrders()", ex, _strMessageString + "1");
+                }
+            }
         }
 
         /// <summary>
-        /// An order still at the exchange: neither traded, cancelled nor rejected.
+        /// An order the exchange still holds, which can be modified or cancelled.
         /// </summary>
         private static bool IsOpenOrder(DataRow row)
         {
-            string status = Convert.ToString(row["Status"]).Trim().ToUpper();
-            return !(status.Equals("TRADED") || status.Equals("CANCELLED") || status.Equals("REJECTED"));
+            return Array.IndexOf(OpenStatuses, Convert.ToString(row["Status"]).Trim().ToUpper()) >= 0;
         }
 
         private static BuyOrSellType Side(DataRow row)
         {
             return Convert.ToString(row["BS"]).Trim().ToUpper().StartsWith("S") ? BuyOrSellType.SELL : BuyOrSellType.BUY;
+        }
+
+        /// <summary>
+        /// The order form kind of the order's exchange.
+        /// </summary>
+        private static TradeOrderType OrderType(DataRow row)
+        {
+            switch (Convert.ToString(row["Exchange"]).Trim().ToUpper())
+            {
+                case "NSE":
+                case "BSE":
+                case "OFSNSE":
+                    return TradeOrderType.EQUITYORDER;
+                case "MCX":
+                case "NCDEX":
+                case "COMNSE":
+                case "COMBSE":
+                    return TradeOrderType.COMMODITYORDER;
+                default:
+                    return TradeOrderType.DERIVATIVEORDER;
+            }
         }
 
         private List<DataRow> SelectedRows()
@@ -341,7 +397,7 @@ namespace EltaDor.UI.Forms.Orders
             using (OrdersBookDAL ordersBookDAL = new OrdersBookDAL())
             {
                 total = ordersBookDAL.GetOrdersCount("OrdersBookQuery", _searchString);
-                pending = ordersBookDAL.GetOrdersCount("OrdersBookQuery", AndFilter(_searchString, "UPPER(Status) not in ('TRADED','CANCELLED','REJECTED')"));
+                pending = ordersBookDAL.GetOrdersCount("OrdersBookQuery", AndFilter(_searchString, "UPPER(Status) in ('" + string.Join("','", OpenStatuses) + "')"));
             }
             lblStatus.Text = "Orders: " + total + "   Pending: " + pending
                 + (string.IsNullOrEmpty(_instrumentType) ? "" : "   Instrument: " + _instrumentType)
