@@ -427,9 +427,13 @@ namespace EltaDor.UI.Forms.Orders
             ApplyFilter("Exchange = '" + EscapeSqlValue(exchange) + "' and Code = '" + EscapeSqlValue(Umc) + "'");
         }
 
+        /// <summary>
+        /// The client dashboard passes a client code; the order entry dashboard passes a whole
+        /// condition (" clientcode='A1' and Symbol='X'"), which is used as it is.
+        /// </summary>
         public void SetFilterFromDashboard(string clientcode)
         {
-            SetDashboardFilter(string.IsNullOrEmpty(clientcode) ? null : " ClientCode = '" + EscapeSqlValue(clientcode) + "' ");
+            SetDashboardFilter(string.IsNullOrEmpty(clientcode) || clientcode.Contains("=") ? clientcode : " ClientCode = '" + EscapeSqlValue(clientcode) + "' ");
         }
 
         public void SetFilterFromOrderEntryDashboard(string SearchString)
