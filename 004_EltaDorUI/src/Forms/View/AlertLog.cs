@@ -19,7 +19,7 @@ namespace EltaDor.UI.Forms.View
     public partial class AlertLog : BaseForm, IWorkspace, IPrintable
     {
         /// <summary>
-        /// Open alert log windows; the portfolio scanner opens one only when none is open.
+        /// Alert log windows shown; the portfolio scanner opens one only when none is open.
         /// </summary>
         public static int _alertlogCount = 0;
         private VirtualGridDataView _alertLogView = null;
@@ -46,11 +46,11 @@ namespace EltaDor.UI.Forms.View
             InitializeComponent();
             applyLayout("AlertLog");
             applyFont("AlertLog");
-            _alertlogCount++;
         }
 
         private void AlertLog_Load(object sender, EventArgs e)
         {
+            _alertlogCount++;
             try
             {
                 _alertLogView = new VirtualGridDataView(grdAlertLog, ctxtMenuAlertLog, "RS", "AlertLog", "AlertLog^AlertLog^AlertLogId|Descending", _filter);
