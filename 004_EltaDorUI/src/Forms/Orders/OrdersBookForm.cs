@@ -10,6 +10,7 @@ using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
 using EltaDor.Framework.Views;
+using EltaDor.UI.Controllers;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Forms.View;
 using EltaDor.UI.Utility;
@@ -184,6 +185,13 @@ namespace EltaDor.UI.Forms.Orders
             string name = ((ToolStripItem)sender).Name;
             switch (name)
             {
+                case "mnuOpenOutSide":
+                case "mnuOpenInSide":
+                    // One item serves both ways: the title tells whether the window is outside.
+                    OpenOutSide = !this.Text.StartsWith("[OutSide]");
+                    this.MdiParent = OpenOutSide ? null : MainFormController._mainForm;
+                    this.Text = OpenOutSide ? "[OutSide] " + this.Text.Trim() : this.Text.Substring("[OutSide]".Length).Trim();
+                    break;
                 case "mnuModify":
                 case "mnuSelectedBulkOrder":
                     ModifyOrder();

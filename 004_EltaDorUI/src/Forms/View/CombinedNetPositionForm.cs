@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using EltaDor.Framework;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Views;
+using EltaDor.UI.Controllers;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
 using EltaDor.Utility.Logging;
@@ -83,6 +84,13 @@ namespace EltaDor.UI.Forms.View
         {
             switch (((ToolStripItem)sender).Name)
             {
+                case "mnuOpenOutSide":
+                case "mnuOpenInSide":
+                    // One item serves both ways: the title tells whether the window is outside.
+                    OpenOutSide = !this.Text.StartsWith("[OutSide]");
+                    this.MdiParent = OpenOutSide ? null : MainFormController._mainForm;
+                    this.Text = OpenOutSide ? "[OutSide] " + this.Text.Trim() : this.Text.Substring("[OutSide]".Length).Trim();
+                    break;
                 case "mnuSquareOff":
                 case "mnuSquareOffPosition":
                     SquareOff();
