@@ -204,6 +204,7 @@ namespace EltaDor.Utility
         public static string Company_ARCH = "ARCH";
         public static string Company_BRINEVIK = "BRINEVIK";
         public static string Company_MELVATOR = "MELVATOR";
+        public static string Company_CBSL = "CBSL";
 
         #region RMS
 
@@ -261,6 +262,15 @@ namespace EltaDor.Utility
         }
 
         #endregion NRI
+
+        /// <summary>
+        /// Screen layout profile of the order dashboards (appSetting ScreenResolution): "Low",
+        /// "Medium", or empty for the designer layout.
+        /// </summary>
+        public static string ScreenResolution
+        {
+            get { return ConfigurationManager.AppSettings["ScreenResolution"] ?? string.Empty; }
+        }
 
         #region RMS
 

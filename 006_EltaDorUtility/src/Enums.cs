@@ -138,7 +138,52 @@ namespace EltaDor.Utility
          TRADE_LOGIN,
          DPHOLDING,
          DPHoldings,
-         NetPositionWindow
+         NetPositionWindow,
+         ConvertPosition,
+         CustomOrder,
+         DeliveryReport,
+         DeliveryReportCancel,
+         MTFPositionBSE,
+         MTFPositionNSE,
+         NET_POSITION_FORM,
+         NET_POS_INT_FORM,
+         NetPosition,
+         NetPositionIntegratedView,
+         OBL,
+         OBL_BSE,
+         OtherComponent,
+         PanicWithdrawal,
+         ReAdjustmentReportForm,
+         TRADESVIEW,
+         WorkSpaceForm,
+         // Names the controllers use.
+         CONTROLLER,
+         CallRates,
+         DPHolding,
+         MarketDepth,
+         MarketPicture,
+         Obligation,
+         PORTFOLIO,
+         PutCallRates,
+         PutCallRatio,
+         SERVER_INVOKED,
+         SP,
+         TradeBook,
+         VoiceTrading,
+         STANDARD,
+         // Names the order forms use.
+         CommodityOrderEntryForm,
+         Controls,
+         Default,
+         ExternalSystem,
+         FaOrderBook,
+         MainForm,
+         Null,
+         OIBook,
+         ORDERENTRY,
+         OrderEntryForm,
+         TRADE,
+         TradeForm
       }
       #endregion
 
@@ -151,7 +196,16 @@ namespace EltaDor.Utility
          SUBMIT,
          // Names the callers of this version use (new members after the first version's, so those keep their values and names).
          Buy,
-         Sell
+         Sell,
+         B,
+         Both,
+         NONE,
+         None,
+         SellAndBuyOrder,
+         SquareOff,
+         // Names the order forms use.
+         Null,
+         S
       }
       #endregion
 
@@ -170,7 +224,12 @@ namespace EltaDor.Utility
          ClientsMap,
          SubBrokerMap,
          ParticipantMap,
-         FamilyMap
+         FamilyMap,
+         // Names the controllers use.
+         Clientid,
+         ParticipantCode,
+         SubBroker,
+         TradingID
       }
       #endregion
 
@@ -283,7 +342,10 @@ namespace EltaDor.Utility
          OPTIDX,
          EQUITY,
          FUTURE,
-         OPTION
+         OPTION,
+         Cash,
+         Future,
+         Option
       }
       #endregion
 
@@ -313,7 +375,22 @@ namespace EltaDor.Utility
          BSEEQ,
          NSEFO,
          BSEFO,
-         BFO
+         BFO,
+         // Names the controllers use.
+         BSECM,
+         CDSBFO,
+         CDSL,
+         NMCE,
+         NSECM,
+         // Names the order forms use.
+         BSE_EQ,
+         CDX,
+         CNBSFO,
+         NFO,
+         NSECDS,
+         NSEIND,
+         NSEL,
+         NSE_EQ
       }
 
       #endregion
@@ -327,7 +404,10 @@ namespace EltaDor.Utility
       {
          BSE = 0,
          NSE,
-         NCDEX
+         NCDEX,
+         NSECASH,
+         BSECASH,
+         NSEFO
       }
       #endregion
 
@@ -380,7 +460,16 @@ namespace EltaDor.Utility
 
       public  enum OnlineBackUpFileShortCutName
       {
-         TRD = 0, TR = 1, ORD = 2, SPD = 3, EX = 4, DEL = 5
+         TRD = 0, TR = 1, ORD = 2, SPD = 3, EX = 4, DEL = 5,
+         ORDCBBKP,
+         SRDBKP,
+         TRDBKP,
+         // Names the controllers use.
+         DELIVERYTABLE,
+         EXERCISETABLE,
+         ORDERTABLE,
+         SPREADTABLE,
+         TRADETABLE
       }
 
       #endregion
@@ -474,7 +563,29 @@ namespace EltaDor.Utility
          Modify,
          ModifyOrder,
          EDIT,
-         EDITORDER
+         EDITORDER,
+         New,
+         None,
+         OpenOrderForm,
+         Sell,
+         SquareOff,
+         // Names the controllers use.
+         BULKORDERMODIFICATION,
+         ORDERMODIFICATION,
+         // Names the order forms use.
+         Accept,
+         Add,
+         Draft,
+         FromQuote,
+         MODIFYORDER,
+         NEW,
+         Null,
+         UPDATE,
+         ViewWithCheck,
+         _ADDORDER,
+         DISPLAY,
+         Insert,
+         View
       }
       #endregion
 
@@ -491,6 +602,51 @@ namespace EltaDor.Utility
          CommodityOrderEntry = 6,
          ANYOrderEntry = 7,
          None = 8,
+         // Names the controllers use.
+         DEROPTIONORDER,
+         DEROPTIONQUANTITYORDER,
+         EQUITYFAST,
+         EQUITYORDER,
+         PLEDGE,
+         RELEASE,
+         // Names the order forms use.
+         BasketEntryOrder,
+         BasketOrderWorkSpace,
+         BestFive,
+         CommoditySpreadOrderEntry,
+         DP,
+         Derivative,
+         DerivativeOrder,
+         DerivativeQty,
+         Derivatives,
+         DerivativesOrderDashboard,
+         DerivativesOrderWorkSpace,
+         DncOrder,
+         EQ,
+         Equity,
+         EquityNormal,
+         EquityOrder,
+         EquityOrderWorkSpace,
+         FUTURECURRENCY,
+         Fast,
+         FastDerivative,
+         FastDerivativeOrder,
+         FastEquityOrder,
+         FastF,
+         MCXSpreadOrderEntry,
+         MFOrderWorkSpace,
+         ModifyOrder,
+         NEPSE,
+         NEWORDER,
+         OPTIONCURRENCY,
+         OnMarket,
+         OrderBookAmendEntry,
+         OrderEntry,
+         OrderEntry_Confirm,
+         PL,
+         Quantity,
+         ReleaseDeliverEntry,
+         ShortSell
       }
 
       #endregion
@@ -573,8 +729,102 @@ namespace EltaDor.Utility
          MODIFY,
          Modify,
          MODIFYBULKORDER,
-         SLICING
+         SLICING,
+         AccountInfo,
+         BasketManagement,
+         CancelOrder,
+         CommodityMarketOrder,
+         Conversion,
+         DerivativeMarketOrder,
+         MULTI_LEG_ORDER_ENTRY,
+         MarketOrder,
+         ModifyOrder,
+         NETPOSITIONCONVERSION,
+         NET_POSITION_CONVERSION,
+         NET_POSITION_SQUAREOFF,
+         NEW_ORDER,
+         OrderTicket,
+         PLACE_SELL_ORDER,
+         PLACE_SQUAREOFF_ORDER,
+         Panic,
+         PanicSquareOff,
+         PlaceBuyOrder,
+         SQUARE_OFF_FROM_MYNETPOSITIONINTEGRATED,
+         Sell,
+         SqOffWDL,
+         SquareOff,
+         TradeAndSquareOff,
+         Withdraw,
+         Withdrawal,
          #endregion
+         // Names the controllers use.
+         ARBPOSITION,
+         BULKCOMEMAIL,
+         BULKCOMORDER,
+         BULKFNOORDER,
+         BULKORDER,
+         BULKPRICEMODIFY,
+         CASH_ORDER,
+         COMMDITYORDER,
+         CURRENCY_ORDER,
+         CdsProcessNnfMarketOrder,
+         Cmd_CREATE_SPREAD,
+         Cmd_EXENTRY_NEW,
+         Cmd_FAST_NEWORDER_DERIVATIVE,
+         Cmd_FAST_NEWORDER_NEW,
+         Cmd_NEWORDER_BULK,
+         Cmd_NEWORDER_COMMODITY,
+         Cmd_NEWORDER_DERIVATIVE,
+         Cmd_NEWORDER_NEW,
+         Cmd_NEWORDER_OFFLINE_NEW_EX,
+         CmsProcessNnfMarketOrder,
+         DELIVERYINTENTION,
+         DERIVATIVE,
+         DERIVATIVEFAST,
+         Dummy_DER_NEW,
+         EQUITYFAST,
+         EXOFFENTRY,
+         FUTURE_OPTION_ORDER,
+         FndProcessNnfMarketOrder,
+         NEWORDER,
+         OPEN_SLICING,
+         ORDERMODIFICATION,
+         ORDERMODIFICATIONFORMNEW,
+         ORDERREVERSAL,
+         SPREAD,
+         // Names the order forms use.
+         BULKORDERUPLOAD,
+         BulkSlice,
+         BuyDifference,
+         BuyEquity,
+         BuyFutures,
+         EditTradeOrder,
+         EquityBuy,
+         FutureBuy,
+         GarvaBexOrder,
+         LeverageTrade,
+         MODIFYORDERBOOK,
+         ModifyPosition,
+         ModifyTradingObject,
+         MultiLeg,
+         MultiLegPortfolio,
+         NewBuy,
+         OrderSlicing,
+         OrderSlicingEdit,
+         OrderSlicingView,
+         PickOrder,
+         PlaceBuy,
+         ReSlice,
+         RejectOionbehalf,
+         RejectOrderIB,
+         SENDORDER,
+         SQOFF,
+         SQOFFWITHDRAW,
+         SuperClose,
+         Unpick,
+         UnpickOrder,
+         mbtnRevise,
+         SLBM_ORDER_MANAGEMENT_LIVE_ORDER
       }
       #endregion
 
@@ -589,7 +839,10 @@ namespace EltaDor.Utility
          PERCENTAGESTOP,
          PERCENTAGELASTHIGHER,
          PERCENTAGELASTLOWER,
-         PERCENTAGEweigtedlower
+         PERCENTAGEweigtedlower,
+         // Names the order forms use.
+         COUNTER,
+         PERCENTAGECOUNTER
       }
       #endregion
 
@@ -644,7 +897,36 @@ namespace EltaDor.Utility
          WOROrder,
          WebBulk,
          SIPORDER,
-         SPREAD
+         SPREAD,
+         BulkOrder,
+         CommodityOrder,
+         ConvertPosition,
+         DI,
+         DerivativeOrder,
+         EqIntraDayOrder,
+         EquityOrder,
+         // Names the order forms use.
+         Derivative,
+         EQUITY,
+         Equity,
+         FastDerivative,
+         FastEquity,
+         LO,
+         LimitOrder,
+         MultiLeg,
+         Multileg,
+         NEW,
+         Null,
+         OrderInstruction,
+         PledgeReleaseOrder,
+         PoaOrder,
+         Product,
+         REGULAR,
+         Regular,
+         ReleaseOrderEntry,
+         SIP,
+         Slicing,
+         SlicingOrder
       }
       #endregion
 
@@ -685,7 +967,23 @@ namespace EltaDor.Utility
          PortfolioNetworth,
          AllClient,
          LoggedIn,
-         Automatic
+         Automatic,
+         A,
+         AllExcludeProAccount,
+         ClientWise,
+         ClientWiseWhileDownload,
+         CustomReport,
+         DailyBusiness,
+         EOD,
+         PreviousTrade,
+         SingleDownload,
+         TradeDate,
+         ALLREPORTS,
+         // Names the order forms use.
+         AfterLogin,
+         Batch,
+         OIHistory,
+         Single
       }
       #endregion
 
@@ -703,6 +1001,45 @@ namespace EltaDor.Utility
          // Names the callers of this version use (new members after the first version's, so those keep their values and names).
          BID,
          OFFER
+      }
+      #endregion
+         #region Order form fields
+      // Order form fields by the column definition ID of the TradingObject field each one is.
+      public enum InfoFields
+      {
+         Exchange = 164,
+         AccountID = 177,
+         BuyorSell = 322,
+         Status = 323,
+         Instrument = 381,
+         Spare2 = 726,
+         OrderType = 899,
+         ExchangeOrderNumber = 628,
+         OrderNumber = 629,
+         ModifyFlag = 632
+      }
+
+      public enum TWSOrderFields
+      {
+         SYMBOL = 167,
+         QUANTITY = 169,
+         PRICE = 170,
+         PROCLI = 172,
+         ENDCLIENTCODE = 174,
+         DISQTY = 176,
+         ACCOUNTINFO = 177,
+         TRIG_PRICE = 181,
+         DURATION_TYPE = 183,
+         USER_REMARKS = 184,
+         VALIDTILLDAYORDATE = 324
+      }
+
+      // Order categories as the order forms list them: limit, market and stop loss.
+      public enum OrderCategory
+      {
+         LO,
+         MO,
+         SL
       }
       #endregion
    }

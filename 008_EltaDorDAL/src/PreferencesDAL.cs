@@ -82,6 +82,38 @@ namespace EltaDor.DAL
                 SaveOrderPreference(exchange, "RetainUserRemarks", userRemarks);
         }
 
+        /// <summary>
+        /// Keeps the ribbon colour picked from the theme menu as the ThemeColorValue workspace
+        /// preference, adding the row the first time.
+        /// </summary>
+        public void UpdateThemeColorValue(int themeColorValue)
+        {
+            _dbHelper.AddParameter("@Value", themeColorValue);
+            if (_dbHelper.ExecuteNonQuery("update PreferencesSetting set PreferenceValue = @Value where PreferenceType = 'WorkSpacePreferences' " +
+                "and PreferenceKey = 'ThemeColorValue'", CommandType.Text) == 0)
+            {
+                _dbHelper.AddParameter("@Value", themeColorValue);
+                _dbHelper.ExecuteNonQuery("insert into PreferencesSetting (PreferenceKey, PreferenceValue, PreferenceType) " +
+                    "values ('ThemeColorValue', @Value, 'WorkSpacePreferences')", CommandType.Text);
+            }
+        }
+
+        /// <summary>
+        /// Keeps the portfolio opened as the default market watch as the MarketWatchID other
+        /// preference, adding the row the first time.
+        /// </summary>
+        public void UpdateMarketWatchId(int marketWatchId)
+        {
+            _dbHelper.AddParameter("@Value", marketWatchId);
+            if (_dbHelper.ExecuteNonQuery("update PreferencesSetting set PreferenceValue = @Value where PreferenceType = 'OtherPreferences' " +
+                "and PreferenceKey = 'MarketWatchID'", CommandType.Text) == 0)
+            {
+                _dbHelper.AddParameter("@Value", marketWatchId);
+                _dbHelper.ExecuteNonQuery("insert into PreferencesSetting (PreferenceKey, PreferenceValue, PreferenceType) " +
+                    "values ('MarketWatchID', @Value, 'OtherPreferences')", CommandType.Text);
+            }
+        }
+
         public int ExecuteNonQuery(string query)
         {
             return _dbHelper.ExecuteNonQuery(query, CommandType.Text);

@@ -5,6 +5,15 @@ namespace EltaDor.UI.CustomControls
 {
     public partial class SecurityToolBar : UserControl
     {
+        /// <summary>
+        /// At logout the stored selections and the toolbar's boxes are emptied.
+        /// </summary>
+        public void ClearControls()
+        {
+            ClearData();
+            ClearToolbarControls();
+        }
+
         #region Private methods
 
         /// <summary>

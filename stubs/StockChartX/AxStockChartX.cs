@@ -314,6 +314,58 @@ namespace AxSTOCKCHARTXLib
             }
         }
 
+        /// <summary>
+        /// Adds a price or volume series with no values yet (a name given again returns the
+        /// series it names).
+        /// </summary>
+        public void AddSeries(string name, SeriesType type, int panel)
+        {
+            if (series.Any(s => s.Name == name))
+            {
+                return;
+            }
+            series.Add(new Series { Name = name, Panel = panel, Type = type, Color = ColorTranslator.ToOle(ForeColor) });
+            Invalidate();
+        }
+
+        /// <summary>
+        /// Appends a record to a series. A window showing the last record keeps showing it.
+        /// </summary>
+        public void AppendValue(string name, double jdate, double value)
+        {
+            int before = RecordCount;
+            Series found = Find(name);
+            found.JDates.Add(jdate);
+            found.Values.Add(value);
+            if (lastVisible == before - 1)
+            {
+                lastVisible = RecordCount - 1;
+            }
+            Invalidate();
+        }
+
+        /// <summary>
+        /// Replaces the value of a series' last record.
+        /// </summary>
+        public void EditLastValue(string name, double value)
+        {
+            Series found = Find(name);
+            if (found.Values.Count == 0)
+            {
+                throw new InvalidOperationException("No record in series " + name);
+            }
+            found.Values[found.Values.Count - 1] = value;
+            Invalidate();
+        }
+
+        /// <summary>
+        /// The Julian date of a time, the form FromJulianDate reads.
+        /// </summary>
+        public double ToJulianDate(DateTime date)
+        {
+            return (date - new DateTime(1970, 1, 1)).TotalDays + 2440587.5;
+        }
+
         public int GetIndicatorCountByType(Indicator indicator)
         {
             return series.Count(s => s.Indicator == indicator);

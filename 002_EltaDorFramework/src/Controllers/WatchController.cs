@@ -3560,7 +3560,7 @@ namespace EltaDor.Framework.Controllers
         /// Builds [exchange, DFC code, token, short name, company name] rows in table order. Blank
         /// rows become "BlankRow"/-1 placeholders. It returns null if the lookup yields nothing.
         /// </summary>
-        private string[][] returnMapKeyArray(DataTable dtScrips, string TokenFieldName)
+        public static string[][] returnMapKeyArray(DataTable dtScrips, string TokenFieldName)
         {           
             string[][] returnMapKeys = null;
             Dictionary<string, string> DFCValue = new Dictionary<string, string>();

@@ -11,6 +11,7 @@ namespace EltaDor.Framework.Interfaces
         ArrayList AvailableColumns { get; set; }
         ColumnProfile ViewColumnProfile { get; }
         ArrayList SelectedColumns { get; set; }
+        object GetSelectedItem();
 
     }
 }

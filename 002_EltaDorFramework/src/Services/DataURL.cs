@@ -23,7 +23,7 @@ namespace EltaDor.Framework.Services
             _proxySettings = proxySettings;
         }
 
-        public string ExecuteUrl(bool isCompressed)
+        public string ExecuteUrl(bool isCompressed = false)
         {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(_url);
             if (_proxySettings != null && _proxySettings.IsUrlViaProxy(request.RequestUri))

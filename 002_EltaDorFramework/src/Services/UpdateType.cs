@@ -14,6 +14,8 @@ namespace EltaDor.Framework.Services
         /// </summary>
         FreshInsert = 3,
         DFCRowUpdate = 4,
-        RowDelete = 5
+        RowDelete = 5,
+        // Server scrip alerts written to the alert log.
+        InsertAlwaysOnHistory
     }
 }

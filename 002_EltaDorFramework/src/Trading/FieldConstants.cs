@@ -196,4 +196,46 @@ namespace EltaDor.Framework
     {
         public const string DAILY = "Daily";
     }
+
+    /// <summary>
+    /// Delivery intention form fields by column definition ID.
+    /// </summary>
+    public enum DASFieldID
+    {
+        BuyOrSellType = Trading.TradingObject.COLUMNDEFID_TRADE_BUYORSELL,
+        ClientCode = Trading.TradingObject.COLUMNDEFID_TRADE_CLIENTCODE,
+        ContractExpirationDate = Trading.TradingObject.COLUMNDEFID_EXPIRYDATE,
+        ErrorMessage = Trading.TradingObject.COLUMNDEFID_ORDERSTATUS,
+        ExchangeID = Trading.TradingObject.COLUMNDEFID_TRADE_EXCHANGE,
+        ExecutionType = Trading.TradingObject.COLUMNDEFID_EXTYPE,
+        OrderQuantity = Trading.TradingObject.COLUMNDEFID_TRADE_TOTALQTY,
+        ProCli = Trading.TradingObject.COLUMNDEFID_PROCLI,
+        Product = Trading.TradingObject.COLUMNDEFID_SYMBOL,
+        ScripCode = Trading.TradingObject.COLUMNDEFID_CODE,
+        TemplateCategory = Trading.TradingObject.COLUMNDEFID_LONGINSTRUMENTTYPE,
+        TradingAccountName = Trading.TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT
+    }
+
+    /// <summary>
+    /// Basket management fields by column definition ID.
+    /// </summary>
+    public enum ColumnDefinationId
+    {
+        BUY_SELL = Trading.TradingObject.COLUMNDEFID_TRADE_BUYORSELL,
+        CMB_MARKET_SEGMENT = Trading.TradingObject.COLUMNDEFID_TRADE_MARKETSEGMENT,
+        CMB_SCRIP_NAME = Trading.TradingObject.COLUMNDEFID_SYMBOL,
+        CMB_SEQNO = Trading.TradingObject.COLUMNDEFID_BULK_SEQUENCENO,
+        CMB_TOKEN = Trading.TradingObject.COLUMNDEFID_CODE,
+        CMB_WEIGHTAGE = Trading.TradingObject.COLUMNDEFID_TRADE_WEIGHTAGE,
+        INSTRUMENT_NAME = Trading.TradingObject.COLUMNDEFID_INSTRUMENTNAME
+    }
+
+    /// <summary>
+    /// Order form controls by column definition ID.
+    /// </summary>
+    public enum OrderControlsKeys
+    {
+        txtOrderExchangeClientCode = Trading.TradingObject.COLUMNDEFID_TRADE_CLIENTCODE,
+        tscboOrderStatus = Trading.TradingObject.COLUMNDEFID_ORDERSTATUS
+    }
 }

@@ -106,7 +106,7 @@ namespace EltaDor.Framework.Views
             }
         }
 
-        public string GetCellValue(int rowIndex, int columnIndex, string columnName)
+        public string GetCellValue(int rowIndex, int columnIndex, string columnName = null)
         {
             // Only market depth ("MP", "CMP") and report ("RS") sources return values here; every
             // other source gets an empty string.

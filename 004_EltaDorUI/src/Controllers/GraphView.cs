@@ -359,6 +359,14 @@ namespace EltaDor.UI.Controllers
             get { return null; }
         }
 
+        /// <summary>
+        /// A graph has no selected row.
+        /// </summary>
+        public object GetSelectedItem()
+        {
+            return null;
+        }
+
         public EltaDor.DataFeed.IPacket GetSelectedPacket()
         {
             throw new Exception("The method or operation is not implemented.");

@@ -26,6 +26,7 @@ using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
 using EltaDor.TradeAPI;
 using EltaDor.TradeAPI.Manager;
+using EltaDor.TradeAPI.Util;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.Tools;

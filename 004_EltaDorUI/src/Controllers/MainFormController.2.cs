@@ -237,7 +237,7 @@ namespace EltaDor.UI.Controllers
                                 // The trade controller is told only about rows the insert actually
                                 // returned.
                                 if (drow != null)
-                                    EltaDor.Framework.EltaDorApplication.TradeController.UpdateMessageLog((string.IsNullOrEmpty(singleMessage.Split(':')[0].Trim().ToString()) ? sMessage.Split('[')[0].ToString().Trim() + singleMessage : singleMessage), UpdateType.Insert, drow);
+                                    EltaDor.Framework.EltaDorApplication.TradeController.UpdateMessageLog((string.IsNullOrEmpty(singleMessage.Split(':')[0].Trim().ToString()) ? sMessage.Split('[')[0].ToString().Trim() + singleMessage : singleMessage), UpdateType.RowInsert, drow);
 
                             }
                             else if (sMessage.StartsWith("Research Basket Call"))
@@ -249,7 +249,7 @@ namespace EltaDor.UI.Controllers
                                                         "", "", "", "", "", "", "", "",
                                                         singleMessage.Split(new string[] { "(Basket:" }, StringSplitOptions.RemoveEmptyEntries)[1].Replace(")", ""));
                                 if (drow != null)
-                                    EltaDor.Framework.EltaDorApplication.TradeController.UpdateMessageLog((string.IsNullOrEmpty(singleMessage.Split(':')[0].Trim().ToString()) ? sMessage.Split('[')[0].ToString().Trim() + singleMessage : singleMessage), UpdateType.Insert, drow);
+                                    EltaDor.Framework.EltaDorApplication.TradeController.UpdateMessageLog((string.IsNullOrEmpty(singleMessage.Split(':')[0].Trim().ToString()) ? sMessage.Split('[')[0].ToString().Trim() + singleMessage : singleMessage), UpdateType.RowInsert, drow);
                             }
                             else
                             {
@@ -257,7 +257,7 @@ namespace EltaDor.UI.Controllers
                                 // message with "[#]" removed.
                                 drow = ObjMsgLog.InsertMessageLog("AdminMessages", (string.IsNullOrEmpty(singleMessage.Split(':')[0].Trim().ToString()) ? fullMessage.Split('$')[0].ToString().Trim() + singleMessage : singleMessage));
                                 if (drow != null)
-                                    EltaDor.Framework.EltaDorApplication.TradeController.UpdateMessageLog((string.IsNullOrEmpty(singleMessage.Split(':')[0].Trim().ToString()) ? fullMessage.Split('$')[0].ToString().Trim() + singleMessage : singleMessage), UpdateType.Insert, drow);
+                                    EltaDor.Framework.EltaDorApplication.TradeController.UpdateMessageLog((string.IsNullOrEmpty(singleMessage.Split(':')[0].Trim().ToString()) ? fullMessage.Split('$')[0].ToString().Trim() + singleMessage : singleMessage), UpdateType.RowInsert, drow);
                             }
                             
                         }
@@ -399,7 +399,7 @@ namespace EltaDor.UI.Controllers
                                 dr["AlertDate"] = DateTime.Now.ToString("yyyy-MM-dd");
                                 if (dr != null)
                                 {
-                                    EltaDorApplication.ReportDataCache.InsertUpdateRow("ALERTLOG", dr, UpdateType.Insert);
+                                    EltaDorApplication.ReportDataCache.InsertUpdateRow("ALERTLOG", dr, UpdateType.RowInsert);
                                     // The refresh flag is raised only after the row is in the
                                     // cache.
                                     EltaDor.Utility.ConfigurationService.isRefreshAlertLog = true;

@@ -3,11 +3,13 @@ using System.Collections.Generic;
 using System.Data;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using EltaDor.Framework;
 using EltaDor.Framework.Interfaces;
 using EltaDor.TradeAPI.Entity;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Forms.File;
+using EltaDor.UI.Forms.Tools;
 using EltaDor.UI.Forms.View;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
@@ -35,10 +37,13 @@ namespace EltaDor.UI.Controllers
             }
             PREFERED_LOGIN_STATUS = "login";
             Status("TS", true);
+            if (rm != null && !rm.IsDisposed)
+                rm.Close();
         }
 
         /// <summary>
-        /// After a relogin no report download rebuilds the menus, so they are rebuilt here.
+        /// On a relogin the menus are built again here for the logged-in state, as the trade
+        /// controller's call asks.
         /// </summary>
         public void OnTradePasswordSuccess()
         {
@@ -49,6 +54,8 @@ namespace EltaDor.UI.Controllers
             }
             PREFERED_LOGIN_STATUS = "login";
             Status("TS", true);
+            if (rm != null && !rm.IsDisposed)
+                rm.Close();
             if (EltaDorApplication.DealerInfo.IsRelogin)
                 loadMenu();
         }
@@ -62,6 +69,12 @@ namespace EltaDor.UI.Controllers
             try
             {
                 ConfigurationService.isTradingAutoReconnectStarted = false;
+                _mainForm.BeginInvoke(new MethodInvoker(delegate
+                {
+                    if (rm == null || rm.IsDisposed)
+                        rm = new ReloginMessagePopper("Trading server reachable, logging in again...");
+                    rm.Show();
+                }));
                 EltaDorApplication.DealerInfo.Action = "LOGIN";
                 EltaDorApplication.DealerInfo.MessageType = TradingType.Login;
                 SetBroadcastMessage("Trading server reachable, logging in again.");
@@ -261,6 +274,64 @@ namespace EltaDor.UI.Controllers
                 _mainForm.BeginInvoke(new OpenMarketPictureFrmExcel(OpenMarketPicture));
             else
                 OpenMarketPicture();
+        }
+    
+
+        /// <summary>
+        /// The quick access buttons open windows that need a session, so they work only while
+        /// logged in.
+        /// </summary>
+        private void AddQuickAccessMenu(string loginStatus)
+        {
+            bool loggedIn = !loginStatus.Equals("LOGOUT");
+            foreach (ToolStripItem item in _mainForm.ribbonControlAdv1.Header.QuickItems)
+                item.Enabled = loggedIn;
+        }
+
+        /// <summary>
+        /// Nodes of the server's copy that the local document lacks are copied in; at every level
+        /// a node is matched by element name and name attribute, and a node both have keeps the
+        /// local content.
+        /// </summary>
+        private XmlDocument LoopThroughAndCreateMissingNodes(XmlDocument localDoc, XmlNode serverNode, string rootName)
+        {
+            XmlNode localRoot = localDoc.SelectSingleNode(rootName);
+            if (localRoot == null)
+            {
+                if (localDoc.DocumentElement != null)
+                    localDoc.RemoveChild(localDoc.DocumentElement);
+                localDoc.AppendChild(localDoc.ImportNode(serverNode, true));
+                return localDoc;
+            }
+            CreateMissingNodes(localDoc, localRoot, serverNode);
+            return localDoc;
+        }
+
+        private static void CreateMissingNodes(XmlDocument localDoc, XmlNode localNode, XmlNode serverNode)
+        {
+            foreach (XmlNode serverChild in serverNode.ChildNodes)
+            {
+                if (serverChild.NodeType != XmlNodeType.Element)
+                    continue;
+                XmlNode localChild = null;
+                foreach (XmlNode candidate in localNode.ChildNodes)
+                {
+                    if (candidate.Name == serverChild.Name && NodeName(candidate) == NodeName(serverChild))
+                    {
+                        localChild = candidate;
+                        break;
+                    }
+                }
+                if (localChild == null)
+                    localNode.AppendChild(localDoc.ImportNode(serverChild, true));
+                else
+                    CreateMissingNodes(localDoc, localChild, serverChild);
+            }
+        }
+
+        private static string NodeName(XmlNode node)
+        {
+            return node.Attributes != null && node.Attributes["name"] != null ? node.Attributes["name"].Value : string.Empty;
         }
     }
 }

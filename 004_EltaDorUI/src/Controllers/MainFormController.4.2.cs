@@ -1,6 +1,7 @@
 using EltaDor.Framework;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Trading;
+using EltaDor.DataFeed;
 using EltaDor.UI.Forms;
 using EltaDor.UI.Forms.BulkOrders;
 using EltaDor.UI.Forms.EX;

@@ -495,7 +495,7 @@ namespace EltaDor.UI.Controllers
                                         // not parsed as rows.
                                         if (!strHeader.Contains("No data available.") && !strHeader.Contains("Service not implemented..."))
                                         {
-                                            _tableURLData = ProcessCSVFile.ParseCSVFile(strHeader, "\n", ",");
+                                            _tableURLData = EltaDor.Framework.EltaDorApplication.ProcessCSVFile.ParseCSVFile(strHeader, "\n", ",");
                                         }
                                     }
                                 }
@@ -546,7 +546,7 @@ namespace EltaDor.UI.Controllers
                 }
                 if (!strHeader.Contains("No data available.") && !strHeader.Contains("Service not implemented..."))
                 {
-                    _tableURLData = ProcessCSVFile.ParseCSVFile(strHeader, "\n", ",");
+                    _tableURLData = EltaDor.Framework.EltaDorApplication.ProcessCSVFile.ParseCSVFile(strHeader, "\n", ",");
                 }
 
                             

@@ -299,7 +299,7 @@ namespace EltaDor.UI.Controllers
             {
                 // The returned string replaces the typed code, so whatever OpenClientMapForm
                 // returns, an empty string included, becomes the filter value.
-                this._onlineBackupForm.txtClientCode.Text = MainFormController.OpenClientMapForm(this._onlineBackupForm.txtClientCode.Text.Trim().ToString(), string.Empty);
+                this._onlineBackupForm.txtClientCode.Text = EltaDor.Framework.EltaDorApplication.MainFormController.OpenClientMapForm(this._onlineBackupForm.txtClientCode.Text.Trim().ToString(), string.Empty);
                 _onlineBackupForm.txtClientCode.TabStop = false;
             }
             catch (Exception ex)

@@ -173,10 +173,10 @@ namespace Syncfusion.Windows.Forms.Grid
         /// <summary>True while the vertical scroll bar is shown.</summary>
         public bool VScroll { get { return _vbar.Visible; } }
         public bool HScroll { get { return _hbar.Visible; } }
-        /// <summary>Vertical scrolling goes by whole rows.</summary>
-        public bool VScrollPixel { get { return false; } }
-        /// <summary>Horizontal scrolling goes by pixels.</summary>
-        public bool HScrollPixel { get { return true; } }
+        /// <summary>Whether vertical scrolling goes by pixels (the grid scrolls whole rows either way).</summary>
+        public bool VScrollPixel { get; set; }
+        /// <summary>Whether horizontal scrolling goes by pixels (it always does here).</summary>
+        public bool HScrollPixel { get; set; } = true;
         public int TopRowIndex { get { return _topRow; } }
         #endregion
 

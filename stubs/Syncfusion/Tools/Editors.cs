@@ -34,7 +34,7 @@ namespace Syncfusion.Windows.Forms.Tools
         public CheckBoxAdvBackStyle BackgroundStyle { get; set; }
         public bool ThemesEnabled { get; set; }
         public Color MetroColor { get; set; }
-        public bool BorderSingle { get; set; }
+        public ButtonBorderStyle BorderSingle { get; set; }
         public Size BeforeTouchSize { get { return Size; } set { Size = value; } }
 
         /// <summary>Raised with CheckedChanged.</summary>

@@ -99,7 +99,7 @@ namespace Syncfusion.Windows.Forms.Tools
         }
 
         public Color BorderColor { get; set; } = SystemColors.ControlDark;
-        public bool BorderSingle { get; set; }
+        public ButtonBorderStyle BorderSingle { get; set; }
         public Border3DStyle Border3DStyle { get; set; } = Border3DStyle.Flat;
         public Size BeforeTouchSize { get { return Size; } set { Size = value; } }
 
@@ -143,7 +143,9 @@ namespace Syncfusion.Windows.Forms.Tools
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (BorderSingle || BorderStyle != BorderStyle.None)
+            if (BorderSingle != ButtonBorderStyle.None && BorderSingle != ButtonBorderStyle.Solid)
+                ControlPaint.DrawBorder(e.Graphics, ClientRectangle, BorderColor, BorderSingle);
+            else if (BorderSingle == ButtonBorderStyle.Solid || BorderStyle != BorderStyle.None)
                 using (Pen p = new Pen(BorderColor))
                     e.Graphics.DrawRectangle(p, 0, 0, Width - 1, Height - 1);
             else if (Border3DStyle != Border3DStyle.Flat)

@@ -178,7 +178,7 @@ namespace EltaDor.UI.Forms.Base
             try
             {
                 DatabaseHelper databaseHelper = new DatabaseHelper();
-                ConnectionState connectionState = databaseHelper.IsConnectionOpen();
+                System.Data.ConnectionState connectionState = databaseHelper.IsConnectionOpen();
                 if (connectionState != System.Data.ConnectionState.Open)
                 {
                     string errorMessage = "During App start :: Local DB ConnectionState is not Open, " +
@@ -500,7 +500,7 @@ namespace EltaDor.UI.Forms.Base
                         foreach (string fileName in filePaths)
                         {
                             string filename = Convert.ToString(fileName);
-                            File.Delete(filename);
+                            System.IO.File.Delete(filename);
                         }
 
                         DirectoryInfo dir = new DirectoryInfo(appPath + "/LatestPatch");

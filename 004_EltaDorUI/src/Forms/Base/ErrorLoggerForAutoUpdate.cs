@@ -85,7 +85,7 @@ namespace EltaDor.UI.Forms.Base
                     // The date is read from the part of the name after the first underscore.
                     if (DateTime.ParseExact(splitedFileName[1], "ddMMyyyy", CultureInfo.InvariantCulture) <= DateTime.ParseExact(nDaysBeforeDate, "ddMMyyyy", CultureInfo.InvariantCulture))
                     {
-                        File.Delete(file);
+                        System.IO.File.Delete(file);
                     }
                 }
             }

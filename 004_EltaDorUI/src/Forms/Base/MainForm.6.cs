@@ -26,6 +26,7 @@ using EltaDor.Utility.Logging;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
+using static Syncfusion.Windows.Forms.Tools.ToolStripEx;
 
 using System.Drawing.Drawing2D;
 using System.ComponentModel.Design;

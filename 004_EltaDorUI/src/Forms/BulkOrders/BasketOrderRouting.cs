@@ -254,16 +254,16 @@ namespace EltaDor.UI.Forms.BulkOrders
                         }
                         txtWeightage.Text = mapkeys[selectedrow - 1][5].ToString();
 
-                        if (basketTradingDataItem.Mode.Equals(TOUCHLINE.LP.ToString()))
+                        if (basketTradingDataItem.Mode.Equals(TOUCHLINE.LIMITEDPRICE.ToString()))
                         {
                             rdbLimitPrice.Checked = true;
-                            txtLimitPrice.Text = basketTradingDataItem.GetFieldValue(TOUCHLINE.LP.ToString(), null, false).ToString();
+                            txtLimitPrice.Text = basketTradingDataItem.GetFieldValue(TOUCHLINE.LIMITEDPRICE.ToString(), null, false).ToString();
                             txtLimitPrice.Enabled = true;
                         }
-                        else if (basketTradingDataItem.Mode.Equals(TOUCHLINE.CTL.ToString()))
+                        else if (basketTradingDataItem.Mode.Equals(TOUCHLINE.PERCENTAGECOUNTERTOUCHLINE.ToString()))
                         {
                             rdbPerOfCounterTouchline.Checked = true;
-                            txtCounterTouchLine.Text = basketTradingDataItem.GetFieldValue(TOUCHLINE.CTL.ToString(), null, false).ToString();
+                            txtCounterTouchLine.Text = basketTradingDataItem.GetFieldValue(TOUCHLINE.PERCENTAGECOUNTERTOUCHLINE.ToString(), null, false).ToString();
                             txtCounterTouchLine.Enabled = true;
                         }
                         else
@@ -400,7 +400,7 @@ namespace EltaDor.UI.Forms.BulkOrders
         {
             _basketTradeGridView = new VirtualGridDataView(grdBasketTrading, cxtBasketTrade, "BT", "BasketTrading", true);
 
-            _basketTradeDataEntry = new DataEntryView(this, Action.NEW, BuyOrSellType.BUY, TradeOrderType.BT, null);
+            _basketTradeDataEntry = new DataEntryView(this, Action.ADDORDER, BuyOrSellType.BUY, TradeOrderType.BASKETORDER, null);
 
             _indexView = new MarketPictureView("MARKETSNAPSHOT", this);
             _indexView.AddControl((int)LookupTypes.LTP, lblNiftyValue);
@@ -521,16 +521,16 @@ namespace EltaDor.UI.Forms.BulkOrders
                             if (mapkeys[index][6].StartsWith("B"))
                             {
                                 tradingObject = new Framework.Trading.TradingObject(CommandContextSender.STANDARD,
-                                                                     Action.NEW,
+                                                                     Action.ADDORDER,
                                                                      BuyOrSellType.BUY,
-                                                                     TradeOrderType.NULL, quotePacketDataItem.Quote);
+                                                                     TradeOrderType.NONE, quotePacketDataItem.Quote);
                             }
                             else
                             {
                                 tradingObject = new Framework.Trading.TradingObject(CommandContextSender.STANDARD,
-                                                                     Action.NEW,
+                                                                     Action.ADDORDER,
                                                                      BuyOrSellType.SELL,
-                                                                     TradeOrderType.NULL, quotePacketDataItem.Quote);
+                                                                     TradeOrderType.NONE, quotePacketDataItem.Quote);
 
                             }
 
@@ -566,7 +566,7 @@ namespace EltaDor.UI.Forms.BulkOrders
 
                     foreach (Framework.Trading.TradingObject eachTradingObject in tradingObjectList)
                     {
-                        TradeController.PlaceOrder(eachTradingObject, this);
+                        EltaDorApplication.TradeController.PlaceOrder(eachTradingObject, this);
                     }
                 }
                 else
@@ -714,7 +714,7 @@ namespace EltaDor.UI.Forms.BulkOrders
                     {
                         item.LimitPriceValue = Convert.ToDouble(txtLimitPrice.Text);
                         item.PercentCounterTouchLineValue = 0;
-                        item.Mode = TOUCHLINE.LP.ToString();
+                        item.Mode = TOUCHLINE.LIMITEDPRICE.ToString();
                     }
                 }
             }
@@ -732,7 +732,7 @@ namespace EltaDor.UI.Forms.BulkOrders
 
                         basketTradingDataItem.PercentCounterTouchLineValue = iCounterTouchLinePer;
                         basketTradingDataItem.LimitPriceValue = 0;
-                        basketTradingDataItem.Mode = TOUCHLINE.CTL.ToString();
+                        basketTradingDataItem.Mode = TOUCHLINE.PERCENTAGECOUNTERTOUCHLINE.ToString();
                         basketTradingDataItem.BuyOrSell = cboBS.Text;
                         basketTradingDataItem.Weightage = Convert.ToDouble(txtWeightage.Text);
                     }
@@ -746,7 +746,7 @@ namespace EltaDor.UI.Forms.BulkOrders
                     {
                         basketTradingDataItem.PercentCounterTouchLineValue = 0;
                         basketTradingDataItem.LimitPriceValue = 0;
-                        basketTradingDataItem.Mode = TOUCHLINE.GTO.ToString();
+                        basketTradingDataItem.Mode = TOUCHLINE.COUNTERTOUCHLINE.ToString();
                     }
                 }
             }
@@ -861,7 +861,7 @@ namespace EltaDor.UI.Forms.BulkOrders
                 }
                 if (!string.IsNullOrEmpty(strFName))
                 {
-                    if (File.Exists(strFName) == true)
+                    if (System.IO.File.Exists(strFName) == true)
                     {
                         if (strFName.LastIndexOf(".bst") != -1 || strFName.LastIndexOf(".csv") != -1)
                         {

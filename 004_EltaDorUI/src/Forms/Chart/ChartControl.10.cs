@@ -783,6 +783,16 @@ namespace EltaDor.UI.Forms.Chart
         }
 
         /// <summary>
+        /// Background and foreground colours of a chart, handed to the chart opened from a
+        /// workspace.
+        /// </summary>
+        public class ChartDetails
+        {
+            public Color BackColor { get; set; }
+            public Color ForColor { get; set; }
+        }
+
+        /// <summary>
         /// Deletes only the start-up default. Templates saved under other names are kept.
         /// </summary>
         private void RemoveDefaultTemplate_Click(object sender, EventArgs e)

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using EltaDor.UI.Forms.Base;
 using EltaDor.Framework.Interfaces;
 using EltaDor.UI.Utility;
+using BarData = EltaDor.UI.Controllers.StockChartView.BarData;
 
 namespace EltaDor.UI.Forms.Chart
 {

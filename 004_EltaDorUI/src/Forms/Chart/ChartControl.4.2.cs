@@ -19,6 +19,7 @@ using EltaDor.UI.Controllers;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
 using EltaDor.Utility;
+using BarData = EltaDor.UI.Controllers.StockChartView.BarData;
 
 namespace EltaDor.UI.Forms.Chart
 {

@@ -67,6 +67,39 @@ namespace EltaDor.UI.Forms.Chart
         {
             throw new NotImplementedException();
         }
+
+        /// <summary>
+        /// Registers the chart with the watch controller for the scrip's ticks; the quote then
+        /// arrives through AddCompleted and later ticks through Refresh.
+        /// </summary>
+        public void AddScrip(string sourceName, string scripCode, string umc, string shortName, string longName)
+        {
+            EltaDorApplication.WatchController.AddScrip(this, sourceName, scripCode, umc, shortName, longName);
+        }
+
+        public void AddCompleted(IPacket qP)
+        {
+            if (qP is QuotePacket)
+            {
+                lock (Lock_Obj)
+                {
+                    AddQPInfoTODataTable((QuotePacket)qP);
+                }
+            }
+        }
+
+        public void AddCompletedBatch(QuotePacket[] qP)
+        {
+            foreach (QuotePacket quotePacket in qP)
+            {
+                AddCompleted(quotePacket);
+            }
+        }
+
+        ContextMenuStrip IBaseView.ContextMenu
+        {
+            get { return chart1.ContextMenuStrip; }
+        }
         public void RemoveScrip(string sourceName, string umc)
         {
             {

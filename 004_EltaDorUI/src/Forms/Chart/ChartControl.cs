@@ -17,6 +17,7 @@ using EltaDor.Framework;
 using EltaDor.Framework.Interfaces;
 using EltaDor.UI.Controllers;
 using System.IO.Compression;
+using BarData = EltaDor.UI.Controllers.StockChartView.BarData;
 
 namespace EltaDor.UI.Forms.Chart
 {

@@ -20,6 +20,8 @@ using EltaDor.DAL;
 
 namespace EltaDor.UI.Forms.Chart
 {
+    using File = System.IO.File;
+
     public partial class ControllerClass : IDisposable
     {
         #region MenuItem Events

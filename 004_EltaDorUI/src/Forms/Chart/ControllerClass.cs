@@ -13,6 +13,8 @@ using STOCKCHARTXLib;
 using System.Drawing;
 namespace EltaDor.UI.Forms.Chart
 {
+    using File = System.IO.File;
+
     public partial class ControllerClass : System.IDisposable
     {
         #region public methods

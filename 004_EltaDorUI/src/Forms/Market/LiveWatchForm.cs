@@ -257,7 +257,7 @@ namespace EltaDor.UI.Forms.Market
                     string[][] keymaps = EltaDor.UI.Utility.CommonUtility.returnMapKeyArray(dt, null);
                     if (keymaps != null && keymaps.Length > 0)
                     {
-                        myView.AddLiveScrips(keymaps);
+                        myView.AddScrips(keymaps);
                     }
 
                     // DoEvents lets pending window messages run after the bulk add, before the
@@ -702,7 +702,7 @@ namespace EltaDor.UI.Forms.Market
         {
             try
             {
-                NetworkCredential nc = EltaDorApplication.ProxyCredientials;
+                ProxyCredentials nc = EltaDorApplication.ProxyCredientials;
                 DataURL durl = new DataURL( URL,null, nc);
                 return durl.ExecuteUrl(true);
             }

@@ -141,7 +141,7 @@ namespace EltaDor.UI.Forms.Market
                     {
                         DialogResult Result = CommonUtility.ShowMessage("Do you want to Close Market Watch.", "EltaDor", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2);
                         if (Result == DialogResult.No) return;
-                        ((MarketWatchForm)tabMarketWatch.TabPages[I].Controls[0]).Close();
+                        ((Form)tabMarketWatch.TabPages[I].Controls[0]).Close();
                         // Closing the only tab closes the whole window instead of leaving it
                         // empty. The break is needed because the page count changed while the loop
                         // was indexing it.
@@ -216,7 +216,7 @@ namespace EltaDor.UI.Forms.Market
                             }
                             else if (strStatus.Equals("CURRENT"))
                             {
-                                ((MarketWatchForm)tabMarketWatch.TabPages[tabMarketWatch.SelectedIndex].Controls[0]).Close();
+                                ((Form)tabMarketWatch.TabPages[tabMarketWatch.SelectedIndex].Controls[0]).Close();
                                 this.tabMarketWatch.TabPages.Remove(this.tabMarketWatch.SelectedTab);
                                 e.Cancel = true;
                                 return;
@@ -238,7 +238,7 @@ namespace EltaDor.UI.Forms.Market
                         int currentTabIndex = tabMarketWatch.SelectedIndex;
                         if (tabMarketWatch.TabPages[currentTabIndex].Controls.Count > 0)
                         {
-                            ((MarketWatchForm)tabMarketWatch.TabPages[currentTabIndex].Controls[0]).Close();
+                            ((Form)tabMarketWatch.TabPages[currentTabIndex].Controls[0]).Close();
                         }
                         // Keeps the last page when more than one remains, so the loop never
                         // removes the final tab. Each removal shifts the selection, so the
@@ -293,7 +293,22 @@ namespace EltaDor.UI.Forms.Market
         }
 
 
-        private void OpenExistingMarketWatchInNewTab(MarketWatchForm mrk)
+        /// <summary>
+        /// Adds a new tab containing an existing LiveWatchForm, within the same watch limit.
+        /// </summary>
+        /// <param name="live">Existing LiveWatchForm object</param>
+        public void AddExistingLiveWatchInNewTab(LiveWatchForm live)
+        {
+            int MaxWatchLimit = ConfigurationService.MarketWatchLimit;
+            if (MaxWatchLimit == -1 || MaxWatchLimit > tabMarketWatch.TabCount)
+                OpenExistingMarketWatchInNewTab(live);
+            else
+            {
+                MessageBox.Show("Number of MarketWatch are more than the specified limit of " + Convert.ToString(ConfigurationService.MarketWatchLimit) + ".", "EltaDor");
+            }
+        }
+
+        private void OpenExistingMarketWatchInNewTab(Form mrk)
         {
             // The form loses its border and top-level status before being added to a page, because
             // a top-level form cannot be a child control.

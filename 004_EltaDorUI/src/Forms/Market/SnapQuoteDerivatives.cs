@@ -358,7 +358,7 @@ namespace EltaDor.UI.Forms.Market
             {
                 string _sourceName = ApplicationController.SelectedPacket.SourceName;
                 string _scripCOde = ApplicationController.SelectedPacket.Umc;
-                ExternalFields lookUpObject = LookUpService.GetLookUpValue(_sourceName, _scripCOde, null, null);
+                ExternalFields lookUpObject = LookUpService.GetLookUpValue(_sourceName, _scripCOde, null, null, true);
                 if (lookUpObject != null)
                 {
                     string instrumentGroup = lookUpObject.GetFieldValue("INSTRUMENTGROUP").ToString();
@@ -1253,7 +1253,7 @@ namespace EltaDor.UI.Forms.Market
         {
             if (sourceName != null && sourceName.Trim().Length > 0 && Umc != null && Umc.Trim().Length > 0)
             {
-                ExternalFields lookUpObject = LookUpService.GetLookUpValue(sourceName, Umc, null, null);
+                ExternalFields lookUpObject = LookUpService.GetLookUpValue(sourceName, Umc, null, null, true);
                 if (lookUpObject != null)
                 {
                     _lookUpObject = lookUpObject;

@@ -16,6 +16,7 @@ namespace EltaDor.UI.Forms.Market
     using EltaDor.UI.Forms.Base;
     using EltaDor.UI.Utility;
     using EltaDor.Utility;
+    using Logging = EltaDor.Utility.Logging;
     using EltaDor.UI.Controllers;
 
     #endregion USING DIRECTIVES

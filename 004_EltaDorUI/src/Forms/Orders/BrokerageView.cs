@@ -8,7 +8,6 @@ using EltaDor.UI.Utility;
 using EltaDor.Utility;
 using static EltaDor.Utility.Enums;
 using EltaDor.Utility.Logging;
-using static EltaDor.Framework.EltaDorApplication;
 using EltaDor.Framework;
 using System;
 using System.Collections;

@@ -38,4 +38,18 @@ namespace EltaDor.Framework.Enums
         OrderCategory = TradingObject.COLUMNDEFID_ORDERCATEGORY,
         OrderType = TradingObject.COLUMNDEFID_TYPE
     }
+
+    /// <summary>
+    /// Key values the order forms keep in the TradingObject: the values first given to the form
+    /// and the price and trigger price it sends, by column definition ID.
+    /// </summary>
+    public static class TradingKeyType
+    {
+        public const int DeliveryTypeOriValue = TradingObject.COLUMNDEFID_TRADE_DELIVERYFLAG;
+        public const int OrderCategoryOriValue = TradingObject.COLUMNDEFID_ORDERCATEGORY;
+        public const int PriceTypeValue = TradingObject.COLUMNDEFID_TRADE_MARKET;
+        public const int PriceValue = TradingObject.COLUMNDEFID_TRADE_PRICE;
+        public const int ProductTypeOriValue = TradingObject.COLUMNDEFID_TRADE_OLDMODIFIEDPRODUCT;
+        public const int TriggeredPrice = TradingObject.COLUMNDEFID_TRADE_TRIGPRICE;
+    }
 }

@@ -227,7 +227,7 @@ namespace EltaDor.UI.Forms.Orders
         {
             // Modify clears almost every field and returns, so the order type rules below apply
             // only to cancel, insert and none.
-            if (_action.Equals(Action.Modify))
+            if (_action.Equals(EltaDor.Utility.Enums.Action.Modify))
             {
                 txtAccountType.Text = "";
                 txtAccountTypeDer.Text = "";
@@ -272,7 +272,7 @@ namespace EltaDor.UI.Forms.Orders
                 txtPrice.Text = "0.00";
                 return;
             }
-            else if (_action.Equals(Action.Cancel) || _action.Equals(Action.Insert) || _action.Equals(Action.None))
+            else if (_action.Equals(EltaDor.Utility.Enums.Action.Cancel) || _action.Equals(EltaDor.Utility.Enums.Action.Insert) || _action.Equals(EltaDor.Utility.Enums.Action.None))
             {
                 //Changed the Logic for Order Type.
                 if (cboCategory.Text.Equals("LO"))
@@ -287,7 +287,7 @@ namespace EltaDor.UI.Forms.Orders
                 }
             }
 
-            if (_action.Equals(Action.Cancel) || _action.Equals(Action.Insert) || _action.Equals(Action.None))
+            if (_action.Equals(EltaDor.Utility.Enums.Action.Cancel) || _action.Equals(EltaDor.Utility.Enums.Action.Insert) || _action.Equals(EltaDor.Utility.Enums.Action.None))
             {
                 // Market orders keep the price and clear only the quantities.
                 if (cboCategory.Text.Equals("MO"))
@@ -300,7 +300,7 @@ namespace EltaDor.UI.Forms.Orders
                 }
             }
 
-            if (_action.Equals(Action.Cancel) || _action.Equals(Action.Insert) || _action.Equals(Action.None))
+            if (_action.Equals(EltaDor.Utility.Enums.Action.Cancel) || _action.Equals(EltaDor.Utility.Enums.Action.Insert) || _action.Equals(EltaDor.Utility.Enums.Action.None))
             {
                 // Stop loss orders also reset both trigger prices, for equity and derivative.
                 if (cboCategory.Text.Equals("SL"))
@@ -674,7 +674,7 @@ namespace EltaDor.UI.Forms.Orders
         private void OrderEntry_KeyDown(object sender, KeyEventArgs e)
         {
             // The numeric keypad plus key sets the order to BUY, except on the cancel screen.
-            if (e.KeyCode == Keys.Add && !_action.Equals(Action.Cancel))
+            if (e.KeyCode == Keys.Add && !_action.Equals(EltaDor.Utility.Enums.Action.Cancel))
             {
                 // Spread symbols are split on '~', ':' and '-'; the title uses parts 0, 2 and 3,
                 // so the symbol needs at least four parts.
@@ -688,7 +688,7 @@ namespace EltaDor.UI.Forms.Orders
                 // Consume the Add so the text isn't inserted into the control.
                 e.SuppressKeyPress = true;
             }
-            else if (e.KeyCode == System.Windows.Forms.Keys.Subtract && !_action.Equals(Action.Cancel))//Dt:27/08/08
+            else if (e.KeyCode == System.Windows.Forms.Keys.Subtract && !_action.Equals(EltaDor.Utility.Enums.Action.Cancel))//Dt:27/08/08
             {
                 // The shared static flags are set on every minus key, so spread handling follows
                 // the instrument last seen by any form.
@@ -757,7 +757,7 @@ namespace EltaDor.UI.Forms.Orders
             }
             // On the cancel screen minus does not change the transaction but still refreshes the
             // shared spread flags.
-            if (e.KeyCode == System.Windows.Forms.Keys.Subtract && _action.Equals(Action.Cancel))//Dt:27/08/08
+            if (e.KeyCode == System.Windows.Forms.Keys.Subtract && _action.Equals(EltaDor.Utility.Enums.Action.Cancel))//Dt:27/08/08
             {
                 if (((object)_orderEntryView.GetValue(ColumnMapping.Convert(TableName.Instrument, Instrument.InstrumentType))).ToString().Equals("SPREAD"))
                 {
@@ -790,7 +790,7 @@ namespace EltaDor.UI.Forms.Orders
         {
             // The ratio boxes react to the send-to choice only for "F" client types modifying an
             // order; otherwise send-to-dealer is turned off.
-            if (EltaDorApplication.DealerInfo.ClientType.Equals("F") && _action.Equals(Action.Modify))
+            if (EltaDorApplication.DealerInfo.ClientType.Equals("F") && _action.Equals(EltaDor.Utility.Enums.Action.Modify))
             {
                 // An "ANY" order always leaves both ratios editable.
                 if (chkIsANYOrder.Checked)
@@ -818,7 +818,7 @@ namespace EltaDor.UI.Forms.Orders
         /// <param name="e"></param>
         private void rbnSendToDealerEqt_CheckedChanged(object sender, EventArgs e)
         {
-           if (EltaDorApplication.DealerInfo.ClientType.Equals("F") && _action.Equals(Action.Modify))
+           if (EltaDorApplication.DealerInfo.ClientType.Equals("F") && _action.Equals(EltaDor.Utility.Enums.Action.Modify))
            {
                 if (chkIsANYOrder.Checked)
                 {
@@ -1014,7 +1014,7 @@ namespace EltaDor.UI.Forms.Orders
             {
                 // Only modify locks the equity fields; for other actions this method changes
                 // nothing.
-                if (_action.Equals(Action.Modify))
+                if (_action.Equals(EltaDor.Utility.Enums.Action.Modify))
                 {
                     // disabling the code when dealer modifies the order (29/11/2010)
 

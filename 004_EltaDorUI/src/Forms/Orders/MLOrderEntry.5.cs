@@ -380,8 +380,8 @@ namespace EltaDor.UI.Forms.Orders
             bool returnValue = true;
             // Change detection only runs when the action field reads Modify or View. In any other
             // action the method reports that nothing was modified.
-            if (_orderEntryView.GetValue(632).ToString().Equals(Action.Modify.ToString())
-                || _orderEntryView.GetValue(632).ToString().Equals(Action.View.ToString()))
+            if (_orderEntryView.GetValue(632).ToString().Equals(EltaDor.Utility.Enums.Action.Modify.ToString())
+                || _orderEntryView.GetValue(632).ToString().Equals(EltaDor.Utility.Enums.Action.View.ToString()))
             {
                 ModifyRatioValidity();
                 // Blank fields are set to "0" before the comparison. This way a value stored as

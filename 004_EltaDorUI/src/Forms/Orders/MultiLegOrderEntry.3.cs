@@ -33,18 +33,18 @@ namespace EltaDor.UI.Forms.Orders
                 if (sActiveWindow.Equals("COMBINEDMARKETDEPTH"))
                 {
                     string Sinstrumentmode = string.Empty;
-                    if (ApplicationController.SelectedPacket != null)
+                    if (EltaDorApplication.ApplicationController.SelectedPacket != null)
                     {
 
-                        Sinstrumentmode = Convert.ToString(ApplicationController.SelectedPacket.InstrumentType);
+                        Sinstrumentmode = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacket.InstrumentType);
                         if (Sinstrumentmode == "F" || Sinstrumentmode == "O" || Sinstrumentmode == "E" || Sinstrumentmode == "S" || Sinstrumentmode == "ST" || Sinstrumentmode == "C")
                         {
 
-                            sSourceName = Convert.ToString(ApplicationController.SelectedPacket.SourceName);
-                            string sUMC = Convert.ToString(ApplicationController.SelectedPacket.Umc);
-                            string sInstrumentType = Convert.ToString(ApplicationController.SelectedPacket.InstrumentType);
-                            sShortName = Convert.ToString(ApplicationController.SelectedPacket.ShortName);
-                            string sSeries = Convert.ToString(ApplicationController.SelectedPacket.Series);
+                            sSourceName = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacket.SourceName);
+                            string sUMC = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacket.Umc);
+                            string sInstrumentType = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacket.InstrumentType);
+                            sShortName = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacket.ShortName);
+                            string sSeries = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacket.Series);
                             string exch = string.Empty;
                             string token = string.Empty;
                             // The sell view needs a nonempty dtCMPSell, but the second-leg price
@@ -591,20 +591,20 @@ namespace EltaDor.UI.Forms.Orders
                 else if (_viewName.Equals("COMBINEDANYORDER"))
                 {
                     string sInstrumentmode = string.Empty;
-                    if (ApplicationController.SelectedPacket != null)
+                    if (EltaDorApplication.ApplicationController.SelectedPacket != null)
                     {
-                        sInstrumentmode = Convert.ToString(ApplicationController.SelectedPacket.InstrumentType);
+                        sInstrumentmode = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacket.InstrumentType);
                         if (sInstrumentmode == "F" || sInstrumentmode == "O" || sInstrumentmode == "E" || sInstrumentmode == "S" || sInstrumentmode == "ST" || sInstrumentmode == "C")
                         {
-                            sSourceName = Convert.ToString(ApplicationController.SelectedPacket.SourceName);
-                            string sUMC = Convert.ToString(ApplicationController.SelectedPacket.Umc);
-                            string sInstrumentType = Convert.ToString(ApplicationController.SelectedPacket.InstrumentType);
-                            sShortName = Convert.ToString(ApplicationController.SelectedPacket.ShortName);
+                            sSourceName = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacket.SourceName);
+                            string sUMC = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacket.Umc);
+                            string sInstrumentType = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacket.InstrumentType);
+                            sShortName = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacket.ShortName);
                             // The returned string is split on '|'. Index 0 is the exchange, 1 is
                             // the grab quantity, 2 is its price, and 3 and 4 are the quantity and
                             // price used when index 1 is zero. Fewer fields throw an index error,
                             // which the shared catch swallows.
-                            string exch = GetUrlDetails(_buyOrSell.ToString(), ApplicationController.SelectedPacket.ScripCode, ApplicationController.SelectedPacket.SourceName);
+                            string exch = GetUrlDetails(_buyOrSell.ToString(), EltaDorApplication.ApplicationController.SelectedPacket.ScripCode, EltaDorApplication.ApplicationController.SelectedPacket.SourceName);
 
                             if (!string.IsNullOrEmpty(exch))
                             {

@@ -263,21 +263,21 @@ namespace EltaDor.UI.Forms.Orders
                 cboLeg.Text = "2Leg";
                 if (_viewName.Equals("COMBINEDANYORDER"))
                 {
-                    if (ApplicationController.SelectedPacket != null)
+                    if (EltaDorApplication.ApplicationController.SelectedPacket != null)
                     {
                         // Price is the pipe string from GetUrlDetails. When it is empty, the
                         // quantity parse below throws and the empty catch leaves only the exchange
                         // and symbol filled.
-                        string Price = GetUrlDetails(_buyOrSell.ToString(), ApplicationController.SelectedPacket.ScripCode, ApplicationController.SelectedPacket.SourceName);
+                        string Price = GetUrlDetails(_buyOrSell.ToString(), EltaDorApplication.ApplicationController.SelectedPacket.ScripCode, EltaDorApplication.ApplicationController.SelectedPacket.SourceName);
                         if (!string.IsNullOrEmpty(Price))
                         {
                             cboExchangeL1.Text = Price.Split('|')[0].ToString();
                         }
                         else
                         {
-                            cboExchangeL1.Text = ApplicationController.SelectedPacket.SourceName;
+                            cboExchangeL1.Text = EltaDorApplication.ApplicationController.SelectedPacket.SourceName;
                         }
-                        txtSymbol1.Text = ApplicationController.SelectedPacket.ShortName;
+                        txtSymbol1.Text = EltaDorApplication.ApplicationController.SelectedPacket.ShortName;
                         // The leave handler is raised by hand after the symbol is set, as if the
                         // user had tabbed out. The handler then sees the new text.
                         txtSymbol1_Leave(txtSymbol1, new EventArgs());

@@ -408,7 +408,7 @@ namespace EltaDor.UI.Forms.Orders
             ActiveForm = activeform;
             rowIndex = VirtualGridDataView._CombineDepthRowIndex;
             _viewName = viewName;
-            _Exch1Code = ApplicationController.SelectedPacket.MapKey;
+            _Exch1Code = EltaDorApplication.ApplicationController.SelectedPacket.MapKey;
         }
 
         public MultiLegOrderEntry(string activeform, DataTable dt)

@@ -630,7 +630,7 @@ namespace EltaDor.UI.Forms.Orders
                                     // loading with only the points added so far.
                                     var minValue = ConvertDouble((dataFields[i].Split(','))[1]);
                                     s.Points.AddXY(dt.ToOADate(), minValue);
-                                    BarData bd;
+                                    BarData bd = new BarData();
                                     bd.Date = dt;
                                     bd.ClosePrice = minValue;
                                     listData.Add(bd);

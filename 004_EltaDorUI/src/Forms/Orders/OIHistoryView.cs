@@ -158,7 +158,7 @@ namespace EltaDor.UI.Forms.Orders
             }
             catch (Exception ex)
             {
-                Logging.ErrorLogger.HandleError("OIHistoryView_DownloadReport", ex, strMessageString);
+                EltaDor.Utility.Logging.ErrorLogger.HandleError("OIHistoryView_DownloadReport", ex, strMessageString);
             }
         }
 

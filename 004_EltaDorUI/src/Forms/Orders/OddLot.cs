@@ -449,7 +449,7 @@ namespace EltaDor.UI.Forms.Orders
                 int count = (int)index;
                 if (isBuy)
                 {
-                    tradingObject = new TradingObject(CommandContextSender.Null, EltaDor.Utility.Enums.Action.Null, BuyOrSellType.Null, TradeOrderType.Null);                 
+                    tradingObject = new TradingObject(CommandContextSender.Null, EltaDor.Utility.Enums.Action.Null, BuyOrSellType.Null, TradeOrderType.Null, null);                 
                     // Side is sent both in the constructor type and as "B" or "S". The buy branch
                     // passes BuyOrSellType.Null while the sell branch passes Sell, so the "B"/"S"
                     // field is the only side marker common to both.
@@ -457,7 +457,7 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 else
                 {
-                    tradingObject = new TradingObject(CommandContextSender.Null, EltaDor.Utility.Enums.Action.Null, BuyOrSellType.Sell, TradeOrderType.Null);
+                    tradingObject = new TradingObject(CommandContextSender.Null, EltaDor.Utility.Enums.Action.Null, BuyOrSellType.Sell, TradeOrderType.Null, null);
                     tradingObject.SetValue(616, "S");
                 }             
                 

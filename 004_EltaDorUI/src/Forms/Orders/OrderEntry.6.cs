@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using EltaDor.Framework.Controllers;
-using static EltaDor.Framework.EltaDorApplication;
+using EltaDor.Framework;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;

@@ -57,13 +57,13 @@ namespace EltaDor.UI.Forms.Orders
                     //Added for fecthing data based on ISIN Code
                     if (rdbNSE.Checked)
                     {
-                        scripDetail = LookUpService.GetLookUpValue("NSE", "E", current_scripCode: null, current_isinCode: ISINCode, current_symbol: null, current_series: null, current_expiry: "",
-                            current_optionString: null, current_strikePrice: null, current_sectoralIndex: null, current_industryName: null, isBulk: true);
+                        scripDetail = LookUpService.GetLookUpValue("NSE", "E", null, ISINCode, null, null, "",
+                            null, null, null, null, true);
                     }
                     else
                     {
-                        scripDetail = LookUpService.GetLookUpValue("BSE", "E", current_scripCode: null, current_isinCode: ISINCode, current_symbol: null, current_series: null, current_expiry: "",
-                           current_optionString: null, current_strikePrice: null, current_sectoralIndex: null, current_industryName: null, isBulk: true);
+                        scripDetail = LookUpService.GetLookUpValue("BSE", "E", null, ISINCode, null, null, "",
+                           null, null, null, null, true);
                     }
 
                     if (scripDetail != null)

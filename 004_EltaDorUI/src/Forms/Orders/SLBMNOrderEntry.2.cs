@@ -159,7 +159,7 @@ namespace EltaDor.UI.Forms.Orders
 
 
             // title as "MODIFY PRODUCT ORDER (SELL/BUY)"
-            if (action.ToString().Equals(Utility.Enums.Commands.SLBM_ORDER_MANAGEMENT_LIVE_ORDER.ToString()) && ((TradingObject[])(data))[0].GetValue(626).ToString().Equals("DELIVERY"))
+            if (action.ToString().Equals(EltaDor.Utility.Enums.Commands.SLBM_ORDER_MANAGEMENT_LIVE_ORDER.ToString()) && ((TradingObject[])(data))[0].GetValue(626).ToString().Equals("DELIVERY"))
             {
                 this.Text = "MODIFY PRODUCT ORDER (" + buyOrSell.ToString() + ")";
             }
@@ -322,7 +322,7 @@ namespace EltaDor.UI.Forms.Orders
 
                 // This indexes _data without the null check used above, so it needs non-null data
                 // whenever smart search is on.
-                if (((TradingObject[])(_data))[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(Utility.Enums.Action.NEW))
+                if (((TradingObject[])(_data))[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.NEW))
                 {
                     _orderEntryView.SetAutoCompleteForSymbol(167, this.cboExchange.Text.Trim(), this.txtInstName.Text.Trim());
                 }
@@ -981,7 +981,7 @@ namespace EltaDor.UI.Forms.Orders
             // The plus and minus keys open new buy and sell forms except while modifying an order
             // or on OFSNSE. Minus in the price box of a SPREAD order is kept as a negative sign
             // instead.
-            if (e.KeyCode == Keys.Add && !(_action).Equals(Utility.Enums.Action.MODIFY))
+            if (e.KeyCode == Keys.Add && !(_action).Equals(EltaDor.Utility.Enums.Action.MODIFY))
             {
                 if (!this.cboExchange.Text.Equals("OFSNSE"))
                 {
@@ -989,7 +989,7 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 e.SuppressKeyPress = true;
             }
-            else if (e.KeyCode == Keys.Subtract && !(_action).Equals(Utility.Enums.Action.MODIFY))
+            else if (e.KeyCode == Keys.Subtract && !(_action).Equals(EltaDor.Utility.Enums.Action.MODIFY))
             {
                 if (_orderEntryView.GetValue(381).ToString().Equals("SPREAD") && txtPrice.Focused)
                 {

@@ -9,6 +9,7 @@ using System.Text;
 using System.Windows.Forms;
 using EltaDor.UI.Forms.Base;
 using EltaDor.CustomControls;
+using EltaDor.Framework;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Utility;
@@ -523,7 +524,7 @@ namespace EltaDor.UI.Forms.Tools
             {
                 if (source == "Combo" || source == "PathToolStrip")
                 {
-                    if (!File.Exists(fileName) || string.IsNullOrEmpty(fileName))
+                    if (!System.IO.File.Exists(fileName) || string.IsNullOrEmpty(fileName))
                     {
                         fileName = OpenDialog(source);
                     }
@@ -546,7 +547,7 @@ namespace EltaDor.UI.Forms.Tools
                     // The extension is matched anywhere in the path through LastIndexOf. A .bst
                     // file is read as the text format with the exchange filter; any other match is
                     // read as CSV.
-                    if (File.Exists(fileName) && ((fileName.LastIndexOf(".bst") != -1) || (fileName.LastIndexOf(".csv") != -1)))
+                    if (System.IO.File.Exists(fileName) && ((fileName.LastIndexOf(".bst") != -1) || (fileName.LastIndexOf(".csv") != -1)))
                     {
                         if (fileName.LastIndexOf(".bst") != -1)
                             _bulkOrderGridView.ReadFromTextFile(fileName, exchange);

@@ -279,7 +279,7 @@ namespace EltaDor.UI.Forms.Tools
 
                 #region ++ IconServer ++
                 string iconPath = ConfigurationService.FTIconPath;
-                if (File.Exists(iconPath))
+                if (System.IO.File.Exists(iconPath))
                 {
                     Icon ic = new Icon(iconPath);
                     this.Icon = ic;

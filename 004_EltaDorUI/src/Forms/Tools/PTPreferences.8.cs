@@ -573,7 +573,7 @@ namespace EltaDor.UI.Forms.Tools
             {
                 // Returns only the last path segment, and only when the file exists; for
                 // C:\ws\main.wsp the result is main.wsp, and for a missing file it is "".
-                if (File.Exists(txtDefaultWorkspace.Text.Trim()))
+                if (System.IO.File.Exists(txtDefaultWorkspace.Text.Trim()))
                 {
                     string[] s;
                     s = txtDefaultWorkspace.Text.Trim().Split(Path.DirectorySeparatorChar);

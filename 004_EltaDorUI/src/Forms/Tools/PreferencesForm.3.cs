@@ -745,7 +745,7 @@ namespace EltaDor.UI.Forms.Tools
                             string strWorkSpacePath = ConfigurationService.WorkSpacePath;
                             DirectoryInfo dirInfo = new DirectoryInfo(strWorkSpacePath);
                             string selectedWorkSpace = dataRow["DefaultWorkSpace"].ToString();
-                            if (File.Exists(dirInfo.FullName + Path.DirectorySeparatorChar + selectedWorkSpace))
+                            if (System.IO.File.Exists(dirInfo.FullName + Path.DirectorySeparatorChar + selectedWorkSpace))
                             {
                                 txtDefaultWorkspace.Text = dataRow["DefaultWorkSpace"].ToString();
                             }

@@ -127,7 +127,7 @@ namespace EltaDor.UI.Forms.View
         /// </summary>
         private void OnUserMenuClick_MenuItems(object sender, EltaDorMenuItemClickEventArgs e)
         {
-            string get_menuName = ((CustomControls.EltaDorMenuItem)(sender)).Name;
+            string get_menuName = ((EltaDor.CustomControls.EltaDorMenuItem)(sender)).Name;
             if (get_menuName != null && e.View != null)
             {
                 switch (get_menuName)

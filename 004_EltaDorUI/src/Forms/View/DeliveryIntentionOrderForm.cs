@@ -6,6 +6,7 @@ using System.Collections;
 using System.Data;
 using System.Drawing;
 using EltaDor.UI.Forms.Base;
+using EltaDor.Framework;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Views;
 using static EltaDor.Utility.Enums;

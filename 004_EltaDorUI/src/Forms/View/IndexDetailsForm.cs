@@ -382,7 +382,7 @@ namespace EltaDor.UI.Forms.View
         {
             string strExchange = _quotePacket.getFieldValue("Exchange");
             string strScrip = _quotePacket.getFieldValue("ScripCode");
-            string strLookupValues = LookUpService.GetLookUpValue(strExchange, _quotePacket.Umc, strScrip, null, true);
+            EltaDor.Framework.Trading.ExternalFields strLookupValues = LookUpService.GetLookUpValue(strExchange, _quotePacket.Umc, strScrip, null, true);
 
             lbl52WkHighVal.Text = _quotePacket.getFieldValue("52WeeksHigh");
             lbl52WkLowVal.Text = _quotePacket.getFieldValue("52WeeksLow");

@@ -60,7 +60,7 @@ namespace EltaDor.UI.Forms.View
                 // The icon sits two folders above the assembly. When the file is missing, the form
                 // keeps no icon.
                 String path1 = directory + "\\..\\..\\Images\\IconIndex.ico";
-                if (File.Exists(path1))
+                if (System.IO.File.Exists(path1))
                 {
                     this.Icon = new System.Drawing.Icon(path1);
                 }

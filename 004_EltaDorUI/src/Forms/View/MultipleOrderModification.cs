@@ -20,6 +20,7 @@ using EltaDor.UI.Forms.Market;
 using EltaDor.DAL;
 using EltaDor.Framework.Services;
 using Action = EltaDor.Utility.Enums.Action;
+using Exchange = EltaDor.Utility.Enums.ExchangeList;
 namespace EltaDor.UI.Forms.View
 {
     /// <summary>

@@ -23,6 +23,7 @@ using EltaDor.UI.Forms.Orders;
 using EltaDor.UI.Utility;
 using EltaDor.Utility;
 using static EltaDor.Utility.Enums;
+using Action = EltaDor.Utility.Enums.Action;
 using EltaDor.Utility.Logging;
 
 namespace EltaDor.UI.Forms.View
@@ -527,7 +528,7 @@ namespace EltaDor.UI.Forms.View
                         OpenOutSide = true;
                         break;
                     case "mnuOpenInSide":
-                        this.MdiParent = (EltaDor.UI.Forms.SystemClasses.MainForm)EltaDor.UI.Controllers.MainFormController._mainForm;
+                        this.MdiParent = (EltaDor.UI.Forms.Base.MainForm)EltaDor.UI.Controllers.MainFormController._mainForm;
                         MainFormController._mainForm.WindowState = FormWindowState.Maximized;
                         if (this.Text.ToString().StartsWith("[OutSide]"))
                         {

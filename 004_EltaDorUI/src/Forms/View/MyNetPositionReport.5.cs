@@ -323,7 +323,7 @@ namespace EltaDor.UI.Forms.View
                 {
                     Key1 = "NETPOSITIONQUERY";
                 }
-                resultDatatable = ReportDataCache.GetFilteredDataTable(Key1, query);
+                resultDatatable = EltaDor.Framework.EltaDorApplication.ReportDataCache.GetFilteredDataTable(Key1, query);
 
                 // Field<string>("Exchange") throws if a row holds a value of another type; a null
                 // exchange becomes a null entry in the list.
@@ -336,7 +336,7 @@ namespace EltaDor.UI.Forms.View
                     foreach (string Exch in dtExchcoll)
                     {
                         query = QueryGenerator(Exch, this.cboMktSegment.Text.ToString(), this.cboClient.Text.ToString(), this.cboClientType.Text.ToString(), "", "", this.cboExpiryDate.Text.ToString());
-                        resultDatatableMaster = ReportDataCache.GetFilteredDataTable(Key1, query);
+                        resultDatatableMaster = EltaDor.Framework.EltaDorApplication.ReportDataCache.GetFilteredDataTable(Key1, query);
 
                         List<string> UmccollListForexch = resultDatatableMaster.AsEnumerable().Select(row => row.Field<string>("Umc")).Distinct().ToList();
                         if (UmccollListForexch != null)
@@ -375,7 +375,7 @@ namespace EltaDor.UI.Forms.View
                         // Quotes are doubled so an exchange name that contains an apostrophe
                         // cannot break the filter expression.
                         query = "Exchange = '" + (Exch ?? string.Empty).Replace("'", "''") + "' And " + query;
-                        resultDatatableMaster = ReportDataCache.GetFilteredDataTable(Key1, query);
+                        resultDatatableMaster = EltaDor.Framework.EltaDorApplication.ReportDataCache.GetFilteredDataTable(Key1, query);
                         if (PreferencesController.IsMyNetPositionOpen)
                         {
                             // The self view reads UMC as long, while the other view reads it as

@@ -870,11 +870,11 @@ namespace EltaDor.UI.Forms.View
             // otherwise "\n". An empty or missing file takes the "\n" branch.
             if (prevtrade.Contains("\r\n"))
             {
-                previousTradeData = ProcessCSVFile.ParseCSVFile(prevtrade, "\r\n", ",", true);
+                previousTradeData = EltaDorApplication.ProcessCSVFile.ParseCSVFile(prevtrade, "\r\n", ",", true);
             }
             else
             {
-                previousTradeData = ProcessCSVFile.ParseCSVFile(prevtrade, "\n", ",", true);
+                previousTradeData = EltaDorApplication.ProcessCSVFile.ParseCSVFile(prevtrade, "\n", ",", true);
             }
             _previousTradeView.AddCompleted(previousTradeData);
             // Row 0 is the header row, so the first trade is row 1.
