@@ -345,7 +345,9 @@ namespace EltaDor.Utility
          OPTION,
          Cash,
          Future,
-         Option
+         Option,
+         OPT,
+         FT
       }
       #endregion
 
@@ -407,7 +409,8 @@ namespace EltaDor.Utility
          NCDEX,
          NSECASH,
          BSECASH,
-         NSEFO
+         NSEFO,
+         NFO
       }
       #endregion
 

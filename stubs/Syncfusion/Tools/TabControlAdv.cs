@@ -40,11 +40,27 @@ namespace Syncfusion.Windows.Forms.Tools
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
             base.OnDrawItem(e);
-            if (_renderer != null && e.Index >= 0 && e.Index < TabPages.Count)
-                _renderer.DrawTab(e.Graphics, e.Bounds, TabPages[e.Index].Text, Font, e.Index == SelectedIndex);
+            if (_renderer != null && e.Index >= 0 && e.Index < base.TabPages.Count)
+                _renderer.DrawTab(e.Graphics, e.Bounds, base.TabPages[e.Index].Text, Font, e.Index == SelectedIndex);
         }
 
         public Size BeforeTouchSize { get { return Size; } set { Size = value; } }
+
+        /// <summary>The pages, each read as the TabPageAdv it is.</summary>
+        public new TabPageAdvCollection TabPages
+        {
+            get { return new TabPageAdvCollection(this); }
+        }
+
+        public class TabPageAdvCollection : TabPageCollection
+        {
+            public TabPageAdvCollection(TabControlAdv owner) : base(owner) { }
+
+            public new TabPageAdv this[int index]
+            {
+                get { return (TabPageAdv)base[index]; }
+            }
+        }
     }
 
     /// <summary>A page of a TabControlAdv.</summary>

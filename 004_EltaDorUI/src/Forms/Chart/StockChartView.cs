@@ -145,7 +145,7 @@ namespace EltaDor.UI.Controllers
         /// Bars t,o,h,l,c,v of a scrip from /FeedAPI/Services.GetTVChartData (GetTVChartDataEOD for
         /// "D"); none when the server has no data.
         /// </summary>
-        private static List<BarData> DownloadBars(string chartType, string exchange, string scripCode)
+        internal static List<BarData> DownloadBars(string chartType, string exchange, string scripCode)
         {
             List<BarData> bars = new List<BarData>();
             try

@@ -709,8 +709,10 @@ namespace EltaDor.UI.Forms.Market
             // 
             this.chart1.Name = "chart1";
             this.chart1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("ChartArea1"));
             this.chart1.MouseLeave += new System.EventHandler(this.chart1_MouseLeave);
             this.chart1.MouseMove += new MouseEventHandler(this.chart1_MouseMove);
+            this.chart1.GetToolTipText += new ToolTipEventHandler(this.chart1_GetToolTipText);
             this.panelIntradayChart.Controls.Add(this.chart1);
             // 
             // lblChartLoadingMsg

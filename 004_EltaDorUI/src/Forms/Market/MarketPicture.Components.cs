@@ -22,6 +22,7 @@ namespace EltaDor.UI.Forms.Market
         private bool isBackSpace;
         private int iHeight;
         private int iWidth;
+        private static int _mpCount;
         internal System.Windows.Forms.Panel pnlControls;
         internal System.Windows.Forms.ComboBox cboExchangeCI;
         internal System.Windows.Forms.ComboBox cboInstrTypeCI;
@@ -748,6 +749,7 @@ namespace EltaDor.UI.Forms.Market
             // 
             this.chart1.Name = "chart1";
             this.chart1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("ChartArea1"));
             this.chart1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.chart1_MouseMove);
             this.chart1.Click += new System.EventHandler(this.chart1_Click);
             this.panelChart.Controls.Add(this.chart1);

@@ -466,7 +466,7 @@ namespace EltaDor.UI.Forms.Orders
                     // From the combo or path strip, a missing file or empty name falls back to the
                     // open dialog. An existing file first asks whether to save pending changes,
                     // and Cancel aborts the load.
-                    if (!File.Exists(fileName) || String.IsNullOrEmpty(fileName))
+                    if (!System.IO.File.Exists(fileName) || String.IsNullOrEmpty(fileName))
                     {
                         fileName = OpenDialog(source);
                     }
@@ -493,7 +493,7 @@ namespace EltaDor.UI.Forms.Orders
                 // Only existing files whose names contain ".upl" or ".csv" are loaded. ".upl" is
                 // checked first and goes to the text reader, and every other accepted file goes to
                 // the CSV reader.
-                if (!String.IsNullOrEmpty(fileName) && File.Exists(fileName) && (fileName.LastIndexOf(".upl") != -1 || fileName.LastIndexOf(".csv") != -1))
+                if (!String.IsNullOrEmpty(fileName) && System.IO.File.Exists(fileName) && (fileName.LastIndexOf(".upl") != -1 || fileName.LastIndexOf(".csv") != -1))
                 {
                     // The grid is cleared before reading, so a load replaces the current orders
                     // rather than adding to them.

@@ -132,7 +132,7 @@ namespace EltaDor.UI.Forms.Orders
             string OrderId = "";
             string totalQty = "0";
             string remainigQty = "0";
-            _bulkOrderGridView.SlicingHeldQty(FAOrderID, ref OrderId, ref totalQty, ref remainigQty);
+            _bulkOrderGridView.SlicingHeldQty(FAOrderID, out OrderId, out totalQty, out remainigQty);
             // The held quantity from GetHeldQty is the value that seeds the total, the slice size
             // and the remaining count below.
             totalQty = _bulkOrderGridView.GetHeldQty(FAOrderID);

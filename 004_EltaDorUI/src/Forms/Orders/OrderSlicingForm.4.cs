@@ -97,7 +97,7 @@ namespace EltaDor.UI.Forms.Orders
                                         this.Invoke((MethodInvoker)(() =>
                                         {
                                             string qty = "", totalQty = "0", slicedQty = "0";
-                                            _bulkOrderGridView.SlicingHeldQty(FAOrderID, ref qty, ref totalQty, ref slicedQty);
+                                            _bulkOrderGridView.SlicingHeldQty(FAOrderID, out qty, out totalQty, out slicedQty);
                                             totalQty = _bulkOrderGridView.GetHeldQty(FAOrderID);
                                             if (!string.IsNullOrEmpty(totalQty))
                                             {
@@ -115,7 +115,7 @@ namespace EltaDor.UI.Forms.Orders
                                     else
                                     {
                                         string qty = "", totalQty = "0", slicedQty = "0";
-                                        _bulkOrderGridView.SlicingHeldQty(FAOrderID, ref qty, ref totalQty, ref slicedQty);
+                                        _bulkOrderGridView.SlicingHeldQty(FAOrderID, out qty, out totalQty, out slicedQty);
                                         totalQty = _bulkOrderGridView.GetHeldQty(FAOrderID);
                                         if (!string.IsNullOrEmpty(totalQty))
                                         {

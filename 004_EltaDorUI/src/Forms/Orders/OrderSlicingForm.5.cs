@@ -112,7 +112,7 @@ namespace EltaDor.UI.Forms.Orders
                 string strHeldQty1 = "0";
                 // The slice id and the first two ref strings are passed in a different order than
                 // in the second SlicingHeldQty call below.
-                this._bulkOrderGridView.SlicingHeldQty(FAOrderID, ref strHeldQty, ref strSlicedQty, ref strHeldQty1);
+                this._bulkOrderGridView.SlicingHeldQty(FAOrderID, out strHeldQty, out strSlicedQty, out strHeldQty1);
 
                 // Convert.ToInt32 returns 0 for a null string but throws on an empty or
                 // non-numeric one.
@@ -134,7 +134,7 @@ namespace EltaDor.UI.Forms.Orders
                 string strHeldQty = "";
                 string strSlicedQty = "0";
                 string strHeldQty1 = "0";
-                this._bulkOrderGridView.SlicingHeldQty(Convert.ToString(this._bulkOrderGridView.OrderSliceId), ref strSlicedQty, ref strHeldQty, ref strHeldQty1);
+                this._bulkOrderGridView.SlicingHeldQty(Convert.ToString(this._bulkOrderGridView.OrderSliceId), out strSlicedQty, out strHeldQty, out strHeldQty1);
                 // If no held quantity comes back, the starting quantity is used as the slicable
                 // amount.
                 if (string.IsNullOrEmpty(strHeldQty))

@@ -39,12 +39,12 @@ namespace EltaDor.UI.Forms.Orders
         /// </summary>
         private void AddToCRState()
         {
-            // Only slicedQty is read afterwards; colValue and pendingQty exist to satisfy the ref
+            // Only slicedQty is read afterwards; colValue and pendingQty exist to satisfy the out
             // parameters of SlicingHeldQty.
             string colValue = "";
             string slicedQty = "0";
             string pendingQty = "0";
-            _bulkOrderGridView.SlicingHeldQty(FAOrderID, ref colValue, ref slicedQty, ref pendingQty);
+            _bulkOrderGridView.SlicingHeldQty(FAOrderID, out colValue, out slicedQty, out pendingQty);
             // The value SlicingHeldQty wrote into slicedQty is replaced here, so the held quantity
             // from GetHeldQty is the one applied below.
             slicedQty = _bulkOrderGridView.GetHeldQty(FAOrderID);

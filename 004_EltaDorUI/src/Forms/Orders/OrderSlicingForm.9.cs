@@ -276,7 +276,7 @@ namespace EltaDor.UI.Forms.Orders
                                     // AddToGrid runs on a thread-pool thread through the
                                     // delegate's BeginInvoke so the form is not blocked; the
                                     // result is not awaited.
-                                    Action action = () =>
+                                    System.Action action = () =>
                                     {
                                         AddToGrid();
                                     };
@@ -385,7 +385,7 @@ namespace EltaDor.UI.Forms.Orders
                                             _bulkOrderDataEntryView.SetValue(GridColumns.ORDERSLICETYPE, Slice_Type);
                                         }
 
-                                        Action action = () =>
+                                        System.Action action = () =>
                                         {
                                             AddToGrid();
                                         };
