@@ -1,0 +1,289 @@
+// Stands in for the trading server's order book: the orders, trades and net positions behind its
+// order confirmations, trade messages and OrderHistory / Trade / NetPosition reports.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+
+namespace EltaDor.Stubs.TradingServer
+{
+    /// <summary>
+    /// Orders are numbered and kept. A limit order trades against the best-priced, oldest order of the
+    /// other side of the same exchange and scrip that it meets, at that order's price; a market order
+    /// trades against whatever the other side holds and the rest of it is cancelled.
+    /// </summary>
+    public class Exchange
+    {
+        public class Order
+        {
+            public long Id;
+            public string User, Side, Status = "ACCEPTED";
+            public int Quantity, Executed;
+            public double Price, TriggerPrice, Value;
+            public bool Market;
+            public DateTime Time = DateTime.Now, Modified = DateTime.Now;
+            public Dictionary<string, string> Fields;
+
+            public int Pending
+            {
+                get { return Status == "ACCEPTED" || Status == "PARTIALTRADED" ? Quantity - Executed : 0; }
+            }
+
+            public string this[string key]
+            {
+                get { return Server.Get(Fields, key); }
+            }
+        }
+
+        public class Trade
+        {
+            public long Id;
+            public Order Order;
+            public int Quantity;
+            public double Price;
+            public DateTime Time = DateTime.Now;
+        }
+
+        /// <summary>An order confirmation (21) or trade (26) for the user who placed the order</summary>
+        public class Message
+        {
+            public string User, Type;
+            public Dictionary<string, string> Fields;
+        }
+
+        private static readonly string[] _fixedOnModify = { "Exchange", "Scrip", "BuySellIndicator", "ClientCode", "TradingAccount" };
+        private readonly List<Order> _orders = new List<Order>();
+        private readonly List<Trade> _trades = new List<Trade>();
+        private long _orderNo = 100000, _tradeNo = 500000;
+
+        /// <summary>
+        /// Action ADDORDER places an order, CONFIRM modifies and DELETE cancels the order named by OREOrderID / BrokerTranID.
+        /// Refusals throw ArgumentException with the text for the client.
+        /// </summary>
+        public Order Execute(string user, Dictionary<string, string> fields, List<Message> messages)
+        {
+            string action = Server.Get(fields, "Action").ToUpper();
+            Order order;
+            if (action == "ADDORDER")
+            {
+                order = new Order { User = user, Fields = fields, Side = Server.Get(fields, "BuySellIndicator").ToUpper() };
+                if ((order.Side != "B" && order.Side != "S") || order["Exchange"] == "" || order["Scrip"] == "")
+                    throw new ArgumentException("An order needs Exchange, Scrip and BuySellIndicator B or S");
+                Set(order, fields);
+                order.Id = ++_orderNo;
+                _orders.Add(order);
+            }
+            else
+            {
+                string id = Server.Get(fields, "OREOrderID", "BrokerTranID", "OrderID");
+                order = _orders.FirstOrDefault(o => o.Id.ToString() == id);
+                if (order == null)
+                    throw new ArgumentException("Order " + id + " not found");
+                if (order.Pending == 0)
+                    throw new ArgumentException("Order " + id + " is " + order.Status);
+                if (action == "DELETE")
+                    order.Status = "CANCELLED";
+                else if (action == "CONFIRM")
+                {
+                    Dictionary<string, string> changed = new Dictionary<string, string>(order.Fields, StringComparer.OrdinalIgnoreCase);
+                    foreach (KeyValuePair<string, string> field in fields.Where(f => !_fixedOnModify.Contains(f.Key, StringComparer.OrdinalIgnoreCase)))
+                        changed[field.Key] = field.Value;
+                    Set(order, changed);
+                    order.Fields = changed;
+                }
+                else
+                    throw new ArgumentException("Action " + action + " is not served");
+                order.Modified = DateTime.Now;
+            }
+            messages.Add(Confirmation(order));
+            Match(order, messages);
+            return order;
+        }
+
+        /// <summary>Quantity, price, trigger price and market flag from the fields; a modify may not go down to the traded quantity</summary>
+        private static void Set(Order order, Dictionary<string, string> fields)
+        {
+            int quantity;
+            double price = 0, trigger;
+            bool market = new[] { "1", "TRUE", "Y" }.Contains(Server.Get(fields, "MarketOrder").ToUpper()) || Server.Get(fields, "Price").ToUpper() == "MARKET";
+            if (!int.TryParse(Server.Get(fields, "TotalQuantity", "Quantity"), out quantity) || quantity <= Math.Max(order.Executed, 0))
+                throw new ArgumentException("Quantity must be a whole number above " + order.Executed);
+            if (!market && (!double.TryParse(Server.Get(fields, "Price"), NumberStyles.Float, CultureInfo.InvariantCulture, out price) || price <= 0))
+                throw new ArgumentException("A limit order needs a Price above 0");
+            double.TryParse(Server.Get(fields, "TriggerPrice"), NumberStyles.Float, CultureInfo.InvariantCulture, out trigger);
+            order.Quantity = quantity;
+            order.Price = market ? 0 : price;
+            order.TriggerPrice = trigger;
+            order.Market = market;
+        }
+
+        private void Match(Order order, List<Message> messages)
+        {
+            while (order.Pending > 0)
+            {
+                Order other = _orders.Where(o => o.Pending > 0 && o.Side != order.Side
+                        && o["Exchange"].Equals(order["Exchange"], StringComparison.OrdinalIgnoreCase) && o["Scrip"].Equals(order["Scrip"], StringComparison.OrdinalIgnoreCase)
+                        && (order.Market || (order.Side == "B" ? o.Price <= order.Price : o.Price >= order.Price)))
+                    .OrderBy(o => order.Side == "B" ? o.Price : -o.Price).ThenBy(o => o.Id).FirstOrDefault();
+                if (other == null)
+                    break;
+                int quantity = Math.Min(order.Pending, other.Pending);
+                long tradeId = ++_tradeNo;
+                foreach (Order side in new[] { order, other })
+                {
+                    side.Executed += quantity;
+                    side.Value += quantity * other.Price;
+                    side.Status = side.Executed == side.Quantity ? "TRADED" : "PARTIALTRADED";
+                    Trade trade = new Trade { Id = tradeId, Order = side, Quantity = quantity, Price = other.Price };
+                    _trades.Add(trade);
+                    messages.Add(TradeMessage(trade));
+                }
+            }
+            if (order.Market && order.Pending > 0)
+            {
+                order.Status = "CANCELLED";
+                messages.Add(Confirmation(order));
+            }
+        }
+
+        /// <summary>The fields the client sent with the order, with what the server gave it</summary>
+        private static Dictionary<string, string> OrderFields(Order order)
+        {
+            Dictionary<string, string> fields = new Dictionary<string, string>(order.Fields, StringComparer.OrdinalIgnoreCase);
+            fields.Remove("Action");
+            fields.Remove("OREORDERSEQUENCE");
+            fields["OREOrderID"] = fields["BrokerTranID"] = order.Id.ToString();
+            fields["ExchangeOrderId"] = ExchangeOrderNo(order);
+            fields["ClientCode"] = Client(order);
+            fields["OrderPlacedBy"] = order["OrderPlacedBy"] == "" ? order.User : order["OrderPlacedBy"];
+            fields["BuySellIndicator"] = order.Side;
+            fields["TotalQuantity"] = order.Quantity.ToString();
+            fields["TradedQuantity"] = order.Executed.ToString();
+            fields["OriginalRemainingQty"] = fields["PendingQty"] = order.Pending.ToString();
+            fields["TriggerPrice"] = F(order.TriggerPrice);
+            fields["MarketOrder"] = order.Market ? "1" : "0";
+            fields["OrderStatus"] = order.Status;
+            fields["OrderDate"] = order.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
+            fields["OrderTime"] = order.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
+            fields["LastModifiedDate"] = order.Modified.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+            return fields;
+        }
+
+        private static Message Confirmation(Order order)
+        {
+            Dictionary<string, string> fields = OrderFields(order);
+            fields["Quantity"] = order.Quantity.ToString();
+            fields["Price"] = F(order.Price);
+            return new Message { User = order.User, Type = "21", Fields = fields };
+        }
+
+        /// <summary>A trade with the order it filled and the net position it leaves (M2M fields of TradesEntity)</summary>
+        private Message TradeMessage(Trade trade)
+        {
+            Order order = trade.Order;
+            Dictionary<string, string> fields = OrderFields(order);
+            fields["ExchangeTradeID"] = trade.Id.ToString();
+            fields["Quantity"] = trade.Quantity.ToString();
+            fields["Price"] = F(trade.Price);
+            fields["Amount"] = F(trade.Quantity * trade.Price);
+            fields["TradePrice"] = F(order.Value / order.Executed);
+            fields["RemainingQty"] = order.Pending.ToString();
+            fields["ExchangeTradeDate"] = trade.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
+            fields["ExchangeTradeTime"] = trade.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
+            double[] p = Position(_trades.Where(t => PositionKey(t) == PositionKey(trade)));
+            fields["M2MBuyQty"] = p[0].ToString(CultureInfo.InvariantCulture);
+            fields["M2MBuyPrice"] = F(p[2]);
+            fields["M2MSellQty"] = p[3].ToString(CultureInfo.InvariantCulture);
+            fields["M2MSellPrice"] = F(p[5]);
+            fields["M2MBuySellInd"] = p[6] > 0 ? "B" : p[6] < 0 ? "S" : "";
+            fields["M2MOpenQty"] = Math.Abs(p[6]).ToString(CultureInfo.InvariantCulture);
+            fields["M2MOpenPrice"] = F(p[6] > 0 ? p[2] : p[6] < 0 ? p[5] : 0);
+            fields["BPL"] = F(p[7]);
+            return new Message { User = order.User, Type = "26", Fields = fields };
+        }
+
+        /// <summary>Buy quantity, value, average, sell quantity, value, average, net quantity, booked profit/loss</summary>
+        private static double[] Position(IEnumerable<Trade> trades)
+        {
+            double bq = 0, bv = 0, sq = 0, sv = 0;
+            foreach (Trade t in trades)
+                if (t.Order.Side == "B") { bq += t.Quantity; bv += t.Quantity * t.Price; }
+                else { sq += t.Quantity; sv += t.Quantity * t.Price; }
+            double ba = bq > 0 ? bv / bq : 0, sa = sq > 0 ? sv / sq : 0;
+            return new[] { bq, bv, ba, sq, sv, sa, bq - sq, Math.Min(bq, sq) * (sa - ba) };
+        }
+
+        private static string PositionKey(Trade trade)
+        {
+            return string.Join("|", Client(trade.Order), trade.Order["TradingAccount"], trade.Order["Exchange"], trade.Order["Scrip"]).ToUpper();
+        }
+
+        /// <summary>
+        /// A report of the user's own orders (OrderHistory), trades (Trade) or positions (NetPosition), narrowed
+        /// to the client asked for unless that is blank or ALL; any other report name gets an empty table, the stand-in holds no such data.
+        /// </summary>
+        public DataTable Report(string name, string user, string clientCode)
+        {
+            Func<Order, bool> wanted = o => o.User.Equals(user, StringComparison.OrdinalIgnoreCase)
+                && (clientCode == "" || clientCode.ToUpper() == "ALL" || Client(o).Equals(clientCode, StringComparison.OrdinalIgnoreCase));
+            DataTable table = new DataTable(name);
+            switch (name.ToUpper())
+            {
+                case "ORDERHISTORY":
+                    Columns(table, "OrderID BrokerTranID ExchangeOrderNumber ClientCode TradingAccount Exchange Scrip BuySellIndicator Quantity TotalQuantity "
+                        + "PendingQuantity TotalExecutedQuantity Price TriggerPrice AvgPrice MarketOrder Status OrderPlacedBy OrderDateTime LastModifiedTime");
+                    foreach (Order o in _orders.Where(wanted))
+                        Row(table, o.Id, o.Id, ExchangeOrderNo(o), Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], o.Side, o.Quantity, o.Quantity,
+                            o.Pending, o.Executed, F(o.Price), F(o.TriggerPrice), F(o.Executed > 0 ? o.Value / o.Executed : 0), o.Market ? 1 : 0, o.Status, o.User,
+                            o.Time.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture), o.Modified.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
+                    break;
+                case "TRADE":
+                    Columns(table, "ExchangeTradeID ExchangeOrderNumber OrderID BrokerTranID Exchange BuySellIndicator Scrip Quantity Price Amount "
+                        + "ExchangeTradeDate ExchangeTradeTime ClientCode TradingAccount OrderPlacedBy");
+                    foreach (Trade t in _trades.Where(t => wanted(t.Order)))
+                        Row(table, t.Id, ExchangeOrderNo(t.Order), t.Order.Id, t.Order.Id, t.Order["Exchange"], t.Order.Side, t.Order["Scrip"], t.Quantity, F(t.Price),
+                            F(t.Quantity * t.Price), t.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), t.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture),
+                            Client(t.Order), t.Order["TradingAccount"], t.Order.User);
+                    break;
+                case "NETPOSITION":
+                    Columns(table, "ClientCode TradingAccount Exchange Scrip BuyQty BuyVal BuyAvg SellQty SellVal SellAvg NetQty OpenPosition OpenQuantity OpenPrice BPL LastTradedPrice");
+                    foreach (IGrouping<string, Trade> g in _trades.Where(t => wanted(t.Order)).GroupBy(PositionKey))
+                    {
+                        Order o = g.First().Order;
+                        double[] p = Position(g);
+                        Row(table, Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], p[0], F(p[1]), F(p[2]), p[3], F(p[4]), F(p[5]), p[6],
+                            p[6] > 0 ? "B" : p[6] < 0 ? "S" : "", Math.Abs(p[6]), F(p[6] > 0 ? p[2] : p[6] < 0 ? p[5] : 0), F(p[7]), F(g.Last().Price));
+                    }
+                    break;
+            }
+            return table;
+        }
+
+        private static void Columns(DataTable table, string names)
+        {
+            foreach (string name in names.Split(' '))
+                table.Columns.Add(name);
+        }
+
+        private static void Row(DataTable table, params object[] values)
+        {
+            table.Rows.Add(values.Select(v => (object)Convert.ToString(v, CultureInfo.InvariantCulture)).ToArray());
+        }
+
+        private static string Client(Order order)
+        {
+            return order["ClientCode"] == "" ? order.User : order["ClientCode"];
+        }
+
+        private static string ExchangeOrderNo(Order order)
+        {
+            return (1000000000000 + order.Id).ToString();
+        }
+
+        private static string F(double value)
+        {
+            return value.ToString("0.00", CultureInfo.InvariantCulture);
+        }
+    }
+}
