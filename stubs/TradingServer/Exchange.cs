@@ -150,9 +150,8 @@ namespace EltaDor.Stubs.TradingServer
         /// <summary>The fields the client sent with the order, with what the server gave it</summary>
         private static Dictionary<string, string> OrderFields(Order order)
         {
-            Dictionary<string, string> fields = new Dictionary<string, string>(order.Fields, StringComparer.OrdinalIgnoreCase);
-            fields.Remove("Action");
-            fields.Remove("OREORDERSEQUENCE");
+            Dictionary<string, string> fields = order.Fields.Where(f => !f.Key.Equals("Action", StringComparison.OrdinalIgnoreCase)
+                && !f.Key.Equals("OREORDERSEQUENCE", StringComparison.OrdinalIgnoreCase)).ToDictionary(f => f.Key, f => f.Value, StringComparer.OrdinalIgnoreCase);
             fields["OREOrderID"] = fields["BrokerTranID"] = order.Id.ToString();
             fields["ExchangeOrderId"] = ExchangeOrderNo(order);
             fields["ClientCode"] = Client(order);
