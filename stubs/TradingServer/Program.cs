@@ -9,23 +9,28 @@ namespace EltaDor.Stubs.TradingServer
     static class Program
     {
         /// <summary>
-        /// TradingServer.exe port [user:password [KEY=value ...] | users file] ...
+        /// TradingServer.exe port [-http TSServicePort] ("user:password [KEY=value ...]" | users file) ...
         /// A users file holds one user a line in the same form; KEY=value pairs go out in that user's login reply.
         /// </summary>
         static int Main(string[] args)
         {
-            int port;
-            if (args.Length < 2 || !int.TryParse(args[0], out port))
+            int port, httpPort = 0, first = args.Length > 1 && args[1] == "-http" ? 3 : 1;
+            if (args.Length <= first || !int.TryParse(args[0], out port) || (first == 3 && !int.TryParse(args[2], out httpPort)))
             {
-                Console.Error.WriteLine("usage: TradingServer.exe port (user:password [KEY=value ...] | usersfile) ...");
+                Console.Error.WriteLine("usage: TradingServer.exe port [-http TSServicePort] (\"user:password [KEY=value ...]\" | usersfile) ...");
                 return 1;
             }
             List<string> users = new List<string>();
-            for (int i = 1; i < args.Length; i++)
+            for (int i = first; i < args.Length; i++)
                 users.AddRange(File.Exists(args[i]) ? File.ReadAllLines(args[i]) : new[] { args[i] });
             Server server = new Server(port, users);
             server.Start();
             Console.WriteLine("Trading server stand-in on 127.0.0.1:" + server.Port);
+            if (httpPort > 0)
+            {
+                new TradingService(httpPort).Start();
+                Console.WriteLine("Trading service on http://127.0.0.1:" + httpPort + "/");
+            }
             Thread.Sleep(Timeout.Infinite);
             return 0;
         }

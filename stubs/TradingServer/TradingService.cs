@@ -1,0 +1,88 @@
+// Stands in for the trading server's HTTP trading service (TradingServerIPAddress:TSServicePort): it keeps the
+// server-side workspaces of /Services.SaveWorkSpace and /Services.GetWorkSpace.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Web.Script.Serialization;
+
+namespace EltaDor.Stubs.TradingServer
+{
+    public class TradingService : IDisposable
+    {
+        private readonly HttpListener _listener = new HttpListener();
+        private readonly Dictionary<string, string> _workspaces = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private readonly JavaScriptSerializer _json = new JavaScriptSerializer();
+
+        public TradingService(int port)
+        {
+            _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        }
+
+        public void Start()
+        {
+            _listener.Start();
+            new Thread(Listen) { IsBackground = true }.Start();
+        }
+
+        public void Dispose()
+        {
+            _listener.Close();
+        }
+
+        private void Listen()
+        {
+            while (true)
+            {
+                HttpListenerContext context;
+                try { context = _listener.GetContext(); }
+                catch (HttpListenerException) { return; }
+                catch (ObjectDisposedException) { return; }
+                string reply;
+                int status = 200;
+                try
+                {
+                    reply = Answer(context.Request);
+                }
+                catch (Exception e)
+                {
+                    status = 400;
+                    reply = e.Message;
+                }
+                if (reply == null)
+                {
+                    status = 404;
+                    reply = context.Request.Url.AbsolutePath + " is not served";
+                }
+                byte[] bytes = Encoding.UTF8.GetBytes(reply);
+                context.Response.StatusCode = status;
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                context.Response.Close();
+            }
+        }
+
+        private string Answer(HttpListenerRequest request)
+        {
+            switch (request.Url.AbsolutePath)
+            {
+                case "/Services.SaveWorkSpace":
+                case "/Services.GetWorkSpace":
+                    // WorkSpaceInfo as JSON: UserId, WorkSpaceType, WorkSpace (the GZip-compressed workspace as a byte array), Source
+                    Dictionary<string, object> info = _json.DeserializeObject(new StreamReader(request.InputStream).ReadToEnd()) as Dictionary<string, object>;
+                    string key = info["UserId"] + "|" + info["WorkSpaceType"];
+                    lock (_workspaces)
+                    {
+                        if (request.Url.AbsolutePath == "/Services.GetWorkSpace")
+                            return _json.Serialize(new Dictionary<string, string> { { "WorkSpace", _workspaces.ContainsKey(key) ? _workspaces[key] : "" } });
+                        _workspaces[key] = Convert.ToBase64String(((IEnumerable)info["WorkSpace"]).Cast<object>().Select(Convert.ToByte).ToArray());
+                        return _json.Serialize(new Dictionary<string, string> { { "ErrorCode", "0" }, { "Message", "WorkSpace saved" } });
+                    }
+            }
+            return null;
+        }
+    }
+}
