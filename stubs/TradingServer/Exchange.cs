@@ -11,7 +11,8 @@ namespace EltaDor.Stubs.TradingServer
     /// <summary>
     /// Orders are numbered and kept. A limit order trades against the best-priced, oldest order of the
     /// other side of the same exchange and scrip that it meets, at that order's price; a market order
-    /// trades against whatever the other side holds and the rest of it is cancelled.
+    /// trades against whatever the other side holds and the rest of it is cancelled. An order with a
+    /// trigger price waits until a trade of its scrip reaches the trigger (at or above it for a buy, at or below for a sell).
     /// </summary>
     public class Exchange
     {
@@ -21,13 +22,18 @@ namespace EltaDor.Stubs.TradingServer
             public string User, Side, Status = "ACCEPTED";
             public int Quantity, Executed;
             public double Price, TriggerPrice, Value;
-            public bool Market;
+            public bool Market, Triggered;
             public DateTime Time = DateTime.Now, Modified = DateTime.Now;
             public Dictionary<string, string> Fields;
 
             public int Pending
             {
-                get { return Status == "ACCEPTED" || Status == "PARTIALTRADED" ? Quantity - Executed : 0; }
+                get { return Status == "ACCEPTED" || Status == "TRIGGERED" || Status == "PARTIALTRADED" ? Quantity - Executed : 0; }
+            }
+
+            public bool Live
+            {
+                get { return Pending > 0 && (TriggerPrice <= 0 || Triggered); }
             }
 
             public string this[string key]
@@ -120,10 +126,9 @@ namespace EltaDor.Stubs.TradingServer
 
         private void Match(Order order, List<Message> messages)
         {
-            while (order.Pending > 0)
+            while (order.Live)
             {
-                Order other = _orders.Where(o => o.Pending > 0 && o.Side != order.Side
-                        && o["Exchange"].Equals(order["Exchange"], StringComparison.OrdinalIgnoreCase) && o["Scrip"].Equals(order["Scrip"], StringComparison.OrdinalIgnoreCase)
+                Order other = _orders.Where(o => o.Live && o.Side != order.Side && Same(o, order)
                         && (order.Market || (order.Side == "B" ? o.Price <= order.Price : o.Price >= order.Price)))
                     .OrderBy(o => order.Side == "B" ? o.Price : -o.Price).ThenBy(o => o.Id).FirstOrDefault();
                 if (other == null)
@@ -140,11 +145,31 @@ namespace EltaDor.Stubs.TradingServer
                     messages.Add(TradeMessage(trade));
                 }
             }
-            if (order.Market && order.Pending > 0)
+            if (order.Market && order.Live)
             {
                 order.Status = "CANCELLED";
                 messages.Add(Confirmation(order));
             }
+            Order stop;
+            while ((stop = _orders.FirstOrDefault(o => o.Pending > 0 && !o.Live && Same(o, order) && Reached(o))) != null)
+            {
+                stop.Triggered = true;
+                stop.Status = "TRIGGERED";
+                messages.Add(Confirmation(stop));
+                Match(stop, messages);
+            }
+        }
+
+        /// <summary>Whether the last trade of the order's scrip has reached its trigger price</summary>
+        private bool Reached(Order order)
+        {
+            Trade last = _trades.LastOrDefault(t => Same(t.Order, order));
+            return last != null && (order.Side == "B" ? last.Price >= order.TriggerPrice : last.Price <= order.TriggerPrice);
+        }
+
+        private static bool Same(Order a, Order b)
+        {
+            return a["Exchange"].Equals(b["Exchange"], StringComparison.OrdinalIgnoreCase) && a["Scrip"].Equals(b["Scrip"], StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>The fields the client sent with the order, with what the server gave it</summary>

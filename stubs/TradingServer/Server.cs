@@ -153,8 +153,8 @@ namespace EltaDor.Stubs.TradingServer
         }
 
         /// <summary>
-        /// Login, relogin (SessionNo in place of the password) and logout (Action=LOGOUT or an empty body).
-        /// A good login is answered with the dealer details DealerClass reads.
+        /// Login, relogin (SessionNo in place of the password), logout (Action=LOGOUT or an empty body) and a
+        /// change of password (a NewPassword with the old Password). A good login is answered with the dealer details DealerClass reads.
         /// </summary>
         private void Login(Session session, Dictionary<string, string> fields)
         {
@@ -171,6 +171,14 @@ namespace EltaDor.Stubs.TradingServer
                 : user.SessionNo == "" || user.SessionNo != Get(fields, "SessionNo")))
             {
                 session.Send(Reply("1000", -1, "Invalid User ID or Password"));
+                return;
+            }
+            string newPassword = Get(fields, "NewPassword");
+            if (newPassword != "" && newPassword != "\"\"")
+                user.Password = newPassword;
+            if (action == "CHANGEPASSWORD")
+            {
+                session.Send(Reply("1000", 0, "Action=CHANGEPASSWORD$Message=Password changed successfully$"));
                 return;
             }
             session.User = userId;
