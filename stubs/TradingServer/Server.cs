@@ -228,8 +228,11 @@ namespace EltaDor.Stubs.TradingServer
                         _server.Handle(this, _compress && request.Length > 0 ? TradeHelper.DeCompress(TradeHelper.DecryptData(
                             Convert.FromBase64String(request).ToSByteArray(), _encryption)) : request);
                 }
-                catch (IOException) { }
-                catch (ObjectDisposedException) { }
+                catch (Exception e)
+                {
+                    if (!(e is IOException || e is ObjectDisposedException))
+                        Console.Error.WriteLine("Connection dropped: " + e.Message);
+                }
                 finally
                 {
                     Close();
