@@ -47,17 +47,17 @@ namespace EltaDor.Tests
             Assert.Contains("$OREOrderID=100001$", confirmation);
             Assert.Contains("$OrderStatus=ACCEPTED$", confirmation);
 
-            u1.Send(TradingType.PlaceOrder, "Action=CONFIRM$OREOrderID=100001$TotalQuantity=20$Price=102$");
+            u1.Send(TradingType.PlaceOrder, "Action=CONFIRM$OREOrderId=100001$Quantity=20$Price=102$");
             Assert.Equal("OnOrderResponse BrokerTranID=100001^Message=Order 100001 ACCEPTED", u1.Next());
             confirmation = u1.Next();
             Assert.Contains("$Quantity=20$", confirmation);
             Assert.Contains("$Price=102.00$", confirmation);
             Assert.Contains("$BuySellIndicator=B$", confirmation);
 
-            u1.Send(TradingType.PlaceOrder, "Action=DELETE$OREOrderID=100001$");
+            u1.Send(TradingType.PlaceOrder, "Action=DELETE$OREOrderId=100001$");
             Assert.Equal("OnOrderResponse BrokerTranID=100001^Message=Order 100001 CANCELLED", u1.Next());
             Assert.Contains("$OrderStatus=CANCELLED$", u1.Next());
-            u1.Send(TradingType.PlaceOrder, "Action=DELETE$OREOrderID=100001$");
+            u1.Send(TradingType.PlaceOrder, "Action=DELETE$OREOrderId=100001$");
             Assert.Equal("OnError Order -1 O| Order 100001 is CANCELLED", u1.Next());
         }
 
@@ -70,7 +70,7 @@ namespace EltaDor.Tests
             u1.Send(TradingType.PlaceOrder, Order("ADDORDER", "B", "101.5"));
             u1.Next();
             u1.Next();
-            u2.Send(TradingType.PlaceOrder, Order("ADDORDER", "S", "100").Replace("TotalQuantity=10", "TotalQuantity=4"));
+            u2.Send(TradingType.PlaceOrder, Order("ADDORDER", "S", "100").Replace("Quantity=10", "Quantity=4"));
             Assert.Equal("OnOrderResponse BrokerTranID=100002^Message=Order 100002 TRADED", u2.Next());
             u2.Next();
             Assert.Contains("$Price=101.50$", u2.Next());
@@ -91,7 +91,7 @@ namespace EltaDor.Tests
 
         static string Order(string action, string side, string price)
         {
-            return "Action=" + action + "$Scrip=500325$TotalQuantity=10$Price=" + price + "$BuySellIndicator=" + side + "$ClientCode=C1$Exchange=BSE$MarketOrder=0$";
+            return "Action=" + action + "$Scrip=500325$Quantity=10$Price=" + price + "$BuySellIndicator=" + side + "$ClientCode=C1$Exchange=BSE$Market=0$";
         }
 
         Client Login(string user, string password)

@@ -112,8 +112,8 @@ namespace EltaDor.Stubs.TradingServer
         {
             int quantity;
             double price = 0, trigger;
-            bool market = new[] { "1", "TRUE", "Y" }.Contains(Server.Get(fields, "MarketOrder").ToUpper()) || Server.Get(fields, "Price").ToUpper() == "MARKET";
-            if (!int.TryParse(Server.Get(fields, "TotalQuantity", "Quantity"), out quantity) || quantity <= Math.Max(order.Executed, 0))
+            bool market = new[] { "1", "TRUE", "Y" }.Contains(Server.Get(fields, "Market", "MarketOrder").ToUpper()) || Server.Get(fields, "Price").ToUpper() == "MARKET";
+            if (!int.TryParse(Server.Get(fields, "Quantity", "TotalQuantity"), out quantity) || quantity <= Math.Max(order.Executed, 0))
                 throw new ArgumentException("Quantity must be a whole number above " + order.Executed);
             if (!market && (!double.TryParse(Server.Get(fields, "Price"), NumberStyles.Float, CultureInfo.InvariantCulture, out price) || price <= 0))
                 throw new ArgumentException("A limit order needs a Price above 0");
