@@ -519,7 +519,7 @@ namespace EltaDor.DAL
             {
                 Directory.CreateDirectory(path);
             }
-            string fullpath = path + "\\" + TableName + ".csv";
+            string fullpath = Path.GetFullPath(Path.Combine(path, TableName + ".csv"));
 
             return fullpath;
 
@@ -648,7 +648,7 @@ namespace EltaDor.DAL
             {
                 TableName = tablename,
                 FieldTerminator = csvseperator,
-                LineTerminator = "\r\n",
+                LineTerminator = Environment.NewLine,
                 FileName = csvFilePath,
                 NumberOfLinesToSkip = 0
             };
@@ -707,11 +707,11 @@ namespace EltaDor.DAL
                     {
                         if (i == reportTable.Rows.Count - 1)
                         {
-                            strQuery += "[Group]";
+                            strQuery += "`Group`";
                         }
                         else
                         {
-                            strQuery += "[Group] ,";
+                            strQuery += "`Group` ,";
                         }
                     }
                     else
@@ -1102,11 +1102,11 @@ namespace EltaDor.DAL
                     {
                         if (i == reportTable.Rows.Count - 1)
                         {
-                            strQuery += "[Group]";
+                            strQuery += "`Group`";
                         }
                         else
                         {
-                            strQuery += "[Group] ,";
+                            strQuery += "`Group` ,";
                         }
                     }
                     else
@@ -1319,11 +1319,11 @@ namespace EltaDor.DAL
                     {
                         if (i == reportTable.Rows.Count - 1)
                         {
-                            strQuery += "[Group]";
+                            strQuery += "`Group`";
                         }
                         else
                         {
-                            strQuery += "[Group] ,";
+                            strQuery += "`Group` ,";
                         }
                     }
                     else
