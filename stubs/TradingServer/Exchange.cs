@@ -113,11 +113,11 @@ namespace EltaDor.Stubs.TradingServer
             int quantity;
             double price = 0, trigger;
             bool market = new[] { "1", "TRUE", "Y" }.Contains(Server.Get(fields, "Market", "MarketOrder").ToUpper()) || Server.Get(fields, "Price").ToUpper() == "MARKET";
-            if (!int.TryParse(Server.Get(fields, "Quantity", "TotalQuantity"), out quantity) || quantity <= Math.Max(order.Executed, 0))
+            if (!int.TryParse(Server.Get(fields, "Quantity", "TotalQuantity", "TotalQty"), out quantity) || quantity <= Math.Max(order.Executed, 0))
                 throw new ArgumentException("Quantity must be a whole number above " + order.Executed);
             if (!market && (!double.TryParse(Server.Get(fields, "Price"), NumberStyles.Float, CultureInfo.InvariantCulture, out price) || price <= 0))
                 throw new ArgumentException("A limit order needs a Price above 0");
-            double.TryParse(Server.Get(fields, "TriggerPrice"), NumberStyles.Float, CultureInfo.InvariantCulture, out trigger);
+            double.TryParse(Server.Get(fields, "TriggerPrice", "TrigPrice"), NumberStyles.Float, CultureInfo.InvariantCulture, out trigger);
             order.Quantity = quantity;
             order.Price = market ? 0 : price;
             order.TriggerPrice = trigger;
