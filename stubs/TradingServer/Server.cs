@@ -230,7 +230,7 @@ namespace EltaDor.Stubs.TradingServer
                 }
                 catch (Exception e)
                 {
-                    if (!(e is IOException || e is ObjectDisposedException))
+                    if (!(e is IOException || e is ObjectDisposedException || e is ThreadAbortException))
                         Console.Error.WriteLine("Connection dropped: " + e.Message);
                 }
                 finally
