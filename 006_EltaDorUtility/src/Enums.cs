@@ -83,7 +83,62 @@ namespace EltaDor.Utility
          BASKETORDER,
          VOICETRADING,
          SLICINGORDERREPORT,
-         ADVANCINGSTOPLOSS
+         ADVANCINGSTOPLOSS,
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
+         None,
+         MarketWatch,
+         WATCH,
+         QuickDepth,
+         OrderForm,
+         ModifyOrderForm,
+         Instruction,
+         FXOrder,
+         ReinitQueryPosition,
+         TradegridActions,
+         BULKORDER,
+         BULK_QUICK,
+         BASKET_BUY_FORM,
+         BASKET_SELL_FORM,
+         CONDITIONAL_BUY_FORM,
+         CONDITIONAL_SELL_FORM,
+         FT_SELL_FORM,
+         BOOKSPREADORDER,
+         BSAFO,
+         BSANSE,
+         CLIENTPOSITION,
+         FTNETPOSITION,
+         NETPHOLDING,
+         NETPOSITIONCLIENTWISE,
+         DELIVERYINFN,
+         DELIVERYINFNFROMBOTH,
+         DELIVERYINFNFROMONATS,
+         DELIVERYINNORMAL,
+         RETURNNORMAL,
+         DOWNLOAD,
+         HOLDINGS_BSE,
+         HOLDINGS_NSE,
+         HOLDINGS_NSEDERIVATIVES,
+         HOLDINGS_NSEUNDERLYING,
+         HSISBSE,
+         HSISCOMM,
+         HSISNSE,
+         MARKETMOVERS,
+         ModifyCallAuctionOrderForm,
+         ModifyClosePriceForm,
+         ModifyExchProtectedOrdForm,
+         ModifyOrdCallAuctionSendToDealer,
+         OFFLINEORDERBOOK,
+         ONATS,
+         ONATSBSE,
+         ONATSNSE,
+         OPTIONCHAIN,
+         TICKERBAR,
+         TRADEDETAILS,
+         TRADEENTRYVIEW,
+         TRADE_LOGIN,
+         DPHOLDING,
+         DPHoldings,
+         NetPositionWindow
       }
       #endregion
 
@@ -93,7 +148,10 @@ namespace EltaDor.Utility
       {
          BUY = 0,
          SELL,
-         SUBMIT
+         SUBMIT,
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
+         Buy,
+         Sell
       }
       #endregion
 
@@ -134,7 +192,10 @@ namespace EltaDor.Utility
       {
          DDMM,
          MMDD,
-         DDMMMYYYY
+         DDMMMYYYY,
+         DDMMYYYY,
+         MMDDYYYY,
+         MMDDYYYY12
       }
       #endregion
 
@@ -182,7 +243,29 @@ namespace EltaDor.Utility
          TimeDate,
          LongDate,
          Boolean,
-         CheckBox
+         CheckBox,
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
+         COMBO,
+         Action,
+         Custom,
+         DateWithDayextAndyearMonthAndTime,
+         DateWithDayextAndyearMonthAndTimeAMPM,
+         EXPIRY_DATE,
+         EditableDropDown,
+         EqualImage,
+         FILTERED_NUMERIC,
+         SERVER_DATE,
+         Int,
+         Integer,
+         STRING,
+         NUMERIC,
+         NUM,
+         Money,
+         DATE,
+         DATETIME,
+         TIME,
+         ImageWithButton,
+         ComboBox
       }
       #endregion
 
@@ -193,7 +276,14 @@ namespace EltaDor.Utility
          E,
          F,
          O,
-         I
+         I,
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
+         EQ,
+         FUTIDX,
+         OPTIDX,
+         EQUITY,
+         FUTURE,
+         OPTION
       }
       #endregion
 
@@ -217,7 +307,13 @@ namespace EltaDor.Utility
          MCXSX=9,
          OFSNSE=10,
          COMNSE=11,
-         COMBSE=12
+         COMBSE=12,
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
+         NSEEQ,
+         BSEEQ,
+         NSEFO,
+         BSEFO,
+         BFO
       }
 
       #endregion
@@ -297,7 +393,10 @@ namespace EltaDor.Utility
       {
          UPDATEREMARKS = 0,
          OREWITHDRAWUPDATE = 1,
-         NONE = 2
+         NONE = 2,
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
+         REFUNDREQUEST = 3,
+         REMARKS
       }
 
       #endregion
@@ -357,7 +456,25 @@ namespace EltaDor.Utility
          SIPADDOrder,
          SIPModifyOrder,
          INPROCESSREJECT,
-         MODIFYSTATUS
+         MODIFYSTATUS,
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
+         MODIFY,
+         BUY,
+         CONVERSION,
+         ExerciseOrder,
+         INPROCESSMODIFY,
+         SQUAREOFF,
+         ADD,
+         AddOrder,
+         NewOrder,
+         Place,
+         CANCEL,
+         Cancel,
+         TRADEMODIFY,
+         Modify,
+         ModifyOrder,
+         EDIT,
+         EDITORDER
       }
       #endregion
 
@@ -447,7 +564,16 @@ namespace EltaDor.Utility
          #endregion
          ORDERSLICING = 33,
          #region Rollover
-         ROLLOVER = 34
+         ROLLOVER = 34,
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
+         PLACE,
+         DELETEBULKORDER,
+         RESETBULKORDER,
+         SUBMITBULKORDER,
+         MODIFY,
+         Modify,
+         MODIFYBULKORDER,
+         SLICING
          #endregion
       }
       #endregion
@@ -455,7 +581,15 @@ namespace EltaDor.Utility
       #region TOUCHLINE
       public enum TOUCHLINE
       {
-         LIMITEDPRICE = 0, PERCENTAGECOUNTERTOUCHLINE, COUNTERTOUCHLINE, SAMESIDETOUCHLINE, TOUCHLINEDIFF, PERCENTAGESAMETOUCHLINE, MARKETORDER,LTP
+         LIMITEDPRICE = 0, PERCENTAGECOUNTERTOUCHLINE, COUNTERTOUCHLINE, SAMESIDETOUCHLINE, TOUCHLINEDIFF, PERCENTAGESAMETOUCHLINE, MARKETORDER,LTP,
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
+         ATMARKET,
+         PERCENTAGETOUCHLINE,
+         PERCENTAGEMARKETPRICE,
+         PERCENTAGESTOP,
+         PERCENTAGELASTHIGHER,
+         PERCENTAGELASTLOWER,
+         PERCENTAGEweigtedlower
       }
       #endregion
 
@@ -482,7 +616,35 @@ namespace EltaDor.Utility
          DELIVERYINTENTIONORDER,
          DELIVERY,
          SIPORDERS,
-         NONE
+         NONE,
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
+         BULKORDERSLICING,
+         AHOQuote,
+         AHOQuoteFirstOrderBookSecond,
+         Bundled,
+         BuyAtBestAsk,
+         BuyAtBestBid,
+         BuyAtMarket,
+         SellAtBestAsk,
+         SellAtBestBid,
+         SellAtMarket,
+         DELIVERYINSTRUCTION,
+         EXERCISECANCEL,
+         EXERCISECONFIRM,
+         EXERCISEREFUSE,
+         ExAutomatedExercise,
+         ExOfflineAllocation,
+         ExOnlineAllocation,
+         INT,
+         MTC,
+         OtherOrder,
+         RETAIL,
+         Trigger,
+         WAROrder,
+         WOROrder,
+         WebBulk,
+         SIPORDER,
+         SPREAD
       }
       #endregion
 
@@ -493,7 +655,37 @@ namespace EltaDor.Utility
          LoggedInUser,
          SpecificClient,
          ActiveClient,
-         ScripMaster
+         ScripMaster,
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
+         For,
+         Full,
+         FullMaster,
+         FromCache,
+         IncrementallyWise,
+         ExchangeWise,
+         UserDownload,
+         CDownload,
+         DownloadDatabase,
+         DynamicDealer,
+         OrderBook,
+         OrderHistory,
+         TradeLog,
+         NetPosition,
+         MyNetPosition,
+         CombinedNetPosition,
+         ClientMargin,
+         DPHoldingReport,
+         AssetReport,
+         AlertLog,
+         MessageLog,
+         BulkOrder,
+         SliceOrder,
+         SIPRejectedReport,
+         VirtualOrderBook,
+         PortfolioNetworth,
+         AllClient,
+         LoggedIn,
+         Automatic
       }
       #endregion
 
@@ -507,7 +699,10 @@ namespace EltaDor.Utility
       #region PRICE
       public enum PRICE
       {
-         BidPrice = 0, OfferPrice
+         BidPrice = 0, OfferPrice,
+         // Names the callers of this version use (new members after the first version's, so those keep their values and names).
+         BID,
+         OFFER
       }
       #endregion
    }

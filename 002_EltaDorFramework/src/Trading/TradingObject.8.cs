@@ -2,23 +2,13 @@ using System;
 using System.Data;
 using System.Collections;
 using EltaDor.Utility;
-using EltaDor.Utility.Enums;
+using static EltaDor.Utility.Enums;
 using EltaDor.Framework.Services;
-using EltaDor.Framework.ExceptionHandling;
-using EltaDor.Framework.DataTypes;
 using EltaDor.Framework.Controllers;
-using EltaDor.Framework.Forms;
-using EltaDor.Framework.Trading.ControlExtenders;
-using EltaDor.Framework.Common;
 using Syncfusion.Windows.Forms.Grid;
 using System.Collections.Generic;
 using Syncfusion.Windows.Forms.Grid.Grouping;
-using EltaDor.Framework.Logging;
-using EltaDor.Framework.Configurations;
-using EltaDor.Utility.Constants;
-using EltaDor.Framework.Configurations.Preferences;
 using EltaDor.TradeAPI.Manager;
-using EltaDor.Framework.Helpers.Extensions;
 using EltaDor.DAL;
 using System.Linq;
 using System.Web.Script.Serialization;
@@ -635,7 +625,7 @@ namespace EltaDor.Framework.Trading
                     // option type, so the dropdown the user is choosing from stays as it is.
                     if (sender != COLUMNDEFID_EXPIRYDATE && sender != COLUMNDEFID_STRIKEPRICE && sender != COLUMNDEFID_OPTIONTYPE)
                     {
-                        ArrayList expdtList = null;
+                        List<string> expdtList = null;
                         if (exchange.Equals("MCX") || exchange.Equals("NCDEX") || exchange.Equals("COMNSE") || exchange.Equals("COMBSE"))
                         {
                             expdtList = LookUpService.GetSecurityToolBarDistinctValues(obj.GetFieldValue("EXCHANGE").ToString(),
