@@ -9,7 +9,9 @@ using Xunit;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// The trading jobs through TradeManager / TradeReader against the trading server stand-in on a free 127.0.0.1 port
+    /// The trading jobs through TradeManager / TradeReader against the trading server stand-in on a free 127.0.0.1 port.
+    /// Above TradeManager, TradeController shows login errors and takes order replies and trade messages only through
+    /// the main form (after its report download), which no test has
     /// </summary>
     public class TradingServerTests : IDisposable
     {
