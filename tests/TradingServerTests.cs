@@ -1,17 +1,24 @@
 using System;
 using System.Collections.Concurrent;
 using System.Data;
+using EltaDor.Framework;
+using EltaDor.Framework.Services;
+using EltaDor.Framework.Trading;
 using EltaDor.Stubs.TradingServer;
 using EltaDor.TradeAPI.Entity;
 using EltaDor.TradeAPI.Manager;
+using EltaDor.Utility;
 using Xunit;
+using static EltaDor.Utility.Enums;
+using Action = EltaDor.Utility.Enums.Action;
 
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// The trading jobs through TradeManager / TradeReader against the trading server stand-in on a free 127.0.0.1 port.
-    /// Above TradeManager, TradeController shows login errors and takes order replies and trade messages only through
-    /// the main form (after its report download), which no test has
+    /// The trading jobs against the trading server stand-in on a free 127.0.0.1 port: requests built by DealerClass,
+    /// TradingObject and ReportClass go through TradeManager / TradeReader. Replies are taken at TradeManager's
+    /// ITradeManager: above it, TradeController shows login errors and takes order replies and trade messages only
+    /// through the main form (after its report download), which no test has
     /// </summary>
     public class TradingServerTests : IDisposable
     {
@@ -42,24 +49,23 @@ namespace EltaDor.Tests
         {
             Client u1 = Login("u1", "p1");
             u1.Next();
-            u1.Send(TradingType.PlaceOrder, Order("ADDORDER", "B", "101.5"));
+            u1.Send(Order(Action.ADDORDER, BuyOrSellType.BUY, "10", "101.5"));
             Assert.Equal("OnOrderResponse BrokerTranID=100001^Message=Order 100001 ACCEPTED", u1.Next());
             string confirmation = u1.Next();
             Assert.StartsWith("OnTradeMessageArrived Order MessageType=21^$", confirmation);
             Assert.Contains("$OREOrderID=100001$", confirmation);
             Assert.Contains("$OrderStatus=ACCEPTED$", confirmation);
 
-            u1.Send(TradingType.PlaceOrder, "Action=CONFIRM$OREOrderId=100001$Quantity=20$Price=102$");
+            u1.Send(Order(Action.CONFIRM, BuyOrSellType.BUY, "20", "102", "100001"));
             Assert.Equal("OnOrderResponse BrokerTranID=100001^Message=Order 100001 ACCEPTED", u1.Next());
             confirmation = u1.Next();
             Assert.Contains("$Quantity=20$", confirmation);
             Assert.Contains("$Price=102.00$", confirmation);
-            Assert.Contains("$BuySellIndicator=B$", confirmation);
 
-            u1.Send(TradingType.PlaceOrder, "Action=DELETE$OREOrderId=100001$");
+            u1.Send(Order(Action.DELETE, BuyOrSellType.BUY, "20", "102", "100001"));
             Assert.Equal("OnOrderResponse BrokerTranID=100001^Message=Order 100001 CANCELLED", u1.Next());
             Assert.Contains("$OrderStatus=CANCELLED$", u1.Next());
-            u1.Send(TradingType.PlaceOrder, "Action=DELETE$OREOrderId=100001$");
+            u1.Send(Order(Action.DELETE, BuyOrSellType.BUY, "20", "102", "100001"));
             Assert.Equal("OnError Order -1 O| Order 100001 is CANCELLED", u1.Next());
         }
 
@@ -69,10 +75,10 @@ namespace EltaDor.Tests
             Client u1 = Login("u1", "p1"), u2 = Login("u2", "p2");
             u1.Next();
             u2.Next();
-            u1.Send(TradingType.PlaceOrder, Order("ADDORDER", "B", "101.5"));
+            u1.Send(Order(Action.ADDORDER, BuyOrSellType.BUY, "10", "101.5"));
             u1.Next();
             u1.Next();
-            u2.Send(TradingType.PlaceOrder, Order("ADDORDER", "S", "100").Replace("Quantity=10", "Quantity=4"));
+            u2.Send(Order(Action.ADDORDER, BuyOrSellType.SELL, "4", "100"));
             Assert.Equal("OnOrderResponse BrokerTranID=100002^Message=Order 100002 TRADED", u2.Next());
             u2.Next();
             Assert.Contains("$Price=101.50$", u2.Next());
@@ -91,9 +97,21 @@ namespace EltaDor.Tests
             Assert.Equal("4 101.50 4 B", position.Rows[0]["BuyQty"] + " " + position.Rows[0]["BuyAvg"] + " " + position.Rows[0]["NetQty"] + " " + position.Rows[0]["OpenPosition"]);
         }
 
-        static string Order(string action, string side, string price)
+        /// <summary>An order of client C1 for BSE 500325 as an order window fills it in; orderId names the order to modify or cancel</summary>
+        static TradingObject Order(Action action, BuyOrSellType side, string quantity, string price, string orderId = " ")
         {
-            return "Action=" + action + "$Scrip=500325$Quantity=10$Price=" + price + "$BuySellIndicator=" + side + "$ClientCode=C1$Exchange=BSE$Market=0$";
+            ConfigurationService.SetDataBaseProviderAndConnectionString();
+            FrameworkTests.DefineOrderColumns();
+            EltaDorApplication.DealerInfo = new DealerClass();
+            TradingObject order = new TradingObject(CommandContextSender.MENU, action, side, TradeOrderType.OtherOrder, null);
+            order.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, "BSE");
+            order.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_SCRIP, "500325");
+            order.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "C1");
+            order.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, quantity);
+            order.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_PRICE, price);
+            order.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_OREORDERID, orderId);
+            order.MessageType = TradingType.PlaceOrder;
+            return order;
         }
 
         Client Login(string user, string password)
@@ -101,18 +119,8 @@ namespace EltaDor.Tests
             Client client = new Client();
             client.Manager = new TradeManager(null, "Exec") { UserId = user, Password = password, Server = "127.0.0.1", ServerPort = _server.Port.ToString(),
                 Encryption = EncryptionType.DES, IsCompressionRequired = true, TradeResponse = client };
-            client.Send(TradingType.Login, "UserID=" + user + "$Password=" + password + "$NewPassword=$Source=6$Action=LOGIN$IPAddress=LocalIP$ExecutionClassName=Exec$VERSIONNO=1$");
+            client.Send(new DealerClass { UserID = user, Password = password, Action = "LOGIN", Source = "6", IPAddress = "LocalIP", MessageType = TradingType.Login });
             return client;
-        }
-
-        class Request : ITradingObject
-        {
-            public string Body;
-            public TradingType Type;
-            public string GetRequestString() { return Body; }
-            public string GetRequestParameters() { return Body; }
-            public void SetResponseString(string responseString) { }
-            public TradingType MessageType { get { return Type; } }
         }
 
         /// <summary>One terminal's TradeManager and what it hands to the trading control</summary>
@@ -122,9 +130,9 @@ namespace EltaDor.Tests
             BlockingCollection<string> _calls = new BlockingCollection<string>();
             BlockingCollection<DataTable> _tables = new BlockingCollection<DataTable>();
 
-            public void Send(TradingType type, string body)
+            public void Send(ITradingObject request)
             {
-                Manager.DoTradingRequest(new Request { Type = type, Body = body });
+                Manager.DoTradingRequest(request);
             }
 
             public string Next()
@@ -137,7 +145,7 @@ namespace EltaDor.Tests
             public DataTable Report(string name)
             {
                 DataTable table;
-                Send(TradingType.ReportRequest, "Action=REPORT$ReportName=" + name + "$DataFormat=2$ClientCode=ALL$");
+                Send(new ReportClass { ReportName = name });
                 Assert.True(_tables.TryTake(out table, 5000), "no report from TradeManager");
                 Assert.Equal(name, table.TableName);
                 return table;

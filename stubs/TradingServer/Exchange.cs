@@ -177,28 +177,37 @@ namespace EltaDor.Stubs.TradingServer
         {
             Dictionary<string, string> fields = order.Fields.Where(f => !f.Key.Equals("Action", StringComparison.OrdinalIgnoreCase)
                 && !f.Key.Equals("OREORDERSEQUENCE", StringComparison.OrdinalIgnoreCase)).ToDictionary(f => f.Key, f => f.Value, StringComparer.OrdinalIgnoreCase);
-            fields["OREOrderID"] = fields["BrokerTranID"] = order.Id.ToString();
-            fields["ExchangeOrderId"] = ExchangeOrderNo(order);
-            fields["ClientCode"] = Client(order);
-            fields["OrderPlacedBy"] = order["OrderPlacedBy"] == "" ? order.User : order["OrderPlacedBy"];
-            fields["BuySellIndicator"] = order.Side;
-            fields["TotalQuantity"] = order.Quantity.ToString();
-            fields["TradedQuantity"] = order.Executed.ToString();
-            fields["OriginalRemainingQty"] = fields["PendingQty"] = order.Pending.ToString();
-            fields["TriggerPrice"] = F(order.TriggerPrice);
-            fields["MarketOrder"] = order.Market ? "1" : "0";
-            fields["OrderStatus"] = order.Status;
-            fields["OrderDate"] = order.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
-            fields["OrderTime"] = order.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
-            fields["LastModifiedDate"] = order.Modified.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+            Put(fields, "OREOrderID", order.Id.ToString());
+            Put(fields, "BrokerTranID", order.Id.ToString());
+            Put(fields, "ExchangeOrderId", ExchangeOrderNo(order));
+            Put(fields, "ClientCode", Client(order));
+            Put(fields, "OrderPlacedBy", order["OrderPlacedBy"] == "" ? order.User : order["OrderPlacedBy"]);
+            Put(fields, "BuySellIndicator", order.Side);
+            Put(fields, "TotalQuantity", order.Quantity.ToString());
+            Put(fields, "TradedQuantity", order.Executed.ToString());
+            Put(fields, "OriginalRemainingQty", order.Pending.ToString());
+            Put(fields, "PendingQty", order.Pending.ToString());
+            Put(fields, "TriggerPrice", F(order.TriggerPrice));
+            Put(fields, "MarketOrder", order.Market ? "1" : "0");
+            Put(fields, "OrderStatus", order.Status);
+            Put(fields, "OrderDate", order.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
+            Put(fields, "OrderTime", order.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture));
+            Put(fields, "LastModifiedDate", order.Modified.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
             return fields;
+        }
+
+        /// <summary>Sets a field under the server's spelling of its key</summary>
+        private static void Put(Dictionary<string, string> fields, string key, string value)
+        {
+            fields.Remove(key);
+            fields.Add(key, value);
         }
 
         private static Message Confirmation(Order order)
         {
             Dictionary<string, string> fields = OrderFields(order);
-            fields["Quantity"] = order.Quantity.ToString();
-            fields["Price"] = F(order.Price);
+            Put(fields, "Quantity", order.Quantity.ToString());
+            Put(fields, "Price", F(order.Price));
             return new Message { User = order.User, Type = "21", Fields = fields };
         }
 
@@ -207,23 +216,23 @@ namespace EltaDor.Stubs.TradingServer
         {
             Order order = trade.Order;
             Dictionary<string, string> fields = OrderFields(order);
-            fields["ExchangeTradeID"] = trade.Id.ToString();
-            fields["Quantity"] = trade.Quantity.ToString();
-            fields["Price"] = F(trade.Price);
-            fields["Amount"] = F(trade.Quantity * trade.Price);
-            fields["TradePrice"] = F(order.Value / order.Executed);
-            fields["RemainingQty"] = order.Pending.ToString();
-            fields["ExchangeTradeDate"] = trade.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
-            fields["ExchangeTradeTime"] = trade.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
+            Put(fields, "ExchangeTradeID", trade.Id.ToString());
+            Put(fields, "Quantity", trade.Quantity.ToString());
+            Put(fields, "Price", F(trade.Price));
+            Put(fields, "Amount", F(trade.Quantity * trade.Price));
+            Put(fields, "TradePrice", F(order.Value / order.Executed));
+            Put(fields, "RemainingQty", order.Pending.ToString());
+            Put(fields, "ExchangeTradeDate", trade.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
+            Put(fields, "ExchangeTradeTime", trade.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture));
             double[] p = Position(_trades.Where(t => PositionKey(t) == PositionKey(trade)));
-            fields["M2MBuyQty"] = p[0].ToString(CultureInfo.InvariantCulture);
-            fields["M2MBuyPrice"] = F(p[2]);
-            fields["M2MSellQty"] = p[3].ToString(CultureInfo.InvariantCulture);
-            fields["M2MSellPrice"] = F(p[5]);
-            fields["M2MBuySellInd"] = p[6] > 0 ? "B" : p[6] < 0 ? "S" : "";
-            fields["M2MOpenQty"] = Math.Abs(p[6]).ToString(CultureInfo.InvariantCulture);
-            fields["M2MOpenPrice"] = F(p[6] > 0 ? p[2] : p[6] < 0 ? p[5] : 0);
-            fields["BPL"] = F(p[7]);
+            Put(fields, "M2MBuyQty", p[0].ToString(CultureInfo.InvariantCulture));
+            Put(fields, "M2MBuyPrice", F(p[2]));
+            Put(fields, "M2MSellQty", p[3].ToString(CultureInfo.InvariantCulture));
+            Put(fields, "M2MSellPrice", F(p[5]));
+            Put(fields, "M2MBuySellInd", p[6] > 0 ? "B" : p[6] < 0 ? "S" : "");
+            Put(fields, "M2MOpenQty", Math.Abs(p[6]).ToString(CultureInfo.InvariantCulture));
+            Put(fields, "M2MOpenPrice", F(p[6] > 0 ? p[2] : p[6] < 0 ? p[5] : 0));
+            Put(fields, "BPL", F(p[7]));
             return new Message { User = order.User, Type = "26", Fields = fields };
         }
 
