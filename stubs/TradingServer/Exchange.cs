@@ -113,7 +113,7 @@ namespace EltaDor.Stubs.TradingServer
             int quantity;
             double price = 0, trigger;
             bool market = new[] { "1", "TRUE", "Y" }.Contains(Server.Get(fields, "Market", "MarketOrder").ToUpper()) || Server.Get(fields, "Price").ToUpper() == "MARKET";
-            if (!int.TryParse(Server.Get(fields, "Quantity", "TotalQuantity", "TotalQty"), out quantity) || quantity <= Math.Max(order.Executed, 0))
+            if (!int.TryParse(Server.Get(fields, "Quantity", "TotalQuantity", "TotalQty"), out quantity) || quantity <= order.Executed)
                 throw new ArgumentException("Quantity must be a whole number above " + order.Executed);
             if (!market && (!double.TryParse(Server.Get(fields, "Price"), NumberStyles.Float, CultureInfo.InvariantCulture, out price) || price <= 0))
                 throw new ArgumentException("A limit order needs a Price above 0");
