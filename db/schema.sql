@@ -42,6 +42,8 @@ CREATE TABLE IF NOT EXISTS `BSEScripMaster` (
 -- LookUpService finds an NSE or BSE equity by its Symbol (security toolbar); added in place on a database made before
 ALTER TABLE `NSEScripMaster` ADD COLUMN IF NOT EXISTS `Symbol` VARCHAR(100) AFTER `Scrip`;
 ALTER TABLE `BSEScripMaster` ADD COLUMN IF NOT EXISTS `Symbol` VARCHAR(100) AFTER `Scrip`;
+-- SecurityMasterDAL.IsScripCodeExists looks a BSE scrip up by its ScripCode; last, so a master without it still loads
+ALTER TABLE `BSEScripMaster` ADD COLUMN IF NOT EXISTS `ScripCode` VARCHAR(100);
 CREATE TABLE IF NOT EXISTS `FONSEScripMaster` (
   `Token` BIGINT DEFAULT 0,
   `ShortName` VARCHAR(100),
@@ -1021,6 +1023,34 @@ CREATE TABLE IF NOT EXISTS `SIPTransactionDetails` (
   `Value` DOUBLE DEFAULT 0,
   `Priority` BIGINT DEFAULT 0
 );
+-- SIP reports downloaded from the trading server ("sipdetails2" is stored as SIPDetailTable); the
+-- rejected report is read back for "Rerun" and keyed on TranID
+CREATE TABLE IF NOT EXISTS `SIPDetailTable` (
+  `SIPCode` VARCHAR(100),
+  `TranID` BIGINT DEFAULT 0,
+  `ClientCode` VARCHAR(100),
+  `TradingAccount` VARCHAR(100),
+  `Exchange` VARCHAR(100),
+  `Scrip` VARCHAR(100),
+  `BuySellIndicator` VARCHAR(100),
+  `Quantity` BIGINT DEFAULT 0,
+  `Price` DOUBLE DEFAULT 0,
+  `TriggerDate` VARCHAR(30),
+  `Status` VARCHAR(100)
+);
+CREATE TABLE IF NOT EXISTS `SIPREJECTEDREPORT` (
+  `TranID` BIGINT DEFAULT 0,
+  `SIPCode` VARCHAR(100),
+  `ClientCode` VARCHAR(100),
+  `TradingAccount` VARCHAR(100),
+  `Exchange` VARCHAR(100),
+  `Scrip` VARCHAR(100),
+  `BuySellIndicator` VARCHAR(100),
+  `Quantity` BIGINT DEFAULT 0,
+  `Price` DOUBLE DEFAULT 0,
+  `TriggerDate` VARCHAR(30),
+  `Reason` VARCHAR(1000)
+);
 CREATE TABLE IF NOT EXISTS `ScripWiseMinimumStopDistance` (
   `Exchange` VARCHAR(100),
   `Scrip` VARCHAR(100),
@@ -1458,6 +1488,11 @@ CREATE TABLE IF NOT EXISTS `OpenOrderBookWith` (
   `OpenOrderBookWithId` BIGINT DEFAULT 0,
   `OpenOrderBookWithName` VARCHAR(100)
 );
+-- Delivery types in the order the dealer gave them (preferences); sequence 0 leaves a type out
+CREATE TABLE IF NOT EXISTS `TradingSequence` (
+  `DeliveryText` VARCHAR(100),
+  `Sequence` BIGINT DEFAULT 0
+);
 CREATE TABLE IF NOT EXISTS `onlinebackupprofile` (
   `Exchange` VARCHAR(100),
   `ReportType` VARCHAR(100),
@@ -1626,6 +1661,39 @@ FROM SIPDetailMaster s
 LEFT JOIN SIPFrequencyMaster f ON f.FrequencyID = s.Frequency
 LEFT JOIN DealerClientMap d ON d.ClientID = s.ClientCode;
 
+-- A client's settlement position in one security across exchanges, keyed on ScripId: the ISIN for NSE and
+-- BSE, the DFC scrip code for the others (the scrip when neither is known). USP_CombinedNetPosition reads it.
+-- The cache keys its rows on ClientCode, TradingAccount, InstrumentType, ScripId, ISINCode and NetPositionType,
+-- so none of them is NULL.
+-- MarketPrice and MarketPriceOf are set in the cache from live quotes; CalcM2M comes last because the
+-- cache replaces it with a computed column and copies the other values by position.
+CREATE OR REPLACE VIEW `COMBINEDNETPOSITION` AS
+SELECT MIN(n.NetPositionId) AS NetPositionId, IFNULL(n.ClientCode, '') AS ClientCode,
+  IFNULL(n.TradingAccount, '') AS TradingAccount,
+  MAX(CASE WHEN n.Exchange IN ('NSE', 'BSE') THEN 'Equity' WHEN n.Exchange IN ('FONSE', 'FOBSE') THEN 'Derivative'
+           WHEN n.Exchange IN ('CDNSE', 'CDBSE', 'MCXSX') THEN 'Currency'
+           WHEN n.Exchange IN ('MCX', 'NCDEX', 'COMNSE', 'COMBSE') THEN 'Commodity' ELSE 'Equity' END) AS MarketSegment,
+  GROUP_CONCAT(DISTINCT n.Exchange ORDER BY n.Exchange) AS Exchange, MAX(n.Scrip) AS Scrip, MAX(n.Symbol) AS Symbol,
+  MAX(n.ScripName) AS ScripName, MAX(n.Series) AS Series, MAX(n.InstrumentName) AS InstrumentName,
+  IFNULL(MAX(n.InstrumentType), '') AS InstrumentType, MAX(n.StrikePrice) AS StrikePrice, MAX(n.OptionType) AS OptionType,
+  IFNULL(MAX(n.ISINCode), '') AS ISINCode, MAX(n.DFCScripCode) AS DFCScripCode,
+  IF(n.Exchange IN ('NSE', 'BSE') AND IFNULL(n.ISINCode, '') <> '', n.ISINCode, IFNULL(NULLIF(n.DFCScripCode, ''), IFNULL(n.Scrip, ''))) AS ScripId,
+  MAX(n.ProductType) AS ProductType, MAX(n.TradeType) AS TradeType, n.NetPositionType,
+  SUM(n.BuyQty) AS `Buy Qty`, SUM(n.BuyVal) AS `Buy Val`, IFNULL(SUM(n.BuyVal) / NULLIF(SUM(n.BuyQty), 0), 0) AS `Buy Avg`,
+  SUM(n.SellQty) AS `Sell Qty`, SUM(n.SellVal) AS `Sell Val`, IFNULL(SUM(n.SellVal) / NULLIF(SUM(n.SellQty), 0), 0) AS `Sell Avg`,
+  SUM(n.BuyQty - n.SellQty) AS `Net Qty`, SUM(n.SellVal - n.BuyVal) AS `Net Val`,
+  IFNULL(ABS(SUM(n.SellVal - n.BuyVal) / NULLIF(SUM(n.BuyQty - n.SellQty), 0)), 0) AS `Net Price`,
+  SUM(IF(n.BuyLot > 0, n.BuyQty / n.BuyLot, 0)) AS BuyLot, SUM(IF(n.BuyLot > 0, n.SellQty / n.BuyLot, 0)) AS SellLot,
+  SUM(IF(n.BuyLot > 0, (n.BuyQty - n.SellQty) / n.BuyLot, 0)) AS NetLot, MAX(n.BuyLot) AS LotSize,
+  MAX(n.ContractSize) AS ContractSize,
+  CASE WHEN SUM(n.BuyQty - n.SellQty) > 0 THEN 'B' WHEN SUM(n.BuyQty - n.SellQty) < 0 THEN 'S' ELSE '' END AS OpenPosition,
+  MAX(n.MarketPrice) AS MarketPrice, '' AS MarketPriceOf, MAX(n.LastTradedPrice) AS LastTradedPrice, SUM(n.M2M) AS M2M,
+  SUM(n.BPL) AS BPL, MAX(n.LastUpdatedDate) AS LastUpdatedDate, SUM(n.M2M) AS CalcM2M
+FROM NetPosition n
+WHERE n.NetPositionType = 'Settlement'
+GROUP BY n.ClientCode, n.TradingAccount, n.NetPositionType,
+  IF(n.Exchange IN ('NSE', 'BSE') AND IFNULL(n.ISINCode, '') <> '', n.ISINCode, IFNULL(NULLIF(n.DFCScripCode, ''), IFNULL(n.Scrip, '')));
+
 -- Preference rows the code updates in place (UPDATE PreferencesSetting ... WHERE PreferenceKey = ...):
 -- a fresh database needs them present, with the defaults the code starts from.
 INSERT INTO PreferencesSetting (PreferenceKey, PreferenceValue, PreferenceType)
@@ -1651,6 +1719,13 @@ WHERE NOT EXISTS (SELECT 1 FROM PreferencesSetting p WHERE p.PreferenceKey = d.k
 INSERT INTO NewFunctionality (`Key`, `Value`)
 SELECT d.k, '' FROM (SELECT 'OrderbyMyPosition' AS k UNION ALL SELECT 'OrderbyCombinePosition' UNION ALL SELECT 'OrderbyPosition') d
 WHERE NOT EXISTS (SELECT 1 FROM NewFunctionality n WHERE n.`Key` = d.k);
+
+-- The delivery types a trading account offers (ListService "DELIVERYTYPES", and MTF for MTF accounts),
+-- in their first order; the preferences dialog reorders them.
+INSERT INTO TradingSequence (DeliveryText, Sequence)
+SELECT d.k, d.n FROM (SELECT 'DP FREE STOCK' AS k, 1 AS n UNION ALL SELECT 'DP HOLDING', 2 UNION ALL SELECT 'BENEFICIARY', 3
+  UNION ALL SELECT 'MTF', 4) d
+WHERE NOT EXISTS (SELECT 1 FROM TradingSequence t WHERE t.DeliveryText = d.k);
 
 -- Stored procedures. Parameters added with AddParameterFP arrive as P_<Name>; the declared
 -- parameters are those every call site sends (extra ones a caller adds are ignored).
@@ -2303,20 +2378,12 @@ DROP PROCEDURE IF EXISTS USP_CombinedNetPosition $$
 CREATE PROCEDURE USP_CombinedNetPosition(IN pClientCode VARCHAR(100), IN pTradingAccount VARCHAR(100), IN pScripKey VARCHAR(100),
   IN pReserved VARCHAR(100))
 BEGIN
-  -- Net position of a client across exchanges: NSE and BSE positions join on the ISIN, the others on
-  -- the DFC scrip code. 'ALL' (or '') leaves a key open.
-  SELECT ClientCode, TradingAccount, IF(Exchange IN ('NSE', 'BSE'), ISINCode, DFCScripCode) AS ScripKey,
-    GROUP_CONCAT(DISTINCT Exchange) AS Exchange, MAX(Scrip) AS Scrip, MAX(Symbol) AS Symbol, MAX(ScripName) AS ScripName,
-    SUM(BuyQty) AS `Buy Qty`, SUM(BuyVal) AS `Buy Val`, IFNULL(SUM(BuyVal) / NULLIF(SUM(BuyQty), 0), 0) AS `Buy Avg`,
-    SUM(SellQty) AS `Sell Qty`, SUM(SellVal) AS `Sell Val`, IFNULL(SUM(SellVal) / NULLIF(SUM(SellQty), 0), 0) AS `Sell Avg`,
-    SUM(BuyQty - SellQty) AS `Net Qty`, SUM(SellVal - BuyVal) AS `Net Val`, SUM(M2M) AS M2M, SUM(BPL) AS BPL,
-    MAX(LastTradedPrice) AS LastTradedPrice
-  FROM NetPosition
-  WHERE NetPositionType = 'Settlement'
-    AND (IFNULL(pClientCode, '') IN ('', 'ALL') OR ClientCode = pClientCode)
+  -- Rows of COMBINEDNETPOSITION: all of them for the report, or the one a trade changed (client, trading
+  -- account, ISIN or DFC scrip code). 'ALL' (or '') leaves a key open.
+  SELECT * FROM COMBINEDNETPOSITION
+  WHERE (IFNULL(pClientCode, '') IN ('', 'ALL') OR ClientCode = pClientCode)
     AND (IFNULL(pTradingAccount, '') IN ('', 'ALL') OR TradingAccount = pTradingAccount)
-    AND (IFNULL(pScripKey, '') IN ('', 'ALL') OR ISINCode = pScripKey OR DFCScripCode = pScripKey)
-  GROUP BY ClientCode, TradingAccount, IF(Exchange IN ('NSE', 'BSE'), ISINCode, DFCScripCode);
+    AND (IFNULL(pScripKey, '') IN ('', 'ALL') OR ScripId = pScripKey);
 END $$
 
 DROP PROCEDURE IF EXISTS usp_GetM2MBPLAvailableCash $$

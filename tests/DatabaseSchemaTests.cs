@@ -95,6 +95,22 @@ namespace EltaDor.Tests
             }
         }
 
+        [Fact]
+        public void CombinedNetPositionSumsAnIsinAcrossExchanges()
+        {
+            Execute("DELETE FROM NetPosition WHERE ClientCode = 'DBT-CNP'");
+            Execute("INSERT INTO NetPosition (ClientCode, TradingAccount, Exchange, Scrip, ISINCode, NetPositionType, BuyQty, BuyVal, SellQty, SellVal) VALUES "
+                + "('DBT-CNP', 'TA1', 'NSE', 'RELIANCE', 'INE002A01018', 'Settlement', 10, 25000, 0, 0), "
+                + "('DBT-CNP', 'TA1', 'BSE', '500325', 'INE002A01018', 'Settlement', 0, 0, 4, 10040)");
+            using (OrdersBookDAL book = new OrdersBookDAL())
+            {
+                DataRow row = Assert.Single(book.GetOrdersDetails("COMBINEDNETPOSITION", "", "").Select("ClientCode = 'DBT-CNP'"));
+                Assert.Equal("INE002A01018", row["ScripId"]);
+                Assert.Equal("BSE,NSE", row["Exchange"]);
+                Assert.Equal(6L, Convert.ToInt64(row["Net Qty"]));
+            }
+        }
+
         private static TradesEntity Trade(string side, string quantity, string amount, string buyQty, string sellQty)
         {
             return new TradesEntity
