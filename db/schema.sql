@@ -1440,8 +1440,12 @@ CREATE TABLE IF NOT EXISTS `PreferencesSetting` (
   `PreferenceValue` VARCHAR(1000),
   `PreferenceType` VARCHAR(100),
   `MarketSegment` VARCHAR(100),
-  `EventName` VARCHAR(100)
+  `EventName` VARCHAR(100),
+  `PTEventName` VARCHAR(100),
+  `UserDefined` VARCHAR(100)
 );
+ALTER TABLE `PreferencesSetting` ADD COLUMN IF NOT EXISTS `PTEventName` VARCHAR(100), ADD COLUMN IF NOT EXISTS `UserDefined` VARCHAR(100);
+CREATE TABLE IF NOT EXISTS `DefaultPreferencesSetting` LIKE `PreferencesSetting`;
 CREATE TABLE IF NOT EXISTS `GeneralPreferences` (
   `Id` BIGINT DEFAULT 0,
   `Exchange` VARCHAR(100),
@@ -2440,3 +2444,7 @@ BEGIN
 END $$
 
 DELIMITER ;
+
+-- The shipped defaults that "restore defaults" reads: the seeded preference rows.
+INSERT INTO DefaultPreferencesSetting SELECT * FROM PreferencesSetting
+WHERE NOT EXISTS (SELECT 1 FROM DefaultPreferencesSetting);

@@ -1227,6 +1227,16 @@ namespace EltaDor.DAL
             return rowsAffected;
         }
    
+        /// <summary>
+        /// Gives the portfolio named oldName the name newName.
+        /// </summary>
+        public int RenamePortFolio(string oldName, string newName)
+        {
+            _dbHelper.AddParameter("@newName", newName);
+            _dbHelper.AddParameter("@oldName", oldName);
+            return _dbHelper.ExecuteNonQuery("UPDATE PortfolioMaster SET portfolioName = @newName WHERE portfolioName = @oldName", CommandType.Text);
+        }
+
         public int RemovePortFolio(int portFolioId)
         {
             string query = "DELETE FROM PortfolioMaster" +

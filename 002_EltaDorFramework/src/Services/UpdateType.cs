@@ -16,6 +16,8 @@ namespace EltaDor.Framework.Services
         DFCRowUpdate = 4,
         RowDelete = 5,
         // Server scrip alerts written to the alert log.
-        InsertAlwaysOnHistory
+        InsertAlwaysOnHistory,
+        // Every row of the view, reloaded as after a reset.
+        All
     }
 }

@@ -636,7 +636,7 @@ namespace EltaDor.Framework.Trading
                 {
                     RefreshData(lastRequest, -1, "reset", updateType);
                 }
-                else if (updateType == EltaDor.Framework.Services.UpdateType.None)
+                else if (updateType == EltaDor.Framework.Services.UpdateType.None || updateType == EltaDor.Framework.Services.UpdateType.All)
                 {
                     RefreshData(lastRequest, -1, "reset", updateType);
                 }

@@ -3772,6 +3772,20 @@ namespace EltaDor.Framework.Views
             return "0";
         }
 
+        /// <summary>
+        /// Check before a slice is submitted again: the quantity already executed must leave part
+        /// of the slice's total quantity to slice. Otherwise the user is warned and false returned.
+        /// </summary>
+        public bool UnAuthSlicingValidation(int executedQty)
+        {
+            if (SlicingQty > 0 && executedQty >= SlicingQty)
+            {
+                MessageBox.Show("Total slicing quantity [" + SlicingQty + "] is already submitted.", "EltaDor", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+            return true;
+        }
+
         public void SlicingHeldQty(string OrderID, out string OrderDetailsID, out string SlicingHeldQty, out string rejectedQty)
         {
             using (OrderSliceDAL orderSlice = new OrderSliceDAL())

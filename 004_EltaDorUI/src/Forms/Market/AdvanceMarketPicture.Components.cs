@@ -187,7 +187,6 @@ namespace EltaDor.UI.Forms.Market
             this.cboExchangeCI.Name = "cboExchangeCI";
             this.cboExchangeCI.Location = new System.Drawing.Point(3, 4);
             this.cboExchangeCI.Size = new System.Drawing.Size(70, 21);
-            this.cboExchangeCI.SelectedIndexChanged += new System.EventHandler(this.cboExchangeCI_SelectionChanged);
             this.Controls.Add(this.cboExchangeCI);
             // 
             // cboInstrTypeCI
@@ -195,7 +194,6 @@ namespace EltaDor.UI.Forms.Market
             this.cboInstrTypeCI.Name = "cboInstrTypeCI";
             this.cboInstrTypeCI.Location = new System.Drawing.Point(76, 4);
             this.cboInstrTypeCI.Size = new System.Drawing.Size(80, 21);
-            this.cboInstrTypeCI.SelectedIndexChanged += new System.EventHandler(this.cboInstrTypeCI_SelectionChanged);
             this.cboInstrTypeCI.Enter += new System.EventHandler(this.cboInstrTypeCI_Enter);
             this.Controls.Add(this.cboInstrTypeCI);
             // 
@@ -204,9 +202,7 @@ namespace EltaDor.UI.Forms.Market
             this.txtSymbolCI.Name = "txtSymbolCI";
             this.txtSymbolCI.Location = new System.Drawing.Point(159, 4);
             this.txtSymbolCI.Size = new System.Drawing.Size(90, 21);
-            this.txtSymbolCI.Leave += new System.EventHandler(this.txtSymbolCI_Leave);
             this.txtSymbolCI.PreviewKeyDown += new PreviewKeyDownEventHandler(this.txtSymbolCI_PreviewKeyDown);
-            this.txtSymbolCI.TextChanged += new System.EventHandler(this.txtSymbolCI_TextChanged);
             this.txtSymbolCI.Enter += new System.EventHandler(this.txtSymbolCI_Enter);
             this.Controls.Add(this.txtSymbolCI);
             // 
@@ -215,8 +211,6 @@ namespace EltaDor.UI.Forms.Market
             this.txtSeriesSI.Name = "txtSeriesSI";
             this.txtSeriesSI.Location = new System.Drawing.Point(252, 4);
             this.txtSeriesSI.Size = new System.Drawing.Size(40, 21);
-            this.txtSeriesSI.Leave += new System.EventHandler(this.txtSeriesSI_Leave);
-            this.txtSeriesSI.TextChanged += new System.EventHandler(this.txtSeriesSI_TextChanged);
             this.Controls.Add(this.txtSeriesSI);
             // 
             // cboExpiryDateCI
@@ -224,7 +218,6 @@ namespace EltaDor.UI.Forms.Market
             this.cboExpiryDateCI.Name = "cboExpiryDateCI";
             this.cboExpiryDateCI.Location = new System.Drawing.Point(295, 4);
             this.cboExpiryDateCI.Size = new System.Drawing.Size(90, 21);
-            this.cboExpiryDateCI.SelectedIndexChanged += new System.EventHandler(this.cboExpiryDateCI_SelectionChanged);
             this.Controls.Add(this.cboExpiryDateCI);
             // 
             // cboStrikePriceCI
@@ -232,8 +225,6 @@ namespace EltaDor.UI.Forms.Market
             this.cboStrikePriceCI.Name = "cboStrikePriceCI";
             this.cboStrikePriceCI.Location = new System.Drawing.Point(388, 4);
             this.cboStrikePriceCI.Size = new System.Drawing.Size(70, 21);
-            this.cboStrikePriceCI.SelectedIndexChanged += new System.EventHandler(this.cboStrikePriceCI_SelectionChanged);
-            this.cboStrikePriceCI.Leave += new System.EventHandler(this.cboStrikePriceCI_Leave);
             this.Controls.Add(this.cboStrikePriceCI);
             // 
             // cboOptTypeCI
@@ -241,7 +232,6 @@ namespace EltaDor.UI.Forms.Market
             this.cboOptTypeCI.Name = "cboOptTypeCI";
             this.cboOptTypeCI.Location = new System.Drawing.Point(461, 4);
             this.cboOptTypeCI.Size = new System.Drawing.Size(45, 21);
-            this.cboOptTypeCI.SelectedIndexChanged += new System.EventHandler(this.cboOptTypeCI_SelectionChanged);
             this.Controls.Add(this.cboOptTypeCI);
             // 
             // txtCodeCI
@@ -249,8 +239,6 @@ namespace EltaDor.UI.Forms.Market
             this.txtCodeCI.Name = "txtCodeCI";
             this.txtCodeCI.Location = new System.Drawing.Point(509, 4);
             this.txtCodeCI.Size = new System.Drawing.Size(60, 21);
-            this.txtCodeCI.Leave += new System.EventHandler(this.txtCodeCI_Leave);
-            this.txtCodeCI.TextChanged += new System.EventHandler(this.txtCodeCI_TextChanged);
             this.Controls.Add(this.txtCodeCI);
             // 
             // txtInstrNameCI
@@ -258,8 +246,6 @@ namespace EltaDor.UI.Forms.Market
             this.txtInstrNameCI.Name = "txtInstrNameCI";
             this.txtInstrNameCI.Location = new System.Drawing.Point(572, 4);
             this.txtInstrNameCI.Size = new System.Drawing.Size(70, 21);
-            this.txtInstrNameCI.Leave += new System.EventHandler(this.txtInstrNameCI_Leave);
-            this.txtInstrNameCI.TextChanged += new System.EventHandler(this.txtInstrNameCI_TextChanged);
             this.Controls.Add(this.txtInstrNameCI);
             // 
             // txtISINNo
@@ -267,8 +253,6 @@ namespace EltaDor.UI.Forms.Market
             this.txtISINNo.Name = "txtISINNo";
             this.txtISINNo.Location = new System.Drawing.Point(645, 4);
             this.txtISINNo.Size = new System.Drawing.Size(90, 21);
-            this.txtISINNo.Leave += new System.EventHandler(this.txtISINNo_Leave);
-            this.txtISINNo.TextChanged += new System.EventHandler(this.txtISINNo_TextChanged);
             this.Controls.Add(this.txtISINNo);
             // 
             // chkAdvance
@@ -639,10 +623,6 @@ namespace EltaDor.UI.Forms.Market
             this.tabControlAdvReports.Location = new System.Drawing.Point(3, 276);
             this.tabControlAdvReports.Size = new System.Drawing.Size(814, 361);
             this.tabControlAdvReports.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            this.tabControlAdvReports.KeyDown += new KeyEventHandler(this.tabControlAdvReports_KeyDown);
-            this.tabControlAdvReports.PreviewKeyDown += new PreviewKeyDownEventHandler(this.tabControlAdvReports_PreviewKeyDown);
-            this.tabControlAdvReports.Enter += new System.EventHandler(this.tabControlAdvReports_Enter);
-            this.tabControlAdvReports.SelectedIndexChanged += new System.EventHandler(this.tabControlAdvReports_SelectedIndexChanged);
             this.Controls.Add(this.tabControlAdvReports);
             // 
             // tabPageAdvChart
@@ -711,8 +691,6 @@ namespace EltaDor.UI.Forms.Market
             this.chart1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("ChartArea1"));
             this.chart1.MouseLeave += new System.EventHandler(this.chart1_MouseLeave);
-            this.chart1.MouseMove += new MouseEventHandler(this.chart1_MouseMove);
-            this.chart1.GetToolTipText += new ToolTipEventHandler(this.chart1_GetToolTipText);
             this.panelIntradayChart.Controls.Add(this.chart1);
             // 
             // lblChartLoadingMsg

@@ -198,7 +198,6 @@ namespace EltaDor.UI.Forms.Market
             this.cboExchangeCI.Location = new System.Drawing.Point(3, 4);
             this.cboExchangeCI.Size = new System.Drawing.Size(70, 21);
             this.cboExchangeCI.TabIndex = 5;
-            this.cboExchangeCI.SelectedIndexChanged += new System.EventHandler(this.cboExchangeCI_SelectionChanged);
             this.pnlControls.Controls.Add(this.cboExchangeCI);
             // 
             // cboInstrTypeCI
@@ -207,8 +206,6 @@ namespace EltaDor.UI.Forms.Market
             this.cboInstrTypeCI.Location = new System.Drawing.Point(76, 4);
             this.cboInstrTypeCI.Size = new System.Drawing.Size(80, 21);
             this.cboInstrTypeCI.TabIndex = 6;
-            this.cboInstrTypeCI.Enter += new System.EventHandler(this.cboInstrTypeCI_Enter);
-            this.cboInstrTypeCI.SelectedIndexChanged += new System.EventHandler(this.cboInstrTypeCI_SelectionChanged);
             this.pnlControls.Controls.Add(this.cboInstrTypeCI);
             // 
             // txtSymbolCI
@@ -217,10 +214,6 @@ namespace EltaDor.UI.Forms.Market
             this.txtSymbolCI.Location = new System.Drawing.Point(159, 4);
             this.txtSymbolCI.Size = new System.Drawing.Size(90, 21);
             this.txtSymbolCI.TabIndex = 7;
-            this.txtSymbolCI.TextChanged += new System.EventHandler(this.txtSymbolCI_TextChanged);
-            this.txtSymbolCI.Enter += new System.EventHandler(this.txtSymbolCI_Enter);
-            this.txtSymbolCI.Leave += new System.EventHandler(this.txtSymbolCI_Leave);
-            this.txtSymbolCI.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.txtSymbolCI_PreviewKeyDown);
             this.pnlControls.Controls.Add(this.txtSymbolCI);
             // 
             // txtSeriesSI
@@ -229,8 +222,6 @@ namespace EltaDor.UI.Forms.Market
             this.txtSeriesSI.Location = new System.Drawing.Point(252, 4);
             this.txtSeriesSI.Size = new System.Drawing.Size(40, 21);
             this.txtSeriesSI.TabIndex = 8;
-            this.txtSeriesSI.TextChanged += new System.EventHandler(this.txtSeriesSI_TextChanged);
-            this.txtSeriesSI.Leave += new System.EventHandler(this.txtSeriesSI_Leave);
             this.pnlControls.Controls.Add(this.txtSeriesSI);
             // 
             // cboExpiryDateCI
@@ -239,7 +230,6 @@ namespace EltaDor.UI.Forms.Market
             this.cboExpiryDateCI.Location = new System.Drawing.Point(295, 4);
             this.cboExpiryDateCI.Size = new System.Drawing.Size(90, 21);
             this.cboExpiryDateCI.TabIndex = 9;
-            this.cboExpiryDateCI.SelectedIndexChanged += new System.EventHandler(this.cboExpiryDateCI_SelectionChanged);
             this.pnlControls.Controls.Add(this.cboExpiryDateCI);
             // 
             // cboStrikePriceCI
@@ -248,8 +238,6 @@ namespace EltaDor.UI.Forms.Market
             this.cboStrikePriceCI.Location = new System.Drawing.Point(388, 4);
             this.cboStrikePriceCI.Size = new System.Drawing.Size(70, 21);
             this.cboStrikePriceCI.TabIndex = 10;
-            this.cboStrikePriceCI.Leave += new System.EventHandler(this.cboStrikePriceCI_Leave);
-            this.cboStrikePriceCI.SelectedIndexChanged += new System.EventHandler(this.cboStrikePriceCI_SelectionChanged);
             this.pnlControls.Controls.Add(this.cboStrikePriceCI);
             // 
             // cboOptTypeCI
@@ -258,7 +246,6 @@ namespace EltaDor.UI.Forms.Market
             this.cboOptTypeCI.Location = new System.Drawing.Point(461, 4);
             this.cboOptTypeCI.Size = new System.Drawing.Size(45, 21);
             this.cboOptTypeCI.TabIndex = 11;
-            this.cboOptTypeCI.SelectedIndexChanged += new System.EventHandler(this.cboOptTypeCI_SelectionChanged);
             this.pnlControls.Controls.Add(this.cboOptTypeCI);
             // 
             // txtCodeCI
@@ -267,8 +254,6 @@ namespace EltaDor.UI.Forms.Market
             this.txtCodeCI.Location = new System.Drawing.Point(509, 4);
             this.txtCodeCI.Size = new System.Drawing.Size(60, 21);
             this.txtCodeCI.TabIndex = 12;
-            this.txtCodeCI.TextChanged += new System.EventHandler(this.txtCodeCI_TextChanged);
-            this.txtCodeCI.Leave += new System.EventHandler(this.txtCodeCI_Leave);
             this.pnlControls.Controls.Add(this.txtCodeCI);
             // 
             // txtInstrNameCI
@@ -277,8 +262,6 @@ namespace EltaDor.UI.Forms.Market
             this.txtInstrNameCI.Location = new System.Drawing.Point(572, 4);
             this.txtInstrNameCI.Size = new System.Drawing.Size(70, 21);
             this.txtInstrNameCI.TabIndex = 13;
-            this.txtInstrNameCI.TextChanged += new System.EventHandler(this.txtInstrNameCI_TextChanged);
-            this.txtInstrNameCI.Leave += new System.EventHandler(this.txtInstrNameCI_Leave);
             this.pnlControls.Controls.Add(this.txtInstrNameCI);
             // 
             // txtISINNo
@@ -287,8 +270,6 @@ namespace EltaDor.UI.Forms.Market
             this.txtISINNo.Location = new System.Drawing.Point(645, 4);
             this.txtISINNo.Size = new System.Drawing.Size(90, 21);
             this.txtISINNo.TabIndex = 14;
-            this.txtISINNo.TextChanged += new System.EventHandler(this.txtISINNo_TextChanged);
-            this.txtISINNo.Leave += new System.EventHandler(this.txtISINNo_Leave);
             this.pnlControls.Controls.Add(this.txtISINNo);
             // 
             // grdBidOfferInfo
@@ -750,14 +731,12 @@ namespace EltaDor.UI.Forms.Market
             this.chart1.Name = "chart1";
             this.chart1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("ChartArea1"));
-            this.chart1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.chart1_MouseMove);
             this.chart1.Click += new System.EventHandler(this.chart1_Click);
             this.panelChart.Controls.Add(this.chart1);
             // 
             // ctxtMenuMarketPicture
             // 
             this.ctxtMenuMarketPicture.Name = "ctxtMenuMarketPicture";
-            this.ctxtMenuMarketPicture.Opening += new System.ComponentModel.CancelEventHandler(this.ctxtMenuMarketPicture_Opening);
             this.mnuBuyOrder.Name = "mnuBuyOrder";
             this.mnuBuyOrder.Text = "Buy Order";
             this.ctxtMenuMarketPicture.Items.Add(this.mnuBuyOrder);

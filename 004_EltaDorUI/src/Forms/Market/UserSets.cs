@@ -10,6 +10,7 @@ using EltaDor.UI.Forms.Base;
 using EltaDor.DataFeed;
 using EltaDor.Framework.Services;
 using EltaDor.Utility.Logging;
+using EltaDor.UI.Utility;
 using EltaDor.TradeAPI.Manager;
 
 namespace EltaDor.UI.Forms.Market
@@ -341,7 +342,7 @@ namespace EltaDor.UI.Forms.Market
                 for (int i = 0; i < dtScrip.Rows.Count; i++)
                 {
                     {
-                        if (this._callingForm is EltaDor.UI.Forms.MarketWatches.MarketWatchForm)
+                        if (this._callingForm is MarketWatchForm)
                         {
                             ((MarketWatchForm)(this._callingForm)).AddScrip(sourceName, scripCode, Convert.ToString(dtScrip.Rows[i]["Token"]), Convert.ToString(dtScrip.Rows[i]["ShortName"]), Convert.ToString(dtScrip.Rows[i]["CompanyName"]));
                         }

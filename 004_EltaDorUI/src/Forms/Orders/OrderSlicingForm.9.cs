@@ -52,6 +52,20 @@ namespace EltaDor.UI.Forms.Orders
         bool QtyUpdate;
 
         private ConcurrentDictionary<int, DataEntryView> _conCurrOrderDict;
+        private readonly object _lock = new object();
+        private readonly string _blkFileType = "Bulk Order Files (*.csv)|*.csv";
+        private string formType = string.Empty;
+        private string _frmName = "Order Slicing - ";
+        private string _filterBy = string.Empty;
+        private string Close_FaID = string.Empty;
+        private object _packetdata;
+        private int _rowCount;
+        private int _totalSliceQty;
+        private int _slicedQty;
+        private int _SlicingQty;
+        private int TotalQty;
+        private Thread objthread;
+        private Dictionary<string, string> _tradingAccountAndDeliveryFlagDictionary = new Dictionary<string, string>();
 
         #endregion
 
@@ -62,6 +76,29 @@ namespace EltaDor.UI.Forms.Orders
         private bool initiateOrder { get; set; }
 
         public string FAOrderID { get; set; }
+
+        #endregion
+
+        #region Constructors
+
+        /// <summary>
+        /// Opens the slicing screen for the view named by formType ("ORDERSLICING", "SLICEORDER",
+        /// a reversal ...) on the order or slice in data.
+        /// </summary>
+        public OrderSlicingForm(string formType, object data)
+            : this(formType, BuyOrSellType.Buy, data)
+        {
+        }
+
+        public OrderSlicingForm(string formType, BuyOrSellType buyOrSell, object data)
+        {
+            InitializeComponent();
+            _ViewName = formType;
+            this.formType = formType;
+            _packetdata = data;
+            _conCurrOrderDict = new ConcurrentDictionary<int, DataEntryView>();
+            InitializeDataView(buyOrSell, data, formType);
+        }
 
         #endregion
 

@@ -172,7 +172,6 @@ namespace EltaDor.UI.Forms.View
                         }
                     }
 
-
                     ReportName = "NETPOSITIONQUERY";
                     _myNetPositionIntegratedView = new VirtualGridDataView(this.grdNetPositionIntegrated, this.contextMenuStripIntegratedNetPosition, "RS", "Int Net Position", "Netposition^DAILYINTEGRATED^SCRIP|Descending", _query);
                 }
