@@ -704,6 +704,37 @@ namespace EltaDor.UI.Controllers
 
             CreateSubMenus(aList, view, form.Name);
         }
+
+        /// <summary>
+        /// The Top Gainers list with the Most Active Securities portfolio entry.
+        /// </summary>
+        private void GetMenus(MostActiveSecuritiesForm form, IBaseView view)
+        {
+            ArrayList aList = new ArrayList();
+
+            mnuItem = new MenuItemDescription("Column Profile...", "mnuColumnProfile", "Item"); mnuItem.IsUserMenu = true;
+            mnuItem.IsCommonService = true;
+            aList.Add(mnuItem);
+            mnuItem = new MenuItemDescription("Save Column Profile", "mnuSaveColumnProfile", "Item");
+            aList.Add(mnuItem);
+            mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
+            aList.Add(mnuItem);
+            mnuItem = new MenuItemDescription("Open Market Watch with Most Active Securities Portfolio", "mnuCreateProfile", "Item"); mnuItem.IsUserMenu = true;
+            aList.Add(mnuItem);
+            mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
+            aList.Add(mnuItem);
+            mnuItem = new MenuItemDescription("Size To Fit (By Data Size)", "SizeToFit", "Item", Shortcut.F12); mnuItem.IsCommonService = true; aList.Add(mnuItem);
+            mnuItem = new MenuItemDescription("Size To Fit (By Header Size)", "SizeToFitColumn", "Item"); mnuItem.IsCommonService = true; aList.Add(mnuItem);
+            mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
+            aList.Add(mnuItem);
+            mnuItem = new MenuItemDescription("TitleBar", "mnuTitleBar", "Toggle");
+            aList.Add(mnuItem);
+            mnuItem = new MenuItemDescription("Customize...", "mnuCustomize", "Item"); mnuItem.IsUserMenu = true;
+            mnuItem.IsCommonService = true;
+            aList.Add(mnuItem);
+
+            CreateSubMenus(aList, view, form.Name);
+        }
        
         
     }

@@ -13,6 +13,8 @@ using EltaDor.Utility;
 
 namespace EltaDor.UI.Forms.Chart
 {   
+    using File = System.IO.File;
+
     public partial class ChartControl : BaseForm, IBaseView, IWorkspace
     {      
         #region Reset Zoom
@@ -748,7 +750,7 @@ namespace EltaDor.UI.Forms.Chart
             public double StartZoomPos { get; set; }
             public double EndZoomPos { get; set; }            
             public int CandleWidth { get; set; }
-            public double LineWidth { get; set; }
+            public int LineWidth { get; set; }
             public double StartZoomPosY { get; set; }
             public double EndZoomPosY { get; set; }
             public int CandleHeight { get; set; }
@@ -760,6 +762,10 @@ namespace EltaDor.UI.Forms.Chart
         /// </summary>
         public class TempIndicator
         {
+            public TempIndicator() : this(string.Empty, Color.Empty, string.Empty)
+            {
+            }
+
             public TempIndicator(string str, Color clr, string period)
             {
                 this.IndicatorName = str;

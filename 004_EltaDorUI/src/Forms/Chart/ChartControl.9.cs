@@ -158,7 +158,7 @@ namespace EltaDor.UI.Forms.Chart
                 }
                 else
                 {
-                    MessageBox.Show("Dealer doesn’t have permission to view the Charts.");
+                    System.Windows.Forms.MessageBox.Show("Dealer doesn’t have permission to view the Charts.");
                 }
             }
             catch
@@ -235,13 +235,13 @@ namespace EltaDor.UI.Forms.Chart
                 }
                 else
                 {
-                    MessageBox.Show("CandleWidth should be between 1 to 10.", "Scale Break", System.Windows.Forms.MessageBoxButtons.OK);
+                    System.Windows.Forms.MessageBox.Show("CandleWidth should be between 1 to 10.", "Scale Break", System.Windows.Forms.MessageBoxButtons.OK);
                     return;
                 }
             }
             catch
             {
-                MessageBox.Show("CandleWidth should be between 1 to 10.", "Scale Break", System.Windows.Forms.MessageBoxButtons.OK);
+                System.Windows.Forms.MessageBox.Show("CandleWidth should be between 1 to 10.", "Scale Break", System.Windows.Forms.MessageBoxButtons.OK);
                 return;
             }
 
@@ -252,12 +252,12 @@ namespace EltaDor.UI.Forms.Chart
             }
             catch
             {
-                MessageBox.Show("Interval should be between 1 to 500.", "Scale Break", System.Windows.Forms.MessageBoxButtons.OK);
+                System.Windows.Forms.MessageBox.Show("Interval should be between 1 to 500.", "Scale Break", System.Windows.Forms.MessageBoxButtons.OK);
                 return;
             }
             if (_userInput < 1 || _userInput > 500)
             {
-                MessageBox.Show("Interval should be between 1 to 500.", "Scale Break", System.Windows.Forms.MessageBoxButtons.OK);
+                System.Windows.Forms.MessageBox.Show("Interval should be between 1 to 500.", "Scale Break", System.Windows.Forms.MessageBoxButtons.OK);
                 scaleBreak = false;
                 return;
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -8,6 +9,7 @@ using EltaDor.DataFeed;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Trading;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
@@ -26,7 +28,7 @@ namespace EltaDor.UI.Forms.Market
         private VirtualGridDataView _mostActiveView;
 
         // The quotes of the rows shown, in grid order, for the market watch portfolio.
-        private ArrayList _shownPackets = new ArrayList();
+        private List<QuotePacket> _shownPackets = new List<QuotePacket>();
 
         public MostActiveSecuritiesForm()
         {
@@ -139,7 +141,7 @@ namespace EltaDor.UI.Forms.Market
         private void LoadData()
         {
             string fieldName = rdbValue.Checked ? "TTV" : "TTQ";
-            ArrayList traded = new ArrayList();
+            List<QuotePacket> traded = new List<QuotePacket>();
             ArrayList watchListData = EltaDorApplication.WatchController.GetRegisteredSecurities("Market Watch");
             if (watchListData != null)
             {
@@ -151,7 +153,7 @@ namespace EltaDor.UI.Forms.Market
                     }
                 }
             }
-            traded.Sort(Comparer<QuotePacket>.Create((first, second) => GetValue(second, fieldName).CompareTo(GetValue(first, fieldName))));
+            traded.Sort((first, second) => GetValue(second, fieldName).CompareTo(GetValue(first, fieldName)));
             _shownPackets = traded.GetRange(0, Math.Min(traded.Count, Convert.ToInt32(txtSecurityCnt.Text)));
 
             DataTable dtMostActive = new DataTable("MarketDataMostActive");
@@ -191,7 +193,7 @@ namespace EltaDor.UI.Forms.Market
                     string[][] scrips = new string[_shownPackets.Count][];
                     for (int i = 0; i < _shownPackets.Count; i++)
                     {
-                        QuotePacket quotePacket = (QuotePacket)_shownPackets[i];
+                        QuotePacket quotePacket = _shownPackets[i];
                         scrips[i] = new string[] { quotePacket.SourceName, quotePacket.ScripCode, quotePacket.Umc, quotePacket.ShortName, quotePacket.LongName };
                     }
                     objMarketWatchForm.ViewInstance.AddScrips(scrips);

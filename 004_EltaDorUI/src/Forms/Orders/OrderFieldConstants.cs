@@ -544,4 +544,16 @@ namespace EltaDor.UI.Forms.Orders
         Client,
         Symbol
     }
+
+    /// <summary>
+    /// Order entry fields of the slicing view by column definition ID.
+    /// </summary>
+    public static class OrderEntryView
+    {
+        public enum OrderEntryViewColumns
+        {
+            Quantity = TradingObject.COLUMNDEFID_TRADE_TOTALQTY,
+            DisclosedQuantity = TradingObject.COLUMNDEFID_TRADE_DISCLOSEQTY
+        }
+    }
 }

@@ -104,6 +104,45 @@ namespace EltaDor.UI.Forms.Orders
 
         #region Events
 
+        /// <summary>
+        /// Row actions of the grid's context menu follow the rows and the selection: Remove All
+        /// needs rows, Remove a selection and Modify exactly one selected row.
+        /// </summary>
+        private void cxtBulkOrders_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            ToolStripItem item = cxtBulkOrders.Items["Modify"];
+            if (item != null)
+                item.Enabled = SelectedItems == 1;
+            item = cxtBulkOrders.Items["Remove"];
+            if (item != null)
+                item.Enabled = SelectedItems > 0;
+            item = cxtBulkOrders.Items["RemoveAll"];
+            if (item != null)
+                item.Enabled = RowCount > 0;
+        }
+
+        private void bulkOrderEquityView_OnUserMenuItemClicked(object sender, EltaDorMenuItemClickEventArgs e)
+        {
+            switch (e.MnuDesc.ID)
+            {
+                case "Modify":
+                    Modify(); break;
+                case "Remove":
+                    Remove(); break;
+                case "RemoveAll":
+                    RemoveAll(); break;
+            }
+        }
+
+        /// <summary>
+        /// A deletion marks the slice as changed when the row count differs from the one recorded
+        /// at the last load or save.
+        /// </summary>
+        private void bulkOrderGridView_OnViewDataDeleted(object sender, VirtualGridDataChangedEventArgs e)
+        {
+            _isChange = _rowCount != _bulkOrderGridView.RowCount;
+        }
+
         private void Button_Click(object sender, EventArgs e)
         {
 
