@@ -221,6 +221,11 @@ namespace EltaDor.Framework.Controllers
       get { return PreferencesController._isCtrlCaptionRequired_ForNSEEQ; }
       set { PreferencesController._isCtrlCaptionRequired_ForNSEEQ = value; }
     }
+    public static bool IsCtrlCaptionRequired_ForNEPSEEQ
+    {
+      get { return PreferencesController._isCtrlCaptionRequired_ForNEPSEEQ; }
+      set { PreferencesController._isCtrlCaptionRequired_ForNEPSEEQ = value; }
+    }
     /// <summary>
     /// Dealer type is a free string and is not validated here.
     /// </summary>

@@ -687,6 +687,7 @@ namespace EltaDor.Framework.Controllers
         private static string _retainLastclientID_ForNSEEQ;
         private static string _retainUserRemarks_ForNSEEQ;
         private static bool _isCtrlCaptionRequired_ForNSEEQ;
+        private static bool _isCtrlCaptionRequired_ForNEPSEEQ;
         private static string _dealerType_ForNSEEQ;
         private static bool _isFullParticipant_ForNSEEQ;
         private static string _orderCategory_ForNSEEQ;

@@ -339,7 +339,7 @@ namespace EltaDor.Framework.Trading
         /// </summary>
         /// <param name="tradingAccount">The trading account.</param>
         /// <returns></returns>
-        private string GetDeliveryFlag(string tradingAccount)
+        internal string GetDeliveryFlag(string tradingAccount)
         {
             // Accounts are looked up upper-cased; an unknown account or a null flag gives "",
             // never null. A null account throws.

@@ -458,11 +458,13 @@ namespace EltaDor.Framework.Views
 		}
 
 		///<summary>
-		///Sets the value to DataTransport object and submits the request
+		///Sets the value to DataTransport object and submits the request; true when the order
+		///passed the rules.
 		///</summary> 
-		public void SubmitOrder()
+		public bool SubmitOrder()
 		{
-			if (RunRulesSuccessFully())
+			bool isRulesPassed = RunRulesSuccessFully();
+			if (isRulesPassed)
 			{
 				DialogResult results = _tradingObject.ShowPreferenceOrderMessages();
 
@@ -585,6 +587,7 @@ namespace EltaDor.Framework.Views
 					SetFocus((int)DataFieldConstants.BranchID);
 				}
 			} 
+			return isRulesPassed;
 		}
 
         void TradeRiskControllPriceAlert(string Exchange)
@@ -1880,6 +1883,26 @@ namespace EltaDor.Framework.Views
 			}
 			catch
 			{ }
+		}
+
+		/// <summary>
+		/// Takes the scrip's last traded price from its quote into the order's price and returns
+		/// it; "0.0" while no quote is held.
+		/// </summary>
+		public string SetMarketPriceInTradingobject(string sourceName, string scripCode, string umc, string shortName, string longName)
+		{
+			QuotePacket quotePacket = EltaDorApplication.WatchController.GetQuotePacket(_tradingObject, sourceName, scripCode, umc, shortName, longName);
+			string price = (quotePacket == null || string.IsNullOrEmpty(quotePacket.getFieldValue("LTP"))) ? "0.0" : quotePacket.getFieldValue("LTP");
+			SetkeyValuetradingObject((int)DataFieldConstants.Price, price);
+			return price;
+		}
+
+		/// <summary>
+		/// The delivery flag ("DEL" ...) of a trading account of this order.
+		/// </summary>
+		public string GetDeliveryFlag(string tradingAccount)
+		{
+			return _tradingObject.GetDeliveryFlag(tradingAccount);
 		}
 
 		public void SetkeyValuetradingObject(int key, string value)

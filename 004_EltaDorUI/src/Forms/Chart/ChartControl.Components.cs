@@ -30,7 +30,7 @@ namespace EltaDor.UI.Forms.Chart
         private System.DateTime fiveDayChartTodayKeyDate, pDateTime;
         private System.Windows.Forms.Form frm;
         private System.Collections.Hashtable hashRequest = new System.Collections.Hashtable();
-        private System.Collections.Generic.List<string> request = new System.Collections.Generic.List<string>();
+        private string[] request = new string[5];
         private EltaDor.UI.Controllers.StockChartView.BarData bar, lineBar;
         private System.Collections.Generic.List<EltaDor.UI.Controllers.StockChartView.BarData> listFilterDataForCandleMain = new System.Collections.Generic.List<EltaDor.UI.Controllers.StockChartView.BarData>(), listFilterDataForCandleSub = new System.Collections.Generic.List<EltaDor.UI.Controllers.StockChartView.BarData>(), listFilterDataForLineMain = new System.Collections.Generic.List<EltaDor.UI.Controllers.StockChartView.BarData>(), listFilterDataForLineSub = new System.Collections.Generic.List<EltaDor.UI.Controllers.StockChartView.BarData>();
         private System.Collections.Generic.List<string> listCheckIn = new System.Collections.Generic.List<string>(), listIndicatorVolume = new System.Collections.Generic.List<string>(), listMovingAverage = new System.Collections.Generic.List<string>(), listPrice = new System.Collections.Generic.List<string>(), listRangeIndicator = new System.Collections.Generic.List<string>(), listTechnicalPrice = new System.Collections.Generic.List<string>(), listTempIndicator = new System.Collections.Generic.List<string>(), listVolume = new System.Collections.Generic.List<string>();
@@ -738,9 +738,11 @@ namespace EltaDor.UI.Forms.Chart
             // 
             this.toolStripIntraday.Name = "toolStripIntraday";
             this.toolStripIntraday.Text = "Intraday";
+            this.toolStripIntraday.Click += new System.EventHandler(this.toolStripIntraday_Click);
             this.contextMenuStrip1.Items.Add(this.toolStripIntraday);
             this.toolStripEOD.Name = "toolStripEOD";
             this.toolStripEOD.Text = "EOD";
+            this.toolStripEOD.Click += new System.EventHandler(this.toolStripEOD_Click);
             this.contextMenuStrip1.Items.Add(this.toolStripEOD);
             this.openChartToolStripMenuItem.Name = "openChartToolStripMenuItem";
             this.openChartToolStripMenuItem.Text = "Open Chart";

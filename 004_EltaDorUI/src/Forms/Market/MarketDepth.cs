@@ -28,6 +28,10 @@ namespace EltaDor.UI.Forms.Market
         private VirtualGridDataView _bestBuy;
         private MarketPictureView _marketPictureView;
         private string _currentUmc = string.Empty;
+        /// <summary>
+        /// Set when a dashboard hosts the depth; it then shows only the scrips the dashboard adds.
+        /// </summary>
+        private bool _isFromDashBoard;
 
         public MarketDepth()
         {
@@ -49,6 +53,16 @@ namespace EltaDor.UI.Forms.Market
         }
 
         /// <summary>
+        /// The depth hosted by a dashboard (hostName names it) instead of following the quick-depth
+        /// selection.
+        /// </summary>
+        public MarketDepth(string hostName, bool isFromDashBoard)
+            : this()
+        {
+            _isFromDashBoard = isFromDashBoard;
+        }
+
+        /// <summary>
         /// The UMC of the scrip shown.
         /// </summary>
         public string CurrentMDepth_UMC
@@ -59,7 +73,8 @@ namespace EltaDor.UI.Forms.Market
         private void MarketDepth_Load(object sender, EventArgs e)
         {
             ApplyTheam(this.Name, System.Windows.Forms.Application.OpenForms);
-            OpenMDepthForDifferentScrip();
+            if (!_isFromDashBoard)
+                OpenMDepthForDifferentScrip();
         }
 
         /// <summary>

@@ -193,7 +193,7 @@ namespace EltaDor.UI.Forms.Orders
         public const int colDisclosedQuantity = TradingObject.COLUMNDEFID_TRADE_DISCLOSEQTY;
         public const int colHIGHLOW = TradingObject.COLUMNDEFID_DAYHIGHLOW;
         public const int colInstrumentName = TradingObject.COLUMNDEFID_INSTRUMENTNAME;
-        public const int colMarketLotFactor = TradingObject.COLUMNDEFID_LOTSIZE;
+        public const int colMarketLotFactor = TradingObject.COLUMNDEFID_MINQTY;
         public const int colOrderCategory = TradingObject.COLUMNDEFID_ORDERCATEGORY;
         public const int colOrderDateTime = TradingObject.COLUMNDEFID_TRADE_TERMVALIDITY;
         public const int colPrice = TradingObject.COLUMNDEFID_TRADE_PRICE;

@@ -98,6 +98,8 @@ namespace EltaDor.UI.Forms.Orders
             _packetdata = data;
             _conCurrOrderDict = new ConcurrentDictionary<int, DataEntryView>();
             InitializeDataView(buyOrSell, data, formType);
+            RegisterControlEvent();
+            RegisterBulkViewEvent();
         }
 
         #endregion

@@ -311,6 +311,7 @@ using global::System.Windows.Forms;
             this.cboBuySell.Name = "cboBuySell";
             this.cboBuySell.Size = new System.Drawing.Size(60, 21);
             this.cboBuySell.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboBuySell.Items.AddRange(new object[] { "BUY", "SELL" });
             this.cboBuySell.SelectedIndexChanged += new System.EventHandler(this.cboBuySell_SelectionChanged);
             this.groupBox1.Controls.Add(this.cboBuySell);
             // 
@@ -381,7 +382,6 @@ using global::System.Windows.Forms;
             this.txtTotalQty.Location = new System.Drawing.Point(6, 50);
             this.txtTotalQty.Name = "txtTotalQty";
             this.txtTotalQty.Size = new System.Drawing.Size(60, 21);
-            this.txtTotalQty.TextChanged += new System.EventHandler(this.txtTotalQty_TextChanged);
             this.txtTotalQty.Leave += new System.EventHandler(this.txtTotalQty_Leave);
             this.groupBox1.Controls.Add(this.txtTotalQty);
             // 
@@ -445,7 +445,7 @@ using global::System.Windows.Forms;
             this.cboSliceType.Name = "cboSliceType";
             this.cboSliceType.Size = new System.Drawing.Size(110, 21);
             this.cboSliceType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboSliceType.SelectedIndexChanged += new System.EventHandler(this.cboSliceType_SelectedIndexChanged);
+            this.cboSliceType.Items.AddRange(new object[] { "Manual", "Timer", "POV" });
             this.grpSlicing.Controls.Add(this.cboSliceType);
             // 
             // txtSliceName
@@ -469,7 +469,6 @@ using global::System.Windows.Forms;
             this.txtSliceQty.Location = new System.Drawing.Point(94, 45);
             this.txtSliceQty.Name = "txtSliceQty";
             this.txtSliceQty.Size = new System.Drawing.Size(70, 20);
-            this.txtSliceQty.Leave += new System.EventHandler(this.txtSliceQty_Leave);
             this.grpSlicing.Controls.Add(this.txtSliceQty);
             // 
             // lblNoOfSlice
@@ -605,7 +604,6 @@ using global::System.Windows.Forms;
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Size = new System.Drawing.Size(90, 24);
             this.btnAdd.Text = "&Slice Order";
-            this.btnAdd.Click += new System.EventHandler(this.Button_Click);
             this.panel2.Controls.Add(this.btnAdd);
             // 
             // btnSubmitAll
@@ -614,7 +612,6 @@ using global::System.Windows.Forms;
             this.btnSubmitAll.Name = "btnSubmitAll";
             this.btnSubmitAll.Size = new System.Drawing.Size(90, 24);
             this.btnSubmitAll.Text = "Submit All";
-            this.btnSubmitAll.Click += new System.EventHandler(this.Button_Click);
             this.panel2.Controls.Add(this.btnSubmitAll);
             // 
             // btnStop
@@ -623,7 +620,6 @@ using global::System.Windows.Forms;
             this.btnStop.Name = "btnStop";
             this.btnStop.Size = new System.Drawing.Size(70, 24);
             this.btnStop.Text = "Stop";
-            this.btnStop.Click += new System.EventHandler(this.Button_Click);
             this.panel2.Controls.Add(this.btnStop);
             // 
             // btnClear
