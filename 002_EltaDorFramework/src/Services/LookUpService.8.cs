@@ -137,15 +137,6 @@ namespace EltaDor.Framework.Services
         #region - Private Methods -
 
         /// <summary>
-        /// Doubles single quotes so the value stays inside its SQL string literal. For example,
-        /// O'NEIL becomes O''NEIL.
-        /// </summary>
-        private static string EscapeSqlText(string value)
-        {
-            return value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// The number is parsed with the invariant culture and written back in canonical form. For
         /// example, " 1,000.50 " becomes 1000.50. Text that is not a number becomes the SQL keyword
         /// NULL, and under standard SQL comparison "= NULL" matches no row.
@@ -306,7 +297,7 @@ namespace EltaDor.Framework.Services
         /// Runs a SELECT on one master table and returns all of its rows. Returns null for an empty
         /// table name, and also when any error occurs.
         /// </summary>
-        private static DataRow[] LookupTable(string tableName, string fieldNames, string searchString, string orderByFieldName)
+        private static DataRow[] LookupTable(string tableName, string fieldNames, string searchString, string orderByFieldName = "")
         {
             DataRow[] datarow = null;
 
@@ -366,7 +357,7 @@ namespace EltaDor.Framework.Services
         /// GetNewTableFromDB returns. Each non-blank filter gets its own "Where " prefix, and blank
         /// or null filters are passed through unchanged. Any error results in null.
         /// </summary>
-        private static object[] NewLookupTable(string tableName, string fieldNames, string searchString, string strikepricesearchstr, string orderByFieldName)
+        private static object[] NewLookupTable(string tableName, string fieldNames, string searchString, string strikepricesearchstr, string orderByFieldName = "")
         {
             object[] returnListObject = null;
             DataSet localMasterDataSet = new DataSet();
