@@ -2,8 +2,10 @@ using System;
 using System.Collections;
 using System.Collections.Concurrent;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
+using EltaDor.Collections;
 using EltaDor.DataFeed;
 using EltaDor.TradeAPI.Entity;
 using EltaDor.TradeAPI.Manager;
@@ -140,8 +142,27 @@ namespace EltaDor.Framework
             DataFeed.domainPort = ConfigurationService.DfcDomainPort;
             DataFeed.TouchLineIpAddress = ConfigurationService.TouchLineIPAddress;
             DataFeed.TouchLinePortNumber = ToPort(ConfigurationService.TouchLinePortNumber);
+            DataFeed.addQuoteSources(FeedSources);
+            DataFeed.addQuoteFields(FieldNames("QP_"), null);
+            DataFeed.addMdepthSources(FeedSources);
+            DataFeed.addMdepthFields(FieldNames("MD_"));
             if (DataFeed.initializeConnection())
                 DataFeed.connect();
+        }
+
+        /// <summary>
+        /// The exchanges' source numbers in feed keys ("4!scrip"), as the ASCII feed packets name them.
+        /// </summary>
+        private const string FeedSources = "BSE,1,COMBSE,2,NSE,4,COMNSE,5,MCX,7,NCDEX,8,CDNSE,13,MCXSX,14,CDBSE,17";
+
+        /// <summary>
+        /// The ASCII feed's quote (QP_) or depth (MD_) fields in their StaticModel slot order, e.g.
+        /// "BIDQTY,BIDPRICE,..", so the packets hold every slot.
+        /// </summary>
+        private static string FieldNames(string prefix)
+        {
+            return string.Join(",", typeof(StaticModel).GetFields().Where(f => f.Name.StartsWith(prefix))
+                .OrderBy(f => (int)f.GetValue(null)).Select(f => f.Name.Substring(prefix.Length).ToUpper()));
         }
 
         /// <summary>
