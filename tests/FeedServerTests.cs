@@ -44,6 +44,8 @@ namespace EltaDor.Tests
             EltaDorApplication.MarketDepthController = new WatchController<IBaseView, MDepthPacket>();
             ConfigurationService.IsAsciiFeedStructure = true;
             ConfigurationService.ScripLimit = 50;
+            // History packets come from the REST API server, which these tests do not run.
+            PreferencesController.IsHistoryPacketFromService = false;
         }
 
         public FeedServerTests()
