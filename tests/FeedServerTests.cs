@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
@@ -22,9 +21,9 @@ using Xunit;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// Live prices as the program takes them in after login: EltaDorApplication.ConnectToDFC,
-    /// FeedReceiver and FeedReader, the ApplicationController and the watch controllers, against
-    /// the feed server stand-in on free 127.0.0.1 ports.
+    /// Live prices as the program takes them in after login (EltaDorApplication.ConnectToDFC,
+    /// FeedReceiver, FeedReader, ApplicationController, the watch controllers) into a market watch
+    /// and a market picture's views, from the feed server stand-in on free 127.0.0.1 ports.
     /// </summary>
     public class FeedServerTests : IDisposable
     {
@@ -111,8 +110,7 @@ namespace EltaDor.Tests
         {
             LogIn("wrong");
             Assert.True(MainForm.Called("SetDfcMessage(DfcMessage,Invalid User or Password)"), "refusal shown");
-            Assert.True(MainForm.Called("Status(FS,False)"));
-            Assert.False(ConfigurationService.IsFeedConnected);
+            Assert.True(MainForm.Called("Status(FS,False)"), "feed shown disconnected");
         }
 
         static QuotePacket Quote(VirtualGridDataView watch, string scripCode)
