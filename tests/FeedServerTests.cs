@@ -43,7 +43,8 @@ namespace EltaDor.Tests
             EltaDorApplication.MarketDepthController = new WatchController<IBaseView, MDepthPacket>();
             ConfigurationService.IsAsciiFeedStructure = true;
             ConfigurationService.ScripLimit = 50;
-            // History packets come from the REST API server, which these tests do not run.
+            // History packets come from the REST API server, which these tests do not run; their
+            // request's HttpUtility would, in xunit's AppDomain under Mono, swap out the test config.
             PreferencesController.IsHistoryPacketFromService = false;
         }
 
