@@ -256,7 +256,7 @@ namespace EltaDor.UI.Forms.Chart
             {
                 if (quotePacket == null && scripDetails != null)
                     ListOpenedForm.Add(scripDetails.ScripCode + chartType);
-                else
+                else if (quotePacket != null)
                     ListOpenedForm.Add(quotePacket.ScripCode + chartType);
                 InitializeComponent();
                 cboChartType.SelectedIndex = 0;

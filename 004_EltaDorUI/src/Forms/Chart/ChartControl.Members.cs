@@ -20,6 +20,40 @@ namespace EltaDor.UI.Forms.Chart
     public partial class ChartControl
     {
         /// <summary>
+        /// A chart of the packet's scrip, or, without packet and scrip, of the security chosen in
+        /// the security dialog.
+        /// </summary>
+        public ChartControl(QuotePacket quotePacket, ScripDetails scripDetails, bool isScrip, string chartType, bool bIsAdvanced)
+            : this(quotePacket, scripDetails, isScrip, chartType, bIsAdvanced, new List<object>(), new ChartDetails { BackColor = Color.White, ForColor = Color.Black })
+        {
+            _isAdvanceChart = bIsAdvanced;
+            if (quotePacket == null && scripDetails == null)
+            {
+                FilterForm(null, null, chartType, false);
+            }
+            else if (quotePacket != null && GetScripData(quotePacket.SourceName, quotePacket.ScripCode, chartType, 0))
+            {
+                GetDetails(quotePacket.SourceName, quotePacket.Umc, quotePacket.ShortName, quotePacket.Series);
+            }
+            else if (quotePacket == null && GetScripData(scripDetails.Exchange, scripDetails.ScripCode, chartType, 0))
+            {
+                GetDetails(scripDetails.Exchange, scripDetails.Umc, scripDetails.ShortName, scripDetails.Series);
+            }
+        }
+
+        /// <summary>
+        /// Shows a chart image saved before (a .bmp) in place of a live chart.
+        /// </summary>
+        public ChartControl(string fileName)
+        {
+            InitializeComponent();
+            chart1.Visible = false;
+            BackgroundImage = Image.FromFile(fileName);
+            BackgroundImageLayout = ImageLayout.Zoom;
+            Text = System.IO.Path.GetFileName(fileName);
+        }
+
+        /// <summary>
         /// Downloads the bars of a scrip (intraday for "I", end of day otherwise) as the text
         /// FillRunTimeData reads: a header row, then "yyyyMMddHHmmss,open,high,low,close,volume"
         /// rows. The text is kept in request[index] and under "Price" + scrip in hashRequest; a

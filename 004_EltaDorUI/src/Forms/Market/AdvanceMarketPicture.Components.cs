@@ -30,7 +30,8 @@ namespace EltaDor.UI.Forms.Market
         private string DashBoard_Symbol = string.Empty;
         private string HeaderText = string.Empty;
         private string T_DfcScipcode = string.Empty;
-        private bool IsMarketPictureWatch;
+        public bool IsMarketPictureWatch;
+        public int MPCount { get { return _mpCount; } set { _mpCount = value; } }
         private bool _InstrumentTypeIndexChange;
         private bool _isLoadingFromWorkspace;
         private bool _isMarketPictureWatch;

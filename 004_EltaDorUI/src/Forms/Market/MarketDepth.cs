@@ -80,6 +80,15 @@ namespace EltaDor.UI.Forms.Market
         /// <summary>
         /// Shows the scrip now selected for quick depth.
         /// </summary>
+        /// <summary>
+        /// Works out the quantity and price of the order the depth opens from its best buy/sell
+        /// rows; BuySellForm is "BUY" or "SELL".
+        /// </summary>
+        public void CalculateQuantityPrice(string BuySellForm)
+        {
+            _bestBuy.CalculateMPQtyPrice(BuySellForm);
+        }
+
         public void OpenMDepthForDifferentScrip()
         {
             IPacket packet = EltaDorApplication.ApplicationController.SelectedPacketQuickMdepth;

@@ -30,7 +30,7 @@ namespace EltaDor.UI.Forms.Orders
         public const int SUB_PRODUCT = TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT;
         public const int ACC_POSITION_CODE = TradingObject.COLUMNDEFID_TRADE_ACCREFCODE;
         public const int MARKETLOT = TradingObject.COLUMNDEFID_LOTSIZE;
-        public const int ORDERTYPE = TradingObject.COLUMNDEFID_ORDERTYPE;
+        public const int ORDERTYPE = TradingObject.COLUMNDEFID_TRADE_MARKET;
         public const int SHORT_UD8 = TradingObject.COLUMNDEFID_TRADE_ISFROMSLICEBOOK;
         public const int TRADINGOBJECTID = TradingObject.COLUMNDEFID_TRADE_SLICEORDERID;
     }
@@ -97,7 +97,7 @@ namespace EltaDor.UI.Forms.Orders
         public const int OPTIONTYPE = TradingObject.COLUMNDEFID_OPTIONTYPE;
         public const int ORDERTYPE = TradingObject.COLUMNDEFID_TRADE_MARKETSEGMENT;
         public const int ORDER_TYPE = TradingObject.COLUMNDEFID_TYPE;
-        public const int ORDERWINDOW_HEADER = TradingObject.COLUMNDEFID_TRADINGOBJECTOWNER;
+        public const int ORDERWINDOW_HEADER = TradingObject.COLUMNDEFID_ORDERSTATUS;
         public const int ORDWERHDR_ACTION = TradingObject.COLUMNDEFID_TRADE_ACTION;
         public const int PARTICIPANTCODE = TradingObject.COLUMNDEFID_TRADE_CPBROKER;
         public const int PROCLIINDICATOR = TradingObject.COLUMNDEFID_PROCLI;
@@ -274,7 +274,7 @@ namespace EltaDor.UI.Forms.Orders
     {
         public const int AUCTIONNO = TradingObject.COLUMNDEFID_TRADE_AUCTIONNO;
         public const int DAY = TradingObject.COLUMNDEFID_TRADE_TERMVALIDITY;
-        public const int DERIVATIVE = TradingObject.COLUMNDEFID_ORDERTYPE;
+        public const int DERIVATIVE = TradingObject.COLUMNDEFID_TRADE_ORDERTYPE;
         public const int EXCHANGE = TradingObject.COLUMNDEFID_TRADE_EXCHANGE;
         public const int ISINCODE = TradingObject.COLUMNDEFID_TRADE_ISINNO;
         public const int IsTrailingStopLoss = TradingObject.COLUMNDEFID_isTrailingStopLoss;
@@ -294,7 +294,7 @@ namespace EltaDor.UI.Forms.Orders
     public static class GridColumns
     {
         public const int BUY_SELL = TradingObject.COLUMNDEFID_TRADE_BUYORSELL;
-        public const int DEALER_SLICING = TradingObject.COLUMNDEFID_SLICING_MODE;
+        public const int DEALER_SLICING = TradingObject.COLUMNDEFID_TRADE_CURRENCY;
         public const int DISCLOSEDQTY = TradingObject.COLUMNDEFID_TRADE_DISCLOSEQTY;
         public const int MINFILLQTY = TradingObject.COLUMNDEFID_TRADE_MINQUANTITY;
         public const int OAM_DEALER = TradingObject.COLUMNDEFID_TRADE_ORDERTAKENBY;
@@ -368,7 +368,7 @@ namespace EltaDor.UI.Forms.Orders
     public static class TWSConstants
     {
         public const int tagBroker = TradingObject.COLUMNDEFID_TRADE_CPBROKER;
-        public const int tagOrderStatus = TradingObject.COLUMNDEFID_TRADE_ORDERSTATE;
+        public const int tagOrderStatus = TradingObject.COLUMNDEFID_ORDERSTATUS;
         public const int tagPendingQty = TradingObject.COLUMNDEFID_TRADE_REMAININGQTY;
         public const int tagQuantity = TradingObject.COLUMNDEFID_TRADE_TOTALQTY;
         public const int tagSeries = TradingObject.COLUMNDEFID_SERIES;
@@ -415,7 +415,7 @@ namespace EltaDor.UI.Forms.Orders
     public enum FieldConst
     {
         DefaultOrderValue = TradingObject.COLUMNDEFID_TRADE_MARKET,
-        Order_ProductType = TradingObject.COLUMNDEFID_TRADE_PRODUCTTYPE,
+        Order_ProductType = TradingObject.COLUMNDEFID_TRADE_DELIVERYFLAG,
         Order_action = TradingObject.COLUMNDEFID_TRADE_ACTION,
         Order_price = TradingObject.COLUMNDEFID_TRADE_PRICE
     }
