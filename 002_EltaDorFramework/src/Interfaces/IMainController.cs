@@ -44,6 +44,10 @@ namespace EltaDor.Framework.Interfaces
         /// </summary>
         void ShowPopupMessage(string text, string caption, MessageBoxButtons buttons, uint uTimeout);
         void ShowStatusbarMessages(string message);
+        /// <summary>
+        /// Shows a form as a child window of the main window.
+        /// </summary>
+        void OpenWindow(Form form);
         void UploadSecurtyMaster();
         void ReportsDownloadCompleted();
         /// <summary>

@@ -6,7 +6,7 @@ namespace EltaDor.UI.Forms.Market
 {
     /// <summary>
     /// The user alert window for the scrip selected in a watch. The common command handler opens
-    /// it for "Add Alert" and "Update/Delete Alert", which no context menu offers yet.
+    /// it for "Add Alert" and "Update/Delete Alert", which no context menu offers.
     /// </summary>
     public class AddAlert : BaseForm
     {

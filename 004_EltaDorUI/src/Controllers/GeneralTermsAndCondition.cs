@@ -4,7 +4,7 @@ namespace EltaDor.UI.Forms.File
 {
     /// <summary>
     /// The general terms and conditions window of the login checks. The main window controller keeps a field of this type; nothing in the code opens it
-    /// or calls a member of it yet.
+    /// or calls a member of it.
     /// </summary>
     public class GeneralTermsAndCondition : BaseForm
     {

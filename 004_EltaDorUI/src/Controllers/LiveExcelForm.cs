@@ -5,7 +5,7 @@ namespace EltaDor.UI.Forms.Market
 {
     /// <summary>
     /// The window that hands a market watch to Excel. The common command handler opens it for
-    /// "Open Market Watch in Ms-Excel", which no context menu offers yet.
+    /// "Open Market Watch in Ms-Excel", which no context menu offers.
     /// </summary>
     public class LiveExcelForm : BaseForm
     {

@@ -11,6 +11,16 @@ namespace EltaDor.UI.Controllers
     internal partial class MainFormController : IMainController
     {
         /// <summary>
+        /// Shows a form as a child window of the main window and brings it to the front.
+        /// </summary>
+        public void OpenWindow(Form form)
+        {
+            form.MdiParent = _mainForm;
+            form.Show();
+            form.Activate();
+        }
+
+        /// <summary>
         /// Only ever sets the login and logoff ribbon buttons from PREFERED_LOGIN_STATUS and the
         /// menu id. It never disables a button that the opposite status enabled, except in the two
         /// cases checked below.

@@ -4,7 +4,7 @@ namespace EltaDor.UI.Forms.View
 {
     /// <summary>
     /// The market strategy window; its context menu holds the filter bar toggle. The main window controller keeps a field of this type; nothing in the code opens it
-    /// or calls a member of it yet.
+    /// or calls a member of it.
     /// </summary>
     public class MarketStrategy : BaseForm
     {

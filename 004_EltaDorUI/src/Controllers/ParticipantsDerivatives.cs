@@ -3,7 +3,7 @@ using EltaDor.UI.Forms.Base;
 namespace EltaDor.UI.Forms.View
 {
     /// <summary>
-    /// The participant-wise derivatives window, the counterpart of ParticipantsEquity; the context menu mapper tests for it. Nothing in the code opens it yet.
+    /// The participant-wise derivatives window, the counterpart of ParticipantsEquity; the context menu mapper tests for it. Nothing in the code opens it.
     /// </summary>
     public class ParticipantsDerivatives : BaseForm
     {

@@ -5,7 +5,7 @@ namespace EltaDor.UI.Forms.View
 {
     /// <summary>
     /// The user remarks window for a selected row. The main window controller opens it through
-    /// OpenUserRemarksForm, which nothing in the code calls yet.
+    /// OpenUserRemarksForm, which nothing in the code calls.
     /// </summary>
     public class UpdateUserRemarks : BaseForm
     {

@@ -37,6 +37,15 @@ namespace EltaDor.UI.Forms.View
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Count of open My Net Position windows, shared by every instance.
+        /// </summary>
+        public int MYNPCount
+        {
+            get { return _npCount; }
+            set { _npCount = value; }
+        }
+
         private MultiLegOrderEntry _multiLegOrderEntry;
         private AutoCompleteStringCollection Scripautoclst = new AutoCompleteStringCollection();
         private AutoCompleteStringCollection clientautoclst = new AutoCompleteStringCollection();
