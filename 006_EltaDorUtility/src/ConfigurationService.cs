@@ -156,6 +156,10 @@ namespace EltaDor.Utility
         private static int _IsLANConnection = 1;
         public static bool _logintime = false;
         public static ArrayList AddedChartScripList = new ArrayList();
+        /// <summary>
+        /// Captions of the portfolio watches opened, the ones a watch can be made the default from.
+        /// </summary>
+        public static ArrayList objWatchList = new ArrayList();
         public static string DefaultBrowser = string.Empty;
         public static DataTable dtDealerClient = null;
         public static bool bStartEltaDor = true;

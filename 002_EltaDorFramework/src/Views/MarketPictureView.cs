@@ -23,6 +23,43 @@ namespace EltaDor.Framework.Views
     /// </summary>
     public class MarketPictureView : IBaseView, ITradeMessageView,  IDisposable
     {
+        /// <summary>
+        /// Field ids AddControl binds, named as the market snapshot names them. Each takes the id
+        /// the market picture binds to the same label (PCP the percent change, LOWERCIRCUIT and
+        /// UPPERCIRCUIT the 52-week labels, MARKETLOT the quantity, MARGINMONEY the value in
+        /// lacs, MTM the gain/loss, OPENINTERESTVALUE the MTM position, LTP the last price). No
+        /// view in the tree binds the best bid and offer, so those four are numbered here.
+        /// </summary>
+        public enum fields
+        {
+            TRENDINDICATOR = 20,
+            LTT = 21,
+            DAILYPRICERANGE = 22,
+            PCP = 25,
+            VOLUMEWEIGHTEDPRICE = 26,
+            HIGH = 27,
+            LOW = 28,
+            OPEN = 29,
+            CLOSE = 30,
+            OPENINTEREST = 33,
+            LUT = 34,
+            LTP = 56,
+            LTQ = 73,
+            VALUE = 825,
+            MARKETLOT = 826,
+            MTM = 827,
+            OPENINTERESTVALUE = 828,
+            UPPERCIRCUIT = 861,
+            LOWERCIRCUIT = 862,
+            VOLUME = 878,
+            MARGINMONEY = 879,
+            PCOI = 1102,
+            BESTBUY = 4001,
+            BESTBUYSIZE = 4002,
+            BESTSELL = 4003,
+            BESTSELLSIZE = 4004
+        }
+
         #region Private Fields
 
         private bool disposed;

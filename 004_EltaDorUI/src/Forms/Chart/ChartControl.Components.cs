@@ -124,6 +124,7 @@ namespace EltaDor.UI.Forms.Chart
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            this.chart1 = new System.Windows.Forms.DataVisualization.Charting.Chart();
             this.toolStripChart = new System.Windows.Forms.ToolStrip();
             this.cboChartType = new System.Windows.Forms.ToolStripComboBox();
             this.cboPriceStyle = new System.Windows.Forms.ToolStripComboBox();
@@ -162,7 +163,6 @@ namespace EltaDor.UI.Forms.Chart
             this.btnDataWindow = new System.Windows.Forms.Button();
             this.btnLoadChart = new System.Windows.Forms.Button();
             this.statusBarShowOHLC = new System.Windows.Forms.StatusBar();
-            this.chart1 = new System.Windows.Forms.DataVisualization.Charting.Chart();
             this.pnlPivotPoint = new System.Windows.Forms.Panel();
             this.rbPivotPoint = new System.Windows.Forms.RadioButton();
             this.rbChartData = new System.Windows.Forms.RadioButton();
@@ -212,6 +212,22 @@ namespace EltaDor.UI.Forms.Chart
             this.mnuAttachDetachChart = new System.Windows.Forms.ToolStripMenuItem();
             this.closeChartToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SuspendLayout();
+            // 
+            // chart1
+            // 
+            this.chart1.Name = "chart1";
+            this.chart1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.chart1.MouseWheel += new MouseEventHandler(this.chart1_MouseWheel);
+            this.chart1.AxisViewChanged += new System.EventHandler<ViewEventArgs>(this.chart1_AxisViewChanged);
+            this.chart1.KeyDown += new KeyEventHandler(this.chart1_KeyDown);
+            this.chart1.DragEnter += new DragEventHandler(this.chart1_DragEnter);
+            this.chart1.MouseMove += new MouseEventHandler(this.chart1_MouseMove);
+            this.chart1.MouseUp += new MouseEventHandler(this.chart1_MouseUp);
+            this.chart1.MouseDown += new MouseEventHandler(this.chart1_MouseDown);
+            this.chart1.Paint += new PaintEventHandler(this.chart1_Paint);
+            this.chart1.MouseEnter += new System.EventHandler(this.chart1_MouseEnter);
+            this.chart1.MouseLeave += new System.EventHandler(this.chart1_MouseLeave);
+            this.Controls.Add(this.chart1);
             // 
             // toolStripChart
             // 
@@ -511,31 +527,6 @@ namespace EltaDor.UI.Forms.Chart
             this.statusBarShowOHLC.Panels.AddRange(new System.Windows.Forms.StatusBarPanel[] { new System.Windows.Forms.StatusBarPanel(), new System.Windows.Forms.StatusBarPanel(), new System.Windows.Forms.StatusBarPanel(), new System.Windows.Forms.StatusBarPanel(), new System.Windows.Forms.StatusBarPanel() });
             this.Controls.Add(this.statusBarShowOHLC);
             // 
-            // chart1
-            // 
-            this.chart1.Name = "chart1";
-            this.chart1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("Price"));
-            this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("Volume"));
-            this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("chartArea3") { Visible = false });
-            this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("chartArea4") { Visible = false });
-            this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("chartArea5") { Visible = false });
-            this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("chartArea6") { Visible = false });
-            this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("chartArea7") { Visible = false });
-            this.chart1.Series.Add(new System.Windows.Forms.DataVisualization.Charting.Series("Price") { ChartArea = "Price", ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Candlestick, YValuesPerPoint = 4, YAxisType = System.Windows.Forms.DataVisualization.Charting.AxisType.Secondary, XValueType = System.Windows.Forms.DataVisualization.Charting.ChartValueType.DateTime });
-            this.chart1.Series.Add(new System.Windows.Forms.DataVisualization.Charting.Series("Volume") { ChartArea = "Volume", ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Column, YAxisType = System.Windows.Forms.DataVisualization.Charting.AxisType.Secondary, XValueType = System.Windows.Forms.DataVisualization.Charting.ChartValueType.DateTime });
-            this.chart1.MouseWheel += new MouseEventHandler(this.chart1_MouseWheel);
-            this.chart1.AxisViewChanged += new System.EventHandler<ViewEventArgs>(this.chart1_AxisViewChanged);
-            this.chart1.KeyDown += new KeyEventHandler(this.chart1_KeyDown);
-            this.chart1.DragEnter += new DragEventHandler(this.chart1_DragEnter);
-            this.chart1.MouseMove += new MouseEventHandler(this.chart1_MouseMove);
-            this.chart1.MouseUp += new MouseEventHandler(this.chart1_MouseUp);
-            this.chart1.MouseDown += new MouseEventHandler(this.chart1_MouseDown);
-            this.chart1.Paint += new PaintEventHandler(this.chart1_Paint);
-            this.chart1.MouseEnter += new System.EventHandler(this.chart1_MouseEnter);
-            this.chart1.MouseLeave += new System.EventHandler(this.chart1_MouseLeave);
-            this.Controls.Add(this.chart1);
-            // 
             // pnlPivotPoint
             // 
             this.pnlPivotPoint.Name = "pnlPivotPoint";
@@ -830,6 +821,22 @@ namespace EltaDor.UI.Forms.Chart
             this.Name = "ChartControl";
             this.Text = "Chart";
             this.DragEnter += new DragEventHandler(this.ChartControl_DragEnter);
+            // Mono's chart collections do not implement adding; there the chart stays empty.
+            try
+            {
+                this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("Price"));
+                this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("Volume"));
+                this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("chartArea3") { Visible = false });
+                this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("chartArea4") { Visible = false });
+                this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("chartArea5") { Visible = false });
+                this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("chartArea6") { Visible = false });
+                this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("chartArea7") { Visible = false });
+                this.chart1.Series.Add(new System.Windows.Forms.DataVisualization.Charting.Series("Price") { ChartArea = "Price", ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Candlestick, YValuesPerPoint = 4, YAxisType = System.Windows.Forms.DataVisualization.Charting.AxisType.Secondary, XValueType = System.Windows.Forms.DataVisualization.Charting.ChartValueType.DateTime });
+                this.chart1.Series.Add(new System.Windows.Forms.DataVisualization.Charting.Series("Volume") { ChartArea = "Volume", ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Column, YAxisType = System.Windows.Forms.DataVisualization.Charting.AxisType.Secondary, XValueType = System.Windows.Forms.DataVisualization.Charting.ChartValueType.DateTime });
+            }
+            catch (System.NotImplementedException)
+            {
+            }
             this.ResumeLayout(false);
             this.PerformLayout();
         }

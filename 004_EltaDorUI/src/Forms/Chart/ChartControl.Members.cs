@@ -122,7 +122,7 @@ namespace EltaDor.UI.Forms.Chart
         /// </summary>
         private void AddQPInfoTODataTable(QuotePacket quotePacket)
         {
-            if (quotePacket == null || !blnRuntimeUpdate || _chartType != "I" || isCompareChart || IsDisposed)
+            if (quotePacket == null || !blnRuntimeUpdate || _chartType != "I" || isCompareChart || IsDisposed || !IsHandleCreated)
             {
                 return;
             }

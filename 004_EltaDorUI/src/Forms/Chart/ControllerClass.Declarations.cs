@@ -205,7 +205,7 @@ namespace EltaDor.UI.Forms.Chart
         }
 
         /// <summary>
-        /// Gives the volume panel a third of the height of the price panel.
+        /// Scales the volume panel so that its highest visible bar reaches a third of its height.
         /// </summary>
         private void ResizeVolumeBars()
         {

@@ -124,7 +124,7 @@ namespace EltaDor.UI.Controllers
         /// </summary>
         public static void SetPriceScale(bool visibleOnly)
         {
-            if (_lastChart == null || _lastChart.IsDisposed || string.IsNullOrEmpty(_lastChart.Symbol))
+            if (_lastChart == null || _lastChart.IsDisposed || string.IsNullOrEmpty(_lastChart.Symbol) || _lastChart.RecordCount == 0)
                 return;
             string close = _lastChart.Symbol + ".close";
             if (_lastChart.GetPanelBySeriesName(close) < 0)
@@ -577,7 +577,7 @@ namespace EltaDor.UI.Controllers
                 }
                 dictCurrentChartData[bar.Date.ToOADate()] = bar;
             }
-            if (_stockChartXForm == null || _stockChartXForm.IsDisposed)
+            if (_stockChartXForm == null || _stockChartXForm.IsDisposed || !_stockChartXForm.IsHandleCreated)
                 return;
             _stockChartXForm.BeginInvoke(new MethodInvoker(delegate
             {

@@ -690,7 +690,6 @@ namespace EltaDor.UI.Forms.Market
             // 
             this.chart1.Name = "chart1";
             this.chart1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("ChartArea1"));
             this.chart1.MouseLeave += new System.EventHandler(this.chart1_MouseLeave);
             this.panelIntradayChart.Controls.Add(this.chart1);
             // 
@@ -738,6 +737,14 @@ namespace EltaDor.UI.Forms.Market
             this.Name = "AdvanceMarketPicture";
             this.Text = "Advance Market Picture";
             this.FormClosing += new FormClosingEventHandler(this.AdvanceMarketPicture_FormClosing);
+            // Mono's chart collections do not implement adding; there the chart stays empty.
+            try
+            {
+                this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("ChartArea1"));
+            }
+            catch (System.NotImplementedException)
+            {
+            }
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -303,6 +303,9 @@ namespace EltaDor.UI.Forms.Market
                     else
                     {
                         this.Text = PortfolioName;
+                        // Registers the portfolio watch, so UpdateDefaultMarketWatch can make it the default.
+                        if (!ConfigurationService.objWatchList.Contains(PortfolioName))
+                            ConfigurationService.objWatchList.Add(PortfolioName);
                     }
 
                 }

@@ -730,7 +730,6 @@ namespace EltaDor.UI.Forms.Market
             // 
             this.chart1.Name = "chart1";
             this.chart1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("ChartArea1"));
             this.chart1.Click += new System.EventHandler(this.chart1_Click);
             this.panelChart.Controls.Add(this.chart1);
             // 
@@ -767,6 +766,14 @@ namespace EltaDor.UI.Forms.Market
             this.KeyDown += new KeyEventHandler(this.MarketPicture_KeyDown);
             this.Activated += new System.EventHandler(this.MarketPicture_Activated);
             this.FormClosed += new FormClosedEventHandler(this.MarketPicture_FormClosed);
+            // Mono's chart collections do not implement adding; there the chart stays empty.
+            try
+            {
+                this.chart1.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("ChartArea1"));
+            }
+            catch (System.NotImplementedException)
+            {
+            }
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -19,6 +19,7 @@ using EltaDor.UI.Utility;
 using EltaDor.Utility;
 using EltaDor.Utility.Logging;
 using Syncfusion.Windows.Forms.Grid;
+using SaveStrategyPortFolio = EltaDor.UI.Forms.Market.StrategyPortFolio;
 
 namespace EltaDor.UI.Forms.Market
 {

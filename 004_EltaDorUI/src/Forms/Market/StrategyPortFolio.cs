@@ -17,6 +17,10 @@ using System.Linq.Expressions;
 using Syncfusion.Windows.Forms;
 using EltaDor.Framework;
 using static EltaDor.Framework.EltaDorApplication;
+using System.Collections;
+using System.Data;
+using EltaDor.DAL;
+using EltaDor.DataFeed;
 
 namespace EltaDor.UI.Forms.Market
 {
@@ -38,6 +42,56 @@ namespace EltaDor.UI.Forms.Market
         public StrategyPortFolio()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Scrips of the spread arbitrage watch the portfolio is saved from.
+        /// </summary>
+        private readonly ArrayList _scrips;
+        private readonly string _strategyName;
+
+        /// <summary>
+        /// Saves the scrips of a spread arbitrage watch as a strategy portfolio of the strategy;
+        /// the names of the strategy portfolios saved before are offered for replacing.
+        /// </summary>
+        public StrategyPortFolio(ArrayList scrips, string strategyName) : this()
+        {
+            _scrips = scrips;
+            _strategyName = strategyName;
+            using (PortfolioDAL portfolioDAL = new PortfolioDAL())
+            {
+                foreach (DataRow row in portfolioDAL.GetStrategyPortFolio().Rows)
+                    cboPortfolioName.Items.Add(row["portfolioname"].ToString().Trim());
+            }
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            string portfolioName = cboPortfolioName.Text.Trim();
+            if (portfolioName == string.Empty)
+            {
+                CommonUtility.ShowMessage("Enter the portfolio name.");
+                return;
+            }
+            using (PortfolioDAL portfolioDAL = new PortfolioDAL())
+            {
+                bool exists = portfolioDAL.GetStrategyPortfolioName(portfolioName);
+                if (exists)
+                    portfolioDAL.RemovePortFolio(portfolioDAL.GetPortFoiloID(portfolioName));
+                int portfolioId = portfolioDAL.SavePortFolioMaster(portfolioName, "2", null);
+                if (_scrips != null)
+                {
+                    foreach (object scrip in _scrips)
+                    {
+                        QuotePacket packet = scrip as QuotePacket;
+                        if (packet != null)
+                            portfolioDAL.SavePortFolioDetails(Convert.ToInt32(packet.Umc), portfolioId, packet.SourceName, packet.InstrumentType, packet.ShortName, packet.ShortName, "Added", string.Empty, "FALSE", "FALSE");
+                    }
+                }
+                portfolioDAL.SaveStrategyPortfolio(portfolioName, _strategyName, exists);
+            }
+            DialogResult = DialogResult.OK;
+            Close();
         }
 
         private void StrategyPortFolio_Load(object sender, EventArgs e)
@@ -80,6 +134,7 @@ namespace EltaDor.UI.Forms.Market
             this.btnOK.Size = new System.Drawing.Size(95, 21);
             this.btnOK.TabIndex = 6;
             this.btnOK.Text = "OK";
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             this.btnOK.UseVisualStyleBackColor = true;
             // 
             // cboPortfolioName
