@@ -29,7 +29,7 @@ namespace EltaDor.Stubs.TradingServer
         private readonly Dictionary<string, User> _users = new Dictionary<string, User>(StringComparer.OrdinalIgnoreCase);
         private readonly List<Session> _sessions = new List<Session>();
         private readonly Exchange _exchange = new Exchange();
-        private int _sessionNo;
+        private int _sessionNo, _logouts;
 
         /// <param name="users">"user:password" followed by KEY=value pairs for the login reply; blank and # lines are skipped</param>
         public Server(int port, IEnumerable<string> users)
@@ -47,6 +47,12 @@ namespace EltaDor.Stubs.TradingServer
         public int Port
         {
             get { return ((IPEndPoint)_listener.LocalEndpoint).Port; }
+        }
+
+        /// <summary>Logout requests served so far</summary>
+        public int Logouts
+        {
+            get { return _logouts; }
         }
 
         public void Start()
@@ -161,6 +167,7 @@ namespace EltaDor.Stubs.TradingServer
             string action = Get(fields, "Action").ToUpper();
             if (action == "" || action == "LOGOUT")
             {
+                Interlocked.Increment(ref _logouts);
                 session.Send(Reply("1000", 0, "Action=LOGOUT$Message=Logged out$"));
                 session.User = null;
                 return;

@@ -222,6 +222,7 @@ namespace EltaDor.TradeAPI.Manager
                     {
                         case TradingType.Login:
                         case TradingType.ChangePassword:
+                        case TradingType.RESETPASSWORD:
                             if (!request.ToLower().Contains("newpassword"))
                                 request += "NewPassword= \"\"";
                             request = request.Replace("LocalIP", _tradeReader.LocalIP).Replace("GlobalIP", _tradeReader.GlobalIP);
