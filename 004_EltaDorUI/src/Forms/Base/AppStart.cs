@@ -132,6 +132,16 @@ namespace EltaDor.UI.Forms.Base
         private static ThreadStart hz;
 
         /// <summary>
+        /// Kept out of Main: Mono, which has no WPF, cannot compile a method that creates MainForm, so there only
+        /// this call fails (TypeLoadException, logged by Main's catch) and the start-up before it still runs.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void RunMainForm()
+        {
+            Application.Run(new MainForm());
+        }
+
+        /// <summary>
         /// Windows Forms dialogs and controls need a single-threaded apartment on the main thread.
         /// </summary>
         [STAThread()]
@@ -543,7 +553,7 @@ namespace EltaDor.UI.Forms.Base
                     EltaDor.Framework.EltaDorApplication.ContextMenuMapper = new EltaDor.UI.Controllers.ContextMenuMapper();
                     EltaDor.Framework.EltaDorApplication.MainFormController = new EltaDor.UI.Controllers.MainFormController();
 
-                    Application.Run(new MainForm());
+                    RunMainForm();
                     // Keeps the named mutex reachable until Application.Run returns. Without it
                     // the mutex could be collected while the main window is still open, and the
                     // handle that holds the single-instance name would be released early.
