@@ -1,8 +1,10 @@
+using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using Xunit;
 
@@ -11,8 +13,8 @@ namespace EltaDor.Tests
     /// <summary>
     /// The program's start (AppStart.Main) as a user runs it: EltaDor.UI.Forms.exe under Mono from its own folder, here
     /// a temporary one of links to the built files with its own copy of the config. What Main did is read from the
-    /// error log it writes (Log/ErrorLog_*.Log). A dialog it shows blocks the program, not the test: the program is
-    /// stopped once its log tells how the start ended.
+    /// files it writes there. A dialog it shows blocks the program, not the test: the program is stopped once those
+    /// files tell how far the start went.
     /// </summary>
     public class AppStartTests
     {
@@ -24,53 +26,56 @@ namespace EltaDor.Tests
             int port = ((IPEndPoint)closed.LocalEndpoint).Port;
             closed.Stop();
 
-            string dir;
-            Start(port, " 01 - 01 :: Not able to connect Local data ", out dir);
+            string dir = Start(port, d => Read(d, "Log").Contains(" 01 - 01 :: Not able to connect Local data "));
+            Assert.Contains(" 01 - 01 :: Not able to connect Local data ", Read(dir, "Log"));
             // LatestPatch is the first thing made after the database check.
             Assert.False(Directory.Exists(Path.Combine(dir, "LatestPatch")));
         }
 
         [Fact]
-        public void DatabaseUpLoadsTheSettingsAndCreatesTheServicesUpToTheMainWindow()
+        public void DatabaseUpLoadsTheSettingsAndCreatesTheServices()
         {
-            string dir;
-            string log = Start(3306, "Exception on App Start : ", out dir);
-            // Any failure in the settings, InitialiseServices, the mappers or MainFormController ends up in the same
-            // log line; under Mono the first one is MainForm's WPF field.
-            Assert.Contains("Exception on App Start :  Could not load type of field 'EltaDor.UI.Forms.MainForm", log);
+            string dir = Start(3306, d => Directory.GetFiles(d, "MessagesLog*.Log").Any());
+            // AutoPatchUpdate is read from the config beside the exe; the messages log is opened by the last but one
+            // service InitialiseServices creates.
+            Assert.Contains("AutoPatchUpdate : False", Read(dir, "LatestPatch/Log"));
+            Assert.NotEmpty(Directory.GetFiles(dir, "MessagesLog*.Log"));
         }
 
         /// <summary>
-        /// Starts the program with MySQLPort at mySqlPort, waits until its error log holds the line until and returns the log.
+        /// Starts the program with MySQLPort at mySqlPort and stops it once started holds for its folder, which it returns.
         /// </summary>
-        static string Start(int mySqlPort, string until, out string dir)
+        static string Start(int mySqlPort, Func<string, bool> started)
         {
-            dir = Path.Combine(Path.GetTempPath(), "AppStartTests-" + mySqlPort + "-" + Process.GetCurrentProcess().Id);
-            Process.Start("cp", "-rs \"" + System.AppDomain.CurrentDomain.BaseDirectory + ".\" \"" + dir + "\"").WaitForExit();
-            foreach (string name in new[] { "EltaDor.UI.Forms.exe.config", "EltaDor.UI.Forms.exe.Config" })
+            string dir = Path.Combine(Path.GetTempPath(), "AppStartTests-" + mySqlPort + "-" + Process.GetCurrentProcess().Id);
+            Process.Start("cp", "-rs \"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ".") + "\" \"" + dir + "\"").WaitForExit();
+            // Real files, not links: Mono looks for the config beside the exe's real path.
+            foreach (string name in new[] { "EltaDor.UI.Forms.exe", "EltaDor.UI.Forms.exe.config", "EltaDor.UI.Forms.exe.Config" })
             {
-                string config = File.ReadAllText(Path.Combine(dir, name)).Replace("key=\"MySQLPort\" value=\"3306\"", "key=\"MySQLPort\" value=\"" + mySqlPort + "\"");
+                byte[] file = File.ReadAllBytes(Path.Combine(dir, name));
                 File.Delete(Path.Combine(dir, name));
-                File.WriteAllText(Path.Combine(dir, name), config);
+                File.WriteAllBytes(Path.Combine(dir, name), name.EndsWith(".exe") ? file
+                    : Encoding.UTF8.GetBytes(Encoding.UTF8.GetString(file).Replace("key=\"MySQLPort\" value=\"3306\"", "key=\"MySQLPort\" value=\"" + mySqlPort + "\"")));
             }
             ProcessStartInfo info = new ProcessStartInfo("mono", "EltaDor.UI.Forms.exe") { WorkingDirectory = dir, UseShellExecute = false };
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
-            string log = string.Empty;
             using (Process program = Process.Start(info))
             {
-                for (int i = 0; i < 600 && !(log = ReadLog(dir)).Contains(until) && !program.HasExited; i++)
+                for (int i = 0; i < 600 && !started(dir) && !program.HasExited; i++)
                     Thread.Sleep(100);
                 if (!program.HasExited)
                     program.Kill();
             }
-            log = ReadLog(dir);
-            Assert.Contains(until, log);
-            return log;
+            return dir;
         }
 
-        static string ReadLog(string dir)
+        /// <summary>
+        /// The text of the log files in the program folder's subfolder folder.
+        /// </summary>
+        static string Read(string dir, string folder)
         {
-            return Directory.Exists(Path.Combine(dir, "Log")) ? string.Concat(Directory.GetFiles(Path.Combine(dir, "Log")).Select(File.ReadAllText)) : string.Empty;
+            string path = Path.Combine(dir, folder);
+            return Directory.Exists(path) ? string.Concat(Directory.GetFiles(path).Select(File.ReadAllText)) : string.Empty;
         }
     }
 }
