@@ -59,13 +59,19 @@ namespace EltaDor.Tests
             }
             ProcessStartInfo info = new ProcessStartInfo("mono", "EltaDor.UI.Forms.exe") { WorkingDirectory = dir, UseShellExecute = false };
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (Process program = Process.Start(info))
-            {
-                for (int i = 0; i < 600 && !started(dir) && !program.HasExited; i++)
-                    Thread.Sleep(100);
-                if (!program.HasExited)
-                    program.Kill();
-            }
+            // A start that ends by itself is tried again: under Mono, a process that ends while Main's debugger check
+            // reads the process names ends the start with InvalidOperationException.
+            for (int attempt = 0; attempt < 3 && !started(dir); attempt++)
+                using (Process program = Process.Start(info))
+                {
+                    for (int i = 0; i < 600 && !started(dir) && !program.HasExited; i++)
+                        Thread.Sleep(100);
+                    if (!program.HasExited)
+                    {
+                        program.Kill();
+                        break;
+                    }
+                }
             return dir;
         }
 
