@@ -27,8 +27,8 @@ namespace EltaDor.Tests
     /// </summary>
     public class FeedServerTests : IDisposable
     {
-        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
-        readonly MainFormRecorder MainForm = new MainFormRecorder();
+        internal static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
+        internal readonly MainFormRecorder MainForm = new MainFormRecorder();
         readonly FeedServer.FeedServer _server = new FeedServer.FeedServer(new Dictionary<string, string> { { "DEALER1", "secret" } }, new FeedServer.Market(7, null), 50, false);
 
         static FeedServerTests()
@@ -61,7 +61,7 @@ namespace EltaDor.Tests
             _server.Dispose();
         }
 
-        void LogIn(string password)
+        internal void LogIn(string password)
         {
             EltaDorApplication.ConnectToDFC("DEALER1", password, "127.0.0.1", _server.BroadcastPort.ToString());
         }
@@ -125,7 +125,7 @@ namespace EltaDor.Tests
         /// <summary>
         /// Total traded quantity: grows with every trade the feed reports.
         /// </summary>
-        static long Traded(QuotePacket quote)
+        internal static long Traded(QuotePacket quote)
         {
             long ttq;
             return long.TryParse(quote.getFieldValue("TTQ"), out ttq) ? ttq : 0;
@@ -134,7 +134,7 @@ namespace EltaDor.Tests
         /// <summary>
         /// The main window as the controllers see it (IMainController): records the calls.
         /// </summary>
-        class MainFormRecorder : RealProxy
+        internal class MainFormRecorder : RealProxy
         {
             public readonly ConcurrentQueue<string> Calls = new ConcurrentQueue<string>();
 

@@ -1,0 +1,239 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EltaDor.DAL;
+using EltaDor.DataFeed;
+using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
+using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Services;
+using EltaDor.Framework.Views;
+using EltaDor.UI.Controllers;
+using EltaDor.UI.Forms.Market;
+using EltaDor.UI.Forms.Tools;
+using EltaDor.Utility;
+using Xunit;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// The market forms as the user has them: a market watch of a saved portfolio and the mini depth
+    /// fed by the feed server stand-in (set up as FeedServerTests does), with two NSE scrips of their
+    /// own in the scrip master.
+    /// </summary>
+    public class MarketTests : IDisposable
+    {
+        readonly FeedServerTests _feed = new FeedServerTests();
+
+        static MarketTests()
+        {
+            MapContextMenus();
+        }
+
+        internal static void MapContextMenus()
+        {
+            EltaDorApplication.ContextMenuMapper = new FormMenus();
+        }
+
+        /// <summary>
+        /// The program's (internal) ContextMenuMapper, entered at the overload for the form's own type:
+        /// its router GetMenus(Form, IBaseView) tests for MainForm, a type Mono cannot load (WPF fields).
+        /// </summary>
+        class FormMenus : BaseContextMenuMapper
+        {
+            readonly object _mapper = Activator.CreateInstance(typeof(CommonServiceUtility).Assembly.GetType("EltaDor.UI.Controllers.ContextMenuMapper"), true);
+
+            public override void GetMenus(Form requestingForm, IBaseView requestingView)
+            {
+                _mapper.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).Single(m => m.Name == "GetMenus" && FirstParameterIs(m, requestingForm.GetType()))
+                    .Invoke(_mapper, new object[] { requestingForm, requestingView });
+            }
+
+            static bool FirstParameterIs(MethodInfo method, Type type)
+            {
+                try
+                {
+                    return method.GetParameters()[0].ParameterType == type;
+                }
+                catch (TypeLoadException)
+                {
+                    return false;
+                }
+            }
+        }
+
+        public MarketTests()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM NSEScripMaster WHERE ShortName LIKE 'MKTSCRIP%'");
+                db.ExecuteNonQuery("INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, MarketType) VALUES "
+                    + "(990031, 'MKTSCRIPA', 'EQ', 'MARKET TEST A LTD', 'MKTSCRIPAEQ', 'MKTSCRIPA', 'N'), (990032, 'MKTSCRIPB', 'EQ', 'MARKET TEST B LTD', 'MKTSCRIPBEQ', 'MKTSCRIPB', 'N')");
+            }
+            _feed.LogIn("secret");
+            Assert.True(_feed.MainForm.Called("Status(FS,True)"), "feed login");
+        }
+
+        public void Dispose()
+        {
+            _feed.Dispose();
+        }
+
+        [Fact]
+        public void MarketWatchSavesAndRenamesItsPortfolio_WhichOpensWithLiveQuotes()
+        {
+            using (PortfolioDAL portfolios = new PortfolioDAL())
+                foreach (string name in new[] { "MKT Saved", "MKT Renamed" })
+                    portfolios.RemovePortFolio(portfolios.GetPortFoiloID(name));
+            ConfigurationService.MarketWatchLimit = 5;
+            MarketWatchForm filled = new MarketWatchForm();
+            filled.AddScrips(new[] { new[] { "NSE", "990031", "990031", "MKTSCRIPA", "MKTSCRIPA" }, new[] { "NSE", "990032", "990032", "MKTSCRIPB", "MKTSCRIPB" } });
+
+            // "Save Portfolio/ MarketWatch", then "Rename Portfolio/ MarketWatch" of the watch's menu
+            Answer("MKT Saved");
+            CommonServiceUtility.SavePortFolio(filled.ViewInstance, filled);
+            Assert.Equal("MKT Saved Portfolio", filled.Text);
+            Answer("MKT Renamed");
+            CommonServiceUtility.RenamePortFolioName(filled.ViewInstance, filled);
+            Assert.Equal("MKT Renamed Portfolio", filled.Text);
+            filled.Dispose();
+
+            // the first watch of the session opens the default portfolio
+            using (PortfolioDAL portfolios = new PortfolioDAL())
+            {
+                Assert.Equal(0, portfolios.GetPortFoiloID("MKT Saved"));
+                PreferencesController.PortfolioID = portfolios.GetPortFoiloID("MKT Renamed");
+            }
+            MarketWatchForm watch = new MarketWatchForm();
+            try
+            {
+                watch.ShowMe(null);
+                Assert.Equal("MKT Renamed Portfolio", watch.Text);
+                QuotePacket[] quotes = watch.ViewInstance.GetQuotePacketData().Cast<QuotePacket>().ToArray();
+                Assert.Equal(new[] { "NSE!990031", "NSE!990032" }, quotes.Select(q => q.MapKey));
+                Assert.True(SpinWait.SpinUntil(() => quotes.All(q => FeedServerTests.Traded(q) > 0), FeedServerTests.Timeout), "live quotes");
+            }
+            finally
+            {
+                watch.Tag = "FORCECLOSE";
+                watch.Close();
+            }
+        }
+
+        [Fact]
+        public void MarketDepthGetsTheBestFiveOfItsScrip()
+        {
+            MarketDepth depth = new MarketDepth();
+            try
+            {
+                depth.Show();
+                depth.AddScrip("NSE", null, "990031", "MKTSCRIPA", null, "EQUITIES");
+                Assert.Equal("990031", depth.CurrentMDepth_UMC);
+                VirtualGridDataView bestFive = (VirtualGridDataView)((EltaDor.CustomControls.VirtualGrid)depth.Controls.Find("grdBuySellInfo", true).Single()).DataSource;
+                Assert.True(SpinWait.SpinUntil(() => bestFive.RowCount == 5, FeedServerTests.Timeout), "five depth levels");
+                MDepthPacket packet = EltaDorApplication.DataFeed.getMDepthPacket("NSE!990031");
+                Assert.True(double.Parse(packet.GetFieldValue(0, "BESTBUYRATE", false)) < double.Parse(packet.GetFieldValue(0, "BESTSELLRATE", false)));
+            }
+            finally
+            {
+                depth.Close();
+            }
+        }
+
+        /// <summary>
+        /// Types the name into the portfolio dialog the code is about to show, and presses Save.
+        /// </summary>
+        static void Answer(string portfolioName)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                PortfolioSaveForm dialog = Application.OpenForms.OfType<PortfolioSaveForm>().FirstOrDefault(f => f.Visible);
+                if (dialog == null)
+                    return;
+                timer.Dispose();
+                dialog.Controls["txtPortfolioName"].Text = portfolioName;
+                ((Button)dialog.Controls["btnSave"]).PerformClick();
+            };
+            timer.Start();
+        }
+    }
+
+    /// <summary>
+    /// Top gainers as TopGainersAndLosersForm asks the API server stand-in for them when it opens.
+    /// </summary>
+    public class TopGainersTests : IClassFixture<ApiServerFixture>
+    {
+        readonly ApiServerFixture _fixture;
+
+        public TopGainersTests(ApiServerFixture fixture)
+        {
+            _fixture = fixture;
+            MarketTests.MapContextMenus();
+        }
+
+        [Fact]
+        public void TopGainersFormListsTheNseGainersLargestChangeFirst()
+        {
+            if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
+                EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
+            PreferencesController.PreferredExchange = "NSE";
+            TopGainersAndLosersForm form = new TopGainersAndLosersForm();
+            try
+            {
+                form.Show();
+                VirtualGridDataView gainers = (VirtualGridDataView)((EltaDor.CustomControls.VirtualGrid)form.Controls.Find("grdTopGainersTgl", true).Single()).DataSource;
+                int change = Array.FindIndex(gainers.ColumnHeadings.Split(','), c => c.Equals("%Change", StringComparison.OrdinalIgnoreCase));
+                List<double> changes = gainers.GetData(false).Select(row => double.Parse(row[change], CultureInfo.InvariantCulture)).ToList();
+                Assert.Equal(_fixture.Server.Market.All().Count(s => s.Exchange == "NSE" && s.Ltp > s.Close), changes.Count);
+                Assert.Equal(changes.OrderByDescending(c => c), changes);
+                Assert.True(changes.Last() > 0);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Option calculator: what the user enters, priced by BlackScholes.
+    /// </summary>
+    public class OptionsCalculatorTests
+    {
+        [Fact]
+        public void CalculatorShowsPriceAndGreeksOfWhatIsEntered()
+        {
+            OptionsCalulator calculator = new OptionsCalulator();
+            try
+            {
+                calculator.Show();
+                // S 42, K 40, r 10%, vol 20%, half a year: call 4.76 (BlackScholesTests)
+                foreach (string[] entry in new[] { new[] { "txtSpotPrice", "42" }, new[] { "txtStrikePrice", "40" }, new[] { "txtDaysToExpiry", "182.5" },
+                    new[] { "txtVolatility", "20" }, new[] { "txtInterestRate", "10" }, new[] { "txtDividend", "0" }, new[] { "txtMarketPrice", "4.76" } })
+                    Find(calculator, entry[0]).Text = entry[1];
+                ((Button)Find(calculator, "btnCalculate")).PerformClick();
+                Assert.Equal("4.76", Find(calculator, "lblTheoreticalPrice").Text);
+                Assert.Equal(new BlackScholes(42, 40, 0.5, 0.2, 0.1, 0, 4.76, false).CalculateDelta('c').ToString("0.0000"), Find(calculator, "lblDelta").Text);
+                Assert.Equal(20.0, double.Parse(Find(calculator, "lblImpliedVolatility").Text), 0);
+
+                ((ComboBox)Find(calculator, "cboCallPut")).SelectedIndex = 1;
+                ((Button)Find(calculator, "btnCalculate")).PerformClick();
+                Assert.Equal("0.81", Find(calculator, "lblTheoreticalPrice").Text);
+            }
+            finally
+            {
+                calculator.Close();
+            }
+        }
+
+        static Control Find(Form form, string name)
+        {
+            return form.Controls.Find(name, true).Single();
+        }
+    }
+}
