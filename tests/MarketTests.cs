@@ -91,7 +91,7 @@ namespace EltaDor.Tests
                     portfolios.RemovePortFolio(portfolios.GetPortFoiloID(name));
             ConfigurationService.MarketWatchLimit = 5;
             MarketWatchForm filled = new MarketWatchForm();
-            filled.AddScrips(new[] { new[] { "NSE", "990031", "990031", "MKTSCRIPA", "MKTSCRIPA" }, new[] { "NSE", "990032", "990032", "MKTSCRIPB", "MKTSCRIPB" } });
+            filled.AddScrips(new[] { new[] { "NSE", "MKTSCRIPAEQ", "990031", "MKTSCRIPA", "MARKET TEST A LTD" }, new[] { "NSE", "MKTSCRIPBEQ", "990032", "MKTSCRIPB", "MARKET TEST B LTD" } });
 
             // "Save Portfolio/ MarketWatch", then "Rename Portfolio/ MarketWatch" of the watch's menu
             Answer("MKT Saved");
@@ -106,6 +106,8 @@ namespace EltaDor.Tests
             using (PortfolioDAL portfolios = new PortfolioDAL())
             {
                 Assert.Equal(0, portfolios.GetPortFoiloID("MKT Saved"));
+                // listed where "Open Portfolio/ MarketWatch" and the preferences offer market watch portfolios
+                Assert.Contains("MKT Renamed", portfolios.GetPortFolio().Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r["portfolioname"].ToString()));
                 PreferencesController.PortfolioID = portfolios.GetPortFoiloID("MKT Renamed");
             }
             MarketWatchForm watch = new MarketWatchForm();
@@ -114,7 +116,7 @@ namespace EltaDor.Tests
                 watch.ShowMe(null);
                 Assert.Equal("MKT Renamed Portfolio", watch.Text);
                 QuotePacket[] quotes = watch.ViewInstance.GetQuotePacketData().Cast<QuotePacket>().ToArray();
-                Assert.Equal(new[] { "NSE!990031", "NSE!990032" }, quotes.Select(q => q.MapKey));
+                Assert.Equal(new[] { "NSE!MKTSCRIPAEQ", "NSE!MKTSCRIPBEQ" }, quotes.Select(q => q.MapKey));
                 Assert.True(SpinWait.SpinUntil(() => quotes.All(q => FeedServerTests.Traded(q) > 0), FeedServerTests.Timeout), "live quotes");
             }
             finally
@@ -135,7 +137,7 @@ namespace EltaDor.Tests
                 Assert.Equal("990031", depth.CurrentMDepth_UMC);
                 VirtualGridDataView bestFive = (VirtualGridDataView)((EltaDor.CustomControls.VirtualGrid)depth.Controls.Find("grdBuySellInfo", true).Single()).DataSource;
                 Assert.True(SpinWait.SpinUntil(() => bestFive.RowCount == 5, FeedServerTests.Timeout), "five depth levels");
-                MDepthPacket packet = EltaDorApplication.DataFeed.getMDepthPacket("NSE!990031");
+                MDepthPacket packet = EltaDorApplication.DataFeed.getMDepthPacket("NSE!MKTSCRIPAEQ");
                 Assert.True(double.Parse(packet.GetFieldValue(0, "BESTBUYRATE", false)) < double.Parse(packet.GetFieldValue(0, "BESTSELLRATE", false)));
             }
             finally

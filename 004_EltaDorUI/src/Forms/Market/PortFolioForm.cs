@@ -114,7 +114,7 @@ namespace EltaDor.UI.Forms.Market
                 }
                 if (!string.IsNullOrEmpty(_oldName) && portfolioDAL.GetPortFoiloID(_oldName) > 0)
                     portfolioDAL.RemovePortFolio(portfolioDAL.GetPortFoiloID(_oldName));
-                int portfolioId = portfolioDAL.SavePortFolioMaster(name, "TRUE", null);
+                int portfolioId = portfolioDAL.SavePortFolioMaster(name, "1", null);
                 foreach (DataRow row in _scrips.Rows)
                 {
                     portfolioDAL.SavePortFolioDetails(Convert.ToInt32(row["Token"]), portfolioId, row["Exchange"].ToString(), row["InstrumentType"].ToString(),

@@ -100,7 +100,7 @@ namespace EltaDor.UI.Forms.Market
                     {
                         portfolioDAL.RemovePortFolio(portfolioDAL.GetPortFoiloID(name));
                     }
-                    int portfolioId = portfolioDAL.SavePortFolioMaster(name, "TRUE", _columnProfile == null ? null : ColumnProfile.ColumnProfileSerializer(_columnProfile));
+                    int portfolioId = portfolioDAL.SavePortFolioMaster(name, "1", _columnProfile == null ? null : ColumnProfile.ColumnProfileSerializer(_columnProfile));
                     string isGrid = _showGrid ? "TRUE" : "FALSE";
                     if (_scrips != null)
                     {
@@ -113,7 +113,8 @@ namespace EltaDor.UI.Forms.Market
                             }
                             else
                             {
-                                portfolioDAL.SavePortFolioDetails(Convert.ToInt32(packet.Umc), portfolioId, packet.SourceName, packet.InstrumentType, packet.ShortName, packet.ShortName,
+                                // The group "E" is kept under its long name, by which a load tells equities from derivatives.
+                                portfolioDAL.SavePortFolioDetails(Convert.ToInt32(packet.Umc), portfolioId, packet.SourceName, packet.InstrumentType == "E" ? CommonUtility.Equities : packet.InstrumentType, packet.ShortName, packet.ShortName,
                                     "Added", string.Empty, "FALSE", isGrid);
                             }
                         }
