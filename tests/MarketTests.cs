@@ -146,20 +146,64 @@ namespace EltaDor.Tests
             }
         }
 
-        /// <summary>
-        /// Types the name into the portfolio dialog the code is about to show, and presses Save.
-        /// </summary>
-        static void Answer(string portfolioName)
+        [Fact]
+        public void ATakenNameIsReplacedOnlyOnceTheUserAgrees()
         {
+            using (PortfolioDAL portfolios = new PortfolioDAL())
+                portfolios.RemovePortFolio(portfolios.GetPortFoiloID("MKT Taken"));
+            ConfigurationService.MarketWatchLimit = 5;
+            MarketWatchForm first = new MarketWatchForm(), second = new MarketWatchForm();
+            first.AddScrips(new[] { new[] { "NSE", "MKTSCRIPAEQ", "990031", "MKTSCRIPA", "MARKET TEST A LTD" }, new[] { "NSE", "MKTSCRIPBEQ", "990032", "MKTSCRIPB", "MARKET TEST B LTD" } });
+            second.AddScrips(new[] { new[] { "NSE", "MKTSCRIPBEQ", "990032", "MKTSCRIPB", "MARKET TEST B LTD" } });
+            Answer("MKT Taken");
+            CommonServiceUtility.SavePortFolio(first.ViewInstance, first);
+
+            Answer("MKT Taken", DialogResult.No, null);
+            CommonServiceUtility.SavePortFolio(second.ViewInstance, second);
+            Assert.Equal("Market Watch", second.Text);
+            Assert.Equal(new[] { "990031", "990032" }, SavedTokens("MKT Taken"));
+
+            Answer("MKT Taken", DialogResult.Yes);
+            CommonServiceUtility.SavePortFolio(second.ViewInstance, second);
+            Assert.Equal("MKT Taken Portfolio", second.Text);
+            Assert.Equal(new[] { "990032" }, SavedTokens("MKT Taken"));
+            first.Dispose();
+            second.Dispose();
+        }
+
+        static string[] SavedTokens(string portfolioName)
+        {
+            using (PortfolioDAL portfolios = new PortfolioDAL())
+                return portfolios.GetStrategyPortfolio(portfolios.GetPortFoiloID(portfolioName)).Rows.Cast<System.Data.DataRow>().Select(r => r["Token"].ToString()).ToArray();
+        }
+
+        /// <summary>
+        /// Answers, in turn, the dialogs the code is about to show: a name is typed into the portfolio
+        /// dialog and saved, null cancels that dialog, a DialogResult replies to a message box.
+        /// </summary>
+        static void Answer(params object[] replies)
+        {
+            if (replies.Length == 0)
+                return;
+            object reply = replies[0];
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += delegate
             {
-                PortfolioSaveForm dialog = Application.OpenForms.OfType<PortfolioSaveForm>().FirstOrDefault(f => f.Visible);
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && (reply is DialogResult ? f.GetType().Name.Contains("MessageBox") : f is PortfolioSaveForm));
                 if (dialog == null)
                     return;
+                // a timer does not tick again inside its own tick: the next reply waits on a new one
                 timer.Dispose();
-                dialog.Controls["txtPortfolioName"].Text = portfolioName;
-                ((Button)dialog.Controls["btnSave"]).PerformClick();
+                Answer(replies.Skip(1).ToArray());
+                if (reply is DialogResult)
+                    dialog.DialogResult = (DialogResult)reply;
+                else if (reply == null)
+                    ((Button)dialog.Controls["btnCancel"]).PerformClick();
+                else
+                {
+                    dialog.Controls["txtPortfolioName"].Text = (string)reply;
+                    ((Button)dialog.Controls["btnSave"]).PerformClick();
+                }
             };
             timer.Start();
         }
