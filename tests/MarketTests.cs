@@ -179,7 +179,8 @@ namespace EltaDor.Tests
 
         /// <summary>
         /// Answers, in turn, the dialogs the code is about to show: a name is typed into the portfolio
-        /// dialog and saved, null cancels that dialog, a DialogResult replies to a message box.
+        /// dialog and saved, null cancels that dialog, a DialogResult replies to a message box (a form
+        /// under Mono).
         /// </summary>
         static void Answer(params object[] replies)
         {
