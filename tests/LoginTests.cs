@@ -85,6 +85,17 @@ namespace EltaDor.Tests
             Assert.Equal(DialogResult.OK, Wait(LogOn("DEALER1", "fresh")));
         }
 
+        [Fact]
+        public void TradePassword_IsSentAfterTheLoginAndAccepted()
+        {
+            Assert.Equal(DialogResult.OK, Wait(LogOn("DEALER1", "secret")));
+            TradePasswordValidation form = new TradePasswordValidation();
+            form.Show();
+            Fill(form, "txtTradePassword", "secret");
+            Click(form, "btnOK");
+            Assert.Equal(DialogResult.OK, Wait(form));
+        }
+
         static LogOnForm LogOn(string user, string password)
         {
             LogOnForm form = new LogOnForm();

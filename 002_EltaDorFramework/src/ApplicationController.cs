@@ -1365,6 +1365,7 @@ namespace EltaDor.Framework
                             // never sees it.
                             if (response.Contains("Invalid trade password submitted"))
                                 return;
+                            EltaDorApplication.DealerInfo.SetResponseString(response);
                             ResponseDelegate upData = EltaDorApplication.TradeController.OnTradePasswordSuccess;
                             upData.BeginInvoke(response, null, null);
                         }

@@ -229,6 +229,7 @@ namespace EltaDor.TradeAPI.Manager
                             Send(request, MessageIdentifier.Login);
                             break;
                         case TradingType.LoginWithTradePassword:
+                        case TradingType.TradePassword:
                             request = request.Replace("LocalIP", _tradeReader.LocalIP).Replace("GlobalIP", _tradeReader.GlobalIP);
                             Send(request, MessageIdentifier.Login);
                             break;
