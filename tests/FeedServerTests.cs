@@ -134,7 +134,7 @@ namespace EltaDor.Tests
         /// <summary>
         /// The main window as the controllers see it (IMainController): records the calls.
         /// </summary>
-        class MainFormRecorder : RealProxy
+        internal class MainFormRecorder : RealProxy
         {
             public readonly ConcurrentQueue<string> Calls = new ConcurrentQueue<string>();
 

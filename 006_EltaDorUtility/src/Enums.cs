@@ -952,7 +952,8 @@ namespace EltaDor.Utility
          CDownload,
          DownloadDatabase,
          DynamicDealer,
-         OrderBook,
+         // The report kinds index ReportDataCache's 16-slot report mapper, so they take 0 to 15.
+         OrderBook = 0,
          OrderHistory,
          TradeLog,
          NetPosition,

@@ -26,6 +26,8 @@ namespace EltaDor.Framework.Trading
             _data[COLUMNDEFID_TRADE_MATCHIND] = "";
             _data[COLUMNDEFID_TRADE_SPREADSCRIP] = "";
             _data[COLUMNDEFID_TRADE_PASSWORD] = "";
+            _data[(int)DataFieldConstants.TradingMode] = "";
+            _data[(int)DataFieldConstants.TradingPAN] = "";
 
             // Session number and order placed by stay empty unless the dealer login succeeded.
             if (EltaDorApplication.DealerInfo.IsLoginSuccess)

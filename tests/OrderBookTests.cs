@@ -1,0 +1,164 @@
+using System;
+using System.Data;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EltaDor.DAL;
+using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
+using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Services;
+using EltaDor.Framework.Trading;
+using EltaDor.Framework.Views;
+using EltaDor.Stubs.TradingServer;
+using EltaDor.TradeAPI.Entity;
+using EltaDor.TradeAPI.Manager;
+using EltaDor.UI.Forms.View;
+using EltaDor.Utility;
+using Xunit;
+using static EltaDor.Utility.Enums;
+using Action = EltaDor.Utility.Enums.Action;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// Orders as the order window sends them (DataEntryView.SubmitOrder → TradeController.PlaceOrder →
+    /// ApplicationController → TradeManager) to the trading server stand-in, and its confirmations and
+    /// trades as TradeController writes them to the OrdersBook, Trade and NetPosition tables that the
+    /// order book, trade book and net position windows show. The main window is a recording stand-in.
+    /// </summary>
+    public class OrderBookTests : IDisposable
+    {
+        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
+        static readonly TradeController Controller;
+        static readonly ReportDataCache Cache;
+        readonly Server _server = new Server(0, new[] { "DEALER1:pw ClientType=D" });
+        readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
+
+        static OrderBookTests()
+        {
+            // The recorder's outer class sets up the feed tests' controllers when first touched: done here, before ours.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
+            ConfigurationService.SetDataBaseProviderAndConnectionString();
+            FrameworkTests.DefineOrderColumns();
+            EltaDorApplication.TradeController = Controller = new TradeController();
+            Cache = new ReportDataCache();
+            new EltaDor.Utility.Logging.ErrorLogger();
+        }
+
+        public OrderBookTests()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition" })
+                    db.ExecuteNonQuery("TRUNCATE TABLE " + table);
+            _server.Start(); Current = this;
+            EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
+            EltaDorApplication.ApplicationController = new ApplicationController();
+            EltaDorApplication.TradeController = Controller;
+            EltaDorApplication.ReportDataCache = Cache;
+            EltaDorApplication.TradeManager = new TradeManager(null, "Exec") { UserId = "DEALER1", Password = "pw", Server = "127.0.0.1",
+                ServerPort = _server.Port.ToString(), Encryption = EncryptionType.DES, IsCompressionRequired = true,
+                TradeResponse = EltaDorApplication.ApplicationController };
+            EltaDorApplication.DealerInfo = new DealerClass { UserID = "DEALER1", Password = "pw", Action = "LOGIN", Source = "6",
+                IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
+            EltaDorApplication.TradeController.SendRequest(EltaDorApplication.DealerInfo);
+            Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, Timeout), "trading login");
+            // The login form's "no download" choice: the books start from what the server sends from now on.
+            ConfigurationService.IsNoDownload = true;
+            EltaDorApplication.TradeController.StartReportDownload();
+        }
+
+        public void Dispose()
+        {
+            _server.Dispose();
+        }
+
+        [Fact]
+        public void PlacedOrderIsConfirmedIntoTheOrdersBook()
+        {
+            Assert.True(Submit(BuyOrSellType.BUY, "C1", "10", "101.5"));
+            Assert.True(MainForm.Called("SetBroadcastMessage(O|Add Order request submitted. )"));
+            DataRow order = Order("100001", "ACCEPTED");
+            Assert.Equal("C1 BSE 500325 B 10 101.50", order["ClientCode"] + " " + order["Exchange"] + " " + order["Scrip"] + " " + order["BS"] + " " + order["Quantity"] + " " + Price(order["Price"]));
+        }
+
+        [Fact]
+        public void OrderIsModifiedAndCancelledFromTheOrdersBook()
+        {
+            Submit(BuyOrSellType.BUY, "C1", "10", "101.5");
+            DataRow row = Order("100001", "ACCEPTED");
+
+            // The book's Modify: MultipleOrderModification resubmits the selected orders at the price typed in.
+            MultipleOrderModification modify = new MultipleOrderModification(BuyOrSellType.BUY, OrderEntryType.EquityOrderEntry, Action.MODIFY,
+                new[] { new TradingObject(CommandContextSender.MODIFYORDER, Action.MODIFY, BuyOrSellType.BUY, TradeOrderType.EQUITYORDER, row) });
+            modify.Show();
+            Field<TextBox>(modify, "txtPrice").Text = "102";
+            Field<Button>(modify, "btnSubmit").PerformClick();
+            Assert.True(SpinWait.SpinUntil(() => Price(Order("100001", null)["Price"]) == "102.00", Timeout), "modified price in the book");
+
+            // The book's Cancel, once the trader confirms it.
+            row = Order("100001", "ACCEPTED");
+            EltaDorApplication.TradeController.PlaceOrder(new TradingObject(CommandContextSender.ORDERBOOK, Action.CANCEL, BuyOrSellType.BUY, TradeOrderType.EQUITYORDER, row), null);
+            Order("100001", "CANCELLED");
+        }
+
+        [Fact]
+        public void CrossingOrderTradesIntoTheTradeBookAndNetPosition()
+        {
+            Submit(BuyOrSellType.BUY, "C1", "10", "101.5");
+            Order("100001", "ACCEPTED");
+            Submit(BuyOrSellType.SELL, "C2", "4", "100");
+            Order("100002", "TRADED");
+            Assert.Equal("6", Convert.ToString(Order("100001", "PARTIALTRADED")["PendingQuantity"]));
+
+            DataTable trades = Rows("TradeDetails", "ClientCode = 'C1'");
+            Assert.Equal("500001 4 101.50 B", trades.Rows[0]["TradeId"] + " " + trades.Rows[0]["Quantity"] + " " + Price(trades.Rows[0]["Price"]) + " " + trades.Rows[0]["BS"]);
+            DataTable position = Rows("NetPositionQuery", "ClientCode = 'C1'");
+            Assert.Equal("4 101.50 4", position.Rows[0]["Buy Qty"] + " " + Price(position.Rows[0]["Buy Avg"]) + " " + position.Rows[0]["Net Qty"]);
+        }
+
+        /// <summary>An order for BSE 500325 filled in and submitted as the equity order window does</summary>
+        static bool Submit(BuyOrSellType side, string client, string quantity, string price)
+        {
+            DataEntryView view = new DataEntryView(new Form(), Action.ADDORDER, side, TradeOrderType.EQUITYORDER, null);
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, "BSE");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_SCRIP, "500325");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, client);
+            view.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");
+            view.SetValue(TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, quantity);
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_PRICE, price);
+            Assert.Equal("", view.OrderTradingObject.RunRules());
+            LastRequest = view.OrderTradingObject.GetRequestString();
+            return view.SubmitOrder();
+        }
+
+        /// <summary>The order's row in the order book once it has the status (any status when null)</summary>
+        static DataRow Order(string orderId, string status)
+        {
+            DataTable rows = null;
+            SpinWait.SpinUntil(() => (rows = Rows("OrdersBookQuery", "BrokerTranID = '" + orderId + "'" + (status == null ? "" : " AND Status = '" + status + "'"))).Rows.Count > 0, Timeout);
+            Assert.True(rows.Rows.Count > 0, "order " + orderId + " " + status + " in the book" + string.Join("\n", FeedServerTests_Calls()) + typeof(TradeController).GetField("DownloadCompleted", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Controller) + ConfigurationService.Inmemoryloaded + " TQ=" + ((System.Collections.ICollection)typeof(TradeController).GetField("TradeQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Controller)).Count + " RQ=" + ((System.Collections.ICollection)typeof(TradeController).GetField("ReverseQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Controller)).Count + LastRequest + " same=" + ReferenceEquals(EltaDorApplication.TradeController, Controller) + " run=" + typeof(TradeController).GetField("isQueueRunning", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Controller));
+            return rows.Rows[0];
+        }
+
+        static string[] FeedServerTests_Calls() { return Current.MainForm.Calls.ToArray(); }
+        static OrderBookTests Current; static string LastRequest;
+        static DataTable Rows(string view, string filter)
+        {
+            using (OrdersBookDAL dal = new OrdersBookDAL())
+                return dal.GetOrdersDetails(view, null, filter) ?? new DataTable();
+        }
+
+        static string Price(object value)
+        {
+            return Convert.ToDouble(value).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+    }
+}
