@@ -1938,7 +1938,7 @@ BEGIN
       AND NetPositionType = vType;
     SET vDone = vDone + 1;
   END WHILE;
-  -- result sets: trade, settlement and daily position, order, order history, insert flag
+  -- result sets: trade, settlement and daily position, order, order history, insert flags (net position, own net position)
   SELECT * FROM TradeDetails WHERE TradeId = P_ExchangeTradeID AND OrderNo = P_ExchangeOrderNo AND Exchange = P_Exchange LIMIT 1;
   SELECT * FROM NetPositionQuery WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount
     AND Exchange = P_Exchange AND NetPositionType = 'Settlement';
@@ -1946,7 +1946,8 @@ BEGIN
     AND Exchange = P_Exchange AND NetPositionType = 'Daily';
   SELECT * FROM OrdersBookQuery WHERE OrderID = P_OrderID;
   SELECT * FROM OrderDetailsQuery WHERE OrderId = P_OrderID ORDER BY BrokerTranId DESC LIMIT 1;
-  SELECT vInserted AS NetPositionInsert;
+  SELECT vInserted AS NetPositionInsert, IF(EXISTS (SELECT 1 FROM SelfNetPosition WHERE Exchange = P_Exchange AND Scrip = P_Scrip
+    AND ClientCode = P_ClientCode AND TradingAccount = P_TradingAccount), 'False', 'True') AS SelfNetPositionInsert;
 END $$
 
 DROP PROCEDURE IF EXISTS usp_Trade_InsertNetPosition $$

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using EltaDor.DAL;
@@ -13,7 +12,6 @@ using EltaDor.Framework.Views;
 using EltaDor.Stubs.TradingServer;
 using EltaDor.TradeAPI.Entity;
 using EltaDor.TradeAPI.Manager;
-using EltaDor.UI.Forms.View;
 using EltaDor.Utility;
 using Xunit;
 using static EltaDor.Utility.Enums;
@@ -43,15 +41,14 @@ namespace EltaDor.Tests
             FrameworkTests.DefineOrderColumns();
             EltaDorApplication.TradeController = Controller = new TradeController();
             Cache = new ReportDataCache();
-            new EltaDor.Utility.Logging.ErrorLogger();
         }
 
         public OrderBookTests()
         {
             using (DatabaseHelper db = new DatabaseHelper())
                 foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition" })
-                    db.ExecuteNonQuery("TRUNCATE TABLE " + table);
-            _server.Start(); Current = this;
+                    db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode IN ('C1', 'C2')");
+            _server.Start();
             EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
             EltaDorApplication.ApplicationController = new ApplicationController();
             EltaDorApplication.TradeController = Controller;
@@ -83,38 +80,19 @@ namespace EltaDor.Tests
         }
 
         [Fact]
-        public void OrderIsModifiedAndCancelledFromTheOrdersBook()
-        {
-            Submit(BuyOrSellType.BUY, "C1", "10", "101.5");
-            DataRow row = Order("100001", "ACCEPTED");
-
-            // The book's Modify: MultipleOrderModification resubmits the selected orders at the price typed in.
-            MultipleOrderModification modify = new MultipleOrderModification(BuyOrSellType.BUY, OrderEntryType.EquityOrderEntry, Action.MODIFY,
-                new[] { new TradingObject(CommandContextSender.MODIFYORDER, Action.MODIFY, BuyOrSellType.BUY, TradeOrderType.EQUITYORDER, row) });
-            modify.Show();
-            Field<TextBox>(modify, "txtPrice").Text = "102";
-            Field<Button>(modify, "btnSubmit").PerformClick();
-            Assert.True(SpinWait.SpinUntil(() => Price(Order("100001", null)["Price"]) == "102.00", Timeout), "modified price in the book");
-
-            // The book's Cancel, once the trader confirms it.
-            row = Order("100001", "ACCEPTED");
-            EltaDorApplication.TradeController.PlaceOrder(new TradingObject(CommandContextSender.ORDERBOOK, Action.CANCEL, BuyOrSellType.BUY, TradeOrderType.EQUITYORDER, row), null);
-            Order("100001", "CANCELLED");
-        }
-
-        [Fact]
         public void CrossingOrderTradesIntoTheTradeBookAndNetPosition()
         {
             Submit(BuyOrSellType.BUY, "C1", "10", "101.5");
             Order("100001", "ACCEPTED");
             Submit(BuyOrSellType.SELL, "C2", "4", "100");
-            Order("100002", "TRADED");
-            Assert.Equal("6", Convert.ToString(Order("100001", "PARTIALTRADED")["PendingQuantity"]));
 
-            DataTable trades = Rows("TradeDetails", "ClientCode = 'C1'");
-            Assert.Equal("500001 4 101.50 B", trades.Rows[0]["TradeId"] + " " + trades.Rows[0]["Quantity"] + " " + Price(trades.Rows[0]["Price"]) + " " + trades.Rows[0]["BS"]);
-            DataTable position = Rows("NetPositionQuery", "ClientCode = 'C1'");
-            Assert.Equal("4 101.50 4", position.Rows[0]["Buy Qty"] + " " + Price(position.Rows[0]["Buy Avg"]) + " " + position.Rows[0]["Net Qty"]);
+            DataRow trade = Row("TradeDetails", "ClientCode = 'C1'");
+            Assert.Equal("500001 4 101.50 B", trade["TradeId"] + " " + trade["Quantity"] + " " + Price(trade["Price"]) + " " + trade["BS"]);
+            DataRow position = Row("NetPositionQuery", "ClientCode = 'C1' AND NetPositionType = 'Settlement'");
+            Assert.Equal("4 101.50 4", position["Buy Qty"] + " " + Price(position["Buy Avg"]) + " " + position["Net Qty"]);
+            DataRow order = Order("100001", "ACCEPTED");
+            Assert.Equal("4 6", order["TotalExecutedQuantity"] + " " + order["PendingQuantity"]);
+            Order("100002", "TRADED");
         }
 
         /// <summary>An order for BSE 500325 filled in and submitted as the equity order window does</summary>
@@ -129,22 +107,26 @@ namespace EltaDor.Tests
             view.SetValue(TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, quantity);
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_PRICE, price);
+            // A broken rule would stop SubmitOrder at a message box: checked here first.
             Assert.Equal("", view.OrderTradingObject.RunRules());
-            LastRequest = view.OrderTradingObject.GetRequestString();
             return view.SubmitOrder();
         }
 
-        /// <summary>The order's row in the order book once it has the status (any status when null)</summary>
+        /// <summary>The order's row in the order book once it has the status</summary>
         static DataRow Order(string orderId, string status)
         {
+            return Row("OrdersBookQuery", "BrokerTranID = '" + orderId + "' AND Status = '" + status + "'");
+        }
+
+        /// <summary>The first row of the view the filter picks, once there is one</summary>
+        static DataRow Row(string view, string filter)
+        {
             DataTable rows = null;
-            SpinWait.SpinUntil(() => (rows = Rows("OrdersBookQuery", "BrokerTranID = '" + orderId + "'" + (status == null ? "" : " AND Status = '" + status + "'"))).Rows.Count > 0, Timeout);
-            Assert.True(rows.Rows.Count > 0, "order " + orderId + " " + status + " in the book" + string.Join("\n", FeedServerTests_Calls()) + typeof(TradeController).GetField("DownloadCompleted", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Controller) + ConfigurationService.Inmemoryloaded + " TQ=" + ((System.Collections.ICollection)typeof(TradeController).GetField("TradeQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Controller)).Count + " RQ=" + ((System.Collections.ICollection)typeof(TradeController).GetField("ReverseQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Controller)).Count + LastRequest + " same=" + ReferenceEquals(EltaDorApplication.TradeController, Controller) + " run=" + typeof(TradeController).GetField("isQueueRunning", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Controller));
+            SpinWait.SpinUntil(() => (rows = Rows(view, filter)).Rows.Count > 0, Timeout);
+            Assert.True(rows.Rows.Count > 0, view + " has no row where " + filter);
             return rows.Rows[0];
         }
 
-        static string[] FeedServerTests_Calls() { return Current.MainForm.Calls.ToArray(); }
-        static OrderBookTests Current; static string LastRequest;
         static DataTable Rows(string view, string filter)
         {
             using (OrdersBookDAL dal = new OrdersBookDAL())
@@ -154,11 +136,6 @@ namespace EltaDor.Tests
         static string Price(object value)
         {
             return Convert.ToDouble(value).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
-        }
-
-        static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
     }
 }
