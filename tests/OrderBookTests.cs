@@ -67,6 +67,7 @@ namespace EltaDor.Tests
 
         public void Dispose()
         {
+            ConfigurationService.IsNoDownload = false;
             _server.Dispose();
         }
 
