@@ -275,8 +275,8 @@ namespace EltaDor.UI.Forms.Orders
                 CommonUtility.ShowMessage("Select a pending order to modify.", "EltaDor", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            TradingObject[] orders = rows.ConvertAll(r => new TradingObject(CommandContextSender.MODIFYORDER, Action.MODIFY, Side(r), OrderType(r), r)).ToArray();
-            MultipleOrderModification modification = new MultipleOrderModification(Side(rows[0]), OrderEntryType.EquityOrderEntry, Action.MODIFY, orders);
+            TradingObject[] orders = rows.ConvertAll(r => new TradingObject(CommandContextSender.MODIFYORDER, Action.CONFIRM, Side(r), OrderType(r), r)).ToArray();
+            MultipleOrderModification modification = new MultipleOrderModification(Side(rows[0]), OrderEntryType.EquityOrderEntry, Action.CONFIRM, orders);
             modification.MdiParent = this.MdiParent;
             modification.Show();
         }
@@ -314,7 +314,7 @@ namespace EltaDor.UI.Forms.Orders
             {
                 try
                 {
-                    EltaDorApplication.TradeController.PlaceOrder(new TradingObject(CommandContextSender.ORDERBOOK, Action.CANCEL, Side(row), OrderType(row), row), this);
+                    EltaDorApplication.TradeController.PlaceOrder(new TradingObject(CommandContextSender.ORDERBOOK, Action.DELETE, Side(row), OrderType(row), row), this);
                 }
                 catch (Exception ex)
                 {
