@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Data;
 using System.Threading;
 using System.Windows.Forms;
@@ -94,6 +95,35 @@ namespace EltaDor.Tests
             DataRow order = Order("100001", "ACCEPTED");
             Assert.Equal("4 6", order["TotalExecutedQuantity"] + " " + order["PendingQuantity"]);
             Order("100002", "TRADED");
+        }
+
+        [Fact]
+        public void OrderBookModifiesAndCancelsAPlacedOrder()
+        {
+            // The scrip master and dealer-client map rows the contract and client downloads would bring.
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 500325");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325')");
+                db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID = 'C1'");
+                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType) VALUES ('C1', 'CLIENT ONE', 'CLI')");
+            }
+            Submit(BuyOrSellType.BUY, "C1", "10", "101.5");
+
+            // The order book's modification window: a DataEntryView over the TradingObjects built from the selected rows.
+            TradingObject[] orders = { new TradingObject(CommandContextSender.MODIFYORDER, Action.CONFIRM, BuyOrSellType.BUY, TradeOrderType.EQUITYORDER, Order("100001", "ACCEPTED")) };
+            DataEntryView view = new DataEntryView(new Form(), Action.Modify, BuyOrSellType.BUY, TradeOrderType.EQUITYORDER, orders, 0, new object[] { "102", "" });
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "6");
+            Console.WriteLine("DBG " + string.Join(",", new[]{TradingObject.COLUMNDEFID_TRADE_EXCHANGE, TradingObject.COLUMNDEFID_CODE, TradingObject.COLUMNDEFID_SYMBOL, TradingObject.COLUMNDEFID_TRADE_SCRIP, TradingObject.COLUMNDEFID_TRADE_ACTION, TradingObject.COLUMNDEFID_TRADE_OREORDERID, TradingObject.COLUMNDEFID_TRADE_PRICE, TradingObject.COLUMNDEFID_TRADE_TOTALQTY}.Select(k => k + "=" + orders[0].Data[k])));
+            Assert.Equal("", view.OrderTradingObject.RunRules());
+            view.SubmitAllOrder();
+            DataRow order = Order("100001", "ACCEPTED");
+            SpinWait.SpinUntil(() => Convert.ToInt32((order = Order("100001", "ACCEPTED"))["Quantity"]) == 6, Timeout);
+            Assert.Equal("6 102.00", order["Quantity"] + " " + Price(order["Price"]));
+
+            // Cancel from the order book, as OrdersBookForm.CancelOrders sends it.
+            Assert.Equal("Success", Controller.PlaceOrder(new TradingObject(CommandContextSender.ORDERBOOK, Action.DELETE, BuyOrSellType.BUY, TradeOrderType.EQUITYORDER, order), null));
+            Assert.Equal("0", Order("100001", "CANCELLED")["PendingQuantity"].ToString());
         }
 
         /// <summary>An order for BSE 500325 filled in and submitted as the equity order window does</summary>

@@ -1235,7 +1235,7 @@ namespace EltaDor.Framework.Trading
                         #endregion
 
                         #region Modifying and Cancelling OrderBook
-                        if (_action.Equals(Action.MODIFY) || _action.Equals(Action.CANCEL) || _action.Equals(Action.INPROCESSMODIFY))
+                        if (_action.Equals(Action.MODIFY) || _action.Equals(Action.CONFIRM) || _action.Equals(Action.CANCEL) || _action.Equals(Action.INPROCESSMODIFY))
                         {
                             // Modify or cancel applies only to ACCEPTED, AMO, VTD or INPROCESS
                             // orders. Other statuses fall through and the method ends with only
