@@ -1537,7 +1537,7 @@ SELECT o.OrderID, o.BrokerTranID, o.ExchangeOrderNumber, o.FAOrderID, o.ClientCo
   IFNULL(NULLIF(o.ClientName,''), IFNULL(d.ClientName,'')) AS ClientName, o.TradingAccount, o.Exchange, o.`Group`,
   o.Scrip, o.ScripCode AS `Code`, o.ScripName, o.Symbol, o.SymbolScripID, o.Series, o.InstrumentName, o.InstrumentType,
   o.ExpiryDate, o.StrikePrice, o.OptionType, o.BuySellIndicator AS BS, o.Quantity, o.TotalQuantity, o.DisclosedQuantity,
-  o.PendingQuantity, o.TotalExecutedQuantity, o.Price, o.TriggerPrice, o.AvgPrice, o.MarketOrder,
+  o.PendingQuantity, o.TotalExecutedQuantity, o.Price, CAST(o.TriggerPrice AS DECIMAL(18,2)) AS TriggerPrice, o.AvgPrice, o.MarketOrder,
   CASE WHEN o.MarketOrder = 1 THEN 'MARKET' ELSE 'LIMIT' END AS MarketOrders, o.OrderTerms, o.GoodTillDaysOrDates,
   o.OrderType, o.OrderCategory, o.ProductType, o.TradeType, o.Status, o.OrderStage, o.Message, o.ErrorCode,
   o.AccRefCode AS ProOrCli, o.OrderPlacedBy, o.OrderInitiator, o.UserRemarks, o.CPBrokerId, o.AuctionNo, o.ProtectionPer,
@@ -1752,19 +1752,19 @@ BEGIN
       PendingQuantity = P_PendingQuantity, Price = P_Price, TriggerPrice = P_TriggerPrice, BuySellIndicator = P_BuySellIndicator,
       ClientCode = P_ClientCode, Exchange = P_Exchange, MarketOrder = P_MarketOrder, OrderTerms = P_OrderTerms,
       GoodTillDaysOrDates = P_GoodTillDaysOrDates, OrderPlacedBy = P_OrderPlacedBy, UserRemarks = P_UserRemarks,
-      ProtectionPer = P_ProtectionPer, TradingAccount = P_TradingAccount, CPBrokerId = P_CPBrokerId, AccRefCode = P_AccRefCode,
-      AuctionNo = P_AuctionNo, OrderType = P_OrderType, Status = P_Status, TotalQuantity = P_TotalQuantity,
+      ProtectionPer = P_ProtectionPer, TradingAccount = P_TradingAccount, ProductType = P_TradingAccount, CPBrokerId = P_CPBrokerId,
+      AccRefCode = P_AccRefCode, AuctionNo = P_AuctionNo, OrderType = P_OrderType, Status = P_Status, TotalQuantity = P_TotalQuantity,
       LastModifiedTime = P_OrderDateTime, BrokerTranID = P_TranID, ExchangeOrderNumber = P_ExchangeOrderNumber, `Group` = P_Group,
       ContractSize = P_ContractSize, OrderCategory = P_OrderCategory, TradeType = P_TradeType, SegmentAccount = P_SegmentAccount,
       Message = P_Message, ErrorCode = P_ErrorCode, OrderInitiator = P_OrderInitiator, TotalExecutedQuantity = P_TotalExecutedQuantity
     WHERE OrderID = P_OrderID;
   ELSE
-    INSERT INTO OrdersBook (OrderID, BrokerTranID, ExchangeOrderNumber, ClientCode, TradingAccount, Exchange, `Group`, Scrip,
+    INSERT INTO OrdersBook (OrderID, BrokerTranID, ExchangeOrderNumber, ClientCode, TradingAccount, ProductType, Exchange, `Group`, Scrip,
       BuySellIndicator, Quantity, TotalQuantity, DisclosedQuantity, PendingQuantity, TotalExecutedQuantity, Price, TriggerPrice,
       MarketOrder, OrderTerms, GoodTillDaysOrDates, OrderType, OrderCategory, TradeType, Status, Message, ErrorCode, AccRefCode,
       ProClientId, OrderPlacedBy, OrderInitiator, UserRemarks, CPBrokerId, AuctionNo, ProtectionPer, ContractSize, SegmentAccount,
       OrderDateTime, LastModifiedTime)
-    VALUES (P_OrderID, P_TranID, P_ExchangeOrderNumber, P_ClientCode, P_TradingAccount, P_Exchange, P_Group, P_Scrip,
+    VALUES (P_OrderID, P_TranID, P_ExchangeOrderNumber, P_ClientCode, P_TradingAccount, P_TradingAccount, P_Exchange, P_Group, P_Scrip,
       P_BuySellIndicator, P_Quantity, P_TotalQuantity, P_DisclosedQuantity, P_PendingQuantity, P_TotalExecutedQuantity, P_Price,
       P_TriggerPrice, P_MarketOrder, P_OrderTerms, P_GoodTillDaysOrDates, P_OrderType, P_OrderCategory, P_TradeType, P_Status,
       P_Message, P_ErrorCode, P_AccRefCode, P_AccRefCode, P_OrderPlacedBy, P_OrderInitiator, P_UserRemarks, P_CPBrokerId,

@@ -31,7 +31,7 @@ namespace EltaDor.Tests
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         static readonly TradeController Controller;
         static readonly ReportDataCache Cache;
-        readonly Server _server = new Server(0, new[] { "DEALER1:pw ClientType=D" });
+        readonly Server _server = new Server(0, new[] { "DEALER1:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR" });
         readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
 
         static OrderBookTests()
@@ -106,7 +106,7 @@ namespace EltaDor.Tests
                 db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 500325");
                 db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325')");
                 db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID = 'C1'");
-                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType) VALUES ('C1', 'CLIENT ONE', 'CLI')");
+                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('C1', 'CLIENT ONE', 'CLI', 'BSE#MARGIN,MARGIN')");
             }
             Submit(BuyOrSellType.BUY, "C1", "10", "101.5");
 
@@ -114,7 +114,8 @@ namespace EltaDor.Tests
             TradingObject[] orders = { new TradingObject(CommandContextSender.MODIFYORDER, Action.CONFIRM, BuyOrSellType.BUY, TradeOrderType.EQUITYORDER, Order("100001", "ACCEPTED")) };
             DataEntryView view = new DataEntryView(new Form(), Action.Modify, BuyOrSellType.BUY, TradeOrderType.EQUITYORDER, orders, 0, new object[] { "102", "" });
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "6");
-            Console.WriteLine("DBG " + string.Join(",", new[]{TradingObject.COLUMNDEFID_TRADE_EXCHANGE, TradingObject.COLUMNDEFID_CODE, TradingObject.COLUMNDEFID_SYMBOL, TradingObject.COLUMNDEFID_TRADE_SCRIP, TradingObject.COLUMNDEFID_TRADE_ACTION, TradingObject.COLUMNDEFID_TRADE_OREORDERID, TradingObject.COLUMNDEFID_TRADE_PRICE, TradingObject.COLUMNDEFID_TRADE_TOTALQTY}.Select(k => k + "=" + orders[0].Data[k])));
+            Console.WriteLine("DBGTA " + string.Join(";", EltaDorApplication.DealerInfo.TradingAccountExchangeList.Select(kv => kv.Key + "=" + string.Join("|", kv.Value))));
+            Console.WriteLine("DBG " + string.Join(",", new[]{TradingObject.COLUMNDEFID_TRADE_EXCHANGE, TradingObject.COLUMNDEFID_CODE, TradingObject.COLUMNDEFID_SYMBOL, TradingObject.COLUMNDEFID_TRADE_SCRIP, TradingObject.COLUMNDEFID_TRADE_ACTION, TradingObject.COLUMNDEFID_TRADE_OREORDERID, TradingObject.COLUMNDEFID_TRADE_PRICE, TradingObject.COLUMNDEFID_TRADE_TOTALQTY, TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, TradingObject.COLUMNDEFID_PROCLI, TradingObject.COLUMNDEFID_TRADE_ACCREFCODE}.Select(k => k + "=" + orders[0].Data[k])));
             Assert.Equal("", view.OrderTradingObject.RunRules());
             view.SubmitAllOrder();
             DataRow order = Order("100001", "ACCEPTED");
