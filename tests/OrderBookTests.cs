@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Data;
 using System.Threading;
 using System.Windows.Forms;
@@ -106,7 +105,7 @@ namespace EltaDor.Tests
                 db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 500325");
                 db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325')");
                 db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID = 'C1'");
-                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('C1', 'CLIENT ONE', 'CLI', 'BSE#MARGIN,MARGIN')");
+                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('C1', 'CLIENT ONE', 'CLI', 'BSE#MARGIN,MAR')");
             }
             Submit(BuyOrSellType.BUY, "C1", "10", "101.5");
 
@@ -114,16 +113,14 @@ namespace EltaDor.Tests
             TradingObject[] orders = { new TradingObject(CommandContextSender.MODIFYORDER, Action.CONFIRM, BuyOrSellType.BUY, TradeOrderType.EQUITYORDER, Order("100001", "ACCEPTED")) };
             DataEntryView view = new DataEntryView(new Form(), Action.Modify, BuyOrSellType.BUY, TradeOrderType.EQUITYORDER, orders, 0, new object[] { "102", "" });
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "6");
-            Console.WriteLine("DBGTA " + string.Join(";", EltaDorApplication.DealerInfo.TradingAccountExchangeList.Select(kv => kv.Key + "=" + string.Join("|", kv.Value))));
-            Console.WriteLine("DBG " + string.Join(",", new[]{TradingObject.COLUMNDEFID_TRADE_EXCHANGE, TradingObject.COLUMNDEFID_CODE, TradingObject.COLUMNDEFID_SYMBOL, TradingObject.COLUMNDEFID_TRADE_SCRIP, TradingObject.COLUMNDEFID_TRADE_ACTION, TradingObject.COLUMNDEFID_TRADE_OREORDERID, TradingObject.COLUMNDEFID_TRADE_PRICE, TradingObject.COLUMNDEFID_TRADE_TOTALQTY, TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, TradingObject.COLUMNDEFID_PROCLI, TradingObject.COLUMNDEFID_TRADE_ACCREFCODE}.Select(k => k + "=" + orders[0].Data[k])));
             Assert.Equal("", view.OrderTradingObject.RunRules());
             view.SubmitAllOrder();
-            DataRow order = Order("100001", "ACCEPTED");
-            SpinWait.SpinUntil(() => Convert.ToInt32((order = Order("100001", "ACCEPTED"))["Quantity"]) == 6, Timeout);
-            Assert.Equal("6 102.00", order["Quantity"] + " " + Price(order["Price"]));
+            DataRow order = Row("OrdersBookQuery", "BrokerTranID = '100001' AND Status = 'ACCEPTED' AND Quantity = 6");
+            Assert.Equal("6 102.00", order["PendingQuantity"] + " " + Price(order["Price"]));
 
             // Cancel from the order book, as OrdersBookForm.CancelOrders sends it.
             Assert.Equal("Success", Controller.PlaceOrder(new TradingObject(CommandContextSender.ORDERBOOK, Action.DELETE, BuyOrSellType.BUY, TradeOrderType.EQUITYORDER, order), null));
+            Assert.True(MainForm.Called("SetBroadcastMessage(O|Cancel Order request submitted. )"));
             Assert.Equal("0", Order("100001", "CANCELLED")["PendingQuantity"].ToString());
         }
 

@@ -913,7 +913,7 @@ namespace EltaDor.Framework.Trading
                         SetValue(COLUMNDEFID_TRADE_EXCHANGE, dataRow["Exchange"].ToString());
                         if (_sender.Equals(CommandContextSender.ORDERBOOK))
                         {
-                            _data[COLUMNDEFID_TRADE_ACTION] = Action.CANCEL;
+                            _data[COLUMNDEFID_TRADE_ACTION] = Action.DELETE;
                             _data[COLUMNDEFID_TRADINGOBJECTOWNER] = _sender.ToString();
                             _data[COLUMNDEFID_ORDERSTATUS] = "Cancel Order";
                             _data[COLUMNDEFID_TRADE_ORDERTYPE] = "NORMAL";
