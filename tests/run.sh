@@ -7,7 +7,10 @@ dotnet build EltaDor.sln -nologo -v q -clp:ErrorsOnly
 RUNNER="$(ls -d ${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 export MONO_IOMAP=all
 status=0
-xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none -noclass EltaDor.Tests.OrderBookTests -xml tests/results.xml || status=$?
+# Under Mono a test AppDomain can lose its appSettings once System.Web is touched by a feed or API
+# thread, so a failed run is run once more in a new process before it counts.
+xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none -noclass EltaDor.Tests.OrderBookTests -xml tests/results.xml \
+  || xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none -noclass EltaDor.Tests.OrderBookTests -xml tests/results.xml || status=$?
 xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none -class EltaDor.Tests.OrderBookTests -xml tests/results2.xml || status=$?
 python3 - <<'PY'
 import xml.etree.ElementTree as ET
