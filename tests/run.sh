@@ -9,9 +9,9 @@ export MONO_IOMAP=all
 status=0
 # Under Mono a test AppDomain can lose its appSettings once System.Web is touched by a feed or API
 # thread, so a failed run is run once more in a new process before it counts.
-xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none -noclass EltaDor.Tests.OrderBookTests -xml tests/results.xml \
-  || xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none -noclass EltaDor.Tests.OrderBookTests -xml tests/results.xml || status=$?
-xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none -class EltaDor.Tests.OrderBookTests -xml tests/results2.xml || status=$?
+timeout 900 xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none -noclass EltaDor.Tests.OrderBookTests -xml tests/results.xml \
+  || timeout 900 xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none -noclass EltaDor.Tests.OrderBookTests -xml tests/results.xml || status=$?
+timeout 900 xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none -class EltaDor.Tests.OrderBookTests -xml tests/results2.xml || status=$?
 python3 - <<'PY'
 import xml.etree.ElementTree as ET
 a = [ET.parse(f).getroot().find("assembly") for f in ("tests/results.xml", "tests/results2.xml")]
