@@ -136,8 +136,8 @@ namespace EltaDor.Tests
                 depth.AddScrip("NSE", null, "990031", "MKTSCRIPA", null, "EQUITIES");
                 Assert.Equal("990031", depth.CurrentMDepth_UMC);
                 VirtualGridDataView bestFive = (VirtualGridDataView)((EltaDor.CustomControls.VirtualGrid)depth.Controls.Find("grdBuySellInfo", true).Single()).DataSource;
-                Assert.True(SpinWait.SpinUntil(() => bestFive.RowCount == 5, FeedServerTests.Timeout), "five depth levels");
-                MDepthPacket packet = EltaDorApplication.DataFeed.getMDepthPacket("NSE!MKTSCRIPAEQ");
+                MDepthPacket packet = null;
+                Assert.True(SpinWait.SpinUntil(() => bestFive.RowCount == 5 && (packet = EltaDorApplication.DataFeed.getMDepthPacket("NSE!MKTSCRIPAEQ")) != null, FeedServerTests.Timeout), "five depth levels");
                 Assert.True(double.Parse(packet.GetFieldValue(0, "BESTBUYRATE", false)) < double.Parse(packet.GetFieldValue(0, "BESTSELLRATE", false)));
             }
             finally
@@ -228,6 +228,7 @@ namespace EltaDor.Tests
         {
             if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
                 EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
+            string preferredExchange = PreferencesController.PreferredExchange;
             PreferencesController.PreferredExchange = "NSE";
             TopGainersAndLosersForm form = new TopGainersAndLosersForm();
             try
@@ -243,6 +244,7 @@ namespace EltaDor.Tests
             finally
             {
                 form.Close();
+                PreferencesController.PreferredExchange = preferredExchange;
             }
         }
     }

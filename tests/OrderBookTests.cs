@@ -30,7 +30,7 @@ namespace EltaDor.Tests
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         static readonly TradeController Controller;
         static readonly ReportDataCache Cache;
-        readonly Server _server = new Server(0, new[] { "DEALER1:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR" });
+        readonly Server _server = new Server(0, new[] { "DEALER1:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
         readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
 
         static OrderBookTests()
