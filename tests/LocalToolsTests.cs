@@ -1,0 +1,103 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EltaDor.DAL;
+using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
+using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Services;
+using EltaDor.UI.Forms.Tools;
+using EltaDor.UI.Utility;
+using EltaDor.Utility;
+using Xunit;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// The jobs that stay on this machine (preferences, shortcut keys, workspaces, online backup, lock workstation),
+    /// through their forms and MainFormController as far as they run without MainForm, against MariaDB (db/setup.sh)
+    /// </summary>
+    public class LocalToolsTests
+    {
+        static LocalToolsTests()
+        {
+            ConfigurationService.SetDataBaseProviderAndConnectionString();
+            EltaDorApplication.DealerInfo = new DealerClass();
+        }
+
+        /// <summary>The menu's controller, made as AppStart makes it; it works on MainForm only through its _mainForm field, left unset</summary>
+        static object NewMainFormController()
+        {
+            return Activator.CreateInstance(typeof(LockWorkstationForm).Assembly.GetType("EltaDor.UI.Controllers.MainFormController"), true);
+        }
+
+        static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        /// <summary>Runs a user's action and answers the first message box it shows (as the user clicks it away); returns its caption, or null</summary>
+        static string AnswerMessageBox(System.Action action)
+        {
+            string caption = null;
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                        if (!before.Contains(form) && form.Modal && caption == null)
+                        {
+                            caption = form.Text;
+                            form.Close();
+                        }
+                };
+                timer.Start();
+                action();
+            }
+            return caption;
+        }
+
+        [Fact]
+        public void LockWorkstation_RefusesAWrongPassword_UnlocksWithTheLoginPassword()
+        {
+            EltaDorApplication.DealerInfo.UserID = "U1";
+            EltaDorApplication.DealerInfo.Password = "p1";
+            string refusal = null;
+            bool lockedAfterRefusal = false;
+            using (Timer user = new Timer { Interval = 100 })
+            {
+                user.Tick += delegate
+                {
+                    LockWorkstationForm form = Application.OpenForms.OfType<LockWorkstationForm>().FirstOrDefault();
+                    if (form == null || !form.Visible)
+                        return;
+                    user.Stop();
+                    TextBox password = Field<TextBox>(form, "txtPassword");
+                    Button unlock = Field<Button>(form, "btnUnlock");
+                    password.Text = "p2";
+                    refusal = AnswerMessageBox(unlock.PerformClick);
+                    form.Close();
+                    lockedAfterRefusal = form.Visible;
+                    password.Text = "p1";
+                    unlock.PerformClick();
+                };
+                user.Start();
+                // the auto-lock timer's and the menu's lock: modal until unlocked
+                Call(NewMainFormController(), "AutoLockWorkStn");
+            }
+            Assert.Equal("EltaDor", refusal);
+            Assert.True(lockedAfterRefusal, "a wrong password leaves it locked, and it cannot be closed");
+            Assert.True(PreferencesController.EndTimeAutoLock > DateTime.Now, "the auto-lock counts again from the unlock");
+        }
+    }
+}
