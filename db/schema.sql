@@ -1716,7 +1716,11 @@ SELECT d.k, d.v, d.t FROM (
   SELECT 'IsAsciiFeedStructure', '0', 'GeneralPreferences' UNION ALL
   SELECT 'IsHistoryPacketFromService', '0', 'GeneralPreferences' UNION ALL
   SELECT 'IsDepthHistoryPacketFromService', '0', 'GeneralPreferences' UNION ALL
-  SELECT 'DefaultWorkSpace', '', 'WorkSpacePreferences') d
+  SELECT 'DefaultWorkSpace', '', 'WorkSpacePreferences' UNION ALL
+  SELECT 'IsAutoLockWorkstation', '0', 'WorkSpacePreferences' UNION ALL
+  SELECT 'LockWorkStationTime', '30', 'WorkSpacePreferences' UNION ALL
+  SELECT 'FTLiteAutoLockWorkstation', '0', 'WorkSpacePreferences' UNION ALL
+  SELECT 'FTLiteLockWorkStationTime', '30', 'WorkSpacePreferences') d
 WHERE NOT EXISTS (SELECT 1 FROM PreferencesSetting p WHERE p.PreferenceKey = d.k AND p.PreferenceType = d.t);
 
 -- Features the code marks as seen (UPDATE NewFunctionality SET `Value` = <time> WHERE `Key` = ...).

@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using EltaDor.DAL;
 using EltaDor.Framework;
@@ -26,6 +28,8 @@ namespace EltaDor.Tests
         static LocalToolsTests()
         {
             ConfigurationService.SetDataBaseProviderAndConnectionString();
+            ConfigurationService.SetConfigurationProperties();
+            Directory.CreateDirectory(ConfigurationService.WorkSpacePath);
             EltaDorApplication.DealerInfo = new DealerClass();
         }
 
@@ -98,6 +102,44 @@ namespace EltaDor.Tests
             Assert.Equal("EltaDor", refusal);
             Assert.True(lockedAfterRefusal, "a wrong password leaves it locked, and it cannot be closed");
             Assert.True(PreferencesController.EndTimeAutoLock > DateTime.Now, "the auto-lock counts again from the unlock");
+        }
+
+        [Fact]
+        public void Preferences_SavedThroughTheForm_AreReadBackFromTheDatabase()
+        {
+            EltaDorApplication.MainFormController = (IMainController)new MainWindow().GetTransparentProxy();
+            PreferencesController.GetPreferencesDetail();
+            int minutes = PreferencesController.LockWorkStationTimeInMinute == 7 ? 8 : 7;
+            PTPreferences form = new PTPreferences();
+            form.Show();
+            Field<CheckBox>(form, "chkAutoLockWorkstation").Checked = true;
+            Field<TextBox>(form, "txtMinutes").Text = "0";
+            Assert.Equal("PowerTrade", AnswerMessageBox(Field<Button>(form, "btnOK").PerformClick));
+            Assert.True(form.Visible, "a zero lock time is not saved");
+
+            Field<TextBox>(form, "txtMinutes").Text = minutes.ToString();
+            Field<Button>(form, "btnOK").PerformClick();
+            Assert.False(form.Visible);
+            PreferencesController.IsAutoLockWorkstation = false;
+            PreferencesController.LockWorkStationTimeInMinute = 0;
+            PreferencesController.GetPreferencesDetail();
+            Assert.True(PreferencesController.IsAutoLockWorkstation);
+            Assert.Equal(minutes, PreferencesController.LockWorkStationTimeInMinute);
+        }
+
+        /// <summary>The main window as the forms call it (IMainController), doing nothing: MainForm cannot be made under Mono</summary>
+        class MainWindow : RealProxy
+        {
+            public MainWindow() : base(typeof(IMainController))
+            {
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Type returns = ((MethodInfo)call.MethodBase).ReturnType;
+                return new ReturnMessage(returns.IsValueType && returns != typeof(void) ? Activator.CreateInstance(returns) : null, null, 0, call.LogicalCallContext, call);
+            }
         }
     }
 }
