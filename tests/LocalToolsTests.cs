@@ -127,6 +127,37 @@ namespace EltaDor.Tests
             Assert.Equal(minutes, PreferencesController.LockWorkStationTimeInMinute);
         }
 
+        [Fact]
+        public void ShortcutKeys_AChangedKeyIsWrittenToTheMenuXml_AndReadByTheMenuLoader_ADuplicateIsRefused()
+        {
+            EltaDorApplication.MainFormController = (IMainController)new MainWindow().GetTransparentProxy();
+            Directory.CreateDirectory(Path.GetDirectoryName(ConfigurationService.getMenuItemsInfo()));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ApplicationData", "MenuItems.xml"), ConfigurationService.getMenuItemsInfo(), true);
+            object menu = NewMainFormController();
+            Call(menu, "loadMenuXML");
+            Assert.False((bool)Call(menu, "GetNPShortcut"), "Alt F5 opens My Net Position");
+
+            ShortcutKeyModification form = new ShortcutKeyModification();
+            form.Show();
+            DataGridView grid = Field<DataGridView>(form, "dgvShortcutkey");
+            DataGridViewRow myNetPosition = grid.Rows.Cast<DataGridViewRow>().Single(r => "mnuMyNetposition".Equals(r.Cells["Id"].Value));
+            DataGridViewRow other = grid.Rows.Cast<DataGridViewRow>().First(r => r != myNetPosition);
+            string free = ((System.Data.DataTable)((DataGridViewComboBoxColumn)grid.Columns[2]).DataSource).Rows.Cast<System.Data.DataRow>()
+                .Select(r => r["ShortcutKey"].ToString()).First(k => k.EndsWith(" [Available]"));
+            object otherKey = other.Cells[2].Value;
+            myNetPosition.Cells[2].Value = free;
+            other.Cells[2].Value = free;
+            Assert.Equal("EltaDor", AnswerMessageBox(Field<Button>(form, "btnApply").PerformClick));
+            Call(menu, "loadMenuXML");
+            Assert.False((bool)Call(menu, "GetNPShortcut"), "a key given twice changes nothing");
+
+            other.Cells[2].Value = otherKey;
+            AnswerMessageBox(Field<Button>(form, "btnApply").PerformClick);
+            Call(menu, "loadMenuXML");
+            Assert.True((bool)Call(menu, "GetNPShortcut"), "Alt F5 no longer opens My Net Position");
+            Assert.Contains("ShortCutNSE=\"" + free.Replace(" [Available]", "") + "\"", File.ReadAllText(ConfigurationService.getMenuItemsInfo()));
+        }
+
         /// <summary>The main window as the forms call it (IMainController), doing nothing: MainForm cannot be made under Mono</summary>
         class MainWindow : RealProxy
         {

@@ -88,6 +88,7 @@ namespace EltaDor.UI.Forms.Tools
                 dgvShortcutkey.Columns[0].DataPropertyName = "Id";
                 // The Id column stays hidden but is still bound, because btnApply_Click reads
                 // Cells["Id"] to map each chosen key back to its menu node.
+                dgvShortcutkey.Columns[0].MinimumWidth = 2;
                 dgvShortcutkey.Columns[0].Width = 2;
                 dgvShortcutkey.Columns[0].Visible = false;
                 dgvShortcutkey.Columns[1].Name = "ReportName";
