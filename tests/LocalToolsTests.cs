@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -31,6 +32,10 @@ namespace EltaDor.Tests
             ConfigurationService.SetConfigurationProperties();
             Directory.CreateDirectory(ConfigurationService.WorkSpacePath);
             EltaDorApplication.DealerInfo = new DealerClass();
+            // as AppStart does before the main window
+            Assembly ui = typeof(LockWorkstationForm).Assembly;
+            EltaDorApplication.ColumnMapper = Activator.CreateInstance(ui.GetType("EltaDor.UI.Controllers.ColumnMapper"), true);
+            EltaDorApplication.ContextMenuMapper = (BaseContextMenuMapper)Activator.CreateInstance(ui.GetType("EltaDor.UI.Controllers.ContextMenuMapper"), true);
         }
 
         /// <summary>The menu's controller, made as AppStart makes it; it works on MainForm only through its _mainForm field, left unset</summary>
@@ -156,6 +161,35 @@ namespace EltaDor.Tests
             Call(menu, "loadMenuXML");
             Assert.True((bool)Call(menu, "GetNPShortcut"), "Alt F5 no longer opens My Net Position");
             Assert.Contains("ShortCutNSE=\"" + free.Replace(" [Available]", "") + "\"", File.ReadAllText(ConfigurationService.getMenuItemsInfo()));
+        }
+
+        /// <summary>
+        /// MainFormController.saveWorkSpace first reads MainForm's bars (SaveWorkSapceToolStrip), and the windows that save
+        /// themselves map their context menus through MainForm, which Mono cannot load: the workspace is written as
+        /// saveWorkSpace then writes it (CommonUtility.SaveWorkspace), with the bars' state, and sent and fetched the
+        /// server-side way (SaveServerSideWorkSpace, GetWorkSpace) to the trading service stand-in
+        /// </summary>
+        [Fact]
+        public void Workspace_SavedLocallyAndOnTheServer_LoadsBack()
+        {
+            object controller = NewMainFormController();
+            EltaDorApplication.DealerInfo.SetResponseString("ClientCode=U1$");
+            string file = Path.Combine(ConfigurationService.WorkSpacePath, "EltaDor.wks");
+            object saved = CommonUtility.SaveWorkspace(file, null, new Dictionary<string, bool> { { "mnuToolbar", true }, { "mnuStatusbar", true } });
+            // no market watch in the workspace: LoadWorkSpace opens the default one, whose failure without MainForm is shown
+            Dictionary<string, bool> bars = null;
+            AnswerMessageBox(() => bars = (Dictionary<string, bool>)Call(controller, "LoadWorkSpace", CommonUtility.LoadDefaultWorkspace(file, null)));
+            Assert.Equal(new[] { "mnuStatusbar", "mnuToolbar" }, bars.Keys.OrderBy(k => k));
+
+            using (EltaDor.Stubs.TradingServer.TradingService service = new EltaDor.Stubs.TradingServer.TradingService(int.Parse(ConfigurationManager.AppSettings["TSServicePort"])))
+            {
+                service.Start();
+                Assert.Empty((ArrayList)Call(controller, "GetWorkSpace"));
+                Call(controller, "SaveServerSideWorkSpace", saved);
+                ArrayList fetched = (ArrayList)Call(controller, "GetWorkSpace");
+                AnswerMessageBox(() => bars = (Dictionary<string, bool>)Call(controller, "LoadWorkSpace", fetched));
+            }
+            Assert.Equal(new[] { "mnuStatusbar", "mnuToolbar" }, bars.Keys.OrderBy(k => k));
         }
 
         /// <summary>The main window as the forms call it (IMainController), doing nothing: MainForm cannot be made under Mono</summary>
