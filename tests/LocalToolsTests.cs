@@ -32,10 +32,6 @@ namespace EltaDor.Tests
             ConfigurationService.SetConfigurationProperties();
             Directory.CreateDirectory(ConfigurationService.WorkSpacePath);
             EltaDorApplication.DealerInfo = new DealerClass();
-            // as AppStart does before the main window
-            Assembly ui = typeof(LockWorkstationForm).Assembly;
-            EltaDorApplication.ColumnMapper = Activator.CreateInstance(ui.GetType("EltaDor.UI.Controllers.ColumnMapper"), true);
-            EltaDorApplication.ContextMenuMapper = (BaseContextMenuMapper)Activator.CreateInstance(ui.GetType("EltaDor.UI.Controllers.ContextMenuMapper"), true);
         }
 
         /// <summary>The menu's controller, made as AppStart makes it; it works on MainForm only through its _mainForm field, left unset</summary>
@@ -190,6 +186,9 @@ namespace EltaDor.Tests
                 AnswerMessageBox(() => bars = (Dictionary<string, bool>)Call(controller, "LoadWorkSpace", fetched));
             }
             Assert.Equal(new[] { "mnuStatusbar", "mnuToolbar" }, bars.Keys.OrderBy(k => k));
+            // the default market watches LoadWorkSpace opened would be found by other tests
+            foreach (EltaDor.UI.Forms.Market.MarketWatchForm watch in Application.OpenForms.OfType<EltaDor.UI.Forms.Market.MarketWatchForm>().ToArray())
+                watch.Dispose();
         }
 
         /// <summary>The main window as the forms call it (IMainController), doing nothing: MainForm cannot be made under Mono</summary>
