@@ -1,0 +1,209 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Windows.Forms;
+using EltaDor.DAL;
+using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
+using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Services;
+using EltaDor.UI.Forms.Tools;
+using EltaDor.UI.Utility;
+using EltaDor.Utility;
+using Xunit;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// The jobs that stay on this machine (preferences, shortcut keys, workspaces, online backup, lock workstation),
+    /// through their forms and MainFormController as far as they run without MainForm, against MariaDB (db/setup.sh)
+    /// </summary>
+    public class LocalToolsTests
+    {
+        static LocalToolsTests()
+        {
+            ConfigurationService.SetDataBaseProviderAndConnectionString();
+            ConfigurationService.SetConfigurationProperties();
+            Directory.CreateDirectory(ConfigurationService.WorkSpacePath);
+            EltaDorApplication.DealerInfo = new DealerClass();
+        }
+
+        /// <summary>The menu's controller, made as AppStart makes it; it works on MainForm only through its _mainForm field, left unset</summary>
+        static object NewMainFormController()
+        {
+            return Activator.CreateInstance(typeof(LockWorkstationForm).Assembly.GetType("EltaDor.UI.Controllers.MainFormController"), true);
+        }
+
+        static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        /// <summary>Runs a user's action and answers the first message box it shows (as the user clicks it away); returns its caption, or null</summary>
+        static string AnswerMessageBox(System.Action action)
+        {
+            string caption = null;
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                        if (!before.Contains(form) && form.Modal && caption == null)
+                        {
+                            caption = form.Text;
+                            form.Close();
+                        }
+                };
+                timer.Start();
+                action();
+            }
+            return caption;
+        }
+
+        [Fact]
+        public void LockWorkstation_RefusesAWrongPassword_UnlocksWithTheLoginPassword()
+        {
+            EltaDorApplication.DealerInfo.UserID = "U1";
+            EltaDorApplication.DealerInfo.Password = "p1";
+            string refusal = null;
+            bool lockedAfterRefusal = false;
+            using (Timer user = new Timer { Interval = 100 })
+            {
+                user.Tick += delegate
+                {
+                    LockWorkstationForm form = Application.OpenForms.OfType<LockWorkstationForm>().FirstOrDefault();
+                    if (form == null || !form.Visible)
+                        return;
+                    user.Stop();
+                    TextBox password = Field<TextBox>(form, "txtPassword");
+                    Button unlock = Field<Button>(form, "btnUnlock");
+                    password.Text = "p2";
+                    refusal = AnswerMessageBox(unlock.PerformClick);
+                    form.Close();
+                    lockedAfterRefusal = form.Visible;
+                    password.Text = "p1";
+                    unlock.PerformClick();
+                };
+                user.Start();
+                // the auto-lock timer's and the menu's lock: modal until unlocked
+                Call(NewMainFormController(), "AutoLockWorkStn");
+            }
+            Assert.Equal("EltaDor", refusal);
+            Assert.True(lockedAfterRefusal, "a wrong password leaves it locked, and it cannot be closed");
+            Assert.True(PreferencesController.EndTimeAutoLock > DateTime.Now, "the auto-lock counts again from the unlock");
+        }
+
+        [Fact]
+        public void Preferences_SavedThroughTheForm_AreReadBackFromTheDatabase()
+        {
+            EltaDorApplication.MainFormController = (IMainController)new MainWindow().GetTransparentProxy();
+            PreferencesController.GetPreferencesDetail();
+            int minutes = PreferencesController.LockWorkStationTimeInMinute == 7 ? 8 : 7;
+            PTPreferences form = new PTPreferences();
+            form.Show();
+            Field<CheckBox>(form, "chkAutoLockWorkstation").Checked = true;
+            Field<TextBox>(form, "txtMinutes").Text = "0";
+            Assert.Equal("PowerTrade", AnswerMessageBox(Field<Button>(form, "btnOK").PerformClick));
+            Assert.True(form.Visible, "a zero lock time is not saved");
+
+            Field<TextBox>(form, "txtMinutes").Text = minutes.ToString();
+            Field<Button>(form, "btnOK").PerformClick();
+            Assert.False(form.Visible);
+            PreferencesController.IsAutoLockWorkstation = false;
+            PreferencesController.LockWorkStationTimeInMinute = 0;
+            PreferencesController.GetPreferencesDetail();
+            Assert.True(PreferencesController.IsAutoLockWorkstation);
+            Assert.Equal(minutes, PreferencesController.LockWorkStationTimeInMinute);
+        }
+
+        [Fact]
+        public void ShortcutKeys_AChangedKeyIsWrittenToTheMenuXml_AndReadByTheMenuLoader_ADuplicateIsRefused()
+        {
+            EltaDorApplication.MainFormController = (IMainController)new MainWindow().GetTransparentProxy();
+            Directory.CreateDirectory(Path.GetDirectoryName(ConfigurationService.getMenuItemsInfo()));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ApplicationData", "MenuItems.xml"), ConfigurationService.getMenuItemsInfo(), true);
+            object menu = NewMainFormController();
+            Call(menu, "loadMenuXML");
+            Assert.False((bool)Call(menu, "GetNPShortcut"), "Alt F5 opens My Net Position");
+
+            ShortcutKeyModification form = new ShortcutKeyModification();
+            form.Show();
+            DataGridView grid = Field<DataGridView>(form, "dgvShortcutkey");
+            DataGridViewRow myNetPosition = grid.Rows.Cast<DataGridViewRow>().Single(r => "mnuMyNetposition".Equals(r.Cells["Id"].Value));
+            DataGridViewRow other = grid.Rows.Cast<DataGridViewRow>().First(r => r != myNetPosition);
+            string free = ((System.Data.DataTable)((DataGridViewComboBoxColumn)grid.Columns[2]).DataSource).Rows.Cast<System.Data.DataRow>()
+                .Select(r => r["ShortcutKey"].ToString()).First(k => k.EndsWith(" [Available]"));
+            object otherKey = other.Cells[2].Value;
+            myNetPosition.Cells[2].Value = free;
+            other.Cells[2].Value = free;
+            Assert.Equal("EltaDor", AnswerMessageBox(Field<Button>(form, "btnApply").PerformClick));
+            Call(menu, "loadMenuXML");
+            Assert.False((bool)Call(menu, "GetNPShortcut"), "a key given twice changes nothing");
+
+            other.Cells[2].Value = otherKey;
+            AnswerMessageBox(Field<Button>(form, "btnApply").PerformClick);
+            Call(menu, "loadMenuXML");
+            Assert.True((bool)Call(menu, "GetNPShortcut"), "Alt F5 no longer opens My Net Position");
+            Assert.Contains("ShortCutNSE=\"" + free.Replace(" [Available]", "") + "\"", File.ReadAllText(ConfigurationService.getMenuItemsInfo()));
+        }
+
+        /// <summary>
+        /// MainFormController.saveWorkSpace first reads MainForm's bars (SaveWorkSapceToolStrip), and the windows that save
+        /// themselves map their context menus through MainForm, which Mono cannot load: the workspace is written as
+        /// saveWorkSpace then writes it (CommonUtility.SaveWorkspace), with the bars' state, and sent and fetched the
+        /// server-side way (SaveServerSideWorkSpace, GetWorkSpace) to the trading service stand-in
+        /// </summary>
+        [Fact]
+        public void Workspace_SavedLocallyAndOnTheServer_LoadsBack()
+        {
+            object controller = NewMainFormController();
+            EltaDorApplication.DealerInfo.SetResponseString("ClientCode=U1$");
+            string file = Path.Combine(ConfigurationService.WorkSpacePath, "EltaDor.wks");
+            object saved = CommonUtility.SaveWorkspace(file, null, new Dictionary<string, bool> { { "mnuToolbar", true }, { "mnuStatusbar", true } });
+            // no market watch in the workspace: LoadWorkSpace opens the default one, whose failure without MainForm is shown
+            Dictionary<string, bool> bars = null;
+            AnswerMessageBox(() => bars = (Dictionary<string, bool>)Call(controller, "LoadWorkSpace", CommonUtility.LoadDefaultWorkspace(file, null)));
+            Assert.Equal(new[] { "mnuStatusbar", "mnuToolbar" }, bars.Keys.OrderBy(k => k));
+
+            using (EltaDor.Stubs.TradingServer.TradingService service = new EltaDor.Stubs.TradingServer.TradingService(int.Parse(ConfigurationManager.AppSettings["TSServicePort"])))
+            {
+                service.Start();
+                Assert.Empty((ArrayList)Call(controller, "GetWorkSpace"));
+                Call(controller, "SaveServerSideWorkSpace", saved);
+                ArrayList fetched = (ArrayList)Call(controller, "GetWorkSpace");
+                AnswerMessageBox(() => bars = (Dictionary<string, bool>)Call(controller, "LoadWorkSpace", fetched));
+            }
+            Assert.Equal(new[] { "mnuStatusbar", "mnuToolbar" }, bars.Keys.OrderBy(k => k));
+            // the default market watches LoadWorkSpace opened would be found by other tests
+            foreach (EltaDor.UI.Forms.Market.MarketWatchForm watch in Application.OpenForms.OfType<EltaDor.UI.Forms.Market.MarketWatchForm>().ToArray())
+                watch.Dispose();
+        }
+
+        /// <summary>The main window as the forms call it (IMainController), doing nothing: MainForm cannot be made under Mono</summary>
+        class MainWindow : RealProxy
+        {
+            public MainWindow() : base(typeof(IMainController))
+            {
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Type returns = ((MethodInfo)call.MethodBase).ReturnType;
+                return new ReturnMessage(returns.IsValueType && returns != typeof(void) ? Activator.CreateInstance(returns) : null, null, 0, call.LogicalCallContext, call);
+            }
+        }
+    }
+}
