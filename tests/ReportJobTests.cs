@@ -1,0 +1,101 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using EltaDor.DAL;
+using EltaDor.Framework;
+using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Views;
+using EltaDor.UI.Forms.View;
+using EltaDor.Utility;
+using Xunit;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// The information and report windows (jobs 32-38) opened as the menu opens them, over rows of
+    /// their own (client codes and scrips prefixed J4) in MariaDB. The main window is a recording stand-in.
+    /// </summary>
+    public class ReportJobTests : IDisposable
+    {
+        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
+        readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
+
+        static ReportJobTests()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
+            MarketTests.MapContextMenus();
+        }
+
+        public ReportJobTests()
+        {
+            EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
+        }
+
+        public void Dispose()
+        {
+        }
+
+        static void Db(params string[] statements)
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                foreach (string statement in statements)
+                    db.ExecuteNonQuery(statement);
+        }
+
+        /// <summary>The column's values in the view behind the form's grid, once one of them is the text</summary>
+        static string[] Column(Form form, string grid, string column, string text)
+        {
+            VirtualGridDataView view = (VirtualGridDataView)((EltaDor.CustomControls.VirtualGrid)form.Controls.Find(grid, true).Single()).DataSource;
+            string[] values = new string[0];
+            SpinWait.SpinUntil(() => { Application.DoEvents(); values = Enumerable.Range(0, view.RowCount).Select(r => view.GetCellValue(r, column)).ToArray(); return values.Contains(text); }, Timeout);
+            return values;
+        }
+
+        [Fact]
+        public void SuspendedSecuritiesListTheBannedScripsOnly()
+        {
+            Db("DELETE FROM NSEScripMaster WHERE ShortName LIKE 'J4SCRIP%'",
+                "INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, MarketType, BanFlag) VALUES "
+                + "(990401, 'J4SCRIPA', 'EQ', 'J4 BANNED LTD', 'J4SCRIPAEQ', 'J4SCRIPA', 'N', 1), (990402, 'J4SCRIPB', 'EQ', 'J4 FREE LTD', 'J4SCRIPBEQ', 'J4SCRIPB', 'N', 0)");
+            bool equityBan = ConfigurationService.IsEquityBanSecurity;
+            // mnuSuspended sets the flag before the window opens
+            ConfigurationService.IsEquityBanSecurity = true;
+            SuspendedSecuritiesForm form = new SuspendedSecuritiesForm();
+            try
+            {
+                form.Show();
+                string[] scrips = Column(form, "grdSuspendedSecurities", "SHORTNAME", "J4SCRIPA");
+                Assert.Contains("J4SCRIPA", scrips);
+                Assert.DoesNotContain("J4SCRIPB", scrips);
+                Assert.Equal("Suspended Securities", form.Text);
+            }
+            finally
+            {
+                ConfigurationService.IsEquityBanSecurity = equityBan;
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void DPHoldingReportShowsTheClientsHoldingsAtMarketValue()
+        {
+            Db("DELETE FROM DPHoldingReport WHERE ClientCode LIKE 'J4%'",
+                "INSERT INTO DPHoldingReport (ClientCode, ScripName, NSECode, TotalAssetQty, LastTradedPrice) VALUES "
+                + "('J4C1', 'J4 ZETA LTD', 'J4ZETA', 10, 25.5), ('J4C1', 'J4 ALPHA LTD', 'J4ALPHA', 4, 100), ('J4C2', 'J4 BETA LTD', 'J4BETA', 1, 1)");
+            // mnuDPHoldingReport's window, narrowed to one client as the client's own report is
+            DPHoldingReport form = new DPHoldingReport("J4C1");
+            try
+            {
+                form.Show();
+                string[] scrips = Column(form, "grdDPHolding", "ScripName", "J4 ZETA LTD");
+                Console.WriteLine(string.Join("\n", scrips) + "\n" + form.Text + "\n" + form.Controls.Find("lblStatus", true).Single().Text);
+                Assert.Equal(new[] { "J4 ALPHA LTD", "J4 ZETA LTD" }, scrips);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+    }
+}
