@@ -1653,7 +1653,7 @@ CREATE OR REPLACE VIEW `AssetReportView` AS
 SELECT a.*, a.TotalAssetQty * a.LastTradedPrice AS MarketValue FROM AssetReport a;
 
 CREATE OR REPLACE VIEW `DPHoldingReportView` AS
-SELECT h.*, h.TotalAssetQty * h.LastTradedPrice AS MarketValue FROM DPHoldingReport h;
+SELECT h.*, h.AMSID AS InternalDPId, h.CalcM2M AS M2M, h.TotalAssetQty * h.LastTradedPrice AS MarketValue FROM DPHoldingReport h;
 
 CREATE OR REPLACE VIEW `V_SIPDetailMaster` AS
 SELECT s.SIPCode, s.SIPName, s.ClientCode, s.TradingAccount, s.StartDate, s.EndDate, s.Amount, s.Quantity, s.SIPType,

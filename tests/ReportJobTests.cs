@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using EltaDor.DAL;
 using EltaDor.Framework;
 using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Services;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Forms.View;
 using EltaDor.Utility;
@@ -30,6 +31,8 @@ namespace EltaDor.Tests
         public ReportJobTests()
         {
             EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
+            if (EltaDorApplication.ReportDataCache == null)
+                EltaDorApplication.ReportDataCache = new ReportDataCache();
         }
 
         public void Dispose()
@@ -81,16 +84,19 @@ namespace EltaDor.Tests
         public void DPHoldingReportShowsTheClientsHoldingsAtMarketValue()
         {
             Db("DELETE FROM DPHoldingReport WHERE ClientCode LIKE 'J4%'",
-                "INSERT INTO DPHoldingReport (ClientCode, ScripName, NSECode, TotalAssetQty, LastTradedPrice) VALUES "
-                + "('J4C1', 'J4 ZETA LTD', 'J4ZETA', 10, 25.5), ('J4C1', 'J4 ALPHA LTD', 'J4ALPHA', 4, 100), ('J4C2', 'J4 BETA LTD', 'J4BETA', 1, 1)");
+                "INSERT INTO DPHoldingReport (ClientCode, ScripName, NSECode, TotalAssetQty, AvailableQty, LastTradedPrice) VALUES "
+                + "('J4C1', 'J4 ZETA LTD', 'J4ZETA', 10, 10, 25.5), ('J4C1', 'J4 ALPHA LTD', 'J4ALPHA', 4, 4, 100), ('J4C2', 'J4 BETA LTD', 'J4BETA', 1, 1, 1)");
+            // the report as the login's download leaves it in the report cache
+            EltaDorApplication.ReportDataCache.GetData("DPHOLDINGREPORTVIEW", "", null);
             // mnuDPHoldingReport's window, narrowed to one client as the client's own report is
             DPHoldingReport form = new DPHoldingReport("J4C1");
             try
             {
                 form.Show();
                 string[] scrips = Column(form, "grdDPHolding", "ScripName", "J4 ZETA LTD");
-                Console.WriteLine(string.Join("\n", scrips) + "\n" + form.Text + "\n" + form.Controls.Find("lblStatus", true).Single().Text);
-                Assert.Equal(new[] { "J4 ALPHA LTD", "J4 ZETA LTD" }, scrips);
+                // the client's holdings, then the cache's separator and total rows
+                Assert.Equal(new[] { "J4 ALPHA LTD", "J4 ZETA LTD" }, scrips.Take(scrips.Length - 2).OrderBy(n => n));
+                Assert.Equal("655", Column(form, "grdDPHolding", "CalcMarketValue", "655").Last());
             }
             finally
             {
