@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -102,6 +103,42 @@ namespace EltaDor.Tests
             {
                 form.Close();
             }
+        }
+    
+        [Fact]
+        public void ReportGalleryTabListsItsTable_AndComingBackToItFetchesNewRows()
+        {
+            Db("DELETE FROM ParticipantMaster WHERE Exchange = 'J4X'", "INSERT INTO ParticipantMaster VALUES ('J4X', 'J4P1', 'J4 FIRST BROKER')");
+            ReportGallery gallery = new ReportGallery();
+            try
+            {
+                gallery.Show();
+                TabControl tabs = (TabControl)gallery.Controls.Find("tabControl1", true).Single();
+                tabs.SelectedTab = tabs.TabPages["ParticipantMaster"];
+                Application.DoEvents();
+                Control report = tabs.SelectedTab.Controls[0];
+                Assert.Equal(new[] { "J4P1 J4 FIRST BROKER" }, Participants(report));
+
+                Db("INSERT INTO ParticipantMaster VALUES ('J4X', 'J4P2', 'J4 SECOND BROKER')");
+                // this tab has no refresh button: going to another tab and back refreshes it
+                tabs.SelectedIndex = 0;
+                tabs.SelectedTab = tabs.TabPages["ParticipantMaster"];
+                Application.DoEvents();
+                Assert.Equal(new[] { "J4P1 J4 FIRST BROKER", "J4P2 J4 SECOND BROKER" }, Participants(report));
+                DataTable shown = (DataTable)((Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl)report.Controls.Find("gridGroupingControl1", true).Single()).DataSource;
+                Assert.Equal(shown.Rows.Count.ToString(), report.Controls.Find("lblTotalNoOfRecord", true).Single().Text);
+            }
+            finally
+            {
+                gallery.Close();
+            }
+        }
+
+        /// <summary>The J4 participants the gallery tab's grid is bound to</summary>
+        static string[] Participants(Control report)
+        {
+            DataTable shown = (DataTable)((Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl)report.Controls.Find("gridGroupingControl1", true).Single()).DataSource;
+            return shown.Select("Exchange = 'J4X'").Select(r => r["ParticipantId"] + " " + r["ParticipantName"]).ToArray();
         }
     }
 }
