@@ -47,6 +47,12 @@ namespace EltaDor.Tests
                     db.ExecuteNonQuery(statement);
         }
 
+        /// <summary>The form's control of that name</summary>
+        static T Field<T>(Form form, string name)
+        {
+            return (T)form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+        }
+
         /// <summary>The column's values in the view behind the form's grid, once one of them is the text</summary>
         static string[] Column(Form form, string grid, string column, string text)
         {

@@ -1,6 +1,7 @@
 // Stands in for Syncfusion.Windows.Forms.Tools.TabControlAdv and TabPageAdv: a WinForms TabControl
 // that switches pages. Written from what the EltaDor forms set and handle; no vendor code recalled.
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -20,7 +21,7 @@ namespace Syncfusion.Windows.Forms.Tools
     }
 
     /// <summary>A tab control; selecting a tab shows its page and raises SelectedIndexChanged.</summary>
-    public class TabControlAdv : TabControl
+    public class TabControlAdv : TabControl, ISupportInitialize
     {
         Type _tabStyle;
         TabRendererVS2010 _renderer;
@@ -45,6 +46,9 @@ namespace Syncfusion.Windows.Forms.Tools
         }
 
         public Size BeforeTouchSize { get { return Size; } set { Size = value; } }
+
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(true); }
 
         /// <summary>The pages, each read as the TabPageAdv it is.</summary>
         public new TabPageAdvCollection TabPages
