@@ -5,12 +5,20 @@ using System.Threading;
 using System.Windows.Forms;
 using EltaDor.DAL;
 using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
+using EltaDor.Framework.Trading;
 using EltaDor.Framework.Views;
+using EltaDor.Stubs.TradingServer;
+using EltaDor.TradeAPI.Entity;
+using EltaDor.TradeAPI.Manager;
+using EltaDor.UI.Forms.Tools;
 using EltaDor.UI.Forms.View;
 using EltaDor.Utility;
 using Xunit;
+using static EltaDor.Utility.Enums;
+using Action = EltaDor.Utility.Enums.Action;
 
 namespace EltaDor.Tests
 {
@@ -20,7 +28,7 @@ namespace EltaDor.Tests
     /// </summary>
     public class ReportJobTests : IDisposable
     {
-        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
+        internal static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
 
         static ReportJobTests()
@@ -40,7 +48,7 @@ namespace EltaDor.Tests
         {
         }
 
-        static void Db(params string[] statements)
+        internal static void Db(params string[] statements)
         {
             using (DatabaseHelper db = new DatabaseHelper())
                 foreach (string statement in statements)
@@ -100,10 +108,10 @@ namespace EltaDor.Tests
             try
             {
                 form.Show();
-                string[] scrips = Column(form, "grdDPHolding", "ScripName", "J4 ZETA LTD");
                 // the client's holdings, then the cache's separator and total rows
-                Assert.Equal(new[] { "J4 ALPHA LTD", "J4 ZETA LTD" }, scrips.Take(scrips.Length - 2).OrderBy(n => n));
                 Assert.Equal("655", Column(form, "grdDPHolding", "CalcMarketValue", "655").Last());
+                string[] scrips = Column(form, "grdDPHolding", "ScripName", "J4 ZETA LTD");
+                Assert.Equal(new[] { "J4 ALPHA LTD", "J4 ZETA LTD" }, scrips.Take(scrips.Length - 2).OrderBy(n => n));
             }
             finally
             {
@@ -145,6 +153,98 @@ namespace EltaDor.Tests
         {
             DataTable shown = (DataTable)((Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl)report.Controls.Find("gridGroupingControl1", true).Single()).DataSource;
             return shown.Select("Exchange = 'J4X'").Select(r => r["ParticipantId"] + " " + r["ParticipantName"]).ToArray();
+        }
+    }
+
+    /// <summary>
+    /// Downloads›Reports (DownloadReportForm) after trading on the trading server stand-in: the report
+    /// the server sends is bulk-loaded into its table (TradeController → TradeReportsDAL).
+    /// </summary>
+    public class ReportDownloadJobTests : IDisposable
+    {
+        readonly Server _server = new Server(0, new[] { "J4DLR:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
+        readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
+
+        static ReportDownloadJobTests()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
+            FrameworkTests.DefineOrderColumns();
+        }
+
+        public ReportDownloadJobTests()
+        {
+            _server.Start();
+            EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
+            EltaDorApplication.ApplicationController = new ApplicationController();
+            EltaDorApplication.TradeController = new TradeController();
+            EltaDorApplication.ReportDataCache = new ReportDataCache();
+            EltaDorApplication.TradeManager = new TradeManager(null, "Exec") { UserId = "J4DLR", Password = "pw", Server = "127.0.0.1",
+                ServerPort = _server.Port.ToString(), Encryption = EncryptionType.DES, IsCompressionRequired = true,
+                TradeResponse = EltaDorApplication.ApplicationController };
+            EltaDorApplication.DealerInfo = new DealerClass { UserID = "J4DLR", Password = "pw", Action = "LOGIN", Source = "6",
+                IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
+            EltaDorApplication.TradeController.SendRequest(EltaDorApplication.DealerInfo);
+            Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, ReportJobTests.Timeout), "trading login");
+            ConfigurationService.IsNoDownload = true;
+            EltaDorApplication.TradeController.StartReportDownload();
+        }
+
+        public void Dispose()
+        {
+            ConfigurationService.IsNoDownload = false;
+            _server.Dispose();
+        }
+
+        [Fact]
+        public void DownloadedNetPositionIsLoadedIntoTheNetPositionTable()
+        {
+            Assert.True(Submit(BuyOrSellType.BUY, "J4C1", "10", "101.5"));
+            Assert.True(Submit(BuyOrSellType.SELL, "J4C2", "4", "100"));
+            Assert.True(SpinWait.SpinUntil(() => Position("J4C1") != null, ReportJobTests.Timeout), "position from the trade");
+            ReportJobTests.Db("DELETE FROM NetPosition WHERE ClientCode LIKE 'J4%'");
+
+            DownloadReportForm form = new DownloadReportForm();
+            try
+            {
+                form.Show();
+                CheckedListBox reports = (CheckedListBox)form.Controls.Find("chkLstReports", true).Single();
+                reports.SetItemChecked(reports.Items.IndexOf("NetPosition"), true);
+                ((Button)form.Controls.Find("btnDownload", true).Single()).PerformClick();
+                Assert.True(MainForm.Called("SetBroadcastMessage(NetPosition Report Loading...)"));
+                DataRow position = null;
+                Assert.True(SpinWait.SpinUntil(() => (position = Position("J4C1")) != null, ReportJobTests.Timeout), "downloaded position");
+                Assert.Equal("4 101.50 4", position["Buy Qty"] + " " + Convert.ToDouble(position["Buy Avg"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + " " + position["Net Qty"]);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        /// <summary>The client's settlement position as the net position window reads it</summary>
+        static DataRow Position(string client)
+        {
+            using (OrdersBookDAL dal = new OrdersBookDAL())
+            {
+                DataTable rows = dal.GetOrdersDetails("NetPositionQuery", null, "ClientCode = '" + client + "' AND NetPositionType = 'Settlement'");
+                return rows != null && rows.Rows.Count > 0 ? rows.Rows[0] : null;
+            }
+        }
+
+        /// <summary>An order for BSE 500325 filled in and submitted as the equity order window does</summary>
+        static bool Submit(BuyOrSellType side, string client, string quantity, string price)
+        {
+            DataEntryView view = new DataEntryView(new Form(), Action.ADDORDER, side, TradeOrderType.EQUITYORDER, null);
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, "BSE");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_SCRIP, "500325");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, client);
+            view.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");
+            view.SetValue(TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, quantity);
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_PRICE, price);
+            Assert.Equal("", view.OrderTradingObject.RunRules());
+            return view.SubmitOrder();
         }
     }
 }

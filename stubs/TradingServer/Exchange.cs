@@ -255,6 +255,7 @@ namespace EltaDor.Stubs.TradingServer
         /// <summary>
         /// A report of the user's own orders (OrderHistory), trades (Trade) or positions (NetPosition), narrowed
         /// to the client asked for unless that is blank or ALL; any other report name gets an empty table, the stand-in holds no such data.
+        /// The table carries the chunk and error properties the terminal reads.
         /// </summary>
         public DataTable Report(string name, string user, string clientCode)
         {
@@ -280,16 +281,24 @@ namespace EltaDor.Stubs.TradingServer
                             Client(t.Order), t.Order["TradingAccount"], t.Order.User);
                     break;
                 case "NETPOSITION":
-                    Columns(table, "ClientCode TradingAccount Exchange Scrip BuyQty BuyVal BuyAvg SellQty SellVal SellAvg NetQty OpenPosition OpenQuantity OpenPrice BPL LastTradedPrice");
+                    // the position table's other columns go as the server sends what it does not hold: blank
+                    Columns(table, "ClientCode TradingAccount Exchange Scrip BuyQty BuyVal BuyAvg SellQty SellVal SellAvg NetQty OpenPosition OpenQuantity OpenPrice BPL LastTradedPrice "
+                        + "NetPositionType ClientType Group ScripCode ScripName Symbol SymbolScripID Series UMC DFCScripCode ISINCode InstrumentName InstrumentType StrikePrice "
+                        + "OptionType ContractSize ProductType TradeType MarketPrice M2M BEPrice BuyLot SellLot LastUpdatedDate LastUpdatedTime");
                     foreach (IGrouping<string, Trade> g in _trades.Where(t => wanted(t.Order)).GroupBy(PositionKey))
                     {
                         Order o = g.First().Order;
                         double[] p = Position(g);
                         Row(table, Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], p[0], F(p[1]), F(p[2]), p[3], F(p[4]), F(p[5]), p[6],
-                            p[6] > 0 ? "B" : p[6] < 0 ? "S" : "", Math.Abs(p[6]), F(p[6] > 0 ? p[2] : p[6] < 0 ? p[5] : 0), F(p[7]), F(g.Last().Price));
+                            p[6] > 0 ? "B" : p[6] < 0 ? "S" : "", Math.Abs(p[6]), F(p[6] > 0 ? p[2] : p[6] < 0 ? p[5] : 0), F(p[7]), F(g.Last().Price), "Settlement");
                     }
                     break;
             }
+            // the whole report goes in one chunk, which is both the first and the last, without an error
+            table.ExtendedProperties["ISFirstChunkData"] = true;
+            table.ExtendedProperties["ISDownloadComplete"] = true;
+            table.ExtendedProperties["ErrorCode"] = 0;
+            table.ExtendedProperties["ErrorMessage"] = "";
             return table;
         }
 
