@@ -148,6 +148,33 @@ namespace EltaDor.Tests
             }
         }
 
+        [Fact]
+        public void MapClientViewListsTheDealersClients_AndNarrowsToTheTypedCode()
+        {
+            Db("DELETE FROM DealerClientMap WHERE ClientID LIKE 'J4%'",
+                "INSERT INTO DealerClientMap (ClientID, ClientName, ClientCategory, ClientType, TAList) VALUES "
+                + "('J4M1', 'J4 ALPHA TRADER', 'RETAIL', 'CLI', 'NSE#CASH,MAR||BSE#MARGIN,MAR'), ('J4M2', 'J4 BETA TRADER', 'RETAIL', 'CLI', 'NSE#CASH,MAR')");
+            DealerClientMapViewForm form = new DealerClientMapViewForm();
+            try
+            {
+                form.Show();
+                string[] clients = Column(form, "grdDealerMap", "ClientID", "J4M2");
+                // the trading accounts shown as products, without their type suffixes
+                string[] products = Column(form, "grdDealerMap", "Product", "NSE#CASH, BSE#MARGIN");
+                Assert.Equal("NSE#CASH, BSE#MARGIN", products[Array.IndexOf(clients, "J4M1")]);
+
+                // typed into the search box
+                TextBox search = Field<TextBox>(form, "txtClient");
+                search.Text = "J4M2";
+                typeof(Control).GetMethod("OnKeyUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(search, new object[] { new KeyEventArgs(Keys.D2) });
+                Assert.Equal(new[] { "J4M2" }, Column(form, "grdDealerMap", "ClientID", "J4M2"));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
         /// <summary>The J4 participants the gallery tab's grid is bound to</summary>
         static string[] Participants(Control report)
         {
