@@ -40,8 +40,8 @@ namespace EltaDor.Tests
         public ReportJobTests()
         {
             EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
-            if (EltaDorApplication.ReportDataCache == null)
-                EltaDorApplication.ReportDataCache = new ReportDataCache();
+            // reports are read into the cache afresh, from the rows each test writes
+            EltaDorApplication.ReportDataCache = new ReportDataCache();
         }
 
         public void Dispose()
@@ -101,8 +101,6 @@ namespace EltaDor.Tests
             Db("DELETE FROM DPHoldingReport WHERE ClientCode LIKE 'J4%'",
                 "INSERT INTO DPHoldingReport (ClientCode, ScripName, NSECode, TotalAssetQty, AvailableQty, LastTradedPrice) VALUES "
                 + "('J4C1', 'J4 ZETA LTD', 'J4ZETA', 10, 10, 25.5), ('J4C1', 'J4 ALPHA LTD', 'J4ALPHA', 4, 4, 100), ('J4C2', 'J4 BETA LTD', 'J4BETA', 1, 1, 1)");
-            // the report as the login's download leaves it in the report cache
-            EltaDorApplication.ReportDataCache.GetData("DPHOLDINGREPORTVIEW", "", null);
             // mnuDPHoldingReport's window, narrowed to one client as the client's own report is
             DPHoldingReport form = new DPHoldingReport("J4C1");
             try
