@@ -173,6 +173,26 @@ namespace EltaDor.Tests
             }
         }
 
+        [Fact]
+        public void MessageLogShowsTheSessionsMessages_WithoutAdminMessages()
+        {
+            Db("DELETE FROM MessageLog WHERE Message LIKE 'J4 %'",
+                "INSERT INTO MessageLog (MessageType, Message, Client, Exchange, Scrip, BS) VALUES "
+                + "('O', 'J4 Order 1 ACCEPTED', 'J4L1', 'BSE', '500325', 'B'), ('T', 'J4 Trade 1 of 4 @ 101.50', 'J4L1', 'BSE', '500325', 'B'), ('AdminMessages', 'J4 market opens late', '', '', '', '')");
+            MessageLog form = new MessageLog();
+            try
+            {
+                form.Show();
+                string[] messages = Column(form, "grdMessageLog", "Message", "J4 Trade 1 of 4 @ 101.50");
+                Assert.Equal(new[] { "J4 Order 1 ACCEPTED", "J4 Trade 1 of 4 @ 101.50" }, messages.Where(m => m.StartsWith("J4 ")).OrderBy(m => m));
+                Assert.Equal("Messages: " + messages.Length, Field<Control>(form, "lblStatus").Text);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
         /// <summary>The J4 participants the gallery tab's grid is bound to</summary>
         static string[] Participants(Control report)
         {
