@@ -26,7 +26,7 @@ namespace EltaDor.Tests
     /// The information and report windows (jobs 32-38) opened as the menu opens them, over rows of
     /// their own (client codes and scrips prefixed J4) in MariaDB. The main window is a recording stand-in.
     /// </summary>
-    public class ReportJobTests : IDisposable
+    public class ReportJobTests
     {
         internal static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
@@ -42,10 +42,6 @@ namespace EltaDor.Tests
             EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
             // reports are read into the cache afresh, from the rows each test writes
             EltaDorApplication.ReportDataCache = new ReportDataCache();
-        }
-
-        public void Dispose()
-        {
         }
 
         internal static void Db(params string[] statements)
@@ -116,7 +112,7 @@ namespace EltaDor.Tests
                 form.Close();
             }
         }
-    
+
         [Fact]
         public void ReportGalleryTabListsItsTable_AndComingBackToItFetchesNewRows()
         {
