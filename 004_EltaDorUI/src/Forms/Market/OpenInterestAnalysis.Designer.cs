@@ -28,6 +28,7 @@ namespace EltaDor.UI.Forms.Market
             // 
             // lblSymbol
             // 
+            this.lblSymbol.AutoSize = true;
             this.lblSymbol.Name = "lblSymbol";
             this.lblSymbol.Location = new System.Drawing.Point(12, 15);
             this.lblSymbol.Size = new System.Drawing.Size(45, 13);
@@ -46,6 +47,7 @@ namespace EltaDor.UI.Forms.Market
             // 
             // lblExpiry
             // 
+            this.lblExpiry.AutoSize = true;
             this.lblExpiry.Name = "lblExpiry";
             this.lblExpiry.Location = new System.Drawing.Point(205, 15);
             this.lblExpiry.Size = new System.Drawing.Size(40, 13);

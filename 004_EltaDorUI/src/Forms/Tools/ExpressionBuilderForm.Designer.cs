@@ -36,6 +36,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblFormula
             // 
+            this.lblFormula.AutoSize = true;
             this.lblFormula.Name = "lblFormula";
             this.lblFormula.Location = new System.Drawing.Point(12, 9);
             this.lblFormula.Size = new System.Drawing.Size(120, 13);
@@ -51,6 +52,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblFormulaName
             // 
+            this.lblFormulaName.AutoSize = true;
             this.lblFormulaName.Name = "lblFormulaName";
             this.lblFormulaName.Location = new System.Drawing.Point(165, 12);
             this.lblFormulaName.Size = new System.Drawing.Size(80, 13);
@@ -65,6 +67,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblExpression
             // 
+            this.lblExpression.AutoSize = true;
             this.lblExpression.Name = "lblExpression";
             this.lblExpression.Location = new System.Drawing.Point(165, 38);
             this.lblExpression.Size = new System.Drawing.Size(80, 13);
@@ -80,6 +83,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblFields
             // 
+            this.lblFields.AutoSize = true;
             this.lblFields.Name = "lblFields";
             this.lblFields.Location = new System.Drawing.Point(165, 124);
             this.lblFields.Size = new System.Drawing.Size(160, 13);
@@ -112,6 +116,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblUsedBy
             // 
+            this.lblUsedBy.AutoSize = true;
             this.lblUsedBy.Name = "lblUsedBy";
             this.lblUsedBy.Location = new System.Drawing.Point(340, 180);
             this.lblUsedBy.Size = new System.Drawing.Size(80, 13);

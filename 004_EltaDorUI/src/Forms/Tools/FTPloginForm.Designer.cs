@@ -29,6 +29,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblServer
             // 
+            this.lblServer.AutoSize = true;
             this.lblServer.Name = "lblServer";
             this.lblServer.Location = new System.Drawing.Point(12, 15);
             this.lblServer.Size = new System.Drawing.Size(80, 13);
@@ -43,6 +44,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblUserID
             // 
+            this.lblUserID.AutoSize = true;
             this.lblUserID.Name = "lblUserID";
             this.lblUserID.Location = new System.Drawing.Point(12, 41);
             this.lblUserID.Size = new System.Drawing.Size(80, 13);
@@ -57,6 +59,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblPassword
             // 
+            this.lblPassword.AutoSize = true;
             this.lblPassword.Name = "lblPassword";
             this.lblPassword.Location = new System.Drawing.Point(12, 67);
             this.lblPassword.Size = new System.Drawing.Size(80, 13);

@@ -41,6 +41,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblSpotPrice
             // 
+            this.lblSpotPrice.AutoSize = true;
             this.lblSpotPrice.Name = "lblSpotPrice";
             this.lblSpotPrice.Location = new System.Drawing.Point(12, 15);
             this.lblSpotPrice.Size = new System.Drawing.Size(130, 13);
@@ -56,6 +57,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblInterestRate
             // 
+            this.lblInterestRate.AutoSize = true;
             this.lblInterestRate.Name = "lblInterestRate";
             this.lblInterestRate.Location = new System.Drawing.Point(12, 41);
             this.lblInterestRate.Size = new System.Drawing.Size(130, 13);
@@ -71,6 +73,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblDividend
             // 
+            this.lblDividend.AutoSize = true;
             this.lblDividend.Name = "lblDividend";
             this.lblDividend.Location = new System.Drawing.Point(12, 67);
             this.lblDividend.Size = new System.Drawing.Size(130, 13);
@@ -86,6 +89,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblDaysToExpiry
             // 
+            this.lblDaysToExpiry.AutoSize = true;
             this.lblDaysToExpiry.Name = "lblDaysToExpiry";
             this.lblDaysToExpiry.Location = new System.Drawing.Point(12, 93);
             this.lblDaysToExpiry.Size = new System.Drawing.Size(130, 13);
@@ -101,6 +105,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblFuturesPrice
             // 
+            this.lblFuturesPrice.AutoSize = true;
             this.lblFuturesPrice.Name = "lblFuturesPrice";
             this.lblFuturesPrice.Location = new System.Drawing.Point(12, 119);
             this.lblFuturesPrice.Size = new System.Drawing.Size(130, 13);
@@ -134,6 +139,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblCaptionFairValue
             // 
+            this.lblCaptionFairValue.AutoSize = true;
             this.lblCaptionFairValue.Name = "lblCaptionFairValue";
             this.lblCaptionFairValue.Location = new System.Drawing.Point(12, 176);
             this.lblCaptionFairValue.Size = new System.Drawing.Size(130, 13);
@@ -141,6 +147,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblFairValue
             // 
+            this.lblFairValue.AutoSize = true;
             this.lblFairValue.Name = "lblFairValue";
             this.lblFairValue.Location = new System.Drawing.Point(150, 176);
             this.lblFairValue.Size = new System.Drawing.Size(110, 13);
@@ -149,6 +156,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblCaptionCostOfCarry
             // 
+            this.lblCaptionCostOfCarry.AutoSize = true;
             this.lblCaptionCostOfCarry.Name = "lblCaptionCostOfCarry";
             this.lblCaptionCostOfCarry.Location = new System.Drawing.Point(12, 196);
             this.lblCaptionCostOfCarry.Size = new System.Drawing.Size(130, 13);
@@ -156,6 +164,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblCostOfCarry
             // 
+            this.lblCostOfCarry.AutoSize = true;
             this.lblCostOfCarry.Name = "lblCostOfCarry";
             this.lblCostOfCarry.Location = new System.Drawing.Point(150, 196);
             this.lblCostOfCarry.Size = new System.Drawing.Size(110, 13);
@@ -164,6 +173,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblCaptionPremium
             // 
+            this.lblCaptionPremium.AutoSize = true;
             this.lblCaptionPremium.Name = "lblCaptionPremium";
             this.lblCaptionPremium.Location = new System.Drawing.Point(12, 216);
             this.lblCaptionPremium.Size = new System.Drawing.Size(130, 13);
@@ -171,6 +181,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblPremium
             // 
+            this.lblPremium.AutoSize = true;
             this.lblPremium.Name = "lblPremium";
             this.lblPremium.Location = new System.Drawing.Point(150, 216);
             this.lblPremium.Size = new System.Drawing.Size(110, 13);
@@ -179,6 +190,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblCaptionPremiumPercent
             // 
+            this.lblCaptionPremiumPercent.AutoSize = true;
             this.lblCaptionPremiumPercent.Name = "lblCaptionPremiumPercent";
             this.lblCaptionPremiumPercent.Location = new System.Drawing.Point(12, 236);
             this.lblCaptionPremiumPercent.Size = new System.Drawing.Size(130, 13);
@@ -186,6 +198,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblPremiumPercent
             // 
+            this.lblPremiumPercent.AutoSize = true;
             this.lblPremiumPercent.Name = "lblPremiumPercent";
             this.lblPremiumPercent.Location = new System.Drawing.Point(150, 236);
             this.lblPremiumPercent.Size = new System.Drawing.Size(110, 13);

@@ -26,6 +26,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblUsers
             // 
+            this.lblUsers.AutoSize = true;
             this.lblUsers.Name = "lblUsers";
             this.lblUsers.Location = new System.Drawing.Point(12, 9);
             this.lblUsers.Size = new System.Drawing.Size(120, 13);

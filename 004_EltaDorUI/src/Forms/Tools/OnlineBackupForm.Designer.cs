@@ -41,6 +41,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblMarketSegment
             // 
+            this.lblMarketSegment.AutoSize = true;
             this.lblMarketSegment.Name = "lblMarketSegment";
             this.lblMarketSegment.Location = new System.Drawing.Point(12, 15);
             this.lblMarketSegment.Size = new System.Drawing.Size(90, 13);

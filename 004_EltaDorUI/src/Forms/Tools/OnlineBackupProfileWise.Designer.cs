@@ -30,6 +30,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblExchange
             // 
+            this.lblExchange.AutoSize = true;
             this.lblExchange.Name = "lblExchange";
             this.lblExchange.Location = new System.Drawing.Point(12, 15);
             this.lblExchange.Size = new System.Drawing.Size(80, 13);
@@ -45,6 +46,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblReportType
             // 
+            this.lblReportType.AutoSize = true;
             this.lblReportType.Name = "lblReportType";
             this.lblReportType.Location = new System.Drawing.Point(12, 42);
             this.lblReportType.Size = new System.Drawing.Size(80, 13);
@@ -61,6 +63,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblFolder
             // 
+            this.lblFolder.AutoSize = true;
             this.lblFolder.Name = "lblFolder";
             this.lblFolder.Location = new System.Drawing.Point(12, 69);
             this.lblFolder.Size = new System.Drawing.Size(80, 13);

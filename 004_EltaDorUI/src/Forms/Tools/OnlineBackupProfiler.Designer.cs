@@ -38,6 +38,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblExchange
             // 
+            this.lblExchange.AutoSize = true;
             this.lblExchange.Name = "lblExchange";
             this.lblExchange.Location = new System.Drawing.Point(12, 15);
             this.lblExchange.Size = new System.Drawing.Size(55, 13);
@@ -54,6 +55,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblReportType
             // 
+            this.lblReportType.AutoSize = true;
             this.lblReportType.Name = "lblReportType";
             this.lblReportType.Location = new System.Drawing.Point(195, 15);
             this.lblReportType.Size = new System.Drawing.Size(70, 13);
@@ -70,6 +72,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblSeparator
             // 
+            this.lblSeparator.AutoSize = true;
             this.lblSeparator.Name = "lblSeparator";
             this.lblSeparator.Location = new System.Drawing.Point(385, 15);
             this.lblSeparator.Size = new System.Drawing.Size(60, 13);

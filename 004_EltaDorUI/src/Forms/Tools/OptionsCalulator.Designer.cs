@@ -54,6 +54,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblSpotPrice
             // 
+            this.lblSpotPrice.AutoSize = true;
             this.lblSpotPrice.Name = "lblSpotPrice";
             this.lblSpotPrice.Location = new System.Drawing.Point(12, 15);
             this.lblSpotPrice.Size = new System.Drawing.Size(130, 13);
@@ -69,6 +70,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblStrikePrice
             // 
+            this.lblStrikePrice.AutoSize = true;
             this.lblStrikePrice.Name = "lblStrikePrice";
             this.lblStrikePrice.Location = new System.Drawing.Point(12, 41);
             this.lblStrikePrice.Size = new System.Drawing.Size(130, 13);
@@ -84,6 +86,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblDaysToExpiry
             // 
+            this.lblDaysToExpiry.AutoSize = true;
             this.lblDaysToExpiry.Name = "lblDaysToExpiry";
             this.lblDaysToExpiry.Location = new System.Drawing.Point(12, 67);
             this.lblDaysToExpiry.Size = new System.Drawing.Size(130, 13);
@@ -99,6 +102,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblVolatility
             // 
+            this.lblVolatility.AutoSize = true;
             this.lblVolatility.Name = "lblVolatility";
             this.lblVolatility.Location = new System.Drawing.Point(12, 93);
             this.lblVolatility.Size = new System.Drawing.Size(130, 13);
@@ -114,6 +118,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblInterestRate
             // 
+            this.lblInterestRate.AutoSize = true;
             this.lblInterestRate.Name = "lblInterestRate";
             this.lblInterestRate.Location = new System.Drawing.Point(12, 119);
             this.lblInterestRate.Size = new System.Drawing.Size(130, 13);
@@ -129,6 +134,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblDividend
             // 
+            this.lblDividend.AutoSize = true;
             this.lblDividend.Name = "lblDividend";
             this.lblDividend.Location = new System.Drawing.Point(12, 145);
             this.lblDividend.Size = new System.Drawing.Size(130, 13);
@@ -144,6 +150,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblMarketPrice
             // 
+            this.lblMarketPrice.AutoSize = true;
             this.lblMarketPrice.Name = "lblMarketPrice";
             this.lblMarketPrice.Location = new System.Drawing.Point(12, 171);
             this.lblMarketPrice.Size = new System.Drawing.Size(130, 13);
@@ -159,6 +166,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblCallPut
             // 
+            this.lblCallPut.AutoSize = true;
             this.lblCallPut.Name = "lblCallPut";
             this.lblCallPut.Location = new System.Drawing.Point(12, 194);
             this.lblCallPut.Size = new System.Drawing.Size(130, 13);
@@ -200,6 +208,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblCaptionTheoreticalPrice
             // 
+            this.lblCaptionTheoreticalPrice.AutoSize = true;
             this.lblCaptionTheoreticalPrice.Name = "lblCaptionTheoreticalPrice";
             this.lblCaptionTheoreticalPrice.Location = new System.Drawing.Point(12, 280);
             this.lblCaptionTheoreticalPrice.Size = new System.Drawing.Size(130, 13);
@@ -207,6 +216,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblTheoreticalPrice
             // 
+            this.lblTheoreticalPrice.AutoSize = true;
             this.lblTheoreticalPrice.Name = "lblTheoreticalPrice";
             this.lblTheoreticalPrice.Location = new System.Drawing.Point(150, 280);
             this.lblTheoreticalPrice.Size = new System.Drawing.Size(110, 13);
@@ -215,6 +225,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblCaptionDelta
             // 
+            this.lblCaptionDelta.AutoSize = true;
             this.lblCaptionDelta.Name = "lblCaptionDelta";
             this.lblCaptionDelta.Location = new System.Drawing.Point(12, 300);
             this.lblCaptionDelta.Size = new System.Drawing.Size(130, 13);
@@ -222,6 +233,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblDelta
             // 
+            this.lblDelta.AutoSize = true;
             this.lblDelta.Name = "lblDelta";
             this.lblDelta.Location = new System.Drawing.Point(150, 300);
             this.lblDelta.Size = new System.Drawing.Size(110, 13);
@@ -230,6 +242,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblCaptionGamma
             // 
+            this.lblCaptionGamma.AutoSize = true;
             this.lblCaptionGamma.Name = "lblCaptionGamma";
             this.lblCaptionGamma.Location = new System.Drawing.Point(12, 320);
             this.lblCaptionGamma.Size = new System.Drawing.Size(130, 13);
@@ -237,6 +250,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblGamma
             // 
+            this.lblGamma.AutoSize = true;
             this.lblGamma.Name = "lblGamma";
             this.lblGamma.Location = new System.Drawing.Point(150, 320);
             this.lblGamma.Size = new System.Drawing.Size(110, 13);
@@ -245,6 +259,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblCaptionVega
             // 
+            this.lblCaptionVega.AutoSize = true;
             this.lblCaptionVega.Name = "lblCaptionVega";
             this.lblCaptionVega.Location = new System.Drawing.Point(12, 340);
             this.lblCaptionVega.Size = new System.Drawing.Size(130, 13);
@@ -252,6 +267,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblVega
             // 
+            this.lblVega.AutoSize = true;
             this.lblVega.Name = "lblVega";
             this.lblVega.Location = new System.Drawing.Point(150, 340);
             this.lblVega.Size = new System.Drawing.Size(110, 13);
@@ -260,6 +276,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblCaptionTheta
             // 
+            this.lblCaptionTheta.AutoSize = true;
             this.lblCaptionTheta.Name = "lblCaptionTheta";
             this.lblCaptionTheta.Location = new System.Drawing.Point(12, 360);
             this.lblCaptionTheta.Size = new System.Drawing.Size(130, 13);
@@ -267,6 +284,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblTheta
             // 
+            this.lblTheta.AutoSize = true;
             this.lblTheta.Name = "lblTheta";
             this.lblTheta.Location = new System.Drawing.Point(150, 360);
             this.lblTheta.Size = new System.Drawing.Size(110, 13);
@@ -275,6 +293,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblCaptionRho
             // 
+            this.lblCaptionRho.AutoSize = true;
             this.lblCaptionRho.Name = "lblCaptionRho";
             this.lblCaptionRho.Location = new System.Drawing.Point(12, 380);
             this.lblCaptionRho.Size = new System.Drawing.Size(130, 13);
@@ -282,6 +301,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblRho
             // 
+            this.lblRho.AutoSize = true;
             this.lblRho.Name = "lblRho";
             this.lblRho.Location = new System.Drawing.Point(150, 380);
             this.lblRho.Size = new System.Drawing.Size(110, 13);
@@ -290,6 +310,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblCaptionImpliedVolatility
             // 
+            this.lblCaptionImpliedVolatility.AutoSize = true;
             this.lblCaptionImpliedVolatility.Name = "lblCaptionImpliedVolatility";
             this.lblCaptionImpliedVolatility.Location = new System.Drawing.Point(12, 400);
             this.lblCaptionImpliedVolatility.Size = new System.Drawing.Size(130, 13);
@@ -297,6 +318,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblImpliedVolatility
             // 
+            this.lblImpliedVolatility.AutoSize = true;
             this.lblImpliedVolatility.Name = "lblImpliedVolatility";
             this.lblImpliedVolatility.Location = new System.Drawing.Point(150, 400);
             this.lblImpliedVolatility.Size = new System.Drawing.Size(110, 13);

@@ -33,6 +33,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblRemote
             // 
+            this.lblRemote.AutoSize = true;
             this.lblRemote.Name = "lblRemote";
             this.lblRemote.Location = new System.Drawing.Point(12, 9);
             this.lblRemote.Size = new System.Drawing.Size(80, 13);
@@ -40,6 +41,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblRemoteFolder
             // 
+            this.lblRemoteFolder.AutoSize = true;
             this.lblRemoteFolder.Name = "lblRemoteFolder";
             this.lblRemoteFolder.Location = new System.Drawing.Point(95, 9);
             this.lblRemoteFolder.Size = new System.Drawing.Size(170, 13);
@@ -53,6 +55,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblLocal
             // 
+            this.lblLocal.AutoSize = true;
             this.lblLocal.Name = "lblLocal";
             this.lblLocal.Location = new System.Drawing.Point(295, 9);
             this.lblLocal.Size = new System.Drawing.Size(80, 13);
@@ -60,6 +63,7 @@ namespace EltaDor.UI.Forms.Tools
             // 
             // lblLocalFolder
             // 
+            this.lblLocalFolder.AutoSize = true;
             this.lblLocalFolder.Name = "lblLocalFolder";
             this.lblLocalFolder.Location = new System.Drawing.Point(378, 9);
             this.lblLocalFolder.Size = new System.Drawing.Size(170, 13);

@@ -26,6 +26,7 @@ namespace EltaDor.UI.Forms.View
             // 
             // lblSearch
             // 
+            this.lblSearch.AutoSize = true;
             this.lblSearch.Name = "lblSearch";
             this.lblSearch.Location = new System.Drawing.Point(12, 15);
             this.lblSearch.Size = new System.Drawing.Size(50, 13);
@@ -55,6 +56,7 @@ namespace EltaDor.UI.Forms.View
             // 
             // lblCount
             // 
+            this.lblCount.AutoSize = true;
             this.lblCount.Name = "lblCount";
             this.lblCount.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             this.lblCount.Location = new System.Drawing.Point(12, 330);
