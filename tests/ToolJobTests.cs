@@ -3,9 +3,12 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using EltaDor.DAL;
 using EltaDor.Framework;
 using EltaDor.Framework.Services;
+using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.Tools;
+using EltaDor.UI.Utility;
 using EltaDor.Utility;
 using Xunit;
 
@@ -92,6 +95,37 @@ namespace EltaDor.Tests
             {
                 EltaDorApplication.DealerInfo = dealer;
                 ConfigurationService.OnlineBackUpSettings();
+            }
+        }
+
+        /// <summary>Job 39: a scanner made in the Make/Edit Scanner window is saved to the alert table and cached for the portfolio scanning</summary>
+        [Fact]
+        public void Scanner_MadeInTheScannerWindow_IsSavedForScanning()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                db.ExecuteNonQuery("DELETE FROM SecurityAlertColor WHERE ConditionName = 'J5LTP_PortfolioScanner'");
+            SecurityAlert form = new SecurityAlert("Make/Edit Scanner");
+            form.Show();
+            Field<TextBox>(form, "txtNewAlert").Text = "J5LTP";
+            Field<ListBox>(form, "lstLeftPane").SelectedItem = ConditionUtility.ConditionFields.Single(f => f.DisplayText == "Last Traded Price");
+            Field<ListBox>(form, "lstOperator").SelectedIndex = 2;
+            Click(Field<CheckBox>(form, "chkUse"));
+            Field<Control>(form, "txtUseValue").Text = "100";
+            Field<Button>(form, "btnadd").PerformClick();
+            string saved = null;
+            try
+            {
+                saved = AnswerModal(Field<Button>(form, "btnSaveCondition").PerformClick);
+                Assert.Contains("J5LTP: File Successfully Saved", saved);
+                using (DatabaseHelper db = new DatabaseHelper())
+                    saved = (string)db.ExecuteScalar("SELECT KeyCondition FROM SecurityAlertColor WHERE ConditionName = 'J5LTP_PortfolioScanner'");
+                Assert.StartsWith("J5LTP~[Last Traded Price > 100]", saved);
+                Assert.Equal(saved, AlertServices.PortfolioScanningCache["J5LTP"]);
+                Assert.False(form.Visible);
+            }
+            finally
+            {
+                AlertServices.PortfolioScanningCache.TryRemove("J5LTP", out saved);
             }
         }
 

@@ -8,7 +8,7 @@ using Syncfusion.Drawing;
 namespace Syncfusion.Windows.Forms.Tools
 {
     /// <summary>A text box whose border is drawn in Metrocolor when its Style is Metro.</summary>
-    public class TextBoxExt : TextBox
+    public class TextBoxExt : TextBox, System.ComponentModel.ISupportInitialize
     {
         public enum theme { Default, Metro, Office2016 }
 
@@ -16,6 +16,9 @@ namespace Syncfusion.Windows.Forms.Tools
         public Color Metrocolor { get; set; } = Color.FromArgb(22, 165, 220);
         public string OverflowIndicatorToolTipText { get; set; }
         public Size BeforeTouchSize { get { return Size; } set { Size = value; } }
+
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(true); }
     }
 
     /// <summary>A label that sizes itself to its text.</summary>
