@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using EltaDor.DAL;
 using EltaDor.Framework;
 using EltaDor.Framework.Services;
+using EltaDor.Framework.Views;
 using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.Tools;
 using EltaDor.UI.Utility;
@@ -127,6 +128,47 @@ namespace EltaDor.Tests
             {
                 AlertServices.PortfolioScanningCache.TryRemove("J5LTP", out saved);
             }
+        }
+
+        /// <summary>
+        /// Job 40: a formula saved in the expression builder becomes a column of a strategy made in the strategy maker,
+        /// and an arbitrage tracker opened on that strategy shows its sections and that column
+        /// </summary>
+        [Fact]
+        public void SpreadStrategy_MadeFromAFormula_OpensInTheArbitrageTracker()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM Formula WHERE FormulaName = 'J5DIFF'");
+                foreach (string table in new[] { "StrategySection", "StrategyColumns" })
+                    db.ExecuteNonQuery("DELETE FROM " + table + " WHERE StrategyID IN (SELECT StrategyID FROM Strategy WHERE StrategyName = 'J5STRAT')");
+                db.ExecuteNonQuery("DELETE FROM Strategy WHERE StrategyName = 'J5STRAT'");
+            }
+            ExpressionBuilderForm builder = new ExpressionBuilderForm();
+            builder.Show();
+            Field<TextBox>(builder, "txtFormulaName").Text = "J5DIFF";
+            Field<TextBox>(builder, "txtExpression").Text = "Price[N_EQ] - Price[B_EQ]";
+            Field<Button>(builder, "btnSave").PerformClick();
+            builder.Close();
+
+            SpreadStrategyMakerForm maker = new SpreadStrategyMakerForm();
+            maker.Show();
+            Field<ComboBox>(maker, "cboStrategyName").Text = "J5STRAT";
+            Field<ComboBox>(maker, "cboColumnName").Text = "J5SPREAD";
+            Field<ComboBox>(maker, "cboFormula").SelectedItem = "J5DIFF";
+            Field<Button>(maker, "btnAdd").PerformClick();
+            Assert.Equal("J5SPREAD::J5DIFF", Field<ListBox>(maker, "lstColumnFormula").Items.Cast<string>().Single());
+            Assert.StartsWith("EltaDor|File Saved Successfully", AnswerModal(Field<Button>(maker, "btnSave").PerformClick));
+            maker.Close();
+
+            var menus = EltaDorApplication.ContextMenuMapper;
+            MarketTests.MapContextMenus();
+            SpreadArbitrageWatchForm tracker = new SpreadArbitrageWatchForm("J5STRAT");
+            EltaDorApplication.ContextMenuMapper = menus;
+            SectionProfile profile = (SectionProfile)Field<VirtualGridDataView>(tracker, "_SpreadArbitrageView").ViewColumnProfile;
+            Assert.Equal(new[] { SectionProfile.Section_BSE, SectionProfile.Section_NSE }, profile.SelectedSectionList.OrderBy(s => s));
+            Assert.Contains(profile.SelectedColumnList.Cast<ColumnDefinition>(), c => c.DisplayText == "J5SPREAD");
+            tracker.Dispose();
         }
 
         static string ConfigurationManagerValue(string key)
