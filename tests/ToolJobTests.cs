@@ -171,6 +171,42 @@ namespace EltaDor.Tests
             tracker.Dispose();
         }
 
+        /// <summary>
+        /// Job 46: the connection status window shows the feed connected; the Broadcast Reconnect window disconnects
+        /// it and the status bar's feed light goes off. (Its Connect rewrites the exe's config through AppConfig, which
+        /// finds no entry assembly in the test's AppDomain.)
+        /// </summary>
+        [Fact]
+        public void ConnectionStatus_ShowsTheFeed_BroadcastReconnectDisconnectsIt()
+        {
+            using (FeedServerTests feed = new FeedServerTests())
+            {
+                DealerClass dealer = EltaDorApplication.DealerInfo;
+                EltaDorApplication.DealerInfo = new DealerClass();
+                EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
+                feed.LogIn("secret");
+                Assert.True(feed.MainForm.Called("Status(FS,True)"), "feed login");
+                // the status window: the feed connected
+                EltaDor.UI.Forms.View.ExchangeConnectionStatusForm status = new EltaDor.UI.Forms.View.ExchangeConnectionStatusForm();
+                status.Show();
+                ListViewItem nse = Field<ListView>(status, "lstStatus").Items.Cast<ListViewItem>().Single();
+                Assert.Equal("NSE Connected", nse.Text + " " + nse.SubItems[2].Text);
+                status.Close();
+
+                BroadcastServerReconnect form = new BroadcastServerReconnect();
+                form.Show();
+                Assert.Equal(ConfigurationService.ServerIPAddress, Field<TextBox>(form, "txtFeedServerIpAddress").Text);
+                Field<Button>(form, "btnDisconnect").PerformClick();
+                Assert.True(feed.MainForm.Called("Status(FS,False)"), "feed light off");
+                Assert.Null(Field<object>(EltaDorApplication.DataFeed, "readFeeds"));
+                Assert.True(Field<Button>(form, "btnConnect").Enabled && !Field<Button>(form, "btnDisconnect").Enabled);
+                form.Close();
+                // the window opens next time with Connect enabled, as it was left
+                typeof(BroadcastServerReconnect).GetField("_lastStateConnection", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+                EltaDorApplication.DealerInfo = dealer;
+            }
+        }
+
         static string ConfigurationManagerValue(string key)
         {
             return System.Configuration.ConfigurationManager.AppSettings[key];
