@@ -2,15 +2,25 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using EltaDor.DAL;
 using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
+using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.Tools;
 using EltaDor.UI.Utility;
+using EltaDor.Stubs.TradingServer;
+using EltaDor.TradeAPI.Entity;
+using EltaDor.TradeAPI.Manager;
 using EltaDor.Utility;
+using static EltaDor.Utility.Enums;
 using Xunit;
 
 namespace EltaDor.Tests
@@ -204,6 +214,112 @@ namespace EltaDor.Tests
                 // the window opens next time with Connect enabled, as it was left
                 typeof(BroadcastServerReconnect).GetField("_lastStateConnection", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
                 EltaDorApplication.DealerInfo = dealer;
+            }
+        }
+
+        /// <summary>
+        /// Job 47: the Live Chat window turns chat on at the trading server; another dealer who chats appears in
+        /// the user list, that dealer's message appears in the conversation, and the reply reaches that dealer
+        /// </summary>
+        [Fact]
+        public void LiveChat_ShowsAnotherDealersMessage_AndSendsTheReply()
+        {
+            IMainController mainForm = EltaDorApplication.MainFormController;
+            ApplicationController application = EltaDorApplication.ApplicationController;
+            TradeController trade = EltaDorApplication.TradeController;
+            DealerClass dealer = EltaDorApplication.DealerInfo;
+            TradeManager manager = EltaDorApplication.TradeManager;
+            bool chatOn = PreferencesController.IsLiveChatOn;
+            using (Server server = new Server(0, new[] { "J5CHAT1:pw", "J5CHAT2:pw" }))
+                try
+                {
+                    server.Start();
+                    ChatPartner partner = new ChatPartner();
+                    TradeManager other = Connection("J5CHAT2", server.Port, (ITradeManager)partner.GetTransparentProxy());
+                    other.DoTradingRequest(new DealerClass { UserID = "J5CHAT2", Password = "pw", Action = "LOGIN", Source = "6", IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" });
+
+                    EltaDorApplication.MainFormController = (IMainController)new FeedServerTests.MainFormRecorder().GetTransparentProxy();
+                    EltaDorApplication.ApplicationController = new ApplicationController();
+                    EltaDorApplication.TradeController = new TradeController();
+                    EltaDorApplication.DealerInfo = new DealerClass { UserID = "J5CHAT1", Password = "pw", Action = "LOGIN", Source = "6",
+                        IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
+                    EltaDorApplication.TradeManager = Connection("J5CHAT1", server.Port, EltaDorApplication.ApplicationController);
+                    EltaDorApplication.TradeController.SendRequest(EltaDorApplication.DealerInfo);
+                    Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, Timeout), "trading login");
+                    PreferencesController.IsLiveChatOn = true;
+
+                    // the menu's Tools.LiveChat branch (FormCommands_ClikEvent names MainForm's WPF fields, which Mono cannot load)
+                    object menu = NewMainFormController();
+                    EltaDorApplication.MainFormController = (IMainController)menu;
+                    LiveChat chat = new LiveChat();
+                    menu.GetType().GetField("_livechat", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(menu, chat);
+                    chat.Show();
+                    other.DoTradingRequest(new ReportClass { ReportName = "LiveChat", Action = "ChatOn", RequestedBy = "J5CHAT2", IsClient = "false", messageType = TradingType.LiveChatOn });
+                    ListBox users = Field<ListBox>(chat, "lstUsers");
+                    Assert.True(Pump(() => users.Items.Contains("J5CHAT2")), "the other dealer is listed");
+                    other.DoTradingRequest(new ReportClass { ReportName = "LiveChat", Action = "Message", RequestedBy = "J5CHAT1", Message = "J5 hello", messageType = TradingType.LiveChatOn });
+                    TextBox conversation = Field<TextBox>(chat, "txtConversation");
+                    Assert.True(Pump(() => conversation.Text.Contains("J5CHAT2: J5 hello")), conversation.Text);
+
+                    users.SelectedItem = "J5CHAT2";
+                    Field<TextBox>(chat, "txtMessage").Text = "J5 hi";
+                    Field<Button>(chat, "btnSend").PerformClick();
+                    Assert.True(partner.Received("2010^0^RequestedBy=J5CHAT1^Action=Message^Message=J5 hi"));
+                    chat.Close();
+                }
+                finally
+                {
+                    PreferencesController.IsLiveChatOn = chatOn;
+                    EltaDorApplication.MainFormController = mainForm;
+                    EltaDorApplication.ApplicationController = application;
+                    EltaDorApplication.TradeController = trade;
+                    EltaDorApplication.DealerInfo = dealer;
+                    EltaDorApplication.TradeManager = manager;
+                }
+        }
+
+        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
+
+        /// <summary>Waits for the condition while the window's messages are handled, as the program's message loop would</summary>
+        static bool Pump(Func<bool> condition)
+        {
+            return SpinWait.SpinUntil(() => { Application.DoEvents(); return condition(); }, Timeout);
+        }
+
+        /// <summary>The menu's controller, made as AppStart makes it; it reaches MainForm only through its _mainForm field, left unset</summary>
+        static object NewMainFormController()
+        {
+            return Activator.CreateInstance(typeof(LiveChat).Assembly.GetType("EltaDor.UI.Controllers.MainFormController"), true);
+        }
+
+        /// <summary>A trading connection of the user (password pw) to the stand-in, with the answers going to the given receiver</summary>
+        static TradeManager Connection(string user, int port, ITradeManager receiver)
+        {
+            return new TradeManager(null, "Exec") { UserId = user, Password = "pw", Server = "127.0.0.1", ServerPort = port.ToString(),
+                Encryption = EncryptionType.DES, IsCompressionRequired = true, TradeResponse = receiver };
+        }
+
+        /// <summary>The other dealer's chat program: records the chat messages its trading connection gets</summary>
+        class ChatPartner : RealProxy
+        {
+            readonly System.Collections.Concurrent.ConcurrentQueue<string> _chat = new System.Collections.Concurrent.ConcurrentQueue<string>();
+
+            public ChatPartner() : base(typeof(ITradeManager))
+            {
+            }
+
+            public bool Received(string message)
+            {
+                return SpinWait.SpinUntil(() => _chat.Contains(message), Timeout);
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                if (call.MethodName == "OnLiveChatMessageArrived")
+                    _chat.Enqueue((string)call.InArgs[0]);
+                Type returns = ((MethodInfo)call.MethodBase).ReturnType;
+                return new ReturnMessage(returns.IsValueType && returns != typeof(void) ? Activator.CreateInstance(returns) : null, null, 0, call.LogicalCallContext, call);
             }
         }
 

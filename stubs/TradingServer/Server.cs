@@ -1,6 +1,6 @@
 // Stands in for the trading server that TradeReader and TradeManager (005_EltaDorTradeAPI) talk to:
 // the connect handshake, 0x19 ... 0x1A requests, replies framed as type byte + int32 length, the
-// id^err^length^body envelope with KEY=value$ bodies, login, orders and report downloads.
+// id^err^length^body envelope with KEY=value$ bodies, login, orders, report downloads and live chat.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -152,6 +152,12 @@ namespace EltaDor.Stubs.TradingServer
                         lock (_exchange)
                             session.Send(_exchange.Report(Get(fields, "ReportName"), session.User, Get(fields, "ClientCode")));
                     break;
+                case "2010":
+                    if (session.User == null)
+                        session.Send(Reply("2010", -1, "Not logged in"));
+                    else
+                        Chat(session, Fields(envelope[3].Replace('^', '$')));
+                    break;
                 default:
                     session.Send(Reply(envelope[0], -1, "Message " + envelope[0] + " is not served"));
                     break;
@@ -195,6 +201,31 @@ namespace EltaDor.Stubs.TradingServer
                 + "$SessionNo=" + user.SessionNo + "$TimeStamp=" + DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "$" + user.Details));
         }
 
+        /// <summary>
+        /// Live chat: ChatOn puts the user in the chat and tells the users already in it and the newcomer of each
+        /// other (Action=AddUser); a Message goes to the chatting connections of the user named in UserId.
+        /// Chat requests separate their KEY=value pairs with ^.
+        /// Chat messages are sent as 2010^0^RequestedBy=sender^Action=...^Message=text.
+        /// </summary>
+        private void Chat(Session session, Dictionary<string, string> fields)
+        {
+            Session[] chatting;
+            lock (_sessions)
+                chatting = _sessions.Where(s => s.Chatting && s.User != null).ToArray();
+            if (Get(fields, "Action").Equals("ChatOn", StringComparison.OrdinalIgnoreCase))
+            {
+                session.Chatting = true;
+                foreach (Session other in chatting.Where(s => !s.User.Equals(session.User, StringComparison.OrdinalIgnoreCase)))
+                {
+                    other.Send("2010^0^RequestedBy=" + session.User + "^Action=AddUser");
+                    session.Send("2010^0^RequestedBy=" + other.User + "^Action=AddUser");
+                }
+                return;
+            }
+            foreach (Session to in chatting.Where(s => s.User.Equals(Get(fields, "UserId"), StringComparison.OrdinalIgnoreCase)))
+                to.Send("2010^0^RequestedBy=" + session.User + "^Action=Message^Message=" + Get(fields, "Message"));
+        }
+
         /// <summary>Sends an order confirmation (MessageType 21) or a trade (26) to the connections of the user who placed the order</summary>
         private void Notify(Exchange.Message message)
         {
@@ -216,6 +247,7 @@ namespace EltaDor.Stubs.TradingServer
             private EncryptionType _encryption = EncryptionType.None;
             private bool _compress;
             public volatile string User;
+            public volatile bool Chatting;
 
             public Session(Server server, TcpClient client)
             {

@@ -52,7 +52,7 @@ namespace EltaDor.Framework.Controllers
         /// <summary>
         /// Routes a request by its message type. DeadlyLogin and EmergencyLogin both use the
         /// trade-password login. Modify and MF requests go straight to the trade manager instead of
-        /// the application controller. Unknown types are ignored without any error.
+        /// the application controller, and so do live chat requests. Unknown types are ignored without any error.
         /// </summary>
         public void SendRequest(ITradingObject tradingObject)
         {
@@ -85,6 +85,9 @@ namespace EltaDor.Framework.Controllers
                     EltaDorApplication.TradeManager.DoTradingRequest(tradingObject);
                     break;
                 case TradingType.PlaceOrderMF:
+                    EltaDorApplication.TradeManager.DoTradingRequest(tradingObject);
+                    break;
+                case TradingType.LiveChatOn:
                     EltaDorApplication.TradeManager.DoTradingRequest(tradingObject);
                     break;
                 default:
