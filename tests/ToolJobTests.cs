@@ -278,6 +278,48 @@ namespace EltaDor.Tests
                 }
         }
 
+        /// <summary>
+        /// Job 49: the Fund Transfer web link asks for the client, then opens its page inside the terminal with that
+        /// client's code and the session number in the address (appSettings section WebLink)
+        /// </summary>
+        [Fact]
+        public void WebLink_FundTransfer_OpensThePageForTheChosenClient()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID LIKE 'J5WEB%'");
+                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType) VALUES ('J5WEB1', 'J5 WEB ONE', 'CLI'), ('J5WEB2', 'J5 WEB TWO', 'CLI')");
+            }
+            DealerClass dealer = EltaDorApplication.DealerInfo;
+            TradeController trade = EltaDorApplication.TradeController;
+            EltaDorApplication.DealerInfo = new DealerClass();
+            EltaDorApplication.DealerInfo.SetResponseString("ClientCode=J5DEALER$SessionNo=77$");
+            EltaDorApplication.TradeController = new TradeController();
+            ToolStripMenuItem link = new ToolStripMenuItem("Fund Transfer") { Tag = ConfigurationService.GetWebLinkURL()["Fund Transfer"] };
+            using (Timer user = new Timer { Interval = 100 })
+            {
+                user.Tick += delegate
+                {
+                    MapClients clients = Application.OpenForms.OfType<MapClients>().FirstOrDefault();
+                    if (clients == null || !clients.Visible)
+                        return;
+                    user.Stop();
+                    Field<TextBox>(clients, "txtSearch").Text = "J5WEB2";
+                    Field<Button>(clients, "btnOK").PerformClick();
+                };
+                user.Start();
+                Call(NewMainFormController(), "WebLink_ClickEvent", link, EventArgs.Empty);
+            }
+            EltaDorApplication.DealerInfo = dealer;
+            EltaDorApplication.TradeController = trade;
+            EltaDor.UI.Forms.WebLinks.WebLinksForm page = Application.OpenForms.OfType<EltaDor.UI.Forms.WebLinks.WebLinksForm>().Single();
+            Assert.True(page.Visible);
+            Assert.Equal("Fund Transfer", page.Text);
+            // the address the window's browser is sent to (Mono's WebBrowser has no engine to load it)
+            Assert.Equal("http://127.0.0.1/J5FundTransfer?ClientCode=J5WEB2&SessionNo=77", Field<string>(page, "_url"));
+            page.Close();
+        }
+
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
 
         /// <summary>Waits for the condition while the window's messages are handled, as the program's message loop would</summary>
