@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
@@ -318,6 +320,64 @@ namespace EltaDor.Tests
             // the address the window's browser is sent to (Mono's WebBrowser has no engine to load it)
             Assert.Equal("http://127.0.0.1/J5FundTransfer?ClientCode=J5WEB2&SessionNo=77", Field<string>(page, "_url"));
             page.Close();
+        }
+
+        /// <summary>
+        /// Job 51: Check for Update reads ServerConfig.xml from UpdatedDataURL, and when it says an update is available
+        /// downloads EltaDor.zip, unpacks it into the UpdatedDataFolder and tells the user
+        /// </summary>
+        [Fact]
+        public void CheckForUpdate_DownloadsAndUnpacksTheAvailableUpdate()
+        {
+            string folder = ConfigurationManagerValue("UpdatedDataFolder");
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+            // The download is saved as folder + @"\ServerConfig.xml", which Linux keeps as a name with a backslash,
+            // while DataSet.ReadXml reads that path as a URI, with a slash: a link joins the two as Windows would.
+            Directory.CreateDirectory(folder);
+            System.Diagnostics.Process.Start("ln", "-s '\\ServerConfig.xml' " + Path.Combine(folder, "ServerConfig.xml")).WaitForExit();
+            MemoryStream zip = new MemoryStream();
+            using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream stream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(zip))
+            {
+                stream.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("J5Readme.txt"));
+                byte[] text = System.Text.Encoding.ASCII.GetBytes("J5 update 2");
+                stream.Write(text, 0, text.Length);
+            }
+            Dictionary<string, byte[]> files = new Dictionary<string, byte[]>
+            {
+                { "/J5Update/ServerConfig.xml", System.Text.Encoding.ASCII.GetBytes("<ServerConfig><Version><No>2</No></Version><Update><Available>1</Available></Update><Url><UpdatedDataURL></UpdatedDataURL></Url></ServerConfig>") },
+                { "/J5Update/EltaDor.zip", zip.ToArray() }
+            };
+            EltaDorApplication.ProxyCredientials = EltaDorApplication.ProxyCredientials ?? new ProxyCredentials();
+            using (HttpListener server = new HttpListener())
+            {
+                server.Prefixes.Add(ConfigurationManagerValue("UpdatedDataURL"));
+                server.Start();
+                new Thread(() =>
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            HttpListenerContext context = server.GetContext();
+                            byte[] body;
+                            context.Response.StatusCode = files.TryGetValue(context.Request.Url.AbsolutePath, out body) ? 200 : 404;
+                            if (body != null)
+                                context.Response.OutputStream.Write(body, 0, body.Length);
+                            context.Response.Close();
+                        }
+                    }
+                    catch (HttpListenerException) { }
+                    catch (ObjectDisposedException) { }
+                }) { IsBackground = true }.Start();
+
+                // the Check for Update menu item runs this on a pool thread; here on the test's, to answer its message
+                DownLoadFile update = new DownLoadFile();
+                string told = AnswerModal(update.DownLoadHttpFile);
+                Assert.StartsWith("EltaDor|Updates download successfully.", told);
+                Assert.True(update.IsFileDownLoaded);
+            }
+            Assert.Equal("J5 update 2", File.ReadAllText(Path.Combine(folder, "EltaDor", "J5Readme.txt")));
         }
 
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
