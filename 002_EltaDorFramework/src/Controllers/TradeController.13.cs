@@ -52,7 +52,7 @@ namespace EltaDor.Framework.Controllers
         /// <summary>
         /// Routes a request by its message type. DeadlyLogin and EmergencyLogin both use the
         /// trade-password login. Modify, MF and report requests go straight to the trade manager instead of
-        /// the application controller. Unknown types are ignored without any error.
+        /// the application controller, and so do live chat requests. Unknown types are ignored without any error.
         /// </summary>
         public void SendRequest(ITradingObject tradingObject)
         {
@@ -88,6 +88,9 @@ namespace EltaDor.Framework.Controllers
                     EltaDorApplication.TradeManager.DoTradingRequest(tradingObject);
                     break;
                 case TradingType.ReportRequest:
+                    EltaDorApplication.TradeManager.DoTradingRequest(tradingObject);
+                    break;
+                case TradingType.LiveChatOn:
                     EltaDorApplication.TradeManager.DoTradingRequest(tradingObject);
                     break;
                 default:

@@ -1,0 +1,433 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
+using EltaDor.DAL;
+using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
+using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Services;
+using EltaDor.Framework.Views;
+using EltaDor.UI.Forms.Market;
+using EltaDor.UI.Forms.Tools;
+using EltaDor.UI.Utility;
+using EltaDor.Stubs.TradingServer;
+using EltaDor.TradeAPI.Entity;
+using EltaDor.TradeAPI.Manager;
+using EltaDor.Utility;
+using static EltaDor.Utility.Enums;
+using Xunit;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// The tool jobs (online backup, alerts and scanners, spread and expression builders, connection status,
+    /// live chat, web links, window handling, check for update) through their forms and MainFormController
+    /// as far as they run without MainForm, against MariaDB and the stand-ins
+    /// </summary>
+    public class ToolJobTests
+    {
+        static ToolJobTests()
+        {
+            ConfigurationService.SetDataBaseProviderAndConnectionString();
+            ConfigurationService.SetConfigurationProperties();
+        }
+
+        static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        /// <summary>A mouse click on a control: a check box turns over and its Click handlers run</summary>
+        static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Runs a user's action and closes the first modal window it shows; returns that window's caption and texts, or null</summary>
+        static string AnswerModal(System.Action action)
+        {
+            string shown = null;
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                        if (!before.Contains(form) && form.Modal && shown == null)
+                        {
+                            shown = form.Text + "|" + string.Join("|", form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                                .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(form)));
+                            form.Close();
+                        }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
+        }
+
+        /// <summary>Job 44: the online backup window makes the day's trade backup file in the OnlineBackUpTrade folder once the user asks for it</summary>
+        [Fact]
+        public void OnlineBackup_GenerateFile_CreatesTheTradeBackupFileAfterTheConfirmation()
+        {
+            DealerClass dealer = EltaDorApplication.DealerInfo;
+            EltaDorApplication.DealerInfo = new DealerClass();
+            EltaDorApplication.DealerInfo.ExchangeList.Add("BSE");
+            try
+            {
+                OnlineBackupForm form = new OnlineBackupForm();
+                form.Show();
+                Assert.Equal("BSE", Field<ComboBox>(form, "cboMarketSegment").Text);
+                Click(Field<CheckBox>(form, "chkTrade"));
+                string name = Field<TextBox>(form, "txtTrade").Text;
+                Assert.Equal(DateTime.Today.ToString("MMdd") + "BSETRADETABLE", name);
+                string file = Path.Combine(Path.GetFullPath(ConfigurationManagerValue("OnlineBackUpTrade")), name + ".txt");
+                File.Delete(file);
+
+                string confirmation = AnswerModal(Field<Button>(form, "btnGenerateFile").PerformClick);
+                Assert.StartsWith("EltaDor|", confirmation);
+                Assert.Contains("Are you sure you want to perform this activity?", confirmation);
+                Assert.True(File.Exists(file), file);
+                Assert.True(Field<Button>(form, "btnGenerateFile").Enabled);
+                form.Close();
+            }
+            finally
+            {
+                EltaDorApplication.DealerInfo = dealer;
+                ConfigurationService.OnlineBackUpSettings();
+            }
+        }
+
+        /// <summary>Job 39: a scanner made in the Make/Edit Scanner window is saved to the alert table and cached for the portfolio scanning</summary>
+        [Fact]
+        public void Scanner_MadeInTheScannerWindow_IsSavedForScanning()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                db.ExecuteNonQuery("DELETE FROM SecurityAlertColor WHERE ConditionName = 'J5LTP_PortfolioScanner'");
+            SecurityAlert form = new SecurityAlert("Make/Edit Scanner");
+            form.Show();
+            Field<TextBox>(form, "txtNewAlert").Text = "J5LTP";
+            Field<ListBox>(form, "lstLeftPane").SelectedItem = ConditionUtility.ConditionFields.Single(f => f.DisplayText == "Last Traded Price");
+            Field<ListBox>(form, "lstOperator").SelectedIndex = 2;
+            Click(Field<CheckBox>(form, "chkUse"));
+            Field<Control>(form, "txtUseValue").Text = "100";
+            Field<Button>(form, "btnadd").PerformClick();
+            string saved = null;
+            try
+            {
+                saved = AnswerModal(Field<Button>(form, "btnSaveCondition").PerformClick);
+                Assert.Contains("J5LTP: File Successfully Saved", saved);
+                using (DatabaseHelper db = new DatabaseHelper())
+                    saved = (string)db.ExecuteScalar("SELECT KeyCondition FROM SecurityAlertColor WHERE ConditionName = 'J5LTP_PortfolioScanner'");
+                Assert.StartsWith("J5LTP~[Last Traded Price > 100]", saved);
+                Assert.Equal(saved, AlertServices.PortfolioScanningCache["J5LTP"]);
+                Assert.False(form.Visible);
+            }
+            finally
+            {
+                AlertServices.PortfolioScanningCache.TryRemove("J5LTP", out saved);
+            }
+        }
+
+        /// <summary>
+        /// Job 40: a formula saved in the expression builder becomes a column of a strategy made in the strategy maker,
+        /// and an arbitrage tracker opened on that strategy shows its sections and that column
+        /// </summary>
+        [Fact]
+        public void SpreadStrategy_MadeFromAFormula_OpensInTheArbitrageTracker()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM Formula WHERE FormulaName = 'J5DIFF'");
+                foreach (string table in new[] { "StrategySection", "StrategyColumns" })
+                    db.ExecuteNonQuery("DELETE FROM " + table + " WHERE StrategyID IN (SELECT StrategyID FROM Strategy WHERE StrategyName = 'J5STRAT')");
+                db.ExecuteNonQuery("DELETE FROM Strategy WHERE StrategyName = 'J5STRAT'");
+            }
+            ExpressionBuilderForm builder = new ExpressionBuilderForm();
+            builder.Show();
+            Field<TextBox>(builder, "txtFormulaName").Text = "J5DIFF";
+            Field<TextBox>(builder, "txtExpression").Text = "Price[N_EQ] - Price[B_EQ]";
+            Field<Button>(builder, "btnSave").PerformClick();
+            builder.Close();
+
+            SpreadStrategyMakerForm maker = new SpreadStrategyMakerForm();
+            maker.Show();
+            Field<ComboBox>(maker, "cboStrategyName").Text = "J5STRAT";
+            Field<ComboBox>(maker, "cboColumnName").Text = "J5SPREAD";
+            Field<ComboBox>(maker, "cboFormula").SelectedItem = "J5DIFF";
+            Field<Button>(maker, "btnAdd").PerformClick();
+            Assert.Equal("J5SPREAD::J5DIFF", Field<ListBox>(maker, "lstColumnFormula").Items.Cast<string>().Single());
+            Assert.StartsWith("EltaDor|File Saved Successfully", AnswerModal(Field<Button>(maker, "btnSave").PerformClick));
+            maker.Close();
+
+            var menus = EltaDorApplication.ContextMenuMapper;
+            MarketTests.MapContextMenus();
+            SpreadArbitrageWatchForm tracker = new SpreadArbitrageWatchForm("J5STRAT");
+            EltaDorApplication.ContextMenuMapper = menus;
+            SectionProfile profile = (SectionProfile)Field<VirtualGridDataView>(tracker, "_SpreadArbitrageView").ViewColumnProfile;
+            Assert.Equal(new[] { SectionProfile.Section_BSE, SectionProfile.Section_NSE }, profile.SelectedSectionList.OrderBy(s => s));
+            Assert.Contains(profile.SelectedColumnList.Cast<ColumnDefinition>(), c => c.DisplayText == "J5SPREAD");
+            tracker.Dispose();
+        }
+
+        /// <summary>
+        /// Job 46: the connection status window shows the feed connected; the Broadcast Reconnect window disconnects
+        /// it and the status bar's feed light goes off. (Its Connect rewrites the exe's config through AppConfig, which
+        /// finds no entry assembly in the test's AppDomain.)
+        /// </summary>
+        [Fact]
+        public void ConnectionStatus_ShowsTheFeed_BroadcastReconnectDisconnectsIt()
+        {
+            using (FeedServerTests feed = new FeedServerTests())
+            {
+                DealerClass dealer = EltaDorApplication.DealerInfo;
+                EltaDorApplication.DealerInfo = new DealerClass();
+                EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
+                feed.LogIn("secret");
+                Assert.True(feed.MainForm.Called("Status(FS,True)"), "feed login");
+                // the status window: the feed connected
+                EltaDor.UI.Forms.View.ExchangeConnectionStatusForm status = new EltaDor.UI.Forms.View.ExchangeConnectionStatusForm();
+                status.Show();
+                ListViewItem nse = Field<ListView>(status, "lstStatus").Items.Cast<ListViewItem>().Single();
+                Assert.Equal("NSE Connected", nse.Text + " " + nse.SubItems[2].Text);
+                status.Close();
+
+                BroadcastServerReconnect form = new BroadcastServerReconnect();
+                form.Show();
+                Assert.Equal(ConfigurationService.ServerIPAddress, Field<TextBox>(form, "txtFeedServerIpAddress").Text);
+                Field<Button>(form, "btnDisconnect").PerformClick();
+                Assert.True(feed.MainForm.Called("Status(FS,False)"), "feed light off");
+                Assert.Null(Field<object>(EltaDorApplication.DataFeed, "readFeeds"));
+                Assert.True(Field<Button>(form, "btnConnect").Enabled && !Field<Button>(form, "btnDisconnect").Enabled);
+                form.Close();
+                // the window opens next time with Connect enabled, as it was left
+                typeof(BroadcastServerReconnect).GetField("_lastStateConnection", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+                EltaDorApplication.DealerInfo = dealer;
+            }
+        }
+
+        /// <summary>
+        /// Job 47: the Live Chat window turns chat on at the trading server; another dealer who chats appears in
+        /// the user list, that dealer's message appears in the conversation, and the reply reaches that dealer
+        /// </summary>
+        [Fact]
+        public void LiveChat_ShowsAnotherDealersMessage_AndSendsTheReply()
+        {
+            IMainController mainForm = EltaDorApplication.MainFormController;
+            ApplicationController application = EltaDorApplication.ApplicationController;
+            TradeController trade = EltaDorApplication.TradeController;
+            DealerClass dealer = EltaDorApplication.DealerInfo;
+            TradeManager manager = EltaDorApplication.TradeManager;
+            bool chatOn = PreferencesController.IsLiveChatOn;
+            using (Server server = new Server(0, new[] { "J5CHAT1:pw", "J5CHAT2:pw" }))
+                try
+                {
+                    server.Start();
+                    ChatPartner partner = new ChatPartner();
+                    TradeManager other = Connection("J5CHAT2", server.Port, (ITradeManager)partner.GetTransparentProxy());
+                    other.DoTradingRequest(new DealerClass { UserID = "J5CHAT2", Password = "pw", Action = "LOGIN", Source = "6", IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" });
+
+                    EltaDorApplication.MainFormController = (IMainController)new FeedServerTests.MainFormRecorder().GetTransparentProxy();
+                    EltaDorApplication.ApplicationController = new ApplicationController();
+                    EltaDorApplication.TradeController = new TradeController();
+                    EltaDorApplication.DealerInfo = new DealerClass { UserID = "J5CHAT1", Password = "pw", Action = "LOGIN", Source = "6",
+                        IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
+                    EltaDorApplication.TradeManager = Connection("J5CHAT1", server.Port, EltaDorApplication.ApplicationController);
+                    EltaDorApplication.TradeController.SendRequest(EltaDorApplication.DealerInfo);
+                    Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, Timeout), "trading login");
+                    PreferencesController.IsLiveChatOn = true;
+
+                    // the menu's Tools.LiveChat branch (FormCommands_ClikEvent names MainForm's WPF fields, which Mono cannot load)
+                    object menu = NewMainFormController();
+                    EltaDorApplication.MainFormController = (IMainController)menu;
+                    LiveChat chat = new LiveChat();
+                    menu.GetType().GetField("_livechat", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(menu, chat);
+                    chat.Show();
+                    other.DoTradingRequest(new ReportClass { ReportName = "LiveChat", Action = "ChatOn", RequestedBy = "J5CHAT2", IsClient = "false", messageType = TradingType.LiveChatOn });
+                    ListBox users = Field<ListBox>(chat, "lstUsers");
+                    Assert.True(Pump(() => users.Items.Contains("J5CHAT2")), "the other dealer is listed");
+                    other.DoTradingRequest(new ReportClass { ReportName = "LiveChat", Action = "Message", RequestedBy = "J5CHAT1", Message = "J5 hello", messageType = TradingType.LiveChatOn });
+                    TextBox conversation = Field<TextBox>(chat, "txtConversation");
+                    Assert.True(Pump(() => conversation.Text.Contains("J5CHAT2: J5 hello")), conversation.Text);
+
+                    users.SelectedItem = "J5CHAT2";
+                    Field<TextBox>(chat, "txtMessage").Text = "J5 hi";
+                    Field<Button>(chat, "btnSend").PerformClick();
+                    Assert.True(partner.Received("2010^0^RequestedBy=J5CHAT1^Action=Message^Message=J5 hi"));
+                    chat.Close();
+                }
+                finally
+                {
+                    PreferencesController.IsLiveChatOn = chatOn;
+                    EltaDorApplication.MainFormController = mainForm;
+                    EltaDorApplication.ApplicationController = application;
+                    EltaDorApplication.TradeController = trade;
+                    EltaDorApplication.DealerInfo = dealer;
+                    EltaDorApplication.TradeManager = manager;
+                }
+        }
+
+        /// <summary>
+        /// Job 49: the Fund Transfer web link asks for the client, then opens its page inside the terminal with that
+        /// client's code and the session number in the address (appSettings section WebLink)
+        /// </summary>
+        [Fact]
+        public void WebLink_FundTransfer_OpensThePageForTheChosenClient()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID LIKE 'J5WEB%'");
+                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType) VALUES ('J5WEB1', 'J5 WEB ONE', 'CLI'), ('J5WEB2', 'J5 WEB TWO', 'CLI')");
+            }
+            DealerClass dealer = EltaDorApplication.DealerInfo;
+            TradeController trade = EltaDorApplication.TradeController;
+            EltaDorApplication.DealerInfo = new DealerClass();
+            EltaDorApplication.DealerInfo.SetResponseString("ClientCode=J5DEALER$SessionNo=77$");
+            EltaDorApplication.TradeController = new TradeController();
+            ToolStripMenuItem link = new ToolStripMenuItem("Fund Transfer") { Tag = ConfigurationService.GetWebLinkURL()["Fund Transfer"] };
+            using (Timer user = new Timer { Interval = 100 })
+            {
+                user.Tick += delegate
+                {
+                    MapClients clients = Application.OpenForms.OfType<MapClients>().FirstOrDefault();
+                    if (clients == null || !clients.Visible)
+                        return;
+                    user.Stop();
+                    Field<TextBox>(clients, "txtSearch").Text = "J5WEB2";
+                    Field<Button>(clients, "btnOK").PerformClick();
+                };
+                user.Start();
+                Call(NewMainFormController(), "WebLink_ClickEvent", link, EventArgs.Empty);
+            }
+            EltaDorApplication.DealerInfo = dealer;
+            EltaDorApplication.TradeController = trade;
+            EltaDor.UI.Forms.WebLinks.WebLinksForm page = Application.OpenForms.OfType<EltaDor.UI.Forms.WebLinks.WebLinksForm>().Single();
+            Assert.True(page.Visible);
+            Assert.Equal("Fund Transfer", page.Text);
+            // the address the window's browser is sent to (Mono's WebBrowser has no engine to load it)
+            Assert.Equal("http://127.0.0.1/J5FundTransfer?ClientCode=J5WEB2&SessionNo=77", Field<string>(page, "_url"));
+            page.Close();
+        }
+
+        /// <summary>
+        /// Job 51: Check for Update reads ServerConfig.xml from UpdatedDataURL, and when it says an update is available
+        /// downloads EltaDor.zip, unpacks it into the UpdatedDataFolder and tells the user
+        /// </summary>
+        [Fact]
+        public void CheckForUpdate_DownloadsAndUnpacksTheAvailableUpdate()
+        {
+            string folder = ConfigurationManagerValue("UpdatedDataFolder");
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+            // The download is saved as folder + @"\ServerConfig.xml", which Linux keeps as a name with a backslash,
+            // while DataSet.ReadXml reads that path as a URI, with a slash: a link joins the two as Windows would.
+            Directory.CreateDirectory(folder);
+            System.Diagnostics.Process.Start("ln", "-s '\\ServerConfig.xml' " + Path.Combine(folder, "ServerConfig.xml")).WaitForExit();
+            MemoryStream zip = new MemoryStream();
+            using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream stream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(zip))
+            {
+                stream.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("J5Readme.txt"));
+                byte[] text = System.Text.Encoding.ASCII.GetBytes("J5 update 2");
+                stream.Write(text, 0, text.Length);
+            }
+            Dictionary<string, byte[]> files = new Dictionary<string, byte[]>
+            {
+                { "/J5Update/ServerConfig.xml", System.Text.Encoding.ASCII.GetBytes("<ServerConfig><Version><No>2</No></Version><Update><Available>1</Available></Update><Url><UpdatedDataURL></UpdatedDataURL></Url></ServerConfig>") },
+                { "/J5Update/EltaDor.zip", zip.ToArray() }
+            };
+            EltaDorApplication.ProxyCredientials = EltaDorApplication.ProxyCredientials ?? new ProxyCredentials();
+            using (HttpListener server = new HttpListener())
+            {
+                server.Prefixes.Add(ConfigurationManagerValue("UpdatedDataURL"));
+                server.Start();
+                new Thread(() =>
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            HttpListenerContext context = server.GetContext();
+                            byte[] body;
+                            context.Response.StatusCode = files.TryGetValue(context.Request.Url.AbsolutePath, out body) ? 200 : 404;
+                            if (body != null)
+                                context.Response.OutputStream.Write(body, 0, body.Length);
+                            context.Response.Close();
+                        }
+                    }
+                    catch (HttpListenerException) { }
+                    catch (ObjectDisposedException) { }
+                }) { IsBackground = true }.Start();
+
+                // the Check for Update menu item runs this on a pool thread; here on the test's, to answer its message
+                DownLoadFile update = new DownLoadFile();
+                string told = AnswerModal(update.DownLoadHttpFile);
+                Assert.StartsWith("EltaDor|Updates download successfully.", told);
+                Assert.True(update.IsFileDownLoaded);
+            }
+            Assert.Equal("J5 update 2", File.ReadAllText(Path.Combine(folder, "EltaDor", "J5Readme.txt")));
+        }
+
+        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
+
+        /// <summary>Waits for the condition while the window's messages are handled, as the program's message loop would</summary>
+        static bool Pump(Func<bool> condition)
+        {
+            return SpinWait.SpinUntil(() => { Application.DoEvents(); return condition(); }, Timeout);
+        }
+
+        /// <summary>The menu's controller, made as AppStart makes it; it reaches MainForm only through its _mainForm field, left unset</summary>
+        static object NewMainFormController()
+        {
+            return Activator.CreateInstance(typeof(LiveChat).Assembly.GetType("EltaDor.UI.Controllers.MainFormController"), true);
+        }
+
+        /// <summary>A trading connection of the user (password pw) to the stand-in, with the answers going to the given receiver</summary>
+        static TradeManager Connection(string user, int port, ITradeManager receiver)
+        {
+            return new TradeManager(null, "Exec") { UserId = user, Password = "pw", Server = "127.0.0.1", ServerPort = port.ToString(),
+                Encryption = EncryptionType.DES, IsCompressionRequired = true, TradeResponse = receiver };
+        }
+
+        /// <summary>The other dealer's chat program: records the chat messages its trading connection gets</summary>
+        class ChatPartner : RealProxy
+        {
+            readonly System.Collections.Concurrent.ConcurrentQueue<string> _chat = new System.Collections.Concurrent.ConcurrentQueue<string>();
+
+            public ChatPartner() : base(typeof(ITradeManager))
+            {
+            }
+
+            public bool Received(string message)
+            {
+                return SpinWait.SpinUntil(() => _chat.Contains(message), Timeout);
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                if (call.MethodName == "OnLiveChatMessageArrived")
+                    _chat.Enqueue((string)call.InArgs[0]);
+                Type returns = ((MethodInfo)call.MethodBase).ReturnType;
+                return new ReturnMessage(returns.IsValueType && returns != typeof(void) ? Activator.CreateInstance(returns) : null, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        static string ConfigurationManagerValue(string key)
+        {
+            return System.Configuration.ConfigurationManager.AppSettings[key];
+        }
+    }
+}
