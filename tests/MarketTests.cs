@@ -49,8 +49,9 @@ namespace EltaDor.Tests
 
             public override void GetMenus(Form requestingForm, IBaseView requestingView)
             {
-                _mapper.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).Single(m => m.Name == "GetMenus" && FirstParameterIs(m, requestingForm.GetType()))
-                    .Invoke(_mapper, new object[] { requestingForm, requestingView });
+                // as the router: a form without an overload of its own gets no menu
+                _mapper.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).SingleOrDefault(m => m.Name == "GetMenus" && FirstParameterIs(m, requestingForm.GetType()))
+                    ?.Invoke(_mapper, new object[] { requestingForm, requestingView });
             }
 
             static bool FirstParameterIs(MethodInfo method, Type type)

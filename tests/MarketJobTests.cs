@@ -1,0 +1,110 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EltaDor.DAL;
+using EltaDor.DataFeed;
+using EltaDor.Framework;
+using EltaDor.Framework.Views;
+using EltaDor.UI.Forms.Market;
+using Xunit;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// Market screens fed by the feed server stand-in (logged in as FeedServerTests does), over J3 scrips of their own
+    /// in the equity and derivative scrip masters.
+    /// </summary>
+    public class MarketJobTests : IDisposable
+    {
+        readonly FeedServerTests _feed = new FeedServerTests();
+
+        public MarketJobTests()
+        {
+            MarketTests.MapContextMenus();
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM NSEScripMaster WHERE ShortName LIKE 'J3%'");
+                db.ExecuteNonQuery("DELETE FROM FONSEScripMaster WHERE ShortName LIKE 'J3%'");
+                db.ExecuteNonQuery("INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, MarketType) VALUES "
+                    + "(993301, 'J3SCRIPA', 'EQ', 'J3 TEST A LTD', 'J3SCRIPAEQ', 'J3SCRIPA', 'N')");
+                db.ExecuteNonQuery("INSERT INTO FONSEScripMaster (Token, ShortName, CompanyName, ContractName, Scrip, Symbol, InstrumentName, ExpiryDate, StrikePrice, OptionType, LotSize) VALUES "
+                    + "(993311, 'J3IDX', 'J3 INDEX', 'J3IDX27JAN1000CE', 'J3IDX27JAN1000CE', 'J3IDX', 'OPTIDX', '2027/01/28', 1000, 'CE', 50), "
+                    + "(993312, 'J3IDX', 'J3 INDEX', 'J3IDX27JAN1000PE', 'J3IDX27JAN1000PE', 'J3IDX', 'OPTIDX', '2027/01/28', 1000, 'PE', 50), "
+                    + "(993313, 'J3IDX', 'J3 INDEX', 'J3IDX27JANFUT', 'J3IDX27JANFUT', 'J3IDX', 'FUTIDX', '2027/01/28', 0, 'XX', 50)");
+            }
+            _feed.LogIn("secret");
+            Assert.True(_feed.MainForm.Called("Status(FS,True)"), "feed login");
+        }
+
+        public void Dispose()
+        {
+            _feed.Dispose();
+        }
+
+        internal static Control Find(Control form, string name)
+        {
+            return form.Controls.Find(name, true).Single();
+        }
+
+        internal static VirtualGridDataView GridView(Control form, string grid)
+        {
+            return (VirtualGridDataView)((EltaDor.CustomControls.VirtualGrid)Find(form, grid)).DataSource;
+        }
+
+        /// <summary>The user leaves a box after typing in it</summary>
+        internal static void Leave(Control box)
+        {
+            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+        }
+
+        // job 23: "Add Option Chain" of the options watch adds the underlying's options of the expiry, with live quotes
+        [Fact]
+        public void OptionsWatchAddsTheOptionChainOfAnExpiry_WithLiveQuotes()
+        {
+            OptionsWatch watch = new OptionsWatch();
+            try
+            {
+                watch.Show();
+                watch.GetDerivateChainScrips("NSE", "J3IDX", "01/28/2027");
+                QuotePacket[] options = GridView(watch, "grdOptionsWatch").GetQuotePacketData().Cast<QuotePacket>().ToArray();
+                Assert.Equal(new[] { "NSE!J3IDX27JAN1000CE", "NSE!J3IDX27JAN1000PE" }, options.Select(q => q.MapKey).OrderBy(k => k));
+                Assert.True(SpinWait.SpinUntil(() => options.All(q => FeedServerTests.Traded(q) > 0), FeedServerTests.Timeout), "live quotes");
+            }
+            finally
+            {
+                watch.Close();
+            }
+        }
+
+        // job 25: the snap quote of a scrip code typed in shows its symbol and series from the scrip master and gets its quote from the feed
+        [Fact]
+        public void SnapQuoteOfATypedScripCodeShowsItsSymbolAndGetsItsQuote()
+        {
+            IPacket selected = EltaDorApplication.ApplicationController.SelectedPacket;
+            EltaDorApplication.ApplicationController.SelectedPacket = null;
+            if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
+                EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
+            SnapQuoteEquity snap = new SnapQuoteEquity();
+            try
+            {
+                snap.Show();
+                Find(snap, "cboExchange").Text = "NSE";
+                Find(snap, "txtScripCode").Text = "993301";
+                Leave(Find(snap, "txtScripCode"));
+                Assert.Equal("J3SCRIPA", Find(snap, "txtSymbol").Text);
+                Assert.Equal("EQ", Find(snap, "txtSecuritySeries").Text);
+                // the snap quote's quote is the scrip selected for the order and depth windows
+                QuotePacket quote = null;
+                Assert.True(SpinWait.SpinUntil(() => (quote = EltaDorApplication.ApplicationController.SelectedPacket as QuotePacket) != null && FeedServerTests.Traded(quote) > 0, FeedServerTests.Timeout), "live quote");
+                Assert.Equal("NSE!J3SCRIPAEQ", quote.MapKey);
+            }
+            finally
+            {
+                snap.Close();
+                EltaDorApplication.ApplicationController.SelectedPacket = selected;
+            }
+        }
+    }
+}
