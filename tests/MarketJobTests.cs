@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -8,6 +9,7 @@ using EltaDor.DataFeed;
 using EltaDor.Framework;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Forms.Market;
+using EltaDor.Utility;
 using Xunit;
 
 namespace EltaDor.Tests
@@ -43,7 +45,7 @@ namespace EltaDor.Tests
             _feed.Dispose();
         }
 
-        internal static Control Find(Control form, string name)
+        public static Control Find(Control form, string name)
         {
             return form.Controls.Find(name, true).Single();
         }
@@ -104,6 +106,60 @@ namespace EltaDor.Tests
             {
                 snap.Close();
                 EltaDorApplication.ApplicationController.SelectedPacket = selected;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Market screens that ask the API server stand-in (ApiServerFixture) about the scrip the feed stand-in quotes.
+    /// </summary>
+    public class MarketApiJobTests : IClassFixture<ApiServerFixture>, IDisposable
+    {
+        readonly ApiServerFixture _api;
+        readonly MarketJobTests _market = new MarketJobTests();
+
+        public MarketApiJobTests(ApiServerFixture api)
+        {
+            _api = api;
+        }
+
+        public void Dispose()
+        {
+            _market.Dispose();
+        }
+
+        /// <summary>J3SCRIPA selected, as a market picture of it selects it</summary>
+        static QuotePacket SelectJ3ScripA()
+        {
+            new MarketPictureView("MARKETPICTURE", new Form()).AddScrip("NSE", "J3SCRIPAEQ", "993301", "J3SCRIPA", "J3 TEST A LTD");
+            QuotePacket quote = null;
+            Assert.True(SpinWait.SpinUntil(() => (quote = EltaDorApplication.ApplicationController.SelectedPacket as QuotePacket) != null && quote.MapKey == "NSE!J3SCRIPAEQ", FeedServerTests.Timeout), "selected");
+            return quote;
+        }
+
+        // job 27: the equity market movement of the selected scrip lists its movement by interval, from the API server
+        [Fact]
+        public void MarketMovementListsTheSelectedScripsMovementByInterval()
+        {
+            string interval = ConfigurationService.TimeIntervalMktMovement;
+            ConfigurationService.TimeIntervalMktMovement = "15";
+            SelectJ3ScripA();
+            MarketMovementLiveDataForm movement = new MarketMovementLiveDataForm { IsMarketMovementEquityForm = true };
+            try
+            {
+                movement.getFormInstance();
+                movement.Show();
+                Assert.Equal("NSE : J3SCRIPA", MarketJobTests.Find(movement, "lblScrip").Text);
+                DataGridView grid = (DataGridView)MarketJobTests.Find(movement, "grdMovement");
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return grid.DataSource != null; }, FeedServerTests.Timeout), "movement shown");
+                DataTable table = (DataTable)grid.DataSource;
+                Assert.Equal(_api.Server.Market.Get("NSE.J3SCRIPAEQ").Volume, table.Rows.Cast<DataRow>().Sum(r => long.Parse(r["Volume"].ToString())));
+                Assert.All(table.Rows.Cast<DataRow>(), r => Assert.Equal(15, (TimeSpan.Parse(r["ToTime"].ToString()) - TimeSpan.Parse(r["FromTime"].ToString())).TotalMinutes));
+            }
+            finally
+            {
+                movement.Close();
+                ConfigurationService.TimeIntervalMktMovement = interval;
             }
         }
     }

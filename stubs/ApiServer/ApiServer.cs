@@ -1,6 +1,6 @@
 // Stands in for the REST API server (APIServerDetail) and the load balancer (LoadBalancerURL) the terminal asks over
 // HTTP: auth tokens (/TokenAPI/Services.GenerateAuthToken), the AES-encrypted ProcessRequest services WebRequestProcessor
-// posts, the plain FeedAPI GETs (quotes, chart bars, top gainers / losers, watch lists) and /ContainerAPI/Services.GetServerInfo.
+// posts, the plain FeedAPI GETs (quotes, chart bars, market movement, top gainers / losers, watch lists) and /ContainerAPI/Services.GetServerInfo.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -136,6 +136,8 @@ namespace EltaDor.Stubs.ApiServer
                 case "/FeedAPI/Services.GetTVChartData":
                 case "/FeedAPI/Services.GetTVChartDataEOD":
                     return GetTVChartData(query, request.Url.AbsolutePath.EndsWith("EOD"));
+                case "/FeedAPI/Services.GetMarketMovementData":
+                    return GetMarketMovementData(query["Exchange"], query["Scrip"], query["Duration"], query["excludeLastGroup"]);
                 case "/FeedAPI/Services.LoadMWatch":
                     return LoadMWatch(query["UserId"], query["TemplateName"]);
                 default:
@@ -271,6 +273,50 @@ namespace EltaDor.Stubs.ApiServer
                     return new Dictionary<string, object> { { "ErrorCode", "1" }, { "data", "No data available." } };
                 return new Dictionary<string, object> { { "ErrorCode", "0" }, { "data", scrip.Bars(daily, date("FromDate", DateTime.MinValue), date("ToDate", DateTime.MaxValue), countBack) } };
             }
+        }
+
+        /// <summary>
+        /// The scrip's movement in groups of Duration minutes of the day: its range, first and last price, volume and the
+        /// bought and sold quantities of each; with excludeLastGroup the group still running is left out. "data" is the table as text.
+        /// </summary>
+        private Dictionary<string, object> GetMarketMovementData(string exchange, string scripName, string duration, string excludeLastGroup)
+        {
+            int minutes;
+            if (!int.TryParse(duration, out minutes) || minutes <= 0)
+                return new Dictionary<string, object> { { "ErrorCode", "1" }, { "Message", "Invalid Duration" } };
+            List<Dictionary<string, string>> groups = new List<Dictionary<string, string>>();
+            lock (Market)
+            {
+                Scrip scrip = Market.Get(exchange + "." + scripName);
+                if (scrip == null)
+                    return new Dictionary<string, object> { { "ErrorCode", "1" }, { "Message", "No data available." } };
+                Func<double, string> price = v => v.ToString("0.00", CultureInfo.InvariantCulture);
+                Dictionary<string, string> group = null;
+                DateTime groupFrom = DateTime.MinValue;
+                for (int i = 0; i < scrip.Prices.Count; i++)
+                {
+                    DateTime time = scrip.Prices[i].Key;
+                    double last = scrip.Prices[i].Value;
+                    DateTime from = time.Date.AddMinutes(Math.Floor(time.TimeOfDay.TotalMinutes / minutes) * minutes);
+                    if (group == null || from != groupFrom)
+                    {
+                        groupFrom = from;
+                        group = new Dictionary<string, string> { { "FromTime", from.ToString("HH:mm") }, { "ToTime", from.AddMinutes(minutes).ToString("HH:mm") },
+                            { "Open", price(last) }, { "High", price(last) }, { "Low", price(last) }, { "Close", price(last) }, { "Volume", "0" }, { "BuyQty", "0" }, { "SellQty", "0" } };
+                        groups.Add(group);
+                    }
+                    group["High"] = price(Math.Max(last, double.Parse(group["High"], CultureInfo.InvariantCulture)));
+                    group["Low"] = price(Math.Min(last, double.Parse(group["Low"], CultureInfo.InvariantCulture)));
+                    // an up-tick counts as bought, a down-tick as sold, as the quote's totals count them
+                    string side = i == 0 || last >= scrip.Prices[i - 1].Value ? "BuyQty" : "SellQty";
+                    group[side] = (long.Parse(group[side]) + scrip.Quantities[i]).ToString();
+                    group["Volume"] = (long.Parse(group["Volume"]) + scrip.Quantities[i]).ToString();
+                    group["Close"] = price(last);
+                }
+            }
+            if ("true".Equals(excludeLastGroup, StringComparison.OrdinalIgnoreCase) && groups.Count > 0)
+                groups.RemoveAt(groups.Count - 1);
+            return new Dictionary<string, object> { { "ErrorCode", "0" }, { "data", _json.Serialize(groups) } };
         }
 
         /// <summary>
