@@ -9,6 +9,7 @@ using EltaDor.DataFeed;
 using EltaDor.Framework;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Forms.Market;
+using EltaDor.UI.Forms.View;
 using EltaDor.Utility;
 using Xunit;
 
@@ -77,6 +78,42 @@ namespace EltaDor.Tests
             finally
             {
                 watch.Close();
+            }
+        }
+
+        // job 28: an index added to the indices view is saved when it closes and comes back, quoted live, when it opens again
+        [Fact]
+        public void IndicesViewKeepsAnAddedIndex_WhichOpensWithLiveQuotes()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM IndexMapping WHERE TradingIndex LIKE 'J3%'");
+                db.ExecuteNonQuery("INSERT INTO IndexMapping (Exchange, Token, DisplayIndex, TradingIndex) VALUES ('NSE', 993321, 'J3 INDEX', 'J3INDEX')");
+            }
+            // the first index view of the terminal: no saved index list yet
+            using (PortfolioDAL portfolios = new PortfolioDAL())
+                portfolios.RemovePortFolio(portfolios.GetPortFoiloID("Index"));
+            IndexViewForm indices = new IndexViewForm();
+            try
+            {
+                indices.Show();
+                // as "Set Index" hands the index picked to the open indices view
+                indices.InsertScrip(993321, "NSE", "J3INDEX", "993321", "J3INDEX", "J3INDEX");
+                indices.Close();
+
+                indices = new IndexViewForm();
+                indices.Show();
+                QuotePacket index = GridView(indices, "_gridIndex").GetQuotePacketData().Cast<QuotePacket>().Single(q => q.MapKey == "NSE!J3INDEX");
+                Assert.True(SpinWait.SpinUntil(() => FeedServerTests.Traded(index) > 0, FeedServerTests.Timeout), "live index");
+            }
+            finally
+            {
+                indices.Close();
+                using (DatabaseHelper db = new DatabaseHelper())
+                {
+                    db.ExecuteNonQuery("DELETE FROM PortfolioDetails WHERE InstrumentType = 'Index' AND Token = 993321");
+                    db.ExecuteNonQuery("DELETE FROM IndexMapping WHERE TradingIndex LIKE 'J3%'");
+                }
             }
         }
 

@@ -1297,6 +1297,7 @@ namespace EltaDor.DAL
                 query = "INSERT INTO PortfolioMaster(PortfolioName) VALUES (@PortfolioName)";
                 _dbHelper.AddParameter("@PortfolioName", "Index");
                 _dbHelper.ExecuteNonQuery(query, CommandType.Text);
+                portfolioId = GetPortFoiloID("Index");
             }
             query = "delete from PortfolioDetails where  InstrumentType='Index'";
             _dbHelper.ExecuteNonQuery(query, ConnectionState.KeepOpen);

@@ -1004,7 +1004,10 @@ namespace EltaDor.Framework.Views
 		private Image GetImage(Image trendImage, ImageAttributes iaTrend)
 		{
 			// Drawing at the source size through iaTrend recolours the image, and MakeTransparent
-			// then clears the bottom-left pixel colour.
+			// then clears the bottom-left pixel colour. An image not loaded stays null, which
+			// AddImages skips.
+			if (trendImage == null)
+				return null;
 			Bitmap bmp = new Bitmap(1, 1);
 
 			Graphics g = Graphics.FromImage(bmp); //new bitmaped graphics (g) when it is declared
