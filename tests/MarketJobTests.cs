@@ -117,6 +117,39 @@ namespace EltaDor.Tests
             }
         }
 
+        // job 29: the equity ticker shown runs the live prices of its portfolio's scrips
+        [Fact]
+        public void EquityTickerRunsThePricesOfItsPortfolio()
+        {
+            int portfolioId;
+            using (PortfolioDAL portfolios = new PortfolioDAL())
+            {
+                portfolios.RemovePortFolio(portfolios.GetPortFoiloID("J3 Ticker"));
+                using (DatabaseHelper db = new DatabaseHelper())
+                    db.ExecuteNonQuery("INSERT INTO PortfolioMaster (PortfolioName) VALUES ('J3 Ticker')");
+                portfolioId = portfolios.GetPortFoiloID("J3 Ticker");
+                using (DatabaseHelper db = new DatabaseHelper())
+                    db.ExecuteNonQuery("INSERT INTO PortfolioDetails (PortfolioId, Token, ExchangeCode, InstrumentType, Status, Symbol, isBlankRow) VALUES (" + portfolioId + ", 993301, 'NSE', 'EQUITIES', 'Added', 'J3SCRIPA', 'FALSE')");
+            }
+            // the equity strip as the main window builds it and shows it (IntializeTicker, AddAndShowTicker)
+            EltaDor.CustomControls.Ticker ticker = new EltaDor.CustomControls.Ticker { Name = "tickerEq", Dock = DockStyle.Bottom, TimerInterval = 50,
+                UpTrendImage = new System.Drawing.Bitmap(9, 9), DownTrendImage = new System.Drawing.Bitmap(9, 9), NoTrendImage = new System.Drawing.Bitmap(9, 9) };
+            Form main = new Form();
+            main.Controls.Add(ticker);
+            try
+            {
+                main.Show();
+                ticker.ViewTicker.AddPortfolio(portfolioId);
+                System.Collections.IList items = (System.Collections.IList)typeof(EltaDor.CustomControls.Ticker).GetField("_items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ticker);
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return items.Count > 1; }, FeedServerTests.Timeout), "ticker items");
+            }
+            finally
+            {
+                ticker.ViewTicker.CloseView();
+                main.Close();
+            }
+        }
+
         // job 25: the snap quote of a scrip code typed in shows its symbol and series from the scrip master and gets its quote from the feed
         [Fact]
         public void SnapQuoteOfATypedScripCodeShowsItsSymbolAndGetsItsQuote()
