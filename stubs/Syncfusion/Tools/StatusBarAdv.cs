@@ -1,5 +1,6 @@
 // Stands in for Syncfusion.Windows.Forms.Tools.StatusBarAdv and StatusBarAdvPanel: a status bar
 // that lays its panels out in a row. Written from what the EltaDor forms set; no vendor code recalled.
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Syncfusion.Drawing;
@@ -9,7 +10,7 @@ namespace Syncfusion.Windows.Forms.Tools
     public enum HorzFlowAlign { Left, Center, Right, Justify, Stretch, FillProportional }
 
     /// <summary>A status bar docked at the bottom whose panels flow from the left; its background is a brush.</summary>
-    public class StatusBarAdv : FlowLayoutPanel
+    public class StatusBarAdv : FlowLayoutPanel, ISupportInitialize
     {
         BrushInfo _background;
 
@@ -25,6 +26,11 @@ namespace Syncfusion.Windows.Forms.Tools
             get { return _background; }
             set { _background = value; Invalidate(); }
         }
+
+        /// <summary>The designer's initialisation holds the layout until EndInit</summary>
+        public void BeginInit() { SuspendLayout(); }
+
+        public void EndInit() { ResumeLayout(); }
 
         public Color BorderColor { get; set; }
         public Border3DStyle Border3DStyle { get; set; } = Border3DStyle.Flat;
@@ -76,7 +82,7 @@ namespace Syncfusion.Windows.Forms.Tools
     }
 
     /// <summary>A text panel of a status bar, with an optional border and brush background.</summary>
-    public class StatusBarAdvPanel : Label
+    public class StatusBarAdvPanel : Label, ISupportInitialize
     {
         BrushInfo _background;
 
@@ -91,6 +97,11 @@ namespace Syncfusion.Windows.Forms.Tools
             get { return _background; }
             set { _background = value; Invalidate(); }
         }
+
+        /// <summary>The designer's initialisation holds the layout until EndInit</summary>
+        public void BeginInit() { SuspendLayout(); }
+
+        public void EndInit() { ResumeLayout(); }
 
         public HorzFlowAlign HAlign
         {

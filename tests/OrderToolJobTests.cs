@@ -1,0 +1,155 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EltaDor.DAL;
+using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
+using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Services;
+using EltaDor.Framework.Trading;
+using EltaDor.Framework.Views;
+using EltaDor.Stubs.TradingServer;
+using EltaDor.TradeAPI.Entity;
+using EltaDor.TradeAPI.Manager;
+using EltaDor.UI.Forms.BulkOrders;
+using EltaDor.Utility;
+using Xunit;
+using static EltaDor.Utility.Enums;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// The order tools (bulk upload, baskets, SIP, order instructions, external orders, order history,
+    /// panic withdrawal) driven as the user's action drives them, logged in to the trading server
+    /// stand-in; what they send is read back from the OrdersBook table as the order book shows it.
+    /// </summary>
+    public class OrderToolJobTests : IDisposable
+    {
+        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
+        static readonly TradeController Controller;
+        static readonly ReportDataCache Cache;
+        readonly Server _server = new Server(0, new[] { "J2DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
+        readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
+
+        static OrderToolJobTests()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
+            ConfigurationService.SetDataBaseProviderAndConnectionString();
+            FrameworkTests.DefineOrderColumns();
+            MarketTests.MapContextMenus();
+            Controller = new TradeController();
+            Cache = new ReportDataCache();
+        }
+
+        public OrderToolJobTests()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition" })
+                    db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode LIKE 'J2%'");
+            _server.Start();
+            EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
+            EltaDorApplication.ApplicationController = new ApplicationController();
+            EltaDorApplication.TradeController = Controller;
+            EltaDorApplication.ReportDataCache = Cache;
+            EltaDorApplication.TradeManager = new TradeManager(null, "Exec") { UserId = "J2DEALER", Password = "pw", Server = "127.0.0.1",
+                ServerPort = _server.Port.ToString(), Encryption = EncryptionType.DES, IsCompressionRequired = true,
+                TradeResponse = EltaDorApplication.ApplicationController };
+            EltaDorApplication.DealerInfo = new DealerClass { UserID = "J2DEALER", Password = "pw", Action = "LOGIN", Source = "6",
+                IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
+            Controller.SendRequest(EltaDorApplication.DealerInfo);
+            Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, Timeout), "trading login");
+            ConfigurationService.IsNoDownload = true;
+            Controller.StartReportDownload();
+            // the shortcut the main window loads at start (ShortcutKeyModification's default): the bulk grid's menu shows it
+            ConfigurationService.htShortcutKeys["mnuModify"] = Shortcut.ShiftF2;
+        }
+
+        public void Dispose()
+        {
+            ConfigurationService.IsNoDownload = false;
+            ConfigurationService.htShortcutKeys.Remove("mnuModify");
+            _server.Dispose();
+        }
+
+        /// <summary>Job 18: the order history window opened on a client lists each state its order went through</summary>
+        [Fact]
+        public void OrderHistoryListsEachStateOfAnOrder()
+        {
+            Assert.True(Place("J2HIST", BuyOrSellType.BUY, "5", "88"));
+            Row("OrdersBookQuery", "ClientCode = 'J2HIST' AND Status = 'ACCEPTED'");
+            Assert.True(Place("J2HISTS", BuyOrSellType.SELL, "5", "88"));
+            Row("OrdersBookQuery", "ClientCode = 'J2HIST' AND Status = 'TRADED'");
+            EltaDor.UI.Forms.View.OrderHistoryDetailsForm form = new EltaDor.UI.Forms.View.OrderHistoryDetailsForm("ClientCode = 'J2HIST'");
+            form.Show();
+            VirtualGridDataView history = Field<VirtualGridDataView>(form, "_orderHistoryDetails");
+            SpinWait.SpinUntil(() => { Application.DoEvents(); return history.RowCount > 0; }, Timeout);
+            Assert.Equal(new[] { "ACCEPTED 5 0", "TRADED 0 5" }, history.GetQuotePacketData().Cast<DataRow>().Select(r => r["Status"] + " " + r["PendingQuantity"] + " " + r["TotalExecutedQuantity"]));
+            form.Dispose();
+        }
+
+        /// <summary>An order for BSE 500325 filled in and submitted as the equity order window does</summary>
+        static bool Place(string client, BuyOrSellType side, string quantity, string price)
+        {
+            DataEntryView view = new DataEntryView(new Form(), EltaDor.Utility.Enums.Action.ADDORDER, side, TradeOrderType.EQUITYORDER, null);
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, "BSE");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_SCRIP, "500325");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, client);
+            view.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");
+            view.SetValue(TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, quantity);
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_PRICE, price);
+            Assert.Equal("", view.OrderTradingObject.RunRules());
+            return view.SubmitOrder();
+        }
+
+        static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        /// <summary>Runs the user's action and gives the reply to the message box it asks</summary>
+        static string Answer(DialogResult reply, System.Action action)
+        {
+            string asked = "";
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && f.Modal && f.DialogResult == DialogResult.None).ToArray())
+                    {
+                        asked += string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)) + "|";
+                        box.DialogResult = reply;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return asked;
+        }
+
+        /// <summary>The first row of the view the filter picks, once there is one</summary>
+        static DataRow Row(string view, string filter)
+        {
+            DataTable rows = null;
+            SpinWait.SpinUntil(() => { Application.DoEvents(); return (rows = Rows(view, filter)).Rows.Count > 0; }, Timeout);
+            Assert.True(rows.Rows.Count > 0, view + " has no row where " + filter);
+            return rows.Rows[0];
+        }
+
+        static DataTable Rows(string view, string filter)
+        {
+            using (OrdersBookDAL dal = new OrdersBookDAL())
+                return dal.GetOrdersDetails(view, null, filter) ?? new DataTable();
+        }
+
+        static string Price(object value)
+        {
+            return Convert.ToDouble(value).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+        }
+    }
+}
