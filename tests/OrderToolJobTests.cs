@@ -32,7 +32,20 @@ namespace EltaDor.Tests
         static readonly TradeController Controller;
         static readonly ReportDataCache Cache;
         readonly Server _server = new Server(0, new[] { "J2DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
-        readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
+        readonly MainFormArguments MainForm = new MainFormArguments();
+
+        /// <summary>The main window's recording stand-in, keeping also the arguments of each call</summary>
+        class MainFormArguments : FeedServerTests.MainFormRecorder
+        {
+            public readonly System.Collections.Concurrent.ConcurrentDictionary<string, object[]> Arguments = new System.Collections.Concurrent.ConcurrentDictionary<string, object[]>();
+
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
+            {
+                System.Runtime.Remoting.Messaging.IMethodCallMessage call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
+                Arguments[call.MethodName] = call.InArgs;
+                return base.Invoke(msg);
+            }
+        }
 
         static OrderToolJobTests()
         {
@@ -87,6 +100,22 @@ namespace EltaDor.Tests
             VirtualGridDataView history = Field<VirtualGridDataView>(form, "_orderHistoryDetails");
             SpinWait.SpinUntil(() => { Application.DoEvents(); return history.RowCount > 0; }, Timeout);
             Assert.Equal(new[] { "ACCEPTED 5 0", "TRADED 0 5" }, history.GetQuotePacketData().Cast<DataRow>().Select(r => r["Status"] + " " + r["PendingQuantity"] + " " + r["TotalExecutedQuantity"]));
+            form.Dispose();
+        }
+
+        /// <summary>Job 21: withdrawal of a client's pending orders hands them to the bulk order window to be cancelled</summary>
+        [Fact]
+        public void PanicWithdrawalHandsTheClientsPendingOrdersOver()
+        {
+            Assert.True(Place("J2PANIC", BuyOrSellType.BUY, "3", "77"));
+            Row("OrdersBookQuery", "ClientCode = 'J2PANIC' AND Status = 'ACCEPTED'");
+            EltaDor.UI.Forms.Tools.PanicWithdrawalForm form = new EltaDor.UI.Forms.Tools.PanicWithdrawalForm(Commands.Withdraw, "J2PANIC");
+            form.Show();
+            Field<Button>(form, "btnOK").PerformClick();
+            object[] opened = MainForm.Arguments["OpenOrderFormInstance"];
+            Assert.Equal(Commands.PanicSquareOff, opened[2]);
+            DataTable orders = ((DataSet)opened[3]).Tables["OrdersBookQuery"];
+            Assert.Equal(new[] { "J2PANIC BSE 500325 B 3" }, orders.Rows.Cast<DataRow>().Select(r => r["ClientCode"] + " " + r["Exchange"] + " " + r["Scrip"] + " " + r["BS"] + " " + r["PendingQuantity"]));
             form.Dispose();
         }
 
