@@ -2336,9 +2336,9 @@ CREATE PROCEDURE usp_InsertExternalOrderRequestLog(IN P_Exchange VARCHAR(50), IN
 BEGIN
   -- An order request received from outside (the automated trading service), logged before it is acted on.
   INSERT INTO ExternalOrderRequestLog (LogTime, Exchange, ScripCode, BuySell, OrderCategory, Price, TriggerPrice, Quantity, ClientCode,
-    TradingAccount, Validity, Remarks, Action)
+    TradingAccount, Validity, Remarks)
   VALUES (DATE_FORMAT(NOW(), '%Y-%m-%d %H:%i:%s'), P_Exchange, P_ScripCode, P_BuySell, P_OrderCategory, P_Price, P_TriggerPrice,
-    P_Quantity, P_ClientCode, P_TradingAccount, P_Validity, P_Remarks, 'Received');
+    P_Quantity, P_ClientCode, P_TradingAccount, P_Validity, P_Remarks);
   SELECT * FROM ExternalOrderRequestLog WHERE Id = LAST_INSERT_ID();
 END $$
 

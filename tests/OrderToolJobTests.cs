@@ -119,6 +119,56 @@ namespace EltaDor.Tests
             form.Dispose();
         }
 
+        /// <summary>
+        /// Job 16: an order sent by another program to the WCF WebHttp host (as logon() starts it with the
+        /// exe config's webHttp endpoint) is logged and, placed from the external orders window, goes to the order window
+        /// </summary>
+        [Fact]
+        public void ExternalProgramsOrderIsLoggedAndPlacedFromTheExternalOrdersWindow()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                db.ExecuteNonQuery("DELETE FROM ExternalOrderRequestLog WHERE ClientCode LIKE 'J2%'");
+            int port = FreePort();
+            System.ServiceModel.ServiceHost host = new System.ServiceModel.ServiceHost(typeof(EltaDor.UI.Controllers.ATControllerService));
+            host.AddServiceEndpoint(typeof(EltaDor.UI.Controllers.IATControllerService), new System.ServiceModel.WebHttpBinding(), "http://127.0.0.1:" + port + "/")
+                .Behaviors.Add(new System.ServiceModel.Description.WebHttpBehavior());
+            host.Open();
+            try
+            {
+                using (System.Net.WebClient client = new System.Net.WebClient())
+                    Assert.Equal("\"Success\"", client.DownloadString("http://127.0.0.1:" + port + "/ATControllerService/AddOrder?param=" + Uri.EscapeDataString("BSE^500325^BUY^66^0^4^J2EXT^MARGIN^DAY")));
+            }
+            finally
+            {
+                host.Close();
+            }
+            DataRow logged = (DataRow)MainForm.Arguments["OpenExternalOrderFormConfirmationBox"][0];
+            Assert.Equal("BSE 500325 BUY LO 4 J2EXT", logged["Exchange"] + " " + logged["ScripCode"] + " " + logged["BuySell"] + " " + logged["OrderCategory"] + " " + logged["Quantity"] + " " + logged["ClientCode"]);
+
+            EltaDor.UI.Forms.Orders.ExternalOrders window = new EltaDor.UI.Forms.Orders.ExternalOrders();
+            window.Show();
+            DataGridView grid = Field<DataGridView>(window, "grdOrders");
+            // the user clicks the request's row
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["OrderSerialNo"].Value.Equals(logged["Id"])).Cells["Exchange"];
+            Field<Button>(window, "btnPlaceOrder").PerformClick();
+            object[] invoked = MainForm.Arguments["OrderFormInvoke"];
+            Assert.Equal("BSE BUY ExternalSystem", invoked[0] + " " + invoked[1] + " " + invoked[2]);
+            DataRow order = (DataRow)invoked[3];
+            Assert.Equal("500325 66 4 J2EXT MARGIN DAY", order["ScripCode"] + " " + order["Price"] + " " + order["Quantity"] + " " + order["ClientCode"] + " " + order["TradingAccount"] + " " + order["Validity"]);
+            using (ATControllerDAL log = new ATControllerDAL())
+                Assert.Equal("Taken", log.GetAllExternalOrderRequest().Select("OrderSerialNo = " + logged["Id"])[0]["Action"]);
+            window.Dispose();
+        }
+
+        static int FreePort()
+        {
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
         /// <summary>An order for BSE 500325 filled in and submitted as the equity order window does</summary>
         static bool Place(string client, BuyOrSellType side, string quantity, string price)
         {
