@@ -173,6 +173,13 @@ namespace EltaDor.Tests
         static bool Place(string client, BuyOrSellType side, string quantity, string price)
         {
             DataEntryView view = new DataEntryView(new Form(), EltaDor.Utility.Enums.Action.ADDORDER, side, TradeOrderType.EQUITYORDER, null);
+            Fill(view, client, quantity, price);
+            return view.SubmitOrder();
+        }
+
+        /// <summary>An order for BSE 500325 filled in as the user types it into an order window</summary>
+        static void Fill(DataEntryView view, string client, string quantity, string price)
+        {
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, "BSE");
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_SCRIP, "500325");
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, client);
@@ -182,7 +189,6 @@ namespace EltaDor.Tests
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, quantity);
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_PRICE, price);
             Assert.Equal("", view.OrderTradingObject.RunRules());
-            return view.SubmitOrder();
         }
 
         static T Field<T>(object target, string name)
