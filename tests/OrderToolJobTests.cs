@@ -30,7 +30,6 @@ namespace EltaDor.Tests
     {
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         static readonly TradeController Controller;
-        static readonly ReportDataCache Cache;
         readonly Server _server = new Server(0, new[] { "J2DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
         readonly MainFormArguments MainForm = new MainFormArguments();
 
@@ -54,7 +53,6 @@ namespace EltaDor.Tests
             FrameworkTests.DefineOrderColumns();
             MarketTests.MapContextMenus();
             Controller = new TradeController();
-            Cache = new ReportDataCache();
         }
 
         public OrderToolJobTests()
@@ -66,7 +64,8 @@ namespace EltaDor.Tests
             EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
             EltaDorApplication.ApplicationController = new ApplicationController();
             EltaDorApplication.TradeController = Controller;
-            EltaDorApplication.ReportDataCache = Cache;
+            // the books as each test's login starts them (the stand-in numbers its orders from 100001 again)
+            EltaDorApplication.ReportDataCache = new ReportDataCache();
             EltaDorApplication.TradeManager = new TradeManager(null, "Exec") { UserId = "J2DEALER", Password = "pw", Server = "127.0.0.1",
                 ServerPort = _server.Port.ToString(), Encryption = EncryptionType.DES, IsCompressionRequired = true,
                 TradeResponse = EltaDorApplication.ApplicationController };
@@ -119,6 +118,32 @@ namespace EltaDor.Tests
             form.Dispose();
         }
 
+        /// <summary>Job 13: "Rerun" on a SIP order the server rejected places it again</summary>
+        [Fact]
+        public void RejectedSipOrderIsPlacedAgainFromTheRejectedReport()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM SIPREJECTEDREPORT WHERE ClientCode LIKE 'J2%'");
+                // the scrip and the client as the scrip master and dealer-client map downloads bring them
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 500325");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325')");
+                db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID = 'J2SIP'");
+                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J2SIP', 'SIP CLIENT', 'CLI', 'BSE#MARGIN,MAR')");
+                db.ExecuteNonQuery("INSERT INTO SIPREJECTEDREPORT (TranID, SIPCode, ClientCode, TradingAccount, Exchange, Scrip, BuySellIndicator, Quantity, Price, Reason) VALUES (902001, 'J2PLAN', 'J2SIP', 'MARGIN', 'BSE', '500325', 'B', 9, 44, 'Insufficient funds')");
+            }
+            EltaDor.UI.Forms.Orders.SystematicInvestmentPlanRejectedReport form = new EltaDor.UI.Forms.Orders.SystematicInvestmentPlanRejectedReport();
+            form.Show();
+            VirtualGridDataView rejected = Field<VirtualGridDataView>(form, "_rejectedView");
+            SpinWait.SpinUntil(() => { Application.DoEvents(); return rejected.RowCount > 0; }, Timeout);
+            // the user selects the rejected order's row and picks "Rerun" from the grid's menu
+            rejected.SetSelectedItem(1, new System.Collections.ArrayList { 1 });
+            Assert.Equal("", Answer(DialogResult.OK, Field<ContextMenuStrip>(form, "cxtRejected").Items["Rerun"].PerformClick));
+            DataRow order = Row("OrdersBookQuery", "ClientCode = 'J2SIP'");
+            Assert.Equal("BSE B 9 44.00 ACCEPTED", order["Exchange"] + " " + order["BS"] + " " + order["Quantity"] + " " + Price(order["Price"]) + " " + order["Status"]);
+            form.Dispose();
+        }
+
         /// <summary>
         /// Job 16: an order sent by another program to the WCF WebHttp host (as logon() starts it with the
         /// exe config's webHttp endpoint) is logged and, placed from the external orders window, goes to the order window
@@ -149,6 +174,7 @@ namespace EltaDor.Tests
             window.Show();
             DataGridView grid = Field<DataGridView>(window, "grdOrders");
             // the user clicks the request's row
+            grid.CurrentCell = null;
             grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["OrderSerialNo"].Value.Equals(logged["Id"])).Cells["Exchange"];
             Field<Button>(window, "btnPlaceOrder").PerformClick();
             object[] invoked = MainForm.Arguments["OrderFormInvoke"];
@@ -207,7 +233,8 @@ namespace EltaDor.Tests
                 {
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && f.Modal && f.DialogResult == DialogResult.None).ToArray())
                     {
-                        asked += string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)) + "|";
+                        FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        asked += (text != null ? text.GetValue(box) : box.Text) + "|";
                         box.DialogResult = reply;
                     }
                 };

@@ -34,7 +34,7 @@ namespace EltaDor.UI.Forms.Orders
             _rejectedView.CanSort = true;
             _rejectedView.OnUserMenuItemClicked += rejectedView_OnUserMenuItemClicked;
             grdRejected.DataSource = _rejectedView;
-            _orderEntryView = new DataEntryView(this, Action.ADDORDER, BuyOrSellType.BUY, TradeOrderType.SIPORDERS, null);
+            _orderEntryView = new DataEntryView(this, Action.ADDORDER, BuyOrSellType.BUY, TradeOrderType.SIPORDER, null);
             RequestReport();
         }
 
@@ -104,6 +104,7 @@ namespace EltaDor.UI.Forms.Orders
                     _orderEntryView.SetValue(170, Convert.ToString(row["Price"]));
                     _orderEntryView.SetValue(172, "CLI");
                     _orderEntryView.SetValue(174, Convert.ToString(row["ClientCode"]));
+                    _orderEntryView.SetValue(177, Convert.ToString(row["TradingAccount"]));
                     if (_orderEntryView.RunRulesSuccessFully())
                     {
                         EltaDorApplication.TradeController.PlaceOrder((TradingObject)_orderEntryView.OrderTradingObject.Clone(), _orderEntryView);
