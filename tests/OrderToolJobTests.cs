@@ -1,0 +1,267 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EltaDor.DAL;
+using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
+using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Services;
+using EltaDor.Framework.Trading;
+using EltaDor.Framework.Views;
+using EltaDor.Stubs.TradingServer;
+using EltaDor.TradeAPI.Entity;
+using EltaDor.TradeAPI.Manager;
+using EltaDor.UI.Forms.BulkOrders;
+using EltaDor.Utility;
+using Xunit;
+using static EltaDor.Utility.Enums;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// The order tools (bulk upload, baskets, SIP, order instructions, external orders, order history,
+    /// panic withdrawal) driven as the user's action drives them, logged in to the trading server
+    /// stand-in; what they send is read back from the OrdersBook table as the order book shows it.
+    /// </summary>
+    public class OrderToolJobTests : IDisposable
+    {
+        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
+        static readonly TradeController Controller;
+        readonly Server _server = new Server(0, new[] { "J2DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
+        readonly MainFormArguments MainForm = new MainFormArguments();
+
+        /// <summary>The main window's recording stand-in, keeping also the arguments of each call</summary>
+        class MainFormArguments : FeedServerTests.MainFormRecorder
+        {
+            public readonly System.Collections.Concurrent.ConcurrentDictionary<string, object[]> Arguments = new System.Collections.Concurrent.ConcurrentDictionary<string, object[]>();
+
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
+            {
+                System.Runtime.Remoting.Messaging.IMethodCallMessage call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
+                Arguments[call.MethodName] = call.InArgs;
+                return base.Invoke(msg);
+            }
+        }
+
+        static OrderToolJobTests()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
+            ConfigurationService.SetDataBaseProviderAndConnectionString();
+            FrameworkTests.DefineOrderColumns();
+            MarketTests.MapContextMenus();
+            Controller = new TradeController();
+        }
+
+        public OrderToolJobTests()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition" })
+                    db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode LIKE 'J2%'");
+            _server.Start();
+            EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
+            EltaDorApplication.ApplicationController = new ApplicationController();
+            EltaDorApplication.TradeController = Controller;
+            // the books as each test's login starts them (the stand-in numbers its orders from 100001 again)
+            EltaDorApplication.ReportDataCache = new ReportDataCache();
+            EltaDorApplication.TradeManager = new TradeManager(null, "Exec") { UserId = "J2DEALER", Password = "pw", Server = "127.0.0.1",
+                ServerPort = _server.Port.ToString(), Encryption = EncryptionType.DES, IsCompressionRequired = true,
+                TradeResponse = EltaDorApplication.ApplicationController };
+            EltaDorApplication.DealerInfo = new DealerClass { UserID = "J2DEALER", Password = "pw", Action = "LOGIN", Source = "6",
+                IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
+            Controller.SendRequest(EltaDorApplication.DealerInfo);
+            Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, Timeout), "trading login");
+            ConfigurationService.IsNoDownload = true;
+            Controller.StartReportDownload();
+            // the shortcut the main window loads at start (ShortcutKeyModification's default): the bulk grid's menu shows it
+            ConfigurationService.htShortcutKeys["mnuModify"] = Shortcut.ShiftF2;
+        }
+
+        public void Dispose()
+        {
+            ConfigurationService.IsNoDownload = false;
+            ConfigurationService.htShortcutKeys.Remove("mnuModify");
+            _server.Dispose();
+        }
+
+        /// <summary>Job 18: the order history window opened on a client lists each state its order went through</summary>
+        [Fact]
+        public void OrderHistoryListsEachStateOfAnOrder()
+        {
+            Assert.True(Place("J2HIST", BuyOrSellType.BUY, "5", "88"));
+            Row("OrdersBookQuery", "ClientCode = 'J2HIST' AND Status = 'ACCEPTED'");
+            Assert.True(Place("J2HISTS", BuyOrSellType.SELL, "5", "88"));
+            Row("OrdersBookQuery", "ClientCode = 'J2HIST' AND Status = 'TRADED'");
+            EltaDor.UI.Forms.View.OrderHistoryDetailsForm form = new EltaDor.UI.Forms.View.OrderHistoryDetailsForm("ClientCode = 'J2HIST'");
+            form.Show();
+            VirtualGridDataView history = Field<VirtualGridDataView>(form, "_orderHistoryDetails");
+            SpinWait.SpinUntil(() => { Application.DoEvents(); return history.RowCount > 0; }, Timeout);
+            Assert.Equal(new[] { "ACCEPTED 5 0", "TRADED 0 5" }, history.GetQuotePacketData().Cast<DataRow>().Select(r => r["Status"] + " " + r["PendingQuantity"] + " " + r["TotalExecutedQuantity"]));
+            form.Dispose();
+        }
+
+        /// <summary>Job 21: withdrawal of a client's pending orders hands them to the bulk order window to be cancelled</summary>
+        [Fact]
+        public void PanicWithdrawalHandsTheClientsPendingOrdersOver()
+        {
+            Assert.True(Place("J2PANIC", BuyOrSellType.BUY, "3", "77"));
+            Row("OrdersBookQuery", "ClientCode = 'J2PANIC' AND Status = 'ACCEPTED'");
+            EltaDor.UI.Forms.Tools.PanicWithdrawalForm form = new EltaDor.UI.Forms.Tools.PanicWithdrawalForm(Commands.Withdraw, "J2PANIC");
+            form.Show();
+            Field<Button>(form, "btnOK").PerformClick();
+            object[] opened = MainForm.Arguments["OpenOrderFormInstance"];
+            Assert.Equal(Commands.PanicSquareOff, opened[2]);
+            DataTable orders = ((DataSet)opened[3]).Tables["OrdersBookQuery"];
+            Assert.Equal(new[] { "J2PANIC BSE 500325 B 3" }, orders.Rows.Cast<DataRow>().Select(r => r["ClientCode"] + " " + r["Exchange"] + " " + r["Scrip"] + " " + r["BS"] + " " + r["PendingQuantity"]));
+            form.Dispose();
+        }
+
+        /// <summary>Job 13: "Rerun" on a SIP order the server rejected places it again</summary>
+        [Fact]
+        public void RejectedSipOrderIsPlacedAgainFromTheRejectedReport()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM SIPREJECTEDREPORT WHERE ClientCode LIKE 'J2%'");
+                // the scrip and the client as the scrip master and dealer-client map downloads bring them
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 500325");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325')");
+                db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID = 'J2SIP'");
+                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J2SIP', 'SIP CLIENT', 'CLI', 'BSE#MARGIN,MAR')");
+                db.ExecuteNonQuery("INSERT INTO SIPREJECTEDREPORT (TranID, SIPCode, ClientCode, TradingAccount, Exchange, Scrip, BuySellIndicator, Quantity, Price, Reason) VALUES (902001, 'J2PLAN', 'J2SIP', 'MARGIN', 'BSE', '500325', 'B', 9, 44, 'Insufficient funds')");
+            }
+            EltaDor.UI.Forms.Orders.SystematicInvestmentPlanRejectedReport form = new EltaDor.UI.Forms.Orders.SystematicInvestmentPlanRejectedReport();
+            form.Show();
+            VirtualGridDataView rejected = Field<VirtualGridDataView>(form, "_rejectedView");
+            SpinWait.SpinUntil(() => { Application.DoEvents(); return rejected.RowCount > 0; }, Timeout);
+            // the user selects the rejected order's row and picks "Rerun" from the grid's menu
+            rejected.SetSelectedItem(1, new System.Collections.ArrayList { 1 });
+            Assert.Equal("", Answer(DialogResult.OK, Field<ContextMenuStrip>(form, "cxtRejected").Items["Rerun"].PerformClick));
+            DataRow order = Row("OrdersBookQuery", "ClientCode = 'J2SIP'");
+            Assert.Equal("BSE B 9 44.00 ACCEPTED", order["Exchange"] + " " + order["BS"] + " " + order["Quantity"] + " " + Price(order["Price"]) + " " + order["Status"]);
+            form.Dispose();
+        }
+
+        /// <summary>
+        /// Job 16: an order sent by another program to the WCF WebHttp host (as logon() starts it with the
+        /// exe config's webHttp endpoint) is logged and, placed from the external orders window, goes to the order window
+        /// </summary>
+        [Fact]
+        public void ExternalProgramsOrderIsLoggedAndPlacedFromTheExternalOrdersWindow()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                db.ExecuteNonQuery("DELETE FROM ExternalOrderRequestLog WHERE ClientCode LIKE 'J2%'");
+            int port = FreePort();
+            System.ServiceModel.ServiceHost host = new System.ServiceModel.ServiceHost(typeof(EltaDor.UI.Controllers.ATControllerService));
+            host.AddServiceEndpoint(typeof(EltaDor.UI.Controllers.IATControllerService), new System.ServiceModel.WebHttpBinding(), "http://127.0.0.1:" + port + "/")
+                .Behaviors.Add(new System.ServiceModel.Description.WebHttpBehavior());
+            host.Open();
+            try
+            {
+                using (System.Net.WebClient client = new System.Net.WebClient())
+                    Assert.Equal("\"Success\"", client.DownloadString("http://127.0.0.1:" + port + "/ATControllerService/AddOrder?param=" + Uri.EscapeDataString("BSE^500325^BUY^66^0^4^J2EXT^MARGIN^DAY")));
+            }
+            finally
+            {
+                host.Close();
+            }
+            DataRow logged = (DataRow)MainForm.Arguments["OpenExternalOrderFormConfirmationBox"][0];
+            Assert.Equal("BSE 500325 BUY LO 4 J2EXT", logged["Exchange"] + " " + logged["ScripCode"] + " " + logged["BuySell"] + " " + logged["OrderCategory"] + " " + logged["Quantity"] + " " + logged["ClientCode"]);
+
+            EltaDor.UI.Forms.Orders.ExternalOrders window = new EltaDor.UI.Forms.Orders.ExternalOrders();
+            window.Show();
+            DataGridView grid = Field<DataGridView>(window, "grdOrders");
+            // the user clicks the request's row
+            grid.CurrentCell = null;
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["OrderSerialNo"].Value.Equals(logged["Id"])).Cells["Exchange"];
+            Field<Button>(window, "btnPlaceOrder").PerformClick();
+            object[] invoked = MainForm.Arguments["OrderFormInvoke"];
+            Assert.Equal("BSE BUY ExternalSystem", invoked[0] + " " + invoked[1] + " " + invoked[2]);
+            DataRow order = (DataRow)invoked[3];
+            Assert.Equal("500325 66 4 J2EXT MARGIN DAY", order["ScripCode"] + " " + order["Price"] + " " + order["Quantity"] + " " + order["ClientCode"] + " " + order["TradingAccount"] + " " + order["Validity"]);
+            using (ATControllerDAL log = new ATControllerDAL())
+                Assert.Equal("Taken", log.GetAllExternalOrderRequest().Select("OrderSerialNo = " + logged["Id"])[0]["Action"]);
+            window.Dispose();
+        }
+
+        static int FreePort()
+        {
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>An order for BSE 500325 filled in and submitted as the equity order window does</summary>
+        static bool Place(string client, BuyOrSellType side, string quantity, string price)
+        {
+            DataEntryView view = new DataEntryView(new Form(), EltaDor.Utility.Enums.Action.ADDORDER, side, TradeOrderType.EQUITYORDER, null);
+            Fill(view, client, quantity, price);
+            return view.SubmitOrder();
+        }
+
+        /// <summary>An order for BSE 500325 filled in as the user types it into an order window</summary>
+        static void Fill(DataEntryView view, string client, string quantity, string price)
+        {
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, "BSE");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_SCRIP, "500325");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, client);
+            view.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");
+            view.SetValue(TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, quantity);
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_PRICE, price);
+            Assert.Equal("", view.OrderTradingObject.RunRules());
+        }
+
+        static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        /// <summary>Runs the user's action and gives the reply to the message box it asks</summary>
+        static string Answer(DialogResult reply, System.Action action)
+        {
+            string asked = "";
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && f.Modal && f.DialogResult == DialogResult.None).ToArray())
+                    {
+                        FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        asked += (text != null ? text.GetValue(box) : box.Text) + "|";
+                        box.DialogResult = reply;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return asked;
+        }
+
+        /// <summary>The first row of the view the filter picks, once there is one</summary>
+        static DataRow Row(string view, string filter)
+        {
+            DataTable rows = null;
+            SpinWait.SpinUntil(() => { Application.DoEvents(); return (rows = Rows(view, filter)).Rows.Count > 0; }, Timeout);
+            Assert.True(rows.Rows.Count > 0, view + " has no row where " + filter);
+            return rows.Rows[0];
+        }
+
+        static DataTable Rows(string view, string filter)
+        {
+            using (OrdersBookDAL dal = new OrdersBookDAL())
+                return dal.GetOrdersDetails(view, null, filter) ?? new DataTable();
+        }
+
+        static string Price(object value)
+        {
+            return Convert.ToDouble(value).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+        }
+    }
+}
