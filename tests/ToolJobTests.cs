@@ -173,10 +173,9 @@ namespace EltaDor.Tests
             Assert.StartsWith("EltaDor|File Saved Successfully", AnswerModal(Field<Button>(maker, "btnSave").PerformClick));
             maker.Close();
 
-            var menus = EltaDorApplication.ContextMenuMapper;
+            // the program's context menus, as AppStart maps them (MarketTests keeps the mapping for its own windows)
             MarketTests.MapContextMenus();
             SpreadArbitrageWatchForm tracker = new SpreadArbitrageWatchForm("J5STRAT");
-            EltaDorApplication.ContextMenuMapper = menus;
             SectionProfile profile = (SectionProfile)Field<VirtualGridDataView>(tracker, "_SpreadArbitrageView").ViewColumnProfile;
             Assert.Equal(new[] { SectionProfile.Section_BSE, SectionProfile.Section_NSE }, profile.SelectedSectionList.OrderBy(s => s));
             Assert.Contains(profile.SelectedColumnList.Cast<ColumnDefinition>(), c => c.DisplayText == "J5SPREAD");
