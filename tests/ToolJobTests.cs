@@ -210,6 +210,7 @@ namespace EltaDor.Tests
                 Field<Button>(form, "btnDisconnect").PerformClick();
                 Assert.True(feed.MainForm.Called("Status(FS,False)"), "feed light off");
                 Assert.Null(Field<object>(EltaDorApplication.DataFeed, "readFeeds"));
+                Assert.False(ConfigurationService.IsFeedConnected);
                 Assert.True(Field<Button>(form, "btnConnect").Enabled && !Field<Button>(form, "btnDisconnect").Enabled);
                 form.Close();
                 // the window opens next time with Connect enabled, as it was left

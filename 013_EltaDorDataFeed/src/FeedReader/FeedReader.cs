@@ -218,6 +218,10 @@ namespace EltaDor.DataFeed.FeedReader {
             } catch (Exception ex) {
                 ErrorLogger.Errorlog("FeedReader Disconnect: " + ex.Message);
             }
+            try {
+                _dataArrivedEventAdapter.SetFeedServerDisconnectStatus();
+            } catch (NullReferenceException) {
+            }
         }
 
         /// <summary>
