@@ -198,25 +198,19 @@ namespace EltaDor.Tests
             _market.Dispose();
         }
 
-        /// <summary>J3SCRIPA selected, as a market picture of it selects it</summary>
-        static QuotePacket SelectJ3ScripA()
-        {
-            new MarketPictureView("MARKETPICTURE", new Form()).AddScrip("NSE", "J3SCRIPAEQ", "993301", "J3SCRIPA", "J3 TEST A LTD");
-            QuotePacket quote = null;
-            Assert.True(SpinWait.SpinUntil(() => (quote = EltaDorApplication.ApplicationController.SelectedPacket as QuotePacket) != null && quote.MapKey == "NSE!J3SCRIPAEQ", FeedServerTests.Timeout), "selected");
-            return quote;
-        }
-
         // job 27: the equity market movement of the selected scrip lists its movement by interval, from the API server
         [Fact]
         public void MarketMovementListsTheSelectedScripsMovementByInterval()
         {
             string interval = ConfigurationService.TimeIntervalMktMovement;
             ConfigurationService.TimeIntervalMktMovement = "15";
-            SelectJ3ScripA();
+            // J3SCRIPA selected, as a market picture of it selects it
+            MarketPictureView picture = new MarketPictureView("MARKETPICTURE", new Form());
+            picture.AddScrip("NSE", "J3SCRIPAEQ", "993301", "J3SCRIPA", "J3 TEST A LTD");
             MarketMovementLiveDataForm movement = new MarketMovementLiveDataForm { IsMarketMovementEquityForm = true };
             try
             {
+                Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.ApplicationController.SelectedPacket is QuotePacket && EltaDorApplication.ApplicationController.SelectedPacket.MapKey == "NSE!J3SCRIPAEQ", FeedServerTests.Timeout), "selected");
                 movement.getFormInstance();
                 movement.Show();
                 Assert.Equal("NSE : J3SCRIPA", MarketJobTests.Find(movement, "lblScrip").Text);
@@ -229,6 +223,7 @@ namespace EltaDor.Tests
             finally
             {
                 movement.Close();
+                picture.CloseView();
                 ConfigurationService.TimeIntervalMktMovement = interval;
             }
         }
