@@ -14,7 +14,6 @@ using EltaDor.Framework.Views;
 using EltaDor.Stubs.TradingServer;
 using EltaDor.TradeAPI.Entity;
 using EltaDor.TradeAPI.Manager;
-using EltaDor.UI.Forms.BulkOrders;
 using EltaDor.Utility;
 using Xunit;
 using static EltaDor.Utility.Enums;
@@ -57,9 +56,7 @@ namespace EltaDor.Tests
 
         public OrderToolJobTests()
         {
-            using (DatabaseHelper db = new DatabaseHelper())
-                foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition" })
-                    db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode LIKE 'J2%'");
+            DeleteOwnRows();
             _server.Start();
             EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
             EltaDorApplication.ApplicationController = new ApplicationController();
@@ -75,14 +72,20 @@ namespace EltaDor.Tests
             Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, Timeout), "trading login");
             ConfigurationService.IsNoDownload = true;
             Controller.StartReportDownload();
-            // the shortcut the main window loads at start (ShortcutKeyModification's default): the bulk grid's menu shows it
-            ConfigurationService.htShortcutKeys["mnuModify"] = Shortcut.ShiftF2;
+        }
+
+        /// <summary>The rows of these tests' clients (other tests read the books by order number, which each stand-in starts again)</summary>
+        static void DeleteOwnRows()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition", "ExternalOrderRequestLog", "SIPREJECTEDREPORT" })
+                    db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode LIKE 'J2%'");
         }
 
         public void Dispose()
         {
+            DeleteOwnRows();
             ConfigurationService.IsNoDownload = false;
-            ConfigurationService.htShortcutKeys.Remove("mnuModify");
             _server.Dispose();
         }
 
@@ -124,7 +127,6 @@ namespace EltaDor.Tests
         {
             using (DatabaseHelper db = new DatabaseHelper())
             {
-                db.ExecuteNonQuery("DELETE FROM SIPREJECTEDREPORT WHERE ClientCode LIKE 'J2%'");
                 // the scrip and the client as the scrip master and dealer-client map downloads bring them
                 db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 500325");
                 db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325')");
@@ -151,8 +153,6 @@ namespace EltaDor.Tests
         [Fact]
         public void ExternalProgramsOrderIsLoggedAndPlacedFromTheExternalOrdersWindow()
         {
-            using (DatabaseHelper db = new DatabaseHelper())
-                db.ExecuteNonQuery("DELETE FROM ExternalOrderRequestLog WHERE ClientCode LIKE 'J2%'");
             int port = FreePort();
             System.ServiceModel.ServiceHost host = new System.ServiceModel.ServiceHost(typeof(EltaDor.UI.Controllers.ATControllerService));
             host.AddServiceEndpoint(typeof(EltaDor.UI.Controllers.IATControllerService), new System.ServiceModel.WebHttpBinding(), "http://127.0.0.1:" + port + "/")
