@@ -21,16 +21,14 @@ namespace Syncfusion.Windows.Forms.Tools
             WrapContents = false;
         }
 
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(true); }
+
         public BrushInfo BackgroundColor
         {
             get { return _background; }
             set { _background = value; Invalidate(); }
         }
-
-        /// <summary>The designer's initialisation holds the layout until EndInit</summary>
-        public void BeginInit() { SuspendLayout(); }
-
-        public void EndInit() { ResumeLayout(); }
 
         public Color BorderColor { get; set; }
         public Border3DStyle Border3DStyle { get; set; } = Border3DStyle.Flat;
@@ -92,16 +90,14 @@ namespace Syncfusion.Windows.Forms.Tools
             AutoSize = false;
         }
 
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(true); }
+
         public BrushInfo BackgroundColor
         {
             get { return _background; }
             set { _background = value; Invalidate(); }
         }
-
-        /// <summary>The designer's initialisation holds the layout until EndInit</summary>
-        public void BeginInit() { SuspendLayout(); }
-
-        public void EndInit() { ResumeLayout(); }
 
         public HorzFlowAlign HAlign
         {

@@ -1,0 +1,291 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using EltaDor.DAL;
+using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
+using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Services;
+using EltaDor.Framework.Trading;
+using EltaDor.Framework.Views;
+using EltaDor.Stubs.TradingServer;
+using EltaDor.TradeAPI.Entity;
+using EltaDor.TradeAPI.Manager;
+using EltaDor.UI.Forms.Tools;
+using EltaDor.UI.Forms.View;
+using EltaDor.Utility;
+using Xunit;
+using static EltaDor.Utility.Enums;
+using Action = EltaDor.Utility.Enums.Action;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// The information and report windows (jobs 32-38) opened as the menu opens them, over rows of
+    /// their own (client codes and scrips prefixed J4) in MariaDB. The main window is a recording stand-in.
+    /// </summary>
+    public class ReportJobTests
+    {
+        internal static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
+        readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
+
+        static ReportJobTests()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
+            MarketTests.MapContextMenus();
+        }
+
+        public ReportJobTests()
+        {
+            EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
+            // reports are read into the cache afresh, from the rows each test writes
+            EltaDorApplication.ReportDataCache = new ReportDataCache();
+        }
+
+        internal static void Db(params string[] statements)
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                foreach (string statement in statements)
+                    db.ExecuteNonQuery(statement);
+        }
+
+        /// <summary>The form's control of that name</summary>
+        static T Field<T>(Form form, string name)
+        {
+            return (T)form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>The column's values in the view behind the form's grid, once one of them is the text</summary>
+        static string[] Column(Form form, string grid, string column, string text)
+        {
+            VirtualGridDataView view = (VirtualGridDataView)((EltaDor.CustomControls.VirtualGrid)form.Controls.Find(grid, true).Single()).DataSource;
+            string[] values = new string[0];
+            SpinWait.SpinUntil(() => { Application.DoEvents(); values = Enumerable.Range(0, view.RowCount).Select(r => view.GetCellValue(r, column)).ToArray(); return values.Contains(text); }, Timeout);
+            return values;
+        }
+
+        [Fact]
+        public void SuspendedSecuritiesListTheBannedScripsOnly()
+        {
+            Db("DELETE FROM NSEScripMaster WHERE ShortName LIKE 'J4SCRIP%'",
+                "INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, MarketType, BanFlag) VALUES "
+                + "(990401, 'J4SCRIPA', 'EQ', 'J4 BANNED LTD', 'J4SCRIPAEQ', 'J4SCRIPA', 'N', 1), (990402, 'J4SCRIPB', 'EQ', 'J4 FREE LTD', 'J4SCRIPBEQ', 'J4SCRIPB', 'N', 0)");
+            bool equityBan = ConfigurationService.IsEquityBanSecurity;
+            // mnuSuspended sets the flag before the window opens
+            ConfigurationService.IsEquityBanSecurity = true;
+            SuspendedSecuritiesForm form = new SuspendedSecuritiesForm();
+            try
+            {
+                form.Show();
+                string[] scrips = Column(form, "grdSuspendedSecurities", "SHORTNAME", "J4SCRIPA");
+                Assert.Contains("J4SCRIPA", scrips);
+                Assert.DoesNotContain("J4SCRIPB", scrips);
+                Assert.Equal("Suspended Securities", form.Text);
+            }
+            finally
+            {
+                ConfigurationService.IsEquityBanSecurity = equityBan;
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void DPHoldingReportShowsTheClientsHoldingsAtMarketValue()
+        {
+            Db("DELETE FROM DPHoldingReport WHERE ClientCode LIKE 'J4%'",
+                "INSERT INTO DPHoldingReport (ClientCode, ScripName, NSECode, TotalAssetQty, AvailableQty, LastTradedPrice) VALUES "
+                + "('J4C1', 'J4 ZETA LTD', 'J4ZETA', 10, 10, 25.5), ('J4C1', 'J4 ALPHA LTD', 'J4ALPHA', 4, 4, 100), ('J4C2', 'J4 BETA LTD', 'J4BETA', 1, 1, 1)");
+            // mnuDPHoldingReport's window, narrowed to one client as the client's own report is
+            DPHoldingReport form = new DPHoldingReport("J4C1");
+            try
+            {
+                form.Show();
+                // the client's holdings, then the cache's separator and total rows
+                Assert.Equal("655", Column(form, "grdDPHolding", "CalcMarketValue", "655").Last());
+                string[] scrips = Column(form, "grdDPHolding", "ScripName", "J4 ZETA LTD");
+                Assert.Equal(new[] { "J4 ALPHA LTD", "J4 ZETA LTD" }, scrips.Take(scrips.Length - 2).OrderBy(n => n));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ReportGalleryTabListsItsTable_AndComingBackToItFetchesNewRows()
+        {
+            Db("DELETE FROM ParticipantMaster WHERE Exchange = 'J4X'", "INSERT INTO ParticipantMaster VALUES ('J4X', 'J4P1', 'J4 FIRST BROKER')");
+            ReportGallery gallery = new ReportGallery();
+            try
+            {
+                gallery.Show();
+                TabControl tabs = (TabControl)gallery.Controls.Find("tabControl1", true).Single();
+                tabs.SelectedTab = tabs.TabPages["ParticipantMaster"];
+                Application.DoEvents();
+                Control report = tabs.SelectedTab.Controls[0];
+                Assert.Equal(new[] { "J4P1 J4 FIRST BROKER" }, Participants(report));
+
+                Db("INSERT INTO ParticipantMaster VALUES ('J4X', 'J4P2', 'J4 SECOND BROKER')");
+                // this tab has no refresh button: going to another tab and back refreshes it
+                tabs.SelectedIndex = 0;
+                tabs.SelectedTab = tabs.TabPages["ParticipantMaster"];
+                Application.DoEvents();
+                Assert.Equal(new[] { "J4P1 J4 FIRST BROKER", "J4P2 J4 SECOND BROKER" }, Participants(report));
+                DataTable shown = (DataTable)((Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl)report.Controls.Find("gridGroupingControl1", true).Single()).DataSource;
+                Assert.Equal(shown.Rows.Count.ToString(), report.Controls.Find("lblTotalNoOfRecord", true).Single().Text);
+            }
+            finally
+            {
+                gallery.Close();
+            }
+        }
+
+        [Fact]
+        public void MapClientViewListsTheDealersClients_AndNarrowsToTheTypedCode()
+        {
+            Db("DELETE FROM DealerClientMap WHERE ClientID LIKE 'J4%'",
+                "INSERT INTO DealerClientMap (ClientID, ClientName, ClientCategory, ClientType, TAList) VALUES "
+                + "('J4M1', 'J4 ALPHA TRADER', 'RETAIL', 'CLI', 'NSE#CASH,MAR||BSE#MARGIN,MAR'), ('J4M2', 'J4 BETA TRADER', 'RETAIL', 'CLI', 'NSE#CASH,MAR')");
+            DealerClientMapViewForm form = new DealerClientMapViewForm();
+            try
+            {
+                form.Show();
+                string[] clients = Column(form, "grdDealerMap", "ClientID", "J4M2");
+                // the trading accounts shown as products, without their type suffixes
+                string[] products = Column(form, "grdDealerMap", "Product", "NSE#CASH, BSE#MARGIN");
+                Assert.Equal("NSE#CASH, BSE#MARGIN", products[Array.IndexOf(clients, "J4M1")]);
+
+                // typed into the search box
+                TextBox search = Field<TextBox>(form, "txtClient");
+                search.Text = "J4M2";
+                typeof(Control).GetMethod("OnKeyUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(search, new object[] { new KeyEventArgs(Keys.D2) });
+                Assert.Equal(new[] { "J4M2" }, Column(form, "grdDealerMap", "ClientID", "J4M2"));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void MessageLogShowsTheSessionsMessages_WithoutAdminMessages()
+        {
+            Db("DELETE FROM MessageLog WHERE Message LIKE 'J4 %'",
+                "INSERT INTO MessageLog (MessageType, Message, Client, Exchange, Scrip, BS) VALUES "
+                + "('O', 'J4 Order 1 ACCEPTED', 'J4L1', 'BSE', '500325', 'B'), ('T', 'J4 Trade 1 of 4 @ 101.50', 'J4L1', 'BSE', '500325', 'B'), ('AdminMessages', 'J4 market opens late', '', '', '', '')");
+            MessageLog form = new MessageLog();
+            try
+            {
+                form.Show();
+                string[] messages = Column(form, "grdMessageLog", "Message", "J4 Trade 1 of 4 @ 101.50");
+                Assert.Equal(new[] { "J4 Order 1 ACCEPTED", "J4 Trade 1 of 4 @ 101.50" }, messages.Where(m => m.StartsWith("J4 ")).OrderBy(m => m));
+                Assert.Equal("Messages: " + messages.Length, Field<Control>(form, "lblStatus").Text);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        /// <summary>The J4 participants the gallery tab's grid is bound to</summary>
+        static string[] Participants(Control report)
+        {
+            DataTable shown = (DataTable)((Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl)report.Controls.Find("gridGroupingControl1", true).Single()).DataSource;
+            return shown.Select("Exchange = 'J4X'").Select(r => r["ParticipantId"] + " " + r["ParticipantName"]).ToArray();
+        }
+    }
+
+    /// <summary>
+    /// Downloads›Reports (DownloadReportForm) after trading on the trading server stand-in: the report
+    /// the server sends is bulk-loaded into its table (TradeController → TradeReportsDAL).
+    /// </summary>
+    public class ReportDownloadJobTests : IDisposable
+    {
+        readonly Server _server = new Server(0, new[] { "J4DLR:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
+        readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
+
+        static ReportDownloadJobTests()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
+            FrameworkTests.DefineOrderColumns();
+        }
+
+        public ReportDownloadJobTests()
+        {
+            _server.Start();
+            EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
+            EltaDorApplication.ApplicationController = new ApplicationController();
+            EltaDorApplication.TradeController = new TradeController();
+            EltaDorApplication.ReportDataCache = new ReportDataCache();
+            EltaDorApplication.TradeManager = new TradeManager(null, "Exec") { UserId = "J4DLR", Password = "pw", Server = "127.0.0.1",
+                ServerPort = _server.Port.ToString(), Encryption = EncryptionType.DES, IsCompressionRequired = true,
+                TradeResponse = EltaDorApplication.ApplicationController };
+            EltaDorApplication.DealerInfo = new DealerClass { UserID = "J4DLR", Password = "pw", Action = "LOGIN", Source = "6",
+                IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
+            EltaDorApplication.TradeController.SendRequest(EltaDorApplication.DealerInfo);
+            Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, ReportJobTests.Timeout), "trading login");
+            ConfigurationService.IsNoDownload = true;
+            EltaDorApplication.TradeController.StartReportDownload();
+        }
+
+        public void Dispose()
+        {
+            ConfigurationService.IsNoDownload = false;
+            _server.Dispose();
+        }
+
+        [Fact]
+        public void DownloadedNetPositionIsLoadedIntoTheNetPositionTable()
+        {
+            Assert.True(Submit(BuyOrSellType.BUY, "J4C1", "10", "101.5"));
+            Assert.True(Submit(BuyOrSellType.SELL, "J4C2", "4", "100"));
+            Assert.True(SpinWait.SpinUntil(() => Position("J4C1") != null, ReportJobTests.Timeout), "position from the trade");
+            ReportJobTests.Db("DELETE FROM NetPosition WHERE ClientCode LIKE 'J4%'");
+
+            DownloadReportForm form = new DownloadReportForm();
+            try
+            {
+                form.Show();
+                CheckedListBox reports = (CheckedListBox)form.Controls.Find("chkLstReports", true).Single();
+                reports.SetItemChecked(reports.Items.IndexOf("NetPosition"), true);
+                ((Button)form.Controls.Find("btnDownload", true).Single()).PerformClick();
+                Assert.True(MainForm.Called("SetBroadcastMessage(NetPosition Report Loading...)"));
+                DataRow position = null;
+                Assert.True(SpinWait.SpinUntil(() => (position = Position("J4C1")) != null, ReportJobTests.Timeout), "downloaded position");
+                Assert.Equal("4 101.50 4", position["Buy Qty"] + " " + Convert.ToDouble(position["Buy Avg"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + " " + position["Net Qty"]);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        /// <summary>The client's settlement position as the net position window reads it</summary>
+        static DataRow Position(string client)
+        {
+            using (OrdersBookDAL dal = new OrdersBookDAL())
+            {
+                DataTable rows = dal.GetOrdersDetails("NetPositionQuery", null, "ClientCode = '" + client + "' AND NetPositionType = 'Settlement'");
+                return rows != null && rows.Rows.Count > 0 ? rows.Rows[0] : null;
+            }
+        }
+
+        /// <summary>An order for BSE 500325 filled in and submitted as the equity order window does</summary>
+        static bool Submit(BuyOrSellType side, string client, string quantity, string price)
+        {
+            DataEntryView view = new DataEntryView(new Form(), Action.ADDORDER, side, TradeOrderType.EQUITYORDER, null);
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, "BSE");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_SCRIP, "500325");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, client);
+            view.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");
+            view.SetValue(TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, quantity);
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_PRICE, price);
+            Assert.Equal("", view.OrderTradingObject.RunRules());
+            return view.SubmitOrder();
+        }
+    }
+}
