@@ -288,6 +288,14 @@ namespace EltaDor.UI.Forms.Chart
             // 
             this.cboIndicatorList.Name = "cboIndicatorList";
             this.cboIndicatorList.Width = 150;
+            this.cboIndicatorList.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboIndicatorList.Items.AddRange(new object[] {
+            "MovingAverage",
+            "ExponentialMovingAverage",
+            "BollingerBands",
+            "RelativeStrengthIndex",
+            "MovingAverageConvergenceDivergence",
+            "Show other Indicators"});
             this.cboIndicatorList.DropDownClosed += new System.EventHandler(this.cboIndicatorList_DropDownClosed);
             this.cboIndicatorList.Enter += new System.EventHandler(this.cboIndicatorList_Enter);
             this.cboIndicatorList.KeyDown += new KeyEventHandler(this.cboIndicatorList_KeyDown);
