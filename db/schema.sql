@@ -1426,6 +1426,23 @@ CREATE TABLE IF NOT EXISTS `ColumnProfile` (
   `IsDefault` INT DEFAULT 0,
   `IsGrid` INT DEFAULT 0
 );
+-- The quote columns (ColumnMapper loads them into EltaDorApplication.ColumnDefinitions): the market
+-- picture, snap quote and data window bind a box to a column by ID and show the packet field Key,
+-- formatted by ColumnType (an Enums.ColumnType name); a Custom column gives FieldToCompare, whose
+-- trend picks the up, down or equal image.
+CREATE TABLE IF NOT EXISTS `ColumnDefinition` (
+  `ID` INT PRIMARY KEY,
+  `Source` VARCHAR(10),
+  `Key` VARCHAR(100),
+  `DisplayText` VARCHAR(100),
+  `ColumnType` VARCHAR(50),
+  `Calculate` INT DEFAULT 0,
+  `Expression` VARCHAR(200) DEFAULT '',
+  `FieldToCompare` VARCHAR(100) DEFAULT '',
+  `UpImageKey` VARCHAR(100) DEFAULT '',
+  `DownImageKey` VARCHAR(100) DEFAULT '',
+  `EqualImageKey` VARCHAR(100) DEFAULT ''
+);
 CREATE TABLE IF NOT EXISTS `ReverseMessageColumnSelection` (
   `ReverseMessageType` VARCHAR(100),
   `ReverseMessageColumn` TEXT
@@ -1727,6 +1744,40 @@ WHERE NOT EXISTS (SELECT 1 FROM PreferencesSetting p WHERE p.PreferenceKey = d.k
 INSERT INTO NewFunctionality (`Key`, `Value`)
 SELECT d.k, '' FROM (SELECT 'OrderbyMyPosition' AS k UNION ALL SELECT 'OrderbyCombinePosition' UNION ALL SELECT 'OrderbyPosition') d
 WHERE NOT EXISTS (SELECT 1 FROM NewFunctionality n WHERE n.`Key` = d.k);
+
+-- The quote columns by the IDs the forms bind (SnapQuoteEquity, DataWindow, MarketPicture) and the
+-- packet fields and net position figures MarketPictureView reads under those keys.
+INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType, Calculate, Expression, FieldToCompare, UpImageKey, DownImageKey, EqualImageKey) VALUES
+  (2, 'QP', 'MARKETTYPE', 'Market Type', 'String', 0, '', '', '', '', ''),
+  (15, 'QP', 'BIDQTY', 'Buy Qty', 'Integer', 0, '', '', '', '', ''),
+  (16, 'QP', 'BIDPRICE', 'Buy Price', 'Number', 0, '', '', '', '', ''),
+  (17, 'QP', 'OFFERPRICE', 'Sell Price', 'Number', 0, '', '', '', '', ''),
+  (18, 'QP', 'OFFERQTY', 'Sell Qty', 'Integer', 0, '', '', '', '', ''),
+  (20, 'QP', 'TREND', 'Trend', 'Custom', 0, '', 'LTP', 'TREND_up.gif', 'TREND_down.gif', 'Trend_Equall.gif'),
+  (25, 'QP', '%CHANGE', '% Change', 'Number', 0, '', '', '', '', ''),
+  (26, 'QP', 'WEIGHTEDAVERAGE', 'ATP', 'Number', 0, '', '', '', '', ''),
+  (27, 'QP', 'HIGH', 'High', 'Number', 0, '', '', '', '', ''),
+  (28, 'QP', 'LOW', 'Low', 'Number', 0, '', '', '', '', ''),
+  (29, 'QP', 'OPEN', 'Open', 'Number', 0, '', '', '', '', ''),
+  (30, 'QP', 'CLOSE', 'Close', 'Number', 0, '', '', '', '', ''),
+  (31, 'QP', 'TOTALBUYQTY', 'Total Buy Qty', 'Integer', 0, '', '', '', '', ''),
+  (32, 'QP', 'TOTALSELLQTY', 'Total Sell Qty', 'Integer', 0, '', '', '', '', ''),
+  (33, 'QP', 'OPENINTEREST', 'OI', 'Number', 0, '', '', '', '', ''),
+  (34, 'QP', 'LASTTRADETIME', 'Last Trade Time', 'String', 0, '', '', '', '', ''),
+  (36, 'QP', 'NETCHANGE', 'Change', 'Number', 0, '', '', '', '', ''),
+  (56, 'QP', 'LTP', 'LTP', 'Number', 0, '', '', '', '', ''),
+  (73, 'QP', 'LTQ', 'LTQ @ LTP', 'Number', 1, '{LTQ}  @  {LTP}', '', '', '', ''),
+  (825, 'QP', 'TTV', 'Value', 'Number', 1, '', '', '', '', ''),
+  (826, 'QP', 'QUANTITY', 'Net Qty', 'Number', 0, '', '', '', '', ''),
+  (827, 'QP', 'GAINLOSS', 'Gain/Loss', 'Number', 0, '', '', '', '', ''),
+  (828, 'QP', 'MTMPOS', 'MTM Pos', 'Number', 0, '', '', '', '', ''),
+  (830, 'QP', 'BPL', 'BPL', 'Number', 0, '', '', '', '', ''),
+  (861, 'QP', '52WEEKSHIGH', '52 Weeks High', 'Number', 0, '', '', '', '', ''),
+  (862, 'QP', '52WEEKSLOW', '52 Weeks Low', 'Number', 0, '', '', '', '', ''),
+  (878, 'QP', 'TTQ', 'Volume', 'Integer', 0, '', '', '', '', ''),
+  (879, 'QP', 'VALUEINLACS', 'Value In Lacs', 'Number', 0, '', '', '', '', ''),
+  (1104, 'QP', 'VOLINLOT', 'Vol In Lot', 'String', 0, '', '', '', '', ''),
+  (3062, 'QP', 'CALCM2M', 'M2M', 'String', 0, '', '', '', '', '');
 
 -- The delivery types a trading account offers (ListService "DELIVERYTYPES", and MTF for MTF accounts),
 -- in their first order; the preferences dialog reorders them.

@@ -1,7 +1,10 @@
 namespace EltaDor.UI.Controllers
 {
+    using System;
+    using System.Data;
     using System.Reflection;
 
+    using EltaDor.DAL;
     using EltaDor.Framework;
     using EltaDor.Framework.Trading;
     using static EltaDor.Utility.Enums;
@@ -9,7 +12,7 @@ namespace EltaDor.UI.Controllers
     /// <summary>
     /// Made once at start: fills EltaDorApplication.ColumnDefinitions with the order columns, every
     /// TradingObject column id as a field keyed by its name; quantities are whole numbers, prices
-    /// decimals and the rest text.
+    /// decimals and the rest text; then the quote columns of the ColumnDefinition table.
     /// </summary>
     internal class ColumnMapper
     {
@@ -28,6 +31,25 @@ namespace EltaDor.UI.Controllers
                 column.ColumnType = column.Key == "TOTALQTY" || column.Key == "DISCLOSEQTY" ? ColumnType.Int
                     : column.Key == "PRICE" || column.Key == "TRIGPRICE" ? ColumnType.Double : ColumnType.String;
                 EltaDorApplication.ColumnDefinitions.Add(column);
+            }
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                foreach (DataRow row in db.ExecuteDataTable("SELECT * FROM ColumnDefinition").Rows)
+                {
+                    ColumnDefinition column = new ColumnDefinition();
+                    column.ID = Convert.ToInt32(row["ID"]);
+                    column.Source = row["Source"].ToString();
+                    column.Key = row["Key"].ToString();
+                    column.DisplayText = row["DisplayText"].ToString();
+                    column.ColumnType = (ColumnType)Enum.Parse(typeof(ColumnType), row["ColumnType"].ToString());
+                    column.Calculate = Convert.ToInt32(row["Calculate"]) == 1;
+                    column.Expression = row["Expression"].ToString();
+                    column.FieldToCompare = row["FieldToCompare"].ToString();
+                    column.UpImageKey = row["UpImageKey"].ToString();
+                    column.DownImageKey = row["DownImageKey"].ToString();
+                    column.EqualImageKey = row["EqualImageKey"].ToString();
+                    EltaDorApplication.ColumnDefinitions.Add(column);
+                }
             }
         }
     }

@@ -1,0 +1,61 @@
+using System;
+using System.Collections;
+using System.Threading;
+using System.Windows.Forms;
+using EltaDor.DataFeed;
+using EltaDor.Framework;
+using EltaDor.UI.Forms.Market;
+using Xunit;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// The quote columns the column mapper loads, as the snap quote shows them: over MarketJobTests' J3 scrip and feed stand-in.
+    /// </summary>
+    public class QuoteColumnTests : IDisposable
+    {
+        readonly MarketJobTests _market = new MarketJobTests();
+
+        public void Dispose()
+        {
+            _market.Dispose();
+        }
+
+        // job 25: the snap quote's LTP box shows the last traded price the feed sends
+        [Fact]
+        public void SnapQuoteShowsTheLastTradedPriceOfTheFeed()
+        {
+            ArrayList columns = new ArrayList(EltaDorApplication.ColumnDefinitions);
+            IPacket selected = EltaDorApplication.ApplicationController.SelectedPacket;
+            if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
+                EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
+            // as AppStart does before the main window
+            EltaDorApplication.ColumnDefinitions.Clear();
+            Activator.CreateInstance(typeof(SnapQuoteEquity).Assembly.GetType("EltaDor.UI.Controllers.ColumnMapper"), true);
+            SnapQuoteEquity snap = new SnapQuoteEquity();
+            try
+            {
+                snap.Show();
+                MarketJobTests.Find(snap, "cboExchange").Text = "NSE";
+                MarketJobTests.Find(snap, "txtScripCode").Text = "993301";
+                MarketJobTests.Leave(MarketJobTests.Find(snap, "txtScripCode"));
+                Control ltp = MarketJobTests.Find(snap, "txtLastTradePrice");
+                QuotePacket quote = null;
+                Assert.True(SpinWait.SpinUntil(() =>
+                {
+                    Application.DoEvents();
+                    quote = EltaDorApplication.ApplicationController.SelectedPacket as QuotePacket;
+                    return quote != null && FeedServerTests.Traded(quote) > 0 && ltp.Text == double.Parse(quote.getFieldValue("LTP")).ToString("0.00");
+                }, FeedServerTests.Timeout), "LTP shown: '" + ltp.Text + "'");
+                Assert.Equal("NSE!J3SCRIPAEQ", quote.MapKey);
+            }
+            finally
+            {
+                snap.Close();
+                EltaDorApplication.ApplicationController.SelectedPacket = selected;
+                EltaDorApplication.ColumnDefinitions.Clear();
+                EltaDorApplication.ColumnDefinitions.AddRange(columns);
+            }
+        }
+    }
+}
