@@ -1106,6 +1106,9 @@ CREATE TABLE IF NOT EXISTS `FATerminalOIBook` (
   `Price` DOUBLE DEFAULT 0,
   `Status` VARCHAR(100)
 );
+-- the OI book reads an instruction's OIStatus (Unpicked, Picked, Executed...); added in place on a database made before
+ALTER TABLE `FADealerOIBook` ADD COLUMN IF NOT EXISTS `OIStatus` VARCHAR(100);
+ALTER TABLE `FATerminalOIBook` ADD COLUMN IF NOT EXISTS `OIStatus` VARCHAR(100);
 CREATE TABLE IF NOT EXISTS `ReAdjustmentReport` (
   `ClientCode` VARCHAR(100),
   `ClientName` VARCHAR(100),
@@ -1644,6 +1647,10 @@ SELECT t.ClientCode, t.Remarks, t.Exchange, t.Scrip, t.TradingAccount, t.`Group`
   MAX(t.Price) AS LastTradePrice, 0 AS M2M, 0 AS BPL
 FROM Trade t
 GROUP BY t.ClientCode, t.Remarks, t.Exchange, t.Scrip, t.TradingAccount, t.`Group`, t.TradeType;
+
+-- the dealer's OI book (OIBookForm) and the terminal's
+CREATE OR REPLACE VIEW `FADEALEROIBOOKQUERY` AS SELECT * FROM FADealerOIBook;
+CREATE OR REPLACE VIEW `FAOIBOOKQUERY` AS SELECT * FROM FATerminalOIBook;
 
 CREATE OR REPLACE VIEW `sliceorderquery` AS
 SELECT s.*, (SELECT COUNT(*) FROM OrderSlicingDetails d WHERE d.OrderSliceId = s.OrderSliceID) AS SliceCount

@@ -1,5 +1,5 @@
 // Stands in for the trading server's order book: the orders, trades and net positions behind its
-// order confirmations, trade messages and OrderHistory / Trade / NetPosition reports.
+// order confirmations, trade messages and OrderHistory / Trade / NetPosition reports, and the order instructions of its OI book reports.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -61,22 +61,26 @@ namespace EltaDor.Stubs.TradingServer
         private static readonly string[] _fixedOnModify = { "Exchange", "Scrip", "BuySellIndicator", "ClientCode", "TradingAccount" };
         private readonly List<Order> _orders = new List<Order>();
         private readonly List<Trade> _trades = new List<Trade>();
-        private long _orderNo = 100000, _tradeNo = 500000;
+        private readonly List<Order> _instructions = new List<Order>();
+        private long _orderNo = 100000, _tradeNo = 500000, _instructionNo = 700000;
 
         /// <summary>
-        /// Action ADDORDER places an order, CONFIRM modifies and DELETE cancels the order named by OREOrderID / BrokerTranID.
+        /// Action ADDORDER places an order, CONFIRM modifies and DELETE cancels the order named by OREOrderID / BrokerTranID;
+        /// NEW (the order instruction window) keeps an order instruction.
         /// Refusals throw ArgumentException with the text for the client.
         /// </summary>
         public Order Execute(string user, Dictionary<string, string> fields, List<Message> messages)
         {
             string action = Server.Get(fields, "Action").ToUpper();
             Order order;
-            if (action == "ADDORDER")
+            if (action == "ADDORDER" || action == "NEW")
             {
                 order = new Order { User = user, Fields = fields, Side = Server.Get(fields, "BuySellIndicator").ToUpper() };
                 if ((order.Side != "B" && order.Side != "S") || order["Exchange"] == "" || order["Scrip"] == "")
                     throw new ArgumentException("An order needs Exchange, Scrip and BuySellIndicator B or S");
                 Set(order, fields);
+                if (action == "NEW")
+                    return Instruct(order, messages);
                 order.Id = ++_orderNo;
                 _orders.Add(order);
             }
@@ -105,6 +109,22 @@ namespace EltaDor.Stubs.TradingServer
             messages.Add(Confirmation(order));
             Match(order, messages);
             return order;
+        }
+
+        /// <summary>
+        /// An order instruction goes to no exchange: it is numbered and kept Unpicked, waiting for a dealer, and its user
+        /// is sent an OrderInstructionFA message (51)
+        /// </summary>
+        private Order Instruct(Order instruction, List<Message> messages)
+        {
+            instruction.Status = "Unpicked";
+            instruction.Id = ++_instructionNo;
+            _instructions.Add(instruction);
+            Dictionary<string, string> fields = OrderFields(instruction);
+            Put(fields, "FAOrderID", instruction.Id.ToString());
+            Put(fields, "OIStatus", instruction.Status);
+            messages.Add(new Message { User = instruction.User, Type = "51", Fields = fields });
+            return instruction;
         }
 
         /// <summary>Quantity, price, trigger price and market flag from the fields; a modify may not go down to the traded quantity</summary>
@@ -253,7 +273,7 @@ namespace EltaDor.Stubs.TradingServer
         }
 
         /// <summary>
-        /// A report of the user's own orders (OrderHistory), trades (Trade) or positions (NetPosition), narrowed
+        /// A report of the user's own orders (OrderHistory), trades (Trade), positions (NetPosition) or order instructions (FADealerOIBook, FATerminalOIBook), narrowed
         /// to the client asked for unless that is blank or ALL; any other report name gets an empty table, the stand-in holds no such data.
         /// The table carries the chunk and error properties the terminal reads.
         /// </summary>
@@ -292,6 +312,13 @@ namespace EltaDor.Stubs.TradingServer
                         Row(table, Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], p[0], F(p[1]), F(p[2]), p[3], F(p[4]), F(p[5]), p[6],
                             p[6] > 0 ? "B" : p[6] < 0 ? "S" : "", Math.Abs(p[6]), F(p[6] > 0 ? p[2] : p[6] < 0 ? p[5] : 0), F(p[7]), F(g.Last().Price), "Settlement");
                     }
+                    break;
+                case "FADEALEROIBOOK":
+                case "FATERMINALOIBOOK":
+                    // the user's order instructions, in the dealer's OI book as in the terminal's; none is placed on the exchange yet (OrderID)
+                    Columns(table, "FAOrderID OrderID ClientCode TradingAccount Exchange Scrip BuySellIndicator Quantity Price Status OIStatus");
+                    foreach (Order o in _instructions.Where(wanted))
+                        Row(table, o.Id, "", Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], o.Side, o.Quantity, F(o.Price), o.Status, o.Status);
                     break;
             }
             // the whole report goes in one chunk, which is both the first and the last, without an error

@@ -159,10 +159,10 @@ namespace EltaDor.Framework.Services
             SetNetPositionTableName();
             registeredViews = new ConcurrentDictionary<string, ArrayList>();
             DataCache = new DataSet();
-            // There is one slot per ReportDownloadType value, indexed by it. Each entry holds the
+            // There are 16 slots, indexed by the ReportDownloadType value. Each entry holds the
             // query or table name, the comma-separated unique key columns, and a report name. The
             // first two entries also carry a trailing null.
-            _reportMapper = new string[Enum.GetNames(typeof(ReportDownloadType)).Length][];
+            _reportMapper = new string[16][];
 
             LockObjectDataCache = new object();
             LockObjectOrderCache = new object();

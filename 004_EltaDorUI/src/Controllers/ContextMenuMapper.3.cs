@@ -737,6 +737,41 @@ namespace EltaDor.UI.Controllers
         }
        
         
+
+        /// <summary>
+        /// Builds the context menu for the order instruction book. OIBookForm shows, hides and
+        /// handles these entries by their IDs; it ticks FilterBar, TitleBar and Grid on load.
+        /// </summary>
+        private void GetMenus(EltaDor.UI.Forms.Orders.OIBookForm form, IBaseView view)
+        {
+            ArrayList aList = new ArrayList();
+            foreach (string[] entry in new string[][] { new[] { "Pick", "mnuPick" }, new[] { "Pick Selected", "mnuPickSelected" },
+                new[] { "Unpick", "mnuUnpick" }, new[] { "Accept", "mnuAccepted" }, new[] { "Modify", "mnuModify" }, new[] { "Slice", "mnuSlice" },
+                new[] { "Reject", "mnuRejected" }, new[] { "Cancel", "mnuCancel" }, new[] { "Cancel All", "mnuCancelAll" },
+                new[] { "Order Book", "mnuOrderBook" }, new[] { "Underlying Orders", "mnuUnderlyingOrder" }, new[] { "Trade Book", "mnuTradeBook" },
+                new[] { "OI History", "mnuOIHistory" }, new[] { "Adhoc Request", "mnuAdhocRequest" }, new[] { "Suitability Check", "mnuSuitabilityCheck" } })
+            {
+                mnuItem = new MenuItemDescription(entry[0], entry[1], "Item"); mnuItem.IsUserMenu = true;
+                aList.Add(mnuItem);
+            }
+
+            mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
+            aList.Add(mnuItem);
+
+            mnuItem = new MenuItemDescription("FilterBar", "mnuFilterBar", "Toggle", Shortcut.CtrlF); mnuItem.IsUserMenu = true;
+            aList.Add(mnuItem);
+
+            mnuItem = new MenuItemDescription("Size To Fit", "SizeToFit", "Item", Shortcut.F12); mnuItem.IsUserMenu = true;
+            aList.Add(mnuItem);
+
+            mnuItem = new MenuItemDescription("TitleBar", "TitleBar", "Toggle"); mnuItem.IsUserMenu = true;
+            aList.Add(mnuItem);
+
+            mnuItem = new MenuItemDescription("Grid", "Grid", "Toggle");
+            aList.Add(mnuItem);
+
+            CreateSubMenus(aList, view, form.Name);
+        }
     }
   
    

@@ -153,6 +153,10 @@ namespace EltaDor.UI.Controllers
             {
                 GetMenus((OrderHistoryDetailsForm)requestingForm, requestingView);
             }
+            else if (requestingForm is OIBookForm)
+            {
+                GetMenus((OIBookForm)requestingForm, requestingView);
+            }
             else if (requestingForm is MessageLog)
             {
                 GetMenus((MessageLog)requestingForm, requestingView);

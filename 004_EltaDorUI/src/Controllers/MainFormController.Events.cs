@@ -333,6 +333,10 @@ namespace EltaDor.UI.Controllers
             {
                 reportName = "VTDBookReport";
             }
+            else if (reportName.Equals("FADEALEROIBOOK") || reportName.Equals("FATERMINALOIBOOK"))
+            {
+                reportName = "OIBookForm";
+            }
             try
             {
                 // Only the first matching child is refreshed, because each branch breaks after one

@@ -1,0 +1,106 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EltaDor.DAL;
+using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
+using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Services;
+using EltaDor.Framework.Trading;
+using EltaDor.Framework.Views;
+using EltaDor.Stubs.TradingServer;
+using EltaDor.TradeAPI.Entity;
+using EltaDor.TradeAPI.Manager;
+using EltaDor.Utility;
+using Xunit;
+using static EltaDor.Utility.Enums;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// Job 15: an order instruction entered in the order instruction window reaches the trading server
+    /// stand-in and comes back in the OI book the dealer refreshes.
+    /// </summary>
+    public class OrderInstructionJobTests : IDisposable
+    {
+        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
+        static readonly TradeController Controller;
+        readonly Server _server = new Server(0, new[] { "J7DEALER:pw ClientType=E TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
+        readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
+
+        static OrderInstructionJobTests()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
+            ConfigurationService.SetDataBaseProviderAndConnectionString();
+            FrameworkTests.DefineOrderColumns();
+            MarketTests.MapContextMenus();
+            Controller = new TradeController();
+        }
+
+        public OrderInstructionJobTests()
+        {
+            _server.Start();
+            EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
+            EltaDorApplication.ApplicationController = new ApplicationController();
+            EltaDorApplication.TradeController = Controller;
+            EltaDorApplication.ReportDataCache = new ReportDataCache();
+            EltaDorApplication.TradeManager = new TradeManager(null, "Exec") { UserId = "J7DEALER", Password = "pw", Server = "127.0.0.1",
+                ServerPort = _server.Port.ToString(), Encryption = EncryptionType.DES, IsCompressionRequired = true,
+                TradeResponse = EltaDorApplication.ApplicationController };
+            EltaDorApplication.DealerInfo = new DealerClass { UserID = "J7DEALER", Password = "pw", Action = "LOGIN", Source = "6",
+                IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
+            Controller.SendRequest(EltaDorApplication.DealerInfo);
+            Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, Timeout), "trading login");
+            ConfigurationService.IsNoDownload = true;
+            Controller.StartReportDownload();
+        }
+
+        public void Dispose()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                db.ExecuteNonQuery("DELETE FROM FADealerOIBook WHERE ClientCode LIKE 'J7%'");
+            ConfigurationService.IsNoDownload = false;
+            _server.Dispose();
+        }
+
+        [Fact]
+        public void SubmittedInstructionShowsInTheOIBook()
+        {
+            EltaDor.UI.Forms.Orders.OrderInstructionEntryForm entry = new EltaDor.UI.Forms.Orders.OrderInstructionEntryForm();
+            entry.Show();
+            // the user fills in the window's fields and presses Submit
+            DataEntryView view = Field<DataEntryView>(entry, "_orderInstructionDataEntryView");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, "BSE");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_SCRIP, "500325");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "J7CLIENT");
+            view.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");
+            view.SetValue(TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "7");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_PRICE, "55");
+            Field<Button>(entry, "btnSubmit").PerformClick();
+            Assert.True(SpinWait.SpinUntil(() => MainForm.Called("SetBroadcastMessage(O|Request Submitted. )"), Timeout));
+            entry.Dispose();
+
+            // the dealer opens the OI book from its menu item and refreshes it
+            EltaDor.UI.Forms.Orders.OIBookForm book = new EltaDor.UI.Forms.Orders.OIBookForm { Text = "Order Instruction Book" };
+            book.Show();
+            Field<Button>(book, "btnRefresh").PerformClick();
+            VirtualGridDataView grid = Field<VirtualGridDataView>(book, "_FaOrderBookView");
+            Assert.True(SpinWait.SpinUntil(() => MainForm.Called("RefreshViewAfterDownloadCompleted(FADEALEROIBOOK)"), Timeout));
+            // the main window refreshes its child named OIBookForm, as MainFormController does
+            book.RefreshForm();
+            SpinWait.SpinUntil(() => { Application.DoEvents(); return grid.RowCount > 0; }, Timeout);
+            Assert.Equal(new[] { "J7CLIENT BSE 500325 B 7 55 Unpicked" }, grid.GetQuotePacketData().Cast<DataRow>().Select(r => r["ClientCode"] + " " + r["Exchange"] + " " + r["Scrip"] + " " + r["BuySellIndicator"] + " " + r["Quantity"] + " " + r["Price"] + " " + r["OIStatus"]));
+            book.Dispose();
+        }
+
+        static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+    }
+}
