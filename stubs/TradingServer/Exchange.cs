@@ -51,7 +51,7 @@ namespace EltaDor.Stubs.TradingServer
             public DateTime Time = DateTime.Now;
         }
 
-        /// <summary>An order confirmation (21) or trade (26) for the user who placed the order</summary>
+        /// <summary>An order confirmation (21), trade (26) or order instruction (51) for the user who placed it</summary>
         public class Message
         {
             public string User, Type;

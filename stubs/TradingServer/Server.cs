@@ -226,7 +226,7 @@ namespace EltaDor.Stubs.TradingServer
                 to.Send("2010^0^RequestedBy=" + session.User + "^Action=Message^Message=" + Get(fields, "Message"));
         }
 
-        /// <summary>Sends an order confirmation (MessageType 21) or a trade (26) to the connections of the user who placed the order</summary>
+        /// <summary>Sends an order confirmation (MessageType 21), a trade (26) or an order instruction (51) to the connections of the user who placed it</summary>
         private void Notify(Exchange.Message message)
         {
             string reply = Reply("1030", 0, "MessageType=" + message.Type + "^$" + string.Concat(message.Fields.Select(f => f.Key + "=" + f.Value + "$")));
