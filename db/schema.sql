@@ -851,6 +851,40 @@ CREATE TABLE IF NOT EXISTS `MessageLog` (
   `TradingAccount` VARCHAR(100),
   `BasketName` VARCHAR(100)
 );
+-- the bulk order window's rows (BulkOrderView, BasketManagement): its grid columns, SequenceNO and ISChecked
+CREATE TABLE IF NOT EXISTS `BulkOrder` (
+  `Market Segment` VARCHAR(100),
+  `Instrument Name` VARCHAR(100),
+  `Code` VARCHAR(100),
+  `Symbol` VARCHAR(100),
+  `Sr. /Grp.` VARCHAR(100),
+  `Expiry Date` VARCHAR(100),
+  `Strike Price` VARCHAR(100),
+  `Option Type` VARCHAR(100),
+  `OrderType` VARCHAR(100),
+  `B/S` VARCHAR(100),
+  `Quantity` VARCHAR(100),
+  `Price` VARCHAR(100),
+  `Pro/Cli` VARCHAR(100),
+  `Client` VARCHAR(100),
+  `Status` VARCHAR(100),
+  `Reason/Message` VARCHAR(100),
+  `Product Type` VARCHAR(100),
+  `Delv. Type` VARCHAR(100),
+  `Disclosed Quantity` VARCHAR(100),
+  `CP Broker` VARCHAR(100),
+  `Validity` VARCHAR(100),
+  `Type` VARCHAR(100),
+  `Trigger Price` VARCHAR(100),
+  `Auction No` VARCHAR(100),
+  `Good Till Days` VARCHAR(100),
+  `Category` VARCHAR(100),
+  `ProductType` VARCHAR(100),
+  `Scrip Name` VARCHAR(100),
+  `User Remarks` VARCHAR(100),
+  `SequenceNO` BIGINT,
+  `ISChecked` VARCHAR(10)
+);
 CREATE TABLE IF NOT EXISTS `TradeModifyLog` (
   `ExchangeTradeID` VARCHAR(100),
   `ExchangeOrderNo` VARCHAR(100),
