@@ -64,14 +64,14 @@ namespace EltaDor.Stubs.TradingServer
         private long _orderNo = 100000, _tradeNo = 500000;
 
         /// <summary>
-        /// Action ADDORDER places an order, CONFIRM modifies and DELETE cancels the order named by OREOrderID / BrokerTranID.
+        /// Action ADDORDER (ADD from a cleared or derivative order window) places an order, CONFIRM modifies and DELETE cancels the order named by OREOrderID / BrokerTranID.
         /// Refusals throw ArgumentException with the text for the client.
         /// </summary>
         public Order Execute(string user, Dictionary<string, string> fields, List<Message> messages)
         {
             string action = Server.Get(fields, "Action").ToUpper();
             Order order;
-            if (action == "ADDORDER")
+            if (action == "ADDORDER" || action == "ADD")
             {
                 order = new Order { User = user, Fields = fields, Side = Server.Get(fields, "BuySellIndicator").ToUpper() };
                 if ((order.Side != "B" && order.Side != "S") || order["Exchange"] == "" || order["Scrip"] == "")

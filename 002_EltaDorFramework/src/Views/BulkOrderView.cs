@@ -49,7 +49,7 @@ namespace EltaDor.Framework.Views
         private int _slicingQty;
         private int _timeInterval;
         private DateTime _endTime;
-        private string _SliceType;
+        private string _SliceType = string.Empty;
         private Form _form;
         private OrderSliceEntity _sliceEntry;
         public ConcurrentDictionary<int, TradingObject> OrderDictionary;

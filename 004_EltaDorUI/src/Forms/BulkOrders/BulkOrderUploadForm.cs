@@ -177,7 +177,24 @@ namespace EltaDor.UI.Forms.BulkOrders
         public void SubmitAll()
         {
             if (CommonUtility.ShowMessage("Submit All Inprocess Orders?", string.Empty, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-                _bulkOrderGridView.SubmitAll();
+            {
+                // The grid holds BulkOrder rows: as BasketManagement's Modify does, each row is put
+                // into the entry fields (the ids the constructor binds, and its order category; the
+                // exchange and type as their combos set them, with what follows from them), its
+                // scrip looked up by exchange and code as OrderSlicingForm does, and their order
+                // submitted.
+                string[] columns = { "B/S", "Quantity", "Price", "Trigger Price", "Pro/Cli", "Client", "Product Type", "Category" };
+                int[] ids = { 322, 169, 170, 181, 172, 174, 177, 899 };
+                foreach (System.Data.DataRow dr in _bulkOrderGridView.GetQuotePacketData())
+                {
+                    _bulkOrderDataEntryView.OrderTradingObject.SetValue(164, dr["Market Segment"]);
+                    _bulkOrderDataEntryView.OrderTradingObject.SetValue(916, dr["Type"]);
+                    for (int i = 0; i < ids.Length; i++)
+                        _bulkOrderDataEntryView.SetValue(ids[i], dr[columns[i]]);
+                    _bulkOrderDataEntryView.setScripDetails_Code(_bulkOrderDataEntryView.OrderTradingObject, dr["Market Segment"].ToString(), dr["Code"].ToString());
+                    _bulkOrderGridView.Submit(_bulkOrderDataEntryView.OrderTradingObject, dr["Status"].ToString(), Convert.ToInt32(dr["SequenceNO"]));
+                }
+            }
         }
 
         public void Copy()

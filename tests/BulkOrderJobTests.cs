@@ -1,0 +1,141 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EltaDor.DAL;
+using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
+using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Services;
+using EltaDor.Framework.Views;
+using EltaDor.Stubs.TradingServer;
+using EltaDor.TradeAPI.Entity;
+using EltaDor.TradeAPI.Manager;
+using EltaDor.UI.Forms.BulkOrders;
+using EltaDor.Utility;
+using Xunit;
+using static EltaDor.Utility.Enums;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// Job 10: orders loaded from a csv file into the bulk order window and submitted all at once reach the
+    /// trading server stand-in and come back into the order book.
+    /// </summary>
+    public class BulkOrderJobTests : IDisposable
+    {
+        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
+        static readonly TradeController Controller;
+        readonly Server _server = new Server(0, new[] { "J6DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
+        readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
+
+        static BulkOrderJobTests()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
+            ConfigurationService.SetDataBaseProviderAndConnectionString();
+            FrameworkTests.DefineOrderColumns();
+            MarketTests.MapContextMenus();
+            Controller = new TradeController();
+            // as EltaDorApplication.InitialiseServices sets it at start
+            EltaDorApplication.ProcessCSVFile = EltaDorApplication.ProcessCSVFile ?? new ProcessCSVFile();
+        }
+
+        public BulkOrderJobTests()
+        {
+            DeleteOwnRows();
+            _server.Start();
+            EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
+            EltaDorApplication.ApplicationController = new ApplicationController();
+            EltaDorApplication.TradeController = Controller;
+            EltaDorApplication.ReportDataCache = new ReportDataCache();
+            EltaDorApplication.TradeManager = new TradeManager(null, "Exec") { UserId = "J6DEALER", Password = "pw", Server = "127.0.0.1",
+                ServerPort = _server.Port.ToString(), Encryption = EncryptionType.DES, IsCompressionRequired = true,
+                TradeResponse = EltaDorApplication.ApplicationController };
+            EltaDorApplication.DealerInfo = new DealerClass { UserID = "J6DEALER", Password = "pw", Action = "LOGIN", Source = "6",
+                IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
+            Controller.SendRequest(EltaDorApplication.DealerInfo);
+            Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, Timeout), "trading login");
+            ConfigurationService.IsNoDownload = true;
+            Controller.StartReportDownload();
+        }
+
+        static void DeleteOwnRows()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition" })
+                    db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode LIKE 'J6%'");
+        }
+
+        public void Dispose()
+        {
+            DeleteOwnRows();
+            ConfigurationService.IsNoDownload = false;
+            _server.Dispose();
+        }
+
+        /// <summary>Job 10: two orders loaded from a csv file into the bulk order window and sent with Submit All reach the order book</summary>
+        [Fact]
+        public void LoadedOrdersAreSubmittedAllIntoTheOrderBook()
+        {
+            // the order book's modify key, which the main window loads from the menu XML and the bulk window's menu shows
+            ConfigurationService.htShortcutKeys["mnuModify"] = Shortcut.ShiftF2;
+            BulkOrderUploadForm form = new BulkOrderUploadForm(Commands.BULKORDER.ToString(), null);
+            try
+            {
+                using (DatabaseHelper db = new DatabaseHelper())
+                {
+                    // the scrip master and dealer-client map rows the contract and client downloads would bring
+                    db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 500325");
+                    db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325')");
+                    db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID IN ('J6A', 'J6B')");
+                    db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J6A', 'J6 CLIENT A', 'CLI', 'BSE#MARGIN,MAR'), ('J6B', 'J6 CLIENT B', 'CLI', 'BSE#MARGIN,MAR')");
+                }
+                form.Show();
+                string file = Path.GetFullPath("J6Bulk.csv");
+                File.WriteAllText(file, "Market Segment,Instrument Name,Code,Symbol,Sr. /Grp.,Expiry Date,Strike Price,Option Type,OrderType,B/S,Quantity,Price,Pro/Cli,Client,Status,Product Type,Delv. Type,Disclosed Quantity,CP Broker,Validity,Type,Trigger Price,Auction No,Good Till Days,Category,ProductType,Scrip Name\r\n"
+                    + "BSE,,500325,RELIANCE,A,,,,RL,BUY,10,101.50,CLI,J6A,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD\r\n"
+                    + "BSE,,500325,RELIANCE,A,,,,RL,SELL,4,99.00,CLI,J6B,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD\r\n");
+                form.LoadData("Combo", file, "ALL");
+                AnswerYes(form.SubmitAll);
+
+                Assert.Equal("J6A B 10 101.50", Order("ClientCode = 'J6A'"));
+                Assert.Equal("J6B S 4 99.00", Order("ClientCode = 'J6B'"));
+                Assert.Equal(new[] { "Submitted", "Submitted" }, EltaDorApplication.ReportDataCache.GetDataTable("BulkOrder").Rows.Cast<DataRow>().Select(r => r["Status"].ToString()));
+            }
+            finally
+            {
+                form.Dispose();
+                ConfigurationService.htShortcutKeys.Remove("mnuModify");
+            }
+        }
+
+        /// <summary>Runs a user's action and answers Yes to the message box it asks with</summary>
+        static void AnswerYes(System.Action action)
+        {
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name.Contains("MessageBox"));
+                    if (box != null)
+                        box.DialogResult = DialogResult.Yes;
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        /// <summary>Client, side, quantity and price of the order-book row the filter picks, once there is one</summary>
+        static string Order(string filter)
+        {
+            DataTable rows = null;
+            SpinWait.SpinUntil(() => { using (OrdersBookDAL dal = new OrdersBookDAL()) rows = dal.GetOrdersDetails("OrdersBookQuery", null, filter) ?? new DataTable(); return rows.Rows.Count > 0; }, Timeout);
+            Assert.True(rows.Rows.Count > 0, "no order where " + filter);
+            DataRow order = rows.Rows[0];
+            return order["ClientCode"] + " " + order["BS"] + " " + order["Quantity"] + " " + Convert.ToDouble(order["Price"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+        }
+    }
+}
