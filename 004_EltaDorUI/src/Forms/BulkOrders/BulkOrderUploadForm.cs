@@ -91,7 +91,7 @@ namespace EltaDor.UI.Forms.BulkOrders
                     btnAdd.Text = "Add";
             }
             else
-                _bulkOrderGridView.AddTradingObjectToGrid();
+                _bulkOrderGridView.AddTradingObjectToGridBulk();
             _isChange = true;
         }
 
