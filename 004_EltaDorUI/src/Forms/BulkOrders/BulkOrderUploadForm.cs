@@ -178,11 +178,10 @@ namespace EltaDor.UI.Forms.BulkOrders
         {
             if (CommonUtility.ShowMessage("Submit All Inprocess Orders?", string.Empty, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                // The grid holds BulkOrder rows: as BasketManagement's Modify does, each row is put
-                // into the entry fields (the ids the constructor binds, and its order category; the
-                // exchange and type as their combos set them, with what follows from them), its
-                // scrip looked up by exchange and code as OrderSlicingForm does, and their order
-                // submitted.
+                // The grid holds BulkOrder rows. As BasketManagement's Modify does, each row is put
+                // into the entry fields (exchange and type as their combos set them, with the fields
+                // that follow from them), its scrip is looked up by exchange and code as
+                // OrderSlicingForm does, and the view submits the order and marks the row Submitted.
                 string[] columns = { "B/S", "Quantity", "Price", "Trigger Price", "Pro/Cli", "Client", "Product Type", "Category" };
                 int[] ids = { 322, 169, 170, 181, 172, 174, 177, 899 };
                 foreach (System.Data.DataRow dr in _bulkOrderGridView.GetQuotePacketData())
