@@ -65,7 +65,7 @@ namespace EltaDor.Stubs.TradingServer
         private long _orderNo = 100000, _tradeNo = 500000, _instructionNo = 700000;
 
         /// <summary>
-        /// Action ADDORDER places an order, CONFIRM modifies and DELETE cancels the order named by OREOrderID / BrokerTranID;
+        /// Action ADDORDER (ADD from a cleared or derivative order window) places an order, CONFIRM modifies and DELETE cancels the order named by OREOrderID / BrokerTranID;
         /// NEW (the order instruction window) keeps an order instruction.
         /// Refusals throw ArgumentException with the text for the client.
         /// </summary>
@@ -73,7 +73,7 @@ namespace EltaDor.Stubs.TradingServer
         {
             string action = Server.Get(fields, "Action").ToUpper();
             Order order;
-            if (action == "ADDORDER" || action == "NEW")
+            if (action == "ADDORDER" || action == "ADD" || action == "NEW")
             {
                 order = new Order { User = user, Fields = fields, Side = Server.Get(fields, "BuySellIndicator").ToUpper() };
                 if ((order.Side != "B" && order.Side != "S") || order["Exchange"] == "" || order["Scrip"] == "")
