@@ -1,0 +1,152 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using EltaDor.DAL;
+using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
+using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Services;
+using EltaDor.Framework.Trading;
+using EltaDor.Framework.Views;
+using EltaDor.Stubs.TradingServer;
+using EltaDor.TradeAPI.Entity;
+using EltaDor.TradeAPI.Manager;
+using EltaDor.UI.Forms.Orders;
+using EltaDor.Utility;
+using Xunit;
+using static EltaDor.Utility.Enums;
+using Action = EltaDor.Utility.Enums.Action;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// The order forms other than the equity order window (jobs 5-9, 12, 14), shown and filled in as
+    /// the user does, submitting to the trading server stand-in; what it confirms is read back from
+    /// the OrdersBook table the order book shows. The main window is a recording stand-in.
+    /// </summary>
+    public class OrderFormJobTests : IDisposable
+    {
+        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
+        static readonly TradeController Controller;
+        readonly Server _server = new Server(0, new[] { "J1DEALER:pw ClientType=D"
+            + " TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR^FONSE#EQUITY|MARGIN,MAR^MCX#EQUITY|MARGIN,MAR"
+            + " ExchangeTermsList=BSE^DAY~IOC^FONSE^DAY~IOC^MCX^DAY~IOC" });
+        readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
+
+        static OrderFormJobTests()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
+            ConfigurationService.SetDataBaseProviderAndConnectionString();
+            FrameworkTests.DefineOrderColumns();
+            Controller = new TradeController();
+        }
+
+        public OrderFormJobTests()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID LIKE 'J1%'");
+                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J1C1', 'J1 CLIENT ONE', 'CLI', 'BSE#MARGIN,MAR^FONSE#MARGIN,MAR^MCX#MARGIN,MAR')");
+                foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition" })
+                    db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode LIKE 'J1%'");
+            }
+            _server.Start();
+            EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
+            EltaDorApplication.ApplicationController = new ApplicationController();
+            EltaDorApplication.TradeController = Controller;
+            EltaDorApplication.ReportDataCache = new ReportDataCache();
+            EltaDorApplication.TradeManager = new TradeManager(null, "Exec") { UserId = "J1DEALER", Password = "pw", Server = "127.0.0.1",
+                ServerPort = _server.Port.ToString(), Encryption = EncryptionType.DES, IsCompressionRequired = true,
+                TradeResponse = EltaDorApplication.ApplicationController };
+            EltaDorApplication.DealerInfo = new DealerClass { UserID = "J1DEALER", Password = "pw", Action = "LOGIN", Source = "6",
+                IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
+            Controller.SendRequest(EltaDorApplication.DealerInfo);
+            Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, Timeout), "trading login");
+            ConfigurationService.IsNoDownload = true;
+            Controller.StartReportDownload();
+        }
+
+        public void Dispose()
+        {
+            ConfigurationService.IsNoDownload = false;
+            _server.Dispose();
+        }
+
+        [Fact]
+        public void Job5_DerivativeOrderFormPlacesAFuturesOrder()
+        {
+            Scrip("FONSEScripMaster", "35001", "NIFTY", "FUTIDX", "25DEC2026", 0, "XX", 50);
+            DerivativeOrderEntry form = new DerivativeOrderEntry(BuyOrSellType.BUY, OrderEntryType.DEROPTIONORDER, Action.ADDORDER, null);
+            try
+            {
+                form.Show();
+                form.AddScrip("FONSE", "35001", "35001", "NIFTY", "NIFTY 25DEC2026");
+                Fill(form, "_orderEntryView", TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "J1C1",
+                    TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "100", TradingObject.COLUMNDEFID_TRADE_PRICE, "24000",
+                    TradingObject.COLUMNDEFID_PROCLI, "CLI", TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN", TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
+                Submit(form, "_orderEntryView", "btnSubmitDerOrder");
+                DataRow order = Order("J1C1", "ACCEPTED");
+                Assert.Equal("FONSE 35001 B 100", order["Exchange"] + " " + order["Scrip"] + " " + order["BS"] + " " + order["Quantity"]);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        static void Scrip(string table, string token, string symbol, string instrument, string expiry, double strike, string optionType, int lot)
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM " + table + " WHERE Token = " + token);
+                db.ExecuteNonQuery("INSERT INTO " + table + " (Token, ShortName, Symbol, Scrip, ScripCode, InstrumentName, ExpiryDate, StrikePrice, OptionType, LotSize, TickSize, Series, CompanyName, UMC) VALUES ("
+                    + token + ", '" + symbol + "', '" + symbol + "', '" + token + "', '" + token + "', '" + instrument + "', '" + expiry + "', " + strike + ", '" + optionType + "', " + lot + ", 5, '', '" + symbol + "', '" + token + "')");
+            }
+        }
+
+        static object Find(Control form, string name)
+        {
+            var field = form.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
+            return field != null ? field.GetValue(form) : form.Controls.Find(name, true).FirstOrDefault();
+        }
+
+        /// <summary>The values typed into the form's boxes, as its view takes them from the boxes bound to these keys</summary>
+        static void Fill(Control form, string view, params object[] keyValues)
+        {
+            DataEntryView entry = (DataEntryView)Find(form, view);
+            for (int i = 0; i < keyValues.Length; i += 2)
+                if ((int)keyValues[i] == TradingObject.COLUMNDEFID_PROCLI || (int)keyValues[i] == TradingObject.COLUMNDEFID_TYPE)
+                    entry.SetValue((int)keyValues[i], keyValues[i + 1]);
+                else
+                    entry.SetKeyValues((int)keyValues[i], keyValues[i + 1]);
+        }
+
+        /// <summary>Presses the form's submit button once the rules its view runs pass (a broken rule would stop at a message box)</summary>
+        static void Submit(Control form, string view, string button)
+        {
+            Assert.Equal("", ((DataEntryView)Find(form, view)).OrderTradingObject.RunRules());
+            Click(form, button);
+            // the two-press submit: the first press arms the button ("Ctrl"), the second sends
+            if (((Button)Find(form, button)).Text == "Ctrl")
+                Click(form, button);
+        }
+
+        static void Click(Control form, string name)
+        {
+            ((Button)Find(form, name)).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>The client's order row in the order book once it has the status</summary>
+        static DataRow Order(string client, string status)
+        {
+            DataTable rows = null;
+            string filter = "ClientCode = '" + client + "' AND Status = '" + status + "'";
+            SpinWait.SpinUntil(() => { Application.DoEvents(); using (OrdersBookDAL dal = new OrdersBookDAL()) rows = dal.GetOrdersDetails("OrdersBookQuery", null, filter) ?? new DataTable(); return rows.Rows.Count > 0; }, Timeout);
+            Assert.True(rows.Rows.Count > 0, "no order where " + filter);
+            return rows.Rows[0];
+        }
+    }
+}
