@@ -96,6 +96,28 @@ namespace EltaDor.Tests
             }
         }
 
+        [Fact]
+        public void Job6_CommodityOrderFormPlacesAnMcxOrder()
+        {
+            Scrip("MCXScripMaster", "245001", "GOLDM", "FUTCOM", "05FEB2027", 0, "XX", 1);
+            CommodityOrderEntryForm form = new CommodityOrderEntryForm(BuyOrSellType.SELL, Action.ADDORDER, null);
+            try
+            {
+                form.Show();
+                form.AddScrip("MCX", "245001", "245001", "GOLDM", "GOLDM 05FEB2027");
+                Fill(form, "_orderEntryView", TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "J1C1",
+                    TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "2", TradingObject.COLUMNDEFID_TRADE_PRICE, "72000",
+                    TradingObject.COLUMNDEFID_PROCLI, "CLI", TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN", TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
+                Submit(form, "_orderEntryView", "btnSubmitComOrder");
+                DataRow order = Order("J1C1", "ACCEPTED");
+                Assert.Equal("MCX 245001 S 2", order["Exchange"] + " " + order["Scrip"] + " " + order["BS"] + " " + order["Quantity"]);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
         static void Scrip(string table, string token, string symbol, string instrument, string expiry, double strike, string optionType, int lot)
         {
             using (DatabaseHelper db = new DatabaseHelper())
