@@ -118,6 +118,28 @@ namespace EltaDor.Tests
             }
         }
 
+        [Fact]
+        public void Job7_DerivativeFastOrderPlacesAnOptionOrder()
+        {
+            Scrip("FONSEScripMaster", "35002", "NIFTY", "OPTIDX", "25DEC2026", 24000, "CE", 50);
+            DerivativeFastOrder form = new DerivativeFastOrder(BuyOrSellType.BUY, OrderEntryType.DEROPTIONQUANTITYORDER, Action.ADDORDER, null);
+            try
+            {
+                form.Show();
+                form.AddScrip("FONSE", "35002", "35002", "NIFTY", "NIFTY 25DEC2026 24000 CE");
+                Fill(form, "_orderEntryView", TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "J1C1",
+                    TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "50", TradingObject.COLUMNDEFID_TRADE_PRICE, "120",
+                    TradingObject.COLUMNDEFID_PROCLI, "CLI", TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN", TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
+                Submit(form, "_orderEntryView", "btnSubmitFastDerOrder");
+                DataRow order = Order("J1C1", "ACCEPTED");
+                Assert.Equal("FONSE 35002 B 50 120.00", order["Exchange"] + " " + order["Scrip"] + " " + order["BS"] + " " + order["Quantity"] + " " + Convert.ToDouble(order["Price"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
         static void Scrip(string table, string token, string symbol, string instrument, string expiry, double strike, string optionType, int lot)
         {
             using (DatabaseHelper db = new DatabaseHelper())
