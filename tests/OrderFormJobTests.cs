@@ -77,7 +77,7 @@ namespace EltaDor.Tests
         [Fact]
         public void Job5_DerivativeOrderFormPlacesAFuturesOrder()
         {
-            Scrip("FONSEScripMaster", "35001", "NIFTY", "FUTIDX", "25DEC2026", 0, "XX", 50);
+            Scrip("FONSEScripMaster", "35001", "NIFTY", "FUTIDX", "2026/12/25", 0, "XX", 50);
             DerivativeOrderEntry form = new DerivativeOrderEntry(BuyOrSellType.BUY, OrderEntryType.DEROPTIONORDER, Action.ADDORDER, null);
             try
             {
@@ -99,7 +99,7 @@ namespace EltaDor.Tests
         [Fact]
         public void Job6_CommodityOrderFormPlacesAnMcxOrder()
         {
-            Scrip("MCXScripMaster", "245001", "GOLDM", "FUTCOM", "05FEB2027", 0, "XX", 1);
+            Scrip("MCXScripMaster", "245001", "GOLDM", "FUTCOM", "2027/02/05", 0, "XX", 1);
             CommodityOrderEntryForm form = new CommodityOrderEntryForm(BuyOrSellType.SELL, Action.ADDORDER, null);
             try
             {
@@ -121,7 +121,7 @@ namespace EltaDor.Tests
         [Fact]
         public void Job7_DerivativeFastOrderPlacesAnOptionOrder()
         {
-            Scrip("FONSEScripMaster", "35002", "NIFTY", "OPTIDX", "25DEC2026", 24000, "CE", 50);
+            Scrip("FONSEScripMaster", "35002", "NIFTY", "OPTIDX", "2026/12/25", 24000, "CE", 50);
             DerivativeFastOrder form = new DerivativeFastOrder(BuyOrSellType.BUY, OrderEntryType.DEROPTIONQUANTITYORDER, Action.ADDORDER, null);
             try
             {
@@ -133,6 +133,33 @@ namespace EltaDor.Tests
                 Submit(form, "_orderEntryView", "btnSubmitFastDerOrder");
                 DataRow order = Order("J1C1", "ACCEPTED");
                 Assert.Equal("FONSE 35002 B 50 120.00", order["Exchange"] + " " + order["Scrip"] + " " + order["BS"] + " " + order["Quantity"] + " " + Convert.ToDouble(order["Price"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void Job9_SpreadOrderFormPlacesItsBuyAndSellLegs()
+        {
+            Scrip("FONSEScripMaster", "35001", "NIFTY", "FUTIDX", "2026/12/25", 0, "XX", 50);
+            Scrip("FONSEScripMaster", "35003", "NIFTY", "FUTIDX", "2027/01/28", 0, "XX", 50);
+            SpreadOrderEntryForm form = new SpreadOrderEntryForm(Action.ADDORDER, null);
+            try
+            {
+                form.Show();
+                form.AddScrip("FONSE", "35001", "35001", "NIFTY", "NIFTY 25DEC2026");
+                foreach (string view in new[] { "_orderEntryView", "_spreadSellView" })
+                    Fill(form, view, TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "J1C1", TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "50",
+                        TradingObject.COLUMNDEFID_PROCLI, "CLI", TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN", TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
+                Fill(form, "_orderEntryView", TradingObject.COLUMNDEFID_TRADE_PRICE, "24000");
+                ((ComboBox)Find(form, "cboSellExpiryDate")).SelectedItem = "28JAN2027";
+                Fill(form, "_spreadSellView", TradingObject.COLUMNDEFID_TRADE_PRICE, "24100");
+                Assert.Equal("", ((DataEntryView)Find(form, "_spreadSellView")).OrderTradingObject.RunRules());
+                Answer(() => Submit(form, "_orderEntryView", "btnSubmit"));
+                DataRow buy = Order("J1C1", "ACCEPTED", "BS = 'B'"), sell = Order("J1C1", "ACCEPTED", "BS = 'S'");
+                Assert.Equal("35001 50 / 35003 50", buy["Scrip"] + " " + buy["Quantity"] + " / " + sell["Scrip"] + " " + sell["Quantity"]);
             }
             finally
             {
@@ -161,7 +188,8 @@ namespace EltaDor.Tests
         {
             DataEntryView entry = (DataEntryView)Find(form, view);
             for (int i = 0; i < keyValues.Length; i += 2)
-                if ((int)keyValues[i] == TradingObject.COLUMNDEFID_PROCLI || (int)keyValues[i] == TradingObject.COLUMNDEFID_TYPE)
+                // the combo boxes' choices, which look up what follows from them
+                if (new[] { TradingObject.COLUMNDEFID_PROCLI, TradingObject.COLUMNDEFID_TYPE }.Contains((int)keyValues[i]))
                     entry.SetValue((int)keyValues[i], keyValues[i + 1]);
                 else
                     entry.SetKeyValues((int)keyValues[i], keyValues[i + 1]);
@@ -177,6 +205,22 @@ namespace EltaDor.Tests
                 Click(form, button);
         }
 
+        /// <summary>Does the action, answering the message box it asks with its OK / Yes button</summary>
+        static void Answer(System.Action action)
+        {
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && f.Modal).ToArray())
+                        box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "OK" || b.Text.Replace("&", "") == "Yes").PerformClick();
+                };
+                timer.Start();
+                action();
+            }
+        }
+
         static void Click(Control form, string name)
         {
             ((Button)Find(form, name)).PerformClick();
@@ -184,10 +228,10 @@ namespace EltaDor.Tests
         }
 
         /// <summary>The client's order row in the order book once it has the status</summary>
-        static DataRow Order(string client, string status)
+        static DataRow Order(string client, string status, string and = "1 = 1")
         {
             DataTable rows = null;
-            string filter = "ClientCode = '" + client + "' AND Status = '" + status + "'";
+            string filter = "ClientCode = '" + client + "' AND Status = '" + status + "' AND " + and;
             SpinWait.SpinUntil(() => { Application.DoEvents(); using (OrdersBookDAL dal = new OrdersBookDAL()) rows = dal.GetOrdersDetails("OrdersBookQuery", null, filter) ?? new DataTable(); return rows.Rows.Count > 0; }, Timeout);
             Assert.True(rows.Rows.Count > 0, "no order where " + filter);
             return rows.Rows[0];
