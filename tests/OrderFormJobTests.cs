@@ -30,10 +30,23 @@ namespace EltaDor.Tests
     {
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         static readonly TradeController Controller;
-        readonly Server _server = new Server(0, new[] { "J1DEALER:pw ClientType=D"
+        readonly Server _server = new Server(0, new[] { "DEALER1:pw ClientType=D"
             + " TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR^FONSE#EQUITY|MARGIN,MAR^MCX#EQUITY|MARGIN,MAR"
             + " ExchangeTermsList=BSE^DAY~IOC^FONSE^DAY~IOC^MCX^DAY~IOC" });
-        readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
+        readonly MainWindow MainForm = new MainWindow();
+
+        /// <summary>The recording main window, settling a client code typed in an order form as the real one does for a code in the client map</summary>
+        class MainWindow : FeedServerTests.MainFormRecorder
+        {
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
+            {
+                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
+                if (call.MethodName != "OpenClientMapForm")
+                    return base.Invoke(msg);
+                using (MapClientDAL clients = new MapClientDAL())
+                    return new System.Runtime.Remoting.Messaging.ReturnMessage(clients.IsClientIdPresent((string)call.InArgs[0]) ? call.InArgs[0] : "", null, 0, call.LogicalCallContext, call);
+            }
+        }
 
         static OrderFormJobTests()
         {
@@ -47,8 +60,6 @@ namespace EltaDor.Tests
         {
             using (DatabaseHelper db = new DatabaseHelper())
             {
-                db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID LIKE 'J1%'");
-                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J1C1', 'J1 CLIENT ONE', 'CLI', 'BSE#MARGIN,MAR^FONSE#MARGIN,MAR^MCX#MARGIN,MAR')");
                 foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition" })
                     db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode LIKE 'J1%'");
             }
@@ -57,15 +68,21 @@ namespace EltaDor.Tests
             EltaDorApplication.ApplicationController = new ApplicationController();
             EltaDorApplication.TradeController = Controller;
             EltaDorApplication.ReportDataCache = new ReportDataCache();
-            EltaDorApplication.TradeManager = new TradeManager(null, "Exec") { UserId = "J1DEALER", Password = "pw", Server = "127.0.0.1",
+            EltaDorApplication.TradeManager = new TradeManager(null, "Exec") { UserId = "DEALER1", Password = "pw", Server = "127.0.0.1",
                 ServerPort = _server.Port.ToString(), Encryption = EncryptionType.DES, IsCompressionRequired = true,
                 TradeResponse = EltaDorApplication.ApplicationController };
-            EltaDorApplication.DealerInfo = new DealerClass { UserID = "J1DEALER", Password = "pw", Action = "LOGIN", Source = "6",
+            EltaDorApplication.DealerInfo = new DealerClass { UserID = "DEALER1", Password = "pw", Action = "LOGIN", Source = "6",
                 IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
             Controller.SendRequest(EltaDorApplication.DealerInfo);
             Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, Timeout), "trading login");
             ConfigurationService.IsNoDownload = true;
             Controller.StartReportDownload();
+            // the client map the client download would bring (the download's start empties it)
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID LIKE 'J1%'");
+                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J1C1', 'J1 CLIENT ONE', 'CLI', 'BSE#MARGIN,MAR||FONSE#MARGIN,MAR||MCX#MARGIN,MAR')");
+            }
         }
 
         public void Dispose()
@@ -167,6 +184,49 @@ namespace EltaDor.Tests
             }
         }
 
+        [Fact]
+        public void Job8_MultiLegOrderFormPlacesBothLegs()
+        {
+            Scrip("FONSEScripMaster", "35001", "NIFTY", "FUTIDX", "2026/12/25", 0, "XX", 50);
+            Scrip("FONSEScripMaster", "35003", "NIFTY", "FUTIDX", "2027/01/28", 0, "XX", 50);
+            MultiLegOrderEntry form = new MultiLegOrderEntry("MENU");
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                Type("cboExchangeL3", form, "FONSE");
+                Type("cboLeg", form, "2Leg");
+                foreach (string leg in new[] { "1", "2" })
+                {
+                    Type("cboExchangeL" + leg, form, "FONSE");
+                    Type("cboInstrumentName" + leg, form, "FUTIDX");
+                    Type("txtSymbol" + leg, form, "NIFTY");
+                    Type("cboExpiryDate" + leg, form, leg == "1" ? "25DEC2026" : "28JAN2027");
+                    Type("txtTotalQty" + leg, form, "50");
+                    Type("txtPrice" + leg, form, leg == "1" ? "24000" : "24100");
+                }
+                Type("cboBuySell2", form, "SELL");
+                Type("txtClientCode", form, "J1C1");
+                // "Submit all orders?" answered Yes
+                Answer(() => Click(form, "btnSubmit"));
+                DataRow buy = Order("J1C1", "ACCEPTED", "BS = 'B'"), sell = Order("J1C1", "ACCEPTED", "BS = 'S'");
+                Assert.Equal("35001 50 / 35003 50", buy["Scrip"] + " " + buy["Quantity"] + " / " + sell["Scrip"] + " " + sell["Quantity"]);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        /// <summary>Types the text into the box (or picks it in the list) and leaves the box</summary>
+        static void Type(string name, Control form, string text)
+        {
+            Control control = (Control)Find(form, name);
+            control.Text = text;
+            typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+            Application.DoEvents();
+        }
+
         static void Scrip(string table, string token, string symbol, string instrument, string expiry, double strike, string optionType, int lot)
         {
             using (DatabaseHelper db = new DatabaseHelper())
@@ -214,7 +274,9 @@ namespace EltaDor.Tests
                 timer.Tick += delegate
                 {
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && f.Modal).ToArray())
+                    {
                         box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "OK" || b.Text.Replace("&", "") == "Yes").PerformClick();
+                    }
                 };
                 timer.Start();
                 action();
