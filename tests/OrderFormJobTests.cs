@@ -169,7 +169,7 @@ namespace EltaDor.Tests
                 form.AddScrip("FONSE", "35001", "35001", "NIFTY", "NIFTY 25DEC2026");
                 foreach (string view in new[] { "_orderEntryView", "_spreadSellView" })
                     Fill(form, view, TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "J1C1", TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "50",
-                        TradingObject.COLUMNDEFID_PROCLI, "CLI", TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN", TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
+                        TradingObject.COLUMNDEFID_PROCLI, "CLI", TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");
                 Fill(form, "_orderEntryView", TradingObject.COLUMNDEFID_TRADE_PRICE, "24000");
                 ((ComboBox)Find(form, "cboSellExpiryDate")).SelectedItem = "28JAN2027";
                 Fill(form, "_spreadSellView", TradingObject.COLUMNDEFID_TRADE_PRICE, "24100");
