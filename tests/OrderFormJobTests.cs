@@ -22,9 +22,11 @@ using Action = EltaDor.Utility.Enums.Action;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// The order forms other than the equity order window (jobs 5-9, 12, 14), shown and filled in as
-    /// the user does, submitting to the trading server stand-in; what it confirms is read back from
-    /// the OrdersBook table the order book shows. The main window is a recording stand-in.
+    /// The order forms other than the equity order window (jobs 5-9): shown, given their scrip as the
+    /// security toolbar does and filled in as the user does, they submit to the trading server
+    /// stand-in; what it confirms is read back from the OrdersBook table the order book shows. The
+    /// main window is a recording stand-in. A closing order form keeps its client and remarks in
+    /// PreferencesController: put back in Dispose.
     /// </summary>
     public class OrderFormJobTests : IDisposable
     {
@@ -59,10 +61,8 @@ namespace EltaDor.Tests
         public OrderFormJobTests()
         {
             using (DatabaseHelper db = new DatabaseHelper())
-            {
                 foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition" })
                     db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode LIKE 'J1%'");
-            }
             _server.Start();
             EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
             EltaDorApplication.ApplicationController = new ApplicationController();
@@ -85,8 +85,15 @@ namespace EltaDor.Tests
             }
         }
 
+        readonly string[] _retained = { PreferencesController.RetainLastClientID_ForNSEFO, PreferencesController.RetainUserRemarks_ForNSEFO,
+            PreferencesController.RetainLastClientID_ForMCX, PreferencesController.RetainUserRemarks_ForMCX };
+
         public void Dispose()
         {
+            PreferencesController.RetainLastClientID_ForNSEFO = _retained[0];
+            PreferencesController.RetainUserRemarks_ForNSEFO = _retained[1];
+            PreferencesController.RetainLastClientID_ForMCX = _retained[2];
+            PreferencesController.RetainUserRemarks_ForMCX = _retained[3];
             ConfigurationService.IsNoDownload = false;
             _server.Dispose();
         }
