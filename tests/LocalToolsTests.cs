@@ -186,9 +186,12 @@ namespace EltaDor.Tests
                 AnswerMessageBox(() => bars = (Dictionary<string, bool>)Call(controller, "LoadWorkSpace", fetched));
             }
             Assert.Equal(new[] { "mnuStatusbar", "mnuToolbar" }, bars.Keys.OrderBy(k => k));
-            // the default market watches LoadWorkSpace opened would be found by other tests
+            // the default market watches LoadWorkSpace opened would be found and counted by other tests
             foreach (EltaDor.UI.Forms.Market.MarketWatchForm watch in Application.OpenForms.OfType<EltaDor.UI.Forms.Market.MarketWatchForm>().ToArray())
-                watch.Dispose();
+            {
+                watch.Tag = "FORCECLOSE";
+                watch.Close();
+            }
         }
 
         /// <summary>The main window as the forms call it (IMainController), doing nothing: MainForm cannot be made under Mono</summary>
