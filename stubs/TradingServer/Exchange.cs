@@ -33,7 +33,7 @@ namespace EltaDor.Stubs.TradingServer
 
             public bool Live
             {
-                get { return Pending > 0 && (TriggerPrice <= 0 || Triggered); }
+                get { return Pending > 0 && this["OrderType"].ToUpper() != "EXERCISE" && (TriggerPrice <= 0 || Triggered); }
             }
 
             public string this[string key]
@@ -66,7 +66,7 @@ namespace EltaDor.Stubs.TradingServer
 
         /// <summary>
         /// Action ADDORDER (ADD from a cleared or derivative order window) places an order, CONFIRM modifies and DELETE cancels the order named by OREOrderID / BrokerTranID;
-        /// NEW (the order instruction window) keeps an order instruction.
+        /// NEW (the order instruction window) keeps an order instruction. An exercise (OrderType EXERCISE) is kept ACCEPTED and never trades.
         /// Refusals throw ArgumentException with the text for the client.
         /// </summary>
         public Order Execute(string user, Dictionary<string, string> fields, List<Message> messages)
@@ -171,7 +171,7 @@ namespace EltaDor.Stubs.TradingServer
                 messages.Add(Confirmation(order));
             }
             Order stop;
-            while ((stop = _orders.FirstOrDefault(o => o.Pending > 0 && !o.Live && Same(o, order) && Reached(o))) != null)
+            while ((stop = _orders.FirstOrDefault(o => o.Pending > 0 && o.TriggerPrice > 0 && !o.Live && Same(o, order) && Reached(o))) != null)
             {
                 stop.Triggered = true;
                 stop.Status = "TRIGGERED";

@@ -74,6 +74,8 @@ namespace EltaDor.UI.Forms.EX
             Select(true, true);
             try
             {
+                // An exercise carries no price: it goes as a market order, priced 0.
+                _exEntryView.SetValue(TradingObject.COLUMNDEFID_ORDERCATEGORY, "MO");
                 _exEntryView.SubmitOrder();
                 if (_action.Equals(Action.ModifyOrder) || _action.Equals(Action.Modify))
                     Close();
