@@ -101,7 +101,7 @@ namespace EltaDor.Framework.Trading
                 {
                     _exchangeList = ListService.GetListValue("EXCHANGELISTFASTDERIVATIVE");
                 }
-                else if (orderType.Equals("BULKORDER"))
+                else if (orderType.Equals("BULKORDER") || orderType.Equals("SlicingOrder"))
                 {
                     _exchangeList = ListService.GetListValue("EXCHANGELISTBULKORDER");
                 }
