@@ -43,11 +43,6 @@ namespace EltaDor.Tests
 
         public OrderSlicingJobTests()
         {
-            using (DatabaseHelper db = new DatabaseHelper())
-            {
-                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 500325");
-                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325')");
-            }
             _server.Start();
             EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
             EltaDorApplication.ApplicationController = new ApplicationController();
