@@ -62,20 +62,7 @@ namespace EltaDor.Tests
                 db.ExecuteNonQuery("INSERT INTO FONSEScripMaster (Token, ShortName, Symbol, Scrip, ScripCode, InstrumentName, ExpiryDate, StrikePrice, OptionType, LotSize, TickSize, Series, CompanyName, UMC)"
                     + " VALUES (36001, 'NIFTY', 'NIFTY', '36001', '36001', 'OPTIDX', '2026/12/25', 24000, 'CE', 50, 5, '', 'NIFTY', '36001')");
             }
-            _server.Start();
-            EltaDorApplication.MainFormController = (IMainController)new MainWindow().GetTransparentProxy();
-            EltaDorApplication.ApplicationController = new ApplicationController();
-            EltaDorApplication.TradeController = Controller;
-            EltaDorApplication.ReportDataCache = new ReportDataCache();
-            EltaDorApplication.TradeManager = new TradeManager(null, "Exec") { UserId = "DEALER1", Password = "pw", Server = "127.0.0.1",
-                ServerPort = _server.Port.ToString(), Encryption = EncryptionType.DES, IsCompressionRequired = true,
-                TradeResponse = EltaDorApplication.ApplicationController };
-            EltaDorApplication.DealerInfo = new DealerClass { UserID = "DEALER1", Password = "pw", Action = "LOGIN", Source = "6",
-                IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
-            Controller.SendRequest(EltaDorApplication.DealerInfo);
-            Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, Timeout), "trading login");
-            ConfigurationService.IsNoDownload = true;
-            Controller.StartReportDownload();
+            OrderBookTests.LogIn(_server, (IMainController)new MainWindow().GetTransparentProxy(), Controller, new ReportDataCache(), "DEALER1");
             using (DatabaseHelper db = new DatabaseHelper())
             {
                 db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID LIKE 'J10%'");

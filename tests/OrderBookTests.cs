@@ -48,27 +48,36 @@ namespace EltaDor.Tests
             using (DatabaseHelper db = new DatabaseHelper())
                 foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition" })
                     db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode IN ('C1', 'C2')");
-            _server.Start();
-            EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
-            EltaDorApplication.ApplicationController = new ApplicationController();
-            EltaDorApplication.TradeController = Controller;
-            EltaDorApplication.ReportDataCache = Cache;
-            EltaDorApplication.TradeManager = new TradeManager(null, "Exec") { UserId = "DEALER1", Password = "pw", Server = "127.0.0.1",
-                ServerPort = _server.Port.ToString(), Encryption = EncryptionType.DES, IsCompressionRequired = true,
-                TradeResponse = EltaDorApplication.ApplicationController };
-            EltaDorApplication.DealerInfo = new DealerClass { UserID = "DEALER1", Password = "pw", Action = "LOGIN", Source = "6",
-                IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
-            EltaDorApplication.TradeController.SendRequest(EltaDorApplication.DealerInfo);
-            Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, Timeout), "trading login");
-            // The login form's "no download" choice: the books start from what the server sends from now on.
-            ConfigurationService.IsNoDownload = true;
-            EltaDorApplication.TradeController.StartReportDownload();
+            LogIn(_server, (IMainController)MainForm.GetTransparentProxy(), Controller, Cache, "DEALER1");
         }
 
         public void Dispose()
         {
             ConfigurationService.IsNoDownload = false;
             _server.Dispose();
+        }
+
+        /// <summary>
+        /// The trading login as the login window sends it (TradeController → ApplicationController →
+        /// TradeManager) to the stand-in, with the main window and the books given; then the login
+        /// form's "no download" choice: the books start from what the server sends from now on.
+        /// </summary>
+        internal static void LogIn(Server server, IMainController mainForm, TradeController controller, ReportDataCache cache, string user)
+        {
+            server.Start();
+            EltaDorApplication.MainFormController = mainForm;
+            EltaDorApplication.ApplicationController = new ApplicationController();
+            EltaDorApplication.TradeController = controller;
+            EltaDorApplication.ReportDataCache = cache;
+            EltaDorApplication.TradeManager = new TradeManager(null, "Exec") { UserId = user, Password = "pw", Server = "127.0.0.1",
+                ServerPort = server.Port.ToString(), Encryption = EncryptionType.DES, IsCompressionRequired = true,
+                TradeResponse = EltaDorApplication.ApplicationController };
+            EltaDorApplication.DealerInfo = new DealerClass { UserID = user, Password = "pw", Action = "LOGIN", Source = "6",
+                IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
+            controller.SendRequest(EltaDorApplication.DealerInfo);
+            Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, Timeout), "trading login");
+            ConfigurationService.IsNoDownload = true;
+            controller.StartReportDownload();
         }
 
         [Fact]

@@ -63,20 +63,7 @@ namespace EltaDor.Tests
             using (DatabaseHelper db = new DatabaseHelper())
                 foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition" })
                     db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode LIKE 'J1%'");
-            _server.Start();
-            EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
-            EltaDorApplication.ApplicationController = new ApplicationController();
-            EltaDorApplication.TradeController = Controller;
-            EltaDorApplication.ReportDataCache = new ReportDataCache();
-            EltaDorApplication.TradeManager = new TradeManager(null, "Exec") { UserId = "DEALER1", Password = "pw", Server = "127.0.0.1",
-                ServerPort = _server.Port.ToString(), Encryption = EncryptionType.DES, IsCompressionRequired = true,
-                TradeResponse = EltaDorApplication.ApplicationController };
-            EltaDorApplication.DealerInfo = new DealerClass { UserID = "DEALER1", Password = "pw", Action = "LOGIN", Source = "6",
-                IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
-            Controller.SendRequest(EltaDorApplication.DealerInfo);
-            Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, Timeout), "trading login");
-            ConfigurationService.IsNoDownload = true;
-            Controller.StartReportDownload();
+            OrderBookTests.LogIn(_server, (IMainController)MainForm.GetTransparentProxy(), Controller, new ReportDataCache(), "DEALER1");
             // the client map the client download would bring (the download's start empties it)
             using (DatabaseHelper db = new DatabaseHelper())
             {

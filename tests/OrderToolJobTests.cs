@@ -57,21 +57,8 @@ namespace EltaDor.Tests
         public OrderToolJobTests()
         {
             DeleteOwnRows();
-            _server.Start();
-            EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
-            EltaDorApplication.ApplicationController = new ApplicationController();
-            EltaDorApplication.TradeController = Controller;
             // the books as each test's login starts them (the stand-in numbers its orders from 100001 again)
-            EltaDorApplication.ReportDataCache = new ReportDataCache();
-            EltaDorApplication.TradeManager = new TradeManager(null, "Exec") { UserId = "J2DEALER", Password = "pw", Server = "127.0.0.1",
-                ServerPort = _server.Port.ToString(), Encryption = EncryptionType.DES, IsCompressionRequired = true,
-                TradeResponse = EltaDorApplication.ApplicationController };
-            EltaDorApplication.DealerInfo = new DealerClass { UserID = "J2DEALER", Password = "pw", Action = "LOGIN", Source = "6",
-                IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
-            Controller.SendRequest(EltaDorApplication.DealerInfo);
-            Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, Timeout), "trading login");
-            ConfigurationService.IsNoDownload = true;
-            Controller.StartReportDownload();
+            OrderBookTests.LogIn(_server, (IMainController)MainForm.GetTransparentProxy(), Controller, new ReportDataCache(), "J2DEALER");
         }
 
         /// <summary>The rows of these tests' clients (other tests read the books by order number, which each stand-in starts again)</summary>
