@@ -750,25 +750,12 @@ namespace EltaDor.UI.Controllers
                 new[] { "Reject", "mnuRejected" }, new[] { "Cancel", "mnuCancel" }, new[] { "Cancel All", "mnuCancelAll" },
                 new[] { "Order Book", "mnuOrderBook" }, new[] { "Underlying Orders", "mnuUnderlyingOrder" }, new[] { "Trade Book", "mnuTradeBook" },
                 new[] { "OI History", "mnuOIHistory" }, new[] { "Adhoc Request", "mnuAdhocRequest" }, new[] { "Suitability Check", "mnuSuitabilityCheck" } })
-            {
-                mnuItem = new MenuItemDescription(entry[0], entry[1], "Item"); mnuItem.IsUserMenu = true;
-                aList.Add(mnuItem);
-            }
-
-            mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
-
-            mnuItem = new MenuItemDescription("FilterBar", "mnuFilterBar", "Toggle", Shortcut.CtrlF); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
-
-            mnuItem = new MenuItemDescription("Size To Fit", "SizeToFit", "Item", Shortcut.F12); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
-
-            mnuItem = new MenuItemDescription("TitleBar", "TitleBar", "Toggle"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
-
-            mnuItem = new MenuItemDescription("Grid", "Grid", "Toggle");
-            aList.Add(mnuItem);
+                AddMenu(aList, entry[0], entry[1], "Item", true, false);
+            AddMenu(aList, "-", "", "Separator", true, false);
+            AddMenu(aList, "FilterBar", "mnuFilterBar", "Toggle", true, false, Shortcut.CtrlF);
+            AddMenu(aList, "Size To Fit", "SizeToFit", "Item", true, false, Shortcut.F12);
+            AddMenu(aList, "TitleBar", "TitleBar", "Toggle", true, false);
+            AddMenu(aList, "Grid", "Grid", "Toggle", false, false);
 
             CreateSubMenus(aList, view, form.Name);
         }
