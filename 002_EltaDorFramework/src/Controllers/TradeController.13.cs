@@ -88,8 +88,6 @@ namespace EltaDor.Framework.Controllers
                     EltaDorApplication.TradeManager.DoTradingRequest(tradingObject);
                     break;
                 case TradingType.ReportRequest:
-                    EltaDorApplication.TradeManager.DoTradingRequest(tradingObject);
-                    break;
                 case TradingType.LiveChatOn:
                     EltaDorApplication.TradeManager.DoTradingRequest(tradingObject);
                     break;
