@@ -31,19 +31,6 @@ namespace EltaDor.Tests
         static readonly TradeController Controller;
         readonly Server _server = new Server(0, new[] { "DEALER1:pw ClientType=D TradingAccountExchangeList=FONSE#EQUITY|MARGIN,MAR ExchangeTermsList=FONSE^DAY~IOC" });
 
-        /// <summary>The recording main window, settling a client code typed in the form as the real one does for a code in the client map</summary>
-        class MainWindow : FeedServerTests.MainFormRecorder
-        {
-            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
-            {
-                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
-                if (call.MethodName != "OpenClientMapForm")
-                    return base.Invoke(msg);
-                using (MapClientDAL clients = new MapClientDAL())
-                    return new System.Runtime.Remoting.Messaging.ReturnMessage(clients.IsClientIdPresent((string)call.InArgs[0]) ? call.InArgs[0] : "", null, 0, call.LogicalCallContext, call);
-            }
-        }
-
         static ExerciseJobTests()
         {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
@@ -62,7 +49,7 @@ namespace EltaDor.Tests
                 db.ExecuteNonQuery("INSERT INTO FONSEScripMaster (Token, ShortName, Symbol, Scrip, ScripCode, InstrumentName, ExpiryDate, StrikePrice, OptionType, LotSize, TickSize, Series, CompanyName, UMC)"
                     + " VALUES (36001, 'NIFTY', 'NIFTY', '36001', '36001', 'OPTIDX', '2026/12/25', 24000, 'CE', 50, 5, '', 'NIFTY', '36001')");
             }
-            OrderBookTests.LogIn(_server, (IMainController)new MainWindow().GetTransparentProxy(), Controller, new ReportDataCache(), "DEALER1");
+            OrderBookTests.LogIn(_server, (IMainController)new OrderFormJobTests.MainWindow().GetTransparentProxy(), Controller, new ReportDataCache(), "DEALER1");
             using (DatabaseHelper db = new DatabaseHelper())
             {
                 db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID LIKE 'J10%'");

@@ -38,7 +38,7 @@ namespace EltaDor.Tests
         readonly MainWindow MainForm = new MainWindow();
 
         /// <summary>The recording main window, settling a client code typed in an order form as the real one does for a code in the client map</summary>
-        class MainWindow : FeedServerTests.MainFormRecorder
+        internal class MainWindow : FeedServerTests.MainFormRecorder
         {
             public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
             {
