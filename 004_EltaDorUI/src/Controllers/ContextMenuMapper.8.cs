@@ -29,6 +29,16 @@ namespace EltaDor.UI.Controllers
 
         #region Methods
         /// <summary>
+        /// Kept out of GetMenus: Mono, which has no WPF, cannot compile a method that names MainForm, so there the
+        /// other forms still get their menus (as AppStart.RunMainForm).
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void GetMainFormMenus(Form requestingForm, IBaseView requestingView)
+        {
+            GetMenus((MainForm)requestingForm, requestingView);
+        }
+
+        /// <summary>
         /// Routes the request to the overload for the form's runtime type. Each cast runs only
         /// after an "is" test on the same type, so none of them can throw. A form that matches no
         /// branch gets no menu from this method.
@@ -51,9 +61,9 @@ namespace EltaDor.UI.Controllers
             // Within the chain only the first matching branch runs. A derived form type must be
             // tested before its base type, or the base branch catches it. Keep that order whenever
             // a branch is added here.
-            if (requestingForm is MainForm)
+            if (requestingForm.GetType().ToString() == "EltaDor.UI.Forms.Base.MainForm")
             {
-                GetMenus((MainForm)requestingForm, requestingView);
+                GetMainFormMenus(requestingForm, requestingView);
             }
             else if (requestingForm is IndexViewForm)
             {
