@@ -230,6 +230,7 @@ namespace EltaDor.TradeAPI.Manager
                             break;
                         case TradingType.LoginWithTradePassword:
                         case TradingType.TradePassword:
+                        case TradingType.RELOGIN:
                             request = request.Replace("LocalIP", _tradeReader.LocalIP).Replace("GlobalIP", _tradeReader.GlobalIP);
                             Send(request, MessageIdentifier.Login);
                             break;
