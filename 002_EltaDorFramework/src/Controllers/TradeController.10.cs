@@ -613,6 +613,11 @@ namespace EltaDor.Framework.Controllers
                             if (orderOrdropDal != null) orderOrdropDal.Dispose();
                         }
                     }
+                    // A refused login is the reply the login window waits for.
+                    if (errMessage.MsgIdentifier.Equals(MessageIdentifier.Login) && !EltaDorApplication.DealerInfo.IsLoginSuccess)
+                    {
+                        EltaDorApplication.DealerInfo.LoginMessage = errMessage.ErrMessage;
+                    }
                     // Known harmless errors are silenced. CP modify failures go to the broadcast
                     // bar. An online-backup report reply sets the completion flag instead of being
                     // shown.

@@ -13,7 +13,7 @@ namespace EltaDor.UI.Forms.File
 {
     /// <summary>
     /// Takes the user id and password, sends the login request of the dealer to the trading
-    /// server and closes with OK once the server has accepted it.
+    /// server and closes with OK once the server has accepted it; a refusal is shown on the form.
     /// </summary>
     public partial class LogOnForm : BaseForm
     {
@@ -77,6 +77,8 @@ namespace EltaDor.UI.Forms.File
             EltaDorApplication.DealerInfo.IPAddress = "LocalIP-GlobalIP";
             EltaDorApplication.DealerInfo.CurrentVersion = ConfigurationService.ProductVersion;
             EltaDorApplication.DealerInfo.MessageType = TradingType.Login;
+            // A refusal of this request comes back as the login message.
+            EltaDorApplication.DealerInfo.LoginMessage = string.Empty;
 
             // The connection url of the trading server is built from these on connect.
             EltaDorApplication.TradeManager.UserId = EltaDorApplication.DealerInfo.UserID;
@@ -125,6 +127,14 @@ namespace EltaDor.UI.Forms.File
                 tmrLogin.Enabled = false;
                 DialogResult = DialogResult.OK;
                 Close();
+            }
+            else if (!string.IsNullOrEmpty(EltaDorApplication.DealerInfo.LoginMessage))
+            {
+                // The server refused the login: its reply ends the wait.
+                SetWaiting(false);
+                lblStatus.Text = EltaDorApplication.DealerInfo.LoginMessage;
+                txtPassword.SelectAll();
+                txtPassword.Select();
             }
             else if (DateTime.Now.Subtract(_loginSentAt).TotalSeconds > LoginWaitSeconds)
             {
