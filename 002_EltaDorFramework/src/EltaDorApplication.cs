@@ -114,6 +114,9 @@ namespace EltaDor.Framework
             TradeAdaptor = new TradeAdaptor();
             WatchController = new WatchController<IBaseView, QuotePacket>();
             MarketDepthController = new WatchController<IBaseView, MDepthPacket>();
+            // The login reply already reads the feed's settings (DealerClass: plain UDP or not);
+            // ConnectToDFC connects a feed once the login is through.
+            DataFeed = new FeedReceiver(ProxyCredientials);
             NewsController = new NewsController();
             BroadcastController = new BroadcastController();
             EventLogger = new EventLogger();
