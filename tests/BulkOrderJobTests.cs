@@ -59,8 +59,7 @@ namespace EltaDor.Tests
         public void Dispose()
         {
             DeleteOwnRows();
-            ConfigurationService.IsNoDownload = false;
-            _server.Dispose();
+            OrderBookTests.LogOff(_server);
         }
 
         /// <summary>Job 10: two orders loaded from a csv file into the bulk order window and sent with Submit All reach the order book</summary>

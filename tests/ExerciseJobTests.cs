@@ -63,8 +63,7 @@ namespace EltaDor.Tests
         {
             PreferencesController.RetainLastClientID_ForNSEFO = _retained[0];
             PreferencesController.RetainUserRemarks_ForNSEFO = _retained[1];
-            ConfigurationService.IsNoDownload = false;
-            _server.Dispose();
+            OrderBookTests.LogOff(_server);
         }
 
         [Fact]

@@ -1,5 +1,5 @@
 using System;
-using System.Reflection;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using EltaDor.Framework;
@@ -7,66 +7,121 @@ using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
 using EltaDor.Stubs.TradingServer;
-using EltaDor.TradeAPI.Manager;
+using EltaDor.TradeAPI.Entity;
 using EltaDor.UI.Forms.File;
+using EltaDor.UI.Forms.Market;
 using EltaDor.Utility;
 using Xunit;
+using static EltaDor.Utility.Enums;
 
 namespace EltaDor.Tests
 {
     /// <summary>
     /// Log in, log off and change of password as the user does them: LogOnForm and ChangePasswordForm
-    /// filled in and clicked (shown, not as dialogs), their requests going through TradeController,
-    /// ApplicationController and TradeManager to the trading server stand-in on a free 127.0.0.1 port,
-    /// the replies coming back through ApplicationController. The main window is the recording
-    /// stand-in of FeedServerTests.
+    /// filled in and clicked (shown, not as dialogs), with the settings the program ships (trading source 6),
+    /// their requests going through TradeController, ApplicationController and TradeManager to the trading
+    /// server stand-in on a free 127.0.0.1 port, the replies coming back through ApplicationController. The
+    /// main window is the recording stand-in of FeedServerTests.
     /// </summary>
     public class LoginTests : IDisposable
     {
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
-        readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
-        readonly Server _server = new Server(0, new[] { "DEALER1:secret" });
+        static readonly string[] Users = { "DEALER1:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" };
+        readonly FeedServerTests.MainFormRecorder MainForm = new ReloginWindow();
+        Server _server = new Server(0, Users);
+
+        static LoginTests()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
+            FrameworkTests.DefineOrderColumns();
+        }
+
+        /// <summary>The recording main window, logging in again once the trading server is reachable, as MainFormController.Exception does</summary>
+        class ReloginWindow : FeedServerTests.MainFormRecorder
+        {
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
+            {
+                if (((System.Runtime.Remoting.Messaging.IMethodCallMessage)msg).MethodName == "Exception")
+                {
+                    ConfigurationService.isTradingAutoReconnectStarted = false;
+                    EltaDorApplication.DealerInfo.Action = "LOGIN";
+                    EltaDorApplication.DealerInfo.MessageType = TradingType.Login;
+                    EltaDorApplication.TradeController.SendRequest(EltaDorApplication.DealerInfo);
+                }
+                return base.Invoke(msg);
+            }
+        }
 
         public LoginTests()
         {
-            _server.Start();
-            ConfigurationService.SetDataBaseProviderAndConnectionString();
-            ConfigurationService.SetServerSettings();
-            // The trading server's port as the config gives it; the stand-in listens on a free one.
-            typeof(ConfigurationService).GetField("_tradingServerPortNumber", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, _server.Port.ToString());
-            EltaDorApplication.ProxyCredientials = new ProxyCredentials();
-            EltaDorApplication.DealerInfo = new DealerClass();
-            EltaDorApplication.ApplicationController = new ApplicationController();
-            EltaDorApplication.TradeController = new TradeController();
-            EltaDorApplication.TradeManager = new TradeManager(EltaDorApplication.ProxyCredientials, EltaDorApplication.DealerInfo.ExecutionClass);
-            EltaDorApplication.TradeManager.TradeResponse = EltaDorApplication.ApplicationController;
-            EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
+            ReportJobTests.Db("DELETE FROM OrdersBook WHERE ClientCode LIKE 'J22%'");
+            OrderBookTests.Start(_server, (IMainController)MainForm.GetTransparentProxy(), new TradeController(), new ReportDataCache());
         }
 
         public void Dispose()
         {
-            // Not logged in, the dropped connection counts as an explicit logout: no reconnect, no message box.
-            EltaDorApplication.DealerInfo.Reset();
-            _server.Dispose();
+            OrderBookTests.LogOff(_server);
+            ReportJobTests.Db("DELETE FROM OrdersBook WHERE ClientCode LIKE 'J22%'");
         }
 
+        /// <summary>
+        /// Job 1: a wrong password is refused at once, the right one logs in and the login downloads the day's reports
+        /// by itself; then a market watch opens within the limits the login set and an order reaches the order book.
+        /// </summary>
         [Fact]
-        public void LogOn_WrongPasswordIsShownAndRefused_GoodPasswordLogsIn()
+        public void LogOn_RefusesAWrongPassword_TheRightOneLogsInAndDownloadsTheReports()
         {
-            LogOnForm wrong = LogOn("DEALER1", "wrong");
+            // as the program starts: no market watch until the login has set the limits
+            ConfigurationService.MarketWatchLimit = 0;
+            LogOnForm form = LogOn("DEALER1", "wrong");
+            Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return form.Controls.Find("btnLogin", true)[0].Enabled; }, Timeout), "refusal ends the wait");
+            Assert.Equal("Invalid User ID or Password", form.Controls.Find("lblStatus", true)[0].Text);
             Assert.True(MainForm.Called("DisplayMessage(Invalid User ID or Password,True,False)"), "refusal shown");
-            Assert.False(EltaDorApplication.DealerInfo.IsLoginSuccess);
-            wrong.Close();
 
-            Assert.Equal(DialogResult.OK, Wait(LogOn("DEALER1", "secret")));
-            Assert.Equal("DEALER1", EltaDorApplication.DealerInfo.ClientCode);
-            Assert.NotEqual("", EltaDorApplication.DealerInfo.SessionNo);
+            Fill(form, "txtPassword", "pw");
+            Click(form, "btnLogin");
+            Assert.Equal(DialogResult.OK, Wait(form));
+            Assert.True(MainForm.Called("SetBroadcastMessage(Report DownLoad Completed ...)"), "report download");
+
+            // still 0, every watch would be refused (with a message box)
+            Assert.NotEqual(0, ConfigurationService.MarketWatchLimit);
+            MarketWatchForm watch = new MarketWatchForm();
+            try
+            {
+                watch.ShowMe(null);
+                Assert.True(watch.Visible);
+            }
+            finally
+            {
+                watch.Tag = "FORCECLOSE";
+                watch.Close();
+            }
+            Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "J22C1", "10", "101.5"));
+            OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'J22C1' AND Status = 'ACCEPTED'");
+        }
+
+        /// <summary>The trading server drops and comes back: the terminal logs in again by itself and its orders go through again</summary>
+        [Fact]
+        public void TradingServerBack_TheTerminalLogsInAgain()
+        {
+            // no reconnect under way, as when the program starts (a dropped connection of another test's stand-in may have left one marked)
+            ConfigurationService.isTradingAutoReconnectStarted = false;
+            Assert.Equal(DialogResult.OK, Wait(LogOn("DEALER1", "pw")));
+            int port = _server.Port;
+            _server.Dispose();
+            _server = new Server(port, Users);
+            _server.Start();
+            // the terminal looks for the server every 10 s, then logs in again (a relogin until the reply)
+            Assert.True(SpinWait.SpinUntil(() => MainForm.Calls.Contains("Exception()"), TimeSpan.FromSeconds(30)), "server found again");
+            Assert.True(SpinWait.SpinUntil(() => !EltaDorApplication.DealerInfo.IsRelogin, Timeout), "logged in again");
+            Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "J22C2", "5", "99"));
+            OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'J22C2' AND Status = 'ACCEPTED'");
         }
 
         [Fact]
         public void LogOff_ReachesTheServer()
         {
-            Assert.Equal(DialogResult.OK, Wait(LogOn("DEALER1", "secret")));
+            Assert.Equal(DialogResult.OK, Wait(LogOn("DEALER1", "pw")));
             EltaDorApplication.LogoutFromTradingServer();
             Assert.True(SpinWait.SpinUntil(() => _server.Logouts == 1, Timeout), "logout served");
         }
@@ -74,10 +129,10 @@ namespace EltaDor.Tests
         [Fact]
         public void ChangePassword_TheNewPasswordLogsIn()
         {
-            Assert.Equal(DialogResult.OK, Wait(LogOn("DEALER1", "secret")));
+            Assert.Equal(DialogResult.OK, Wait(LogOn("DEALER1", "pw")));
             ChangePasswordForm form = new ChangePasswordForm();
             form.Show();
-            Fill(form, "txtOldPassword", "secret");
+            Fill(form, "txtOldPassword", "pw");
             Fill(form, "txtNewPassword", "fresh");
             Fill(form, "txtConfirmPassword", "fresh");
             Click(form, "btnOK");
@@ -88,15 +143,15 @@ namespace EltaDor.Tests
         [Fact]
         public void TradePassword_IsSentAfterTheLoginAndAccepted()
         {
-            Assert.Equal(DialogResult.OK, Wait(LogOn("DEALER1", "secret")));
+            Assert.Equal(DialogResult.OK, Wait(LogOn("DEALER1", "pw")));
             TradePasswordValidation form = new TradePasswordValidation();
             form.Show();
-            Fill(form, "txtTradePassword", "secret");
+            Fill(form, "txtTradePassword", "pw");
             Click(form, "btnOK");
             Assert.Equal(DialogResult.OK, Wait(form));
         }
 
-        static LogOnForm LogOn(string user, string password)
+        internal static LogOnForm LogOn(string user, string password)
         {
             LogOnForm form = new LogOnForm();
             form.Show();
@@ -117,7 +172,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>Runs the form's timer until it closes with OK, or the time is up</summary>
-        static DialogResult Wait(Form form)
+        internal static DialogResult Wait(Form form)
         {
             SpinWait.SpinUntil(() => { Application.DoEvents(); return form.DialogResult == DialogResult.OK; }, Timeout);
             return form.DialogResult;

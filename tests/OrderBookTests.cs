@@ -1,8 +1,11 @@
 using System;
 using System.Data;
+using System.Reflection;
+using System.Runtime.Remoting;
 using System.Threading;
 using System.Windows.Forms;
 using EltaDor.DAL;
+using EltaDor.DataFeed;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
@@ -10,7 +13,6 @@ using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
 using EltaDor.Framework.Views;
 using EltaDor.Stubs.TradingServer;
-using EltaDor.TradeAPI.Entity;
 using EltaDor.TradeAPI.Manager;
 using EltaDor.Utility;
 using Xunit;
@@ -53,31 +55,50 @@ namespace EltaDor.Tests
 
         public void Dispose()
         {
-            ConfigurationService.IsNoDownload = false;
-            _server.Dispose();
+            LogOff(_server);
         }
 
         /// <summary>
-        /// The trading login as the login window sends it (TradeController → ApplicationController →
-        /// TradeManager) to the stand-in, with the main window and the books given; then the login
-        /// form's "no download" choice: the books start from what the server sends from now on.
+        /// The trading login as the user gives it in the login window (LogOnForm, its reports left at a full
+        /// download) to the stand-in, with the main window and the books given; done once the report download
+        /// the login starts has completed.
         /// </summary>
         internal static void LogIn(Server server, IMainController mainForm, TradeController controller, ReportDataCache cache, string user)
         {
+            Start(server, mainForm, controller, cache);
+            Assert.Equal(DialogResult.OK, LoginTests.Wait(LoginTests.LogOn(user, "pw")));
+            Assert.True(((FeedServerTests.MainFormRecorder)RemotingServices.GetRealProxy(mainForm)).Called("SetBroadcastMessage(Report DownLoad Completed ...)"), "report download");
+        }
+
+        /// <summary>
+        /// Starts the stand-in, with the config's trading server port at the stand-in's, and the services as
+        /// EltaDorApplication.InitialiseServices creates them, with the main window and the books given.
+        /// </summary>
+        internal static void Start(Server server, IMainController mainForm, TradeController controller, ReportDataCache cache)
+        {
             server.Start();
+            ConfigurationService.SetServerSettings();
+            typeof(ConfigurationService).GetField("_tradingServerPortNumber", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, server.Port.ToString());
             EltaDorApplication.MainFormController = mainForm;
+            EltaDorApplication.ProxyCredientials = new ProxyCredentials();
+            EltaDorApplication.DealerInfo = new DealerClass();
             EltaDorApplication.ApplicationController = new ApplicationController();
+            EltaDorApplication.TradeManager = new TradeManager(EltaDorApplication.ProxyCredientials, EltaDorApplication.DealerInfo.ExecutionClass) { TradeResponse = EltaDorApplication.ApplicationController };
             EltaDorApplication.TradeController = controller;
             EltaDorApplication.ReportDataCache = cache;
-            EltaDorApplication.TradeManager = new TradeManager(null, "Exec") { UserId = user, Password = "pw", Server = "127.0.0.1",
-                ServerPort = server.Port.ToString(), Encryption = EncryptionType.DES, IsCompressionRequired = true,
-                TradeResponse = EltaDorApplication.ApplicationController };
-            EltaDorApplication.DealerInfo = new DealerClass { UserID = user, Password = "pw", Action = "LOGIN", Source = "6",
-                IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
-            controller.SendRequest(EltaDorApplication.DealerInfo);
-            Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, Timeout), "trading login");
-            ConfigurationService.IsNoDownload = true;
-            controller.StartReportDownload();
+            EltaDorApplication.DataFeed = new FeedReceiver(EltaDorApplication.ProxyCredientials);
+        }
+
+        /// <summary>
+        /// Logs off as the main window's LogOut does and stops the stand-in. The trade reader reports the closed
+        /// connection a second later: by then the next login must not have begun, or that one is reconnected.
+        /// </summary>
+        internal static void LogOff(Server server)
+        {
+            EltaDorApplication.LogoutFromTradingServer();
+            EltaDorApplication.DealerInfo.Reset();
+            server.Dispose();
+            Thread.Sleep(1500);
         }
 
         [Fact]
@@ -134,7 +155,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>An order for BSE 500325 filled in and submitted as the equity order window does</summary>
-        static bool Submit(BuyOrSellType side, string client, string quantity, string price)
+        internal static bool Submit(BuyOrSellType side, string client, string quantity, string price)
         {
             DataEntryView view = new DataEntryView(new Form(), Action.ADDORDER, side, TradeOrderType.EQUITYORDER, null);
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, "BSE");
@@ -157,7 +178,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>The first row of the view the filter picks, once there is one</summary>
-        static DataRow Row(string view, string filter)
+        internal static DataRow Row(string view, string filter)
         {
             DataTable rows = null;
             SpinWait.SpinUntil(() => (rows = Rows(view, filter)).Rows.Count > 0, Timeout);

@@ -81,8 +81,7 @@ namespace EltaDor.Tests
             PreferencesController.RetainUserRemarks_ForNSEFO = _retained[1];
             PreferencesController.RetainLastClientID_ForMCX = _retained[2];
             PreferencesController.RetainUserRemarks_ForMCX = _retained[3];
-            ConfigurationService.IsNoDownload = false;
-            _server.Dispose();
+            OrderBookTests.LogOff(_server);
         }
 
         [Fact]

@@ -49,8 +49,7 @@ namespace EltaDor.Tests
         {
             using (DatabaseHelper db = new DatabaseHelper())
                 db.ExecuteNonQuery("DELETE FROM FADealerOIBook WHERE ClientCode LIKE 'J7%'");
-            ConfigurationService.IsNoDownload = false;
-            _server.Dispose();
+            OrderBookTests.LogOff(_server);
         }
 
         [Fact]

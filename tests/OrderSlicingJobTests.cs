@@ -47,8 +47,7 @@ namespace EltaDor.Tests
 
         public void Dispose()
         {
-            ConfigurationService.IsNoDownload = false;
-            _server.Dispose();
+            OrderBookTests.LogOff(_server);
         }
 
         [Fact]

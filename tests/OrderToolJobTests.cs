@@ -72,8 +72,7 @@ namespace EltaDor.Tests
         public void Dispose()
         {
             DeleteOwnRows();
-            ConfigurationService.IsNoDownload = false;
-            _server.Dispose();
+            OrderBookTests.LogOff(_server);
         }
 
         /// <summary>Job 18: the order history window opened on a client lists each state its order went through</summary>

@@ -11,8 +11,6 @@ using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
 using EltaDor.Framework.Views;
 using EltaDor.Stubs.TradingServer;
-using EltaDor.TradeAPI.Entity;
-using EltaDor.TradeAPI.Manager;
 using EltaDor.UI.Forms.Tools;
 using EltaDor.UI.Forms.View;
 using EltaDor.Utility;
@@ -214,26 +212,12 @@ namespace EltaDor.Tests
 
         public ReportDownloadJobTests()
         {
-            _server.Start();
-            EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
-            EltaDorApplication.ApplicationController = new ApplicationController();
-            EltaDorApplication.TradeController = new TradeController();
-            EltaDorApplication.ReportDataCache = new ReportDataCache();
-            EltaDorApplication.TradeManager = new TradeManager(null, "Exec") { UserId = "J4DLR", Password = "pw", Server = "127.0.0.1",
-                ServerPort = _server.Port.ToString(), Encryption = EncryptionType.DES, IsCompressionRequired = true,
-                TradeResponse = EltaDorApplication.ApplicationController };
-            EltaDorApplication.DealerInfo = new DealerClass { UserID = "J4DLR", Password = "pw", Action = "LOGIN", Source = "6",
-                IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
-            EltaDorApplication.TradeController.SendRequest(EltaDorApplication.DealerInfo);
-            Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, ReportJobTests.Timeout), "trading login");
-            ConfigurationService.IsNoDownload = true;
-            EltaDorApplication.TradeController.StartReportDownload();
+            OrderBookTests.LogIn(_server, (IMainController)MainForm.GetTransparentProxy(), new TradeController(), new ReportDataCache(), "J4DLR");
         }
 
         public void Dispose()
         {
-            ConfigurationService.IsNoDownload = false;
-            _server.Dispose();
+            OrderBookTests.LogOff(_server);
         }
 
         [Fact]

@@ -273,14 +273,18 @@ namespace EltaDor.Stubs.TradingServer
         }
 
         /// <summary>
-        /// A report of the user's own orders (OrderHistory), trades (Trade), positions (NetPosition) or order instructions (FADealerOIBook, FATerminalOIBook), narrowed
-        /// to the client asked for unless that is blank or ALL; any other report name gets an empty table, the stand-in holds no such data.
+        /// A report of the user's own orders (OrderHistory, or ClientActivity as the login's download asks for it), trades (Trade, or TradeLog),
+        /// positions (NetPosition) or order instructions (FADealerOIBook, FATerminalOIBook), narrowed
+        /// to the client asked for unless that is blank or ALL; any other report name gets an empty table (holdings, asked for as Assets,
+        /// under DPHoldingReport), the stand-in holds no such data.
         /// The table carries the chunk and error properties the terminal reads.
         /// </summary>
         public DataTable Report(string name, string user, string clientCode)
         {
             Func<Order, bool> wanted = o => o.User.Equals(user, StringComparison.OrdinalIgnoreCase)
                 && (clientCode == "" || clientCode.ToUpper() == "ALL" || Client(o).Equals(clientCode, StringComparison.OrdinalIgnoreCase));
+            // the tables the login's report names are sent as
+            name = name.ToUpper() == "CLIENTACTIVITY" ? "OrderHistory" : name.ToUpper() == "TRADELOG" ? "Trade" : name.ToUpper() == "ASSETS" ? "DPHoldingReport" : name;
             DataTable table = new DataTable(name);
             switch (name.ToUpper())
             {

@@ -112,12 +112,12 @@ namespace EltaDor.Framework.Trading
     }
 
     /// <summary>
-    /// Trading source codes (appSetting Source): 6 the integrated terminal, 7 Market Pulse.
+    /// Trading source codes (appSetting Source): 6 EltaDor, 7 Market Pulse (the integrated terminal).
     /// </summary>
     public enum TradingSourceType
     {
-        INTEGRATED = 6,
-        MKTPLS = 7
+        INTEGRATED = 7,
+        MKTPLS = 6
     }
 
     /// <summary>

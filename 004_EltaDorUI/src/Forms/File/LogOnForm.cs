@@ -12,8 +12,9 @@ using EltaDor.UI.Forms.Base;
 namespace EltaDor.UI.Forms.File
 {
     /// <summary>
-    /// Takes the user id and password, sends the login request of the dealer to the trading
-    /// server and closes with OK once the server has accepted it; a refusal is shown on the form.
+    /// Takes the user id and password and the reports to download after the login, sends the
+    /// login request of the dealer to the trading server and closes with OK once the server has
+    /// accepted it; a refusal is shown on the form.
     /// </summary>
     public partial class LogOnForm : BaseForm
     {
@@ -77,8 +78,16 @@ namespace EltaDor.UI.Forms.File
             EltaDorApplication.DealerInfo.IPAddress = "LocalIP-GlobalIP";
             EltaDorApplication.DealerInfo.CurrentVersion = ConfigurationService.ProductVersion;
             EltaDorApplication.DealerInfo.MessageType = TradingType.Login;
+            // The terminal's client call, which the report download and the order rules read.
+            EltaDorApplication.DealerInfo.ClientCall = EltaDorApplication.DealerInfo.GetClientCall();
             // A refusal of this request comes back as the login message.
             EltaDorApplication.DealerInfo.LoginMessage = string.Empty;
+
+            // The reports of the day that the login downloads (TradeController.StartReportDownload);
+            // the login request tells the server whether any are wanted.
+            ConfigurationService.IsFullDownload = rdbFullDownload.Checked;
+            ConfigurationService.IsIncrementalDownload = rdbIncrementalDownload.Checked;
+            ConfigurationService.IsNoDownload = rdbNoDownload.Checked;
 
             // The connection url of the trading server is built from these on connect.
             EltaDorApplication.TradeManager.UserId = EltaDorApplication.DealerInfo.UserID;
@@ -114,7 +123,7 @@ namespace EltaDor.UI.Forms.File
 
         private void SetWaiting(bool waiting)
         {
-            txtUserId.Enabled = txtPassword.Enabled = txtPasswordII.Enabled = btnLogin.Enabled = !waiting;
+            txtUserId.Enabled = txtPassword.Enabled = txtPasswordII.Enabled = grpDownload.Enabled = btnLogin.Enabled = !waiting;
             lblStatus.Text = waiting ? "Logging in, please wait..." : string.Empty;
             _loginSentAt = DateTime.Now;
             tmrLogin.Enabled = waiting;
