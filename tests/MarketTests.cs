@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using EltaDor.DAL;
@@ -34,37 +33,10 @@ namespace EltaDor.Tests
             MapContextMenus();
         }
 
+        /// <summary>The program's (internal) ContextMenuMapper, as AppStart creates it</summary>
         internal static void MapContextMenus()
         {
-            EltaDorApplication.ContextMenuMapper = new FormMenus();
-        }
-
-        /// <summary>
-        /// The program's (internal) ContextMenuMapper, entered at the overload for the form's own type:
-        /// its router GetMenus(Form, IBaseView) tests for MainForm, a type Mono cannot load (WPF fields).
-        /// </summary>
-        class FormMenus : BaseContextMenuMapper
-        {
-            readonly object _mapper = Activator.CreateInstance(typeof(CommonServiceUtility).Assembly.GetType("EltaDor.UI.Controllers.ContextMenuMapper"), true);
-
-            public override void GetMenus(Form requestingForm, IBaseView requestingView)
-            {
-                // as the router: a form without an overload of its own gets no menu
-                _mapper.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).SingleOrDefault(m => m.Name == "GetMenus" && FirstParameterIs(m, requestingForm.GetType()))
-                    ?.Invoke(_mapper, new object[] { requestingForm, requestingView });
-            }
-
-            static bool FirstParameterIs(MethodInfo method, Type type)
-            {
-                try
-                {
-                    return method.GetParameters()[0].ParameterType == type;
-                }
-                catch (TypeLoadException)
-                {
-                    return false;
-                }
-            }
+            EltaDorApplication.ContextMenuMapper = (BaseContextMenuMapper)Activator.CreateInstance(typeof(CommonServiceUtility).Assembly.GetType("EltaDor.UI.Controllers.ContextMenuMapper"), true);
         }
 
         public MarketTests()
