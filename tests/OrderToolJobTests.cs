@@ -134,6 +134,107 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Job 17: the order book the menu opens lists the clients' orders; from its grid menu an order is modified, one cancelled,
+        /// one given new remarks (through the remarks window the main window opens for it) and the rest cancelled with Cancel All
+        /// </summary>
+        [Fact]
+        public void OrderBookModifiesCancelsRemarksAndCancelsAll()
+        {
+            WaitForLoginDownload();
+            ScripAndClients("J2BOOK1", "J2BOOK2");
+            foreach (string order in new[] { "J2BOOK1 B 10 101.5", "J2BOOK1 B 5 100", "J2BOOK1 S 2 110", "J2BOOK2 B 4 99", "J2BOOK2 S 3 120", "J2BOOK2 S 6 121" })
+            {
+                string[] o = order.Split(' ');
+                Assert.True(Place(o[0], o[1] == "B" ? BuyOrSellType.BUY : BuyOrSellType.SELL, o[2], o[3]));
+            }
+            Row("OrdersBookQuery", "ClientCode = 'J2BOOK2' AND Quantity = 6 AND Status = 'ACCEPTED'");
+            // the order menu's shortcut keys, which the book's grid menu takes from the main menu as it is loaded (MainForm, which Mono cannot load)
+            string[] keys = { "mnuModify", "mnuCancel", "mnuCancelAll" };
+            foreach (string key in keys)
+                ConfigurationService.htShortcutKeys[key] = Keys.Shift | (key == "mnuModify" ? Keys.F2 : key == "mnuCancel" ? Keys.F1 : Keys.F3);
+            // mnuOrdersBook's window
+            EltaDor.UI.Forms.Orders.OrdersBookForm book = new EltaDor.UI.Forms.Orders.OrdersBookForm();
+            book.Show();
+            foreach (string key in keys)
+                ConfigurationService.htShortcutKeys.Remove(key);
+            VirtualGridDataView view = Field<VirtualGridDataView>(book, "_orderView");
+            Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return Book(view).Count(r => r["ClientCode"].ToString().StartsWith("J2BOOK")) == 6; }, Timeout));
+            ContextMenuStrip menu = Field<ContextMenuStrip>(book, "cxtOrderDetails");
+
+            // the first order's price modified in the modification window the book opens
+            Select(book, view, "ClientCode = 'J2BOOK1' AND Quantity = 10");
+            menu.Items["mnuModify"].PerformClick();
+            Form modify = Application.OpenForms.OfType<EltaDor.UI.Forms.View.MultipleOrderModification>().Single();
+            Field<TextBox>(modify, "txtPrice").Text = "102";
+            Field<Button>(modify, "btnSubmit").PerformClick();
+            Row("OrdersBookQuery", "ClientCode = 'J2BOOK1' AND Quantity = 10 AND Price = 102");
+
+            // one order cancelled, once the user says yes
+            Select(book, view, "ClientCode = 'J2BOOK2' AND Quantity = 4");
+            Answer(DialogResult.Yes, menu.Items["mnuCancel"].PerformClick);
+            Row("OrdersBookQuery", "ClientCode = 'J2BOOK2' AND Quantity = 4 AND Status = 'CANCELLED'");
+
+            // new remarks for the sell order, in the window the main window opens on the selected row
+            Select(book, view, "ClientCode = 'J2BOOK1' AND Quantity = 2");
+            menu.Items["mnuUpdateRemarks"].PerformClick();
+            EltaDor.UI.Forms.View.UpdateUserRemarks remarks = new EltaDor.UI.Forms.View.UpdateUserRemarks((System.Collections.ArrayList)MainForm.Arguments["OpenUserRemarksForm"][0]);
+            remarks.Show();
+            Field<TextBox>(remarks, "txtRemarks").Text = "J2 HEDGE";
+            Field<Button>(remarks, "btnUpdate").PerformClick();
+            DataRow remarked = Row("OrdersBookQuery", "ClientCode = 'J2BOOK1' AND UserRemarks = 'J2 HEDGE'");
+            // the order itself is left as it was
+            Assert.Equal("2 110.00 ACCEPTED", remarked["Quantity"] + " " + Price(remarked["Price"]) + " " + remarked["Status"]);
+
+            Answer(DialogResult.Yes, menu.Items["mnuCancelAll"].PerformClick);
+            Assert.True(SpinWait.SpinUntil(() => Rows("OrdersBookQuery", "ClientCode LIKE 'J2BOOK%' AND Status <> 'CANCELLED'").Rows.Count == 0, Timeout), "all cancelled");
+            book.Dispose();
+        }
+
+        /// <summary>The order book's rows</summary>
+        static DataRow[] Book(VirtualGridDataView view)
+        {
+            return view.GetQuotePacketData().Cast<DataRow>().ToArray();
+        }
+
+        /// <summary>The user clicks the order book's row the filter picks</summary>
+        static void Select(Form book, VirtualGridDataView view, string filter)
+        {
+            DataRow wanted = Row("OrdersBookQuery", filter);
+            book.Activate();
+            book.Controls.Find("grdOrderDetails", true).Single().Focus();
+            SpinWait.SpinUntil(() => { Application.DoEvents(); return Book(view).Any(r => r["OrderID"].Equals(wanted["OrderID"])); }, Timeout);
+            for (int row = 1; row <= view.RowCount; row++)
+            {
+                view.SetSelectedItem(row, new System.Collections.ArrayList { row });
+                System.Collections.ArrayList selected = view.GetSelectedItem() as System.Collections.ArrayList;
+                if (selected != null && selected.Count == 1 && ((DataRow)selected[0])["OrderID"].Equals(wanted["OrderID"]))
+                    return;
+            }
+            Assert.True(false, "no row of the book is order " + wanted["OrderID"]);
+        }
+
+        /// <summary>The scrip master row and the clients the contract and client downloads bring</summary>
+        static void ScripAndClients(params string[] clients)
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 500325");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, LotSize) VALUES (500325, 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325', 1)");
+                foreach (string client in clients)
+                {
+                    db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID = '" + client + "'");
+                    db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('" + client + "', '" + client + " NAME', 'CLI', 'BSE#MARGIN,MAR')");
+                }
+            }
+        }
+
+        /// <summary>Waits, as the user does, for the reports the login downloads</summary>
+        static void WaitForLoginDownload()
+        {
+            Assert.True(SpinWait.SpinUntil(() => Controller.RptExtenedProp.Count == 0, Timeout), "login download: " + string.Join(",", Controller.RptExtenedProp.Keys));
+        }
+
+        /// <summary>
         /// Job 16: an order sent by another program to the WCF WebHttp host (as logon() starts it with the
         /// exe config's webHttp endpoint) is logged and, placed from the external orders window, goes to the order window
         /// </summary>

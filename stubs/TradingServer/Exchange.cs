@@ -62,6 +62,8 @@ namespace EltaDor.Stubs.TradingServer
         private readonly List<Order> _orders = new List<Order>();
         private readonly List<Trade> _trades = new List<Trade>();
         private readonly List<Order> _instructions = new List<Order>();
+        private readonly List<Tuple<Order, object[]>> _states = new List<Tuple<Order, object[]>>();
+        private readonly Dictionary<string, DataTable> _held = new Dictionary<string, DataTable>(StringComparer.OrdinalIgnoreCase);
         private long _orderNo = 100000, _tradeNo = 500000, _instructionNo = 700000;
 
         /// <summary>
@@ -99,8 +101,19 @@ namespace EltaDor.Stubs.TradingServer
                     Dictionary<string, string> changed = new Dictionary<string, string>(order.Fields, StringComparer.OrdinalIgnoreCase);
                     foreach (KeyValuePair<string, string> field in fields.Where(f => !_fixedOnModify.Contains(f.Key, StringComparer.OrdinalIgnoreCase)))
                         changed[field.Key] = field.Value;
+                    Order terms = new Order { Executed = order.Executed };
+                    Set(terms, changed);
+                    bool remarkOnly = terms.Quantity == order.Quantity && terms.Price == order.Price && terms.TriggerPrice == order.TriggerPrice
+                        && terms.Market == order.Market && Server.Get(changed, "UserRemark") != order["UserRemark"];
                     Set(order, changed);
                     order.Fields = changed;
+                    if (remarkOnly)
+                    {
+                        // a new remark alone goes to no exchange: the order keeps its terms and its user is sent an UpdateRemarks message (45)
+                        messages.Add(new Message { User = order.User, Type = "45", Fields = new Dictionary<string, string>
+                            { { "OREOrderID", order.Id.ToString() }, { "Remarks", order["UserRemark"] } } });
+                        return order;
+                    }
                 }
                 else
                     throw new ArgumentException("Action " + action + " is not served");
@@ -210,6 +223,7 @@ namespace EltaDor.Stubs.TradingServer
             Put(fields, "TriggerPrice", F(order.TriggerPrice));
             Put(fields, "MarketOrder", order.Market ? "1" : "0");
             Put(fields, "OrderStatus", order.Status);
+            Put(fields, "Remarks", order["UserRemark"]);
             Put(fields, "OrderDate", order.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
             Put(fields, "OrderTime", order.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture));
             Put(fields, "LastModifiedDate", order.Modified.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
@@ -223,12 +237,25 @@ namespace EltaDor.Stubs.TradingServer
             fields.Add(key, value);
         }
 
-        private static Message Confirmation(Order order)
+        private Message Confirmation(Order order)
         {
             Dictionary<string, string> fields = OrderFields(order);
             Put(fields, "Quantity", order.Quantity.ToString());
             Put(fields, "Price", F(order.Price));
+            Record(order);
             return new Message { User = order.User, Type = "21", Fields = fields };
+        }
+
+        /// <summary>The order as it stands now, one state of its ClientActivity (OrderHistory) report</summary>
+        private void Record(Order o)
+        {
+            string now = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+            _states.Add(Tuple.Create(o, new object[] { o.Id, o.Id, ExchangeOrderNo(o), "", Client(o), "", o["TradingAccount"], o["Exchange"], o["Group"], o["Scrip"],
+                "", "", "", "", "", "", "", "", 0, "", o.Side, o.Quantity, o.Quantity, o["DiscloseQty"], o.Pending, o.Executed, F(o.Price), F(o.TriggerPrice),
+                F(o.Executed > 0 ? o.Value / o.Executed : 0), o.Market ? 1 : 0, o["OrderTerms"], o["TermValidity"], o["OrderType"], "", o["TradingAccount"], "",
+                o.Status, "", "Order " + o.Id + " " + o.Status, 0, o["AccRefCode"], o["AccRefCode"], o["OrderPlacedBy"] == "" ? o.User : o["OrderPlacedBy"], o.User,
+                o["UserRemark"], o["CPBroker"], o["AuctionNo"], o["ProtPer"], 0, "", o["MarketSegment"], o["DeliveryFlag"], "", o["Currency"],
+                o.Time.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture), now, 0, 0, 0 }));
         }
 
         /// <summary>A trade with the order it filled and the net position it leaves (M2M fields of TradesEntity)</summary>
@@ -253,6 +280,7 @@ namespace EltaDor.Stubs.TradingServer
             Put(fields, "M2MOpenQty", Math.Abs(p[6]).ToString(CultureInfo.InvariantCulture));
             Put(fields, "M2MOpenPrice", F(p[6] > 0 ? p[2] : p[6] < 0 ? p[5] : 0));
             Put(fields, "BPL", F(p[7]));
+            Record(order);
             return new Message { User = order.User, Type = "26", Fields = fields };
         }
 
@@ -272,35 +300,54 @@ namespace EltaDor.Stubs.TradingServer
             return string.Join("|", Client(trade.Order), trade.Order["TradingAccount"], trade.Order["Exchange"], trade.Order["Scrip"]).ToUpper();
         }
 
+        /// <summary>A table the server holds, answered for the reports of its name</summary>
+        public void Hold(DataTable table)
+        {
+            _held[table.TableName] = table;
+        }
+
         /// <summary>
-        /// A report of the user's own orders (OrderHistory), trades (Trade), positions (NetPosition) or order instructions (FADealerOIBook, FATerminalOIBook), narrowed
-        /// to the client asked for unless that is blank or ALL; any other report name gets an empty table, the stand-in holds no such data.
+        /// A report of the user's own orders: every state of each (ClientActivity or OrderHistory), trades (TradeLog or Trade), positions
+        /// (NetPosition, NetPositionToday), delivery obligations of the traded scrips (Obligation), VTD orders (VTDMIS), trades as delimited text
+        /// (TradeLogHistory, between FromDate and ToDate) or order instructions (FADealerOIBook, FATerminalOIBook); holdings (Assets or DPHoldingReport)
+        /// and margins (ClientMargin, ClientMarginAll) from the tables the server holds with what the user's trading has used of them; an exchange
+        /// name asks for the held scrip master of that exchange; any other name for the held table of that name. Each is narrowed to the client
+        /// asked for unless that is blank or ALL; a name the server holds nothing for gets an empty table.
         /// The table carries the chunk and error properties the terminal reads.
         /// </summary>
-        public DataTable Report(string name, string user, string clientCode)
+        public object Report(Dictionary<string, string> request, string user)
         {
-            Func<Order, bool> wanted = o => o.User.Equals(user, StringComparison.OrdinalIgnoreCase)
-                && (clientCode == "" || clientCode.ToUpper() == "ALL" || Client(o).Equals(clientCode, StringComparison.OrdinalIgnoreCase));
+            string name = Server.Get(request, "ReportName"), clientCode = Server.Get(request, "ClientCode");
+            Func<string, bool> client = c => clientCode == "" || clientCode.ToUpper() == "ALL" || c.Equals(clientCode, StringComparison.OrdinalIgnoreCase);
+            Func<Order, bool> wanted = o => o.User.Equals(user, StringComparison.OrdinalIgnoreCase) && client(Client(o));
             DataTable table = new DataTable(name);
             switch (name.ToUpper())
             {
+                case "CLIENTACTIVITY":
                 case "ORDERHISTORY":
-                    Columns(table, "OrderID BrokerTranID ExchangeOrderNumber ClientCode TradingAccount Exchange Scrip BuySellIndicator Quantity TotalQuantity "
-                        + "PendingQuantity TotalExecutedQuantity Price TriggerPrice AvgPrice MarketOrder Status OrderPlacedBy OrderDateTime LastModifiedTime");
-                    foreach (Order o in _orders.Where(wanted))
-                        Row(table, o.Id, o.Id, ExchangeOrderNo(o), Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], o.Side, o.Quantity, o.Quantity,
-                            o.Pending, o.Executed, F(o.Price), F(o.TriggerPrice), F(o.Executed > 0 ? o.Value / o.Executed : 0), o.Market ? 1 : 0, o.Status, o.User,
-                            o.Time.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture), o.Modified.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
+                    table.TableName = "OrderHistory";
+                    Columns(table, "OrderID BrokerTranID ExchangeOrderNumber FAOrderID ClientCode ClientName TradingAccount Exchange Group Scrip ScripCode ScripName Symbol "
+                        + "SymbolScripID Series InstrumentName InstrumentType ExpiryDate StrikePrice OptionType BuySellIndicator Quantity TotalQuantity DisclosedQuantity "
+                        + "PendingQuantity TotalExecutedQuantity Price TriggerPrice AvgPrice MarketOrder OrderTerms GoodTillDaysOrDates OrderType OrderCategory ProductType "
+                        + "TradeType Status OrderStage Message ErrorCode AccRefCode ProClientId OrderPlacedBy OrderInitiator UserRemarks CPBrokerId AuctionNo ProtectionPer "
+                        + "ContractSize SegmentAccount MarketSegment DeliveryFlag SPREADDesc Currency OrderDateTime LastModifiedTime ModifyUnderProcess CancelUnderProcess LotSize");
+                    foreach (Tuple<Order, object[]> state in _states.Where(t => wanted(t.Item1)))
+                        Row(table, state.Item2);
                     break;
+                case "TRADELOG":
                 case "TRADE":
-                    Columns(table, "ExchangeTradeID ExchangeOrderNumber OrderID BrokerTranID Exchange BuySellIndicator Scrip Quantity Price Amount "
-                        + "ExchangeTradeDate ExchangeTradeTime ClientCode TradingAccount OrderPlacedBy");
+                    table.TableName = "Trade";
+                    Columns(table, "TradeLogId ExchangeTradeID ExchangeOrderNumber OrderID BrokerTranID Exchange Group BuySellIndicator Scrip ScripCode ScripName Symbol "
+                        + "SymbolScripID Series InstrumentType InstrumentName ExpiryDate StrikePrice OptionType DFCScripCode Quantity Price Amount PQFactor ExchangeTradeDate "
+                        + "ExchangeTradeTime ClientCode ClientName TradingAccount OrderPlacedBy Currency OrderType ProductType TradeType AccRefCode Remarks CPBrokerId OrderEntryTime");
                     foreach (Trade t in _trades.Where(t => wanted(t.Order)))
-                        Row(table, t.Id, ExchangeOrderNo(t.Order), t.Order.Id, t.Order.Id, t.Order["Exchange"], t.Order.Side, t.Order["Scrip"], t.Quantity, F(t.Price),
-                            F(t.Quantity * t.Price), t.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), t.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture),
-                            Client(t.Order), t.Order["TradingAccount"], t.Order.User);
+                        Row(table, "", t.Id, ExchangeOrderNo(t.Order), t.Order.Id, t.Order.Id, t.Order["Exchange"], t.Order["Group"], t.Order.Side, t.Order["Scrip"], "", "", "",
+                            "", "", "", "", "", 0, "", "", t.Quantity, F(t.Price), F(t.Quantity * t.Price), 1, t.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture),
+                            t.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture), Client(t.Order), "", t.Order["TradingAccount"], t.Order.User, t.Order["Currency"],
+                            t.Order["OrderType"], t.Order["TradingAccount"], "", t.Order["AccRefCode"], t.Order["UserRemark"], "", t.Order.Time.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
                     break;
                 case "NETPOSITION":
+                case "NETPOSITIONTODAY":
                     // the position table's other columns go as the server sends what it does not hold: blank
                     Columns(table, "ClientCode TradingAccount Exchange Scrip BuyQty BuyVal BuyAvg SellQty SellVal SellAvg NetQty OpenPosition OpenQuantity OpenPrice BPL LastTradedPrice "
                         + "NetPositionType ClientType Group ScripCode ScripName Symbol SymbolScripID Series UMC DFCScripCode ISINCode InstrumentName InstrumentType StrikePrice "
@@ -310,7 +357,76 @@ namespace EltaDor.Stubs.TradingServer
                         Order o = g.First().Order;
                         double[] p = Position(g);
                         Row(table, Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], p[0], F(p[1]), F(p[2]), p[3], F(p[4]), F(p[5]), p[6],
-                            p[6] > 0 ? "B" : p[6] < 0 ? "S" : "", Math.Abs(p[6]), F(p[6] > 0 ? p[2] : p[6] < 0 ? p[5] : 0), F(p[7]), F(g.Last().Price), "Settlement");
+                            p[6] > 0 ? "B" : p[6] < 0 ? "S" : "", Math.Abs(p[6]), F(p[6] > 0 ? p[2] : p[6] < 0 ? p[5] : 0), F(p[7]), F(g.Last().Price),
+                            name.ToUpper() == "NETPOSITION" ? "Settlement" : "Daily");
+                    }
+                    break;
+                case "OBLIGATION":
+                    // what each client is to deliver or receive of a scrip: the net of its trades, the pending orders that would add to it
+                    Columns(table, "obligationId ClientCode ClientName Exchange Scrip ISINNo OpenQuantity PendingQuantity TradedQuantity AvailableQuantity MarketValue TradingAccount");
+                    foreach (IGrouping<string, Order> g in _orders.Where(o => wanted(o) && (o.Executed > 0 || o.Pending > 0)).GroupBy(o => string.Join("|", Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"]).ToUpper()))
+                    {
+                        Order o = g.First();
+                        int traded = g.Sum(x => x.Side == "B" ? x.Executed : -x.Executed), pending = g.Sum(x => x.Side == "B" ? x.Pending : -x.Pending);
+                        Trade last = _trades.LastOrDefault(t => Same(t.Order, o));
+                        Row(table, "", Client(o), "", o["Exchange"], o["Scrip"], "", 0, pending, traded, traded, F(traded * (last == null ? 0 : last.Price)), o["TradingAccount"]);
+                    }
+                    break;
+                case "VTDMIS":
+                    Columns(table, "OrderId ClientCode TradingAccount Exchange Scrip BuySellIndicator Quantity Price TriggerPrice OrderStatus OrderTerms Validity OrderDateTime "
+                        + "LastModifiedDateTime MarketOrder OrderPlacedBy");
+                    foreach (Order o in _orders.Where(o => wanted(o) && o["OrderTerms"].ToUpper() == "VTD"))
+                        Row(table, o.Id, Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], o.Side, o.Quantity, F(o.Price), F(o.TriggerPrice), o.Status, o["OrderTerms"],
+                            o["TermValidity"], o.Time.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture), o.Modified.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture),
+                            o.Market ? 1 : 0, o["OrderPlacedBy"] == "" ? o.User : o["OrderPlacedBy"]);
+                    break;
+                case "TRADELOGHISTORY":
+                    // sent as delimited text (the request's DataFormat 1): the report name and its columns, then a row a trade
+                    DateTime from, to;
+                    bool dated = DateTime.TryParseExact(Server.Get(request, "FromDate"), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out from)
+                        & DateTime.TryParseExact(Server.Get(request, "ToDate"), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out to);
+                    string exchange = Server.Get(request, "Exchange"), scrip = Server.Get(request, "Scrip");
+                    List<string> rows = new List<string> { "TradeLogHistory^Exchange^ExchangeTradeID^ExchangeOrderNumber^ClientCode^TradingAccount^Scrip^BuySellIndicator^Quantity^Price^Amount^ExchangeTradeDate^ExchangeTradeTime^OrderPlacedBy" };
+                    foreach (Trade t in _trades.Where(t => wanted(t.Order) && (!dated || (t.Time.Date >= from && t.Time.Date <= to))
+                        && (exchange == "" || exchange.Equals(t.Order["Exchange"], StringComparison.OrdinalIgnoreCase)) && (scrip == "" || scrip.Equals(t.Order["Scrip"], StringComparison.OrdinalIgnoreCase))))
+                        rows.Add(string.Join("^", t.Order["Exchange"], t.Id, ExchangeOrderNo(t.Order), Client(t.Order), t.Order["TradingAccount"], t.Order["Scrip"], t.Order.Side, t.Quantity,
+                            F(t.Price), F(t.Quantity * t.Price), t.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), t.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture), t.Order.User));
+                    return string.Join("#", rows);
+                case "ASSETS":
+                case "DPHOLDINGREPORT":
+                    // the client's holdings, less what it has sold today or has on sale
+                    table = Held("DPHoldingReport", client);
+                    foreach (DataRow h in table.Rows)
+                    {
+                        Func<Order, bool> same = o => wanted(o) && Client(o).Equals(Convert.ToString(h["ClientCode"]), StringComparison.OrdinalIgnoreCase)
+                            && new[] { Value(h, "NSECode"), Value(h, "BSECode") }.Contains(o["Scrip"], StringComparer.OrdinalIgnoreCase);
+                        int sold = _orders.Where(o => same(o) && o.Side == "S").Sum(o => o.Executed), onSale = _orders.Where(o => same(o) && o.Side == "S").Sum(o => o.Pending);
+                        int bought = _orders.Where(o => same(o) && o.Side == "B").Sum(o => o.Executed), total;
+                        int.TryParse(Value(h, "TotalAssetQty"), out total);
+                        Set(h, "SellTrade", sold);
+                        Set(h, "SellPendingOrder", onSale);
+                        Set(h, "TradedQty", bought - sold);
+                        Set(h, "AvailableQty", total - sold - onSale);
+                        Trade last = _trades.LastOrDefault(t => same(t.Order));
+                        if (last != null)
+                            Set(h, "LastTradedPrice", F(last.Price));
+                    }
+                    break;
+                case "CLIENTMARGIN":
+                case "CLIENTMARGINALL":
+                    // the client's margin of each segment with what its open orders and today's buying use of it (ClientMarginAll: the user's own)
+                    table = Held("ClientMargin", name.ToUpper() == "CLIENTMARGIN" ? client : c => c.Equals(user, StringComparison.OrdinalIgnoreCase));
+                    table.TableName = name;
+                    foreach (DataRow m in table.Rows)
+                    {
+                        Func<Order, bool> segment = o => wanted(o) && Client(o).Equals(Convert.ToString(m["ClientCode"]), StringComparison.OrdinalIgnoreCase)
+                            && (Value(m, "SegmentAccount") == "" || Value(m, "SegmentAccount").Equals(o["TradingAccount"], StringComparison.OrdinalIgnoreCase));
+                        double used = _orders.Where(segment).Sum(o => o.Pending * o.Price + (o.Side == "B" ? o.Value : 0));
+                        double bpl = _trades.Where(t => segment(t.Order)).GroupBy(PositionKey).Sum(g => Position(g)[7]);
+                        Set(m, "CashUsed", F(used));
+                        Set(m, "GrossUsedExposure", F(used));
+                        Set(m, "NetUsedExposure", F(used));
+                        Set(m, "BPL", F(bpl));
                     }
                     break;
                 case "FADEALEROIBOOK":
@@ -320,6 +436,13 @@ namespace EltaDor.Stubs.TradingServer
                     foreach (Order o in _instructions.Where(wanted))
                         Row(table, o.Id, "", Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], o.Side, o.Quantity, F(o.Price), o.Status, o.Status);
                     break;
+                default:
+                    // an exchange's scrip master (asked for by the exchange's name) or another held table
+                    if (_held.ContainsKey(name + "ScripMaster"))
+                        table = Held(name + "ScripMaster", c => true);
+                    else if (_held.ContainsKey(name))
+                        table = Held(name, client);
+                    break;
             }
             // the whole report goes in one chunk, which is both the first and the last, without an error
             table.ExtendedProperties["ISFirstChunkData"] = true;
@@ -327,6 +450,33 @@ namespace EltaDor.Stubs.TradingServer
             table.ExtendedProperties["ErrorCode"] = 0;
             table.ExtendedProperties["ErrorMessage"] = "";
             return table;
+        }
+
+        /// <summary>A copy of the held table's rows of the clients wanted (all rows of a table without a client column); its columns alone when none is held</summary>
+        private DataTable Held(string name, Func<string, bool> client)
+        {
+            DataTable held;
+            if (!_held.TryGetValue(name, out held))
+                return new DataTable(name);
+            string column = held.Columns.Contains("ClientCode") ? "ClientCode" : held.Columns.Contains("ClientID") ? "ClientID" : null;
+            DataTable copy = held.Clone();
+            foreach (DataRow row in held.Rows)
+                if (column == null || client(Convert.ToString(row[column])))
+                    copy.ImportRow(row);
+            return copy;
+        }
+
+        private static string Value(DataRow row, string column)
+        {
+            return row.Table.Columns.Contains(column) ? Convert.ToString(row[column]).Trim() : "";
+        }
+
+        /// <summary>Sets a column of a held row, adding the column when the held table has none of that name</summary>
+        private static void Set(DataRow row, string column, object value)
+        {
+            if (!row.Table.Columns.Contains(column))
+                row.Table.Columns.Add(column);
+            row[column] = Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
         private static void Columns(DataTable table, string names)

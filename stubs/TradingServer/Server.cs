@@ -31,12 +31,28 @@ namespace EltaDor.Stubs.TradingServer
         private readonly Exchange _exchange = new Exchange();
         private int _sessionNo, _logouts;
 
-        /// <param name="users">"user:password" followed by KEY=value pairs for the login reply; blank and # lines are skipped</param>
+        /// <param name="users">
+        /// "user:password" followed by KEY=value pairs for the login reply; blank and # lines are skipped. A "[Table]" line starts a table the
+        /// server holds (client holdings, margins, client map, scrip masters ...): its next line names the columns, the lines after it are rows,
+        /// values separated by |, up to a blank line.
+        /// </param>
         public Server(int port, IEnumerable<string> users)
         {
             _listener = new TcpListener(IPAddress.Loopback, port);
-            foreach (string line in users.Select(u => u.Trim()).Where(u => u.Length > 0 && !u.StartsWith("#")))
+            DataTable held = null;
+            foreach (string line in users.Select(u => u.Trim()))
             {
+                if (line.StartsWith("[") && line.EndsWith("]"))
+                    _exchange.Hold(held = new DataTable(line.Trim('[', ']')));
+                else if (held != null && line.Length > 0 && held.Columns.Count == 0)
+                    foreach (string column in line.Split('|'))
+                        held.Columns.Add(column.Trim());
+                else if (held != null && line.Length > 0)
+                    held.Rows.Add(line.Split('|').Select(v => (object)v.Trim()).ToArray());
+                else
+                    held = null;
+                if (held != null || line.Length == 0 || line.StartsWith("#"))
+                    continue;
                 string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                 int colon = words[0].IndexOf(':');
                 _users[words[0].Substring(0, colon)] = new User { Password = words[0].Substring(colon + 1),
@@ -150,7 +166,13 @@ namespace EltaDor.Stubs.TradingServer
                         session.Send(Reply("1020", -1, "Not logged in"));
                     else
                         lock (_exchange)
-                            session.Send(_exchange.Report(Get(fields, "ReportName"), session.User, Get(fields, "ClientCode")));
+                        {
+                            object report = _exchange.Report(fields, session.User);
+                            if (report is DataTable)
+                                session.Send((DataTable)report);
+                            else
+                                session.Send(Reply("1020", 0, (string)report));
+                        }
                     break;
                 case "2010":
                     if (session.User == null)

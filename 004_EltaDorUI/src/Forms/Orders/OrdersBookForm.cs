@@ -215,6 +215,10 @@ namespace EltaDor.UI.Forms.Orders
                 case "mnuCancelAllStopLossOrder":
                     CancelOrders(OpenRows(r => Convert.ToDouble(r["TriggerPrice"]) > 0), "all stoploss orders");
                     break;
+                case "mnuUpdateRemarks":
+                    if (SelectedRows().Count > 0)
+                        EltaDorApplication.MainFormController.OpenUserRemarksForm(new ArrayList(SelectedRows()));
+                    break;
                 case "mnuFilter":
                     if (_tradeFilterForm == null || _tradeFilterForm.IsDisposed)
                         _tradeFilterForm = new TradeFilterForm(this, this.Name);
@@ -331,7 +335,7 @@ namespace EltaDor.UI.Forms.Orders
             return Array.IndexOf(OpenStatuses, Convert.ToString(row["Status"]).Trim().ToUpper()) >= 0;
         }
 
-        private static BuyOrSellType Side(DataRow row)
+        internal static BuyOrSellType Side(DataRow row)
         {
             return Convert.ToString(row["BS"]).Trim().ToUpper().StartsWith("S") ? BuyOrSellType.SELL : BuyOrSellType.BUY;
         }
@@ -339,7 +343,7 @@ namespace EltaDor.UI.Forms.Orders
         /// <summary>
         /// The order form kind of the order's exchange.
         /// </summary>
-        private static TradeOrderType OrderType(DataRow row)
+        internal static TradeOrderType OrderType(DataRow row)
         {
             switch (Convert.ToString(row["Exchange"]).Trim().ToUpper())
             {
