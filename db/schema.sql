@@ -2137,7 +2137,13 @@ END $$
 DROP PROCEDURE IF EXISTS usp_GetOrderTradeDetails $$
 CREATE PROCEDURE usp_GetOrderTradeDetails(IN P_TableName VARCHAR(100), IN P_Filter TEXT)
 BEGIN
-  SET @sql = CONCAT('SELECT * FROM `', REPLACE(P_TableName, '`', ''), '`', IF(IFNULL(P_Filter, '') = '', '', CONCAT(' WHERE ', P_Filter)));
+  -- The trade book's totals of the trades the filter picks: buy quantity, value and average price, the same of the sells, and the count.
+  SET @src = CONCAT(' FROM `', REPLACE(P_TableName, '`', ''), '` WHERE ', IF(IFNULL(P_Filter, '') = '', '1 = 1', CONCAT('(', P_Filter, ')')));
+  SET @sql = CONCAT('SELECT SUM(Quantity) AS BuyQty, SUM(Amount) AS BuyAmt, SUM(Amount) / NULLIF(SUM(Quantity), 0) AS BuyATP', @src, ' AND BS = ''B''');
+  PREPARE stmt FROM @sql; EXECUTE stmt; DEALLOCATE PREPARE stmt;
+  SET @sql = CONCAT('SELECT SUM(Quantity) AS SellQty, SUM(Amount) AS SellAmt, SUM(Amount) / NULLIF(SUM(Quantity), 0) AS SellATP', @src, ' AND BS = ''S''');
+  PREPARE stmt FROM @sql; EXECUTE stmt; DEALLOCATE PREPARE stmt;
+  SET @sql = CONCAT('SELECT COUNT(*) AS `Count`', @src);
   PREPARE stmt FROM @sql; EXECUTE stmt; DEALLOCATE PREPARE stmt;
 END $$
 

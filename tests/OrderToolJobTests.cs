@@ -190,6 +190,31 @@ namespace EltaDor.Tests
             book.Dispose();
         }
 
+        /// <summary>Job 19: the trade book the menu opens lists the day's trades, with the buy and sell totals of its status bar</summary>
+        [Fact]
+        public void TradeBookListsTheTradesWithTheirTotals()
+        {
+            WaitForLoginDownload();
+            Assert.True(Place("J2TRD1", BuyOrSellType.BUY, "10", "100"));
+            Row("OrdersBookQuery", "ClientCode = 'J2TRD1' AND Status = 'ACCEPTED'");
+            Assert.True(Place("J2TRD2", BuyOrSellType.SELL, "4", "100"));
+            Assert.True(Place("J2TRD2", BuyOrSellType.SELL, "6", "100"));
+            Row("OrdersBookQuery", "ClientCode = 'J2TRD1' AND Status = 'TRADED'");
+            Assert.True(SpinWait.SpinUntil(() => Rows("TradeDetails", "ClientCode LIKE 'J2TRD%'").Rows.Count == 4, Timeout), "two trades, each with its buyer and seller");
+            // mnuTrades' window
+            EltaDor.UI.Forms.View.TradesForm book = new EltaDor.UI.Forms.View.TradesForm();
+            book.Show();
+            VirtualGridDataView view = Field<VirtualGridDataView>(book, "_tradeView");
+            Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return Book(view).Count(r => r["ClientCode"].ToString().StartsWith("J2TRD")) == 4; }, Timeout));
+            Assert.Equal(new[] { "J2TRD1 B 4 100.00", "J2TRD1 B 6 100.00", "J2TRD2 S 4 100.00", "J2TRD2 S 6 100.00" },
+                Book(view).Where(r => r["ClientCode"].ToString().StartsWith("J2TRD")).Select(r => r["ClientCode"] + " " + r["BS"] + " " + r["Quantity"] + " " + Price(r["Price"])).OrderBy(t => t));
+            // the totals of all the day's trades
+            DataTable trades = Rows("TradeDetails", "");
+            Assert.Equal(trades.Rows.Count.ToString(), Field<Syncfusion.Windows.Forms.Tools.StatusBarAdvPanel>(book, "statusBarRowCount").Text);
+            Assert.Equal("B Q/L:" + trades.Compute("SUM(Quantity)", "BS = 'B'"), Field<Syncfusion.Windows.Forms.Tools.StatusBarAdvPanel>(book, "statusBarBuyQuantity").Text);
+            book.Dispose();
+        }
+
         /// <summary>The order book's rows</summary>
         static DataRow[] Book(VirtualGridDataView view)
         {
