@@ -1646,7 +1646,15 @@ SELECT n.Exchange AS ExchangeId, n.Scrip, n.NetPositionId, 0 AS IsUpdate, n.Clie
   CASE WHEN n.SellLot > 0 THEN n.SellQty / n.SellLot ELSE 0 END AS SellLot,
   CASE WHEN n.BuyLot > 0 THEN (n.BuyQty - n.SellQty) / n.BuyLot ELSE 0 END AS NetLot,
   n.BuyQty * n.ContractSize AS BuyWeight, n.SellQty * n.ContractSize AS SellWeight,
-  (n.BuyQty - n.SellQty) * n.ContractSize AS NetWeight, n.BuyLot AS LotSize, n.NetPositionType, n.ContractSize,
+  (n.BuyQty - n.SellQty) * n.ContractSize AS NetWeight,
+  -- the contract's lot size from its exchange's scrip master; 1 (a share a lot) where the master has none
+  IFNULL(NULLIF(CASE n.Exchange WHEN 'NSE' THEN (SELECT MAX(s.LotSize) FROM NSEScripMaster s WHERE n.Scrip IN (CAST(s.Token AS CHAR), s.Scrip))
+    WHEN 'BSE' THEN (SELECT MAX(s.LotSize) FROM BSEScripMaster s WHERE n.Scrip IN (CAST(s.Token AS CHAR), s.Scrip))
+    WHEN 'FONSE' THEN (SELECT MAX(s.LotSize) FROM FONSEScripMaster s WHERE n.Scrip IN (CAST(s.Token AS CHAR), s.Scrip))
+    WHEN 'FOBSE' THEN (SELECT MAX(s.LotSize) FROM FOBSEScripMaster s WHERE n.Scrip IN (CAST(s.Token AS CHAR), s.Scrip))
+    WHEN 'CDNSE' THEN (SELECT MAX(s.LotSize) FROM CDNSEScripMaster s WHERE n.Scrip IN (CAST(s.Token AS CHAR), s.Scrip))
+    WHEN 'MCX' THEN (SELECT MAX(s.LotSize) FROM MCXScripMaster s WHERE n.Scrip IN (CAST(s.Token AS CHAR), s.Scrip))
+    WHEN 'NCDEX' THEN (SELECT MAX(s.LotSize) FROM NCDEXScripMaster s WHERE n.Scrip IN (CAST(s.Token AS CHAR), s.Scrip)) END, 0), 1) AS LotSize, n.NetPositionType, n.ContractSize,
   n.TradeType, n.M2M, n.OpenPosition, CAST(0 AS DECIMAL(18,2)) AS MaxSingleOrderQty, n.Symbol AS Underlying,
   n.M2M AS CalcM2M, n.SellVal - n.BuyVal + (n.BuyQty - n.SellQty) * n.MarketPrice AS `CalcMTMG/L`,
   (n.BuyQty - n.SellQty) * n.MarketPrice AS CalcMTMVPos, '' AS TouchLine, 0 AS BidPrice, 0 AS OfferPrice, 0 AS IsM2MCal,

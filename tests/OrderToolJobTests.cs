@@ -224,18 +224,19 @@ namespace EltaDor.Tests
         /// <summary>The user clicks the order book's row the filter picks</summary>
         static void Select(Form book, VirtualGridDataView view, string filter)
         {
-            DataRow wanted = Row("OrdersBookQuery", filter);
+            DataRow order = Row("OrdersBookQuery", filter);
+            Func<DataRow, bool> wanted = r => r["OrderID"].Equals(order["OrderID"]);
             book.Activate();
             book.Controls.Find("grdOrderDetails", true).Single().Focus();
-            SpinWait.SpinUntil(() => { Application.DoEvents(); return Book(view).Any(r => r["OrderID"].Equals(wanted["OrderID"])); }, Timeout);
+            SpinWait.SpinUntil(() => { Application.DoEvents(); return Book(view).Any(wanted); }, Timeout);
             for (int row = 1; row <= view.RowCount; row++)
             {
                 view.SetSelectedItem(row, new System.Collections.ArrayList { row });
                 System.Collections.ArrayList selected = view.GetSelectedItem() as System.Collections.ArrayList;
-                if (selected != null && selected.Count == 1 && ((DataRow)selected[0])["OrderID"].Equals(wanted["OrderID"]))
+                if (selected != null && selected.Count == 1 && wanted((DataRow)selected[0]))
                     return;
             }
-            Assert.True(false, "no row of the book is order " + wanted["OrderID"]);
+            Assert.True(false, "no row of the book is order " + order["OrderID"]);
         }
 
         /// <summary>The scrip master row and the clients the contract and client downloads bring</summary>

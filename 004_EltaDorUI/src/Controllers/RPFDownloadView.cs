@@ -243,7 +243,7 @@ namespace EltaDor.UI.Controllers
                 {
                     return;
                 }
-                string downloadFileName = _ftpDownloadFolder + _rpfDownloadForm.lstRemoteFiles.SelectedItem.ToString();
+                string downloadFileName = Path.Combine(_ftpDownloadFolder, _rpfDownloadForm.lstRemoteFiles.SelectedItem.ToString());
                 if (File.Exists(downloadFileName))
                 {
                     DialogResult result = CommonUtility.ShowMessage("File already exists.Do you want to overwrite?", "FTP Download", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);

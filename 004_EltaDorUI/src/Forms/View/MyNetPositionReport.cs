@@ -314,7 +314,7 @@ namespace EltaDor.UI.Forms.View
         private string PrevSegment;
         private string PrevPeriodicity;
         private string PrevClientType;
-        private string ActiveMdiChildForm;
+        private string ActiveMdiChildForm = string.Empty;
 
         /// <summary>
         /// netpositionintegrated form load.
@@ -326,7 +326,7 @@ namespace EltaDor.UI.Forms.View
             try
             {
                 // The name of the previously active MDI child is kept only when other children
-                // exist; it stays null otherwise.
+                // exist; it stays empty otherwise.
                 if (this.MdiParent != null && this.ParentForm.ActiveMdiChild != null && this.MdiParent.MdiChildren.Length > 1)
                 {
                     this.ActiveMdiChildForm = this.ParentForm.ActiveMdiChild.Name;
@@ -357,8 +357,7 @@ namespace EltaDor.UI.Forms.View
 
             #region F6 form
 
-            // ActiveMdiChildForm is null when the form has no MDI parent or is the only child;
-            // Equals on it then throws from the Load handler unless the preference is true first.
+            // ActiveMdiChildForm is empty when the form has no MDI parent or is the only child.
             if (PreferencesController.IsOpenNetPositionSelectedScrip || this.ActiveMdiChildForm.Equals("CombinedNetPositionForm"))
             {
                 // IsMyNetPositionOpen is false inside this block, so the prefix is always

@@ -110,7 +110,7 @@ namespace EltaDor.UI.Forms.View
         private string PrevSegment;
         private string PrevPeriodicity;
         private string PrevClientType;
-        private string ActiveMdiChildForm;
+        private string ActiveMdiChildForm = string.Empty;
 
         /// <summary>
         /// Sets up the stand-alone form on the integrated net position report sorted by scrip

@@ -333,8 +333,7 @@ namespace EltaDor.UI.Forms.View
                 if (MdiParent != null && this.ParentForm.ActiveMdiChild != null)
                 {
                     // The name is captured only when another MDI child exists. Otherwise
-                    // ActiveMdiChildForm keeps its earlier value, which Equals below relies on
-                    // being non-null.
+                    // ActiveMdiChildForm keeps its earlier value, empty when none was taken.
                     if (MdiParent.MdiChildren.Length > 1)
                     {
                         ActiveMdiChildForm = this.ParentForm.ActiveMdiChild.Name;
