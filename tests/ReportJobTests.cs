@@ -203,7 +203,8 @@ namespace EltaDor.Tests
     /// </summary>
     public class ReportDownloadJobTests : IDisposable
     {
-        readonly Server _server = new Server(0, new[] { "J4DLR:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
+        readonly Server _server = new Server(0, new[] { "J4DLR:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC", "",
+            "[DPHoldingReport]", "ClientCode|ISINCode|BSECode|ScripName|TotalAssetQty|HoldAvgPrice", "J4C2|INE002A01018|500325|RELIANCE INDUSTRIES LTD|20|90" });
         readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
 
         static ReportDownloadJobTests()
@@ -260,6 +261,44 @@ namespace EltaDor.Tests
             {
                 form.Dispose();
             }
+        }
+
+        /// <summary>
+        /// Job 36: Downloads›Reports brings back each state of the orders (ClientActivity), the trades (TradeLog) and the holdings
+        /// less what was sold (Assets), and the download completes, so the books and the dialog are free again
+        /// </summary>
+        [Fact]
+        public void DownloadReportsBringsBackTheOrdersTradesAndHoldings()
+        {
+            Assert.True(Submit(BuyOrSellType.BUY, "J4C1", "10", "101.5"));
+            Assert.True(Submit(BuyOrSellType.SELL, "J4C2", "4", "100"));
+            Assert.True(SpinWait.SpinUntil(() => Position("J4C1") != null, ReportJobTests.Timeout), "position from the trade");
+            ReportJobTests.Db("DELETE FROM OrderHistory WHERE ClientCode LIKE 'J4%'", "DELETE FROM Trade WHERE ClientCode LIKE 'J4%'", "DELETE FROM DPHoldingReport WHERE ClientCode LIKE 'J4%'");
+
+            DownloadReportForm form = new DownloadReportForm();
+            try
+            {
+                form.Show();
+                CheckedListBox reports = (CheckedListBox)form.Controls.Find("chkLstReports", true).Single();
+                foreach (string report in new[] { "OrderHistory", "Trade", "DPHoldingReport" })
+                    reports.SetItemChecked(reports.Items.IndexOf(report), true);
+                ((Button)form.Controls.Find("btnDownload", true).Single()).PerformClick();
+                Assert.True(MainForm.Called("SetBroadcastMessage(Report DownLoad Completed ...)"), "download completed");
+                Assert.Empty(EltaDorApplication.TradeController.RptExtenedProp);
+                Assert.Equal(new[] { "J4C1 B ACCEPTED 10 0", "J4C1 B PARTIALTRADED 6 4" }, Rows("OrderHistory", "ClientCode = 'J4C1'").Select(r => r["ClientCode"] + " " + r["BuySellIndicator"] + " " + r["Status"] + " " + r["PendingQuantity"] + " " + r["TotalExecutedQuantity"]));
+                Assert.Equal(new[] { "J4C1 B 4 101.5", "J4C2 S 4 101.5" }, Rows("Trade", "ClientCode LIKE 'J4%'").Select(r => r["ClientCode"] + " " + r["BuySellIndicator"] + " " + r["Quantity"] + " " + r["Price"]).OrderBy(t => t));
+                Assert.Equal(new[] { "J4C2 20 4 16" }, Rows("DPHoldingReport", "ClientCode LIKE 'J4%'").Select(r => r["ClientCode"] + " " + r["TotalAssetQty"] + " " + r["SellTrade"] + " " + r["AvailableQty"]));
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        static DataRow[] Rows(string table, string filter)
+        {
+            using (TradeReportsDAL dal = new TradeReportsDAL())
+                return dal.GetDataTable("SELECT * FROM " + table + " WHERE " + filter).Rows.Cast<DataRow>().ToArray();
         }
 
         /// <summary>The client's settlement position as the net position window reads it</summary>
