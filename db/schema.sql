@@ -1646,7 +1646,15 @@ SELECT n.Exchange AS ExchangeId, n.Scrip, n.NetPositionId, 0 AS IsUpdate, n.Clie
   CASE WHEN n.SellLot > 0 THEN n.SellQty / n.SellLot ELSE 0 END AS SellLot,
   CASE WHEN n.BuyLot > 0 THEN (n.BuyQty - n.SellQty) / n.BuyLot ELSE 0 END AS NetLot,
   n.BuyQty * n.ContractSize AS BuyWeight, n.SellQty * n.ContractSize AS SellWeight,
-  (n.BuyQty - n.SellQty) * n.ContractSize AS NetWeight, n.BuyLot AS LotSize, n.NetPositionType, n.ContractSize,
+  (n.BuyQty - n.SellQty) * n.ContractSize AS NetWeight,
+  -- the contract's lot size from its exchange's scrip master; 1 (a share a lot) where the master has none
+  IFNULL(NULLIF(CASE n.Exchange WHEN 'NSE' THEN (SELECT MAX(s.LotSize) FROM NSEScripMaster s WHERE n.Scrip IN (CAST(s.Token AS CHAR), s.Scrip))
+    WHEN 'BSE' THEN (SELECT MAX(s.LotSize) FROM BSEScripMaster s WHERE n.Scrip IN (CAST(s.Token AS CHAR), s.Scrip))
+    WHEN 'FONSE' THEN (SELECT MAX(s.LotSize) FROM FONSEScripMaster s WHERE n.Scrip IN (CAST(s.Token AS CHAR), s.Scrip))
+    WHEN 'FOBSE' THEN (SELECT MAX(s.LotSize) FROM FOBSEScripMaster s WHERE n.Scrip IN (CAST(s.Token AS CHAR), s.Scrip))
+    WHEN 'CDNSE' THEN (SELECT MAX(s.LotSize) FROM CDNSEScripMaster s WHERE n.Scrip IN (CAST(s.Token AS CHAR), s.Scrip))
+    WHEN 'MCX' THEN (SELECT MAX(s.LotSize) FROM MCXScripMaster s WHERE n.Scrip IN (CAST(s.Token AS CHAR), s.Scrip))
+    WHEN 'NCDEX' THEN (SELECT MAX(s.LotSize) FROM NCDEXScripMaster s WHERE n.Scrip IN (CAST(s.Token AS CHAR), s.Scrip)) END, 0), 1) AS LotSize, n.NetPositionType, n.ContractSize,
   n.TradeType, n.M2M, n.OpenPosition, CAST(0 AS DECIMAL(18,2)) AS MaxSingleOrderQty, n.Symbol AS Underlying,
   n.M2M AS CalcM2M, n.SellVal - n.BuyVal + (n.BuyQty - n.SellQty) * n.MarketPrice AS `CalcMTMG/L`,
   (n.BuyQty - n.SellQty) * n.MarketPrice AS CalcMTMVPos, '' AS TouchLine, 0 AS BidPrice, 0 AS OfferPrice, 0 AS IsM2MCal,
@@ -2137,7 +2145,13 @@ END $$
 DROP PROCEDURE IF EXISTS usp_GetOrderTradeDetails $$
 CREATE PROCEDURE usp_GetOrderTradeDetails(IN P_TableName VARCHAR(100), IN P_Filter TEXT)
 BEGIN
-  SET @sql = CONCAT('SELECT * FROM `', REPLACE(P_TableName, '`', ''), '`', IF(IFNULL(P_Filter, '') = '', '', CONCAT(' WHERE ', P_Filter)));
+  -- The trade book's totals of the trades the filter picks: buy quantity, value and average price, the same of the sells, and the count.
+  SET @src = CONCAT(' FROM `', REPLACE(P_TableName, '`', ''), '` WHERE ', IF(IFNULL(P_Filter, '') = '', '1 = 1', CONCAT('(', P_Filter, ')')));
+  SET @sql = CONCAT('SELECT SUM(Quantity) AS BuyQty, SUM(Amount) AS BuyAmt, SUM(Amount) / NULLIF(SUM(Quantity), 0) AS BuyATP', @src, ' AND BS = ''B''');
+  PREPARE stmt FROM @sql; EXECUTE stmt; DEALLOCATE PREPARE stmt;
+  SET @sql = CONCAT('SELECT SUM(Quantity) AS SellQty, SUM(Amount) AS SellAmt, SUM(Amount) / NULLIF(SUM(Quantity), 0) AS SellATP', @src, ' AND BS = ''S''');
+  PREPARE stmt FROM @sql; EXECUTE stmt; DEALLOCATE PREPARE stmt;
+  SET @sql = CONCAT('SELECT COUNT(*) AS `Count`', @src);
   PREPARE stmt FROM @sql; EXECUTE stmt; DEALLOCATE PREPARE stmt;
 END $$
 
