@@ -1,10 +1,12 @@
 // Stands in for the trading server's order book: the orders, trades and net positions behind its
-// order confirmations, trade messages and OrderHistory / Trade / NetPosition reports, and the order instructions of its OI book reports.
+// order confirmations, trade messages and OrderHistory / Trade / NetPosition reports, the order instructions of its OI book reports, and
+// the DealerClientMap / ActiveClient reports of a dealer's clients.
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace EltaDor.Stubs.TradingServer
 {
@@ -63,6 +65,7 @@ namespace EltaDor.Stubs.TradingServer
         private readonly List<Trade> _trades = new List<Trade>();
         private readonly List<Order> _instructions = new List<Order>();
         private long _orderNo = 100000, _tradeNo = 500000, _instructionNo = 700000;
+        private readonly DateTime _started = DateTime.Now;
 
         /// <summary>
         /// Action ADDORDER (ADD from a cleared or derivative order window) places an order, CONFIRM modifies and DELETE cancels the order named by OREOrderID / BrokerTranID;
@@ -274,10 +277,11 @@ namespace EltaDor.Stubs.TradingServer
 
         /// <summary>
         /// A report of the user's own orders (OrderHistory), trades (Trade), positions (NetPosition) or order instructions (FADealerOIBook, FATerminalOIBook), narrowed
-        /// to the client asked for unless that is blank or ALL; any other report name gets an empty table, the stand-in holds no such data.
-        /// The table carries the chunk and error properties the terminal reads.
+        /// to the client asked for unless that is blank or ALL, or of the dealer's clients (code and name): all of them (DealerClientMap) or those the
+        /// client code asked for matches, % standing for any text (ActiveClient, none when the dealer has no such client); any other report name gets
+        /// an empty table, the stand-in holds no such data. The table carries the chunk and error properties the terminal reads.
         /// </summary>
-        public DataTable Report(string name, string user, string clientCode)
+        public DataTable Report(string name, string user, string clientCode, IEnumerable<string[]> clients)
         {
             Func<Order, bool> wanted = o => o.User.Equals(user, StringComparison.OrdinalIgnoreCase)
                 && (clientCode == "" || clientCode.ToUpper() == "ALL" || Client(o).Equals(clientCode, StringComparison.OrdinalIgnoreCase));
@@ -319,6 +323,15 @@ namespace EltaDor.Stubs.TradingServer
                     Columns(table, "FAOrderID OrderID ClientCode TradingAccount Exchange Scrip BuySellIndicator Quantity Price Status OIStatus");
                     foreach (Order o in _instructions.Where(wanted))
                         Row(table, o.Id, "", Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], o.Side, o.Quantity, F(o.Price), o.Status, o.Status);
+                    break;
+                case "DEALERCLIENTMAP":
+                case "ACTIVECLIENT":
+                    // the client's other columns are blank, the stand-in does not hold them; the terminal stamps an active client itself
+                    Columns(table, "ClientID ClientName ClientCategory TAList DPIDList Custodianname ClientType" + (name.ToUpper() == "ACTIVECLIENT" ? "" : " TimeStamp"));
+                    Regex asked = new Regex("^" + Regex.Escape(clientCode).Replace("%", ".*") + "$", RegexOptions.IgnoreCase);
+                    foreach (string[] client in clients.Where(c => name.ToUpper() == "DEALERCLIENTMAP" || asked.IsMatch(c[0])))
+                        Row(table, new object[] { client[0], client[1], "", "", "", "", "CLI", _started.ToString("dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture) }
+                            .Take(table.Columns.Count).ToArray());
                     break;
             }
             // the whole report goes in one chunk, which is both the first and the last, without an error

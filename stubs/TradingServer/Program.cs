@@ -10,7 +10,8 @@ namespace EltaDor.Stubs.TradingServer
     {
         /// <summary>
         /// TradingServer.exe port [-http TSServicePort] ("user:password [KEY=value ...]" | users file) ...
-        /// A users file holds one user a line in the same form; KEY=value pairs go out in that user's login reply.
+        /// A users file holds one user a line in the same form; KEY=value pairs go out in that user's login reply, except
+        /// TradePassword=... (the user's trade password) and Clients=CODE~NAME,... (a dealer's clients), which the server keeps.
         /// </summary>
         static int Main(string[] args)
         {

@@ -22,7 +22,9 @@ namespace EltaDor.Stubs.TradingServer
     {
         class User
         {
-            public string Password, Details = "", SessionNo = "";
+            public string Password, TradePassword = "", Details = "", SessionNo = "";
+            /// <summary>The dealer's clients: code and name</summary>
+            public List<string[]> Clients = new List<string[]>();
         }
 
         private readonly TcpListener _listener;
@@ -31,7 +33,10 @@ namespace EltaDor.Stubs.TradingServer
         private readonly Exchange _exchange = new Exchange();
         private int _sessionNo, _logouts;
 
-        /// <param name="users">"user:password" followed by KEY=value pairs for the login reply; blank and # lines are skipped</param>
+        /// <param name="users">
+        /// "user:password" followed by KEY=value pairs for the login reply; blank and # lines are skipped.
+        /// TradePassword=... (the user's trade password) and Clients=CODE~NAME,CODE~NAME (the dealer's clients) are kept, not sent.
+        /// </param>
         public Server(int port, IEnumerable<string> users)
         {
             _listener = new TcpListener(IPAddress.Loopback, port);
@@ -39,8 +44,12 @@ namespace EltaDor.Stubs.TradingServer
             {
                 string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                 int colon = words[0].IndexOf(':');
-                _users[words[0].Substring(0, colon)] = new User { Password = words[0].Substring(colon + 1),
-                    Details = string.Concat(words.Skip(1).Select(w => w + "$")) };
+                Func<string, bool> kept = w => w.StartsWith("TradePassword=") || w.StartsWith("Clients=");
+                Dictionary<string, string> keys = Fields(string.Join("$", words.Skip(1).Where(kept)));
+                _users[words[0].Substring(0, colon)] = new User { Password = words[0].Substring(colon + 1), TradePassword = Get(keys, "TradePassword"),
+                    // a client without a name is named by its code
+                    Clients = Get(keys, "Clients").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(c => (c + "~" + c).Split('~')).ToList(),
+                    Details = string.Concat(words.Skip(1).Where(w => !kept(w)).Select(w => w + "$")) };
             }
         }
 
@@ -150,7 +159,7 @@ namespace EltaDor.Stubs.TradingServer
                         session.Send(Reply("1020", -1, "Not logged in"));
                     else
                         lock (_exchange)
-                            session.Send(_exchange.Report(Get(fields, "ReportName"), session.User, Get(fields, "ClientCode")));
+                            session.Send(_exchange.Report(Get(fields, "ReportName"), session.User, Get(fields, "ClientCode"), _users[session.User].Clients));
                     break;
                 case "2010":
                     if (session.User == null)
@@ -165,8 +174,10 @@ namespace EltaDor.Stubs.TradingServer
         }
 
         /// <summary>
-        /// Login, relogin (SessionNo in place of the password), logout (Action=LOGOUT or an empty body) and a
-        /// change of password (a NewPassword with the old Password). A good login is answered with the dealer details DealerClass reads.
+        /// Login, relogin (SessionNo in place of the password), logout (Action=LOGOUT or an empty body), a reset of
+        /// password at login (a NewPassword with the old Password), the trade password of a logged-in user
+        /// (Action=TRADEPASSWORD) and a change of login or trade password after login (Action=CHANGEPASSWORD).
+        /// A good login is answered with the dealer details DealerClass reads.
         /// </summary>
         private void Login(Session session, Dictionary<string, string> fields)
         {
@@ -180,25 +191,60 @@ namespace EltaDor.Stubs.TradingServer
             }
             User user;
             string userId = Get(fields, "UserID");
+            if (action == "CHANGEPASSWORD")
+            {
+                ChangePassword(session, userId, fields);
+                return;
+            }
             if (!_users.TryGetValue(userId, out user) || (fields.ContainsKey("Password") ? user.Password != fields["Password"]
                 : user.SessionNo == "" || user.SessionNo != Get(fields, "SessionNo")))
             {
                 session.Send(Reply("1000", -1, "Invalid User ID or Password"));
                 return;
             }
+            if (action == "TRADEPASSWORD")
+            {
+                // a refusal leaves the session as it was; the text is the one the terminal looks for
+                session.Send(Reply("1000", 0, "Action=TRADEPASSWORD$Message=" + (user.TradePassword != "" && user.TradePassword == Get(fields, "TradePassword")
+                    ? "Trade password validated successfully" : "Invalid trade password submitted") + "$"));
+                return;
+            }
             string newPassword = Get(fields, "NewPassword");
             if (newPassword != "" && newPassword != "\"\"")
                 user.Password = newPassword;
-            if (action == "CHANGEPASSWORD")
-            {
-                session.Send(Reply("1000", 0, "Action=CHANGEPASSWORD$Message=Password changed successfully$"));
-                return;
-            }
             session.User = userId;
             if (fields.ContainsKey("Password"))
                 user.SessionNo = Interlocked.Increment(ref _sessionNo).ToString();
             session.Send(Reply("1000", 0, "LoginMessage=Logged in Successfully$ClientCode=" + userId + "$IntroductoryID=" + userId
                 + "$SessionNo=" + user.SessionNo + "$TimeStamp=" + DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "$" + user.Details));
+        }
+
+        /// <summary>
+        /// A change of the login password (old Password, NewPassword) or, when a NewTradePassword is sent, of the
+        /// trade password (old TradePassword) by the user logged in on the session with its SessionNo. A wrong old
+        /// password is refused with an error code in the CHANGEPASSWORD reply, which leaves the session logged in.
+        /// </summary>
+        private void ChangePassword(Session session, string userId, Dictionary<string, string> fields)
+        {
+            User user;
+            if (session.User == null || !session.User.Equals(userId, StringComparison.OrdinalIgnoreCase) || !_users.TryGetValue(userId, out user)
+                || user.SessionNo != Get(fields, "SessionNo"))
+            {
+                session.Send(Reply("1000", -1, "Action=CHANGEPASSWORD$Message=Not logged in$"));
+                return;
+            }
+            bool trade = Get(fields, "NewTradePassword") != "";
+            string old = trade ? user.TradePassword : user.Password, newPassword = Get(fields, trade ? "NewTradePassword" : "NewPassword");
+            if (old == "" || Get(fields, trade ? "TradePassword" : "Password") != old || newPassword == "" || newPassword == "\"\"")
+            {
+                session.Send(Reply("1000", -1, "Action=CHANGEPASSWORD$Message=Invalid old password$"));
+                return;
+            }
+            if (trade)
+                user.TradePassword = newPassword;
+            else
+                user.Password = newPassword;
+            session.Send(Reply("1000", 0, "Action=CHANGEPASSWORD$Message=Password changed successfully$"));
         }
 
         /// <summary>
