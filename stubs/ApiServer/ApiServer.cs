@@ -1,6 +1,6 @@
 // Stands in for the REST API server (APIServerDetail) and the load balancer (LoadBalancerURL) the terminal asks over
 // HTTP: auth tokens (/TokenAPI/Services.GenerateAuthToken), the AES-encrypted ProcessRequest services WebRequestProcessor
-// posts, the plain FeedAPI GETs (quotes, chart bars, market movement, top gainers / losers, watch lists) and /ContainerAPI/Services.GetServerInfo.
+// posts (watch lists, margin, one-time passwords, terms acceptance), the plain FeedAPI GETs (quotes, chart bars, market movement, top gainers / losers, watch lists) and /ContainerAPI/Services.GetServerInfo.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -42,6 +42,10 @@ namespace EltaDor.Stubs.ApiServer
         public readonly Dictionary<string, double> Funds = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase);
         /// <summary>Watch lists: user, list name, "EXCHANGE.TICKER" items; a user's first list is the default</summary>
         public readonly List<Tuple<string, string, string[]>> WatchLists = new List<Tuple<string, string, string[]>>();
+        /// <summary>The one-time password generated for a login id and not used yet; each is written out, as the text message to the user would be</summary>
+        public readonly Dictionary<string, string> Otps = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>Login ids that have accepted the terms and conditions, with the account type they accepted them for</summary>
+        public readonly Dictionary<string, string> AcceptedTerms = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         public ApiServer(int port, Market market, string apiKey, TimeSpan tokenLife)
         {
@@ -195,10 +199,49 @@ namespace EltaDor.Stubs.ApiServer
                 case "GetMarginComputation":
                     answer = GetMarginComputation(args);
                     break;
+                case "GenerateOTP":
+                case "ValidateOTP":
+                    answer = Otp((string)body["ServiceName"], Convert.ToString(args["LoginId"]), args.ContainsKey("OTPassword") ? Convert.ToString(args["OTPassword"]) : null);
+                    break;
+                case "ValidateClientAcceptedTerms":
+                    // ErrorCode 0: accepted already
+                    lock (AcceptedTerms)
+                        answer = AcceptedTerms.ContainsKey(Convert.ToString(args["LoginId"])) ? new Dictionary<string, object> { { "ErrorCode", "0" }, { "Message", "Terms accepted" } }
+                            : new Dictionary<string, object> { { "ErrorCode", "1" }, { "Message", "Terms not accepted" } };
+                    break;
+                case "UpdateClientAcceptedTerms":
+                    lock (AcceptedTerms)
+                        AcceptedTerms[Convert.ToString(args["LoginId"])] = Convert.ToString(args["AccountType"]);
+                    answer = new Dictionary<string, object> { { "ErrorCode", "0" }, { "Message", "Terms accepted" } };
+                    break;
                 default:
                     return null;
             }
             return new Dictionary<string, object> { { "ErrorCode", "0" }, { "Data", _aes.Encrypt(_json.Serialize(answer), token.Key, token.IV, true) } };
+        }
+
+        /// <summary>
+        /// GenerateOTP makes a new six-digit one-time password for the login id; ValidateOTP answers Message SUCCESS for that
+        /// password, which is then used up, and refuses any other
+        /// </summary>
+        private Dictionary<string, object> Otp(string service, string loginId, string otp)
+        {
+            lock (Otps)
+            {
+                if (service == "GenerateOTP")
+                {
+                    byte[] bytes = new byte[4];
+                    _random.GetBytes(bytes);
+                    Otps[loginId] = (BitConverter.ToUInt32(bytes, 0) % 1000000).ToString("000000");
+                    Console.WriteLine("OTP for " + loginId + ": " + Otps[loginId]);
+                    return new Dictionary<string, object> { { "ErrorCode", "0" }, { "Message", "OTP sent" } };
+                }
+                string kept;
+                if (!Otps.TryGetValue(loginId, out kept) || kept != otp.Trim())
+                    return new Dictionary<string, object> { { "ErrorCode", "1" }, { "Message", "Invalid OTP" } };
+                Otps.Remove(loginId);
+                return new Dictionary<string, object> { { "ErrorCode", "0" }, { "Message", "SUCCESS" } };
+            }
         }
 
         private Dictionary<string, object> LoadMWatch(string user, string name)
