@@ -42,6 +42,8 @@ namespace EltaDor.Tests
             dealer.SetResponseString("ClientCode=U1$SessionNo=7$");
             EltaDorApplication.DealerInfo = dealer;
 
+            // a program starting holds no token, none of an earlier server
+            ConfigurationService.APITokenTime = DateTime.MinValue;
             // AppStart's load-balancer step
             string url = "http://127.0.0.1:" + port + "/ContainerAPI/Services.GetServerInfo?Instance=1&ApplicationType=2";
             Dictionary<string, string> answer = JsonConvert.DeserializeObject<Dictionary<string, string>>(new WebRequestProcessor(url).GetResponse());

@@ -15,17 +15,18 @@ using Xunit;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// Log in, log off and change of password as the user does them: LogOnForm and ChangePasswordForm
-    /// filled in and clicked (shown, not as dialogs), their requests going through TradeController,
-    /// ApplicationController and TradeManager to the trading server stand-in on a free 127.0.0.1 port,
-    /// the replies coming back through ApplicationController. The main window is the recording
-    /// stand-in of FeedServerTests.
+    /// Log in, log off, trade password, one-time password and change of passwords as the user does them:
+    /// LogOnForm, TradePasswordValidation, ValidateOTP and ChangePasswordForm filled in and clicked (shown,
+    /// not as dialogs), their requests going through TradeController, ApplicationController and TradeManager
+    /// to the trading server stand-in on a free 127.0.0.1 port (the OTP through WebRequestProcessor to the
+    /// API server stand-in), the replies coming back through ApplicationController. The main window is the
+    /// recording stand-in of FeedServerTests.
     /// </summary>
     public class LoginTests : IDisposable
     {
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
-        readonly Server _server = new Server(0, new[] { "DEALER1:secret" });
+        readonly Server _server = new Server(0, new[] { "DEALER1:secret TradePassword=tsecret" });
 
         public LoginTests()
         {
@@ -71,29 +72,85 @@ namespace EltaDor.Tests
             Assert.True(SpinWait.SpinUntil(() => _server.Logouts == 1, Timeout), "logout served");
         }
 
+        /// <summary>
+        /// Job 3: a wrong old login password is refused (the trading connection shows the server's message) and the
+        /// session stays, so the right one then changes it on that session, and the new one logs in; the trading
+        /// password is changed in the trade password window and the new one is then accepted
+        /// </summary>
         [Fact]
-        public void ChangePassword_TheNewPasswordLogsIn()
+        public void ChangePasswords_AWrongOldOneIsRefusedWithTheSessionKept_TheNewOnesAreTaken()
         {
             Assert.Equal(DialogResult.OK, Wait(LogOn("DEALER1", "secret")));
             ChangePasswordForm form = new ChangePasswordForm();
             form.Show();
-            Fill(form, "txtOldPassword", "secret");
+            Fill(form, "txtOldPassword", "wrong");
             Fill(form, "txtNewPassword", "fresh");
             Fill(form, "txtConfirmPassword", "fresh");
+            string refusal = ToolJobTests.AnswerModal(() =>
+            {
+                Click(form, "btnOK");
+                ToolJobTests.Pump(() => Text(form, "lblStatus") == "Password not changed.");
+            });
+            Assert.Contains("Invalid old password", refusal);
+            Assert.Equal("Password not changed.", Text(form, "lblStatus"));
+            Assert.Equal("secret", EltaDorApplication.DealerInfo.Password);
+            Fill(form, "txtOldPassword", "secret");
             Click(form, "btnOK");
             Assert.Equal(DialogResult.OK, Wait(form));
+            Assert.Equal(0, _server.Logouts);
+            Assert.Equal("fresh", EltaDorApplication.DealerInfo.Password);
+
+            TradePasswordValidation trade = new TradePasswordValidation();
+            trade.Show();
+            Fill(trade, "txtTradePassword", "tsecret");
+            Fill(trade, "txtNewTradePassword", "tfresh");
+            Fill(trade, "txtConfirmTradePassword", "tfresh");
+            Click(trade, "btnOK");
+            Assert.Equal(DialogResult.OK, Wait(trade));
+            Assert.Equal(DialogResult.OK, Wait(TradePassword("tfresh")));
             Assert.Equal(DialogResult.OK, Wait(LogOn("DEALER1", "fresh")));
         }
 
+        /// <summary>Job 1: after the login a wrong trade password is refused in the trade password window, the right one accepted</summary>
         [Fact]
-        public void TradePassword_IsSentAfterTheLoginAndAccepted()
+        public void TradePassword_AWrongOneIsRefused_TheRightOneAccepted()
         {
             Assert.Equal(DialogResult.OK, Wait(LogOn("DEALER1", "secret")));
-            TradePasswordValidation form = new TradePasswordValidation();
-            form.Show();
-            Fill(form, "txtTradePassword", "secret");
+            TradePasswordValidation form = TradePassword("secret");
+            Assert.True(ToolJobTests.Pump(() => Text(form, "lblStatus") == "Trade password not accepted."), Text(form, "lblStatus"));
+            Assert.False(EltaDorApplication.DealerInfo.IsTradeLoginSuccess);
+            Fill(form, "txtTradePassword", "tsecret");
             Click(form, "btnOK");
             Assert.Equal(DialogResult.OK, Wait(form));
+        }
+
+        /// <summary>Job 1: the one-time password Resend OTP has generated (as the user's text message brings it) is accepted, another refused</summary>
+        [Fact]
+        public void Otp_TheOneGeneratedIsAccepted_AnotherRefused()
+        {
+            using (ApiServerFixture api = new ApiServerFixture())
+            {
+                ValidateOTP form = new ValidateOTP("DEALER1");
+                form.Show();
+                Click(form, "btnRegenerate");
+                string otp = api.Server.Otps["DEALER1"];
+                Fill(form, "txtOTP", "WRONG");
+                Assert.Contains("Invalid OTP", ToolJobTests.AnswerModal(() => Click(form, "btnOK")));
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                Fill(form, "txtOTP", otp);
+                Click(form, "btnOK");
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+        }
+
+        /// <summary>The trade password window with the trade password sent</summary>
+        static TradePasswordValidation TradePassword(string tradePassword)
+        {
+            TradePasswordValidation form = new TradePasswordValidation();
+            form.Show();
+            Fill(form, "txtTradePassword", tradePassword);
+            Click(form, "btnOK");
+            return form;
         }
 
         static LogOnForm LogOn(string user, string password)
@@ -104,6 +161,11 @@ namespace EltaDor.Tests
             Fill(form, "txtPassword", password);
             Click(form, "btnLogin");
             return form;
+        }
+
+        static string Text(Form form, string control)
+        {
+            return form.Controls.Find(control, true)[0].Text;
         }
 
         static void Fill(Form form, string textBox, string text)

@@ -57,7 +57,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>Runs a user's action and closes the first modal window it shows; returns that window's caption and texts, or null</summary>
-        static string AnswerModal(System.Action action)
+        internal static string AnswerModal(System.Action action)
         {
             string shown = null;
             Form[] before = Application.OpenForms.Cast<Form>().ToArray();
@@ -383,7 +383,7 @@ namespace EltaDor.Tests
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
 
         /// <summary>Waits for the condition while the window's messages are handled, as the program's message loop would</summary>
-        static bool Pump(Func<bool> condition)
+        internal static bool Pump(Func<bool> condition)
         {
             return SpinWait.SpinUntil(() => { Application.DoEvents(); return condition(); }, Timeout);
         }

@@ -1362,9 +1362,13 @@ namespace EltaDor.Framework
                         else if (EltaDorApplication.DealerInfo.Action == "TRADEPASSWORD")
                         {
                             // A rejected trade password is dropped here, so OnTradePasswordSuccess
-                            // never sees it.
+                            // never sees it; the refusal is kept for the trade password window, which
+                            // tells the user.
                             if (response.Contains("Invalid trade password submitted"))
+                            {
+                                EltaDorApplication.DealerInfo.TradePasswordMessage = response;
                                 return;
+                            }
                             EltaDorApplication.DealerInfo.SetResponseString(response);
                             ResponseDelegate upData = EltaDorApplication.TradeController.OnTradePasswordSuccess;
                             upData.BeginInvoke(response, null, null);
@@ -1376,6 +1380,9 @@ namespace EltaDor.Framework
                                 // The text after the second '=' is shown. For example
                                 // "Action=ChangePassword&Msg=Done" shows "Done".
                                 response = response.Split('=')[2].ToString();
+                                // The change is done: no new password is pending any more.
+                                EltaDorApplication.DealerInfo.NewPassowrd = string.Empty;
+                                EltaDorApplication.DealerInfo.NewTradePassowrd = string.Empty;
                                 EltaDorApplication.MainFormController.SetBroadcastMessage(response);
                                 EltaDorApplication.MainFormController.DisplayMessage(response, true, false);
                             }

@@ -878,12 +878,8 @@ namespace EltaDor.UI.Controllers
                                 }
                                 else if (frm is ChangePasswordForm)
                                 {
-                                    formInvoker = chngPassword;
+                                    formInvoker = frm;
                                     _registryManger = RegistryManager.GetInstance();
-                                    if (chngPassword.DialogResult == DialogResult.OK)
-                                    {
-                                        logon();
-                                    }
                                 }
                                 else if (frm is ChangeLocalSettingForm)
                                 {
@@ -986,6 +982,11 @@ namespace EltaDor.UI.Controllers
                                     
                                     if (frm is TradePasswordValidation && frm.DialogResult == DialogResult.OK)
                                     { LoadMastersLogon(); }
+
+                                    if (frm is ChangePasswordForm && frm.DialogResult == DialogResult.OK)
+                                    {
+                                        logon();
+                                    }
 
                                     if (frm is ChangeLocalSettingForm && frm.DialogResult == DialogResult.OK)
                                     {

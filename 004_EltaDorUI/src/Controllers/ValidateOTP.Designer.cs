@@ -9,6 +9,7 @@ namespace EltaDor.UI.Forms.File
 
         private System.Windows.Forms.Label lblOTP;
         private System.Windows.Forms.TextBox txtOTP;
+        private System.Windows.Forms.Button btnRegenerate;
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
 
@@ -33,6 +34,7 @@ namespace EltaDor.UI.Forms.File
         {
             this.lblOTP = new System.Windows.Forms.Label();
             this.txtOTP = new System.Windows.Forms.TextBox();
+            this.btnRegenerate = new System.Windows.Forms.Button();
             this.btnOK = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
@@ -53,6 +55,15 @@ namespace EltaDor.UI.Forms.File
             this.txtOTP.Size = new System.Drawing.Size(170, 20);
             this.txtOTP.TabIndex = 0;
             this.txtOTP.UseSystemPasswordChar = true;
+            //
+            // btnRegenerate
+            //
+            this.btnRegenerate.Location = new System.Drawing.Point(20, 55);
+            this.btnRegenerate.Name = "btnRegenerate";
+            this.btnRegenerate.Size = new System.Drawing.Size(90, 23);
+            this.btnRegenerate.TabIndex = 3;
+            this.btnRegenerate.Text = "Resend OTP";
+            this.btnRegenerate.Click += new System.EventHandler(this.btnRegenerate_Click);
             //
             // btnOK
             //
@@ -80,6 +91,7 @@ namespace EltaDor.UI.Forms.File
             this.ClientSize = new System.Drawing.Size(310, 92);
             this.Controls.Add(this.lblOTP);
             this.Controls.Add(this.txtOTP);
+            this.Controls.Add(this.btnRegenerate);
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.btnCancel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

@@ -1,13 +1,16 @@
 using System;
 using System.Windows.Forms;
+using EltaDor.Framework;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
+using EltaDor.Utility;
 
 namespace EltaDor.UI.Forms.File
 {
     /// <summary>
     /// Asks for the one-time password the trading server sent at login and checks it through
     /// LoginValidationUtility; the form closes with OK only for a password the server accepts.
+    /// Resend OTP has a new one generated and sent in place of the first.
     /// </summary>
     public partial class ValidateOTP : BaseForm
     {
@@ -35,6 +38,14 @@ namespace EltaDor.UI.Forms.File
                 return;
             }
             txtOTP.SelectAll();
+            txtOTP.Select();
+        }
+
+        private void btnRegenerate_Click(object sender, EventArgs e)
+        {
+            // A refusal has already been reported to the user by the call.
+            if (new LoginValidationUtility().RegenerateOTP(_clientCode, EltaDorApplication.DealerInfo.UserID, ConfigurationService.getTradingSource(), "1"))
+                txtOTP.Clear();
             txtOTP.Select();
         }
 

@@ -23,10 +23,30 @@ namespace EltaDor.UI.Forms.File
         private const int ReplyWaitSeconds = 30;
 
         private DateTime _sentAt;
+        /// <summary>
+        /// The password the dealer logged in with, kept while the request carries the old password typed.
+        /// </summary>
+        private string _password;
+        /// <summary>
+        /// Set at the first tick after the reply: a change the server accepted is taken up by then.
+        /// </summary>
+        private bool _replied;
 
         public ChangePasswordForm()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Why a new password typed with its confirmation cannot replace the old one; empty when it can.
+        /// </summary>
+        internal static string NewPasswordRefusal(string oldPassword, string newPassword, string confirmPassword)
+        {
+            if (!newPassword.Equals(confirmPassword))
+                return "New Password and Confirm Password do not match";
+            if (newPassword.Equals(oldPassword))
+                return "New Password should differ from Old Password";
+            return string.Empty;
         }
 
         private void ChangePasswordForm_Load(object sender, EventArgs e)
@@ -42,10 +62,8 @@ namespace EltaDor.UI.Forms.File
                 message = "Old Password should not be empty";
             else if (txtNewPassword.Text.Equals(string.Empty))
                 message = "New Password should not be empty";
-            else if (!txtNewPassword.Text.Equals(txtConfirmPassword.Text))
-                message = "New Password and Confirm Password do not match";
-            else if (txtNewPassword.Text.Equals(txtOldPassword.Text))
-                message = "New Password should differ from Old Password";
+            else
+                message = NewPasswordRefusal(txtOldPassword.Text, txtNewPassword.Text, txtConfirmPassword.Text);
             if (message.Length > 0)
             {
                 CommonUtility.ShowMessage(message, "EltaDor", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -54,6 +72,7 @@ namespace EltaDor.UI.Forms.File
 
             // The trading server's reply to this request clears the flag again.
             ConfigurationService._changePasswordAfterLogin = true;
+            _password = EltaDorApplication.DealerInfo.Password;
             EltaDorApplication.DealerInfo.Password = txtOldPassword.Text;
             EltaDorApplication.DealerInfo.NewPassowrd = txtNewPassword.Text;
             EltaDorApplication.DealerInfo.Action = "CHANGEPASSWORD";
@@ -82,6 +101,7 @@ namespace EltaDor.UI.Forms.File
             txtOldPassword.Enabled = txtNewPassword.Enabled = txtConfirmPassword.Enabled = btnOK.Enabled = !waiting;
             lblStatus.Text = waiting ? "Changing password..." : string.Empty;
             _sentAt = DateTime.Now;
+            _replied = false;
             tmrReply.Enabled = waiting;
         }
 
@@ -89,15 +109,30 @@ namespace EltaDor.UI.Forms.File
         {
             if (!ConfigurationService._changePasswordAfterLogin)
             {
-                // The reply has come; the server's message has been shown to the user.
-                tmrReply.Enabled = false;
-                EltaDorApplication.DealerInfo.NewPassowrd = string.Empty;
-                DialogResult = DialogResult.OK;
-                Close();
+                // The reply has come and the server's message has been shown to the user. A change it accepted
+                // leaves no new password pending: from now on the dealer logs in with the new one.
+                if (EltaDorApplication.DealerInfo.NewPassowrd.Length == 0)
+                {
+                    tmrReply.Enabled = false;
+                    EltaDorApplication.DealerInfo.Password = txtNewPassword.Text;
+                    DialogResult = DialogResult.OK;
+                    Close();
+                }
+                else if (_replied)
+                {
+                    // Refused: the dealer keeps the password of the login.
+                    EltaDorApplication.DealerInfo.Password = _password;
+                    EltaDorApplication.DealerInfo.NewPassowrd = string.Empty;
+                    SetWaiting(false);
+                    lblStatus.Text = "Password not changed.";
+                }
+                else
+                    _replied = true;
             }
             else if (DateTime.Now.Subtract(_sentAt).TotalSeconds > ReplyWaitSeconds)
             {
                 ConfigurationService._changePasswordAfterLogin = false;
+                EltaDorApplication.DealerInfo.Password = _password;
                 EltaDorApplication.DealerInfo.NewPassowrd = string.Empty;
                 SetWaiting(false);
                 lblStatus.Text = "No reply from the trading server.";

@@ -13,7 +13,9 @@ namespace EltaDor.UI.Forms.File
 {
     /// <summary>
     /// After the login of trading source "7", takes the trade password of the logged-in dealer,
-    /// sends it to the trading server and closes with OK once the server has accepted it.
+    /// sends it to the trading server and closes with OK once the server has accepted it. With a
+    /// new trade password filled in (Change Trading Password) it changes the trade password
+    /// instead, by the change-after-login request, and closes with OK once the server has done it.
     /// </summary>
     public partial class TradePasswordValidation : BaseForm
     {
@@ -23,6 +25,15 @@ namespace EltaDor.UI.Forms.File
         private const int ReplyWaitSeconds = 30;
 
         private DateTime _sentAt;
+        /// <summary>
+        /// A change of the trade password is waiting for its reply; the trade password it replaces.
+        /// </summary>
+        private bool _changing;
+        private string _tradePassword;
+        /// <summary>
+        /// Set at the first tick after the reply to a change: a change the server accepted is taken up by then.
+        /// </summary>
+        private bool _replied;
         private List<string> _exchangeList = new List<string>();
 
         public TradePasswordValidation()
@@ -56,10 +67,33 @@ namespace EltaDor.UI.Forms.File
                 txtTradePassword.Select();
                 return;
             }
+            _changing = txtNewTradePassword.Text.Length > 0;
+            if (_changing)
+            {
+                string message = ChangePasswordForm.NewPasswordRefusal(txtTradePassword.Text, txtNewTradePassword.Text, txtConfirmTradePassword.Text);
+                if (message.Length > 0)
+                {
+                    CommonUtility.ShowMessage(message, "Market Pulse", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                // The trading server's reply to this request clears the flag again.
+                ConfigurationService._changeTradePasswordAfterLogin = true;
+                _tradePassword = EltaDorApplication.DealerInfo.TradePassowrd;
+                EltaDorApplication.DealerInfo.TradePassowrd = txtTradePassword.Text;
+                EltaDorApplication.DealerInfo.NewTradePassowrd = txtNewTradePassword.Text;
+                EltaDorApplication.DealerInfo.Action = "CHANGEPASSWORD";
+                // With the session number of this login and the flag set, the dealer's login
+                // request turns itself into the trade password reset.
+                EltaDorApplication.DealerInfo.MessageType = TradingType.Login;
+                SetWaiting(true);
+                ThreadPool.QueueUserWorkItem(SendTradePassword);
+                return;
+            }
             EltaDorApplication.DealerInfo.Action = "TRADEPASSWORD";
             EltaDorApplication.DealerInfo.TradePassowrd = txtTradePassword.Text;
             EltaDorApplication.DealerInfo.Source = ConfigurationService.getTradingSource();
             EltaDorApplication.DealerInfo.IsTradeLoginSuccess = false;
+            EltaDorApplication.DealerInfo.TradePasswordMessage = string.Empty;
             // The dealer's TRADINGPASSWORD request: user, session and trade password.
             EltaDorApplication.DealerInfo.MessageType = TradingType.TradePassword;
             SetWaiting(true);
@@ -75,37 +109,71 @@ namespace EltaDor.UI.Forms.File
             catch (Exception ex)
             {
                 ErrorLogger.Errorlog("TradePasswordValidation.SendTradePassword: " + ex.Message);
-                BeginInvoke(new MethodInvoker(delegate
-                {
-                    SetWaiting(false);
-                    lblStatus.Text = "Unable to send the trade password.";
-                }));
+                // A change not sent is refused at the next tick, which puts the old trade password back.
+                ConfigurationService._changeTradePasswordAfterLogin = false;
+                if (!_changing)
+                    BeginInvoke(new MethodInvoker(delegate
+                    {
+                        SetWaiting(false);
+                        lblStatus.Text = "Unable to send the trade password.";
+                    }));
             }
         }
 
         private void SetWaiting(bool waiting)
         {
-            txtTradePassword.Enabled = btnOK.Enabled = !waiting;
-            lblStatus.Text = waiting ? "Validating trade password..." : string.Empty;
+            txtTradePassword.Enabled = txtNewTradePassword.Enabled = txtConfirmTradePassword.Enabled = btnOK.Enabled = !waiting;
+            lblStatus.Text = waiting ? (_changing ? "Changing trade password..." : "Validating trade password...") : string.Empty;
             _sentAt = DateTime.Now;
+            _replied = false;
             tmrReply.Enabled = waiting;
         }
 
         private void tmrReply_Tick(object sender, EventArgs e)
         {
-            if (EltaDorApplication.DealerInfo.IsTradeLoginSuccess)
+            if (_changing)
+                ChangeReplied();
+            else if (EltaDorApplication.DealerInfo.IsTradeLoginSuccess)
             {
                 tmrReply.Enabled = false;
                 DialogResult = DialogResult.OK;
                 Close();
             }
-            else if (DateTime.Now.Subtract(_sentAt).TotalSeconds > ReplyWaitSeconds)
+            else if (EltaDorApplication.DealerInfo.TradePasswordMessage.Length > 0 || DateTime.Now.Subtract(_sentAt).TotalSeconds > ReplyWaitSeconds)
             {
                 SetWaiting(false);
                 lblStatus.Text = "Trade password not accepted.";
                 txtTradePassword.SelectAll();
                 txtTradePassword.Select();
             }
+        }
+
+        /// <summary>
+        /// The reply to a change has come once the flag is clear, and the server's message has been shown to the
+        /// user. A change it accepted leaves no new trade password pending; a refused one leaves the old one in place.
+        /// </summary>
+        private void ChangeReplied()
+        {
+            bool timedOut = DateTime.Now.Subtract(_sentAt).TotalSeconds > ReplyWaitSeconds;
+            if (ConfigurationService._changeTradePasswordAfterLogin && !timedOut)
+                return;
+            if (EltaDorApplication.DealerInfo.NewTradePassowrd.Length == 0)
+            {
+                tmrReply.Enabled = false;
+                EltaDorApplication.DealerInfo.TradePassowrd = txtNewTradePassword.Text;
+                DialogResult = DialogResult.OK;
+                Close();
+            }
+            else if (_replied || timedOut)
+            {
+                ConfigurationService._changeTradePasswordAfterLogin = false;
+                EltaDorApplication.DealerInfo.TradePassowrd = _tradePassword;
+                EltaDorApplication.DealerInfo.NewTradePassowrd = string.Empty;
+                SetWaiting(false);
+                lblStatus.Text = "Trade password not changed.";
+            }
+            else
+                _replied = true;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
