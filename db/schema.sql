@@ -2505,7 +2505,8 @@ END $$
 DROP PROCEDURE IF EXISTS USP_GetClientListFromClientGroupMap $$
 CREATE PROCEDURE USP_GetClientListFromClientGroupMap(IN GroupName VARCHAR(100))
 BEGIN
-  SELECT g.ClientCode, g.ClientName, g.PercentageQty FROM ClientGroupMap g WHERE g.GroupName = GroupName ORDER BY g.ClientCode;
+  -- The group's client codes as one quoted, comma-separated list ('C1','C2') for a "ClientCode in (...)" filter.
+  SELECT GROUP_CONCAT(QUOTE(g.ClientCode) ORDER BY g.ClientCode SEPARATOR ',') FROM ClientGroupMap g WHERE g.GroupName = GroupName;
 END $$
 
 DROP PROCEDURE IF EXISTS usp_GetNetPositionDataForMDepth $$

@@ -58,7 +58,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>The column's values in the view behind the form's grid, once one of them is the text</summary>
-        static string[] Column(Form form, string grid, string column, string text)
+        internal static string[] Column(Form form, string grid, string column, string text)
         {
             VirtualGridDataView view = (VirtualGridDataView)((EltaDor.CustomControls.VirtualGrid)form.Controls.Find(grid, true).Single()).DataSource;
             string[] values = new string[0];
