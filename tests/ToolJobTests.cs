@@ -183,12 +183,12 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 46: the connection status window shows the feed connected; the Broadcast Reconnect window disconnects
-        /// it and the status bar's feed light goes off. (Its Connect rewrites the exe's config through AppConfig, which
-        /// finds no entry assembly in the test's AppDomain.)
+        /// Job 46: the connection status window, opened from its menu ids, shows the feed connected; the Broadcast
+        /// Reconnect window disconnects it and the status bar's feed light goes off. (Its Connect rewrites the exe's
+        /// config through AppConfig, which finds no entry assembly in the test's AppDomain.)
         /// </summary>
         [Fact]
-        public void ConnectionStatus_ShowsTheFeed_BroadcastReconnectDisconnectsIt()
+        public void ConnectionStatus_FromItsMenuIds_ShowsTheFeed_BroadcastReconnectDisconnectsIt()
         {
             using (FeedServerTests feed = new FeedServerTests())
             {
@@ -198,11 +198,14 @@ namespace EltaDor.Tests
                 feed.LogIn("secret");
                 Assert.True(feed.MainForm.Called("Status(FS,True)"), "feed login");
                 // the status window: the feed connected
-                EltaDor.UI.Forms.View.ExchangeConnectionStatusForm status = new EltaDor.UI.Forms.View.ExchangeConnectionStatusForm();
-                status.Show();
-                ListViewItem nse = Field<ListView>(status, "lstStatus").Items.Cast<ListViewItem>().Single();
-                Assert.Equal("NSE Connected", nse.Text + " " + nse.SubItems[2].Text);
-                status.Close();
+                foreach (string menuId in new[] { "mnuDiagnostic", "mnuConfiguration" })
+                {
+                    Form status = MenuWindow(menuId);
+                    status.Show();
+                    ListViewItem nse = Field<ListView>(status, "lstStatus").Items.Cast<ListViewItem>().Single();
+                    Assert.Equal("NSE Connected", nse.Text + " " + nse.SubItems[2].Text);
+                    status.Close();
+                }
 
                 BroadcastServerReconnect form = new BroadcastServerReconnect();
                 form.Show();
@@ -386,6 +389,19 @@ namespace EltaDor.Tests
         internal static bool Pump(Func<bool> condition)
         {
             return SpinWait.SpinUntil(() => { Application.DoEvents(); return condition(); }, Timeout);
+        }
+
+        /// <summary>
+        /// The window a menu item of the shipped menu opens, made as FormCommands_ClikEvent makes it from the item's
+        /// FormType (the handler names MainForm's WPF fields, which Mono cannot load)
+        /// </summary>
+        static Form MenuWindow(string menuId)
+        {
+            System.Xml.XmlDocument menu = new System.Xml.XmlDocument();
+            menu.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ApplicationData", "MenuItems.xml"));
+            System.Xml.XmlElement item = (System.Xml.XmlElement)menu.SelectSingleNode("//Menuitem[@ID='" + menuId + "']");
+            Assert.Equal("FormCommand", item.GetAttribute("Type"));
+            return (Form)Activator.CreateInstance(typeof(LiveChat).Assembly.GetType("EltaDor.UI.Forms." + item.GetAttribute("FormType")));
         }
 
         /// <summary>The menu's controller, made as AppStart makes it; it reaches MainForm only through its _mainForm field, left unset</summary>
