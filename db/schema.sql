@@ -1757,11 +1757,12 @@ GROUP BY n.ClientCode, n.TradingAccount, n.NetPositionType,
   IF(n.Exchange IN ('NSE', 'BSE') AND IFNULL(n.ISINCode, '') <> '', n.ISINCode, IFNULL(NULLIF(n.DFCScripCode, ''), IFNULL(n.Scrip, '')));
 
 -- Preference rows the code updates in place (UPDATE PreferencesSetting ... WHERE PreferenceKey = ...):
--- a fresh database needs them present, with the defaults the code starts from.
+-- a fresh database needs them present, with the defaults the code starts from (live chat shipped on).
 INSERT INTO PreferencesSetting (PreferenceKey, PreferenceValue, PreferenceType)
 SELECT d.k, d.v, d.t FROM (
   SELECT 'IsServerSideportfolio' AS k, '0' AS v, 'OtherPreferences' AS t UNION ALL
-  SELECT 'ShowProfilePicture', 'False', 'OtherPreferences' UNION ALL
+  SELECT 'ShowProfilePicture', '0', 'OtherPreferences' UNION ALL
+  SELECT 'IsLiveChatOn', '1', 'OtherPreferences' UNION ALL
   SELECT 'SelectedPROClient', '', 'OtherPreferences' UNION ALL
   SELECT 'IsPROClient', '0', 'OtherPreferences' UNION ALL
   SELECT 'Source', '6', 'OtherPreferences' UNION ALL

@@ -223,8 +223,9 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 47: the Live Chat window turns chat on at the trading server; another dealer who chats appears in
-        /// the user list, that dealer's message appears in the conversation, and the reply reaches that dealer
+        /// Job 47: with the preferences as the database ships them, the Live Chat window turns chat on at the trading
+        /// server; another dealer who chats appears in the user list, that dealer's message appears in the conversation,
+        /// and the reply reaches that dealer
         /// </summary>
         [Fact]
         public void LiveChat_ShowsAnotherDealersMessage_AndSendsTheReply()
@@ -251,7 +252,9 @@ namespace EltaDor.Tests
                     EltaDorApplication.TradeManager = Connection("J5CHAT1", server.Port, EltaDorApplication.ApplicationController);
                     EltaDorApplication.TradeController.SendRequest(EltaDorApplication.DealerInfo);
                     Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, Timeout), "trading login");
-                    PreferencesController.IsLiveChatOn = true;
+                    // the preferences as read at start; the menu opens the window only with live chat on
+                    PreferencesController.GetPreferencesDetail();
+                    Assert.True(PreferencesController.IsLiveChatOn, "live chat on in the preferences");
 
                     // the menu's Tools.LiveChat branch (FormCommands_ClikEvent names MainForm's WPF fields, which Mono cannot load)
                     object menu = NewMainFormController();
