@@ -57,7 +57,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>Runs a user's action and closes the first modal window it shows; returns that window's caption and texts, or null</summary>
-        static string AnswerModal(System.Action action)
+        internal static string AnswerModal(System.Action action)
         {
             string shown = null;
             Form[] before = Application.OpenForms.Cast<Form>().ToArray();
@@ -183,12 +183,12 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 46: the connection status window shows the feed connected; the Broadcast Reconnect window disconnects
-        /// it and the status bar's feed light goes off. (Its Connect rewrites the exe's config through AppConfig, which
-        /// finds no entry assembly in the test's AppDomain.)
+        /// Job 46: the connection status window, opened from its menu ids, shows the feed connected; the Broadcast
+        /// Reconnect window disconnects it and the status bar's feed light goes off. (Its Connect rewrites the exe's
+        /// config through AppConfig, which finds no entry assembly in the test's AppDomain.)
         /// </summary>
         [Fact]
-        public void ConnectionStatus_ShowsTheFeed_BroadcastReconnectDisconnectsIt()
+        public void ConnectionStatus_FromItsMenuIds_ShowsTheFeed_BroadcastReconnectDisconnectsIt()
         {
             using (FeedServerTests feed = new FeedServerTests())
             {
@@ -198,11 +198,14 @@ namespace EltaDor.Tests
                 feed.LogIn("secret");
                 Assert.True(feed.MainForm.Called("Status(FS,True)"), "feed login");
                 // the status window: the feed connected
-                EltaDor.UI.Forms.View.ExchangeConnectionStatusForm status = new EltaDor.UI.Forms.View.ExchangeConnectionStatusForm();
-                status.Show();
-                ListViewItem nse = Field<ListView>(status, "lstStatus").Items.Cast<ListViewItem>().Single();
-                Assert.Equal("NSE Connected", nse.Text + " " + nse.SubItems[2].Text);
-                status.Close();
+                foreach (string menuId in new[] { "mnuDiagnostic", "mnuConfiguration" })
+                {
+                    Form status = MenuWindow(menuId);
+                    status.Show();
+                    ListViewItem nse = Field<ListView>(status, "lstStatus").Items.Cast<ListViewItem>().Single();
+                    Assert.Equal("NSE Connected", nse.Text + " " + nse.SubItems[2].Text);
+                    status.Close();
+                }
 
                 BroadcastServerReconnect form = new BroadcastServerReconnect();
                 form.Show();
@@ -220,8 +223,9 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 47: the Live Chat window turns chat on at the trading server; another dealer who chats appears in
-        /// the user list, that dealer's message appears in the conversation, and the reply reaches that dealer
+        /// Job 47: with the preferences as the database ships them, the Live Chat window turns chat on at the trading
+        /// server; another dealer who chats appears in the user list, that dealer's message appears in the conversation,
+        /// and the reply reaches that dealer
         /// </summary>
         [Fact]
         public void LiveChat_ShowsAnotherDealersMessage_AndSendsTheReply()
@@ -248,7 +252,9 @@ namespace EltaDor.Tests
                     EltaDorApplication.TradeManager = Connection("J5CHAT1", server.Port, EltaDorApplication.ApplicationController);
                     EltaDorApplication.TradeController.SendRequest(EltaDorApplication.DealerInfo);
                     Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.DealerInfo.IsLoginSuccess, Timeout), "trading login");
-                    PreferencesController.IsLiveChatOn = true;
+                    // the preferences as read at start; the menu opens the window only with live chat on
+                    PreferencesController.GetPreferencesDetail();
+                    Assert.True(PreferencesController.IsLiveChatOn, "live chat on in the preferences");
 
                     // the menu's Tools.LiveChat branch (FormCommands_ClikEvent names MainForm's WPF fields, which Mono cannot load)
                     object menu = NewMainFormController();
@@ -383,9 +389,22 @@ namespace EltaDor.Tests
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
 
         /// <summary>Waits for the condition while the window's messages are handled, as the program's message loop would</summary>
-        static bool Pump(Func<bool> condition)
+        internal static bool Pump(Func<bool> condition)
         {
             return SpinWait.SpinUntil(() => { Application.DoEvents(); return condition(); }, Timeout);
+        }
+
+        /// <summary>
+        /// The window a menu item of the shipped menu opens, made as FormCommands_ClikEvent makes it from the item's
+        /// FormType (the handler names MainForm's WPF fields, which Mono cannot load)
+        /// </summary>
+        static Form MenuWindow(string menuId)
+        {
+            System.Xml.XmlDocument menu = new System.Xml.XmlDocument();
+            menu.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ApplicationData", "MenuItems.xml"));
+            System.Xml.XmlElement item = (System.Xml.XmlElement)menu.SelectSingleNode("//Menuitem[@ID='" + menuId + "']");
+            Assert.Equal("FormCommand", item.GetAttribute("Type"));
+            return (Form)Activator.CreateInstance(typeof(LiveChat).Assembly.GetType("EltaDor.UI.Forms." + item.GetAttribute("FormType")));
         }
 
         /// <summary>The menu's controller, made as AppStart makes it; it reaches MainForm only through its _mainForm field, left unset</summary>

@@ -1,10 +1,12 @@
 // Stands in for the trading server's order book: the orders, trades and net positions behind its
-// order confirmations, trade messages and OrderHistory / Trade / NetPosition reports, and the order instructions of its OI book reports.
+// order confirmations, trade messages and OrderHistory / Trade / NetPosition reports, the order instructions of its OI book reports, and
+// the DealerClientMap / ActiveClient reports of a dealer's clients.
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace EltaDor.Stubs.TradingServer
 {
@@ -65,6 +67,7 @@ namespace EltaDor.Stubs.TradingServer
         private readonly List<Tuple<Order, object[]>> _states = new List<Tuple<Order, object[]>>();
         private readonly Dictionary<string, DataTable> _held = new Dictionary<string, DataTable>(StringComparer.OrdinalIgnoreCase);
         private long _orderNo = 100000, _tradeNo = 500000, _instructionNo = 700000;
+        private readonly DateTime _started = DateTime.Now;
 
         /// <summary>
         /// Action ADDORDER (ADD from a cleared or derivative order window) places an order, CONFIRM modifies and DELETE cancels the order named by OREOrderID / BrokerTranID;
@@ -310,12 +313,14 @@ namespace EltaDor.Stubs.TradingServer
         /// A report of the user's own orders: every state of each (ClientActivity or OrderHistory), trades (TradeLog or Trade), positions
         /// (NetPosition, NetPositionToday), delivery obligations of the traded scrips (Obligation), VTD orders (VTDMIS), trades as delimited text
         /// (TradeLogHistory, between FromDate and ToDate) or order instructions (FADealerOIBook, FATerminalOIBook); holdings (Assets or DPHoldingReport)
-        /// and margins (ClientMargin, ClientMarginAll) from the tables the server holds with what the user's trading has used of them; an exchange
+        /// and margins (ClientMargin, ClientMarginAll) from the tables the server holds with what the user's trading has used of them; the dealer's
+        /// clients (code and name): all of them (DealerClientMap) or those the client code asked for matches, % standing for any text (ActiveClient,
+        /// none when the dealer has no such client); an exchange
         /// name asks for the held scrip master of that exchange; any other name for the held table of that name. Each is narrowed to the client
         /// asked for unless that is blank or ALL; a name the server holds nothing for gets an empty table.
         /// The table carries the chunk and error properties the terminal reads.
         /// </summary>
-        public object Report(Dictionary<string, string> request, string user)
+        public object Report(Dictionary<string, string> request, string user, IEnumerable<string[]> clients)
         {
             string name = Server.Get(request, "ReportName"), clientCode = Server.Get(request, "ClientCode");
             Func<string, bool> client = c => clientCode == "" || clientCode.ToUpper() == "ALL" || c.Equals(clientCode, StringComparison.OrdinalIgnoreCase);
@@ -435,6 +440,15 @@ namespace EltaDor.Stubs.TradingServer
                     Columns(table, "FAOrderID OrderID ClientCode TradingAccount Exchange Scrip BuySellIndicator Quantity Price Status OIStatus");
                     foreach (Order o in _instructions.Where(wanted))
                         Row(table, o.Id, "", Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], o.Side, o.Quantity, F(o.Price), o.Status, o.Status);
+                    break;
+                case "DEALERCLIENTMAP":
+                case "ACTIVECLIENT":
+                    // the client's other columns are blank, the stand-in does not hold them; the terminal stamps an active client itself
+                    Columns(table, "ClientID ClientName ClientCategory TAList DPIDList Custodianname ClientType" + (name.ToUpper() == "ACTIVECLIENT" ? "" : " TimeStamp"));
+                    Regex asked = new Regex("^" + Regex.Escape(clientCode).Replace("%", ".*") + "$", RegexOptions.IgnoreCase);
+                    foreach (string[] mapped in clients.Where(c => name.ToUpper() == "DEALERCLIENTMAP" || asked.IsMatch(c[0])))
+                        Row(table, new object[] { mapped[0], mapped[1], "", "", "", "", "CLI", _started.ToString("dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture) }
+                            .Take(table.Columns.Count).ToArray());
                     break;
                 default:
                     // an exchange's scrip master (asked for by the exchange's name) or another held table
