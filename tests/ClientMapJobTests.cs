@@ -46,8 +46,7 @@ namespace EltaDor.Tests
 
         public void Dispose()
         {
-            ConfigurationService.IsNoDownload = false;
-            _server.Dispose();
+            OrderBookTests.LogOff(_server);
             EltaDorApplication.DealerInfo = _dealer;
             DeleteOwnRows();
         }

@@ -67,7 +67,11 @@ namespace EltaDor.Tests
         {
             Start(server, mainForm, controller, cache);
             Assert.Equal(DialogResult.OK, LoginTests.Wait(LoginTests.LogOn(user, "pw")));
-            Assert.True(((FeedServerTests.MainFormRecorder)RemotingServices.GetRealProxy(mainForm)).Called("SetBroadcastMessage(Report DownLoad Completed ...)"), "report download");
+            FeedServerTests.MainFormRecorder recorder = (FeedServerTests.MainFormRecorder)RemotingServices.GetRealProxy(mainForm);
+            Assert.True(recorder.Called("SetBroadcastMessage(Report DownLoad Completed ...)"), "report download");
+            // what the test waits for comes after the login's download
+            string call;
+            while (recorder.Calls.TryDequeue(out call)) { }
         }
 
         /// <summary>

@@ -266,9 +266,6 @@ namespace EltaDor.Tests
                 CheckedListBox reports = (CheckedListBox)form.Controls.Find("chkLstReports", true).Single();
                 foreach (string report in new[] { "OrderHistory", "Trade", "DPHoldingReport" })
                     reports.SetItemChecked(reports.Items.IndexOf(report), true);
-                // the login's own download was completed before: only this one's message counts
-                string done;
-                while (MainForm.Calls.TryDequeue(out done)) { }
                 ((Button)form.Controls.Find("btnDownload", true).Single()).PerformClick();
                 Assert.True(MainForm.Called("SetBroadcastMessage(Report DownLoad Completed ...)"), "download completed");
                 Assert.Empty(EltaDorApplication.TradeController.RptExtenedProp);
