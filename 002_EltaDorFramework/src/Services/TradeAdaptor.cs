@@ -1,17 +1,82 @@
+using System;
+using System.Collections.Generic;
+using EltaDor.Framework.Trading;
 using static EltaDor.Utility.Enums;
+using Action = EltaDor.Utility.Enums.Action;
 
 namespace EltaDor.Framework.Services
 {
     /// <summary>
     /// Carries order commands from grids, menus and market windows to the main form, which opens
-    /// the order window for them.
+    /// the order window for them. A command raised for an order window is joined to the main
+    /// form's branch that opens it, with the data that branch reads.
     /// </summary>
     public class TradeAdaptor
     {
+        /// <summary>
+        /// A branch of the main form's OpenOrderFormInstance: the command it tests for, and the data it
+        /// reads, made from the command's context and its order action.
+        /// </summary>
+        private class Branch
+        {
+            public readonly Commands Command;
+            public readonly Func<TradingCommandContext, Action, object> Data;
+
+            public Branch(Commands command)
+                : this(command, (context, action) => context.Data)
+            {
+            }
+
+            public Branch(Commands command, Func<TradingCommandContext, Action, object> data)
+            {
+                Command = command;
+                Data = data;
+            }
+        }
+
+        /// <summary>
+        /// The commands raised for an order window, each with the branch that serves it: the order
+        /// menus' commands (MainFormController.OrderFormInvoke).
+        /// </summary>
+        private static readonly Dictionary<Commands, Branch> Branches = new Dictionary<Commands, Branch>
+        {
+            { Commands.Cmd_NEWORDER_NEW, new Branch(Commands.NEWORDER, NewOrder(TradeOrderType.EQUITYORDER, "NSE", "BSE", "OFSNSE")) },
+            { Commands.Cmd_NEWORDER_DERIVATIVE, new Branch(Commands.DERIVATIVE, NewOrder(TradeOrderType.DERIVATIVEORDER, "FONSE", "FOBSE", "CDNSE", "CDBSE", "MCXSX", "MCXSXFO", "MCXSXEQ")) },
+            { Commands.Cmd_NEWORDER_COMMODITY, new Branch(Commands.COMMDITYORDER, NewOrder(TradeOrderType.COMMODITYORDER, "MCX", "NCDEX", "COMNSE", "COMBSE")) },
+            { Commands.Cmd_FAST_NEWORDER_NEW, new Branch(Commands.EQUITYFAST, NewOrder(TradeOrderType.EQUITYFASTORDER, "NSE", "BSE")) },
+            { Commands.Cmd_FAST_NEWORDER_DERIVATIVE, new Branch(Commands.DERIVATIVEFAST, NewOrder(TradeOrderType.DERIVATIVEFASTORDER, "FONSE", "FOBSE", "CDNSE", "CDBSE", "MCXSX", "MCXSXFO", "MCXSXEQ")) },
+            { Commands.Cmd_CREATE_SPREAD, new Branch(Commands.SPREAD) },
+            { Commands.Cmd_NEWORDER_BULK, new Branch(Commands.BULKORDER) },
+            { Commands.Cmd_EXENTRY_NEW, new Branch(Commands.EXENTRY) },
+            { Commands.Cmd_NEWORDER_OFFLINE_NEW_EX, new Branch(Commands.EXOFFENTRY) },
+            { Commands.Dummy_DER_NEW, new Branch(Commands.DELIVERYINTENTION) },
+            { Commands.OPEN_SLICING, new Branch(Commands.ORDERSLICING) }
+        };
+
         public void ProcessCommand(TradingCommandContext context)
         {
-            EltaDorApplication.MainFormController.OpenOrderFormInstance(GetAction(context.Command), context.BuyOrSell,
-                context.Command, context.Data, context.Sender);
+            Action action = GetAction(context.Command);
+            Branch branch;
+            if (Branches.TryGetValue(context.Command, out branch))
+                EltaDorApplication.MainFormController.OpenOrderFormInstance(action, context.BuyOrSell, branch.Command, branch.Data(context, action), context.Sender);
+            else
+                EltaDorApplication.MainFormController.OpenOrderFormInstance(action, context.BuyOrSell, context.Command, context.Data, context.Sender);
+        }
+
+        /// <summary>
+        /// The new order a branch that reads its exchange opens the window with: from the command's
+        /// own data (the OFS item's "OFSNSE", a watch's quote), else on the first exchange of the
+        /// segment that the dealer trades.
+        /// </summary>
+        private static Func<TradingCommandContext, Action, object> NewOrder(TradeOrderType orderType, params string[] exchanges)
+        {
+            return (context, action) =>
+            {
+                TradingObject order = new TradingObject(context.Sender, action, context.BuyOrSell, orderType, context.Data);
+                if (Array.IndexOf(exchanges, order.GetValue(TradingObject.COLUMNDEFID_TRADE_EXCHANGE)) < 0)
+                    order.SetValue(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, Array.Find(exchanges, EltaDorApplication.DealerInfo.ExchangeList.Contains));
+                return new TradingObject[] { order };
+            };
         }
 
         /// <summary>
