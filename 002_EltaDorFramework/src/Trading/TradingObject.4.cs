@@ -224,6 +224,14 @@ namespace EltaDor.Framework.Trading
                 case Utility.Enums.TradeOrderType.SellAtBestAsk:
                 case Utility.Enums.TradeOrderType.OtherOrder:
                 case Utility.Enums.TradeOrderType.BULKORDERSLICING:
+                case Utility.Enums.TradeOrderType.EQUITYORDER:
+                case Utility.Enums.TradeOrderType.EQUITYFASTORDER:
+                case Utility.Enums.TradeOrderType.DERIVATIVEORDER:
+                case Utility.Enums.TradeOrderType.DERIVATIVEFASTORDER:
+                case Utility.Enums.TradeOrderType.COMMODITYORDER:
+                case Utility.Enums.TradeOrderType.LO:
+                case Utility.Enums.TradeOrderType.LimitOrder:
+                case Utility.Enums.TradeOrderType.Product:
                     _data[COLUMNDEFID_TRADE_ORDERTYPE] = "NORMAL";
                     _paticipantClient = null;
                     break;
