@@ -38,7 +38,7 @@ namespace EltaDor.Framework.Trading
         private void IntializeValues(Utility.Enums.Action action, object selectedData, BuyOrSellType buyOrSell, Utility.Enums.TradeOrderType orderType)
         {
 
-            string buyOrSellString = buyOrSell.ToString();
+            string buyOrSellString = buyOrSell.ToString().ToUpper();
 
             // The reset must come first: later branches set only the fields they know about and
             // rely on every other field already holding its default.
