@@ -478,7 +478,7 @@ namespace EltaDor.UI.Forms.Orders
                 sExch = string.Empty;
             }
 
-            sExch += _buyOrSell.ToString().Equals("BUY") ? " Buy " : " Sell ";
+            sExch += _buyOrSell.ToString().ToUpper().Equals("BUY") ? " Buy " : " Sell ";
             
             // A form without an MDI parent is titled with the "[OutSide]" prefix. SetDataToForm
             // checks that prefix before adding it.
