@@ -130,6 +130,7 @@ namespace EltaDor.Framework.Controllers
                         {
                             #region Buy/Sell
                             case "ADDORDER":
+                            case "ADD":
 
                                 //switchAddOrder
                                 if (responseString.Contains("^Message="))
