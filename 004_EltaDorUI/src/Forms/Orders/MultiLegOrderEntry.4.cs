@@ -263,6 +263,9 @@ namespace EltaDor.UI.Forms.Orders
                 cboLeg.Text = "2Leg";
                 if (_viewName.Equals("COMBINEDANYORDER"))
                 {
+                    // Two-leg mode enables leg 2; it stays in use only when the other exchange is
+                    // needed below.
+                    pnlLeg2.Enabled = false;
                     if (EltaDorApplication.ApplicationController.SelectedPacket != null)
                     {
                         // Price is the pipe string from GetUrlDetails. When it is empty, the

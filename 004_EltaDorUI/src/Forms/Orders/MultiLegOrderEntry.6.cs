@@ -398,7 +398,9 @@ namespace EltaDor.UI.Forms.Orders
                 cboBuySell3.SelectedIndex = 0;
             }
              
-            cboInstrumentName3.SelectedIndex = 0;
+            // Leg 3's list is empty until an exchange is chosen for it.
+            if (cboInstrumentName3.Items.Count > 0)
+                cboInstrumentName3.SelectedIndex = 0;
             txtSymbol3.Text = "";
             txtSeries3.Text = "";
             cboExpiryDate3.Items.Clear();
