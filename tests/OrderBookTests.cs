@@ -139,8 +139,8 @@ namespace EltaDor.Tests
             DataEntryView view = new DataEntryView(new Form(), Action.ADDORDER, side, TradeOrderType.EQUITYORDER, null);
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, "BSE");
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_SCRIP, "500325");
-            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, client);
             view.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, client);
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");
             view.SetValue(TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, quantity);
