@@ -22,11 +22,11 @@ using Action = EltaDor.Utility.Enums.Action;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// The order forms other than the equity order window (jobs 5-9): shown, given their scrip as the
-    /// security toolbar does and filled in as the user does, they submit to the trading server
-    /// stand-in; what it confirms is read back from the OrdersBook table the order book shows. The
-    /// main window is a recording stand-in. A closing order form keeps its client and remarks in
-    /// PreferencesController: put back in Dispose.
+    /// The order windows (jobs 4-9), opened from the command their menu item raises (MainFormController.OrderFormInvoke
+    /// → TradeAdaptor → the main window's branch for it), filled in as the user does (a derivative contract as the
+    /// security toolbar gives it), submitted to the trading server stand-in; what it confirms is read back from the
+    /// OrdersBook table the order book shows. The main window is a recording stand-in. A closing order window keeps its
+    /// client and remarks in PreferencesController: put back in Dispose.
     /// </summary>
     public class OrderFormJobTests : IDisposable
     {
@@ -37,17 +37,49 @@ namespace EltaDor.Tests
             + " ExchangeTermsList=BSE^DAY~IOC^FONSE^DAY~IOC^MCX^DAY~IOC" });
         readonly MainWindow MainForm = new MainWindow();
 
-        /// <summary>The recording main window, settling a client code typed in an order form as the real one does for a code in the client map</summary>
+        /// <summary>
+        /// The recording main window, opening the order window of a command as its branch does, and settling a client
+        /// code typed in an order form as the real one does for a code in the client map
+        /// </summary>
         internal class MainWindow : FeedServerTests.MainFormRecorder
         {
             public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
             {
                 var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
+                if (call.MethodName == "OpenOrderFormInstance")
+                {
+                    Form window = OrderWindow((Action)call.InArgs[0], (BuyOrSellType)call.InArgs[1], (Commands)call.InArgs[2], call.InArgs[3], (CommandContextSender)call.InArgs[4]);
+                    if (window != null)
+                        window.Show();
+                }
                 if (call.MethodName != "OpenClientMapForm")
                     return base.Invoke(msg);
                 using (MapClientDAL clients = new MapClientDAL())
                     return new System.Runtime.Remoting.Messaging.ReturnMessage(clients.IsClientIdPresent((string)call.InArgs[0]) ? call.InArgs[0] : "", null, 0, call.LogicalCallContext, call);
             }
+        }
+
+        /// <summary>
+        /// The window MainFormController.OpenOrderFormInstance's branch for the command (and the exchange of the
+        /// order it is given) opens, made as that branch makes it: the branch itself names MainForm, its MDI parent,
+        /// which Mono can't load
+        /// </summary>
+        static Form OrderWindow(Action action, BuyOrSellType side, Commands command, object data, CommandContextSender sender)
+        {
+            string exchange = data is TradingObject[] ? ((TradingObject[])data)[0].Data[Field.EXCHANGE_NAME].ToString() : "";
+            if (command == Commands.NEWORDER && new[] { "NSE", "BSE", "OFSNSE" }.Contains(exchange))
+                return new OrderEntry(side, OrderEntryType.EQUITYORDER, action, data, sender.ToString());
+            if (command == Commands.DERIVATIVE && new[] { "FONSE", "CDNSE", "MCXSXFO", "MCXSXEQ", "MCXSX", "CDBSE", "FOBSE" }.Contains(exchange))
+                return new DerivativeOrderEntry(side, OrderEntryType.DEROPTIONORDER, action, data);
+            if (command == Commands.COMMDITYORDER && new[] { "MCX", "NCDEX", "COMNSE", "COMBSE" }.Contains(exchange))
+                return new CommodityOrderEntryForm(side, action, data);
+            if (command == Commands.EQUITYFAST)
+                return new EquityFastOrder(side, OrderEntryType.EQUITYFAST, action, data);
+            if (command == Commands.DERIVATIVEFAST)
+                return new DerivativeFastOrder(side, OrderEntryType.DEROPTIONQUANTITYORDER, action, data);
+            if (command == Commands.SPREAD)
+                return new SpreadOrderEntryForm(action, null);
+            return null;
         }
 
         static OrderFormJobTests()
@@ -56,6 +88,8 @@ namespace EltaDor.Tests
             ConfigurationService.SetDataBaseProviderAndConnectionString();
             FrameworkTests.DefineOrderColumns();
             Controller = new TradeController();
+            // as EltaDorApplication.InitialiseServices sets it at start
+            EltaDorApplication.TradeAdaptor = EltaDorApplication.TradeAdaptor ?? new TradeAdaptor();
         }
 
         public OrderFormJobTests()
@@ -68,38 +102,98 @@ namespace EltaDor.Tests
             using (DatabaseHelper db = new DatabaseHelper())
             {
                 db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID LIKE 'J1%'");
-                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J1C1', 'J1 CLIENT ONE', 'CLI', 'BSE#MARGIN,MAR||FONSE#MARGIN,MAR||MCX#MARGIN,MAR')");
+                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J1C1', 'J1 CLIENT ONE', 'CLI', 'BSE#MARGIN,MAR||FONSE#MARGIN,MAR||MCX#MARGIN,MAR'),"
+                    + " ('J1C2', 'J1 CLIENT TWO', 'CLI', 'BSE#MARGIN,MAR||FONSE#MARGIN,MAR||MCX#MARGIN,MAR')");
             }
+            // order confirmations shown (preferences)
+            PreferencesController.IsDisplayOREMessage = true;
         }
 
-        readonly string[] _retained = { PreferencesController.RetainLastClientID_ForNSEFO, PreferencesController.RetainUserRemarks_ForNSEFO,
+        readonly bool _confirmations = PreferencesController.IsDisplayOREMessage;
+        readonly string[] _retained = { PreferencesController.RetainLastClientID_ForBSEEQ, PreferencesController.RetainUserRemarks_ForBSEEQ,
+            PreferencesController.RetainLastClientID_ForNSEFO, PreferencesController.RetainUserRemarks_ForNSEFO,
             PreferencesController.RetainLastClientID_ForMCX, PreferencesController.RetainUserRemarks_ForMCX };
 
         public void Dispose()
         {
-            PreferencesController.RetainLastClientID_ForNSEFO = _retained[0];
-            PreferencesController.RetainUserRemarks_ForNSEFO = _retained[1];
-            PreferencesController.RetainLastClientID_ForMCX = _retained[2];
-            PreferencesController.RetainUserRemarks_ForMCX = _retained[3];
+            PreferencesController.IsDisplayOREMessage = _confirmations;
+            PreferencesController.RetainLastClientID_ForBSEEQ = _retained[0];
+            PreferencesController.RetainUserRemarks_ForBSEEQ = _retained[1];
+            PreferencesController.RetainLastClientID_ForNSEFO = _retained[2];
+            PreferencesController.RetainUserRemarks_ForNSEFO = _retained[3];
+            PreferencesController.RetainLastClientID_ForMCX = _retained[4];
+            PreferencesController.RetainUserRemarks_ForMCX = _retained[5];
             ConfigurationService.IsNoDownload = false;
             _server.Dispose();
         }
 
         [Fact]
-        public void Job5_DerivativeOrderFormPlacesAFuturesOrder()
+        public void Job4_EquityBuyAndSellWindowsPlaceOrders()
+        {
+            EquityScrip();
+            Form buy = Open(Commands.Cmd_NEWORDER_NEW, BuyOrSellType.Buy);
+            try
+            {
+                Assert.Contains("BSE Buy ", buy.Text);
+                Click(buy, "btnClear");
+                Enter(buy, "txtCode", "500325", "txtClient", "J1C1", "txtTotalQty", "10", "txtPrice", "101.5");
+                // the client's product list, filled with its one product
+                Assert.Equal("MARGIN", ((Control)Find(buy, "cboProductType")).Text);
+                Answer(() => Submit(buy, "btnSubmit"));
+                Assert.Equal("BSE RELIANCE B 10", Accepted("J1C1"));
+                Confirmation(" B RELIANCE 10 @ 101.50 accepted and sent to BSE, ORE Order id ");
+            }
+            finally
+            {
+                buy.Close();
+            }
+            Form sell = Open(Commands.Cmd_NEWORDER_NEW, BuyOrSellType.Sell);
+            try
+            {
+                Assert.Contains("BSE Sell ", sell.Text);
+                Enter(sell, "txtCode", "500325", "txtClient", "J1C2", "txtTotalQty", "4", "txtPrice", "102");
+                Answer(() => Submit(sell, "btnSubmit"));
+                Assert.Equal("BSE RELIANCE S 4", Accepted("J1C2"));
+            }
+            finally
+            {
+                sell.Close();
+            }
+        }
+
+        [Fact]
+        public void Job4_AnOrderWithoutQuantityIsRefused_AndNothingIsSent()
+        {
+            EquityScrip();
+            Form form = Open(Commands.Cmd_NEWORDER_NEW, BuyOrSellType.Buy);
+            try
+            {
+                Enter(form, "txtCode", "500325", "txtClient", "J1C1", "txtTotalQty", "", "txtPrice", "101.5");
+                Assert.Equal("Total Qty Required !\n", Answer(() => Click(form, "btnSubmit")));
+                Thread.Sleep(500);
+                using (DatabaseHelper db = new DatabaseHelper())
+                    Assert.Equal(0, db.ExecuteDataTable("SELECT * FROM OrdersBook WHERE ClientCode = 'J1C1'").Rows.Count);
+                Assert.DoesNotContain(MainForm.Calls, c => c.Contains("request submitted") || c.Contains("Request Submitted"));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void Job5_DerivativeWindowPlacesAFuturesOrder()
         {
             Scrip("FONSEScripMaster", "35001", "NIFTY", "FUTIDX", "2026/12/25", 0, "XX", 50);
-            DerivativeOrderEntry form = new DerivativeOrderEntry(BuyOrSellType.BUY, OrderEntryType.DEROPTIONORDER, Action.ADDORDER, null);
+            Form form = Open(Commands.Cmd_NEWORDER_DERIVATIVE, BuyOrSellType.Buy);
             try
             {
-                form.Show();
-                form.AddScrip("FONSE", "35001", "35001", "NIFTY", "NIFTY 25DEC2026");
-                Fill(form, "_orderEntryView", TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "J1C1",
-                    TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "100", TradingObject.COLUMNDEFID_TRADE_PRICE, "24000",
-                    TradingObject.COLUMNDEFID_PROCLI, "CLI", TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN", TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
-                Submit(form, "_orderEntryView", "btnSubmitDerOrder");
-                DataRow order = Order("J1C1", "ACCEPTED");
-                Assert.Equal("FONSE 35001 B 100", order["Exchange"] + " " + order["Scrip"] + " " + order["BS"] + " " + order["Quantity"]);
+                ((ISecurityToolbar)form).AddScrip("FONSE", "35001", "35001", "NIFTY", "NIFTY 25DEC2026");
+                Enter(form, "txtDerOrderClient", "J1C1", "txtDerOrderTotalQty", "100", "txtDerOrderPrice", "24000");
+                Assert.Equal("MARGIN", ((Control)Find(form, "cboDerOrderProductType")).Text);
+                Answer(() => Submit(form, "btnSubmitDerOrder"));
+                Assert.Equal("FONSE 35001 B 100", Accepted("J1C1"));
+                Confirmation(" B 35001 100 @ 24000.00 accepted and sent to FONSE, ORE Order id ");
             }
             finally
             {
@@ -108,73 +202,56 @@ namespace EltaDor.Tests
         }
 
         [Fact]
-        public void Job6_CommodityOrderFormPlacesAnMcxOrder()
+        public void Job6_CommodityWindowPlacesAnMcxSellOrder()
         {
             Scrip("MCXScripMaster", "245001", "GOLDM", "FUTCOM", "2027/02/05", 0, "XX", 1);
-            CommodityOrderEntryForm form = new CommodityOrderEntryForm(BuyOrSellType.SELL, Action.ADDORDER, null);
+            Form form = Open(Commands.Cmd_NEWORDER_COMMODITY, BuyOrSellType.Sell);
+            // MCX quantities entered in lots (preferences)
+            bool lots = PreferencesController.IsLot_ForMCX;
+            PreferencesController.IsLot_ForMCX = true;
             try
             {
-                form.Show();
-                form.AddScrip("MCX", "245001", "245001", "GOLDM", "GOLDM 05FEB2027");
-                Fill(form, "_orderEntryView", TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "J1C1",
-                    TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "2", TradingObject.COLUMNDEFID_TRADE_PRICE, "72000",
-                    TradingObject.COLUMNDEFID_PROCLI, "CLI", TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN", TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
-                Submit(form, "_orderEntryView", "btnSubmitComOrder");
-                DataRow order = Order("J1C1", "ACCEPTED");
-                Assert.Equal("MCX 245001 S 2", order["Exchange"] + " " + order["Scrip"] + " " + order["BS"] + " " + order["Quantity"]);
+                ((ISecurityToolbar)form).AddScrip("MCX", "245001", "245001", "GOLDM", "GOLDM 05FEB2027");
+                Enter(form, "txtComOrderClientCode", "J1C1", "txtComOrderTotalLot", "2", "txtComOrderPrice", "72000");
+                Assert.Equal("MARGIN", ((Control)Find(form, "cboComOrderProductType")).Text);
+                Answer(() => Submit(form, "btnSubmitComOrder"));
+                Assert.Equal("MCX 245001 S 2", Accepted("J1C1"));
             }
             finally
             {
+                PreferencesController.IsLot_ForMCX = lots;
                 form.Close();
             }
         }
 
         [Fact]
-        public void Job7_DerivativeFastOrderPlacesAnOptionOrder()
+        public void Job7_FastEquityAndDerivativeWindowsPlaceOrders()
         {
+            EquityScrip();
             Scrip("FONSEScripMaster", "35002", "NIFTY", "OPTIDX", "2026/12/25", 24000, "CE", 50);
-            DerivativeFastOrder form = new DerivativeFastOrder(BuyOrSellType.BUY, OrderEntryType.DEROPTIONQUANTITYORDER, Action.ADDORDER, null);
+            Form equity = Open(Commands.Cmd_FAST_NEWORDER_NEW, BuyOrSellType.Buy);
             try
             {
-                form.Show();
-                form.AddScrip("FONSE", "35002", "35002", "NIFTY", "NIFTY 25DEC2026 24000 CE");
-                Fill(form, "_orderEntryView", TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "J1C1",
-                    TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "50", TradingObject.COLUMNDEFID_TRADE_PRICE, "120",
-                    TradingObject.COLUMNDEFID_PROCLI, "CLI", TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN", TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
-                Submit(form, "_orderEntryView", "btnSubmitFastDerOrder");
-                DataRow order = Order("J1C1", "ACCEPTED");
+                Enter(equity, "txtCode", "500325", "txtClient", "J1C1", "txtTotalQty", "5", "txtPrice", "101");
+                Answer(() => Submit(equity, "btnSubmit"));
+                Assert.Equal("BSE RELIANCE B 5", Accepted("J1C1"));
+            }
+            finally
+            {
+                equity.Close();
+            }
+            Form derivative = Open(Commands.Cmd_FAST_NEWORDER_DERIVATIVE, BuyOrSellType.Buy);
+            try
+            {
+                ((ISecurityToolbar)derivative).AddScrip("FONSE", "35002", "35002", "NIFTY", "NIFTY 25DEC2026 24000 CE");
+                Enter(derivative, "txtFastDerOrderClientCode", "J1C2", "txtFastDerOrderTotalQty", "50", "txtFastDerOrderPrice", "120");
+                Answer(() => Submit(derivative, "btnSubmitFastDerOrder"));
+                DataRow order = Order("J1C2", "ACCEPTED");
                 Assert.Equal("FONSE 35002 B 50 120.00", order["Exchange"] + " " + order["Scrip"] + " " + order["BS"] + " " + order["Quantity"] + " " + Convert.ToDouble(order["Price"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
             }
             finally
             {
-                form.Close();
-            }
-        }
-
-        [Fact]
-        public void Job9_SpreadOrderFormPlacesItsBuyAndSellLegs()
-        {
-            Scrip("FONSEScripMaster", "35001", "NIFTY", "FUTIDX", "2026/12/25", 0, "XX", 50);
-            Scrip("FONSEScripMaster", "35003", "NIFTY", "FUTIDX", "2027/01/28", 0, "XX", 50);
-            SpreadOrderEntryForm form = new SpreadOrderEntryForm(Action.ADDORDER, null);
-            try
-            {
-                form.Show();
-                form.AddScrip("FONSE", "35001", "35001", "NIFTY", "NIFTY 25DEC2026");
-                foreach (string view in new[] { "_orderEntryView", "_spreadSellView" })
-                    Fill(form, view, TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "J1C1", TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "50",
-                        TradingObject.COLUMNDEFID_PROCLI, "CLI", TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");
-                Fill(form, "_orderEntryView", TradingObject.COLUMNDEFID_TRADE_PRICE, "24000");
-                ((ComboBox)Find(form, "cboSellExpiryDate")).SelectedItem = "28JAN2027";
-                Fill(form, "_spreadSellView", TradingObject.COLUMNDEFID_TRADE_PRICE, "24100");
-                Assert.Equal("", ((DataEntryView)Find(form, "_spreadSellView")).OrderTradingObject.RunRules());
-                Answer(() => Submit(form, "_orderEntryView", "btnSubmit"));
-                DataRow buy = Order("J1C1", "ACCEPTED", "BS = 'B'"), sell = Order("J1C1", "ACCEPTED", "BS = 'S'");
-                Assert.Equal("35001 50 / 35003 50", buy["Scrip"] + " " + buy["Quantity"] + " / " + sell["Scrip"] + " " + sell["Quantity"]);
-            }
-            finally
-            {
-                form.Close();
+                derivative.Close();
             }
         }
 
@@ -183,24 +260,17 @@ namespace EltaDor.Tests
         {
             Scrip("FONSEScripMaster", "35001", "NIFTY", "FUTIDX", "2026/12/25", 0, "XX", 50);
             Scrip("FONSEScripMaster", "35003", "NIFTY", "FUTIDX", "2027/01/28", 0, "XX", 50);
-            MultiLegOrderEntry form = new MultiLegOrderEntry("MENU");
+            // as the menu's Orders.MultiLegOrderEntry branch opens it (FormCommands_ClikEvent, mnuPlaceMultiLegOrder)
+            MultiLegOrderEntry form = new MultiLegOrderEntry();
             try
             {
                 form.Show();
                 Application.DoEvents();
-                Type("cboExchangeL3", form, "FONSE");
-                Type("cboLeg", form, "2Leg");
+                Enter(form, "cboLeg", "2Leg");
                 foreach (string leg in new[] { "1", "2" })
-                {
-                    Type("cboExchangeL" + leg, form, "FONSE");
-                    Type("cboInstrumentName" + leg, form, "FUTIDX");
-                    Type("txtSymbol" + leg, form, "NIFTY");
-                    Type("cboExpiryDate" + leg, form, leg == "1" ? "25DEC2026" : "28JAN2027");
-                    Type("txtTotalQty" + leg, form, "50");
-                    Type("txtPrice" + leg, form, leg == "1" ? "24000" : "24100");
-                }
-                Type("cboBuySell2", form, "SELL");
-                Type("txtClientCode", form, "J1C1");
+                    Enter(form, "cboExchangeL" + leg, "FONSE", "cboInstrumentName" + leg, "FUTIDX", "txtSymbol" + leg, "NIFTY",
+                        "cboExpiryDate" + leg, leg == "1" ? "25DEC2026" : "28JAN2027", "txtTotalQty" + leg, "50", "txtPrice" + leg, leg == "1" ? "24000" : "24100");
+                Enter(form, "cboBuySell2", "SELL", "txtClientCode", "J1C1");
                 // "Submit all orders?" answered Yes
                 Answer(() => Click(form, "btnSubmit"));
                 DataRow buy = Order("J1C1", "ACCEPTED", "BS = 'B'"), sell = Order("J1C1", "ACCEPTED", "BS = 'S'");
@@ -212,13 +282,94 @@ namespace EltaDor.Tests
             }
         }
 
-        /// <summary>Types the text into the box (or picks it in the list) and leaves the box</summary>
-        static void Type(string name, Control form, string text)
+        [Fact]
+        public void Job8_CombinedBuyAnyOrderPlacesItsOneLeg()
         {
-            Control control = (Control)Find(form, name);
-            control.Text = text;
-            typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+            EquityScrip();
+            // as the menu's Orders.MultiLegOrderEntry branch opens it for mnuCombinedBuyAnyOrder with no scrip selected
+            MultiLegOrderEntry form = new MultiLegOrderEntry("COMBINEDANYORDER", "", "BUY");
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                Enter(form, "cboExchangeL1", "BSE", "txtSymbol1", "RELIANCE", "txtGrabQty", "10");
+                Click(form, "btnGrabQty");
+                Enter(form, "txtTotalQty1", "10", "txtPrice1", "101.5", "txtClientCode", "J1C1");
+                // "Submit all orders?" answered Yes
+                Assert.Equal("Submit all orders?\n", Answer(() => Click(form, "btnSubmit")));
+                Assert.Equal("BSE RELIANCE B 10", Accepted("J1C1"));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void Job9_SpreadWindowPlacesItsBuyAndSellLegs()
+        {
+            Scrip("FONSEScripMaster", "35002", "NIFTY", "OPTIDX", "2026/12/25", 24000, "CE", 50);
+            Scrip("FONSEScripMaster", "35004", "NIFTY", "OPTIDX", "2027/01/28", 24000, "CE", 50);
+            Form form = Open(Commands.Cmd_CREATE_SPREAD, BuyOrSellType.Buy);
+            try
+            {
+                ((ISecurityToolbar)form).AddScrip("FONSE", "35002", "35002", "NIFTY", "NIFTY 25DEC2026 24000 CE");
+                Enter(form, "cboSellExpiryDate", "28JAN2027", "txtClient", "J1C1", "txtQuantity", "50", "txtBuyPrice", "120", "txtSellPrice", "150");
+                // "Do you want to place this spread order…?" answered Yes
+                Answer(() => Submit(form, "btnSubmit"));
+                DataRow buy = Order("J1C1", "ACCEPTED", "BS = 'B'"), sell = Order("J1C1", "ACCEPTED", "BS = 'S'");
+                Assert.Equal("35002 50 / 35004 50", buy["Scrip"] + " " + buy["Quantity"] + " / " + sell["Scrip"] + " " + sell["Quantity"]);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        /// <summary>The window the menu item's command opens (MainFormController.OrderFormInvoke → TradeAdaptor), raised as the menus raise it</summary>
+        static Form Open(Commands command, BuyOrSellType side)
+        {
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            EltaDorApplication.TradeAdaptor.ProcessCommand(new TradingCommandContext(CommandContextSender.SERVER_INVOKED, command, side, null));
             Application.DoEvents();
+            Form window = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f));
+            Assert.True(window != null, command + " opens no window");
+            return window;
+        }
+
+        /// <summary>The order's confirmation, as the main window's message bar shows it</summary>
+        void Confirmation(string text)
+        {
+            Assert.True(SpinWait.SpinUntil(() => MainForm.Calls.Any(c => c.StartsWith("SetBroadcastMessage(") && c.Contains(text)), Timeout),
+                "no confirmation '" + text + "' in " + string.Join(" / ", MainForm.Calls.Where(c => c.StartsWith("SetBroadcastMessage("))));
+        }
+
+        static void EquityScrip()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 500325");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, ScripCode, TickSize, LotSize) VALUES (500325, 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325', 'RELIANCE', '500325', 5, 1)");
+            }
+        }
+
+        /// <summary>Fills the boxes in turn as the user does: each box named gets its text (or its choice from the list), then Tab</summary>
+        static void Enter(Control form, params string[] boxesAndTexts)
+        {
+            for (int i = 0; i < boxesAndTexts.Length; i += 2)
+            {
+                Control box = (Control)Find(form, boxesAndTexts[i]);
+                Assert.True(box.Enabled, boxesAndTexts[i] + " can't be changed");
+                box.Focus();
+                Application.DoEvents();
+                ComboBox list = box as ComboBox;
+                if (list != null && list.FindStringExact(boxesAndTexts[i + 1]) >= 0)
+                    list.SelectedIndex = list.FindStringExact(boxesAndTexts[i + 1]);
+                else
+                    box.Text = boxesAndTexts[i + 1];
+                box.FindForm().SelectNextControl(box, true, true, true, true);
+                Application.DoEvents();
+            }
         }
 
         static void Scrip(string table, string token, string symbol, string instrument, string expiry, double strike, string optionType, int lot)
@@ -237,31 +388,18 @@ namespace EltaDor.Tests
             return field != null ? field.GetValue(form) : form.Controls.Find(name, true).FirstOrDefault();
         }
 
-        /// <summary>The values typed into the form's boxes, as its view takes them from the boxes bound to these keys</summary>
-        static void Fill(Control form, string view, params object[] keyValues)
+        /// <summary>Presses the window's submit button as the user does: the first press arms it ("Ctrl"), the second sends</summary>
+        static void Submit(Control form, string button)
         {
-            DataEntryView entry = (DataEntryView)Find(form, view);
-            for (int i = 0; i < keyValues.Length; i += 2)
-                // the combo boxes' choices, which look up what follows from them
-                if (new[] { TradingObject.COLUMNDEFID_PROCLI, TradingObject.COLUMNDEFID_TYPE }.Contains((int)keyValues[i]))
-                    entry.SetValue((int)keyValues[i], keyValues[i + 1]);
-                else
-                    entry.SetKeyValues((int)keyValues[i], keyValues[i + 1]);
-        }
-
-        /// <summary>Presses the form's submit button once the rules its view runs pass (a broken rule would stop at a message box)</summary>
-        static void Submit(Control form, string view, string button)
-        {
-            Assert.Equal("", ((DataEntryView)Find(form, view)).OrderTradingObject.RunRules());
             Click(form, button);
-            // the two-press submit: the first press arms the button ("Ctrl"), the second sends
             if (((Button)Find(form, button)).Text == "Ctrl")
                 Click(form, button);
         }
 
-        /// <summary>Does the action, answering the message box it asks with its OK / Yes button</summary>
-        static void Answer(System.Action action)
+        /// <summary>Does the action, answering each message box it shows with its OK / Yes button; returns their texts, a line each</summary>
+        static string Answer(System.Action action)
         {
+            string texts = "";
             Form[] before = Application.OpenForms.Cast<Form>().ToArray();
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
@@ -269,18 +407,28 @@ namespace EltaDor.Tests
                 {
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && f.Modal).ToArray())
                     {
+                        // Mono's message box keeps its text here
+                        texts += box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box) + "\n";
                         box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "OK" || b.Text.Replace("&", "") == "Yes").PerformClick();
                     }
                 };
                 timer.Start();
                 action();
             }
+            return texts;
         }
 
         static void Click(Control form, string name)
         {
             ((Button)Find(form, name)).PerformClick();
             Application.DoEvents();
+        }
+
+        /// <summary>The client's accepted order in the order book: exchange, scrip, side and quantity</summary>
+        static string Accepted(string client)
+        {
+            DataRow order = Order(client, "ACCEPTED");
+            return order["Exchange"] + " " + order["Scrip"] + " " + order["BS"] + " " + order["Quantity"];
         }
 
         /// <summary>The client's order row in the order book once it has the status</summary>
