@@ -263,9 +263,6 @@ namespace EltaDor.UI.Forms.Orders
                 cboLeg.Text = "2Leg";
                 if (_viewName.Equals("COMBINEDANYORDER"))
                 {
-                    // Two-leg mode enables leg 2; it stays in use only when the other exchange is
-                    // needed below.
-                    pnlLeg2.Enabled = false;
                     if (EltaDorApplication.ApplicationController.SelectedPacket != null)
                     {
                         // Price is the pipe string from GetUrlDetails. When it is empty, the
@@ -291,6 +288,9 @@ namespace EltaDor.UI.Forms.Orders
                         // The second leg is opened only when the wanted quantity exceeds the best
                         // quote's quantity and the other exchange shows a positive quantity. It
                         // gets the other exchange, its ticker, its full quantity and its price.
+                        // Otherwise leg 2 stays off, though two-leg mode and leg 1's exchange have
+                        // enabled it by now.
+                        pnlLeg2.Enabled = false;
                         if (_availableQty > Convert.ToInt32(Price.Split('|')[1]))
                         {
                             if (Price.Split('|').Length > 4)
