@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using EltaDor.DAL;
+using EltaDor.DataFeed;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
@@ -283,25 +284,44 @@ namespace EltaDor.Tests
         }
 
         [Fact]
-        public void Job8_CombinedBuyAnyOrderPlacesItsOneLeg()
+        public void Job8_CombinedBuyAnyOrderBuysTheWatchSelectionWhereItIsOffered()
         {
             EquityScrip();
-            // as the menu's Orders.MultiLegOrderEntry branch opens it for mnuCombinedBuyAnyOrder with no scrip selected
-            MultiLegOrderEntry form = new MultiLegOrderEntry("COMBINEDANYORDER", "", "BUY");
+            // the API server's quotes of the scrip on both exchanges
+            System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            EltaDor.Stubs.ApiServer.ApiServer api = new EltaDor.Stubs.ApiServer.ApiServer(port, new EltaDor.Stubs.ApiServer.Market(3, new[] { "BSE.500325", "NSE.500325EQ" }, null),
+                ConfigurationService.AuthTokenAPIKey, TimeSpan.FromMinutes(15));
+            api.Start();
+            string apiServer = ConfigurationService.APIServerDetail;
+            ConfigurationService.APIServerDetail = "http://127.0.0.1:" + port;
+            // the market watch row the user selected, with its scrip-master lookup as the watch attaches it
+            IPacket selected = EltaDorApplication.ApplicationController.SelectedPacket;
+            QuotePacket selection = new QuotePacket(40, "500325", "RELIANCE", "RELIANCE INDUSTRIES LTD", "BSE", "500325", "BSE!500325", "", "");
+            selection.LookUpObject = LookUpService.GetLookUpValue("BSE", "500325", null, null, false);
+            EltaDorApplication.ApplicationController.SelectedPacket = selection;
+            // as the menu's Orders.MultiLegOrderEntry branch opens it for mnuCombinedBuyAnyOrder with a BSE equity selected
+            MultiLegOrderEntry form = new MultiLegOrderEntry("COMBINEDANYORDER", "BSE", "BUY");
             try
             {
                 form.Show();
                 Application.DoEvents();
-                Enter(form, "cboExchangeL1", "BSE", "txtSymbol1", "RELIANCE", "txtGrabQty", "10");
+                // one share: the best offer covers it, no other exchange needed
+                Enter(form, "txtGrabQty", "1");
                 Click(form, "btnGrabQty");
-                Enter(form, "txtTotalQty1", "10", "txtPrice1", "101.5", "txtClientCode", "J1C1");
+                Enter(form, "txtClientCode", "J1C1");
                 // "Submit all orders?" answered Yes
                 Assert.Equal("Submit all orders?\n", Answer(() => Click(form, "btnSubmit")));
-                Assert.Equal("BSE RELIANCE B 10", Accepted("J1C1"));
+                Assert.Equal("BSE RELIANCE B 1", Accepted("J1C1"));
             }
             finally
             {
                 form.Close();
+                EltaDorApplication.ApplicationController.SelectedPacket = selected;
+                ConfigurationService.APIServerDetail = apiServer;
+                api.Dispose();
             }
         }
 
