@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Reflection;
 using EltaDor.Collections;
 using EltaDor.DAL;
 using EltaDor.DataFeed;
@@ -8,6 +7,7 @@ using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
+using EltaDor.UI.Controllers;
 using EltaDor.Utility;
 using Xunit;
 using static EltaDor.Utility.Enums;
@@ -32,25 +32,13 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// The order columns as the column mapper gives them: every TradingObject column as a
-        /// text field keyed by its name, quantities as whole numbers and prices as decimals.
+        /// The column definitions as the program makes them at start (AppStart creates the internal
+        /// ColumnMapper): the order columns and those of the ColumnDefinition table.
         /// </summary>
         internal static void DefineOrderColumns()
         {
-            if (EltaDorApplication.ColumnDefinitions.Count > 0)
-                return;
-            foreach (FieldInfo field in typeof(TradingObject).GetFields(BindingFlags.Public | BindingFlags.Static))
-            {
-                if (!field.IsLiteral || field.FieldType != typeof(int) || !field.Name.StartsWith("COLUMNDEFID_"))
-                    continue;
-                ColumnDefinition column = new ColumnDefinition();
-                column.ID = (int)field.GetValue(null);
-                column.Key = field.Name.Replace("COLUMNDEFID_", "").Replace("TRADE_", "");
-                column.Source = "TO";
-                column.ColumnType = column.Key == "TOTALQTY" || column.Key == "DISCLOSEQTY" ? ColumnType.Int
-                    : column.Key == "PRICE" || column.Key == "TRIGPRICE" ? ColumnType.Double : ColumnType.String;
-                EltaDorApplication.ColumnDefinitions.Add(column);
-            }
+            if (EltaDorApplication.ColumnDefinitions.Count == 0)
+                Activator.CreateInstance(typeof(CommonServiceUtility).Assembly.GetType("EltaDor.UI.Controllers.ColumnMapper"), true);
         }
 
         [Fact]

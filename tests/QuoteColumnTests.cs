@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Threading;
 using System.Windows.Forms;
 using EltaDor.DataFeed;
@@ -25,13 +24,10 @@ namespace EltaDor.Tests
         [Fact]
         public void SnapQuoteShowsTheLastTradedPriceOfTheFeed()
         {
-            ArrayList columns = new ArrayList(EltaDorApplication.ColumnDefinitions);
             IPacket selected = EltaDorApplication.ApplicationController.SelectedPacket;
             if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
                 EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
-            // as AppStart does before the main window
-            EltaDorApplication.ColumnDefinitions.Clear();
-            Activator.CreateInstance(typeof(SnapQuoteEquity).Assembly.GetType("EltaDor.UI.Controllers.ColumnMapper"), true);
+            FrameworkTests.DefineOrderColumns();
             SnapQuoteEquity snap = new SnapQuoteEquity();
             try
             {
@@ -53,8 +49,6 @@ namespace EltaDor.Tests
             {
                 snap.Close();
                 EltaDorApplication.ApplicationController.SelectedPacket = selected;
-                EltaDorApplication.ColumnDefinitions.Clear();
-                EltaDorApplication.ColumnDefinitions.AddRange(columns);
             }
         }
     }
