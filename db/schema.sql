@@ -1480,6 +1480,8 @@ CREATE TABLE IF NOT EXISTS `ColumnDefinition` (
   `DownImageKey` VARCHAR(100) DEFAULT '',
   `EqualImageKey` VARCHAR(100) DEFAULT ''
 );
+-- A grid with no column profile stored shows the columns of its source marked always selected.
+ALTER TABLE `ColumnDefinition` ADD COLUMN IF NOT EXISTS `IsAlwaysSelected` INT DEFAULT 0;
 CREATE TABLE IF NOT EXISTS `ReverseMessageColumnSelection` (
   `ReverseMessageType` VARCHAR(100),
   `ReverseMessageColumn` TEXT
@@ -1819,6 +1821,11 @@ INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType,
   (879, 'QP', 'VALUEINLACS', 'Value In Lacs', 'Number', 0, '', '', '', '', ''),
   (1104, 'QP', 'VOLINLOT', 'Vol In Lot', 'String', 0, '', '', '', '', ''),
   (3062, 'QP', 'CALCM2M', 'M2M', 'String', 0, '', '', '', '', '');
+-- The market watch's scrip columns, and the quote columns a watch shows before its profile is saved.
+INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType) VALUES
+  (1, 'QP', 'EXCHANGE', 'Exchange', 'String'),
+  (3, 'QP', 'SYMBOL', 'Symbol', 'String');
+UPDATE ColumnDefinition SET IsAlwaysSelected = 1 WHERE ID IN (1, 3, 15, 16, 17, 18, 56, 36, 25, 878, 29, 27, 28, 30);
 
 -- The delivery types a trading account offers (ListService "DELIVERYTYPES", and MTF for MTF accounts),
 -- in their first order; the preferences dialog reorders them.

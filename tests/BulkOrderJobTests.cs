@@ -86,6 +86,8 @@ namespace EltaDor.Tests
                     + "BSE,,500325,RELIANCE,A,,,,RL,BUY,10,101.50,CLI,J6A,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD\r\n"
                     + "BSE,,500325,RELIANCE,A,,,,RL,SELL,4,99.00,CLI,J6B,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD\r\n");
                 form.LoadData("Combo", file, "ALL");
+                // the grid shows the bulk order columns before any profile is saved (issue 24)
+                Assert.Equal("BSE 500325 BUY 10 101.50", MarketTests.Row(form, "grdBulkOrder", "Client", "J6A", "Market Segment", "Code", "B/S", "Quantity", "Price"));
                 AnswerYes(form.SubmitAll);
 
                 Assert.Equal("J6A B 10 101.50", Order("ClientCode = 'J6A'"));

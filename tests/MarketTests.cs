@@ -127,6 +127,75 @@ namespace EltaDor.Tests
             }
         }
 
+        // issue 24: before any profile is saved the watch shows its quote columns, and its Column
+        // Profile window offers the others to add
+        [Fact]
+        public void MarketWatchShowsTheQuoteColumnsBeforeAProfileIsSaved_ColumnProfileOffersTheOthers()
+        {
+            FrameworkTests.DefineOrderColumns();
+            ConfigurationService.MarketWatchLimit = 5;
+            // as the Market Watch menu item opens it
+            MarketWatchForm watch = new MarketWatchForm();
+            try
+            {
+                watch.ShowMe(null);
+                watch.AddScrip("NSE", "MKTSCRIPAEQ", "990031", "MKTSCRIPA", "MARKET TEST A LTD");
+                QuotePacket quote = watch.ViewInstance.GetQuotePacketData().Cast<QuotePacket>().First();
+                Assert.True(SpinWait.SpinUntil(() => FeedServerTests.Traded(quote) > 0, FeedServerTests.Timeout), "live quote");
+                string[] columns = { "Exchange", "Symbol", "Buy Qty", "Buy Price", "Sell Price", "Sell Qty", "% Change", "High", "Low", "Open", "Close", "Change", "LTP", "Volume" };
+                string[][] grid = Cells(watch, "grdMarketWatch");
+                Assert.Equal(columns, grid[0]);
+                Assert.Equal(new[] { "NSE", "MKTSCRIPA", quote.getFieldValue("LTP") }, new[] { grid[1][0], grid[1][1], grid[1][12] });
+
+                // "Column Profile..." of the watch's menu
+                string[][] lists = null;
+                using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    timer.Tick += delegate
+                    {
+                        Form profile = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Name == "ColumnSelectionForm");
+                        if (profile == null)
+                            return;
+                        lists = profile.Controls.OfType<ListBox>().Select(l => l.Items.Cast<object>().Select(c => c.ToString()).ToArray()).ToArray();
+                        profile.Close();
+                    };
+                    timer.Start();
+                    watch.ViewInstance.ContextMenu.Items.Find("mnuColumnProfile", true).Single().PerformClick();
+                }
+                Assert.Contains("52 Weeks High", lists[0]);
+                Assert.DoesNotContain("LTP", lists[0]);
+                Assert.Equal(columns, lists[1]);
+            }
+            finally
+            {
+                watch.Tag = "FORCECLOSE";
+                watch.Close();
+            }
+        }
+
+        /// <summary>The header and the rows of a window's grid as the grid shows them</summary>
+        internal static string[][] Cells(Form form, string gridName)
+        {
+            EltaDor.CustomControls.VirtualGrid grid = (EltaDor.CustomControls.VirtualGrid)form.Controls.Find(gridName, true).Single();
+            return Enumerable.Range(0, grid.RowCount + 1).Select(r => Enumerable.Range(1, grid.ColCount).Select(c => Convert.ToString(grid[r, c].CellValue)).ToArray()).ToArray();
+        }
+
+        /// <summary>The named columns' cells of the first grid row whose column has the value, once the grid shows it</summary>
+        internal static string Row(Form form, string gridName, string column, string value, params string[] columns)
+        {
+            string[] row = null;
+            string[][] cells = null;
+            SpinWait.SpinUntil(() =>
+            {
+                Application.DoEvents();
+                cells = Cells(form, gridName);
+                row = cells.Skip(1).FirstOrDefault(r => Array.IndexOf(cells[0], column) >= 0 && r[Array.IndexOf(cells[0], column)] == value);
+                return row != null;
+            }, FeedServerTests.Timeout);
+            Assert.True(row != null, "no row where " + column + " is " + value + " under " + string.Join(",", cells[0]));
+            return string.Join(" ", columns.Select(c => row[Array.IndexOf(cells[0], c)]));
+        }
+
         [Fact]
         public void MarketDepthGetsTheBestFiveOfItsScrip()
         {

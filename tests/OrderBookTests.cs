@@ -12,6 +12,7 @@ using EltaDor.Framework.Views;
 using EltaDor.Stubs.TradingServer;
 using EltaDor.TradeAPI.Entity;
 using EltaDor.TradeAPI.Manager;
+using EltaDor.UI.Forms.Orders;
 using EltaDor.Utility;
 using Xunit;
 using static EltaDor.Utility.Enums;
@@ -131,6 +132,34 @@ namespace EltaDor.Tests
             Assert.Equal("Success", Controller.PlaceOrder(new TradingObject(CommandContextSender.ORDERBOOK, Action.DELETE, BuyOrSellType.BUY, TradeOrderType.EQUITYORDER, order), null));
             Assert.True(MainForm.Called("SetBroadcastMessage(O|Cancel Order request submitted. )"));
             Assert.Equal("0", Order("100001", "CANCELLED")["PendingQuantity"].ToString());
+        }
+
+        // issue 24: before any profile is saved the order book shows the columns of its report
+        [Fact]
+        public void OrdersBookShowsTheColumnsOfItsReportBeforeAProfileIsSaved()
+        {
+            Submit(BuyOrSellType.BUY, "C1", "10", "101.5");
+            Order("100001", "ACCEPTED");
+            MarketTests.MapContextMenus();
+            // the book's modify and cancel keys, which the main window loads from the menu XML and the book's menu shows
+            string[] keys = { "mnuModify", "mnuCancel", "mnuCancelAll" };
+            Shortcut[] shortcuts = { Shortcut.ShiftF2, Shortcut.ShiftF1, Shortcut.ShiftF3 };
+            for (int i = 0; i < keys.Length; i++)
+                ConfigurationService.htShortcutKeys[keys[i]] = shortcuts[i];
+            // as the Orders Book menu item opens it
+            OrdersBookForm book = new OrdersBookForm();
+            book.OBCount += 1;
+            try
+            {
+                book.Show();
+                Assert.Equal("BSE 500325 B 10 101.5 ACCEPTED", MarketTests.Row(book, "grdOrderDetails", "ClientCode", "C1", "Exchange", "Scrip", "BS", "Quantity", "Price", "Status"));
+            }
+            finally
+            {
+                book.Close();
+                foreach (string key in keys)
+                    ConfigurationService.htShortcutKeys.Remove(key);
+            }
         }
 
         /// <summary>An order for BSE 500325 filled in and submitted as the equity order window does</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
@@ -119,6 +120,51 @@ namespace EltaDor.Framework.Services
             IsAscending = profile.IsAscending;
             ColumnProfileName = profile.ColumnProfileName;
             IsDefault = profile.IsDefault;
+        }
+
+        /// <summary>
+        /// The columns of a view before any profile of it is stored. A report view ("RS") offers
+        /// the columns of its table (the second '^' part of the report name, else the whole name)
+        /// as the report cache reads them, keyed by their upper-case names as the report views
+        /// match them; the bulk order table's SequenceNO and ISChecked are left out, because its
+        /// cache adds them itself. Any other view offers the column definitions of its data
+        /// source. The columns marked always selected are shown, every column when none is.
+        /// </summary>
+        public void PopulateDefaultColumns(string dataSourceType, string reportName)
+        {
+            if (dataSourceType == "RS")
+            {
+                string[] names = reportName.Split('^');
+                DataTable table;
+                using (OrdersBookDAL ordersBookDAL = new OrdersBookDAL())
+                    table = ordersBookDAL.GetOrdersDetails(names[names.Length > 1 ? 1 : 0].ToUpper(), null, "1 = 0");
+                if (table != null)
+                {
+                    foreach (DataColumn column in table.Columns)
+                    {
+                        if (column.ColumnName == "SequenceNO" || column.ColumnName == "ISChecked")
+                            continue;
+                        ColumnDefinition definition = GetColumnDefinition(column.ColumnName, column.DataType.ToString(), _availableColumnList.Count, false);
+                        definition.Key = column.ColumnName.ToUpper();
+                        _availableColumnList.Add(definition);
+                    }
+                }
+            }
+            else
+            {
+                foreach (ColumnDefinition column in EltaDorApplication.ColumnDefinitions)
+                {
+                    if (column.Source == dataSourceType)
+                        _availableColumnList.Add(column);
+                }
+            }
+            foreach (ColumnDefinition column in _availableColumnList)
+            {
+                if (column.IsAlwaysSelected)
+                    _selectedColumnList.Add(column);
+            }
+            if (_selectedColumnList.Count == 0)
+                _selectedColumnList = new ArrayList(_availableColumnList);
         }
 
         public override string ToString()

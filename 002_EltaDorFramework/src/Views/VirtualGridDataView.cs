@@ -211,6 +211,9 @@ namespace EltaDor.Framework.Views
                 // Every other form loads its saved column profile; this must run before
                 // setDataSource and FreezeColumnsTill, which read the selected columns.
                 ColumnProfile.PopulateViewColumnProfile(_form, this);
+                // With no profile stored yet, the view starts with the columns its source gives.
+                if (_viewColumnProfile.SelectedColumnList.Count == 0)
+                    _viewColumnProfile.PopulateDefaultColumns(dataSourceType, reportName);
                 if (dataSourceType.Equals("SA"))
                 {
                     ((SectionProfile)_viewColumnProfile).InitializeSectionProfile();

@@ -12,7 +12,8 @@ namespace EltaDor.UI.Controllers
     /// <summary>
     /// Made once at start: fills EltaDorApplication.ColumnDefinitions with the order columns, every
     /// TradingObject column id as a field keyed by its name; quantities are whole numbers, prices
-    /// decimals and the rest text; then the quote columns of the ColumnDefinition table.
+    /// decimals and the rest text; then the quote columns of the ColumnDefinition table, with those a
+    /// grid shows before its profile is stored marked always selected.
     /// </summary>
     internal class ColumnMapper
     {
@@ -48,6 +49,7 @@ namespace EltaDor.UI.Controllers
                     column.UpImageKey = row["UpImageKey"].ToString();
                     column.DownImageKey = row["DownImageKey"].ToString();
                     column.EqualImageKey = row["EqualImageKey"].ToString();
+                    column.IsAlwaysSelected = Convert.ToInt32(row["IsAlwaysSelected"]) == 1;
                     EltaDorApplication.ColumnDefinitions.Add(column);
                 }
             }
