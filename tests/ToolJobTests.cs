@@ -57,7 +57,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>Runs a user's action and closes the first modal window it shows; returns that window's caption and texts, or null</summary>
-        static string AnswerModal(System.Action action)
+        internal static string AnswerModal(System.Action action)
         {
             string shown = null;
             Form[] before = Application.OpenForms.Cast<Form>().ToArray();

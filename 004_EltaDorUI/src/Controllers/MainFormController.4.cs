@@ -447,7 +447,7 @@ namespace EltaDor.UI.Controllers
                                 // Otherwise type "A" needs an active client, either picked in the
                                 // combo (index -1 means none) or shown in the label. With none,
                                 // nothing opens and no message is shown.
-                                if ((_mainForm.cboActiveClient.SelectedIndex != -1 || !string.IsNullOrEmpty(_mainForm.lblActiveClientmane.Text)))
+                                if (IsActiveClientShown())
                                 {
                                     if (EltaDorApplication.DealerInfo.ClientType.Equals("A")
                                         && !isexchange)
@@ -812,11 +812,21 @@ namespace EltaDor.UI.Controllers
 
                             // Type.GetType with a namespace-qualified name and no assembly name
                             // searches only the calling assembly and mscorlib, so every FormType
-                            // must resolve there. An unresolved name gives null, Activator then
-                            // throws, and the outer catch ends the click. The instance is built
-                            // before the single-instance search below, so its constructor runs on
-                            // every click, even when an open window ends up being reused.
-                            returnFormInstance = Activator.CreateInstance(Type.GetType(formnamespace + menuinfo.FormType));
+                            // must resolve there. An unresolved name gives null, which throws, and
+                            // the outer catch ends the click. The instance is built before the
+                            // single-instance search below, so its constructor runs on every click,
+                            // even when an open window ends up being reused. A form that only its
+                            // own branch below builds (ChartControl, BulkOrderUploadForm) has no
+                            // parameterless constructor: an unconstructed instance of its type, never
+                            // shown, lets the click reach that branch.
+                            Type formType = Type.GetType(formnamespace + menuinfo.FormType);
+                            if (formType.GetConstructor(Type.EmptyTypes) != null)
+                                returnFormInstance = Activator.CreateInstance(formType);
+                            else
+                            {
+                                returnFormInstance = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(formType);
+                                GC.SuppressFinalize(returnFormInstance);
+                            }
 
                             if (returnFormInstance != null)
                             {
@@ -1895,7 +1905,7 @@ namespace EltaDor.UI.Controllers
                                         // DOWNLOAD IN PROCESS, in any letter case. The
                                         // active-client check applies only to the client dashboard
                                         // item itself.
-                                        if (_mainForm.sbAdvPnlMessage.Text.ToUpper().Contains("REPORT DOWNLOAD IN PROCESS"))
+                                        if (StatusBarMessage().ToUpper().Contains("REPORT DOWNLOAD IN PROCESS"))
                                         {
                                             MessageBoxEx.Show("Report download in progress, wait for download completed.", " EltaDor", MessageBoxButtons.OK, 5000);
                                             return;
@@ -1972,7 +1982,7 @@ namespace EltaDor.UI.Controllers
                                     {
                                         if (_voicehelp == null || _voicehelp.IsDisposed)
                                         {
-                                            _voicehelp = new VoiceHelp(_mainForm.programs);
+                                            _voicehelp = new VoiceHelp(VoicePrograms());
                                             _voicehelp.MdiParent = _mainForm;
                                             _voicehelp.Show();
                                             _voicehelp.BringToFront();
@@ -2174,6 +2184,30 @@ namespace EltaDor.UI.Controllers
                 }
             }
             catch { }
+        }
+
+        /// <summary>
+        /// Whether the main window shows an active client, picked in the combo or named in the
+        /// label. This and the two below are kept out of FormCommands_ClikEvent: Mono, which has no
+        /// WPF, cannot compile a method that reads MainForm's own fields, so there the menu handler
+        /// still opens the other windows (as AppStart.RunMainForm).
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private bool IsActiveClientShown()
+        {
+            return _mainForm.cboActiveClient.SelectedIndex != -1 || !string.IsNullOrEmpty(_mainForm.lblActiveClientmane.Text);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private string StatusBarMessage()
+        {
+            return _mainForm.sbAdvPnlMessage.Text;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private string[] VoicePrograms()
+        {
+            return _mainForm.programs;
         }
         #endregion
     }

@@ -1,0 +1,57 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// The main window's menu: MainFormController.addChildMenu builds an item of each MenuItems.xml entry, files the
+    /// entry's details under its ID and sends a click of a FormCommand item to FormCommands_ClikEvent, which opens the
+    /// window of its FormType. MainForm (WPF) cannot load under Mono, so here an entry's item is built and filed the
+    /// same way and clicked on a MainFormController of its own.
+    /// </summary>
+    internal static class MainMenu
+    {
+        static readonly Type Controller = typeof(EltaDor.UI.Forms.Base.BaseForm).Assembly.GetType("EltaDor.UI.Controllers.MainFormController");
+
+        /// <summary>Clicks the item of the ID and returns the windows the click opened</summary>
+        internal static Form[] Click(string id)
+        {
+            return Click(Activator.CreateInstance(Controller, true), id);
+        }
+
+        /// <summary>Clicks the item on the given controller, which keeps its single windows between clicks</summary>
+        internal static Form[] Click(object controller, string id)
+        {
+            XmlDocument xml = new XmlDocument();
+            xml.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ApplicationData", "MenuItems.xml"));
+            XmlElement node = (XmlElement)xml.SelectSingleNode("//Menuitem[@ID='" + id + "']");
+            Hashtable details = (Hashtable)Controller.GetField("menuItemDetails", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            object info = Activator.CreateInstance(Controller.GetNestedType("Menuinfo", BindingFlags.NonPublic));
+            foreach (PropertyInfo property in info.GetType().GetProperties().Where(p => node.HasAttribute(p.Name)))
+                property.SetValue(info, property.PropertyType == typeof(bool) ? (object)node.GetAttribute(property.Name).Equals("True") : node.GetAttribute(property.Name));
+            details[id] = info;
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            try
+            {
+                Controller.GetMethod("FormCommands_ClikEvent", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(controller, new object[] { new ToolStripMenuItem(node.GetAttribute("DisplayText")) { Name = id }, EventArgs.Empty });
+            }
+            finally
+            {
+                details.Remove(id);
+            }
+            return Application.OpenForms.Cast<Form>().Except(before).ToArray();
+        }
+
+        /// <summary>Clicks the item and returns the one window of the type that it opened</summary>
+        internal static T Open<T>(string id) where T : Form
+        {
+            return Click(id).OfType<T>().Single();
+        }
+    }
+}
