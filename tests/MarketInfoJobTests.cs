@@ -112,5 +112,37 @@ namespace EltaDor.Tests
                 EltaDorApplication.TradeController.RptExtenedProp.Remove("DealerClientMap");
             }
         }
+
+        /// <summary>
+        /// Job 28 (and the StockChartX chart of job 31): the indices view's Graph charts the selected index in a StockChartX
+        /// window with the day's bars from the chart API
+        /// </summary>
+        [Fact]
+        public void Job28_IndexGraph_ChartsTheIndexWithItsBars()
+        {
+            IndexViewForm indices = new IndexViewForm();
+            StockChartXForm chart = null;
+            try
+            {
+                indices.Show();
+                indices.InsertScrip(993321, "NSE", "J3INDEX", "993321", "J3INDEX", "J3INDEX");
+                EltaDor.Framework.Views.VirtualGridDataView view = MarketJobTests.GridView(indices, "_gridIndex");
+                // the user selects its row
+                indices.Activate();
+                view.SetSelectedItem(view.GetQuotePacketData().Cast<QuotePacket>().ToList().FindIndex(q => q.MapKey == "NSE!J3INDEX") + 1, null);
+                Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+                Field<ContextMenuStrip>(indices, "CMenuIndexView").Items["mnuGraph"].PerformClick();
+                chart = Application.OpenForms.OfType<StockChartXForm>().Single(f => !before.Contains(f));
+                Assert.Equal(_api.Server.Market.Get("NSE.J3INDEX").Bars(false, DateTime.MinValue, DateTime.MaxValue, int.MaxValue).Count,
+                    Field<AxSTOCKCHARTXLib.AxStockChartX>(chart, "stockChartX").RecordCount);
+            }
+            finally
+            {
+                chart?.Close();
+                indices.Close();
+                using (DatabaseHelper db = new DatabaseHelper())
+                    db.ExecuteNonQuery("DELETE FROM PortfolioDetails WHERE InstrumentType = 'Index' AND Token = 993321");
+            }
+        }
     }
 }

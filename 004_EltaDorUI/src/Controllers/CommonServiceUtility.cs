@@ -1006,7 +1006,9 @@ namespace EltaDor.UI.Controllers
         }
 
         /// <summary>
-        /// Tells the user that charts are not permitted.
+        /// Opens the StockChartX chart of the packet's scrip, one window of a kind a scrip, when
+        /// the dealer may chart (AllowedCharting, from the login); otherwise tells the user that
+        /// charts are not permitted.
         /// </summary>
         /// <param name="form">The form.</param>
         /// <param name="qp">The QuotePacket.</param>
@@ -1014,7 +1016,17 @@ namespace EltaDor.UI.Controllers
         {
             try
             {
-                if (qp != null)
+                if (qp != null && ConfigurationService.AllowedCharting)
+                {
+                    bool isLoaded = false;
+                    StockChartXForm chartForm = new StockChartXForm(qp, null, !form.Name.Equals("IndexViewForm"), chartType, isAdvance, ref isLoaded);
+                    if (isLoaded)
+                    {
+                        chartForm.MdiParent = MainFormController._mainForm;
+                        chartForm.Show();
+                    }
+                }
+                else if (qp != null)
                 {
                     if (form.Name.Equals("IndexViewForm"))
                     {

@@ -89,6 +89,10 @@ namespace EltaDor.UI.Controllers
             _stockChartControl = stockChartControl;
             _chartType = chartType;
             _isAdvanceChart = isAdvanceChart;
+            // A chart opened on a quote alone (the watches' chart items) charts the quote's scrip.
+            if (scripDetails == null)
+                scripDetails = new ScripDetails { Exchange = quotePacket.SourceName, ScriptSymbol = quotePacket.ShortName, ShortName = quotePacket.ShortName,
+                    LongName = quotePacket.LongName, ScripCode = quotePacket.ScripCode, Umc = quotePacket.Umc };
             _scripDetails = scripDetails;
             _lastChart = stockChartControl;
             if (chartType == "D")
