@@ -114,6 +114,68 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Job 28: Set Index adds an index picked by its trading name to the indices view, and the Nifty data window shows the
+        /// index's percentage change and previous close from the feed
+        /// </summary>
+        [Fact]
+        public void Job28_SetIndexAddsAnIndexByItsTradingName_AndTheDataWindowShowsItsChange()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM IndexMapping WHERE Token IN (993321, 993322)");
+                db.ExecuteNonQuery("INSERT INTO IndexMapping (Exchange, Token, DisplayIndex, TradingIndex) VALUES ('NSE', 993321, 'J3 INDEX', 'J3INDEX'), ('NSE', 993322, 'NIFTY 50', 'NIFTY')");
+            }
+            // the menu item shows the indices view through the main window (showindexForm), and its "Add Index" opens
+            // Set Index over the main window: Mono has none, so both are opened as those do
+            IndexViewForm indices = new IndexViewForm();
+            SetIndexForm setIndex = new SetIndexForm { TopMost = true };
+            DataWindow nifty = null;
+            System.Collections.ArrayList columns = QuoteColumnTests.MapColumns();
+            try
+            {
+                indices.Show();
+                setIndex.Show();
+                MarketJobTests.Find(setIndex, "cboSegment").Text = "NSE";
+                ((Button)MarketJobTests.Find(setIndex, "btnOK")).PerformClick();
+                EltaDor.Framework.Views.VirtualGridDataView master = MarketJobTests.GridView(setIndex, "_gridIndexView");
+                QuotePacket picked = master.GetQuotePacketData().Cast<QuotePacket>().Single(q => q.ShortName == "J3 INDEX");
+                // the user double-clicks its row, as the grid tells the view (whose cell lookup needs the view's columns)
+                ((MulticastDelegate)typeof(EltaDor.Framework.Views.VirtualGridDataView).GetField("OnGridCellClicked", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(master))
+                    .DynamicInvoke(master, new EltaDor.Framework.Views.VirtualGridCellClickEventArgs(picked, 1, 1, false, true));
+                Assert.Contains("NSE!J3INDEX", MarketJobTests.GridView(indices, "_gridIndex").GetQuotePacketData().Cast<QuotePacket>().Select(q => q.MapKey));
+
+                // the Nifty item's window, as OrderFormInvoke opens it (beyond the menu handler it needs the main window)
+                nifty = new DataWindow { IsScrip = false, LoadExchange = "NSE", LoadScrip = "NIFTY", Text = "NIFTY 50" };
+                nifty.Show();
+                QuotePacket index = null;
+                Assert.True(SpinWait.SpinUntil(() => (index = EltaDorApplication.DataFeed.getQuotePacket("NSE", "NIFTY")) != null && FeedServerTests.Traded(index) > 0, FeedServerTests.Timeout), "index quoted");
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return MarketJobTests.Find(nifty, "lblPercentValue").Text != ""; }, FeedServerTests.Timeout), "% change shown");
+                Assert.Equal(double.Parse(index.getFieldValue("CLOSE")), double.Parse(MarketJobTests.Find(nifty, "lblPrevCloseValue").Text));
+            }
+            finally
+            {
+                nifty?.Close();
+                QuoteColumnTests.PutBack(columns);
+                setIndex.Close();
+                indices.Close();
+                using (DatabaseHelper db = new DatabaseHelper())
+                {
+                    db.ExecuteNonQuery("DELETE FROM PortfolioDetails WHERE InstrumentType = 'Index' AND Token = 993321");
+                    db.ExecuteNonQuery("DELETE FROM IndexMapping WHERE Token IN (993321, 993322)");
+                }
+            }
+        }
+
+        /// <summary>Job 28: the heat map opens from its menu id</summary>
+        [Fact]
+        public void Job28_HeatMapOpensFromItsMenuId()
+        {
+            HeatMap map = MainMenu.Open<HeatMap>("mnuHeatMap");
+            Assert.True(map.Visible);
+            map.Close();
+        }
+
+        /// <summary>
         /// Job 28 (and the StockChartX chart of job 31): the indices view's Graph charts the selected index in a StockChartX
         /// window with the day's bars from the chart API
         /// </summary>

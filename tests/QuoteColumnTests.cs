@@ -21,17 +21,29 @@ namespace EltaDor.Tests
             _market.Dispose();
         }
 
+        /// <summary>The quote columns as AppStart maps them before the main window (ColumnMapper); returns the columns held before, for PutBack</summary>
+        internal static ArrayList MapColumns()
+        {
+            ArrayList columns = new ArrayList(EltaDorApplication.ColumnDefinitions);
+            EltaDorApplication.ColumnDefinitions.Clear();
+            Activator.CreateInstance(typeof(SnapQuoteEquity).Assembly.GetType("EltaDor.UI.Controllers.ColumnMapper"), true);
+            return columns;
+        }
+
+        internal static void PutBack(ArrayList columns)
+        {
+            EltaDorApplication.ColumnDefinitions.Clear();
+            EltaDorApplication.ColumnDefinitions.AddRange(columns);
+        }
+
         // job 25: the snap quote's LTP box shows the last traded price the feed sends
         [Fact]
         public void SnapQuoteShowsTheLastTradedPriceOfTheFeed()
         {
-            ArrayList columns = new ArrayList(EltaDorApplication.ColumnDefinitions);
             IPacket selected = EltaDorApplication.ApplicationController.SelectedPacket;
             if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
                 EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
-            // as AppStart does before the main window
-            EltaDorApplication.ColumnDefinitions.Clear();
-            Activator.CreateInstance(typeof(SnapQuoteEquity).Assembly.GetType("EltaDor.UI.Controllers.ColumnMapper"), true);
+            ArrayList columns = MapColumns();
             SnapQuoteEquity snap = new SnapQuoteEquity();
             try
             {
@@ -53,8 +65,7 @@ namespace EltaDor.Tests
             {
                 snap.Close();
                 EltaDorApplication.ApplicationController.SelectedPacket = selected;
-                EltaDorApplication.ColumnDefinitions.Clear();
-                EltaDorApplication.ColumnDefinitions.AddRange(columns);
+                PutBack(columns);
             }
         }
     }

@@ -78,7 +78,8 @@ namespace EltaDor.DAL
             try
             {
                 string token = string.Empty;
-                string strSqlQry = "select Token from IndexMapping where DisplayIndex = (@DisplayIndex)";
+                // The index is named by its display name or by its trading name (Set Index passes the latter).
+                string strSqlQry = "select Token from IndexMapping where DisplayIndex = (@DisplayIndex) or TradingIndex = (@DisplayIndex)";
                 _dbHelper.AddParameter("@DisplayIndex", indexName.Trim());
                 token = Convert.ToString(_dbHelper.ExecuteScalar(strSqlQry, CommandType.Text));
                 // A null scalar converts to an empty string. This falls back to the exchange's own
