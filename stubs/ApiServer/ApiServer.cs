@@ -1,6 +1,8 @@
 // Stands in for the REST API server (APIServerDetail) and the load balancer (LoadBalancerURL) the terminal asks over
 // HTTP: auth tokens (/TokenAPI/Services.GenerateAuthToken), the AES-encrypted ProcessRequest services WebRequestProcessor
-// posts, the plain FeedAPI GETs (quotes, chart bars, market movement, top gainers / losers, watch lists) and /ContainerAPI/Services.GetServerInfo.
+// posts, the plain FeedAPI GETs (quotes, history packets, chart bars, market movement, top gainers / losers, put-call
+// ratio, auction chain, company information, watch lists), the ticker plant's chart data
+// (ServiceIPAddress:ServicePortNumber /Services/TickerPlantServices.chartData) and /ContainerAPI/Services.GetServerInfo.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -10,6 +12,7 @@ using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Web.Script.Serialization;
 
@@ -42,6 +45,11 @@ namespace EltaDor.Stubs.ApiServer
         public readonly Dictionary<string, double> Funds = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase);
         /// <summary>Watch lists: user, list name, "EXCHANGE.TICKER" items; a user's first list is the default</summary>
         public readonly List<Tuple<string, string, string[]>> WatchLists = new List<Tuple<string, string, string[]>>();
+        /// <summary>Auctions the exchanges hold: exchange (NSE, BSE), scrip, auction number, quantity and price</summary>
+        public readonly List<string[]> Auctions = new List<string[]>();
+        /// <summary>Feed source numbers of the history packet keys ("4.1!TICKER"): the exchange of the Market's scrips; 29 and 31 are the NSE and BSE auctions</summary>
+        static readonly Dictionary<string, string> Sources = new Dictionary<string, string>
+            { { "1", "BSE" }, { "2", "COMBSE" }, { "4", "NSE" }, { "5", "COMNSE" }, { "7", "MCX" }, { "8", "NCDEX" }, { "13", "CDNSE" }, { "14", "MCXSX" }, { "17", "CDBSE" }, { "29", "NSE" }, { "31", "BSE" } };
 
         public ApiServer(int port, Market market, string apiKey, TimeSpan tokenLife)
         {
@@ -57,6 +65,13 @@ namespace EltaDor.Stubs.ApiServer
         {
             foreach (string[] parts in lines.Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#")).Select(l => l.Split('|')))
                 WatchLists.Add(Tuple.Create(parts[0], parts[1], parts[2].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)));
+        }
+
+        /// <summary>Adds the auctions of lines "EXCHANGE|SCRIP|auction number|quantity|price"</summary>
+        public void AddAuctions(IEnumerable<string> lines)
+        {
+            lock (Auctions)
+                Auctions.AddRange(lines.Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#")).Select(l => l.Split('|')));
         }
 
         public void Start()
@@ -88,8 +103,9 @@ namespace EltaDor.Stubs.ApiServer
             int status = 200;
             try
             {
-                Dictionary<string, object> answer = Answer(context.Request);
-                reply = answer == null ? null : _json.Serialize(answer);
+                // a few services answer plain text
+                object answer = Answer(context.Request);
+                reply = answer == null ? null : answer as string ?? _json.Serialize(answer);
             }
             catch (Exception e)
             {
@@ -108,7 +124,7 @@ namespace EltaDor.Stubs.ApiServer
             context.Response.Close();
         }
 
-        private Dictionary<string, object> Answer(HttpListenerRequest request)
+        private object Answer(HttpListenerRequest request)
         {
             // not HttpUtility: in a Mono test AppDomain it swaps in System.Web's configuration, and the terminal code in the same process loses its appSettings
             NameValueCollection query = new NameValueCollection();
@@ -138,6 +154,18 @@ namespace EltaDor.Stubs.ApiServer
                     return GetTVChartData(query, request.Url.AbsolutePath.EndsWith("EOD"));
                 case "/FeedAPI/Services.GetMarketMovementData":
                     return GetMarketMovementData(query["Exchange"], query["Scrip"], query["Duration"], query["excludeLastGroup"]);
+                case "/Services/TickerPlantServices.chartData":
+                    return ChartData(query["Exchange"], query["Scrip"], "D".Equals(query["chartType"] ?? query["ChartType"], StringComparison.OrdinalIgnoreCase));
+                case "/FeedAPI/Services.getHistoryPacket":
+                    return GetHistoryPacket(query["Tickers"] ?? "");
+                case "/FeedAPI/Services.GetCallPutRatio":
+                    return GetCallPutRatio(query["SYMBOL"] ?? "", query["EXPIRYDATE"] ?? "");
+                case "/FeedAPI/Services.getAuctionChain":
+                    lock (Auctions)
+                        return string.Join("^", Auctions.Where(a => a[0].Equals(query["Exchange"], StringComparison.OrdinalIgnoreCase))
+                            .Select(a => (a[0].ToUpperInvariant() == "NSE" ? "29" : "31") + ".1!" + a[1]));
+                case "/FeedAPI/Services.getCompanyInformation":
+                    return GetCompanyInformation(query["Exchange"], query["Scrip"]);
                 case "/FeedAPI/Services.LoadMWatch":
                     return LoadMWatch(query["UserId"], query["TemplateName"]);
                 default:
@@ -317,6 +345,114 @@ namespace EltaDor.Stubs.ApiServer
             if ("true".Equals(excludeLastGroup, StringComparison.OrdinalIgnoreCase) && groups.Count > 0)
                 groups.RemoveAt(groups.Count - 1);
             return new Dictionary<string, object> { { "ErrorCode", "0" }, { "data", _json.Serialize(groups) } };
+        }
+
+        /// <summary>
+        /// The ticker plant's chart data of the scrip as text: a header line, then one line a day (chartType D) or a minute:
+        /// date, open, high, low, close, traded quantity, number of trades, traded value.
+        /// </summary>
+        private string ChartData(string exchange, string scripName, bool daily)
+        {
+            StringBuilder text = new StringBuilder("Date,Open,High,Low,Close,TradedQuantity,NumberOfTrades,TradedValue\n");
+            lock (Market)
+            {
+                Scrip scrip = Market.Get(exchange + "." + scripName);
+                if (scrip == null)
+                    return "No data available.";
+                foreach (IGrouping<DateTime, int> bar in Enumerable.Range(0, scrip.Prices.Count).GroupBy(i => daily ? scrip.Prices[i].Key.Date : scrip.Prices[i].Key.AddSeconds(-scrip.Prices[i].Key.Second)))
+                    text.Append(string.Join(",", bar.Key.ToString(daily ? "dd/MM/yyyy" : "dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture), Price(scrip.Prices[bar.First()].Value),
+                        Price(bar.Max(i => scrip.Prices[i].Value)), Price(bar.Min(i => scrip.Prices[i].Value)), Price(scrip.Prices[bar.Last()].Value),
+                        bar.Sum(i => scrip.Quantities[i]), bar.Count(), Price(bar.Sum(i => scrip.Prices[i].Value * scrip.Quantities[i])))).Append('\n');
+            }
+            return text.ToString();
+        }
+
+        /// <summary>
+        /// The history packet of each key ("4.1!TICKER"; keys between '^' or ','), as the ASCII feed's history records:
+        /// "source.1!TICKER^time^bid qty^bid^offer qty^offer^total buy qty^total sell qty^LTP^LTQ^TTQ^TTV^last trade time^
+        /// %change^ATP^OI^change in OI^day high OI^day low OI^open^high^low^close^upper circuit^lower circuit^52 week high^
+        /// 52 week low^ref price^market cap^previous open^previous high^previous low^previous close^today's close" from the
+        /// Market's scrip (its ticks are all its history), or for an auction held (source 29 NSE, 31 BSE)
+        /// "29.1!TICKER^time^auction number^status^initiator^total buy qty^best buy^total sell qty^best sell^auction price^
+        /// auction quantity^settlement^cut-off^notice^floor". A key of no scrip or auction gets no line.
+        /// </summary>
+        private Dictionary<string, object> GetHistoryPacket(string tickers)
+        {
+            StringBuilder lines = new StringBuilder();
+            string now = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+            foreach (string key in tickers.Split(new[] { '^', ',' }, StringSplitOptions.RemoveEmptyEntries).Where(k => k.Contains('!')))
+            {
+                string source = key.Split('!')[0].Split('.')[0], ticker = key.Substring(key.IndexOf('!') + 1), exchange;
+                if (!Sources.TryGetValue(source, out exchange))
+                    continue;
+                if (source == "29" || source == "31")
+                {
+                    string[] auction;
+                    lock (Auctions)
+                        auction = Auctions.FirstOrDefault(a => a[0].Equals(exchange, StringComparison.OrdinalIgnoreCase) && a[1].Equals(ticker, StringComparison.OrdinalIgnoreCase));
+                    if (auction != null)
+                        lines.Append(string.Join("^", source + ".1!" + ticker, now, auction[2], "Open", "", "", "", "", "", auction[4], auction[3], "", "", "", "")).Append('\n');
+                    continue;
+                }
+                lock (Market)
+                {
+                    Scrip s = Market.Get(exchange + "." + ticker);
+                    if (s == null || s.Prices.Count == 0)
+                        continue;
+                    lines.Append(string.Join("^", source + ".1!" + ticker, now, s.Field("BidQty"), s.Field("BidPrice"), s.Field("OfferQty"), s.Field("OfferPrice"),
+                        s.Field("TotalBuyQty"), s.Field("TotalSellQty"), s.Field("LTP"), s.Field("LTQ"), s.Field("TTQ"), s.Field("Turnover"),
+                        s.LastTradeTime.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture), s.Field("%Change"), Price(s.Turnover / s.Volume), "", "", "", "",
+                        s.Field("Open"), s.Field("High"), s.Field("Low"), s.Field("Close"), s.Field("UpperCktLimit"), s.Field("LowerCktLimit"), s.Field("52WeekHigh"),
+                        s.Field("52WeekLow"), "", "", "", "", "", s.Field("Close"), "")).Append('\n');
+                }
+            }
+            return new Dictionary<string, object> { { "ErrorCode", "0" }, { "data", lines.ToString() } };
+        }
+
+        /// <summary>
+        /// Put and call volumes of the symbol's options among the Market's scrips ("SYMBOL27JAN1000CE": the symbol, its
+        /// expiry's year and month, the strike, CE or PE): a row an expiry month, or the month of EXPIRYDATE (dd-MMM-yyyy)
+        /// alone, "Symbol,ExpiryDate,VOLPut,VOLCall,VOLTotal,VOLRatio,OIPut,OICall,OITotal,OIRatio", each row ending in '#'.
+        /// The stand-in holds no open interest: its OI figures are 0.
+        /// </summary>
+        private Dictionary<string, object> GetCallPutRatio(string symbol, string expiryDate)
+        {
+            DateTime expiry;
+            string month = DateTime.TryParseExact(expiryDate, "dd-MMM-yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out expiry)
+                ? expiry.ToString("yyMMM", CultureInfo.InvariantCulture).ToUpperInvariant() : null;
+            Regex option = new Regex("^" + Regex.Escape(symbol.ToUpperInvariant()) + @"(\d{2}[A-Z]{3})[\d.]*(CE|PE)$");
+            List<string> rows = new List<string>();
+            lock (Market)
+            {
+                foreach (IGrouping<string, Tuple<string, Scrip>> expiryOptions in Market.All().Select(s => Tuple.Create(option.Match(s.Ticker), s)).Where(m => m.Item1.Success)
+                    .Select(m => Tuple.Create(m.Item1.Groups[1].Value + "|" + m.Item1.Groups[2].Value, m.Item2)).GroupBy(m => m.Item1.Split('|')[0]).Where(g => month == null || g.Key == month))
+                {
+                    long puts = expiryOptions.Where(o => o.Item1.EndsWith("PE")).Sum(o => o.Item2.Volume), calls = expiryOptions.Where(o => o.Item1.EndsWith("CE")).Sum(o => o.Item2.Volume);
+                    rows.Add(string.Join(",", symbol.ToUpperInvariant(), month == null ? expiryOptions.Key : expiryDate, puts, calls, puts + calls,
+                        Price(calls == 0 ? 0 : (double)puts / calls), 0, 0, 0, Price(0)));
+                }
+            }
+            return new Dictionary<string, object> { { "ErrorCode", rows.Count > 0 ? "0" : "1" }, { "data", string.Concat(rows.Select(row => row + "#")) } };
+        }
+
+        /// <summary>The scrip's information the stand-in holds, as the one-record list "data" (JSON text): its name and the day's figures</summary>
+        private Dictionary<string, object> GetCompanyInformation(string exchange, string scripName)
+        {
+            lock (Market)
+            {
+                Scrip s = Market.Get(exchange + "." + scripName);
+                if (s == null)
+                    return new Dictionary<string, object> { { "ErrorCode", "1" }, { "Message", "No data available." } };
+                Dictionary<string, string> information = new Dictionary<string, string> { { "Exchange", s.Exchange }, { "Scrip", s.Ticker } };
+                foreach (string field in new[] { "Open", "High", "Low", "Close", "LTP", "TTQ", "Turnover", "52WeekHigh", "52WeekLow", "UpperCktLimit", "LowerCktLimit" })
+                    information[field] = s.Field(field);
+                return new Dictionary<string, object> { { "ErrorCode", "0" }, { "data", _json.Serialize(new[] { information }) } };
+            }
+        }
+
+        private static string Price(double value)
+        {
+            return value.ToString("0.00", CultureInfo.InvariantCulture);
         }
 
         /// <summary>

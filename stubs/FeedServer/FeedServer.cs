@@ -39,6 +39,10 @@ namespace FeedServer
             { "7", new[] { 29, 30, 66 } },   // MCX
             { "13", new[] { 25, 26, 68 } },  // CDNSE
         };
+        /// <summary>
+        /// Service of the static line of a source whose static packet carries the 52-week range.
+        /// </summary>
+        static readonly Dictionary<string, int> StaticServices = new Dictionary<string, int> { { "4", 18 }, { "7", 33 } };
 
         readonly Dictionary<string, string> _users;
         readonly Market _market;
@@ -88,12 +92,16 @@ namespace FeedServer
         }
 
         /// <summary>
-        /// Sends a broadcast message (service 5) to every logged-in client.
+        /// Sends a broadcast message (service 5) to every logged-in client. Text "Category$message^property^..." keeps its
+        /// category and sends the properties after the message (a segment's session status is
+        /// "MarketStatus$NSE^NORMAL^Open"); other text goes as category BROADCAST.
         /// </summary>
         public void Broadcast(string text)
         {
             DateTime now = DateTime.Now;
-            string body = "5^FEED " + now.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "~" + now.ToString("HH:mm:ss") + "~BROADCAST$" + text.Replace('^', ' ').Replace('~', ' ') + "^";
+            string[] parts = text.Replace('~', ' ').Split('^');
+            string body = "5^FEED " + now.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "~" + now.ToString("HH:mm:ss") + "~"
+                + (parts[0].Contains('$') ? "" : "BROADCAST$") + string.Concat(parts.Select(part => part + "^"));
             foreach (Client client in Clients())
                 client.Send(Ascii, Encoding.UTF8.GetBytes(body.Length + "^" + body));
         }
@@ -150,7 +158,9 @@ namespace FeedServer
         /// <summary>
         /// The lines of one key: touch-line "1$svc$key$time$ltp$bid$offer"; else by the key's
         /// qualifier (.1 quote, .2 depth, none both) the quote "1$svc$key$time$ltp$ltq$ltt$ttq$atp$
-        /// bid$offer$bidqty$offerqty$totalbuy$totalsell$high$low$open$close" and the depth
+        /// bid$offer$bidqty$offerqty$totalbuy$totalsell$high$low$open$close", for NSE and MCX with
+        /// the static line "1$svc$key$time$lower circuit$upper circuit$52 week high$52 week low" (the
+        /// day's range, all the history it holds; no circuit limits), and the depth
         /// "2$svc$key$time$rate^qty^orders^rate^qty^orders|..." (buy, then sell, five levels).
         /// </summary>
         static IEnumerable<string> Lines(string key, Scrip s, bool touchLine)
@@ -166,6 +176,8 @@ namespace FeedServer
             if (qualifier != "2")
                 yield return Join('$', 1, services[0], key, time, Price(s.Ltp), s.Ltq, time, s.Ttq, Price(s.Atp), Price(s.BidRate[0]), Price(s.OfferRate[0]),
                     s.BidQty[0], s.OfferQty[0], s.TotalBuyQty, s.TotalSellQty, Price(s.High), Price(s.Low), Price(s.Open), Price(s.Close));
+            if (qualifier != "2" && StaticServices.ContainsKey(Source(key)))
+                yield return Join('$', 1, StaticServices[Source(key)], key, time, "", "", Price(s.High), Price(s.Low));
             if (qualifier == "" || qualifier == "2")
                 yield return Join('$', 2, services[1], key, time, string.Concat(Enumerable.Range(0, 5).Select(i =>
                     Join('^', Price(s.BidRate[i]), s.BidQty[i], s.BidOrders[i], Price(s.OfferRate[i]), s.OfferQty[i], s.OfferOrders[i]) + "|")));
