@@ -29,7 +29,7 @@ namespace EltaDor.Tests
     {
         internal static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         internal readonly MainFormRecorder MainForm = new MainFormRecorder();
-        readonly FeedServer.FeedServer _server = new FeedServer.FeedServer(new Dictionary<string, string> { { "DEALER1", "secret" } }, new FeedServer.Market(7, null), 50, false);
+        internal readonly FeedServer.FeedServer _server = new FeedServer.FeedServer(new Dictionary<string, string> { { "DEALER1", "secret" } }, new FeedServer.Market(7, null), 50, false);
 
         static FeedServerTests()
         {

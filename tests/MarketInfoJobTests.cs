@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using EltaDor.DAL;
 using EltaDor.DataFeed;
 using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Services;
 using EltaDor.Stubs.ApiServer;
 using EltaDor.UI.Forms.Chart;
@@ -205,6 +206,89 @@ namespace EltaDor.Tests
                 using (DatabaseHelper db = new DatabaseHelper())
                     db.ExecuteNonQuery("DELETE FROM PortfolioDetails WHERE InstrumentType = 'Index' AND Token = 993321");
             }
+        }
+
+        static double Value(QuotePacket quote, string field)
+        {
+            double value;
+            return double.TryParse(quote.getFieldValue(field), out value) ? value : 0;
+        }
+
+        /// <summary>
+        /// Job 26: over the dealer's market watch, Most Active by value ranks its scrips by the day's turnover (the API's
+        /// history packets), 52 Week High / Low lists them at their 52-week high (the feed's static packets), Market Status
+        /// shows a segment's status from a broadcast, and Put Call Ratio gives the put and call volumes of an index's expiry
+        /// </summary>
+        [Fact]
+        public void Job26_MostActiveByValue_52WeekHighLow_MarketStatus_AndPutCallRatio()
+        {
+            bool history = PreferencesController.IsHistoryPacketFromService;
+            int watchLimit = ConfigurationService.MarketWatchLimit;
+            // as the first login's menu reload, and the login's market-watch limits, leave them
+            PreferencesController.IsHistoryPacketFromService = true;
+            ConfigurationService.MarketWatchLimit = 5;
+            // as EltaDorApplication.InitialiseServices sets it at start
+            EltaDorApplication.BroadcastController = EltaDorApplication.BroadcastController ?? new EltaDor.Framework.Controllers.BroadcastController();
+            if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("FONSE"))
+                EltaDorApplication.DealerInfo.ExchangeList.Add("FONSE");
+            MarketWatchForm watch = new MarketWatchForm();
+            Form[] windows = new Form[0];
+            try
+            {
+                watch.AddScrips(new[] { new[] { "NSE", "J3SCRIPAEQ", "993301", "J3SCRIPA", "J3 TEST A LTD" }, new[] { "NSE", "J3SCRIPBEQ", "993302", "J3SCRIPB", "J3 TEST B LTD" } });
+                QuotePacket[] quotes = watch.ViewInstance.GetQuotePacketData().Cast<QuotePacket>().ToArray();
+                Assert.True(SpinWait.SpinUntil(() => quotes.All(q => Value(q, "TTV") > 0 && Value(q, "52WEEKSHIGH") > 0), FeedServerTests.Timeout), "turnover and 52-week range");
+
+                MostActiveSecuritiesForm mostActive = MainMenu.Open<MostActiveSecuritiesForm>("mnuMostActiveSecurities");
+                Day52WeekHighLow day52 = MainMenu.Open<Day52WeekHighLow>("mnuDay52WeekHighLow");
+                MarketStatus status = MainMenu.Open<MarketStatus>("mnumarketStatus");
+                PutCallRatio putCall = MainMenu.Open<PutCallRatio>("mnuPutCallRatio");
+                windows = new Form[] { mostActive, day52, status, putCall };
+
+                ((RadioButton)MarketJobTests.Find(mostActive, "rdbValue")).Checked = true;
+                ((Button)MarketJobTests.Find(mostActive, "btnRefresh")).PerformClick();
+                Assert.Equal(new[] { "J3SCRIPA", "J3SCRIPB" }.OrderByDescending(s => _api.Server.Market.Get("NSE." + s + "EQ").Turnover),
+                    MarketJobTests.GridView(mostActive, "grdMostActive").GetData(false).Select(row => row[0]));
+
+                ((Button)MarketJobTests.Find(day52, "btnRefresh")).PerformClick();
+                Assert.Equal(new[] { "J3SCRIPA High", "J3SCRIPB High" }, MarketJobTests.GridView(day52, "grdDay52WeekHighLow").GetData(false).Select(row => row[0] + " " + row[6]).OrderBy(r => r));
+
+                // the NSE normal market's session, one row of the window (its cells need the window's column profile)
+                _market._feed._server.Broadcast("MarketStatus$NSE^NORMAL^Open");
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return MarketJobTests.GridView(status, "grdMarketStatus").RowCount == 1; }, FeedServerTests.Timeout), "market status");
+                Assert.Equal("Open", EltaDorApplication.BroadcastController.NseEquity);
+
+                _api.Server.Market.Get("NSE.J3IDX27JAN1000CE");
+                _api.Server.Market.Get("NSE.J3IDX27JAN1000PE");
+                MarketJobTests.Find(putCall, "txtSymbol").Text = "J3IDX";
+                MarketJobTests.Leave(MarketJobTests.Find(putCall, "txtSymbol"));
+                ComboBox expiries = (ComboBox)MarketJobTests.Find(putCall, "cboExpiry");
+                Assert.Equal(new object[] { "All Expiry", "28-JAN-2027" }, expiries.Items.Cast<object>());
+                expiries.SelectedIndex = 1;
+                ((Button)MarketJobTests.Find(putCall, "btnRefresh")).PerformClick();
+                string[] ratio = MarketJobTests.GridView(putCall, "grdPutCallRatio").GetData(false).Single();
+                Assert.Equal(new object[] { "J3IDX", "28-JAN-2027", _api.Server.Market.Get("NSE.J3IDX27JAN1000PE").Volume, _api.Server.Market.Get("NSE.J3IDX27JAN1000CE").Volume },
+                    new object[] { ratio[0], ratio[1], long.Parse(ratio[2]), long.Parse(ratio[3]) });
+            }
+            finally
+            {
+                foreach (Form window in windows)
+                    window.Close();
+                watch.Tag = "FORCECLOSE";
+                watch.Close();
+                PreferencesController.IsHistoryPacketFromService = history;
+                ConfigurationService.MarketWatchLimit = watchLimit;
+            }
+        }
+
+        /// <summary>Job 26: Most Active refuses a security count of 0</summary>
+        [Fact]
+        public void MostActiveRefusesACountOfNone()
+        {
+            MostActiveSecuritiesForm mostActive = MainMenu.Open<MostActiveSecuritiesForm>("mnuMostActiveSecurities");
+            MarketJobTests.Find(mostActive, "txtSecurityCnt").Text = "0";
+            Assert.Contains("Invalid Security Count", ToolJobTests.AnswerModal(((Button)MarketJobTests.Find(mostActive, "btnRefresh")).PerformClick));
+            mostActive.Close();
         }
     }
 }

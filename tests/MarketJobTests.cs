@@ -21,7 +21,7 @@ namespace EltaDor.Tests
     /// </summary>
     public class MarketJobTests : IDisposable
     {
-        readonly FeedServerTests _feed = new FeedServerTests();
+        internal readonly FeedServerTests _feed = new FeedServerTests();
 
         public MarketJobTests()
         {

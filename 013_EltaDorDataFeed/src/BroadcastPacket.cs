@@ -190,7 +190,7 @@ namespace EltaDor.DataFeed
 
 					sPacket = token.NextToken().Trim();
 					int i = 0;
-					if (sPacket.ToUpper().Equals(FeedReader.FeedReader.PACKETDELIMITER.ToUpper()) && !sPacket.Substring(sPacket.Length - 1, 1).Equals("^"))
+					if (sPacket.ToUpper().Equals(FeedReader.FeedReader.PACKETDELIMITER.ToUpper()) && token.HasMoreTokens())
 					{
                         sPacket = token.NextToken().Trim();
 					}

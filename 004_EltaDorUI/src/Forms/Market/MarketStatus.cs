@@ -12,18 +12,16 @@ namespace EltaDor.UI.Forms.Market
     /// </summary>
     public partial class MarketStatus : BaseForm
     {
-        /// <summary>
-        /// Key prefix under which the BroadcastController files each exchange's statuses.
-        /// </summary>
-        private const string CategoryPrefix = "MARKETSTATUS$";
         private VirtualGridDataView _marketStatusView;
 
         public MarketStatus()
         {
             InitializeComponent();
-            cboExchange.Items.AddRange(new object[] { "NSE", "FONSE", "BSE", "MCX", "NCDEX" });
+            // The markets by the names MarketStatusData knows them (it maps each to the key the
+            // BroadcastController files the market's statuses under).
+            cboExchange.Items.AddRange(new object[] { "NSE Equities", "NSE Derivatives", "BSE Equities", "MCX", "NCDEX" });
             cboExchange.SelectedIndex = 0;
-            _marketStatusView = new VirtualGridDataView(grdMarketStatus, ctxtMenuMarketStatus, "MS", "MarketStatus", "", CategoryPrefix + cboExchange.Text);
+            _marketStatusView = new VirtualGridDataView(grdMarketStatus, ctxtMenuMarketStatus, "MS", "MarketStatus", "", cboExchange.Text);
             grdMarketStatus.DataSource = _marketStatusView;
             cboExchange.SelectedIndexChanged += cboExchange_SelectedIndexChanged;
         }
@@ -35,7 +33,7 @@ namespace EltaDor.UI.Forms.Market
 
         private void cboExchange_SelectedIndexChanged(object sender, EventArgs e)
         {
-            _marketStatusView.ChangeCategory(CategoryPrefix + cboExchange.Text);
+            _marketStatusView.ChangeCategory(cboExchange.Text);
             _marketStatusView.RefreshGrid();
         }
 

@@ -244,9 +244,10 @@ namespace EltaDor.UI.Forms.Market
                     {
                         if (!str.Equals("All Expiry"))
                         {
-                            // Dates come back as dd/MM/yyyy and are shown as dd-MMM-yyyy.
-                            // Duplicates left after reformatting are dropped.
-                            strExpiry = DateFormatUtility.ConvertRequiredDateFmt(str, "dd-MMM-yyyy", false);
+                            // Dates come back as dd/MM/yyyy, whatever the culture's date order,
+                            // and are shown as dd-MMM-yyyy. Duplicates left after reformatting are
+                            // dropped.
+                            strExpiry = DateTime.ParseExact(str, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("dd-MMM-yyyy").ToUpper();
                             if (!cboExpiry.Items.Contains(strExpiry))
                             {
                                 cboExpiry.Items.Add(strExpiry);
