@@ -290,5 +290,37 @@ namespace EltaDor.Tests
             Assert.Contains("Invalid Security Count", ToolJobTests.AnswerModal(((Button)MarketJobTests.Find(mostActive, "btnRefresh")).PerformClick));
             mostActive.Close();
         }
+
+        /// <summary>
+        /// Job 27: the historical market movement of the selected scrip lists its days from the ticker plant's chart data
+        /// (an API stand-in where the ServiceIPAddress and ServicePortNumber settings point)
+        /// </summary>
+        [Fact]
+        public void Job27_HistoricalMarketMovementListsTheSelectedScripsDays()
+        {
+            // as EltaDorApplication.InitialiseServices sets it at start
+            EltaDorApplication.ProcessCSVFile = EltaDorApplication.ProcessCSVFile ?? new ProcessCSVFile();
+            using (ApiServer tickerPlant = new ApiServer(int.Parse(ConfigurationService.ServicePortNumber), new Market(5, new string[0], null), "", TimeSpan.Zero))
+            {
+                tickerPlant.Start();
+                EltaDor.Framework.Views.MarketPictureView picture = MarketJobTests.SelectScripA();
+                HistoricalMarketMovement movement = null;
+                try
+                {
+                    movement = MainMenu.Open<HistoricalMarketMovement>("mnuHistoricalMarketMovement");
+                    Assert.Equal("NSE : J3SCRIPA", MarketJobTests.Find(movement, "lblScrip").Text);
+                    DataGridView grid = (DataGridView)MarketJobTests.Find(movement, "grdMovement");
+                    Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return grid.DataSource != null; }, FeedServerTests.Timeout), "movement shown");
+                    DataRow day = ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Single();
+                    Scrip scrip = tickerPlant.Market.Get("NSE.J3SCRIPAEQ");
+                    Assert.Equal(scrip.Ltp.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + " " + scrip.Volume, day["Close"] + " " + day["TradedQuantity"]);
+                }
+                finally
+                {
+                    movement?.Close();
+                    picture.CloseView();
+                }
+            }
+        }
     }
 }

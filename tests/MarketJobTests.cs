@@ -56,6 +56,15 @@ namespace EltaDor.Tests
             return (VirtualGridDataView)((EltaDor.CustomControls.VirtualGrid)Find(form, grid)).DataSource;
         }
 
+        /// <summary>J3SCRIPA selected, as a market picture of it selects it, for the windows of the selected scrip</summary>
+        internal static MarketPictureView SelectScripA()
+        {
+            MarketPictureView picture = new MarketPictureView("MARKETPICTURE", new Form());
+            picture.AddScrip("NSE", "J3SCRIPAEQ", "993301", "J3SCRIPA", "J3 TEST A LTD");
+            Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.ApplicationController.SelectedPacket is QuotePacket && EltaDorApplication.ApplicationController.SelectedPacket.MapKey == "NSE!J3SCRIPAEQ", FeedServerTests.Timeout), "selected");
+            return picture;
+        }
+
         /// <summary>The user leaves a box after typing in it</summary>
         internal static void Leave(Control box)
         {
@@ -204,13 +213,10 @@ namespace EltaDor.Tests
         {
             string interval = ConfigurationService.TimeIntervalMktMovement;
             ConfigurationService.TimeIntervalMktMovement = "15";
-            // J3SCRIPA selected, as a market picture of it selects it
-            MarketPictureView picture = new MarketPictureView("MARKETPICTURE", new Form());
-            picture.AddScrip("NSE", "J3SCRIPAEQ", "993301", "J3SCRIPA", "J3 TEST A LTD");
+            MarketPictureView picture = MarketJobTests.SelectScripA();
             MarketMovementLiveDataForm movement = new MarketMovementLiveDataForm { IsMarketMovementEquityForm = true };
             try
             {
-                Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.ApplicationController.SelectedPacket is QuotePacket && EltaDorApplication.ApplicationController.SelectedPacket.MapKey == "NSE!J3SCRIPAEQ", FeedServerTests.Timeout), "selected");
                 movement.getFormInstance();
                 movement.Show();
                 Assert.Equal("NSE : J3SCRIPA", MarketJobTests.Find(movement, "lblScrip").Text);

@@ -507,11 +507,11 @@ namespace EltaDor.Utility
         }
         public static string ServiceIPAddress
         {
-            get { return "0.0.0.0"; }
+            get { return _serviceIPAddress; }
         }
         public static string ServicePortNumber
         {
-            get { return "0"; }
+            get { return _servicePortNumber; }
         }
 
         public static string ChartIPAddress
@@ -1170,6 +1170,10 @@ namespace EltaDor.Utility
             }
 
             _touchlinePortNumber = ConfigurationManager.AppSettings["TouchLineFeedServerPortNumber"].Trim();
+            // The ticker plant service (chart data) stays at 0.0.0.0:0, no server, unless
+            // ServiceIPAddress and ServicePortNumber name one.
+            _serviceIPAddress = ConfigurationManager.AppSettings["ServiceIPAddress"] ?? _serviceIPAddress;
+            _servicePortNumber = ConfigurationManager.AppSettings["ServicePortNumber"] ?? _servicePortNumber;
             _udpPortNumber = ConvertToNumber(ConfigurationManager.AppSettings["UdpPortNumber"], int.MaxValue).ToString().Trim();
             _dfcServiceLevel = ConvertToNumber(ConfigurationManager.AppSettings["ServiceLevel"], int.MaxValue);
             // An empty or missing ServiceGroup means "*".
@@ -1621,7 +1625,7 @@ namespace EltaDor.Utility
         {
             try
             {
-                return "http://0.0.0.0:0/Services/TickerPlantServices.chartData?Scrip=$Scrip$&amp;Exchange=$Exchange$&amp;unCompressed=True&amp;numOfDataPoints=99999&amp;ChartType=I";
+                return "http://" + _serviceIPAddress + ":" + _servicePortNumber + "/Services/TickerPlantServices.chartData?Scrip=$Scrip$&Exchange=$Exchange$&unCompressed=True&numOfDataPoints=99999&ChartType=I";
             }
             catch
             {

@@ -36,9 +36,10 @@ namespace EltaDor.UI.Forms.Market
             IPacket packet = EltaDorApplication.ApplicationController.SelectedPacket;
             if (packet == null)
                 return;
+            // The movement is asked by symbol for an equity and by contract for a derivative.
             _scripDetails = new ScripDetails
             {
-                Exchange = packet.SourceName, ScriptSymbol = packet.ShortName, ShortName = packet.ShortName, Series = packet.Series,
+                Exchange = packet.SourceName, ScriptSymbol = packet.InstrumentType == "E" ? packet.ShortName : packet.ScripCode, ShortName = packet.ShortName, Series = packet.Series,
                 InstrumentType = packet.InstrumentType, ScripCode = packet.ScripCode, Umc = packet.Umc, LongName = packet.LongName
             };
             lblScrip.Text = packet.SourceName + " : " + packet.ShortName;
