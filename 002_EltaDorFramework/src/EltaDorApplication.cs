@@ -151,9 +151,10 @@ namespace EltaDor.Framework
         }
 
         /// <summary>
-        /// The exchanges' source numbers in feed keys ("4!scrip"), as the ASCII feed packets name them.
+        /// The exchanges' source numbers in feed keys ("4!scrip"), as the ASCII feed packets name them;
+        /// 29 and 31 are the NSE and BSE auctions (keys of the auction chain, "29.1!scrip").
         /// </summary>
-        private const string FeedSources = "BSE,1,COMBSE,2,NSE,4,COMNSE,5,MCX,7,NCDEX,8,CDNSE,13,MCXSX,14,CDBSE,17";
+        private const string FeedSources = "BSE,1,COMBSE,2,NSE,4,COMNSE,5,MCX,7,NCDEX,8,CDNSE,13,MCXSX,14,CDBSE,17,NSEAU,29,BSEAU,31";
 
         /// <summary>
         /// The ASCII feed's quote (QP_) or depth (MD_) fields in their StaticModel slot order, e.g.

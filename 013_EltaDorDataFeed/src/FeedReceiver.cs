@@ -1634,9 +1634,10 @@ namespace EltaDor.DataFeed
                     catch { }
                 }
 
+                // Each chunk "count^key^..^" goes out as a subscription, as addKeys sends its bundles.
                 foreach (String key in sourceName)
                 {
-                    readFeeds.SendCommand(key);
+                    readFeeds.SendCommand("addkey^" + key + "\n");
                 }
 
             }
