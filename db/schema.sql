@@ -44,6 +44,9 @@ ALTER TABLE `NSEScripMaster` ADD COLUMN IF NOT EXISTS `Symbol` VARCHAR(100) AFTE
 ALTER TABLE `BSEScripMaster` ADD COLUMN IF NOT EXISTS `Symbol` VARCHAR(100) AFTER `Scrip`;
 -- SecurityMasterDAL.IsScripCodeExists looks a BSE scrip up by its ScripCode; last, so a master without it still loads
 ALTER TABLE `BSEScripMaster` ADD COLUMN IF NOT EXISTS `ScripCode` VARCHAR(100);
+-- The security list tells the securities under graded surveillance (GSM) from the others (LookUpService.GetSecurityList); last, likewise
+ALTER TABLE `NSEScripMaster` ADD COLUMN IF NOT EXISTS `GSM` VARCHAR(100);
+ALTER TABLE `BSEScripMaster` ADD COLUMN IF NOT EXISTS `GSM` VARCHAR(100);
 CREATE TABLE IF NOT EXISTS `FONSEScripMaster` (
   `Token` BIGINT DEFAULT 0,
   `ShortName` VARCHAR(100),

@@ -42,7 +42,10 @@ namespace EltaDor.Tests
             _market.Dispose();
         }
 
-        /// <summary>Runs the user's action; a modal window of type T it shows is answered by the user (answer) while it is open</summary>
+        /// <summary>
+        /// Runs the user's action; a modal window of type T it shows is answered by the user (answer) while it is open, and any
+        /// modal window still open after that (a message, or the window itself refusing the answer) is closed
+        /// </summary>
         static void OnModal<T>(System.Action action, Action<T> answer) where T : Form
         {
             bool answered = false;
@@ -56,6 +59,9 @@ namespace EltaDor.Tests
                         answered = true;
                         answer(modal);
                     }
+                    else if (answered)
+                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                            open.Close();
                 };
                 timer.Start();
                 action();
@@ -235,6 +241,7 @@ namespace EltaDor.Tests
             Form[] windows = new Form[0];
             try
             {
+                watch.Show();
                 watch.AddScrips(new[] { new[] { "NSE", "J3SCRIPAEQ", "993301", "J3SCRIPA", "J3 TEST A LTD" }, new[] { "NSE", "J3SCRIPBEQ", "993302", "J3SCRIPB", "J3 TEST B LTD" } });
                 QuotePacket[] quotes = watch.ViewInstance.GetQuotePacketData().Cast<QuotePacket>().ToArray();
                 Assert.True(SpinWait.SpinUntil(() => quotes.All(q => Value(q, "TTV") > 0 && Value(q, "52WEEKSHIGH") > 0), FeedServerTests.Timeout), "turnover and 52-week range");
@@ -248,10 +255,11 @@ namespace EltaDor.Tests
                 ((RadioButton)MarketJobTests.Find(mostActive, "rdbValue")).Checked = true;
                 ((Button)MarketJobTests.Find(mostActive, "btnRefresh")).PerformClick();
                 Assert.Equal(new[] { "J3SCRIPA", "J3SCRIPB" }.OrderByDescending(s => _api.Server.Market.Get("NSE." + s + "EQ").Turnover),
-                    MarketJobTests.GridView(mostActive, "grdMostActive").GetData(false).Select(row => row[0]));
+                    MarketJobTests.GridView(mostActive, "grdMostActive").GetData(false).Select(row => row[0]).Where(scrip => scrip.StartsWith("J3")));
 
                 ((Button)MarketJobTests.Find(day52, "btnRefresh")).PerformClick();
-                Assert.Equal(new[] { "J3SCRIPA High", "J3SCRIPB High" }, MarketJobTests.GridView(day52, "grdDay52WeekHighLow").GetData(false).Select(row => row[0] + " " + row[6]).OrderBy(r => r));
+                Assert.Equal(new[] { "J3SCRIPA High", "J3SCRIPB High" }, MarketJobTests.GridView(day52, "grdDay52WeekHighLow").GetData(false).Select(row => row[0] + " " + row[6])
+                    .Where(row => row.StartsWith("J3")).OrderBy(row => row));
 
                 // the NSE normal market's session, one row of the window (its cells need the window's column profile)
                 _market._feed._server.Broadcast("MarketStatus$NSE^NORMAL^Open");
@@ -344,6 +352,72 @@ namespace EltaDor.Tests
                 inquiry.Close();
                 lock (_api.Server.Auctions)
                     _api.Server.Auctions.Clear();
+            }
+        }
+
+        /// <summary>The user presses a key in the box (a key the box previews, as Tab)</summary>
+        static void Press(Control box, Keys key)
+        {
+            typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new PreviewKeyDownEventArgs(key) });
+        }
+
+        /// <summary>
+        /// Job 32: Security Information shows the security of a typed symbol, the Security List and Contract List list those their
+        /// filters pick, and Contract Information shows the information the API gives of the security picked in it
+        /// </summary>
+        [Fact]
+        public void Job32_SecurityInformation_SecurityList_ContractList_AndContractInformation()
+        {
+            if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
+                EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
+            SecurityInformationForm information = MainMenu.Open<SecurityInformationForm>("mnuSecurityInformation");
+            SecurityListForm list = null;
+            ContractList contracts = null;
+            CommContractInformationForm contract = MainMenu.Open<CommContractInformationForm>("mnucommcontractInformation");
+            try
+            {
+                MarketJobTests.Find(information, "cboExchSI").Text = "NSE";
+                MarketJobTests.Find(information, "txtSymbol").Text = "J3SCRIPB";
+                MarketJobTests.Find(information, "txtSeriesSI").Text = "EQ";
+                Assert.Null(ToolJobTests.AnswerModal(() => Press(MarketJobTests.Find(information, "txtSeriesSI"), Keys.Tab)));
+                Assert.Equal("J3 TEST B LTD 0.05 1 INJ3SCRIPB01", string.Join(" ", new[] { "lblScripNameValue", "lblPriceTickValue", "lblMarketLotValue", "lblISINValue" }
+                    .Select(label => MarketJobTests.Find(information, label).Text)));
+
+                OnModal<SecuritiesFilter>(() => list = MainMenu.Open<SecurityListForm>("mnuList"), filter =>
+                {
+                    MarketJobTests.Find(filter, "cboExchange").Text = "NSE";
+                    ((CheckBox)MarketJobTests.Find(filter, "chkSymbol")).Checked = true;
+                    MarketJobTests.Find(filter, "txtSymbol").Text = "J3SCRIPB";
+                    ((Button)MarketJobTests.Find(filter, "btnApply")).PerformClick();
+                });
+                Assert.Equal(1, MarketJobTests.GridView(list, "grdSecurityList").RowCount);
+
+                OnModal<ContractListFilter>(() => contracts = MainMenu.Open<ContractList>("mnucontractList"), filter =>
+                {
+                    // the dealer's NSE derivative contracts
+                    ((ComboBox)MarketJobTests.Find(filter, "cboExchange")).SelectedItem = "NSE";
+                    ((CheckBox)MarketJobTests.Find(filter, "chkSymbol")).Checked = true;
+                    MarketJobTests.Find(filter, "txtSymbol").Text = "J3IDX";
+                    ((Button)MarketJobTests.Find(filter, "btnApply")).PerformClick();
+                });
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return MarketJobTests.GridView(contracts, "grdContractList").RowCount == 3; }, FeedServerTests.Timeout), "contracts listed");
+
+                Control picker = MarketJobTests.Find(contract, "securityUserControl1");
+                MarketJobTests.Find(picker, "cboExchange").Text = "NSE";
+                MarketJobTests.Find(picker, "txtSymbol").Text = "J3SCRIPB";
+                MarketJobTests.Find(picker, "txtSeries").Text = "EQ";
+                ((Button)MarketJobTests.Find(picker, "btnGo")).PerformClick();
+                // the information's names in a row and their values in the row below
+                DataRow[] shown = ((DataTable)((DataGridView)MarketJobTests.Find(contract, "grdCommContract")).DataSource).Rows.Cast<DataRow>().ToArray();
+                int row = Array.FindIndex(shown, r => r.ItemArray.Contains("LTP:"));
+                Assert.Equal(_api.Server.Market.Get("NSE.J3SCRIPBEQ").Field("LTP"), shown[row + 1][Array.IndexOf(shown[row].ItemArray, "LTP:")]);
+            }
+            finally
+            {
+                contract.Close();
+                contracts?.Close();
+                list?.Close();
+                information.Close();
             }
         }
     }

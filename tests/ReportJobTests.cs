@@ -262,6 +262,39 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>
+        /// Job 32: the bhav copy of an exchange is downloaded from the trading server (BhavCopyReport) into the day's bhav copy
+        /// file and listed
+        /// </summary>
+        [Fact]
+        public void BhavCopyListsTheExchangesDownloadedDay()
+        {
+            Assert.True(Submit(BuyOrSellType.BUY, "J4C1", "10", "101.5"));
+            Assert.True(Submit(BuyOrSellType.SELL, "J4C2", "4", "100"));
+            Assert.True(SpinWait.SpinUntil(() => Position("J4C1") != null, ReportJobTests.Timeout), "trade");
+            if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("BSE"))
+                EltaDorApplication.DealerInfo.ExchangeList.Add("BSE");
+            // as EltaDorApplication.InitialiseServices sets it at start
+            EltaDorApplication.ProcessCSVFile = EltaDorApplication.ProcessCSVFile ?? new ProcessCSVFile();
+            System.IO.File.Delete(System.IO.Path.Combine(ConfigurationService.GetBhavCopyFolder(), "BSE_BhavCopy_" + DateTime.Today.ToString("ddMMMyy") + ".csv"));
+            BhavCopyForm bhav = MainMenu.Open<BhavCopyForm>("mnuBhavcopy");
+            try
+            {
+                MarketJobTests.Find(bhav, "cboExchange").Text = "BSE";
+                ((Button)MarketJobTests.Find(bhav, "btnGo")).PerformClick();
+                Assert.True(MainForm.Called("ReportsDownloadCompleted(BhavCopyReport,BSE)"), "downloaded");
+                // as the main window then refreshes the open bhav copy (ReportsDownloadCompleted)
+                bhav.RefreshForm();
+                // the scrip's day: its one trade of 4 at 101.50
+                string[] day = MarketJobTests.GridView(bhav, "grdBhavCopy").GetData(false).Single();
+                Assert.Equal(new[] { "BSE", "500325", "101.5", "4", "406", "1" }, new[] { day[0], day[1], day[5], day[6], day[7], day[8] });
+            }
+            finally
+            {
+                bhav.Close();
+            }
+        }
+
         /// <summary>The client's settlement position as the net position window reads it</summary>
         static DataRow Position(string client)
         {

@@ -274,14 +274,14 @@ namespace EltaDor.Stubs.TradingServer
 
         /// <summary>
         /// A report of the user's own orders (OrderHistory), trades (Trade), positions (NetPosition) or order instructions (FADealerOIBook, FATerminalOIBook), narrowed
-        /// to the client asked for unless that is blank or ALL; the trade log (TradeLogHistory) holds every user's trades on the exchange asked for, narrowed
-        /// the same way; any other report name gets an empty table, the stand-in holds no such data.
+        /// to the client asked for unless that is blank or ALL, or the bhav copy (BhavCopyReport) of the exchange asked for; any other report name gets an
+        /// empty table, the stand-in holds no such data.
         /// The table carries the chunk and error properties the terminal reads.
         /// </summary>
         public DataTable Report(string name, string user, string clientCode, string exchange)
         {
-            Func<Order, bool> client = o => clientCode == "" || clientCode.ToUpper() == "ALL" || Client(o).Equals(clientCode, StringComparison.OrdinalIgnoreCase);
-            Func<Order, bool> wanted = o => o.User.Equals(user, StringComparison.OrdinalIgnoreCase) && client(o);
+            Func<Order, bool> wanted = o => o.User.Equals(user, StringComparison.OrdinalIgnoreCase)
+                && (clientCode == "" || clientCode.ToUpper() == "ALL" || Client(o).Equals(clientCode, StringComparison.OrdinalIgnoreCase));
             DataTable table = new DataTable(name);
             switch (name.ToUpper())
             {
@@ -294,13 +294,21 @@ namespace EltaDor.Stubs.TradingServer
                             o.Time.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture), o.Modified.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
                     break;
                 case "TRADE":
-                case "TRADELOGHISTORY":
                     Columns(table, "ExchangeTradeID ExchangeOrderNumber OrderID BrokerTranID Exchange BuySellIndicator Scrip Quantity Price Amount "
                         + "ExchangeTradeDate ExchangeTradeTime ClientCode TradingAccount OrderPlacedBy");
-                    foreach (Trade t in _trades.Where(t => name.ToUpper() == "TRADE" ? wanted(t.Order) : t.Order["Exchange"].Equals(exchange, StringComparison.OrdinalIgnoreCase) && client(t.Order)))
+                    foreach (Trade t in _trades.Where(t => wanted(t.Order)))
                         Row(table, t.Id, ExchangeOrderNo(t.Order), t.Order.Id, t.Order.Id, t.Order["Exchange"], t.Order.Side, t.Order["Scrip"], t.Quantity, F(t.Price),
                             F(t.Quantity * t.Price), t.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), t.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture),
                             Client(t.Order), t.Order["TradingAccount"], t.Order.User);
+                    break;
+                case "BHAVCOPYREPORT":
+                    // the exchange's day of each scrip it traded, from every user's trades (each once, by its buy side): first, highest, lowest and
+                    // last price, quantity, value and trades
+                    Columns(table, "Exchange Scrip Open High Low Close TotalTradedQuantity TotalTradedValue NumberOfTrades Date");
+                    foreach (IGrouping<string, Trade> day in _trades.Where(t => t.Order.Side == "B" && t.Order["Exchange"].Equals(exchange, StringComparison.OrdinalIgnoreCase))
+                        .GroupBy(t => t.Order["Scrip"].ToUpper()))
+                        Row(table, exchange.ToUpper(), day.Key, F(day.First().Price), F(day.Max(t => t.Price)), F(day.Min(t => t.Price)), F(day.Last().Price),
+                            day.Sum(t => t.Quantity), F(day.Sum(t => t.Quantity * t.Price)), day.Count(), DateTime.Today.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                     break;
                 case "NETPOSITION":
                     // the position table's other columns go as the server sends what it does not hold: blank

@@ -94,9 +94,10 @@ namespace EltaDor.Framework.Services
                     }
                 }
                 string strSearchString = string.Empty;
-                // Placeholder {n} in the filter refers to strColumns[n]. Here {1} is Series and
-                // {2} is Token, so indexes 1 and 2 must stay in step with the clauses below.
-                string[] strColumns = new string[] { "Token", "Series", "Token", "", "", "InstrumentName" };
+                // Placeholder {n} in the filter refers to strColumns[n]. Here {1} is Series, {2} is
+                // Token and {3} is ShortName, so indexes 1 to 3 must stay in step with the clauses
+                // below.
+                string[] strColumns = new string[] { "Token", "Series", "Token", "ShortName", "", "InstrumentName" };
                 // The series filter is skipped for "SPREAD", "COM" and any series starting with
                 // "FUT" or "OPT". For those, series alone does not narrow the lookup.
                 if ((series != null) && (series.Trim().Length > 0 && !series.Equals("SPREAD") && !series.StartsWith("FUT") && !series.StartsWith("OPT") && !series.Equals("COM")))
@@ -108,6 +109,19 @@ namespace EltaDor.Framework.Services
                     else
                     {
                         strSearchString = "{1} = '" + EscapeLiteral(series) + "'";
+                    }
+                }
+                // The symbol picks the scrip only when no code is given; with a code, callers pass
+                // the scrip code there.
+                if ((symbol != null) && (symbol.Trim().Length > 0) && (umc == null || umc.Trim().Length == 0))
+                {
+                    if (strSearchString.Trim().Length > 0)
+                    {
+                        strSearchString = strSearchString + " AND {3} = '" + EscapeLiteral(symbol) + "'";
+                    }
+                    else
+                    {
+                        strSearchString = "{3} = '" + EscapeLiteral(symbol) + "'";
                     }
                 }
                 if ((umc != null) && (umc.Trim().Length > 0))

@@ -58,7 +58,7 @@ namespace Syncfusion.Windows.Forms.Tools
     /// A date picker that may hold no date: while IsNullDate is set it shows NullString, and
     /// choosing a date or setting Value clears it.
     /// </summary>
-    public class DateTimePickerAdv : DateTimePicker
+    public class DateTimePickerAdv : DateTimePicker, ISupportInitialize
     {
         bool _isNullDate;
         string _nullString = "";
@@ -162,5 +162,8 @@ namespace Syncfusion.Windows.Forms.Tools
             }
             base.OnValueChanged(e);
         }
+
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(true); }
     }
 }

@@ -1314,9 +1314,9 @@ namespace EltaDor.UI.Forms.View
             if (scriptLookUpFields != null && scriptLookUpFields.GetFieldValue("InstrumentGroup").ToString().Equals("E"))
             {
                 this.cboExchSI.Text = Exchange;
-                this.lblScripNameValue.Text = scriptLookUpFields.GetFieldValue("ScripName").ToString();
-                this.lblPriceTickValue.Text = Convert.ToDouble(scriptLookUpFields.GetFieldValue("PriceTick").ToString()).ToString();
-                this.lblMarketLotValue.Text = scriptLookUpFields.GetFieldValue("MarketLot").ToString();
+                this.lblScripNameValue.Text = scriptLookUpFields.GetFieldValue("COMPANYNAME").ToString();
+                this.lblPriceTickValue.Text = Convert.ToDouble(scriptLookUpFields.GetFieldValue("TICKSIZE").ToString()).ToString();
+                this.lblMarketLotValue.Text = scriptLookUpFields.GetFieldValue("LOTSIZE").ToString();
                 this.lblISINValue.Text = scriptLookUpFields.GetFieldValue("ISINCODE").ToString();
                 if (!string.IsNullOrEmpty(scriptLookUpFields.GetFieldValue("NDEDATE").ToString()))
                 {
