@@ -155,7 +155,7 @@ namespace EltaDor.Stubs.ApiServer
                 case "/FeedAPI/Services.GetMarketMovementData":
                     return GetMarketMovementData(query["Exchange"], query["Scrip"], query["Duration"], query["excludeLastGroup"]);
                 case "/Services/TickerPlantServices.chartData":
-                    return ChartData(query["Exchange"], query["Scrip"], "D".Equals(query["chartType"] ?? query["ChartType"], StringComparison.OrdinalIgnoreCase));
+                    return ChartData(query["Exchange"], query["Scrip"], "D".Equals(query["ChartType"], StringComparison.OrdinalIgnoreCase));
                 case "/FeedAPI/Services.getHistoryPacket":
                     return GetHistoryPacket(query["Tickers"] ?? "");
                 case "/FeedAPI/Services.GetCallPutRatio":
