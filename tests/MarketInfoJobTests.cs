@@ -235,7 +235,9 @@ namespace EltaDor.Tests
             ConfigurationService.MarketWatchLimit = 5;
             // as EltaDorApplication.InitialiseServices sets it at start
             EltaDorApplication.BroadcastController = EltaDorApplication.BroadcastController ?? new EltaDor.Framework.Controllers.BroadcastController();
-            if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("FONSE"))
+            // a dealer of NSE derivatives (Put Call Ratio is theirs)
+            bool derivatives = EltaDorApplication.DealerInfo.ExchangeList.Contains("FONSE");
+            if (!derivatives)
                 EltaDorApplication.DealerInfo.ExchangeList.Add("FONSE");
             MarketWatchForm watch = new MarketWatchForm();
             Form[] windows = new Form[0];
@@ -286,6 +288,8 @@ namespace EltaDor.Tests
                 watch.Close();
                 PreferencesController.IsHistoryPacketFromService = history;
                 ConfigurationService.MarketWatchLimit = watchLimit;
+                if (!derivatives)
+                    EltaDorApplication.DealerInfo.ExchangeList.Remove("FONSE");
             }
         }
 
@@ -368,7 +372,9 @@ namespace EltaDor.Tests
         [Fact]
         public void Job32_SecurityInformation_SecurityList_ContractList_AndContractInformation()
         {
-            if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
+            // a dealer of NSE (the contract list offers the dealer's exchanges)
+            bool nse = EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE");
+            if (!nse)
                 EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
             SecurityInformationForm information = MainMenu.Open<SecurityInformationForm>("mnuSecurityInformation");
             SecurityListForm list = null;
@@ -418,6 +424,8 @@ namespace EltaDor.Tests
                 contracts?.Close();
                 list?.Close();
                 information.Close();
+                if (!nse)
+                    EltaDorApplication.DealerInfo.ExchangeList.Remove("NSE");
             }
         }
     }

@@ -272,8 +272,6 @@ namespace EltaDor.Tests
             Assert.True(Submit(BuyOrSellType.BUY, "J4C1", "10", "101.5"));
             Assert.True(Submit(BuyOrSellType.SELL, "J4C2", "4", "100"));
             Assert.True(SpinWait.SpinUntil(() => Position("J4C1") != null, ReportJobTests.Timeout), "trade");
-            if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("BSE"))
-                EltaDorApplication.DealerInfo.ExchangeList.Add("BSE");
             // as EltaDorApplication.InitialiseServices sets it at start
             EltaDorApplication.ProcessCSVFile = EltaDorApplication.ProcessCSVFile ?? new ProcessCSVFile();
             System.IO.File.Delete(System.IO.Path.Combine(ConfigurationService.GetBhavCopyFolder(), "BSE_BhavCopy_" + DateTime.Today.ToString("ddMMMyy") + ".csv"));
