@@ -44,6 +44,9 @@ ALTER TABLE `NSEScripMaster` ADD COLUMN IF NOT EXISTS `Symbol` VARCHAR(100) AFTE
 ALTER TABLE `BSEScripMaster` ADD COLUMN IF NOT EXISTS `Symbol` VARCHAR(100) AFTER `Scrip`;
 -- SecurityMasterDAL.IsScripCodeExists looks a BSE scrip up by its ScripCode; last, so a master without it still loads
 ALTER TABLE `BSEScripMaster` ADD COLUMN IF NOT EXISTS `ScripCode` VARCHAR(100);
+-- The security list tells the securities under graded surveillance (GSM) from the others (LookUpService.GetSecurityList); last, likewise
+ALTER TABLE `NSEScripMaster` ADD COLUMN IF NOT EXISTS `GSM` VARCHAR(100);
+ALTER TABLE `BSEScripMaster` ADD COLUMN IF NOT EXISTS `GSM` VARCHAR(100);
 CREATE TABLE IF NOT EXISTS `FONSEScripMaster` (
   `Token` BIGINT DEFAULT 0,
   `ShortName` VARCHAR(100),
@@ -1818,6 +1821,8 @@ INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType,
   (34, 'QP', 'LASTTRADETIME', 'Last Trade Time', 'String', 0, '', '', '', '', ''),
   (36, 'QP', 'NETCHANGE', 'Change', 'Number', 0, '', '', '', '', ''),
   (56, 'QP', 'LTP', 'LTP', 'Number', 0, '', '', '', '', ''),
+  (64, 'QP', '%CHANGE', '% Change', 'Number', 0, '', '', '', '', ''),
+  (65, 'QP', 'CLOSE', 'Prev Close', 'Number', 0, '', '', '', '', ''),
   (73, 'QP', 'LTQ', 'LTQ @ LTP', 'Number', 1, '{LTQ}  @  {LTP}', '', '', '', ''),
   (825, 'QP', 'TTV', 'Value', 'Number', 1, '', '', '', '', ''),
   (826, 'QP', 'QUANTITY', 'Net Qty', 'Number', 0, '', '', '', '', ''),

@@ -317,12 +317,12 @@ namespace EltaDor.Stubs.TradingServer
         /// clients (code and name): all of them (DealerClientMap) or those the client code asked for matches, % standing for any text (ActiveClient,
         /// none when the dealer has no such client); an exchange
         /// name asks for the held scrip master of that exchange; any other name for the held table of that name. Each is narrowed to the client
-        /// asked for unless that is blank or ALL; a name the server holds nothing for gets an empty table.
+        /// asked for unless that is blank or ALL; the bhav copy (BhavCopyReport) of the exchange asked for; a name the server holds nothing for gets an empty table.
         /// The table carries the chunk and error properties the terminal reads.
         /// </summary>
         public object Report(Dictionary<string, string> request, string user, IEnumerable<string[]> clients)
         {
-            string name = Server.Get(request, "ReportName"), clientCode = Server.Get(request, "ClientCode");
+            string name = Server.Get(request, "ReportName"), clientCode = Server.Get(request, "ClientCode"), exchange = Server.Get(request, "Exchange");
             Func<string, bool> client = c => clientCode == "" || clientCode.ToUpper() == "ALL" || c.Equals(clientCode, StringComparison.OrdinalIgnoreCase);
             Func<Order, bool> wanted = o => o.User.Equals(user, StringComparison.OrdinalIgnoreCase) && client(Client(o));
             DataTable table = new DataTable(name);
@@ -350,6 +350,15 @@ namespace EltaDor.Stubs.TradingServer
                             "", "", "", "", "", 0, "", "", t.Quantity, F(t.Price), F(t.Quantity * t.Price), 1, t.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture),
                             t.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture), Client(t.Order), "", t.Order["TradingAccount"], t.Order.User, t.Order["Currency"],
                             t.Order["OrderType"], t.Order["TradingAccount"], "", t.Order["AccRefCode"], t.Order["UserRemark"], "", t.Order.Time.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
+                    break;
+                case "BHAVCOPYREPORT":
+                    // the exchange's day of each scrip it traded, from every user's trades (each once, by its buy side): first, highest, lowest and
+                    // last price, quantity, value and trades
+                    Columns(table, "Exchange Scrip Open High Low Close TotalTradedQuantity TotalTradedValue NumberOfTrades Date");
+                    foreach (IGrouping<string, Trade> day in _trades.Where(t => t.Order.Side == "B" && t.Order["Exchange"].Equals(exchange, StringComparison.OrdinalIgnoreCase))
+                        .GroupBy(t => t.Order["Scrip"].ToUpper()))
+                        Row(table, exchange.ToUpper(), day.Key, F(day.First().Price), F(day.Max(t => t.Price)), F(day.Min(t => t.Price)), F(day.Last().Price),
+                            day.Sum(t => t.Quantity), F(day.Sum(t => t.Quantity * t.Price)), day.Count(), DateTime.Today.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                     break;
                 case "NETPOSITION":
                 case "NETPOSITIONTODAY":
@@ -390,7 +399,7 @@ namespace EltaDor.Stubs.TradingServer
                     DateTime from, to;
                     bool dated = DateTime.TryParseExact(Server.Get(request, "FromDate"), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out from)
                         & DateTime.TryParseExact(Server.Get(request, "ToDate"), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out to);
-                    string exchange = Server.Get(request, "Exchange"), scrip = Server.Get(request, "Scrip");
+                    string scrip = Server.Get(request, "Scrip");
                     List<string> rows = new List<string> { "TradeLogHistory^Exchange^ExchangeTradeID^ExchangeOrderNumber^ClientCode^TradingAccount^Scrip^BuySellIndicator^Quantity^Price^Amount^ExchangeTradeDate^ExchangeTradeTime^OrderPlacedBy" };
                     foreach (Trade t in _trades.Where(t => wanted(t.Order) && (!dated || (t.Time.Date >= from && t.Time.Date <= to))
                         && (exchange == "" || exchange.Equals(t.Order["Exchange"], StringComparison.OrdinalIgnoreCase)) && (scrip == "" || scrip.Equals(t.Order["Scrip"], StringComparison.OrdinalIgnoreCase))))

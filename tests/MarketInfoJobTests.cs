@@ -1,0 +1,431 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EltaDor.DAL;
+using EltaDor.DataFeed;
+using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
+using EltaDor.Framework.Services;
+using EltaDor.Stubs.ApiServer;
+using EltaDor.UI.Forms.Chart;
+using EltaDor.UI.Forms.Market;
+using EltaDor.UI.Forms.View;
+using EltaDor.Utility;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// Market statistics, movement, indices, auctions, charts and security information (jobs 26-28, 30-32), each from the
+    /// window its menu item opens (MainMenu), fed by the feed stand-in (logged in as MarketJobTests does, with its J3
+    /// scrips and a second NSE scrip) and answered by the API stand-in (ApiServerFixture).
+    /// </summary>
+    public class MarketInfoJobTests : IClassFixture<ApiServerFixture>, IDisposable
+    {
+        readonly ApiServerFixture _api;
+        readonly MarketJobTests _market = new MarketJobTests();
+
+        public MarketInfoJobTests(ApiServerFixture api)
+        {
+            _api = api;
+            using (DatabaseHelper db = new DatabaseHelper())
+                db.ExecuteNonQuery("INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, MarketType, TickSize, LotSize, ISINCode) VALUES "
+                    + "(993302, 'J3SCRIPB', 'EQ', 'J3 TEST B LTD', 'J3SCRIPBEQ', 'J3SCRIPB', 'N', 0.05, 1, 'INJ3SCRIPB01')");
+        }
+
+        public void Dispose()
+        {
+            _market.Dispose();
+        }
+
+        /// <summary>
+        /// Runs the user's action; a modal window of type T it shows is answered by the user (answer) while it is open, and any
+        /// modal window still open after that (a message, or the window itself refusing the answer) is closed
+        /// </summary>
+        static void OnModal<T>(System.Action action, Action<T> answer) where T : Form
+        {
+            bool answered = false;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    T modal = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal);
+                    if (modal != null && !answered)
+                    {
+                        answered = true;
+                        answer(modal);
+                    }
+                    else if (answered)
+                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                            open.Close();
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        /// <summary>
+        /// Job 31: the Intraday Chart menu asks for the security of its chart, then opens the chart window. (Mono's framework
+        /// chart lacks the chart areas the window lays out, so there it stays empty: ChartControl.bindMainList stops at them.)
+        /// </summary>
+        [Fact]
+        public void Job31_IntradayChartMenu_AsksForTheSecurity_AndOpensTheChartWindow()
+        {
+            ChartControl chart = null;
+            string asked = null;
+            try
+            {
+                OnModal<FilterForm>(() => chart = MainMenu.Click("mnuIChart").OfType<ChartControl>().Single(), filter =>
+                {
+                    asked = filter.Text;
+                    MarketJobTests.Find(filter, "cboExchange").Text = "NSE";
+                    MarketJobTests.Find(filter, "txtSymbol").Text = "J3SCRIPA";
+                    ((Button)MarketJobTests.Find(filter, "btnOK")).PerformClick();
+                });
+                Assert.Equal("New Security - Advance Intraday", asked);
+                Assert.True(chart.Visible);
+            }
+            finally
+            {
+                chart?.Close();
+            }
+        }
+
+        /// <summary>
+        /// Bulk Orders (job 10), whose window (like ChartControl) has no parameterless constructor, reaches its branch of the
+        /// menu handler, which hands it to the order windows (OrderFormInvoke); while the client map downloads, that says to wait
+        /// (beyond it, OrderFormInvoke needs the main window)
+        /// </summary>
+        [Fact]
+        public void BulkOrdersMenu_ReachesTheOrderWindows_WhichWaitForTheClientMapDownload()
+        {
+            EltaDorApplication.TradeController.RptExtenedProp.Add("DealerClientMap", new object[] { false, false, "", 0, "" });
+            try
+            {
+                string message = ToolJobTests.AnswerModal(() => MainMenu.Click("mnuBulkOrdersBook"));
+                Assert.Contains("wait for client map report download completed", message);
+            }
+            finally
+            {
+                EltaDorApplication.TradeController.RptExtenedProp.Remove("DealerClientMap");
+            }
+        }
+
+        /// <summary>
+        /// Job 28: Set Index adds an index picked by its trading name to the indices view, and the Nifty data window shows the
+        /// index's percentage change and previous close from the feed
+        /// </summary>
+        [Fact]
+        public void Job28_SetIndexAddsAnIndexByItsTradingName_AndTheDataWindowShowsItsChange()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM IndexMapping WHERE Token IN (993321, 993322)");
+                db.ExecuteNonQuery("INSERT INTO IndexMapping (Exchange, Token, DisplayIndex, TradingIndex) VALUES ('NSE', 993321, 'J3 INDEX', 'J3INDEX'), ('NSE', 993322, 'NIFTY 50', 'NIFTY')");
+            }
+            // the menu item shows the indices view through the main window (showindexForm), and its "Add Index" opens
+            // Set Index over the main window: Mono has none, so both are opened as those do
+            IndexViewForm indices = new IndexViewForm();
+            SetIndexForm setIndex = new SetIndexForm { TopMost = true };
+            DataWindow nifty = null;
+            FrameworkTests.DefineOrderColumns();
+            try
+            {
+                indices.Show();
+                setIndex.Show();
+                MarketJobTests.Find(setIndex, "cboSegment").Text = "NSE";
+                ((Button)MarketJobTests.Find(setIndex, "btnOK")).PerformClick();
+                EltaDor.Framework.Views.VirtualGridDataView master = MarketJobTests.GridView(setIndex, "_gridIndexView");
+                QuotePacket picked = master.GetQuotePacketData().Cast<QuotePacket>().Single(q => q.ShortName == "J3 INDEX");
+                // the user double-clicks its row, as the grid tells the view (whose cell lookup needs the view's columns)
+                ((MulticastDelegate)typeof(EltaDor.Framework.Views.VirtualGridDataView).GetField("OnGridCellClicked", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(master))
+                    .DynamicInvoke(master, new EltaDor.Framework.Views.VirtualGridCellClickEventArgs(picked, 1, 1, false, true));
+                Assert.Contains("NSE!J3INDEX", MarketJobTests.GridView(indices, "_gridIndex").GetQuotePacketData().Cast<QuotePacket>().Select(q => q.MapKey));
+
+                // the Nifty item's window, as OrderFormInvoke opens it (beyond the menu handler it needs the main window)
+                nifty = new DataWindow { IsScrip = false, LoadExchange = "NSE", LoadScrip = "NIFTY", Text = "NIFTY 50" };
+                nifty.Show();
+                QuotePacket index = null;
+                Assert.True(SpinWait.SpinUntil(() => (index = EltaDorApplication.DataFeed.getQuotePacket("NSE", "NIFTY")) != null && FeedServerTests.Traded(index) > 0, FeedServerTests.Timeout), "index quoted");
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return MarketJobTests.Find(nifty, "lblPercentValue").Text != ""; }, FeedServerTests.Timeout), "% change shown");
+                Assert.Equal(double.Parse(index.getFieldValue("CLOSE")), double.Parse(MarketJobTests.Find(nifty, "lblPrevCloseValue").Text));
+            }
+            finally
+            {
+                nifty?.Close();
+                setIndex.Close();
+                indices.Close();
+                using (DatabaseHelper db = new DatabaseHelper())
+                {
+                    db.ExecuteNonQuery("DELETE FROM PortfolioDetails WHERE InstrumentType = 'Index' AND Token = 993321");
+                    db.ExecuteNonQuery("DELETE FROM IndexMapping WHERE Token IN (993321, 993322)");
+                }
+            }
+        }
+
+        /// <summary>Job 28: the heat map opens from its menu id</summary>
+        [Fact]
+        public void Job28_HeatMapOpensFromItsMenuId()
+        {
+            HeatMap map = MainMenu.Open<HeatMap>("mnuHeatMap");
+            Assert.True(map.Visible);
+            map.Close();
+        }
+
+        /// <summary>
+        /// Job 28 (and the StockChartX chart of job 31): the indices view's Graph charts the selected index in a StockChartX
+        /// window with the day's bars from the chart API
+        /// </summary>
+        [Fact]
+        public void Job28_IndexGraph_ChartsTheIndexWithItsBars()
+        {
+            IndexViewForm indices = new IndexViewForm();
+            StockChartXForm chart = null;
+            try
+            {
+                indices.Show();
+                indices.InsertScrip(993321, "NSE", "J3INDEX", "993321", "J3INDEX", "J3INDEX");
+                EltaDor.Framework.Views.VirtualGridDataView view = MarketJobTests.GridView(indices, "_gridIndex");
+                // the user selects its row
+                indices.Activate();
+                view.SetSelectedItem(view.GetQuotePacketData().Cast<QuotePacket>().ToList().FindIndex(q => q.MapKey == "NSE!J3INDEX") + 1, null);
+                Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+                Field<ContextMenuStrip>(indices, "CMenuIndexView").Items["mnuGraph"].PerformClick();
+                chart = Application.OpenForms.OfType<StockChartXForm>().Single(f => !before.Contains(f));
+                Assert.Equal(_api.Server.Market.Get("NSE.J3INDEX").Bars(false, DateTime.MinValue, DateTime.MaxValue, int.MaxValue).Count,
+                    Field<AxSTOCKCHARTXLib.AxStockChartX>(chart, "stockChartX").RecordCount);
+            }
+            finally
+            {
+                chart?.Close();
+                indices.Close();
+                using (DatabaseHelper db = new DatabaseHelper())
+                    db.ExecuteNonQuery("DELETE FROM PortfolioDetails WHERE InstrumentType = 'Index' AND Token = 993321");
+            }
+        }
+
+        static double Value(QuotePacket quote, string field)
+        {
+            double value;
+            return double.TryParse(quote.getFieldValue(field), out value) ? value : 0;
+        }
+
+        /// <summary>
+        /// Job 26: over the dealer's market watch, Most Active by value ranks its scrips by the day's turnover (the API's
+        /// history packets), 52 Week High / Low lists them at their 52-week high (the feed's static packets), Market Status
+        /// shows a segment's status from a broadcast, and Put Call Ratio gives the put and call volumes of an index's expiry
+        /// </summary>
+        [Fact]
+        public void Job26_MostActiveByValue_52WeekHighLow_MarketStatus_AndPutCallRatio()
+        {
+            bool history = PreferencesController.IsHistoryPacketFromService;
+            int watchLimit = ConfigurationService.MarketWatchLimit;
+            // as the first login's menu reload, and the login's market-watch limits, leave them
+            PreferencesController.IsHistoryPacketFromService = true;
+            ConfigurationService.MarketWatchLimit = 5;
+            // as EltaDorApplication.InitialiseServices sets it at start
+            EltaDorApplication.BroadcastController = EltaDorApplication.BroadcastController ?? new EltaDor.Framework.Controllers.BroadcastController();
+            // a dealer of NSE derivatives (Put Call Ratio is theirs)
+            bool derivatives = EltaDorApplication.DealerInfo.ExchangeList.Contains("FONSE");
+            if (!derivatives)
+                EltaDorApplication.DealerInfo.ExchangeList.Add("FONSE");
+            MarketWatchForm watch = new MarketWatchForm();
+            Form[] windows = new Form[0];
+            try
+            {
+                watch.Show();
+                watch.AddScrips(new[] { new[] { "NSE", "J3SCRIPAEQ", "993301", "J3SCRIPA", "J3 TEST A LTD" }, new[] { "NSE", "J3SCRIPBEQ", "993302", "J3SCRIPB", "J3 TEST B LTD" } });
+                QuotePacket[] quotes = watch.ViewInstance.GetQuotePacketData().Cast<QuotePacket>().ToArray();
+                Assert.True(SpinWait.SpinUntil(() => quotes.All(q => Value(q, "TTV") > 0 && Value(q, "52WEEKSHIGH") > 0), FeedServerTests.Timeout), "turnover and 52-week range");
+
+                MostActiveSecuritiesForm mostActive = MainMenu.Open<MostActiveSecuritiesForm>("mnuMostActiveSecurities");
+                Day52WeekHighLow day52 = MainMenu.Open<Day52WeekHighLow>("mnuDay52WeekHighLow");
+                MarketStatus status = MainMenu.Open<MarketStatus>("mnumarketStatus");
+                PutCallRatio putCall = MainMenu.Open<PutCallRatio>("mnuPutCallRatio");
+                windows = new Form[] { mostActive, day52, status, putCall };
+
+                ((RadioButton)MarketJobTests.Find(mostActive, "rdbValue")).Checked = true;
+                ((Button)MarketJobTests.Find(mostActive, "btnRefresh")).PerformClick();
+                Assert.Equal(new[] { "J3SCRIPA", "J3SCRIPB" }.OrderByDescending(s => _api.Server.Market.Get("NSE." + s + "EQ").Turnover),
+                    MarketJobTests.GridView(mostActive, "grdMostActive").GetData(false).Select(row => row[0]).Where(scrip => scrip.StartsWith("J3")));
+
+                ((Button)MarketJobTests.Find(day52, "btnRefresh")).PerformClick();
+                Assert.Equal(new[] { "J3SCRIPA High", "J3SCRIPB High" }, MarketJobTests.GridView(day52, "grdDay52WeekHighLow").GetData(false).Select(row => row[0] + " " + row[6])
+                    .Where(row => row.StartsWith("J3")).OrderBy(row => row));
+
+                // the NSE normal market's session, one row of the window (its cells need the window's column profile)
+                _market._feed._server.Broadcast("MarketStatus$NSE^NORMAL^Open");
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return MarketJobTests.GridView(status, "grdMarketStatus").RowCount == 1; }, FeedServerTests.Timeout), "market status");
+                Assert.Equal("Open", EltaDorApplication.BroadcastController.NseEquity);
+
+                _api.Server.Market.Get("NSE.J3IDX27JAN1000CE");
+                _api.Server.Market.Get("NSE.J3IDX27JAN1000PE");
+                MarketJobTests.Find(putCall, "txtSymbol").Text = "J3IDX";
+                MarketJobTests.Leave(MarketJobTests.Find(putCall, "txtSymbol"));
+                ComboBox expiries = (ComboBox)MarketJobTests.Find(putCall, "cboExpiry");
+                Assert.Equal(new object[] { "All Expiry", "28-JAN-2027" }, expiries.Items.Cast<object>());
+                expiries.SelectedIndex = 1;
+                ((Button)MarketJobTests.Find(putCall, "btnRefresh")).PerformClick();
+                string[] ratio = MarketJobTests.GridView(putCall, "grdPutCallRatio").GetData(false).Single();
+                Assert.Equal(new object[] { "J3IDX", "28-JAN-2027", _api.Server.Market.Get("NSE.J3IDX27JAN1000PE").Volume, _api.Server.Market.Get("NSE.J3IDX27JAN1000CE").Volume },
+                    new object[] { ratio[0], ratio[1], long.Parse(ratio[2]), long.Parse(ratio[3]) });
+            }
+            finally
+            {
+                foreach (Form window in windows)
+                    window.Close();
+                watch.Tag = "FORCECLOSE";
+                watch.Close();
+                PreferencesController.IsHistoryPacketFromService = history;
+                ConfigurationService.MarketWatchLimit = watchLimit;
+                if (!derivatives)
+                    EltaDorApplication.DealerInfo.ExchangeList.Remove("FONSE");
+            }
+        }
+
+        /// <summary>Job 26: Most Active refuses a security count of 0</summary>
+        [Fact]
+        public void MostActiveRefusesACountOfNone()
+        {
+            MostActiveSecuritiesForm mostActive = MainMenu.Open<MostActiveSecuritiesForm>("mnuMostActiveSecurities");
+            MarketJobTests.Find(mostActive, "txtSecurityCnt").Text = "0";
+            Assert.Contains("Invalid Security Count", ToolJobTests.AnswerModal(((Button)MarketJobTests.Find(mostActive, "btnRefresh")).PerformClick));
+            mostActive.Close();
+        }
+
+        /// <summary>
+        /// Job 27: the historical market movement of the selected scrip lists its days from the ticker plant's chart data
+        /// (an API stand-in where the ServiceIPAddress and ServicePortNumber settings point)
+        /// </summary>
+        [Fact]
+        public void Job27_HistoricalMarketMovementListsTheSelectedScripsDays()
+        {
+            // as EltaDorApplication.InitialiseServices sets it at start
+            EltaDorApplication.ProcessCSVFile = EltaDorApplication.ProcessCSVFile ?? new ProcessCSVFile();
+            using (ApiServer tickerPlant = new ApiServer(int.Parse(ConfigurationService.ServicePortNumber), new Market(5, new string[0], null), "", TimeSpan.Zero))
+            {
+                tickerPlant.Start();
+                EltaDor.Framework.Views.MarketPictureView picture = MarketJobTests.SelectScripA();
+                HistoricalMarketMovement movement = null;
+                try
+                {
+                    movement = MainMenu.Open<HistoricalMarketMovement>("mnuHistoricalMarketMovement");
+                    Assert.Equal("NSE : J3SCRIPA", MarketJobTests.Find(movement, "lblScrip").Text);
+                    DataGridView grid = (DataGridView)MarketJobTests.Find(movement, "grdMovement");
+                    Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return grid.DataSource != null; }, FeedServerTests.Timeout), "movement shown");
+                    DataRow day = ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Single();
+                    Scrip scrip = tickerPlant.Market.Get("NSE.J3SCRIPAEQ");
+                    Assert.Equal(scrip.Ltp.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + " " + scrip.Volume, day["Close"] + " " + day["TradedQuantity"]);
+                }
+                finally
+                {
+                    movement?.Close();
+                    picture.CloseView();
+                }
+            }
+        }
+
+        /// <summary>Job 30: the NSE auction inquiry lists the auctions the exchange holds (the API's auction chain) with their details</summary>
+        [Fact]
+        public void Job30_NseAuctionInquiryListsTheExchangesAuctions()
+        {
+            _api.Server.AddAuctions(new[] { "NSE|J3SCRIPAEQ|7001|500|250.50" });
+            // the menu item's window is single, which the menu handler checks among the main window's children: Mono has no
+            // main window, so the window is opened as the handler then opens it
+            AuctionInquiryForm inquiry = new AuctionInquiryForm();
+            try
+            {
+                inquiry.Show();
+                QuotePacket auction = null;
+                Assert.True(SpinWait.SpinUntil(() => (auction = MarketJobTests.GridView(inquiry, "grdData").GetQuotePacketData().Cast<QuotePacket>().FirstOrDefault()) != null,
+                    FeedServerTests.Timeout), "auction listed");
+                Assert.Equal("NSEAU!J3SCRIPAEQ 7001 500 250.50", auction.MapKey + " " + auction.getFieldValue("AUCTIONNUMBER") + " " + auction.getFieldValue("AUCTIONQTY") + " " + auction.getFieldValue("AUCTIONPRICE"));
+            }
+            finally
+            {
+                inquiry.Close();
+                lock (_api.Server.Auctions)
+                    _api.Server.Auctions.Clear();
+            }
+        }
+
+        /// <summary>The user presses a key in the box (a key the box previews, as Tab)</summary>
+        static void Press(Control box, Keys key)
+        {
+            typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new PreviewKeyDownEventArgs(key) });
+        }
+
+        /// <summary>
+        /// Job 32: Security Information shows the security of a typed symbol, the Security List and Contract List list those their
+        /// filters pick, and Contract Information shows the information the API gives of the security picked in it
+        /// </summary>
+        [Fact]
+        public void Job32_SecurityInformation_SecurityList_ContractList_AndContractInformation()
+        {
+            // a dealer of NSE (the contract list offers the dealer's exchanges)
+            bool nse = EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE");
+            if (!nse)
+                EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
+            SecurityInformationForm information = MainMenu.Open<SecurityInformationForm>("mnuSecurityInformation");
+            SecurityListForm list = null;
+            ContractList contracts = null;
+            CommContractInformationForm contract = MainMenu.Open<CommContractInformationForm>("mnucommcontractInformation");
+            try
+            {
+                MarketJobTests.Find(information, "cboExchSI").Text = "NSE";
+                MarketJobTests.Find(information, "txtSymbol").Text = "J3SCRIPB";
+                MarketJobTests.Find(information, "txtSeriesSI").Text = "EQ";
+                Assert.Null(ToolJobTests.AnswerModal(() => Press(MarketJobTests.Find(information, "txtSeriesSI"), Keys.Tab)));
+                Assert.Equal("J3 TEST B LTD 0.05 1 INJ3SCRIPB01", string.Join(" ", new[] { "lblScripNameValue", "lblPriceTickValue", "lblMarketLotValue", "lblISINValue" }
+                    .Select(label => MarketJobTests.Find(information, label).Text)));
+
+                OnModal<SecuritiesFilter>(() => list = MainMenu.Open<SecurityListForm>("mnuList"), filter =>
+                {
+                    MarketJobTests.Find(filter, "cboExchange").Text = "NSE";
+                    ((CheckBox)MarketJobTests.Find(filter, "chkSymbol")).Checked = true;
+                    MarketJobTests.Find(filter, "txtSymbol").Text = "J3SCRIPB";
+                    ((Button)MarketJobTests.Find(filter, "btnApply")).PerformClick();
+                });
+                Assert.Equal(1, MarketJobTests.GridView(list, "grdSecurityList").RowCount);
+
+                OnModal<ContractListFilter>(() => contracts = MainMenu.Open<ContractList>("mnucontractList"), filter =>
+                {
+                    // the dealer's NSE derivative contracts
+                    ((ComboBox)MarketJobTests.Find(filter, "cboExchange")).SelectedItem = "NSE";
+                    ((CheckBox)MarketJobTests.Find(filter, "chkSymbol")).Checked = true;
+                    MarketJobTests.Find(filter, "txtSymbol").Text = "J3IDX";
+                    ((Button)MarketJobTests.Find(filter, "btnApply")).PerformClick();
+                });
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return MarketJobTests.GridView(contracts, "grdContractList").RowCount == 3; }, FeedServerTests.Timeout), "contracts listed");
+
+                Control picker = MarketJobTests.Find(contract, "securityUserControl1");
+                MarketJobTests.Find(picker, "cboExchange").Text = "NSE";
+                MarketJobTests.Find(picker, "txtSymbol").Text = "J3SCRIPB";
+                MarketJobTests.Find(picker, "txtSeries").Text = "EQ";
+                ((Button)MarketJobTests.Find(picker, "btnGo")).PerformClick();
+                // the information's names in a row and their values in the row below
+                DataRow[] shown = ((DataTable)((DataGridView)MarketJobTests.Find(contract, "grdCommContract")).DataSource).Rows.Cast<DataRow>().ToArray();
+                int row = Array.FindIndex(shown, r => r.ItemArray.Contains("LTP:"));
+                Assert.Equal(_api.Server.Market.Get("NSE.J3SCRIPBEQ").Field("LTP"), shown[row + 1][Array.IndexOf(shown[row].ItemArray, "LTP:")]);
+            }
+            finally
+            {
+                contract.Close();
+                contracts?.Close();
+                list?.Close();
+                information.Close();
+                if (!nse)
+                    EltaDorApplication.DealerInfo.ExchangeList.Remove("NSE");
+            }
+        }
+    }
+}
