@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Reflection;
 using EltaDor.Collections;
 using EltaDor.DAL;
 using EltaDor.DataFeed;
@@ -32,25 +31,13 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// The order columns as the column mapper gives them: every TradingObject column as a
-        /// text field keyed by its name, quantities as whole numbers and prices as decimals.
+        /// The order columns as the column mapper gives them, made as AppStart makes it.
         /// </summary>
         internal static void DefineOrderColumns()
         {
             if (EltaDorApplication.ColumnDefinitions.Count > 0)
                 return;
-            foreach (FieldInfo field in typeof(TradingObject).GetFields(BindingFlags.Public | BindingFlags.Static))
-            {
-                if (!field.IsLiteral || field.FieldType != typeof(int) || !field.Name.StartsWith("COLUMNDEFID_"))
-                    continue;
-                ColumnDefinition column = new ColumnDefinition();
-                column.ID = (int)field.GetValue(null);
-                column.Key = field.Name.Replace("COLUMNDEFID_", "").Replace("TRADE_", "");
-                column.Source = "TO";
-                column.ColumnType = column.Key == "TOTALQTY" || column.Key == "DISCLOSEQTY" ? ColumnType.Int
-                    : column.Key == "PRICE" || column.Key == "TRIGPRICE" ? ColumnType.Double : ColumnType.String;
-                EltaDorApplication.ColumnDefinitions.Add(column);
-            }
+            Activator.CreateInstance(typeof(EltaDor.UI.Forms.Orders.OrderEntry).Assembly.GetType("EltaDor.UI.Controllers.ColumnMapper"), true);
         }
 
         [Fact]

@@ -113,7 +113,7 @@ namespace EltaDor.Framework.Controllers
             tradesEntity.ExpiryDate = tradingObj.GetValue(383).ToString();
             tradesEntity.StrikePrice = tradingObj.GetValue(384).ToString();
             tradesEntity.OptionType = tradingObj.GetValue(385).ToString();
-            tradesEntity.ScripName = tradingObj.GetValue(726).ToString();
+            tradesEntity.ScripName = Convert.ToString(tradingObj.GetValue(726));
             tradesEntity.Quantity = tradingObj.GetValue("Quantity").ToString();
             // Total and original remaining quantity start equal to the placed quantity, since
             // nothing has been filled when the record is built.

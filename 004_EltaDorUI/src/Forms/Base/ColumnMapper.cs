@@ -1,6 +1,7 @@
 namespace EltaDor.UI.Controllers
 {
     using System;
+    using System.Collections.Generic;
     using System.Data;
     using System.Reflection;
 
@@ -12,7 +13,8 @@ namespace EltaDor.UI.Controllers
     /// <summary>
     /// Made once at start: fills EltaDorApplication.ColumnDefinitions with the order columns, every
     /// TradingObject column id as a field keyed by its name; quantities are whole numbers, prices
-    /// decimals and the rest text; then the quote columns of the ColumnDefinition table.
+    /// decimals and the rest text, and the other names the order code reads some of them by; then
+    /// the quote columns of the ColumnDefinition table.
     /// </summary>
     internal class ColumnMapper
     {
@@ -31,6 +33,13 @@ namespace EltaDor.UI.Controllers
                 column.ColumnType = column.Key == "TOTALQTY" || column.Key == "DISCLOSEQTY" ? ColumnType.Int
                     : column.Key == "PRICE" || column.Key == "TRIGPRICE" ? ColumnType.Double : ColumnType.String;
                 EltaDorApplication.ColumnDefinitions.Add(column);
+            }
+            foreach (KeyValuePair<string, int> alias in new Dictionary<string, int> {
+                { "QUANTITY", TradingObject.COLUMNDEFID_TRADE_TOTALQTY }, { "DISCLOSEDQUANTITY", TradingObject.COLUMNDEFID_TRADE_DISCLOSEQTY },
+                { "TRIGGERPRICE", TradingObject.COLUMNDEFID_TRADE_TRIGPRICE }, { "REMARKS", TradingObject.COLUMNDEFID_TRADE_USERREMARK },
+                { "BUYSELLTYPE", TradingObject.COLUMNDEFID_TRADE_BUYORSELL }, { "COUNTERPARTYBROKERID", TradingObject.COLUMNDEFID_TRADE_CPBROKER } })
+            {
+                EltaDorApplication.ColumnDefinitions.Add(new ColumnDefinition { ID = alias.Value, Key = alias.Key, Source = "TO" });
             }
             using (DatabaseHelper db = new DatabaseHelper())
             {
