@@ -22,8 +22,8 @@ using Action = EltaDor.Utility.Enums.Action;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// Derivative exercise (job 14): an option exercise entered in the exercise entry form as the user does reaches the
-    /// trading server stand-in, and what it confirms is read back from the OrdersBook table.
+    /// Derivative exercise (job 14): option exercises entered in the exercise windows as the user does reach the
+    /// trading server stand-in, and what it confirms is listed in the exercise book.
     /// </summary>
     public class ExerciseJobTests : IDisposable
     {
@@ -36,6 +36,7 @@ namespace EltaDor.Tests
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
             ConfigurationService.SetDataBaseProviderAndConnectionString();
             FrameworkTests.DefineOrderColumns();
+            MarketTests.MapContextMenus();
             Controller = new TradeController();
         }
 
@@ -66,36 +67,65 @@ namespace EltaDor.Tests
             OrderBookTests.LogOff(_server);
         }
 
+        /// <summary>
+        /// Job 14: an exercise from the exercise entry and one from the offline exercise entry, each opened as
+        /// OpenOrderFormInstance's branch for its command opens it, are listed in the open exercise book
+        /// </summary>
         [Fact]
-        public void Job14_ExerciseEntrySendsAnOptionExercise()
+        public void Job14_ExerciseAndOfflineExerciseAreListedInTheExerciseBook()
         {
-            ExEntry form = new ExEntry(BuyOrSellType.BUY, Action.ADDORDER, null);
+            ExBook book = new ExBook();
+            ExEntry entry = new ExEntry(BuyOrSellType.Buy, Action.ADDORDER, null);
+            ExOfflineEntry offline = new ExOfflineEntry();
+            // a broken rule's message box is closed, so the missing row tells of it
+            System.Windows.Forms.Timer boxes = new System.Windows.Forms.Timer { Interval = 100 };
+            boxes.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().ToArray()) if (box.Modal) box.Close(); };
+            boxes.Start();
             try
             {
-                form.Show();
-                form.AddScrip("FONSE", "36001", "36001", "NIFTY", "NIFTY 25DEC2026 24000 CE");
-                DataEntryView view = (DataEntryView)typeof(ExEntry).GetField("_exEntryView", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
-                view.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
-                view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "J10C1");
-                view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "50");
-                view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");
-                // a broken rule's message box is closed, so the missing row tells of it
-                using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+                book.Show();
+                entry.Show();
+                entry.AddScrip("FONSE", "36001", "36001", "NIFTY", "NIFTY 25DEC2026 24000 CE");
+                Fill(Field<DataEntryView>(entry, "_exEntryView"), "50");
+                Field<Button>(entry, "btnSubmit").PerformClick();
+
+                offline.Show();
+                offline.AddScrip("FONSE", "36001", "36001", "NIFTY", "NIFTY 25DEC2026 24000 CE");
+                Fill(Field<DataEntryView>(offline, "_exerciseEntryView"), "100");
+                Field<Button>(offline, "btnAdd").PerformClick();
+                Field<ContextMenuStrip>(offline, "cxtExercise").Items["mnuSubmitAll"].PerformClick();
+
+                VirtualGridDataView listed = Field<VirtualGridDataView>(book, "_exBookView");
+                string[] rows = null;
+                SpinWait.SpinUntil(() =>
                 {
-                    timer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().ToArray()) if (box.Modal) box.Close(); };
-                    timer.Start();
-                    ((Button)form.Controls.Find("btnSubmit", true)[0]).PerformClick();
-                }
-                DataTable rows = new DataTable();
-                SpinWait.SpinUntil(() => { Application.DoEvents(); using (DatabaseHelper db = new DatabaseHelper()) rows = db.ExecuteDataTable("SELECT * FROM OrdersBook WHERE ClientCode = 'J10C1' AND Status = 'ACCEPTED'"); return rows.Rows.Count > 0; }, Timeout);
-                Assert.True(rows.Rows.Count > 0, "no accepted exercise for J10C1");
-                DataRow row = rows.Rows[0];
-                Assert.Equal("FONSE 36001 B 50 EXERCISE", row["Exchange"] + " " + row["Scrip"] + " " + row["BuySellIndicator"] + " " + row["Quantity"] + " " + row["OrderType"]);
+                    Application.DoEvents();
+                    rows = listed.GetQuotePacketData().Cast<DataRow>().Where(r => r["ClientCode"].Equals("J10C1")).Select(r => r["Exchange"] + " " + r["Scrip"] + " " + r["Quantity"] + " " + r["ExerciseType"]).OrderBy(r => r).ToArray();
+                    return rows.Length == 2;
+                }, Timeout);
+                Assert.Equal(new[] { "FONSE 36001 100 Exercise", "FONSE 36001 50 Exercise" }, rows);
             }
             finally
             {
-                form.Close();
+                boxes.Dispose();
+                offline.Close();
+                entry.Close();
+                book.Close();
             }
+        }
+
+        /// <summary>The client, quantity and account the user types in an exercise window</summary>
+        static void Fill(DataEntryView view, string quantity)
+        {
+            view.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "J10C1");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, quantity);
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");
+        }
+
+        static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
         }
     }
 }

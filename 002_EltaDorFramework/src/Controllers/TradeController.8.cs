@@ -515,7 +515,7 @@ namespace EltaDor.Framework.Controllers
                                     }
                                     #endregion Adding properties
 
-                                    if (tradesEntity.OrderType.Equals("EXERCISE"))
+                                    if ((objTrade.GetValue(626)).ToString().ToUpper() == "EXERCISE")
                                     {
                                         updatedValue = new object[2] { objTradesDal.CreateExerciseEntry(tradesEntity), null };
                                     }

@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using EltaDor.Framework;
@@ -23,6 +26,11 @@ namespace EltaDor.UI.Forms.EX
         private readonly string _fileType = "Exercise Files (*.bst)|*.bst|Exercise Files (*.csv)|*.csv";
         private readonly BulkOrderView _exerciseGridView;
         private readonly DataEntryView _exerciseEntryView;
+        /// <summary>
+        /// The exercises added from the entry fields, by the SequenceNO of their grid row: the grid
+        /// holds rows, and Submit sends the exercises behind them.
+        /// </summary>
+        private readonly Dictionary<string, TradingObject> _exercises = new Dictionary<string, TradingObject>();
 
         public ExOfflineEntry()
         {
@@ -52,13 +60,20 @@ namespace EltaDor.UI.Forms.EX
         private void btnAdd_Click(object sender, EventArgs e)
         {
             Select(true, true);
+            // An exercise carries no price: it goes as a market order, priced 0.
+            _exerciseEntryView.SetValue(TradingObject.COLUMNDEFID_ORDERCATEGORY, "MO");
             if (btnAdd.Text == "Modify")
             {
                 if (_exerciseGridView.SetModifyTradingObject())
                     btnAdd.Text = "Add";
             }
             else
-                _exerciseGridView.AddTradingObjectToGrid();
+            {
+                TradingObject exercise = (TradingObject)_exerciseEntryView.OrderTradingObject.Clone();
+                DataRow row = _exerciseGridView.AddTradingObjectToGridBulk();
+                if (row != null)
+                    _exercises[row["SequenceNO"].ToString()] = exercise;
+            }
         }
 
         private void exerciseGridView_OnUserMenuItemClicked(object sender, EltaDorMenuItemClickEventArgs e)
@@ -84,9 +99,9 @@ namespace EltaDor.UI.Forms.EX
                 case "mnuSave":
                     SaveFile(); break;
                 case "mnuSubmit":
-                    _exerciseGridView.Submit(); break;
+                    _exerciseGridView.Submit(Exercises(_exerciseGridView.GetSelectedItem() as ArrayList)); break;
                 case "mnuSubmitAll":
-                    _exerciseGridView.SubmitAll(); break;
+                    _exerciseGridView.Submit(Exercises(_exerciseGridView.GetQuotePacketData())); break;
                 case "All":
                     _exerciseGridView.ChangeFilter("ALL"); break;
                 case "Transmitted":
@@ -94,6 +109,19 @@ namespace EltaDor.UI.Forms.EX
                 case "Non Transmitted":
                     _exerciseGridView.ChangeFilter("N.Xmitted"); break;
             }
+        }
+
+        /// <summary>
+        /// The added exercises behind the grid rows given.
+        /// </summary>
+        private TradingObject[] Exercises(ArrayList rows)
+        {
+            List<TradingObject> exercises = new List<TradingObject>();
+            if (rows != null)
+                foreach (DataRow row in rows)
+                    if (_exercises.ContainsKey(row["SequenceNO"].ToString()))
+                        exercises.Add(_exercises[row["SequenceNO"].ToString()]);
+            return exercises.ToArray();
         }
 
         /// <summary>
