@@ -9,6 +9,7 @@ using EltaDor.DataFeed;
 using EltaDor.Framework;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Forms.Market;
+using EltaDor.UI.Forms.Orders;
 using EltaDor.UI.Forms.View;
 using EltaDor.Utility;
 using Xunit;
@@ -176,6 +177,31 @@ namespace EltaDor.Tests
             {
                 snap.Close();
                 EltaDorApplication.ApplicationController.SelectedPacket = selected;
+            }
+        }
+
+        // job 14: Grab Odd Lot shows the buy and sell depth of a BSE scrip code typed in
+        [Fact]
+        public void OddLotShowsTheDepthOfATypedScripCode()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 993321");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES (993321, 'J3BSE', 'A', 'J3 BSE LTD', '993321')");
+            }
+            OddLot oddLot = new OddLot();
+            try
+            {
+                oddLot.Show();
+                Find(oddLot, "txtScripCode").Text = "993321";
+                Leave(Find(oddLot, "txtScripCode"));
+                Assert.Equal("J3BSE", Find(oddLot, "txtScripId").Text);
+                VirtualGridDataView buy = GridView(oddLot, "grdBuyInfo"), sell = GridView(oddLot, "grdSellInfo");
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return buy.RowCount == 5 && sell.RowCount == 5; }, FeedServerTests.Timeout), "depth shown: " + buy.RowCount + " " + sell.RowCount);
+            }
+            finally
+            {
+                oddLot.Close();
             }
         }
     }

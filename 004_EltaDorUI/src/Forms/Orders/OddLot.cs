@@ -227,9 +227,9 @@ namespace EltaDor.UI.Forms.Orders
 
             // The market picture and both grab views are subscribed to the same scrip, always on
             // "BSE". The grids therefore reflect the security currently shown in the boxes.
-            _marketPictureView.AddScrip("BSE", (String)resultmessage.GetFieldValue("SHORTNAME"), (String)resultmessage.GetFieldValue("TOKEN"),(String)resultmessage.GetFieldValue("SHORTNAME"), (String)resultmessage.GetFieldValue("COMPANYNAME"));
-            _grabBuy.AddScrip("BSE", (String)resultmessage.GetFieldValue("SHORTNAME"), (String)resultmessage.GetFieldValue("TOKEN"), (String)resultmessage.GetFieldValue("SHORTNAME"), (String)resultmessage.GetFieldValue("COMPANYNAME"));
-            _grabSell.AddScrip("BSE", (String)resultmessage.GetFieldValue("SHORTNAME"), (String)resultmessage.GetFieldValue("TOKEN"), (String)resultmessage.GetFieldValue("SHORTNAME"), (String)resultmessage.GetFieldValue("COMPANYNAME"));
+            _marketPictureView.AddScrip("BSE", (String)resultmessage.GetFieldValue("TOKEN"), (String)resultmessage.GetFieldValue("TOKEN"),(String)resultmessage.GetFieldValue("SHORTNAME"), (String)resultmessage.GetFieldValue("COMPANYNAME"));
+            _grabBuy.AddScripMarketDepth("BSE", (String)resultmessage.GetFieldValue("TOKEN"), (String)resultmessage.GetFieldValue("TOKEN"), (String)resultmessage.GetFieldValue("SHORTNAME"), (String)resultmessage.GetFieldValue("COMPANYNAME"), true);
+            _grabSell.AddScripMarketDepth("BSE", (String)resultmessage.GetFieldValue("TOKEN"), (String)resultmessage.GetFieldValue("TOKEN"), (String)resultmessage.GetFieldValue("SHORTNAME"), (String)resultmessage.GetFieldValue("COMPANYNAME"), false);
         }
 
         /// <summary>
