@@ -33,7 +33,7 @@ namespace EltaDor.Stubs.TradingServer
 
             public bool Live
             {
-                get { return Pending > 0 && this["OrderType"].ToUpper() != "EXERCISE" && (TriggerPrice <= 0 || Triggered); }
+                get { return Pending > 0 && !Kept(Fields) && (TriggerPrice <= 0 || Triggered); }
             }
 
             public string this[string key]
@@ -58,21 +58,30 @@ namespace EltaDor.Stubs.TradingServer
             public Dictionary<string, string> Fields;
         }
 
+        /// <summary>An exercise or a delivery intention (OrderType EXERCISE, DELIVERY): kept ACCEPTED, priced or not, and never traded</summary>
+        private static bool Kept(Dictionary<string, string> fields)
+        {
+            return new[] { "EXERCISE", "DELIVERY" }.Contains(Server.Get(fields, "OrderType").ToUpper());
+        }
+
         private static readonly string[] _fixedOnModify = { "Exchange", "Scrip", "BuySellIndicator", "ClientCode", "TradingAccount" };
         private readonly List<Order> _orders = new List<Order>();
         private readonly List<Trade> _trades = new List<Trade>();
         private readonly List<Order> _instructions = new List<Order>();
-        private long _orderNo = 100000, _tradeNo = 500000, _instructionNo = 700000;
+        private long _orderNo = 100000, _tradeNo = 500000, _instructionNo = 700000, _pledgeNo = 800000;
 
         /// <summary>
         /// Action ADDORDER (ADD from a cleared or derivative order window) places an order, CONFIRM modifies and DELETE cancels the order named by OREOrderID / BrokerTranID;
         /// NEW (the order instruction window) keeps an order instruction. An exercise (OrderType EXERCISE) is kept ACCEPTED and never trades.
+        /// A DP pledge or release of a holding (OrderType DPPLEDGE, whatever the action) is numbered and acknowledged.
         /// Refusals throw ArgumentException with the text for the client.
         /// </summary>
         public Order Execute(string user, Dictionary<string, string> fields, List<Message> messages)
         {
             string action = Server.Get(fields, "Action").ToUpper();
             Order order;
+            if (Server.Get(fields, "OrderType").ToUpper() == "DPPLEDGE")
+                return Pledge(user, fields);
             if (action == "ADDORDER" || action == "ADD" || action == "NEW")
             {
                 order = new Order { User = user, Fields = fields, Side = Server.Get(fields, "BuySellIndicator").ToUpper() };
@@ -127,6 +136,15 @@ namespace EltaDor.Stubs.TradingServer
             return instruction;
         }
 
+        /// <summary>A pledge (PledgeReleaseType H) or release (R) of a holding's ISIN: goes to no exchange, only numbered and acknowledged</summary>
+        private Order Pledge(string user, Dictionary<string, string> fields)
+        {
+            int quantity;
+            if (Server.Get(fields, "ISINNo") == "" || !int.TryParse(Server.Get(fields, "TotalQty", "Quantity"), out quantity) || quantity <= 0)
+                throw new ArgumentException("A pledge or release needs an ISIN and a quantity above 0");
+            return new Order { User = user, Fields = fields, Quantity = quantity, Id = ++_pledgeNo };
+        }
+
         /// <summary>Quantity, price, trigger price and market flag from the fields; a modify may not go down to the traded quantity</summary>
         private static void Set(Order order, Dictionary<string, string> fields)
         {
@@ -135,7 +153,7 @@ namespace EltaDor.Stubs.TradingServer
             bool market = new[] { "1", "TRUE", "Y" }.Contains(Server.Get(fields, "Market", "MarketOrder").ToUpper()) || Server.Get(fields, "Price").ToUpper() == "MARKET";
             if (!int.TryParse(Server.Get(fields, "Quantity", "TotalQuantity", "TotalQty"), out quantity) || quantity <= order.Executed)
                 throw new ArgumentException("Quantity must be a whole number above " + order.Executed);
-            if (!market && (!double.TryParse(Server.Get(fields, "Price"), NumberStyles.Float, CultureInfo.InvariantCulture, out price) || price <= 0))
+            if (!market && !Kept(fields) && (!double.TryParse(Server.Get(fields, "Price"), NumberStyles.Float, CultureInfo.InvariantCulture, out price) || price <= 0))
                 throw new ArgumentException("A limit order needs a Price above 0");
             double.TryParse(Server.Get(fields, "TriggerPrice", "TrigPrice"), NumberStyles.Float, CultureInfo.InvariantCulture, out trigger);
             order.Quantity = quantity;
@@ -274,7 +292,7 @@ namespace EltaDor.Stubs.TradingServer
 
         /// <summary>
         /// A report of the user's own orders (OrderHistory, or ClientActivity as the login's download asks for it), trades (Trade, or TradeLog),
-        /// positions (NetPosition) or order instructions (FADealerOIBook, FATerminalOIBook), narrowed
+        /// positions (NetPosition), exercises (ExerciseReport) or order instructions (FADealerOIBook, FATerminalOIBook), narrowed
         /// to the client asked for unless that is blank or ALL; any other report name gets an empty table (holdings, asked for as Assets,
         /// under DPHoldingReport), the stand-in holds no such data.
         /// The table carries the chunk and error properties the terminal reads.
@@ -316,6 +334,14 @@ namespace EltaDor.Stubs.TradingServer
                         Row(table, Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], p[0], F(p[1]), F(p[2]), p[3], F(p[4]), F(p[5]), p[6],
                             p[6] > 0 ? "B" : p[6] < 0 ? "S" : "", Math.Abs(p[6]), F(p[6] > 0 ? p[2] : p[6] < 0 ? p[5] : 0), F(p[7]), F(g.Last().Price), "Settlement");
                     }
+                    break;
+                case "EXERCISEREPORT":
+                    // the user's exercises, kept as they were accepted
+                    Columns(table, "BrokerTranID LatestOrderID ExchangeOrderNo BrokerOrderDate BrokerOrderTime ClientCode TradingAccount OrderPlacedBy Exchange Scrip "
+                        + "BuySellIndicator Quantity RemainingQty ExerciseType OrderType OrderStatus");
+                    foreach (Order o in _orders.Where(o => wanted(o) && o["OrderType"].ToUpper() == "EXERCISE"))
+                        Row(table, o.Id, o.Id, ExchangeOrderNo(o), o.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), o.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture),
+                            Client(o), o["TradingAccount"], o.User, o["Exchange"], o["Scrip"], o.Side, o.Quantity, o.Pending, o["ExerciseType"], o["OrderType"], o.Status);
                     break;
                 case "FADEALEROIBOOK":
                 case "FATERMINALOIBOOK":
