@@ -1651,7 +1651,7 @@ SELECT n.Exchange AS ExchangeId, n.Scrip, n.NetPositionId, 0 AS IsUpdate, n.Clie
   n.M2M AS CalcM2M, n.SellVal - n.BuyVal + (n.BuyQty - n.SellQty) * n.MarketPrice AS `CalcMTMG/L`,
   (n.BuyQty - n.SellQty) * n.MarketPrice AS CalcMTMVPos, '' AS TouchLine, 0 AS BidPrice, 0 AS OfferPrice, 0 AS IsM2MCal,
   n.BuyAvg AS BuyAverage, n.SellAvg AS SellAverage, n.ProductType, n.ISINCode, n.LastTradedPrice, n.OpenQuantity,
-  n.OpenPrice, '' AS `User`
+  n.OpenPrice, '' AS `User`, n.BuyQty, n.SellQty
 FROM NetPosition n
 LEFT JOIN DealerClientMap d ON d.ClientID = n.ClientCode;
 

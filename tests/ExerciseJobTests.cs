@@ -29,7 +29,20 @@ namespace EltaDor.Tests
     {
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         static readonly TradeController Controller;
-        readonly Server _server = new Server(0, new[] { "DEALER1:pw ClientType=D TradingAccountExchangeList=FONSE#EQUITY|MARGIN,MAR ExchangeTermsList=FONSE^DAY~IOC" });
+        readonly MainWindow MainForm = new MainWindow();
+
+        /// <summary>The main window stand-in of the order forms, answering Yes to the order alert it asks, as the dealer does</summary>
+        class MainWindow : OrderFormJobTests.MainWindow
+        {
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
+            {
+                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
+                if (call.MethodName != "OrderAlertMsgPrferences")
+                    return base.Invoke(msg);
+                return new System.Runtime.Remoting.Messaging.ReturnMessage(DialogResult.Yes, null, 0, call.LogicalCallContext, call);
+            }
+        }
+        readonly Server _server = new Server(0, new[] { "DEALER1:pw ClientType=D TradingAccountExchangeList=NSE#EQUITY|MARGIN,MAR^FONSE#EQUITY|MARGIN,MAR^MCX#EQUITY|MARGIN,MAR ExchangeTermsList=NSE^DAY~IOC^FONSE^DAY~IOC^MCX^DAY~IOC" });
 
         static ExerciseJobTests()
         {
@@ -44,17 +57,20 @@ namespace EltaDor.Tests
         {
             using (DatabaseHelper db = new DatabaseHelper())
             {
-                foreach (string table in new[] { "OrdersBook", "OrderHistory", "ExerciseReport" })
+                foreach (string table in new[] { "OrdersBook", "OrderHistory", "ExerciseReport", "NetPosition", "ClientMargin" })
                     db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode LIKE 'J10%'");
                 db.ExecuteNonQuery("DELETE FROM FONSEScripMaster WHERE Token = 36001");
                 db.ExecuteNonQuery("INSERT INTO FONSEScripMaster (Token, ShortName, Symbol, Scrip, ScripCode, InstrumentName, ExpiryDate, StrikePrice, OptionType, LotSize, TickSize, Series, CompanyName, UMC)"
                     + " VALUES (36001, 'NIFTY', 'NIFTY', '36001', '36001', 'OPTIDX', '2026/12/25', 24000, 'CE', 50, 5, '', 'NIFTY', '36001')");
+                db.ExecuteNonQuery("DELETE FROM MCXScripMaster WHERE Token = 245101");
+                db.ExecuteNonQuery("INSERT INTO MCXScripMaster (Token, ShortName, Symbol, Scrip, ScripCode, InstrumentName, ExpiryDate, StrikePrice, OptionType, LotSize, TickSize, Series, CompanyName, UMC)"
+                    + " VALUES (245101, 'GOLDM', 'GOLDM', '245101', '245101', 'FUTCOM', '2027/02/05', 0, 'XX', 1, 1, '', 'GOLDM', '245101')");
             }
-            OrderBookTests.LogIn(_server, (IMainController)new OrderFormJobTests.MainWindow().GetTransparentProxy(), Controller, new ReportDataCache(), "DEALER1");
+            OrderBookTests.LogIn(_server, (IMainController)MainForm.GetTransparentProxy(), Controller, new ReportDataCache(), "DEALER1");
             using (DatabaseHelper db = new DatabaseHelper())
             {
                 db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID LIKE 'J10%'");
-                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J10C1', 'J10 CLIENT ONE', 'CLI', 'FONSE#MARGIN,MAR')");
+                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J10C1', 'J10 CLIENT ONE', 'CLI', 'NSE#MARGIN,MAR||FONSE#MARGIN,MAR||MCX#MARGIN,MAR')");
             }
         }
 
@@ -112,6 +128,75 @@ namespace EltaDor.Tests
                 entry.Close();
                 book.Close();
             }
+        }
+
+        /// <summary>
+        /// Job 14: a delivery intention for the client's open MCX position, from the window OpenOrderFormInstance's
+        /// DELIVERYINTENTION branch creates, is checked on the first press and sent on the second
+        /// </summary>
+        [Fact]
+        public void Job14_DeliveryIntentionOfAnOpenPositionIsSubmitted()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                // the position the net position download brings
+                db.ExecuteNonQuery("INSERT INTO NetPosition (ClientCode, TradingAccount, Exchange, Scrip, BuyQty, SellQty, NetPositionType) VALUES ('J10C1', 'MARGIN', 'MCX', '245101', 2, 0, 'Settlement')");
+            EltaDor.UI.Forms.View.DeliveryIntentionOrderForm form = new EltaDor.UI.Forms.View.DeliveryIntentionOrderForm(Action.ADDORDER, null);
+            try
+            {
+                form.Show();
+                form.AddScrip("MCX", "245101", "245101", "GOLDM", "GOLDM 05FEB2027");
+                Fill(Field<DataEntryView>(form, "_deliveryIntentionView"), "2");
+                Button deliver = Field<Button>(form, "btnDeliveryIntention");
+                deliver.PerformClick();
+                Assert.Equal("Ctrl", deliver.Text);
+                deliver.PerformClick();
+                DataTable rows = new DataTable();
+                SpinWait.SpinUntil(() => { using (DatabaseHelper db = new DatabaseHelper()) rows = db.ExecuteDataTable("SELECT * FROM OrdersBook WHERE ClientCode = 'J10C1' AND Exchange = 'MCX' AND Status = 'ACCEPTED'"); return rows.Rows.Count > 0; }, Timeout);
+                Assert.Equal(new[] { "245101 2 ACCEPTED" }, rows.Rows.Cast<DataRow>().Select(r => r["Scrip"] + " " + r["Quantity"] + " " + r["Status"]));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// Job 14: a pledge and a release of a demat holding, each in the window OpenOrderFormInstance's PLEDGEORDER or
+        /// RELEASEORDER branch creates for it, captioned for its side and sent to the trading server. Nothing raises
+        /// those commands, so the holding is handed over as the code builds a DP pledge (delivery in) or return.
+        /// </summary>
+        [Fact]
+        public void Job14_PledgeAndReleaseOfAHoldingAreSubmitted()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                // the client's segment accounts, from the margin download
+                db.ExecuteNonQuery("INSERT INTO ClientMargin (ClientCode, SegmentAccount) VALUES ('J10C1', 'CM')");
+            DataTable holdings = new DataTable();
+            foreach (string column in new[] { "ClientCode", "AvailableQty", "DPF", "DPH", "BSECode", "NSECode", "ISINCODE", "DPID", "SEGMENTACCOUNT", "TRADINGACCOUNT" })
+                holdings.Columns.Add(column);
+            DataRow holding = holdings.Rows.Add("J10C1", "40", "40", "40", "500325", "RELIANCE", "INE002A01018", "IN300001", "EQ", "MARGIN");
+            foreach (bool pledge in new[] { true, false })
+            {
+                TradingObject held = new TradingObject(pledge ? CommandContextSender.DELIVERYINNORMAL : CommandContextSender.RETURNNORMAL, Action.SQUAREOFF, BuyOrSellType.Buy, TradeOrderType.NONE, holding);
+                held.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
+                held.SetValue(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "J10C1");
+                EltaDor.UI.Forms.Orders.PledgeRelease form = new EltaDor.UI.Forms.Orders.PledgeRelease(BuyOrSellType.Buy, pledge ? OrderEntryType.PLEDGE : OrderEntryType.ReleaseOrderEntry, Action.ADDORDER, new[] { held });
+                try
+                {
+                    form.Show();
+                    Assert.StartsWith(pledge ? "Pledge Request " : "Release Request ", form.Text);
+                    Assert.Equal("EQ", Field<TextBox>(form, "txtFromSegmentAccount").Text);
+                    Field<TextBox>(form, "txtQuantity").Text = "10";
+                    if (pledge)
+                        Field<ComboBox>(form, "cboSegmentAccount").SelectedItem = "CM";
+                    Field<Button>(form, "btnSubmit").PerformClick();
+                }
+                finally
+                {
+                    form.Close();
+                }
+            }
+            Assert.True(SpinWait.SpinUntil(() => MainForm.Calls.Count(c => c == "SetBroadcastMessage(O|Request Submitted. )") == 2, Timeout), "pledge and release sent");
         }
 
         /// <summary>The client, quantity and account the user types in an exercise window</summary>

@@ -237,6 +237,7 @@ namespace EltaDor.Framework.Trading
                     _data[COLUMNDEFID_TRADE_EXERCISETYPE] = 1;
                     break;
                 case Utility.Enums.TradeOrderType.DELIVERYINSTRUCTION:
+                case Utility.Enums.TradeOrderType.DI:
                     _data[COLUMNDEFID_TRADE_ORDERTYPE] = "DELIVERY";
                     break;
                 case Utility.Enums.TradeOrderType.SIPORDER:

@@ -989,7 +989,7 @@ namespace EltaDor.UI.Controllers
                 {
                     if (_pledgeReleaseOrder == null || _pledgeReleaseOrder.IsDisposed)
                     {
-                        _pledgeReleaseOrder = new PledgeRelease(buyOrSell, OrderEntryType.RELEASE, action, data);
+                        _pledgeReleaseOrder = new PledgeRelease(buyOrSell, OrderEntryType.ReleaseOrderEntry, action, data);
                         _pledgeReleaseOrder.MdiParent = _mainForm;
                         _pledgeReleaseOrder.Show();
                     }
