@@ -32,15 +32,21 @@ namespace EltaDor.Tests
         readonly Server _server = new Server(0, new[] { "J2DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
         readonly MainFormArguments MainForm = new MainFormArguments();
 
-        /// <summary>The main window's recording stand-in, keeping also the arguments of each call</summary>
+        /// <summary>
+        /// The main window's recording stand-in, keeping also the arguments of each call; the order menus' OrderFormInvoke
+        /// runs as the program's main controller (made as AppStart makes it) has it, which hands the command to TradeAdaptor
+        /// </summary>
         class MainFormArguments : FeedServerTests.MainFormRecorder
         {
             public readonly System.Collections.Concurrent.ConcurrentDictionary<string, object[]> Arguments = new System.Collections.Concurrent.ConcurrentDictionary<string, object[]>();
+            readonly object _controller = Activator.CreateInstance(typeof(EltaDor.UI.Forms.Orders.ExternalOrders).Assembly.GetType("EltaDor.UI.Controllers.MainFormController"), true);
 
             public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
             {
                 System.Runtime.Remoting.Messaging.IMethodCallMessage call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
                 Arguments[call.MethodName] = call.InArgs;
+                if (call.MethodName == "OrderFormInvoke")
+                    call.MethodBase.Invoke(_controller, call.InArgs);
                 return base.Invoke(msg);
             }
         }
@@ -52,6 +58,8 @@ namespace EltaDor.Tests
             FrameworkTests.DefineOrderColumns();
             MarketTests.MapContextMenus();
             Controller = new TradeController();
+            // as EltaDorApplication.InitialiseServices sets it at start
+            EltaDorApplication.TradeAdaptor = EltaDorApplication.TradeAdaptor ?? new TradeAdaptor();
         }
 
         public OrderToolJobTests()
@@ -147,7 +155,12 @@ namespace EltaDor.Tests
             try
             {
                 using (System.Net.WebClient client = new System.Net.WebClient())
+                {
+                    // a request without its nine parameters is refused, each time it comes
+                    for (int i = 0; i < 2; i++)
+                        Assert.Equal("\"ERROR: Invalid Parameter\"", client.DownloadString("http://127.0.0.1:" + port + "/ATControllerService/AddOrder?param=" + Uri.EscapeDataString("BSE^500325^BUY")));
                     Assert.Equal("\"Success\"", client.DownloadString("http://127.0.0.1:" + port + "/ATControllerService/AddOrder?param=" + Uri.EscapeDataString("BSE^500325^BUY^66^0^4^J2EXT^MARGIN^DAY")));
+                }
             }
             finally
             {
@@ -163,9 +176,10 @@ namespace EltaDor.Tests
             grid.CurrentCell = null;
             grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["OrderSerialNo"].Value.Equals(logged["Id"])).Cells["Exchange"];
             Field<Button>(window, "btnPlaceOrder").PerformClick();
-            object[] invoked = MainForm.Arguments["OrderFormInvoke"];
-            Assert.Equal("BSE BUY ExternalSystem", invoked[0] + " " + invoked[1] + " " + invoked[2]);
-            DataRow order = (DataRow)invoked[3];
+            // the cash market's order command, for the request's side, with the request
+            object[] opened = MainForm.Arguments["OpenOrderFormInstance"];
+            Assert.Equal("Buy CmsProcessNnfMarketOrder ExternalSystem", opened[1] + " " + opened[2] + " " + opened[4]);
+            DataRow order = (DataRow)opened[3];
             Assert.Equal("500325 66 4 J2EXT MARGIN DAY", order["ScripCode"] + " " + order["Price"] + " " + order["Quantity"] + " " + order["ClientCode"] + " " + order["TradingAccount"] + " " + order["Validity"]);
             using (ATControllerDAL log = new ATControllerDAL())
                 Assert.Equal("Taken", log.GetAllExternalOrderRequest().Select("OrderSerialNo = " + logged["Id"])[0]["Action"]);

@@ -51,7 +51,7 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     atControllerDAL.UpdateStatus(Convert.ToInt32(_request["Id"]), "Taken");
                 }
-                EltaDorApplication.MainFormController.OrderFormInvoke(row["Exchange"].ToString(), row["BuySell"].ToString(), CommandContextSender.ExternalSystem, row);
+                EltaDorApplication.MainFormController.OrderFormInvoke(ExternalOrders.Segment(row["Exchange"].ToString()), ExternalOrders.Side(row["BuySell"].ToString()), CommandContextSender.ExternalSystem, row);
                 Close();
             }
             catch (Exception ex)

@@ -42,6 +42,32 @@ namespace EltaDor.UI.Forms.Orders
 
         #region Public Methods
         /// <summary>
+        /// The market segment OrderFormInvoke opens the order window of, for an exchange an external
+        /// request names (NSE, BSE, FONSE, FOBSE, CDNSE, CDBSE, MCX, NCDEX); another name is given as it is.
+        /// </summary>
+        public static string Segment(string exchange)
+        {
+            switch (exchange.ToUpper())
+            {
+                case "NSE": return ExchangeList.NSECM.ToString();
+                case "BSE": return ExchangeList.BSECM.ToString();
+                case "FONSE": return ExchangeList.NSEFO.ToString();
+                case "FOBSE": return ExchangeList.BSEFO.ToString();
+                case "CDNSE": return ExchangeList.CDSL.ToString();
+                case "CDBSE": return ExchangeList.CDSBFO.ToString();
+                default: return exchange;
+            }
+        }
+
+        /// <summary>
+        /// The side OrderFormInvoke reads (Buy, Sell) for the BUY or SELL of an external request.
+        /// </summary>
+        public static string Side(string buyOrSell)
+        {
+            return buyOrSell.ToUpper().Equals("SELL") ? BuyOrSellType.Sell.ToString() : BuyOrSellType.Buy.ToString();
+        }
+
+        /// <summary>
         /// Appends one external request to the grid table. A null row is ignored. The source row
         /// must carry every column read below, or the catch logs the error and no row is added.
         /// </summary>
@@ -330,7 +356,7 @@ namespace EltaDor.UI.Forms.Orders
  
                 if (dtStrings!=null && dtStrings.Rows.Count>0)
                 {
-                    EltaDorApplication.MainFormController.OrderFormInvoke(exchange, buyOrSell, CommandContextSender.ExternalSystem, dtStrings.Rows[0]);
+                    EltaDorApplication.MainFormController.OrderFormInvoke(Segment(exchange), Side(buyOrSell), CommandContextSender.ExternalSystem, dtStrings.Rows[0]);
                 }
            }
             catch (Exception ex)
