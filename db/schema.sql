@@ -1140,9 +1140,10 @@ CREATE TABLE IF NOT EXISTS `FATerminalOIBook` (
   `Price` DOUBLE DEFAULT 0,
   `Status` VARCHAR(100)
 );
--- the OI book reads an instruction's OIStatus (Unpicked, Picked, Executed...); added in place on a database made before
+-- the OI book and the order pool read an instruction's OIStatus (Unpicked, Picked, Executed...); added in place on a database made before
 ALTER TABLE `FADealerOIBook` ADD COLUMN IF NOT EXISTS `OIStatus` VARCHAR(100);
 ALTER TABLE `FATerminalOIBook` ADD COLUMN IF NOT EXISTS `OIStatus` VARCHAR(100);
+ALTER TABLE `FADealerPoolArea` ADD COLUMN IF NOT EXISTS `OIStatus` VARCHAR(100);
 CREATE TABLE IF NOT EXISTS `ReAdjustmentReport` (
   `ClientCode` VARCHAR(100),
   `ClientName` VARCHAR(100),

@@ -22,7 +22,7 @@ namespace EltaDor.Tests
 {
     /// <summary>
     /// Job 15: an order instruction entered in the order instruction window reaches the trading server
-    /// stand-in and comes back in the OI book the dealer refreshes.
+    /// stand-in and comes back, as its instruction message, in the OI book and the order pool the dealer has open.
     /// </summary>
     public class OrderInstructionJobTests : IDisposable
     {
@@ -48,40 +48,50 @@ namespace EltaDor.Tests
         public void Dispose()
         {
             using (DatabaseHelper db = new DatabaseHelper())
-                db.ExecuteNonQuery("DELETE FROM FADealerOIBook WHERE ClientCode LIKE 'J7%'");
+                foreach (string table in new[] { "FADealerOIBook", "FADealerPoolArea" })
+                    db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode LIKE 'J7%'");
             OrderBookTests.LogOff(_server);
         }
 
         [Fact]
-        public void SubmittedInstructionShowsInTheOIBook()
+        public void SubmittedInstructionShowsInTheOpenOIBookAndOrderPool()
         {
-            EltaDor.UI.Forms.Orders.OrderInstructionEntryForm entry = new EltaDor.UI.Forms.Orders.OrderInstructionEntryForm();
-            entry.Show();
-            // the user fills in the window's fields and presses Submit
-            DataEntryView view = Field<DataEntryView>(entry, "_orderInstructionDataEntryView");
-            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, "BSE");
-            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_SCRIP, "500325");
-            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "J7CLIENT");
-            view.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
-            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");
-            view.SetValue(TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
-            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "7");
-            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_PRICE, "55");
-            Field<Button>(entry, "btnSubmit").PerformClick();
-            Assert.True(SpinWait.SpinUntil(() => MainForm.Called("SetBroadcastMessage(O|Request Submitted. )"), Timeout));
-            entry.Dispose();
-
-            // the dealer opens the OI book from its menu item and refreshes it
+            // the dealer has the OI book and the order pool open, as their menu items open them
             EltaDor.UI.Forms.Orders.OIBookForm book = new EltaDor.UI.Forms.Orders.OIBookForm { Text = "Order Instruction Book" };
-            book.Show();
-            Field<Button>(book, "btnRefresh").PerformClick();
-            VirtualGridDataView grid = Field<VirtualGridDataView>(book, "_FaOrderBookView");
-            Assert.True(SpinWait.SpinUntil(() => MainForm.Called("RefreshViewAfterDownloadCompleted(FADEALEROIBOOK)"), Timeout));
-            // the main window refreshes its child named OIBookForm, as MainFormController does
-            book.RefreshForm();
-            SpinWait.SpinUntil(() => { Application.DoEvents(); return grid.RowCount > 0; }, Timeout);
-            Assert.Equal(new[] { "J7CLIENT BSE 500325 B 7 55 Unpicked" }, grid.GetQuotePacketData().Cast<DataRow>().Select(r => r["ClientCode"] + " " + r["Exchange"] + " " + r["Scrip"] + " " + r["BuySellIndicator"] + " " + r["Quantity"] + " " + r["Price"] + " " + r["OIStatus"]));
-            book.Dispose();
+            EltaDor.UI.Forms.Orders.OrderPool pool = new EltaDor.UI.Forms.Orders.OrderPool();
+            EltaDor.UI.Forms.Orders.OrderInstructionEntryForm entry = new EltaDor.UI.Forms.Orders.OrderInstructionEntryForm();
+            try
+            {
+                book.Show();
+                pool.Show();
+                Assert.True(MainForm.Called("SetBroadcastMessage(FADealerPoolArea Loaded.)"), "the pool's download");
+                entry.Show();
+                // the user fills in the window's fields and presses Submit
+                DataEntryView view = Field<DataEntryView>(entry, "_orderInstructionDataEntryView");
+                view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, "BSE");
+                view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_SCRIP, "500325");
+                view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "J7CLIENT");
+                view.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
+                view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");
+                view.SetValue(TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
+                view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "7");
+                view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_PRICE, "55");
+                Field<Button>(entry, "btnSubmit").PerformClick();
+
+                // both list it as the trading server's instruction message arrives, without a refresh
+                foreach (Form form in new Form[] { book, pool })
+                {
+                    VirtualGridDataView grid = Field<VirtualGridDataView>(form, "_FaOrderBookView");
+                    SpinWait.SpinUntil(() => { Application.DoEvents(); return grid.RowCount > 0; }, Timeout);
+                    Assert.Equal(new[] { "J7CLIENT BSE 500325 B 7 55 Unpicked" }, grid.GetQuotePacketData().Cast<DataRow>().Select(r => r["ClientCode"] + " " + r["Exchange"] + " " + r["Scrip"] + " " + r["BuySellIndicator"] + " " + r["Quantity"] + " " + r["Price"] + " " + r["OIStatus"]));
+                }
+            }
+            finally
+            {
+                entry.Dispose();
+                pool.Dispose();
+                book.Dispose();
+            }
         }
 
         static T Field<T>(object target, string name)

@@ -131,6 +131,7 @@ namespace EltaDor.Stubs.TradingServer
             _instructions.Add(instruction);
             Dictionary<string, string> fields = OrderFields(instruction);
             Put(fields, "FAOrderID", instruction.Id.ToString());
+            Put(fields, "Quantity", instruction.Quantity.ToString());
             Put(fields, "OIStatus", instruction.Status);
             messages.Add(new Message { User = instruction.User, Type = "51", Fields = fields });
             return instruction;
@@ -292,7 +293,7 @@ namespace EltaDor.Stubs.TradingServer
 
         /// <summary>
         /// A report of the user's own orders (OrderHistory, or ClientActivity as the login's download asks for it), trades (Trade, or TradeLog),
-        /// positions (NetPosition), exercises (ExerciseReport) or order instructions (FADealerOIBook, FATerminalOIBook), narrowed
+        /// positions (NetPosition), exercises (ExerciseReport) or order instructions (FADealerOIBook, FATerminalOIBook, FADealerPoolArea), narrowed
         /// to the client asked for unless that is blank or ALL; any other report name gets an empty table (holdings, asked for as Assets,
         /// under DPHoldingReport), the stand-in holds no such data.
         /// The table carries the chunk and error properties the terminal reads.
@@ -345,7 +346,8 @@ namespace EltaDor.Stubs.TradingServer
                     break;
                 case "FADEALEROIBOOK":
                 case "FATERMINALOIBOOK":
-                    // the user's order instructions, in the dealer's OI book as in the terminal's; none is placed on the exchange yet (OrderID)
+                case "FADEALERPOOLAREA":
+                    // the user's order instructions, in the dealer's OI book and pool as in the terminal's; none is placed on the exchange yet (OrderID)
                     Columns(table, "FAOrderID OrderID ClientCode TradingAccount Exchange Scrip BuySellIndicator Quantity Price Status OIStatus");
                     foreach (Order o in _instructions.Where(wanted))
                         Row(table, o.Id, "", Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], o.Side, o.Quantity, F(o.Price), o.Status, o.Status);

@@ -22,12 +22,18 @@ namespace EltaDor.Framework.Controllers
         /// <summary>
         /// Handles an order or trade message from the trading server. Its KEY=value$ pairs fill a
         /// TradesEntity by property name (case ignored, unknown keys skipped); the message type
-        /// becomes the Work code that startProcessingReverseMessage dispatches on.
+        /// becomes the Work code that startProcessingReverseMessage dispatches on. An order
+        /// instruction goes to the OI books instead.
         /// </summary>
         public void OnTradeMessageReceived(string responseString, MessageType messageType)
         {
             try
             {
+                if (messageType == MessageType.OrderInstructionFA)
+                {
+                    OnOrderInstruction(responseString);
+                    return;
+                }
                 EltaDor.DAL.TradesEntity tradeEntity = new EltaDor.DAL.TradesEntity();
                 foreach (string pair in responseString.Split(new string[] { Constants.TM_PACKET_DELIMITER }, StringSplitOptions.RemoveEmptyEntries))
                 {

@@ -69,6 +69,37 @@ namespace EltaDor.Framework.Controllers
         }
 
         /// <summary>
+        /// An order instruction from the trading server (message 51): its KEY=value$ fields that the
+        /// OI book's table has (the terminal's for client type F, else the dealer's, and the dealers'
+        /// pool) replace the instruction's row there, and the open books get the row.
+        /// </summary>
+        private void OnOrderInstruction(string responseString)
+        {
+            Dictionary<string, string> fields = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            foreach (string pair in responseString.Split(new string[] { Constants.TM_PACKET_DELIMITER }, StringSplitOptions.RemoveEmptyEntries))
+                if (pair.IndexOf('=') > 0)
+                    fields[pair.Substring(0, pair.IndexOf('=')).Trim()] = pair.Substring(pair.IndexOf('=') + 1);
+            string[] reportNames = EltaDorApplication.DealerInfo.ClientType.Equals("F") ? new[] { "FATerminalOIBook" } : new[] { "FADealerOIBook", "FADealerPoolArea" };
+            foreach (string reportName in reportNames)
+            {
+                DataTable rptTable = new DataTable();
+                rptTable.Columns.Add("ColumnName");
+                rptTable.Columns.Add("Format");
+                List<string> values = new List<string>();
+                using (OrdersBookDAL ordersBookDAL = new OrdersBookDAL())
+                    foreach (DataColumn column in ordersBookDAL.GetOrdersDetails(reportName, "", "1 = 0").Columns)
+                        if (fields.ContainsKey(column.ColumnName))
+                        {
+                            GetMappedColumn(reportName, column.ColumnName, ref rptTable);
+                            values.Add(fields[column.ColumnName]);
+                        }
+                if (InsertUpdateTable(reportName, rptTable, new[] { "FAOrderID" }, values.ToArray()))
+                    using (TradeReportsDAL tradeReportsDAL = new TradeReportsDAL())
+                        SendNotification(reportName.ToUpper(), UpdateType.FreshInsert, tradeReportsDAL.GetRow(reportName, fields["FAOrderID"]));
+            }
+        }
+
+        /// <summary>
         /// Replaces the cached copy of a report row identified by the given key columns, then
         /// builds the new row; returns false on any exception.
         /// </summary>

@@ -739,10 +739,11 @@ namespace EltaDor.UI.Controllers
         
 
         /// <summary>
-        /// Builds the context menu for the order instruction book. OIBookForm shows, hides and
-        /// handles these entries by their IDs; it ticks FilterBar, TitleBar and Grid on load.
+        /// Builds the context menu for the order instruction book and the order pool. OIBookForm and
+        /// OrderPool show, hide and handle these entries by their IDs; they tick FilterBar, TitleBar
+        /// and Grid on load.
         /// </summary>
-        private void GetMenus(EltaDor.UI.Forms.Orders.OIBookForm form, IBaseView view)
+        private void GetOrderInstructionMenus(Form form, IBaseView view)
         {
             ArrayList aList = new ArrayList();
             foreach (string[] entry in new string[][] { new[] { "Pick", "mnuPick" }, new[] { "Pick Selected", "mnuPickSelected" },

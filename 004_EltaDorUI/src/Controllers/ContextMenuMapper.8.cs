@@ -163,9 +163,9 @@ namespace EltaDor.UI.Controllers
             {
                 GetMenus((OrderHistoryDetailsForm)requestingForm, requestingView);
             }
-            else if (requestingForm is OIBookForm)
+            else if (requestingForm is OIBookForm || requestingForm is OrderPool)
             {
-                GetMenus((OIBookForm)requestingForm, requestingView);
+                GetOrderInstructionMenus(requestingForm, requestingView);
             }
             else if (requestingForm is MessageLog)
             {
