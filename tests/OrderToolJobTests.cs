@@ -135,7 +135,7 @@ namespace EltaDor.Tests
             // the user selects the rejected order's row and picks "Rerun" from the grid's menu
             rejected.SetSelectedItem(1, new System.Collections.ArrayList { 1 });
             Assert.Equal("", Answer(DialogResult.OK, Field<ContextMenuStrip>(form, "cxtRejected").Items["Rerun"].PerformClick));
-            DataRow order = Row("OrdersBookQuery", "ClientCode = 'J2SIP'");
+            DataRow order = Row("OrdersBookQuery", "ClientCode = 'J2SIP' AND Status = 'ACCEPTED'");
             Assert.Equal("BSE B 9 44.00 ACCEPTED", order["Exchange"] + " " + order["BS"] + " " + order["Quantity"] + " " + Price(order["Price"]) + " " + order["Status"]);
             form.Dispose();
         }
