@@ -68,7 +68,7 @@ namespace EltaDor.Stubs.TradingServer
         private readonly List<Order> _orders = new List<Order>();
         private readonly List<Trade> _trades = new List<Trade>();
         private readonly List<Order> _instructions = new List<Order>();
-        private long _orderNo = 100000, _tradeNo = 500000, _instructionNo = 700000, _pledgeNo = 800000;
+        private long _orderNo = 100000, _tradeNo = 500000, _instructionNo = 700000;
 
         /// <summary>
         /// Action ADDORDER (ADD from a cleared or derivative order window) places an order, CONFIRM modifies and DELETE cancels the order named by OREOrderID / BrokerTranID;
@@ -136,6 +136,8 @@ namespace EltaDor.Stubs.TradingServer
             messages.Add(new Message { User = instruction.User, Type = "51", Fields = fields });
             return instruction;
         }
+
+        private long _pledgeNo = 800000;
 
         /// <summary>A pledge (PledgeReleaseType H) or release (R) of a holding's ISIN: goes to no exchange, only numbered and acknowledged</summary>
         private Order Pledge(string user, Dictionary<string, string> fields)
@@ -293,7 +295,7 @@ namespace EltaDor.Stubs.TradingServer
 
         /// <summary>
         /// A report of the user's own orders (OrderHistory, or ClientActivity as the login's download asks for it), trades (Trade, or TradeLog),
-        /// positions (NetPosition), exercises (ExerciseReport) or order instructions (FADealerOIBook, FATerminalOIBook, FADealerPoolArea), narrowed
+        /// positions (NetPosition) or order instructions (FADealerOIBook, FATerminalOIBook), narrowed
         /// to the client asked for unless that is blank or ALL; any other report name gets an empty table (holdings, asked for as Assets,
         /// under DPHoldingReport), the stand-in holds no such data.
         /// The table carries the chunk and error properties the terminal reads.
@@ -337,7 +339,7 @@ namespace EltaDor.Stubs.TradingServer
                     }
                     break;
                 case "EXERCISEREPORT":
-                    // the user's exercises, kept as they were accepted
+                    // the user's exercises (ExerciseReport), kept as they were accepted
                     Columns(table, "BrokerTranID LatestOrderID ExchangeOrderNo BrokerOrderDate BrokerOrderTime ClientCode TradingAccount OrderPlacedBy Exchange Scrip "
                         + "BuySellIndicator Quantity RemainingQty ExerciseType OrderType OrderStatus");
                     foreach (Order o in _orders.Where(o => wanted(o) && o["OrderType"].ToUpper() == "EXERCISE"))
@@ -347,7 +349,7 @@ namespace EltaDor.Stubs.TradingServer
                 case "FADEALEROIBOOK":
                 case "FATERMINALOIBOOK":
                 case "FADEALERPOOLAREA":
-                    // the user's order instructions, in the dealer's OI book and pool as in the terminal's; none is placed on the exchange yet (OrderID)
+                    // the user's order instructions, in the dealer's OI book and pool (FADealerPoolArea) as in the terminal's; none is placed on the exchange yet (OrderID)
                     Columns(table, "FAOrderID OrderID ClientCode TradingAccount Exchange Scrip BuySellIndicator Quantity Price Status OIStatus");
                     foreach (Order o in _instructions.Where(wanted))
                         Row(table, o.Id, "", Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], o.Side, o.Quantity, F(o.Price), o.Status, o.Status);
