@@ -7,6 +7,7 @@ using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Services;
 using EltaDor.Framework.Trading;
+using EltaDor.UI.Controllers;
 using EltaDor.Utility;
 using Xunit;
 using static EltaDor.Utility.Enums;
@@ -31,13 +32,13 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// The order columns as the column mapper gives them, made as AppStart makes it.
+        /// The column definitions as the program makes them at start (AppStart creates the internal
+        /// ColumnMapper): the order columns and those of the ColumnDefinition table.
         /// </summary>
         internal static void DefineOrderColumns()
         {
-            if (EltaDorApplication.ColumnDefinitions.Count > 0)
-                return;
-            Activator.CreateInstance(typeof(EltaDor.UI.Forms.Orders.OrderEntry).Assembly.GetType("EltaDor.UI.Controllers.ColumnMapper"), true);
+            if (EltaDorApplication.ColumnDefinitions.Count == 0)
+                Activator.CreateInstance(typeof(CommonServiceUtility).Assembly.GetType("EltaDor.UI.Controllers.ColumnMapper"), true);
         }
 
         [Fact]

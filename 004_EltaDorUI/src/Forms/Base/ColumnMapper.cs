@@ -13,8 +13,7 @@ namespace EltaDor.UI.Controllers
     /// <summary>
     /// Made once at start: fills EltaDorApplication.ColumnDefinitions with the order columns, every
     /// TradingObject column id as a field keyed by its name; quantities are whole numbers, prices
-    /// decimals and the rest text, and the other names the order code reads some of them by; then
-    /// the quote columns of the ColumnDefinition table.
+    /// decimals and the rest text; then the quote columns of the ColumnDefinition table.
     /// </summary>
     internal class ColumnMapper
     {
