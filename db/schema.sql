@@ -1143,9 +1143,10 @@ CREATE TABLE IF NOT EXISTS `FATerminalOIBook` (
   `Price` DOUBLE DEFAULT 0,
   `Status` VARCHAR(100)
 );
--- the OI book reads an instruction's OIStatus (Unpicked, Picked, Executed...); added in place on a database made before
+-- the OI book and the order pool read an instruction's OIStatus (Unpicked, Picked, Executed...); added in place on a database made before
 ALTER TABLE `FADealerOIBook` ADD COLUMN IF NOT EXISTS `OIStatus` VARCHAR(100);
 ALTER TABLE `FATerminalOIBook` ADD COLUMN IF NOT EXISTS `OIStatus` VARCHAR(100);
+ALTER TABLE `FADealerPoolArea` ADD COLUMN IF NOT EXISTS `OIStatus` VARCHAR(100);
 CREATE TABLE IF NOT EXISTS `ReAdjustmentReport` (
   `ClientCode` VARCHAR(100),
   `ClientName` VARCHAR(100),
@@ -1664,7 +1665,7 @@ SELECT n.Exchange AS ExchangeId, n.Scrip, n.NetPositionId, 0 AS IsUpdate, n.Clie
   n.M2M AS CalcM2M, n.SellVal - n.BuyVal + (n.BuyQty - n.SellQty) * n.MarketPrice AS `CalcMTMG/L`,
   (n.BuyQty - n.SellQty) * n.MarketPrice AS CalcMTMVPos, '' AS TouchLine, 0 AS BidPrice, 0 AS OfferPrice, 0 AS IsM2MCal,
   n.BuyAvg AS BuyAverage, n.SellAvg AS SellAverage, n.ProductType, n.ISINCode, n.LastTradedPrice, n.OpenQuantity,
-  n.OpenPrice, '' AS `User`
+  n.OpenPrice, '' AS `User`, n.BuyQty, n.SellQty
 FROM NetPosition n
 LEFT JOIN DealerClientMap d ON d.ClientID = n.ClientCode;
 
