@@ -965,7 +965,7 @@ CREATE TABLE IF NOT EXISTS `AlertLog` (
   `Symbol` VARCHAR(100),
   `Series` VARCHAR(100),
   `ExpiryDate` VARCHAR(30),
-  `StrikePrice` DOUBLE DEFAULT 0,
+  `StrikePrice` VARCHAR(30),
   `OptionType` VARCHAR(100),
   `AlertTime` VARCHAR(30),
   `AlertCondition` VARCHAR(1000),

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -14,9 +15,13 @@ using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
+using EltaDor.Framework.Trading;
 using EltaDor.Framework.Views;
+using EltaDor.DataFeed;
+using EltaDor.UI.Controllers;
 using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.Tools;
+using EltaDor.UI.Forms.View;
 using EltaDor.UI.Utility;
 using EltaDor.Stubs.TradingServer;
 using EltaDor.TradeAPI.Entity;
@@ -108,6 +113,67 @@ namespace EltaDor.Tests
             {
                 EltaDorApplication.DealerInfo = dealer;
                 ConfigurationService.OnlineBackUpSettings();
+            }
+        }
+
+        /// <summary>
+        /// Jobs 38, 39: a security alert made in the window the market watch's Security Alert item opens fires on the scrip's
+        /// next quote; the Alert Log and the Security Alert Log list it, and the next login arms it again
+        /// </summary>
+        [Fact]
+        public void SecurityAlert_FiresOnAQuote_IsListedInTheAlertLogs_AndIsArmedAgainAtTheNextLogin()
+        {
+            NseScrip(990321, "J32ALERT");
+            using (FeedServerTests feed = new FeedServerTests())
+            using (Server trading = new Server(0, new[] { "J32DEALER:pw" }))
+            using (Server nextSession = new Server(0, new[] { "J32DEALER:pw" }))
+            {
+                feed.LogIn("secret");
+                MarketTests.MapContextMenus();
+                IMainController mainForm = (IMainController)feed.MainForm.GetTransparentProxy();
+                OrderBookTests.LogIn(trading, mainForm, new TradeController(), new ReportDataCache(), "J32DEALER");
+                MarketWatchForm watch = new MarketWatchForm();
+                watch.AddScrips(new[] { new[] { "NSE", "J32ALERTEQ", "990321", "J32ALERT", "J32 ALERT LTD" } });
+                QuotePacket packet = watch.ViewInstance.GetQuotePacketData().Cast<QuotePacket>().Single();
+                try
+                {
+                    SecurityAlert form = new SecurityAlert("Security Alert", packet);
+                    form.Show();
+                    Condition(form, "J32UP", "0");
+                    Assert.Contains("J32UP_J32ALERTEQ: File Successfully Saved", AnswerModal(Field<Button>(form, "btnSaveCondition").PerformClick));
+                    Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.ReportDataCache.GetFilteredDataTable("ALERTLOG", "AlertName = 'J32UP'")?.Rows.Count > 0, Timeout), "fired");
+
+                    // the Alert Log item's window, and the Security Alert Log item's (FormCommands_ClikEvent passes the alert type);
+                    // their menu shows the order and market picture keys, which the main window loads from the menu XML
+                    ConfigurationService.htShortcutKeys["mnuPlaceBuyOrders"] = Shortcut.F1;
+                    ConfigurationService.htShortcutKeys["mnuPlaceSellOrders"] = Shortcut.F2;
+                    ConfigurationService.htShortcutKeys["mnuMarketPicture"] = Shortcut.F5;
+                    foreach (AlertLog log in new[] { new AlertLog(), new AlertLog("", "", "", "", "", "", "", "Security Alert") })
+                    {
+                        log.Show();
+                        VirtualGridDataView rows = Field<VirtualGridDataView>(log, "_alertLogView");
+                        Assert.Contains("J32UP Security Alert", Enumerable.Range(0, rows.RowCount).Select(r => rows.GetCellValue(r, "AlertName") + " " + rows.GetCellValue(r, "AlertType")));
+                        log.Close();
+                    }
+
+                    // a new session starts without the alert until the login arms it
+                    ConcurrentDictionary<string, string> armed;
+                    AlertServices.AlertCache.TryRemove("NSE!J32ALERTEQ", out armed);
+                    OrderBookTests.LogIn(nextSession, mainForm, new TradeController(), new ReportDataCache(), "J32DEALER");
+                    Assert.True(SpinWait.SpinUntil(() => AlertServices.AlertCache.TryGetValue("NSE!J32ALERTEQ", out armed) && armed.ContainsKey("J32UP_J32ALERTEQ"), Timeout), "armed again");
+                }
+                finally
+                {
+                    ConfigurationService.IsNoDownload = false;
+                    watch.Dispose();
+                    ConcurrentDictionary<string, string> removed;
+                    AlertServices.AlertCache.TryRemove("NSE!J32ALERTEQ", out removed);
+                    using (DatabaseHelper db = new DatabaseHelper())
+                    {
+                        db.ExecuteNonQuery("DELETE FROM SecurityAlertColor WHERE MapKey = 'NSE!J32ALERTEQ'");
+                        db.ExecuteNonQuery("DELETE FROM AlertLog WHERE AlertName = 'J32UP'");
+                    }
+                }
             }
         }
 
@@ -381,6 +447,28 @@ namespace EltaDor.Tests
         }
 
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
+
+        /// <summary>An NSE equity of the tests' own in the scrip master, SHORTNAME with scrip code SHORTNAMEEQ</summary>
+        static void NseScrip(int token, string shortName)
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM NSEScripMaster WHERE ShortName = '" + shortName + "'");
+                db.ExecuteNonQuery("INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, MarketType) VALUES (" + token + ", '" + shortName + "', 'EQ', '"
+                    + shortName + " LTD', '" + shortName + "EQ', '" + shortName + "', 'N')");
+            }
+        }
+
+        /// <summary>The condition "Last Traded Price &gt; value" typed into an alert or scanner window under the name given</summary>
+        static void Condition(SecurityAlert form, string name, string value)
+        {
+            Field<TextBox>(form, "txtNewAlert").Text = name;
+            Field<ListBox>(form, "lstLeftPane").SelectedItem = ConditionUtility.ConditionFields.Single(f => f.DisplayText == "Last Traded Price");
+            Field<ListBox>(form, "lstOperator").SelectedIndex = 2;
+            Click(Field<CheckBox>(form, "chkUse"));
+            Field<Control>(form, "txtUseValue").Text = value;
+            Field<Button>(form, "btnadd").PerformClick();
+        }
 
         /// <summary>Waits for the condition while the window's messages are handled, as the program's message loop would</summary>
         static bool Pump(Func<bool> condition)

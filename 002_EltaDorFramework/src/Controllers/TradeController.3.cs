@@ -358,6 +358,8 @@ namespace EltaDor.Framework.Controllers
 
                         }
                     }
+                    // The alerts still valid are armed again for this session.
+                    AlertServices.FillAlertServices();
 
                     if (ConfigurationService.IsNoDownload || ConfigurationService.IsIncrementalDownload)
                     {

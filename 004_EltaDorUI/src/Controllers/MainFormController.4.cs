@@ -674,10 +674,10 @@ namespace EltaDor.UI.Controllers
                                 QuotePacket objPacket = (QuotePacket)EltaDorApplication.ApplicationController.SelectedPacket;
                                 // The log is filtered to the selected scrip when there is one. The
                                 // early return skips the help-topic step at the end.
-                                OpenAlertLogReport(objPacket.SourceName, objPacket.ScripCode, "", "", "", "", "", "UserScanner");
+                                OpenAlertLogReport(objPacket.SourceName, objPacket.ScripCode, "", "", "", "", "", "Security Alert");
                             }
                             else
-                                OpenAlertLogReport("", "", "", "", "", "", "", "UserScanner");
+                                OpenAlertLogReport("", "", "", "", "", "", "", "Security Alert");
                             return;
                         }
                         else if (menuinfo.FormType.Equals("Tools.LiveChat"))

@@ -1096,7 +1096,7 @@ namespace EltaDor.UI.Forms.Market
                 }
                 
                 // The in-tab and standalone menus differ in three places. In a tab, the security
-                // alert log is opened with "UserScanner"; a sell order on an OFSNSE packet opens
+                // alert log is opened on the "Security Alert" rows only; a sell order on an OFSNSE packet opens
                 // the buy order form; and market summary passes the menu name rather than its
                 // text.
                 if (isMarketWatchInsideTab)
@@ -1133,12 +1133,12 @@ namespace EltaDor.UI.Forms.Market
                                 // The packet is re-read from the view before use, after the null
                                 // check on the value read at the top of the method.
                                 qp = e.View.GetSelectedItem() as QuotePacket;
-                                EltaDorApplication.MainFormController.OpenAlertLogReport(qp.SourceName, qp.ScripCode, "", "", "", "", "", "UserScanner");
+                                EltaDorApplication.MainFormController.OpenAlertLogReport(qp.SourceName, qp.ScripCode, "", "", "", "", "", "Security Alert");
                             }
                             else
                             {
                                 // Security Alert for all Security
-                                EltaDorApplication.MainFormController.OpenAlertLogReport("", "", "", "", "", "", "", "UserScanner");
+                                EltaDorApplication.MainFormController.OpenAlertLogReport("", "", "", "", "", "", "", "Security Alert");
                             }
                             break;
                         case "MNUMARKETMOVEMENTEQUITY":
