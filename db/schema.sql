@@ -1786,6 +1786,13 @@ INSERT INTO NewFunctionality (`Key`, `Value`)
 SELECT d.k, '' FROM (SELECT 'OrderbyMyPosition' AS k UNION ALL SELECT 'OrderbyCombinePosition' UNION ALL SELECT 'OrderbyPosition') d
 WHERE NOT EXISTS (SELECT 1 FROM NewFunctionality n WHERE n.`Key` = d.k);
 
+-- The message types whose columns the Message Column Selection window keeps (UPDATE reversemessagecolumnselection ... WHERE
+-- ReverseMessageType = ...), none chosen yet.
+INSERT INTO ReverseMessageColumnSelection (ReverseMessageType, ReverseMessageColumn)
+SELECT d.t, '' FROM (SELECT 'Order Response' AS t UNION ALL SELECT 'Modify Order' UNION ALL SELECT 'Cancel Orders' UNION ALL
+  SELECT 'Rejected Order' UNION ALL SELECT 'Trade' UNION ALL SELECT 'Partial Trade') d
+WHERE NOT EXISTS (SELECT 1 FROM ReverseMessageColumnSelection r WHERE r.ReverseMessageType = d.t);
+
 -- The quote columns by the IDs the forms bind (SnapQuoteEquity, DataWindow, MarketPicture) and the
 -- packet fields and net position figures MarketPictureView reads under those keys.
 INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType, Calculate, Expression, FieldToCompare, UpImageKey, DownImageKey, EqualImageKey) VALUES

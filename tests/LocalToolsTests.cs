@@ -159,6 +159,40 @@ namespace EltaDor.Tests
             Assert.Contains("ShortCutNSE=\"" + free.Replace(" [Available]", "") + "\"", File.ReadAllText(ConfigurationService.getMenuItemsInfo()));
         }
 
+        /// <summary>Job 38: the fields chosen for a message type in the Message Column Selection window are kept and shown when it is next opened</summary>
+        [Fact]
+        public void MessageColumnSelection_KeepsTheFieldsChosenForAMessageType()
+        {
+            string kept;
+            using (ProfileDAL profiles = new ProfileDAL())
+                kept = profiles.GetReverseMessageColumn("Trade");
+            try
+            {
+                using (ReverseMessageColumnSelection form = new ReverseMessageColumnSelection())
+                {
+                    form.Show();
+                    Field<ComboBox>(form, "cboRverseMessageType").SelectedItem = "Trade";
+                    ListBox available = Field<ListBox>(form, "lstAvailableColumnsMktWatColSel");
+                    available.ClearSelected();
+                    available.SelectedIndex = available.Items.IndexOf("Price");
+                    Field<Button>(form, "btnAddMktWatColSel").PerformClick();
+                    Field<Button>(form, "btnSaveMktWatColSel").PerformClick();
+                    Assert.Equal("Profile has been saved.", Field<Label>(form, "lblMsg").Text);
+                }
+                using (ReverseMessageColumnSelection form = new ReverseMessageColumnSelection())
+                {
+                    form.Show();
+                    Field<ComboBox>(form, "cboRverseMessageType").SelectedItem = "Trade";
+                    Assert.Equal(new[] { "Price" }, Field<ListBox>(form, "lstSelectedColumnsMktWatColSel").Items.Cast<string>());
+                }
+            }
+            finally
+            {
+                using (ProfileDAL profiles = new ProfileDAL())
+                    profiles.SaveReverseMessageColumn("Trade", kept);
+            }
+        }
+
         /// <summary>
         /// MainFormController.saveWorkSpace first reads MainForm's bars (SaveWorkSapceToolStrip), and the windows that save
         /// themselves map their context menus through MainForm, which Mono cannot load: the workspace is written as
