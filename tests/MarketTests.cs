@@ -183,7 +183,7 @@ namespace EltaDor.Tests
         /// dialog and saved, null cancels that dialog, a DialogResult replies to a message box (a form
         /// under Mono).
         /// </summary>
-        static void Answer(params object[] replies)
+        internal static void Answer(params object[] replies)
         {
             if (replies.Length == 0)
                 return;

@@ -177,34 +177,54 @@ namespace EltaDor.Tests
             }
         }
 
-        /// <summary>Job 39: a scanner made in the Make/Edit Scanner window is saved to the alert table and cached for the portfolio scanning</summary>
+        /// <summary>
+        /// Job 39: a scanner made in the Make/Edit Scanner window, started in the Start Scanning window on the portfolio a market
+        /// watch was saved as, fires on a quote of the portfolio's scrip
+        /// </summary>
         [Fact]
-        public void Scanner_MadeInTheScannerWindow_IsSavedForScanning()
+        public void PortfolioScan_OfAScannerFromTheScannerWindow_FiresOnAQuoteOfThePortfoliosScrip()
         {
-            using (DatabaseHelper db = new DatabaseHelper())
-                db.ExecuteNonQuery("DELETE FROM SecurityAlertColor WHERE ConditionName = 'J5LTP_PortfolioScanner'");
-            SecurityAlert form = new SecurityAlert("Make/Edit Scanner");
-            form.Show();
-            Field<TextBox>(form, "txtNewAlert").Text = "J5LTP";
-            Field<ListBox>(form, "lstLeftPane").SelectedItem = ConditionUtility.ConditionFields.Single(f => f.DisplayText == "Last Traded Price");
-            Field<ListBox>(form, "lstOperator").SelectedIndex = 2;
-            Click(Field<CheckBox>(form, "chkUse"));
-            Field<Control>(form, "txtUseValue").Text = "100";
-            Field<Button>(form, "btnadd").PerformClick();
-            string saved = null;
-            try
+            NseScrip(990322, "J32SCANA");
+            using (FeedServerTests feed = new FeedServerTests())
+            using (Server trading = new Server(0, new[] { "J32DEALER:pw" }))
             {
-                saved = AnswerModal(Field<Button>(form, "btnSaveCondition").PerformClick);
-                Assert.Contains("J5LTP: File Successfully Saved", saved);
-                using (DatabaseHelper db = new DatabaseHelper())
-                    saved = (string)db.ExecuteScalar("SELECT KeyCondition FROM SecurityAlertColor WHERE ConditionName = 'J5LTP_PortfolioScanner'");
-                Assert.StartsWith("J5LTP~[Last Traded Price > 100]", saved);
-                Assert.Equal(saved, AlertServices.PortfolioScanningCache["J5LTP"]);
-                Assert.False(form.Visible);
-            }
-            finally
-            {
-                AlertServices.PortfolioScanningCache.TryRemove("J5LTP", out saved);
+                feed.LogIn("secret");
+                MarketTests.MapContextMenus();
+                OrderBookTests.LogIn(trading, (IMainController)feed.MainForm.GetTransparentProxy(), new TradeController(), new ReportDataCache(), "J32DEALER");
+                SecurityAlert maker = new SecurityAlert("Make/Edit Scanner");
+                maker.Show();
+                Condition(maker, "J32SCAN", "0");
+                MarketWatchForm watch = new MarketWatchForm();
+                PortfolioScanner scanner = new PortfolioScanner();
+                try
+                {
+                    Assert.Contains("J32SCAN: File Successfully Saved", AnswerModal(Field<Button>(maker, "btnSaveCondition").PerformClick));
+                    // the watch's "Save Portfolio/ MarketWatch"
+                    watch.AddScrips(new[] { new[] { "NSE", "J32SCANAEQ", "990322", "J32SCANA", "J32SCANA LTD" } });
+                    MarketTests.Answer("J32 Scan");
+                    CommonServiceUtility.SavePortFolio(watch.ViewInstance, watch);
+
+                    scanner.Show();
+                    Field<ComboBox>(scanner, "cboConditionName").SelectedItem = "J32SCAN";
+                    Field<ComboBox>(scanner, "cboPortfolioName").SelectedItem = "J32 Scan - Portfolio";
+                    Field<Button>(scanner, "btnApplyScanner").PerformClick();
+                    Assert.True(feed.MainForm.Called("SetBroadcastMessage(Security Alert: Portfolio Scanner- J32SCAN triggered for NSE-J32SCANAEQ (J32SCAN))"), "the scan fired");
+                }
+                finally
+                {
+                    ConfigurationService.IsNoDownload = false;
+                    scanner.Close();
+                    watch.Dispose();
+                    string scan;
+                    AlertServices.PortfolioScanningCache.TryRemove("J32SCAN", out scan);
+                    ConcurrentDictionary<string, string> removed;
+                    AlertServices.AlertCache.TryRemove("NSE!J32SCANAEQ", out removed);
+                    using (PortfolioDAL portfolios = new PortfolioDAL())
+                        portfolios.RemovePortFolio(portfolios.GetPortFoiloID("J32 Scan"));
+                    using (DatabaseHelper db = new DatabaseHelper())
+                        foreach (string table in new[] { "SecurityAlertColor", "PortfolioScanner" })
+                            db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ConditionName LIKE 'J32SCAN%'");
+                }
             }
         }
 

@@ -113,9 +113,10 @@ namespace EltaDor.UI.Forms.Market
                             }
                             else
                             {
-                                // The group "E" is kept under its long name, by which a load tells equities from derivatives.
+                                // The group "E" is kept under its long name, by which a load tells equities from derivatives;
+                                // the scrip code goes in ExpiryText, from which the portfolio scanner builds the scrip's map key.
                                 portfolioDAL.SavePortFolioDetails(Convert.ToInt32(packet.Umc), portfolioId, packet.SourceName, packet.InstrumentType == "E" ? CommonUtility.Equities : packet.InstrumentType, packet.ShortName, packet.ShortName,
-                                    "Added", string.Empty, "FALSE", isGrid);
+                                    "Added", packet.ScripCode, "FALSE", isGrid);
                             }
                         }
                     }
