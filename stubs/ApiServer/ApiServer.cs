@@ -1,6 +1,7 @@
 // Stands in for the REST API server (APIServerDetail) and the load balancer (LoadBalancerURL) the terminal asks over
 // HTTP: auth tokens (/TokenAPI/Services.GenerateAuthToken), the AES-encrypted ProcessRequest services WebRequestProcessor
-// posts, the plain FeedAPI GETs (quotes, chart bars, market movement, top gainers / losers, watch lists) and /ContainerAPI/Services.GetServerInfo.
+// posts (watch lists and their limits, margin, server-side alerts, admin messages), the plain FeedAPI GETs (quotes with open
+// interest, chart bars, market movement, top gainers / losers, watch lists) and /ContainerAPI/Services.GetServerInfo.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -42,6 +43,15 @@ namespace EltaDor.Stubs.ApiServer
         public readonly Dictionary<string, double> Funds = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase);
         /// <summary>Watch lists: user, list name, "EXCHANGE.TICKER" items; a user's first list is the default</summary>
         public readonly List<Tuple<string, string, string[]>> WatchLists = new List<Tuple<string, string, string[]>>();
+        /// <summary>
+        /// Market watch limits by user: scrips a watch, watches, charting, derivative chain, live chat ("1" allowed);
+        /// a user not listed has no limit (-1) and every right
+        /// </summary>
+        public readonly Dictionary<string, string[]> WatchLimits = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>Server-side alerts as SaveAlertEx sent them, the last save of a client's alert name replacing the earlier</summary>
+        private readonly List<Dictionary<string, string>> _alerts = new List<Dictionary<string, string>>();
+        /// <summary>The admin messages of the day, the latest first: Time, Title, Message and the order fields a message may carry</summary>
+        public readonly List<Dictionary<string, string>> AdminMessages = new List<Dictionary<string, string>>();
 
         public ApiServer(int port, Market market, string apiKey, TimeSpan tokenLife)
         {
@@ -192,6 +202,24 @@ namespace EltaDor.Stubs.ApiServer
                     // "^ExpiryDateWiseMWatch=1" may follow the list name
                     answer = LoadMWatch(Convert.ToString(args["UserId"]), Convert.ToString(args["TemplateName"]).Split('^')[0]);
                     break;
+                case "GetMWatchLimitation":
+                    // read by position: user, scrips a watch, watches, charting, derivative chain, live chat
+                    string[] limits;
+                    if (!WatchLimits.TryGetValue(Convert.ToString(args["UserId"]), out limits))
+                        limits = new[] { "-1", "-1", "1", "1", "1" };
+                    answer = new Dictionary<string, object> { { "ErrorCode", "0" }, { "data", _json.Serialize(new[] { new Dictionary<string, string> { { "UserId", Convert.ToString(args["UserId"]) },
+                        { "ScripLimit", limits[0] }, { "MWatchLimit", limits[1] }, { "AllowedCharting", limits[2] }, { "AllowDerivativeChain", limits[3] }, { "AllowLiveChat", limits[4] } } }) } };
+                    break;
+                case "SaveAlertEx":
+                    answer = SaveAlert(args);
+                    break;
+                case "LoadAlertsEx":
+                    answer = LoadAlerts(Convert.ToString(args["ClientCode"]), Convert.ToString(args["Status"]));
+                    break;
+                case "LoadIntradayMessages":
+                    lock (AdminMessages)
+                        answer = new Dictionary<string, object> { { "ErrorCode", "0" }, { "data", _json.Serialize(AdminMessages) } };
+                    break;
                 case "GetMarginComputation":
                     answer = GetMarginComputation(args);
                     break;
@@ -199,6 +227,48 @@ namespace EltaDor.Stubs.ApiServer
                     return null;
             }
             return new Dictionary<string, object> { { "ErrorCode", "0" }, { "Data", _aes.Encrypt(_json.Serialize(answer), token.Key, token.IV, true) } };
+        }
+
+        /// <summary>Keeps the client's alert (replacing its earlier save of the name) under a number of its own</summary>
+        private Dictionary<string, object> SaveAlert(Dictionary<string, object> args)
+        {
+            Dictionary<string, string> alert = args.ToDictionary(a => a.Key, a => Convert.ToString(a.Value));
+            lock (_alerts)
+            {
+                Dictionary<string, string> earlier = _alerts.FirstOrDefault(a => a["ClientCode"].Equals(alert["ClientCode"], StringComparison.OrdinalIgnoreCase) && a["AlertName"] == alert["AlertName"]);
+                alert["AlertId"] = earlier != null ? earlier["AlertId"] : (_alerts.Count + 1).ToString();
+                if (earlier != null)
+                    _alerts.Remove(earlier);
+                _alerts.Add(alert);
+            }
+            return new Dictionary<string, object> { { "ErrorCode", "0" }, { "data", alert["AlertId"] }, { "Message", "Alert " + alert["AlertName"] + " saved" } };
+        }
+
+        /// <summary>
+        /// The client's alerts of the status asked, each as the alert window reads it by position: number, client, name, ticker,
+        /// expression, columns, e-mail, SMS, push and screen notification (True/False), status, and its Message last
+        /// </summary>
+        private Dictionary<string, object> LoadAlerts(string clientCode, string status)
+        {
+            Func<string, string> flag = v => (v == "1").ToString();
+            List<Dictionary<string, string>> rows;
+            lock (_alerts)
+                rows = _alerts.Where(a => a["ClientCode"].Equals(clientCode, StringComparison.OrdinalIgnoreCase) && a["Status"] == status).Select(a => new Dictionary<string, string>
+                {
+                    { "AlertId", a["AlertId"] }, { "ClientCode", a["ClientCode"] }, { "AlertName", a["AlertName"] }, { "Ticker", a["Ticker"] }, { "AlertExpression", a["AlertExpression"] },
+                    { "ColumnList", a["ColumnList"] }, { "EmailNotification", flag(a["EmailNotification"]) }, { "SMSNotification", flag(a["SMSNotification"]) },
+                    { "PushNotification", flag(a["PushNotification"]) }, { "ApplicationNotification", flag(a["ApplicationNotification"]) }, { "Status", a["Status"] },
+                    { "Message", "Alert " + a["AlertName"] + " on " + a["Ticker"] }
+                }).ToList();
+            return new Dictionary<string, object> { { "ErrorCode", "0" }, { "data", _json.Serialize(rows) } };
+        }
+
+        /// <summary>An admin message of now, with none of the order fields</summary>
+        public void AddAdminMessage(string title, string message)
+        {
+            lock (AdminMessages)
+                AdminMessages.Insert(0, new Dictionary<string, string> { { "Time", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }, { "Title", title }, { "Message", message },
+                    { "Exchange", "" }, { "Scrip", "" }, { "Price", "" }, { "Qty", "" }, { "CoverTargetPrice", "" }, { "CoverTriggerPrice", "" }, { "TradingAccountType", "" }, { "Action", "" } });
         }
 
         private Dictionary<string, object> LoadMWatch(string user, string name)

@@ -10,12 +10,14 @@ namespace EltaDor.Stubs.ApiServer
     static class Program
     {
         const string Usage = "usage: ApiServer.exe port -apikey KEY [-seed N | -ticks file] [-step ms] [-token seconds] [-watch file]"
-            + " [-funds CLIENT=amount]... [-trading host:port] [-feed host:port] [-service url] [EXCHANGE.TICKER]...";
+            + " [-funds CLIENT=amount]... [-limits USER=scrips,watches,charting,chain,chat]... [-message \"title|text\"]..."
+            + " [-trading host:port] [-feed host:port] [-service url] [EXCHANGE.TICKER]...";
 
         /// <summary>
         /// Prices walk from the seed (default: the time) for the scrips named and any other asked for, or follow the tick
         /// file's lines "EXCHANGE.TICKER price [quantity]", one a step (default 1000 ms; 0 holds the prices still). Tokens last -token seconds (900).
-        /// The watch file holds lines "user|list name|EXCHANGE.TICKER,...". -trading, -feed and -service are what the
+        /// The watch file holds lines "user|list name|EXCHANGE.TICKER,...". -limits gives a user's market watch limits (scrips a
+        /// watch, watches; -1 none) and rights (1 or 0), -message an admin message of the day. -trading, -feed and -service are what the
         /// load balancer answers for TradingServer, FeedServer and TradingService; APIServer is this server.
         /// </summary>
         static int Main(string[] args)
@@ -27,7 +29,7 @@ namespace EltaDor.Stubs.ApiServer
                 return 1;
             }
             string apiKey = null, ticks = null, watch = null;
-            List<string> scrips = new List<string>(), funds = new List<string>();
+            List<string> scrips = new List<string>(), funds = new List<string>(), limits = new List<string>(), messages = new List<string>();
             Dictionary<string, string> servers = new Dictionary<string, string>();
             try
             {
@@ -42,6 +44,8 @@ namespace EltaDor.Stubs.ApiServer
                         case "-token": tokenSeconds = int.Parse(args[++i]); break;
                         case "-watch": watch = args[++i]; break;
                         case "-funds": funds.Add(args[++i]); break;
+                        case "-limits": limits.Add(args[++i]); break;
+                        case "-message": messages.Add(args[++i]); break;
                         case "-trading": servers["TradingServer"] = args[++i]; break;
                         case "-feed": servers["FeedServer"] = args[++i]; break;
                         case "-service": servers["TradingService"] = args[++i]; break;
@@ -60,6 +64,10 @@ namespace EltaDor.Stubs.ApiServer
                 server.Servers[pair.Key] = pair.Value;
             foreach (string pair in funds)
                 server.Funds[pair.Split('=')[0]] = double.Parse(pair.Split('=')[1], CultureInfo.InvariantCulture);
+            foreach (string pair in limits)
+                server.WatchLimits[pair.Split('=')[0]] = pair.Split('=')[1].Split(',');
+            foreach (string message in messages)
+                server.AddAdminMessage(message.Split('|')[0], message.Substring(message.IndexOf('|') + 1));
             if (watch != null)
                 server.AddWatchLists(File.ReadAllLines(watch));
             server.Start();
