@@ -229,43 +229,77 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 40: a formula saved in the expression builder becomes a column of a strategy made in the strategy maker,
-        /// and an arbitrage tracker opened on that strategy shows its sections and that column
+        /// Job 40: formulas saved in the expression builder become two columns of a strategy made in the strategy maker; an
+        /// arbitrage tracker opened on that strategy shows its sections and both columns, and for a scrip mapped between NSE
+        /// and BSE their values are worked out from the prices of the two legs
         /// </summary>
         [Fact]
-        public void SpreadStrategy_MadeFromAFormula_OpensInTheArbitrageTracker()
+        public void SpreadStrategy_OfTwoFormulas_TracksTheDifferenceAndSumOfTheLegs()
         {
+            NseScrip(990341, "J32SPRD");
             using (DatabaseHelper db = new DatabaseHelper())
             {
-                db.ExecuteNonQuery("DELETE FROM Formula WHERE FormulaName = 'J5DIFF'");
+                db.ExecuteNonQuery("DELETE FROM Formula WHERE FormulaName IN ('J5DIFF', 'J5SUM')");
                 foreach (string table in new[] { "StrategySection", "StrategyColumns" })
                     db.ExecuteNonQuery("DELETE FROM " + table + " WHERE StrategyID IN (SELECT StrategyID FROM Strategy WHERE StrategyName = 'J5STRAT')");
                 db.ExecuteNonQuery("DELETE FROM Strategy WHERE StrategyName = 'J5STRAT'");
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 590341");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES (590341, 'J32SPRD', 'A', 'J32SPRD LTD', '590341')");
+                db.ExecuteNonQuery("DELETE FROM ScripMapping WHERE MappedName = 'J32SPRD'");
+                db.ExecuteNonQuery("INSERT INTO ScripMapping (MappedName, NSESymbol, BSESymbol, NSESeries, NSEScripCode, BSEScripCode) VALUES ('J32SPRD', 'J32SPRD', 'J32SPRD', 'EQ', '990341', '590341')");
             }
             ExpressionBuilderForm builder = new ExpressionBuilderForm();
             builder.Show();
-            Field<TextBox>(builder, "txtFormulaName").Text = "J5DIFF";
-            Field<TextBox>(builder, "txtExpression").Text = "Price[N_EQ] - Price[B_EQ]";
-            Field<Button>(builder, "btnSave").PerformClick();
+            foreach (string[] formula in new[] { new[] { "J5DIFF", "NEQ.PRICE - BEQ.PRICE" }, new[] { "J5SUM", "NEQ.PRICE + BEQ.PRICE" } })
+            {
+                Field<TextBox>(builder, "txtFormulaName").Text = formula[0];
+                Field<TextBox>(builder, "txtExpression").Text = formula[1];
+                Field<Button>(builder, "btnSave").PerformClick();
+            }
             builder.Close();
 
             SpreadStrategyMakerForm maker = new SpreadStrategyMakerForm();
             maker.Show();
             Field<ComboBox>(maker, "cboStrategyName").Text = "J5STRAT";
-            Field<ComboBox>(maker, "cboColumnName").Text = "J5SPREAD";
-            Field<ComboBox>(maker, "cboFormula").SelectedItem = "J5DIFF";
-            Field<Button>(maker, "btnAdd").PerformClick();
-            Assert.Equal("J5SPREAD::J5DIFF", Field<ListBox>(maker, "lstColumnFormula").Items.Cast<string>().Single());
+            foreach (string[] column in new[] { new[] { "J5SPREAD", "J5DIFF" }, new[] { "J5TOTAL", "J5SUM" } })
+            {
+                Field<ComboBox>(maker, "cboColumnName").Text = column[0];
+                Field<ComboBox>(maker, "cboFormula").SelectedItem = column[1];
+                Field<Button>(maker, "btnAdd").PerformClick();
+            }
+            Assert.Equal(new[] { "J5SPREAD::J5DIFF", "J5TOTAL::J5SUM" }, Field<ListBox>(maker, "lstColumnFormula").Items.Cast<string>());
             Assert.StartsWith("EltaDor|File Saved Successfully", AnswerModal(Field<Button>(maker, "btnSave").PerformClick));
             maker.Close();
 
-            // the program's context menus, as AppStart maps them (MarketTests keeps the mapping for its own windows)
-            MarketTests.MapContextMenus();
-            SpreadArbitrageWatchForm tracker = new SpreadArbitrageWatchForm("J5STRAT");
-            SectionProfile profile = (SectionProfile)Field<VirtualGridDataView>(tracker, "_SpreadArbitrageView").ViewColumnProfile;
-            Assert.Equal(new[] { SectionProfile.Section_BSE, SectionProfile.Section_NSE }, profile.SelectedSectionList.OrderBy(s => s));
-            Assert.Contains(profile.SelectedColumnList.Cast<ColumnDefinition>(), c => c.DisplayText == "J5SPREAD");
-            tracker.Dispose();
+            using (FeedServerTests feed = new FeedServerTests())
+            {
+                feed.LogIn("secret");
+                // the program's context menus, as AppStart maps them (MarketTests keeps the mapping for its own windows)
+                MarketTests.MapContextMenus();
+                SpreadArbitrageWatchForm tracker = new SpreadArbitrageWatchForm("J5STRAT");
+                try
+                {
+                    VirtualGridDataView view = Field<VirtualGridDataView>(tracker, "_SpreadArbitrageView");
+                    SectionProfile profile = (SectionProfile)view.ViewColumnProfile;
+                    Assert.Equal(new[] { SectionProfile.Section_BSE, SectionProfile.Section_NSE }, profile.SelectedSectionList.OrderBy(s => s));
+                    List<string> headings = profile.SelectedColumnList.Cast<ColumnDefinition>().Select(c => c.DisplayText).ToList();
+                    Assert.Contains("J5SPREAD", headings);
+                    Assert.Contains("J5TOTAL", headings);
+
+                    // the security toolbar's scrip, added to the tracker
+                    tracker.AddScrip("NSE", "J32SPRDEQ", "990341", "J32SPRD", "J32SPRD LTD");
+                    double nse = 0, bse = 0;
+                    Assert.True(SpinWait.SpinUntil(() => double.TryParse(view.GetCellValue(0, SAWDataItem.N_EQ_PRICE), out nse) && nse > 0
+                        && double.TryParse(view.GetCellValue(0, SAWDataItem.B_EQ_PRICE), out bse) && bse > 0, Timeout), "both legs priced");
+                    string[] row = view.GetData(false)[0];
+                    Assert.Equal(nse - bse, double.Parse(row[headings.IndexOf("J5SPREAD")]), 2);
+                    Assert.Equal(nse + bse, double.Parse(row[headings.IndexOf("J5TOTAL")]), 2);
+                }
+                finally
+                {
+                    tracker.Dispose();
+                }
+            }
         }
 
         /// <summary>

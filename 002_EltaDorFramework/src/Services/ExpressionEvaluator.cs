@@ -1425,7 +1425,7 @@ namespace EltaDor.Framework.Services
                             break;
                         case 3:
                             //Get variable.
-                            if (Char.IsLetterOrDigit(expression[index]) || ((expression[index] == '.')) || oper.EndsWith("E") && (expression[index] == '+') || oper.EndsWith("E") && (expression[index] == '-'))
+                            if (Char.IsLetterOrDigit(expression[index]) || ((expression[index] == '.')))
                             {
                                 oper = oper + expression[index];
                                 continue;

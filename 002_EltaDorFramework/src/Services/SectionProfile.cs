@@ -285,9 +285,10 @@ namespace EltaDor.Framework.Services
                         {
                             string keyExpression = row["KeyExpression"].ToString();
                             string columnName = row["ColumnName"].ToString();
-                            // Strategy columns are added to the available list as string columns.
+                            // Strategy columns are added to the available list as string columns, each
+                            // with an ID of its own from 1000 on, by which the sections find it.
                             // A null section with the flag true puts them in the footer group.
-                            ColumnDefinition colDef = GetColumnDefinition(columnName, typeof(string).ToString(), 1000, false, true, keyExpression, "", "", true);
+                            ColumnDefinition colDef = GetColumnDefinition(columnName, typeof(string).ToString(), 1000 + AvailableColumnList.Count, false, true, keyExpression, "", "", true);
                             AvailableColumnList.Add(colDef);
                             AddToSectionColumnDefinitionMap(null, colDef, true);
                         }
