@@ -198,6 +198,30 @@ namespace EltaDor.Tests
             _market.Dispose();
         }
 
+        // job 41: the open interest analysis (FormCommands_ClikEvent's Market.OpenInterestAnalysis) of an option chain shows each
+        // strike's call and put open interest as the API server holds it
+        [Fact]
+        public void OpenInterestAnalysisShowsTheChainsOpenInterestByStrike()
+        {
+            OpenInterestAnalysis analysis = new OpenInterestAnalysis();
+            try
+            {
+                analysis.Show();
+                Control symbol = MarketJobTests.Find(analysis, "txtSymbol");
+                symbol.Text = "J3IDX";
+                MarketJobTests.Leave(symbol);
+                ((Button)MarketJobTests.Find(analysis, "btnShow")).PerformClick();
+                DataRow strike = ((DataTable)((DataGridView)MarketJobTests.Find(analysis, "grdOpenInterest")).DataSource).Rows.Cast<DataRow>().Single();
+                long call = _api.Server.Market.Get("FONSE.993311").OpenInterest, put = _api.Server.Market.Get("FONSE.993312").OpenInterest;
+                Assert.True(call + put > 0, "open interest held");
+                Assert.Equal(new object[] { 1000.0, (double)call, (double)put }, new[] { strike["Strike"], strike["Call OI"], strike["Put OI"] });
+            }
+            finally
+            {
+                analysis.Close();
+            }
+        }
+
         // job 27: the equity market movement of the selected scrip lists its movement by interval, from the API server
         [Fact]
         public void MarketMovementListsTheSelectedScripsMovementByInterval()

@@ -1,5 +1,6 @@
 // Stands in for the API server's market data behind the FeedAPI quote, chart and top gainer / loser services:
-// scrip prices that move by a seeded random walk, or by a tick file given at start, with every tick kept as history.
+// scrip prices that move by a seeded random walk, or by a tick file given at start, with every tick kept as history
+// and the open interest the ticks leave.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -11,7 +12,7 @@ namespace EltaDor.Stubs.ApiServer
     {
         public string Exchange, Ticker;
         public double Close, Open, High, Low, Ltp, Turnover;
-        public long Ltq, Volume, TotalBuyQty, TotalSellQty;
+        public long Ltq, Volume, TotalBuyQty, TotalSellQty, OpenInterest;
         public DateTime LastTradeTime;
         public readonly List<KeyValuePair<DateTime, double>> Prices = new List<KeyValuePair<DateTime, double>>();
         public readonly List<long> Quantities = new List<long>();
@@ -30,11 +31,12 @@ namespace EltaDor.Stubs.ApiServer
                 if (Close == 0)
                     Close = price;
             }
-            // an up-tick counts as bought, a down-tick as sold
+            // an up-tick counts as bought, a down-tick as sold; a buy opens that many contracts, a sell closes them
             if (price >= Ltp)
                 TotalBuyQty += qty;
             else
                 TotalSellQty += qty;
+            OpenInterest = Math.Max(0, OpenInterest + (price >= Ltp ? qty : -qty));
             High = Math.Max(High, price);
             Low = Math.Min(Low, price);
             Ltp = price;
@@ -66,6 +68,8 @@ namespace EltaDor.Stubs.ApiServer
                 case "TURNOVER": return Price(Turnover);
                 case "TOTALBUYQTY": return TotalBuyQty.ToString();
                 case "TOTALSELLQTY": return TotalSellQty.ToString();
+                case "OPENINTEREST": return OpenInterest.ToString();
+                case "TOKEN": return Ticker;
                 case "UPPERCKTLIMIT": return Price(Market.Round(Close * 1.2));
                 case "LOWERCKTLIMIT": return Price(Market.Round(Close * 0.8));
                 case "52WEEKHIGH": return Price(Prices.Max(p => p.Value));
