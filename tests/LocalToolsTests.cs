@@ -194,37 +194,74 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// MainFormController.saveWorkSpace first reads MainForm's bars (SaveWorkSapceToolStrip), and the windows that save
-        /// themselves map their context menus through MainForm, which Mono cannot load: the workspace is written as
-        /// saveWorkSpace then writes it (CommonUtility.SaveWorkspace), with the bars' state, and sent and fetched the
-        /// server-side way (SaveServerSideWorkSpace, GetWorkSpace) to the trading service stand-in
+        /// Job 42: MainFormController.saveWorkSpace first reads MainForm's bars (SaveWorkSapceToolStrip), which Mono cannot load:
+        /// the workspace of a market watch of two scrips and the message log is written as saveWorkSpace then writes it
+        /// (CommonUtility.SaveWorkspace), with the bars' state, and sent and fetched the server-side way (SaveServerSideWorkSpace,
+        /// GetWorkSpace) to the trading service stand-in; LoadWorkSpace opens both windows again from either. A file that is not
+        /// a workspace is refused with a message.
         /// </summary>
         [Fact]
-        public void Workspace_SavedLocallyAndOnTheServer_LoadsBack()
+        public void Workspace_OfAWatchAndTheMessageLog_SavedLocallyAndOnTheServer_LoadsBack()
         {
             object controller = NewMainFormController();
             EltaDorApplication.DealerInfo.SetResponseString("ClientCode=U1$");
-            string file = Path.Combine(ConfigurationService.WorkSpacePath, "EltaDor.wks");
-            object saved = CommonUtility.SaveWorkspace(file, null, new Dictionary<string, bool> { { "mnuToolbar", true }, { "mnuStatusbar", true } });
-            // no market watch in the workspace: LoadWorkSpace opens the default one, whose failure without MainForm is shown
-            Dictionary<string, bool> bars = null;
-            AnswerMessageBox(() => bars = (Dictionary<string, bool>)Call(controller, "LoadWorkSpace", CommonUtility.LoadDefaultWorkspace(file, null)));
-            Assert.Equal(new[] { "mnuStatusbar", "mnuToolbar" }, bars.Keys.OrderBy(k => k));
-
-            using (EltaDor.Stubs.TradingServer.TradingService service = new EltaDor.Stubs.TradingServer.TradingService(int.Parse(ConfigurationManager.AppSettings["TSServicePort"])))
+            using (DatabaseHelper db = new DatabaseHelper())
             {
-                service.Start();
-                Assert.Empty((ArrayList)Call(controller, "GetWorkSpace"));
-                Call(controller, "SaveServerSideWorkSpace", saved);
-                ArrayList fetched = (ArrayList)Call(controller, "GetWorkSpace");
-                AnswerMessageBox(() => bars = (Dictionary<string, bool>)Call(controller, "LoadWorkSpace", fetched));
+                db.ExecuteNonQuery("DELETE FROM NSEScripMaster WHERE ShortName LIKE 'J32WS%'");
+                db.ExecuteNonQuery("INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, MarketType) VALUES "
+                    + "(990331, 'J32WSA', 'EQ', 'J32 WS A LTD', 'J32WSAEQ', 'J32WSA', 'N'), (990332, 'J32WSB', 'EQ', 'J32 WS B LTD', 'J32WSBEQ', 'J32WSB', 'N')");
             }
-            Assert.Equal(new[] { "mnuStatusbar", "mnuToolbar" }, bars.Keys.OrderBy(k => k));
-            // the default market watches LoadWorkSpace opened would be found and counted by other tests
-            foreach (EltaDor.UI.Forms.Market.MarketWatchForm watch in Application.OpenForms.OfType<EltaDor.UI.Forms.Market.MarketWatchForm>().ToArray())
+            int limit = ConfigurationService.MarketWatchLimit;
+            ConfigurationService.MarketWatchLimit = -1;
+            using (FeedServerTests feed = new FeedServerTests())
             {
-                watch.Tag = "FORCECLOSE";
-                watch.Close();
+                feed.LogIn("secret");
+                MarketTests.MapContextMenus();
+                EltaDor.UI.Forms.Market.MarketWatchForm watch = new EltaDor.UI.Forms.Market.MarketWatchForm();
+                watch.AddScrips(new[] { new[] { "NSE", "J32WSAEQ", "990331", "J32WSA", "J32 WS A LTD" }, new[] { "NSE", "J32WSBEQ", "990332", "J32WSB", "J32 WS B LTD" } });
+                watch.ShowMe(null);
+                new EltaDor.UI.Forms.View.MessageLog().Show();
+                string file = Path.Combine(ConfigurationService.WorkSpacePath, "EltaDor.wks");
+                object saved = CommonUtility.SaveWorkspace(file, null, new Dictionary<string, bool> { { "mnuToolbar", true }, { "mnuStatusbar", true } });
+                CloseWorkspaceWindows();
+                Dictionary<string, bool> bars = (Dictionary<string, bool>)Call(controller, "LoadWorkSpace", CommonUtility.LoadDefaultWorkspace(file, null));
+                Assert.Equal(new[] { "mnuStatusbar", "mnuToolbar" }, bars.Keys.OrderBy(k => k));
+                AssertWorkspaceWindows();
+
+                using (EltaDor.Stubs.TradingServer.TradingService service = new EltaDor.Stubs.TradingServer.TradingService(int.Parse(ConfigurationManager.AppSettings["TSServicePort"])))
+                {
+                    service.Start();
+                    Assert.Empty((ArrayList)Call(controller, "GetWorkSpace"));
+                    Call(controller, "SaveServerSideWorkSpace", saved);
+                    ArrayList fetched = (ArrayList)Call(controller, "GetWorkSpace");
+                    CloseWorkspaceWindows();
+                    bars = (Dictionary<string, bool>)Call(controller, "LoadWorkSpace", fetched);
+                }
+                Assert.Equal(new[] { "mnuStatusbar", "mnuToolbar" }, bars.Keys.OrderBy(k => k));
+                AssertWorkspaceWindows();
+                CloseWorkspaceWindows();
+
+                File.WriteAllText(file, "J32 not a workspace");
+                Assert.Equal("EltaDor", AnswerMessageBox(() => Assert.Null(CommonUtility.LoadDefaultWorkspace(file, null))));
+            }
+            ConfigurationService.MarketWatchLimit = limit;
+        }
+
+        /// <summary>The watch of the two scrips and the message log, open again</summary>
+        static void AssertWorkspaceWindows()
+        {
+            EltaDor.UI.Forms.Market.MarketWatchForm watch = Application.OpenForms.OfType<EltaDor.UI.Forms.Market.MarketWatchForm>().Single();
+            Assert.Equal(new[] { "NSE!J32WSAEQ", "NSE!J32WSBEQ" }, watch.ViewInstance.GetQuotePacketData().Cast<EltaDor.DataFeed.QuotePacket>().Select(q => q.MapKey));
+            Assert.Single(Application.OpenForms.OfType<EltaDor.UI.Forms.View.MessageLog>());
+        }
+
+        /// <summary>The market watches and message logs open, closed as the user closes them (a watch without asking to save it)</summary>
+        static void CloseWorkspaceWindows()
+        {
+            foreach (Form window in Application.OpenForms.Cast<Form>().Where(f => f is EltaDor.UI.Forms.Market.MarketWatchForm || f is EltaDor.UI.Forms.View.MessageLog).ToArray())
+            {
+                window.Tag = "FORCECLOSE";
+                window.Close();
             }
         }
 

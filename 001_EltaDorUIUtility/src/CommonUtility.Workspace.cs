@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using EltaDor.DataFeed;
@@ -56,7 +57,7 @@ namespace EltaDor.UI.Utility
 
         /// <summary>
         /// Reads the list SaveWorkspace wrote; a workspace file that does not exist gives an empty
-        /// list.
+        /// list, a file that is not a workspace is shown to the user and gives null.
         /// </summary>
         public static ArrayList LoadDefaultWorkspace(string path, Form mainForm)
         {
@@ -64,7 +65,15 @@ namespace EltaDor.UI.Utility
                 return new ArrayList();
             using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
             {
-                return (ArrayList)new BinaryFormatter().Deserialize(stream);
+                try
+                {
+                    return (ArrayList)new BinaryFormatter().Deserialize(stream);
+                }
+                catch (Exception ex) when (ex is SerializationException || ex is InvalidCastException)
+                {
+                    ShowMessage(path + " is not a workspace file.", "EltaDor", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return null;
+                }
             }
         }
 

@@ -300,6 +300,11 @@ namespace EltaDor.UI.Controllers
                                 }
                             }
                         }
+                        else if (_formTypeName.Equals("MessageLog"))
+                        {
+                            MessageLog messageLog = new MessageLog();
+                            messageLog.LoadWorkspaceDetails(workspaceObj.WorkspaceTable, _mainForm);
+                        }
                         #endregion 
                     }
                     if (objtoolstrip == null && workspaceObj.IsToolStrip != null)

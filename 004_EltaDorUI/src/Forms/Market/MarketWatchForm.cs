@@ -287,7 +287,8 @@ namespace EltaDor.UI.Forms.Market
             }
             else if (wspTable["Data"] != null)
             {
-                // Rows as GetViewPortFolio wrote them: source, scrip code, UMC, short name, long name.
+                // Rows as GetViewPortFolio wrote them: source, scrip code, UMC, short name, long name. A scrip code
+                // without "~" is an equity's, which the scrip lookup tells from a derivative by its instrument type.
                 dt = new DataTable();
                 dt.Columns.AddRange(new DataColumn[] { new DataColumn("ExchangeCode"), new DataColumn("InstrumentType"), new DataColumn("InstrumentName"), new DataColumn("Token"), new DataColumn("symbol"), new DataColumn("ExpiryText"), new DataColumn("isBlankRow") });
                 foreach (string[] row in (string[][])wspTable["Data"])
@@ -295,7 +296,7 @@ namespace EltaDor.UI.Forms.Market
                     if (row[0].Equals("BlankRow"))
                         dt.Rows.Add(new object[] { "", "", "", "", "", "", "TRUE" });
                     else
-                        dt.Rows.Add(new object[] { row[0], "", "", row[2], row[3], row[1], "FALSE" });
+                        dt.Rows.Add(new object[] { row[0], row[1].Contains("~") ? "" : CommonUtility.Equities, "", row[2], row[3], row[1], "FALSE" });
                 }
             }
             if (dt != null)
