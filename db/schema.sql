@@ -1774,6 +1774,8 @@ SELECT d.k, d.v, d.t FROM (
   SELECT 'IsAsciiFeedStructure', '0', 'GeneralPreferences' UNION ALL
   SELECT 'IsHistoryPacketFromService', '0', 'GeneralPreferences' UNION ALL
   SELECT 'IsDepthHistoryPacketFromService', '0', 'GeneralPreferences' UNION ALL
+  SELECT 'IsDefaultSecurityAlert', '0', 'GeneralPreferences' UNION ALL
+  SELECT 'IsAutoOnlineBackUponlogout', '0', 'GeneralPreferences' UNION ALL
   SELECT 'DefaultWorkSpace', '', 'WorkSpacePreferences' UNION ALL
   SELECT 'IsAutoLockWorkstation', '0', 'WorkSpacePreferences' UNION ALL
   SELECT 'LockWorkStationTime', '30', 'WorkSpacePreferences' UNION ALL

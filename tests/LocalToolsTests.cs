@@ -105,6 +105,7 @@ namespace EltaDor.Tests
             Assert.True(PreferencesController.EndTimeAutoLock > DateTime.Now, "the auto-lock counts again from the unlock");
         }
 
+        /// <summary>Job 43: the preferences window's lock time and its default security alert and logout backup ticks are saved and read back</summary>
         [Fact]
         public void Preferences_SavedThroughTheForm_AreReadBackFromTheDatabase()
         {
@@ -119,13 +120,26 @@ namespace EltaDor.Tests
             Assert.True(form.Visible, "a zero lock time is not saved");
 
             Field<TextBox>(form, "txtMinutes").Text = minutes.ToString();
+            Field<CheckBox>(form, "chkDefaultSecurityAlert").Checked = true;
+            Field<CheckBox>(form, "chkAutoOnlineBackup").Checked = true;
             Field<Button>(form, "btnOK").PerformClick();
             Assert.False(form.Visible);
-            PreferencesController.IsAutoLockWorkstation = false;
+            PreferencesController.IsAutoLockWorkstation = PreferencesController.IsDefaultSecurityAlert = PreferencesController.IsAutoOnlineBackUponlogout = false;
             PreferencesController.LockWorkStationTimeInMinute = 0;
-            PreferencesController.GetPreferencesDetail();
-            Assert.True(PreferencesController.IsAutoLockWorkstation);
-            Assert.Equal(minutes, PreferencesController.LockWorkStationTimeInMinute);
+            try
+            {
+                PreferencesController.GetPreferencesDetail();
+                Assert.True(PreferencesController.IsAutoLockWorkstation);
+                Assert.Equal(minutes, PreferencesController.LockWorkStationTimeInMinute);
+                Assert.True(PreferencesController.IsDefaultSecurityAlert && PreferencesController.IsAutoOnlineBackUponlogout);
+            }
+            finally
+            {
+                // the default alerts would fire on every other test's quotes
+                using (DatabaseHelper db = new DatabaseHelper())
+                    db.ExecuteNonQuery("UPDATE PreferencesSetting SET PreferenceValue = '0' WHERE PreferenceKey IN ('IsDefaultSecurityAlert', 'IsAutoOnlineBackUponlogout')");
+                PreferencesController.IsDefaultSecurityAlert = PreferencesController.IsAutoOnlineBackUponlogout = false;
+            }
         }
 
         [Fact]
@@ -262,6 +276,62 @@ namespace EltaDor.Tests
             {
                 window.Tag = "FORCECLOSE";
                 window.Close();
+            }
+        }
+
+        /// <summary>
+        /// Job 43: a colour changed in the Customize window is written to the colour file the next session reads, and a theme
+        /// chosen there becomes the default theme
+        /// </summary>
+        [Fact]
+        public void Customize_AColourChangeIsSavedToTheColourFile_AndAThemeChosenIsKept()
+        {
+            string colourFile = ConfigurationManager.AppSettings["ColorXml"], colours = File.ReadAllText(colourFile);
+            bool loaded = CacheUtil.ColorDoc.DocumentElement != null;
+            // the colour, font and layout files the program reads at its start (EltaDorApplication.InitialiseServices)
+            EltaDorApplication.RefreshXMLInCache();
+            Customize form = new Customize();
+            try
+            {
+                form.Show();
+                Assert.Equal("Admin Message", Field<ListBox>(form, "ptLstViews").SelectedItem.ToString());
+                GridItem colour = Field<PropertyGrid>(form, "ptPropGrid").SelectedGridItem.Parent.GridItems.Cast<GridItem>().Single(g => g.Label == "View BackgroundColor");
+                // the grid's colour editor setting the value the user picked
+                object[] edit = { System.Drawing.Color.FromArgb(1, 2, 3), null };
+                Assert.True((bool)colour.GetType().GetMethod("SetValue").Invoke(colour, edit), (string)edit[1]);
+                ComboBox themes = Field<ComboBox>(form, "cboThemeList");
+                themes.SelectedItem = themes.Items.Cast<object>().Single(t => t.ToString() == "Turquoise");
+                Field<Button>(form, "ptBtnOK").PerformClick();
+
+                EltaDorApplication.RefreshXMLInCache();
+                Assert.Equal("1,2,3", EltaDorApplication.colorDoc.SelectSingleNode("Color/View[@id='Admin Message']/Attribute[@name='View']/BackgroundColor/UserDefined").InnerText);
+                Assert.True(Themes.GetThemesList()["Turquoise"]);
+            }
+            finally
+            {
+                form.Close();
+                Themes.SetDefaultTheme("Default");
+                File.WriteAllText(colourFile, colours);
+                if (!loaded)
+                {
+                    // other tests' windows find no customisation, as before
+                    CacheUtil.ColorDoc = new System.Xml.XmlDocument();
+                    CacheUtil.FontDoc = new System.Xml.XmlDocument();
+                    CacheUtil.LayoutDoc = new System.Xml.XmlDocument();
+                    Array.Clear(CacheUtil.CustomizeNodeList, 0, CacheUtil.CustomizeNodeList.Length);
+                }
+            }
+        }
+
+        /// <summary>Job 43: the Swap Application window (mnuSwapApplication) opens with the application running chosen, nothing to apply yet</summary>
+        [Fact]
+        public void SwapApplication_OpensWithTheRunningApplicationChosen()
+        {
+            using (SwapApplication form = new SwapApplication("SwapApplication"))
+            {
+                form.Show();
+                Assert.True(Field<Syncfusion.Windows.Forms.Tools.RadioButtonAdv>(form, "rdbEltaDor").Checked);
+                Assert.False(Field<Button>(form, "btnApply").Enabled);
             }
         }
 

@@ -30,7 +30,7 @@ namespace Syncfusion.Windows.Forms.Tools
     public enum CheckBoxAdvBackStyle { Plain, Gradient }
 
     /// <summary>A radio button; with BackgroundStyle Gradient its back is filled from GradientStart to GradientEnd.</summary>
-    public class RadioButtonAdv : RadioButton
+    public class RadioButtonAdv : RadioButton, System.ComponentModel.ISupportInitialize
     {
         public Color GradientStart { get; set; } = SystemColors.Control;
         public Color GradientEnd { get; set; } = SystemColors.Control;
@@ -39,6 +39,9 @@ namespace Syncfusion.Windows.Forms.Tools
         public Color MetroColor { get; set; }
         public ButtonBorderStyle BorderSingle { get; set; }
         public Size BeforeTouchSize { get { return Size; } set { Size = value; } }
+
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(true); }
 
         /// <summary>Raised with CheckedChanged.</summary>
         public event System.EventHandler CheckChanged;

@@ -64,7 +64,7 @@ namespace EltaDor.UI.Forms.Market
             this.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "MarketWatchForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-            this.Tag = "Market Watch";
+            this.Tag = "Market Watch^grdMarketWatch";
             this.Text = "Market Watch";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MarketWatchForm_FormClosing);
             this.Load += new System.EventHandler(this.MarketWatchForm_Load);

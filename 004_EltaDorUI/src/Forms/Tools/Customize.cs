@@ -2110,7 +2110,8 @@ namespace EltaDor.UI.Forms.Tools
 
         /// <summary>
         /// Event for Ok button click.
-        /// Change the memory saved parameters for use in this session.
+        /// Change the memory saved parameters for use in this session; the colours are also
+        /// written to the colour file the temporary copy was taken from.
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -2123,6 +2124,7 @@ namespace EltaDor.UI.Forms.Tools
                 if (!string.IsNullOrEmpty(_tempColorFileName))
                 {
                     EltaDorApplication.colorDoc = EltaDorApplication.tmpcolorDoc;
+                    EltaDorApplication.colorDoc.Save(_colorFileName);
                 }
                 if (!string.IsNullOrEmpty(_tempLayoutFileName))
                 {
