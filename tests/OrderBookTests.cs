@@ -134,7 +134,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>An order for BSE 500325 filled in and submitted as the equity order window does</summary>
-        static bool Submit(BuyOrSellType side, string client, string quantity, string price)
+        internal static bool Submit(BuyOrSellType side, string client, string quantity, string price)
         {
             DataEntryView view = new DataEntryView(new Form(), Action.ADDORDER, side, TradeOrderType.EQUITYORDER, null);
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, "BSE");

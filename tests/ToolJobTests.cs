@@ -84,36 +84,61 @@ namespace EltaDor.Tests
             return shown;
         }
 
-        /// <summary>Job 44: the online backup window makes the day's trade backup file in the OnlineBackUpTrade folder once the user asks for it</summary>
+        /// <summary>
+        /// Job 44: the Online Backup window writes the day's trades and orders of the dealer's exchange to the files it names,
+        /// and the backup on logout (MainFormController.logout's AutoOnlineBackuponlogout) writes them again and finishes by itself
+        /// </summary>
         [Fact]
-        public void OnlineBackup_GenerateFile_CreatesTheTradeBackupFileAfterTheConfirmation()
+        public void OnlineBackup_WritesTheDaysTradesAndOrders_AndTheLogoutBackupFinishes()
         {
-            DealerClass dealer = EltaDorApplication.DealerInfo;
-            EltaDorApplication.DealerInfo = new DealerClass();
-            EltaDorApplication.DealerInfo.ExchangeList.Add("BSE");
-            try
-            {
-                OnlineBackupForm form = new OnlineBackupForm();
-                form.Show();
-                Assert.Equal("BSE", Field<ComboBox>(form, "cboMarketSegment").Text);
-                Click(Field<CheckBox>(form, "chkTrade"));
-                string name = Field<TextBox>(form, "txtTrade").Text;
-                Assert.Equal(DateTime.Today.ToString("MMdd") + "BSETRADETABLE", name);
-                string file = Path.Combine(Path.GetFullPath(ConfigurationManagerValue("OnlineBackUpTrade")), name + ".txt");
-                File.Delete(file);
+            using (Server trading = new Server(0, new[] { "J32BKP:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" }))
+                try
+                {
+                    // the report cache registers with the program's trade controller when it is made
+                    TradeController controller = new TradeController();
+                    EltaDorApplication.TradeController = controller;
+                    OrderBookTests.LogIn(trading, (IMainController)new FeedServerTests.MainFormRecorder().GetTransparentProxy(), controller, new ReportDataCache(), "J32BKP");
+                    Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "C1", "10", "101.5") && OrderBookTests.Submit(BuyOrSellType.SELL, "C2", "10", "101.5"));
+                    string folder = Path.GetFullPath(ConfigurationManagerValue("OnlineBackUpTrade"));
+                    OnlineBackupForm form = new OnlineBackupForm();
+                    form.Show();
+                    Assert.Equal("BSE", Field<ComboBox>(form, "cboMarketSegment").Text);
+                    Click(Field<CheckBox>(form, "chkTrade"));
+                    Click(Field<CheckBox>(form, "chkOrder"));
+                    string trades = Path.Combine(folder, Field<TextBox>(form, "txtTrade").Text + ".txt"), orders = Path.Combine(folder, Field<TextBox>(form, "txtOrder").Text + ".txt");
+                    // "The Online Backup may take significant amount of time. Are you sure ...?" Yes
+                    MarketTests.Answer(DialogResult.Yes);
+                    Field<Button>(form, "btnGenerateFile").PerformClick();
+                    Assert.True(SpinWait.SpinUntil(() => Holds(trades, "500001") && Holds(orders, "100001") && Holds(orders, "100002"), Timeout), "the day's trades and orders");
+                    form.Close();
 
-                string confirmation = AnswerModal(Field<Button>(form, "btnGenerateFile").PerformClick);
-                Assert.StartsWith("EltaDor|", confirmation);
-                Assert.Contains("Are you sure you want to perform this activity?", confirmation);
-                Assert.True(File.Exists(file), file);
-                Assert.True(Field<Button>(form, "btnGenerateFile").Enabled);
-                form.Close();
-            }
-            finally
-            {
-                EltaDorApplication.DealerInfo = dealer;
-                ConfigurationService.OnlineBackUpSettings();
-            }
+                    string logoutTrades = Path.Combine(folder, DateTime.Today.ToString("MMdd") + "BSETRDBKP.txt");
+                    File.Delete(logoutTrades);
+                    bool unblocked = false;
+                    AutoOnlineBackuponlogout logout = new AutoOnlineBackuponlogout();
+                    // were the backup never to finish, its dialog would wait for ever: let it go after a while
+                    using (new System.Threading.Timer(_ => ConfigurationService.IsOnlineBackUpCompleted = unblocked = true, null, Timeout, TimeSpan.FromMilliseconds(100)))
+                    using (Timer activate = new Timer { Interval = 100 })
+                    {
+                        // the backup starts when the dialog is activated, which Xvfb without a window manager never does
+                        activate.Tick += delegate { activate.Stop(); typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(logout, new object[] { EventArgs.Empty }); };
+                        activate.Start();
+                        logout.ShowDialog();
+                    }
+                    Assert.False(unblocked, "the logout backup finished by itself");
+                    Assert.True(Holds(logoutTrades, "500001"), logoutTrades);
+                }
+                finally
+                {
+                    ConfigurationService.IsNoDownload = false;
+                    ConfigurationService.IsOnlineBackUpCompleted = false;
+                    ConfigurationService.OnlineBackUpSettings();
+                }
+        }
+
+        static bool Holds(string file, string text)
+        {
+            return File.Exists(file) && File.ReadAllText(file).Contains(text);
         }
 
         /// <summary>

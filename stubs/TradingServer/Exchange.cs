@@ -1,5 +1,5 @@
 // Stands in for the trading server's order book: the orders, trades and net positions behind its
-// order confirmations, trade messages and OrderHistory / Trade / NetPosition reports, and the order instructions of its OI book reports.
+// order confirmations, trade messages, OrderHistory / Trade / NetPosition and online backup reports, and the order instructions of its OI book reports.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -274,17 +274,20 @@ namespace EltaDor.Stubs.TradingServer
 
         /// <summary>
         /// A report of the user's own orders (OrderHistory), trades (Trade), positions (NetPosition) or order instructions (FADealerOIBook, FATerminalOIBook), narrowed
-        /// to the client asked for unless that is blank or ALL; any other report name gets an empty table, the stand-in holds no such data.
+        /// to the client asked for unless that is blank or ALL; the online backup of the orders (OnlineBackupOrder) or trades (OnlineBackupTrade)
+        /// is the same, narrowed to the exchange asked for. Any other report name gets an empty table, the stand-in holds no such data.
         /// The table carries the chunk and error properties the terminal reads.
         /// </summary>
-        public DataTable Report(string name, string user, string clientCode)
+        public DataTable Report(string name, string user, string clientCode, string exchange = "")
         {
             Func<Order, bool> wanted = o => o.User.Equals(user, StringComparison.OrdinalIgnoreCase)
-                && (clientCode == "" || clientCode.ToUpper() == "ALL" || Client(o).Equals(clientCode, StringComparison.OrdinalIgnoreCase));
+                && (clientCode == "" || clientCode.ToUpper() == "ALL" || Client(o).Equals(clientCode, StringComparison.OrdinalIgnoreCase))
+                && (!name.ToUpper().StartsWith("ONLINEBACKUP") || o["Exchange"].Equals(exchange, StringComparison.OrdinalIgnoreCase));
             DataTable table = new DataTable(name);
             switch (name.ToUpper())
             {
                 case "ORDERHISTORY":
+                case "ONLINEBACKUPORDER":
                     Columns(table, "OrderID BrokerTranID ExchangeOrderNumber ClientCode TradingAccount Exchange Scrip BuySellIndicator Quantity TotalQuantity "
                         + "PendingQuantity TotalExecutedQuantity Price TriggerPrice AvgPrice MarketOrder Status OrderPlacedBy OrderDateTime LastModifiedTime");
                     foreach (Order o in _orders.Where(wanted))
@@ -293,6 +296,7 @@ namespace EltaDor.Stubs.TradingServer
                             o.Time.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture), o.Modified.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
                     break;
                 case "TRADE":
+                case "ONLINEBACKUPTRADE":
                     Columns(table, "ExchangeTradeID ExchangeOrderNumber OrderID BrokerTranID Exchange BuySellIndicator Scrip Quantity Price Amount "
                         + "ExchangeTradeDate ExchangeTradeTime ClientCode TradingAccount OrderPlacedBy");
                     foreach (Trade t in _trades.Where(t => wanted(t.Order)))

@@ -150,7 +150,7 @@ namespace EltaDor.Stubs.TradingServer
                         session.Send(Reply("1020", -1, "Not logged in"));
                     else
                         lock (_exchange)
-                            session.Send(_exchange.Report(Get(fields, "ReportName"), session.User, Get(fields, "ClientCode")));
+                            session.Send(_exchange.Report(Get(fields, "ReportName"), session.User, Get(fields, "ClientCode"), Get(fields, "Exchange")));
                     break;
                 case "2010":
                     if (session.User == null)

@@ -350,6 +350,14 @@ namespace EltaDor.Framework.Controllers
                     // download on the same day overwrites the file. Example: exchange NSE gives
                     // NSE_BhavCopy_<ddMMMyy>.csv. The table must have an Exchange column.
                     string filepath = ConfigurationService.GetBhavCopyFolder() + "\\" + dtb.Rows[0]["Exchange"].ToString() + "_BhavCopy_" + System.DateTime.Today.ToString("ddMMMyy") + ".csv";
+                    // An online backup goes to the file its window (or the logout backup) created and
+                    // left in the backup setting.
+                    if (tableName.Contains("OnlineBackupTrade"))
+                        filepath = ConfigurationService.OnlineBackUpTrade;
+                    else if (tableName.Contains("OnlineBackupOrder"))
+                        filepath = ConfigurationService.OnlineBackUpOrder;
+                    else if (tableName.Contains("OnlineBackupSpread"))
+                        filepath = ConfigurationService.OnlineBackUpSpread;
                     exchange = dtb.Rows[0]["Exchange"].ToString();
                     StringBuilder sb = new StringBuilder();
 
@@ -378,10 +386,12 @@ namespace EltaDor.Framework.Controllers
                 if (tableName.ToUpper().Equals("BhavCopyReport".ToUpper()) || tableName.ToUpper().Equals("TradeLogHistory".ToUpper()))
                 {
                     // Bhav copy and trade log history finish here, after at most one file write.
-                    // Online backup tables continue into the completion logic below.
                     EltaDorApplication.MainFormController.ReportsDownloadCompleted(tableName, exchange);
                     return;
                 }
+                // An online backup report is done once its file is written; the logout backup waits
+                // for each in turn.
+                ConfigurationService.IsOnlineBackUpCompleted = true;
 
             }
             else

@@ -31,6 +31,8 @@ namespace EltaDor.UI.Forms.Tools
 
         private void cboReportType_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Read again: an online backup leaves the file it wrote in these settings.
+            ConfigurationService.OnlineBackUpSettings();
             txtFolder.Text = cboReportType.Text == "Trade" ? ConfigurationService.OnlineBackUpTrade : ConfigurationService.OnlineBackUpOrder;
         }
 
