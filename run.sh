@@ -9,7 +9,7 @@ dotnet build EltaDor.sln -nologo -v q -clp:ErrorsOnly
 bash db/setup.sh
 LOG=/tmp/eltador-run; mkdir -p $LOG
 trap 'kill $(jobs -p) 2>/dev/null' EXIT
-mono stubs/TradingServer/bin/Debug/TradingServer.exe 9101 -http 9102 "DEALER1:secret" >$LOG/trading.log 2>&1 &
+mono stubs/TradingServer/bin/Debug/TradingServer.exe 9101 -http 9102 -updates stubs/TradingServer/Updates "DEALER1:secret" >$LOG/trading.log 2>&1 &
 mono stubs/FeedServer/bin/Debug/FeedServer.exe --broadcast 9103 --touchline 9104 --users DEALER1:secret --seed 1 </dev/null >$LOG/feed.log 2>&1 &
 mono stubs/ApiServer/bin/Debug/ApiServer.exe 9105 -apikey YOUR_API_KEY -seed 1 -trading 127.0.0.1:9101 -feed 127.0.0.1:9103 \
     -service http://127.0.0.1:9102 NSE.RELIANCE NSE.TCS >$LOG/api.log 2>&1 &

@@ -468,54 +468,40 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 51: Check for Update reads ServerConfig.xml from UpdatedDataURL, and when it says an update is available
-        /// downloads EltaDor.zip, unpacks it into the UpdatedDataFolder and tells the user
+        /// Job 51: the Help menu's About item (its FormType, as FormCommands_ClikEvent creates it) shows the product and its
+        /// version; Check for Update reads ServerConfig.xml from UpdatedDataURL, served from the update folder of the trading
+        /// stand-in's service, and when it says an update is available downloads EltaDor.zip, unpacks it into the
+        /// UpdatedDataFolder and tells the user
         /// </summary>
         [Fact]
-        public void CheckForUpdate_DownloadsAndUnpacksTheAvailableUpdate()
+        public void Help_AboutShowsTheProduct_CheckForUpdateDownloadsAndUnpacksTheUpdate()
         {
-            string folder = ConfigurationManagerValue("UpdatedDataFolder");
-            if (Directory.Exists(folder))
-                Directory.Delete(folder, true);
-            // The download is saved as folder + @"\ServerConfig.xml", which Linux keeps as a name with a backslash,
-            // while DataSet.ReadXml reads that path as a URI, with a slash: a link joins the two as Windows would.
-            Directory.CreateDirectory(folder);
-            System.Diagnostics.Process.Start("ln", "-s '\\ServerConfig.xml' " + Path.Combine(folder, "ServerConfig.xml")).WaitForExit();
-            MemoryStream zip = new MemoryStream();
-            using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream stream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(zip))
+            System.Xml.XmlDocument menu = new System.Xml.XmlDocument();
+            menu.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ApplicationData", "MenuItems.xml"));
+            string formType = menu.SelectSingleNode("//Menuitem[@ID='mnuAboutEltaDor']/@FormType").Value;
+            using (Form about = (Form)Activator.CreateInstance(typeof(AboutBox).Assembly.GetType("EltaDor.UI.Forms." + formType)))
+            {
+                about.Show();
+                Assert.Equal("About EltaDor", about.Text);
+                Assert.Equal("Version: " + typeof(AboutBox).Assembly.GetName().Version, Field<Label>(about, "lblVersion").Text);
+            }
+
+            string folder = ConfigurationManagerValue("UpdatedDataFolder"), updates = Path.GetFullPath("local/J32Updates");
+            foreach (string old in new[] { folder, updates })
+                if (Directory.Exists(old))
+                    Directory.Delete(old, true);
+            Directory.CreateDirectory(updates);
+            File.WriteAllText(Path.Combine(updates, "ServerConfig.xml"), "<ServerConfig><Version><No>2</No></Version><Update><Available>1</Available></Update><Url><UpdatedDataURL></UpdatedDataURL></Url></ServerConfig>");
+            using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream stream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(Path.Combine(updates, "EltaDor.zip"))))
             {
                 stream.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("J5Readme.txt"));
                 byte[] text = System.Text.Encoding.ASCII.GetBytes("J5 update 2");
                 stream.Write(text, 0, text.Length);
             }
-            Dictionary<string, byte[]> files = new Dictionary<string, byte[]>
-            {
-                { "/J5Update/ServerConfig.xml", System.Text.Encoding.ASCII.GetBytes("<ServerConfig><Version><No>2</No></Version><Update><Available>1</Available></Update><Url><UpdatedDataURL></UpdatedDataURL></Url></ServerConfig>") },
-                { "/J5Update/EltaDor.zip", zip.ToArray() }
-            };
             EltaDorApplication.ProxyCredientials = EltaDorApplication.ProxyCredientials ?? new ProxyCredentials();
-            using (HttpListener server = new HttpListener())
+            using (TradingService service = new TradingService(new Uri(ConfigurationManagerValue("UpdatedDataURL")).Port, updates))
             {
-                server.Prefixes.Add(ConfigurationManagerValue("UpdatedDataURL"));
-                server.Start();
-                new Thread(() =>
-                {
-                    try
-                    {
-                        while (true)
-                        {
-                            HttpListenerContext context = server.GetContext();
-                            byte[] body;
-                            context.Response.StatusCode = files.TryGetValue(context.Request.Url.AbsolutePath, out body) ? 200 : 404;
-                            if (body != null)
-                                context.Response.OutputStream.Write(body, 0, body.Length);
-                            context.Response.Close();
-                        }
-                    }
-                    catch (HttpListenerException) { }
-                    catch (ObjectDisposedException) { }
-                }) { IsBackground = true }.Start();
-
+                service.Start();
                 // the Check for Update menu item runs this on a pool thread; here on the test's, to answer its message
                 DownLoadFile update = new DownLoadFile();
                 string told = AnswerModal(update.DownLoadHttpFile);

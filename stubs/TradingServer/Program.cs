@@ -9,15 +9,19 @@ namespace EltaDor.Stubs.TradingServer
     static class Program
     {
         /// <summary>
-        /// TradingServer.exe port [-http TSServicePort] ("user:password [KEY=value ...]" | users file) ...
+        /// TradingServer.exe port [-http TSServicePort [-updates folder]] ("user:password [KEY=value ...]" | users file) ...
         /// A users file holds one user a line in the same form; KEY=value pairs go out in that user's login reply.
+        /// The trading service serves the update folder's files as /Updates/name.
         /// </summary>
         static int Main(string[] args)
         {
             int port, httpPort = 0, first = args.Length > 1 && args[1] == "-http" ? 3 : 1;
-            if (args.Length <= first || !int.TryParse(args[0], out port) || (first == 3 && !int.TryParse(args[2], out httpPort)))
+            string updates = first == 3 && args.Length > 4 && args[3] == "-updates" ? args[4] : null;
+            if (updates != null)
+                first = 5;
+            if (args.Length <= first || !int.TryParse(args[0], out port) || (first >= 3 && !int.TryParse(args[2], out httpPort)))
             {
-                Console.Error.WriteLine("usage: TradingServer.exe port [-http TSServicePort] (\"user:password [KEY=value ...]\" | usersfile) ...");
+                Console.Error.WriteLine("usage: TradingServer.exe port [-http TSServicePort [-updates folder]] (\"user:password [KEY=value ...]\" | usersfile) ...");
                 return 1;
             }
             List<string> users = new List<string>();
@@ -28,7 +32,7 @@ namespace EltaDor.Stubs.TradingServer
             Console.WriteLine("Trading server stand-in on 127.0.0.1:" + server.Port);
             if (httpPort > 0)
             {
-                new TradingService(httpPort).Start();
+                new TradingService(httpPort, updates).Start();
                 Console.WriteLine("Trading service on http://127.0.0.1:" + httpPort + "/");
             }
             Thread.Sleep(Timeout.Infinite);

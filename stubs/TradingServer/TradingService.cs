@@ -1,5 +1,6 @@
 // Stands in for the trading server's HTTP trading service (TradingServerIPAddress:TSServicePort): it keeps the
-// server-side workspaces of /Services.SaveWorkSpace and /Services.GetWorkSpace.
+// server-side workspaces of /Services.SaveWorkSpace and /Services.GetWorkSpace, and serves the files of an update
+// folder as /Updates/name (UpdatedDataURL, Check for Update).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,10 +18,12 @@ namespace EltaDor.Stubs.TradingServer
         private readonly HttpListener _listener = new HttpListener();
         private readonly Dictionary<string, string> _workspaces = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private readonly JavaScriptSerializer _json = new JavaScriptSerializer();
+        private readonly string _updateFolder;
 
-        public TradingService(int port)
+        public TradingService(int port, string updateFolder = null)
         {
             _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            _updateFolder = updateFolder;
         }
 
         public void Start()
@@ -43,10 +46,12 @@ namespace EltaDor.Stubs.TradingServer
                 catch (HttpListenerException) { return; }
                 catch (ObjectDisposedException) { return; }
                 string reply;
+                byte[] file = null;
                 int status = 200;
                 try
                 {
-                    reply = Answer(context.Request);
+                    file = UpdateFile(context.Request.Url.AbsolutePath);
+                    reply = file == null ? Answer(context.Request) : "";
                 }
                 catch (Exception e)
                 {
@@ -58,11 +63,20 @@ namespace EltaDor.Stubs.TradingServer
                     status = 404;
                     reply = context.Request.Url.AbsolutePath + " is not served";
                 }
-                byte[] bytes = Encoding.UTF8.GetBytes(reply);
+                byte[] bytes = file ?? Encoding.UTF8.GetBytes(reply);
                 context.Response.StatusCode = status;
                 context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 context.Response.Close();
             }
+        }
+
+        /// <summary>The update folder's file of a path /Updates/name; null for any other path or a file the folder lacks</summary>
+        private byte[] UpdateFile(string path)
+        {
+            if (_updateFolder == null || !path.StartsWith("/Updates/"))
+                return null;
+            string file = Path.Combine(_updateFolder, Path.GetFileName(path));
+            return File.Exists(file) ? File.ReadAllBytes(file) : null;
         }
 
         private string Answer(HttpListenerRequest request)

@@ -78,18 +78,18 @@ namespace EltaDor.Framework.Services
                     if (fileName != string.Empty)
                     {
                         directoryName = Path.GetDirectoryName(fileEntry.Name);
-                        string extractRoot = Path.GetFullPath(destination + @"EltaDor\");
-                        string targetPath = Path.GetFullPath(destination + @"EltaDor\" + directoryName + @"\" + fileName);
+                        string extractRoot = Path.GetFullPath(Path.Combine(destination, "EltaDor") + Path.DirectorySeparatorChar);
+                        string targetPath = Path.GetFullPath(Path.Combine(destination, "EltaDor", directoryName, fileName));
                         if (!targetPath.StartsWith(extractRoot, StringComparison.OrdinalIgnoreCase))
                         {
                             zipfile.Close();
                             return false;
                         }
-                        if (!Directory.Exists(destination + @"EltaDor\" + directoryName))
+                        if (!Directory.Exists(Path.Combine(destination, "EltaDor", directoryName)))
                         {
-                            Directory.CreateDirectory(destination + @"EltaDor\" + directoryName);
+                            Directory.CreateDirectory(Path.Combine(destination, "EltaDor", directoryName));
                         }
-                        FileStream streamWriter = File.Create(destination + @"EltaDor\" + directoryName + @"\" + fileName);
+                        FileStream streamWriter = File.Create(targetPath);
                         int size = 2048;
                         byte[] data = new byte[2048];
                         while (true)
@@ -178,10 +178,10 @@ namespace EltaDor.Framework.Services
                     DataSet dataSet = new DataSet();
                     WebClient webClient = new WebClient();
                     //We wil first download the Update Configuration file.
-                    webClient.DownloadFile(strWebServer, strOpenFile + @"\ServerConfig.xml");
+                    webClient.DownloadFile(strWebServer, Path.Combine(strOpenFile, "ServerConfig.xml"));
 
                     //Read the File to the Dataset for availibilty and URL
-                    dataSet.ReadXml(strOpenFile + @"\ServerConfig.xml");
+                    dataSet.ReadXml(Path.Combine(strOpenFile, "ServerConfig.xml"));
 
                     if (dataSet != null)
                     {
@@ -197,15 +197,15 @@ namespace EltaDor.Framework.Services
 
                                 webClient.Credentials = EltaDorApplication.ProxyCredientials.GetProxyUserCredentials();
 
-                                webClient.DownloadFile(strWebServer, strOpenFile + @"\EltaDor.zip");
+                                webClient.DownloadFile(strWebServer, Path.Combine(strOpenFile, "EltaDor.zip"));
                                 _isFileDownLoaded = true;
 
                                 //To unzip the downloadd file.
                                 try
                                 {
-                                    if (File.Exists(strOpenFile + @"\EltaDor.zip"))
+                                    if (File.Exists(Path.Combine(strOpenFile, "EltaDor.zip")))
                                     {
-                                        bool unZipResult = UnZipFile(strOpenFile + @"\EltaDor.zip", strOpenFile);
+                                        bool unZipResult = UnZipFile(Path.Combine(strOpenFile, "EltaDor.zip"), strOpenFile);
                                         if (!unZipResult)
                                         {
                                             MessageBox.Show("There is some problem in downloaded file. Please download again.", "EltaDor");
