@@ -62,7 +62,8 @@ namespace EltaDor.UI.Forms.View
         public string strFilter = string.Empty;
         private bool bIsCancel;
         private TradeFilterForm _tradeFilterForm = null;
-        private MainForm _mainForm;
+        // Typed Form, not MainForm: Mono (no WPF) cannot load a type with a field of the main window's type.
+        private Form _mainForm;
         private string _viewName;
         private XmlNode xmlNode;
         private string _searchString = null;
