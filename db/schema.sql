@@ -968,7 +968,7 @@ CREATE TABLE IF NOT EXISTS `AlertLog` (
   `Symbol` VARCHAR(100),
   `Series` VARCHAR(100),
   `ExpiryDate` VARCHAR(30),
-  `StrikePrice` DOUBLE DEFAULT 0,
+  `StrikePrice` VARCHAR(30),
   `OptionType` VARCHAR(100),
   `AlertTime` VARCHAR(30),
   `AlertCondition` VARCHAR(1000),
@@ -1789,6 +1789,8 @@ SELECT d.k, d.v, d.t FROM (
   SELECT 'IsAsciiFeedStructure', '0', 'GeneralPreferences' UNION ALL
   SELECT 'IsHistoryPacketFromService', '0', 'GeneralPreferences' UNION ALL
   SELECT 'IsDepthHistoryPacketFromService', '0', 'GeneralPreferences' UNION ALL
+  SELECT 'IsDefaultSecurityAlert', '0', 'GeneralPreferences' UNION ALL
+  SELECT 'IsAutoOnlineBackUponlogout', '0', 'GeneralPreferences' UNION ALL
   SELECT 'DefaultWorkSpace', '', 'WorkSpacePreferences' UNION ALL
   SELECT 'IsAutoLockWorkstation', '0', 'WorkSpacePreferences' UNION ALL
   SELECT 'LockWorkStationTime', '30', 'WorkSpacePreferences' UNION ALL
@@ -1800,6 +1802,13 @@ WHERE NOT EXISTS (SELECT 1 FROM PreferencesSetting p WHERE p.PreferenceKey = d.k
 INSERT INTO NewFunctionality (`Key`, `Value`)
 SELECT d.k, '' FROM (SELECT 'OrderbyMyPosition' AS k UNION ALL SELECT 'OrderbyCombinePosition' UNION ALL SELECT 'OrderbyPosition') d
 WHERE NOT EXISTS (SELECT 1 FROM NewFunctionality n WHERE n.`Key` = d.k);
+
+-- The message types whose columns the Message Column Selection window keeps (UPDATE reversemessagecolumnselection ... WHERE
+-- ReverseMessageType = ...), none chosen yet.
+INSERT INTO ReverseMessageColumnSelection (ReverseMessageType, ReverseMessageColumn)
+SELECT d.t, '' FROM (SELECT 'Order Response' AS t UNION ALL SELECT 'Modify Order' UNION ALL SELECT 'Cancel Orders' UNION ALL
+  SELECT 'Rejected Order' UNION ALL SELECT 'Trade' UNION ALL SELECT 'Partial Trade') d
+WHERE NOT EXISTS (SELECT 1 FROM ReverseMessageColumnSelection r WHERE r.ReverseMessageType = d.t);
 
 -- The quote columns by the IDs the forms bind (SnapQuoteEquity, DataWindow, MarketPicture) and the
 -- packet fields and net position figures MarketPictureView reads under those keys.

@@ -105,6 +105,7 @@ namespace EltaDor.Tests
             Assert.True(PreferencesController.EndTimeAutoLock > DateTime.Now, "the auto-lock counts again from the unlock");
         }
 
+        /// <summary>Job 43: the preferences window's lock time and its default security alert and logout backup ticks are saved and read back</summary>
         [Fact]
         public void Preferences_SavedThroughTheForm_AreReadBackFromTheDatabase()
         {
@@ -119,13 +120,26 @@ namespace EltaDor.Tests
             Assert.True(form.Visible, "a zero lock time is not saved");
 
             Field<TextBox>(form, "txtMinutes").Text = minutes.ToString();
+            Field<CheckBox>(form, "chkDefaultSecurityAlert").Checked = true;
+            Field<CheckBox>(form, "chkAutoOnlineBackup").Checked = true;
             Field<Button>(form, "btnOK").PerformClick();
             Assert.False(form.Visible);
-            PreferencesController.IsAutoLockWorkstation = false;
+            PreferencesController.IsAutoLockWorkstation = PreferencesController.IsDefaultSecurityAlert = PreferencesController.IsAutoOnlineBackUponlogout = false;
             PreferencesController.LockWorkStationTimeInMinute = 0;
-            PreferencesController.GetPreferencesDetail();
-            Assert.True(PreferencesController.IsAutoLockWorkstation);
-            Assert.Equal(minutes, PreferencesController.LockWorkStationTimeInMinute);
+            try
+            {
+                PreferencesController.GetPreferencesDetail();
+                Assert.True(PreferencesController.IsAutoLockWorkstation);
+                Assert.Equal(minutes, PreferencesController.LockWorkStationTimeInMinute);
+                Assert.True(PreferencesController.IsDefaultSecurityAlert && PreferencesController.IsAutoOnlineBackUponlogout);
+            }
+            finally
+            {
+                // the default alerts would fire on every other test's quotes
+                using (DatabaseHelper db = new DatabaseHelper())
+                    db.ExecuteNonQuery("UPDATE PreferencesSetting SET PreferenceValue = '0' WHERE PreferenceKey IN ('IsDefaultSecurityAlert', 'IsAutoOnlineBackUponlogout')");
+                PreferencesController.IsDefaultSecurityAlert = PreferencesController.IsAutoOnlineBackUponlogout = false;
+            }
         }
 
         [Fact]
@@ -159,38 +173,165 @@ namespace EltaDor.Tests
             Assert.Contains("ShortCutNSE=\"" + free.Replace(" [Available]", "") + "\"", File.ReadAllText(ConfigurationService.getMenuItemsInfo()));
         }
 
+        /// <summary>Job 38: the fields chosen for a message type in the Message Column Selection window are kept and shown when it is next opened</summary>
+        [Fact]
+        public void MessageColumnSelection_KeepsTheFieldsChosenForAMessageType()
+        {
+            string kept;
+            using (ProfileDAL profiles = new ProfileDAL())
+                kept = profiles.GetReverseMessageColumn("Trade");
+            try
+            {
+                using (ReverseMessageColumnSelection form = new ReverseMessageColumnSelection())
+                {
+                    form.Show();
+                    Field<ComboBox>(form, "cboRverseMessageType").SelectedItem = "Trade";
+                    ListBox available = Field<ListBox>(form, "lstAvailableColumnsMktWatColSel");
+                    available.ClearSelected();
+                    available.SelectedIndex = available.Items.IndexOf("Price");
+                    Field<Button>(form, "btnAddMktWatColSel").PerformClick();
+                    Field<Button>(form, "btnSaveMktWatColSel").PerformClick();
+                    Assert.Equal("Profile has been saved.", Field<Label>(form, "lblMsg").Text);
+                }
+                using (ReverseMessageColumnSelection form = new ReverseMessageColumnSelection())
+                {
+                    form.Show();
+                    Field<ComboBox>(form, "cboRverseMessageType").SelectedItem = "Trade";
+                    Assert.Equal(new[] { "Price" }, Field<ListBox>(form, "lstSelectedColumnsMktWatColSel").Items.Cast<string>());
+                }
+            }
+            finally
+            {
+                using (ProfileDAL profiles = new ProfileDAL())
+                    profiles.SaveReverseMessageColumn("Trade", kept);
+            }
+        }
+
         /// <summary>
-        /// MainFormController.saveWorkSpace first reads MainForm's bars (SaveWorkSapceToolStrip), and the windows that save
-        /// themselves map their context menus through MainForm, which Mono cannot load: the workspace is written as
-        /// saveWorkSpace then writes it (CommonUtility.SaveWorkspace), with the bars' state, and sent and fetched the
-        /// server-side way (SaveServerSideWorkSpace, GetWorkSpace) to the trading service stand-in
+        /// Job 42: MainFormController.saveWorkSpace first reads MainForm's bars (SaveWorkSapceToolStrip), which Mono cannot load:
+        /// the workspace of a market watch of two scrips and the message log is written as saveWorkSpace then writes it
+        /// (CommonUtility.SaveWorkspace), with the bars' state, and sent and fetched the server-side way (SaveServerSideWorkSpace,
+        /// GetWorkSpace) to the trading service stand-in; LoadWorkSpace opens both windows again from either. A file that is not
+        /// a workspace is refused with a message.
         /// </summary>
         [Fact]
-        public void Workspace_SavedLocallyAndOnTheServer_LoadsBack()
+        public void Workspace_OfAWatchAndTheMessageLog_SavedLocallyAndOnTheServer_LoadsBack()
         {
             object controller = NewMainFormController();
             EltaDorApplication.DealerInfo.SetResponseString("ClientCode=U1$");
-            string file = Path.Combine(ConfigurationService.WorkSpacePath, "EltaDor.wks");
-            object saved = CommonUtility.SaveWorkspace(file, null, new Dictionary<string, bool> { { "mnuToolbar", true }, { "mnuStatusbar", true } });
-            // no market watch in the workspace: LoadWorkSpace opens the default one, whose failure without MainForm is shown
-            Dictionary<string, bool> bars = null;
-            AnswerMessageBox(() => bars = (Dictionary<string, bool>)Call(controller, "LoadWorkSpace", CommonUtility.LoadDefaultWorkspace(file, null)));
-            Assert.Equal(new[] { "mnuStatusbar", "mnuToolbar" }, bars.Keys.OrderBy(k => k));
-
-            using (EltaDor.Stubs.TradingServer.TradingService service = new EltaDor.Stubs.TradingServer.TradingService(int.Parse(ConfigurationManager.AppSettings["TSServicePort"])))
+            using (DatabaseHelper db = new DatabaseHelper())
             {
-                service.Start();
-                Assert.Empty((ArrayList)Call(controller, "GetWorkSpace"));
-                Call(controller, "SaveServerSideWorkSpace", saved);
-                ArrayList fetched = (ArrayList)Call(controller, "GetWorkSpace");
-                AnswerMessageBox(() => bars = (Dictionary<string, bool>)Call(controller, "LoadWorkSpace", fetched));
+                db.ExecuteNonQuery("DELETE FROM NSEScripMaster WHERE ShortName LIKE 'J32WS%'");
+                db.ExecuteNonQuery("INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, MarketType) VALUES "
+                    + "(990331, 'J32WSA', 'EQ', 'J32 WS A LTD', 'J32WSAEQ', 'J32WSA', 'N'), (990332, 'J32WSB', 'EQ', 'J32 WS B LTD', 'J32WSBEQ', 'J32WSB', 'N')");
             }
-            Assert.Equal(new[] { "mnuStatusbar", "mnuToolbar" }, bars.Keys.OrderBy(k => k));
-            // the default market watches LoadWorkSpace opened would be found and counted by other tests
-            foreach (EltaDor.UI.Forms.Market.MarketWatchForm watch in Application.OpenForms.OfType<EltaDor.UI.Forms.Market.MarketWatchForm>().ToArray())
+            int limit = ConfigurationService.MarketWatchLimit;
+            ConfigurationService.MarketWatchLimit = -1;
+            using (FeedServerTests feed = new FeedServerTests())
             {
-                watch.Tag = "FORCECLOSE";
-                watch.Close();
+                feed.LogIn("secret");
+                MarketTests.MapContextMenus();
+                EltaDor.UI.Forms.Market.MarketWatchForm watch = new EltaDor.UI.Forms.Market.MarketWatchForm();
+                watch.AddScrips(new[] { new[] { "NSE", "J32WSAEQ", "990331", "J32WSA", "J32 WS A LTD" }, new[] { "NSE", "J32WSBEQ", "990332", "J32WSB", "J32 WS B LTD" } });
+                watch.ShowMe(null);
+                new EltaDor.UI.Forms.View.MessageLog().Show();
+                string file = Path.Combine(ConfigurationService.WorkSpacePath, "EltaDor.wks");
+                object saved = CommonUtility.SaveWorkspace(file, null, new Dictionary<string, bool> { { "mnuToolbar", true }, { "mnuStatusbar", true } });
+                CloseWorkspaceWindows();
+                Dictionary<string, bool> bars = (Dictionary<string, bool>)Call(controller, "LoadWorkSpace", CommonUtility.LoadDefaultWorkspace(file, null));
+                Assert.Equal(new[] { "mnuStatusbar", "mnuToolbar" }, bars.Keys.OrderBy(k => k));
+                AssertWorkspaceWindows();
+
+                using (EltaDor.Stubs.TradingServer.TradingService service = new EltaDor.Stubs.TradingServer.TradingService(int.Parse(ConfigurationManager.AppSettings["TSServicePort"])))
+                {
+                    service.Start();
+                    Assert.Empty((ArrayList)Call(controller, "GetWorkSpace"));
+                    Call(controller, "SaveServerSideWorkSpace", saved);
+                    ArrayList fetched = (ArrayList)Call(controller, "GetWorkSpace");
+                    CloseWorkspaceWindows();
+                    bars = (Dictionary<string, bool>)Call(controller, "LoadWorkSpace", fetched);
+                }
+                Assert.Equal(new[] { "mnuStatusbar", "mnuToolbar" }, bars.Keys.OrderBy(k => k));
+                AssertWorkspaceWindows();
+                CloseWorkspaceWindows();
+
+                File.WriteAllText(file, "J32 not a workspace");
+                Assert.Equal("EltaDor", AnswerMessageBox(() => Assert.Null(CommonUtility.LoadDefaultWorkspace(file, null))));
+            }
+            ConfigurationService.MarketWatchLimit = limit;
+        }
+
+        /// <summary>The watch of the two scrips and the message log, open again</summary>
+        static void AssertWorkspaceWindows()
+        {
+            EltaDor.UI.Forms.Market.MarketWatchForm watch = Application.OpenForms.OfType<EltaDor.UI.Forms.Market.MarketWatchForm>().Single();
+            Assert.Equal(new[] { "NSE!J32WSAEQ", "NSE!J32WSBEQ" }, watch.ViewInstance.GetQuotePacketData().Cast<EltaDor.DataFeed.QuotePacket>().Select(q => q.MapKey));
+            Assert.Single(Application.OpenForms.OfType<EltaDor.UI.Forms.View.MessageLog>());
+        }
+
+        /// <summary>The market watches and message logs open, closed as the user closes them (a watch without asking to save it)</summary>
+        static void CloseWorkspaceWindows()
+        {
+            foreach (Form window in Application.OpenForms.Cast<Form>().Where(f => f is EltaDor.UI.Forms.Market.MarketWatchForm || f is EltaDor.UI.Forms.View.MessageLog).ToArray())
+            {
+                window.Tag = "FORCECLOSE";
+                window.Close();
+            }
+        }
+
+        /// <summary>
+        /// Job 43: a colour changed in the Customize window is written to the colour file the next session reads, and a theme
+        /// chosen there becomes the default theme
+        /// </summary>
+        [Fact]
+        public void Customize_AColourChangeIsSavedToTheColourFile_AndAThemeChosenIsKept()
+        {
+            string colourFile = ConfigurationManager.AppSettings["ColorXml"], colours = File.ReadAllText(colourFile);
+            bool loaded = CacheUtil.ColorDoc.DocumentElement != null;
+            // the colour, font and layout files the program reads at its start (EltaDorApplication.InitialiseServices)
+            EltaDorApplication.RefreshXMLInCache();
+            Customize form = new Customize();
+            try
+            {
+                form.Show();
+                Assert.Equal("Admin Message", Field<ListBox>(form, "ptLstViews").SelectedItem.ToString());
+                GridItem colour = Field<PropertyGrid>(form, "ptPropGrid").SelectedGridItem.Parent.GridItems.Cast<GridItem>().Single(g => g.Label == "View BackgroundColor");
+                // the grid's colour editor setting the value the user picked
+                object[] edit = { System.Drawing.Color.FromArgb(1, 2, 3), null };
+                Assert.True((bool)colour.GetType().GetMethod("SetValue").Invoke(colour, edit), (string)edit[1]);
+                ComboBox themes = Field<ComboBox>(form, "cboThemeList");
+                themes.SelectedItem = themes.Items.Cast<object>().Single(t => t.ToString() == "Turquoise");
+                Field<Button>(form, "ptBtnOK").PerformClick();
+
+                EltaDorApplication.RefreshXMLInCache();
+                Assert.Equal("1,2,3", EltaDorApplication.colorDoc.SelectSingleNode("Color/View[@id='Admin Message']/Attribute[@name='View']/BackgroundColor/UserDefined").InnerText);
+                Assert.True(Themes.GetThemesList()["Turquoise"]);
+            }
+            finally
+            {
+                form.Close();
+                Themes.SetDefaultTheme("Default");
+                File.WriteAllText(colourFile, colours);
+                if (!loaded)
+                {
+                    // other tests' windows find no customisation, as before
+                    CacheUtil.ColorDoc = new System.Xml.XmlDocument();
+                    CacheUtil.FontDoc = new System.Xml.XmlDocument();
+                    CacheUtil.LayoutDoc = new System.Xml.XmlDocument();
+                    Array.Clear(CacheUtil.CustomizeNodeList, 0, CacheUtil.CustomizeNodeList.Length);
+                }
+            }
+        }
+
+        /// <summary>Job 43: the Swap Application window (mnuSwapApplication) opens with the application running chosen, nothing to apply yet</summary>
+        [Fact]
+        public void SwapApplication_OpensWithTheRunningApplicationChosen()
+        {
+            using (SwapApplication form = new SwapApplication("SwapApplication"))
+            {
+                form.Show();
+                Assert.True(Field<Syncfusion.Windows.Forms.Tools.RadioButtonAdv>(form, "rdbEltaDor").Checked);
+                Assert.False(Field<Button>(form, "btnApply").Enabled);
             }
         }
 

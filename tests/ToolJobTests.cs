@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -14,9 +15,13 @@ using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
+using EltaDor.Framework.Trading;
 using EltaDor.Framework.Views;
+using EltaDor.DataFeed;
+using EltaDor.UI.Controllers;
 using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.Tools;
+using EltaDor.UI.Forms.View;
 using EltaDor.UI.Utility;
 using EltaDor.Stubs.TradingServer;
 using EltaDor.TradeAPI.Entity;
@@ -79,107 +84,247 @@ namespace EltaDor.Tests
             return shown;
         }
 
-        /// <summary>Job 44: the online backup window makes the day's trade backup file in the OnlineBackUpTrade folder once the user asks for it</summary>
+        /// <summary>
+        /// Job 44: the Online Backup window writes the day's trades and orders of the dealer's exchange to the files it names,
+        /// and the backup on logout (MainFormController.logout's AutoOnlineBackuponlogout) writes them again and finishes by itself
+        /// </summary>
         [Fact]
-        public void OnlineBackup_GenerateFile_CreatesTheTradeBackupFileAfterTheConfirmation()
+        public void OnlineBackup_WritesTheDaysTradesAndOrders_AndTheLogoutBackupFinishes()
         {
-            DealerClass dealer = EltaDorApplication.DealerInfo;
-            EltaDorApplication.DealerInfo = new DealerClass();
-            EltaDorApplication.DealerInfo.ExchangeList.Add("BSE");
-            try
-            {
-                OnlineBackupForm form = new OnlineBackupForm();
-                form.Show();
-                Assert.Equal("BSE", Field<ComboBox>(form, "cboMarketSegment").Text);
-                Click(Field<CheckBox>(form, "chkTrade"));
-                string name = Field<TextBox>(form, "txtTrade").Text;
-                Assert.Equal(DateTime.Today.ToString("MMdd") + "BSETRADETABLE", name);
-                string file = Path.Combine(Path.GetFullPath(ConfigurationManagerValue("OnlineBackUpTrade")), name + ".txt");
-                File.Delete(file);
+            using (Server trading = new Server(0, new[] { "J32BKP:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" }))
+                try
+                {
+                    // the report cache registers with the program's trade controller when it is made
+                    TradeController controller = new TradeController();
+                    EltaDorApplication.TradeController = controller;
+                    OrderBookTests.LogIn(trading, (IMainController)new FeedServerTests.MainFormRecorder().GetTransparentProxy(), controller, new ReportDataCache(), "J32BKP");
+                    Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "C1", "10", "101.5") && OrderBookTests.Submit(BuyOrSellType.SELL, "C2", "10", "101.5"));
+                    string folder = Path.GetFullPath(ConfigurationManagerValue("OnlineBackUpTrade"));
+                    OnlineBackupForm form = new OnlineBackupForm();
+                    form.Show();
+                    Assert.Equal("BSE", Field<ComboBox>(form, "cboMarketSegment").Text);
+                    Click(Field<CheckBox>(form, "chkTrade"));
+                    Click(Field<CheckBox>(form, "chkOrder"));
+                    string trades = Path.Combine(folder, Field<TextBox>(form, "txtTrade").Text + ".txt"), orders = Path.Combine(folder, Field<TextBox>(form, "txtOrder").Text + ".txt");
+                    // "The Online Backup may take significant amount of time. Are you sure ...?" Yes
+                    MarketTests.Answer(DialogResult.Yes);
+                    Field<Button>(form, "btnGenerateFile").PerformClick();
+                    Assert.True(SpinWait.SpinUntil(() => Holds(trades, "500001") && Holds(orders, "100001") && Holds(orders, "100002"), Timeout), "the day's trades and orders");
+                    form.Close();
 
-                string confirmation = AnswerModal(Field<Button>(form, "btnGenerateFile").PerformClick);
-                Assert.StartsWith("EltaDor|", confirmation);
-                Assert.Contains("Are you sure you want to perform this activity?", confirmation);
-                Assert.True(File.Exists(file), file);
-                Assert.True(Field<Button>(form, "btnGenerateFile").Enabled);
-                form.Close();
-            }
-            finally
-            {
-                EltaDorApplication.DealerInfo = dealer;
-                ConfigurationService.OnlineBackUpSettings();
-            }
+                    string logoutTrades = Path.Combine(folder, DateTime.Today.ToString("MMdd") + "BSETRDBKP.txt");
+                    File.Delete(logoutTrades);
+                    bool unblocked = false;
+                    AutoOnlineBackuponlogout logout = new AutoOnlineBackuponlogout();
+                    // were the backup never to finish, its dialog would wait for ever: let it go after a while
+                    using (new System.Threading.Timer(_ => ConfigurationService.IsOnlineBackUpCompleted = unblocked = true, null, Timeout, TimeSpan.FromMilliseconds(100)))
+                    using (Timer activate = new Timer { Interval = 100 })
+                    {
+                        // the backup starts when the dialog is activated, which Xvfb without a window manager never does
+                        activate.Tick += delegate { activate.Stop(); typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(logout, new object[] { EventArgs.Empty }); };
+                        activate.Start();
+                        logout.ShowDialog();
+                    }
+                    Assert.False(unblocked, "the logout backup finished by itself");
+                    Assert.True(Holds(logoutTrades, "500001"), logoutTrades);
+                }
+                finally
+                {
+                    ConfigurationService.IsNoDownload = false;
+                    ConfigurationService.IsOnlineBackUpCompleted = false;
+                    ConfigurationService.OnlineBackUpSettings();
+                }
         }
 
-        /// <summary>Job 39: a scanner made in the Make/Edit Scanner window is saved to the alert table and cached for the portfolio scanning</summary>
-        [Fact]
-        public void Scanner_MadeInTheScannerWindow_IsSavedForScanning()
+        static bool Holds(string file, string text)
         {
-            using (DatabaseHelper db = new DatabaseHelper())
-                db.ExecuteNonQuery("DELETE FROM SecurityAlertColor WHERE ConditionName = 'J5LTP_PortfolioScanner'");
-            SecurityAlert form = new SecurityAlert("Make/Edit Scanner");
-            form.Show();
-            Field<TextBox>(form, "txtNewAlert").Text = "J5LTP";
-            Field<ListBox>(form, "lstLeftPane").SelectedItem = ConditionUtility.ConditionFields.Single(f => f.DisplayText == "Last Traded Price");
-            Field<ListBox>(form, "lstOperator").SelectedIndex = 2;
-            Click(Field<CheckBox>(form, "chkUse"));
-            Field<Control>(form, "txtUseValue").Text = "100";
-            Field<Button>(form, "btnadd").PerformClick();
-            string saved = null;
-            try
+            return File.Exists(file) && File.ReadAllText(file).Contains(text);
+        }
+
+        /// <summary>
+        /// Jobs 38, 39: a security alert made in the window the market watch's Security Alert item opens fires on the scrip's
+        /// next quote; the Alert Log and the Security Alert Log list it, and the next login arms it again
+        /// </summary>
+        [Fact]
+        public void SecurityAlert_FiresOnAQuote_IsListedInTheAlertLogs_AndIsArmedAgainAtTheNextLogin()
+        {
+            NseScrip(990321, "J32ALERT");
+            using (FeedServerTests feed = new FeedServerTests())
+            using (Server trading = new Server(0, new[] { "J32DEALER:pw" }))
+            using (Server nextSession = new Server(0, new[] { "J32DEALER:pw" }))
             {
-                saved = AnswerModal(Field<Button>(form, "btnSaveCondition").PerformClick);
-                Assert.Contains("J5LTP: File Successfully Saved", saved);
-                using (DatabaseHelper db = new DatabaseHelper())
-                    saved = (string)db.ExecuteScalar("SELECT KeyCondition FROM SecurityAlertColor WHERE ConditionName = 'J5LTP_PortfolioScanner'");
-                Assert.StartsWith("J5LTP~[Last Traded Price > 100]", saved);
-                Assert.Equal(saved, AlertServices.PortfolioScanningCache["J5LTP"]);
-                Assert.False(form.Visible);
-            }
-            finally
-            {
-                AlertServices.PortfolioScanningCache.TryRemove("J5LTP", out saved);
+                feed.LogIn("secret");
+                MarketTests.MapContextMenus();
+                IMainController mainForm = (IMainController)feed.MainForm.GetTransparentProxy();
+                OrderBookTests.LogIn(trading, mainForm, new TradeController(), new ReportDataCache(), "J32DEALER");
+                MarketWatchForm watch = new MarketWatchForm();
+                watch.AddScrips(new[] { new[] { "NSE", "J32ALERTEQ", "990321", "J32ALERT", "J32 ALERT LTD" } });
+                QuotePacket packet = watch.ViewInstance.GetQuotePacketData().Cast<QuotePacket>().Single();
+                try
+                {
+                    SecurityAlert form = new SecurityAlert("Security Alert", packet);
+                    form.Show();
+                    Condition(form, "J32UP", "0");
+                    Assert.Contains("J32UP_J32ALERTEQ: File Successfully Saved", AnswerModal(Field<Button>(form, "btnSaveCondition").PerformClick));
+                    Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.ReportDataCache.GetFilteredDataTable("ALERTLOG", "AlertName = 'J32UP'")?.Rows.Count > 0, Timeout), "fired");
+
+                    // the Alert Log item's window, and the Security Alert Log item's (FormCommands_ClikEvent passes the alert type);
+                    // their menu shows the order and market picture keys, which the main window loads from the menu XML
+                    ConfigurationService.htShortcutKeys["mnuPlaceBuyOrders"] = Shortcut.F1;
+                    ConfigurationService.htShortcutKeys["mnuPlaceSellOrders"] = Shortcut.F2;
+                    ConfigurationService.htShortcutKeys["mnuMarketPicture"] = Shortcut.F5;
+                    foreach (AlertLog log in new[] { new AlertLog(), new AlertLog("", "", "", "", "", "", "", "Security Alert") })
+                    {
+                        log.Show();
+                        VirtualGridDataView rows = Field<VirtualGridDataView>(log, "_alertLogView");
+                        Assert.Contains("J32UP Security Alert", Enumerable.Range(0, rows.RowCount).Select(r => rows.GetCellValue(r, "AlertName") + " " + rows.GetCellValue(r, "AlertType")));
+                        log.Close();
+                    }
+
+                    // a new session starts without the alert until the login arms it
+                    ConcurrentDictionary<string, string> armed;
+                    AlertServices.AlertCache.TryRemove("NSE!J32ALERTEQ", out armed);
+                    OrderBookTests.LogIn(nextSession, mainForm, new TradeController(), new ReportDataCache(), "J32DEALER");
+                    Assert.True(SpinWait.SpinUntil(() => AlertServices.AlertCache.TryGetValue("NSE!J32ALERTEQ", out armed) && armed.ContainsKey("J32UP_J32ALERTEQ"), Timeout), "armed again");
+                }
+                finally
+                {
+                    ConfigurationService.IsNoDownload = false;
+                    watch.Dispose();
+                    ConcurrentDictionary<string, string> removed;
+                    AlertServices.AlertCache.TryRemove("NSE!J32ALERTEQ", out removed);
+                    using (DatabaseHelper db = new DatabaseHelper())
+                    {
+                        db.ExecuteNonQuery("DELETE FROM SecurityAlertColor WHERE MapKey = 'NSE!J32ALERTEQ'");
+                        db.ExecuteNonQuery("DELETE FROM AlertLog WHERE AlertName = 'J32UP'");
+                    }
+                }
             }
         }
 
         /// <summary>
-        /// Job 40: a formula saved in the expression builder becomes a column of a strategy made in the strategy maker,
-        /// and an arbitrage tracker opened on that strategy shows its sections and that column
+        /// Job 39: a scanner made in the Make/Edit Scanner window, started in the Start Scanning window on the portfolio a market
+        /// watch was saved as, fires on a quote of the portfolio's scrip
         /// </summary>
         [Fact]
-        public void SpreadStrategy_MadeFromAFormula_OpensInTheArbitrageTracker()
+        public void PortfolioScan_OfAScannerFromTheScannerWindow_FiresOnAQuoteOfThePortfoliosScrip()
         {
+            NseScrip(990322, "J32SCANA");
+            using (FeedServerTests feed = new FeedServerTests())
+            using (Server trading = new Server(0, new[] { "J32DEALER:pw" }))
+            {
+                feed.LogIn("secret");
+                MarketTests.MapContextMenus();
+                OrderBookTests.LogIn(trading, (IMainController)feed.MainForm.GetTransparentProxy(), new TradeController(), new ReportDataCache(), "J32DEALER");
+                SecurityAlert maker = new SecurityAlert("Make/Edit Scanner");
+                maker.Show();
+                Condition(maker, "J32SCAN", "0");
+                MarketWatchForm watch = new MarketWatchForm();
+                PortfolioScanner scanner = new PortfolioScanner();
+                try
+                {
+                    Assert.Contains("J32SCAN: File Successfully Saved", AnswerModal(Field<Button>(maker, "btnSaveCondition").PerformClick));
+                    // the watch's "Save Portfolio/ MarketWatch"
+                    watch.AddScrips(new[] { new[] { "NSE", "J32SCANAEQ", "990322", "J32SCANA", "J32SCANA LTD" } });
+                    MarketTests.Answer("J32 Scan");
+                    CommonServiceUtility.SavePortFolio(watch.ViewInstance, watch);
+
+                    scanner.Show();
+                    Field<ComboBox>(scanner, "cboConditionName").SelectedItem = "J32SCAN";
+                    Field<ComboBox>(scanner, "cboPortfolioName").SelectedItem = "J32 Scan - Portfolio";
+                    Field<Button>(scanner, "btnApplyScanner").PerformClick();
+                    Assert.True(feed.MainForm.Called("SetBroadcastMessage(Security Alert: Portfolio Scanner- J32SCAN triggered for NSE-J32SCANAEQ (J32SCAN))"), "the scan fired");
+                }
+                finally
+                {
+                    ConfigurationService.IsNoDownload = false;
+                    scanner.Close();
+                    watch.Dispose();
+                    string scan;
+                    AlertServices.PortfolioScanningCache.TryRemove("J32SCAN", out scan);
+                    ConcurrentDictionary<string, string> removed;
+                    AlertServices.AlertCache.TryRemove("NSE!J32SCANAEQ", out removed);
+                    using (PortfolioDAL portfolios = new PortfolioDAL())
+                        portfolios.RemovePortFolio(portfolios.GetPortFoiloID("J32 Scan"));
+                    using (DatabaseHelper db = new DatabaseHelper())
+                        foreach (string table in new[] { "SecurityAlertColor", "PortfolioScanner" })
+                            db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ConditionName LIKE 'J32SCAN%'");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Job 40: formulas saved in the expression builder become two columns of a strategy made in the strategy maker; an
+        /// arbitrage tracker opened on that strategy shows its sections and both columns, and for a scrip mapped between NSE
+        /// and BSE their values are worked out from the prices of the two legs
+        /// </summary>
+        [Fact]
+        public void SpreadStrategy_OfTwoFormulas_TracksTheDifferenceAndSumOfTheLegs()
+        {
+            NseScrip(990341, "J32SPRD");
             using (DatabaseHelper db = new DatabaseHelper())
             {
-                db.ExecuteNonQuery("DELETE FROM Formula WHERE FormulaName = 'J5DIFF'");
+                db.ExecuteNonQuery("DELETE FROM Formula WHERE FormulaName IN ('J5DIFF', 'J5SUM')");
                 foreach (string table in new[] { "StrategySection", "StrategyColumns" })
                     db.ExecuteNonQuery("DELETE FROM " + table + " WHERE StrategyID IN (SELECT StrategyID FROM Strategy WHERE StrategyName = 'J5STRAT')");
                 db.ExecuteNonQuery("DELETE FROM Strategy WHERE StrategyName = 'J5STRAT'");
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 590341");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES (590341, 'J32SPRD', 'A', 'J32SPRD LTD', '590341')");
+                db.ExecuteNonQuery("DELETE FROM ScripMapping WHERE MappedName = 'J32SPRD'");
+                db.ExecuteNonQuery("INSERT INTO ScripMapping (MappedName, NSESymbol, BSESymbol, NSESeries, NSEScripCode, BSEScripCode) VALUES ('J32SPRD', 'J32SPRD', 'J32SPRD', 'EQ', '990341', '590341')");
             }
             ExpressionBuilderForm builder = new ExpressionBuilderForm();
             builder.Show();
-            Field<TextBox>(builder, "txtFormulaName").Text = "J5DIFF";
-            Field<TextBox>(builder, "txtExpression").Text = "Price[N_EQ] - Price[B_EQ]";
-            Field<Button>(builder, "btnSave").PerformClick();
+            foreach (string[] formula in new[] { new[] { "J5DIFF", "NEQ.PRICE - BEQ.PRICE" }, new[] { "J5SUM", "NEQ.PRICE + BEQ.PRICE" } })
+            {
+                Field<TextBox>(builder, "txtFormulaName").Text = formula[0];
+                Field<TextBox>(builder, "txtExpression").Text = formula[1];
+                Field<Button>(builder, "btnSave").PerformClick();
+            }
             builder.Close();
 
             SpreadStrategyMakerForm maker = new SpreadStrategyMakerForm();
             maker.Show();
             Field<ComboBox>(maker, "cboStrategyName").Text = "J5STRAT";
-            Field<ComboBox>(maker, "cboColumnName").Text = "J5SPREAD";
-            Field<ComboBox>(maker, "cboFormula").SelectedItem = "J5DIFF";
-            Field<Button>(maker, "btnAdd").PerformClick();
-            Assert.Equal("J5SPREAD::J5DIFF", Field<ListBox>(maker, "lstColumnFormula").Items.Cast<string>().Single());
+            foreach (string[] column in new[] { new[] { "J5SPREAD", "J5DIFF" }, new[] { "J5TOTAL", "J5SUM" } })
+            {
+                Field<ComboBox>(maker, "cboColumnName").Text = column[0];
+                Field<ComboBox>(maker, "cboFormula").SelectedItem = column[1];
+                Field<Button>(maker, "btnAdd").PerformClick();
+            }
+            Assert.Equal(new[] { "J5SPREAD::J5DIFF", "J5TOTAL::J5SUM" }, Field<ListBox>(maker, "lstColumnFormula").Items.Cast<string>());
             Assert.StartsWith("EltaDor|File Saved Successfully", AnswerModal(Field<Button>(maker, "btnSave").PerformClick));
             maker.Close();
 
-            // the program's context menus, as AppStart maps them (MarketTests keeps the mapping for its own windows)
-            MarketTests.MapContextMenus();
-            SpreadArbitrageWatchForm tracker = new SpreadArbitrageWatchForm("J5STRAT");
-            SectionProfile profile = (SectionProfile)Field<VirtualGridDataView>(tracker, "_SpreadArbitrageView").ViewColumnProfile;
-            Assert.Equal(new[] { SectionProfile.Section_BSE, SectionProfile.Section_NSE }, profile.SelectedSectionList.OrderBy(s => s));
-            Assert.Contains(profile.SelectedColumnList.Cast<ColumnDefinition>(), c => c.DisplayText == "J5SPREAD");
-            tracker.Dispose();
+            using (FeedServerTests feed = new FeedServerTests())
+            {
+                feed.LogIn("secret");
+                // the program's context menus, as AppStart maps them (MarketTests keeps the mapping for its own windows)
+                MarketTests.MapContextMenus();
+                SpreadArbitrageWatchForm tracker = new SpreadArbitrageWatchForm("J5STRAT");
+                try
+                {
+                    VirtualGridDataView view = Field<VirtualGridDataView>(tracker, "_SpreadArbitrageView");
+                    SectionProfile profile = (SectionProfile)view.ViewColumnProfile;
+                    Assert.Equal(new[] { SectionProfile.Section_BSE, SectionProfile.Section_NSE }, profile.SelectedSectionList.OrderBy(s => s));
+                    List<string> headings = profile.SelectedColumnList.Cast<ColumnDefinition>().Select(c => c.DisplayText).ToList();
+                    Assert.Contains("J5SPREAD", headings);
+                    Assert.Contains("J5TOTAL", headings);
+
+                    // the security toolbar's scrip, added to the tracker
+                    tracker.AddScrip("NSE", "J32SPRDEQ", "990341", "J32SPRD", "J32SPRD LTD");
+                    double nse = 0, bse = 0;
+                    Assert.True(SpinWait.SpinUntil(() => double.TryParse(view.GetCellValue(0, SAWDataItem.N_EQ_PRICE), out nse) && nse > 0
+                        && double.TryParse(view.GetCellValue(0, SAWDataItem.B_EQ_PRICE), out bse) && bse > 0, Timeout), "both legs priced");
+                    string[] row = view.GetData(false)[0];
+                    Assert.Equal(nse - bse, double.Parse(row[headings.IndexOf("J5SPREAD")]), 2);
+                    Assert.Equal(nse + bse, double.Parse(row[headings.IndexOf("J5TOTAL")]), 2);
+                }
+                finally
+                {
+                    tracker.Dispose();
+                }
+            }
         }
 
         /// <summary>
@@ -329,54 +474,40 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 51: Check for Update reads ServerConfig.xml from UpdatedDataURL, and when it says an update is available
-        /// downloads EltaDor.zip, unpacks it into the UpdatedDataFolder and tells the user
+        /// Job 51: the Help menu's About item (its FormType, as FormCommands_ClikEvent creates it) shows the product and its
+        /// version; Check for Update reads ServerConfig.xml from UpdatedDataURL, served from the update folder of the trading
+        /// stand-in's service, and when it says an update is available downloads EltaDor.zip, unpacks it into the
+        /// UpdatedDataFolder and tells the user
         /// </summary>
         [Fact]
-        public void CheckForUpdate_DownloadsAndUnpacksTheAvailableUpdate()
+        public void Help_AboutShowsTheProduct_CheckForUpdateDownloadsAndUnpacksTheUpdate()
         {
-            string folder = ConfigurationManagerValue("UpdatedDataFolder");
-            if (Directory.Exists(folder))
-                Directory.Delete(folder, true);
-            // The download is saved as folder + @"\ServerConfig.xml", which Linux keeps as a name with a backslash,
-            // while DataSet.ReadXml reads that path as a URI, with a slash: a link joins the two as Windows would.
-            Directory.CreateDirectory(folder);
-            System.Diagnostics.Process.Start("ln", "-s '\\ServerConfig.xml' " + Path.Combine(folder, "ServerConfig.xml")).WaitForExit();
-            MemoryStream zip = new MemoryStream();
-            using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream stream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(zip))
+            System.Xml.XmlDocument menu = new System.Xml.XmlDocument();
+            menu.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ApplicationData", "MenuItems.xml"));
+            string formType = menu.SelectSingleNode("//Menuitem[@ID='mnuAboutEltaDor']/@FormType").Value;
+            using (Form about = (Form)Activator.CreateInstance(typeof(AboutBox).Assembly.GetType("EltaDor.UI.Forms." + formType)))
+            {
+                about.Show();
+                Assert.Equal("About EltaDor", about.Text);
+                Assert.Equal("Version: " + typeof(AboutBox).Assembly.GetName().Version, Field<Label>(about, "lblVersion").Text);
+            }
+
+            string folder = ConfigurationManagerValue("UpdatedDataFolder"), updates = Path.GetFullPath("local/J32Updates");
+            foreach (string old in new[] { folder, updates })
+                if (Directory.Exists(old))
+                    Directory.Delete(old, true);
+            Directory.CreateDirectory(updates);
+            File.WriteAllText(Path.Combine(updates, "ServerConfig.xml"), "<ServerConfig><Version><No>2</No></Version><Update><Available>1</Available></Update><Url><UpdatedDataURL></UpdatedDataURL></Url></ServerConfig>");
+            using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream stream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(Path.Combine(updates, "EltaDor.zip"))))
             {
                 stream.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("J5Readme.txt"));
                 byte[] text = System.Text.Encoding.ASCII.GetBytes("J5 update 2");
                 stream.Write(text, 0, text.Length);
             }
-            Dictionary<string, byte[]> files = new Dictionary<string, byte[]>
-            {
-                { "/J5Update/ServerConfig.xml", System.Text.Encoding.ASCII.GetBytes("<ServerConfig><Version><No>2</No></Version><Update><Available>1</Available></Update><Url><UpdatedDataURL></UpdatedDataURL></Url></ServerConfig>") },
-                { "/J5Update/EltaDor.zip", zip.ToArray() }
-            };
             EltaDorApplication.ProxyCredientials = EltaDorApplication.ProxyCredientials ?? new ProxyCredentials();
-            using (HttpListener server = new HttpListener())
+            using (TradingService service = new TradingService(new Uri(ConfigurationManagerValue("UpdatedDataURL")).Port, updates))
             {
-                server.Prefixes.Add(ConfigurationManagerValue("UpdatedDataURL"));
-                server.Start();
-                new Thread(() =>
-                {
-                    try
-                    {
-                        while (true)
-                        {
-                            HttpListenerContext context = server.GetContext();
-                            byte[] body;
-                            context.Response.StatusCode = files.TryGetValue(context.Request.Url.AbsolutePath, out body) ? 200 : 404;
-                            if (body != null)
-                                context.Response.OutputStream.Write(body, 0, body.Length);
-                            context.Response.Close();
-                        }
-                    }
-                    catch (HttpListenerException) { }
-                    catch (ObjectDisposedException) { }
-                }) { IsBackground = true }.Start();
-
+                service.Start();
                 // the Check for Update menu item runs this on a pool thread; here on the test's, to answer its message
                 DownLoadFile update = new DownLoadFile();
                 string told = AnswerModal(update.DownLoadHttpFile);
@@ -387,6 +518,28 @@ namespace EltaDor.Tests
         }
 
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
+
+        /// <summary>An NSE equity of the tests' own in the scrip master, SHORTNAME with scrip code SHORTNAMEEQ</summary>
+        static void NseScrip(int token, string shortName)
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM NSEScripMaster WHERE ShortName = '" + shortName + "'");
+                db.ExecuteNonQuery("INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, MarketType) VALUES (" + token + ", '" + shortName + "', 'EQ', '"
+                    + shortName + " LTD', '" + shortName + "EQ', '" + shortName + "', 'N')");
+            }
+        }
+
+        /// <summary>The condition "Last Traded Price &gt; value" typed into an alert or scanner window under the name given</summary>
+        static void Condition(SecurityAlert form, string name, string value)
+        {
+            Field<TextBox>(form, "txtNewAlert").Text = name;
+            Field<ListBox>(form, "lstLeftPane").SelectedItem = ConditionUtility.ConditionFields.Single(f => f.DisplayText == "Last Traded Price");
+            Field<ListBox>(form, "lstOperator").SelectedIndex = 2;
+            Click(Field<CheckBox>(form, "chkUse"));
+            Field<Control>(form, "txtUseValue").Text = value;
+            Field<Button>(form, "btnadd").PerformClick();
+        }
 
         /// <summary>Waits for the condition while the window's messages are handled, as the program's message loop would</summary>
         internal static bool Pump(Func<bool> condition)

@@ -10,12 +10,14 @@ namespace EltaDor.Stubs.ApiServer
     static class Program
     {
         const string Usage = "usage: ApiServer.exe port -apikey KEY [-seed N | -ticks file] [-step ms] [-token seconds] [-watch file] [-auctions file]"
-            + " [-funds CLIENT=amount]... [-trading host:port] [-feed host:port] [-service url] [EXCHANGE.TICKER]...";
+            + " [-funds CLIENT=amount]... [-limits USER=scrips,watches,charting,chain,chat]... [-message \"title|text\"]..."
+            + " [-trading host:port] [-feed host:port] [-service url] [EXCHANGE.TICKER]...";
 
         /// <summary>
         /// Prices walk from the seed (default: the time) for the scrips named and any other asked for, or follow the tick
         /// file's lines "EXCHANGE.TICKER price [quantity]", one a step (default 1000 ms; 0 holds the prices still). Tokens last -token seconds (900).
-        /// The watch file holds lines "user|list name|EXCHANGE.TICKER,...", the auctions file lines "EXCHANGE|TICKER|auction number|quantity|price". -trading, -feed and -service are what the
+        /// The watch file holds lines "user|list name|EXCHANGE.TICKER,...", the auctions file lines "EXCHANGE|TICKER|auction number|quantity|price".
+        /// -limits gives a user's market watch limits (scrips a watch, watches; -1 none) and rights (1 or 0), -message an admin message of the day. -trading, -feed and -service are what the
         /// load balancer answers for TradingServer, FeedServer and TradingService; APIServer is this server.
         /// </summary>
         static int Main(string[] args)
@@ -27,7 +29,7 @@ namespace EltaDor.Stubs.ApiServer
                 return 1;
             }
             string apiKey = null, ticks = null, watch = null, auctions = null;
-            List<string> scrips = new List<string>(), funds = new List<string>();
+            List<string> scrips = new List<string>(), funds = new List<string>(), limits = new List<string>(), messages = new List<string>();
             Dictionary<string, string> servers = new Dictionary<string, string>();
             try
             {
@@ -43,6 +45,8 @@ namespace EltaDor.Stubs.ApiServer
                         case "-watch": watch = args[++i]; break;
                         case "-auctions": auctions = args[++i]; break;
                         case "-funds": funds.Add(args[++i]); break;
+                        case "-limits": limits.Add(args[++i]); break;
+                        case "-message": messages.Add(args[++i]); break;
                         case "-trading": servers["TradingServer"] = args[++i]; break;
                         case "-feed": servers["FeedServer"] = args[++i]; break;
                         case "-service": servers["TradingService"] = args[++i]; break;
@@ -61,6 +65,10 @@ namespace EltaDor.Stubs.ApiServer
                 server.Servers[pair.Key] = pair.Value;
             foreach (string pair in funds)
                 server.Funds[pair.Split('=')[0]] = double.Parse(pair.Split('=')[1], CultureInfo.InvariantCulture);
+            foreach (string pair in limits)
+                server.WatchLimits[pair.Split('=')[0]] = pair.Split('=')[1].Split(',');
+            foreach (string message in messages)
+                server.AddAdminMessage(message.Split('|')[0], message.Substring(message.IndexOf('|') + 1));
             if (watch != null)
                 server.AddWatchLists(File.ReadAllLines(watch));
             if (auctions != null)

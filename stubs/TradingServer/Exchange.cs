@@ -1,5 +1,5 @@
 // Stands in for the trading server's order book: the orders, trades and net positions behind its
-// order confirmations, trade messages and OrderHistory / Trade / NetPosition reports, the order instructions of its OI book reports, and
+// order confirmations, trade messages and OrderHistory / Trade / NetPosition and online backup reports, the order instructions of its OI book reports, and
 // the DealerClientMap / ActiveClient reports of a dealer's clients.
 using System;
 using System.Collections.Generic;
@@ -338,14 +338,16 @@ namespace EltaDor.Stubs.TradingServer
         /// clients (code and name): all of them (DealerClientMap) or those the client code asked for matches, % standing for any text (ActiveClient,
         /// none when the dealer has no such client); an exchange
         /// name asks for the held scrip master of that exchange; any other name for the held table of that name. Each is narrowed to the client
-        /// asked for unless that is blank or ALL; the bhav copy (BhavCopyReport) of the exchange asked for; a name the server holds nothing for gets an empty table.
+        /// asked for unless that is blank or ALL; the online backup of the orders (OnlineBackupOrder) or trades (OnlineBackupTrade)
+        /// is the same, narrowed to the exchange asked for; the bhav copy (BhavCopyReport) of the exchange asked for; a name the server holds nothing for gets an empty table.
         /// The table carries the chunk and error properties the terminal reads.
         /// </summary>
         public object Report(Dictionary<string, string> request, string user, IEnumerable<string[]> clients)
         {
             string name = Server.Get(request, "ReportName"), clientCode = Server.Get(request, "ClientCode"), exchange = Server.Get(request, "Exchange");
             Func<string, bool> client = c => clientCode == "" || clientCode.ToUpper() == "ALL" || c.Equals(clientCode, StringComparison.OrdinalIgnoreCase);
-            Func<Order, bool> wanted = o => o.User.Equals(user, StringComparison.OrdinalIgnoreCase) && client(Client(o));
+            Func<Order, bool> wanted = o => o.User.Equals(user, StringComparison.OrdinalIgnoreCase) && client(Client(o))
+                && (!name.ToUpper().StartsWith("ONLINEBACKUP") || o["Exchange"].Equals(exchange, StringComparison.OrdinalIgnoreCase));
             DataTable table = new DataTable(name);
             switch (name.ToUpper())
             {
@@ -360,9 +362,19 @@ namespace EltaDor.Stubs.TradingServer
                     foreach (Tuple<Order, object[]> state in _states.Where(t => wanted(t.Item1)))
                         Row(table, state.Item2);
                     break;
+                case "ONLINEBACKUPORDER":
+                    Columns(table, "OrderID BrokerTranID ExchangeOrderNumber ClientCode TradingAccount Exchange Scrip BuySellIndicator Quantity TotalQuantity "
+                        + "PendingQuantity TotalExecutedQuantity Price TriggerPrice AvgPrice MarketOrder Status OrderPlacedBy OrderDateTime LastModifiedTime");
+                    foreach (Order o in _orders.Where(wanted))
+                        Row(table, o.Id, o.Id, ExchangeOrderNo(o), Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], o.Side, o.Quantity, o.Quantity,
+                            o.Pending, o.Executed, F(o.Price), F(o.TriggerPrice), F(o.Executed > 0 ? o.Value / o.Executed : 0), o.Market ? 1 : 0, o.Status, o.User,
+                            o.Time.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture), o.Modified.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
+                    break;
                 case "TRADELOG":
                 case "TRADE":
-                    table.TableName = "Trade";
+                case "ONLINEBACKUPTRADE":
+                    if (!name.ToUpper().StartsWith("ONLINEBACKUP"))
+                        table.TableName = "Trade";
                     Columns(table, "TradeLogId ExchangeTradeID ExchangeOrderNumber OrderID BrokerTranID Exchange Group BuySellIndicator Scrip ScripCode ScripName Symbol "
                         + "SymbolScripID Series InstrumentType InstrumentName ExpiryDate StrikePrice OptionType DFCScripCode Quantity Price Amount PQFactor ExchangeTradeDate "
                         + "ExchangeTradeTime ClientCode ClientName TradingAccount OrderPlacedBy Currency OrderType ProductType TradeType AccRefCode Remarks CPBrokerId OrderEntryTime");
