@@ -298,6 +298,8 @@ namespace EltaDor.Stubs.ApiServer
                 Otps.Remove(loginId);
                 return new Dictionary<string, object> { { "ErrorCode", "0" }, { "Message", "SUCCESS" } };
             }
+        }
+
         /// <summary>Keeps the client's alert (replacing its earlier save of the name) under a number of its own</summary>
         private Dictionary<string, object> SaveAlert(Dictionary<string, object> args)
         {

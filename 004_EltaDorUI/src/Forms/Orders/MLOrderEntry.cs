@@ -384,7 +384,8 @@ namespace EltaDor.UI.Forms.Orders
 		private bool _isLoadIngFromWorkSpace;
 		private bool _isToolTipClicked;
 		private frmBrowser _frmBrowser = null;
-		private MainForm _orderForm;
+		// Typed Form, not MainForm: Mono (no WPF) cannot load a type with a field of the main window's type.
+		private Form _orderForm;
         private DPHoldingReport _dpHoldingReport;
 		/// <summary>
 		/// Starts false and is separate from _isLoadIngFromWorkSpace; code that checks one does not

@@ -37,7 +37,8 @@ namespace EltaDor.UI.Forms.View
         bool _strikePriceIndexChange = true;
         bool _optionTypeIndexChange = true;
 
-        private MainForm _mainForm;
+        // Typed Form, not MainForm: Mono (no WPF) cannot load a type with a field of the main window's type.
+        private Form _mainForm;
 
         private delegate string SelectExchangeHandler();
 

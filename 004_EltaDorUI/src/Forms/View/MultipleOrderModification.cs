@@ -33,7 +33,8 @@ namespace EltaDor.UI.Forms.View
         private VirtualGridDataView _tradeView = null;
         private DataEntryView _orderEntryView = null;
         private bool _isLoadingFromWorkspace = false;
-        private MainForm _mainForm = null;
+        // Typed Form, not MainForm: Mono (no WPF) cannot load a type with a field of the main window's type.
+        private Form _mainForm = null;
         private string _viewName = null;
         private XmlNode xmlNode;
         private string _searchString;

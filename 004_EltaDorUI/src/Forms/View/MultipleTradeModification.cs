@@ -28,7 +28,8 @@ namespace EltaDor.UI.Forms.View
         private VirtualGridDataView _tradeView;
         private DataEntryView _orderEntryView;
         private bool _isLoadingFromWorkspace;
-        private MainForm _mainForm;
+        // Typed Form, not MainForm: Mono (no WPF) cannot load a type with a field of the main window's type.
+        private Form _mainForm;
         private string _viewName;
         private string strFilter = string.Empty;
         private readonly string _strMessageString = "Forms.Orders.MultipleTradeModification";
