@@ -1084,6 +1084,19 @@ namespace EltaDor.DataFeed
 			}
 		}
 
+        /// <summary>
+        /// A futures code cut at the delimiter keeps the rest as its SID, as the binary quotes set it
+        /// (InterpretQuotes.updateQuoteTable), so the quotes raised for it reach its key.
+        /// </summary>
+        private static void SetFuturesSID(UmcData umcData, string iString, string scripCode)
+        {
+            if (iString.Length < scripCode.Length)
+            {
+                umcData.Fando = true;
+                umcData.SID = scripCode.Substring(iString.Length + InterpretQuotes.FuturesDelimiter.Length);
+            }
+        }
+
 		/// <summary>
 		/// Method used to add a particular UMC for a particular source.
 		/// </summary>
@@ -1146,6 +1159,7 @@ namespace EltaDor.DataFeed
 				}
 				UMCReference.Add (mapKey, umcData);
 			}
+            SetFuturesSID(umcData, iString, scripCode);
             if (ClientCode != null && TradingAccount != null && ClientCode != "" && TradingAccount != "")
             {
                 umcData = new UmcData(sourceNumber, sourceName, iString, UMC, shortName, longName, iQuotes.ColumnCount, mapKey, ClientCode, TradingAccount);
@@ -1332,6 +1346,7 @@ namespace EltaDor.DataFeed
                         umcData = new UmcData(sourceNumber, sourceName, iString, UMC, shortName, longName, iQuotes.ColumnCount, mapKey,"","");
                         UMCReference.Add(mapKey, umcData);
                     }
+                    SetFuturesSID(umcData, iString, scripCode);
                     key = strSourceNumber + (brkQuoteMdepth ? "." + QUOTEQUALIFIER : "") + "!" + scripCode.ToUpper();
                     if (!registeredKeys.Contains(key))
                     {
