@@ -1114,8 +1114,8 @@ namespace EltaDor.CustomControls
                         selectedlist = _dataSource.GetSelectedItemIndexes();
                     }
 
-                    // SelectRange touches the control, so off the UI thread it is queued. bindGrid
-                    // below still runs on the calling thread.
+                    // SelectRange touches the control, so off the UI thread it is queued, as is
+                    // bindGrid below.
                     if (InvokeRequired)
                     {
                         SelectRangeDelegate work = new SelectRangeDelegate(SelectRange);
@@ -1129,7 +1129,14 @@ namespace EltaDor.CustomControls
 
                 // bindGrid(true) only re-queries and repaints; it leaves the header and column
                 // settings alone.
-                bindGrid(true);
+                if (InvokeRequired)
+                {
+                    BeginInvoke(new Action<bool>(bindGrid), new object[] { true });
+                }
+                else
+                {
+                    bindGrid(true);
+                }
             }
         }
 
