@@ -315,6 +315,16 @@ namespace EltaDor.UI.Forms.Market
         #endregion ctxtMenuOptionWatch_Opening
 
         #region OnUserMenuClick_MenuItems
+        /// <summary>
+        /// Kept out of the menu and grid handlers: Mono, which has no WPF, cannot compile a method that names
+        /// MainForm, so there the rest of those handlers still run (as AppStart.RunMainForm).
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void OpenOrderForm(string menuName)
+        {
+            MainFormController._mainForm.OpenOrderForm(menuName);
+        }
+
         private void OnUserMenuClick_MenuItems(object sender, EltaDorMenuItemClickEventArgs e)
         {
             try
@@ -325,11 +335,11 @@ namespace EltaDor.UI.Forms.Market
                 switch (strName)
                 {
                     case "MNUBUYORDER":
-                        MainFormController._mainForm.OpenOrderForm("mnuPlaceBuyOrders");
+                        OpenOrderForm("mnuPlaceBuyOrders");
                         break;
 
                     case "MNUSELLORDER":
-                        MainFormController._mainForm.OpenOrderForm("mnuPlaceSellOrders");
+                        OpenOrderForm("mnuPlaceSellOrders");
                         break;
 
                     case "MNUADDOPTIONCHAIN":
@@ -585,11 +595,11 @@ namespace EltaDor.UI.Forms.Market
                     string strkey = this.grdOptionsWatch.GetCellsInfo(GridRangeInfo.Cell(e.RowIndex, e.ColIndex))[0].CellValue.ToString();
                     if (strkey.Equals("BUY"))
                     {
-                        MainFormController._mainForm.OpenOrderForm("mnuPlaceBuyOrders");
+                        OpenOrderForm("mnuPlaceBuyOrders");
                     }
                     else if (strkey.Equals("SELL"))
                     {
-                        MainFormController._mainForm.OpenOrderForm("mnuPlaceSellOrders");
+                        OpenOrderForm("mnuPlaceSellOrders");
                     }
                 }
             }
