@@ -763,6 +763,7 @@ namespace EltaDor.UI.Forms.Market
             this.ClientSize = new System.Drawing.Size(640, 560);
             this.Name = "MarketPicture";
             this.Text = "Market Picture";
+            this.Load += new System.EventHandler(this.Form_Load);
             this.KeyDown += new KeyEventHandler(this.MarketPicture_KeyDown);
             this.Activated += new System.EventHandler(this.MarketPicture_Activated);
             this.FormClosed += new FormClosedEventHandler(this.MarketPicture_FormClosed);
