@@ -736,7 +736,11 @@ namespace EltaDor.UI.Forms.Market
             this.ClientSize = new System.Drawing.Size(820, 640);
             this.Name = "AdvanceMarketPicture";
             this.Text = "Advance Market Picture";
+            this.Load += new System.EventHandler(this.AdvanceMarketPicture_Load);
+            this.KeyDown += new KeyEventHandler(this.MarketPicture_KeyDown);
+            this.Activated += new System.EventHandler(this.MarketPicture_Activated);
             this.FormClosing += new FormClosingEventHandler(this.AdvanceMarketPicture_FormClosing);
+            this.FormClosed += new FormClosedEventHandler(this.MarketPicture_FormClosed);
             // Mono's chart collections do not implement adding; there the chart stays empty.
             try
             {

@@ -20,6 +20,24 @@ namespace EltaDor.UI.Forms.Market
 {
     public partial class AdvanceMarketPicture : BaseForm, IPrintable, IWorkspace, ICustomize, ISelectedPacket
     {
+        public AdvanceMarketPicture()
+        {
+            InitializeComponent();
+            strMessageString = "EltaDor.UI.Forms.Market.AdvanceMarketPicture.";
+            _formName = "Market Picture ( Best Five ) - ";
+            _fromAuctionWatch = string.Empty;
+            this.InitialiseView();
+        }
+
+        /// <summary>
+        /// Fills the security boxes from the selected scrip, which shows its picture and best five,
+        /// and registers their handlers.
+        /// </summary>
+        private void AdvanceMarketPicture_Load(object sender, EventArgs e)
+        {
+            SecurityUserControl_Load(true);
+        }
+
         private void InitialiseView()
         {
             _bestBuySell = new VirtualGridDataView(grdBidOfferInfo, this.ctxtMenuMarketPicture, "MP", "BESTBIDOFFER");
