@@ -120,7 +120,8 @@ namespace EltaDor.DataFeed
         /// Fills the levels from an ASCII depth message: after the header (StaticModel.FP_Hd_*) its
         /// fifth '$' section holds '|'-separated levels, each
         /// "buyRate^buyQty^buyOrders^sellRate^sellQty^sellOrders". Each level becomes a row of the
-        /// six StaticModel.MD_ slots. The layout is the same for every exchange.
+        /// six StaticModel.MD_ slots. The layout is the same for every exchange; the exchange decides
+        /// where the levels of the combined market depth's symbol go in its tables.
         /// </summary>
         public void setAllFieldValue(string feedData, string exchange)
         {
@@ -138,6 +139,22 @@ namespace EltaDor.DataFeed
                 {
                     if (level[i].Length > 0)
                         setFieldValueAscii(record + 1, slots[i], level[i]);
+                }
+            }
+            // As the binary depth does (InterpretMDepth): NSE, CDNSE and MCX levels fill the best-price
+            // tables from row 0, the other exchange of the pair from row 5.
+            if (ConfigurationService.IsCMD && string.Equals(ConfigurationService.CMDSymbol, ShortName, StringComparison.OrdinalIgnoreCase))
+            {
+                int offset = exchange.Equals("NSE") || exchange.Equals("CDNSE") || exchange.Equals("MCX") ? 0 : 5;
+                string[] buyFields = { "BestBuyRate", "BestBuyQty", "BuyNoOfOrders" }, sellFields = { "BestSellRate", "BestSellQty", "SellNoOfOrders" };
+                for (int record = 0; record < levels.Length && record < 5; record++)
+                {
+                    string[] level = levels[record].Split('^');
+                    for (int i = 0; i < 3 && i + 3 < level.Length; i++)
+                    {
+                        SetFieldValueWithBuyTable(offset + record, buyFields[i], level[i]);
+                        SetFieldValueWithSellTable(offset + record, sellFields[i], level[i + 3]);
+                    }
                 }
             }
         }

@@ -119,7 +119,9 @@ namespace EltaDor.UI.Forms.Market
             {
                 try
                 {
-                    ExternalFields fields = LookUpService.GetLookUpValue(exchange, null, null, null, symbol, null, "", null, null, null, null, true);
+                    // The lookup needs the instrument type: equities on the NSE/BSE pair, futures on the others.
+                    string instrumentType = exchanges[0].Equals("NSE") ? "E" : "F";
+                    ExternalFields fields = LookUpService.GetLookUpValue(exchange, instrumentType, null, null, symbol, null, "", null, null, null, null, true);
                     if (fields == null)
                         continue;
                     string scripCode = fields.GetFieldValue("DFCSCRIPCODE").ToString();
