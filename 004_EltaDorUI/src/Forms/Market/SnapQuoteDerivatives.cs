@@ -392,8 +392,11 @@ namespace EltaDor.UI.Forms.Market
                         // The scrip is added again here after BindData, using the packet itself.
                         _snapQuoteView.AddScrip(ApplicationController.SelectedPacket);
                         _isSelectedPacketAddedFirstTime = true;
-                        if (!cboExchange.Text.Equals(_sourceName))
-                            cboExchange.SelectedItem = _sourceName;
+                        // The list holds the derivatives segments, so an NSE or BSE packet selects
+                        // FONSE or FOBSE, as PopulateExchange does for the preferred exchange.
+                        string exchange = _sourceName.Equals("NSE") ? "FONSE" : _sourceName.Equals("BSE") ? "FOBSE" : _sourceName;
+                        if (!cboExchange.Text.Equals(exchange))
+                            cboExchange.SelectedItem = exchange;
                         if (_sourceName.Equals("MCX") || _sourceName.Equals("NCDEX"))
                             txtInstrumentName.Text = InstrumentName;
                         else
