@@ -1818,7 +1818,11 @@ INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType,
   (878, 'QP', 'TTQ', 'Volume', 'Integer', 0, '', '', '', '', ''),
   (879, 'QP', 'VALUEINLACS', 'Value In Lacs', 'Number', 0, '', '', '', '', ''),
   (1104, 'QP', 'VOLINLOT', 'Vol In Lot', 'String', 0, '', '', '', '', ''),
-  (3062, 'QP', 'CALCM2M', 'M2M', 'String', 0, '', '', '', '', '');
+  (3062, 'QP', 'CALCM2M', 'M2M', 'String', 0, '', '', '', '', ''),
+  (4001, 'QP', 'BIDPRICE', 'Best Buy Price', 'Number', 0, '', '', '', '', ''),
+  (4002, 'QP', 'BIDQTY', 'Best Buy Qty', 'Integer', 0, '', '', '', '', ''),
+  (4003, 'QP', 'OFFERPRICE', 'Best Sell Price', 'Number', 0, '', '', '', '', ''),
+  (4004, 'QP', 'OFFERQTY', 'Best Sell Qty', 'Integer', 0, '', '', '', '', '');
 
 -- The delivery types a trading account offers (ListService "DELIVERYTYPES", and MTF for MTF accounts),
 -- in their first order; the preferences dialog reorders them.

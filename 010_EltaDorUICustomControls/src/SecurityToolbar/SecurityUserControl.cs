@@ -77,7 +77,7 @@ namespace EltaDor.UI.CustomControls.SecurityToolbar
             string scripCode = Value(fields, "DFCSCRIPCODE");
             string instrumentType = Value(fields, "INSTRUMENTGROUP");
             if (SecurityUserControl_SetCaption != null)
-                SecurityUserControl_SetCaption(exchange, instrumentType, Value(fields, "INSTRUMENTNAME"), Value(fields, "ISINCode"), Value(fields, "SYMBOL"),
+                SecurityUserControl_SetCaption(exchange, instrumentType, Value(fields, "INSTRUMENTNAME"), Value(fields, "ISINCode"), Value(fields, "SHORTNAME"),
                     Value(fields, "SERIES"), Value(fields, "EXPIRYDATE"), Value(fields, "STRIKEPRICE"), Value(fields, "OPTIONTYPE"));
             if (SecurityUserControl_BindData != null)
                 SecurityUserControl_BindData(scripCode, exchange, scripCode, Value(fields, "TOKEN"), Value(fields, "ISINCode"), Value(fields, "SHORTNAME"),
