@@ -249,11 +249,11 @@ namespace EltaDor.DAL
             if (Exchangelist.Equals("'NSE'"))
             {
                 //No Null Check for symbol in Query as it may contain Value.
-                query1 = "select * from (SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,PortFolioDetails.Token,PortFolioDetails.symbol,ExpiryText,isBlankRow,SequenceId from PortFolioDetails left outer join NSEScripmaster N ON PortFolioDetails.token=N.Token where portfolioId = " + portfolioID + " and ifnull(ExchangeCode,'') in ('NSE','') and N.MarketType <> 'A') a Order by SequenceId";
+                query1 = "select * from (SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,PortFolioDetails.Token,PortFolioDetails.symbol,ExpiryText,isBlankRow,SequenceId from PortFolioDetails left outer join NSEScripmaster N ON PortFolioDetails.token=N.Token where portfolioId = " + portfolioID + " and ifnull(ExchangeCode,'') in ('NSE','') and ifnull(N.MarketType,'') <> 'A') a Order by SequenceId";
             }
             else
             {
-                query1 = "select * from (SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,Token,symbol,ExpiryText,isBlankRow,SequenceId from PortFolioDetails where portfolioId = " + portfolioID + " and ifnull(ExchangeCode,'') in (" + Exchangelist + ",'') union all SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,PortFolioDetails.Token,PortFolioDetails.symbol,ExpiryText,isBlankRow,SequenceId from PortFolioDetails left outer join NSEScripmaster N ON PortFolioDetails.token=N.Token where portfolioId = " + portfolioID + " and ifnull(ExchangeCode,'') in ('NSE','') and N.MarketType <> 'A') a Order by SequenceId";
+                query1 = "select * from (SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,Token,symbol,ExpiryText,isBlankRow,SequenceId from PortFolioDetails where portfolioId = " + portfolioID + " and ifnull(ExchangeCode,'') in (" + Exchangelist + ",'') union all SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,PortFolioDetails.Token,PortFolioDetails.symbol,ExpiryText,isBlankRow,SequenceId from PortFolioDetails left outer join NSEScripmaster N ON PortFolioDetails.token=N.Token where portfolioId = " + portfolioID + " and ifnull(ExchangeCode,'') in ('NSE','') and ifnull(N.MarketType,'') <> 'A') a Order by SequenceId";
             }
 
             _dsPortFolioDetails = _dbHelper.ExecuteDataSet(query1, CommandType.Text);
@@ -377,11 +377,11 @@ namespace EltaDor.DAL
                 }
                 if (Exchangelist.Equals("'NSE'"))
                 {
-                    query = "SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,PortFolioDetails.Token,PortFolioDetails.symbol,ExpiryText,isBlankRow from PortFolioDetails left outer join NSEScripmaster N ON PortFolioDetails.token=N.Token where portfolioId = " + portfolioID + " and ifnull(ExchangeCode,'') in ('NSE','') and N.MarketType <> 'A' Order By SequenceId";
+                    query = "SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,PortFolioDetails.Token,PortFolioDetails.symbol,ExpiryText,isBlankRow from PortFolioDetails left outer join NSEScripmaster N ON PortFolioDetails.token=N.Token where portfolioId = " + portfolioID + " and ifnull(ExchangeCode,'') in ('NSE','') and ifnull(N.MarketType,'') <> 'A' Order By SequenceId";
                 }
                 else
                 {
-                    query = "select * from (SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,Token,symbol,ExpiryText,isBlankRow,SequenceId from PortFolioDetails where portfolioId = " + portfolioID + " and ifnull(ExchangeCode,'') in (" + Exchangelist + ",'') union all SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,PortFolioDetails.Token,PortFolioDetails.symbol,ExpiryText,isBlankRow,SequenceId from PortFolioDetails left outer join NSEScripmaster N ON PortFolioDetails.token=N.Token where portfolioId = " + portfolioID + " and ifnull(ExchangeCode,'') in ('NSE','') and N.MarketType <> 'A') a Order By SequenceId";
+                    query = "select * from (SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,Token,symbol,ExpiryText,isBlankRow,SequenceId from PortFolioDetails where portfolioId = " + portfolioID + " and ifnull(ExchangeCode,'') in (" + Exchangelist + ",'') union all SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,PortFolioDetails.Token,PortFolioDetails.symbol,ExpiryText,isBlankRow,SequenceId from PortFolioDetails left outer join NSEScripmaster N ON PortFolioDetails.token=N.Token where portfolioId = " + portfolioID + " and ifnull(ExchangeCode,'') in ('NSE','') and ifnull(N.MarketType,'') <> 'A') a Order By SequenceId";
                 }
             }
            

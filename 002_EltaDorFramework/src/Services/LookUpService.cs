@@ -94,9 +94,10 @@ namespace EltaDor.Framework.Services
                     }
                 }
                 string strSearchString = string.Empty;
-                // Placeholder {n} in the filter refers to strColumns[n]. Here {1} is Series and
-                // {2} is Token, so indexes 1 and 2 must stay in step with the clauses below.
-                string[] strColumns = new string[] { "Token", "Series", "Token", "", "", "InstrumentName" };
+                // Placeholder {n} in the filter refers to strColumns[n]. Here {1} is Series, {2}
+                // is Token and {3} is ShortName, so these indexes must stay in step with the
+                // clauses below.
+                string[] strColumns = new string[] { "Token", "Series", "Token", "ShortName", "", "InstrumentName" };
                 // The series filter is skipped for "SPREAD", "COM" and any series starting with
                 // "FUT" or "OPT". For those, series alone does not narrow the lookup.
                 if ((series != null) && (series.Trim().Length > 0 && !series.Equals("SPREAD") && !series.StartsWith("FUT") && !series.StartsWith("OPT") && !series.Equals("COM")))
@@ -122,6 +123,18 @@ namespace EltaDor.Framework.Services
                     else
                     {
                         strSearchString = "{2} = " + NumericLiteral(umc);
+                    }
+                }
+                else if ((symbol != null) && (symbol.Trim().Length > 0))
+                {
+                    // Without a code the symbol names the scrip.
+                    if (strSearchString.Trim().Length > 0)
+                    {
+                        strSearchString = strSearchString + " AND {3} = '" + EscapeLiteral(symbol) + "'";
+                    }
+                    else
+                    {
+                        strSearchString = "{3} = '" + EscapeLiteral(symbol) + "'";
                     }
                 }
                 // Only the first match is returned, so several hits for the same filter resolve to
