@@ -9,6 +9,7 @@ using EltaDor.DataFeed;
 using EltaDor.Framework;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Forms.Market;
+using EltaDor.UI.Forms.Tools;
 using EltaDor.UI.Forms.View;
 using EltaDor.Utility;
 using Xunit;
@@ -26,16 +27,21 @@ namespace EltaDor.Tests
         public MarketJobTests()
         {
             MarketTests.MapContextMenus();
+            // the colour, font and layout files the windows read, as InitialiseServices reads them at start
+            EltaDorApplication.RefreshXMLInCache();
             using (DatabaseHelper db = new DatabaseHelper())
             {
                 db.ExecuteNonQuery("DELETE FROM NSEScripMaster WHERE ShortName LIKE 'J3%'");
                 db.ExecuteNonQuery("DELETE FROM FONSEScripMaster WHERE ShortName LIKE 'J3%'");
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE ShortName LIKE 'J3%'");
                 db.ExecuteNonQuery("INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, MarketType) VALUES "
                     + "(993301, 'J3SCRIPA', 'EQ', 'J3 TEST A LTD', 'J3SCRIPAEQ', 'J3SCRIPA', 'N')");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol) VALUES (993305, 'J3SCRIPA', 'A', 'J3 TEST A LTD', '993305', 'J3SCRIPA')");
                 db.ExecuteNonQuery("INSERT INTO FONSEScripMaster (Token, ShortName, CompanyName, ContractName, Scrip, Symbol, InstrumentName, ExpiryDate, StrikePrice, OptionType, LotSize) VALUES "
                     + "(993311, 'J3IDX', 'J3 INDEX', 'J3IDX27JAN1000CE', 'J3IDX27JAN1000CE', 'J3IDX', 'OPTIDX', '2027/01/28', 1000, 'CE', 50), "
                     + "(993312, 'J3IDX', 'J3 INDEX', 'J3IDX27JAN1000PE', 'J3IDX27JAN1000PE', 'J3IDX', 'OPTIDX', '2027/01/28', 1000, 'PE', 50), "
-                    + "(993313, 'J3IDX', 'J3 INDEX', 'J3IDX27JANFUT', 'J3IDX27JANFUT', 'J3IDX', 'FUTIDX', '2027/01/28', 0, 'XX', 50)");
+                    + "(993313, 'J3IDX', 'J3 INDEX', 'J3IDX27JANFUT', 'J3IDX27JANFUT', 'J3IDX', 'FUTIDX', '2027/01/28', 0, 'XX', 50), "
+                    + "(993314, 'J3SCRIPA', 'J3 TEST A LTD', 'J3SCRIPA~F:28-JAN-27', 'J3SCRIPA27JANFUT', 'J3SCRIPA', 'FUTSTK', '2027/01/28', 0, 'XX', 100)");
             }
             _feed.LogIn("secret");
             Assert.True(_feed.MainForm.Called("Status(FS,True)"), "feed login");
@@ -62,15 +68,94 @@ namespace EltaDor.Tests
             typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
         }
 
-        // job 23: "Add Option Chain" of the options watch adds the underlying's options of the expiry, with live quotes
-        [Fact]
-        public void OptionsWatchAddsTheOptionChainOfAnExpiry_WithLiveQuotes()
+        /// <summary>
+        /// The user's answer to the dialog of type T once it shows (a timer that ticks in the dialog's
+        /// own loop; it does not tick again inside its own tick, so an answer that opens the next
+        /// dialog answers that one through a timer of its own)
+        /// </summary>
+        internal static IDisposable WhenShown<T>(Action<T> answer) where T : Form
         {
-            OptionsWatch watch = new OptionsWatch();
+            return WhenShown(f => f is T, f => answer((T)f));
+        }
+
+        /// <returns>the wait, which the user's steps end when the dialog may not come</returns>
+        internal static IDisposable WhenShown(Func<Form, bool> dialogOf, Action<Form> answer)
+        {
+            // a dialog that does not show within the wait is not answered later, in another test
+            DateTime until = DateTime.Now + FeedServerTests.Timeout;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && dialogOf(f));
+                if (dialog == null && DateTime.Now < until)
+                    return;
+                timer.Dispose();
+                if (dialog != null)
+                    answer(dialog);
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>The main window the menu's windows open in, as their MDI parent</summary>
+        internal static Form MainWindow()
+        {
+            Form main = new Form { IsMdiContainer = true };
+            main.Show();
+            return main;
+        }
+
+        /// <summary>The J3 scrip (token, then instrument type) in a portfolio of the name, as a watch saves it</summary>
+        static int Portfolio(string name, params string[] scrips)
+        {
+            using (PortfolioDAL portfolios = new PortfolioDAL())
+            {
+                portfolios.RemovePortFolio(portfolios.GetPortFoiloID(name));
+                using (DatabaseHelper db = new DatabaseHelper())
+                {
+                    db.ExecuteNonQuery("INSERT INTO PortfolioMaster (PortfolioName, IsMarketWatchPortfolio) VALUES ('" + name + "', 1)");
+                    int portfolioId = portfolios.GetPortFoiloID(name);
+                    for (int i = 0; i < scrips.Length; i += 2)
+                        db.ExecuteNonQuery("INSERT INTO PortfolioDetails (PortfolioId, Token, ExchangeCode, InstrumentType, Status, Symbol, isBlankRow) VALUES ("
+                            + portfolioId + ", " + scrips[i] + ", 'NSE', '" + scrips[i + 1] + "', 'Added', 'J3SCRIPA', 'FALSE')");
+                    return portfolioId;
+                }
+            }
+        }
+
+        /// <summary>The scrip selected (as a market picture of it selects it) for the quote windows the menu opens</summary>
+        static MarketPictureView Select(string[] scrip)
+        {
+            MarketPictureView picture = new MarketPictureView("MARKETPICTURE", new Form());
+            picture.AddScrip(scrip[0], scrip[1], scrip[2], scrip[3], scrip[4]);
+            Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.ApplicationController.SelectedPacket is QuotePacket
+                && EltaDorApplication.ApplicationController.SelectedPacket.MapKey == scrip[0] + "!" + scrip[1], FeedServerTests.Timeout), "selected");
+            return picture;
+        }
+
+        static readonly string[] ScripA = { "NSE", "J3SCRIPAEQ", "993301", "J3SCRIPA", "J3 TEST A LTD" }, FutureA = { "NSE", "J3SCRIPA~F:28-JAN-27", "993314", "J3SCRIPA", "J3 TEST A LTD" };
+
+        // job 23: "Add Option Chain" of the options watch the menu opens adds, through its dialog, the underlying's options
+        // of the expiry, with live quotes
+        [Fact]
+        public void OptionsWatchAddsTheOptionChainOfAnExpiryThroughItsDialog_WithLiveQuotes()
+        {
+            Form main = MainWindow();
+            OptionsWatch watch = new OptionsWatch { MdiParent = main };
             try
             {
                 watch.Show();
-                watch.GetDerivateChainScrips("NSE", "J3IDX", "01/28/2027");
+                using (WhenShown<AddOptionChain>(dialog =>
+                {
+                    Find(dialog, "txtSymbol").Text = "J3IDX";
+                    ((DateTimePicker)Find(dialog, "dtpExpiry")).Value = new DateTime(2027, 1, 28);
+                    // a refusal is a message, after which the user cancels
+                    using (WhenShown(f => f.GetType().Name.Contains("MessageBox"), box => box.DialogResult = DialogResult.OK))
+                        ((Button)Find(dialog, "btnAdd")).PerformClick();
+                    if (dialog.Visible)
+                        ((Button)Find(dialog, "btnCancel")).PerformClick();
+                }))
+                    watch.ContextMenuStrip.Items["mnuAddOptionChain"].PerformClick();
                 QuotePacket[] options = GridView(watch, "grdOptionsWatch").GetQuotePacketData().Cast<QuotePacket>().ToArray();
                 Assert.Equal(new[] { "NSE!J3IDX27JAN1000CE", "NSE!J3IDX27JAN1000PE" }, options.Select(q => q.MapKey).OrderBy(k => k));
                 Assert.True(SpinWait.SpinUntil(() => options.All(q => FeedServerTests.Traded(q) > 0), FeedServerTests.Timeout), "live quotes");
@@ -78,7 +163,116 @@ namespace EltaDor.Tests
             finally
             {
                 watch.Close();
+                main.Close();
             }
+        }
+
+        // job 23: the tick watch the menu opens runs the ticks of the portfolio and the condition picked in its dialogs
+        [Fact]
+        public void TickWatchRunsTheTicksOfThePortfolioAndConditionPicked()
+        {
+            Portfolio("J3 Ticks", "993301", "EQUITIES");
+            // "LTP > 0", as the condition builder saves it
+            using (ConditionGeneratorDAL conditions = new ConditionGeneratorDAL())
+            {
+                conditions.DeleteCondition("J3 LTP");
+                conditions.SaveCondition("J3 LTP", "[Last Traded Price > 0]\t.|", "[LTP > 0] .|", "$[{LTP} > 0:1:0] |$");
+            }
+            Form main = MainWindow();
+            TickWatchForm ticks = new TickWatchForm { MdiParent = main };
+            try
+            {
+                using (WhenShown<PortFolioSelectionForm>(dialog =>
+                {
+                    Pick((ListBox)Find(dialog, "lstPortfolioName"), "J3 Ticks");
+                    ((Button)Find(dialog, "btnApply")).PerformClick();
+                }))
+                using (WhenShown<SelectConditionForm>(condition =>
+                {
+                    Pick((ListBox)Find(condition, "lstConditionName"), "J3 LTP");
+                    ((Button)Find(condition, "btnApply")).PerformClick();
+                }))
+                    ticks.Show();
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return ticks.ViewInstance.RowCount > 3; }, FeedServerTests.Timeout), "ticks");
+            }
+            finally
+            {
+                // "Do you want to store the data": No
+                using (WhenShown(f => f.GetType().Name.Contains("MessageBox"), f => f.DialogResult = DialogResult.No))
+                    ticks.Close();
+                main.Close();
+                using (PortfolioDAL portfolios = new PortfolioDAL())
+                    portfolios.RemovePortFolio(portfolios.GetPortFoiloID("J3 Ticks"));
+                using (ConditionGeneratorDAL conditions = new ConditionGeneratorDAL())
+                    conditions.DeleteCondition("J3 LTP");
+            }
+        }
+
+        /// <summary>The user picks the item of the text in the list</summary>
+        static void Pick(ListBox list, string text)
+        {
+            list.SelectedIndex = list.Items.Cast<object>().ToList().FindIndex(i => list.GetItemText(i) == text);
+        }
+
+        // job 24: the market picture and the best five (advance market picture) the menu opens show the selected scrip's
+        // five depth levels
+        [Fact]
+        public void MarketPicturesShowTheBestFiveOfTheSelectedScrip()
+        {
+            IPacket selected = EltaDorApplication.ApplicationController.SelectedPacket;
+            Form main = MainWindow();
+            MarketPictureView selection = Select(ScripA);
+            MarketPicture picture = new MarketPicture { MdiParent = main };
+            AdvanceMarketPicture bestFive = new AdvanceMarketPicture { MdiParent = main };
+            try
+            {
+                picture.Show();
+                bestFive.Show();
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return GridView(picture, "grdBidOfferInfo").RowCount == 5 && GridView(bestFive, "grdBidOfferInfo").RowCount == 5; },
+                    FeedServerTests.Timeout), "five depth levels");
+                Assert.Equal("J3SCRIPA", Find(bestFive, "txtSymbolCI").Text);
+            }
+            finally
+            {
+                picture.Close();
+                bestFive.Close();
+                selection.CloseView();
+                main.Close();
+                EltaDorApplication.ApplicationController.SelectedPacket = selected;
+            }
+        }
+
+        // job 24: the combined market depth the menu opens merges the depth of a symbol typed in on both exchanges of the pair
+        [Fact]
+        public void CombinedDepthMergesTheDepthOfASymbolOnTwoExchanges()
+        {
+            // the order keys its menu shows, which the main window loads from the menu XML
+            ConfigurationService.htShortcutKeys["mnuPlaceBuyOrders"] = Keys.F1;
+            ConfigurationService.htShortcutKeys["mnuPlaceSellOrders"] = Keys.F2;
+            Form main = MainWindow();
+            CombinedMarketDepth depth = new CombinedMarketDepth { MdiParent = main };
+            try
+            {
+                depth.Show();
+                Find(depth, "txtSymbol").Text = "J3SCRIPA";
+                // a symbol not found is a message
+                using (WhenShown(f => f.GetType().Name.Contains("MessageBox"), box => box.DialogResult = DialogResult.OK))
+                    ((Button)Find(depth, "btnShow")).PerformClick();
+                Assert.True(SpinWait.SpinUntil(() => Exchanges(ConfigurationService.dtCMPBuy, "BuyExchange").SequenceEqual(new[] { "BSE", "NSE" })
+                    && Exchanges(ConfigurationService.dtCMPSell, "SellExchange").SequenceEqual(new[] { "BSE", "NSE" }), FeedServerTests.Timeout), "both exchanges' depth");
+            }
+            finally
+            {
+                depth.Close();
+                main.Close();
+                ConfigurationService.htShortcutKeys.Remove("mnuPlaceBuyOrders");
+                ConfigurationService.htShortcutKeys.Remove("mnuPlaceSellOrders");
+            }
+        }
+
+        static string[] Exchanges(DataTable depth, string column)
+        {
+            return depth == null ? new string[0] : depth.Rows.Cast<DataRow>().Select(r => r[column].ToString()).Distinct().OrderBy(e => e).ToArray();
         }
 
         // job 28: an index added to the indices view is saved when it closes and comes back, quoted live, when it opens again
@@ -117,22 +311,13 @@ namespace EltaDor.Tests
             }
         }
 
-        // job 29: the equity ticker shown runs the live prices of its portfolio's scrips
+        // job 29: the derivatives ticker shown runs the live prices of its portfolio's future
         [Fact]
-        public void EquityTickerRunsThePricesOfItsPortfolio()
+        public void DerivativesTickerMovesWithTheFeedOfItsFuture()
         {
-            int portfolioId;
-            using (PortfolioDAL portfolios = new PortfolioDAL())
-            {
-                portfolios.RemovePortFolio(portfolios.GetPortFoiloID("J3 Ticker"));
-                using (DatabaseHelper db = new DatabaseHelper())
-                    db.ExecuteNonQuery("INSERT INTO PortfolioMaster (PortfolioName) VALUES ('J3 Ticker')");
-                portfolioId = portfolios.GetPortFoiloID("J3 Ticker");
-                using (DatabaseHelper db = new DatabaseHelper())
-                    db.ExecuteNonQuery("INSERT INTO PortfolioDetails (PortfolioId, Token, ExchangeCode, InstrumentType, Status, Symbol, isBlankRow) VALUES (" + portfolioId + ", 993301, 'NSE', 'EQUITIES', 'Added', 'J3SCRIPA', 'FALSE')");
-            }
-            // the equity strip as the main window builds it and shows it (IntializeTicker, AddAndShowTicker)
-            EltaDor.CustomControls.Ticker ticker = new EltaDor.CustomControls.Ticker { Name = "tickerEq", Dock = DockStyle.Bottom, TimerInterval = 50,
+            int portfolioId = Portfolio("J3 Ticker", "993301", "EQUITIES", "993314", "F");
+            // the derivatives strip as the main window builds it and shows it (IntializeTicker, AddAndShowTicker)
+            EltaDor.CustomControls.Ticker ticker = new EltaDor.CustomControls.Ticker { Name = "tickerDer", Dock = DockStyle.Bottom, TimerInterval = 50,
                 UpTrendImage = new System.Drawing.Bitmap(9, 9), DownTrendImage = new System.Drawing.Bitmap(9, 9), NoTrendImage = new System.Drawing.Bitmap(9, 9) };
             Form main = new Form();
             main.Controls.Add(ticker);
@@ -140,13 +325,80 @@ namespace EltaDor.Tests
             {
                 main.Show();
                 ticker.ViewTicker.AddPortfolio(portfolioId);
+                // the first item is the future's quote when it is added; the next ones come with the feed
                 System.Collections.IList items = (System.Collections.IList)typeof(EltaDor.CustomControls.Ticker).GetField("_items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ticker);
-                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return items.Count > 1; }, FeedServerTests.Timeout), "ticker items");
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return items.Count > 2; }, FeedServerTests.Timeout), "ticker items");
             }
             finally
             {
                 ticker.ViewTicker.CloseView();
                 main.Close();
+                using (PortfolioDAL portfolios = new PortfolioDAL())
+                    portfolios.RemovePortFolio(portfolioId);
+            }
+        }
+
+        // job 25: the derivative snap quote the menu opens on the selected future shows the contract and its last traded price
+        [Fact]
+        public void DerivativeSnapQuoteOpensOnTheSelectedFuture_WithItsLastTradedPrice()
+        {
+            System.Collections.ArrayList columns = QuoteColumnTests.LoadQuoteColumns();
+            IPacket selected = EltaDorApplication.ApplicationController.SelectedPacket;
+            if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("FONSE"))
+                EltaDorApplication.DealerInfo.ExchangeList.Add("FONSE");
+            Form main = MainWindow();
+            MarketPictureView selection = Select(FutureA);
+            QuotePacket future = (QuotePacket)EltaDorApplication.ApplicationController.SelectedPacket;
+            SnapQuoteDerivatives snap = new SnapQuoteDerivatives { MdiParent = main };
+            try
+            {
+                snap.getFormInstance();
+                snap.Show();
+                Assert.Equal("FONSE J3SCRIPA FUTSTK", Find(snap, "cboExchange").Text + " " + Find(snap, "txtSymbol").Text + " " + Find(snap, "txtInstrumentName").Text);
+                Control ltp = Find(snap, "txtLastTradePrice");
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return FeedServerTests.Traded(future) > 0 && ltp.Text == double.Parse(future.getFieldValue("LTP")).ToString("0.00"); },
+                    FeedServerTests.Timeout), "LTP shown: '" + ltp.Text + "'");
+            }
+            finally
+            {
+                snap.Close();
+                selection.CloseView();
+                main.Close();
+                EltaDorApplication.ApplicationController.SelectedPacket = selected;
+                QuoteColumnTests.PutBack(columns);
+            }
+        }
+
+        // job 25: the market snapshot the menu opens, on a symbol picked in its security strip, names it and shows its best
+        // bid and offer
+        [Fact]
+        public void MarketSnapshotShowsTheBestBidAndOfferOfTheSymbolPicked()
+        {
+            System.Collections.ArrayList columns = QuoteColumnTests.LoadQuoteColumns();
+            if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
+                EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
+            Form main = MainWindow();
+            MarketSnapshotForm snapshot = new MarketSnapshotForm { MdiParent = main };
+            try
+            {
+                snapshot.Show();
+                Find(snapshot, "cboExchange").Text = "NSE";
+                Find(snapshot, "txtSymbol").Text = "J3SCRIPA";
+                ((Button)Find(snapshot, "btnGo")).PerformClick();
+                Assert.Contains("J3SCRIPA", snapshot.Text);
+                QuotePacket quote = null;
+                Assert.True(SpinWait.SpinUntil(() =>
+                {
+                    Application.DoEvents();
+                    return (quote = EltaDorApplication.DataFeed.getQuotePacket("NSE", "J3SCRIPAEQ")) != null && FeedServerTests.Traded(quote) > 0 && Find(snapshot, "lblBBPValue").Text == double.Parse(quote.getFieldValue("BIDPRICE")).ToString("0.00")
+                        && Find(snapshot, "lblBSPValue").Text == double.Parse(quote.getFieldValue("OFFERPRICE")).ToString("0.00");
+                }, FeedServerTests.Timeout), "best bid and offer: '" + Find(snapshot, "lblBBPValue").Text + "', '" + Find(snapshot, "lblBSPValue").Text + "'");
+            }
+            finally
+            {
+                snapshot.Close();
+                main.Close();
+                QuoteColumnTests.PutBack(columns);
             }
         }
 

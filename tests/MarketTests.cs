@@ -72,8 +72,11 @@ namespace EltaDor.Tests
             using (DatabaseHelper db = new DatabaseHelper())
             {
                 db.ExecuteNonQuery("DELETE FROM NSEScripMaster WHERE ShortName LIKE 'MKTSCRIP%'");
+                db.ExecuteNonQuery("DELETE FROM FONSEScripMaster WHERE ShortName LIKE 'MKTSCRIP%'");
                 db.ExecuteNonQuery("INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, MarketType) VALUES "
                     + "(990031, 'MKTSCRIPA', 'EQ', 'MARKET TEST A LTD', 'MKTSCRIPAEQ', 'MKTSCRIPA', 'N'), (990032, 'MKTSCRIPB', 'EQ', 'MARKET TEST B LTD', 'MKTSCRIPBEQ', 'MKTSCRIPB', 'N')");
+                db.ExecuteNonQuery("INSERT INTO FONSEScripMaster (Token, ShortName, CompanyName, ContractName, Scrip, Symbol, InstrumentName, ExpiryDate, StrikePrice, OptionType, LotSize) VALUES "
+                    + "(990033, 'MKTSCRIPA', 'MARKET TEST A LTD', 'MKTSCRIPA~F:28-JAN-27', 'MKTSCRIPA27JANFUT', 'MKTSCRIPA', 'FUTSTK', '2027/01/28', 0, 'XX', 100)");
             }
             _feed.LogIn("secret");
             Assert.True(_feed.MainForm.Called("Status(FS,True)"), "feed login");
@@ -84,6 +87,8 @@ namespace EltaDor.Tests
             _feed.Dispose();
         }
 
+        // job 22: a watch the menu opens, with a scrip and its future added, quotes both live; saved and renamed, it
+        // opens again with both
         [Fact]
         public void MarketWatchSavesAndRenamesItsPortfolio_WhichOpensWithLiveQuotes()
         {
@@ -91,40 +96,89 @@ namespace EltaDor.Tests
                 foreach (string name in new[] { "MKT Saved", "MKT Renamed" })
                     portfolios.RemovePortFolio(portfolios.GetPortFoiloID(name));
             ConfigurationService.MarketWatchLimit = 5;
-            MarketWatchForm filled = new MarketWatchForm();
-            filled.AddScrips(new[] { new[] { "NSE", "MKTSCRIPAEQ", "990031", "MKTSCRIPA", "MARKET TEST A LTD" }, new[] { "NSE", "MKTSCRIPBEQ", "990032", "MKTSCRIPB", "MARKET TEST B LTD" } });
-
-            // "Save Portfolio/ MarketWatch", then "Rename Portfolio/ MarketWatch" of the watch's menu
-            Answer("MKT Saved");
-            CommonServiceUtility.SavePortFolio(filled.ViewInstance, filled);
-            Assert.Equal("MKT Saved Portfolio", filled.Text);
-            Answer("MKT Renamed");
-            CommonServiceUtility.RenamePortFolioName(filled.ViewInstance, filled);
-            Assert.Equal("MKT Renamed Portfolio", filled.Text);
-            filled.Dispose();
-
-            // the first watch of the session opens the default portfolio
-            using (PortfolioDAL portfolios = new PortfolioDAL())
-            {
-                Assert.Equal(0, portfolios.GetPortFoiloID("MKT Saved"));
-                // listed where "Open Portfolio/ MarketWatch" and the preferences offer market watch portfolios
-                Assert.Contains("MKT Renamed", portfolios.GetPortFolio().Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r["portfolioname"].ToString()));
-                PreferencesController.PortfolioID = portfolios.GetPortFoiloID("MKT Renamed");
-            }
-            MarketWatchForm watch = new MarketWatchForm();
+            int defaultPortfolio = PreferencesController.PortfolioID;
+            // no default portfolio yet: the first watch opens empty
+            PreferencesController.PortfolioID = 0;
+            Form main = MarketJobTests.MainWindow();
+            MarketWatchForm filled = new MarketWatchForm(), watch = new MarketWatchForm();
             try
             {
-                watch.ShowMe(null);
+                filled.ShowMe(main);
+                filled.AddScrips(new[] { new[] { "NSE", "MKTSCRIPAEQ", "990031", "MKTSCRIPA", "MARKET TEST A LTD" }, new[] { "NSE", "MKTSCRIPA~F:28-JAN-27", "990033", "MKTSCRIPA", "MARKET TEST A LTD" } });
+                LiveQuotes(filled, "NSE!MKTSCRIPAEQ", "NSE!MKTSCRIPA~F:28-JAN-27");
+
+                // "Save Portfolio/ MarketWatch", then "Rename Portfolio/ MarketWatch" of the watch's menu
+                Answer("MKT Saved");
+                CommonServiceUtility.SavePortFolio(filled.ViewInstance, filled);
+                Assert.Equal("MKT Saved Portfolio", filled.Text);
+                Answer("MKT Renamed");
+                CommonServiceUtility.RenamePortFolioName(filled.ViewInstance, filled);
+                Assert.Equal("MKT Renamed Portfolio", filled.Text);
+                filled.Tag = "FORCECLOSE";
+                filled.Close();
+
+                // the first watch of the session opens the default portfolio
+                using (PortfolioDAL portfolios = new PortfolioDAL())
+                {
+                    Assert.Equal(0, portfolios.GetPortFoiloID("MKT Saved"));
+                    // listed where "Open Portfolio/ MarketWatch" and the preferences offer market watch portfolios
+                    Assert.Contains("MKT Renamed", portfolios.GetPortFolio().Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r["portfolioname"].ToString()));
+                    PreferencesController.PortfolioID = portfolios.GetPortFoiloID("MKT Renamed");
+                }
+                watch.ShowMe(main);
                 Assert.Equal("MKT Renamed Portfolio", watch.Text);
-                QuotePacket[] quotes = watch.ViewInstance.GetQuotePacketData().Cast<QuotePacket>().ToArray();
-                Assert.Equal(new[] { "NSE!MKTSCRIPAEQ", "NSE!MKTSCRIPBEQ" }, quotes.Select(q => q.MapKey));
-                Assert.True(SpinWait.SpinUntil(() => quotes.All(q => FeedServerTests.Traded(q) > 0), FeedServerTests.Timeout), "live quotes");
+                LiveQuotes(watch, "NSE!MKTSCRIPAEQ", "NSE!MKTSCRIPA~F:28-JAN-27");
             }
             finally
             {
-                watch.Tag = "FORCECLOSE";
+                filled.Tag = watch.Tag = "FORCECLOSE";
+                filled.Close();
                 watch.Close();
+                main.Close();
+                PreferencesController.PortfolioID = defaultPortfolio;
             }
+        }
+
+        /// <summary>The watch's scrips, in order, quoted live (read through its view: the grid's columns are the user's)</summary>
+        static void LiveQuotes(MarketWatchForm watch, params string[] scrips)
+        {
+            QuotePacket[] quotes = watch.ViewInstance.GetQuotePacketData().Cast<QuotePacket>().ToArray();
+            Assert.Equal(scrips, quotes.Select(q => q.MapKey));
+            Assert.True(SpinWait.SpinUntil(() => quotes.All(q => FeedServerTests.Traded(q) > 0), FeedServerTests.Timeout), "live quotes");
+        }
+
+        // job 22: Portfolio > Create refuses a symbol the scrip master does not have
+        [Fact]
+        public void PortfolioCreatedFromTheMenuRefusesASymbolNotInTheScripMaster()
+        {
+            using (PortfolioDAL portfolios = new PortfolioDAL())
+                portfolios.RemovePortFolio(portfolios.GetPortFoiloID("MKT Typed"));
+            if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
+                EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
+            bool refused = false;
+            int scrips = -1;
+            using (MarketJobTests.WhenShown<PortFolioSelectionForm>(selection =>
+            {
+                using (MarketJobTests.WhenShown<PortFolioForm>(create =>
+                {
+                    MarketJobTests.Find(create, "txtPortfolioName").Text = "MKT Typed";
+                    MarketJobTests.Find(create, "cboExchange").Text = "NSE";
+                    MarketJobTests.Find(create, "txtSymbol").Text = "MKTNOSUCH";
+                    using (MarketJobTests.WhenShown(f => f.GetType().Name.Contains("MessageBox"), box => { refused = true; box.DialogResult = DialogResult.OK; }))
+                        ((Button)MarketJobTests.Find(create, "btnAdd")).PerformClick();
+                    scrips = ((DataGridView)MarketJobTests.Find(create, "dgvScrips")).Rows.Count;
+                    ((Button)MarketJobTests.Find(create, "btnCancel")).PerformClick();
+                }))
+                    ((Button)MarketJobTests.Find(selection, "btnCreatePortfolio")).PerformClick();
+                ((Button)MarketJobTests.Find(selection, "btnCancel")).PerformClick();
+            }))
+            // a dialog of the main window, as the menu opens it
+            using (PortFolioSelectionForm selection = new PortFolioSelectionForm())
+                selection.ShowDialog();
+            Assert.True(refused, "Security not found.");
+            Assert.Equal(0, scrips);
+            using (PortfolioDAL portfolios = new PortfolioDAL())
+                Assert.Equal(0, portfolios.GetPortFoiloID("MKT Typed"));
         }
 
         [Fact]

@@ -25,13 +25,10 @@ namespace EltaDor.Tests
         [Fact]
         public void SnapQuoteShowsTheLastTradedPriceOfTheFeed()
         {
-            ArrayList columns = new ArrayList(EltaDorApplication.ColumnDefinitions);
+            ArrayList columns = LoadQuoteColumns();
             IPacket selected = EltaDorApplication.ApplicationController.SelectedPacket;
             if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
                 EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
-            // as AppStart does before the main window
-            EltaDorApplication.ColumnDefinitions.Clear();
-            Activator.CreateInstance(typeof(SnapQuoteEquity).Assembly.GetType("EltaDor.UI.Controllers.ColumnMapper"), true);
             SnapQuoteEquity snap = new SnapQuoteEquity();
             try
             {
@@ -53,9 +50,23 @@ namespace EltaDor.Tests
             {
                 snap.Close();
                 EltaDorApplication.ApplicationController.SelectedPacket = selected;
-                EltaDorApplication.ColumnDefinitions.Clear();
-                EltaDorApplication.ColumnDefinitions.AddRange(columns);
+                PutBack(columns);
             }
+        }
+
+        /// <summary>The column definitions ColumnMapper loads, as AppStart does before the main window; returns those there were</summary>
+        internal static ArrayList LoadQuoteColumns()
+        {
+            ArrayList columns = new ArrayList(EltaDorApplication.ColumnDefinitions);
+            EltaDorApplication.ColumnDefinitions.Clear();
+            Activator.CreateInstance(typeof(SnapQuoteEquity).Assembly.GetType("EltaDor.UI.Controllers.ColumnMapper"), true);
+            return columns;
+        }
+
+        internal static void PutBack(ArrayList columns)
+        {
+            EltaDorApplication.ColumnDefinitions.Clear();
+            EltaDorApplication.ColumnDefinitions.AddRange(columns);
         }
     }
 }
