@@ -58,6 +58,9 @@ namespace EltaDor.Tests
         {
             if (EltaDorApplication.DataFeed != null)
                 EltaDorApplication.DataFeed.disconnect();
+            // as logout does: the underlyings that futures brought into the static watch leave it
+            if (EltaDorApplication.ReportDataCache != null)
+                EltaDorApplication.WatchController.CloseStaticMWatch();
             _server.Dispose();
         }
 
