@@ -51,5 +51,6 @@ namespace EltaDor.Tests
                 EltaDorApplication.ApplicationController.SelectedPacket = selected;
             }
         }
+
     }
 }

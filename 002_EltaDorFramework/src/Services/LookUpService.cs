@@ -138,6 +138,18 @@ namespace EltaDor.Framework.Services
                         strSearchString = "{2} = " + NumericLiteral(umc);
                     }
                 }
+                else if ((symbol != null) && (symbol.Trim().Length > 0))
+                {
+                    // Without a code the symbol names the scrip.
+                    if (strSearchString.Trim().Length > 0)
+                    {
+                        strSearchString = strSearchString + " AND {3} = '" + EscapeLiteral(symbol) + "'";
+                    }
+                    else
+                    {
+                        strSearchString = "{3} = '" + EscapeLiteral(symbol) + "'";
+                    }
+                }
                 // Only the first match is returned, so several hits for the same filter resolve to
                 // whichever row GetObjectArray lists first.
                 ExternalFields[] returnObjects = GetObjectArray(exchange, null, strSearchString, true, false, false, isFull, strColumns);
