@@ -62,13 +62,12 @@ namespace EltaDor.Tests
             OrderBookTests.LogOff(_server);
         }
 
-        /// <summary>Job 10: two orders loaded from a csv file into the bulk order window and sent with Submit All reach the order book</summary>
+        /// <summary>Job 10: two orders loaded from a csv file into the bulk order window and sent with Submit All reach the order book; saved, they load back</summary>
         [Fact]
         public void LoadedOrdersAreSubmittedAllIntoTheOrderBook()
         {
-            // the order book's modify key, which the main window loads from the menu XML and the bulk window's menu shows
-            ConfigurationService.htShortcutKeys["mnuModify"] = Shortcut.ShiftF2;
-            BulkOrderUploadForm form = new BulkOrderUploadForm(Commands.BULKORDER.ToString(), null);
+            BulkOrderUploadForm form = OpenBulkOrders();
+            string file = Path.GetFullPath("J6Bulk.csv"), saved = Path.GetFullPath("J6Bulk.bst");
             try
             {
                 using (DatabaseHelper db = new DatabaseHelper())
@@ -79,22 +78,94 @@ namespace EltaDor.Tests
                     db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID IN ('J6A', 'J6B')");
                     db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J6A', 'J6 CLIENT A', 'CLI', 'BSE#MARGIN,MAR'), ('J6B', 'J6 CLIENT B', 'CLI', 'BSE#MARGIN,MAR')");
                 }
-                form.Show();
-                string file = Path.GetFullPath("J6Bulk.csv");
                 File.WriteAllText(file, "Market Segment,Instrument Name,Code,Symbol,Sr. /Grp.,Expiry Date,Strike Price,Option Type,OrderType,B/S,Quantity,Price,Pro/Cli,Client,Status,Product Type,Delv. Type,Disclosed Quantity,CP Broker,Validity,Type,Trigger Price,Auction No,Good Till Days,Category,ProductType,Scrip Name\r\n"
                     + "BSE,,500325,RELIANCE,A,,,,RL,BUY,10,101.50,CLI,J6A,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD\r\n"
                     + "BSE,,500325,RELIANCE,A,,,,RL,SELL,4,99.00,CLI,J6B,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD\r\n");
-                form.LoadData("Combo", file, "ALL");
+                // mnuLoad
+                PickFile(file, () => form.LoadData("Menu", string.Empty, "ALL"));
+                BulkOrderView view = Field<BulkOrderView>(form, "_bulkOrderGridView");
+                Assert.Equal(new[] { "J6A BUY 10 Inprocess", "J6B SELL 4 Inprocess" }, Rows(view, "Inprocess"));
                 AnswerYes(form.SubmitAll);
 
                 Assert.Equal("J6A B 10 101.50", Order("ClientCode = 'J6A'"));
                 Assert.Equal("J6B S 4 99.00", Order("ClientCode = 'J6B'"));
-                Assert.Equal(new[] { "Submitted", "Submitted" }, EltaDorApplication.ReportDataCache.GetDataTable("BulkOrder").Rows.Cast<DataRow>().Select(r => r["Status"].ToString()));
+                Assert.Equal(new[] { "J6A BUY 10 Submitted", "J6B SELL 4 Submitted" }, Rows(view, "Submitted"));
+
+                // mnuSave, then the saved file loaded into a new bulk window
+                PickFile(saved, form.FileSave);
+                form.Dispose();
+                form = OpenBulkOrders();
+                PickFile(saved, () => form.LoadData("Menu", string.Empty, "ALL"));
+                Assert.Equal(new[] { "J6A BUY 10 Submitted", "J6B SELL 4 Submitted" }, Rows(Field<BulkOrderView>(form, "_bulkOrderGridView"), "Submitted"));
             }
             finally
             {
                 form.Dispose();
-                ConfigurationService.htShortcutKeys.Remove("mnuModify");
+                File.Delete(file);
+                File.Delete(saved);
+            }
+        }
+
+        /// <summary>Job 10: a csv file without the client column is refused as invalid and loads no order</summary>
+        [Fact]
+        public void CsvFileMissingAColumnIsInvalid()
+        {
+            BulkOrderUploadForm form = OpenBulkOrders();
+            string file = Path.GetFullPath("J6Invalid.csv");
+            try
+            {
+                File.WriteAllText(file, "Market Segment,Instrument Name,Code,Symbol,Sr. /Grp.,Expiry Date,Strike Price,Option Type,OrderType,B/S,Quantity,Price,Pro/Cli,Status,Product Type,Delv. Type,Disclosed Quantity,CP Broker,Validity,Type,Trigger Price,Auction No,Good Till Days,Category,ProductType,Scrip Name\r\n"
+                    + "BSE,,500325,RELIANCE,A,,,,RL,BUY,10,101.50,CLI,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD\r\n");
+                // the file picked from the recent files menu (mnuBulkOrderPath1)
+                Assert.Equal("Invalid File..|", OrderToolJobTests.Answer(DialogResult.OK, () => form.LoadData("PathToolStrip", file, "ALL")));
+                Assert.Equal(0, Field<BulkOrderView>(form, "_bulkOrderGridView").RowCount);
+            }
+            finally
+            {
+                form.Dispose();
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>The bulk order window as OpenOrderFormInstance builds it for the Bulk Orders menu (Commands.BULKORDER), shown</summary>
+        static BulkOrderUploadForm OpenBulkOrders()
+        {
+            // the order book's modify key, which the main window loads from the menu XML and the bulk window's menu shows
+            ConfigurationService.htShortcutKeys["mnuModify"] = Shortcut.ShiftF2;
+            BulkOrderUploadForm form = new BulkOrderUploadForm(Commands.BULKORDER.ToString(), null);
+            ConfigurationService.htShortcutKeys.Remove("mnuModify");
+            form.Show();
+            return form;
+        }
+
+        /// <summary>Client, side, quantity and status of each row the bulk window shows</summary>
+        static string[] Rows(BulkOrderView view, string status)
+        {
+            Func<string[]> rows = () => view.GetQuotePacketData().Cast<DataRow>().Select(r => r["Client"] + " " + r["B/S"] + " " + r["Quantity"] + " " + r["Status"]).ToArray();
+            SpinWait.SpinUntil(() => { Application.DoEvents(); return rows().Length > 0 && rows().All(r => r.EndsWith(status)); }, Timeout);
+            return rows();
+        }
+
+        static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        /// <summary>Runs a user's action and, in the file dialog it opens, types the file's full name and clicks Open or Save</summary>
+        internal static void PickFile(string file, System.Action action)
+        {
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Controls.OfType<Button>().Any(b => b.Text == "Open" || b.Text == "Save"));
+                    if (dialog == null)
+                        return;
+                    dialog.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
+                    dialog.Controls.OfType<Button>().Single(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                };
+                timer.Start();
+                action();
             }
         }
 

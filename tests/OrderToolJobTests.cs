@@ -336,7 +336,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>Runs the user's action and gives the reply to the message box it asks</summary>
-        static string Answer(DialogResult reply, System.Action action)
+        internal static string Answer(DialogResult reply, System.Action action)
         {
             string asked = "";
             Form[] before = Application.OpenForms.Cast<Form>().ToArray();

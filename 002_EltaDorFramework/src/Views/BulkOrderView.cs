@@ -1934,7 +1934,12 @@ namespace EltaDor.Framework.Views
                 using (FileStream filestream = new FileStream(fileName, FileMode.Create))
                 {
                     BinaryFormatter binaryFormatter = new BinaryFormatter();
-                    binaryFormatter.Serialize(filestream, GetQuotePacketData());
+                    // The grid's DataRows cannot be serialized: they are written as a table of their columns.
+                    ArrayList rows = GetQuotePacketData();
+                    DataTable orderTable = ((DataRow)rows[0]).Table.Clone();
+                    foreach (DataRow row in rows)
+                        orderTable.ImportRow(row);
+                    binaryFormatter.Serialize(filestream, orderTable);
                 }
             }
             catch { }
@@ -1951,25 +1956,24 @@ namespace EltaDor.Framework.Views
             try
             {
                 BinaryFormatter binaryFormatter = new BinaryFormatter();
-                ArrayList orderCollection = (ArrayList)binaryFormatter.Deserialize(filestream);
-                ArrayList tempOrderCollection = new ArrayList();
+                DataTable orderCollection = (DataTable)binaryFormatter.Deserialize(filestream);
+                DataTable tempOrderCollection = orderCollection.Clone();
                 if (exchange.Equals("ALL"))
                 {
                     tempOrderCollection = orderCollection;
                 }
                 else
                 {
-                    foreach (TradingObject tradingObj in orderCollection)
+                    foreach (DataRow tradingObj in orderCollection.Rows)
                     {
-                        if (tradingObj.GetValue(164).Equals(exchange))
+                        if (tradingObj["Market Segment"].Equals(exchange))
                         {
-                            tempOrderCollection.Add(tradingObj);
+                            tempOrderCollection.ImportRow(tradingObj);
                         }
                     }
                 }
-                AddCompleted(tempOrderCollection);
-                orderCollection.Clear();
-                tempOrderCollection.Clear();
+                // the rows go into the grid as a loaded csv file's do
+                ProcessNewFileStructure(tempOrderCollection);
             }
             catch
             {

@@ -193,6 +193,8 @@ namespace EltaDor.UI.Forms.BulkOrders
                     _bulkOrderDataEntryView.setScripDetails_Code(_bulkOrderDataEntryView.OrderTradingObject, dr["Market Segment"].ToString(), dr["Code"].ToString());
                     _bulkOrderGridView.Submit(_bulkOrderDataEntryView.OrderTradingObject, dr["Status"].ToString(), Convert.ToInt32(dr["SequenceNO"]));
                 }
+                // the grid shows the rows' new status
+                _bulkOrderGridView.UpdateView(Framework.Services.UpdateType.RowUpdate);
             }
         }
 
