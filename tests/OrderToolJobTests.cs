@@ -29,7 +29,9 @@ namespace EltaDor.Tests
     {
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         static readonly TradeController Controller;
-        readonly Server _server = new Server(0, new[] { "J2DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
+        readonly Server _server = new Server(0, new[] { "J2DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC",
+            // the SIP frequencies the server sends for the ClientList request
+            "[ClientList]", "FrequencyID|Name|NoOfDays", "1|Weekly|7", "2|Monthly|30" });
         readonly MainFormArguments MainForm = new MainFormArguments();
 
         /// <summary>The main window's recording stand-in, keeping also the arguments of each call</summary>
@@ -65,7 +67,7 @@ namespace EltaDor.Tests
         static void DeleteOwnRows()
         {
             using (DatabaseHelper db = new DatabaseHelper())
-                foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition", "ExternalOrderRequestLog", "SIPREJECTEDREPORT" })
+                foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition", "ExternalOrderRequestLog", "SIPREJECTEDREPORT", "SIPDetailMaster" })
                     db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode LIKE 'J2%'");
         }
 
@@ -130,6 +132,60 @@ namespace EltaDor.Tests
             DataRow order = Row("OrdersBookQuery", "ClientCode = 'J2SIP'");
             Assert.Equal("BSE B 9 44.00 ACCEPTED", order["Exchange"] + " " + order["BS"] + " " + order["Quantity"] + " " + Price(order["Price"]) + " " + order["Status"]);
             form.Dispose();
+        }
+
+        /// <summary>
+        /// Job 13: a SIP made in the SIP window, of a frequency the frequency master downloads, is kept by the trading server and
+        /// listed in the SIP report
+        /// </summary>
+        [Fact]
+        public void SipIsKeptByTheServerAndListedInTheSipReport()
+        {
+            Form frequencies = Open("Orders.SystematicInvestmentPlanFrequency");
+            Field<Button>(frequencies, "btnRefresh").PerformClick();
+            Assert.True(MainForm.Called("RefreshViewAfterDownloadCompleted(SIPFREQUENCYMASTER)"), "frequencies");
+            frequencies.Dispose();
+
+            Form plan = Open("Orders.SystematicInvestmentPlan");
+            Field<TextBox>(plan, "txtSIPName").Text = "J2 PLAN";
+            Field<TextBox>(plan, "txtClientCode").Text = "J2SIPC";
+            Field<ComboBox>(plan, "cboFrequency").Text = "Monthly";
+            Field<TextBox>(plan, "txtAmount").Text = "5000";
+            Field<DateTimePicker>(plan, "dtpEndDate").Value = DateTime.Today.AddYears(1);
+            Field<DataGridView>(plan, "grdScrips").Rows.Add("BSE", "500325", "B", "100", "");
+            Field<Button>(plan, "btnSubmit").PerformClick();
+            plan.Dispose();
+
+            Form report = Open("Orders.SystematicInvestmentPlanReport");
+            Field<Button>(report, "btnRefresh").PerformClick();
+            VirtualGridDataView sips = Field<VirtualGridDataView>(report, "_sipDataReport");
+            Assert.True(SpinWait.SpinUntil(() => Rows("SELECT * FROM SIPDetailMaster WHERE ClientCode = 'J2SIPC'", "").Rows.Count == 1, Timeout), "SIPMASTER download");
+            // Go shows the downloaded plans
+            Field<Button>(report, "btnGo").PerformClick();
+            Func<DataRow[]> listed = () => Book(sips).Where(r => r["ClientCode"].Equals("J2SIPC")).ToArray();
+            Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return listed().Length > 0; }, Timeout), "SIP report");
+            Assert.Equal(new[] { "J2 PLAN BUY Monthly 5000 NOTSTARTED" }, listed().Select(r => r["SIPName"] + " " + r["SIPType"] + " " + r["Frequency"] + " " + r["Amount"] + " " + r["SIPStatus"]));
+            report.Dispose();
+        }
+
+        /// <summary>Job 13: a SIP without a name is refused by the SIP window</summary>
+        [Fact]
+        public void SipWithoutANameIsRefused()
+        {
+            Form plan = Open("Orders.SystematicInvestmentPlan");
+            Field<TextBox>(plan, "txtClientCode").Text = "J2SIPC";
+            Field<TextBox>(plan, "txtAmount").Text = "5000";
+            Field<Button>(plan, "btnSubmit").PerformClick();
+            Assert.Equal("Enter the SIP name, client code and frequency.", Field<Label>(plan, "lblStatus").Text);
+            plan.Dispose();
+        }
+
+        /// <summary>The window a menu item of the FormType opens, as FormCommands_ClikEvent creates it (Activator) and shows it</summary>
+        static Form Open(string formType)
+        {
+            Form form = (Form)Activator.CreateInstance(typeof(EltaDor.UI.Forms.Orders.OrdersBookForm).Assembly.GetType("EltaDor.UI.Forms." + formType));
+            form.Show();
+            return form;
         }
 
         /// <summary>

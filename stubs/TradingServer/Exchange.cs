@@ -1,6 +1,6 @@
 // Stands in for the trading server's order book: the orders, trades and net positions behind its
 // order confirmations, trade messages and OrderHistory / Trade / NetPosition reports, the order instructions of its OI book reports, and
-// the DealerClientMap / ActiveClient reports of a dealer's clients.
+// the DealerClientMap / ActiveClient reports of a dealer's clients, and the systematic investment plans of its SIPMASTER report.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -64,9 +64,10 @@ namespace EltaDor.Stubs.TradingServer
         private readonly List<Order> _orders = new List<Order>();
         private readonly List<Trade> _trades = new List<Trade>();
         private readonly List<Order> _instructions = new List<Order>();
+        private readonly List<Order> _sips = new List<Order>();
         private readonly List<Tuple<Order, object[]>> _states = new List<Tuple<Order, object[]>>();
         private readonly Dictionary<string, DataTable> _held = new Dictionary<string, DataTable>(StringComparer.OrdinalIgnoreCase);
-        private long _orderNo = 100000, _tradeNo = 500000, _instructionNo = 700000;
+        private long _orderNo = 100000, _tradeNo = 500000, _instructionNo = 700000, _sipNo = 800000;
         private readonly DateTime _started = DateTime.Now;
 
         /// <summary>
@@ -141,6 +142,29 @@ namespace EltaDor.Stubs.TradingServer
             Put(fields, "OIStatus", instruction.Status);
             messages.Add(new Message { User = instruction.User, Type = "51", Fields = fields });
             return instruction;
+        }
+
+        /// <summary>
+        /// A systematic investment plan as the SIP window sends it (Action CREATESIP, its terms under order keys: the name as AuctionNo,
+        /// the frequency as DisclosedQuantity, the start and end dates as CounterPartyBrokerId and BuySellIndicator, the amount as Price,
+        /// the plan's code as OriginalRemainingQty): a new plan (code 0) is numbered and kept, a modify replaces the terms of the user's
+        /// plan of that code. Returns the plan's code; refusals throw ArgumentException with the text for the client.
+        /// </summary>
+        public long Sip(string user, Dictionary<string, string> fields)
+        {
+            if (!Server.Get(fields, "Action").Equals("CREATESIP", StringComparison.OrdinalIgnoreCase))
+                throw new ArgumentException("Action " + Server.Get(fields, "Action") + " is not served");
+            if (Server.Get(fields, "AuctionNo") == "" || Server.Get(fields, "ClientCode") == "")
+                throw new ArgumentException("A SIP needs a name and a client");
+            string code = Server.Get(fields, "OriginalRemainingQty");
+            Order sip = _sips.FirstOrDefault(s => s.User.Equals(user, StringComparison.OrdinalIgnoreCase) && s.Id.ToString() == code);
+            if (sip == null && code != "" && code != "0")
+                throw new ArgumentException("SIP " + code + " not found");
+            if (sip == null)
+                _sips.Add(sip = new Order { User = user, Id = ++_sipNo });
+            sip.Fields = fields;
+            sip.Modified = DateTime.Now;
+            return sip.Id;
         }
 
         /// <summary>Quantity, price, trigger price and market flag from the fields; a modify may not go down to the traded quantity</summary>
@@ -312,7 +336,7 @@ namespace EltaDor.Stubs.TradingServer
         /// <summary>
         /// A report of the user's own orders: every state of each (ClientActivity or OrderHistory), trades (TradeLog or Trade), positions
         /// (NetPosition, NetPositionToday), delivery obligations of the traded scrips (Obligation), VTD orders (VTDMIS), trades as delimited text
-        /// (TradeLogHistory, between FromDate and ToDate) or order instructions (FADealerOIBook, FATerminalOIBook); holdings (Assets or DPHoldingReport)
+        /// (TradeLogHistory, between FromDate and ToDate), order instructions (FADealerOIBook, FATerminalOIBook) or SIPs (SIPMASTER); holdings (Assets or DPHoldingReport)
         /// and margins (ClientMargin, ClientMarginAll) from the tables the server holds with what the user's trading has used of them; the dealer's
         /// clients (code and name): all of them (DealerClientMap) or those the client code asked for matches, % standing for any text (ActiveClient,
         /// none when the dealer has no such client); an exchange
@@ -440,6 +464,17 @@ namespace EltaDor.Stubs.TradingServer
                     Columns(table, "FAOrderID OrderID ClientCode TradingAccount Exchange Scrip BuySellIndicator Quantity Price Status OIStatus");
                     foreach (Order o in _instructions.Where(wanted))
                         Row(table, o.Id, "", Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], o.Side, o.Quantity, F(o.Price), o.Status, o.Status);
+                    break;
+                case "SIPMASTER":
+                    // the user's plans: the one whose code is asked for (ReportType, 0 for all) of the frequency asked for (FrequencyID, -1 for all)
+                    Columns(table, "SIPCode SIPName SIPType ClientCode TradingAccount Amount Quantity WeightedPercent Frequency StartDate EndDate NextTriggerDate "
+                        + "PrvTriggerDate IsActive Source CreatedBy CreatedOn ModifiedBy ModifiedOn");
+                    string sipCode = Server.Get(request, "ReportType"), frequency = Server.Get(request, "FrequencyID");
+                    foreach (Order s in _sips.Where(s => wanted(s) && (sipCode == "" || sipCode == "0" || sipCode == s.Id.ToString())
+                        && (frequency == "" || frequency == "-1" || frequency == s["DisclosedQuantity"])))
+                        Row(table, s.Id, s["AuctionNo"], s["OrderType"], Client(s), "", s["Price"], s["Quantity"], s["TriggerPrice"], s["DisclosedQuantity"],
+                            s["CounterPartyBrokerId"], s["BuySellIndicator"], s["Warehouse"], "", 1, s["Source"], s.User,
+                            s.Time.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture), s.User, s.Modified.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
                     break;
                 case "DEALERCLIENTMAP":
                 case "ACTIVECLIENT":

@@ -168,6 +168,22 @@ namespace EltaDor.Stubs.TradingServer
                                 Notify(message);
                         }
                     break;
+                case "1011":
+                    if (session.User == null)
+                        session.Send(Reply("1011", -1, "Not logged in"));
+                    else
+                        lock (_exchange)
+                        {
+                            try
+                            {
+                                session.Send(Reply("1011", 0, "Message=SIP " + _exchange.Sip(session.User, fields) + " saved"));
+                            }
+                            catch (ArgumentException e)
+                            {
+                                session.Send(Reply("1011", -1, e.Message));
+                            }
+                        }
+                    break;
                 case "1020":
                     if (session.User == null)
                         session.Send(Reply("1020", -1, "Not logged in"));

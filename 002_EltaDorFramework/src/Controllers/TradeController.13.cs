@@ -52,7 +52,7 @@ namespace EltaDor.Framework.Controllers
         /// <summary>
         /// Routes a request by its message type. DeadlyLogin and EmergencyLogin both use the
         /// trade-password login. Modify, MF and report requests go straight to the trade manager instead of
-        /// the application controller, and so do live chat requests. Unknown types are ignored without any error.
+        /// the application controller, and so do live chat and SIP requests. Unknown types are ignored without any error.
         /// </summary>
         public void SendRequest(ITradingObject tradingObject)
         {
@@ -89,6 +89,7 @@ namespace EltaDor.Framework.Controllers
                     break;
                 case TradingType.ReportRequest:
                 case TradingType.LiveChatOn:
+                case TradingType.SIP:
                     EltaDorApplication.TradeManager.DoTradingRequest(tradingObject);
                     break;
                 default:

@@ -266,6 +266,12 @@ namespace EltaDor.TradeAPI.Manager
                                 Send(request, MessageIdentifier.LiveChat);
                             }
                             break;
+                        case TradingType.SIP:
+                            if (_tradeReader.IsConnected)
+                            {
+                                Send(request, MessageIdentifier.SIPOrder);
+                            }
+                            break;
                         case TradingType.RMSRequest:
                             if (_tradeReader.IsConnected)
                             {
