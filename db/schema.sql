@@ -44,6 +44,9 @@ ALTER TABLE `NSEScripMaster` ADD COLUMN IF NOT EXISTS `Symbol` VARCHAR(100) AFTE
 ALTER TABLE `BSEScripMaster` ADD COLUMN IF NOT EXISTS `Symbol` VARCHAR(100) AFTER `Scrip`;
 -- SecurityMasterDAL.IsScripCodeExists looks a BSE scrip up by its ScripCode; last, so a master without it still loads
 ALTER TABLE `BSEScripMaster` ADD COLUMN IF NOT EXISTS `ScripCode` VARCHAR(100);
+-- The security list tells the securities under graded surveillance (GSM) from the others (LookUpService.GetSecurityList); last, likewise
+ALTER TABLE `NSEScripMaster` ADD COLUMN IF NOT EXISTS `GSM` VARCHAR(100);
+ALTER TABLE `BSEScripMaster` ADD COLUMN IF NOT EXISTS `GSM` VARCHAR(100);
 CREATE TABLE IF NOT EXISTS `FONSEScripMaster` (
   `Token` BIGINT DEFAULT 0,
   `ShortName` VARCHAR(100),
@@ -1140,9 +1143,10 @@ CREATE TABLE IF NOT EXISTS `FATerminalOIBook` (
   `Price` DOUBLE DEFAULT 0,
   `Status` VARCHAR(100)
 );
--- the OI book reads an instruction's OIStatus (Unpicked, Picked, Executed...); added in place on a database made before
+-- the OI book and the order pool read an instruction's OIStatus (Unpicked, Picked, Executed...); added in place on a database made before
 ALTER TABLE `FADealerOIBook` ADD COLUMN IF NOT EXISTS `OIStatus` VARCHAR(100);
 ALTER TABLE `FATerminalOIBook` ADD COLUMN IF NOT EXISTS `OIStatus` VARCHAR(100);
+ALTER TABLE `FADealerPoolArea` ADD COLUMN IF NOT EXISTS `OIStatus` VARCHAR(100);
 CREATE TABLE IF NOT EXISTS `ReAdjustmentReport` (
   `ClientCode` VARCHAR(100),
   `ClientName` VARCHAR(100),
@@ -1480,6 +1484,8 @@ CREATE TABLE IF NOT EXISTS `ColumnDefinition` (
   `DownImageKey` VARCHAR(100) DEFAULT '',
   `EqualImageKey` VARCHAR(100) DEFAULT ''
 );
+-- A grid with no column profile stored shows the columns of its source marked always selected.
+ALTER TABLE `ColumnDefinition` ADD COLUMN IF NOT EXISTS `IsAlwaysSelected` INT DEFAULT 0;
 CREATE TABLE IF NOT EXISTS `ReverseMessageColumnSelection` (
   `ReverseMessageType` VARCHAR(100),
   `ReverseMessageColumn` TEXT
@@ -1659,7 +1665,7 @@ SELECT n.Exchange AS ExchangeId, n.Scrip, n.NetPositionId, 0 AS IsUpdate, n.Clie
   n.M2M AS CalcM2M, n.SellVal - n.BuyVal + (n.BuyQty - n.SellQty) * n.MarketPrice AS `CalcMTMG/L`,
   (n.BuyQty - n.SellQty) * n.MarketPrice AS CalcMTMVPos, '' AS TouchLine, 0 AS BidPrice, 0 AS OfferPrice, 0 AS IsM2MCal,
   n.BuyAvg AS BuyAverage, n.SellAvg AS SellAverage, n.ProductType, n.ISINCode, n.LastTradedPrice, n.OpenQuantity,
-  n.OpenPrice, '' AS `User`
+  n.OpenPrice, '' AS `User`, n.BuyQty, n.SellQty
 FROM NetPosition n
 LEFT JOIN DealerClientMap d ON d.ClientID = n.ClientCode;
 
@@ -1816,6 +1822,8 @@ INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType,
   (34, 'QP', 'LASTTRADETIME', 'Last Trade Time', 'String', 0, '', '', '', '', ''),
   (36, 'QP', 'NETCHANGE', 'Change', 'Number', 0, '', '', '', '', ''),
   (56, 'QP', 'LTP', 'LTP', 'Number', 0, '', '', '', '', ''),
+  (64, 'QP', '%CHANGE', '% Change', 'Number', 0, '', '', '', '', ''),
+  (65, 'QP', 'CLOSE', 'Prev Close', 'Number', 0, '', '', '', '', ''),
   (73, 'QP', 'LTQ', 'LTQ @ LTP', 'Number', 1, '{LTQ}  @  {LTP}', '', '', '', ''),
   (825, 'QP', 'TTV', 'Value', 'Number', 1, '', '', '', '', ''),
   (826, 'QP', 'QUANTITY', 'Net Qty', 'Number', 0, '', '', '', '', ''),
@@ -1828,6 +1836,11 @@ INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType,
   (879, 'QP', 'VALUEINLACS', 'Value In Lacs', 'Number', 0, '', '', '', '', ''),
   (1104, 'QP', 'VOLINLOT', 'Vol In Lot', 'String', 0, '', '', '', '', ''),
   (3062, 'QP', 'CALCM2M', 'M2M', 'String', 0, '', '', '', '', '');
+-- The market watch's scrip columns, and the quote columns a watch shows before its profile is saved.
+INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType) VALUES
+  (1, 'QP', 'EXCHANGE', 'Exchange', 'String'),
+  (3, 'QP', 'SYMBOL', 'Symbol', 'String');
+UPDATE ColumnDefinition SET IsAlwaysSelected = 1 WHERE ID IN (1, 3, 15, 16, 17, 18, 56, 36, 25, 878, 29, 27, 28, 30);
 
 -- The delivery types a trading account offers (ListService "DELIVERYTYPES", and MTF for MTF accounts),
 -- in their first order; the preferences dialog reorders them.

@@ -83,8 +83,9 @@ namespace EltaDor.Tests
                     + "BSE,,500325,RELIANCE,A,,,,RL,SELL,4,99.00,CLI,J6B,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD\r\n");
                 // mnuLoad
                 PickFile(file, () => form.LoadData("Menu", string.Empty, "ALL"));
+                // the grid shows the bulk order columns before any profile is saved (issue 24)
+                Assert.Equal("BSE 500325 BUY 10 101.50", MarketTests.Row(form, "grdBulkOrder", "Client", "J6A", "Market Segment", "Code", "B/S", "Quantity", "Price"));
                 BulkOrderView view = Field<BulkOrderView>(form, "_bulkOrderGridView");
-                Assert.Equal(new[] { "J6A BUY 10 Inprocess", "J6B SELL 4 Inprocess" }, Rows(view, "Inprocess"));
                 AnswerYes(form.SubmitAll);
 
                 Assert.Equal("J6A B 10 101.50", Order("ClientCode = 'J6A'"));
@@ -96,7 +97,8 @@ namespace EltaDor.Tests
                 form.Dispose();
                 form = OpenBulkOrders();
                 PickFile(saved, () => form.LoadData("Menu", string.Empty, "ALL"));
-                Assert.Equal(new[] { "J6A BUY 10 Submitted", "J6B SELL 4 Submitted" }, Rows(Field<BulkOrderView>(form, "_bulkOrderGridView"), "Submitted"));
+                Assert.Equal("BUY 10 Submitted", MarketTests.Row(form, "grdBulkOrder", "Client", "J6A", "B/S", "Quantity", "Status"));
+                Assert.Equal("SELL 4 Submitted", MarketTests.Row(form, "grdBulkOrder", "Client", "J6B", "B/S", "Quantity", "Status"));
             }
             finally
             {

@@ -22,20 +22,34 @@ using Action = EltaDor.Utility.Enums.Action;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// Derivative exercise (job 14): an option exercise entered in the exercise entry form as the user does reaches the
-    /// trading server stand-in, and what it confirms is read back from the OrdersBook table.
+    /// Derivative exercise (job 14): option exercises entered in the exercise windows as the user does reach the
+    /// trading server stand-in, and what it confirms is listed in the exercise book.
     /// </summary>
     public class ExerciseJobTests : IDisposable
     {
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         static readonly TradeController Controller;
-        readonly Server _server = new Server(0, new[] { "DEALER1:pw ClientType=D TradingAccountExchangeList=FONSE#EQUITY|MARGIN,MAR ExchangeTermsList=FONSE^DAY~IOC" });
+        readonly MainWindow MainForm = new MainWindow();
+
+        /// <summary>The main window stand-in of the order forms, answering Yes to the order alert it asks, as the dealer does</summary>
+        class MainWindow : OrderFormJobTests.MainWindow
+        {
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
+            {
+                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
+                if (call.MethodName != "OrderAlertMsgPrferences")
+                    return base.Invoke(msg);
+                return new System.Runtime.Remoting.Messaging.ReturnMessage(DialogResult.Yes, null, 0, call.LogicalCallContext, call);
+            }
+        }
+        readonly Server _server = new Server(0, new[] { "DEALER1:pw ClientType=D TradingAccountExchangeList=NSE#EQUITY|MARGIN,MAR^FONSE#EQUITY|MARGIN,MAR^MCX#EQUITY|MARGIN,MAR ExchangeTermsList=NSE^DAY~IOC^FONSE^DAY~IOC^MCX^DAY~IOC" });
 
         static ExerciseJobTests()
         {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
             ConfigurationService.SetDataBaseProviderAndConnectionString();
             FrameworkTests.DefineOrderColumns();
+            MarketTests.MapContextMenus();
             Controller = new TradeController();
         }
 
@@ -43,17 +57,20 @@ namespace EltaDor.Tests
         {
             using (DatabaseHelper db = new DatabaseHelper())
             {
-                foreach (string table in new[] { "OrdersBook", "OrderHistory", "ExerciseReport" })
+                foreach (string table in new[] { "OrdersBook", "OrderHistory", "ExerciseReport", "NetPosition", "ClientMargin" })
                     db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode LIKE 'J10%'");
                 db.ExecuteNonQuery("DELETE FROM FONSEScripMaster WHERE Token = 36001");
                 db.ExecuteNonQuery("INSERT INTO FONSEScripMaster (Token, ShortName, Symbol, Scrip, ScripCode, InstrumentName, ExpiryDate, StrikePrice, OptionType, LotSize, TickSize, Series, CompanyName, UMC)"
                     + " VALUES (36001, 'NIFTY', 'NIFTY', '36001', '36001', 'OPTIDX', '2026/12/25', 24000, 'CE', 50, 5, '', 'NIFTY', '36001')");
+                db.ExecuteNonQuery("DELETE FROM MCXScripMaster WHERE Token = 245101");
+                db.ExecuteNonQuery("INSERT INTO MCXScripMaster (Token, ShortName, Symbol, Scrip, ScripCode, InstrumentName, ExpiryDate, StrikePrice, OptionType, LotSize, TickSize, Series, CompanyName, UMC)"
+                    + " VALUES (245101, 'GOLDM', 'GOLDM', '245101', '245101', 'FUTCOM', '2027/02/05', 0, 'XX', 1, 1, '', 'GOLDM', '245101')");
             }
-            OrderBookTests.LogIn(_server, (IMainController)new OrderFormJobTests.MainWindow().GetTransparentProxy(), Controller, new ReportDataCache(), "DEALER1");
+            OrderBookTests.LogIn(_server, (IMainController)MainForm.GetTransparentProxy(), Controller, new ReportDataCache(), "DEALER1");
             using (DatabaseHelper db = new DatabaseHelper())
             {
                 db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID LIKE 'J10%'");
-                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J10C1', 'J10 CLIENT ONE', 'CLI', 'FONSE#MARGIN,MAR')");
+                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J10C1', 'J10 CLIENT ONE', 'CLI', 'NSE#MARGIN,MAR||FONSE#MARGIN,MAR||MCX#MARGIN,MAR')");
             }
         }
 
@@ -66,36 +83,134 @@ namespace EltaDor.Tests
             OrderBookTests.LogOff(_server);
         }
 
+        /// <summary>
+        /// Job 14: an exercise from the exercise entry and one from the offline exercise entry, each opened as
+        /// OpenOrderFormInstance's branch for its command opens it, are listed in the open exercise book
+        /// </summary>
         [Fact]
-        public void Job14_ExerciseEntrySendsAnOptionExercise()
+        public void Job14_ExerciseAndOfflineExerciseAreListedInTheExerciseBook()
         {
-            ExEntry form = new ExEntry(BuyOrSellType.BUY, Action.ADDORDER, null);
+            ExBook book = new ExBook();
+            ExEntry entry = new ExEntry(BuyOrSellType.Buy, Action.ADDORDER, null);
+            ExOfflineEntry offline = new ExOfflineEntry();
+            // a broken rule's message box is closed, so the missing row tells of it
+            System.Windows.Forms.Timer boxes = new System.Windows.Forms.Timer { Interval = 100 };
+            boxes.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().ToArray()) if (box.Modal) box.Close(); };
+            boxes.Start();
+            try
+            {
+                book.Show();
+                entry.Show();
+                entry.AddScrip("FONSE", "36001", "36001", "NIFTY", "NIFTY 25DEC2026 24000 CE");
+                Fill(Field<DataEntryView>(entry, "_exEntryView"), "50");
+                Field<Button>(entry, "btnSubmit").PerformClick();
+
+                offline.Show();
+                offline.AddScrip("FONSE", "36001", "36001", "NIFTY", "NIFTY 25DEC2026 24000 CE");
+                Fill(Field<DataEntryView>(offline, "_exerciseEntryView"), "100");
+                Field<Button>(offline, "btnAdd").PerformClick();
+                Field<ContextMenuStrip>(offline, "cxtExercise").Items["mnuSubmitAll"].PerformClick();
+
+                VirtualGridDataView listed = Field<VirtualGridDataView>(book, "_exBookView");
+                string[] rows = null;
+                SpinWait.SpinUntil(() =>
+                {
+                    Application.DoEvents();
+                    rows = listed.GetQuotePacketData().Cast<DataRow>().Where(r => r["ClientCode"].Equals("J10C1")).Select(r => r["Exchange"] + " " + r["Scrip"] + " " + r["Quantity"] + " " + r["ExerciseType"]).OrderBy(r => r).ToArray();
+                    return rows.Length == 2;
+                }, Timeout);
+                Assert.Equal(new[] { "FONSE 36001 100 Exercise", "FONSE 36001 50 Exercise" }, rows);
+            }
+            finally
+            {
+                boxes.Dispose();
+                offline.Close();
+                entry.Close();
+                book.Close();
+            }
+        }
+
+        /// <summary>
+        /// Job 14: a delivery intention for the client's open MCX position, from the window OpenOrderFormInstance's
+        /// DELIVERYINTENTION branch creates, is checked on the first press and sent on the second
+        /// </summary>
+        [Fact]
+        public void Job14_DeliveryIntentionOfAnOpenPositionIsSubmitted()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                // the position the net position download brings
+                db.ExecuteNonQuery("INSERT INTO NetPosition (ClientCode, TradingAccount, Exchange, Scrip, BuyQty, SellQty, NetPositionType) VALUES ('J10C1', 'MARGIN', 'MCX', '245101', 2, 0, 'Settlement')");
+            EltaDor.UI.Forms.View.DeliveryIntentionOrderForm form = new EltaDor.UI.Forms.View.DeliveryIntentionOrderForm(Action.ADDORDER, null);
             try
             {
                 form.Show();
-                form.AddScrip("FONSE", "36001", "36001", "NIFTY", "NIFTY 25DEC2026 24000 CE");
-                DataEntryView view = (DataEntryView)typeof(ExEntry).GetField("_exEntryView", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
-                view.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
-                view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "J10C1");
-                view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "50");
-                view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");
-                // a broken rule's message box is closed, so the missing row tells of it
-                using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
-                {
-                    timer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().ToArray()) if (box.Modal) box.Close(); };
-                    timer.Start();
-                    ((Button)form.Controls.Find("btnSubmit", true)[0]).PerformClick();
-                }
+                form.AddScrip("MCX", "245101", "245101", "GOLDM", "GOLDM 05FEB2027");
+                Fill(Field<DataEntryView>(form, "_deliveryIntentionView"), "2");
+                Button deliver = Field<Button>(form, "btnDeliveryIntention");
+                deliver.PerformClick();
+                Assert.Equal("Ctrl", deliver.Text);
+                deliver.PerformClick();
                 DataTable rows = new DataTable();
-                SpinWait.SpinUntil(() => { Application.DoEvents(); using (DatabaseHelper db = new DatabaseHelper()) rows = db.ExecuteDataTable("SELECT * FROM OrdersBook WHERE ClientCode = 'J10C1' AND Status = 'ACCEPTED'"); return rows.Rows.Count > 0; }, Timeout);
-                Assert.True(rows.Rows.Count > 0, "no accepted exercise for J10C1");
-                DataRow row = rows.Rows[0];
-                Assert.Equal("FONSE 36001 B 50 EXERCISE", row["Exchange"] + " " + row["Scrip"] + " " + row["BuySellIndicator"] + " " + row["Quantity"] + " " + row["OrderType"]);
+                SpinWait.SpinUntil(() => { using (DatabaseHelper db = new DatabaseHelper()) rows = db.ExecuteDataTable("SELECT * FROM OrdersBook WHERE ClientCode = 'J10C1' AND Exchange = 'MCX' AND Status = 'ACCEPTED'"); return rows.Rows.Count > 0; }, Timeout);
+                Assert.Equal(new[] { "245101 2 ACCEPTED" }, rows.Rows.Cast<DataRow>().Select(r => r["Scrip"] + " " + r["Quantity"] + " " + r["Status"]));
             }
             finally
             {
                 form.Close();
             }
+        }
+
+        /// <summary>
+        /// Job 14: a pledge and a release of a demat holding, each in the window OpenOrderFormInstance's PLEDGEORDER or
+        /// RELEASEORDER branch creates for it, captioned for its side and sent to the trading server. Nothing raises
+        /// those commands, so the holding is handed over as the code builds a DP pledge (delivery in) or return.
+        /// </summary>
+        [Fact]
+        public void Job14_PledgeAndReleaseOfAHoldingAreSubmitted()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                // the client's segment accounts, from the margin download
+                db.ExecuteNonQuery("INSERT INTO ClientMargin (ClientCode, SegmentAccount) VALUES ('J10C1', 'CM')");
+            DataTable holdings = new DataTable();
+            foreach (string column in new[] { "ClientCode", "AvailableQty", "DPF", "DPH", "BSECode", "NSECode", "ISINCODE", "DPID", "SEGMENTACCOUNT", "TRADINGACCOUNT" })
+                holdings.Columns.Add(column);
+            DataRow holding = holdings.Rows.Add("J10C1", "40", "40", "40", "500325", "RELIANCE", "INE002A01018", "IN300001", "EQ", "MARGIN");
+            foreach (bool pledge in new[] { true, false })
+            {
+                TradingObject held = new TradingObject(pledge ? CommandContextSender.DELIVERYINNORMAL : CommandContextSender.RETURNNORMAL, Action.SQUAREOFF, BuyOrSellType.Buy, TradeOrderType.NONE, holding);
+                held.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
+                held.SetValue(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "J10C1");
+                EltaDor.UI.Forms.Orders.PledgeRelease form = new EltaDor.UI.Forms.Orders.PledgeRelease(BuyOrSellType.Buy, pledge ? OrderEntryType.PLEDGE : OrderEntryType.ReleaseOrderEntry, Action.ADDORDER, new[] { held });
+                try
+                {
+                    form.Show();
+                    Assert.StartsWith(pledge ? "Pledge Request " : "Release Request ", form.Text);
+                    Assert.Equal("EQ", Field<TextBox>(form, "txtFromSegmentAccount").Text);
+                    Field<TextBox>(form, "txtQuantity").Text = "10";
+                    if (pledge)
+                        Field<ComboBox>(form, "cboSegmentAccount").SelectedItem = "CM";
+                    Field<Button>(form, "btnSubmit").PerformClick();
+                }
+                finally
+                {
+                    form.Close();
+                }
+            }
+            Assert.True(SpinWait.SpinUntil(() => MainForm.Calls.Count(c => c == "SetBroadcastMessage(O|Request Submitted. )") == 2, Timeout), "pledge and release sent");
+        }
+
+        /// <summary>The client, quantity and account the user types in an exercise window</summary>
+        static void Fill(DataEntryView view, string quantity)
+        {
+            view.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "J10C1");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, quantity);
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");
+        }
+
+        static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
         }
     }
 }

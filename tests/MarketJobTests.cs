@@ -9,6 +9,7 @@ using EltaDor.DataFeed;
 using EltaDor.Framework;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Forms.Market;
+using EltaDor.UI.Forms.Orders;
 using EltaDor.UI.Forms.View;
 using EltaDor.Utility;
 using Xunit;
@@ -21,7 +22,7 @@ namespace EltaDor.Tests
     /// </summary>
     public class MarketJobTests : IDisposable
     {
-        readonly FeedServerTests _feed = new FeedServerTests();
+        internal readonly FeedServerTests _feed = new FeedServerTests();
 
         public MarketJobTests()
         {
@@ -54,6 +55,15 @@ namespace EltaDor.Tests
         internal static VirtualGridDataView GridView(Control form, string grid)
         {
             return (VirtualGridDataView)((EltaDor.CustomControls.VirtualGrid)Find(form, grid)).DataSource;
+        }
+
+        /// <summary>J3SCRIPA selected, as a market picture of it selects it, for the windows of the selected scrip</summary>
+        internal static MarketPictureView SelectScripA()
+        {
+            MarketPictureView picture = new MarketPictureView("MARKETPICTURE", new Form());
+            picture.AddScrip("NSE", "J3SCRIPAEQ", "993301", "J3SCRIPA", "J3 TEST A LTD");
+            Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.ApplicationController.SelectedPacket is QuotePacket && EltaDorApplication.ApplicationController.SelectedPacket.MapKey == "NSE!J3SCRIPAEQ", FeedServerTests.Timeout), "selected");
+            return picture;
         }
 
         /// <summary>The user leaves a box after typing in it</summary>
@@ -178,6 +188,31 @@ namespace EltaDor.Tests
                 EltaDorApplication.ApplicationController.SelectedPacket = selected;
             }
         }
+
+        // job 14: Grab Odd Lot shows the buy and sell depth of a BSE scrip code typed in
+        [Fact]
+        public void OddLotShowsTheDepthOfATypedScripCode()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 993321");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES (993321, 'J3BSE', 'A', 'J3 BSE LTD', '993321')");
+            }
+            OddLot oddLot = new OddLot();
+            try
+            {
+                oddLot.Show();
+                Find(oddLot, "txtScripCode").Text = "993321";
+                Leave(Find(oddLot, "txtScripCode"));
+                Assert.Equal("J3BSE", Find(oddLot, "txtScripId").Text);
+                VirtualGridDataView buy = GridView(oddLot, "grdBuyInfo"), sell = GridView(oddLot, "grdSellInfo");
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return buy.RowCount == 5 && sell.RowCount == 5; }, FeedServerTests.Timeout), "depth shown: " + buy.RowCount + " " + sell.RowCount);
+            }
+            finally
+            {
+                oddLot.Close();
+            }
+        }
     }
 
     /// <summary>
@@ -204,13 +239,10 @@ namespace EltaDor.Tests
         {
             string interval = ConfigurationService.TimeIntervalMktMovement;
             ConfigurationService.TimeIntervalMktMovement = "15";
-            // J3SCRIPA selected, as a market picture of it selects it
-            MarketPictureView picture = new MarketPictureView("MARKETPICTURE", new Form());
-            picture.AddScrip("NSE", "J3SCRIPAEQ", "993301", "J3SCRIPA", "J3 TEST A LTD");
+            MarketPictureView picture = MarketJobTests.SelectScripA();
             MarketMovementLiveDataForm movement = new MarketMovementLiveDataForm { IsMarketMovementEquityForm = true };
             try
             {
-                Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.ApplicationController.SelectedPacket is QuotePacket && EltaDorApplication.ApplicationController.SelectedPacket.MapKey == "NSE!J3SCRIPAEQ", FeedServerTests.Timeout), "selected");
                 movement.getFormInstance();
                 movement.Show();
                 Assert.Equal("NSE : J3SCRIPA", MarketJobTests.Find(movement, "lblScrip").Text);

@@ -34,15 +34,21 @@ namespace EltaDor.Tests
             "[ClientList]", "FrequencyID|Name|NoOfDays", "1|Weekly|7", "2|Monthly|30" });
         readonly MainFormArguments MainForm = new MainFormArguments();
 
-        /// <summary>The main window's recording stand-in, keeping also the arguments of each call</summary>
+        /// <summary>
+        /// The main window's recording stand-in, keeping also the arguments of each call; the order menus' OrderFormInvoke
+        /// runs as the program's main controller (made as AppStart makes it) has it, which hands the command to TradeAdaptor
+        /// </summary>
         class MainFormArguments : FeedServerTests.MainFormRecorder
         {
             public readonly System.Collections.Concurrent.ConcurrentDictionary<string, object[]> Arguments = new System.Collections.Concurrent.ConcurrentDictionary<string, object[]>();
+            readonly object _controller = Activator.CreateInstance(typeof(EltaDor.UI.Forms.Orders.ExternalOrders).Assembly.GetType("EltaDor.UI.Controllers.MainFormController"), true);
 
             public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
             {
                 System.Runtime.Remoting.Messaging.IMethodCallMessage call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
                 Arguments[call.MethodName] = call.InArgs;
+                if (call.MethodName == "OrderFormInvoke")
+                    call.MethodBase.Invoke(_controller, call.InArgs);
                 return base.Invoke(msg);
             }
         }
@@ -54,6 +60,8 @@ namespace EltaDor.Tests
             FrameworkTests.DefineOrderColumns();
             MarketTests.MapContextMenus();
             Controller = new TradeController();
+            // as EltaDorApplication.InitialiseServices sets it at start
+            EltaDorApplication.TradeAdaptor = EltaDorApplication.TradeAdaptor ?? new TradeAdaptor();
         }
 
         public OrderToolJobTests()
@@ -129,7 +137,7 @@ namespace EltaDor.Tests
             // the user selects the rejected order's row and picks "Rerun" from the grid's menu
             rejected.SetSelectedItem(1, new System.Collections.ArrayList { 1 });
             Assert.Equal("", Answer(DialogResult.OK, Field<ContextMenuStrip>(form, "cxtRejected").Items["Rerun"].PerformClick));
-            DataRow order = Row("OrdersBookQuery", "ClientCode = 'J2SIP'");
+            DataRow order = Row("OrdersBookQuery", "ClientCode = 'J2SIP' AND Status = 'ACCEPTED'");
             Assert.Equal("BSE B 9 44.00 ACCEPTED", order["Exchange"] + " " + order["BS"] + " " + order["Quantity"] + " " + Price(order["Price"]) + " " + order["Status"]);
             form.Dispose();
         }
@@ -330,7 +338,12 @@ namespace EltaDor.Tests
             try
             {
                 using (System.Net.WebClient client = new System.Net.WebClient())
+                {
+                    // a request without its nine parameters is refused, each time it comes
+                    for (int i = 0; i < 2; i++)
+                        Assert.Equal("\"ERROR: Invalid Parameter\"", client.DownloadString("http://127.0.0.1:" + port + "/ATControllerService/AddOrder?param=" + Uri.EscapeDataString("BSE^500325^BUY")));
                     Assert.Equal("\"Success\"", client.DownloadString("http://127.0.0.1:" + port + "/ATControllerService/AddOrder?param=" + Uri.EscapeDataString("BSE^500325^BUY^66^0^4^J2EXT^MARGIN^DAY")));
+                }
             }
             finally
             {
@@ -346,9 +359,10 @@ namespace EltaDor.Tests
             grid.CurrentCell = null;
             grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["OrderSerialNo"].Value.Equals(logged["Id"])).Cells["Exchange"];
             Field<Button>(window, "btnPlaceOrder").PerformClick();
-            object[] invoked = MainForm.Arguments["OrderFormInvoke"];
-            Assert.Equal("BSE BUY ExternalSystem", invoked[0] + " " + invoked[1] + " " + invoked[2]);
-            DataRow order = (DataRow)invoked[3];
+            // the cash market's order command, for the request's side, with the request
+            object[] opened = MainForm.Arguments["OpenOrderFormInstance"];
+            Assert.Equal("Buy CmsProcessNnfMarketOrder ExternalSystem", opened[1] + " " + opened[2] + " " + opened[4]);
+            DataRow order = (DataRow)opened[3];
             Assert.Equal("500325 66 4 J2EXT MARGIN DAY", order["ScripCode"] + " " + order["Price"] + " " + order["Quantity"] + " " + order["ClientCode"] + " " + order["TradingAccount"] + " " + order["Validity"]);
             using (ATControllerDAL log = new ATControllerDAL())
                 Assert.Equal("Taken", log.GetAllExternalOrderRequest().Select("OrderSerialNo = " + logged["Id"])[0]["Action"]);
@@ -377,8 +391,8 @@ namespace EltaDor.Tests
         {
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, "BSE");
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_SCRIP, "500325");
-            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, client);
             view.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, client);
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");
             view.SetValue(TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, quantity);

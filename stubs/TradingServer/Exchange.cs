@@ -35,7 +35,7 @@ namespace EltaDor.Stubs.TradingServer
 
             public bool Live
             {
-                get { return Pending > 0 && this["OrderType"].ToUpper() != "EXERCISE" && (TriggerPrice <= 0 || Triggered); }
+                get { return Pending > 0 && !Kept(Fields) && (TriggerPrice <= 0 || Triggered); }
             }
 
             public string this[string key]
@@ -60,6 +60,12 @@ namespace EltaDor.Stubs.TradingServer
             public Dictionary<string, string> Fields;
         }
 
+        /// <summary>An exercise or a delivery intention (OrderType EXERCISE, DELIVERY): kept ACCEPTED, priced or not, and never traded</summary>
+        private static bool Kept(Dictionary<string, string> fields)
+        {
+            return new[] { "EXERCISE", "DELIVERY" }.Contains(Server.Get(fields, "OrderType").ToUpper());
+        }
+
         private static readonly string[] _fixedOnModify = { "Exchange", "Scrip", "BuySellIndicator", "ClientCode", "TradingAccount" };
         private readonly List<Order> _orders = new List<Order>();
         private readonly List<Trade> _trades = new List<Trade>();
@@ -73,12 +79,15 @@ namespace EltaDor.Stubs.TradingServer
         /// <summary>
         /// Action ADDORDER (ADD from a cleared or derivative order window) places an order, CONFIRM modifies and DELETE cancels the order named by OREOrderID / BrokerTranID;
         /// NEW (the order instruction window) keeps an order instruction. An exercise (OrderType EXERCISE) is kept ACCEPTED and never trades.
+        /// A DP pledge or release of a holding (OrderType DPPLEDGE, whatever the action) is numbered and acknowledged.
         /// Refusals throw ArgumentException with the text for the client.
         /// </summary>
         public Order Execute(string user, Dictionary<string, string> fields, List<Message> messages)
         {
             string action = Server.Get(fields, "Action").ToUpper();
             Order order;
+            if (Server.Get(fields, "OrderType").ToUpper() == "DPPLEDGE")
+                return Pledge(user, fields);
             if (action == "ADDORDER" || action == "ADD" || action == "NEW")
             {
                 order = new Order { User = user, Fields = fields, Side = Server.Get(fields, "BuySellIndicator").ToUpper() };
@@ -139,6 +148,7 @@ namespace EltaDor.Stubs.TradingServer
             _instructions.Add(instruction);
             Dictionary<string, string> fields = OrderFields(instruction);
             Put(fields, "FAOrderID", instruction.Id.ToString());
+            Put(fields, "Quantity", instruction.Quantity.ToString());
             Put(fields, "OIStatus", instruction.Status);
             messages.Add(new Message { User = instruction.User, Type = "51", Fields = fields });
             return instruction;
@@ -167,6 +177,17 @@ namespace EltaDor.Stubs.TradingServer
             return sip.Id;
         }
 
+        private long _pledgeNo = 800000;
+
+        /// <summary>A pledge (PledgeReleaseType H) or release (R) of a holding's ISIN: goes to no exchange, only numbered and acknowledged</summary>
+        private Order Pledge(string user, Dictionary<string, string> fields)
+        {
+            int quantity;
+            if (Server.Get(fields, "ISINNo") == "" || !int.TryParse(Server.Get(fields, "TotalQty", "Quantity"), out quantity) || quantity <= 0)
+                throw new ArgumentException("A pledge or release needs an ISIN and a quantity above 0");
+            return new Order { User = user, Fields = fields, Quantity = quantity, Id = ++_pledgeNo };
+        }
+
         /// <summary>Quantity, price, trigger price and market flag from the fields; a modify may not go down to the traded quantity</summary>
         private static void Set(Order order, Dictionary<string, string> fields)
         {
@@ -175,7 +196,7 @@ namespace EltaDor.Stubs.TradingServer
             bool market = new[] { "1", "TRUE", "Y" }.Contains(Server.Get(fields, "Market", "MarketOrder").ToUpper()) || Server.Get(fields, "Price").ToUpper() == "MARKET";
             if (!int.TryParse(Server.Get(fields, "Quantity", "TotalQuantity", "TotalQty"), out quantity) || quantity <= order.Executed)
                 throw new ArgumentException("Quantity must be a whole number above " + order.Executed);
-            if (!market && (!double.TryParse(Server.Get(fields, "Price"), NumberStyles.Float, CultureInfo.InvariantCulture, out price) || price <= 0))
+            if (!market && !Kept(fields) && (!double.TryParse(Server.Get(fields, "Price"), NumberStyles.Float, CultureInfo.InvariantCulture, out price) || price <= 0))
                 throw new ArgumentException("A limit order needs a Price above 0");
             double.TryParse(Server.Get(fields, "TriggerPrice", "TrigPrice"), NumberStyles.Float, CultureInfo.InvariantCulture, out trigger);
             order.Quantity = quantity;
@@ -341,12 +362,12 @@ namespace EltaDor.Stubs.TradingServer
         /// clients (code and name): all of them (DealerClientMap) or those the client code asked for matches, % standing for any text (ActiveClient,
         /// none when the dealer has no such client); an exchange
         /// name asks for the held scrip master of that exchange; any other name for the held table of that name. Each is narrowed to the client
-        /// asked for unless that is blank or ALL; a name the server holds nothing for gets an empty table.
+        /// asked for unless that is blank or ALL; the bhav copy (BhavCopyReport) of the exchange asked for; a name the server holds nothing for gets an empty table.
         /// The table carries the chunk and error properties the terminal reads.
         /// </summary>
         public object Report(Dictionary<string, string> request, string user, IEnumerable<string[]> clients)
         {
-            string name = Server.Get(request, "ReportName"), clientCode = Server.Get(request, "ClientCode");
+            string name = Server.Get(request, "ReportName"), clientCode = Server.Get(request, "ClientCode"), exchange = Server.Get(request, "Exchange");
             Func<string, bool> client = c => clientCode == "" || clientCode.ToUpper() == "ALL" || c.Equals(clientCode, StringComparison.OrdinalIgnoreCase);
             Func<Order, bool> wanted = o => o.User.Equals(user, StringComparison.OrdinalIgnoreCase) && client(Client(o));
             DataTable table = new DataTable(name);
@@ -374,6 +395,15 @@ namespace EltaDor.Stubs.TradingServer
                             "", "", "", "", "", 0, "", "", t.Quantity, F(t.Price), F(t.Quantity * t.Price), 1, t.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture),
                             t.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture), Client(t.Order), "", t.Order["TradingAccount"], t.Order.User, t.Order["Currency"],
                             t.Order["OrderType"], t.Order["TradingAccount"], "", t.Order["AccRefCode"], t.Order["UserRemark"], "", t.Order.Time.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
+                    break;
+                case "BHAVCOPYREPORT":
+                    // the exchange's day of each scrip it traded, from every user's trades (each once, by its buy side): first, highest, lowest and
+                    // last price, quantity, value and trades
+                    Columns(table, "Exchange Scrip Open High Low Close TotalTradedQuantity TotalTradedValue NumberOfTrades Date");
+                    foreach (IGrouping<string, Trade> day in _trades.Where(t => t.Order.Side == "B" && t.Order["Exchange"].Equals(exchange, StringComparison.OrdinalIgnoreCase))
+                        .GroupBy(t => t.Order["Scrip"].ToUpper()))
+                        Row(table, exchange.ToUpper(), day.Key, F(day.First().Price), F(day.Max(t => t.Price)), F(day.Min(t => t.Price)), F(day.Last().Price),
+                            day.Sum(t => t.Quantity), F(day.Sum(t => t.Quantity * t.Price)), day.Count(), DateTime.Today.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                     break;
                 case "NETPOSITION":
                 case "NETPOSITIONTODAY":
@@ -414,7 +444,7 @@ namespace EltaDor.Stubs.TradingServer
                     DateTime from, to;
                     bool dated = DateTime.TryParseExact(Server.Get(request, "FromDate"), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out from)
                         & DateTime.TryParseExact(Server.Get(request, "ToDate"), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out to);
-                    string exchange = Server.Get(request, "Exchange"), scrip = Server.Get(request, "Scrip");
+                    string scrip = Server.Get(request, "Scrip");
                     List<string> rows = new List<string> { "TradeLogHistory^Exchange^ExchangeTradeID^ExchangeOrderNumber^ClientCode^TradingAccount^Scrip^BuySellIndicator^Quantity^Price^Amount^ExchangeTradeDate^ExchangeTradeTime^OrderPlacedBy" };
                     foreach (Trade t in _trades.Where(t => wanted(t.Order) && (!dated || (t.Time.Date >= from && t.Time.Date <= to))
                         && (exchange == "" || exchange.Equals(t.Order["Exchange"], StringComparison.OrdinalIgnoreCase)) && (scrip == "" || scrip.Equals(t.Order["Scrip"], StringComparison.OrdinalIgnoreCase))))
@@ -458,9 +488,18 @@ namespace EltaDor.Stubs.TradingServer
                         Set(m, "BPL", F(bpl));
                     }
                     break;
+                case "EXERCISEREPORT":
+                    // the user's exercises (ExerciseReport), kept as they were accepted
+                    Columns(table, "BrokerTranID LatestOrderID ExchangeOrderNo BrokerOrderDate BrokerOrderTime ClientCode TradingAccount OrderPlacedBy Exchange Scrip "
+                        + "BuySellIndicator Quantity RemainingQty ExerciseType OrderType OrderStatus");
+                    foreach (Order o in _orders.Where(o => wanted(o) && o["OrderType"].ToUpper() == "EXERCISE"))
+                        Row(table, o.Id, o.Id, ExchangeOrderNo(o), o.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), o.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture),
+                            Client(o), o["TradingAccount"], o.User, o["Exchange"], o["Scrip"], o.Side, o.Quantity, o.Pending, o["ExerciseType"], o["OrderType"], o.Status);
+                    break;
                 case "FADEALEROIBOOK":
                 case "FATERMINALOIBOOK":
-                    // the user's order instructions, in the dealer's OI book as in the terminal's; none is placed on the exchange yet (OrderID)
+                case "FADEALERPOOLAREA":
+                    // the user's order instructions, in the dealer's OI book and pool (FADealerPoolArea) as in the terminal's; none is placed on the exchange yet (OrderID)
                     Columns(table, "FAOrderID OrderID ClientCode TradingAccount Exchange Scrip BuySellIndicator Quantity Price Status OIStatus");
                     foreach (Order o in _instructions.Where(wanted))
                         Row(table, o.Id, "", Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], o.Side, o.Quantity, F(o.Price), o.Status, o.Status);

@@ -130,6 +130,7 @@ namespace EltaDor.Framework.Controllers
                         {
                             #region Buy/Sell
                             case "ADDORDER":
+                            case "ADD":
 
                                 //switchAddOrder
                                 if (responseString.Contains("^Message="))
@@ -515,7 +516,7 @@ namespace EltaDor.Framework.Controllers
                                     }
                                     #endregion Adding properties
 
-                                    if (tradesEntity.OrderType.Equals("EXERCISE"))
+                                    if ((objTrade.GetValue(626)).ToString().ToUpper() == "EXERCISE")
                                     {
                                         updatedValue = new object[2] { objTradesDal.CreateExerciseEntry(tradesEntity), null };
                                     }

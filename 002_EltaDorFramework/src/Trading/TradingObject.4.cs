@@ -38,7 +38,7 @@ namespace EltaDor.Framework.Trading
         private void IntializeValues(Utility.Enums.Action action, object selectedData, BuyOrSellType buyOrSell, Utility.Enums.TradeOrderType orderType)
         {
 
-            string buyOrSellString = buyOrSell.ToString();
+            string buyOrSellString = buyOrSell.ToString().ToUpper();
 
             // The reset must come first: later branches set only the fields they know about and
             // rely on every other field already holding its default.
@@ -224,6 +224,14 @@ namespace EltaDor.Framework.Trading
                 case Utility.Enums.TradeOrderType.SellAtBestAsk:
                 case Utility.Enums.TradeOrderType.OtherOrder:
                 case Utility.Enums.TradeOrderType.BULKORDERSLICING:
+                case Utility.Enums.TradeOrderType.EQUITYORDER:
+                case Utility.Enums.TradeOrderType.EQUITYFASTORDER:
+                case Utility.Enums.TradeOrderType.DERIVATIVEORDER:
+                case Utility.Enums.TradeOrderType.DERIVATIVEFASTORDER:
+                case Utility.Enums.TradeOrderType.COMMODITYORDER:
+                case Utility.Enums.TradeOrderType.LO:
+                case Utility.Enums.TradeOrderType.LimitOrder:
+                case Utility.Enums.TradeOrderType.Product:
                     _data[COLUMNDEFID_TRADE_ORDERTYPE] = "NORMAL";
                     _paticipantClient = null;
                     break;
@@ -237,6 +245,7 @@ namespace EltaDor.Framework.Trading
                     _data[COLUMNDEFID_TRADE_EXERCISETYPE] = 1;
                     break;
                 case Utility.Enums.TradeOrderType.DELIVERYINSTRUCTION:
+                case Utility.Enums.TradeOrderType.DI:
                     _data[COLUMNDEFID_TRADE_ORDERTYPE] = "DELIVERY";
                     break;
                 case Utility.Enums.TradeOrderType.SIPORDER:

@@ -288,6 +288,9 @@ namespace EltaDor.UI.Forms.Orders
                         // The second leg is opened only when the wanted quantity exceeds the best
                         // quote's quantity and the other exchange shows a positive quantity. It
                         // gets the other exchange, its ticker, its full quantity and its price.
+                        // Otherwise leg 2 stays off, though two-leg mode and leg 1's exchange have
+                        // enabled it by now.
+                        pnlLeg2.Enabled = false;
                         if (_availableQty > Convert.ToInt32(Price.Split('|')[1]))
                         {
                             if (Price.Split('|').Length > 4)
