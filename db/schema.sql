@@ -1720,6 +1720,15 @@ CREATE OR REPLACE VIEW `FAOIBOOKQUERY` AS SELECT * FROM FATerminalOIBook;
 CREATE OR REPLACE VIEW `sliceorderquery` AS
 SELECT s.*, (SELECT COUNT(*) FROM OrderSlicingDetails d WHERE d.OrderSliceId = s.OrderSliceID) AS SliceCount
 FROM SliceOrder s;
+-- The order slicing window's grid (report ORDERSLICING): each slice of a slicing plan, its order fields under the names
+-- BulkOrderView and the slicing window read them by; a grid with no stored profile shows these columns.
+CREATE OR REPLACE VIEW `ORDERSLICING` AS
+SELECT d.Exchange, d.InstrumentName AS KD3, d.Code AS KCode, d.Symbol AS KSymbol, d.Series AS KSeries, s.ScripName AS KScripName,
+  d.ExpiryDate AS KD5, d.StrikePrice, d.OptionType AS KD7, d.BuySellType, d.TotalQuantity AS Quantity, d.Price, d.TriggerPrice,
+  d.ProOrCli AS KProCli, d.ClientCode, d.ProductType, s.OrderTerms, d.TermValidity, s.MarketSegment, s.CPBrokerId AS CounterPartyBrokerID,
+  s.DisclosedQuantity, s.AuctionNo, s.DeliveryType AS KDelvType, s.OrderCategory, d.SliceStatus, d.SliceType, d.SliceScheduledTime,
+  s.SlicingHeldQty, d.OrderId, d.SliceDetailID AS SequenceNo
+FROM OrderSlicingDetails d JOIN SliceOrder s ON s.OrderSliceID = d.OrderSliceId;
 
 CREATE OR REPLACE VIEW `AssetReportView` AS
 SELECT a.*, a.TotalAssetQty * a.LastTradedPrice AS MarketValue FROM AssetReport a;

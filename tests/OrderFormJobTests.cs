@@ -80,6 +80,10 @@ namespace EltaDor.Tests
                 return new DerivativeFastOrder(side, OrderEntryType.DEROPTIONQUANTITYORDER, action, data);
             if (command == Commands.SPREAD)
                 return new SpreadOrderEntryForm(action, null);
+            if (command == Commands.BULKORDER)
+                return new EltaDor.UI.Forms.BulkOrders.BulkOrderUploadForm(command.ToString(), data);
+            if (command == Commands.ORDERSLICING)
+                return new OrderSlicingForm(command.ToString(), side, data);
             return null;
         }
 
@@ -346,7 +350,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>The window the menu item's command opens (MainFormController.OrderFormInvoke → TradeAdaptor), raised as the menus raise it</summary>
-        static Form Open(Commands command, BuyOrSellType side)
+        internal static Form Open(Commands command, BuyOrSellType side)
         {
             Form[] before = Application.OpenForms.Cast<Form>().ToArray();
             EltaDorApplication.TradeAdaptor.ProcessCommand(new TradingCommandContext(CommandContextSender.SERVER_INVOKED, command, side, null));

@@ -21,15 +21,14 @@ using static EltaDor.Utility.Enums;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// Order slicing (job 12): the slicing form opened as the menu opens it, offering the
-    /// segments the dealer trades on (its Slice Order button acts only when
-    /// BulkOrderView.IsSlicing is set, which no code sets).
+    /// Order slicing (job 12): an order filled in the slicing window the menu opens is cut into its slices, which Submit All
+    /// places on the trading server stand-in.
     /// </summary>
     public class OrderSlicingJobTests : IDisposable
     {
         static readonly TradeController Controller;
-        readonly Server _server = new Server(0, new[] { "DEALER1:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
-        readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
+        readonly Server _server = new Server(0, new[] { "DEALER1:pw ClientType=D TradingAccountExchangeList=NSE#EQUITY|MARGIN,MAR^BSE#EQUITY|MARGIN,MAR ExchangeTermsList=NSE^DAY~IOC^BSE^DAY~IOC" });
+        readonly OrderFormJobTests.MainWindow MainForm = new OrderFormJobTests.MainWindow();
 
         static OrderSlicingJobTests()
         {
@@ -38,35 +37,80 @@ namespace EltaDor.Tests
             FrameworkTests.DefineOrderColumns();
             MarketTests.MapContextMenus();
             Controller = new TradeController();
+            // as EltaDorApplication.InitialiseServices sets it at start
+            EltaDorApplication.TradeAdaptor = EltaDorApplication.TradeAdaptor ?? new TradeAdaptor();
         }
 
         public OrderSlicingJobTests()
         {
+            DeleteOwnRows();
             OrderBookTests.LogIn(_server, (IMainController)MainForm.GetTransparentProxy(), Controller, new ReportDataCache(), "DEALER1");
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                // the scrip master and dealer-client map rows the contract and client downloads would bring
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 500325");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Symbol, Series, CompanyName, Scrip, LotSize) VALUES (500325, 'RELIANCE', 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325', 1)");
+                db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID = 'J5C'");
+                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J5C', 'J5 CLIENT', 'CLI', 'BSE#MARGIN,MAR')");
+            }
+        }
+
+        static void DeleteOwnRows()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition", "OrderSlicingDetails", "SliceOrder" })
+                    db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode = 'J5C'");
         }
 
         public void Dispose()
         {
+            DeleteOwnRows();
             OrderBookTests.LogOff(_server);
         }
 
+        /// <summary>Job 12: an order of 100 sliced manually by 25 into four slices, which Submit All places as four orders of 25</summary>
         [Fact]
-        public void Job12_SlicingFormOpenedFromTheMenuOffersTheDealersSegment()
+        public void OrderIsSlicedIntoSlicesThatArePlaced()
         {
-            // as the menu opens it (MainFormController.OpenOrderFormInstance, Commands.ORDERSLICING)
-            OrderSlicingForm form = new OrderSlicingForm(Commands.ORDERSLICING.ToString(), BuyOrSellType.BUY, null);
+            // mnuOrderSlicing's window (OrderFormInvoke raises OPEN_SLICING)
+            Form form = OrderFormJobTests.Open(Commands.OPEN_SLICING, BuyOrSellType.Buy);
             try
             {
-                form.Show();
-                Application.DoEvents();
-                ComboBox segment = (ComboBox)Find(form, "cboMarketSegment");
-                Assert.Equal("BSE", segment.Text);
-                Assert.NotNull(Find(form, "_bulkOrderDataEntryView"));
+                ((ComboBox)Find(form, "cboMarketSegment")).SelectedItem = ((ComboBox)Find(form, "cboMarketSegment")).Items.Cast<object>().Single(i => i.ToString() == "BSE");
+                ((ComboBox)Find(form, "cboSliceType")).SelectedItem = "Manual";
+                Type(form, "txtSymbol", "RELIANCE");
+                Type(form, "txtTotalQty", "100");
+                Type(form, "txtPrice", "101.5");
+                Type(form, "txtClient", "J5C");
+                Type(form, "txtSliceQty", "25");
+                Assert.Equal("4 100", ((TextBox)Find(form, "txtNumberOfSlice")).Text + " " + ((TextBox)Find(form, "txtQtyOfSlice")).Text);
+                ((Button)Find(form, "btnAdd")).PerformClick();
+                BulkOrderView slices = (BulkOrderView)Find(form, "_bulkOrderGridView");
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return slices.RowCount == 4; }, FeedServerTests.Timeout), "slices");
+                Assert.Equal(Enumerable.Repeat("RELIANCE BUY 25 101.50 J5C Inprocess", 4), slices.GetQuotePacketData().Cast<DataRow>()
+                    .Select(r => r["KSymbol"] + " " + r["BuySellType"] + " " + r["Quantity"] + " " + r["Price"] + " " + r["ClientCode"] + " " + r["SliceStatus"]));
+
+                // "Are you sure to submit all Orders?" answered Yes
+                OrderToolJobTests.Answer(DialogResult.Yes, ((Button)Find(form, "btnSubmitAll")).PerformClick);
+                Func<DataRow[]> orders = () => { using (OrdersBookDAL dal = new OrdersBookDAL()) return dal.GetOrdersDetails("OrdersBookQuery", null, "ClientCode = 'J5C'").Select(); };
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return orders().Length == 4; }, FeedServerTests.Timeout), "slices placed");
+                Assert.Equal(Enumerable.Repeat("RELIANCE B 25 101.50", 4), orders().Select(o => o["Scrip"] + " " + o["BS"] + " " + o["Quantity"] + " " + Convert.ToDouble(o["Price"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)));
             }
             finally
             {
                 form.Close();
             }
+        }
+
+        /// <summary>The user types in a box and leaves it</summary>
+        static void Type(Control form, string name, string text)
+        {
+            Control box = (Control)Find(form, name);
+            box.Text = text;
+            MarketJobTests.Leave(box);
+            // the total quantity box gives its value to the order when it loses the focus
+            typeof(Control).GetMethod("OnLostFocus", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+            Application.DoEvents();
         }
 
         static object Find(Control form, string name)

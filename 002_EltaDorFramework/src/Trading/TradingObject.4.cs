@@ -232,6 +232,7 @@ namespace EltaDor.Framework.Trading
                 case Utility.Enums.TradeOrderType.LO:
                 case Utility.Enums.TradeOrderType.LimitOrder:
                 case Utility.Enums.TradeOrderType.Product:
+                case Utility.Enums.TradeOrderType.SlicingOrder:
                     _data[COLUMNDEFID_TRADE_ORDERTYPE] = "NORMAL";
                     _paticipantClient = null;
                     break;

@@ -316,7 +316,10 @@ namespace EltaDor.Framework.Views
         {
             _form = form;
             _filter = filter;
+            // the orders of a view built for order slicing are cut into slices
+            _isSlicing = true;
             _dataEntryView = new DataEntryView(form, action, buyOrSell, tradeOrderType, data);
+            TakeOrderFieldIds();
             EltaDorApplication.ReportDataCache.CreateSliceOrderCache(ViewColumnProfile);
             if (_sliceEntry == null)
             {
@@ -333,6 +336,21 @@ namespace EltaDor.Framework.Views
             LockObjectSlicing = new object();
         }
         #endregion
+
+        /// <summary>
+        /// The view's columns that name an order field (a key TradingObject.GetValue reads) take that field's id, from which
+        /// AddCompleted_DataRow fills their cells; the columns of a grid with no stored profile are numbered in order.
+        /// </summary>
+        private void TakeOrderFieldIds()
+        {
+            foreach (ColumnDefinition column in ViewColumnProfile.AvailableColumnList)
+                foreach (ColumnDefinition field in EltaDorApplication.ColumnDefinitions)
+                    if (field.Source == "TO" && field.Key.Equals(column.Key, StringComparison.OrdinalIgnoreCase))
+                    {
+                        column.ID = field.ID;
+                        break;
+                    }
+        }
 
         /// <summary>
         /// get or sets trade view

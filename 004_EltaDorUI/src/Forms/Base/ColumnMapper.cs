@@ -13,7 +13,7 @@ namespace EltaDor.UI.Controllers
     /// <summary>
     /// Made once at start: fills EltaDorApplication.ColumnDefinitions with the order columns, every
     /// TradingObject column id as a field keyed by its name; quantities are whole numbers, prices
-    /// decimals and the rest text, and the other names the order code reads some of them by; then
+    /// decimals and the rest text, and the other names the order code and the order slicing grid read some of them by; then
     /// the quote columns of the ColumnDefinition table, with those a grid shows before its profile is
     /// stored marked always selected.
     /// </summary>
@@ -38,7 +38,13 @@ namespace EltaDor.UI.Controllers
             foreach (KeyValuePair<string, int> alias in new Dictionary<string, int> {
                 { "QUANTITY", TradingObject.COLUMNDEFID_TRADE_TOTALQTY }, { "DISCLOSEDQUANTITY", TradingObject.COLUMNDEFID_TRADE_DISCLOSEQTY },
                 { "TRIGGERPRICE", TradingObject.COLUMNDEFID_TRADE_TRIGPRICE }, { "REMARKS", TradingObject.COLUMNDEFID_TRADE_USERREMARK },
-                { "BUYSELLTYPE", TradingObject.COLUMNDEFID_TRADE_BUYORSELL }, { "COUNTERPARTYBROKERID", TradingObject.COLUMNDEFID_TRADE_CPBROKER } })
+                { "BUYSELLTYPE", TradingObject.COLUMNDEFID_TRADE_BUYORSELL }, { "COUNTERPARTYBROKERID", TradingObject.COLUMNDEFID_TRADE_CPBROKER },
+                // the order slicing grid's
+                { "KCODE", TradingObject.COLUMNDEFID_CODE }, { "KSYMBOL", TradingObject.COLUMNDEFID_SYMBOL }, { "KSERIES", TradingObject.COLUMNDEFID_SERIES },
+                { "KSCRIPNAME", TradingObject.COLUMNDEFID_SCRIPNAME }, { "KD3", TradingObject.COLUMNDEFID_INSTRUMENTNAME }, { "KD5", TradingObject.COLUMNDEFID_EXPIRYDATE },
+                { "KD7", TradingObject.COLUMNDEFID_OPTIONTYPE }, { "KPROCLI", TradingObject.COLUMNDEFID_PROCLI }, { "KDELVTYPE", TradingObject.COLUMNDEFID_DELIVERYTYPE },
+                { "SLICESTATUS", TradingObject.COLUMNDEFID_SLICE_STATUS }, { "SLICETYPE", TradingObject.COLUMNDEFID_SLICE_TYPE },
+                { "SLICESCHEDULEDTIME", TradingObject.COLUMNDEFID_SLICE_SCHEDULEDTIME }, { "SEQUENCENO", TradingObject.COLUMNDEFID_BULK_SEQUENCENO } })
             {
                 EltaDorApplication.ColumnDefinitions.Add(new ColumnDefinition { ID = alias.Value, Key = alias.Key, Source = "TO" });
             }

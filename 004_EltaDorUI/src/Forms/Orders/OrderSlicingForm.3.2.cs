@@ -78,7 +78,7 @@ namespace EltaDor.UI.Forms.Orders
                 TradingObject.OrderFormName = Commands.ORDERSLICING.ToString();
                 // The view is always created with BuyOrSellType.Buy, whatever the side passed in.
                 // The side shown comes from cboBuySell, set just above.
-                _bulkOrderGridView = new BulkOrderView(grdBulkOrderUpload, cxtBulkOrders, "RS", viewName, true, this, EltaDor.Utility.Enums.Action.None, BuyOrSellType.Buy, TradeOrderType.SlicingOrder, data, "ORDERSLICING", strOrderSliceFilter);
+                _bulkOrderGridView = new BulkOrderView(grdBulkOrderUpload, cxtBulkOrders, "RS", viewName, true, this, EltaDor.Utility.Enums.Action.ADDORDER, BuyOrSellType.Buy, TradeOrderType.SlicingOrder, data, "ORDERSLICING", strOrderSliceFilter);
 
 
                 #region BindOrderSlicingProp
