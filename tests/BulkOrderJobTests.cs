@@ -30,7 +30,7 @@ namespace EltaDor.Tests
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         static readonly TradeController Controller;
         readonly Server _server = new Server(0, new[] { "J6DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
-        readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
+        readonly OrderFormJobTests.MainWindow MainForm = new OrderFormJobTests.MainWindow();
 
         static BulkOrderJobTests()
         {
@@ -41,6 +41,7 @@ namespace EltaDor.Tests
             Controller = new TradeController();
             // as EltaDorApplication.InitialiseServices sets it at start
             EltaDorApplication.ProcessCSVFile = EltaDorApplication.ProcessCSVFile ?? new ProcessCSVFile();
+            EltaDorApplication.TradeAdaptor = EltaDorApplication.TradeAdaptor ?? new TradeAdaptor();
         }
 
         public BulkOrderJobTests()
@@ -129,14 +130,13 @@ namespace EltaDor.Tests
             }
         }
 
-        /// <summary>The bulk order window as OpenOrderFormInstance builds it for the Bulk Orders menu (Commands.BULKORDER), shown</summary>
+        /// <summary>The bulk order window the Bulk Orders menu opens (OrderFormInvoke raises Cmd_NEWORDER_BULK)</summary>
         static BulkOrderUploadForm OpenBulkOrders()
         {
             // the order book's modify key, which the main window loads from the menu XML and the bulk window's menu shows
             ConfigurationService.htShortcutKeys["mnuModify"] = Shortcut.ShiftF2;
-            BulkOrderUploadForm form = new BulkOrderUploadForm(Commands.BULKORDER.ToString(), null);
+            BulkOrderUploadForm form = (BulkOrderUploadForm)OrderFormJobTests.Open(Commands.Cmd_NEWORDER_BULK, BuyOrSellType.Buy);
             ConfigurationService.htShortcutKeys.Remove("mnuModify");
-            form.Show();
             return form;
         }
 
