@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using EltaDor.DAL;
+using EltaDor.DataFeed;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
@@ -30,7 +31,21 @@ namespace EltaDor.Tests
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         static readonly TradeController Controller;
         readonly Server _server = new Server(0, new[] { "J6DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
-        readonly OrderFormJobTests.MainWindow MainForm = new OrderFormJobTests.MainWindow();
+        readonly MainWindow MainForm = new MainWindow();
+
+        /// <summary>The order tests' main window, whose controller (the program's, made as AppStart makes it) takes the feed's broadcasts</summary>
+        class MainWindow : OrderFormJobTests.MainWindow
+        {
+            readonly IMainController _controller = (IMainController)Activator.CreateInstance(typeof(BulkOrderUploadForm).Assembly.GetType("EltaDor.UI.Controllers.MainFormController"), true);
+
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
+            {
+                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
+                if (call.MethodName == "SetBroadcastMessage" && call.InArgs[0] is BroadcastPacket)
+                    _controller.SetBroadcastMessage((BroadcastPacket)call.InArgs[0]);
+                return base.Invoke(msg);
+            }
+        }
 
         static BulkOrderJobTests()
         {
@@ -42,6 +57,7 @@ namespace EltaDor.Tests
             // as EltaDorApplication.InitialiseServices sets it at start
             EltaDorApplication.ProcessCSVFile = EltaDorApplication.ProcessCSVFile ?? new ProcessCSVFile();
             EltaDorApplication.TradeAdaptor = EltaDorApplication.TradeAdaptor ?? new TradeAdaptor();
+            EltaDorApplication.BroadcastController = EltaDorApplication.BroadcastController ?? new BroadcastController();
         }
 
         public BulkOrderJobTests()
@@ -53,8 +69,11 @@ namespace EltaDor.Tests
         static void DeleteOwnRows()
         {
             using (DatabaseHelper db = new DatabaseHelper())
+            {
                 foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition" })
                     db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode LIKE 'J6%'");
+                db.ExecuteNonQuery("DELETE FROM MessageLog WHERE BasketName LIKE 'J6%'");
+            }
         }
 
         public void Dispose()
@@ -109,6 +128,59 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>
+        /// Job 11: a research basket's call and the calls of its scrips, broadcast by the feed, list the scrips under the basket in
+        /// the Research Basket window, whose Trade Basket hands them for a client to the bulk order window, which places them
+        /// </summary>
+        [Fact]
+        public void ResearchBasketScripsAreListedAndPlaced()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token IN (500325, 532540)");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Symbol, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325'), "
+                    + "(532540, 'TCS', 'TCS', 'A', 'TATA CONSULTANCY SERVICES LTD', '532540')");
+                db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID = 'J6R'");
+                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J6R', 'J6 RESEARCH CLIENT', 'CLI', 'BSE#MARGIN,MAR')");
+            }
+            FeedServer.FeedServer feed = new FeedServer.FeedServer(new System.Collections.Generic.Dictionary<string, string> { { "J6DEALER", "pw" } }, new FeedServer.Market(7, null), 50, false);
+            Form report = null, bulk = null;
+            try
+            {
+                feed.Start(0, 0);
+                // the feed login after the trading login (reloadMenusAfterDownload)
+                EltaDorApplication.ConnectToDFC("J6DEALER", "pw", "127.0.0.1", feed.BroadcastPort.ToString());
+                Assert.True(MainForm.Called("Status(FS,True)"), "feed login");
+                feed.Broadcast("Intraday Calls$Research Basket Call [Research] : Buy the J6 basket (Basket:J6BASKET)");
+                feed.Broadcast("Intraday Calls$Research Calls [Research] : BuySellInd:B Exchange:BSE Scrip:500325 Quantity:10 Price:101.5 CoverTargetPrice:0 CoverTriggerPrice:0 Validity:MARGIN_0 (Basket:J6BASKET)");
+                feed.Broadcast("Intraday Calls$Research Calls [Research] : BuySellInd:B Exchange:BSE Scrip:532540 Quantity:4 Price:3500 CoverTargetPrice:0 CoverTriggerPrice:0 Validity:MARGIN_0 (Basket:J6BASKET)");
+                Assert.True(SpinWait.SpinUntil(() => { using (OrdersBookDAL dal = new OrdersBookDAL()) return dal.GetOrdersDetails("MessageLog", null, "BasketName = 'J6BASKET'").Rows.Count == 3; }, Timeout), "calls filed");
+
+                // mnuResearhBasketReport's window, on the basket the user picks
+                report = OrderToolJobTests.Open("Orders.ResearchBasketReport");
+                DataGridView baskets = Field<DataGridView>(report, "grdBaskets");
+                baskets.CurrentCell = baskets.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["BasketName"].Value.Equals("J6BASKET")).Cells["BasketName"];
+                Assert.Equal(new[] { "BSE 500325 10 101.5", "BSE 532540 4 3500" }, Field<DataGridView>(report, "grdScrips").Rows.Cast<DataGridViewRow>()
+                    .Select(r => r.Cells["Exchange"].Value + " " + r.Cells["Scrip"].Value + " " + r.Cells["Quantity"].Value + " " + r.Cells["Price"].Value));
+                Field<TextBox>(report, "txtClient").Text = "J6R";
+                Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+                bulk = WithModifyKey(() => { Field<Button>(report, "btnTrade").PerformClick(); return Application.OpenForms.OfType<BulkOrderUploadForm>().Single(f => !before.Contains(f)); });
+                AnswerYes(((BulkOrderUploadForm)bulk).SubmitAll);
+
+                Assert.Equal("J6R B 10 101.50", Order("ClientCode = 'J6R' AND Scrip = 'RELIANCE'"));
+                Assert.Equal("J6R B 4 3500.00", Order("ClientCode = 'J6R' AND Scrip = 'TCS'"));
+            }
+            finally
+            {
+                if (bulk != null)
+                    bulk.Dispose();
+                if (report != null)
+                    report.Dispose();
+                EltaDorApplication.DataFeed.disconnect();
+                feed.Dispose();
+            }
+        }
+
         /// <summary>Job 10: a csv file without the client column is refused as invalid and loads no order</summary>
         [Fact]
         public void CsvFileMissingAColumnIsInvalid()
@@ -133,11 +205,21 @@ namespace EltaDor.Tests
         /// <summary>The bulk order window the Bulk Orders menu opens (OrderFormInvoke raises Cmd_NEWORDER_BULK)</summary>
         static BulkOrderUploadForm OpenBulkOrders()
         {
-            // the order book's modify key, which the main window loads from the menu XML and the bulk window's menu shows
+            return (BulkOrderUploadForm)WithModifyKey(() => OrderFormJobTests.Open(Commands.Cmd_NEWORDER_BULK, BuyOrSellType.Buy));
+        }
+
+        /// <summary>Opens a bulk window with the order book's modify key, which the main window loads from the menu XML and the bulk window's menu shows</summary>
+        static Form WithModifyKey(Func<Form> open)
+        {
             ConfigurationService.htShortcutKeys["mnuModify"] = Shortcut.ShiftF2;
-            BulkOrderUploadForm form = (BulkOrderUploadForm)OrderFormJobTests.Open(Commands.Cmd_NEWORDER_BULK, BuyOrSellType.Buy);
-            ConfigurationService.htShortcutKeys.Remove("mnuModify");
-            return form;
+            try
+            {
+                return open();
+            }
+            finally
+            {
+                ConfigurationService.htShortcutKeys.Remove("mnuModify");
+            }
         }
 
         /// <summary>Client, side, quantity and status of each row the bulk window shows</summary>

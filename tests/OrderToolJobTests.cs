@@ -189,7 +189,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>The window a menu item of the FormType opens, as FormCommands_ClikEvent creates it (Activator) and shows it</summary>
-        static Form Open(string formType)
+        internal static Form Open(string formType)
         {
             Form form = (Form)Activator.CreateInstance(typeof(EltaDor.UI.Forms.Orders.OrdersBookForm).Assembly.GetType("EltaDor.UI.Forms." + formType));
             form.Show();

@@ -39,6 +39,22 @@ namespace EltaDor.UI.Controllers
         }
 
         /// <summary>
+        /// Kept out of GetMenus as GetMainFormMenus is: the trade book and the trade modification window hold MainForm in a
+        /// field, and once Mono has failed to load MainForm it cannot compile a method that names them either.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void GetTradesFormMenus(Form requestingForm, IBaseView requestingView)
+        {
+            GetMenus((TradesForm)requestingForm, requestingView);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void GetMultipleTradeModificationMenus(Form requestingForm, IBaseView requestingView)
+        {
+            GetMenus((MultipleTradeModification)requestingForm, requestingView);
+        }
+
+        /// <summary>
         /// Routes the request to the overload for the form's runtime type. Each cast runs only
         /// after an "is" test on the same type, so none of them can throw. A form that matches no
         /// branch gets no menu from this method.
@@ -77,9 +93,9 @@ namespace EltaDor.UI.Controllers
             {
                 GetMenus((IndexInformationForm)requestingForm, requestingView);
             }
-            else if (requestingForm is TradesForm)
+            else if (requestingForm.GetType().ToString() == "EltaDor.UI.Forms.View.TradesForm")
             {
-                GetMenus((TradesForm)requestingForm, requestingView);
+                GetTradesFormMenus(requestingForm, requestingView);
             }
             else if (requestingForm is PreviousTradeForm)
             {
@@ -272,9 +288,9 @@ namespace EltaDor.UI.Controllers
             {
                 GetMenus((ReAdjustmentReport)requestingForm, requestingView);
             }
-            else if (requestingForm is MultipleTradeModification)
+            else if (requestingForm.GetType().ToString() == "EltaDor.UI.Forms.View.MultipleTradeModification")
             {
-                GetMenus((MultipleTradeModification)requestingForm, requestingView);
+                GetMultipleTradeModificationMenus(requestingForm, requestingView);
             }
             else if (requestingForm is SystematicInvestmentPlan)
             {

@@ -229,10 +229,11 @@ namespace EltaDor.UI.Controllers
                                 // When nothing sits between '$' and '[', the part of sMessage
                                 // before '[' is put in front so the entry still has a title. The
                                 // same expression is passed to UpdateMessageLog below, and the two
-                                // must stay identical.
+                                // must stay identical. A call of a research basket names it as the
+                                // basket's call does, "(Basket:NAME)", and is one of its scrips.
                                 drow = ObjMsgLog.InsertAdminMessageLog("", "AdminMessages", (string.IsNullOrEmpty(singleMessage.Split(':')[0].Trim().ToString()) ? sMessage.Split('[')[0].ToString().Trim() + singleMessage : singleMessage),
                                                         exchange, scrip, Price, Quantity, CoverPrice,
-                                                        Trigger, ValidityType, BuySell, "");
+                                                        Trigger, ValidityType, BuySell, singleMessage.Contains("(Basket:") ? singleMessage.Split(new string[] { "(Basket:" }, StringSplitOptions.RemoveEmptyEntries)[1].Split(')')[0] : "");
 
                                 // The trade controller is told only about rows the insert actually
                                 // returned.
