@@ -513,6 +513,19 @@ namespace EltaDor.UI.Controllers
         /// Message Display in EltaDor Application
         /// </summary>
         /// <param name="message"></param>
+        /// <summary>
+        /// Kept out of SetBroadcastMessage: its message lists are MainForm's WPF controls, and Mono, which has no WPF,
+        /// cannot compile a method that names them (nor, once it has failed to load MainForm, a form that holds it).
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private bool IsAnyMessageListVisible()
+        {
+            return _mainForm.ucBroadcastMessage.lstStatusMsg.IsVisible == true ||
+                    _mainForm.ucSystemMessage.lstStatusMsg.IsVisible == true || _mainForm.ucOrderTradeMessage.lstStatusMsg.IsVisible == true ||
+                    _mainForm.ucAdminMessage.lstStatusMsg.IsVisible == true || _mainForm.ucAlertMessage.lstStatusMsg.IsVisible == true
+                    || _mainForm.ucExchangeMessage.lstStatusMsg.IsVisible == true;
+        }
+
         public void SetBroadcastMessage(String message)
         {
             try
@@ -523,10 +536,7 @@ namespace EltaDor.UI.Controllers
                 // The DIAG handling and the flush of pending system text run only while the form
                 // lives and at least one message list is visible. Otherwise the message goes
                 // straight to display, DIAG packet counts included.
-                if (!_mainForm.IsDisposed && (_mainForm.ucBroadcastMessage.lstStatusMsg.IsVisible == true ||
-                    _mainForm.ucSystemMessage.lstStatusMsg.IsVisible == true || _mainForm.ucOrderTradeMessage.lstStatusMsg.IsVisible == true ||
-                    _mainForm.ucAdminMessage.lstStatusMsg.IsVisible == true || _mainForm.ucAlertMessage.lstStatusMsg.IsVisible == true
-                    || _mainForm.ucExchangeMessage.lstStatusMsg.IsVisible == true))
+                if (!_mainForm.IsDisposed && IsAnyMessageListVisible())
                 {
                     if (message.ToUpper().StartsWith("DIAG$"))
                     {
