@@ -30,7 +30,7 @@ namespace EltaDor.Tests
     {
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         static readonly TradeController Controller;
-        readonly Server _server = new Server(0, new[] { "J6DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
+        readonly Server _server = new Server(0, new[] { "J6DEALER:pw ClientType=D TradingAccountExchangeList=NSE#EQUITY|MARGIN,MAR^BSE#EQUITY|MARGIN,MAR ExchangeTermsList=NSE^DAY~IOC^BSE^DAY~IOC" });
         readonly MainWindow MainForm = new MainWindow();
 
         /// <summary>The order tests' main window, whose controller (the program's, made as AppStart makes it) takes the feed's broadcasts</summary>
@@ -181,6 +181,41 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>
+        /// Job 11: the basket management and basket trading windows offer the dealer's segments and buy and sell, and a scrip
+        /// code typed on the segment chosen is looked up for its symbol, so Add does not refuse the scrip
+        /// </summary>
+        [Fact]
+        public void BasketWindowsLookUpAScripTypedOnTheSegmentChosen()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 500325");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Symbol, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325')");
+            }
+            foreach (string formType in new[] { "Tools.BasketManagement", "Tools.BasketTradingForm" })
+            {
+                Form basket = OrderToolJobTests.Open(formType);
+                try
+                {
+                    ComboBox segment = Field<ComboBox>(basket, "cboMarketSegment");
+                    Assert.Equal(new[] { "NSE", "BSE" }, segment.Items.Cast<object>().Select(i => i.ToString()));
+                    Assert.Equal(new[] { "BUY", "SELL" }, Field<ComboBox>(basket, "cboBuySell").Items.Cast<object>().Select(i => i.ToString()));
+                    segment.SelectedIndex = 1;
+                    TextBox code = Field<TextBox>(basket, "txtCode");
+                    code.Text = "500325";
+                    MarketJobTests.Leave(code);
+                    Assert.Equal("RELIANCE", Field<TextBox>(basket, "txtSymbol").Text);
+                    Field<TextBox>(basket, formType.EndsWith("BasketManagement") ? "txtWeightage" : "txtWtg").Text = "50";
+                    Assert.DoesNotContain("Symbol should not be left blank", OrderToolJobTests.Answer(DialogResult.OK, Field<Button>(basket, "btnAdd").PerformClick));
+                }
+                finally
+                {
+                    basket.Dispose();
+                }
+            }
+        }
+
         /// <summary>Job 10: a csv file without the client column is refused as invalid and loads no order</summary>
         [Fact]
         public void CsvFileMissingAColumnIsInvalid()
@@ -232,7 +267,10 @@ namespace EltaDor.Tests
 
         static T Field<T>(object target, string name)
         {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+            Type type = target.GetType();
+            while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic) == null)
+                type = type.BaseType;
+            return (T)type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
 
         /// <summary>Runs a user's action and, in the file dialog it opens, types the file's full name and clicks Open or Save</summary>

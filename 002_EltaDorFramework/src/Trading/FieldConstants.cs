@@ -222,7 +222,7 @@ namespace EltaDor.Framework
     public enum ColumnDefinationId
     {
         BUY_SELL = Trading.TradingObject.COLUMNDEFID_TRADE_BUYORSELL,
-        CMB_MARKET_SEGMENT = Trading.TradingObject.COLUMNDEFID_TRADE_MARKETSEGMENT,
+        CMB_MARKET_SEGMENT = Trading.TradingObject.COLUMNDEFID_TRADE_EXCHANGE,
         CMB_SCRIP_NAME = Trading.TradingObject.COLUMNDEFID_SYMBOL,
         CMB_SEQNO = Trading.TradingObject.COLUMNDEFID_BULK_SEQUENCENO,
         CMB_TOKEN = Trading.TradingObject.COLUMNDEFID_CODE,

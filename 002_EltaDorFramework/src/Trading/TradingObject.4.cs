@@ -233,6 +233,8 @@ namespace EltaDor.Framework.Trading
                 case Utility.Enums.TradeOrderType.LimitOrder:
                 case Utility.Enums.TradeOrderType.Product:
                 case Utility.Enums.TradeOrderType.SlicingOrder:
+                case Utility.Enums.TradeOrderType.BULKORDER:
+                case Utility.Enums.TradeOrderType.BASKETORDER:
                     _data[COLUMNDEFID_TRADE_ORDERTYPE] = "NORMAL";
                     _paticipantClient = null;
                     break;

@@ -793,7 +793,7 @@ namespace EltaDor.UI.Forms.Tools
         {
             // The grid view owns the context menu and the data entry view. Its events are wired
             // before the grid's DataSource is assigned.
-            _bulkOrderGridView = new BulkOrderView(grdBasketManagement, cxtBulkOrders, "RS", viewName, true, this, Action.None, BuyOrSellType.None, TradeOrderType.BulkOrder, data, "BulkOrder");
+            _bulkOrderGridView = new BulkOrderView(grdBasketManagement, cxtBulkOrders, "RS", viewName, true, this, Action.None, BuyOrSellType.None, TradeOrderType.BULKORDER, data, "BulkOrder");
             cxtBulkOrders.Opening += cxtBulkOrders_Opening;
             _bulkOrderGridView.OnUserMenuItemClicked += bulkOrderEquityView_OnUserMenuItemClicked;
             _bulkOrderGridView.OnViewDataDeleted += bulkOrderGridView_OnViewDataDeleted;
