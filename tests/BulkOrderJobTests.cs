@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using EltaDor.DAL;
+using EltaDor.DataFeed;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
@@ -29,8 +30,22 @@ namespace EltaDor.Tests
     {
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         static readonly TradeController Controller;
-        readonly Server _server = new Server(0, new[] { "J6DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
-        readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
+        readonly Server _server = new Server(0, new[] { "J6DEALER:pw ClientType=D TradingAccountExchangeList=NSE#EQUITY|MARGIN,MAR^BSE#EQUITY|MARGIN,MAR ExchangeTermsList=NSE^DAY~IOC^BSE^DAY~IOC" });
+        readonly MainWindow MainForm = new MainWindow();
+
+        /// <summary>The order tests' main window, whose controller (the program's, made as AppStart makes it) takes the feed's broadcasts</summary>
+        class MainWindow : OrderFormJobTests.MainWindow
+        {
+            readonly IMainController _controller = (IMainController)Activator.CreateInstance(typeof(BulkOrderUploadForm).Assembly.GetType("EltaDor.UI.Controllers.MainFormController"), true);
+
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
+            {
+                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
+                if (call.MethodName == "SetBroadcastMessage" && call.InArgs[0] is BroadcastPacket)
+                    _controller.SetBroadcastMessage((BroadcastPacket)call.InArgs[0]);
+                return base.Invoke(msg);
+            }
+        }
 
         static BulkOrderJobTests()
         {
@@ -41,6 +56,8 @@ namespace EltaDor.Tests
             Controller = new TradeController();
             // as EltaDorApplication.InitialiseServices sets it at start
             EltaDorApplication.ProcessCSVFile = EltaDorApplication.ProcessCSVFile ?? new ProcessCSVFile();
+            EltaDorApplication.TradeAdaptor = EltaDorApplication.TradeAdaptor ?? new TradeAdaptor();
+            EltaDorApplication.BroadcastController = EltaDorApplication.BroadcastController ?? new BroadcastController();
         }
 
         public BulkOrderJobTests()
@@ -52,8 +69,11 @@ namespace EltaDor.Tests
         static void DeleteOwnRows()
         {
             using (DatabaseHelper db = new DatabaseHelper())
+            {
                 foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition" })
                     db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode LIKE 'J6%'");
+                db.ExecuteNonQuery("DELETE FROM MessageLog WHERE BasketName LIKE 'J6%'");
+            }
         }
 
         public void Dispose()
@@ -62,13 +82,12 @@ namespace EltaDor.Tests
             OrderBookTests.LogOff(_server);
         }
 
-        /// <summary>Job 10: two orders loaded from a csv file into the bulk order window and sent with Submit All reach the order book</summary>
+        /// <summary>Job 10: two orders loaded from a csv file into the bulk order window and sent with Submit All reach the order book; saved, they load back</summary>
         [Fact]
         public void LoadedOrdersAreSubmittedAllIntoTheOrderBook()
         {
-            // the order book's modify key, which the main window loads from the menu XML and the bulk window's menu shows
-            ConfigurationService.htShortcutKeys["mnuModify"] = Shortcut.ShiftF2;
-            BulkOrderUploadForm form = new BulkOrderUploadForm(Commands.BULKORDER.ToString(), null);
+            BulkOrderUploadForm form = OpenBulkOrders();
+            string file = Path.GetFullPath("J6Bulk.csv"), saved = Path.GetFullPath("J6Bulk.bst");
             try
             {
                 using (DatabaseHelper db = new DatabaseHelper())
@@ -79,24 +98,196 @@ namespace EltaDor.Tests
                     db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID IN ('J6A', 'J6B')");
                     db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J6A', 'J6 CLIENT A', 'CLI', 'BSE#MARGIN,MAR'), ('J6B', 'J6 CLIENT B', 'CLI', 'BSE#MARGIN,MAR')");
                 }
-                form.Show();
-                string file = Path.GetFullPath("J6Bulk.csv");
                 File.WriteAllText(file, "Market Segment,Instrument Name,Code,Symbol,Sr. /Grp.,Expiry Date,Strike Price,Option Type,OrderType,B/S,Quantity,Price,Pro/Cli,Client,Status,Product Type,Delv. Type,Disclosed Quantity,CP Broker,Validity,Type,Trigger Price,Auction No,Good Till Days,Category,ProductType,Scrip Name\r\n"
                     + "BSE,,500325,RELIANCE,A,,,,RL,BUY,10,101.50,CLI,J6A,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD\r\n"
                     + "BSE,,500325,RELIANCE,A,,,,RL,SELL,4,99.00,CLI,J6B,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD\r\n");
-                form.LoadData("Combo", file, "ALL");
+                // mnuLoad
+                PickFile(file, () => form.LoadData("Menu", string.Empty, "ALL"));
                 // the grid shows the bulk order columns before any profile is saved (issue 24)
                 Assert.Equal("BSE 500325 BUY 10 101.50", MarketTests.Row(form, "grdBulkOrder", "Client", "J6A", "Market Segment", "Code", "B/S", "Quantity", "Price"));
+                BulkOrderView view = Field<BulkOrderView>(form, "_bulkOrderGridView");
                 AnswerYes(form.SubmitAll);
 
                 Assert.Equal("J6A B 10 101.50", Order("ClientCode = 'J6A'"));
                 Assert.Equal("J6B S 4 99.00", Order("ClientCode = 'J6B'"));
-                Assert.Equal(new[] { "Submitted", "Submitted" }, EltaDorApplication.ReportDataCache.GetDataTable("BulkOrder").Rows.Cast<DataRow>().Select(r => r["Status"].ToString()));
+                Assert.Equal(new[] { "J6A BUY 10 Submitted", "J6B SELL 4 Submitted" }, Rows(view, "Submitted"));
+
+                // mnuSave, then the saved file loaded into a new bulk window
+                PickFile(saved, form.FileSave);
+                form.Dispose();
+                form = OpenBulkOrders();
+                PickFile(saved, () => form.LoadData("Menu", string.Empty, "ALL"));
+                Assert.Equal("BUY 10 Submitted", MarketTests.Row(form, "grdBulkOrder", "Client", "J6A", "B/S", "Quantity", "Status"));
+                Assert.Equal("SELL 4 Submitted", MarketTests.Row(form, "grdBulkOrder", "Client", "J6B", "B/S", "Quantity", "Status"));
             }
             finally
             {
                 form.Dispose();
+                File.Delete(file);
+                File.Delete(saved);
+            }
+        }
+
+        /// <summary>
+        /// Job 11: a research basket's call and the calls of its scrips, broadcast by the feed, list the scrips under the basket in
+        /// the Research Basket window, whose Trade Basket hands them for a client to the bulk order window, which places them
+        /// </summary>
+        [Fact]
+        public void ResearchBasketScripsAreListedAndPlaced()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token IN (500325, 532540)");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Symbol, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325'), "
+                    + "(532540, 'TCS', 'TCS', 'A', 'TATA CONSULTANCY SERVICES LTD', '532540')");
+                db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID = 'J6R'");
+                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J6R', 'J6 RESEARCH CLIENT', 'CLI', 'BSE#MARGIN,MAR')");
+            }
+            FeedServer.FeedServer feed = new FeedServer.FeedServer(new System.Collections.Generic.Dictionary<string, string> { { "J6DEALER", "pw" } }, new FeedServer.Market(7, null), 50, false);
+            Form report = null, bulk = null;
+            try
+            {
+                feed.Start(0, 0);
+                // the feed login after the trading login (reloadMenusAfterDownload)
+                EltaDorApplication.ConnectToDFC("J6DEALER", "pw", "127.0.0.1", feed.BroadcastPort.ToString());
+                Assert.True(MainForm.Called("Status(FS,True)"), "feed login");
+                feed.Broadcast("Intraday Calls$Research Basket Call [Research] : Buy the J6 basket (Basket:J6BASKET)");
+                feed.Broadcast("Intraday Calls$Research Calls [Research] : BuySellInd:B Exchange:BSE Scrip:500325 Quantity:10 Price:101.5 CoverTargetPrice:0 CoverTriggerPrice:0 Validity:MARGIN_0 (Basket:J6BASKET)");
+                feed.Broadcast("Intraday Calls$Research Calls [Research] : BuySellInd:B Exchange:BSE Scrip:532540 Quantity:4 Price:3500 CoverTargetPrice:0 CoverTriggerPrice:0 Validity:MARGIN_0 (Basket:J6BASKET)");
+                Assert.True(SpinWait.SpinUntil(() => { using (OrdersBookDAL dal = new OrdersBookDAL()) return dal.GetOrdersDetails("MessageLog", null, "BasketName = 'J6BASKET'").Rows.Count == 3; }, Timeout), "calls filed");
+
+                // mnuResearhBasketReport's window, on the basket the user picks
+                report = OrderToolJobTests.Open("Orders.ResearchBasketReport");
+                DataGridView baskets = Field<DataGridView>(report, "grdBaskets");
+                baskets.CurrentCell = baskets.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["BasketName"].Value.Equals("J6BASKET")).Cells["BasketName"];
+                Assert.Equal(new[] { "BSE 500325 10 101.5", "BSE 532540 4 3500" }, Field<DataGridView>(report, "grdScrips").Rows.Cast<DataGridViewRow>()
+                    .Select(r => r.Cells["Exchange"].Value + " " + r.Cells["Scrip"].Value + " " + r.Cells["Quantity"].Value + " " + r.Cells["Price"].Value));
+                Field<TextBox>(report, "txtClient").Text = "J6R";
+                Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+                bulk = WithModifyKey(() => { Field<Button>(report, "btnTrade").PerformClick(); return Application.OpenForms.OfType<BulkOrderUploadForm>().Single(f => !before.Contains(f)); });
+                AnswerYes(((BulkOrderUploadForm)bulk).SubmitAll);
+
+                Assert.Equal("J6R B 10 101.50", Order("ClientCode = 'J6R' AND Scrip = 'RELIANCE'"));
+                Assert.Equal("J6R B 4 3500.00", Order("ClientCode = 'J6R' AND Scrip = 'TCS'"));
+            }
+            finally
+            {
+                if (bulk != null)
+                    bulk.Dispose();
+                if (report != null)
+                    report.Dispose();
+                EltaDorApplication.DataFeed.disconnect();
+                feed.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Job 11: the basket management and basket trading windows offer the dealer's segments and buy and sell, and a scrip
+        /// code typed on the segment chosen is looked up for its symbol, so Add does not refuse the scrip
+        /// </summary>
+        [Fact]
+        public void BasketWindowsLookUpAScripTypedOnTheSegmentChosen()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 500325");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Symbol, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325')");
+            }
+            foreach (string formType in new[] { "Tools.BasketManagement", "Tools.BasketTradingForm" })
+            {
+                Form basket = OrderToolJobTests.Open(formType);
+                try
+                {
+                    ComboBox segment = Field<ComboBox>(basket, "cboMarketSegment");
+                    Assert.Equal(new[] { "NSE", "BSE" }, segment.Items.Cast<object>().Select(i => i.ToString()));
+                    Assert.Equal(new[] { "BUY", "SELL" }, Field<ComboBox>(basket, "cboBuySell").Items.Cast<object>().Select(i => i.ToString()));
+                    segment.SelectedIndex = 1;
+                    TextBox code = Field<TextBox>(basket, "txtCode");
+                    code.Text = "500325";
+                    MarketJobTests.Leave(code);
+                    Assert.Equal("RELIANCE", Field<TextBox>(basket, "txtSymbol").Text);
+                    Field<TextBox>(basket, formType.EndsWith("BasketManagement") ? "txtWeightage" : "txtWtg").Text = "50";
+                    Assert.DoesNotContain("Symbol should not be left blank", OrderToolJobTests.Answer(DialogResult.OK, Field<Button>(basket, "btnAdd").PerformClick));
+                }
+                finally
+                {
+                    basket.Dispose();
+                }
+            }
+        }
+
+        /// <summary>Job 10: a csv file without the client column is refused as invalid and loads no order</summary>
+        [Fact]
+        public void CsvFileMissingAColumnIsInvalid()
+        {
+            BulkOrderUploadForm form = OpenBulkOrders();
+            string file = Path.GetFullPath("J6Invalid.csv");
+            try
+            {
+                File.WriteAllText(file, "Market Segment,Instrument Name,Code,Symbol,Sr. /Grp.,Expiry Date,Strike Price,Option Type,OrderType,B/S,Quantity,Price,Pro/Cli,Status,Product Type,Delv. Type,Disclosed Quantity,CP Broker,Validity,Type,Trigger Price,Auction No,Good Till Days,Category,ProductType,Scrip Name\r\n"
+                    + "BSE,,500325,RELIANCE,A,,,,RL,BUY,10,101.50,CLI,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD\r\n");
+                // the file picked from the recent files menu (mnuBulkOrderPath1)
+                Assert.Equal("Invalid File..|", OrderToolJobTests.Answer(DialogResult.OK, () => form.LoadData("PathToolStrip", file, "ALL")));
+                Assert.Equal(0, Field<BulkOrderView>(form, "_bulkOrderGridView").RowCount);
+            }
+            finally
+            {
+                form.Dispose();
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>The bulk order window the Bulk Orders menu opens (OrderFormInvoke raises Cmd_NEWORDER_BULK)</summary>
+        static BulkOrderUploadForm OpenBulkOrders()
+        {
+            return (BulkOrderUploadForm)WithModifyKey(() => OrderFormJobTests.Open(Commands.Cmd_NEWORDER_BULK, BuyOrSellType.Buy));
+        }
+
+        /// <summary>Opens a bulk window with the order book's modify key, which the main window loads from the menu XML and the bulk window's menu shows</summary>
+        static Form WithModifyKey(Func<Form> open)
+        {
+            ConfigurationService.htShortcutKeys["mnuModify"] = Shortcut.ShiftF2;
+            try
+            {
+                return open();
+            }
+            finally
+            {
                 ConfigurationService.htShortcutKeys.Remove("mnuModify");
+            }
+        }
+
+        /// <summary>Client, side, quantity and status of each row the bulk window shows</summary>
+        static string[] Rows(BulkOrderView view, string status)
+        {
+            Func<string[]> rows = () => view.GetQuotePacketData().Cast<DataRow>().Select(r => r["Client"] + " " + r["B/S"] + " " + r["Quantity"] + " " + r["Status"]).ToArray();
+            SpinWait.SpinUntil(() => { Application.DoEvents(); return rows().Length > 0 && rows().All(r => r.EndsWith(status)); }, Timeout);
+            return rows();
+        }
+
+        static T Field<T>(object target, string name)
+        {
+            Type type = target.GetType();
+            while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic) == null)
+                type = type.BaseType;
+            return (T)type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        /// <summary>Runs a user's action and, in the file dialog it opens, types the file's full name and clicks Open or Save</summary>
+        internal static void PickFile(string file, System.Action action)
+        {
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Controls.OfType<Button>().Any(b => b.Text == "Open" || b.Text == "Save"));
+                    if (dialog == null)
+                        return;
+                    dialog.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
+                    dialog.Controls.OfType<Button>().Single(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                };
+                timer.Start();
+                action();
             }
         }
 

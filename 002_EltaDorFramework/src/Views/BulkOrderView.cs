@@ -316,7 +316,10 @@ namespace EltaDor.Framework.Views
         {
             _form = form;
             _filter = filter;
+            // the orders of a view built for order slicing are cut into slices
+            _isSlicing = true;
             _dataEntryView = new DataEntryView(form, action, buyOrSell, tradeOrderType, data);
+            TakeOrderFieldIds();
             EltaDorApplication.ReportDataCache.CreateSliceOrderCache(ViewColumnProfile);
             if (_sliceEntry == null)
             {
@@ -333,6 +336,21 @@ namespace EltaDor.Framework.Views
             LockObjectSlicing = new object();
         }
         #endregion
+
+        /// <summary>
+        /// The view's columns that name an order field (a key TradingObject.GetValue reads) take that field's id, from which
+        /// AddCompleted_DataRow fills their cells; the columns of a grid with no stored profile are numbered in order.
+        /// </summary>
+        private void TakeOrderFieldIds()
+        {
+            foreach (ColumnDefinition column in ViewColumnProfile.AvailableColumnList)
+                foreach (ColumnDefinition field in EltaDorApplication.ColumnDefinitions)
+                    if (field.Source == "TO" && field.Key.Equals(column.Key, StringComparison.OrdinalIgnoreCase))
+                    {
+                        column.ID = field.ID;
+                        break;
+                    }
+        }
 
         /// <summary>
         /// get or sets trade view
@@ -1934,7 +1952,12 @@ namespace EltaDor.Framework.Views
                 using (FileStream filestream = new FileStream(fileName, FileMode.Create))
                 {
                     BinaryFormatter binaryFormatter = new BinaryFormatter();
-                    binaryFormatter.Serialize(filestream, GetQuotePacketData());
+                    // The grid's DataRows cannot be serialized: they are written as a table of their columns.
+                    ArrayList rows = GetQuotePacketData();
+                    DataTable orderTable = ((DataRow)rows[0]).Table.Clone();
+                    foreach (DataRow row in rows)
+                        orderTable.ImportRow(row);
+                    binaryFormatter.Serialize(filestream, orderTable);
                 }
             }
             catch { }
@@ -1951,25 +1974,24 @@ namespace EltaDor.Framework.Views
             try
             {
                 BinaryFormatter binaryFormatter = new BinaryFormatter();
-                ArrayList orderCollection = (ArrayList)binaryFormatter.Deserialize(filestream);
-                ArrayList tempOrderCollection = new ArrayList();
+                DataTable orderCollection = (DataTable)binaryFormatter.Deserialize(filestream);
+                DataTable tempOrderCollection = orderCollection.Clone();
                 if (exchange.Equals("ALL"))
                 {
                     tempOrderCollection = orderCollection;
                 }
                 else
                 {
-                    foreach (TradingObject tradingObj in orderCollection)
+                    foreach (DataRow tradingObj in orderCollection.Rows)
                     {
-                        if (tradingObj.GetValue(164).Equals(exchange))
+                        if (tradingObj["Market Segment"].Equals(exchange))
                         {
-                            tempOrderCollection.Add(tradingObj);
+                            tempOrderCollection.ImportRow(tradingObj);
                         }
                     }
                 }
-                AddCompleted(tempOrderCollection);
-                orderCollection.Clear();
-                tempOrderCollection.Clear();
+                // the rows go into the grid as a loaded csv file's do
+                ProcessNewFileStructure(tempOrderCollection);
             }
             catch
             {

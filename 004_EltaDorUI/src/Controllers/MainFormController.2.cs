@@ -229,10 +229,11 @@ namespace EltaDor.UI.Controllers
                                 // When nothing sits between '$' and '[', the part of sMessage
                                 // before '[' is put in front so the entry still has a title. The
                                 // same expression is passed to UpdateMessageLog below, and the two
-                                // must stay identical.
+                                // must stay identical. A call of a research basket names it as the
+                                // basket's call does, "(Basket:NAME)", and is one of its scrips.
                                 drow = ObjMsgLog.InsertAdminMessageLog("", "AdminMessages", (string.IsNullOrEmpty(singleMessage.Split(':')[0].Trim().ToString()) ? sMessage.Split('[')[0].ToString().Trim() + singleMessage : singleMessage),
                                                         exchange, scrip, Price, Quantity, CoverPrice,
-                                                        Trigger, ValidityType, BuySell, "");
+                                                        Trigger, ValidityType, BuySell, singleMessage.Contains("(Basket:") ? singleMessage.Split(new string[] { "(Basket:" }, StringSplitOptions.RemoveEmptyEntries)[1].Split(')')[0] : "");
 
                                 // The trade controller is told only about rows the insert actually
                                 // returned.
@@ -512,6 +513,19 @@ namespace EltaDor.UI.Controllers
         /// Message Display in EltaDor Application
         /// </summary>
         /// <param name="message"></param>
+        /// <summary>
+        /// Kept out of SetBroadcastMessage: its message lists are MainForm's WPF controls, and Mono, which has no WPF,
+        /// cannot compile a method that names them (nor, once it has failed to load MainForm, a form that holds it).
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private bool IsAnyMessageListVisible()
+        {
+            return _mainForm.ucBroadcastMessage.lstStatusMsg.IsVisible == true ||
+                    _mainForm.ucSystemMessage.lstStatusMsg.IsVisible == true || _mainForm.ucOrderTradeMessage.lstStatusMsg.IsVisible == true ||
+                    _mainForm.ucAdminMessage.lstStatusMsg.IsVisible == true || _mainForm.ucAlertMessage.lstStatusMsg.IsVisible == true
+                    || _mainForm.ucExchangeMessage.lstStatusMsg.IsVisible == true;
+        }
+
         public void SetBroadcastMessage(String message)
         {
             try
@@ -522,10 +536,7 @@ namespace EltaDor.UI.Controllers
                 // The DIAG handling and the flush of pending system text run only while the form
                 // lives and at least one message list is visible. Otherwise the message goes
                 // straight to display, DIAG packet counts included.
-                if (!_mainForm.IsDisposed && (_mainForm.ucBroadcastMessage.lstStatusMsg.IsVisible == true ||
-                    _mainForm.ucSystemMessage.lstStatusMsg.IsVisible == true || _mainForm.ucOrderTradeMessage.lstStatusMsg.IsVisible == true ||
-                    _mainForm.ucAdminMessage.lstStatusMsg.IsVisible == true || _mainForm.ucAlertMessage.lstStatusMsg.IsVisible == true
-                    || _mainForm.ucExchangeMessage.lstStatusMsg.IsVisible == true))
+                if (!_mainForm.IsDisposed && IsAnyMessageListVisible())
                 {
                     if (message.ToUpper().StartsWith("DIAG$"))
                     {
