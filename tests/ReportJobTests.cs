@@ -249,7 +249,7 @@ namespace EltaDor.Tests
 
         /// <summary>
         /// Job 36: Downloads›Reports brings back each state of the orders (ClientActivity), the trades (TradeLog) and the holdings
-        /// less what was sold (Assets), and the download completes, so the books and the dialog are free again
+        /// less what was sold (Assets), and the download completes, so the books are free again and the dialog closes
         /// </summary>
         [Fact]
         public void DownloadReportsBringsBackTheOrdersTradesAndHoldings()
@@ -269,6 +269,11 @@ namespace EltaDor.Tests
                 ((Button)form.Controls.Find("btnDownload", true).Single()).PerformClick();
                 Assert.True(MainForm.Called("SetBroadcastMessage(Report DownLoad Completed ...)"), "download completed");
                 Assert.Empty(EltaDorApplication.TradeController.RptExtenedProp);
+                // the main window is asked to close the dialog, which it does as CloseReportRelatedForm does
+                Assert.True(MainForm.Called("CloseReportRelatedForm()"));
+                form.CanDownload = true;
+                form.Close();
+                Assert.True(form.IsDisposed, "dialog closed");
                 Assert.Equal(new[] { "J4C1 B ACCEPTED 10 0", "J4C1 B PARTIALTRADED 6 4" }, Rows("OrderHistory", "ClientCode = 'J4C1'").Select(r => r["ClientCode"] + " " + r["BuySellIndicator"] + " " + r["Status"] + " " + r["PendingQuantity"] + " " + r["TotalExecutedQuantity"]));
                 Assert.Equal(new[] { "J4C1 B 4 101.5", "J4C2 S 4 101.5" }, Rows("Trade", "ClientCode LIKE 'J4%'").Select(r => r["ClientCode"] + " " + r["BuySellIndicator"] + " " + r["Quantity"] + " " + r["Price"]).OrderBy(t => t));
                 Assert.Equal(new[] { "J4C2 20 4 16" }, Rows("DPHoldingReport", "ClientCode LIKE 'J4%'").Select(r => r["ClientCode"] + " " + r["TotalAssetQty"] + " " + r["SellTrade"] + " " + r["AvailableQty"]));

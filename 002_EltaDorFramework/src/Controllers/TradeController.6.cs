@@ -863,6 +863,11 @@ namespace EltaDor.Framework.Controllers
                                 }
                             }
                         }
+                        // The Download Reports dialog, and the windows of the reports it brought again, close once its download is done.
+                        if (EltaDorApplication.TradeController.IsFromDownloadReportForm)
+                        {
+                            EltaDorApplication.MainFormController.CloseReportRelatedForm();
+                        }
                         if (ConfigurationService.IsDynamicDealerActiveClientClick == true)
                         {
                             ConfigurationService.IsDynamicDealerActiveClientClick = false;
