@@ -201,7 +201,7 @@ namespace EltaDor.Tests
     /// </summary>
     public class ReportDownloadJobTests : IDisposable
     {
-        readonly Server _server = new Server(0, new[] { "J4DLR:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC", "",
+        readonly Server _server = new Server(0, new[] { "J4DLR:pw ClientType=D Clients=J4C1~FIRST,J4C2~SECOND TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC", "",
             "[DPHoldingReport]", "ClientCode|ISINCode|BSECode|ScripName|TotalAssetQty|HoldAvgPrice", "J4C2|INE002A01018|500325|RELIANCE INDUSTRIES LTD|20|90" });
         readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
 
@@ -209,6 +209,8 @@ namespace EltaDor.Tests
         {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
             FrameworkTests.DefineOrderColumns();
+            // as EltaDorApplication.InitialiseServices creates it: the previous trades window reads its file with it
+            EltaDorApplication.ProcessCSVFile = EltaDorApplication.ProcessCSVFile ?? new ProcessCSVFile();
         }
 
         public ReportDownloadJobTests()
@@ -281,6 +283,62 @@ namespace EltaDor.Tests
             finally
             {
                 form.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Job 19: Previous Trades opens with its filter; a client's trades asked for there come back from the trading server as the
+        /// trade log history file the window then reads (the main window refreshes it once the download has completed)
+        /// </summary>
+        [Fact]
+        public void PreviousTradesListTheClientsTradesFromTheDownloadedTradeLog()
+        {
+            Assert.True(Submit(BuyOrSellType.BUY, "J4C1", "10", "101.5"));
+            Assert.True(Submit(BuyOrSellType.SELL, "J4C2", "4", "100"));
+            Assert.True(SpinWait.SpinUntil(() => Position("J4C1") != null, ReportJobTests.Timeout), "position from the trade");
+            // mnuPreviousTrades' window
+            PreviousTradeForm form = new PreviousTradeForm();
+            try
+            {
+                // the filter it opens with, for one client's trades of today
+                OnDialog<PreviousTradeFilterForm>(filter =>
+                {
+                    filter.Controls.Find("txtClient", true).Single().Text = "J4C1";
+                    foreach (string picker in new[] { "dateTimePickerStart", "dateTimePickerEnd" })
+                        ((DateTimePicker)filter.Controls.Find(picker, true).Single()).Value = DateTime.Today;
+                    ((Button)filter.Controls.Find("btnApply", true).Single()).PerformClick();
+                }, form.Show);
+                Assert.True(MainForm.Called("ReportsDownloadCompleted(TradeLogHistory,BSE)"), "trade log history downloaded");
+                form.RefreshForm();
+                Assert.Equal(new[] { "J4C1 B 4 101.5" }, Enumerable.Range(0, PreviousTrades(form).RowCount).Select(r => PreviousTrades(form).GetCellValue(r, "ClientCode") + " "
+                    + PreviousTrades(form).GetCellValue(r, "B/S") + " " + PreviousTrades(form).GetCellValue(r, "Quantity") + " " + PreviousTrades(form).GetCellValue(r, "Price")));
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        static VirtualGridDataView PreviousTrades(Form form)
+        {
+            return (VirtualGridDataView)((EltaDor.CustomControls.VirtualGrid)form.Controls.Find("grdPreviousTrades", true).Single()).DataSource;
+        }
+
+        /// <summary>Runs the action, doing what is given in the modal dialog of that type it opens</summary>
+        internal static void OnDialog<T>(System.Action<T> fill, System.Action action) where T : Form
+        {
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal && f.Visible);
+                    if (dialog == null)
+                        return;
+                    timer.Stop();
+                    fill(dialog);
+                };
+                timer.Start();
+                action();
             }
         }
 

@@ -2043,7 +2043,7 @@ namespace EltaDor.Framework
                         {
                             reportClass.ClientCode = "ALL";
                         }
-                        else if (reportParams.ReportDownloadType == ReportDownloadType.For)
+                        else if (reportParams.ReportDownloadType == ReportDownloadType.For || reportParams.ReportDownloadType == ReportDownloadType.PreviousTrade)
                         {
                             reportClass.ClientCode = reportParams.ClientCode;
                         }

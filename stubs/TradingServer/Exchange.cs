@@ -391,9 +391,9 @@ namespace EltaDor.Stubs.TradingServer
                     bool dated = DateTime.TryParseExact(Server.Get(request, "FromDate"), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out from)
                         & DateTime.TryParseExact(Server.Get(request, "ToDate"), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out to);
                     string exchange = Server.Get(request, "Exchange"), scrip = Server.Get(request, "Scrip");
-                    List<string> rows = new List<string> { "TradeLogHistory^Exchange^ExchangeTradeID^ExchangeOrderNumber^ClientCode^TradingAccount^Scrip^BuySellIndicator^Quantity^Price^Amount^ExchangeTradeDate^ExchangeTradeTime^OrderPlacedBy" };
+                    List<string> rows = new List<string> { "TradeLogHistory^Exchange^ExchangeTradeID^ExchangeOrderNumber^ClientCode^TradingAccount^Scrip^B/S^Quantity^Price^Amount^ExchangeTradeDate^ExchangeTradeTime^OrderPlacedBy" };
                     foreach (Trade t in _trades.Where(t => wanted(t.Order) && (!dated || (t.Time.Date >= from && t.Time.Date <= to))
-                        && (exchange == "" || exchange.Equals(t.Order["Exchange"], StringComparison.OrdinalIgnoreCase)) && (scrip == "" || scrip.Equals(t.Order["Scrip"], StringComparison.OrdinalIgnoreCase))))
+                        && (exchange == "" || exchange.ToUpper() == "ALL" || exchange.Split(',').Contains(t.Order["Exchange"], StringComparer.OrdinalIgnoreCase)) && (scrip == "" || scrip.Equals(t.Order["Scrip"], StringComparison.OrdinalIgnoreCase))))
                         rows.Add(string.Join("^", t.Order["Exchange"], t.Id, ExchangeOrderNo(t.Order), Client(t.Order), t.Order["TradingAccount"], t.Order["Scrip"], t.Order.Side, t.Quantity,
                             F(t.Price), F(t.Quantity * t.Price), t.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), t.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture), t.Order.User));
                     return string.Join("#", rows);

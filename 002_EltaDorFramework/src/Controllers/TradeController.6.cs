@@ -346,10 +346,11 @@ namespace EltaDor.Framework.Controllers
                 if (ds.Tables.Count > 0 && ds.Tables[0] != null && ds.Tables[0].Rows.Count > 0)
                 {
                     DataTable dtb = ds.Tables[0];
-                    // The file name uses the first row's Exchange and today's date, so a second
+                    // The bhav copy's file name uses the first row's Exchange and today's date, so a second
                     // download on the same day overwrites the file. Example: exchange NSE gives
-                    // NSE_BhavCopy_<ddMMMyy>.csv. The table must have an Exchange column.
-                    string filepath = ConfigurationService.GetBhavCopyFolder() + "\\" + dtb.Rows[0]["Exchange"].ToString() + "_BhavCopy_" + System.DateTime.Today.ToString("ddMMMyy") + ".csv";
+                    // NSE_BhavCopy_<ddMMMyy>.csv. The table must have an Exchange column. The trade log
+                    // history goes to TradeLogHistory.csv, the file the previous trades window reads.
+                    string filepath = ConfigurationService.GetBhavCopyFolder() + "\\" + (tableName.ToUpper().Equals("TradeLogHistory".ToUpper()) ? tableName : dtb.Rows[0]["Exchange"].ToString() + "_BhavCopy_" + System.DateTime.Today.ToString("ddMMMyy")) + ".csv";
                     exchange = dtb.Rows[0]["Exchange"].ToString();
                     StringBuilder sb = new StringBuilder();
 
