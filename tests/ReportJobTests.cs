@@ -202,15 +202,19 @@ namespace EltaDor.Tests
     public class ReportDownloadJobTests : IDisposable
     {
         readonly Server _server = new Server(0, new[] { "J4DLR:pw ClientType=D Clients=J4C1~FIRST,J4C2~SECOND TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC", "",
-            "[DPHoldingReport]", "ClientCode|ISINCode|BSECode|ScripName|TotalAssetQty|HoldAvgPrice", "J4C2|INE002A01018|500325|RELIANCE INDUSTRIES LTD|20|90" });
+            "[DPHoldingReport]", "ClientCode|ISINCode|BSECode|ScripName|TotalAssetQty|HoldAvgPrice", "J4C2|INE002A01018|500325|RELIANCE INDUSTRIES LTD|20|90", "",
+            "[ClientMargin]", "ClientCode|SegmentAccount|CashDeposited", "J4C1|MARGIN|5000" });
         readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
 
         static ReportDownloadJobTests()
         {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
             FrameworkTests.DefineOrderColumns();
-            // as EltaDorApplication.InitialiseServices creates it: the previous trades window reads its file with it
+            MarketTests.MapContextMenus();
+            // as EltaDorApplication.InitialiseServices creates them: the previous trades window reads its file with the CSV reader,
+            // the client margin window its colours from the colour file
             EltaDorApplication.ProcessCSVFile = EltaDorApplication.ProcessCSVFile ?? new ProcessCSVFile();
+            EltaDorApplication.RefreshXMLInCache();
         }
 
         public ReportDownloadJobTests()
@@ -316,6 +320,58 @@ namespace EltaDor.Tests
             finally
             {
                 form.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Job 33: the client reports after the trading server has them again: the DP holding window once Download Reports has brought
+        /// the holdings (the main window refreshes it), the obligation and client margin windows from their own Refresh for the client chosen
+        /// </summary>
+        [Fact]
+        public void ClientReportsShowTheHoldingsObligationAndMarginAfterARefresh()
+        {
+            // mnuDPHoldingReport's window, with the holdings of the login's download
+            DPHoldingReport holdings = new DPHoldingReport();
+            ObligationReportForm obligation = new ObligationReportForm();
+            ClientMarginReportForm margin = new ClientMarginReportForm();
+            try
+            {
+                holdings.Show();
+                Assert.Contains("20", ReportJobTests.Column(holdings, "grdDPHolding", "AvailableQty", "20"));
+                Assert.True(Submit(BuyOrSellType.BUY, "J4C1", "10", "101.5"));
+                Assert.True(Submit(BuyOrSellType.SELL, "J4C2", "4", "100"));
+                Assert.True(SpinWait.SpinUntil(() => Position("J4C1") != null, ReportJobTests.Timeout), "position from the trade");
+
+                DownloadReportForm download = new DownloadReportForm();
+                download.Show();
+                CheckedListBox reports = (CheckedListBox)download.Controls.Find("chkLstReports", true).Single();
+                reports.SetItemChecked(reports.Items.IndexOf("DPHoldingReport"), true);
+                ((Button)download.Controls.Find("btnDownload", true).Single()).PerformClick();
+                Assert.True(MainForm.Called("RefreshViewAfterDownloadCompleted(DPHOLDINGREPORT)"), "holdings downloaded");
+                download.CanDownload = true;
+                download.Dispose();
+                holdings.RefreshForm();
+                Assert.Contains("16", ReportJobTests.Column(holdings, "grdDPHolding", "AvailableQty", "16"));
+
+                // mnuObligationReport's and mnuClientMarginReport's windows, refreshed for the buyer
+                foreach (Form form in new Form[] { obligation, margin })
+                {
+                    form.Show();
+                    form.Controls.Find("cboClientCode", true).Single().Text = "J4C1";
+                    ((Button)form.Controls.Find("btnRefresh", true).Single()).PerformClick();
+                    Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.TradeController.RptExtenedProp.Count == 0, ReportJobTests.Timeout), form.Name + " downloaded");
+                    // then Show, for that client
+                    ((Button)form.Controls.Find("btnGo", true).Single()).PerformClick();
+                }
+                Assert.Contains("4", ReportJobTests.Column(obligation, "_gridObligationReport", "TradedQuantity", "4"));
+                // the margin its bought shares and its pending buy use: 4 x 101.5 + 6 x 101.5
+                Assert.Contains("1015.00", ReportJobTests.Column(margin, "grdClientMarginReport", "CashUsed", "1015.00"));
+            }
+            finally
+            {
+                holdings.Dispose();
+                obligation.Dispose();
+                margin.Dispose();
             }
         }
 
