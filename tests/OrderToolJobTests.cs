@@ -33,7 +33,7 @@ namespace EltaDor.Tests
         readonly MainFormArguments MainForm = new MainFormArguments();
 
         /// <summary>The main window's recording stand-in, keeping also the arguments of each call</summary>
-        class MainFormArguments : FeedServerTests.MainFormRecorder
+        internal class MainFormArguments : FeedServerTests.MainFormRecorder
         {
             public readonly System.Collections.Concurrent.ConcurrentDictionary<string, object[]> Arguments = new System.Collections.Concurrent.ConcurrentDictionary<string, object[]>();
 

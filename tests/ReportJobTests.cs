@@ -199,12 +199,13 @@ namespace EltaDor.Tests
     /// Downloads›Reports (DownloadReportForm) after trading on the trading server stand-in: the report
     /// the server sends is bulk-loaded into its table (TradeController → TradeReportsDAL).
     /// </summary>
-    public class ReportDownloadJobTests : IDisposable
+    public class ReportDownloadJobTests : IClassFixture<ApiServerFixture>, IDisposable
     {
         readonly Server _server = new Server(0, new[] { "J4DLR:pw ClientType=D Clients=J4C1~FIRST,J4C2~SECOND TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC", "",
             "[DPHoldingReport]", "ClientCode|ISINCode|BSECode|ScripName|TotalAssetQty|HoldAvgPrice", "J4C2|INE002A01018|500325|RELIANCE INDUSTRIES LTD|20|90", "",
             "[ClientMargin]", "ClientCode|SegmentAccount|CashDeposited", "J4C1|MARGIN|5000" });
-        readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
+        readonly OrderToolJobTests.MainFormArguments MainForm = new OrderToolJobTests.MainFormArguments();
+        readonly ApiServerFixture _api;
 
         static ReportDownloadJobTests()
         {
@@ -217,8 +218,9 @@ namespace EltaDor.Tests
             EltaDorApplication.RefreshXMLInCache();
         }
 
-        public ReportDownloadJobTests()
+        public ReportDownloadJobTests(ApiServerFixture api)
         {
+            _api = api;
             OrderBookTests.LogIn(_server, (IMainController)MainForm.GetTransparentProxy(), new TradeController(), new ReportDataCache(), "J4DLR");
         }
 
@@ -366,12 +368,23 @@ namespace EltaDor.Tests
                 Assert.Contains("4", ReportJobTests.Column(obligation, "_gridObligationReport", "TradedQuantity", "4"));
                 // the margin its bought shares and its pending buy use: 4 x 101.5 + 6 x 101.5
                 Assert.Contains("1015.00", ReportJobTests.Column(margin, "grdClientMarginReport", "CashUsed", "1015.00"));
+
+                // the client's margin details, from the API server, for the main window to show
+                _api.Server.AddReports(new[] { "[ClientBuyingPowerReport]", "ClientCode|TradingAccount|Ledger|Collateral|Span", "J4C1|MARGIN|5000|1200|300", "J4C2|MARGIN|1|1|1" });
+                VirtualGridDataView view = (VirtualGridDataView)((EltaDor.CustomControls.VirtualGrid)margin.Controls.Find("grdClientMarginReport", true).Single()).DataSource;
+                view.SetSelectedItem(1, new System.Collections.ArrayList { 1 });
+                ((ContextMenuStrip)margin.Controls.Find("grdClientMarginReport", true).Single().ContextMenuStrip).Items["mnuMarginDetail"].PerformClick();
+                object[] detail = MainForm.Arguments["OpenMarginDetailForm"];
+                Assert.Equal("Margin Details for Client : J4C1 Segment : MARGIN", detail[1]);
+                // laid out in three label and value pairs of columns
+                Assert.Equal(new[] { "ClientCode :|J4C1|Ledger :|5000|Span :|300", "TradingAccount :|MARGIN|Collateral :|1200||" }, ((DataTable)detail[0]).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
             }
             finally
             {
                 holdings.Dispose();
                 obligation.Dispose();
                 margin.Dispose();
+                _api.Server.Reports.Remove("ClientBuyingPowerReport");
             }
         }
 

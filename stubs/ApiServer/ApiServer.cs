@@ -1,6 +1,6 @@
 // Stands in for the REST API server (APIServerDetail) and the load balancer (LoadBalancerURL) the terminal asks over
 // HTTP: auth tokens (/TokenAPI/Services.GenerateAuthToken), the AES-encrypted ProcessRequest services WebRequestProcessor
-// posts (watch lists, margin, one-time passwords, terms acceptance), the plain FeedAPI GETs (quotes, chart bars, market movement, top gainers / losers, watch lists) and /ContainerAPI/Services.GetServerInfo.
+// posts (watch lists, margin, reports, one-time passwords, terms acceptance), the plain FeedAPI GETs (quotes, chart bars, market movement, top gainers / losers, watch lists) and /ContainerAPI/Services.GetServerInfo.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -46,6 +46,8 @@ namespace EltaDor.Stubs.ApiServer
         public readonly Dictionary<string, string> Otps = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         /// <summary>Login ids that have accepted the terms and conditions, with the account type they accepted them for</summary>
         public readonly Dictionary<string, string> AcceptedTerms = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>The rows of each report DownloadReport answers (margin details, buying power, baskets...), by report name</summary>
+        public readonly Dictionary<string, List<Dictionary<string, string>>> Reports = new Dictionary<string, List<Dictionary<string, string>>>(StringComparer.OrdinalIgnoreCase);
 
         public ApiServer(int port, Market market, string apiKey, TimeSpan tokenLife)
         {
@@ -61,6 +63,27 @@ namespace EltaDor.Stubs.ApiServer
         {
             foreach (string[] parts in lines.Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#")).Select(l => l.Split('|')))
                 WatchLists.Add(Tuple.Create(parts[0], parts[1], parts[2].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)));
+        }
+
+        /// <summary>Adds the reports of blocks "[report name]", a line of column names, then rows, values separated by '|', up to a blank line</summary>
+        public void AddReports(IEnumerable<string> lines)
+        {
+            List<Dictionary<string, string>> rows = null;
+            string[] columns = null;
+            foreach (string line in lines.Select(l => l.Trim()))
+            {
+                if (line.StartsWith("[") && line.EndsWith("]"))
+                {
+                    Reports[line.Trim('[', ']')] = rows = new List<Dictionary<string, string>>();
+                    columns = null;
+                }
+                else if (rows != null && line.Length > 0 && columns == null)
+                    columns = line.Split('|').Select(c => c.Trim()).ToArray();
+                else if (rows != null && line.Length > 0)
+                    rows.Add(columns.Zip(line.Split('|'), (c, v) => new KeyValuePair<string, string>(c, v.Trim())).ToDictionary(p => p.Key, p => p.Value, StringComparer.OrdinalIgnoreCase));
+                else
+                    rows = null;
+            }
         }
 
         public void Start()
@@ -209,6 +232,9 @@ namespace EltaDor.Stubs.ApiServer
                         answer = AcceptedTerms.ContainsKey(Convert.ToString(args["LoginId"])) ? new Dictionary<string, object> { { "ErrorCode", "0" }, { "Message", "Terms accepted" } }
                             : new Dictionary<string, object> { { "ErrorCode", "1" }, { "Message", "Terms not accepted" } };
                     break;
+                case "DownloadReport":
+                    answer = DownloadReport(args);
+                    break;
                 case "UpdateClientAcceptedTerms":
                     lock (AcceptedTerms)
                         AcceptedTerms[Convert.ToString(args["LoginId"])] = Convert.ToString(args["AccountType"]);
@@ -217,7 +243,8 @@ namespace EltaDor.Stubs.ApiServer
                 default:
                     return null;
             }
-            return new Dictionary<string, object> { { "ErrorCode", "0" }, { "Data", _aes.Encrypt(_json.Serialize(answer), token.Key, token.IV, true) } };
+            // a Report's Data goes back as it is, as WebRequestProcessor reads it; the other services' encrypted
+            return new Dictionary<string, object> { { "ErrorCode", "0" }, { "Data", Convert.ToString(body["ServiceType"]) == "Report" ? _json.Serialize(answer) : _aes.Encrypt(_json.Serialize(answer), token.Key, token.IV, true) } };
         }
 
         /// <summary>
@@ -242,6 +269,24 @@ namespace EltaDor.Stubs.ApiServer
                 Otps.Remove(loginId);
                 return new Dictionary<string, object> { { "ErrorCode", "0" }, { "Message", "SUCCESS" } };
             }
+        }
+
+        /// <summary>
+        /// The rows of the report named ReportName that match the request on each column they share (ClientCode, TradingAccount, SegmentAccount,
+        /// BasketName...; a blank or ALL value, and the session fields, narrow nothing), as the JSON table "reportTable"
+        /// </summary>
+        private Dictionary<string, object> DownloadReport(Dictionary<string, object> request)
+        {
+            string[] session = { "ReportName", "Source", "SessionNo", "RequestedBy" };
+            List<Dictionary<string, string>> rows;
+            lock (Reports)
+            {
+                if (!Reports.TryGetValue(Convert.ToString(request.ContainsKey("ReportName") ? request["ReportName"] : ""), out rows))
+                    rows = new List<Dictionary<string, string>>();
+                rows = rows.Where(r => request.Where(a => !session.Contains(a.Key) && r.ContainsKey(a.Key)).All(a => Convert.ToString(a.Value).Trim() == ""
+                    || Convert.ToString(a.Value).Trim().ToUpper() == "ALL" || r[a.Key].Equals(Convert.ToString(a.Value).Trim(), StringComparison.OrdinalIgnoreCase))).ToList();
+            }
+            return new Dictionary<string, object> { { "ErrorCode", "0" }, { "reportTable", _json.Serialize(rows) } };
         }
 
         private Dictionary<string, object> LoadMWatch(string user, string name)

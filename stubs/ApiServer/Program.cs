@@ -10,12 +10,12 @@ namespace EltaDor.Stubs.ApiServer
     static class Program
     {
         const string Usage = "usage: ApiServer.exe port -apikey KEY [-seed N | -ticks file] [-step ms] [-token seconds] [-watch file]"
-            + " [-funds CLIENT=amount]... [-trading host:port] [-feed host:port] [-service url] [EXCHANGE.TICKER]...";
+            + " [-funds CLIENT=amount]... [-reports file] [-trading host:port] [-feed host:port] [-service url] [EXCHANGE.TICKER]...";
 
         /// <summary>
         /// Prices walk from the seed (default: the time) for the scrips named and any other asked for, or follow the tick
         /// file's lines "EXCHANGE.TICKER price [quantity]", one a step (default 1000 ms; 0 holds the prices still). Tokens last -token seconds (900).
-        /// The watch file holds lines "user|list name|EXCHANGE.TICKER,...". -trading, -feed and -service are what the
+        /// The watch file holds lines "user|list name|EXCHANGE.TICKER,...", the reports file blocks "[report name]", column names, rows ('|' between values). -trading, -feed and -service are what the
         /// load balancer answers for TradingServer, FeedServer and TradingService; APIServer is this server.
         /// </summary>
         static int Main(string[] args)
@@ -26,7 +26,7 @@ namespace EltaDor.Stubs.ApiServer
                 Console.Error.WriteLine(Usage);
                 return 1;
             }
-            string apiKey = null, ticks = null, watch = null;
+            string apiKey = null, ticks = null, watch = null, reports = null;
             List<string> scrips = new List<string>(), funds = new List<string>();
             Dictionary<string, string> servers = new Dictionary<string, string>();
             try
@@ -41,6 +41,7 @@ namespace EltaDor.Stubs.ApiServer
                         case "-step": step = int.Parse(args[++i]); break;
                         case "-token": tokenSeconds = int.Parse(args[++i]); break;
                         case "-watch": watch = args[++i]; break;
+                        case "-reports": reports = args[++i]; break;
                         case "-funds": funds.Add(args[++i]); break;
                         case "-trading": servers["TradingServer"] = args[++i]; break;
                         case "-feed": servers["FeedServer"] = args[++i]; break;
@@ -62,6 +63,8 @@ namespace EltaDor.Stubs.ApiServer
                 server.Funds[pair.Split('=')[0]] = double.Parse(pair.Split('=')[1], CultureInfo.InvariantCulture);
             if (watch != null)
                 server.AddWatchLists(File.ReadAllLines(watch));
+            if (reports != null)
+                server.AddReports(File.ReadAllLines(reports));
             server.Start();
             Console.WriteLine("API server and load balancer stand-in on http://127.0.0.1:" + port + "/");
             while (true)

@@ -958,73 +958,73 @@ namespace EltaDor.UI.Forms.View
                     {
                                 tableRow = 0;
                         columnCount = i * 2;
-                        if (marginDetail.Columns.Count > (rowstart * i))
+                        if (marginDetail.Columns.Count > (rowstart * i) && rowstart > tableRow)
                         {
                                     marginDetailNew.Rows[tableRow][columnCount] = Convert.ToString(marginDetail.Columns[0 + (rowstart * i)] + " :");
                                     marginDetailNew.Rows[tableRow][columnCount + 1] = Convert.ToString(marginDetail.Rows[0][(rowstart * i) + 0]);
                         }
-                        if (marginDetail.Columns.Count > (1 + (rowstart * i)))
+                        if (marginDetail.Columns.Count > (1 + (rowstart * i)) && rowstart > (tableRow + 1))
                         {
                                     marginDetailNew.Rows[tableRow + 1][columnCount] = Convert.ToString(marginDetail.Columns[1 + (rowstart * i)] + " :");
                                     marginDetailNew.Rows[tableRow + 1][columnCount + 1] = Convert.ToString(marginDetail.Rows[0][(rowstart * i) + 1]);
 
                         }
-                        if (marginDetail.Columns.Count > (2 + (rowstart * i)))
+                        if (marginDetail.Columns.Count > (2 + (rowstart * i)) && rowstart > (tableRow + 2))
                         {
                                     marginDetailNew.Rows[tableRow + 2][columnCount] = Convert.ToString(marginDetail.Columns[2 + (rowstart * i)] + " :");
                                     marginDetailNew.Rows[tableRow + 2][columnCount + 1] = Convert.ToString(marginDetail.Rows[0][(rowstart * i) + 2]);
                         }
-                        if (marginDetail.Columns.Count > (3 + (rowstart * i)))
+                        if (marginDetail.Columns.Count > (3 + (rowstart * i)) && rowstart > (tableRow + 3))
                         {
                                     marginDetailNew.Rows[tableRow + 3][columnCount] = Convert.ToString(marginDetail.Columns[3 + (rowstart * i)] + " :");
                                     marginDetailNew.Rows[tableRow + 3][columnCount + 1] = Convert.ToString(marginDetail.Rows[0][(rowstart * i) + 3]);
                         }
-                        if (marginDetail.Columns.Count > (4 + (rowstart * i)))
+                        if (marginDetail.Columns.Count > (4 + (rowstart * i)) && rowstart > (tableRow + 4))
                         {
                                     marginDetailNew.Rows[tableRow + 4][columnCount] = Convert.ToString(marginDetail.Columns[4 + (rowstart * i)] + " :");
                                     marginDetailNew.Rows[tableRow + 4][columnCount + 1] = Convert.ToString(marginDetail.Rows[0][(rowstart * i) + 4]);
                         }
-                        if (marginDetail.Columns.Count > (5 + (rowstart * i)))
+                        if (marginDetail.Columns.Count > (5 + (rowstart * i)) && rowstart > (tableRow + 5))
                         {
                                     marginDetailNew.Rows[tableRow + 5][columnCount] = Convert.ToString(marginDetail.Columns[5 + (rowstart * i)] + " :");
                                     marginDetailNew.Rows[tableRow + 5][columnCount + 1] = Convert.ToString(marginDetail.Rows[0][(rowstart * i) + 5]);
                         }
-                        if (marginDetail.Columns.Count > (6 + (rowstart * i)))
+                        if (marginDetail.Columns.Count > (6 + (rowstart * i)) && rowstart > (tableRow + 6))
                         {
                                     marginDetailNew.Rows[tableRow + 6][columnCount] = Convert.ToString(marginDetail.Columns[6 + (rowstart * i)] + " :");
                                     marginDetailNew.Rows[tableRow + 6][columnCount + 1] = Convert.ToString(marginDetail.Rows[0][(rowstart * i) + 6]);
                         }
-                        if (marginDetail.Columns.Count > (7 + (rowstart * i)))
+                        if (marginDetail.Columns.Count > (7 + (rowstart * i)) && rowstart > (tableRow + 7))
                         {
                                     marginDetailNew.Rows[tableRow + 7][columnCount] = Convert.ToString(marginDetail.Columns[7 + (rowstart * i)] + " :");
                                     marginDetailNew.Rows[tableRow + 7][columnCount + 1] = Convert.ToString(marginDetail.Rows[0][(rowstart * i) + 7]);
                         }
-                        if (marginDetail.Columns.Count > (8 + (rowstart * i)))
+                        if (marginDetail.Columns.Count > (8 + (rowstart * i)) && rowstart > (tableRow + 8))
                         {
                                     marginDetailNew.Rows[tableRow + 8][columnCount] = Convert.ToString(marginDetail.Columns[8 + (rowstart * i)] + " :");
                                     marginDetailNew.Rows[tableRow + 8][columnCount + 1] = Convert.ToString(marginDetail.Rows[0][(rowstart * i) + 8]);
                         }
-                        if (marginDetail.Columns.Count > (9 + (rowstart * i)))
+                        if (marginDetail.Columns.Count > (9 + (rowstart * i)) && rowstart > (tableRow + 9))
                         {
                                     marginDetailNew.Rows[tableRow + 9][columnCount] = Convert.ToString(marginDetail.Columns[9 + (rowstart * i)] + " :");
                                     marginDetailNew.Rows[tableRow + 9][columnCount + 1] = Convert.ToString(marginDetail.Rows[0][(rowstart * i) + 9]);
                         }
-                        if (marginDetail.Columns.Count > (10 + (rowstart * i)))
+                        if (marginDetail.Columns.Count > (10 + (rowstart * i)) && rowstart > (tableRow + 10))
                         {
                                     marginDetailNew.Rows[tableRow + 10][columnCount] = Convert.ToString(marginDetail.Columns[10 + (rowstart * i)] + " :");
                                     marginDetailNew.Rows[tableRow + 10][columnCount + 1] = Convert.ToString(marginDetail.Rows[0][(rowstart * i) + 10]);
                         }
-                        if (marginDetail.Columns.Count > (11 + (rowstart * i)))
+                        if (marginDetail.Columns.Count > (11 + (rowstart * i)) && rowstart > (tableRow + 11))
                         {
                                     marginDetailNew.Rows[tableRow + 11][columnCount] = Convert.ToString(marginDetail.Columns[11 + (rowstart * i)] + " :");
                                     marginDetailNew.Rows[tableRow + 11][columnCount + 1] = Convert.ToString(marginDetail.Rows[0][(rowstart * i) + 11]);
                         }
-                        if (marginDetail.Columns.Count > (12 + (rowstart * i)))
+                        if (marginDetail.Columns.Count > (12 + (rowstart * i)) && rowstart > (tableRow + 12))
                         {
                                     marginDetailNew.Rows[tableRow + 12][columnCount] = Convert.ToString(marginDetail.Columns[12 + (rowstart * i)] + " :");
                                     marginDetailNew.Rows[tableRow + 12][columnCount + 1] = Convert.ToString(marginDetail.Rows[0][(rowstart * i) + 12]);
                         }
-                        if (marginDetail.Columns.Count > (13 + (rowstart * i)))
+                        if (marginDetail.Columns.Count > (13 + (rowstart * i)) && rowstart > (tableRow + 13))
                         {
                                     marginDetailNew.Rows[tableRow + 13][columnCount] = Convert.ToString(marginDetail.Columns[13 + (rowstart * i)] + " :");
                                     marginDetailNew.Rows[tableRow + 13][columnCount + 1] = Convert.ToString(marginDetail.Rows[0][(rowstart * i) + 13]);
