@@ -261,7 +261,7 @@ namespace EltaDor.Stubs.TradingServer
                 o.Time.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture), now, 0, 0, 0 }));
         }
 
-        /// <summary>A trade with the order it filled and the net position it leaves (M2M fields of TradesEntity)</summary>
+        /// <summary>A trade with the order it filled and the net position it leaves (M2M fields of TradesEntity) and the day's (Daily fields)</summary>
         private Message TradeMessage(Trade trade)
         {
             Order order = trade.Order;
@@ -283,6 +283,16 @@ namespace EltaDor.Stubs.TradingServer
             Put(fields, "M2MOpenQty", Math.Abs(p[6]).ToString(CultureInfo.InvariantCulture));
             Put(fields, "M2MOpenPrice", F(p[6] > 0 ? p[2] : p[6] < 0 ? p[5] : 0));
             Put(fields, "BPL", F(p[7]));
+            // the day's position of the same, from today's trades
+            double[] d = Position(_trades.Where(t => PositionKey(t) == PositionKey(trade) && t.Time.Date == DateTime.Today));
+            Put(fields, "DailyBuyQty", d[0].ToString(CultureInfo.InvariantCulture));
+            Put(fields, "DailyBuyPrice", F(d[2]));
+            Put(fields, "DailySellQty", d[3].ToString(CultureInfo.InvariantCulture));
+            Put(fields, "DailySellPrice", F(d[5]));
+            Put(fields, "DailyBuySellind", d[6] > 0 ? "B" : d[6] < 0 ? "S" : "");
+            Put(fields, "DailyOpenQty", Math.Abs(d[6]).ToString(CultureInfo.InvariantCulture));
+            Put(fields, "DailyOpenPrice", F(d[6] > 0 ? d[2] : d[6] < 0 ? d[5] : 0));
+            Put(fields, "DailyBPL", F(d[7]));
             Record(order);
             return new Message { User = order.User, Type = "26", Fields = fields };
         }
