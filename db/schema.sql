@@ -1623,7 +1623,9 @@ SELECT t.Exchange, t.Symbol, t.ExchangeTradeID AS TradeId, t.StrikePrice, t.Opti
   t.InstrumentType, t.InstrumentName, t.ExpiryDate, t.ScripCode AS `Code`, t.ScripName, t.TradeLogId, t.BrokerTranID,
   t.OrderPlacedBy, t.Currency, t.Scrip, t.Series, t.ExchangeTradeTime AS FilterTime, t.Amount AS Total, t.Amount,
   t.PQFactor, t.DFCScripCode, t.AccRefCode AS ProClientId, t.Remarks, t.CPBrokerId, t.OrderEntryTime, t.TradingAccount,
-  t.`Group`, t.TradeType
+  t.`Group`, t.TradeType,
+  CASE WHEN EXISTS (SELECT 1 FROM TradeModifyLog m WHERE m.ExchangeTradeID = t.ExchangeTradeID AND m.Exchange = t.Exchange
+    AND m.BuySellIndicator = t.BuySellIndicator) THEN 'TRUE' ELSE 'FALSE' END AS IsModified
 FROM Trade t
 LEFT JOIN DealerClientMap d ON d.ClientID = t.ClientCode;
 

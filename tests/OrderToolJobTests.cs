@@ -29,7 +29,10 @@ namespace EltaDor.Tests
     {
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         static readonly TradeController Controller;
-        readonly Server _server = new Server(0, new[] { "J2DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
+        readonly Server _server = new Server(0, new[] { "J2DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC AccRefCodeList=TRADEMODIFY", "",
+            // the buy side of the server's first trade moved to another client
+            "[TradeModifyLog]", "ExchangeTradeID|ExchangeOrderNo|BrokerTranId|Exchange|Group|Scrip|BuySellIndicator|Quantity|Price|ExchangeTradeDate|ExchangeTradeTime|ClientCode|OldClientCode|OriginalClientCode|TradingAccount|TradeType|TradeModifyPlacedBy|TradeModifyTime",
+            "500001|1000000100001|100001|BSE||500325|B|5|90|||J2MOD3|J2MOD1|J2MOD1|MARGIN||J2DEALER|" });
         readonly MainFormArguments MainForm = new MainFormArguments();
 
         /// <summary>The main window's recording stand-in, keeping also the arguments of each call</summary>
@@ -254,8 +257,38 @@ namespace EltaDor.Tests
             object[] opened = MainForm.Arguments["OpenOrderFormInstance"];
             Assert.Equal(Commands.OrderTicket, opened[2]);
             Assert.Equal(new[] { "J2NP 5" }, ((DataSet)opened[3]).Tables["Table1"].Rows.Cast<DataRow>().Select(r => r["ClientCode"] + " " + r["Net Qty"]));
-            partial.Dispose();
-            positions.Dispose();
+            partial.Close();
+            positions.Close();
+        }
+
+        /// <summary>
+        /// Job 19: once the Trade Modify window's Refresh has brought the server's trade modify log, Modified &amp; Cancelled Trades lists
+        /// the trade it names, and no other
+        /// </summary>
+        [Fact]
+        public void ModifiedAndCancelledTradesListTheTradeTheServerModified()
+        {
+            WaitForLoginDownload();
+            Assert.True(Place("J2MOD1", BuyOrSellType.BUY, "5", "90"));
+            Row("OrdersBookQuery", "ClientCode = 'J2MOD1' AND Status = 'ACCEPTED'");
+            Assert.True(Place("J2MOD2", BuyOrSellType.SELL, "5", "90"));
+            Assert.True(SpinWait.SpinUntil(() => Rows("TradeDetails", "ClientCode LIKE 'J2MOD%'").Rows.Count == 2, Timeout), "the trade, with its buyer and seller");
+            // mnuTradeModify's window, refreshed
+            EltaDor.UI.Forms.View.TradeModifyReport log = new EltaDor.UI.Forms.View.TradeModifyReport();
+            log.Show();
+            Field<Button>(log, "btnRefresh").PerformClick();
+            Assert.True(SpinWait.SpinUntil(() => Controller.RptExtenedProp.Count == 0, Timeout), "trade modify log downloaded");
+            // mnuModifiedCancelledTrades' window, as the menu opens it
+            EltaDor.UI.Forms.View.TradesForm modified = new EltaDor.UI.Forms.View.TradesForm();
+            modified.ViewName = "Trades Modification";
+            modified.Show();
+            VirtualGridDataView view = Field<VirtualGridDataView>(modified, "_tradeView");
+            Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return Book(view).Any(r => r["ClientCode"].ToString().StartsWith("J2MOD")); }, Timeout), "the modified trade");
+            Assert.Equal(new[] { "J2MOD1 B 5" }, Book(view).Where(r => r["ClientCode"].ToString().StartsWith("J2MOD")).Select(r => r["ClientCode"] + " " + r["BS"] + " " + r["Quantity"]));
+            Assert.Equal("Modified & Cancelled Trades", modified.Text);
+            modified.Close();
+            log.Close();
+            ReportJobTests.Db("DELETE FROM TradeModifyLog WHERE OldClientCode LIKE 'J2%'");
         }
 
         /// <summary>The order book's rows</summary>

@@ -321,7 +321,7 @@ namespace EltaDor.Tests
             }
             finally
             {
-                form.Dispose();
+                form.Close();
             }
         }
 
@@ -381,9 +381,9 @@ namespace EltaDor.Tests
             }
             finally
             {
-                holdings.Dispose();
-                obligation.Dispose();
-                margin.Dispose();
+                holdings.Close();
+                obligation.Close();
+                margin.Close();
                 _api.Server.Reports.Remove("ClientBuyingPowerReport");
             }
         }

@@ -258,7 +258,7 @@ namespace EltaDor.DAL
 
                     if (sqlQuery.Contains("SELECT * FROM TRADEDETAILS"))
                     {
-                        sqlQuery = "select `Exchange` , Symbol , TradeId , StrikePrice , OptionType , SymbolScripID , OrderType , BS , Quantity , Price , ProOrCli , `Client` , ClientName , OrderNo , ETime , EDate , ClientCode , ExchangeOrderNumber , ProductType , InstrumentType,InstrumentName , ExpiryDate , `Code` , ScripName , TradeLogId , BrokerTranID , OrderPlacedBy ,Currency , Scrip , Series , FilterTime , Total , Amount , PQFactor , DFCScripCode , ProClientId , Remarks , CPBrokerId , OrderEntryTime from tradedetails";
+                        sqlQuery = "select `Exchange` , Symbol , TradeId , StrikePrice , OptionType , SymbolScripID , OrderType , BS , Quantity , Price , ProOrCli , `Client` , ClientName , OrderNo , ETime , EDate , ClientCode , ExchangeOrderNumber , ProductType , InstrumentType,InstrumentName , ExpiryDate , `Code` , ScripName , TradeLogId , BrokerTranID , OrderPlacedBy ,Currency , Scrip , Series , FilterTime , Total , Amount , PQFactor , DFCScripCode , ProClientId , Remarks , CPBrokerId , OrderEntryTime , IsModified from tradedetails";
                     }
 
                     if (sqlQuery.Contains("SELECT * FROM ORDERSBOOKQUERY"))

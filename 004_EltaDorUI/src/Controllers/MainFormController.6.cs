@@ -711,6 +711,7 @@ namespace EltaDor.UI.Controllers
                         break;
                     case "mnuTrades":
                     case "tradesToolStripMenuItem":
+                    case "mnuModifiedCancelledTrades":
                         // While a trade-book download is pending, the trade book cannot be opened.
                         if (EltaDor.Framework.EltaDorApplication.TradeController.RptExtenedProp.ContainsKey("Trade"))
                         {

@@ -65,7 +65,7 @@ namespace EltaDor.UI.Controllers
                                 {
                                     // These IDs are never built. "continue" moves on to the next
                                     // XML node, not out of the switch.
-                                    if (menuID == "mnuTopGainersLosersWithFilter" || menuID == "mnuMostActiveSecuritiesWithfilter" || menuID == "mnuTipofday" || menuID == "mnuSearch" || menuID == "mnuModifiedCancelledTrades") continue;
+                                    if (menuID == "mnuTopGainersLosersWithFilter" || menuID == "mnuMostActiveSecuritiesWithfilter" || menuID == "mnuTipofday" || menuID == "mnuSearch") continue;
 
                                     // Outside trading source "7", the change-trade-password item
                                     // is dropped. With icon-and-text mode on, the matching ribbon
