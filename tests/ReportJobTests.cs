@@ -212,10 +212,8 @@ namespace EltaDor.Tests
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
             FrameworkTests.DefineOrderColumns();
             MarketTests.MapContextMenus();
-            // as EltaDorApplication.InitialiseServices creates them: the previous trades window reads its file with the CSV reader,
-            // the client margin window its colours from the colour file
+            // as EltaDorApplication.InitialiseServices creates it: the previous trades window reads its file with it
             EltaDorApplication.ProcessCSVFile = EltaDorApplication.ProcessCSVFile ?? new ProcessCSVFile();
-            EltaDorApplication.RefreshXMLInCache();
         }
 
         public ReportDownloadJobTests(ApiServerFixture api)
@@ -332,6 +330,14 @@ namespace EltaDor.Tests
         [Fact]
         public void ClientReportsShowTheHoldingsObligationAndMarginAfterARefresh()
         {
+            // the colour, font and layout files, as EltaDorApplication.InitialiseServices loads them (the client margin window builds its view
+            // from its colours); the empty ones of the other tests are given back at the end
+            System.Xml.XmlDocument[] docs = { CacheUtil.ColorDoc, CacheUtil.FontDoc, CacheUtil.LayoutDoc };
+            System.Xml.XmlNodeList[] nodes = (System.Xml.XmlNodeList[])CacheUtil.CustomizeNodeList.Clone();
+            CacheUtil.ColorDoc = new System.Xml.XmlDocument();
+            CacheUtil.FontDoc = new System.Xml.XmlDocument();
+            CacheUtil.LayoutDoc = new System.Xml.XmlDocument();
+            EltaDorApplication.RefreshXMLInCache();
             // mnuDPHoldingReport's window, with the holdings of the login's download
             DPHoldingReport holdings = new DPHoldingReport();
             ObligationReportForm obligation = new ObligationReportForm();
@@ -385,6 +391,10 @@ namespace EltaDor.Tests
                 obligation.Close();
                 margin.Close();
                 _api.Server.Reports.Remove("ClientBuyingPowerReport");
+                CacheUtil.ColorDoc = docs[0];
+                CacheUtil.FontDoc = docs[1];
+                CacheUtil.LayoutDoc = docs[2];
+                CacheUtil.CustomizeNodeList = nodes;
             }
         }
 
