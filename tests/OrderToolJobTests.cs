@@ -78,19 +78,27 @@ namespace EltaDor.Tests
             OrderBookTests.LogOff(_server);
         }
 
-        /// <summary>Job 18: the order history window opened on a client lists each state its order went through</summary>
+        /// <summary>Job 18: the order history window opened on a client lists each state its order went through: placed, modified, traded</summary>
         [Fact]
         public void OrderHistoryListsEachStateOfAnOrder()
         {
+            ScripAndClients("J2HIST");
             Assert.True(Place("J2HIST", BuyOrSellType.BUY, "5", "88"));
-            Row("OrdersBookQuery", "ClientCode = 'J2HIST' AND Status = 'ACCEPTED'");
-            Assert.True(Place("J2HISTS", BuyOrSellType.SELL, "5", "88"));
+            DataRow placed = Row("OrdersBookQuery", "ClientCode = 'J2HIST' AND Status = 'ACCEPTED'");
+            // its price raised in the modification window (a DataEntryView over the order's row, as the order book opens it)
+            TradingObject[] orders = { new TradingObject(CommandContextSender.MODIFYORDER, EltaDor.Utility.Enums.Action.CONFIRM, BuyOrSellType.BUY, TradeOrderType.EQUITYORDER, placed) };
+            DataEntryView modify = new DataEntryView(new Form(), EltaDor.Utility.Enums.Action.Modify, BuyOrSellType.BUY, TradeOrderType.EQUITYORDER, orders, 0, new object[] { "89", "" });
+            Assert.Equal("", modify.OrderTradingObject.RunRules());
+            modify.SubmitAllOrder();
+            Row("OrdersBookQuery", "ClientCode = 'J2HIST' AND Price = 89");
+            Assert.True(Place("J2HISTS", BuyOrSellType.SELL, "5", "89"));
             Row("OrdersBookQuery", "ClientCode = 'J2HIST' AND Status = 'TRADED'");
             EltaDor.UI.Forms.View.OrderHistoryDetailsForm form = new EltaDor.UI.Forms.View.OrderHistoryDetailsForm("ClientCode = 'J2HIST'");
             form.Show();
             VirtualGridDataView history = Field<VirtualGridDataView>(form, "_orderHistoryDetails");
             SpinWait.SpinUntil(() => { Application.DoEvents(); return history.RowCount > 0; }, Timeout);
-            Assert.Equal(new[] { "ACCEPTED 5 0", "TRADED 0 5" }, history.GetQuotePacketData().Cast<DataRow>().Select(r => r["Status"] + " " + r["PendingQuantity"] + " " + r["TotalExecutedQuantity"]));
+            Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return history.RowCount >= 3; }, Timeout), "three states");
+            Assert.Equal(new[] { "ACCEPTED 5 0 88.00", "ACCEPTED 5 0 89.00", "TRADED 0 5 89.00" }, history.GetQuotePacketData().Cast<DataRow>().Select(r => r["Status"] + " " + r["PendingQuantity"] + " " + r["TotalExecutedQuantity"] + " " + Price(r["Price"])));
             form.Dispose();
         }
 
