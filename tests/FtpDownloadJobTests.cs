@@ -1,0 +1,100 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using EltaDor.UI.Forms.Tools;
+using EltaDor.Utility;
+using FubarDev.FtpServer;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// File downloads from the FTP server the settings name (job 36), against an FTP server on this machine (FubarDev.FtpServer) serving a
+    /// folder of its own, with the user and password it is given
+    /// </summary>
+    public class FtpDownloadJobTests : IDisposable
+    {
+        const string User = "J5FTP", Password = "J5pw";
+        readonly string _served = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j5ftp" + Guid.NewGuid().ToString("N"));
+        readonly int _port;
+        readonly Microsoft.Extensions.DependencyInjection.ServiceProvider _services;
+        readonly FubarDev.FtpServer.IFtpServerHost _host;
+
+        /// <summary>Takes only the one user and password</summary>
+        class OneUser : FubarDev.FtpServer.AccountManagement.IMembershipProvider
+        {
+            public System.Threading.Tasks.Task<FubarDev.FtpServer.AccountManagement.MemberValidationResult> ValidateUserAsync(string username, string password)
+            {
+                return System.Threading.Tasks.Task.FromResult(username == User && password == Password
+                    ? new FubarDev.FtpServer.AccountManagement.MemberValidationResult(FubarDev.FtpServer.AccountManagement.MemberValidationStatus.AuthenticatedUser,
+                        new System.Security.Claims.ClaimsPrincipal(new System.Security.Claims.ClaimsIdentity(new[] { new System.Security.Claims.Claim(System.Security.Claims.ClaimTypes.Name, username) }, "ftp")))
+                    : new FubarDev.FtpServer.AccountManagement.MemberValidationResult(FubarDev.FtpServer.AccountManagement.MemberValidationStatus.InvalidLogin));
+            }
+        }
+
+        public FtpDownloadJobTests()
+        {
+            System.IO.Directory.CreateDirectory(_served);
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            _port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            Microsoft.Extensions.DependencyInjection.ServiceCollection services = new Microsoft.Extensions.DependencyInjection.ServiceCollection();
+            Microsoft.Extensions.DependencyInjection.OptionsServiceCollectionExtensions.Configure<FubarDev.FtpServer.FileSystem.DotNet.DotNetFileSystemOptions>(services, o => o.RootPath = _served);
+            Microsoft.Extensions.DependencyInjection.OptionsServiceCollectionExtensions.Configure<FubarDev.FtpServer.FtpServerOptions>(services, o => { o.ServerAddress = "127.0.0.1"; o.Port = _port; });
+            services.AddFtpServer(builder => builder.UseDotNetFileSystem());
+            Microsoft.Extensions.DependencyInjection.ServiceCollectionServiceExtensions.AddSingleton<FubarDev.FtpServer.AccountManagement.IMembershipProvider, OneUser>(services);
+            _services = Microsoft.Extensions.DependencyInjection.ServiceCollectionContainerBuilderExtensions.BuildServiceProvider(services);
+            _host = Microsoft.Extensions.DependencyInjection.ServiceProviderServiceExtensions.GetRequiredService<FubarDev.FtpServer.IFtpServerHost>(_services);
+            _host.StartAsync(CancellationToken.None).Wait();
+        }
+
+        public void Dispose()
+        {
+            _host.StopAsync(CancellationToken.None).Wait();
+            _services.Dispose();
+            System.IO.Directory.Delete(_served, true);
+        }
+
+        /// <summary>The RPF download window lists the server's files once connected, and fetches the chosen .spn file into its download folder</summary>
+        [Fact]
+        public void RpfFileIsDownloadedIntoItsFolder()
+        {
+            System.IO.File.WriteAllText(System.IO.Path.Combine(_served, "J5RISK.spn"), "J5 risk parameters");
+            System.IO.File.WriteAllText(System.IO.Path.Combine(_served, "J5NOTES.txt"), "not a risk file");
+            // the download folder the settings name (FTPDownloadFolder), as InitialiseServices reads it
+            System.Reflection.FieldInfo folderSetting = typeof(ConfigurationService).GetField("_ftpDownloadFolder", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object setting = folderSetting.GetValue(null);
+            string folder = System.IO.Path.Combine(Environment.CurrentDirectory, "local", "RPF");
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.Delete(System.IO.Path.Combine(folder, "J5RISK.spn"));
+            folderSetting.SetValue(null, folder);
+            RPFDownloadForm form = new RPFDownloadForm();
+            try
+            {
+                form.Show();
+                // Connect, signing in to this machine's server in the FTP login the window opens
+                ReportDownloadJobTests.OnDialog<FTPloginForm>(login =>
+                {
+                    login.Controls.Find("txtServer", true).Single().Text = "ftp://127.0.0.1:" + _port + "/";
+                    login.Controls.Find("txtUserID", true).Single().Text = User;
+                    login.Controls.Find("txtPassword", true).Single().Text = Password;
+                    ((Button)login.Controls.Find("btnOK", true).Single()).PerformClick();
+                }, ((Button)form.Controls.Find("btnConnect", true).Single()).PerformClick);
+                ListBox remote = (ListBox)form.Controls.Find("lstRemoteFiles", true).Single();
+                Assert.Equal(new[] { "J5NOTES.txt", "J5RISK.spn" }, remote.Items.Cast<object>().Select(i => i.ToString()));
+                remote.SelectedItem = "J5RISK.spn";
+                ((Button)form.Controls.Find("btnDownload", true).Single()).PerformClick();
+                Assert.Equal("J5 risk parameters", System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "J5RISK.spn")));
+                Assert.Contains("J5RISK.spn", ((ListBox)form.Controls.Find("lstLocalFiles", true).Single()).Items.Cast<object>().Select(i => i.ToString()));
+            }
+            finally
+            {
+                form.Close();
+                folderSetting.SetValue(null, setting);
+            }
+        }
+    }
+}
