@@ -12,13 +12,14 @@ namespace EltaDor.Tests
 {
     /// <summary>
     /// File downloads from the FTP server the settings name (job 36), against an FTP server on this machine (FubarDev.FtpServer) serving a
-    /// folder of its own, with the user and password it is given
+    /// folder of its own, on the settings' port, with their user and password
     /// </summary>
     public class FtpDownloadJobTests : IDisposable
     {
-        const string User = "J5FTP", Password = "J5pw";
+        static readonly string User = ConfigurationService.getUserId(), Password = ConfigurationService.getPassword();
         readonly string _served = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j5ftp" + Guid.NewGuid().ToString("N"));
-        readonly int _port;
+        readonly int _port = new Uri(ConfigurationService.getFtpServer()).Port;
+        readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
         readonly Microsoft.Extensions.DependencyInjection.ServiceProvider _services;
         readonly FubarDev.FtpServer.IFtpServerHost _host;
 
@@ -37,10 +38,7 @@ namespace EltaDor.Tests
         public FtpDownloadJobTests()
         {
             System.IO.Directory.CreateDirectory(_served);
-            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            listener.Start();
-            _port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            EltaDor.Framework.EltaDorApplication.MainFormController = (EltaDor.Framework.Interfaces.IMainController)MainForm.GetTransparentProxy();
             Microsoft.Extensions.DependencyInjection.ServiceCollection services = new Microsoft.Extensions.DependencyInjection.ServiceCollection();
             Microsoft.Extensions.DependencyInjection.OptionsServiceCollectionExtensions.Configure<FubarDev.FtpServer.FileSystem.DotNet.DotNetFileSystemOptions>(services, o => o.RootPath = _served);
             Microsoft.Extensions.DependencyInjection.OptionsServiceCollectionExtensions.Configure<FubarDev.FtpServer.FtpServerOptions>(services, o => { o.ServerAddress = "127.0.0.1"; o.Port = _port; });
@@ -94,6 +92,36 @@ namespace EltaDor.Tests
             {
                 form.Close();
                 folderSetting.SetValue(null, setting);
+                System.IO.File.Delete(System.IO.Path.Combine(folder, "J5RISK.spn"));
+            }
+        }
+
+        /// <summary>Download Masters from FTP fetches the combined security master file (ALL) into the download folder and unpacks it there</summary>
+        [Fact]
+        public void SecurityMastersAreDownloadedAndUnpacked()
+        {
+            using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(System.IO.File.Create(System.IO.Path.Combine(_served, "Security.zip"))))
+            {
+                zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("J5Master.txt"));
+                byte[] master = System.Text.Encoding.ASCII.GetBytes("500325|RELIANCE");
+                zip.Write(master, 0, master.Length);
+            }
+            // mnuManuallyDownloadMaster's window
+            ManuallyDownloadMaster form = new ManuallyDownloadMaster();
+            try
+            {
+                form.Show();
+                CheckedListBox exchanges = (CheckedListBox)form.Controls.Find("chkLstExchanges", true).Single();
+                exchanges.SetItemChecked(exchanges.Items.IndexOf("ALL"), true);
+                ((Button)form.Controls.Find("btnDownload", true).Single()).PerformClick();
+                Control status = form.Controls.Find("lblStatus", true).Single();
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return status.Text.StartsWith("1 master file(s) downloaded"); }, TimeSpan.FromSeconds(15)), status.Text);
+                Assert.Equal("500325|RELIANCE", System.IO.File.ReadAllText(ConfigurationService.getDownLoadFolder() + "EltaDor/J5Master.txt"));
+            }
+            finally
+            {
+                form.Close();
+                System.IO.Directory.Delete(ConfigurationService.getDownLoadFolder(), true);
             }
         }
     }
