@@ -29,16 +29,19 @@ namespace EltaDor.Tests
     {
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         static readonly TradeController Controller;
-        readonly Server _server = new Server(0, new[] { "J2DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC",
+        readonly Server _server = new Server(0, new[] { "J2DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC AccRefCodeList=TRADEMODIFY", "",
             // the SIP frequencies the server sends for the ClientList request
-            "[ClientList]", "FrequencyID|Name|NoOfDays", "1|Weekly|7", "2|Monthly|30" });
+            "[ClientList]", "FrequencyID|Name|NoOfDays", "1|Weekly|7", "2|Monthly|30", "",
+            // the buy side of the server's first trade moved to another client
+            "[TradeModifyLog]", "ExchangeTradeID|ExchangeOrderNo|BrokerTranId|Exchange|Group|Scrip|BuySellIndicator|Quantity|Price|ExchangeTradeDate|ExchangeTradeTime|ClientCode|OldClientCode|OriginalClientCode|TradingAccount|TradeType|TradeModifyPlacedBy|TradeModifyTime",
+            "500001|1000000100001|100001|BSE||500325|B|5|90|||J2MOD3|J2MOD1|J2MOD1|MARGIN||J2DEALER|" });
         readonly MainFormArguments MainForm = new MainFormArguments();
 
         /// <summary>
         /// The main window's recording stand-in, keeping also the arguments of each call; the order menus' OrderFormInvoke
         /// runs as the program's main controller (made as AppStart makes it) has it, which hands the command to TradeAdaptor
         /// </summary>
-        class MainFormArguments : FeedServerTests.MainFormRecorder
+        internal class MainFormArguments : FeedServerTests.MainFormRecorder
         {
             public readonly System.Collections.Concurrent.ConcurrentDictionary<string, object[]> Arguments = new System.Collections.Concurrent.ConcurrentDictionary<string, object[]>();
             readonly object _controller = Activator.CreateInstance(typeof(EltaDor.UI.Forms.Orders.ExternalOrders).Assembly.GetType("EltaDor.UI.Controllers.MainFormController"), true);
@@ -85,19 +88,27 @@ namespace EltaDor.Tests
             OrderBookTests.LogOff(_server);
         }
 
-        /// <summary>Job 18: the order history window opened on a client lists each state its order went through</summary>
+        /// <summary>Job 18: the order history window opened on a client lists each state its order went through: placed, modified, traded</summary>
         [Fact]
         public void OrderHistoryListsEachStateOfAnOrder()
         {
+            ScripAndClients("J2HIST");
             Assert.True(Place("J2HIST", BuyOrSellType.BUY, "5", "88"));
-            Row("OrdersBookQuery", "ClientCode = 'J2HIST' AND Status = 'ACCEPTED'");
-            Assert.True(Place("J2HISTS", BuyOrSellType.SELL, "5", "88"));
+            DataRow placed = Row("OrdersBookQuery", "ClientCode = 'J2HIST' AND Status = 'ACCEPTED'");
+            // its price raised in the modification window (a DataEntryView over the order's row, as the order book opens it)
+            TradingObject[] orders = { new TradingObject(CommandContextSender.MODIFYORDER, EltaDor.Utility.Enums.Action.CONFIRM, BuyOrSellType.BUY, TradeOrderType.EQUITYORDER, placed) };
+            DataEntryView modify = new DataEntryView(new Form(), EltaDor.Utility.Enums.Action.Modify, BuyOrSellType.BUY, TradeOrderType.EQUITYORDER, orders, 0, new object[] { "89", "" });
+            Assert.Equal("", modify.OrderTradingObject.RunRules());
+            modify.SubmitAllOrder();
+            Row("OrdersBookQuery", "ClientCode = 'J2HIST' AND Price = 89");
+            Assert.True(Place("J2HISTS", BuyOrSellType.SELL, "5", "89"));
             Row("OrdersBookQuery", "ClientCode = 'J2HIST' AND Status = 'TRADED'");
             EltaDor.UI.Forms.View.OrderHistoryDetailsForm form = new EltaDor.UI.Forms.View.OrderHistoryDetailsForm("ClientCode = 'J2HIST'");
             form.Show();
             VirtualGridDataView history = Field<VirtualGridDataView>(form, "_orderHistoryDetails");
             SpinWait.SpinUntil(() => { Application.DoEvents(); return history.RowCount > 0; }, Timeout);
-            Assert.Equal(new[] { "ACCEPTED 5 0", "TRADED 0 5" }, history.GetQuotePacketData().Cast<DataRow>().Select(r => r["Status"] + " " + r["PendingQuantity"] + " " + r["TotalExecutedQuantity"]));
+            Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return history.RowCount >= 3; }, Timeout), "three states");
+            Assert.Equal(new[] { "ACCEPTED 5 0 88.00", "ACCEPTED 5 0 89.00", "TRADED 0 5 89.00" }, history.GetQuotePacketData().Cast<DataRow>().Select(r => r["Status"] + " " + r["PendingQuantity"] + " " + r["TotalExecutedQuantity"] + " " + Price(r["Price"])));
             form.Dispose();
         }
 
@@ -276,6 +287,80 @@ namespace EltaDor.Tests
             Assert.Equal(trades.Rows.Count.ToString(), Field<Syncfusion.Windows.Forms.Tools.StatusBarAdvPanel>(book, "statusBarRowCount").Text);
             Assert.Equal("B Q/L:" + trades.Compute("SUM(Quantity)", "BS = 'B'"), Field<Syncfusion.Windows.Forms.Tools.StatusBarAdvPanel>(book, "statusBarBuyQuantity").Text);
             book.Dispose();
+        }
+
+        /// <summary>
+        /// Job 20: the integrated net position window the menu opens lists a client's position from its trades; Partial SquareOff at 50%
+        /// from its grid menu hands half of it to the main window, to be squared off from an order ticket
+        /// </summary>
+        [Fact]
+        public void NetPositionListsThePosition_AndPartialSquareOffTakesHalf()
+        {
+            WaitForLoginDownload();
+            ScripAndClients("J2NP", "J2NPS");
+            Assert.True(Place("J2NP", BuyOrSellType.BUY, "10", "100"));
+            Row("OrdersBookQuery", "ClientCode = 'J2NP' AND Status = 'ACCEPTED'");
+            Assert.True(Place("J2NPS", BuyOrSellType.SELL, "10", "100"));
+            Row("NetPositionQuery", "ClientCode = 'J2NP'");
+            // the buy and sell order shortcut keys the position's grid menu names, which it takes from the main menu as it is loaded (MainForm, which Mono cannot load)
+            string[] keys = { "mnuPlaceBuyOrders", "mnuPlaceSellOrders" };
+            ConfigurationService.htShortcutKeys["mnuPlaceBuyOrders"] = Shortcut.F1;
+            ConfigurationService.htShortcutKeys["mnuPlaceSellOrders"] = Shortcut.F2;
+            // mnuNetpositionIntegrated's window, narrowed to the client typed into its filter bar
+            EltaDor.UI.Forms.View.NetPositionIntegratedForm positions = new EltaDor.UI.Forms.View.NetPositionIntegratedForm();
+            positions.Show();
+            foreach (string key in keys)
+                ConfigurationService.htShortcutKeys.Remove(key);
+            ComboBox client = (ComboBox)positions.Controls.Find("cboClient", true).Single();
+            client.Text = "J2NP";
+            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(client, new object[] { EventArgs.Empty });
+            VirtualGridDataView view = (VirtualGridDataView)((EltaDor.CustomControls.VirtualGrid)positions.Controls.Find("grdNetPositionIntegrated", true).Single()).DataSource;
+            Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return Book(view).Any(r => r["ClientCode"].Equals("J2NP")); }, Timeout), "the client's position");
+            Assert.Equal(new[] { "J2NP 10 100.00 10" }, Book(view).Where(r => r["ClientCode"].ToString().StartsWith("J2")).Select(r => r["ClientCode"] + " " + r["Buy Qty"] + " " + Price(r["Buy Avg"]) + " " + r["Net Qty"]));
+
+            // Partial SquareOff of the selected position at 50%
+            view.SetSelectedItem(1, new System.Collections.ArrayList { 1 });
+            Field<ContextMenuStrip>(positions, "contextMenuStripIntegratedNetPosition").Items["mnuPartialSquareOff"].PerformClick();
+            Form partial = Application.OpenForms.OfType<EltaDor.UI.Forms.View.PartialSquareOff>().Single();
+            Field<CheckBox>(partial, "chkSqrOff").Checked = true;
+            Field<CheckBox>(partial, "chkQtyPer").Checked = true;
+            Field<TextBox>(partial, "txtQtyPer").Text = "50";
+            Field<Button>(partial, "btnOK").PerformClick();
+            object[] opened = MainForm.Arguments["OpenOrderFormInstance"];
+            Assert.Equal(Commands.OrderTicket, opened[2]);
+            Assert.Equal(new[] { "J2NP 5" }, ((DataSet)opened[3]).Tables["Table1"].Rows.Cast<DataRow>().Select(r => r["ClientCode"] + " " + r["Net Qty"]));
+            partial.Close();
+            positions.Close();
+        }
+
+        /// <summary>
+        /// Job 19: once the Trade Modify window's Refresh has brought the server's trade modify log, Modified &amp; Cancelled Trades lists
+        /// the trade it names, and no other
+        /// </summary>
+        [Fact]
+        public void ModifiedAndCancelledTradesListTheTradeTheServerModified()
+        {
+            WaitForLoginDownload();
+            Assert.True(Place("J2MOD1", BuyOrSellType.BUY, "5", "90"));
+            Row("OrdersBookQuery", "ClientCode = 'J2MOD1' AND Status = 'ACCEPTED'");
+            Assert.True(Place("J2MOD2", BuyOrSellType.SELL, "5", "90"));
+            Assert.True(SpinWait.SpinUntil(() => Rows("TradeDetails", "ClientCode LIKE 'J2MOD%'").Rows.Count == 2, Timeout), "the trade, with its buyer and seller");
+            // mnuTradeModify's window, refreshed
+            EltaDor.UI.Forms.View.TradeModifyReport log = new EltaDor.UI.Forms.View.TradeModifyReport();
+            log.Show();
+            Field<Button>(log, "btnRefresh").PerformClick();
+            Assert.True(SpinWait.SpinUntil(() => Controller.RptExtenedProp.Count == 0, Timeout), "trade modify log downloaded");
+            // mnuModifiedCancelledTrades' window, as the menu opens it
+            EltaDor.UI.Forms.View.TradesForm modified = new EltaDor.UI.Forms.View.TradesForm();
+            modified.ViewName = "Trades Modification";
+            modified.Show();
+            VirtualGridDataView view = Field<VirtualGridDataView>(modified, "_tradeView");
+            Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return Book(view).Any(r => r["ClientCode"].ToString().StartsWith("J2MOD")); }, Timeout), "the modified trade");
+            Assert.Equal(new[] { "J2MOD1 B 5" }, Book(view).Where(r => r["ClientCode"].ToString().StartsWith("J2MOD")).Select(r => r["ClientCode"] + " " + r["BS"] + " " + r["Quantity"]));
+            Assert.Equal("Modified & Cancelled Trades", modified.Text);
+            modified.Close();
+            log.Close();
+            ReportJobTests.Db("DELETE FROM TradeModifyLog WHERE OldClientCode LIKE 'J2%'");
         }
 
         /// <summary>The order book's rows</summary>

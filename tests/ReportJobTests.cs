@@ -199,20 +199,26 @@ namespace EltaDor.Tests
     /// Downloads›Reports (DownloadReportForm) after trading on the trading server stand-in: the report
     /// the server sends is bulk-loaded into its table (TradeController → TradeReportsDAL).
     /// </summary>
-    public class ReportDownloadJobTests : IDisposable
+    public class ReportDownloadJobTests : IClassFixture<ApiServerFixture>, IDisposable
     {
-        readonly Server _server = new Server(0, new[] { "J4DLR:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC", "",
-            "[DPHoldingReport]", "ClientCode|ISINCode|BSECode|ScripName|TotalAssetQty|HoldAvgPrice", "J4C2|INE002A01018|500325|RELIANCE INDUSTRIES LTD|20|90" });
-        readonly FeedServerTests.MainFormRecorder MainForm = new FeedServerTests.MainFormRecorder();
+        readonly Server _server = new Server(0, new[] { "J4DLR:pw ClientType=D Clients=J4C1~FIRST,J4C2~SECOND TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC", "",
+            "[DPHoldingReport]", "ClientCode|ISINCode|BSECode|ScripName|TotalAssetQty|HoldAvgPrice", "J4C2|INE002A01018|500325|RELIANCE INDUSTRIES LTD|20|90", "",
+            "[ClientMargin]", "ClientCode|SegmentAccount|CashDeposited", "J4C1|MARGIN|5000" });
+        readonly OrderToolJobTests.MainFormArguments MainForm = new OrderToolJobTests.MainFormArguments();
+        readonly ApiServerFixture _api;
 
         static ReportDownloadJobTests()
         {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
             FrameworkTests.DefineOrderColumns();
+            MarketTests.MapContextMenus();
+            // as EltaDorApplication.InitialiseServices creates it: the previous trades window reads its file with it
+            EltaDorApplication.ProcessCSVFile = EltaDorApplication.ProcessCSVFile ?? new ProcessCSVFile();
         }
 
-        public ReportDownloadJobTests()
+        public ReportDownloadJobTests(ApiServerFixture api)
         {
+            _api = api;
             OrderBookTests.LogIn(_server, (IMainController)MainForm.GetTransparentProxy(), new TradeController(), new ReportDataCache(), "J4DLR");
         }
 
@@ -249,7 +255,7 @@ namespace EltaDor.Tests
 
         /// <summary>
         /// Job 36: Downloads›Reports brings back each state of the orders (ClientActivity), the trades (TradeLog) and the holdings
-        /// less what was sold (Assets), and the download completes, so the books and the dialog are free again
+        /// less what was sold (Assets), and the download completes, so the books are free again and the dialog closes
         /// </summary>
         [Fact]
         public void DownloadReportsBringsBackTheOrdersTradesAndHoldings()
@@ -269,6 +275,11 @@ namespace EltaDor.Tests
                 ((Button)form.Controls.Find("btnDownload", true).Single()).PerformClick();
                 Assert.True(MainForm.Called("SetBroadcastMessage(Report DownLoad Completed ...)"), "download completed");
                 Assert.Empty(EltaDorApplication.TradeController.RptExtenedProp);
+                // the main window is asked to close the dialog, which it does as CloseReportRelatedForm does
+                Assert.True(MainForm.Called("CloseReportRelatedForm()"));
+                form.CanDownload = true;
+                form.Close();
+                Assert.True(form.IsDisposed, "dialog closed");
                 Assert.Equal(new[] { "J4C1 B ACCEPTED 10 0", "J4C1 B PARTIALTRADED 6 4" }, Rows("OrderHistory", "ClientCode = 'J4C1'").Select(r => r["ClientCode"] + " " + r["BuySellIndicator"] + " " + r["Status"] + " " + r["PendingQuantity"] + " " + r["TotalExecutedQuantity"]));
                 Assert.Equal(new[] { "J4C1 B 4 101.5", "J4C2 S 4 101.5" }, Rows("Trade", "ClientCode LIKE 'J4%'").Select(r => r["ClientCode"] + " " + r["BuySellIndicator"] + " " + r["Quantity"] + " " + r["Price"]).OrderBy(t => t));
                 Assert.Equal(new[] { "J4C2 20 4 16" }, Rows("DPHoldingReport", "ClientCode LIKE 'J4%'").Select(r => r["ClientCode"] + " " + r["TotalAssetQty"] + " " + r["SellTrade"] + " " + r["AvailableQty"]));
@@ -276,6 +287,137 @@ namespace EltaDor.Tests
             finally
             {
                 form.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Job 19: Previous Trades opens with its filter; a client's trades asked for there come back from the trading server as the
+        /// trade log history file the window then reads (the main window refreshes it once the download has completed)
+        /// </summary>
+        [Fact]
+        public void PreviousTradesListTheClientsTradesFromTheDownloadedTradeLog()
+        {
+            Assert.True(Submit(BuyOrSellType.BUY, "J4C1", "10", "101.5"));
+            Assert.True(Submit(BuyOrSellType.SELL, "J4C2", "4", "100"));
+            Assert.True(SpinWait.SpinUntil(() => Position("J4C1") != null, ReportJobTests.Timeout), "position from the trade");
+            // mnuPreviousTrades' window
+            PreviousTradeForm form = new PreviousTradeForm();
+            try
+            {
+                // the filter it opens with, for one client's trades of today
+                OnDialog<PreviousTradeFilterForm>(filter =>
+                {
+                    filter.Controls.Find("txtClient", true).Single().Text = "J4C1";
+                    foreach (string picker in new[] { "dateTimePickerStart", "dateTimePickerEnd" })
+                        ((DateTimePicker)filter.Controls.Find(picker, true).Single()).Value = DateTime.Today;
+                    ((Button)filter.Controls.Find("btnApply", true).Single()).PerformClick();
+                }, form.Show);
+                Assert.True(MainForm.Called("ReportsDownloadCompleted(TradeLogHistory,BSE)"), "trade log history downloaded");
+                form.RefreshForm();
+                Assert.Equal(new[] { "J4C1 B 4 101.5" }, Enumerable.Range(0, PreviousTrades(form).RowCount).Select(r => PreviousTrades(form).GetCellValue(r, "ClientCode") + " "
+                    + PreviousTrades(form).GetCellValue(r, "B/S") + " " + PreviousTrades(form).GetCellValue(r, "Quantity") + " " + PreviousTrades(form).GetCellValue(r, "Price")));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// Job 33: the client reports after the trading server has them again: the DP holding window once Download Reports has brought
+        /// the holdings (the main window refreshes it), the obligation and client margin windows from their own Refresh for the client chosen
+        /// </summary>
+        [Fact]
+        public void ClientReportsShowTheHoldingsObligationAndMarginAfterARefresh()
+        {
+            // the colour, font and layout files, as EltaDorApplication.InitialiseServices loads them (the client margin window builds its view
+            // from its colours); the empty ones of the other tests are given back at the end
+            System.Xml.XmlDocument[] docs = { CacheUtil.ColorDoc, CacheUtil.FontDoc, CacheUtil.LayoutDoc };
+            System.Xml.XmlNodeList[] nodes = (System.Xml.XmlNodeList[])CacheUtil.CustomizeNodeList.Clone();
+            CacheUtil.ColorDoc = new System.Xml.XmlDocument();
+            CacheUtil.FontDoc = new System.Xml.XmlDocument();
+            CacheUtil.LayoutDoc = new System.Xml.XmlDocument();
+            EltaDorApplication.RefreshXMLInCache();
+            // mnuDPHoldingReport's window, with the holdings of the login's download
+            DPHoldingReport holdings = new DPHoldingReport();
+            ObligationReportForm obligation = new ObligationReportForm();
+            ClientMarginReportForm margin = new ClientMarginReportForm();
+            try
+            {
+                holdings.Show();
+                Assert.Contains("20", ReportJobTests.Column(holdings, "grdDPHolding", "AvailableQty", "20"));
+                Assert.True(Submit(BuyOrSellType.BUY, "J4C1", "10", "101.5"));
+                Assert.True(Submit(BuyOrSellType.SELL, "J4C2", "4", "100"));
+                Assert.True(SpinWait.SpinUntil(() => Position("J4C1") != null, ReportJobTests.Timeout), "position from the trade");
+
+                DownloadReportForm download = new DownloadReportForm();
+                download.Show();
+                CheckedListBox reports = (CheckedListBox)download.Controls.Find("chkLstReports", true).Single();
+                reports.SetItemChecked(reports.Items.IndexOf("DPHoldingReport"), true);
+                ((Button)download.Controls.Find("btnDownload", true).Single()).PerformClick();
+                Assert.True(MainForm.Called("RefreshViewAfterDownloadCompleted(DPHOLDINGREPORT)"), "holdings downloaded");
+                download.CanDownload = true;
+                download.Dispose();
+                holdings.RefreshForm();
+                Assert.Contains("16", ReportJobTests.Column(holdings, "grdDPHolding", "AvailableQty", "16"));
+
+                // mnuObligationReport's and mnuClientMarginReport's windows, refreshed for the buyer
+                foreach (Form form in new Form[] { obligation, margin })
+                {
+                    form.Show();
+                    form.Controls.Find("cboClientCode", true).Single().Text = "J4C1";
+                    ((Button)form.Controls.Find("btnRefresh", true).Single()).PerformClick();
+                    Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.TradeController.RptExtenedProp.Count == 0, ReportJobTests.Timeout), form.Name + " downloaded");
+                    // then Show, for that client
+                    ((Button)form.Controls.Find("btnGo", true).Single()).PerformClick();
+                }
+                Assert.Contains("4", ReportJobTests.Column(obligation, "_gridObligationReport", "TradedQuantity", "4"));
+                // the margin its bought shares and its pending buy use: 4 x 101.5 + 6 x 101.5
+                Assert.Contains("1015.00", ReportJobTests.Column(margin, "grdClientMarginReport", "CashUsed", "1015.00"));
+
+                // the client's margin details, from the API server, for the main window to show
+                _api.Server.AddReports(new[] { "[ClientBuyingPowerReport]", "ClientCode|TradingAccount|Ledger|Collateral|Span", "J4C1|MARGIN|5000|1200|300", "J4C2|MARGIN|1|1|1" });
+                VirtualGridDataView view = (VirtualGridDataView)((EltaDor.CustomControls.VirtualGrid)margin.Controls.Find("grdClientMarginReport", true).Single()).DataSource;
+                view.SetSelectedItem(1, new System.Collections.ArrayList { 1 });
+                ((ContextMenuStrip)margin.Controls.Find("grdClientMarginReport", true).Single().ContextMenuStrip).Items["mnuMarginDetail"].PerformClick();
+                object[] detail = MainForm.Arguments["OpenMarginDetailForm"];
+                Assert.Equal("Margin Details for Client : J4C1 Segment : MARGIN", detail[1]);
+                // laid out in three label and value pairs of columns
+                Assert.Equal(new[] { "ClientCode :|J4C1|Ledger :|5000|Span :|300", "TradingAccount :|MARGIN|Collateral :|1200||" }, ((DataTable)detail[0]).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            }
+            finally
+            {
+                holdings.Close();
+                obligation.Close();
+                margin.Close();
+                _api.Server.Reports.Remove("ClientBuyingPowerReport");
+                CacheUtil.ColorDoc = docs[0];
+                CacheUtil.FontDoc = docs[1];
+                CacheUtil.LayoutDoc = docs[2];
+                CacheUtil.CustomizeNodeList = nodes;
+            }
+        }
+
+        static VirtualGridDataView PreviousTrades(Form form)
+        {
+            return (VirtualGridDataView)((EltaDor.CustomControls.VirtualGrid)form.Controls.Find("grdPreviousTrades", true).Single()).DataSource;
+        }
+
+        /// <summary>Runs the action, doing what is given in the modal dialog of that type it opens</summary>
+        internal static void OnDialog<T>(System.Action<T> fill, System.Action action) where T : Form
+        {
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal && f.Visible);
+                    if (dialog == null)
+                        return;
+                    timer.Stop();
+                    fill(dialog);
+                };
+                timer.Start();
+                action();
             }
         }
 

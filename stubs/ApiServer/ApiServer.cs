@@ -1,6 +1,6 @@
 // Stands in for the REST API server (APIServerDetail) and the load balancer (LoadBalancerURL) the terminal asks over
 // HTTP: auth tokens (/TokenAPI/Services.GenerateAuthToken), the AES-encrypted ProcessRequest services WebRequestProcessor
-// posts (watch lists and their limits, margin, server-side alerts, admin messages, one-time passwords, terms acceptance), the plain
+// posts (watch lists and their limits, margin, reports, server-side alerts, admin messages, one-time passwords, terms acceptance), the plain
 // FeedAPI GETs (quotes with open interest, history packets, chart bars, market movement, top gainers / losers, put-call
 // ratio, auction chain, company information, watch lists), the ticker plant's chart data
 // (ServiceIPAddress:ServicePortNumber /Services/TickerPlantServices.chartData) and /ContainerAPI/Services.GetServerInfo.
@@ -64,6 +64,8 @@ namespace EltaDor.Stubs.ApiServer
         private readonly List<Dictionary<string, string>> _alerts = new List<Dictionary<string, string>>();
         /// <summary>The admin messages of the day, the latest first: Time, Title, Message and the order fields a message may carry</summary>
         public readonly List<Dictionary<string, string>> AdminMessages = new List<Dictionary<string, string>>();
+        /// <summary>The rows of each report DownloadReport answers (margin details, buying power, baskets...), by report name</summary>
+        public readonly Dictionary<string, List<Dictionary<string, string>>> Reports = new Dictionary<string, List<Dictionary<string, string>>>(StringComparer.OrdinalIgnoreCase);
 
         public ApiServer(int port, Market market, string apiKey, TimeSpan tokenLife)
         {
@@ -86,6 +88,27 @@ namespace EltaDor.Stubs.ApiServer
         {
             lock (Auctions)
                 Auctions.AddRange(lines.Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#")).Select(l => l.Split('|')));
+        }
+
+        /// <summary>Adds the reports of blocks "[report name]", a line of column names, then rows, values separated by '|', up to a blank line</summary>
+        public void AddReports(IEnumerable<string> lines)
+        {
+            List<Dictionary<string, string>> rows = null;
+            string[] columns = null;
+            foreach (string line in lines.Select(l => l.Trim()))
+            {
+                if (line.StartsWith("[") && line.EndsWith("]"))
+                {
+                    Reports[line.Trim('[', ']')] = rows = new List<Dictionary<string, string>>();
+                    columns = null;
+                }
+                else if (rows != null && line.Length > 0 && columns == null)
+                    columns = line.Split('|').Select(c => c.Trim()).ToArray();
+                else if (rows != null && line.Length > 0)
+                    rows.Add(columns.Zip(line.Split('|'), (c, v) => new KeyValuePair<string, string>(c, v.Trim())).ToDictionary(p => p.Key, p => p.Value, StringComparer.OrdinalIgnoreCase));
+                else
+                    rows = null;
+            }
         }
 
         public void Start()
@@ -265,6 +288,9 @@ namespace EltaDor.Stubs.ApiServer
                         answer = AcceptedTerms.ContainsKey(Convert.ToString(args["LoginId"])) ? new Dictionary<string, object> { { "ErrorCode", "0" }, { "Message", "Terms accepted" } }
                             : new Dictionary<string, object> { { "ErrorCode", "1" }, { "Message", "Terms not accepted" } };
                     break;
+                case "DownloadReport":
+                    answer = DownloadReport(args);
+                    break;
                 case "UpdateClientAcceptedTerms":
                     lock (AcceptedTerms)
                         AcceptedTerms[Convert.ToString(args["LoginId"])] = Convert.ToString(args["AccountType"]);
@@ -273,7 +299,8 @@ namespace EltaDor.Stubs.ApiServer
                 default:
                     return null;
             }
-            return new Dictionary<string, object> { { "ErrorCode", "0" }, { "Data", _aes.Encrypt(_json.Serialize(answer), token.Key, token.IV, true) } };
+            // a Report's Data goes back as it is, as WebRequestProcessor reads it; the other services' encrypted
+            return new Dictionary<string, object> { { "ErrorCode", "0" }, { "Data", Convert.ToString(body["ServiceType"]) == "Report" ? _json.Serialize(answer) : _aes.Encrypt(_json.Serialize(answer), token.Key, token.IV, true) } };
         }
 
         /// <summary>
@@ -340,6 +367,24 @@ namespace EltaDor.Stubs.ApiServer
             lock (AdminMessages)
                 AdminMessages.Insert(0, new Dictionary<string, string> { { "Time", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }, { "Title", title }, { "Message", message },
                     { "Exchange", "" }, { "Scrip", "" }, { "Price", "" }, { "Qty", "" }, { "CoverTargetPrice", "" }, { "CoverTriggerPrice", "" }, { "TradingAccountType", "" }, { "Action", "" } });
+        }
+
+        /// <summary>
+        /// The rows of the report named ReportName that match the request on each column they share (ClientCode, TradingAccount, SegmentAccount,
+        /// BasketName...; a blank or ALL value, and the session fields, narrow nothing), as the JSON table "reportTable"
+        /// </summary>
+        private Dictionary<string, object> DownloadReport(Dictionary<string, object> request)
+        {
+            string[] session = { "ReportName", "Source", "SessionNo", "RequestedBy" };
+            List<Dictionary<string, string>> rows;
+            lock (Reports)
+            {
+                if (!Reports.TryGetValue(Convert.ToString(request.ContainsKey("ReportName") ? request["ReportName"] : ""), out rows))
+                    rows = new List<Dictionary<string, string>>();
+                rows = rows.Where(r => request.Where(a => !session.Contains(a.Key) && r.ContainsKey(a.Key)).All(a => Convert.ToString(a.Value).Trim() == ""
+                    || Convert.ToString(a.Value).Trim().ToUpper() == "ALL" || r[a.Key].Equals(Convert.ToString(a.Value).Trim(), StringComparison.OrdinalIgnoreCase))).ToList();
+            }
+            return new Dictionary<string, object> { { "ErrorCode", "0" }, { "reportTable", _json.Serialize(rows) } };
         }
 
         private Dictionary<string, object> LoadMWatch(string user, string name)

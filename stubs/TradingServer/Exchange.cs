@@ -306,7 +306,7 @@ namespace EltaDor.Stubs.TradingServer
                 o.Time.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture), now, 0, 0, 0 }));
         }
 
-        /// <summary>A trade with the order it filled and the net position it leaves (M2M fields of TradesEntity)</summary>
+        /// <summary>A trade with the order it filled and the net position it leaves (M2M fields of TradesEntity) and the day's (Daily fields)</summary>
         private Message TradeMessage(Trade trade)
         {
             Order order = trade.Order;
@@ -328,6 +328,16 @@ namespace EltaDor.Stubs.TradingServer
             Put(fields, "M2MOpenQty", Math.Abs(p[6]).ToString(CultureInfo.InvariantCulture));
             Put(fields, "M2MOpenPrice", F(p[6] > 0 ? p[2] : p[6] < 0 ? p[5] : 0));
             Put(fields, "BPL", F(p[7]));
+            // the day's position of the same, from today's trades
+            double[] d = Position(_trades.Where(t => PositionKey(t) == PositionKey(trade) && t.Time.Date == DateTime.Today));
+            Put(fields, "DailyBuyQty", d[0].ToString(CultureInfo.InvariantCulture));
+            Put(fields, "DailyBuyPrice", F(d[2]));
+            Put(fields, "DailySellQty", d[3].ToString(CultureInfo.InvariantCulture));
+            Put(fields, "DailySellPrice", F(d[5]));
+            Put(fields, "DailyBuySellind", d[6] > 0 ? "B" : d[6] < 0 ? "S" : "");
+            Put(fields, "DailyOpenQty", Math.Abs(d[6]).ToString(CultureInfo.InvariantCulture));
+            Put(fields, "DailyOpenPrice", F(d[6] > 0 ? d[2] : d[6] < 0 ? d[5] : 0));
+            Put(fields, "DailyBPL", F(d[7]));
             Record(order);
             return new Message { User = order.User, Type = "26", Fields = fields };
         }
@@ -457,9 +467,9 @@ namespace EltaDor.Stubs.TradingServer
                     bool dated = DateTime.TryParseExact(Server.Get(request, "FromDate"), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out from)
                         & DateTime.TryParseExact(Server.Get(request, "ToDate"), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out to);
                     string scrip = Server.Get(request, "Scrip");
-                    List<string> rows = new List<string> { "TradeLogHistory^Exchange^ExchangeTradeID^ExchangeOrderNumber^ClientCode^TradingAccount^Scrip^BuySellIndicator^Quantity^Price^Amount^ExchangeTradeDate^ExchangeTradeTime^OrderPlacedBy" };
+                    List<string> rows = new List<string> { "TradeLogHistory^Exchange^ExchangeTradeID^ExchangeOrderNumber^ClientCode^TradingAccount^Scrip^B/S^Quantity^Price^Amount^ExchangeTradeDate^ExchangeTradeTime^OrderPlacedBy" };
                     foreach (Trade t in _trades.Where(t => wanted(t.Order) && (!dated || (t.Time.Date >= from && t.Time.Date <= to))
-                        && (exchange == "" || exchange.Equals(t.Order["Exchange"], StringComparison.OrdinalIgnoreCase)) && (scrip == "" || scrip.Equals(t.Order["Scrip"], StringComparison.OrdinalIgnoreCase))))
+                        && (exchange == "" || exchange.ToUpper() == "ALL" || exchange.Split(',').Contains(t.Order["Exchange"], StringComparer.OrdinalIgnoreCase)) && (scrip == "" || scrip.Equals(t.Order["Scrip"], StringComparison.OrdinalIgnoreCase))))
                         rows.Add(string.Join("^", t.Order["Exchange"], t.Id, ExchangeOrderNo(t.Order), Client(t.Order), t.Order["TradingAccount"], t.Order["Scrip"], t.Order.Side, t.Quantity,
                             F(t.Price), F(t.Quantity * t.Price), t.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), t.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture), t.Order.User));
                     return string.Join("#", rows);
