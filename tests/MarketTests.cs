@@ -117,7 +117,11 @@ namespace EltaDor.Tests
                 string[] columns = { "Exchange", "Symbol", "Buy Qty", "Buy Price", "Sell Price", "Sell Qty", "% Change", "High", "Low", "Open", "Close", "Change", "LTP", "Volume" };
                 string[][] grid = Cells(watch, "grdMarketWatch");
                 Assert.Equal(columns, grid[0]);
-                Assert.Equal(new[] { "NSE", "MKTSCRIPA", quote.getFieldValue("LTP") }, new[] { grid[1][0], grid[1][1], grid[1][12] });
+                Assert.Equal(new[] { "NSE", "MKTSCRIPA" }, new[] { grid[1][0], grid[1][1] });
+                // the feed moves the price on: the grid's LTP read between two reads of the packet's that agree
+                string ltp = null, shown = null;
+                SpinWait.SpinUntil(() => { ltp = quote.getFieldValue("LTP"); shown = Cells(watch, "grdMarketWatch")[1][12]; return ltp == quote.getFieldValue("LTP"); }, FeedServerTests.Timeout);
+                Assert.Equal(ltp, shown);
 
                 // "Column Profile..." of the watch's menu
                 string[][] lists = null;

@@ -127,8 +127,10 @@ namespace EltaDor.Framework.Services
         /// the columns of its table (the second '^' part of the report name, else the whole name)
         /// as the report cache reads them, keyed by their upper-case names as the report views
         /// match them; the bulk order table's SequenceNO and ISChecked are left out, because its
-        /// cache adds them itself. Any other view offers the column definitions of its data
-        /// source. The columns marked always selected are shown, every column when none is.
+        /// cache adds them itself. Any other view offers copies of the column definitions of its
+        /// data source, as a stored profile gives its own, so a view that renames a column (the
+        /// set index window's blank caption) changes no other view's. The columns marked always
+        /// selected are shown, every column when none is.
         /// </summary>
         public void PopulateDefaultColumns(string dataSourceType, string reportName)
         {
@@ -157,6 +159,7 @@ namespace EltaDor.Framework.Services
                     if (column.Source == dataSourceType)
                         _availableColumnList.Add(column);
                 }
+                _availableColumnList = ((ColumnProfile)CloneColumnProfile(this)).AvailableColumnList;
             }
             foreach (ColumnDefinition column in _availableColumnList)
             {
