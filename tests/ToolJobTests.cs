@@ -153,10 +153,11 @@ namespace EltaDor.Tests
             using (Server trading = new Server(0, new[] { "J32DEALER:pw" }))
             using (Server nextSession = new Server(0, new[] { "J32DEALER:pw" }))
             {
-                feed.LogIn("secret");
                 MarketTests.MapContextMenus();
                 IMainController mainForm = (IMainController)feed.MainForm.GetTransparentProxy();
                 OrderBookTests.LogIn(trading, mainForm, new TradeController(), new ReportDataCache(), "J32DEALER");
+                // the feed connects after the login, as the program connects it
+                feed.LogIn("secret");
                 MarketWatchForm watch = new MarketWatchForm();
                 watch.AddScrips(new[] { new[] { "NSE", "J32ALERTEQ", "990321", "J32ALERT", "J32 ALERT LTD" } });
                 QuotePacket packet = watch.ViewInstance.GetQuotePacketData().Cast<QuotePacket>().Single();
@@ -181,7 +182,8 @@ namespace EltaDor.Tests
                         log.Close();
                     }
 
-                    // a new session starts without the alert until the login arms it
+                    // a new session starts without the alert until the login arms it (the logout disconnected the feed)
+                    EltaDorApplication.DataFeed.disconnect();
                     ConcurrentDictionary<string, string> armed;
                     AlertServices.AlertCache.TryRemove("NSE!J32ALERTEQ", out armed);
                     OrderBookTests.LogIn(nextSession, mainForm, new TradeController(), new ReportDataCache(), "J32DEALER");
@@ -213,9 +215,9 @@ namespace EltaDor.Tests
             using (FeedServerTests feed = new FeedServerTests())
             using (Server trading = new Server(0, new[] { "J32DEALER:pw" }))
             {
-                feed.LogIn("secret");
                 MarketTests.MapContextMenus();
                 OrderBookTests.LogIn(trading, (IMainController)feed.MainForm.GetTransparentProxy(), new TradeController(), new ReportDataCache(), "J32DEALER");
+                feed.LogIn("secret");
                 SecurityAlert maker = new SecurityAlert("Make/Edit Scanner");
                 maker.Show();
                 Condition(maker, "J32SCAN", "0");
