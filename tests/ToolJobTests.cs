@@ -161,6 +161,8 @@ namespace EltaDor.Tests
                 MarketWatchForm watch = new MarketWatchForm();
                 watch.AddScrips(new[] { new[] { "NSE", "J32ALERTEQ", "990321", "J32ALERT", "J32 ALERT LTD" } });
                 QuotePacket packet = watch.ViewInstance.GetQuotePacketData().Cast<QuotePacket>().Single();
+                // shown, so that closing it ends its subscription
+                watch.Show();
                 try
                 {
                     SecurityAlert form = new SecurityAlert("Security Alert", packet);
@@ -192,7 +194,8 @@ namespace EltaDor.Tests
                 finally
                 {
                     ConfigurationService.IsNoDownload = false;
-                    watch.Dispose();
+                    watch.Tag = "FORCECLOSE";
+                    watch.Close();
                     ConcurrentDictionary<string, string> removed;
                     AlertServices.AlertCache.TryRemove("NSE!J32ALERTEQ", out removed);
                     using (DatabaseHelper db = new DatabaseHelper())
@@ -228,6 +231,7 @@ namespace EltaDor.Tests
                     Assert.Contains("J32SCAN: File Successfully Saved", AnswerModal(Field<Button>(maker, "btnSaveCondition").PerformClick));
                     // the watch's "Save Portfolio/ MarketWatch"
                     watch.AddScrips(new[] { new[] { "NSE", "J32SCANAEQ", "990322", "J32SCANA", "J32SCANA LTD" } });
+                    watch.Show();
                     MarketTests.Answer("J32 Scan");
                     CommonServiceUtility.SavePortFolio(watch.ViewInstance, watch);
 
@@ -241,7 +245,8 @@ namespace EltaDor.Tests
                 {
                     ConfigurationService.IsNoDownload = false;
                     scanner.Close();
-                    watch.Dispose();
+                    watch.Tag = "FORCECLOSE";
+                    watch.Close();
                     string scan;
                     AlertServices.PortfolioScanningCache.TryRemove("J32SCAN", out scan);
                     ConcurrentDictionary<string, string> removed;
@@ -304,6 +309,7 @@ namespace EltaDor.Tests
                 // the program's context menus, as AppStart maps them (MarketTests keeps the mapping for its own windows)
                 MarketTests.MapContextMenus();
                 SpreadArbitrageWatchForm tracker = new SpreadArbitrageWatchForm("J5STRAT");
+                tracker.Show();
                 try
                 {
                     VirtualGridDataView view = Field<VirtualGridDataView>(tracker, "_SpreadArbitrageView");
@@ -324,7 +330,7 @@ namespace EltaDor.Tests
                 }
                 finally
                 {
-                    tracker.Dispose();
+                    tracker.Close();
                 }
             }
         }
