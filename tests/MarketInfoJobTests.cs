@@ -346,7 +346,8 @@ namespace EltaDor.Tests
             {
                 inquiry.Show();
                 QuotePacket auction = null;
-                Assert.True(SpinWait.SpinUntil(() => (auction = MarketJobTests.GridView(inquiry, "grdData").GetQuotePacketData().Cast<QuotePacket>().FirstOrDefault()) != null,
+                // the watch controller adds the row on a pool thread; until then the view has no packets (null)
+                Assert.True(SpinWait.SpinUntil(() => (auction = MarketJobTests.GridView(inquiry, "grdData").GetQuotePacketData()?.Cast<QuotePacket>().FirstOrDefault()) != null,
                     FeedServerTests.Timeout), "auction listed");
                 Assert.Equal("NSEAU!J3SCRIPAEQ 7001 500 250.50", auction.MapKey + " " + auction.getFieldValue("AUCTIONNUMBER") + " " + auction.getFieldValue("AUCTIONQTY") + " " + auction.getFieldValue("AUCTIONPRICE"));
             }
