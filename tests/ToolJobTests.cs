@@ -153,13 +153,16 @@ namespace EltaDor.Tests
             using (Server trading = new Server(0, new[] { "J32DEALER:pw" }))
             using (Server nextSession = new Server(0, new[] { "J32DEALER:pw" }))
             {
-                feed.LogIn("secret");
                 MarketTests.MapContextMenus();
                 IMainController mainForm = (IMainController)feed.MainForm.GetTransparentProxy();
                 OrderBookTests.LogIn(trading, mainForm, new TradeController(), new ReportDataCache(), "J32DEALER");
+                // the feed connects after the login, as the program connects it
+                feed.LogIn("secret");
                 MarketWatchForm watch = new MarketWatchForm();
                 watch.AddScrips(new[] { new[] { "NSE", "J32ALERTEQ", "990321", "J32ALERT", "J32 ALERT LTD" } });
                 QuotePacket packet = watch.ViewInstance.GetQuotePacketData().Cast<QuotePacket>().Single();
+                // shown, so that closing it ends its subscription
+                watch.Show();
                 try
                 {
                     SecurityAlert form = new SecurityAlert("Security Alert", packet);
@@ -181,7 +184,8 @@ namespace EltaDor.Tests
                         log.Close();
                     }
 
-                    // a new session starts without the alert until the login arms it
+                    // a new session starts without the alert until the login arms it (the logout disconnected the feed)
+                    EltaDorApplication.DataFeed.disconnect();
                     ConcurrentDictionary<string, string> armed;
                     AlertServices.AlertCache.TryRemove("NSE!J32ALERTEQ", out armed);
                     OrderBookTests.LogIn(nextSession, mainForm, new TradeController(), new ReportDataCache(), "J32DEALER");
@@ -190,7 +194,8 @@ namespace EltaDor.Tests
                 finally
                 {
                     ConfigurationService.IsNoDownload = false;
-                    watch.Dispose();
+                    watch.Tag = "FORCECLOSE";
+                    watch.Close();
                     ConcurrentDictionary<string, string> removed;
                     AlertServices.AlertCache.TryRemove("NSE!J32ALERTEQ", out removed);
                     using (DatabaseHelper db = new DatabaseHelper())
@@ -213,9 +218,9 @@ namespace EltaDor.Tests
             using (FeedServerTests feed = new FeedServerTests())
             using (Server trading = new Server(0, new[] { "J32DEALER:pw" }))
             {
-                feed.LogIn("secret");
                 MarketTests.MapContextMenus();
                 OrderBookTests.LogIn(trading, (IMainController)feed.MainForm.GetTransparentProxy(), new TradeController(), new ReportDataCache(), "J32DEALER");
+                feed.LogIn("secret");
                 SecurityAlert maker = new SecurityAlert("Make/Edit Scanner");
                 maker.Show();
                 Condition(maker, "J32SCAN", "0");
@@ -226,6 +231,7 @@ namespace EltaDor.Tests
                     Assert.Contains("J32SCAN: File Successfully Saved", AnswerModal(Field<Button>(maker, "btnSaveCondition").PerformClick));
                     // the watch's "Save Portfolio/ MarketWatch"
                     watch.AddScrips(new[] { new[] { "NSE", "J32SCANAEQ", "990322", "J32SCANA", "J32SCANA LTD" } });
+                    watch.Show();
                     MarketTests.Answer("J32 Scan");
                     CommonServiceUtility.SavePortFolio(watch.ViewInstance, watch);
 
@@ -239,7 +245,8 @@ namespace EltaDor.Tests
                 {
                     ConfigurationService.IsNoDownload = false;
                     scanner.Close();
-                    watch.Dispose();
+                    watch.Tag = "FORCECLOSE";
+                    watch.Close();
                     string scan;
                     AlertServices.PortfolioScanningCache.TryRemove("J32SCAN", out scan);
                     ConcurrentDictionary<string, string> removed;
@@ -302,6 +309,7 @@ namespace EltaDor.Tests
                 // the program's context menus, as AppStart maps them (MarketTests keeps the mapping for its own windows)
                 MarketTests.MapContextMenus();
                 SpreadArbitrageWatchForm tracker = new SpreadArbitrageWatchForm("J5STRAT");
+                tracker.Show();
                 try
                 {
                     VirtualGridDataView view = Field<VirtualGridDataView>(tracker, "_SpreadArbitrageView");
@@ -322,7 +330,7 @@ namespace EltaDor.Tests
                 }
                 finally
                 {
-                    tracker.Dispose();
+                    tracker.Close();
                 }
             }
         }
