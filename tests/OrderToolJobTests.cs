@@ -173,14 +173,19 @@ namespace EltaDor.Tests
             Answer(DialogResult.Yes, menu.Items["mnuCancel"].PerformClick);
             Row("OrdersBookQuery", "ClientCode = 'J2BOOK2' AND Quantity = 4 AND Status = 'CANCELLED'");
 
-            // new remarks for the sell order, in the window the main window opens on the selected row
+            // new remarks for the sell order, in the window the main window opens on the selected row, sent to the trading service
             Select(book, view, "ClientCode = 'J2BOOK1' AND Quantity = 2");
             menu.Items["mnuUpdateRemarks"].PerformClick();
             EltaDor.UI.Forms.View.UpdateUserRemarks remarks = new EltaDor.UI.Forms.View.UpdateUserRemarks((System.Collections.ArrayList)MainForm.Arguments["OpenUserRemarksForm"][0]);
             remarks.Show();
             Field<TextBox>(remarks, "txtRemarks").Text = "J2 HEDGE";
-            Field<Button>(remarks, "btnUpdate").PerformClick();
-            DataRow remarked = Row("OrdersBookQuery", "ClientCode = 'J2BOOK1' AND UserRemarks = 'J2 HEDGE'");
+            DataRow remarked;
+            using (TradingService service = new TradingService(int.Parse(System.Configuration.ConfigurationManager.AppSettings["TSServicePort"]), _server))
+            {
+                service.Start();
+                Field<Button>(remarks, "btnUpdate").PerformClick();
+                remarked = Row("OrdersBookQuery", "ClientCode = 'J2BOOK1' AND UserRemarks = 'J2 HEDGE'");
+            }
             // the order itself is left as it was
             Assert.Equal("2 110.00 ACCEPTED", remarked["Quantity"] + " " + Price(remarked["Price"]) + " " + remarked["Status"]);
 

@@ -104,19 +104,8 @@ namespace EltaDor.Stubs.TradingServer
                     Dictionary<string, string> changed = new Dictionary<string, string>(order.Fields, StringComparer.OrdinalIgnoreCase);
                     foreach (KeyValuePair<string, string> field in fields.Where(f => !_fixedOnModify.Contains(f.Key, StringComparer.OrdinalIgnoreCase)))
                         changed[field.Key] = field.Value;
-                    Order terms = new Order { Executed = order.Executed };
-                    Set(terms, changed);
-                    bool remarkOnly = terms.Quantity == order.Quantity && terms.Price == order.Price && terms.TriggerPrice == order.TriggerPrice
-                        && terms.Market == order.Market && Server.Get(changed, "UserRemark") != order["UserRemark"];
                     Set(order, changed);
                     order.Fields = changed;
-                    if (remarkOnly)
-                    {
-                        // a new remark alone goes to no exchange: the order keeps its terms and its user is sent an UpdateRemarks message (45)
-                        messages.Add(new Message { User = order.User, Type = "45", Fields = new Dictionary<string, string>
-                            { { "OREOrderID", order.Id.ToString() }, { "Remarks", order["UserRemark"] } } });
-                        return order;
-                    }
                 }
                 else
                     throw new ArgumentException("Action " + action + " is not served");
@@ -125,6 +114,20 @@ namespace EltaDor.Stubs.TradingServer
             messages.Add(Confirmation(order));
             Match(order, messages);
             return order;
+        }
+
+        /// <summary>
+        /// New user remarks of one of the user's orders (the RMS remarks request) go to no exchange: the order keeps its terms
+        /// and its user is sent an UpdateRemarks message (45)
+        /// </summary>
+        public void UpdateRemarks(string user, string id, string remarks, List<Message> messages)
+        {
+            Order order = _orders.FirstOrDefault(o => o.Id.ToString() == id && o.User.Equals(user, StringComparison.OrdinalIgnoreCase));
+            if (order == null)
+                throw new ArgumentException("Order " + id + " not found");
+            order.Fields["UserRemark"] = remarks;
+            messages.Add(new Message { User = order.User, Type = "45", Fields = new Dictionary<string, string>
+                { { "OREOrderID", order.Id.ToString() }, { "Remarks", order["UserRemark"] } } });
         }
 
         /// <summary>

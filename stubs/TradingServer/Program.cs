@@ -29,7 +29,7 @@ namespace EltaDor.Stubs.TradingServer
             Console.WriteLine("Trading server stand-in on 127.0.0.1:" + server.Port);
             if (httpPort > 0)
             {
-                new TradingService(httpPort).Start();
+                new TradingService(httpPort, server).Start();
                 Console.WriteLine("Trading service on http://127.0.0.1:" + httpPort + "/");
             }
             Thread.Sleep(Timeout.Infinite);

@@ -268,6 +268,40 @@ namespace EltaDor.Stubs.TradingServer
         }
 
         /// <summary>
+        /// An RMS request the trading service (ExecuteRMSAction) is given: RMSSEQUENCE=n$ACTION=...$PARAMETERLIST=KEY#value|...
+        /// of the user logged in with its SESSIONNO. UPDATEREMARKS keeps the order's new USERREMARKS (the order named by OrderId).
+        /// Answered 1070-n^error^length^text as the terminal reads RMS replies.
+        /// </summary>
+        public string ExecuteRMSAction(string request)
+        {
+            Dictionary<string, string> fields = Fields(request), parameters = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            foreach (string pair in Get(fields, "PARAMETERLIST").Split('|'))
+                if (pair.IndexOf('#') > 0)
+                    parameters[pair.Substring(0, pair.IndexOf('#')).Trim()] = pair.Substring(pair.IndexOf('#') + 1);
+            string id = "1070-" + Get(fields, "RMSSEQUENCE");
+            string user = _users.Where(u => u.Value.SessionNo != "" && u.Value.SessionNo == Get(parameters, "SESSIONNO")).Select(u => u.Key).FirstOrDefault();
+            if (user == null)
+                return Reply(id, -1, "Not logged in");
+            if (Get(fields, "ACTION").ToUpper() != "UPDATEREMARKS")
+                return Reply(id, -1, "Action " + Get(fields, "ACTION") + " is not served");
+            lock (_exchange)
+            {
+                List<Exchange.Message> messages = new List<Exchange.Message>();
+                try
+                {
+                    _exchange.UpdateRemarks(user, Get(parameters, "OrderId"), Get(parameters, "USERREMARKS"), messages);
+                }
+                catch (ArgumentException e)
+                {
+                    return Reply(id, -1, e.Message);
+                }
+                foreach (Exchange.Message message in messages)
+                    Notify(message);
+            }
+            return Reply(id, 0, "SUCCESS");
+        }
+
+        /// <summary>
         /// Live chat: ChatOn puts the user in the chat and tells the users already in it and the newcomer of each
         /// other (Action=AddUser); a Message goes to the chatting connections of the user named in UserId.
         /// Chat requests separate their KEY=value pairs with ^.
@@ -292,7 +326,7 @@ namespace EltaDor.Stubs.TradingServer
                 to.Send("2010^0^RequestedBy=" + session.User + "^Action=Message^Message=" + Get(fields, "Message"));
         }
 
-        /// <summary>Sends an order confirmation (MessageType 21), a trade (26) or an order instruction (51) to the connections of the user who placed it</summary>
+        /// <summary>Sends an order confirmation (MessageType 21), a trade (26), an order instruction (51) or new remarks (45) to the connections of the user who placed it</summary>
         private void Notify(Exchange.Message message)
         {
             string reply = Reply("1030", 0, "MessageType=" + message.Type + "^$" + string.Concat(message.Fields.Select(f => f.Key + "=" + f.Value + "$")));

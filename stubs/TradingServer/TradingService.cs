@@ -1,5 +1,6 @@
 // Stands in for the trading server's HTTP trading service (TradingServerIPAddress:TSServicePort): it keeps the
-// server-side workspaces of /Services.SaveWorkSpace and /Services.GetWorkSpace.
+// server-side workspaces of /Services.SaveWorkSpace and /Services.GetWorkSpace, and hands the RMS requests of
+// /Services/ExecuteRMSAction to the trading server it serves.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,10 +18,12 @@ namespace EltaDor.Stubs.TradingServer
         private readonly HttpListener _listener = new HttpListener();
         private readonly Dictionary<string, string> _workspaces = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private readonly JavaScriptSerializer _json = new JavaScriptSerializer();
+        private readonly Server _server;
 
-        public TradingService(int port)
+        public TradingService(int port, Server server = null)
         {
             _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            _server = server;
         }
 
         public void Start()
@@ -81,6 +84,11 @@ namespace EltaDor.Stubs.TradingServer
                         _workspaces[key] = Convert.ToBase64String(((IEnumerable)info["WorkSpace"]).Cast<object>().Select(Convert.ToByte).ToArray());
                         return _json.Serialize(new Dictionary<string, string> { { "ErrorCode", "0" }, { "Message", "WorkSpace saved" } });
                     }
+                case "/Services/ExecuteRMSAction":
+                    // packet: the request, UTF-8 in Base64
+                    if (_server != null)
+                        return _server.ExecuteRMSAction(Encoding.UTF8.GetString(Convert.FromBase64String(request.QueryString["packet"])));
+                    break;
             }
             return null;
         }

@@ -101,11 +101,12 @@ namespace EltaDor.Framework.Trading
     }
 
     /// <summary>
-    /// RMS request fields by column definition ID.
+    /// RMS request fields by column definition ID. The request's type is its ACTION (UPDATEREMARKS,
+    /// OREWITHDRAWUPDATE ..., the names of RMSRequestType).
     /// </summary>
     public enum RMSField
     {
-        RMSTRequestType = RMSObjects.COLUMNDEFID_RMS_TYPE,
+        RMSTRequestType = RMSObjects.COLUMNDEFID_RMS_ACTION,
         ClientCode = RMSObjects.COLUMNDEFID_RMS_CLIENTCODE,
         Segment = RMSObjects.COLUMNDEFID_RMS_SEGMENTACCOUNT,
         AlertLevel = 4030

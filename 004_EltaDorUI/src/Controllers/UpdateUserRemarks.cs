@@ -5,18 +5,16 @@ using System.Windows.Forms;
 using EltaDor.Framework;
 using EltaDor.Framework.Trading;
 using EltaDor.UI.Forms.Base;
-using EltaDor.UI.Forms.Orders;
 using EltaDor.UI.Utility;
 using EltaDor.Utility.Logging;
 using static EltaDor.Utility.Enums;
-using Action = EltaDor.Utility.Enums.Action;
 
 namespace EltaDor.UI.Forms.View
 {
     /// <summary>
     /// The user remarks window for the orders selected in the order book (OrdersBookForm's
-    /// "Update User Remarks", opened through OpenUserRemarksForm). Update sends each order back to
-    /// the trading server with the new remarks; the server's remarks message updates the book.
+    /// "Update User Remarks", opened through OpenUserRemarksForm). Update sends the trading service an
+    /// RMS remarks request (UPDATEREMARKS) for each order; the server's remarks message updates the book.
     /// </summary>
     public partial class UpdateUserRemarks : BaseForm
     {
@@ -40,9 +38,12 @@ namespace EltaDor.UI.Forms.View
                     continue;
                 try
                 {
-                    TradingObject order = new TradingObject(CommandContextSender.MODIFYORDER, Action.CONFIRM, OrdersBookForm.Side(row), OrdersBookForm.OrderType(row), row);
-                    order.SetValue(TradingObject.COLUMNDEFID_TRADE_USERREMARK, txtRemarks.Text.Trim());
-                    EltaDorApplication.TradeController.PlaceOrder(order, this);
+                    RMSObjects remarks = new RMSObjects(RMSRequestType.REMARKS, row);
+                    remarks.SetValue(RMSObjects.COLUMNDEFID_RMS_USERREMARKS, txtRemarks.Text.Trim());
+                    remarks.SetValue(RMSObjects.COLUMNDEFID_RMS_CLIENTCODE, row["ClientCode"]);
+                    remarks.SetValue(RMSObjects.COLUMNDEFID_RMS_OrderId, row["OrderID"]);
+                    remarks.SetValue(RMSObjects.COLUMNDEFID_RMS_ExchangeOrderNumber, row["ExchangeOrderNumber"]);
+                    EltaDorApplication.TradeController.PlaceRMSRequest(remarks, null);
                 }
                 catch (Exception ex)
                 {

@@ -14,7 +14,7 @@ namespace EltaDor.UI.Controllers
     /// Made once at start: fills EltaDorApplication.ColumnDefinitions with the order columns, every
     /// TradingObject column id as a field keyed by its name; quantities are whole numbers, prices
     /// decimals and the rest text, and the other names the order code reads some of them by; then
-    /// the quote columns of the ColumnDefinition table.
+    /// the quote columns of the ColumnDefinition table, and the RMS request columns.
     /// </summary>
     internal class ColumnMapper
     {
@@ -58,6 +58,14 @@ namespace EltaDor.UI.Controllers
                     column.DownImageKey = row["DownImageKey"].ToString();
                     column.EqualImageKey = row["EqualImageKey"].ToString();
                     EltaDorApplication.ColumnDefinitions.Add(column);
+                }
+            }
+            // the RMS requests' columns (RMSObjects) that no order or quote column defines, as text keyed by their names
+            foreach (FieldInfo field in typeof(RMSObjects).GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                if (field.IsLiteral && field.Name.StartsWith("COLUMNDEFID_RMS_") && EltaDorApplication.ColumnDefinitions.IndexOf((int)field.GetValue(null)) < 0)
+                {
+                    EltaDorApplication.ColumnDefinitions.Add(new ColumnDefinition { ID = (int)field.GetValue(null), Key = field.Name.Replace("COLUMNDEFID_RMS_", ""), Source = "TO", ColumnType = ColumnType.String });
                 }
             }
         }

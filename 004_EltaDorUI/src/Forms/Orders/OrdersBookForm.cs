@@ -335,7 +335,7 @@ namespace EltaDor.UI.Forms.Orders
             return Array.IndexOf(OpenStatuses, Convert.ToString(row["Status"]).Trim().ToUpper()) >= 0;
         }
 
-        internal static BuyOrSellType Side(DataRow row)
+        private static BuyOrSellType Side(DataRow row)
         {
             return Convert.ToString(row["BS"]).Trim().ToUpper().StartsWith("S") ? BuyOrSellType.SELL : BuyOrSellType.BUY;
         }
@@ -343,7 +343,7 @@ namespace EltaDor.UI.Forms.Orders
         /// <summary>
         /// The order form kind of the order's exchange.
         /// </summary>
-        internal static TradeOrderType OrderType(DataRow row)
+        private static TradeOrderType OrderType(DataRow row)
         {
             switch (Convert.ToString(row["Exchange"]).Trim().ToUpper())
             {
