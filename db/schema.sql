@@ -1663,6 +1663,16 @@ SELECT n.Exchange AS ExchangeId, n.Scrip, n.NetPositionId, 0 AS IsUpdate, n.Clie
 FROM NetPosition n
 LEFT JOIN DealerClientMap d ON d.ClientID = n.ClientCode;
 
+-- a position as the net position window's cache holds it: the columns OrdersBookDAL reads NetPositionQuery by, in their order
+CREATE OR REPLACE VIEW `NetPositionCacheRow` AS
+SELECT ExchangeId, Scrip, NetPositionId, IsUpdate, ClientCode, TradingAccount, `Exchange`, `Group`, `Name`, Series, ScripName, UMC,
+  InstrumentType, StrikePrice, InstrumentName, OptionType, DFCScripcode, ClientType, Symbol, `Buy Qty`, `Buy Val`, `Buy Avg`, `Sell Qty`,
+  `Sell Val`, `Sell Avg`, `Net Qty`, `Net Val`, `Net Price`, `Break Even Price`, MarketPrice, MTMVPos, `MTMG/L`, BPL, LastUpdatedDate,
+  BuyLot, SellLot, NetLot, BuyWeight, SellWeight, NetWeight, LotSize, NetPositionType, ContractSize, TradeType, M2M, OpenPosition,
+  MaxSingleOrderQty, Underlying, MarketPrice AS UnderlyingPrice, CalcM2M, `CalcMTMG/L`, `CalcMTMVPos`, `TouchLine`, `BidPrice`,
+  `OfferPrice`, `IsM2MCal`, BuyAverage, SellAverage, '' AS InTheMoney
+FROM NetPositionQuery;
+
 CREATE OR REPLACE VIEW `SelfNetPositionQuery` AS
 SELECT n.Exchange AS ExchangeId, n.NetPositionId, 0 AS IsUpdate, n.ClientCode AS `Name`, n.Scrip, n.Series, n.ScripName,
   n.BuyQty AS `Buy Qty`, n.BuyVal AS `Buy Val`, n.BuyAvg AS `Buy Avg`, n.SellQty AS `Sell Qty`, n.SellVal AS `Sell Val`,
@@ -2030,12 +2040,13 @@ BEGIN
       WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount AND Exchange = P_Exchange
         AND NetPositionType = vType;
     ELSE
+      -- the position's UMC is its contract's token, the order's ScripCode
       INSERT INTO NetPosition (ClientCode, ClientType, TradingAccount, Exchange, `Group`, Scrip, ScripCode, ScripName, Symbol,
-        SymbolScripID, Series, InstrumentName, InstrumentType, StrikePrice, OptionType, ContractSize, ProductType, TradeType,
+        SymbolScripID, Series, UMC, InstrumentName, InstrumentType, StrikePrice, OptionType, ContractSize, ProductType, TradeType,
         NetPositionType, BuyQty, BuyAvg, SellQty, SellAvg, OpenPosition, OpenQuantity, OpenPrice, M2M, BPL, BEPrice, LastTradedPrice,
         MarketPrice, LastUpdatedDate, LastUpdatedTime)
       SELECT P_ClientCode, P_AccRefCode, P_TradingAccount, P_Exchange, P_Group, P_Scrip, o.ScripCode, o.ScripName, o.Symbol,
-        o.SymbolScripID, o.Series, o.InstrumentName, o.InstrumentType, o.StrikePrice, o.OptionType, P_PQFactor, P_ProductType,
+        o.SymbolScripID, o.Series, o.ScripCode, o.InstrumentName, o.InstrumentType, o.StrikePrice, o.OptionType, P_PQFactor, P_ProductType,
         P_TradeType, vType, IF(vDone = 0, P_BuyQty, P_DailyBuyQty), IF(vDone = 0, P_BuyAvg, P_DailyBuyAvg),
         IF(vDone = 0, P_SellQty, P_DailySellQty), IF(vDone = 0, P_SellAvg, P_DailySellAvg),
         IF(vDone = 0, P_OpenPosition, P_DailyOpenPosition), IF(vDone = 0, P_OpenQuantity, P_DailyOpenQuantity),
@@ -2049,11 +2060,12 @@ BEGIN
       AND NetPositionType = vType;
     SET vDone = vDone + 1;
   END WHILE;
-  -- result sets: trade, settlement and daily position, order, order history, insert flags (net position, own net position)
+  -- result sets: trade, settlement and daily position (as the net position window's cache holds them), order, order history,
+  -- insert flags (net position, own net position)
   SELECT * FROM TradeDetails WHERE TradeId = P_ExchangeTradeID AND OrderNo = P_ExchangeOrderNo AND Exchange = P_Exchange LIMIT 1;
-  SELECT * FROM NetPositionQuery WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount
+  SELECT * FROM NetPositionCacheRow WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount
     AND Exchange = P_Exchange AND NetPositionType = 'Settlement';
-  SELECT * FROM NetPositionQuery WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount
+  SELECT * FROM NetPositionCacheRow WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount
     AND Exchange = P_Exchange AND NetPositionType = 'Daily';
   SELECT * FROM OrdersBookQuery WHERE OrderID = P_OrderID;
   SELECT * FROM OrderDetailsQuery WHERE OrderId = P_OrderID ORDER BY BrokerTranId DESC LIMIT 1;

@@ -294,7 +294,7 @@ namespace EltaDor.UI.Forms.View
                         if (netPosition.Count > 0)
                         {
                             frm = new PartialSquareOff(netPosition);
-                            frm.MdiParent = MainFormController._mainForm;
+                            frm.MdiParent = MainWindow();
                             frm.Show();
                             frm.BringToFront();
                         }
@@ -563,8 +563,8 @@ namespace EltaDor.UI.Forms.View
                         break;
 
                     case "mnuOpenInSide":
-                        MdiParent = MainFormController._mainForm;
-                        MainFormController._mainForm.WindowState = FormWindowState.Maximized;
+                        MdiParent = MainWindow();
+                        MainWindow().WindowState = FormWindowState.Maximized;
                         if (Text.ToString().StartsWith("[OutSide]"))
                         {
                             Regex objRegEx = new Regex("\\[OutSide\\]");
@@ -576,10 +576,10 @@ namespace EltaDor.UI.Forms.View
                         break;
 
                     case "mnuBuyOrder":
-                        MainFormController._mainForm.OpenOrderForm("mnuPlaceBuyOrders");
+                        OpenOrderForm("mnuPlaceBuyOrders");
                         break;
                     case "mnuSellOrder":
-                        MainFormController._mainForm.OpenOrderForm("mnuPlaceSellOrders");
+                        OpenOrderForm("mnuPlaceSellOrders");
                         break;
                     case "mnuRollOver":
                         netPosition = _myNetPositionIntegratedView.GetSelectedItem() as ArrayList;
@@ -697,7 +697,7 @@ namespace EltaDor.UI.Forms.View
                                             _multiLegOrderEntry = null;
                                         }
                                         _multiLegOrderEntry = new Forms.Orders.MultiLegOrderEntry("NETPOSITIONINTEGRATEDFORM", loadscrip);
-                                        _multiLegOrderEntry.MdiParent = MainFormController._mainForm;
+                                        _multiLegOrderEntry.MdiParent = MainWindow();
                                         _multiLegOrderEntry.Show();
                                         _multiLegOrderEntry.BringToFront();
                                     }
@@ -729,9 +729,9 @@ namespace EltaDor.UI.Forms.View
                             }
                             else
                             {
-                                this.Show(MainFormController._mainForm);
+                                this.Show(MainWindow());
                                 this.BringToFront();
-                                MainFormController._mainForm.TopMost = false;
+                                MainWindow().TopMost = false;
                             }
                         }
                         else
@@ -766,6 +766,26 @@ namespace EltaDor.UI.Forms.View
             {
                 ErrorLogger.HandleError("_myNetPositionIntegratedView_OnUserMenuItemClicked", ex, this.strMessageString + "11");
             }
+        }
+
+        /// <summary>
+        /// The main window: kept out of the menu handler, since Mono, which has no WPF, cannot compile
+        /// a method that names MainForm, so there the handler's other items still run (as
+        /// AppStart.RunMainForm).
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static Form MainWindow()
+        {
+            return MainFormController._mainForm;
+        }
+
+        /// <summary>
+        /// The main window's order window for its menu id, kept out of the menu handler as MainWindow is.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void OpenOrderForm(string menuId)
+        {
+            MainFormController._mainForm.OpenOrderForm(menuId);
         }
 
         /// <summary>
