@@ -25,7 +25,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>The order keys the main window loads from the menu XML (as ShortcutKeyModification's defaults): the order windows' menus name them</summary>
-        static readonly Dictionary<string, Shortcut> OrderKeys = new Dictionary<string, Shortcut> { { "mnuPlaceBuyOrders", Shortcut.F1 }, { "mnuPlaceSellOrders", Shortcut.F2 },
+        internal static readonly Dictionary<string, Shortcut> OrderKeys = new Dictionary<string, Shortcut> { { "mnuPlaceBuyOrders", Shortcut.F1 }, { "mnuPlaceSellOrders", Shortcut.F2 },
             { "mnuModify", Shortcut.ShiftF2 }, { "mnuCancel", Shortcut.ShiftF1 }, { "mnuCancelAll", Shortcut.ShiftF3 } };
 
         /// <summary>The client-activity order window, as OpenOrderFormInstance opens it for an equity order, with its order book tab</summary>

@@ -65,15 +65,19 @@ namespace EltaDor.Tests
         /// order it is given) opens, made as that branch makes it: the branch itself names MainForm, its MDI parent,
         /// which Mono can't load
         /// </summary>
-        static Form OrderWindow(Action action, BuyOrSellType side, Commands command, object data, CommandContextSender sender)
+        internal static Form OrderWindow(Action action, BuyOrSellType side, Commands command, object data, CommandContextSender sender)
         {
             string exchange = data is TradingObject[] ? ((TradingObject[])data)[0].Data[Field.EXCHANGE_NAME].ToString() : "";
-            if (command == Commands.NEWORDER && new[] { "NSE", "BSE", "OFSNSE" }.Contains(exchange))
+            // a book's order (ORDERMODIFICATIONFORMNEW) opens the window of its exchange
+            bool book = command == Commands.ORDERMODIFICATIONFORMNEW;
+            if ((command == Commands.NEWORDER || book) && new[] { "NSE", "BSE", "OFSNSE" }.Contains(exchange))
                 return new OrderEntry(side, OrderEntryType.EQUITYORDER, action, data, sender.ToString());
-            if (command == Commands.DERIVATIVE && new[] { "FONSE", "CDNSE", "MCXSXFO", "MCXSXEQ", "MCXSX", "CDBSE", "FOBSE" }.Contains(exchange))
+            if ((command == Commands.DERIVATIVE || book) && new[] { "FONSE", "CDNSE", "MCXSXFO", "MCXSXEQ", "MCXSX", "CDBSE", "FOBSE" }.Contains(exchange))
                 return new DerivativeOrderEntry(side, OrderEntryType.DEROPTIONORDER, action, data);
-            if (command == Commands.COMMDITYORDER && new[] { "MCX", "NCDEX", "COMNSE", "COMBSE" }.Contains(exchange))
+            if ((command == Commands.COMMDITYORDER && new[] { "MCX", "NCDEX", "COMNSE", "COMBSE" }.Contains(exchange)) || book)
                 return new CommodityOrderEntryForm(side, action, data);
+            if (command == Commands.BULKORDER)
+                return new EltaDor.UI.Forms.BulkOrders.BulkOrderUploadForm(command.ToString(), data);
             if (command == Commands.EQUITYFAST)
                 return new EquityFastOrder(side, OrderEntryType.EQUITYFAST, action, data);
             if (command == Commands.DERIVATIVEFAST)
@@ -373,7 +377,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>Fills the boxes in turn as the user does: each box named gets its text (or its choice from the list), then Tab</summary>
-        static void Enter(Control form, params string[] boxesAndTexts)
+        internal static void Enter(Control form, params string[] boxesAndTexts)
         {
             for (int i = 0; i < boxesAndTexts.Length; i += 2)
             {
@@ -408,7 +412,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>Presses the window's submit button as the user does: the first press arms it ("Ctrl"), the second sends</summary>
-        static void Submit(Control form, string button)
+        internal static void Submit(Control form, string button)
         {
             Click(form, button);
             if (((Button)Find(form, button)).Text == "Ctrl")
@@ -416,7 +420,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>Does the action, answering each message box it shows with its OK / Yes button; returns their texts, a line each</summary>
-        static string Answer(System.Action action)
+        internal static string Answer(System.Action action)
         {
             string texts = "";
             Form[] before = Application.OpenForms.Cast<Form>().ToArray();

@@ -29,7 +29,7 @@ namespace EltaDor.Tests
     {
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         static readonly TradeController Controller;
-        readonly Server _server = new Server(0, new[] { "J2DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" });
+        readonly Server _server = new Server(0, new[] { "J2DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR~DELIVERY,DEL ExchangeTermsList=BSE^DAY~IOC" });
         readonly MainFormArguments MainForm = new MainFormArguments();
 
         /// <summary>The main window's recording stand-in, keeping also the arguments of each call</summary>
@@ -52,6 +52,8 @@ namespace EltaDor.Tests
             FrameworkTests.DefineOrderColumns();
             MarketTests.MapContextMenus();
             Controller = new TradeController();
+            // as EltaDorApplication.InitialiseServices sets it at start
+            EltaDorApplication.TradeAdaptor = EltaDorApplication.TradeAdaptor ?? new TradeAdaptor();
         }
 
         public OrderToolJobTests()
@@ -101,10 +103,31 @@ namespace EltaDor.Tests
             form.Show();
             Field<Button>(form, "btnOK").PerformClick();
             object[] opened = MainForm.Arguments["OpenOrderFormInstance"];
-            Assert.Equal(Commands.PanicSquareOff, opened[2]);
+            Assert.Equal(Commands.BULKORDER, opened[2]);
             DataTable orders = ((DataSet)opened[3]).Tables["OrdersBookQuery"];
-            Assert.Equal(new[] { "J2PANIC BSE 500325 B 3" }, orders.Rows.Cast<DataRow>().Select(r => r["ClientCode"] + " " + r["Exchange"] + " " + r["Scrip"] + " " + r["BS"] + " " + r["PendingQuantity"]));
+            Assert.Equal(new[] { "J2PANIC BSE RELIANCE B 3" }, orders.Rows.Cast<DataRow>().Select(r => r["ClientCode"] + " " + r["Exchange"] + " " + r["Scrip"] + " " + r["BS"] + " " + r["PendingQuantity"]));
             form.Dispose();
+        }
+
+        /// <summary>
+        /// Job 21: panic square-off of a client's positions hands them to the bulk order window (TradeAdaptor → the main window's bulk
+        /// order branch), whose Submit All places the client's square-off orders
+        /// </summary>
+        [Fact]
+        public void PanicSquareOffPlacesTheClientsSquareOffOrders()
+        {
+            Position("J2PANSQ", "J2PANSQ2");
+            EltaDor.UI.Forms.Tools.PanicWithdrawalForm form = new EltaDor.UI.Forms.Tools.PanicWithdrawalForm(Commands.SquareOff, "J2PANSQ");
+            try
+            {
+                form.Show();
+                Field<Button>(form, "btnOK").PerformClick();
+                Assert.Equal("BSE RELIANCE S 10", SubmitAll("J2PANSQ"));
+            }
+            finally
+            {
+                form.Dispose();
+            }
         }
 
         /// <summary>Job 13: "Rerun" on a SIP order the server rejected places it again</summary>
@@ -192,6 +215,185 @@ namespace EltaDor.Tests
             Answer(DialogResult.Yes, menu.Items["mnuCancelAll"].PerformClick);
             Assert.True(SpinWait.SpinUntil(() => Rows("OrdersBookQuery", "ClientCode LIKE 'J2BOOK%' AND Status <> 'CANCELLED'").Rows.Count == 0, Timeout), "all cancelled");
             book.Dispose();
+        }
+
+        /// <summary>
+        /// Job 20: Square-Off Order on a client's position in the net position window opens the order window (TradeAdaptor → the
+        /// main window's branch for the row's exchange) with the other side and the open quantity; submitted, the order goes out
+        /// </summary>
+        [Fact]
+        public void NetPositionSquaresOffAPosition()
+        {
+            Form np = NetPosition("J2NP1", "J2NP2");
+            Menu(np, "mnuSquareOff");
+            Form order = OrderWindow();
+            try
+            {
+                OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, "btnSubmit"));
+                Assert.Equal("BSE RELIANCE S 10", Sold("J2NP1"));
+            }
+            finally
+            {
+                order.Close();
+                np.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Job 20: Partial SquareOff at 50% of a client's position hands the half to square off to the bulk order window
+        /// (TradeAdaptor → the main window's bulk order branch), whose Submit All places it
+        /// </summary>
+        [Fact]
+        public void NetPositionPartialSquareOffPlacesHalfThePosition()
+        {
+            Form np = NetPosition("J2NP3", "J2NP4");
+            Menu(np, "mnuPartialSquareOff");
+            Form partial = Application.OpenForms.OfType<EltaDor.UI.Forms.View.PartialSquareOff>().Single();
+            try
+            {
+                Field<CheckBox>(partial, "chkSqrOff").Checked = true;
+                Field<CheckBox>(partial, "chkQtyPer").Checked = true;
+                Field<TextBox>(partial, "txtQtyPer").Text = "50";
+                Field<Button>(partial, "btnOK").PerformClick();
+                Assert.Equal("BSE RELIANCE S 5", SubmitAll("J2NP3"));
+            }
+            finally
+            {
+                partial.Dispose();
+                np.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Job 20: Product Conversion of a client's position opens the order window in conversion (TradeAdaptor → the main window's
+        /// branch for the row's exchange) with the position; the product chosen there and submitted, the server moves the position to
+        /// it, and the net position window shows it under the new product
+        /// </summary>
+        [Fact]
+        public void NetPositionConvertsAPositionsProduct()
+        {
+            Form np = NetPosition("J2NP5", "J2NP6", "BSE#MARGIN,MAR||BSE#DELIVERY,DEL");
+            Menu(np, "NetPositionConversion");
+            Form order = OrderWindow();
+            try
+            {
+                Assert.Equal("MARGIN 10", ((Control)Field<ComboBox>(order, "cboProductType")).Text + " " + Field<TextBox>(order, "txtTotalQty").Text);
+                OrderFormJobTests.Enter(order, "cboProductType", "DELIVERY");
+                OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, "btnSubmit"));
+                VirtualGridDataView view = Field<VirtualGridDataView>(np, "_myNetPositionIntegratedView");
+                Func<string> positions = () => string.Join(", ", Book(view).Where(r => "J2NP5".Equals(r["ClientCode"])).Select(r => r["TradingAccount"] + " " + r["Net Qty"]).OrderBy(p => p));
+                SpinWait.SpinUntil(() => { Application.DoEvents(); return positions() == "DELIVERY 10, MARGIN 0"; }, Timeout);
+                Assert.Equal("DELIVERY 10, MARGIN 0", positions());
+            }
+            finally
+            {
+                order.Close();
+                np.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The net position window (mnuNetpositionIntegrated's) showing the settlement position of the first client, who bought
+        /// 10 from the second (the first client's products, if given, as the client download brings them)
+        /// </summary>
+        Form NetPosition(string client, string other, string products = null)
+        {
+            Position(client, other);
+            if (products != null)
+                using (DatabaseHelper db = new DatabaseHelper())
+                    db.ExecuteNonQuery("UPDATE DealerClientMap SET TAList = '" + products + "' WHERE ClientID = '" + client + "'");
+            EltaDor.UI.Forms.View.NetPositionIntegratedForm np = new EltaDor.UI.Forms.View.NetPositionIntegratedForm();
+            // its window made before it loads, as Windows makes it: Mono loads a form first, and the price feed thread its load
+            // starts would then write the status line from that thread
+            IntPtr window = np.Handle;
+            WithOrderKeys(np.Show);
+            // the filter bar shown from the grid's menu, the client and the settlement-wise (Expiry) positions chosen on it
+            Menu(np, "mnuFilterBar");
+            OrderFormJobTests.Enter(np, "cboClient", client, "cboPeriodicity", "Expiry");
+            VirtualGridDataView view = Field<VirtualGridDataView>(np, "_myNetPositionIntegratedView");
+            Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return Book(view).Any(r => client.Equals(r["ClientCode"]) && "Settlement".Equals(r["NetPositionType"])); }, Timeout), "no position of " + client);
+            for (int row = 1; row <= view.RowCount; row++)
+            {
+                view.SetSelectedItem(row, new System.Collections.ArrayList { row });
+                System.Collections.ArrayList selected = view.GetSelectedItem() as System.Collections.ArrayList;
+                if (selected != null && selected.Count == 1 && client.Equals(((DataRow)selected[0])["ClientCode"]))
+                    return np;
+            }
+            Assert.True(false, "no row of the net position is " + client + "'s");
+            return np;
+        }
+
+        /// <summary>The settlement position of the first client, who buys 10 from the second, after the login's download</summary>
+        static void Position(string client, string other)
+        {
+            WaitForLoginDownload();
+            ScripAndClients(client, other);
+            Assert.True(Place(client, BuyOrSellType.BUY, "10", "100"));
+            Row("OrdersBookQuery", "ClientCode = '" + client + "' AND Status = 'ACCEPTED'");
+            Assert.True(Place(other, BuyOrSellType.SELL, "10", "100"));
+            Row("NetPositionQuery", "ClientCode = '" + client + "' AND NetPositionType = 'Settlement'");
+        }
+
+        /// <summary>
+        /// Submit All in the bulk order window the main window opens for what TradeAdaptor handed it ("Submit All Inprocess
+        /// Orders?" answered Yes): the client's sell order placed
+        /// </summary>
+        string SubmitAll(string client)
+        {
+            Form bulk = OrderWindow();
+            try
+            {
+                OrderFormJobTests.Answer(() => Field<Button>(bulk, "btnSubmitAll").PerformClick());
+                return Sold(client);
+            }
+            finally
+            {
+                bulk.Dispose();
+            }
+        }
+
+        /// <summary>The client's sell order in the order book: exchange, scrip, side and quantity</summary>
+        static string Sold(string client)
+        {
+            DataRow placed = Row("OrdersBookQuery", "ClientCode = '" + client + "' AND BS = 'S'");
+            return placed["Exchange"] + " " + placed["Scrip"] + " " + placed["BS"] + " " + placed["Quantity"];
+        }
+
+        /// <summary>The user right-clicks the net position's selected row and picks the item of its menu</summary>
+        static void Menu(Form np, string item)
+        {
+            ContextMenuStrip menu = Field<ContextMenuStrip>(np, "contextMenuStripIntegratedNetPosition");
+            menu.Show(np, new System.Drawing.Point(50, 100));
+            Application.DoEvents();
+            Assert.True(menu.Items[item].Enabled, item + " is not offered");
+            menu.Items[item].PerformClick();
+            menu.Close();
+        }
+
+        /// <summary>The window the main window's OpenOrderFormInstance opens for what TradeAdaptor handed it</summary>
+        Form OrderWindow()
+        {
+            object[] opened = MainForm.Arguments["OpenOrderFormInstance"];
+            Form window = null;
+            WithOrderKeys(() => (window = OrderFormJobTests.OrderWindow((EltaDor.Utility.Enums.Action)opened[0], (BuyOrSellType)opened[1], (Commands)opened[2], opened[3], (CommandContextSender)opened[4])).Show());
+            Application.DoEvents();
+            return window;
+        }
+
+        /// <summary>Opens a window with the order menu's shortcut keys, which grid menus name, as the main menu loads them (MainForm, which Mono cannot load)</summary>
+        static void WithOrderKeys(System.Action open)
+        {
+            foreach (System.Collections.Generic.KeyValuePair<string, Shortcut> key in GridContextMenuTests.OrderKeys)
+                ConfigurationService.htShortcutKeys[key.Key] = key.Value;
+            try
+            {
+                open();
+            }
+            finally
+            {
+                foreach (string key in GridContextMenuTests.OrderKeys.Keys)
+                    ConfigurationService.htShortcutKeys.Remove(key);
+            }
         }
 
         /// <summary>Job 19: the trade book the menu opens lists the day's trades, with the buy and sell totals of its status bar</summary>
@@ -325,7 +527,7 @@ namespace EltaDor.Tests
         static void Fill(DataEntryView view, string client, string quantity, string price)
         {
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, "BSE");
-            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_SCRIP, "500325");
+            view.setScripDetails_Code(view.OrderTradingObject, "BSE", "500325");
             view.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, client);
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");

@@ -117,6 +117,37 @@ namespace EltaDor.Stubs.TradingServer
         }
 
         /// <summary>
+        /// A product conversion of a position (MODIFYTRADE with TradeModifyType 2, from the net position): the user's traded orders
+        /// of the client's scrip on the position's side under the old product (OldModifiedProduct) move to the new one (TradingAccount),
+        /// as many as make up the quantity converted; each of their trades is sent again (26) under the old product and the new,
+        /// with the positions they leave. Returns the text of the reply.
+        /// </summary>
+        public string ConvertProduct(string user, Dictionary<string, string> fields, List<Message> messages)
+        {
+            if (Server.Get(fields, "TradeModifyType") != "2")
+                throw new ArgumentException("Trade modification " + Server.Get(fields, "TradeModifyType") + " is not served");
+            string old = Server.Get(fields, "OldModifiedProduct"), product = Server.Get(fields, "TradingAccount");
+            int quantity;
+            int.TryParse(Server.Get(fields, "TotalQty", "Quantity"), out quantity);
+            List<Order> moved = new List<Order>();
+            foreach (Order o in _orders.Where(o => o.User.Equals(user, StringComparison.OrdinalIgnoreCase) && o.Executed > 0 && o.Side == Server.Get(fields, "BuySellIndicator").ToUpper()
+                && Client(o).Equals(Server.Get(fields, "ClientCode"), StringComparison.OrdinalIgnoreCase) && o["TradingAccount"].Equals(old, StringComparison.OrdinalIgnoreCase)
+                && Same(o, new Order { Fields = fields })))
+                if (moved.Sum(m => m.Executed) + o.Executed <= quantity)
+                    moved.Add(o);
+            if (quantity <= 0 || product == "" || moved.Sum(m => m.Executed) != quantity)
+                throw new ArgumentException("No traded quantity of " + quantity + " to convert from " + old);
+            foreach (Order o in moved)
+                o.Fields["TradingAccount"] = product;
+            foreach (Trade trade in _trades.Where(t => moved.Contains(t.Order)).ToList())
+            {
+                messages.Add(TradeMessage(trade, old));
+                messages.Add(TradeMessage(trade));
+            }
+            return quantity + " " + Server.Get(fields, "Scrip") + " converted from " + old + " to " + product;
+        }
+
+        /// <summary>
         /// New user remarks of one of the user's orders (the RMS remarks request) go to no exchange: the order keeps its terms
         /// and its user is sent an UpdateRemarks message (45)
         /// </summary>
@@ -264,11 +295,13 @@ namespace EltaDor.Stubs.TradingServer
                 o.Time.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture), now, 0, 0, 0 }));
         }
 
-        /// <summary>A trade with the order it filled and the net position it leaves (M2M fields of TradesEntity)</summary>
-        private Message TradeMessage(Trade trade)
+        /// <summary>A trade with the order it filled and the net position it leaves (M2M fields of TradesEntity), under its order's product or the one given</summary>
+        private Message TradeMessage(Trade trade, string product = null)
         {
             Order order = trade.Order;
             Dictionary<string, string> fields = OrderFields(order);
+            if (product != null)
+                Put(fields, "TradingAccount", product);
             Put(fields, "ExchangeTradeID", trade.Id.ToString());
             Put(fields, "Quantity", trade.Quantity.ToString());
             Put(fields, "Price", F(trade.Price));
@@ -277,7 +310,7 @@ namespace EltaDor.Stubs.TradingServer
             Put(fields, "RemainingQty", order.Pending.ToString());
             Put(fields, "ExchangeTradeDate", trade.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
             Put(fields, "ExchangeTradeTime", trade.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture));
-            double[] p = Position(_trades.Where(t => PositionKey(t) == PositionKey(trade)));
+            double[] p = Position(_trades.Where(t => PositionKey(t) == PositionKey(trade, product ?? order["TradingAccount"])));
             Put(fields, "M2MBuyQty", p[0].ToString(CultureInfo.InvariantCulture));
             Put(fields, "M2MBuyPrice", F(p[2]));
             Put(fields, "M2MSellQty", p[3].ToString(CultureInfo.InvariantCulture));
@@ -303,7 +336,13 @@ namespace EltaDor.Stubs.TradingServer
 
         private static string PositionKey(Trade trade)
         {
-            return string.Join("|", Client(trade.Order), trade.Order["TradingAccount"], trade.Order["Exchange"], trade.Order["Scrip"]).ToUpper();
+            return PositionKey(trade, trade.Order["TradingAccount"]);
+        }
+
+        /// <summary>The position a trade makes under the product given</summary>
+        private static string PositionKey(Trade trade, string product)
+        {
+            return string.Join("|", Client(trade.Order), product, trade.Order["Exchange"], trade.Order["Scrip"]).ToUpper();
         }
 
         /// <summary>A table the server holds, answered for the reports of its name</summary>

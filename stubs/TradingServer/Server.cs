@@ -157,8 +157,13 @@ namespace EltaDor.Stubs.TradingServer
                             List<Exchange.Message> messages = new List<Exchange.Message>();
                             try
                             {
-                                Exchange.Order order = _exchange.Execute(session.User, fields, messages);
-                                session.Send(Reply(id, 0, "BrokerTranID=" + order.Id + "^Message=Order " + order.Id + " " + order.Status));
+                                if (Get(fields, "Action").ToUpper() == "MODIFYTRADE")
+                                    session.Send(Reply(id, 0, "Message=" + _exchange.ConvertProduct(session.User, fields, messages)));
+                                else
+                                {
+                                    Exchange.Order order = _exchange.Execute(session.User, fields, messages);
+                                    session.Send(Reply(id, 0, "BrokerTranID=" + order.Id + "^Message=Order " + order.Id + " " + order.Status));
+                                }
                             }
                             catch (ArgumentException e)
                             {

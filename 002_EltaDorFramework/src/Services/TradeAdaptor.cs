@@ -36,7 +36,8 @@ namespace EltaDor.Framework.Services
 
         /// <summary>
         /// The commands raised for an order window, each with the branch that serves it: the order
-        /// menus' commands (MainFormController.OrderFormInvoke).
+        /// menus' commands (MainFormController.OrderFormInvoke) and the books' (a trade's or a
+        /// position's row, or the orders a book hands over for the bulk order window).
         /// </summary>
         private static readonly Dictionary<Commands, Branch> Branches = new Dictionary<Commands, Branch>
         {
@@ -50,7 +51,13 @@ namespace EltaDor.Framework.Services
             { Commands.Cmd_EXENTRY_NEW, new Branch(Commands.EXENTRY) },
             { Commands.Cmd_NEWORDER_OFFLINE_NEW_EX, new Branch(Commands.EXOFFENTRY) },
             { Commands.Dummy_DER_NEW, new Branch(Commands.DELIVERYINTENTION) },
-            { Commands.OPEN_SLICING, new Branch(Commands.ORDERSLICING) }
+            { Commands.OPEN_SLICING, new Branch(Commands.ORDERSLICING) },
+            { Commands.PlaceBuyOrder, new Branch(Commands.ORDERMODIFICATIONFORMNEW, BookOrder(CommandContextSender.TRADEDETAILS, Action.MODIFYTRADE, TradeOrderType.BuyAtMarket)) },
+            { Commands.PLACE_SELL_ORDER, new Branch(Commands.ORDERMODIFICATIONFORMNEW, BookOrder(CommandContextSender.NETPOSITION, Action.SQUAREOFF, null)) },
+            { Commands.NETPOSITIONCONVERSION, new Branch(Commands.ORDERMODIFICATIONFORMNEW, BookOrder(CommandContextSender.NETPOSITION, Action.MODIFYTRADE, TradeOrderType.DELIVERYINSTRUCTION)) },
+            { Commands.PLACE_SQUAREOFF_ORDER, new Branch(Commands.BULKORDER) },
+            { Commands.OrderTicket, new Branch(Commands.BULKORDER) },
+            { Commands.PanicSquareOff, new Branch(Commands.BULKORDER) }
         };
 
         public void ProcessCommand(TradingCommandContext context)
@@ -80,6 +87,38 @@ namespace EltaDor.Framework.Services
         }
 
         /// <summary>
+        /// The order a book's row stands for, made from the row as the order code knows it by the
+        /// book (sender) and what is done with it: a trade modified or a position converted (of
+        /// the kind given), a position squared off (of its exchange's kind).
+        /// </summary>
+        private static Func<TradingCommandContext, Action, object> BookOrder(CommandContextSender sender, Action bookAction, TradeOrderType? orderType)
+        {
+            return (context, action) => new TradingObject[] { new TradingObject(sender, bookAction, context.BuyOrSell,
+                orderType ?? OrderType(((System.Data.DataRow)context.Data)["Exchange"].ToString()), context.Data) };
+        }
+
+        /// <summary>
+        /// The order kind of an exchange's order window: equity, commodity, else derivative.
+        /// </summary>
+        public static TradeOrderType OrderType(string exchange)
+        {
+            switch (exchange)
+            {
+                case "NSE":
+                case "BSE":
+                case "OFSNSE":
+                    return TradeOrderType.EQUITYORDER;
+                case "MCX":
+                case "NCDEX":
+                case "COMNSE":
+                case "COMBSE":
+                    return TradeOrderType.COMMODITYORDER;
+                default:
+                    return TradeOrderType.DERIVATIVEORDER;
+            }
+        }
+
+        /// <summary>
         /// The order action a command stands for; every other command adds an order.
         /// </summary>
         private static Action GetAction(Commands command)
@@ -90,7 +129,9 @@ namespace EltaDor.Framework.Services
                 case Commands.MODIFY:
                 case Commands.Modify: return Action.MODIFY;
                 case Commands.CANCELORDER: return Action.DELETE;
-                case Commands.MODIFYTRADE: return Action.MODIFYTRADE;
+                case Commands.MODIFYTRADE:
+                case Commands.PlaceBuyOrder:
+                case Commands.NETPOSITIONCONVERSION: return Action.MODIFYTRADE;
                 case Commands.BULKMODIFYORDER: return Action.BULKMODIFYORDER;
                 case Commands.FAPICKORDER: return Action.PICK;
                 case Commands.FAUNPICKORDER: return Action.UNPICK;

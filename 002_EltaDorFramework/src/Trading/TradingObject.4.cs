@@ -931,6 +931,9 @@ namespace EltaDor.Framework.Trading
                         }
                         if (_sender.Equals(CommandContextSender.NETPOSITION))
                         {
+                            // The square-off goes out as a new order, the action the order
+                            // confirmations know it by.
+                            _data[COLUMNDEFID_TRADE_ACTION] = Action.ADDORDER.ToString();
                             _data[COLUMNDEFID_ORDERSTATUS] = "Square-Off Order";
                             // With default market orders on, the commodity exchanges are set to MO
                             // here. The check at 911 then sets MO and a zero price for every
@@ -1561,7 +1564,7 @@ namespace EltaDor.Framework.Trading
                         #endregion
 
                         #region: change Delivery-to-trade
-                        else if (_action.Equals(Action.TRADEMODIFY) && orderType.Equals(Utility.Enums.TradeOrderType.DELIVERYINSTRUCTION))
+                        else if (_action.Equals(Action.MODIFYTRADE) && orderType.Equals(Utility.Enums.TradeOrderType.DELIVERYINSTRUCTION))
                         {
                             if (_sender.Equals(CommandContextSender.NETPHOLDING))
                             {
@@ -1819,7 +1822,7 @@ namespace EltaDor.Framework.Trading
                         else
                         {
                             #region: Product conversion from NetPosition or TradeDetails
-                            if (_action.Equals(Action.TRADEMODIFY))
+                            if (_action.Equals(Action.MODIFYTRADE))
                             {
                                 // Product conversion is reached only with the SellAtMarket or
                                 // BuyAtBestBid order types. Tables other than the three position
@@ -1920,8 +1923,8 @@ namespace EltaDor.Framework.Trading
 
                             #region: Trade modification from TradeDetails
                             // Trade modification arrives with the BuyAtMarket order type. Any
-                            // other order type with TRADEMODIFY continues into the later chain.
-                            if (_action.Equals(Action.TRADEMODIFY) && orderType.Equals(Utility.Enums.TradeOrderType.BuyAtMarket))
+                            // other order type with MODIFYTRADE continues into the later chain.
+                            if (_action.Equals(Action.MODIFYTRADE) && orderType.Equals(Utility.Enums.TradeOrderType.BuyAtMarket))
                             {
                                 SetValue(COLUMNDEFID_TRADE_EXCHANGE, dataRow["Exchange"].ToString());
                                 _data[COLUMNDEFID_TRADE_USERREMARK] = dataRow["Remarks"].ToString();
@@ -2722,7 +2725,7 @@ namespace EltaDor.Framework.Trading
                                     #endregion
 
                                     #region: Trade modification
-                                    if (_action.Equals(Action.TRADEMODIFY))
+                                    if (_action.Equals(Action.MODIFYTRADE))
                                     {
                                         string segment = string.Empty;
                                         if (_sender.Equals(CommandContextSender.NETPHOLDING))

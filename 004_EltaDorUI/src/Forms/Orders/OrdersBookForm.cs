@@ -345,20 +345,7 @@ namespace EltaDor.UI.Forms.Orders
         /// </summary>
         private static TradeOrderType OrderType(DataRow row)
         {
-            switch (Convert.ToString(row["Exchange"]).Trim().ToUpper())
-            {
-                case "NSE":
-                case "BSE":
-                case "OFSNSE":
-                    return TradeOrderType.EQUITYORDER;
-                case "MCX":
-                case "NCDEX":
-                case "COMNSE":
-                case "COMBSE":
-                    return TradeOrderType.COMMODITYORDER;
-                default:
-                    return TradeOrderType.DERIVATIVEORDER;
-            }
+            return TradeAdaptor.OrderType(Convert.ToString(row["Exchange"]).Trim().ToUpper());
         }
 
         private List<DataRow> SelectedRows()

@@ -2288,7 +2288,7 @@ namespace EltaDor.UI.Forms.Tools
                         // has rows.
                         if (((dsBulk.Tables["Table1"] != null && dsBulk.Tables["Table1"].Rows.Count > 0)) || ((dsBulk.Tables["OrdersBookQuery"] != null && dsBulk.Tables["OrdersBookQuery"].Rows.Count > 0)))
                         {
-                            EltaDorApplication.MainFormController.OpenOrderFormInstance(EltaDor.Utility.Enums.Action.New, BuyOrSellType.Both, Commands.PanicSquareOff, dsBulk, CommandContextSender.PanicWithdrawal);
+                            EltaDorApplication.TradeAdaptor.ProcessCommand(new TradingCommandContext(CommandContextSender.PanicWithdrawal, Commands.PanicSquareOff, BuyOrSellType.Both, dsBulk));
                         }
                     }
                     btnOK.Enabled = true;

@@ -231,7 +231,7 @@ namespace EltaDor.UI.Forms.View
                                 {
                                     if (dsNetPosition.Tables["Table1"].Rows.Count > 0)
                                     {
-                                        EltaDorApplication.MainFormController.OpenOrderFormInstance(EltaDor.Utility.Enums.Action.SquareOff, EltaDor.Utility.Enums.BuyOrSellType.Both, EltaDor.Utility.Enums.Commands.PLACE_SQUAREOFF_ORDER, dsNetPosition, EltaDor.Utility.Enums.CommandContextSender.NET_POSITION_FORM);
+                                        EltaDorApplication.TradeAdaptor.ProcessCommand(new TradingCommandContext(EltaDor.Utility.Enums.CommandContextSender.NET_POSITION_FORM, EltaDor.Utility.Enums.Commands.PLACE_SQUAREOFF_ORDER, EltaDor.Utility.Enums.BuyOrSellType.Both, dsNetPosition));
                                     }
                                 }
                             }

@@ -8,6 +8,7 @@ namespace EltaDor.UI.Forms.View
 
     using EltaDor.DAL;
     using EltaDor.Framework;
+    using EltaDor.Framework.Services;
     using EltaDor.UI.Utility;
     using static EltaDor.Utility.Enums;
 
@@ -274,7 +275,7 @@ namespace EltaDor.UI.Forms.View
                     {
                         if ((dsOrderDetails.Tables["Table1"] != null && dsOrderDetails.Tables["Table1"].Rows.Count > 0) || (dsOrderDetails.Tables["OrdersBookQuery"] != null && dsOrderDetails.Tables["OrdersBookQuery"].Rows.Count > 0))
                         {
-                            EltaDorApplication.MainFormController.OpenOrderFormInstance(EltaDor.Utility.Enums.Action.Sell, BuyOrSellType.SellAndBuyOrder, Commands.OrderTicket, dsOrderDetails, CommandContextSender.CustomOrder);
+                            EltaDorApplication.TradeAdaptor.ProcessCommand(new TradingCommandContext(CommandContextSender.CustomOrder, Commands.OrderTicket, BuyOrSellType.SellAndBuyOrder, dsOrderDetails));
                         }
                     }
 
