@@ -1,5 +1,6 @@
 // Stands in for the trading server's HTTP trading service (TradingServerIPAddress:TSServicePort): it keeps the
-// server-side workspaces of /Services.SaveWorkSpace and /Services.GetWorkSpace, and serves the files of an update
+// server-side workspaces of /Services.SaveWorkSpace and /Services.GetWorkSpace, hands the RMS requests of
+// /Services/ExecuteRMSAction to the trading server it serves, and serves the files of an update
 // folder as /Updates/name (UpdatedDataURL, Check for Update).
 using System;
 using System.Collections;
@@ -19,11 +20,13 @@ namespace EltaDor.Stubs.TradingServer
         private readonly Dictionary<string, string> _workspaces = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private readonly JavaScriptSerializer _json = new JavaScriptSerializer();
         private readonly string _updateFolder;
+        private readonly Server _server;
 
-        public TradingService(int port, string updateFolder = null)
+        public TradingService(int port, string updateFolder = null, Server server = null)
         {
             _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             _updateFolder = updateFolder;
+            _server = server;
         }
 
         public void Start()
@@ -95,6 +98,11 @@ namespace EltaDor.Stubs.TradingServer
                         _workspaces[key] = Convert.ToBase64String(((IEnumerable)info["WorkSpace"]).Cast<object>().Select(Convert.ToByte).ToArray());
                         return _json.Serialize(new Dictionary<string, string> { { "ErrorCode", "0" }, { "Message", "WorkSpace saved" } });
                     }
+                case "/Services/ExecuteRMSAction":
+                    // packet: the request, UTF-8 in Base64
+                    if (_server != null)
+                        return _server.ExecuteRMSAction(Encoding.UTF8.GetString(Convert.FromBase64String(request.QueryString["packet"])));
+                    break;
             }
             return null;
         }

@@ -43,13 +43,14 @@ namespace EltaDor.Framework.Trading
         ScripLongName = TradingObject.COLUMNDEFID_SCRIPNAME,
         OrderType = TradingObject.COLUMNDEFID_ORDERTYPE,
         InternalOrderType = TradingObject.COLUMNDEFID_TRADE_ORDERTYPE,
-        ProductType = TradingObject.COLUMNDEFID_TRADE_PRODUCTTYPE,
+        // the product the order windows offer (TRADINGACCOUNTS: MARGIN, DELIVERY, MTF ...), which a product conversion changes
+        ProductType = TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT,
         Qualifier = TradingObject.COLUMNDEFID_TRADE_ORDERTERMS,
         IsValidDate = TradingObject.COLUMNDEFID_TRADE_TERMVALIDITY,
         PriceCondition = TradingObject.COLUMNDEFID_TRADE_MARKET,
         MarketProtection = TradingObject.COLUMNDEFID_PROTECTIONPERCENTAGE,
         ParticipantOwnIndicator = TradingObject.COLUMNDEFID_PROCLI,
-        TradingId = TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT,
+        TradingId = 9013,
         EnteredBy = TradingObject.COLUMNDEFID_TRADE_ORDERPLACEDBY,
         CommandContextSender = TradingObject.COLUMNDEFID_TRADINGOBJECTOWNER,
         OrderMode = TradingObject.COLUMNDEFID_TRADINGOBJECTOWNER,
@@ -101,11 +102,12 @@ namespace EltaDor.Framework.Trading
     }
 
     /// <summary>
-    /// RMS request fields by column definition ID.
+    /// RMS request fields by column definition ID. The request's type is its ACTION (UPDATEREMARKS,
+    /// OREWITHDRAWUPDATE ..., the names of RMSRequestType).
     /// </summary>
     public enum RMSField
     {
-        RMSTRequestType = RMSObjects.COLUMNDEFID_RMS_TYPE,
+        RMSTRequestType = RMSObjects.COLUMNDEFID_RMS_ACTION,
         ClientCode = RMSObjects.COLUMNDEFID_RMS_CLIENTCODE,
         Segment = RMSObjects.COLUMNDEFID_RMS_SEGMENTACCOUNT,
         AlertLevel = 4030

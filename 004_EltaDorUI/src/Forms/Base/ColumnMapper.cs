@@ -15,7 +15,7 @@ namespace EltaDor.UI.Controllers
     /// TradingObject column id as a field keyed by its name; quantities are whole numbers, prices
     /// decimals and the rest text, and the other names the order code and the order slicing grid read some of them by; then
     /// the quote columns of the ColumnDefinition table, with those a grid shows before its profile is
-    /// stored marked always selected.
+    /// stored marked always selected, and the RMS request columns.
     /// </summary>
     internal class ColumnMapper
     {
@@ -66,6 +66,14 @@ namespace EltaDor.UI.Controllers
                     column.EqualImageKey = row["EqualImageKey"].ToString();
                     column.IsAlwaysSelected = Convert.ToInt32(row["IsAlwaysSelected"]) == 1;
                     EltaDorApplication.ColumnDefinitions.Add(column);
+                }
+            }
+            // the RMS requests' columns (RMSObjects) that no order or quote column defines, as text keyed by their names
+            foreach (FieldInfo field in typeof(RMSObjects).GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                if (field.IsLiteral && field.Name.StartsWith("COLUMNDEFID_RMS_") && EltaDorApplication.ColumnDefinitions.IndexOf((int)field.GetValue(null)) < 0)
+                {
+                    EltaDorApplication.ColumnDefinitions.Add(new ColumnDefinition { ID = (int)field.GetValue(null), Key = field.Name.Replace("COLUMNDEFID_RMS_", ""), Source = "TO", ColumnType = ColumnType.String });
                 }
             }
         }
