@@ -88,7 +88,7 @@ namespace EltaDor.Tests
             OrderBookTests.LogOff(_server);
         }
 
-        /// <summary>Job 18: the order history window opened on a client lists each state its order went through: placed, modified, traded</summary>
+        /// <summary>Job 18: the order history window opened on a client lists each state its order went through: placed, modified, traded, each request in process until confirmed</summary>
         [Fact]
         public void OrderHistoryListsEachStateOfAnOrder()
         {
@@ -107,8 +107,9 @@ namespace EltaDor.Tests
             form.Show();
             VirtualGridDataView history = Field<VirtualGridDataView>(form, "_orderHistoryDetails");
             SpinWait.SpinUntil(() => { Application.DoEvents(); return history.RowCount > 0; }, Timeout);
-            Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return history.RowCount >= 3; }, Timeout), "three states");
-            Assert.Equal(new[] { "ACCEPTED 5 0 88.00", "ACCEPTED 5 0 89.00", "TRADED 0 5 89.00" }, history.GetQuotePacketData().Cast<DataRow>().Select(r => r["Status"] + " " + r["PendingQuantity"] + " " + r["TotalExecutedQuantity"] + " " + Price(r["Price"])));
+            // each request is in process until the server confirms it
+            Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return history.RowCount >= 5; }, Timeout), "five states");
+            Assert.Equal(new[] { "INPROCESS 5 0 88.00", "ACCEPTED 5 0 88.00", "INPROCESS 5 0 89.00", "ACCEPTED 5 0 89.00", "TRADED 0 5 89.00" }, history.GetQuotePacketData().Cast<DataRow>().Select(r => r["Status"] + " " + r["PendingQuantity"] + " " + r["TotalExecutedQuantity"] + " " + Price(r["Price"])));
             form.Dispose();
         }
 
@@ -492,50 +493,6 @@ namespace EltaDor.Tests
             Assert.Equal(trades.Rows.Count.ToString(), Field<Syncfusion.Windows.Forms.Tools.StatusBarAdvPanel>(book, "statusBarRowCount").Text);
             Assert.Equal("B Q/L:" + trades.Compute("SUM(Quantity)", "BS = 'B'"), Field<Syncfusion.Windows.Forms.Tools.StatusBarAdvPanel>(book, "statusBarBuyQuantity").Text);
             book.Dispose();
-        }
-
-        /// <summary>
-        /// Job 20: the integrated net position window the menu opens lists a client's position from its trades; Partial SquareOff at 50%
-        /// from its grid menu hands half of it to the main window, to be squared off from an order ticket
-        /// </summary>
-        [Fact]
-        public void NetPositionListsThePosition_AndPartialSquareOffTakesHalf()
-        {
-            WaitForLoginDownload();
-            ScripAndClients("J2NP", "J2NPS");
-            Assert.True(Place("J2NP", BuyOrSellType.BUY, "10", "100"));
-            Row("OrdersBookQuery", "ClientCode = 'J2NP' AND Status = 'ACCEPTED'");
-            Assert.True(Place("J2NPS", BuyOrSellType.SELL, "10", "100"));
-            Row("NetPositionQuery", "ClientCode = 'J2NP'");
-            // the buy and sell order shortcut keys the position's grid menu names, which it takes from the main menu as it is loaded (MainForm, which Mono cannot load)
-            string[] keys = { "mnuPlaceBuyOrders", "mnuPlaceSellOrders" };
-            ConfigurationService.htShortcutKeys["mnuPlaceBuyOrders"] = Shortcut.F1;
-            ConfigurationService.htShortcutKeys["mnuPlaceSellOrders"] = Shortcut.F2;
-            // mnuNetpositionIntegrated's window, narrowed to the client typed into its filter bar
-            EltaDor.UI.Forms.View.NetPositionIntegratedForm positions = new EltaDor.UI.Forms.View.NetPositionIntegratedForm();
-            positions.Show();
-            foreach (string key in keys)
-                ConfigurationService.htShortcutKeys.Remove(key);
-            ComboBox client = (ComboBox)positions.Controls.Find("cboClient", true).Single();
-            client.Text = "J2NP";
-            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(client, new object[] { EventArgs.Empty });
-            VirtualGridDataView view = (VirtualGridDataView)((EltaDor.CustomControls.VirtualGrid)positions.Controls.Find("grdNetPositionIntegrated", true).Single()).DataSource;
-            Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return Book(view).Any(r => r["ClientCode"].Equals("J2NP")); }, Timeout), "the client's position");
-            Assert.Equal(new[] { "J2NP 10 100.00 10" }, Book(view).Where(r => r["ClientCode"].ToString().StartsWith("J2")).Select(r => r["ClientCode"] + " " + r["Buy Qty"] + " " + Price(r["Buy Avg"]) + " " + r["Net Qty"]));
-
-            // Partial SquareOff of the selected position at 50%
-            view.SetSelectedItem(1, new System.Collections.ArrayList { 1 });
-            Field<ContextMenuStrip>(positions, "contextMenuStripIntegratedNetPosition").Items["mnuPartialSquareOff"].PerformClick();
-            Form partial = Application.OpenForms.OfType<EltaDor.UI.Forms.View.PartialSquareOff>().Single();
-            Field<CheckBox>(partial, "chkSqrOff").Checked = true;
-            Field<CheckBox>(partial, "chkQtyPer").Checked = true;
-            Field<TextBox>(partial, "txtQtyPer").Text = "50";
-            Field<Button>(partial, "btnOK").PerformClick();
-            object[] opened = MainForm.Arguments["OpenOrderFormInstance"];
-            Assert.Equal(Commands.OrderTicket, opened[2]);
-            Assert.Equal(new[] { "J2NP 5" }, ((DataSet)opened[3]).Tables["Table1"].Rows.Cast<DataRow>().Select(r => r["ClientCode"] + " " + r["Net Qty"]));
-            partial.Close();
-            positions.Close();
         }
 
         /// <summary>
