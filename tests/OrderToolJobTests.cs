@@ -572,11 +572,13 @@ namespace EltaDor.Tests
 
         /// <summary>
         /// Job 16: an order sent by another program to the WCF WebHttp host (as logon() starts it with the
-        /// exe config's webHttp endpoint) is logged and, placed from the external orders window, goes to the order window
+        /// exe config's webHttp endpoint) is logged and, placed from the external orders window, opens the order window
+        /// filled with it (TradeAdaptor → the main window's branch for its exchange), whose submit places it
         /// </summary>
         [Fact]
         public void ExternalProgramsOrderIsLoggedAndPlacedFromTheExternalOrdersWindow()
         {
+            ScripAndClients("J2EXT");
             int port = FreePort();
             System.ServiceModel.ServiceHost host = new System.ServiceModel.ServiceHost(typeof(EltaDor.UI.Controllers.ATControllerService));
             host.AddServiceEndpoint(typeof(EltaDor.UI.Controllers.IATControllerService), new System.ServiceModel.WebHttpBinding(), "http://127.0.0.1:" + port + "/")
@@ -606,11 +608,18 @@ namespace EltaDor.Tests
             grid.CurrentCell = null;
             grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["OrderSerialNo"].Value.Equals(logged["Id"])).Cells["Exchange"];
             Field<Button>(window, "btnPlaceOrder").PerformClick();
-            // the cash market's order command, for the request's side, with the request
-            object[] opened = MainForm.Arguments["OpenOrderFormInstance"];
-            Assert.Equal("Buy CmsProcessNnfMarketOrder ExternalSystem", opened[1] + " " + opened[2] + " " + opened[4]);
-            DataRow order = (DataRow)opened[3];
-            Assert.Equal("500325 66 4 J2EXT MARGIN DAY", order["ScripCode"] + " " + order["Price"] + " " + order["Quantity"] + " " + order["ClientCode"] + " " + order["TradingAccount"] + " " + order["Validity"]);
+            // the order window of the request's exchange, filled with the request, submitted: the order is in the order book
+            Form order = OrderWindow();
+            try
+            {
+                OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, "btnSubmit"));
+                DataRow placed = Row("OrdersBookQuery", "ClientCode = 'J2EXT'");
+                Assert.Equal("BSE RELIANCE B 4 66.00 MARGIN", placed["Exchange"] + " " + placed["Scrip"] + " " + placed["BS"] + " " + placed["Quantity"] + " " + Price(placed["Price"]) + " " + placed["TradingAccount"]);
+            }
+            finally
+            {
+                order.Close();
+            }
             using (ATControllerDAL log = new ATControllerDAL())
                 Assert.Equal("Taken", log.GetAllExternalOrderRequest().Select("OrderSerialNo = " + logged["Id"])[0]["Action"]);
             window.Dispose();

@@ -37,7 +37,8 @@ namespace EltaDor.Framework.Services
         /// <summary>
         /// The commands raised for an order window, each with the branch that serves it: the order
         /// menus' commands (MainFormController.OrderFormInvoke) and the books' (a trade's or a
-        /// position's row, or the orders a book hands over for the bulk order window).
+        /// position's row, or the orders a book hands over for the bulk order window) and the
+        /// external orders' (a request another program sent, for the order window of its exchange).
         /// </summary>
         private static readonly Dictionary<Commands, Branch> Branches = new Dictionary<Commands, Branch>
         {
@@ -57,7 +58,10 @@ namespace EltaDor.Framework.Services
             { Commands.NETPOSITIONCONVERSION, new Branch(Commands.ORDERMODIFICATIONFORMNEW, BookOrder(CommandContextSender.NETPOSITION, Action.MODIFYTRADE, TradeOrderType.DELIVERYINSTRUCTION)) },
             { Commands.PLACE_SQUAREOFF_ORDER, new Branch(Commands.BULKORDER) },
             { Commands.OrderTicket, new Branch(Commands.BULKORDER) },
-            { Commands.PanicSquareOff, new Branch(Commands.BULKORDER) }
+            { Commands.PanicSquareOff, new Branch(Commands.BULKORDER) },
+            { Commands.CmsProcessNnfMarketOrder, new Branch(Commands.ORDERMODIFICATIONFORMNEW, ExternalOrder) },
+            { Commands.FndProcessNnfMarketOrder, new Branch(Commands.ORDERMODIFICATIONFORMNEW, ExternalOrder) },
+            { Commands.CdsProcessNnfMarketOrder, new Branch(Commands.ORDERMODIFICATIONFORMNEW, ExternalOrder) }
         };
 
         public void ProcessCommand(TradingCommandContext context)
@@ -95,6 +99,27 @@ namespace EltaDor.Framework.Services
         {
             return (context, action) => new TradingObject[] { new TradingObject(sender, bookAction, context.BuyOrSell,
                 orderType ?? OrderType(((System.Data.DataRow)context.Data)["Exchange"].ToString()), context.Data) };
+        }
+
+        /// <summary>
+        /// The order an external program's request (a row of the external order request log) stands for, opened
+        /// in the order window of its exchange filled with the request.
+        /// </summary>
+        private static object ExternalOrder(TradingCommandContext context, Action action)
+        {
+            System.Data.DataRow request = (System.Data.DataRow)context.Data;
+            string exchange = request["Exchange"].ToString();
+            TradingObject order = new TradingObject(context.Sender, action, context.BuyOrSell, OrderType(exchange), null);
+            order.SetValue(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, exchange);
+            order.SetScripRelatedData_Code(exchange, request["ScripCode"].ToString());
+            order.SetValue(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, request["ClientCode"].ToString());
+            order.SetValue(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, request["TradingAccount"].ToString());
+            order.SetValue(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, request["Quantity"].ToString());
+            order.SetValue(TradingObject.COLUMNDEFID_ORDERCATEGORY, request["OrderCategory"].ToString());
+            order.SetValue(TradingObject.COLUMNDEFID_TRADE_PRICE, request["Price"].ToString());
+            order.SetValue(TradingObject.COLUMNDEFID_TRADE_TRIGPRICE, request["TriggerPrice"].ToString());
+            order.SetValue(TradingObject.COLUMNDEFID_TRADE_ORDERTERMS, request["Validity"].ToString());
+            return new TradingObject[] { order };
         }
 
         /// <summary>

@@ -790,17 +790,18 @@ namespace EltaDor.UI.Controllers
         /// </summary>
         public void OpenExternalOrderForm(System.Data.DataRow data)
         {
-            // This guard runs before the marshal check, so it may run on the calling thread.
-            if (EltaDorApplication.TradeController.RptExtenedProp.ContainsKey("DealerClientMap") == true)
-            {
-                MessageBoxEx.Show("Report download in progress, wait for client map report download completed.", " EltaDor", MessageBoxButtons.OK, 5000);
-                return;
-            }
-
             if (_mainForm.InvokeRequired == true)
             {
                 //To Marshal the call to the main form, control is in a separate thread we need to call
                 _mainForm.BeginInvoke(new delOpenExternalOrderForm(OpenExternalOrderForm), data);
+                return;
+            }
+
+            // The guard's box shows on the main form's thread, so an external request refused during the
+            // client map download is answered at once rather than held until the box closes.
+            if (EltaDorApplication.TradeController.RptExtenedProp.ContainsKey("DealerClientMap") == true)
+            {
+                MessageBoxEx.Show("Report download in progress, wait for client map report download completed.", " EltaDor", MessageBoxButtons.OK, 5000);
                 return;
             }
 
