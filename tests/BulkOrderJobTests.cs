@@ -82,7 +82,7 @@ namespace EltaDor.Tests
             OrderBookTests.LogOff(_server);
         }
 
-        /// <summary>Job 10: two orders loaded from a csv file into the bulk order window and sent with Submit All reach the order book; saved, they load back</summary>
+        /// <summary>Job 10: two orders loaded from a csv file into the bulk order window and one added by hand, sent with Submit All, reach the order book; saved, they load back</summary>
         [Fact]
         public void LoadedOrdersAreSubmittedAllIntoTheOrderBook()
         {
@@ -105,12 +105,17 @@ namespace EltaDor.Tests
                 PickFile(file, () => form.LoadData("Menu", string.Empty, "ALL"));
                 // the grid shows the bulk order columns before any profile is saved (issue 24)
                 Assert.Equal("BSE 500325 BUY 10 101.50", MarketTests.Row(form, "grdBulkOrder", "Client", "J6A", "Market Segment", "Code", "B/S", "Quantity", "Price"));
+                // a third order typed into the entry fields and added (btnAdd)
+                form.Show();
+                OrderFormJobTests.Enter(form, "cboExchange", "BSE", "cboBuySell", "SELL", "txtCode", "500325", "txtTotalQty", "7", "txtPrice", "100.5", "txtClient", "J6A", "cboProductType", "MARGIN");
+                Assert.Equal("", OrderToolJobTests.Answer(DialogResult.OK, Field<Button>(form, "btnAdd").PerformClick));
                 BulkOrderView view = Field<BulkOrderView>(form, "_bulkOrderGridView");
                 AnswerYes(form.SubmitAll);
 
-                Assert.Equal("J6A B 10 101.50", Order("ClientCode = 'J6A'"));
+                Assert.Equal("J6A B 10 101.50", Order("ClientCode = 'J6A' AND BS = 'B'"));
                 Assert.Equal("J6B S 4 99.00", Order("ClientCode = 'J6B'"));
-                Assert.Equal(new[] { "J6A BUY 10 Submitted", "J6B SELL 4 Submitted" }, Rows(view, "Submitted"));
+                Assert.Equal("J6A S 7 100.50", Order("ClientCode = 'J6A' AND BS = 'S'"));
+                Assert.Equal(new[] { "J6A BUY 10 Submitted", "J6B SELL 4 Submitted", "J6A SELL 7 Submitted" }, Rows(view, "Submitted"));
 
                 // mnuSave, then the saved file loaded into a new bulk window
                 PickFile(saved, form.FileSave);

@@ -113,7 +113,7 @@ namespace EltaDor.Tests
             form.Dispose();
         }
 
-        /// <summary>Job 21: withdrawal of a client's pending orders hands them to the bulk order window to be cancelled</summary>
+        /// <summary>Job 21: withdrawal of a client's pending orders hands them to the bulk order window, whose Submit All cancels them</summary>
         [Fact]
         public void PanicWithdrawalHandsTheClientsPendingOrdersOver()
         {
@@ -127,6 +127,12 @@ namespace EltaDor.Tests
             DataTable orders = ((DataSet)opened[3]).Tables["OrdersBookQuery"];
             Assert.Equal(new[] { "J2PANIC BSE RELIANCE B 3" }, orders.Rows.Cast<DataRow>().Select(r => r["ClientCode"] + " " + r["Exchange"] + " " + r["Scrip"] + " " + r["BS"] + " " + r["PendingQuantity"]));
             form.Dispose();
+            // Submit All in the bulk order window the main window opens with them cancels the order and places none
+            Form bulk = OrderWindow();
+            OrderFormJobTests.Answer(() => Field<Button>(bulk, "btnSubmitAll").PerformClick());
+            bulk.Dispose();
+            Row("OrdersBookQuery", "ClientCode = 'J2PANIC' AND Status = 'CANCELLED'");
+            Assert.Equal(new[] { "B 3 77.00 CANCELLED" }, Rows("OrdersBookQuery", "ClientCode = 'J2PANIC'").Rows.Cast<DataRow>().Select(r => r["BS"] + " " + r["Quantity"] + " " + Price(r["Price"]) + " " + r["Status"]));
         }
 
         /// <summary>

@@ -288,6 +288,7 @@ namespace EltaDor.Framework.Views
         {
             FormName = form.Name;
             _dataEntryView = new DataEntryView(form, action, buyOrSell, tradeOrderType, data);
+            TakeOrderFieldIds();
             SetDataToBulkOrder(data);
         }
 
@@ -339,7 +340,7 @@ namespace EltaDor.Framework.Views
 
         /// <summary>
         /// The view's columns that name an order field (a key TradingObject.GetValue reads) take that field's id, from which
-        /// AddCompleted_DataRow fills their cells; the columns of a grid with no stored profile are numbered in order.
+        /// AddCompleted_DataRow and AddCompleted fill their cells; the columns of a grid with no stored profile are numbered in order.
         /// </summary>
         private void TakeOrderFieldIds()
         {

@@ -191,6 +191,10 @@ namespace EltaDor.UI.Forms.BulkOrders
                     for (int i = 0; i < ids.Length; i++)
                         _bulkOrderDataEntryView.SetValue(ids[i], dr[columns[i]]);
                     _bulkOrderDataEntryView.setScripDetails_Code(_bulkOrderDataEntryView.OrderTradingObject, dr["Market Segment"].ToString(), dr["Code"].ToString());
+                    // a row handed over to be cancelled (Type DELETE, the panic withdrawal's) cancels the order whose id its ProductType holds
+                    bool cancel = dr["Type"].ToString() == "DELETE";
+                    _bulkOrderDataEntryView.OrderTradingObject.SetValue(632, cancel ? "DELETE" : "ADDORDER");
+                    _bulkOrderDataEntryView.OrderTradingObject.SetValue(629, cancel ? dr["ProductType"] : "");
                     _bulkOrderGridView.Submit(_bulkOrderDataEntryView.OrderTradingObject, dr["Status"].ToString(), Convert.ToInt32(dr["SequenceNO"]));
                 }
                 // the grid shows the rows' new status
