@@ -1875,6 +1875,13 @@ INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType)
   (1, 'QP', 'EXCHANGE', 'Exchange', 'String'),
   (3, 'QP', 'SYMBOL', 'Symbol', 'String');
 UPDATE ColumnDefinition SET IsAlwaysSelected = 1 WHERE ID IN (1, 3, 15, 16, 17, 18, 56, 36, 25, 878, 29, 27, 28, 30);
+-- The basket trading grid's columns (BasketTradingDataItem fields; Add reads the exchange, symbol and weightage at 0, 2 and 5).
+INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType) VALUES
+  (5101, 'BT', 'EXCHANGE', 'Exchange', 'String'), (5102, 'BT', 'CODE', 'Code', 'String'), (5103, 'BT', 'SYMBOL', 'Symbol', 'String'),
+  (5104, 'BT', 'SERIES', 'Series', 'String'), (5105, 'BT', 'BUYSELLTYPE', 'B/S', 'String'), (5106, 'BT', 'WEIGHTAGE', 'Weightage', 'Number'),
+  (5107, 'BT', 'LTP', 'Market Price', 'Number'), (5108, 'BT', 'COUNTERTOUCHLINE', 'Counter TouchLine', 'Number'),
+  (5109, 'BT', 'ACTUALPRICE', 'Price', 'Number'), (5110, 'BT', 'VALUE', 'Value', 'Number'), (5111, 'BT', 'ACTUALQTY', 'Qty', 'Integer'),
+  (5112, 'BT', 'ACTUALVALUE', 'Actual Value', 'Number');
 
 -- The delivery types a trading account offers (ListService "DELIVERYTYPES", and MTF for MTF accounts),
 -- in their first order; the preferences dialog reorders them.

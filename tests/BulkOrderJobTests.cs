@@ -216,6 +216,67 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>
+        /// Job 11: two scrips added to the basket trading window at weightages of 60 and 40, saved as a basket file and loaded
+        /// back into a new window, are bought for a client at the feed's offer prices, each for its share of the basket value
+        /// </summary>
+        [Fact]
+        public void BasketIsSavedLoadedAndTradedForAClient()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token IN (500325, 532540)");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Symbol, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325'), "
+                    + "(532540, 'TCS', 'TCS', 'A', 'TATA CONSULTANCY SERVICES LTD', '532540')");
+                db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID = 'J6T'");
+                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J6T', 'J6 BASKET CLIENT', 'CLI', 'BSE#MARGIN,MAR')");
+            }
+            FeedServer.FeedServer feed = new FeedServer.FeedServer(new System.Collections.Generic.Dictionary<string, string> { { "J6DEALER", "pw" } }, new FeedServer.Market(7, null), 50, false);
+            string file = Path.GetFullPath("J6Basket.bst");
+            Form basket = OrderToolJobTests.Open("Tools.BasketTradingForm");
+            try
+            {
+                feed.Start(0, 0);
+                EltaDorApplication.ConnectToDFC("J6DEALER", "pw", "127.0.0.1", feed.BroadcastPort.ToString());
+                Field<ComboBox>(basket, "cboMarketSegment").SelectedIndex = 1;
+                foreach (string code in new[] { "500325 60", "532540 40" })
+                {
+                    Field<TextBox>(basket, "txtCode").Text = code.Split(' ')[0];
+                    MarketJobTests.Leave(Field<TextBox>(basket, "txtCode"));
+                    Field<TextBox>(basket, "txtWtg").Text = code.Split(' ')[1];
+                    Assert.Equal("", OrderToolJobTests.Answer(DialogResult.OK, Field<Button>(basket, "btnAdd").PerformClick));
+                }
+                Field<TextBox>(basket, "txtValue").Text = "100000";
+                PickFile(file, Field<Button>(basket, "btnSave").PerformClick);
+                basket.Dispose();
+
+                basket = OrderToolJobTests.Open("Tools.BasketTradingForm");
+                PickFile(file, Field<Button>(basket, "btnLoad").PerformClick);
+                VirtualGridDataView view = Field<VirtualGridDataView>(basket, "_basketTradeGridView");
+                Field<TextBox>(basket, "txtValue").Text = "100000";
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); Field<Button>(basket, "btnRefresh").PerformClick();
+                    return view.GetQuotePacketData().Count == 2 && view.GetQuotePacketData().Cast<EltaDor.Framework.Trading.BasketTradingDataItem>().All(i => Convert.ToInt64(i.GetFieldValue("ACTUALQTY", null, false)) > 0); }, Timeout), "quotes");
+                Field<ComboBox>(basket, "cboProCli").Text = "CLI";
+                Field<TextBox>(basket, "txtClient").Text = "J6T";
+                AnswerYes(Field<Button>(basket, "btnSubmit").PerformClick);
+
+                foreach (string scrip in new[] { "RELIANCE 60000", "TCS 40000" })
+                {
+                    string[] order = Order("ClientCode = 'J6T' AND Scrip = '" + scrip.Split(' ')[0] + "'").Split(' ');
+                    double price = double.Parse(order[3], System.Globalization.CultureInfo.InvariantCulture), share = double.Parse(scrip.Split(' ')[1]);
+                    Assert.Equal("B", order[1]);
+                    Assert.InRange(int.Parse(order[2]) * price, share - price, share);
+                }
+            }
+            finally
+            {
+                basket.Dispose();
+                File.Delete(file);
+                EltaDorApplication.DataFeed.disconnect();
+                feed.Dispose();
+            }
+        }
+
         /// <summary>Job 10: a csv file without the client column is refused as invalid and loads no order</summary>
         [Fact]
         public void CsvFileMissingAColumnIsInvalid()

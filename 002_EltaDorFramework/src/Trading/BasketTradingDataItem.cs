@@ -54,10 +54,10 @@ namespace EltaDor.Framework.Trading
         private QuotePacket _clonedQP;
 
         /// <summary>
-        /// Static, so the weightage and buy/sell side are shared by every basket item in the
-        /// process; setting them on one item changes them for all.
+        /// The weightage is the item's own; the buy/sell side is static, so it is shared by every
+        /// basket item in the process and setting it on one item changes it for all.
         /// </summary>
-        private static double _weightage;
+        private double _weightage;
         private static string _buyorsell;
 
         object _lock = new object();

@@ -454,6 +454,8 @@ namespace EltaDor.UI.Forms.BulkOrders
 
             this.FormClosing += new FormClosingEventHandler(BasketTradingForm_FormClosing);
             btnAdd.Click += new EventHandler(btn_Click);
+            btnLoad.Click += new EventHandler(btn_Click);
+            btnSave.Click += new EventHandler(btn_Click);
 		}		
         private void ControlsBinding()
         {
@@ -523,14 +525,14 @@ namespace EltaDor.UI.Forms.BulkOrders
                                 tradingObject = new Framework.Trading.TradingObject(CommandContextSender.STANDARD,
                                                                      Action.ADDORDER,
                                                                      BuyOrSellType.BUY,
-                                                                     TradeOrderType.NONE, quotePacketDataItem.Quote);
+                                                                     TradeOrderType.BASKETORDER, quotePacketDataItem.Quote);
                             }
                             else
                             {
                                 tradingObject = new Framework.Trading.TradingObject(CommandContextSender.STANDARD,
                                                                      Action.ADDORDER,
                                                                      BuyOrSellType.SELL,
-                                                                     TradeOrderType.NONE, quotePacketDataItem.Quote);
+                                                                     TradeOrderType.BASKETORDER, quotePacketDataItem.Quote);
 
                             }
 
@@ -822,7 +824,7 @@ namespace EltaDor.UI.Forms.BulkOrders
             {
                 //Configure save file dialog box
                 saveFileDialog.FileName = strFileName;
-                saveFileDialog.Filter = "Bulk Order Upload Files(*.upl)|*.upl";
+                saveFileDialog.Filter = _fileType;
                 saveFileDialog.InitialDirectory = strSaveToPath;
                 saveFileDialog.RestoreDirectory = true;
                 
@@ -831,9 +833,18 @@ namespace EltaDor.UI.Forms.BulkOrders
                 if (saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     using (FileStream objFs = new FileStream(saveFileDialog.FileName, FileMode.Create))
-                    {   //To binary
+                    {   //To binary: the scrips as the orders ReadFromTextFile reads
+                        ArrayList basket = new ArrayList();
+                        LookupTypes[] fields = { LookupTypes.EXCHANGE, LookupTypes.INSTRUMENTNAME, LookupTypes.SCRIPCODE, LookupTypes.SCRIPNAME, LookupTypes.EXPIRYDATE, LookupTypes.WEIGHTAGE, LookupTypes.BUYSELLTYPE };
+                        foreach (string[] scrip in mapkeys)
+                        {
+                            Framework.Trading.TradingObject eachTo = new Framework.Trading.TradingObject(CommandContextSender.STANDARD, Action.ADDORDER, BuyOrSellType.BUY, TradeOrderType.BASKETORDER, null);
+                            for (int i = 0; i < fields.Length; i++)
+                                eachTo.SetKeyValues((int)fields[i], scrip[i]);
+                            basket.Add(eachTo);
+                        }
                         BinaryFormatter soapFormatter = new BinaryFormatter();
-                        soapFormatter.Serialize(objFs, _basketTradeGridView.GetQuotePacketData());
+                        soapFormatter.Serialize(objFs, basket);
                     }
                 }
             }
@@ -1030,8 +1041,10 @@ namespace EltaDor.UI.Forms.BulkOrders
             switch (((Button)sender).Text.Replace("&", ""))
             {
                 case "Load Basket":
+                    LoadData();
                     break;
                 case "Save Basket":
+                    OpenSaveDialog(string.Empty);
                     break;
                 case "Add":
                     this.Select(true, true);
@@ -1055,9 +1068,9 @@ namespace EltaDor.UI.Forms.BulkOrders
         {
             try
             {
-                int iRowCnt = 0;
-                mapkeys = null;
-                mapkeys = new string[1][];
+                // the scrip goes after those already in the basket
+                int iRowCnt = mapkeys == null ? 0 : mapkeys.Length;
+                Array.Resize(ref mapkeys, iRowCnt + 1);
 
                 string[] strCols = new string[7];
                 strCols[0] = cboMarketSegment.SelectedValue.ToString();
