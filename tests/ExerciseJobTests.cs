@@ -162,7 +162,7 @@ namespace EltaDor.Tests
 
         /// <summary>
         /// Job 14: a pledge and a release of a demat holding, each in the window OpenOrderFormInstance's PLEDGEORDER or
-        /// RELEASEORDER branch creates for it, captioned for its side and sent to the trading server. Nothing raises
+        /// RELEASEORDER branch creates for it, captioned for its side, sent to the trading server and acknowledged. Nothing raises
         /// those commands, so the holding is handed over as the code builds a DP pledge (delivery in) or return.
         /// </summary>
         [Fact]
@@ -196,7 +196,7 @@ namespace EltaDor.Tests
                     form.Close();
                 }
             }
-            Assert.True(SpinWait.SpinUntil(() => MainForm.Calls.Count(c => c == "SetBroadcastMessage(O|Request Submitted. )") == 2, Timeout), "pledge and release sent");
+            Assert.True(SpinWait.SpinUntil(() => MainForm.Calls.Count(c => c.StartsWith("SetBroadcastMessage(O|DP Pledge/Release with DB response 8")) == 2, Timeout), "pledge and release acknowledged");
         }
 
         /// <summary>The client, quantity and account the user types in an exercise window</summary>

@@ -2305,7 +2305,9 @@ namespace EltaDor.Framework.Trading
                                 if (_action.Equals(Action.SQUAREOFF) && _sender.Equals(CommandContextSender.DELIVERYINNORMAL))
                                 {
                                     SetValue(COLUMNDEFID_TRADE_EXCHANGE, "NSE");
-                                    _data[COLUMNDEFID_TRADE_ACTION] = _action.ToString();
+                                    // The request goes out as a new order, the action the DP pledge
+                                    // confirmations know it by.
+                                    _data[COLUMNDEFID_TRADE_ACTION] = Action.ADDORDER.ToString();
                                     SetValue(COLUMNDEFID_TRADE_CLIENTCODE, dataRow["ClientCode"].ToString());
                                     if (ConfigurationService.AutoAsset)
                                     {
@@ -2337,7 +2339,7 @@ namespace EltaDor.Framework.Trading
                                 if (_action.Equals(Action.SQUAREOFF) && _sender.Equals(CommandContextSender.RETURNNORMAL))
                                 {
                                     SetValue(COLUMNDEFID_TRADE_EXCHANGE, "NSE");
-                                    _data[COLUMNDEFID_TRADE_ACTION] = _action.ToString();
+                                    _data[COLUMNDEFID_TRADE_ACTION] = Action.ADDORDER.ToString();
                                     SetValue(COLUMNDEFID_TRADE_CLIENTCODE, dataRow["ClientCode"].ToString());
                                     if (ConfigurationService.AutoAsset)
                                     {

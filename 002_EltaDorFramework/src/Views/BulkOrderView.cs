@@ -289,6 +289,7 @@ namespace EltaDor.Framework.Views
             FormName = form.Name;
             _dataEntryView = new DataEntryView(form, action, buyOrSell, tradeOrderType, data);
             SetDataToBulkOrder(data);
+            TakeOrderFieldIds();
         }
 
         public BulkOrderView(IVirtualGrid grid, ContextMenuStrip contextMenu, string dataSourceType, string viewName, string reportName, string filterCondition, bool multipleRowSelection)
@@ -339,7 +340,7 @@ namespace EltaDor.Framework.Views
 
         /// <summary>
         /// The view's columns that name an order field (a key TradingObject.GetValue reads) take that field's id, from which
-        /// AddCompleted_DataRow fills their cells; the columns of a grid with no stored profile are numbered in order.
+        /// AddCompleted and AddCompleted_DataRow fill their cells; the columns of a grid with no stored profile are numbered in order.
         /// </summary>
         private void TakeOrderFieldIds()
         {

@@ -3,6 +3,7 @@ namespace EltaDor.UI.Controllers
     using System;
     using System.Collections.Generic;
     using System.Data;
+    using System.Linq;
     using System.Reflection;
 
     using EltaDor.DAL;
@@ -12,8 +13,9 @@ namespace EltaDor.UI.Controllers
 
     /// <summary>
     /// Made once at start: fills EltaDorApplication.ColumnDefinitions with the order columns, every
-    /// TradingObject column id as a field keyed by its name; quantities are whole numbers, prices
-    /// decimals and the rest text, and the other names the order code and the order slicing grid read some of them by; then
+    /// TradingObject column id as a field keyed by its name (the order's own TRADE_ fields first, so ORDERTYPE is the
+    /// order type sent, 626, not the order window's kind, 165); quantities are whole numbers, prices
+    /// decimals and the rest text, and the other names the order code, the order slicing grid and the bulk order grid read some of them by; then
     /// the quote columns of the ColumnDefinition table, with those a grid shows before its profile is
     /// stored marked always selected, and the RMS request columns.
     /// </summary>
@@ -21,7 +23,7 @@ namespace EltaDor.UI.Controllers
     {
         public ColumnMapper()
         {
-            foreach (FieldInfo field in typeof(TradingObject).GetFields(BindingFlags.Public | BindingFlags.Static))
+            foreach (FieldInfo field in typeof(TradingObject).GetFields(BindingFlags.Public | BindingFlags.Static).OrderBy(f => !f.Name.StartsWith("COLUMNDEFID_TRADE_")))
             {
                 if (!field.IsLiteral || field.FieldType != typeof(int) || !field.Name.StartsWith("COLUMNDEFID_"))
                 {
@@ -44,7 +46,16 @@ namespace EltaDor.UI.Controllers
                 { "KSCRIPNAME", TradingObject.COLUMNDEFID_SCRIPNAME }, { "KD3", TradingObject.COLUMNDEFID_INSTRUMENTNAME }, { "KD5", TradingObject.COLUMNDEFID_EXPIRYDATE },
                 { "KD7", TradingObject.COLUMNDEFID_OPTIONTYPE }, { "KPROCLI", TradingObject.COLUMNDEFID_PROCLI }, { "KDELVTYPE", TradingObject.COLUMNDEFID_DELIVERYTYPE },
                 { "SLICESTATUS", TradingObject.COLUMNDEFID_SLICE_STATUS }, { "SLICETYPE", TradingObject.COLUMNDEFID_SLICE_TYPE },
-                { "SLICESCHEDULEDTIME", TradingObject.COLUMNDEFID_SLICE_SCHEDULEDTIME }, { "SEQUENCENO", TradingObject.COLUMNDEFID_BULK_SEQUENCENO } })
+                { "SLICESCHEDULEDTIME", TradingObject.COLUMNDEFID_SLICE_SCHEDULEDTIME }, { "SEQUENCENO", TradingObject.COLUMNDEFID_BULK_SEQUENCENO },
+                // the bulk order grid's (table BulkOrder)
+                { "MARKET SEGMENT", TradingObject.COLUMNDEFID_TRADE_EXCHANGE }, { "INSTRUMENT NAME", TradingObject.COLUMNDEFID_INSTRUMENTNAME }, { "SR. /GRP.", TradingObject.COLUMNDEFID_SERIES },
+                { "EXPIRY DATE", TradingObject.COLUMNDEFID_EXPIRYDATE }, { "STRIKE PRICE", TradingObject.COLUMNDEFID_STRIKEPRICE }, { "OPTION TYPE", TradingObject.COLUMNDEFID_OPTIONTYPE },
+                { "B/S", TradingObject.COLUMNDEFID_TRADE_BUYORSELL }, { "PRO/CLI", TradingObject.COLUMNDEFID_PROCLI }, { "CLIENT", TradingObject.COLUMNDEFID_TRADE_CLIENTCODE },
+                { "STATUS", TradingObject.COLUMNDEFID_BULK_STATUS }, { "REASON/MESSAGE", TradingObject.COLUMNDEFID_BULK_ERROR }, { "PRODUCT TYPE", TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT },
+                { "DELV. TYPE", TradingObject.COLUMNDEFID_DELIVERYTYPE }, { "DISCLOSED QUANTITY", TradingObject.COLUMNDEFID_TRADE_DISCLOSEQTY }, { "CP BROKER", TradingObject.COLUMNDEFID_TRADE_CPBROKER },
+                { "VALIDITY", TradingObject.COLUMNDEFID_TRADE_ORDERTERMS }, { "TRIGGER PRICE", TradingObject.COLUMNDEFID_TRADE_TRIGPRICE }, { "AUCTION NO", TradingObject.COLUMNDEFID_TRADE_AUCTIONNO },
+                { "GOOD TILL DAYS", TradingObject.COLUMNDEFID_TRADE_TERMVALIDITY }, { "CATEGORY", TradingObject.COLUMNDEFID_ORDERCATEGORY }, { "SCRIP NAME", TradingObject.COLUMNDEFID_SCRIPNAME },
+                { "USER REMARKS", TradingObject.COLUMNDEFID_TRADE_USERREMARK } })
             {
                 EltaDorApplication.ColumnDefinitions.Add(new ColumnDefinition { ID = alias.Value, Key = alias.Key, Source = "TO" });
             }
