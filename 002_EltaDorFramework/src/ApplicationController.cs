@@ -2043,7 +2043,7 @@ namespace EltaDor.Framework
                         {
                             reportClass.ClientCode = "ALL";
                         }
-                        else if (reportParams.ReportDownloadType == ReportDownloadType.For || reportParams.ReportDownloadType == ReportDownloadType.PreviousTrade)
+                        else if (reportParams.ReportDownloadType == ReportDownloadType.For || reportParams.ReportDownloadType == ReportDownloadType.PreviousTrade || reportParams.ReportDownloadType == ReportDownloadType.OIHistory)
                         {
                             reportClass.ClientCode = reportParams.ClientCode;
                         }

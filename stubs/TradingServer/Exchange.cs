@@ -53,7 +53,7 @@ namespace EltaDor.Stubs.TradingServer
             public DateTime Time = DateTime.Now;
         }
 
-        /// <summary>An order confirmation (21), trade (26) or order instruction (51) for the user who placed it</summary>
+        /// <summary>An order confirmation (21), trade (26) or order instruction, new (51) or picked (53), for the user who placed it</summary>
         public class Message
         {
             public string User, Type;
@@ -70,6 +70,7 @@ namespace EltaDor.Stubs.TradingServer
         private readonly List<Order> _orders = new List<Order>();
         private readonly List<Trade> _trades = new List<Trade>();
         private readonly List<Order> _instructions = new List<Order>();
+        private readonly List<Tuple<Order, object[]>> _instructionStates = new List<Tuple<Order, object[]>>();
         private readonly List<Order> _sips = new List<Order>();
         private readonly List<Tuple<Order, object[]>> _states = new List<Tuple<Order, object[]>>();
         private readonly Dictionary<string, DataTable> _held = new Dictionary<string, DataTable>(StringComparer.OrdinalIgnoreCase);
@@ -78,7 +79,7 @@ namespace EltaDor.Stubs.TradingServer
 
         /// <summary>
         /// Action ADDORDER (ADD from a cleared or derivative order window) places an order, CONFIRM modifies and DELETE cancels the order named by OREOrderID / BrokerTranID;
-        /// NEW (the order instruction window) keeps an order instruction. An exercise (OrderType EXERCISE) is kept ACCEPTED and never trades.
+        /// NEW (the order instruction window) keeps an order instruction and PICK picks the one named by FAOrderID. An exercise (OrderType EXERCISE) is kept ACCEPTED and never trades.
         /// A DP pledge or release of a holding (OrderType DPPLEDGE, whatever the action) is numbered and acknowledged.
         /// Refusals throw ArgumentException with the text for the client.
         /// </summary>
@@ -88,6 +89,8 @@ namespace EltaDor.Stubs.TradingServer
             Order order;
             if (Server.Get(fields, "OrderType").ToUpper() == "DPPLEDGE")
                 return Pledge(user, fields);
+            if (action == "PICK")
+                return Pick(Server.Get(fields, "FAOrderID"), messages);
             if (action == "ADDORDER" || action == "ADD" || action == "NEW")
             {
                 order = new Order { User = user, Fields = fields, Side = Server.Get(fields, "BuySellIndicator").ToUpper() };
@@ -180,12 +183,31 @@ namespace EltaDor.Stubs.TradingServer
             instruction.Status = "Unpicked";
             instruction.Id = ++_instructionNo;
             _instructions.Add(instruction);
+            messages.Add(InstructionMessage(instruction, "51"));
+            return instruction;
+        }
+
+        /// <summary>An Unpicked order instruction picked by a dealer is kept Picked, and its user is sent an OrderInstructionPickFA message (53)</summary>
+        private Order Pick(string id, List<Message> messages)
+        {
+            Order instruction = _instructions.FirstOrDefault(o => o.Id.ToString() == id);
+            if (instruction == null || instruction.Status != "Unpicked")
+                throw new ArgumentException("FAOrder id " + id + (instruction == null ? " not found" : " is " + instruction.Status));
+            instruction.Status = "Picked";
+            messages.Add(InstructionMessage(instruction, "53"));
+            return instruction;
+        }
+
+        /// <summary>The instruction as it stands now, one state of its OIHistory report, in its message of the type given</summary>
+        private Message InstructionMessage(Order instruction, string type)
+        {
+            _instructionStates.Add(Tuple.Create(instruction, new object[] { instruction.Id, Client(instruction), instruction["TradingAccount"], instruction["Exchange"],
+                instruction["Scrip"], instruction.Side, instruction.Quantity, F(instruction.Price), instruction.Status, DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) }));
             Dictionary<string, string> fields = OrderFields(instruction);
             Put(fields, "FAOrderID", instruction.Id.ToString());
             Put(fields, "Quantity", instruction.Quantity.ToString());
             Put(fields, "OIStatus", instruction.Status);
-            messages.Add(new Message { User = instruction.User, Type = "51", Fields = fields });
-            return instruction;
+            return new Message { User = instruction.User, Type = type, Fields = fields };
         }
 
         /// <summary>
@@ -409,7 +431,7 @@ namespace EltaDor.Stubs.TradingServer
         /// <summary>
         /// A report of the user's own orders: every state of each (ClientActivity or OrderHistory), trades (TradeLog or Trade), positions
         /// (NetPosition, NetPositionToday), delivery obligations of the traded scrips (Obligation), VTD orders (VTDMIS), trades as delimited text
-        /// (TradeLogHistory, between FromDate and ToDate), order instructions (FADealerOIBook, FATerminalOIBook) or SIPs (SIPMASTER); holdings (Assets or DPHoldingReport)
+        /// (TradeLogHistory, between FromDate and ToDate), order instructions (FADealerOIBook, FATerminalOIBook), each state of one (OIHistory) or SIPs (SIPMASTER); holdings (Assets or DPHoldingReport)
         /// and margins (ClientMargin, ClientMarginAll) from the tables the server holds with what the user's trading has used of them; the dealer's
         /// clients (code and name): all of them (DealerClientMap) or those the client code asked for matches, % standing for any text (ActiveClient,
         /// none when the dealer has no such client); an exchange
@@ -567,6 +589,12 @@ namespace EltaDor.Stubs.TradingServer
                     Columns(table, "FAOrderID OrderID ClientCode TradingAccount Exchange Scrip BuySellIndicator Quantity Price Status OIStatus");
                     foreach (Order o in _instructions.Where(wanted))
                         Row(table, o.Id, "", Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], o.Side, o.Quantity, F(o.Price), o.Status, o.Status);
+                    break;
+                case "OIHISTORY":
+                    // every state of the user's order instruction whose FAOrderID is asked for (as the client code)
+                    Columns(table, "FAOrderID ClientCode TradingAccount Exchange Scrip BuySellIndicator Quantity Price OIStatus DateTime");
+                    foreach (Tuple<Order, object[]> state in _instructionStates.Where(t => t.Item1.User.Equals(user, StringComparison.OrdinalIgnoreCase) && t.Item1.Id.ToString() == clientCode))
+                        Row(table, state.Item2);
                     break;
                 case "SIPMASTER":
                     // the user's plans: the one whose code is asked for (ReportType, 0 for all) of the frequency asked for (FrequencyID, -1 for all)

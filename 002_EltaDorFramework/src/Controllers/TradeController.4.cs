@@ -23,13 +23,13 @@ namespace EltaDor.Framework.Controllers
         /// Handles an order or trade message from the trading server. Its KEY=value$ pairs fill a
         /// TradesEntity by property name (case ignored, unknown keys skipped); the message type
         /// becomes the Work code that startProcessingReverseMessage dispatches on. An order
-        /// instruction goes to the OI books instead.
+        /// instruction, new or picked, goes to the OI books instead.
         /// </summary>
         public void OnTradeMessageReceived(string responseString, MessageType messageType)
         {
             try
             {
-                if (messageType == MessageType.OrderInstructionFA)
+                if (messageType == MessageType.OrderInstructionFA || messageType == MessageType.OrderInstructionPickFA)
                 {
                     OnOrderInstruction(responseString);
                     return;

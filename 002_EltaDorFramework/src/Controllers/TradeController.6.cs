@@ -341,7 +341,7 @@ namespace EltaDor.Framework.Controllers
             string exchange = null;
             // These reports are written to CSV files, not to the database. The header row and the
             // data rows come from the same table.
-            if (tableName.ToUpper().Equals("BhavCopyReport".ToUpper()) || tableName.ToUpper().Equals("TradeLogHistory".ToUpper()) || tableName.Contains("OnlineBackupTrade") || tableName.Contains("OnlineBackupOrder") || tableName.Contains("OnlineBackupSpread"))
+            if (tableName.ToUpper().Equals("BhavCopyReport".ToUpper()) || tableName.ToUpper().Equals("TradeLogHistory".ToUpper()) || tableName.ToUpper().Equals("OIHistory".ToUpper()) || tableName.Contains("OnlineBackupTrade") || tableName.Contains("OnlineBackupOrder") || tableName.Contains("OnlineBackupSpread"))
             {
                 if (ds.Tables.Count > 0 && ds.Tables[0] != null && ds.Tables[0].Rows.Count > 0)
                 {
@@ -359,6 +359,9 @@ namespace EltaDor.Framework.Controllers
                         filepath = ConfigurationService.OnlineBackUpOrder;
                     else if (tableName.Contains("OnlineBackupSpread"))
                         filepath = ConfigurationService.OnlineBackUpSpread;
+                    // An order instruction's history goes to the day's file the OI history window reads.
+                    else if (tableName.ToUpper().Equals("OIHistory".ToUpper()))
+                        filepath = ConfigurationService.GetBhavCopyFolder() + "\\OIHistoryView" + System.DateTime.Today.ToString("ddMMyyyy") + ".csv";
                     exchange = dtb.Rows[0]["Exchange"].ToString();
                     StringBuilder sb = new StringBuilder();
 
@@ -384,9 +387,9 @@ namespace EltaDor.Framework.Controllers
                     }
                     System.IO.File.WriteAllText(filepath, sb.ToString());
                 }
-                if (tableName.ToUpper().Equals("BhavCopyReport".ToUpper()) || tableName.ToUpper().Equals("TradeLogHistory".ToUpper()))
+                if (tableName.ToUpper().Equals("BhavCopyReport".ToUpper()) || tableName.ToUpper().Equals("TradeLogHistory".ToUpper()) || tableName.ToUpper().Equals("OIHistory".ToUpper()))
                 {
-                    // Bhav copy and trade log history finish here, after at most one file write.
+                    // Bhav copy, trade log history and OI history finish here, after at most one file write.
                     EltaDorApplication.MainFormController.ReportsDownloadCompleted(tableName, exchange);
                     return;
                 }

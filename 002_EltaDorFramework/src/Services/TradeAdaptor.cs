@@ -9,7 +9,8 @@ namespace EltaDor.Framework.Services
     /// <summary>
     /// Carries order commands from grids, menus and market windows to the main form, which opens
     /// the order window for them. A command raised for an order window is joined to the main
-    /// form's branch that opens it, with the data that branch reads.
+    /// form's branch that opens it, with the data that branch reads; a pick of an order
+    /// instruction goes to the trading server.
     /// </summary>
     public class TradeAdaptor
     {
@@ -64,7 +65,9 @@ namespace EltaDor.Framework.Services
         {
             Action action = GetAction(context.Command);
             Branch branch;
-            if (Branches.TryGetValue(context.Command, out branch))
+            if (action == Action.PICK)
+                EltaDorApplication.TradeController.PlaceOrder(Instruction(context, action), null);
+            else if (Branches.TryGetValue(context.Command, out branch))
                 EltaDorApplication.MainFormController.OpenOrderFormInstance(action, context.BuyOrSell, branch.Command, branch.Data(context, action), context.Sender);
             else
                 EltaDorApplication.MainFormController.OpenOrderFormInstance(action, context.BuyOrSell, context.Command, context.Data, context.Sender);
@@ -95,6 +98,18 @@ namespace EltaDor.Framework.Services
         {
             return (context, action) => new TradingObject[] { new TradingObject(sender, bookAction, context.BuyOrSell,
                 orderType ?? OrderType(((System.Data.DataRow)context.Data)["Exchange"].ToString()), context.Data) };
+        }
+
+        /// <summary>
+        /// The trading server's request for an order instruction's row (a dealer's pick from the
+        /// pool): the action on the instruction named by its FAOrderID, of its exchange's kind.
+        /// </summary>
+        private static TradingObject Instruction(TradingCommandContext context, Action action)
+        {
+            System.Data.DataRow row = (System.Data.DataRow)context.Data;
+            TradingObject instruction = new TradingObject(context.Sender, action, context.BuyOrSell, OrderType(row["Exchange"].ToString()), null);
+            instruction.SetValue(TradingObject.COLUMNDEFID_TRADE_FAORDERID, row["FAOrderID"].ToString());
+            return instruction;
         }
 
         /// <summary>
@@ -133,7 +148,8 @@ namespace EltaDor.Framework.Services
                 case Commands.PlaceBuyOrder:
                 case Commands.NETPOSITIONCONVERSION: return Action.MODIFYTRADE;
                 case Commands.BULKMODIFYORDER: return Action.BULKMODIFYORDER;
-                case Commands.FAPICKORDER: return Action.PICK;
+                case Commands.FAPICKORDER:
+                case Commands.PickOrder: return Action.PICK;
                 case Commands.FAUNPICKORDER: return Action.UNPICK;
                 case Commands.REJECTINSTRUCTION: return Action.REJECTINSTRUCTION;
                 case Commands.READJUSTMENT: return Action.READJUSTMENT;

@@ -768,6 +768,7 @@ namespace EltaDor.Framework.Trading
             columnDefinitions.Add(EltaDorApplication.ColumnDefinitions[EltaDorApplication.ColumnDefinitions.IndexOf(COLUMNDEFID_TRADE_ISSQUAREOFF)]);
             columnDefinitions.Add(EltaDorApplication.ColumnDefinitions[EltaDorApplication.ColumnDefinitions.IndexOf(COLUMNDEFID_TRADE_WEIGHTAGE)]);
             columnDefinitions.Add(EltaDorApplication.ColumnDefinitions[EltaDorApplication.ColumnDefinitions.IndexOf(COLUMNDEFID_TRADE_PROTPER)]);
+            columnDefinitions.Add(EltaDorApplication.ColumnDefinitions[EltaDorApplication.ColumnDefinitions.IndexOf(COLUMNDEFID_TRADE_FAORDERID)]);
 
             return columnDefinitions;
         }

@@ -123,6 +123,7 @@ namespace EltaDor.Framework.Trading
             _data[COLUMNDEFID_TRADE_EXERCISETYPE] = "";
             _data[COLUMNDEFID_TRADE_EXCHANGEORDERID] = "";
             _data[COLUMNDEFID_TRADE_OREORDERID] = "";
+            _data[COLUMNDEFID_TRADE_FAORDERID] = "";
             _data[COLUMNDEFID_TRADE_TRANID] = "";
             _data[COLUMNDEFID_TRADE_EXCHANGETRADEID] = "";
             _data[COLUMNDEFID_TRADE_TRADEMODIFYTYPE] = "";

@@ -385,16 +385,17 @@ namespace EltaDor.UI.Controllers
         }
 
         /// <summary>
-        /// Refreshes the bhav copy or previous-trade window after its download. It disables order
+        /// Refreshes the bhav copy, previous-trade or OI history window after its download. It disables order
         /// buttons for "OrderEnableDisable", and it trims the open-window drop-down.
         /// </summary>
         public void ReportsDownloadCompleted(string reportName, string exchange)
         {
             // The first check ignores case, but the renames below need the exact spelling. A name
             // like "BHAVCOPYREPORT" passes the check, keeps its name, and then matches no form.
-            if (reportName.ToUpper().Equals("BhavCopyReport".ToUpper()) || reportName.ToUpper().Equals("TradeLogHistory".ToUpper()))
+            if (reportName.ToUpper().Equals("BhavCopyReport".ToUpper()) || reportName.ToUpper().Equals("TradeLogHistory".ToUpper()) || reportName.ToUpper().Equals("OIHistory".ToUpper()))
             {
                 if (reportName.Equals("TradeLogHistory")) reportName = "PreviousTradeForm";
+                if (reportName.Equals("OIHistory")) reportName = "OIHistoryView";
                 if (reportName.Equals("BhavCopyReport")) reportName = "BhavCopyForm";
 
                 try
