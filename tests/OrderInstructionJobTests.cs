@@ -22,7 +22,8 @@ namespace EltaDor.Tests
 {
     /// <summary>
     /// Job 15: an order instruction entered in the order instruction window reaches the trading server
-    /// stand-in and comes back, as its instruction message, in the OI book and the order pool the dealer has open.
+    /// stand-in and comes back, as its instruction message, in the OI book and the order pool the dealer has open;
+    /// picked from the pool, both list it Picked, and its OI history lists each of its states.
     /// </summary>
     public class OrderInstructionJobTests : IDisposable
     {
@@ -38,6 +39,9 @@ namespace EltaDor.Tests
             FrameworkTests.DefineOrderColumns();
             MarketTests.MapContextMenus();
             Controller = new TradeController();
+            // as EltaDorApplication.InitialiseServices sets them at start (the OI history window reads its file with ProcessCSVFile)
+            EltaDorApplication.TradeAdaptor = EltaDorApplication.TradeAdaptor ?? new TradeAdaptor();
+            EltaDorApplication.ProcessCSVFile = EltaDorApplication.ProcessCSVFile ?? new ProcessCSVFile();
         }
 
         public OrderInstructionJobTests()
@@ -54,7 +58,7 @@ namespace EltaDor.Tests
         }
 
         [Fact]
-        public void SubmittedInstructionShowsInTheOpenOIBookAndOrderPool()
+        public void SubmittedInstructionShowsInTheOpenOIBookAndOrderPoolIsPickedAndHasItsHistory()
         {
             // the dealer has the OI book and the order pool open, as their menu items open them
             EltaDor.UI.Forms.Orders.OIBookForm book = new EltaDor.UI.Forms.Orders.OIBookForm { Text = "Order Instruction Book" };
@@ -79,11 +83,23 @@ namespace EltaDor.Tests
                 Field<Button>(entry, "btnSubmit").PerformClick();
 
                 // both list it as the trading server's instruction message arrives, without a refresh
-                foreach (Form form in new Form[] { book, pool })
+                Listed(new Form[] { book, pool }, "Unpicked");
+
+                // the dealer picks it from the pool: clicks its row, Pick, says yes; the pool and the book list it Picked
+                Click(pool);
+                Assert.Equal("Do you want to Pick this Order|", OrderToolJobTests.Answer(DialogResult.Yes, Field<ContextMenuStrip>(pool, "ctxtMenuOrderPool").Items["mnuPick"].PerformClick));
+                Listed(new Form[] { pool, book }, "Picked");
+
+                // OI History on the book's row (clicked): its states, from the trading server's history of it (the main window refreshes the window once it is downloaded)
+                Click(book);
+                Assert.Equal("", OrderToolJobTests.Answer(DialogResult.OK, Field<ContextMenuStrip>(book, "ctxtMenuOrderPool").Items["mnuOIHistory"].PerformClick));
+                Assert.True(MainForm.Called("ReportsDownloadCompleted(OIHistory,BSE)"), "OI history downloaded");
+                using (EltaDor.UI.Forms.Orders.OIHistoryView history = Application.OpenForms.OfType<EltaDor.UI.Forms.Orders.OIHistoryView>().Single())
                 {
-                    VirtualGridDataView grid = Field<VirtualGridDataView>(form, "_FaOrderBookView");
-                    SpinWait.SpinUntil(() => { Application.DoEvents(); return grid.RowCount > 0; }, Timeout);
-                    Assert.Equal(new[] { "J7CLIENT BSE 500325 B 7 55 Unpicked" }, grid.GetQuotePacketData().Cast<DataRow>().Select(r => r["ClientCode"] + " " + r["Exchange"] + " " + r["Scrip"] + " " + r["BuySellIndicator"] + " " + r["Quantity"] + " " + r["Price"] + " " + r["OIStatus"]));
+                    history.RefreshForm();
+                    VirtualGridDataView states = (VirtualGridDataView)Field<EltaDor.CustomControls.VirtualGrid>(history, "grdOIHistoryView").DataSource;
+                    Assert.Equal(new[] { "J7CLIENT 7 Unpicked", "J7CLIENT 7 Picked" }, Enumerable.Range(0, states.RowCount).Select(r => states.GetCellValue(r, "ClientCode") + " "
+                        + states.GetCellValue(r, "Quantity") + " " + states.GetCellValue(r, "OIStatus")));
                 }
             }
             finally
@@ -92,6 +108,28 @@ namespace EltaDor.Tests
                 pool.Dispose();
                 book.Dispose();
             }
+        }
+
+        /// <summary>Waits until each form's grid lists the instruction in the state given</summary>
+        static void Listed(Form[] forms, string state)
+        {
+            foreach (Form form in forms)
+            {
+                VirtualGridDataView grid = Field<VirtualGridDataView>(form, "_FaOrderBookView");
+                Func<string[]> rows = () => (grid.GetQuotePacketData() ?? new System.Collections.ArrayList()).Cast<DataRow>().Select(r => r["ClientCode"] + " " + r["Exchange"] + " " + r["Scrip"] + " " + r["BuySellIndicator"] + " " + r["Quantity"] + " " + r["Price"] + " " + r["OIStatus"]).ToArray();
+                string[] wanted = { "J7CLIENT BSE 500325 B 7 55 " + state };
+                SpinWait.SpinUntil(() => { Application.DoEvents(); return rows().SequenceEqual(wanted); }, Timeout);
+                Assert.Equal(wanted, rows());
+            }
+        }
+
+        /// <summary>The user clicks the first row of the form's grid</summary>
+        static void Click(Form form)
+        {
+            form.Activate();
+            Field<EltaDor.CustomControls.VirtualGrid>(form, "grdOrderPool").Focus();
+            Field<EltaDor.CustomControls.VirtualGrid>(form, "grdOrderPool").CurrentCell.MoveTo(1, 1);
+            Field<VirtualGridDataView>(form, "_FaOrderBookView").DataCellClicked(1, 1, false, false, false);
         }
 
         static T Field<T>(object target, string name)

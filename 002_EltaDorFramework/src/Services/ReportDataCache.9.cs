@@ -33,7 +33,8 @@ namespace EltaDor.Framework.Services
                     DataTable ChangedTable = null;
                     string TableName = GetTableName(ReportName);
 
-                    if (isMappedReport(TableName) && DataCache.Tables.Contains(TableName))
+                    // A report the cache doesn't map (no table name, as the OI books) has no row here to remove.
+                    if (TableName != null && isMappedReport(TableName) && DataCache.Tables.Contains(TableName))
                     {
                         strPrimaryKey = getPrimaryKey(TableName);
                         ChangedTable = DataCache.Tables[TableName];
