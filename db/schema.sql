@@ -854,7 +854,7 @@ CREATE TABLE IF NOT EXISTS `MessageLog` (
   `TradingAccount` VARCHAR(100),
   `BasketName` VARCHAR(100)
 );
--- the bulk order window's rows (BulkOrderView, BasketManagement): its grid columns, SequenceNO and ISChecked
+-- the bulk order window's rows (BulkOrderView, BasketManagement): its grid columns, the basket's Weightage, SequenceNO and ISChecked
 CREATE TABLE IF NOT EXISTS `BulkOrder` (
   `Market Segment` VARCHAR(100),
   `Instrument Name` VARCHAR(100),
@@ -885,6 +885,7 @@ CREATE TABLE IF NOT EXISTS `BulkOrder` (
   `ProductType` VARCHAR(100),
   `Scrip Name` VARCHAR(100),
   `User Remarks` VARCHAR(100),
+  `Weightage` VARCHAR(100),
   `SequenceNO` BIGINT,
   `ISChecked` VARCHAR(10)
 );

@@ -282,6 +282,51 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>
+        /// Job 11: a basket of two scrips made in the basket management window (weightages 60 and 40) shows its columns, is
+        /// saved with Save Basket and loaded back with Load Basket into a new window
+        /// </summary>
+        [Fact]
+        public void BasketIsMadeSavedAndLoadedInBasketManagement()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token IN (500325, 532540)");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Symbol, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325'), "
+                    + "(532540, 'TCS', 'TCS', 'A', 'TATA CONSULTANCY SERVICES LTD', '532540')");
+            }
+            string file = Path.GetFullPath("J6Basket.csv");
+            string[][] basketRows = { new[] { "Market Segment", "Code", "Symbol", "Weightage", "B/S" }, new[] { "BSE", "500325", "RELIANCE", "60", "BUY" }, new[] { "BSE", "532540", "TCS", "40", "SELL" } };
+            // the workspace folder the installation ships, where the basket's file dialogs open
+            Directory.CreateDirectory(ConfigurationService.getWorkSpacePath());
+            Form basket = OrderToolJobTests.Open("Tools.BasketManagement");
+            try
+            {
+                foreach (string[] scrip in basketRows.Skip(1))
+                {
+                    Field<ComboBox>(basket, "cboMarketSegment").SelectedIndex = 1;
+                    Field<ComboBox>(basket, "cboBuySell").SelectedIndex = scrip[4] == "BUY" ? 0 : 1;
+                    Field<TextBox>(basket, "txtCode").Text = scrip[1];
+                    MarketJobTests.Leave(Field<TextBox>(basket, "txtCode"));
+                    Field<TextBox>(basket, "txtWeightage").Text = scrip[3];
+                    MarketJobTests.Leave(Field<TextBox>(basket, "txtWeightage"));
+                    Assert.Equal("", OrderToolJobTests.Answer(DialogResult.OK, Field<Button>(basket, "btnAdd").PerformClick));
+                }
+                Assert.Equal(basketRows, MarketTests.Cells(basket, "grdBasketManagement"));
+                PickFile(file, Field<Button>(basket, "btnSave").PerformClick);
+                basket.Dispose();
+
+                basket = OrderToolJobTests.Open("Tools.BasketManagement");
+                PickFile(file, Field<Button>(basket, "btnLoad").PerformClick);
+                Assert.Equal(basketRows, MarketTests.Cells(basket, "grdBasketManagement"));
+            }
+            finally
+            {
+                basket.Dispose();
+                File.Delete(file);
+            }
+        }
+
         /// <summary>Job 10: a csv file without the client column is refused as invalid and loads no order</summary>
         [Fact]
         public void CsvFileMissingAColumnIsInvalid()

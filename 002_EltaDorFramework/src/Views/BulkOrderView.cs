@@ -2689,6 +2689,10 @@ namespace EltaDor.Framework.Views
             {
                 bulkTable.Columns.Add("Type");
             }
+            if (!bulkTable.Columns.Contains("Weightage"))
+            {
+                bulkTable.Columns.Add("Weightage");
+            }
             if (!ValidateCsvUploadedDataColumnsAndReorderColumns(ref bulkTable))
             {
                 return false;

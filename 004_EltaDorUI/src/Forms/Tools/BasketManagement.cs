@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using EltaDor.UI.Forms.Base;
@@ -660,7 +661,7 @@ namespace EltaDor.UI.Forms.Tools
         #endregion
 
         /// <summary>
-        /// Writes a header line from the selected column names, then one line per data row, with
+        /// Writes a header line from the names of all the view's columns (those a loaded file must have), then one line per data row, with
         /// every cell followed by a comma. Commas inside a cell become spaces so the column count
         /// stays fixed. Example: "A,B" is written as "A B,".
         /// </summary>
@@ -685,18 +686,18 @@ namespace EltaDor.UI.Forms.Tools
                 {
                     string[][] data;
                     int bulkOrderCount = _bulkOrderGridView.RowCount;
-                    for (int col_cnt = 0; col_cnt < _bulkOrderGridView.SelectedColumns.Count; col_cnt++)
-                        sb.Append(_bulkOrderGridView.SelectedColumns[col_cnt] + ",");
+                    for (int col_cnt = 0; col_cnt < _bulkOrderGridView.AvailableColumns.Count; col_cnt++)
+                        sb.Append(_bulkOrderGridView.AvailableColumns[col_cnt] + ",");
                     sb.AppendLine(); //Add CSV column headings
 
-                    data = _bulkOrderGridView.GetFullData(false);
+                    data = _bulkOrderGridView.GetFullData(true);
                     // Data rows start at index 1 because index 0 of GetFullData holds the header
                     // row.
                     for (int row_cnt = 1; row_cnt <= bulkOrderCount; row_cnt++)
                     {
-                        for (int col_cnt = 0; col_cnt < _bulkOrderGridView.SelectedColumns.Count; col_cnt++)
+                        for (int col_cnt = 0; col_cnt < _bulkOrderGridView.AvailableColumns.Count; col_cnt++)
                         {
-                            data_cell = data[row_cnt][col_cnt];
+                            data_cell = data[row_cnt][col_cnt] ?? string.Empty;
                             if (data_cell.Contains(",")) //if cell contains ',', DataRow will split into more cells 
                                 data_cell = data_cell.Replace(",", " ");
                             sb.Append(data_cell + ",");
@@ -802,6 +803,11 @@ namespace EltaDor.UI.Forms.Tools
             _bulkOrderGridView.BackGroundColor = Color.White;
             _bulkOrderGridView.ForeGroundColor = Color.Black;
             _bulkOrderGridView.CanMoveColumn = false;
+            // Until a profile of the basket is stored, the grid shows the basket's columns, with the code and the weightage
+            // where Add reads them (1 and 3), rather than every bulk order column.
+            if (_bulkOrderGridView.ViewColumnProfile.ColumnProfileName == null)
+                _bulkOrderGridView.SelectedColumns = new ArrayList(Array.ConvertAll(new[] { "Market Segment", "Code", "Symbol", "Weightage", "B/S" },
+                    name => _bulkOrderGridView.AvailableColumns.Cast<ColumnDefinition>().First(c => c.DisplayText == name)));
             grdBasketManagement.DataSource = _bulkOrderGridView;
 
             //Set Trade Entry controls.
