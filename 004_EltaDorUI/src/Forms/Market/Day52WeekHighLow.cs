@@ -118,9 +118,10 @@ namespace EltaDor.UI.Forms.Market
             ArrayList watchListData = EltaDorApplication.WatchController.GetRegisteredSecurities("Market Watch");
             if (watchListData != null)
             {
+                // The feed thread removes quotes while the list is copied: a slot it emptied is skipped.
                 foreach (QuotePacket quotePacket in watchListData.ToArray())
                 {
-                    if (!cboExchange.Text.Equals(quotePacket.SourceName))
+                    if (quotePacket == null || !cboExchange.Text.Equals(quotePacket.SourceName))
                     {
                         continue;
                     }

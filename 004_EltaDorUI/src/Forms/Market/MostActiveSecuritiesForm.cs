@@ -145,9 +145,10 @@ namespace EltaDor.UI.Forms.Market
             ArrayList watchListData = EltaDorApplication.WatchController.GetRegisteredSecurities("Market Watch");
             if (watchListData != null)
             {
+                // The feed thread removes quotes while the list is copied: a slot it emptied is skipped.
                 foreach (QuotePacket quotePacket in watchListData.ToArray())
                 {
-                    if (cboExchange.Text.Equals(quotePacket.SourceName) && GetValue(quotePacket, fieldName) > 0 && !traded.Contains(quotePacket))
+                    if (quotePacket != null && cboExchange.Text.Equals(quotePacket.SourceName) && GetValue(quotePacket, fieldName) > 0 && !traded.Contains(quotePacket))
                     {
                         traded.Add(quotePacket);
                     }
