@@ -111,19 +111,6 @@ namespace EltaDor.Framework.Services
                         strSearchString = "{1} = '" + EscapeLiteral(series) + "'";
                     }
                 }
-                // The symbol picks the scrip only when no code is given; with a code, callers pass
-                // the scrip code there.
-                if ((symbol != null) && (symbol.Trim().Length > 0) && (umc == null || umc.Trim().Length == 0))
-                {
-                    if (strSearchString.Trim().Length > 0)
-                    {
-                        strSearchString = strSearchString + " AND {3} = '" + EscapeLiteral(symbol) + "'";
-                    }
-                    else
-                    {
-                        strSearchString = "{3} = '" + EscapeLiteral(symbol) + "'";
-                    }
-                }
                 if ((umc != null) && (umc.Trim().Length > 0))
                 {
                     if (strSearchString.Trim().Length > 0)
@@ -140,7 +127,8 @@ namespace EltaDor.Framework.Services
                 }
                 else if ((symbol != null) && (symbol.Trim().Length > 0))
                 {
-                    // Without a code the symbol names the scrip.
+                    // Without a code the symbol names the scrip; with a code, callers pass the scrip
+                    // code there.
                     if (strSearchString.Trim().Length > 0)
                     {
                         strSearchString = strSearchString + " AND {3} = '" + EscapeLiteral(symbol) + "'";
