@@ -46,12 +46,13 @@ namespace EltaDor.Tests
             Microsoft.Extensions.DependencyInjection.ServiceCollectionServiceExtensions.AddSingleton<FubarDev.FtpServer.AccountManagement.IMembershipProvider, OneUser>(services);
             _services = Microsoft.Extensions.DependencyInjection.ServiceCollectionContainerBuilderExtensions.BuildServiceProvider(services);
             _host = Microsoft.Extensions.DependencyInjection.ServiceProviderServiceExtensions.GetRequiredService<FubarDev.FtpServer.IFtpServerHost>(_services);
-            _host.StartAsync(CancellationToken.None).Wait();
+            // started and stopped off the tests' UI thread: the server's awaits would wait for that thread, which waits for them
+            System.Threading.Tasks.Task.Run(() => _host.StartAsync(CancellationToken.None)).Wait();
         }
 
         public void Dispose()
         {
-            _host.StopAsync(CancellationToken.None).Wait();
+            System.Threading.Tasks.Task.Run(() => _host.StopAsync(CancellationToken.None)).Wait();
             _services.Dispose();
             System.IO.Directory.Delete(_served, true);
         }

@@ -117,6 +117,7 @@ namespace EltaDor.Tests
         [Fact]
         public void PanicWithdrawalHandsTheClientsPendingOrdersOver()
         {
+            ScripAndClients("J2PANIC");
             Assert.True(Place("J2PANIC", BuyOrSellType.BUY, "3", "77"));
             Row("OrdersBookQuery", "ClientCode = 'J2PANIC' AND Status = 'ACCEPTED'");
             EltaDor.UI.Forms.Tools.PanicWithdrawalForm form = new EltaDor.UI.Forms.Tools.PanicWithdrawalForm(Commands.Withdraw, "J2PANIC");
@@ -131,7 +132,7 @@ namespace EltaDor.Tests
             Form bulk = OrderWindow();
             OrderFormJobTests.Answer(() => Field<Button>(bulk, "btnSubmitAll").PerformClick());
             bulk.Dispose();
-            Row("OrdersBookQuery", "ClientCode = 'J2PANIC' AND Status = 'CANCELLED'");
+            Row("OrdersBookQuery", "ClientCode = 'J2PANIC' AND Status = 'CANCELLED' AND Price = 77");
             Assert.Equal(new[] { "B 3 77.00 CANCELLED" }, Rows("OrdersBookQuery", "ClientCode = 'J2PANIC'").Rows.Cast<DataRow>().Select(r => r["BS"] + " " + r["Quantity"] + " " + Price(r["Price"]) + " " + r["Status"]));
         }
 
@@ -282,18 +283,18 @@ namespace EltaDor.Tests
             EltaDor.UI.Forms.View.UpdateUserRemarks remarks = new EltaDor.UI.Forms.View.UpdateUserRemarks((System.Collections.ArrayList)MainForm.Arguments["OpenUserRemarksForm"][0]);
             remarks.Show();
             Field<TextBox>(remarks, "txtRemarks").Text = "J2 HEDGE";
-            DataRow remarked;
+            // the service runs on while the client reads its reply, which comes after the server's notice of the change
             using (TradingService service = new TradingService(int.Parse(System.Configuration.ConfigurationManager.AppSettings["TSServicePort"]), server: _server))
             {
                 service.Start();
                 Field<Button>(remarks, "btnUpdate").PerformClick();
-                remarked = Row("OrdersBookQuery", "ClientCode = 'J2BOOK1' AND UserRemarks = 'J2 HEDGE'");
-            }
-            // the order itself is left as it was
-            Assert.Equal("2 110.00 ACCEPTED", remarked["Quantity"] + " " + Price(remarked["Price"]) + " " + remarked["Status"]);
+                DataRow remarked = Row("OrdersBookQuery", "ClientCode = 'J2BOOK1' AND UserRemarks = 'J2 HEDGE'");
+                // the order itself is left as it was
+                Assert.Equal("2 110.00 ACCEPTED", remarked["Quantity"] + " " + Price(remarked["Price"]) + " " + remarked["Status"]);
 
-            Answer(DialogResult.Yes, menu.Items["mnuCancelAll"].PerformClick);
-            Assert.True(SpinWait.SpinUntil(() => Rows("OrdersBookQuery", "ClientCode LIKE 'J2BOOK%' AND Status <> 'CANCELLED'").Rows.Count == 0, Timeout), "all cancelled");
+                Answer(DialogResult.Yes, menu.Items["mnuCancelAll"].PerformClick);
+                Assert.True(SpinWait.SpinUntil(() => Rows("OrdersBookQuery", "ClientCode LIKE 'J2BOOK%' AND Status <> 'CANCELLED'").Rows.Count == 0, Timeout), "all cancelled");
+            }
             book.Dispose();
         }
 

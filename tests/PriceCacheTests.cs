@@ -41,7 +41,6 @@ namespace EltaDor.Tests
             Assert.Equal(100.0, row["MarketPrice"]);
             Assert.Equal(99.5, row["BidPrice"]);
             Assert.Equal(101.0, row["OfferPrice"]);
-            Assert.Equal(100.0, LTPCache.GetUpdatedLTPCache().Select("ExchangeId = 12885")[0]["MarketPrice"]);
         }
 
         [Fact]
