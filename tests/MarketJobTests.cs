@@ -232,11 +232,13 @@ namespace EltaDor.Tests
             IPacket selected = EltaDorApplication.ApplicationController.SelectedPacket;
             Form main = MainWindow();
             MarketPictureView selection = Select(ScripA);
+            // each shown as soon as it is made, as its menu item does: the feed's answer to the window's request updates it
+            // on a feed thread until the window has its handle
             MarketPicture picture = new MarketPicture { MdiParent = main };
+            picture.Show();
             AdvanceMarketPicture bestFive = new AdvanceMarketPicture { MdiParent = main };
             try
             {
-                picture.Show();
                 bestFive.Show();
                 Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return GridView(picture, "grdBidOfferInfo").RowCount == 5 && GridView(bestFive, "grdBidOfferInfo").RowCount == 5; },
                     FeedServerTests.Timeout), "five depth levels");
