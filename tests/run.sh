@@ -6,11 +6,25 @@ dotnet build EltaDor.sln -nologo -v q -clp:ErrorsOnly
 RUNNER="$(ls -d ${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 export MONO_IOMAP=all
 status=0
-rm -f tests/results.xml
-timeout 900 xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none -verbose -xml tests/results.xml || status=$?
+rm -f tests/results.xml tests/bin/Debug/stuck.txt
+timeout 900 xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none -verbose -xml tests/results.xml 2>&1 | tee tests/run.log || status=$?
 python3 - <<'PY'
-import xml.etree.ElementTree as ET
-a = ET.parse("tests/results.xml").getroot().find("assembly")
-print(f"{a.get('passed')} passed, {a.get('failed')} failed, {a.get('skipped')} skipped")
+import os, re, xml.etree.ElementTree as ET
+# a test the watchdog found stuck (tests/TestRun.cs), and the threads' own frames in the last dump Mono wrote
+if os.path.exists("tests/bin/Debug/stuck.txt"):
+    print(open("tests/bin/Debug/stuck.txt").read())
+    log = open("tests/run.log", errors="replace").read()
+    if "Full thread dump:" in log:
+        threads = [t.splitlines() for t in log.rsplit("Full thread dump:", 1)[1].split("\n\n") if " EltaDor." in t]
+        for lines in sorted(threads, key=lambda t: "UI thread" in t[0]):
+            print("\n".join([re.sub(r" \[0x.*", "", l) for l in lines[:3] + [l for l in lines[3:] if " EltaDor." in l][:8]]))
+if not os.path.exists("tests/results.xml"):
+    print("no tests/results.xml: the runner did not end")
+else:
+    a = ET.parse("tests/results.xml").getroot().find("assembly")
+    for t in a.iter("test"):
+        if t.get("result") == "Fail":
+            print("FAIL", t.get("name"), "::", t.findtext("failure/message", "").strip()[:600])
+    print(f"{a.get('passed')} passed, {a.get('failed')} failed, {a.get('skipped')} skipped")
 PY
 exit $status

@@ -239,8 +239,6 @@ namespace FeedServer
                     {
                         if (!(TouchLine ? TouchLineLogIn(stream) : LogIn(stream)))
                             return;
-                        lock (_server._clients)
-                            _server._clients.Add(this);
                         for (string command; (command = ReadCommand(stream)) != null; )
                             Command(command.Trim('\n', '\r', '\0'));
                     }
@@ -260,7 +258,12 @@ namespace FeedServer
                 string password;
                 bool ok = auth.Length > 2 && _server._users.TryGetValue(auth[1], out password) && password == auth[2];
                 _user = auth.Length > 1 ? auth[1] : "";
-                Send(Ascii, Encoding.UTF8.GetBytes(ok ? "306^Login is Successful$" + (_server._lz4 ? "LZ4" : "") : "309^Invalid User or Password"));
+                // listed before the reply, so a broadcast sent once the client has its reply reaches it
+                lock (this)
+                {
+                    Listed(ok);
+                    Send(Ascii, Encoding.UTF8.GetBytes(ok ? "306^Login is Successful$" + (_server._lz4 ? "LZ4" : "") : "309^Invalid User or Password"));
+                }
                 Console.WriteLine("Broadcast login {0}: {1}", _user, ok ? "306" : "309");
                 return ok;
             }
@@ -277,9 +280,19 @@ namespace FeedServer
                 bool ok = query.StartsWith("GET /Feeds/Connect") && _server._users.ContainsKey(_user);
                 byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\n" + (ok ? "306^Login Success$" + (_server._lz4 ? "LZ4" : "") : "309^Invalid User$\n"));
                 lock (this)
+                {
+                    Listed(ok);
                     _socket.Send(reply);
+                }
                 Console.WriteLine("Touch-line login {0}: {1}", _user, ok ? "306" : "309");
                 return ok;
+            }
+
+            void Listed(bool loggedIn)
+            {
+                if (loggedIn)
+                    lock (_server._clients)
+                        _server._clients.Add(this);
             }
 
             /// <summary>
