@@ -5,6 +5,9 @@ cd "$(dirname "$0")/.."
 dotnet build EltaDor.sln -nologo -v q -clp:ErrorsOnly
 RUNNER="$(ls -d ${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 export MONO_IOMAP=all
+# Mono keeps the file dialog's last folder and its registry under $HOME/.mono: each run starts with a new profile, as
+# a new user does (a last folder an earlier run left, gone since, makes every file dialog refuse Open: "does not exist")
+export HOME="$(mktemp -d)"
 status=0
 rm -f tests/results.xml tests/bin/Debug/stuck.txt
 timeout 900 xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none -verbose -xml tests/results.xml 2>&1 | tee tests/run.log || status=$?
