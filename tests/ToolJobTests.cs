@@ -109,7 +109,7 @@ namespace EltaDor.Tests
                     // "The Online Backup may take significant amount of time. Are you sure ...?" Yes
                     MarketTests.Answer(DialogResult.Yes);
                     Field<Button>(form, "btnGenerateFile").PerformClick();
-                    Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return Holds(trades, "500001") && Holds(orders, "100001") && Holds(orders, "100002"); }, Timeout), "the day's trades and orders");
+                    Assert.True(Pump(() => Holds(trades, "500001") && Holds(orders, "100001") && Holds(orders, "100002")), "the day's trades and orders");
                     form.Close();
 
                     string logoutTrades = Path.Combine(folder, DateTime.Today.ToString("MMdd") + "BSETRDBKP.txt");
