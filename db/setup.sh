@@ -1,11 +1,11 @@
 #!/usr/bin/env bash
-# Starts MariaDB (standing in for MySQL) on 127.0.0.1:3306 with the settings the code needs,
+# Starts MariaDB (standing in for MySQL) on 127.0.0.1:3312 (the MySQLPort of App.config) with the settings the code needs,
 # creates database `eltador` with the root password that ConfigurationService's connection string
 # names, and loads db/schema.sql. Safe to run again: a running server is reused.
 set -euo pipefail
 cd "$(dirname "$0")"
 DATADIR="${ELTADOR_DB_DIR:-/tmp/eltador-mariadb}"
-PORT="${ELTADOR_DB_PORT:-3306}"
+PORT="${ELTADOR_DB_PORT:-3312}"
 SOCK="$DATADIR/mysqld.sock"
 
 if ! mysqladmin --protocol=tcp -h127.0.0.1 -P"$PORT" -uroot -pYOUR_DB_PASSWORD ping >/dev/null 2>&1; then

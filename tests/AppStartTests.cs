@@ -35,7 +35,7 @@ namespace EltaDor.Tests
         [Fact]
         public void DatabaseUpLoadsTheSettingsAndCreatesTheServices()
         {
-            string dir = Start(3306, d => Directory.GetFiles(d, "MessagesLog*.Log").Any());
+            string dir = Start(3312, d => Directory.GetFiles(d, "MessagesLog*.Log").Any());
             // AutoPatchUpdate is read from the config beside the exe; the messages log is opened by the last but one
             // service InitialiseServices creates.
             Assert.Contains("AutoPatchUpdate : False", Read(dir, "LatestPatch/Log"));
@@ -55,7 +55,7 @@ namespace EltaDor.Tests
                 byte[] file = File.ReadAllBytes(Path.Combine(dir, name));
                 File.Delete(Path.Combine(dir, name));
                 File.WriteAllBytes(Path.Combine(dir, name), name.EndsWith(".exe") ? file
-                    : Encoding.UTF8.GetBytes(Encoding.UTF8.GetString(file).Replace("key=\"MySQLPort\" value=\"3306\"", "key=\"MySQLPort\" value=\"" + mySqlPort + "\"")));
+                    : Encoding.UTF8.GetBytes(Encoding.UTF8.GetString(file).Replace("key=\"MySQLPort\" value=\"3312\"", "key=\"MySQLPort\" value=\"" + mySqlPort + "\"")));
             }
             ProcessStartInfo info = new ProcessStartInfo("mono", "EltaDor.UI.Forms.exe") { WorkingDirectory = dir, UseShellExecute = false };
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
