@@ -389,7 +389,7 @@ namespace EltaDor.Framework.Views
 									{
 										for (int j = 0; j < SelectedColumns.Count; j++)
 										{
-											Values = fulldata[i][j];
+											Values = fulldata[i][j] ?? string.Empty;
 											// Commas inside a value are replaced by spaces,
 											// because fields are not quoted and a comma would
 											// split the field into two columns.
