@@ -3300,7 +3300,7 @@ namespace EltaDor.Utility
         {
             try
             {
-                return "https://content.provider.example/TAWIframe";                
+                return ConfigurationManager.AppSettings["ContentUrl"] ?? "";
             }
             catch
             {

@@ -1,7 +1,8 @@
 // Stands in for the trading server's HTTP trading service (TradingServerIPAddress:TSServicePort): it keeps the
 // server-side workspaces of /Services.SaveWorkSpace and /Services.GetWorkSpace, hands the RMS requests of
 // /Services/ExecuteRMSAction to the trading server it serves, and serves the files of an update
-// folder as /Updates/name (UpdatedDataURL, Check for Update).
+// folder as /Updates/name (UpdatedDataURL, Check for Update); a research content page under /TAWIframe/ (ContentUrl)
+// is answered with a plain page naming the report asked for.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -104,6 +105,8 @@ namespace EltaDor.Stubs.TradingServer
                         return _server.ExecuteRMSAction(Encoding.UTF8.GetString(Convert.FromBase64String(request.QueryString["packet"])));
                     break;
             }
+            if (request.Url.AbsolutePath.StartsWith("/TAWIframe/"))
+                return "<html><body>" + WebUtility.HtmlEncode(request.Url.PathAndQuery.Substring("/TAWIframe/".Length)) + "</body></html>";
             return null;
         }
     }
