@@ -34,7 +34,7 @@ namespace EltaDor.Tests
         readonly MainWindow MainForm = new MainWindow();
 
         /// <summary>The order tests' main window, whose controller (the program's, made as AppStart makes it) takes the feed's broadcasts</summary>
-        class MainWindow : OrderFormJobTests.MainWindow
+        internal class MainWindow : OrderFormJobTests.MainWindow
         {
             readonly IMainController _controller = (IMainController)Activator.CreateInstance(typeof(BulkOrderUploadForm).Assembly.GetType("EltaDor.UI.Controllers.MainFormController"), true);
 

@@ -311,15 +311,20 @@ namespace EltaDor.Tests
             {
                 form.Close();
                 Themes.SetDefaultTheme("Default");
-                File.WriteAllText(colourFile, colours);
-                if (!loaded)
-                {
-                    // other tests' windows find no customisation, as before
-                    CacheUtil.ColorDoc = new System.Xml.XmlDocument();
-                    CacheUtil.FontDoc = new System.Xml.XmlDocument();
-                    CacheUtil.LayoutDoc = new System.Xml.XmlDocument();
-                    Array.Clear(CacheUtil.CustomizeNodeList, 0, CacheUtil.CustomizeNodeList.Length);
-                }
+                PutBackColours(colourFile, colours, loaded);
+            }
+        }
+
+        /// <summary>The colour file as it was; unless the program's files were loaded before, other tests' windows find no customisation, as before</summary>
+        internal static void PutBackColours(string colourFile, string colours, bool loaded)
+        {
+            File.WriteAllText(colourFile, colours);
+            if (!loaded)
+            {
+                CacheUtil.ColorDoc = new System.Xml.XmlDocument();
+                CacheUtil.FontDoc = new System.Xml.XmlDocument();
+                CacheUtil.LayoutDoc = new System.Xml.XmlDocument();
+                Array.Clear(CacheUtil.CustomizeNodeList, 0, CacheUtil.CustomizeNodeList.Length);
             }
         }
 
