@@ -29,7 +29,7 @@ namespace EltaDor.Tests
     {
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         static readonly TradeController Controller;
-        readonly Server _server = new Server(0, new[] { "J2DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR~DELIVERY,DEL ExchangeTermsList=BSE^DAY~IOC AccRefCodeList=TRADEMODIFY", "",
+        readonly Server _server = new Server(0, new[] { "J2DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR~DELIVERY,DEL^NSE#EQUITY|MARGIN,MAR~DELIVERY,DEL ExchangeTermsList=BSE^DAY~IOC^NSE^DAY~IOC AccRefCodeList=TRADEMODIFY", "",
             // the SIP frequencies the server sends for the ClientList request
             "[ClientList]", "FrequencyID|Name|NoOfDays", "1|Weekly|7", "2|Monthly|30", "",
             // the buy side of the server's first trade moved to another client
@@ -157,29 +157,66 @@ namespace EltaDor.Tests
             }
         }
 
-        /// <summary>Job 13: "Rerun" on a SIP order the server rejected places it again</summary>
+        /// <summary>
+        /// Job 13: the first instalments of two clients' SIPs, due today, are refused by the server for want of funds; the rejected report its
+        /// menu opens lists both, and "Rerun" on one of them places it again
+        /// </summary>
         [Fact]
-        public void RejectedSipOrderIsPlacedAgainFromTheRejectedReport()
+        public void RejectedSipOrdersAreListedAndOneIsPlacedAgain()
         {
+            ScripAndClients("J2SIPS", "J2SIPB", "J2SIP1", "J2SIP2");
             using (DatabaseHelper db = new DatabaseHelper())
             {
-                // the scrip and the client as the scrip master and dealer-client map downloads bring them
-                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 500325");
-                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325')");
-                db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID = 'J2SIP'");
-                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J2SIP', 'SIP CLIENT', 'CLI', 'BSE#MARGIN,MAR')");
-                db.ExecuteNonQuery("INSERT INTO SIPREJECTEDREPORT (TranID, SIPCode, ClientCode, TradingAccount, Exchange, Scrip, BuySellIndicator, Quantity, Price, Reason) VALUES (902001, 'J2PLAN', 'J2SIP', 'MARGIN', 'BSE', '500325', 'B', 9, 44, 'Insufficient funds')");
+                // the NSE scrip, named RELIANCEEQ in orders as in plans, and the clients' products there
+                db.ExecuteNonQuery("DELETE FROM NSEScripMaster WHERE Token = 2885");
+                db.ExecuteNonQuery("INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, LotSize) VALUES (2885, 'RELIANCE', 'EQ', 'RELIANCE INDUSTRIES LTD', 'RELIANCEEQ', 'RELIANCE', 1)");
+                db.ExecuteNonQuery("UPDATE DealerClientMap SET TAList = 'NSE#MARGIN,MAR||NSE#DELIVERY,DEL' WHERE ClientID LIKE 'J2SIP%'");
             }
-            EltaDor.UI.Forms.Orders.SystematicInvestmentPlanRejectedReport form = new EltaDor.UI.Forms.Orders.SystematicInvestmentPlanRejectedReport();
-            form.Show();
+            // a trade of the scrip at 100, the price the instalments are placed at
+            Assert.True(Place("J2SIPS", BuyOrSellType.SELL, "10", "100", "NSE", "RELIANCEEQ"));
+            Assert.True(Place("J2SIPB", BuyOrSellType.BUY, "10", "100", "NSE", "RELIANCEEQ"));
+            Row("OrdersBookQuery", "ClientCode = 'J2SIPB' AND Status = 'TRADED'");
+            Frequencies();
+            Sip("J2 PLAN1", "J2SIP1", "1000", "NSE", "RELIANCEEQ");
+            Sip("J2 PLAN2", "J2SIP2", "500", "NSE", "RELIANCEEQ");
+
+            Form form = Open("Orders.SystematicInvestmentPlanRejectedReport");
+            Assert.True(MainForm.Called("RefreshViewAfterDownloadCompleted(SIPREJECTEDREPORT)"), "rejected orders downloaded");
+            ((IRefreshForm)form).RefreshForm();
             VirtualGridDataView rejected = Field<VirtualGridDataView>(form, "_rejectedView");
-            SpinWait.SpinUntil(() => { Application.DoEvents(); return rejected.RowCount > 0; }, Timeout);
-            // the user selects the rejected order's row and picks "Rerun" from the grid's menu
+            SpinWait.SpinUntil(() => { Application.DoEvents(); return rejected.RowCount == 2; }, Timeout);
+            Assert.Equal(new[] { "J2SIP1 B 10 100.00 Insufficient funds: 0.00 for 1000.00", "J2SIP2 B 5 100.00 Insufficient funds: 0.00 for 500.00" },
+                Book(rejected).Select(r => r["ClientCode"] + " " + r["BuySellIndicator"] + " " + r["Quantity"] + " " + Price(r["Price"]) + " " + r["Reason"]));
+            // the user selects the first client's row and picks "Rerun" from the grid's menu
             rejected.SetSelectedItem(1, new System.Collections.ArrayList { 1 });
             Assert.Equal("", Answer(DialogResult.OK, Field<ContextMenuStrip>(form, "cxtRejected").Items["Rerun"].PerformClick));
-            DataRow order = Row("OrdersBookQuery", "ClientCode = 'J2SIP' AND Status = 'ACCEPTED'");
-            Assert.Equal("BSE B 9 44.00 ACCEPTED", order["Exchange"] + " " + order["BS"] + " " + order["Quantity"] + " " + Price(order["Price"]) + " " + order["Status"]);
+            DataRow order = Row("OrdersBookQuery", "ClientCode = 'J2SIP1' AND Status = 'ACCEPTED'");
+            Assert.Equal("NSE B 10 100.00 ACCEPTED", order["Exchange"] + " " + order["BS"] + " " + order["Quantity"] + " " + Price(order["Price"]) + " " + order["Status"]);
+            Assert.Empty(Rows("OrdersBookQuery", "ClientCode = 'J2SIP2'").Rows);
             form.Dispose();
+        }
+
+        /// <summary>The SIP frequencies downloaded from the frequency master window, as the SIP window offers them</summary>
+        void Frequencies()
+        {
+            Form frequencies = Open("Orders.SystematicInvestmentPlanFrequency");
+            Field<Button>(frequencies, "btnRefresh").PerformClick();
+            Assert.True(MainForm.Called("RefreshViewAfterDownloadCompleted(SIPFREQUENCYMASTER)"), "frequencies");
+            frequencies.Dispose();
+        }
+
+        /// <summary>A monthly SIP of the client for the amount, from today for a year, all in the scrip, made in the SIP window</summary>
+        static void Sip(string name, string client, string amount, string exchange, string scrip)
+        {
+            Form plan = Open("Orders.SystematicInvestmentPlan");
+            Field<TextBox>(plan, "txtSIPName").Text = name;
+            Field<TextBox>(plan, "txtClientCode").Text = client;
+            Field<ComboBox>(plan, "cboFrequency").Text = "Monthly";
+            Field<TextBox>(plan, "txtAmount").Text = amount;
+            Field<DateTimePicker>(plan, "dtpEndDate").Value = DateTime.Today.AddYears(1);
+            Field<DataGridView>(plan, "grdScrips").Rows.Add(exchange, scrip, "B", "100", "");
+            Field<Button>(plan, "btnSubmit").PerformClick();
+            plan.Dispose();
         }
 
         /// <summary>
@@ -189,20 +226,8 @@ namespace EltaDor.Tests
         [Fact]
         public void SipIsKeptByTheServerAndListedInTheSipReport()
         {
-            Form frequencies = Open("Orders.SystematicInvestmentPlanFrequency");
-            Field<Button>(frequencies, "btnRefresh").PerformClick();
-            Assert.True(MainForm.Called("RefreshViewAfterDownloadCompleted(SIPFREQUENCYMASTER)"), "frequencies");
-            frequencies.Dispose();
-
-            Form plan = Open("Orders.SystematicInvestmentPlan");
-            Field<TextBox>(plan, "txtSIPName").Text = "J2 PLAN";
-            Field<TextBox>(plan, "txtClientCode").Text = "J2SIPC";
-            Field<ComboBox>(plan, "cboFrequency").Text = "Monthly";
-            Field<TextBox>(plan, "txtAmount").Text = "5000";
-            Field<DateTimePicker>(plan, "dtpEndDate").Value = DateTime.Today.AddYears(1);
-            Field<DataGridView>(plan, "grdScrips").Rows.Add("BSE", "500325", "B", "100", "");
-            Field<Button>(plan, "btnSubmit").PerformClick();
-            plan.Dispose();
+            Frequencies();
+            Sip("J2 PLAN", "J2SIPC", "5000", "BSE", "500325");
 
             Form report = Open("Orders.SystematicInvestmentPlanReport");
             Field<Button>(report, "btnRefresh").PerformClick();
@@ -641,19 +666,19 @@ namespace EltaDor.Tests
             return port;
         }
 
-        /// <summary>An order for BSE 500325 filled in and submitted as the equity order window does</summary>
-        static bool Place(string client, BuyOrSellType side, string quantity, string price)
+        /// <summary>An order for the scrip (BSE 500325 unless named) filled in and submitted as the equity order window does</summary>
+        static bool Place(string client, BuyOrSellType side, string quantity, string price, string exchange = "BSE", string code = "500325")
         {
             DataEntryView view = new DataEntryView(new Form(), EltaDor.Utility.Enums.Action.ADDORDER, side, TradeOrderType.EQUITYORDER, null);
-            Fill(view, client, quantity, price);
+            Fill(view, client, quantity, price, exchange, code);
             return view.SubmitOrder();
         }
 
-        /// <summary>An order for BSE 500325 filled in as the user types it into an order window</summary>
-        static void Fill(DataEntryView view, string client, string quantity, string price)
+        /// <summary>An order for the scrip (BSE 500325 unless named) filled in as the user types it into an order window</summary>
+        static void Fill(DataEntryView view, string client, string quantity, string price, string exchange = "BSE", string code = "500325")
         {
-            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, "BSE");
-            view.setScripDetails_Code(view.OrderTradingObject, "BSE", "500325");
+            view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, exchange);
+            view.setScripDetails_Code(view.OrderTradingObject, exchange, code);
             view.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, client);
             view.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");

@@ -1,6 +1,7 @@
 // Stands in for the trading server's order book: the orders, trades and net positions behind its
 // order confirmations, trade messages and OrderHistory / Trade / NetPosition and online backup reports, the order instructions of its OI book reports,
-// the DealerClientMap / ActiveClient reports of a dealer's clients, and the systematic investment plans of its SIPMASTER report.
+// the DealerClientMap / ActiveClient reports of a dealer's clients, and the systematic investment plans of its SIPMASTER report with
+// the refused orders of their instalments (SIPRejectedReport).
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -214,9 +215,10 @@ namespace EltaDor.Stubs.TradingServer
         /// A systematic investment plan as the SIP window sends it (Action CREATESIP, its terms under order keys: the name as AuctionNo,
         /// the frequency as DisclosedQuantity, the start and end dates as CounterPartyBrokerId and BuySellIndicator, the amount as Price,
         /// the plan's code as OriginalRemainingQty): a new plan (code 0) is numbered and kept, a modify replaces the terms of the user's
-        /// plan of that code. Returns the plan's code; refusals throw ArgumentException with the text for the client.
+        /// plan of that code; a new plan due (its next trigger date, Warehouse, today or before) places its first instalment. Returns the plan's
+        /// code; refusals throw ArgumentException with the text for the client.
         /// </summary>
-        public long Sip(string user, Dictionary<string, string> fields)
+        public long Sip(string user, Dictionary<string, string> fields, List<Message> messages)
         {
             if (!Server.Get(fields, "Action").Equals("CREATESIP", StringComparison.OrdinalIgnoreCase))
                 throw new ArgumentException("Action " + Server.Get(fields, "Action") + " is not served");
@@ -226,11 +228,56 @@ namespace EltaDor.Stubs.TradingServer
             Order sip = _sips.FirstOrDefault(s => s.User.Equals(user, StringComparison.OrdinalIgnoreCase) && s.Id.ToString() == code);
             if (sip == null && code != "" && code != "0")
                 throw new ArgumentException("SIP " + code + " not found");
-            if (sip == null)
+            bool added = sip == null;
+            if (added)
                 _sips.Add(sip = new Order { User = user, Id = ++_sipNo });
             sip.Fields = fields;
             sip.Modified = DateTime.Now;
+            DateTime due;
+            if (added && DateTime.TryParseExact(sip["Warehouse"], "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out due) && due <= DateTime.Today)
+                Instalment(sip, messages);
             return sip.Id;
+        }
+
+        private readonly List<Tuple<Order, object[]>> _sipRejected = new List<Tuple<Order, object[]>>();
+
+        /// <summary>
+        /// A plan's instalment: an order of each of its scrips (DeliveryTerms: exchange, scrip, B/S, weight and quantity, entries separated by ';')
+        /// for delivery at the scrip's last traded price, for the scrip's quantity, else the plan's, else as many shares as the scrip's weight of the amount buys.
+        /// A buy beyond the client's cash (CashDeposited of its ClientMargin less what its orders use) or an order refused as any order is
+        /// kept with the reason, a row of the SIPRejectedReport report.
+        /// </summary>
+        private void Instalment(Order sip, List<Message> messages)
+        {
+            foreach (string[] scrip in sip["DeliveryTerms"].Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(e => e.Split(',')))
+            {
+                Dictionary<string, string> fields = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase) { { "Action", "ADDORDER" },
+                    { "Exchange", scrip[0] }, { "Scrip", scrip[1] }, { "BuySellIndicator", scrip[2].ToUpper() }, { "ClientCode", Client(sip) }, { "TradingAccount", "DELIVERY" }, { "OrderPlacedBy", sip.User } };
+                Trade last = _trades.LastOrDefault(t => Same(t.Order, new Order { Fields = fields }));
+                double price = last == null ? 0 : last.Price, amount, weight;
+                double.TryParse(sip["Price"], NumberStyles.Float, CultureInfo.InvariantCulture, out amount);
+                double.TryParse(scrip[3], NumberStyles.Float, CultureInfo.InvariantCulture, out weight);
+                int quantity;
+                if (!int.TryParse(scrip[4], out quantity) || quantity <= 0)
+                    quantity = int.TryParse(sip["Quantity"], out quantity) && quantity > 0 ? quantity : price > 0 ? (int)(amount * weight / 100 / price) : 0;
+                fields["Quantity"] = quantity.ToString();
+                fields["Price"] = F(price);
+                try
+                {
+                    Func<Order, bool> client = o => Client(o).Equals(Client(sip), StringComparison.OrdinalIgnoreCase);
+                    double cash = -_orders.Where(client).Sum(o => o.Pending * o.Price + (o.Side == "B" ? o.Value : 0)), deposited;
+                    foreach (DataRow m in Held("ClientMargin", c => c.Equals(Client(sip), StringComparison.OrdinalIgnoreCase)).Rows)
+                        cash += double.TryParse(Value(m, "CashDeposited"), NumberStyles.Float, CultureInfo.InvariantCulture, out deposited) ? deposited : 0;
+                    if (fields["BuySellIndicator"] == "B" && quantity * price > cash)
+                        throw new ArgumentException("Insufficient funds: " + F(cash) + " for " + F(quantity * price));
+                    Execute(sip.User, fields, messages);
+                }
+                catch (ArgumentException e)
+                {
+                    _sipRejected.Add(Tuple.Create(sip, new object[] { 900000 + _sipRejected.Count + 1, sip.Id, Client(sip), fields["TradingAccount"], scrip[0], scrip[1], fields["BuySellIndicator"],
+                        quantity, F(price), sip["Warehouse"], e.Message }));
+                }
+            }
         }
 
         private long _pledgeNo = 800000;
@@ -606,6 +653,12 @@ namespace EltaDor.Stubs.TradingServer
                         Row(table, s.Id, s["AuctionNo"], s["OrderType"], Client(s), "", s["Price"], s["Quantity"], s["TriggerPrice"], s["DisclosedQuantity"],
                             s["CounterPartyBrokerId"], s["BuySellIndicator"], s["Warehouse"], "", 1, s["Source"], s.User,
                             s.Time.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture), s.User, s.Modified.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
+                    break;
+                case "SIPREJECTEDREPORT":
+                    // the instalment orders of the user's plans that were refused, with the reason
+                    Columns(table, "TranID SIPCode ClientCode TradingAccount Exchange Scrip BuySellIndicator Quantity Price TriggerDate Reason");
+                    foreach (Tuple<Order, object[]> rejected in _sipRejected.Where(r => wanted(r.Item1)))
+                        Row(table, rejected.Item2);
                     break;
                 case "DEALERCLIENTMAP":
                 case "ACTIVECLIENT":

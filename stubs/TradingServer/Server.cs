@@ -179,14 +179,17 @@ namespace EltaDor.Stubs.TradingServer
                     else
                         lock (_exchange)
                         {
+                            List<Exchange.Message> messages = new List<Exchange.Message>();
                             try
                             {
-                                session.Send(Reply("1011", 0, "Message=SIP " + _exchange.Sip(session.User, fields) + " saved"));
+                                session.Send(Reply("1011", 0, "Message=SIP " + _exchange.Sip(session.User, fields, messages) + " saved"));
                             }
                             catch (ArgumentException e)
                             {
                                 session.Send(Reply("1011", -1, e.Message));
                             }
+                            foreach (Exchange.Message message in messages)
+                                Notify(message);
                         }
                     break;
                 case "1020":

@@ -41,7 +41,8 @@ namespace EltaDor.UI.Forms.Orders
         private void RequestReport()
         {
             ReportParams reportParams = new ReportParams();
-            reportParams.ClientCode = EltaDorApplication.DealerInfo.ClientType.Equals("A") ? EltaDorApplication.DealerInfo.ActiveClient : EltaDorApplication.DealerInfo.ClientCode;
+            // every client's rejected orders, as the SIP report asks for its plans
+            reportParams.ClientCode = "ALL";
             reportParams.SIPCODE = "0";
             reportParams.SIPFrequency = -1;
             reportParams.Status = -1;
@@ -60,6 +61,9 @@ namespace EltaDor.UI.Forms.Orders
                 Invoke(new MethodInvoker(RefreshForm));
                 return;
             }
+            // the rows cached when the window opened give way to those downloaded, as a margin download's do
+            EltaDorApplication.ReportDataCache.RemoveDataCacheTable("SIPREJECTEDREPORT");
+            EltaDorApplication.ReportDataCache.GetDataCount("SIPREJECTEDREPORT", "");
             _rejectedView.ChangeFilter("SIPREJECTEDREPORT^");
             _rejectedView.RefreshGrid();
         }
