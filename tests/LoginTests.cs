@@ -146,12 +146,14 @@ namespace EltaDor.Tests
                 Click(form, "btnOK");
                 ToolJobTests.Pump(() => Text(form, "lblStatus") == "Password not changed.");
             });
-            Assert.Contains("Invalid old password", refusal);
+            // the message box's caption, then its text as the server's reply has it
+            Assert.StartsWith("EltaDor|Invalid old password|", refusal);
             Assert.Equal("Password not changed.", Text(form, "lblStatus"));
             Assert.Equal("pw", EltaDorApplication.DealerInfo.Password);
             Fill(form, "txtOldPassword", "pw");
             Click(form, "btnOK");
             Assert.Equal(DialogResult.OK, Wait(form));
+            Assert.True(MainForm.Called("DisplayMessage(Password changed successfully,True,False)"), "the server's message");
             Assert.Equal(0, _server.Logouts);
             Assert.Equal("fresh", EltaDorApplication.DealerInfo.Password);
 

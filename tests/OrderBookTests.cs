@@ -64,10 +64,10 @@ namespace EltaDor.Tests
         /// download) to the stand-in, with the main window and the books given; done once the report download
         /// the login starts has completed.
         /// </summary>
-        internal static void LogIn(Server server, IMainController mainForm, TradeController controller, ReportDataCache cache, string user)
+        internal static void LogIn(Server server, IMainController mainForm, TradeController controller, ReportDataCache cache, string user, string password = "pw")
         {
             Start(server, mainForm, controller, cache);
-            Assert.Equal(DialogResult.OK, LoginTests.Wait(LoginTests.LogOn(user, "pw")));
+            Assert.Equal(DialogResult.OK, LoginTests.Wait(LoginTests.LogOn(user, password)));
             FeedServerTests.MainFormRecorder recorder = (FeedServerTests.MainFormRecorder)RemotingServices.GetRealProxy(mainForm);
             Assert.True(recorder.Called("SetBroadcastMessage(Report DownLoad Completed ...)"), "report download");
             // what the test waits for comes after the login's download

@@ -462,7 +462,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>Opens a window with the order menu's shortcut keys, which grid menus name, as the main menu loads them (MainForm, which Mono cannot load)</summary>
-        static void WithOrderKeys(System.Action open)
+        internal static void WithOrderKeys(System.Action open)
         {
             foreach (System.Collections.Generic.KeyValuePair<string, Shortcut> key in GridContextMenuTests.OrderKeys)
                 ConfigurationService.htShortcutKeys[key.Key] = key.Value;
@@ -539,7 +539,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>The user clicks the order book's row the filter picks</summary>
-        static void Select(Form book, VirtualGridDataView view, string filter)
+        internal static void Select(Form book, VirtualGridDataView view, string filter)
         {
             DataRow order = Row("OrdersBookQuery", filter);
             Func<DataRow, bool> wanted = r => r["OrderID"].Equals(order["OrderID"]);
@@ -663,7 +663,7 @@ namespace EltaDor.Tests
             Assert.Equal("", view.OrderTradingObject.RunRules());
         }
 
-        static T Field<T>(object target, string name)
+        internal static T Field<T>(object target, string name)
         {
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }

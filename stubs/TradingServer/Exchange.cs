@@ -1,5 +1,5 @@
 // Stands in for the trading server's order book: the orders, trades and net positions behind its
-// order confirmations, trade messages and OrderHistory / Trade / NetPosition and online backup reports, the order instructions of its OI book reports,
+// order confirmations, trade messages and OrderHistory / Trade / NetPosition / TradeModifyLog and online backup reports, the order instructions of its OI book reports,
 // the DealerClientMap / ActiveClient reports of a dealer's clients, and the systematic investment plans of its SIPMASTER report.
 using System;
 using System.Collections.Generic;
@@ -73,6 +73,7 @@ namespace EltaDor.Stubs.TradingServer
         private readonly List<Tuple<Order, object[]>> _instructionStates = new List<Tuple<Order, object[]>>();
         private readonly List<Order> _sips = new List<Order>();
         private readonly List<Tuple<Order, object[]>> _states = new List<Tuple<Order, object[]>>();
+        private readonly List<Tuple<Order, object[]>> _tradeModifications = new List<Tuple<Order, object[]>>();
         private readonly Dictionary<string, DataTable> _held = new Dictionary<string, DataTable>(StringComparer.OrdinalIgnoreCase);
         private long _orderNo = 100000, _tradeNo = 500000, _instructionNo = 700000, _sipNo = 800000;
         private readonly DateTime _started = DateTime.Now;
@@ -158,6 +159,35 @@ namespace EltaDor.Stubs.TradingServer
                 messages.Add(TradeMessage(trade));
             }
             return quantity + " " + Server.Get(fields, "Scrip") + " converted from " + old + " to " + product;
+        }
+
+        /// <summary>
+        /// A trade modification from the trade book (MODIFYTRADE with TradeModifyType 1): the user's trade named by ExchangeTradeID, of the order
+        /// named by TranID, goes to the client (ClientCode) and product (TradingAccount) sent. A trade's client and product are its order's,
+        /// so the order moves with each of its trades: each is kept for the TradeModifyLog report with the client it had, and sent again (26)
+        /// under the old client and product and the new, with the positions they leave. Returns the text of the reply.
+        /// </summary>
+        public string ModifyTrade(string user, Dictionary<string, string> fields, List<Message> messages)
+        {
+            string id = Server.Get(fields, "ExchangeTradeID");
+            Trade trade = _trades.FirstOrDefault(t => t.Id.ToString() == id && t.Order.Id.ToString() == Server.Get(fields, "TranID")
+                && t.Order.User.Equals(user, StringComparison.OrdinalIgnoreCase));
+            if (trade == null)
+                throw new ArgumentException("Trade " + id + " not found");
+            Order order = trade.Order;
+            string client = Client(order), product = order["TradingAccount"];
+            string original = _tradeModifications.Where(m => m.Item1 == order).Select(m => (string)m.Item2[12]).FirstOrDefault() ?? client;
+            order.Fields["ClientCode"] = Server.Get(fields, "ClientCode");
+            order.Fields["TradingAccount"] = Server.Get(fields, "TradingAccount");
+            foreach (Trade t in _trades.Where(t => t.Order == order).ToList())
+            {
+                _tradeModifications.Add(Tuple.Create(order, new object[] { t.Id.ToString(), ExchangeOrderNo(order), order.Id, order["Exchange"], order["Group"], order["Scrip"],
+                    order.Side, t.Quantity, F(t.Price), t.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), t.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture),
+                    Client(order), client, original, order["TradingAccount"], "", user, DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) }));
+                messages.Add(TradeMessage(t, product, client));
+                messages.Add(TradeMessage(t));
+            }
+            return "Trade " + id + " modified from " + client + " " + product + " to " + Client(order) + " " + order["TradingAccount"];
         }
 
         /// <summary>
@@ -362,13 +392,16 @@ namespace EltaDor.Stubs.TradingServer
                 o.Time.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture), now, 0, 0, 0 }));
         }
 
-        /// <summary>A trade with the order it filled and the net position it leaves (M2M fields of TradesEntity) and the day's (Daily fields), under its order's product or the one given</summary>
-        private Message TradeMessage(Trade trade, string product = null)
+        /// <summary>A trade with the order it filled and the net position it leaves (M2M fields of TradesEntity) and the day's (Daily fields), under its order's product and client or those given</summary>
+        private Message TradeMessage(Trade trade, string product = null, string client = null)
         {
             Order order = trade.Order;
             Dictionary<string, string> fields = OrderFields(order);
             if (product != null)
                 Put(fields, "TradingAccount", product);
+            if (client != null)
+                Put(fields, "ClientCode", client);
+            string key = PositionKey(trade, product ?? order["TradingAccount"], client ?? Client(order));
             Put(fields, "ExchangeTradeID", trade.Id.ToString());
             Put(fields, "Quantity", trade.Quantity.ToString());
             Put(fields, "Price", F(trade.Price));
@@ -377,7 +410,7 @@ namespace EltaDor.Stubs.TradingServer
             Put(fields, "RemainingQty", order.Pending.ToString());
             Put(fields, "ExchangeTradeDate", trade.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
             Put(fields, "ExchangeTradeTime", trade.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture));
-            double[] p = Position(_trades.Where(t => PositionKey(t) == PositionKey(trade, product ?? order["TradingAccount"])));
+            double[] p = Position(_trades.Where(t => PositionKey(t) == key));
             Put(fields, "M2MBuyQty", p[0].ToString(CultureInfo.InvariantCulture));
             Put(fields, "M2MBuyPrice", F(p[2]));
             Put(fields, "M2MSellQty", p[3].ToString(CultureInfo.InvariantCulture));
@@ -387,7 +420,7 @@ namespace EltaDor.Stubs.TradingServer
             Put(fields, "M2MOpenPrice", F(p[6] > 0 ? p[2] : p[6] < 0 ? p[5] : 0));
             Put(fields, "BPL", F(p[7]));
             // the day's position of the same, from today's trades
-            double[] d = Position(_trades.Where(t => PositionKey(t) == PositionKey(trade) && t.Time.Date == DateTime.Today));
+            double[] d = Position(_trades.Where(t => PositionKey(t) == key && t.Time.Date == DateTime.Today));
             Put(fields, "DailyBuyQty", d[0].ToString(CultureInfo.InvariantCulture));
             Put(fields, "DailyBuyPrice", F(d[2]));
             Put(fields, "DailySellQty", d[3].ToString(CultureInfo.InvariantCulture));
@@ -413,13 +446,13 @@ namespace EltaDor.Stubs.TradingServer
 
         private static string PositionKey(Trade trade)
         {
-            return PositionKey(trade, trade.Order["TradingAccount"]);
+            return PositionKey(trade, trade.Order["TradingAccount"], Client(trade.Order));
         }
 
-        /// <summary>The position a trade makes under the product given</summary>
-        private static string PositionKey(Trade trade, string product)
+        /// <summary>The position a trade makes under the product and client given</summary>
+        private static string PositionKey(Trade trade, string product, string client)
         {
-            return string.Join("|", Client(trade.Order), product, trade.Order["Exchange"], trade.Order["Scrip"]).ToUpper();
+            return string.Join("|", client, product, trade.Order["Exchange"], trade.Order["Scrip"]).ToUpper();
         }
 
         /// <summary>A table the server holds, answered for the reports of its name</summary>
@@ -431,9 +464,10 @@ namespace EltaDor.Stubs.TradingServer
         /// <summary>
         /// A report of the user's own orders: every state of each (ClientActivity or OrderHistory), trades (TradeLog or Trade), positions
         /// (NetPosition, NetPositionToday), delivery obligations of the traded scrips (Obligation), VTD orders (VTDMIS), trades as delimited text
-        /// (TradeLogHistory, between FromDate and ToDate), order instructions (FADealerOIBook, FATerminalOIBook), each state of one (OIHistory) or SIPs (SIPMASTER); holdings (Assets or DPHoldingReport)
+        /// (TradeLogHistory, between FromDate and ToDate), order instructions (FADealerOIBook, FATerminalOIBook), each state of one (OIHistory) or SIPs (SIPMASTER),
+        /// trades modified from the trade book (TradeModifyLog, after the rows of a held table of that name); holdings (Assets or DPHoldingReport)
         /// and margins (ClientMargin, ClientMarginAll) from the tables the server holds with what the user's trading has used of them; the dealer's
-        /// clients (code and name): all of them (DealerClientMap) or those the client code asked for matches, % standing for any text (ActiveClient,
+        /// clients (code, name and products): all of them (DealerClientMap) or those the client code asked for matches, % standing for any text (ActiveClient,
         /// none when the dealer has no such client); an exchange
         /// name asks for the held scrip master of that exchange; any other name for the held table of that name. Each is narrowed to the client
         /// asked for unless that is blank or ALL; the online backup of the orders (OnlineBackupOrder) or trades (OnlineBackupTrade)
@@ -607,13 +641,22 @@ namespace EltaDor.Stubs.TradingServer
                             s["CounterPartyBrokerId"], s["BuySellIndicator"], s["Warehouse"], "", 1, s["Source"], s.User,
                             s.Time.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture), s.User, s.Modified.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
                     break;
+                case "TRADEMODIFYLOG":
+                    // the rows of a held table of the name, then the trades modified from the trade book
+                    table = Held(name, client);
+                    if (table.Columns.Count == 0)
+                        Columns(table, "ExchangeTradeID ExchangeOrderNo BrokerTranId Exchange Group Scrip BuySellIndicator Quantity Price ExchangeTradeDate ExchangeTradeTime "
+                            + "ClientCode OldClientCode OriginalClientCode TradingAccount TradeType TradeModifyPlacedBy TradeModifyTime");
+                    foreach (Tuple<Order, object[]> modified in _tradeModifications.Where(t => wanted(t.Item1)))
+                        Row(table, modified.Item2);
+                    break;
                 case "DEALERCLIENTMAP":
                 case "ACTIVECLIENT":
-                    // the client's other columns are blank, the stand-in does not hold them; the terminal stamps an active client itself
+                    // the client's products (TAList) are the dealer's; its other columns are blank, the stand-in does not hold them; the terminal stamps an active client itself
                     Columns(table, "ClientID ClientName ClientCategory TAList DPIDList Custodianname ClientType" + (name.ToUpper() == "ACTIVECLIENT" ? "" : " TimeStamp"));
                     Regex asked = new Regex("^" + Regex.Escape(clientCode).Replace("%", ".*") + "$", RegexOptions.IgnoreCase);
                     foreach (string[] mapped in clients.Where(c => name.ToUpper() == "DEALERCLIENTMAP" || asked.IsMatch(c[0])))
-                        Row(table, new object[] { mapped[0], mapped[1], "", "", "", "", "CLI", _started.ToString("dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture) }
+                        Row(table, new object[] { mapped[0], mapped[1], "", mapped[2], "", "", "CLI", _started.ToString("dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture) }
                             .Take(table.Columns.Count).ToArray());
                     break;
                 default:

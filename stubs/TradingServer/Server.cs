@@ -23,7 +23,7 @@ namespace EltaDor.Stubs.TradingServer
         class User
         {
             public string Password, TradePassword = "", Details = "", SessionNo = "";
-            /// <summary>The dealer's clients: code and name</summary>
+            /// <summary>The dealer's clients: code, name and products (TAList)</summary>
             public List<string[]> Clients = new List<string[]>();
         }
 
@@ -59,10 +59,14 @@ namespace EltaDor.Stubs.TradingServer
                 string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                 int colon = words[0].IndexOf(':');
                 Func<string, bool> kept = w => w.StartsWith("TradePassword=") || w.StartsWith("Clients=");
-                Dictionary<string, string> keys = Fields(string.Join("$", words.Skip(1).Where(kept)));
+                Dictionary<string, string> keys = Fields(string.Join("$", words.Skip(1)));
+                // a client trades in the dealer's products (TradingAccountExchangeList EXCH#EQUITY|PRODUCT,FLAG~PRODUCT,FLAG^...), listed as the
+                // terminal keeps a client's: EXCH#PRODUCT,FLAG||EXCH#PRODUCT,FLAG...
+                string products = string.Join("||", Get(keys, "TradingAccountExchangeList").Split(new[] { '^' }, StringSplitOptions.RemoveEmptyEntries)
+                    .Select(e => e.Replace("EQUITY|", "").Replace("~", "||" + e.Split('#')[0] + "#")));
                 _users[words[0].Substring(0, colon)] = new User { Password = words[0].Substring(colon + 1), TradePassword = Get(keys, "TradePassword"),
                     // a client without a name is named by its code
-                    Clients = Get(keys, "Clients").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(c => (c + "~" + c).Split('~')).ToList(),
+                    Clients = Get(keys, "Clients").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(c => new[] { c.Split('~')[0], c.Split('~').Last(), products }).ToList(),
                     Details = string.Concat(words.Skip(1).Where(w => !kept(w)).Select(w => w + "$")) };
             }
         }
@@ -158,7 +162,8 @@ namespace EltaDor.Stubs.TradingServer
                             try
                             {
                                 if (Get(fields, "Action").ToUpper() == "MODIFYTRADE")
-                                    session.Send(Reply(id, 0, "Message=" + _exchange.ConvertProduct(session.User, fields, messages)));
+                                    session.Send(Reply(id, 0, "Message=" + (Get(fields, "TradeModifyType") == "1" ? _exchange.ModifyTrade(session.User, fields, messages)
+                                        : _exchange.ConvertProduct(session.User, fields, messages))));
                                 else
                                 {
                                     Exchange.Order order = _exchange.Execute(session.User, fields, messages);
@@ -271,21 +276,21 @@ namespace EltaDor.Stubs.TradingServer
             if (session.User == null || !session.User.Equals(userId, StringComparison.OrdinalIgnoreCase) || !_users.TryGetValue(userId, out user)
                 || user.SessionNo != Get(fields, "SessionNo"))
             {
-                session.Send(Reply("1000", -1, "Action=CHANGEPASSWORD$Message=Not logged in$"));
+                session.Send(Reply("1000", -1, "Action=CHANGEPASSWORD$Message=Not logged in"));
                 return;
             }
             bool trade = Get(fields, "NewTradePassword") != "";
             string old = trade ? user.TradePassword : user.Password, newPassword = Get(fields, trade ? "NewTradePassword" : "NewPassword");
             if (old == "" || Get(fields, trade ? "TradePassword" : "Password") != old || newPassword == "" || newPassword == "\"\"")
             {
-                session.Send(Reply("1000", -1, "Action=CHANGEPASSWORD$Message=Invalid old password$"));
+                session.Send(Reply("1000", -1, "Action=CHANGEPASSWORD$Message=Invalid old password"));
                 return;
             }
             if (trade)
                 user.TradePassword = newPassword;
             else
                 user.Password = newPassword;
-            session.Send(Reply("1000", 0, "Action=CHANGEPASSWORD$Message=Password changed successfully$"));
+            session.Send(Reply("1000", 0, "Action=CHANGEPASSWORD$Message=Password changed successfully"));
         }
 
         /// <summary>
