@@ -1610,6 +1610,16 @@ FROM OrdersBook o
 LEFT JOIN DealerClientMap d ON d.ClientID = o.ClientCode
 LEFT JOIN trailingstoploss t ON t.OrderId = o.OrderID;
 
+-- an order as the order book's cache holds it: the columns OrdersBookDAL reads OrdersBookQuery by, in their order
+CREATE OR REPLACE VIEW `OrdersBookCacheRow` AS
+SELECT MarketOrders, Symbol, OrderID, InstrumentType, `Code`, OrderCategory, OrderType, Quantity, ClientCode, ExchangeOrderNumber,
+  OrderDateTime, `Client`, TriggerPrice, PendingQuantity, `Exchange`, FilterTime, InstrumentName, Scrip, BS, Price, `Status`, ProOrCli,
+  DisclosedQuantity, GoodTillDaysOrDates, TotalExecutedQuantity, UserRemarks, ProductType, BrokerTranID, CPBrokerId, AuctionNo,
+  MarketSegment, MarketOrder, OrderPlacedBy, OrderTerms, DeliveryFlag, ScripName, ExpiryDate, StrikePrice, OptionType, TotalQuantity,
+  Message, AvgPrice, LastModifiedTime, Series, TradeType, ClientName, ProtectionPer, OrderInitiator, OrderStage, IsTrailingStopLoss,
+  ActiveTrailingStopLoss, SPREADDesc, OnLTPChange, InitialPrice, TriggerGap
+FROM OrdersBookQuery;
+
 CREATE OR REPLACE VIEW `OrderDetailsQuery` AS
 SELECT h.OrderID AS OrderId, h.BrokerTranID AS BrokerTranId, h.ExchangeOrderNumber, h.ClientCode,
   IFNULL(NULLIF(h.ClientName,''), IFNULL(d.ClientName,'')) AS ClientName, h.TradingAccount, h.Exchange, h.Scrip,
@@ -1820,6 +1830,12 @@ SELECT d.k, d.v, d.t FROM (
   SELECT 'FTLiteLockWorkStationTime', '30', 'WorkSpacePreferences') d
 WHERE NOT EXISTS (SELECT 1 FROM PreferencesSetting p WHERE p.PreferenceKey = d.k AND p.PreferenceType = d.t);
 
+-- MCX order quantities in lots, as the preferences window (PTPreferences) starts on a new install: "MCX, COMNSE and COMBSE
+-- Feed & Order Routing in Lot"; the order windows take the quantity typed only with a quantity preference (DataEntryView)
+INSERT INTO PreferencesSetting (PreferenceKey, PreferenceValue, PreferenceType, MarketSegment)
+SELECT 'IsLot', '1', 'OrderPreferences', 'MCX' FROM DUAL
+WHERE NOT EXISTS (SELECT 1 FROM PreferencesSetting WHERE PreferenceKey = 'IsLot' AND PreferenceType = 'OrderPreferences' AND MarketSegment = 'MCX');
+
 -- Features the code marks as seen (UPDATE NewFunctionality SET `Value` = <time> WHERE `Key` = ...).
 INSERT INTO NewFunctionality (`Key`, `Value`)
 SELECT d.k, '' FROM (SELECT 'OrderbyMyPosition' AS k UNION ALL SELECT 'OrderbyCombinePosition' UNION ALL SELECT 'OrderbyPosition') d
@@ -1938,7 +1954,7 @@ BEGIN
   WHERE o.OrderID = P_OrderID;
   -- Every state of the order is kept in its history.
   INSERT INTO OrderHistory SELECT o.*, NULL FROM OrdersBook o WHERE o.OrderID = P_OrderID LIMIT 1;
-  SELECT * FROM OrdersBookQuery WHERE OrderID = P_OrderID;
+  SELECT * FROM OrdersBookCacheRow WHERE OrderID = P_OrderID;
   SELECT * FROM OrderDetailsQuery WHERE OrderId = P_OrderID AND BrokerTranId = P_TranID;
 END $$
 
@@ -1954,7 +1970,7 @@ BEGIN
     CancelUnderProcess = IF(UPPER(P_Status) LIKE '%CANCEL%', 1, CancelUnderProcess), Status = P_Status,
     Message = P_Message, ErrorCode = P_ErrorCode, LastModifiedTime = P_OrderDateTime
   WHERE OrderID = P_OrderID;
-  SELECT * FROM OrdersBookQuery WHERE OrderID = P_OrderID;
+  SELECT * FROM OrdersBookCacheRow WHERE OrderID = P_OrderID;
   SELECT * FROM OrderDetailsQuery WHERE OrderId = P_OrderID ORDER BY BrokerTranId DESC LIMIT 1;
 END $$
 
@@ -1974,7 +1990,7 @@ BEGIN
     PendingQuantity = IF(UPPER(P_Status) LIKE '%CANCEL%', 0, P_Quantity - TotalExecutedQuantity)
   WHERE OrderID = P_OrderID;
   INSERT INTO OrderHistory SELECT o.*, NULL FROM OrdersBook o WHERE o.OrderID = P_OrderID LIMIT 1;
-  SELECT * FROM OrdersBookQuery WHERE OrderID = P_OrderID;
+  SELECT * FROM OrdersBookCacheRow WHERE OrderID = P_OrderID;
   SELECT * FROM OrderDetailsQuery WHERE OrderId = P_OrderID AND BrokerTranId = P_TranID;
 END $$
 
@@ -2000,7 +2016,7 @@ BEGIN
     ModifyUnderProcess = 0, CancelUnderProcess = 0
   WHERE OrderID = P_OrderID;
   INSERT INTO OrderHistory SELECT o.*, NULL FROM OrdersBook o WHERE o.OrderID = P_OrderID LIMIT 1;
-  SELECT * FROM OrdersBookQuery WHERE OrderID = P_OrderID;
+  SELECT * FROM OrdersBookCacheRow WHERE OrderID = P_OrderID;
   SELECT * FROM OrderDetailsQuery WHERE OrderId = P_OrderID AND BrokerTranId = P_TranID;
 END $$
 
@@ -2009,7 +2025,7 @@ CREATE PROCEDURE USP_UpdateRemarks(IN P_OrderID VARCHAR(100), IN P_UserRemarks V
 BEGIN
   UPDATE OrdersBook SET UserRemarks = P_UserRemarks WHERE OrderID = P_OrderID;
   UPDATE OrderHistory SET UserRemarks = P_UserRemarks WHERE OrderID = P_OrderID;
-  SELECT * FROM OrdersBookQuery WHERE OrderID = P_OrderID;
+  SELECT * FROM OrdersBookCacheRow WHERE OrderID = P_OrderID;
 END $$
 
 DROP PROCEDURE IF EXISTS usp_InsertTradeOrder $$
@@ -2112,7 +2128,7 @@ BEGIN
     AND Exchange = P_Exchange AND NetPositionType = 'Settlement';
   SELECT * FROM NetPositionCacheRow WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount
     AND Exchange = P_Exchange AND NetPositionType = 'Daily';
-  SELECT * FROM OrdersBookQuery WHERE OrderID = P_OrderID;
+  SELECT * FROM OrdersBookCacheRow WHERE OrderID = P_OrderID;
   SELECT * FROM OrderDetailsQuery WHERE OrderId = P_OrderID ORDER BY BrokerTranId DESC LIMIT 1;
   SELECT vInserted AS NetPositionInsert, IF(EXISTS (SELECT 1 FROM SelfNetPosition WHERE Exchange = P_Exchange AND Scrip = P_Scrip
     AND ClientCode = P_ClientCode AND TradingAccount = P_TradingAccount), 'False', 'True') AS SelfNetPositionInsert;

@@ -44,12 +44,17 @@ namespace EltaDor.Tests
         /// </summary>
         internal class MainWindow : FeedServerTests.MainFormRecorder
         {
+            /// <summary>The switch OrderFormInvoke sets for mnuClientActivityOrderForm: the next equity window is the client activity one</summary>
+            public bool ClientActivityOrderForm;
+
             public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
             {
                 var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
                 if (call.MethodName == "OpenOrderFormInstance")
                 {
-                    Form window = OrderWindow((Action)call.InArgs[0], (BuyOrSellType)call.InArgs[1], (Commands)call.InArgs[2], call.InArgs[3], (CommandContextSender)call.InArgs[4]);
+                    Form window = ClientActivityOrderForm ? new OrderEntryClientActivity((BuyOrSellType)call.InArgs[1], OrderEntryType.EQUITYORDER, (Action)call.InArgs[0], call.InArgs[3], call.InArgs[4].ToString())
+                        : OrderWindow((Action)call.InArgs[0], (BuyOrSellType)call.InArgs[1], (Commands)call.InArgs[2], call.InArgs[3], (CommandContextSender)call.InArgs[4]);
+                    ClientActivityOrderForm = false;
                     if (window != null)
                         window.Show();
                 }
@@ -96,6 +101,7 @@ namespace EltaDor.Tests
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
             ConfigurationService.SetDataBaseProviderAndConnectionString();
             FrameworkTests.DefineOrderColumns();
+            MarketTests.MapContextMenus();
             Controller = new TradeController();
             // as EltaDorApplication.InitialiseServices sets it at start
             EltaDorApplication.TradeAdaptor = EltaDorApplication.TradeAdaptor ?? new TradeAdaptor();
@@ -170,6 +176,24 @@ namespace EltaDor.Tests
         }
 
         [Fact]
+        public void Job4_ClientActivityWindowOpenedAsABuyIsABuyWindow()
+        {
+            // mnuClientActivityOrderForm: OrderFormInvoke sets the main window's switch and raises the equity buy command
+            MainForm.ClientActivityOrderForm = true;
+            Form buy = null;
+            OrderToolJobTests.WithOrderKeys(() => buy = Open(Commands.Cmd_NEWORDER_NEW, BuyOrSellType.Buy));
+            try
+            {
+                Assert.IsType<OrderEntryClientActivity>(buy);
+                Assert.Contains(" Buy ", buy.Text);
+            }
+            finally
+            {
+                buy.Close();
+            }
+        }
+
+        [Fact]
         public void Job4_AnOrderWithoutQuantityIsRefused_AndNothingIsSent()
         {
             EquityScrip();
@@ -210,24 +234,24 @@ namespace EltaDor.Tests
         }
 
         [Fact]
-        public void Job6_CommodityWindowPlacesAnMcxSellOrder()
+        public void Job6_CommodityWindowPlacesAnMcxBuyOfTheLotsTyped_AndRefusesNone()
         {
             Scrip("MCXScripMaster", "245001", "GOLDM", "FUTCOM", "2027/02/05", 0, "XX", 1);
-            Form form = Open(Commands.Cmd_NEWORDER_COMMODITY, BuyOrSellType.Sell);
-            // MCX quantities entered in lots (preferences)
-            bool lots = PreferencesController.IsLot_ForMCX;
-            PreferencesController.IsLot_ForMCX = true;
+            Form form = Open(Commands.Cmd_NEWORDER_COMMODITY, BuyOrSellType.Buy);
             try
             {
                 ((ISecurityToolbar)form).AddScrip("MCX", "245001", "245001", "GOLDM", "GOLDM 05FEB2027");
-                Enter(form, "txtComOrderClientCode", "J1C1", "txtComOrderTotalLot", "2", "txtComOrderPrice", "72000");
+                Enter(form, "txtComOrderClientCode", "J1C1", "txtComOrderTotalLot", "0", "txtComOrderPrice", "72000");
+                Assert.Equal("Total Qty Required !\n", Answer(() => Submit(form, "btnSubmitComOrder")));
+                Enter(form, "txtComOrderTotalLot", "2");
                 Assert.Equal("MARGIN", ((Control)Find(form, "cboComOrderProductType")).Text);
                 Answer(() => Submit(form, "btnSubmitComOrder"));
-                Assert.Equal("MCX 245001 S 2", Accepted("J1C1"));
+                Assert.Equal("MCX 245001 B 2", Accepted("J1C1"));
+                using (DatabaseHelper db = new DatabaseHelper())
+                    Assert.Equal(1, db.ExecuteDataTable("SELECT * FROM OrdersBook WHERE ClientCode = 'J1C1'").Rows.Count);
             }
             finally
             {
-                PreferencesController.IsLot_ForMCX = lots;
                 form.Close();
             }
         }
@@ -291,7 +315,7 @@ namespace EltaDor.Tests
         }
 
         [Fact]
-        public void Job8_CombinedBuyAnyOrderBuysTheWatchSelectionWhereItIsOffered()
+        public void Job8_CombinedSellAnyOrderSellsTheWatchSelectionAtItsBid()
         {
             EquityScrip();
             // the API server's quotes of the scrip on both exchanges
@@ -299,8 +323,8 @@ namespace EltaDor.Tests
             free.Start();
             int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            EltaDor.Stubs.ApiServer.ApiServer api = new EltaDor.Stubs.ApiServer.ApiServer(port, new EltaDor.Stubs.ApiServer.Market(3, new[] { "BSE.500325", "NSE.500325EQ" }, null),
-                ConfigurationService.AuthTokenAPIKey, TimeSpan.FromMinutes(15));
+            EltaDor.Stubs.ApiServer.Market market = new EltaDor.Stubs.ApiServer.Market(3, new[] { "BSE.RELIANCE", "NSE.RELIANCEEQ" }, null);
+            EltaDor.Stubs.ApiServer.ApiServer api = new EltaDor.Stubs.ApiServer.ApiServer(port, market, ConfigurationService.AuthTokenAPIKey, TimeSpan.FromMinutes(15));
             api.Start();
             string apiServer = ConfigurationService.APIServerDetail;
             ConfigurationService.APIServerDetail = "http://127.0.0.1:" + port;
@@ -309,23 +333,27 @@ namespace EltaDor.Tests
             QuotePacket selection = new QuotePacket(40, "500325", "RELIANCE", "RELIANCE INDUSTRIES LTD", "BSE", "500325", "BSE!500325", "", "");
             selection.LookUpObject = LookUpService.GetLookUpValue("BSE", "500325", null, null, false);
             EltaDorApplication.ApplicationController.SelectedPacket = selection;
-            // as the menu's Orders.MultiLegOrderEntry branch opens it for mnuCombinedBuyAnyOrder with a BSE equity selected
-            MultiLegOrderEntry form = new MultiLegOrderEntry("COMBINEDANYORDER", "BSE", "BUY");
+            // as the menu's Orders.MultiLegOrderEntry branch opens it for mnuCombinedSellAnyOrder with a BSE equity selected, in the main window
+            Form main = new Form { IsMdiContainer = true };
+            MultiLegOrderEntry form = new MultiLegOrderEntry("COMBINEDANYORDER", "BSE", "SELL") { MdiParent = main };
             try
             {
+                main.Show();
                 form.Show();
                 Application.DoEvents();
-                // one share: the best offer covers it, no other exchange needed
+                // one share: the best bid covers it, no other exchange needed
                 Enter(form, "txtGrabQty", "1");
                 Click(form, "btnGrabQty");
                 Enter(form, "txtClientCode", "J1C1");
                 // "Submit all orders?" answered Yes
                 Assert.Equal("Submit all orders?\n", Answer(() => Click(form, "btnSubmit")));
-                Assert.Equal("BSE RELIANCE B 1", Accepted("J1C1"));
+                DataRow order = Order("J1C1", "ACCEPTED");
+                Assert.Equal("BSE RELIANCE S 1 " + market.Get("BSE.RELIANCE").Field("BidPrice"), order["Exchange"] + " " + order["Scrip"] + " " + order["BS"] + " " + order["Quantity"] + " " + Convert.ToDouble(order["Price"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
             }
             finally
             {
                 form.Close();
+                main.Close();
                 EltaDorApplication.ApplicationController.SelectedPacket = selected;
                 ConfigurationService.APIServerDetail = apiServer;
                 api.Dispose();
@@ -333,19 +361,19 @@ namespace EltaDor.Tests
         }
 
         [Fact]
-        public void Job9_SpreadWindowPlacesItsBuyAndSellLegs()
+        public void Job9_SpreadWindowPlacesTheLegsOfAFuturesSpread()
         {
-            Scrip("FONSEScripMaster", "35002", "NIFTY", "OPTIDX", "2026/12/25", 24000, "CE", 50);
-            Scrip("FONSEScripMaster", "35004", "NIFTY", "OPTIDX", "2027/01/28", 24000, "CE", 50);
+            Scrip("FONSEScripMaster", "35001", "NIFTY", "FUTIDX", "2026/12/25", 0, "XX", 50);
+            Scrip("FONSEScripMaster", "35003", "NIFTY", "FUTIDX", "2027/01/28", 0, "XX", 50);
             Form form = Open(Commands.Cmd_CREATE_SPREAD, BuyOrSellType.Buy);
             try
             {
-                ((ISecurityToolbar)form).AddScrip("FONSE", "35002", "35002", "NIFTY", "NIFTY 25DEC2026 24000 CE");
-                Enter(form, "cboSellExpiryDate", "28JAN2027", "txtClient", "J1C1", "txtQuantity", "50", "txtBuyPrice", "120", "txtSellPrice", "150");
+                ((ISecurityToolbar)form).AddScrip("FONSE", "35001", "35001", "NIFTY", "NIFTY 25DEC2026");
+                Enter(form, "cboSellExpiryDate", "28JAN2027", "txtClient", "J1C1", "txtQuantity", "50", "txtBuyPrice", "24000", "txtSellPrice", "24100");
                 // "Do you want to place this spread order…?" answered Yes
                 Answer(() => Submit(form, "btnSubmit"));
                 DataRow buy = Order("J1C1", "ACCEPTED", "BS = 'B'"), sell = Order("J1C1", "ACCEPTED", "BS = 'S'");
-                Assert.Equal("35002 50 / 35004 50", buy["Scrip"] + " " + buy["Quantity"] + " / " + sell["Scrip"] + " " + sell["Quantity"]);
+                Assert.Equal("35001 50 / 35003 50", buy["Scrip"] + " " + buy["Quantity"] + " / " + sell["Scrip"] + " " + sell["Quantity"]);
             }
             finally
             {

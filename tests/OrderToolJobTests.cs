@@ -263,6 +263,8 @@ namespace EltaDor.Tests
             VirtualGridDataView view = Field<VirtualGridDataView>(book, "_orderView");
             Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return Book(view).Count(r => r["ClientCode"].ToString().StartsWith("J2BOOK")) == 6; }, Timeout));
             ContextMenuStrip menu = Field<ContextMenuStrip>(book, "cxtOrderDetails");
+            // whether the open book comes to show count rows the filter picks, once the server's confirmations have reached it
+            Func<string, int, bool> shows = (filter, count) => SpinWait.SpinUntil(() => { Application.DoEvents(); DataRow[] rows = Book(view); return rows.Length > 0 && rows.Intersect(rows[0].Table.Select(filter)).Count() == count; }, Timeout);
 
             // the first order's price modified in the modification window the book opens
             Select(book, view, "ClientCode = 'J2BOOK1' AND Quantity = 10");
@@ -271,11 +273,13 @@ namespace EltaDor.Tests
             Field<TextBox>(modify, "txtPrice").Text = "102";
             Field<Button>(modify, "btnSubmit").PerformClick();
             Row("OrdersBookQuery", "ClientCode = 'J2BOOK1' AND Quantity = 10 AND Price = 102");
+            Assert.True(shows("ClientCode = 'J2BOOK1' AND Quantity = 10 AND Price = 102 AND Status = 'ACCEPTED'", 1), "the book shows the new price");
 
             // one order cancelled, once the user says yes
             Select(book, view, "ClientCode = 'J2BOOK2' AND Quantity = 4");
             Answer(DialogResult.Yes, menu.Items["mnuCancel"].PerformClick);
             Row("OrdersBookQuery", "ClientCode = 'J2BOOK2' AND Quantity = 4 AND Status = 'CANCELLED'");
+            Assert.True(shows("ClientCode = 'J2BOOK2' AND Quantity = 4 AND Status = 'CANCELLED'", 1), "the book shows the order cancelled");
 
             // new remarks for the sell order, in the window the main window opens on the selected row, sent to the trading service
             Select(book, view, "ClientCode = 'J2BOOK1' AND Quantity = 2");
@@ -294,6 +298,7 @@ namespace EltaDor.Tests
 
                 Answer(DialogResult.Yes, menu.Items["mnuCancelAll"].PerformClick);
                 Assert.True(SpinWait.SpinUntil(() => Rows("OrdersBookQuery", "ClientCode LIKE 'J2BOOK%' AND Status <> 'CANCELLED'").Rows.Count == 0, Timeout), "all cancelled");
+                Assert.True(shows("ClientCode LIKE 'J2BOOK%' AND Status = 'CANCELLED'", 6), "the book shows them all cancelled");
             }
             book.Dispose();
         }
@@ -462,7 +467,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>Opens a window with the order menu's shortcut keys, which grid menus name, as the main menu loads them (MainForm, which Mono cannot load)</summary>
-        static void WithOrderKeys(System.Action open)
+        internal static void WithOrderKeys(System.Action open)
         {
             foreach (System.Collections.Generic.KeyValuePair<string, Shortcut> key in GridContextMenuTests.OrderKeys)
                 ConfigurationService.htShortcutKeys[key.Key] = key.Value;
@@ -598,7 +603,7 @@ namespace EltaDor.Tests
                     // a request without its nine parameters is refused, each time it comes
                     for (int i = 0; i < 2; i++)
                         Assert.Equal("\"ERROR: Invalid Parameter\"", client.DownloadString("http://127.0.0.1:" + port + "/ATControllerService/AddOrder?param=" + Uri.EscapeDataString("BSE^500325^BUY")));
-                    Assert.Equal("\"Success\"", client.DownloadString("http://127.0.0.1:" + port + "/ATControllerService/AddOrder?param=" + Uri.EscapeDataString("BSE^500325^BUY^66^0^4^J2EXT^MARGIN^DAY")));
+                    Assert.Equal("\"Success\"", client.DownloadString("http://127.0.0.1:" + port + "/ATControllerService/AddOrder?param=" + Uri.EscapeDataString("BSE^500325^SELL^66^0^4^J2EXT^MARGIN^DAY")));
                 }
             }
             finally
@@ -606,7 +611,7 @@ namespace EltaDor.Tests
                 host.Close();
             }
             DataRow logged = (DataRow)MainForm.Arguments["OpenExternalOrderFormConfirmationBox"][0];
-            Assert.Equal("BSE 500325 BUY LO 4 J2EXT", logged["Exchange"] + " " + logged["ScripCode"] + " " + logged["BuySell"] + " " + logged["OrderCategory"] + " " + logged["Quantity"] + " " + logged["ClientCode"]);
+            Assert.Equal("BSE 500325 SELL LO 4 J2EXT", logged["Exchange"] + " " + logged["ScripCode"] + " " + logged["BuySell"] + " " + logged["OrderCategory"] + " " + logged["Quantity"] + " " + logged["ClientCode"]);
 
             EltaDor.UI.Forms.Orders.ExternalOrders window = new EltaDor.UI.Forms.Orders.ExternalOrders();
             window.Show();
@@ -621,7 +626,7 @@ namespace EltaDor.Tests
             {
                 OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, "btnSubmit"));
                 DataRow placed = Row("OrdersBookQuery", "ClientCode = 'J2EXT'");
-                Assert.Equal("BSE RELIANCE B 4 66.00 MARGIN", placed["Exchange"] + " " + placed["Scrip"] + " " + placed["BS"] + " " + placed["Quantity"] + " " + Price(placed["Price"]) + " " + placed["TradingAccount"]);
+                Assert.Equal("BSE RELIANCE S 4 66.00 MARGIN", placed["Exchange"] + " " + placed["Scrip"] + " " + placed["BS"] + " " + placed["Quantity"] + " " + Price(placed["Price"]) + " " + placed["TradingAccount"]);
             }
             finally
             {

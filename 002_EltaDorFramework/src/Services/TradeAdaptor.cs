@@ -120,7 +120,8 @@ namespace EltaDor.Framework.Services
             order.SetValue(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, request["Quantity"].ToString());
             order.SetValue(TradingObject.COLUMNDEFID_ORDERCATEGORY, request["OrderCategory"].ToString());
             order.SetValue(TradingObject.COLUMNDEFID_TRADE_PRICE, request["Price"].ToString());
-            order.SetValue(TradingObject.COLUMNDEFID_TRADE_TRIGPRICE, request["TriggerPrice"].ToString());
+            // a request without a trigger carries 0 (ATControllerService makes only a request with a trigger a stop-loss order)
+            order.SetValue(TradingObject.COLUMNDEFID_TRADE_TRIGPRICE, request["OrderCategory"].ToString() == "SL" ? request["TriggerPrice"].ToString() : "");
             order.SetValue(TradingObject.COLUMNDEFID_TRADE_ORDERTERMS, request["Validity"].ToString());
             return new TradingObject[] { order };
         }

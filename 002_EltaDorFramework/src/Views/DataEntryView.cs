@@ -2577,7 +2577,8 @@ namespace EltaDor.Framework.Views
 							if (e.Data.GetValue((int)DataFieldConstants.Instrument).ToString().StartsWith("F") || e.Data.GetValue((int)DataFieldConstants.Instrument).ToString().StartsWith("S"))
 							{
 								view.ControlEnableOrDisable((int)DataFieldConstants.StrikePrice, false);
-								view.ControlEnableOrDisable((int)DataFieldConstants.ExpiryDate, false);
+								// a spread's sell leg is another expiry of the future (SpreadOrderEntryForm), so a spread keeps its expiry box
+								view.ControlEnableOrDisable((int)DataFieldConstants.ExpiryDate, e.Data.GetValue((int)DataFieldConstants.InternalOrderType).Equals("SPREAD"));
 							}
 							else
 							{

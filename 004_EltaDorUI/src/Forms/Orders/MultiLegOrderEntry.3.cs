@@ -604,7 +604,7 @@ namespace EltaDor.UI.Forms.Orders
                             // the grab quantity, 2 is its price, and 3 and 4 are the quantity and
                             // price used when index 1 is zero. Fewer fields throw an index error,
                             // which the shared catch swallows.
-                            string exch = GetUrlDetails(_buyOrSell.ToString(), EltaDorApplication.ApplicationController.SelectedPacket.ScripCode, EltaDorApplication.ApplicationController.SelectedPacket.SourceName);
+                            string exch = GetUrlDetails(_buyOrSell.ToString().Substring(0, 1), EltaDorApplication.ApplicationController.SelectedPacket.ScripCode, EltaDorApplication.ApplicationController.SelectedPacket.SourceName);
 
                             if (!string.IsNullOrEmpty(exch))
                             {

@@ -268,7 +268,7 @@ namespace EltaDor.UI.Forms.Orders
                         // Price is the pipe string from GetUrlDetails. When it is empty, the
                         // quantity parse below throws and the empty catch leaves only the exchange
                         // and symbol filled.
-                        string Price = GetUrlDetails(_buyOrSell.ToString(), EltaDorApplication.ApplicationController.SelectedPacket.ScripCode, EltaDorApplication.ApplicationController.SelectedPacket.SourceName);
+                        string Price = GetUrlDetails(_buyOrSell.ToString().Substring(0, 1), EltaDorApplication.ApplicationController.SelectedPacket.ScripCode, EltaDorApplication.ApplicationController.SelectedPacket.SourceName);
                         if (!string.IsNullOrEmpty(Price))
                         {
                             cboExchangeL1.Text = Price.Split('|')[0].ToString();

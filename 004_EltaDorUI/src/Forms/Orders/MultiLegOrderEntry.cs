@@ -496,11 +496,11 @@ namespace EltaDor.UI.Forms.Orders
             }
             if (BuyOrSell.Equals("SELL"))
             {
-                _buyOrSell = BuyOrSellType.Sell;
+                _buyOrSell = BuyOrSellType.SELL;
             }
             else
             {
-                _buyOrSell = BuyOrSellType.Buy;
+                _buyOrSell = BuyOrSellType.BUY;
             }
             lblGrabQty.Visible = true;
             txtGrabQty.Visible = true;

@@ -502,7 +502,7 @@ namespace EltaDor.UI.Forms.Orders
                 titleString = string.Empty;
             }
 
-            titleString += _buyOrSell.ToString().Equals("BUY") ? " Buy " : " Sell ";
+            titleString += _buyOrSell.ToString().ToUpper().Equals("BUY") ? " Buy " : " Sell ";
             // A form without an MDI parent is floating and is marked "[OutSide]"; SetDataToForm
             // checks that prefix before adding it again.
             if (MdiParent == null)
