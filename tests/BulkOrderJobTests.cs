@@ -283,11 +283,13 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 11: a basket of two scrips made in the basket management window (weightages 60 and 40) shows its columns, is
-        /// saved with Save Basket and loaded back with Load Basket into a new window
+        /// Job 11: a basket of two scrips with their quantities, prices, clients and products, loaded into the basket management
+        /// window from a bulk order file with the basket's weightages, shows its columns; one row modified (double-clicked, its
+        /// weightage and side changed) keeps what it held; saved with Save Basket, the file holds what the rows hold, and Load
+        /// Basket reads it back into a new window
         /// </summary>
         [Fact]
-        public void BasketIsMadeSavedAndLoadedInBasketManagement()
+        public void BasketIsModifiedSavedAndLoadedInBasketManagement()
         {
             using (DatabaseHelper db = new DatabaseHelper())
             {
@@ -295,36 +297,54 @@ namespace EltaDor.Tests
                 db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Symbol, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325'), "
                     + "(532540, 'TCS', 'TCS', 'A', 'TATA CONSULTANCY SERVICES LTD', '532540')");
             }
-            string file = Path.GetFullPath("J6Basket.csv");
-            string[][] basketRows = { new[] { "Market Segment", "Code", "Symbol", "Weightage", "B/S" }, new[] { "BSE", "500325", "RELIANCE", "60", "BUY" }, new[] { "BSE", "532540", "TCS", "40", "SELL" } };
+            string orders = Path.GetFullPath("J6BasketOrders.csv"), file = Path.GetFullPath("J6Basket.csv");
+            File.WriteAllText(orders, "Market Segment,Instrument Name,Code,Symbol,Sr. /Grp.,Expiry Date,Strike Price,Option Type,OrderType,B/S,Quantity,Price,Pro/Cli,Client,Status,Product Type,Delv. Type,Disclosed Quantity,CP Broker,Validity,Type,Trigger Price,Auction No,Good Till Days,Category,ProductType,Scrip Name,Weightage\r\n"
+                + "BSE,,500325,RELIANCE,A,,,,RL,BUY,10,101.50,CLI,J6A,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD,60\r\n"
+                + "BSE,,532540,TCS,A,,,,RL,SELL,4,3500.00,CLI,J6B,Inprocess,DELIVERY,,0,,DAY,RL(Normal),,,,LO,,TATA CONSULTANCY SERVICES LTD,40\r\n");
+            string[][] basketRows = { new[] { "Market Segment", "Code", "Symbol", "Weightage", "B/S" }, new[] { "BSE", "500325", "RELIANCE", "60", "BUY" }, new[] { "BSE", "532540", "TCS", "30", "BUY" } };
+            string[] columns = { "Code", "B/S", "Quantity", "Price", "Pro/Cli", "Client", "Product Type", "Weightage" };
+            string[] held = { "500325 BUY 10 101.50 CLI J6A MARGIN 60", "532540 BUY 4 3500.00 CLI J6B DELIVERY 30" };
+            Func<Form, string[]> rows = f => Field<BulkOrderView>(f, "_bulkOrderGridView").GetQuotePacketData().Cast<DataRow>().Select(r => string.Join(" ", columns.Select(c => r[c]))).ToArray();
             // the workspace folder the installation ships, where the basket's file dialogs open
             Directory.CreateDirectory(ConfigurationService.getWorkSpacePath());
             Form basket = OrderToolJobTests.Open("Tools.BasketManagement");
             try
             {
-                foreach (string[] scrip in basketRows.Skip(1))
-                {
-                    Field<ComboBox>(basket, "cboMarketSegment").SelectedIndex = 1;
-                    Field<ComboBox>(basket, "cboBuySell").SelectedIndex = scrip[4] == "BUY" ? 0 : 1;
-                    Field<TextBox>(basket, "txtCode").Text = scrip[1];
-                    MarketJobTests.Leave(Field<TextBox>(basket, "txtCode"));
-                    Field<TextBox>(basket, "txtWeightage").Text = scrip[3];
-                    MarketJobTests.Leave(Field<TextBox>(basket, "txtWeightage"));
-                    Assert.Equal("", OrderToolJobTests.Answer(DialogResult.OK, Field<Button>(basket, "btnAdd").PerformClick));
-                }
+                PickFile(orders, Field<Button>(basket, "btnLoad").PerformClick);
+                // the TCS row double-clicked, its weightage and side changed, and Modify clicked
+                DoubleClick(basket, "grdBasketManagement", 2);
+                Assert.Equal("Modify", Field<Button>(basket, "btnAdd").Text);
+                Field<TextBox>(basket, "txtWeightage").Text = "30";
+                MarketJobTests.Leave(Field<TextBox>(basket, "txtWeightage"));
+                Field<ComboBox>(basket, "cboBuySell").SelectedIndex = 0;
+                Assert.Equal("", OrderToolJobTests.Answer(DialogResult.OK, Field<Button>(basket, "btnAdd").PerformClick));
                 Assert.Equal(basketRows, MarketTests.Cells(basket, "grdBasketManagement"));
                 PickFile(file, Field<Button>(basket, "btnSave").PerformClick);
                 basket.Dispose();
+                string[][] saved = File.ReadAllLines(file).Select(l => l.Split(',')).ToArray();
+                Assert.Equal(held, saved.Skip(1).Select(l => string.Join(" ", columns.Select(c => l[Array.IndexOf(saved[0], c)]))));
 
                 basket = OrderToolJobTests.Open("Tools.BasketManagement");
                 PickFile(file, Field<Button>(basket, "btnLoad").PerformClick);
                 Assert.Equal(basketRows, MarketTests.Cells(basket, "grdBasketManagement"));
+                Assert.Equal(held, rows(basket));
             }
             finally
             {
                 basket.Dispose();
+                File.Delete(orders);
                 File.Delete(file);
             }
+        }
+
+        /// <summary>The user's double click on a row of a window's grid: its mouse down, click and double click</summary>
+        static void DoubleClick(Form form, string gridName, int row)
+        {
+            Control grid = form.Controls.Find(gridName, true).Single();
+            System.Drawing.Rectangle cell = ((Syncfusion.Windows.Forms.Grid.GridControlBase)grid).RangeInfoToRectangle(Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cell(row, 1));
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 2, cell.X + 2, cell.Y + 2, 0);
+            foreach (string step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick", "OnMouseDoubleClick" })
+                typeof(Control).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
         }
 
         /// <summary>Job 10: a csv file without the client column is refused as invalid and loads no order</summary>

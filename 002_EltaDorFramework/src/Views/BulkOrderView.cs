@@ -1509,6 +1509,10 @@ namespace EltaDor.Framework.Views
             if (selectedTradeObjs != null)
             {
                 _modifiedTradeObj = selectedTradeObjs;
+                // the order takes every field of the selected row, as AddCompleted builds the modified row from them
+                DataRow selectedRow = GetSelectedBulkOrder();
+                foreach (ColumnDefinition cd in AvailableColumns)
+                    _modifiedTradeObj.Data[cd.ID] = selectedRow[cd.DisplayText];
                 if (_modifiedTradeObj != null && _modifiedTradeObj.GetValue(822).ToString().Equals(_statusInprocess))
                 {
                     _modifiedTradeObj.SetValue(632, "MODIFYORDER");
