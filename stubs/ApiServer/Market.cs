@@ -156,10 +156,12 @@ namespace EltaDor.Stubs.ApiServer
                     double price = Round(random.Next(20, 5000) + random.NextDouble());
                     scrip.Close = price;
                     DateTime now = DateTime.Now;
+                    // a minute a tick, or closer when the day is younger than the history: a day's session doesn't cross midnight
+                    TimeSpan step = TimeSpan.FromTicks(Math.Min(TimeSpan.TicksPerMinute, (now - now.Date).Ticks / (HistoryMinutes + 1)));
                     for (int i = HistoryMinutes; i > 0; i--)
                     {
                         price = Walk(price, random);
-                        scrip.AddTick(now.AddMinutes(-i), price, random.Next(1, 500));
+                        scrip.AddTick(now - TimeSpan.FromTicks(step.Ticks * i), price, random.Next(1, 500));
                     }
                 }
                 return scrip;
