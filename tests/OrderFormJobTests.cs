@@ -176,8 +176,9 @@ namespace EltaDor.Tests
         }
 
         [Fact]
-        public void Job4_ClientActivityWindowOpenedAsABuyIsABuyWindow()
+        public void Job4_ClientActivityWindowOpenedAsABuyIsABuyWindow_AndPlacesTheBuy()
         {
+            EquityScrip();
             // mnuClientActivityOrderForm: OrderFormInvoke sets the main window's switch and raises the equity buy command
             MainForm.ClientActivityOrderForm = true;
             Form buy = null;
@@ -186,6 +187,13 @@ namespace EltaDor.Tests
             {
                 Assert.IsType<OrderEntryClientActivity>(buy);
                 Assert.Contains(" Buy ", buy.Text);
+                Enter(buy, "txtCode", "500325");
+                // leaving the symbol box selects the report grids of the hidden tabs, which Mono takes (README, Known limits
+                // under Mono): the box clicked next gets the focus at the second click
+                ((Control)Find(buy, "txtClient")).Focus();
+                Enter(buy, "txtClient", "J1C1", "txtTotalQty", "10", "txtPrice", "101.5");
+                Answer(() => Submit(buy, "btnSubmit"));
+                Assert.Equal("BSE RELIANCE B 10", Accepted("J1C1"));
             }
             finally
             {
