@@ -1853,7 +1853,6 @@ INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType,
   (34, 'QP', 'LASTTRADETIME', 'Last Trade Time', 'String', 0, '', '', '', '', ''),
   (36, 'QP', 'NETCHANGE', 'Change', 'Number', 0, '', '', '', '', ''),
   (56, 'QP', 'LTP', 'LTP', 'Number', 0, '', '', '', '', ''),
-  (64, 'QP', '%CHANGE', '% Change', 'Number', 0, '', '', '', '', ''),
   (65, 'QP', 'CLOSE', 'Prev Close', 'Number', 0, '', '', '', '', ''),
   (73, 'QP', 'LTQ', 'LTQ @ LTP', 'Number', 1, '{LTQ}  @  {LTP}', '', '', '', ''),
   (825, 'QP', 'TTV', 'Value', 'Number', 1, '', '', '', '', ''),
@@ -1883,6 +1882,38 @@ INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType)
   (5107, 'BT', 'LTP', 'Market Price', 'Number'), (5108, 'BT', 'COUNTERTOUCHLINE', 'Counter TouchLine', 'Number'),
   (5109, 'BT', 'ACTUALPRICE', 'Price', 'Number'), (5110, 'BT', 'VALUE', 'Value', 'Number'), (5111, 'BT', 'ACTUALQTY', 'Qty', 'Integer'),
   (5112, 'BT', 'ACTUALVALUE', 'Actual Value', 'Number');
+
+-- The columns of the views whose source no other definition serves, in the order their sources hold the fields: the
+-- depth levels (MP, as MDepthPacket numbers them, so a view sorts by field), the tick and filtered watches (TW; 824 the
+-- value in lacs TickWatchFormData computes, SATISFIEDCONDITION the condition it shows), the combined depth's tables
+-- (CMP), a market's session status (MS), the auction chain (AU; GROUP, TICKSIZE, COMPANYNAME as a BSE auction looks
+-- them up) and the security list, contract list and suspended securities (DO, the scrip master's fields).
+INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType) VALUES
+  (5201, 'MP', 'BUYNOOFORDERS', 'Buy Orders', 'Integer'), (5202, 'MP', 'BESTBUYQTY', 'Buy Qty', 'Integer'),
+  (5203, 'MP', 'BESTBUYRATE', 'Buy Price', 'Number'), (5204, 'MP', 'BESTSELLRATE', 'Sell Price', 'Number'),
+  (5205, 'MP', 'BESTSELLQTY', 'Sell Qty', 'Integer'), (5206, 'MP', 'SELLNOOFORDERS', 'Sell Orders', 'Integer'),
+  (801, 'TW', 'EXCHANGE', 'Exchange', 'String'), (802, 'TW', 'SYMBOL', 'Symbol', 'String'), (803, 'TW', 'LTP', 'LTP', 'Number'),
+  (804, 'TW', 'LTQ', 'LTQ', 'Integer'), (805, 'TW', 'LASTTRADETIME', 'Last Trade Time', 'String'),
+  (806, 'TW', 'TTQ', 'Volume', 'Integer'), (807, 'TW', 'SATISFIEDCONDITION', 'Condition', 'String'),
+  (5401, 'CMP', 'BuyExchange', 'Buy Exchange', 'String'), (5402, 'CMP', 'BuyNoOfOrders', 'Buy Orders', 'Integer'),
+  (5403, 'CMP', 'BestBuyQty', 'Buy Qty', 'Integer'), (5404, 'CMP', 'BestBuyRate', 'Buy Price', 'Number'),
+  (5405, 'CMP', 'BestSellRate', 'Sell Price', 'Number'), (5406, 'CMP', 'BestSellQty', 'Sell Qty', 'Integer'),
+  (5407, 'CMP', 'SellNoOfOrders', 'Sell Orders', 'Integer'), (5408, 'CMP', 'SellExchange', 'Sell Exchange', 'String'),
+  (5501, 'MS', 'MARKETTYPE', 'Market Type', 'String'), (5502, 'MS', 'STATUS', 'Status', 'String'),
+  (5601, 'AU', 'SYMBOL', 'Symbol', 'String'), (5602, 'AU', 'COMPANYNAME', 'Company Name', 'String'),
+  (5603, 'AU', 'GROUP', 'Group', 'String'), (5604, 'AU', 'TICKSIZE', 'Tick Size', 'Number'),
+  (5605, 'AU', 'AUCTIONNUMBER', 'Auction No', 'String'), (5606, 'AU', 'AUCTIONQTY', 'Auction Qty', 'Integer'),
+  (5607, 'AU', 'AUCTIONPRICE', 'Auction Price', 'Number'),
+  (5701, 'DO', 'EXCHANGE', 'Exchange', 'String'), (5702, 'DO', 'TOKEN', 'Code', 'String'), (5703, 'DO', 'SHORTNAME', 'Symbol', 'String'),
+  (5704, 'DO', 'SERIES', 'Series', 'String'), (5705, 'DO', 'COMPANYNAME', 'Company Name', 'String'),
+  (5706, 'DO', 'EXPIRYDATE', 'Expiry Date', 'String'), (5707, 'DO', 'STRIKEPRICE', 'Strike Price', 'String'),
+  (5708, 'DO', 'OPTIONTYPE', 'Option Type', 'String');
+INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType, Calculate, Expression) VALUES
+  (824, 'TW', 'TTV', 'Value In Lacs', 'Number', 1, '{TTV}');
+-- The integrated net position window's table (read from the net position cache, as NetPositionCacheRow), and the
+-- positions of the trades this terminal placed, which the my net position window shows (a new user's login empties it).
+CREATE OR REPLACE VIEW `DAILYINTEGRATED` AS SELECT * FROM NetPositionCacheRow;
+CREATE OR REPLACE VIEW `MyNetPosition` AS SELECT * FROM SelfNetPositionQuery;
 
 -- The delivery types a trading account offers (ListService "DELIVERYTYPES", and MTF for MTF accounts),
 -- in their first order; the preferences dialog reorders them.

@@ -105,10 +105,12 @@ namespace EltaDor.Framework.Services
         /// <summary>
         /// Takes over the column selection, widths, sorting and freezing of another profile. A
         /// column that also stands in this profile's available list is taken from there, so the
-        /// view keeps its own column instances.
+        /// view keeps its own column instances. Handed itself, the profile stays as it is.
         /// </summary>
         public void CopyColumnProfile(ColumnProfile profile)
         {
+            if (profile == this)
+                return;
             if (profile.AvailableColumnList.Count > 0 && _availableColumnList.Count == 0)
                 _availableColumnList = new ArrayList(profile.AvailableColumnList);
             _selectedColumnList = new ArrayList();
@@ -125,7 +127,8 @@ namespace EltaDor.Framework.Services
         /// <summary>
         /// The columns of a view before any profile of it is stored. A report view ("RS") offers
         /// the columns of its table (the second '^' part of the report name, else the whole name)
-        /// as the report cache reads them, keyed by their upper-case names as the report views
+        /// as the report cache reads them, unfiltered (its SQL may already end in ORDER BY or hold
+        /// a WHERE of its own), keyed by their upper-case names as the report views
         /// match them; the bulk order table's SequenceNO and ISChecked are left out, because its
         /// cache adds them itself. Any other view offers copies of the column definitions of its
         /// data source, as a stored profile gives its own, so a view that renames a column (the
@@ -139,7 +142,7 @@ namespace EltaDor.Framework.Services
                 string[] names = reportName.Split('^');
                 DataTable table;
                 using (OrdersBookDAL ordersBookDAL = new OrdersBookDAL())
-                    table = ordersBookDAL.GetOrdersDetails(names[names.Length > 1 ? 1 : 0].ToUpper(), null, "1 = 0");
+                    table = ordersBookDAL.GetOrdersDetails(names[names.Length > 1 ? 1 : 0].ToUpper(), null, null);
                 if (table != null)
                 {
                     foreach (DataColumn column in table.Columns)

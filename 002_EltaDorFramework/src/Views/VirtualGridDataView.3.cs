@@ -838,7 +838,8 @@ namespace EltaDor.Framework.Views
                 }
                 else if (DataSourceType.Equals("MP"))
                 {
-                    if (Name == "BESTBIDOFFER" || Name == "BESTBUYSELL2" || Name == "BESTBUYSELL")
+                    // the depth views, the odd-lot window's buy and sell ones too, redraw on each update
+                    if (Name == "BESTBIDOFFER" || Name == "BESTBUYSELL2" || Name == "BESTBUYSELL" || Name == "BESTBUY" || Name == "BESTSELL")
                     {
                         _grid.RefreshGrid();
                     }

@@ -124,7 +124,8 @@ namespace EltaDor.Framework.Views
                 }
                 if (columnName != null && columnName.Length > 0)
                 {
-                    return _listData.GetFieldValue(rowIndex, columnIndex, columnName, null, false, false, null, null).ToString();                    
+                    // The column's definition goes along: the depth data reads its source.
+                    return _listData.GetFieldValue(rowIndex, columnIndex, columnName, null, false, false, null, (ColumnDefinition)_viewColumnProfile.SelectedColumnList[columnIndex]).ToString();
                 }
             }
             return string.Empty;

@@ -36,11 +36,11 @@ namespace EltaDor.UI.Forms.Market
         {
             ApplyTheam(this.Name, System.Windows.Forms.Application.OpenForms);
             _dataView = new MarketPictureView("DataWindow", this);
-            // Feed field ids of the values each label shows; an index has its own ids for the
-            // previous close and the percentage change.
+            // Feed field ids of the values each label shows; an index has its own id for the
+            // previous close.
             _dataView.AddControl(56, lblValue);
             _dataView.AddControl(36, lblChangeValue);
-            _dataView.AddControl(IsScrip ? 25 : 64, lblPercentValue);
+            _dataView.AddControl(25, lblPercentValue);
             _dataView.AddControl(29, lblOpenValue);
             _dataView.AddControl(27, lblHighValue);
             _dataView.AddControl(28, lblLowValue);

@@ -390,8 +390,8 @@ namespace EltaDor.UI.Forms.Orders
                     {
                         // The price column is accumulated by plain addition and never divided. For
                         // rows priced 10 and 12, the box shows 22.
-                        sAvgPrice += Convert.ToDouble(data[i][0]);
-                        sQty += Convert.ToDouble(data[i][1]);
+                        sAvgPrice += Convert.ToDouble(data[i][3]);
+                        sQty += Convert.ToDouble(data[i][4]);
                     }
                     txtSAvgPrice.Text = sAvgPrice.ToString();
                     txtTotSSell.Text = sQty.ToString();
@@ -447,9 +447,11 @@ namespace EltaDor.UI.Forms.Orders
                 // why each read below uses count - 1. Changing either side's base shifts every
                 // order onto the neighbouring row.
                 int count = (int)index;
+                // Each row grabbed goes as a new equity order, the action and order type its
+                // request names.
                 if (isBuy)
                 {
-                    tradingObject = new TradingObject(CommandContextSender.Null, EltaDor.Utility.Enums.Action.Null, BuyOrSellType.Null, TradeOrderType.Null, null);                 
+                    tradingObject = new TradingObject(CommandContextSender.Null, EltaDor.Utility.Enums.Action.ADDORDER, BuyOrSellType.Null, TradeOrderType.EQUITYORDER, null);
                     // Side is sent both in the constructor type and as "B" or "S". The buy branch
                     // passes BuyOrSellType.Null while the sell branch passes Sell, so the "B"/"S"
                     // field is the only side marker common to both.
@@ -457,7 +459,7 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 else
                 {
-                    tradingObject = new TradingObject(CommandContextSender.Null, EltaDor.Utility.Enums.Action.Null, BuyOrSellType.Sell, TradeOrderType.Null, null);
+                    tradingObject = new TradingObject(CommandContextSender.Null, EltaDor.Utility.Enums.Action.ADDORDER, BuyOrSellType.Sell, TradeOrderType.EQUITYORDER, null);
                     tradingObject.SetValue(616, "S");
                 }             
                 
@@ -483,11 +485,11 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 else
                 {
-                    // Sell rows keep price in column 0 and quantity in column 1, the reverse of
-                    // the buy layout. Keep this in step with the BESTSELL reads in
+                    // Sell rows keep price in column 3 and quantity in column 4, the depth's sell
+                    // side after the buy side. Keep this in step with the BESTSELL reads in
                     // RefreshControls.
-                    tradingObject.SetValue(170, view.GetCellValue(count - 1, 0));
-                    tradingObject.SetValue(169, view.GetCellValue(count - 1, 1));
+                    tradingObject.SetValue(170, view.GetCellValue(count - 1, 3));
+                    tradingObject.SetValue(169, view.GetCellValue(count - 1, 4));
                 }
                 // Every order from this screen is tagged "CASH", on top of the fixed BSE exchange
                 // set above.
