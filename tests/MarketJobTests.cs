@@ -116,7 +116,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>The J3 scrip (token, then instrument type) in a portfolio of the name, as a watch saves it</summary>
-        static int Portfolio(string name, params string[] scrips)
+        internal static int Portfolio(string name, params string[] scrips)
         {
             using (PortfolioDAL portfolios = new PortfolioDAL())
             {
@@ -219,7 +219,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>The user picks the item of the text in the list</summary>
-        static void Pick(ListBox list, string text)
+        internal static void Pick(ListBox list, string text)
         {
             list.SelectedIndex = list.Items.Cast<object>().ToList().FindIndex(i => list.GetItemText(i) == text);
         }

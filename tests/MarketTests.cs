@@ -152,6 +152,8 @@ namespace EltaDor.Tests
                 }
                 Assert.Contains("52 Weeks High", lists[0]);
                 Assert.DoesNotContain("LTP", lists[0]);
+                // offered once, though two definitions read its field (issue 35)
+                Assert.DoesNotContain("% Change", lists[0]);
                 Assert.Equal(columns, lists[1]);
             }
             finally

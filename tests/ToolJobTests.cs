@@ -179,8 +179,8 @@ namespace EltaDor.Tests
                     foreach (AlertLog log in new[] { new AlertLog(), new AlertLog("", "", "", "", "", "", "", "Security Alert") })
                     {
                         log.Show();
-                        VirtualGridDataView rows = Field<VirtualGridDataView>(log, "_alertLogView");
-                        Assert.Contains("J32UP Security Alert", Enumerable.Range(0, rows.RowCount).Select(r => rows.GetCellValue(r, "AlertName") + " " + rows.GetCellValue(r, "AlertType")));
+                        // under the columns of the alert log (issue 35)
+                        Assert.Equal("Security Alert NSE", MarketTests.Row(log, "grdAlertLog", "AlertName", "J32UP", "AlertType", "Exchange"));
                         log.Close();
                     }
 

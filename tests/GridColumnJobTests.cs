@@ -1,0 +1,426 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using EltaDor.DAL;
+using EltaDor.DataFeed;
+using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
+using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Services;
+using EltaDor.Framework.Views;
+using EltaDor.Stubs.TradingServer;
+using EltaDor.UI.Forms.Market;
+using EltaDor.UI.Forms.Orders;
+using EltaDor.UI.Forms.Tools;
+using EltaDor.UI.Forms.View;
+using EltaDor.Utility;
+using Xunit;
+using static EltaDor.Utility.Enums;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// Issue 35: the market windows show the columns of their sources (the column definitions db/schema.sql ships, as
+    /// ColumnMapper loads them at start) with the values the feed stand-in sends, fed as MarketJobTests feeds them.
+    /// </summary>
+    public class GridColumnJobTests : IClassFixture<ApiServerFixture>, IDisposable
+    {
+        readonly ApiServerFixture _api;
+        readonly MarketJobTests _market = new MarketJobTests();
+
+        public GridColumnJobTests(ApiServerFixture api)
+        {
+            _api = api;
+            FrameworkTests.DefineOrderColumns();
+        }
+
+        public void Dispose()
+        {
+            _market.Dispose();
+        }
+
+        internal static readonly string[] Depth = { "Buy Orders", "Buy Qty", "Buy Price", "Sell Price", "Sell Qty", "Sell Orders" };
+
+        /// <summary>The grid's header, once its first row shows the values the source holds for it (read before and after)</summary>
+        internal static string[] Shown(Form form, string grid, Func<string[]> row)
+        {
+            string[][] cells = null;
+            string[] values = null;
+            SpinWait.SpinUntil(() =>
+            {
+                Application.DoEvents();
+                values = row();
+                cells = MarketTests.Cells(form, grid);
+                return values != null && cells.Length > 1 && cells[1].SequenceEqual(values) && values.SequenceEqual(row());
+            }, FeedServerTests.Timeout);
+            Assert.Equal(values, cells.Length > 1 ? cells[1] : null);
+            return cells[0];
+        }
+
+        /// <summary>The best level of the scrip's depth, as the feed stand-in sent it</summary>
+        internal static string[] BestLevel(string mapKey)
+        {
+            MDepthPacket depth = EltaDorApplication.DataFeed.getMDepthPacket(mapKey);
+            return depth == null || depth.RowCount == 0 ? null
+                : new[] { "BUYNOOFORDERS", "BESTBUYQTY", "BESTBUYRATE", "BESTSELLRATE", "BESTSELLQTY", "SELLNOOFORDERS" }.Select(f => depth.GetFieldValue(0, f, false)).ToArray();
+        }
+
+        // the mini depth the market watch's quick view opens, and the market picture and best five, made and shown as their menu
+        // items' branch does (beyond it the handler needs the main window), show the selected scrip's depth (the best five last:
+        // its subscription, on a pool thread, holds the watch controller while it writes to the window, which a subscription
+        // made on the window's thread meanwhile would wait for)
+        [Fact]
+        public void MiniDepth_MarketPicture_AndBestFiveShowTheDepthColumns()
+        {
+            MarketPictureView selection = MarketJobTests.SelectScripA();
+            Form main = MarketJobTests.MainWindow();
+            MarketDepth miniDepth = new MarketDepth();
+            MarketPicture picture = null;
+            AdvanceMarketPicture bestFive = null;
+            try
+            {
+                miniDepth.Show();
+                miniDepth.AddScrip("NSE", null, "993301", "J3SCRIPA", null, "EQUITIES");
+                // each shown as soon as it is made, as its menu item does
+                picture = new MarketPicture { MdiParent = main };
+                picture.Show();
+                bestFive = new AdvanceMarketPicture { MdiParent = main };
+                bestFive.Show();
+                Assert.Equal(Depth, Shown(miniDepth, "grdBuySellInfo", () => BestLevel("NSE!J3SCRIPAEQ")));
+                Assert.Equal(Depth, Shown(picture, "grdBidOfferInfo", () => BestLevel("NSE!J3SCRIPAEQ")));
+                Assert.Equal(Depth, Shown(bestFive, "grdBidOfferInfo", () => BestLevel("NSE!J3SCRIPAEQ")));
+            }
+            finally
+            {
+                bestFive?.Close();
+                picture?.Close();
+                miniDepth.Close();
+                main.Close();
+                selection.CloseView();
+            }
+        }
+
+        // the tick watch and the filtered watch their menu items open, on the portfolio and condition picked in their dialogs,
+        // show the ticks of the portfolio's scrip
+        [Fact]
+        public void TickWatchAndFilteredWatchShowTheTickColumns()
+        {
+            MarketJobTests.Portfolio("J35 Ticks", "993301", "EQUITIES");
+            using (ConditionGeneratorDAL conditions = new ConditionGeneratorDAL())
+            {
+                conditions.DeleteCondition("J35 LTP");
+                conditions.SaveCondition("J35 LTP", "[Last Traded Price > 0]\t.|", "[LTP > 0] .|", "$[{LTP} > 0:1:0] |$");
+            }
+            TickWatchForm[] watches = new TickWatchForm[0];
+            try
+            {
+                watches = new[] { "mnuTickWatch", "mnuFilteredProfileWatch" }.Select(id =>
+                {
+                    using (MarketJobTests.WhenShown<PortFolioSelectionForm>(dialog =>
+                    {
+                        MarketJobTests.Pick((ListBox)MarketJobTests.Find(dialog, "lstPortfolioName"), "J35 Ticks");
+                        ((Button)MarketJobTests.Find(dialog, "btnApply")).PerformClick();
+                    }))
+                    using (MarketJobTests.WhenShown<SelectConditionForm>(condition =>
+                    {
+                        MarketJobTests.Pick((ListBox)MarketJobTests.Find(condition, "lstConditionName"), "J35 LTP");
+                        ((Button)MarketJobTests.Find(condition, "btnApply")).PerformClick();
+                    }))
+                        return MainMenu.Click(id).OfType<TickWatchForm>().Single();
+                }).ToArray();
+                foreach (TickWatchForm watch in watches)
+                    Assert.Equal(new[] { "Exchange", "Symbol", "LTP", "LTQ", "Last Trade Time", "Volume", "Condition", "Value In Lacs" }, Shown(watch, "_grdTickWatch", () =>
+                    {
+                        QuotePacket tick = watch.ViewInstance.GetQuotePacketData()?.Cast<QuotePacket>().First();
+                        return tick == null ? null : new[] { "EXCHANGE", "SYMBOL", "LTP", "LTQ", "LASTTRADETIME", "TTQ" }.Select(f => tick.getFieldValue(f))
+                            // the condition as its dialog shows it, and the turnover (the API's, none from this feed) in lacs
+                            .Concat(new[] { "[Last Traded Price > 0]", (double.Parse(tick.getFieldValue("TTV") ?? "0") / 100000).ToString("n2") }).ToArray();
+                    }));
+            }
+            finally
+            {
+                // "Do you want to store the data": No
+                foreach (TickWatchForm watch in watches)
+                    using (MarketJobTests.WhenShown(f => f.GetType().Name.Contains("MessageBox"), f => f.DialogResult = DialogResult.No))
+                        watch.Close();
+                using (PortfolioDAL portfolios = new PortfolioDAL())
+                    portfolios.RemovePortFolio(portfolios.GetPortFoiloID("J35 Ticks"));
+                using (ConditionGeneratorDAL conditions = new ConditionGeneratorDAL())
+                    conditions.DeleteCondition("J35 LTP");
+            }
+        }
+
+        // the combined market depth (single-instance: opened as the menu handler opens it, beyond the check among the main
+        // window's children) shows the merged depth of a symbol typed in
+        [Fact]
+        public void CombinedMarketDepthShowsTheMergedDepthColumns()
+        {
+            // the order keys its menu shows, which the main window loads from the menu XML
+            ConfigurationService.htShortcutKeys["mnuPlaceBuyOrders"] = Keys.F1;
+            ConfigurationService.htShortcutKeys["mnuPlaceSellOrders"] = Keys.F2;
+            CombinedMarketDepth depth = new CombinedMarketDepth();
+            try
+            {
+                depth.Show();
+                MarketJobTests.Find(depth, "txtSymbol").Text = "J3SCRIPA";
+                ((Button)MarketJobTests.Find(depth, "btnShow")).PerformClick();
+                Func<string[]> best = () =>
+                {
+                    DataTable buy = ConfigurationService.dtCMPBuy, sell = ConfigurationService.dtCMPSell;
+                    return buy.Rows.Count == 0 || sell.Rows.Count == 0 ? null : new[] { "BuyExchange", "BuyNoOfOrders", "BestBuyQty", "BestBuyRate" }.Select(c => buy.Rows[0][c].ToString())
+                        .Concat(new[] { "BestSellRate", "BestSellQty", "SellNoOfOrders", "SellExchange" }.Select(c => sell.Rows[0][c].ToString())).ToArray();
+                };
+                string[] header = { "Buy Exchange", "Buy Orders", "Buy Qty", "Buy Price", "Sell Price", "Sell Qty", "Sell Orders", "Sell Exchange" };
+                Assert.Equal(header, Shown(depth, "grdBuy", best));
+                Assert.Equal(header, Shown(depth, "grdSell", best));
+            }
+            finally
+            {
+                depth.Close();
+                ConfigurationService.htShortcutKeys.Remove("mnuPlaceBuyOrders");
+                ConfigurationService.htShortcutKeys.Remove("mnuPlaceSellOrders");
+            }
+        }
+
+        // the market status the menu opens shows the session status the feed broadcasts
+        [Fact]
+        public void MarketStatusShowsTheBroadcastStatus()
+        {
+            // as EltaDorApplication.InitialiseServices sets it at start
+            EltaDorApplication.BroadcastController = EltaDorApplication.BroadcastController ?? new BroadcastController();
+            MarketStatus status = MainMenu.Open<MarketStatus>("mnumarketStatus");
+            try
+            {
+                _market._feed._server.Broadcast("MarketStatus$NSE^NORMAL^Open");
+                Assert.Equal(new[] { "Market Type", "Status" }, Shown(status, "grdMarketStatus", () => new[] { "NORMAL", "Open" }));
+            }
+            finally
+            {
+                status.Close();
+            }
+        }
+
+        // the NSE and BSE auction inquiries (single-instance, opened as the menu handler opens them) list the exchanges'
+        // auctions (the API's auction chain)
+        [Fact]
+        public void AuctionInquiriesShowTheAuctionColumns()
+        {
+            _api.Server.AddAuctions(new[] { "NSE|J3SCRIPAEQ|7001|500|250.50", "BSE|993305|7002|300|120.25" });
+            Form[] inquiries = { new AuctionInquiryForm(), new BseAuctionInquiryForm() };
+            try
+            {
+                // the auction's scrip, its number, quantity and price (the chain's packets carry no scrip master details)
+                string[][] auctions = { new[] { "J3SCRIPAEQ", "", "", "", "7001", "500", "250.50" }, new[] { "993305", "", "", "", "7002", "300", "120.25" } };
+                for (int i = 0; i < inquiries.Length; i++)
+                {
+                    inquiries[i].Show();
+                    Assert.Equal(new[] { "Symbol", "Company Name", "Group", "Tick Size", "Auction No", "Auction Qty", "Auction Price" }, Shown(inquiries[i], "grdData", () => auctions[i]));
+                }
+            }
+            finally
+            {
+                foreach (Form inquiry in inquiries)
+                    inquiry.Close();
+                lock (_api.Server.Auctions)
+                    _api.Server.Auctions.Clear();
+            }
+        }
+
+        // the security list and contract list their menu items open, on the filters their dialogs take, and the suspended
+        // securities, list the scrip master's securities
+        [Fact]
+        public void SecurityList_ContractList_AndSuspendedSecuritiesShowTheSecurityColumns()
+        {
+            // a dealer of NSE (the contract list offers the dealer's exchanges)
+            bool nse = EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE");
+            if (!nse)
+                EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
+            using (DatabaseHelper db = new DatabaseHelper())
+                db.ExecuteNonQuery("UPDATE NSEScripMaster SET BanFlag = 1 WHERE Token = 993301");
+            Form[] lists = new Form[3];
+            try
+            {
+                using (MarketJobTests.WhenShown<SecuritiesFilter>(filter =>
+                {
+                    MarketJobTests.Find(filter, "cboExchange").Text = "NSE";
+                    ((CheckBox)MarketJobTests.Find(filter, "chkSymbol")).Checked = true;
+                    MarketJobTests.Find(filter, "txtSymbol").Text = "J3SCRIPA";
+                    ((Button)MarketJobTests.Find(filter, "btnApply")).PerformClick();
+                }))
+                    lists[0] = MainMenu.Open<SecurityListForm>("mnuList");
+                using (MarketJobTests.WhenShown<ContractListFilter>(filter =>
+                {
+                    ((ComboBox)MarketJobTests.Find(filter, "cboExchange")).SelectedItem = "NSE";
+                    ((CheckBox)MarketJobTests.Find(filter, "chkSymbol")).Checked = true;
+                    MarketJobTests.Find(filter, "txtSymbol").Text = "J3IDX";
+                    ((Button)MarketJobTests.Find(filter, "btnApply")).PerformClick();
+                }))
+                    lists[1] = MainMenu.Open<ContractList>("mnucontractList");
+                lists[2] = MainMenu.Open<SuspendedSecuritiesForm>("mnuSuspended");
+                string[] grids = { "grdSecurityList", "grdContractList", "grdSuspendedSecurities" };
+                // the scrip master's rows of the J3 equity (listed, and banned) and of the first J3IDX contract
+                string[] equity = { "NSE", "993301", "J3SCRIPA", "EQ", "J3 TEST A LTD", "", "", "" }, contract = { "NSE", "993311", "J3IDX", "", "J3 INDEX", "2027/01/28", "1000", "CE" };
+                string[][] rows = { equity, contract, equity };
+                for (int i = 0; i < lists.Length; i++)
+                    Assert.Equal(new[] { "Exchange", "Code", "Symbol", "Series", "Company Name", "Expiry Date", "Strike Price", "Option Type" }, Shown(lists[i], grids[i], () => rows[i]));
+            }
+            finally
+            {
+                foreach (Form list in lists)
+                    list?.Close();
+                using (DatabaseHelper db = new DatabaseHelper())
+                    db.ExecuteNonQuery("UPDATE NSEScripMaster SET BanFlag = 0 WHERE Token = 993301");
+                if (!nse)
+                    EltaDorApplication.DealerInfo.ExchangeList.Remove("NSE");
+            }
+        }
+    }
+
+    /// <summary>
+    /// Issue 35: the trading windows show the columns of their sources with the rows the trading stand-in sent (logged in as the
+    /// user logs in, with the feed connected after, as the program connects it).
+    /// </summary>
+    public class GridColumnTradeJobTests : IDisposable
+    {
+        readonly FeedServerTests _feed = new FeedServerTests();
+        readonly Server _server = new Server(0, new[] { "J35DEALER:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC", "",
+            "[READJUSTMENTREPORT]", "ClientCode|ClientName|Exchange|Scrip|Quantity|Price|Remarks", "J35C1|FIRST|BSE|500325|5|99.5|J35 READJUSTED" });
+
+        public GridColumnTradeJobTests()
+        {
+            MarketTests.MapContextMenus();
+            FrameworkTests.DefineOrderColumns();
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                // the books as each test's login starts them (the stand-in numbers its orders from 100001 again)
+                foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition", "SelfNetPosition" })
+                    db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ClientCode LIKE 'J35%'");
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 993501");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES (993501, 'J35BSE', 'A', 'J35 BSE LTD', '993501')");
+            }
+            OrderBookTests.LogIn(_server, (IMainController)_feed.MainForm.GetTransparentProxy(), new TradeController(), new ReportDataCache(), "J35DEALER");
+            _feed.LogIn("secret");
+            Assert.True(_feed.MainForm.Called("Status(FS,True)"), "feed login");
+        }
+
+        public void Dispose()
+        {
+            OrderBookTests.LogOff(_server);
+            _feed.Dispose();
+        }
+
+        /// <summary>The user clicks the grid's cell</summary>
+        static void Click(Control grid, int row, int column)
+        {
+            System.Drawing.Rectangle cell = ((EltaDor.CustomControls.VirtualGrid)grid).RangeInfoToRectangle(Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cell(row, column));
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string step in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(grid, new object[] { click });
+        }
+
+        // Grab Odd Lot, from its menu item, shows the depth of a BSE scrip code typed in; the user clicks a row of the sell side and
+        // Grab Sell places the client's sell order at the row's price and quantity
+        [Fact]
+        public void OddLotShowsTheDepthColumns_AndGrabSellTakesTheClickedRow()
+        {
+            OddLot oddLot = MainMenu.Open<OddLot>("mnuOddLot");
+            try
+            {
+                MarketJobTests.Find(oddLot, "txtScripCode").Text = "993501";
+                MarketJobTests.Leave(MarketJobTests.Find(oddLot, "txtScripCode"));
+                Assert.Equal(GridColumnJobTests.Depth, GridColumnJobTests.Shown(oddLot, "grdSellInfo", () => GridColumnJobTests.BestLevel("BSE!993501")));
+                oddLot.Activate();
+                Click(MarketJobTests.Find(oddLot, "grdSellInfo"), 1, 1);
+                Assert.Equal(new object[] { 1 }, MarketJobTests.GridView(oddLot, "grdSellInfo").GetSelectedItemIndexes().Cast<object>());
+                MarketJobTests.Find(oddLot, "txtClient").Text = "J35C1";
+                // grabbed again if the feed moved the level meanwhile
+                string[] taken;
+                do
+                {
+                    taken = GridColumnJobTests.BestLevel("BSE!993501");
+                    ((Button)MarketJobTests.Find(oddLot, "btnGrabSell")).PerformClick();
+                }
+                while (!taken.SequenceEqual(GridColumnJobTests.BestLevel("BSE!993501")));
+                DataRow order = OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'J35C1' AND Price = " + taken[3] + " AND Quantity = " + taken[4]);
+                Assert.Equal("S J35BSE", order["BS"] + " " + order["Scrip"]);
+            }
+            finally
+            {
+                oddLot.Close();
+            }
+        }
+
+        // after a trade between two clients, the trade book (mnuTrades' window, which the main window opens) and the integrated and
+        // my net position windows (opened as their menu items' branch makes them, with their window made first, as Mono needs) show
+        // it under their columns; my net position, which the item marks open, on the positions to expiry the user picks
+        [Fact]
+        public void TradeBook_IntegratedAndMyNetPositionShowTheTrade()
+        {
+            Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "J35C1", "10", "101.5"));
+            Assert.True(OrderBookTests.Submit(BuyOrSellType.SELL, "J35C2", "4", "100"));
+            OrderBookTests.Row("NetPositionQuery", "ClientCode = 'J35C1'");
+            foreach (KeyValuePair<string, Shortcut> key in GridContextMenuTests.OrderKeys)
+                ConfigurationService.htShortcutKeys[key.Key] = key.Value;
+            bool myOpen = PreferencesController.IsMyNetPositionOpen;
+            TradesForm book = new TradesForm();
+            NetPositionIntegratedForm integrated = new NetPositionIntegratedForm();
+            MyNetPositionReport mine = new MyNetPositionReport();
+            try
+            {
+                book.Show();
+                Assert.Equal("B 4 101.5", MarketTests.Row(book, "grdTradeDetails", "ClientCode", "J35C1", "BS", "Quantity", "Price"));
+                IntPtr window = integrated.Handle;
+                integrated.Show();
+                Assert.Equal("Daily 4 101.5", MarketTests.Row(integrated, "grdNetPositionIntegrated", "ClientCode", "J35C1", "NetPositionType", "Net Qty", "Buy Avg"));
+                // the item's branch marks my net position open before it makes the window
+                PreferencesController.IsMyNetPositionOpen = true;
+                window = mine.Handle;
+                mine.Show();
+                OrderFormJobTests.Enter(mine, "cboPeriodicity", "Expiry");
+                Assert.Equal("Settlement 4 101.50", MarketTests.Row(mine, "grdNetPositionIntegrated", "ClientCode", "J35C1", "NetPositionType", "Net Qty", "Buy Avg"));
+            }
+            finally
+            {
+                mine.Close();
+                PreferencesController.IsMyNetPositionOpen = myOpen;
+                integrated.Close();
+                book.Close();
+                foreach (string key in GridContextMenuTests.OrderKeys.Keys)
+                    ConfigurationService.htShortcutKeys.Remove(key);
+            }
+        }
+
+        // the obligation and re-adjustment reports their menu items open, refreshed for a client from the trading server and shown,
+        // list the client's rows under their tables' columns
+        [Fact]
+        public void ObligationAndReAdjustmentReportsShowTheClientsRows()
+        {
+            Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "J35C1", "10", "101.5"));
+            Assert.True(OrderBookTests.Submit(BuyOrSellType.SELL, "J35C2", "4", "100"));
+            OrderBookTests.Row("NetPositionQuery", "ClientCode = 'J35C1'");
+            Form[] reports = { MainMenu.Open<ObligationReportForm>("mnuObligationReport"), MainMenu.Open<ReAdjustmentReport>("mnuReAdjustmentReport") };
+            try
+            {
+                foreach (Form report in reports)
+                {
+                    report.Controls.Find("cboClientCode", true).Single().Text = "J35C1";
+                    ((Button)report.Controls.Find("btnRefresh", true).Single()).PerformClick();
+                    Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.TradeController.RptExtenedProp.Count == 0, FeedServerTests.Timeout), report.Name + " downloaded");
+                    report.Controls.Find("cboClientCode", true).Single().Text = "J35C1";
+                    ((Button)report.Controls.Find("btnGo", true).Single()).PerformClick();
+                }
+                // the obligation's table is its SELECT, whose columns the report cache reads in upper case
+                Assert.Equal("BSE 500325 4", MarketTests.Row(reports[0], "_gridObligationReport", "CLIENTCODE", "J35C1", "EXCHANGE", "SCRIP", "TRADEDQUANTITY"));
+                Assert.Equal("BSE 500325 5 99.5 J35 READJUSTED", MarketTests.Row(reports[1], "grdReAdjustmentReport", "ClientCode", "J35C1", "Exchange", "Scrip", "Quantity", "Price", "Remarks"));
+            }
+            finally
+            {
+                foreach (Form report in reports)
+                    report.Close();
+            }
+        }
+    }
+}
