@@ -176,6 +176,10 @@ namespace EltaDor.Tests
                 string[] header = { "Buy Exchange", "Buy Orders", "Buy Qty", "Buy Price", "Sell Price", "Sell Qty", "Sell Orders", "Sell Exchange" };
                 Assert.Equal(header, Shown(depth, "grdBuy", best));
                 Assert.Equal(header, Shown(depth, "grdSell", best));
+                // the depth of both exchanges of the pair, merged
+                Func<DataTable, string, string[]> exchanges = (table, column) => table.Rows.Cast<DataRow>().Select(r => r[column].ToString()).Distinct().OrderBy(e => e).ToArray();
+                Assert.True(SpinWait.SpinUntil(() => exchanges(ConfigurationService.dtCMPBuy, "BuyExchange").SequenceEqual(new[] { "BSE", "NSE" })
+                    && exchanges(ConfigurationService.dtCMPSell, "SellExchange").SequenceEqual(new[] { "BSE", "NSE" }), FeedServerTests.Timeout), "both exchanges' depth");
             }
             finally
             {

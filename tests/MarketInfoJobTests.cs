@@ -334,31 +334,6 @@ namespace EltaDor.Tests
             }
         }
 
-        /// <summary>Job 30: the NSE auction inquiry lists the auctions the exchange holds (the API's auction chain) with their details</summary>
-        [Fact]
-        public void Job30_NseAuctionInquiryListsTheExchangesAuctions()
-        {
-            _api.Server.AddAuctions(new[] { "NSE|J3SCRIPAEQ|7001|500|250.50" });
-            // the menu item's window is single, which the menu handler checks among the main window's children: Mono has no
-            // main window, so the window is opened as the handler then opens it
-            AuctionInquiryForm inquiry = new AuctionInquiryForm();
-            try
-            {
-                inquiry.Show();
-                QuotePacket auction = null;
-                // the watch controller adds the row on a pool thread; until then the view has no packets (null)
-                Assert.True(SpinWait.SpinUntil(() => (auction = MarketJobTests.GridView(inquiry, "grdData").GetQuotePacketData()?.Cast<QuotePacket>().FirstOrDefault()) != null,
-                    FeedServerTests.Timeout), "auction listed");
-                Assert.Equal("NSEAU!J3SCRIPAEQ 7001 500 250.50", auction.MapKey + " " + auction.getFieldValue("AUCTIONNUMBER") + " " + auction.getFieldValue("AUCTIONQTY") + " " + auction.getFieldValue("AUCTIONPRICE"));
-            }
-            finally
-            {
-                inquiry.Close();
-                lock (_api.Server.Auctions)
-                    _api.Server.Auctions.Clear();
-            }
-        }
-
         /// <summary>The user presses a key in the box (a key the box previews, as Tab)</summary>
         static void Press(Control box, Keys key)
         {

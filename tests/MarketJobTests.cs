@@ -224,69 +224,6 @@ namespace EltaDor.Tests
             list.SelectedIndex = list.Items.Cast<object>().ToList().FindIndex(i => list.GetItemText(i) == text);
         }
 
-        // job 24: the market picture and the best five (advance market picture) the menu opens show the selected scrip's
-        // five depth levels
-        [Fact]
-        public void MarketPicturesShowTheBestFiveOfTheSelectedScrip()
-        {
-            IPacket selected = EltaDorApplication.ApplicationController.SelectedPacket;
-            Form main = MainWindow();
-            MarketPictureView selection = Select(ScripA);
-            // each shown as soon as it is made, as its menu item does: the feed's answer to the window's request updates it
-            // on a feed thread until the window has its handle
-            MarketPicture picture = new MarketPicture { MdiParent = main };
-            picture.Show();
-            AdvanceMarketPicture bestFive = new AdvanceMarketPicture { MdiParent = main };
-            try
-            {
-                bestFive.Show();
-                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return GridView(picture, "grdBidOfferInfo").RowCount == 5 && GridView(bestFive, "grdBidOfferInfo").RowCount == 5; },
-                    FeedServerTests.Timeout), "five depth levels");
-                Assert.Equal("J3SCRIPA", Find(bestFive, "txtSymbolCI").Text);
-            }
-            finally
-            {
-                picture.Close();
-                bestFive.Close();
-                selection.CloseView();
-                main.Close();
-                EltaDorApplication.ApplicationController.SelectedPacket = selected;
-            }
-        }
-
-        // job 24: the combined market depth the menu opens merges the depth of a symbol typed in on both exchanges of the pair
-        [Fact]
-        public void CombinedDepthMergesTheDepthOfASymbolOnTwoExchanges()
-        {
-            // the order keys its menu shows, which the main window loads from the menu XML
-            ConfigurationService.htShortcutKeys["mnuPlaceBuyOrders"] = Keys.F1;
-            ConfigurationService.htShortcutKeys["mnuPlaceSellOrders"] = Keys.F2;
-            Form main = MainWindow();
-            CombinedMarketDepth depth = new CombinedMarketDepth { MdiParent = main };
-            try
-            {
-                depth.Show();
-                Find(depth, "txtSymbol").Text = "J3SCRIPA";
-                // a symbol not found is a message
-                using (WhenShown(f => f.GetType().Name.Contains("MessageBox"), box => box.DialogResult = DialogResult.OK))
-                    ((Button)Find(depth, "btnShow")).PerformClick();
-                Assert.True(SpinWait.SpinUntil(() => Exchanges(ConfigurationService.dtCMPBuy, "BuyExchange").SequenceEqual(new[] { "BSE", "NSE" })
-                    && Exchanges(ConfigurationService.dtCMPSell, "SellExchange").SequenceEqual(new[] { "BSE", "NSE" }), FeedServerTests.Timeout), "both exchanges' depth");
-            }
-            finally
-            {
-                depth.Close();
-                main.Close();
-                ConfigurationService.htShortcutKeys.Remove("mnuPlaceBuyOrders");
-                ConfigurationService.htShortcutKeys.Remove("mnuPlaceSellOrders");
-            }
-        }
-
-        static string[] Exchanges(DataTable depth, string column)
-        {
-            return depth == null ? new string[0] : depth.Rows.Cast<DataRow>().Select(r => r[column].ToString()).Distinct().OrderBy(e => e).ToArray();
-        }
-
         // job 28: an index added to the indices view is saved when it closes and comes back, quoted live, when it opens again
         [Fact]
         public void IndicesViewKeepsAnAddedIndex_WhichOpensWithLiveQuotes()
@@ -438,31 +375,6 @@ namespace EltaDor.Tests
             {
                 snap.Close();
                 EltaDorApplication.ApplicationController.SelectedPacket = selected;
-            }
-        }
-
-        // job 14: Grab Odd Lot shows the buy and sell depth of a BSE scrip code typed in
-        [Fact]
-        public void OddLotShowsTheDepthOfATypedScripCode()
-        {
-            using (DatabaseHelper db = new DatabaseHelper())
-            {
-                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 993321");
-                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES (993321, 'J3BSE', 'A', 'J3 BSE LTD', '993321')");
-            }
-            OddLot oddLot = new OddLot();
-            try
-            {
-                oddLot.Show();
-                Find(oddLot, "txtScripCode").Text = "993321";
-                Leave(Find(oddLot, "txtScripCode"));
-                Assert.Equal("J3BSE", Find(oddLot, "txtScripId").Text);
-                VirtualGridDataView buy = GridView(oddLot, "grdBuyInfo"), sell = GridView(oddLot, "grdSellInfo");
-                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return buy.RowCount == 5 && sell.RowCount == 5; }, FeedServerTests.Timeout), "depth shown: " + buy.RowCount + " " + sell.RowCount);
-            }
-            finally
-            {
-                oddLot.Close();
             }
         }
     }

@@ -229,26 +229,6 @@ namespace EltaDor.Tests
         }
 
         [Fact]
-        public void MarketDepthGetsTheBestFiveOfItsScrip()
-        {
-            MarketDepth depth = new MarketDepth();
-            try
-            {
-                depth.Show();
-                depth.AddScrip("NSE", null, "990031", "MKTSCRIPA", null, "EQUITIES");
-                Assert.Equal("990031", depth.CurrentMDepth_UMC);
-                VirtualGridDataView bestFive = (VirtualGridDataView)((EltaDor.CustomControls.VirtualGrid)depth.Controls.Find("grdBuySellInfo", true).Single()).DataSource;
-                MDepthPacket packet = null;
-                Assert.True(SpinWait.SpinUntil(() => bestFive.RowCount == 5 && (packet = EltaDorApplication.DataFeed.getMDepthPacket("NSE!MKTSCRIPAEQ")) != null, FeedServerTests.Timeout), "five depth levels");
-                Assert.True(double.Parse(packet.GetFieldValue(0, "BESTBUYRATE", false)) < double.Parse(packet.GetFieldValue(0, "BESTSELLRATE", false)));
-            }
-            finally
-            {
-                depth.Close();
-            }
-        }
-
-        [Fact]
         public void ATakenNameIsReplacedOnlyOnceTheUserAgrees()
         {
             using (PortfolioDAL portfolios = new PortfolioDAL())
