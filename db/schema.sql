@@ -1646,6 +1646,14 @@ SELECT t.Exchange, t.Symbol, t.ExchangeTradeID AS TradeId, t.StrikePrice, t.Opti
 FROM Trade t
 LEFT JOIN DealerClientMap d ON d.ClientID = t.ClientCode;
 
+-- a trade as the trade book's cache holds it: the columns OrdersBookDAL reads TradeDetails by, in their order
+CREATE OR REPLACE VIEW `TradeDetailsCacheRow` AS
+SELECT `Exchange`, Symbol, TradeId, StrikePrice, OptionType, SymbolScripID, OrderType, BS, Quantity, Price, ProOrCli, `Client`, ClientName,
+  OrderNo, ETime, EDate, ClientCode, ExchangeOrderNumber, ProductType, InstrumentType, InstrumentName, ExpiryDate, `Code`, ScripName,
+  TradeLogId, BrokerTranID, OrderPlacedBy, Currency, Scrip, Series, FilterTime, Total, Amount, PQFactor, DFCScripCode, ProClientId, Remarks,
+  CPBrokerId, OrderEntryTime, IsModified
+FROM TradeDetails;
+
 CREATE OR REPLACE VIEW `TradeModifyQuery` AS
 SELECT m.ExchangeTradeID, m.ExchangeOrderNo, m.BrokerTranId, m.Exchange, m.`Group`, m.Scrip, m.BuySellIndicator AS BS,
   m.Quantity, m.Price, m.Quantity * m.Price AS Amount, m.ExchangeTradeDate, m.ExchangeTradeTime, m.ClientCode,
@@ -2080,6 +2088,11 @@ BEGIN
       o.OptionType, P_Quantity, P_Price, P_Amount, P_PQFactor, P_ExchangeTradeDate, P_ExchangeTradeTime, P_ClientCode, o.ClientName,
       P_TradingAccount, P_OrderPlacedBy, P_OrderType, P_ProductType, P_TradeType, P_AccRefCode, P_Remarks, P_CPBrokerId, o.OrderDateTime
     FROM (SELECT 1) one LEFT JOIN OrdersBook o ON o.OrderID = P_OrderID LIMIT 1;
+  ELSE
+    -- a trade sent again (modified or converted at the server) takes the client and product it is sent under
+    UPDATE Trade SET ClientName = IF(ClientCode = P_ClientCode, ClientName, ''), ClientCode = P_ClientCode, TradingAccount = P_TradingAccount,
+      ProductType = P_ProductType
+    WHERE ExchangeTradeID = P_ExchangeTradeID AND ExchangeOrderNumber = P_ExchangeOrderNo AND Exchange = P_Exchange;
   END IF;
   -- 2. the order: executed and pending quantities, average price
   UPDATE OrdersBook SET TotalExecutedQuantity = P_TotalExecutedQuantity, PendingQuantity = P_RemainingQty, AvgPrice = P_AvgTradePrice,
@@ -2121,9 +2134,9 @@ BEGIN
       AND NetPositionType = vType;
     SET vDone = vDone + 1;
   END WHILE;
-  -- result sets: trade, settlement and daily position (as the net position window's cache holds them), order, order history,
-  -- insert flags (net position, own net position)
-  SELECT * FROM TradeDetails WHERE TradeId = P_ExchangeTradeID AND OrderNo = P_ExchangeOrderNo AND Exchange = P_Exchange LIMIT 1;
+  -- result sets: trade (as the trade book's cache holds it), settlement and daily position (as the net position window's cache holds
+  -- them), order, order history, insert flags (net position, own net position)
+  SELECT * FROM TradeDetailsCacheRow WHERE TradeId = P_ExchangeTradeID AND OrderNo = P_ExchangeOrderNo AND Exchange = P_Exchange LIMIT 1;
   SELECT * FROM NetPositionCacheRow WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount
     AND Exchange = P_Exchange AND NetPositionType = 'Settlement';
   SELECT * FROM NetPositionCacheRow WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount

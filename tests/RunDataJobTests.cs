@@ -103,7 +103,7 @@ namespace EltaDor.Tests
 
         /// <summary>
         /// A trade chosen in the trade book and modified (Modify of its menu) to a new product in the order window the main window opens
-        /// for it, as the server's reply tells: once Trade Modify's Refresh has brought the server's log, Modified &amp; Cancelled Trades lists it
+        /// for it, as the server's reply tells: with the trade book still open, Modified &amp; Cancelled Trades lists it under its new product
         /// </summary>
         [Fact]
         public void TradeBookModifiesATradesProduct_ListedInModifiedAndCancelledTrades()
@@ -128,32 +128,30 @@ namespace EltaDor.Tests
             Assert.True(menu.Items["Modify"].Enabled, "Modify is not offered");
             menu.Items["Modify"].PerformClick();
             menu.Close();
-            // the order window the main window opens for it, the new product chosen and submitted; the trade book closed
+            // the order window the main window opens for it, the new product chosen and submitted; the trade book stays open
             Form order = Application.OpenForms.OfType<OrderEntry>().Last();
+            TradesForm modified = null;
             try
             {
                 OrderFormJobTests.Enter(order, "cboProductType", "DELIVERY");
                 OrderFormJobTests.Submit(order, "btnSubmit");
                 Assert.True(MainForm.Called("SetBroadcastMessage(Trade 500001 modified from CL001 MARGIN to CL001 DELIVERY)"), "the server's reply");
+                // mnuModifiedCancelledTrades' window, as the menu opens it, lists the trade
+                modified = new TradesForm { ViewName = "Trades Modification" };
+                modified.Show();
+                VirtualGridDataView list = OrderToolJobTests.Field<VirtualGridDataView>(modified, "_tradeView");
+                Func<string[]> listed = () => list.GetQuotePacketData().Cast<DataRow>().Where(r => r["ClientCode"].ToString().StartsWith("CL00"))
+                    .Select(r => r["ClientCode"] + " " + r["BS"] + " " + r["Quantity"] + " " + r["ProductType"]).ToArray();
+                string[] expected = { "CL001 B 5 DELIVERY" };
+                ToolJobTests.Pump(() => listed().SequenceEqual(expected));
+                Assert.Equal(expected, listed());
             }
             finally
             {
                 order.Close();
+                modified?.Close();
                 trades.Close();
             }
-            // mnuTradeModify's window, refreshed (the server's log downloaded); mnuModifiedCancelledTrades' window, as the menu opens it, lists the trade
-            TradeModifyReport log = new TradeModifyReport();
-            log.Show();
-            OrderToolJobTests.Field<Button>(log, "btnRefresh").PerformClick();
-            Assert.True(ToolJobTests.Pump(() => Controller.RptExtenedProp.Count == 0), "trade modify log downloaded");
-            log.Close();
-            TradesForm modified = new TradesForm { ViewName = "Trades Modification" };
-            modified.Show();
-            VirtualGridDataView list = OrderToolJobTests.Field<VirtualGridDataView>(modified, "_tradeView");
-            Func<string[]> listed = () => list.GetQuotePacketData().Cast<DataRow>().Where(r => r["ClientCode"].ToString().StartsWith("CL00")).Select(r => r["ClientCode"] + " " + r["BS"] + " " + r["Quantity"]).ToArray();
-            ToolJobTests.Pump(() => listed().Length > 0);
-            Assert.Equal(new[] { "CL001 B 5" }, listed());
-            modified.Close();
         }
     }
 }

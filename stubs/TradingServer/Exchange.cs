@@ -165,8 +165,9 @@ namespace EltaDor.Stubs.TradingServer
         /// <summary>
         /// A trade modification from the trade book (MODIFYTRADE with TradeModifyType 1): the user's trade named by ExchangeTradeID, of the order
         /// named by TranID, goes to the client (ClientCode) and product (TradingAccount) sent. A trade's client and product are its order's,
-        /// so the order moves with each of its trades: each is kept for the TradeModifyLog report with the client it had, and sent again (26)
-        /// under the old client and product and the new, with the positions they leave. Returns the text of the reply.
+        /// so the order moves with each of its trades: each is kept for the TradeModifyLog report with the client it had, told in a trade modify
+        /// message (38) with the fields of that log row, and sent again (26) under the old client and product and the new, with the positions
+        /// they leave. Returns the text of the reply.
         /// </summary>
         public string ModifyTrade(string user, Dictionary<string, string> fields, List<Message> messages)
         {
@@ -185,6 +186,10 @@ namespace EltaDor.Stubs.TradingServer
                 _tradeModifications.Add(Tuple.Create(order, new object[] { t.Id.ToString(), ExchangeOrderNo(order), order.Id, order["Exchange"], order["Group"], order["Scrip"],
                     order.Side, t.Quantity, F(t.Price), t.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), t.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture),
                     Client(order), client, original, order["TradingAccount"], "", user, DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) }));
+                // the log row under the names the terminal reads it by (its old client as ClientName, the placer as OrderPlacedBy)
+                messages.Add(new Message { User = user, Type = "38", Fields = ("ExchangeTradeID ExchangeOrderId BrokerTranID Exchange Group Scrip BuySellIndicator Quantity Price "
+                    + "ExchangeTradeDate ExchangeTradeTime ClientCode ClientName OriginalClientCode TradingAccount TradeType OrderPlacedBy TradeModifyTime").Split(' ')
+                    .Zip(_tradeModifications.Last().Item2, (key, value) => new { key, value }).ToDictionary(f => f.key, f => Convert.ToString(f.value, CultureInfo.InvariantCulture)) });
                 messages.Add(TradeMessage(t, product, client));
                 messages.Add(TradeMessage(t));
             }
@@ -450,6 +455,7 @@ namespace EltaDor.Stubs.TradingServer
                 Put(fields, "ClientCode", client);
             string key = PositionKey(trade, product ?? order["TradingAccount"], client ?? Client(order));
             Put(fields, "ExchangeTradeID", trade.Id.ToString());
+            Put(fields, "ProductType", product ?? order["TradingAccount"]);
             Put(fields, "Quantity", trade.Quantity.ToString());
             Put(fields, "Price", F(trade.Price));
             Put(fields, "Amount", F(trade.Quantity * trade.Price));

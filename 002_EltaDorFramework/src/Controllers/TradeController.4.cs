@@ -23,7 +23,8 @@ namespace EltaDor.Framework.Controllers
         /// Handles an order or trade message from the trading server. Its KEY=value$ pairs fill a
         /// TradesEntity by property name (case ignored, unknown keys skipped); the message type
         /// becomes the Work code that startProcessingReverseMessage dispatches on. An order
-        /// instruction, new or picked, goes to the OI books instead.
+        /// instruction, new or picked, goes to the OI books instead; a trade modified (38) goes to
+        /// the trade modify log at once, so the trades sent again after it read as modified.
         /// </summary>
         public void OnTradeMessageReceived(string responseString, MessageType messageType)
         {
@@ -44,6 +45,12 @@ namespace EltaDor.Framework.Controllers
                         System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
                     if (property != null && property.CanWrite && property.PropertyType == typeof(string))
                         property.SetValue(tradeEntity, pair.Substring(index + 1), null);
+                }
+                if (messageType == MessageType.TradeModify)
+                {
+                    using (EltaDor.DAL.TradesDAL tradesDAL = new EltaDor.DAL.TradesDAL())
+                        tradesDAL.CreateTradeModify(tradeEntity);
+                    return;
                 }
                 tradeEntity.Work = ((int)messageType).ToString();
                 ReverseQueue.Enqueue(tradeEntity);
