@@ -29,7 +29,7 @@ namespace EltaDor.Tests
     {
         internal static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
         internal readonly MainFormRecorder MainForm = new MainFormRecorder();
-        internal readonly FeedServer.FeedServer _server = new FeedServer.FeedServer(new Dictionary<string, string> { { "DEALER1", "secret" } }, new FeedServer.Market(7, null), 50, false);
+        internal readonly FeedServer.FeedServer _server;
 
         static FeedServerTests()
         {
@@ -48,8 +48,14 @@ namespace EltaDor.Tests
             PreferencesController.IsHistoryPacketFromService = false;
         }
 
-        public FeedServerTests()
+        public FeedServerTests() : this(new FeedServer.Market(7, null))
         {
+        }
+
+        /// <summary>The feed stand-in with the prices of the market given (a tick file's)</summary>
+        internal FeedServerTests(FeedServer.Market market)
+        {
+            _server = new FeedServer.FeedServer(new Dictionary<string, string> { { "DEALER1", "secret" } }, market, 50, false);
             _server.Start(0, 0);
             EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
         }

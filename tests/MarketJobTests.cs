@@ -23,10 +23,16 @@ namespace EltaDor.Tests
     /// </summary>
     public class MarketJobTests : IDisposable
     {
-        internal readonly FeedServerTests _feed = new FeedServerTests();
+        internal readonly FeedServerTests _feed;
 
-        public MarketJobTests()
+        public MarketJobTests() : this(new FeedServerTests())
         {
+        }
+
+        /// <summary>Logged in to the feed stand-in given</summary>
+        internal MarketJobTests(FeedServerTests feed)
+        {
+            _feed = feed;
             MarketTests.MapContextMenus();
             // the colour, font and layout files the windows read, as InitialiseServices reads them at start
             EltaDorApplication.RefreshXMLInCache();
@@ -116,7 +122,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>The J3 scrip (token, then instrument type) in a portfolio of the name, as a watch saves it</summary>
-        static int Portfolio(string name, params string[] scrips)
+        internal static int Portfolio(string name, params string[] scrips)
         {
             using (PortfolioDAL portfolios = new PortfolioDAL())
             {
@@ -219,7 +225,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>The user picks the item of the text in the list</summary>
-        static void Pick(ListBox list, string text)
+        internal static void Pick(ListBox list, string text)
         {
             list.SelectedIndex = list.Items.Cast<object>().ToList().FindIndex(i => list.GetItemText(i) == text);
         }

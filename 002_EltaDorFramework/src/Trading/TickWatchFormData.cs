@@ -26,7 +26,6 @@ namespace EltaDor.Framework.Trading
         object ViewName;
 		IPacket _cutPacket;
 		IPacket _selectedPacket;
-        object dataItem;
 
 		public TickWatchFormData(string Name)
 		{
@@ -197,29 +196,24 @@ namespace EltaDor.Framework.Trading
 			// The filter is evaluated a second time to decide whether the packet also joins the
 			// visible rows.
 			string value=ExpressionEvaluator.TickParseEquation(_filterExpression,qtItem).ToUpper().ToString();
-			if(_filterExpression!=null && _filterExpression.Trim().Length>0 && value.Equals("TRUE"))//if the watch satisfies the filter  
+            if (Convert.ToString(ViewName).Equals("Filter Watch"))
+            {
+                // The filter watch shows each scrip's latest copy while it passes: the copy shown
+                // is replaced by the new one, or dropped when the new one fails.
+                lock ((_filteredData = _filteredData))
+                {
+                    int shownIndex = _filteredData.IndexOf(qtItem);
+                    if (shownIndex >= 0)
+                        _filteredData.RemoveAt(shownIndex);
+                    if (value.Equals("TRUE"))
+                        _filteredData.Insert(Math.Max(shownIndex, 0), myPacket);
+                }
+            }
+			else if(_filterExpression!=null && _filterExpression.Trim().Length>0 && value.Equals("TRUE"))//if the watch satisfies the filter  
 			{
 				lock ((_filteredData = _filteredData))
 				{
-                    if (Convert.ToString(ViewName).Equals("Filter Watch"))
-                    {
-                        // This index comes from _data but is then used on _filteredData, so the
-                        // two lists only line up while every kept packet is also shown.
-                        int updateindex = _data.IndexOf(qtItem);
-                        if (_data.IndexOf(qtItem) == -1)
-                        {
-                            _filteredData.Insert(0, myPacket);
-                        }
-                        else if (updateindex >= 0 && updateindex < _filteredData.Count)
-                        {
-                            _filteredData.RemoveAt(updateindex);
-                            _filteredData.Insert(updateindex, myPacket);
-                        }
-                    }
-                    else
-                    {
 					_filteredData.Insert(0,myPacket);
-                    }
 				}
 			}
             else if (_filterExpression != null && _filterExpression.Length == 0 && _filteredData.IndexOf(qtItem) == -1 && value.Equals("TRUE"))
@@ -561,15 +555,7 @@ namespace EltaDor.Framework.Trading
                                     _filteredData.Clear();
                                     foreach (QuotePacket qtPacket in _clonedData)
                                     {
-                                        // dataItem is never assigned in this class, so this
-                                        // condition is false and every clone is added without
-                                        // filtering. The MapKey branch would add a string instead
-                                        // of a packet.
-                                        if ((dataItem is int && (int)dataItem == -1) && ExpressionEvaluator.ParseEquation(_filterExpression, qtPacket).ToUpper().Equals("TRUE"))
-                                        {
-                                            _filteredData.Add(qtPacket.MapKey);
-                                        }
-                                        else
+                                        if (ExpressionEvaluator.ParseEquation(_filterExpression, qtPacket).ToUpper().Equals("TRUE"))
                                         {
                                             _filteredData.Add(qtPacket); //Inserting the QuotePacket in _filteredData from _clonedData
                                         }

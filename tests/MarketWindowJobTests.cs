@@ -1,0 +1,116 @@
+using System;
+using System.Collections;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EltaDor.DAL;
+using EltaDor.DataFeed;
+using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
+using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Views;
+using EltaDor.UI.Forms.Market;
+using EltaDor.UI.Forms.Tools;
+using EltaDor.Utility;
+using Syncfusion.Windows.Forms.Grid;
+using Xunit;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// The filtered watch (job 23), the heat map (job 28) and the market watch's menu (jobs 22, 31), each from the menu item or
+    /// menu entry the user clicks, fed by the feed stand-in (logged in as MarketJobTests does, with its J3 scrips and a second
+    /// NSE scrip) and answered by the API stand-in (ApiServerFixture).
+    /// </summary>
+    public class MarketWindowJobTests : IClassFixture<ApiServerFixture>, IDisposable
+    {
+        readonly ApiServerFixture _api;
+        readonly MarketJobTests _market;
+
+        public MarketWindowJobTests(ApiServerFixture api)
+        {
+            _api = api;
+            // the scrip trades at 800 for a second, then at 600 for a second, and again (the feed's tick file); the others walk
+            string ticks = Path.Combine(Path.GetTempPath(), "J3Ticks.txt");
+            File.WriteAllLines(ticks, Enumerable.Repeat("J3SCRIPAEQ,800", 20).Concat(Enumerable.Repeat("J3SCRIPAEQ,600", 20)));
+            _market = new MarketJobTests(new FeedServerTests(new FeedServer.Market(7, ticks)));
+            using (DatabaseHelper db = new DatabaseHelper())
+                db.ExecuteNonQuery("INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, MarketType) VALUES (993302, 'J3SCRIPB', 'EQ', 'J3 TEST B LTD', 'J3SCRIPBEQ', 'J3SCRIPB', 'N')");
+        }
+
+        public void Dispose()
+        {
+            _market.Dispose();
+        }
+
+        static double Ltp(QuotePacket quote)
+        {
+            return double.Parse(quote.getFieldValue("LTP"), CultureInfo.InvariantCulture);
+        }
+
+        static QuotePacket Quoted(string scripCode)
+        {
+            QuotePacket quote = null;
+            Assert.True(SpinWait.SpinUntil(() => (quote = EltaDorApplication.DataFeed.getQuotePacket("NSE", scripCode)) != null && FeedServerTests.Traded(quote) > 0, FeedServerTests.Timeout), scripCode + " quoted");
+            return quote;
+        }
+
+        /// <summary>
+        /// Job 23: the filtered watch the menu item opens, on the portfolio and the condition "LTP > 700" picked in its dialogs,
+        /// shows just the scrips whose latest quote passes, and drops the scrip while its trades are at 600
+        /// </summary>
+        [Fact]
+        public void FilteredWatchShowsJustTheScripsThatPass_AndDropsOneThatStopsPassing()
+        {
+            MarketJobTests.Portfolio("J3 Filter", "993301", "EQUITIES", "993314", "F");
+            // as the condition builder saves it
+            using (ConditionGeneratorDAL conditions = new ConditionGeneratorDAL())
+            {
+                conditions.DeleteCondition("J3 Above");
+                conditions.SaveCondition("J3 Above", "[Last Traded Price > 700]\t.|", "[LTP > 700] .|", "$[{LTP} > 700:1:0] |$");
+            }
+            TickWatchForm watch = null;
+            try
+            {
+                using (MarketJobTests.WhenShown<PortFolioSelectionForm>(dialog =>
+                {
+                    MarketJobTests.Pick((ListBox)MarketJobTests.Find(dialog, "lstPortfolioName"), "J3 Filter");
+                    ((Button)MarketJobTests.Find(dialog, "btnApply")).PerformClick();
+                }))
+                using (MarketJobTests.WhenShown<SelectConditionForm>(condition =>
+                {
+                    MarketJobTests.Pick((ListBox)MarketJobTests.Find(condition, "lstConditionName"), "J3 Above");
+                    ((Button)MarketJobTests.Find(condition, "btnApply")).PerformClick();
+                }))
+                    watch = MainMenu.Open<TickWatchForm>("mnuFilteredProfileWatch");
+                QuotePacket scrip = Quoted("J3SCRIPAEQ"), future = Quoted("J3SCRIPA~F:28-JAN-27");
+                // the rows shown are the scrips quoted above 700, with the scrip among them, and later without it
+                Func<bool, bool> shownAsQuoted = above =>
+                {
+                    Application.DoEvents();
+                    ArrayList rows = watch.ViewInstance.GetQuotePacketData() ?? new ArrayList();
+                    string[] shown;
+                    lock (rows)
+                        shown = rows.Cast<QuotePacket>().Select(q => q.MapKey).OrderBy(k => k).ToArray();
+                    string[] passing = new[] { scrip, future }.Where(q => Ltp(q) > 700).Select(q => q.MapKey).OrderBy(k => k).ToArray();
+                    return shown.SequenceEqual(passing) && passing.Contains(scrip.MapKey) == above;
+                };
+                Assert.True(SpinWait.SpinUntil(() => shownAsQuoted(true), FeedServerTests.Timeout), "shown while at 800");
+                Assert.True(SpinWait.SpinUntil(() => shownAsQuoted(false), FeedServerTests.Timeout), "dropped at 600");
+            }
+            finally
+            {
+                // "Do you want to store the data": No
+                using (MarketJobTests.WhenShown(f => f.GetType().Name.Contains("MessageBox"), f => f.DialogResult = DialogResult.No))
+                    watch?.Close();
+                using (PortfolioDAL portfolios = new PortfolioDAL())
+                    portfolios.RemovePortFolio(portfolios.GetPortFoiloID("J3 Filter"));
+                using (ConditionGeneratorDAL conditions = new ConditionGeneratorDAL())
+                    conditions.DeleteCondition("J3 Above");
+            }
+        }
+    }
+}
