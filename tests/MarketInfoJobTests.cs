@@ -172,15 +172,6 @@ namespace EltaDor.Tests
             }
         }
 
-        /// <summary>Job 28: the heat map opens from its menu id</summary>
-        [Fact]
-        public void Job28_HeatMapOpensFromItsMenuId()
-        {
-            HeatMap map = MainMenu.Open<HeatMap>("mnuHeatMap");
-            Assert.True(map.Visible);
-            map.Close();
-        }
-
         /// <summary>
         /// Job 28 (and the StockChartX chart of job 31): the indices view's Graph charts the selected index in a StockChartX
         /// window with the day's bars from the chart API

@@ -112,5 +112,43 @@ namespace EltaDor.Tests
                     conditions.DeleteCondition("J3 Above");
             }
         }
+
+        /// <summary>
+        /// Job 28: the heat map the menu item opens gets, through its "Add From User Set", the scrips of a user set the API
+        /// server holds, each a tile with the feed's price and % change, blue when it rises and red when it falls
+        /// </summary>
+        [Fact]
+        public void HeatMapShowsTheScripsOfAUserSet_WithTheFeedsPriceAndChange()
+        {
+            _api.Server.AddUserSets(new[] { "NSE|Indices|J3 SET|J3SCRIPAEQ,J3SCRIPBEQ" });
+            HeatMap map = MainMenu.Open<HeatMap>("mnuHeatMap");
+            try
+            {
+                GridControl grid = (GridControl)MarketJobTests.Find(map, "grdHeatMap");
+                using (MarketJobTests.WhenShown<UserSets>(sets =>
+                {
+                    MarketJobTests.Pick((ListBox)MarketJobTests.Find(sets, "lbTicker"), "J3 SET");
+                    ((Button)MarketJobTests.Find(sets, "btnOK")).PerformClick();
+                }))
+                    grid.ContextMenuStrip.Items["mnuAddFromUserSet"].PerformClick();
+                QuotePacket[] quotes = { Quoted("J3SCRIPAEQ"), Quoted("J3SCRIPBEQ") };
+                Assert.True(SpinWait.SpinUntil(() =>
+                {
+                    Application.DoEvents();
+                    GridStyleInfo[] tiles = { grid.GetViewStyleInfo(1, 1), grid.GetViewStyleInfo(1, 2) };
+                    return quotes.All(q => tiles.Any(tile =>
+                    {
+                        string change = q.getFieldValue("%Change");
+                        change = string.IsNullOrEmpty(change) ? "0.00" : change;
+                        return Convert.ToString(tile.CellValue) == q.MapKey + " \n" + q.getFieldValue("LTP") + " (" + change + ")"
+                            && Math.Sign(double.Parse(change, CultureInfo.InvariantCulture)) == Math.Sign(tile.BackColor.B - tile.BackColor.R);
+                    }));
+                }, FeedServerTests.Timeout), "tiles: " + grid.GetViewStyleInfo(1, 1).CellValue + " | " + grid.GetViewStyleInfo(1, 2).CellValue);
+            }
+            finally
+            {
+                map.Close();
+            }
+        }
     }
 }

@@ -1,8 +1,8 @@
 // Stands in for the REST API server (APIServerDetail) and the load balancer (LoadBalancerURL) the terminal asks over
 // HTTP: auth tokens (/TokenAPI/Services.GenerateAuthToken), the AES-encrypted ProcessRequest services WebRequestProcessor
-// posts (watch lists and their limits, margin, reports, server-side alerts, admin messages, one-time passwords, terms acceptance), the plain
+// posts (watch lists and their limits, user sets' tickers, margin, reports, server-side alerts, admin messages, one-time passwords, terms acceptance), the plain
 // FeedAPI GETs (quotes with open interest, history packets, chart bars, market movement, top gainers / losers, put-call
-// ratio, auction chain, company information, watch lists), the ticker plant's chart data
+// ratio, auction chain, company information, watch lists, user set names), the ticker plant's chart data
 // (ServiceIPAddress:ServicePortNumber /Services/TickerPlantServices.chartData) and /ContainerAPI/Services.GetServerInfo.
 using System;
 using System.Collections.Generic;
@@ -46,6 +46,8 @@ namespace EltaDor.Stubs.ApiServer
         public readonly Dictionary<string, double> Funds = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase);
         /// <summary>Watch lists: user, list name, "EXCHANGE.TICKER" items; a user's first list is the default</summary>
         public readonly List<Tuple<string, string, string[]>> WatchLists = new List<Tuple<string, string, string[]>>();
+        /// <summary>User sets: exchange, category (Indices, Business Group, Industry), set name, tickers as the exchange's scrip names</summary>
+        public readonly List<Tuple<string, string, string, string[]>> UserSets = new List<Tuple<string, string, string, string[]>>();
         /// <summary>The one-time password generated for a login id and not used yet; each is written out, as the text message to the user would be</summary>
         public readonly Dictionary<string, string> Otps = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         /// <summary>Login ids that have accepted the terms and conditions, with the account type they accepted them for</summary>
@@ -81,6 +83,19 @@ namespace EltaDor.Stubs.ApiServer
         {
             foreach (string[] parts in lines.Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#")).Select(l => l.Split('|')))
                 WatchLists.Add(Tuple.Create(parts[0], parts[1], parts[2].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)));
+        }
+
+        /// <summary>Adds the user sets of lines "EXCHANGE|category|set name|TICKER,TICKER..."</summary>
+        public void AddUserSets(IEnumerable<string> lines)
+        {
+            foreach (string[] parts in lines.Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#")).Select(l => l.Split('|')))
+                UserSets.Add(Tuple.Create(parts[0], parts[1], parts[2], parts[3].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)));
+        }
+
+        /// <summary>The user sets of the exchange and category</summary>
+        private IEnumerable<Tuple<string, string, string, string[]>> UserSetsOf(object exchange, object category)
+        {
+            return UserSets.Where(u => u.Item1.Equals(Convert.ToString(exchange), StringComparison.OrdinalIgnoreCase) && u.Item2.Equals(Convert.ToString(category), StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>Adds the auctions of lines "EXCHANGE|SCRIP|auction number|quantity|price"</summary>
@@ -205,6 +220,8 @@ namespace EltaDor.Stubs.ApiServer
                     return GetCompanyInformation(query["Exchange"], query["Scrip"]);
                 case "/FeedAPI/Services.LoadMWatch":
                     return LoadMWatch(query["UserId"], query["TemplateName"]);
+                case "/FeedAPI/Services.getUsersetNames":
+                    return new Dictionary<string, object> { { "ErrorCode", "0" }, { "data", _json.Serialize(UserSetsOf(query["Exchange"], query["Category"]).Select(u => new Dictionary<string, string> { { "UserSetName", u.Item3 } }).ToList()) } };
                 default:
                     return null;
             }
@@ -256,6 +273,11 @@ namespace EltaDor.Stubs.ApiServer
                 case "LoadMWatch":
                     // "^ExpiryDateWiseMWatch=1" may follow the list name
                     answer = LoadMWatch(Convert.ToString(args["UserId"]), Convert.ToString(args["TemplateName"]).Split('^')[0]);
+                    break;
+                case "LoadMWatchFromUserset":
+                    var set = UserSetsOf(args["Exchange"], args["Category"]).FirstOrDefault(u => u.Item3.Equals(Convert.ToString(args["UsersetName"]), StringComparison.OrdinalIgnoreCase));
+                    answer = set == null ? new Dictionary<string, object> { { "ErrorCode", "1" }, { "Message", "No user set " + args["UsersetName"] } }
+                        : new Dictionary<string, object> { { "ErrorCode", "0" }, { "data", _json.Serialize(set.Item4.Select(t => new Dictionary<string, string> { { "ticker", t } }).ToList()) } };
                     break;
                 case "GetMWatchLimitation":
                     // read by position: user, scrips a watch, watches, charting, derivative chain, live chat

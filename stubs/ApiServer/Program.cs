@@ -9,14 +9,14 @@ namespace EltaDor.Stubs.ApiServer
 {
     static class Program
     {
-        const string Usage = "usage: ApiServer.exe port -apikey KEY [-seed N | -ticks file] [-step ms] [-token seconds] [-watch file] [-auctions file]"
+        const string Usage = "usage: ApiServer.exe port -apikey KEY [-seed N | -ticks file] [-step ms] [-token seconds] [-watch file] [-usersets file] [-auctions file]"
             + " [-funds CLIENT=amount]... [-limits USER=scrips,watches,charting,chain,chat]... [-message \"title|text\"]... [-reports file]"
             + " [-trading host:port] [-feed host:port] [-service url] [EXCHANGE.TICKER]...";
 
         /// <summary>
         /// Prices walk from the seed (default: the time) for the scrips named and any other asked for, or follow the tick
         /// file's lines "EXCHANGE.TICKER price [quantity]", one a step (default 1000 ms; 0 holds the prices still). Tokens last -token seconds (900).
-        /// The watch file holds lines "user|list name|EXCHANGE.TICKER,...", the auctions file lines "EXCHANGE|TICKER|auction number|quantity|price".
+        /// The watch file holds lines "user|list name|EXCHANGE.TICKER,...", the user sets file lines "EXCHANGE|category|set name|TICKER,...", the auctions file lines "EXCHANGE|TICKER|auction number|quantity|price".
         /// -limits gives a user's market watch limits (scrips a watch, watches; -1 none) and rights (1 or 0), -message an admin message of the day,
         /// the reports file blocks "[report name]", column names, rows ('|' between values). -trading, -feed and -service are what the
         /// load balancer answers for TradingServer, FeedServer and TradingService; APIServer is this server.
@@ -29,7 +29,7 @@ namespace EltaDor.Stubs.ApiServer
                 Console.Error.WriteLine(Usage);
                 return 1;
             }
-            string apiKey = null, ticks = null, watch = null, auctions = null, reports = null;
+            string apiKey = null, ticks = null, watch = null, userSets = null, auctions = null, reports = null;
             List<string> scrips = new List<string>(), funds = new List<string>(), limits = new List<string>(), messages = new List<string>();
             Dictionary<string, string> servers = new Dictionary<string, string>();
             try
@@ -44,6 +44,7 @@ namespace EltaDor.Stubs.ApiServer
                         case "-step": step = int.Parse(args[++i]); break;
                         case "-token": tokenSeconds = int.Parse(args[++i]); break;
                         case "-watch": watch = args[++i]; break;
+                        case "-usersets": userSets = args[++i]; break;
                         case "-auctions": auctions = args[++i]; break;
                         case "-reports": reports = args[++i]; break;
                         case "-funds": funds.Add(args[++i]); break;
@@ -73,6 +74,8 @@ namespace EltaDor.Stubs.ApiServer
                 server.AddAdminMessage(message.Split('|')[0], message.Substring(message.IndexOf('|') + 1));
             if (watch != null)
                 server.AddWatchLists(File.ReadAllLines(watch));
+            if (userSets != null)
+                server.AddUserSets(File.ReadAllLines(userSets));
             if (auctions != null)
                 server.AddAuctions(File.ReadAllLines(auctions));
             if (reports != null)
