@@ -86,6 +86,8 @@ namespace EltaDor.Tests
 
             // still 0, every watch would be refused (with a message box)
             Assert.NotEqual(0, ConfigurationService.MarketWatchLimit);
+            // the watch's menu, with the keys the main window files from the menu XML
+            MarketTests.MapContextMenus();
             MarketWatchForm watch = new MarketWatchForm();
             try
             {

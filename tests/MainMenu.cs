@@ -27,9 +27,7 @@ namespace EltaDor.Tests
         /// <summary>Clicks the item on the given controller, which keeps its single windows between clicks</summary>
         internal static Form[] Click(object controller, string id)
         {
-            XmlDocument xml = new XmlDocument();
-            xml.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ApplicationData", "MenuItems.xml"));
-            XmlElement node = (XmlElement)xml.SelectSingleNode("//Menuitem[@ID='" + id + "']");
+            XmlElement node = Item(id);
             Hashtable details = (Hashtable)Controller.GetField("menuItemDetails", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             object info = Activator.CreateInstance(Controller.GetNestedType("Menuinfo", BindingFlags.NonPublic));
             foreach (PropertyInfo property in info.GetType().GetProperties().Where(p => node.HasAttribute(p.Name)))
@@ -46,6 +44,21 @@ namespace EltaDor.Tests
                 details.Remove(id);
             }
             return Application.OpenForms.Cast<Form>().Except(before).ToArray();
+        }
+
+        /// <summary>The entry of the ID in MenuItems.xml</summary>
+        static XmlElement Item(string id)
+        {
+            XmlDocument xml = new XmlDocument();
+            xml.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ApplicationData", "MenuItems.xml"));
+            return (XmlElement)xml.SelectSingleNode("//Menuitem[@ID='" + id + "']");
+        }
+
+        /// <summary>Files the items' shortcut keys, as the main window does while it builds its menu (addChildMenu): the windows' menus name them</summary>
+        internal static void ShortcutKeys(params string[] ids)
+        {
+            foreach (string id in ids)
+                EltaDor.Utility.ConfigurationService.htShortcutKeys[id] = Item(id).GetAttribute("ShortCutNSE").Split(' ').Aggregate(Keys.None, (keys, key) => keys | (Keys)Enum.Parse(typeof(Keys), key, true));
         }
 
         /// <summary>Clicks the item and returns the one window of the type that it opened</summary>

@@ -33,14 +33,20 @@ namespace EltaDor.Tests
             MapContextMenus();
         }
 
-        /// <summary>The program's (internal) ContextMenuMapper, as AppStart creates it</summary>
+        /// <summary>
+        /// The program's (internal) ContextMenuMapper, as AppStart creates it, and the keys of the order and alert log items,
+        /// which the market watch's menu names, as the main window files them from the menu XML
+        /// </summary>
         internal static void MapContextMenus()
         {
             EltaDorApplication.ContextMenuMapper = (BaseContextMenuMapper)Activator.CreateInstance(typeof(CommonServiceUtility).Assembly.GetType("EltaDor.UI.Controllers.ContextMenuMapper"), true);
+            MainMenu.ShortcutKeys("mnuPlaceBuyOrders", "mnuPlaceSellOrders", "mnuFastOrderEntryEquity", "mnuAlertlog");
         }
 
         public MarketTests()
         {
+            // the keys of the watches' menus, which a test before may have taken back
+            MapContextMenus();
             using (DatabaseHelper db = new DatabaseHelper())
             {
                 db.ExecuteNonQuery("DELETE FROM NSEScripMaster WHERE ShortName LIKE 'MKTSCRIP%'");

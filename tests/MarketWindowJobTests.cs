@@ -150,5 +150,71 @@ namespace EltaDor.Tests
                 map.Close();
             }
         }
+
+        /// <summary>
+        /// Jobs 22 and 31: on the scrip selected in the market watch the menu item opens, the watch's menu entries Market
+        /// Statistics (its Equity Stock Over View), Graph It and Intraday Chart open their windows for it: the content page of
+        /// its symbol, and its basic and advanced intraday charts with the day's bars from the chart API
+        /// </summary>
+        [Fact]
+        public void MarketWatchMenu_MarketStatisticsGraphItAndIntradayChart_OpenTheSelectedScripsWindows()
+        {
+            IMainController mainForm = EltaDorApplication.MainFormController;
+            int watchLimit = ConfigurationService.MarketWatchLimit;
+            bool chartSelection = PreferencesController.FTIsChartSelection;
+            // as the login's market watch limits leave it
+            ConfigurationService.MarketWatchLimit = 5;
+            MarketWatchForm watch = MainMenu.Open<MarketWatchForm>("mnuMarketwatch");
+            try
+            {
+                watch.AddScrips(new[] { new[] { "NSE", "J3SCRIPAEQ", "993301", "J3SCRIPA", "J3 TEST A LTD" } });
+                // the user selects its row
+                watch.ViewInstance.SetSelectedItem(1, null);
+                ContextMenuStrip menu = MarketJobTests.Find(watch, "grdMarketWatch").ContextMenuStrip;
+
+                // the main window's controller, which opens the content pages
+                EltaDorApplication.MainFormController = (IMainController)Activator.CreateInstance(typeof(HeatMap).Assembly.GetType("EltaDor.UI.Controllers.MainFormController"), true);
+                WebForm page = (WebForm)Opened(() => ((ToolStripMenuItem)menu.Items["mnuMarketStatistics"]).DropDownItems["mnuOverView"].PerformClick());
+                Assert.Equal("Equity Stock Over View", page.Text);
+                Assert.EndsWith("/TAW/Overlay.aspx?exchangecode=J3SCRIPA", (string)typeof(WebForm).GetField("formText", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page));
+                page.Close();
+
+                // the chart's symbol and bars
+                Func<StockChartXForm, string> charted = chart =>
+                {
+                    AxSTOCKCHARTXLib.AxStockChartX stockChart = (AxSTOCKCHARTXLib.AxStockChartX)typeof(StockChartXForm).GetField("stockChartX", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(chart);
+                    chart.Close();
+                    return stockChart.Symbol + " " + stockChart.RecordCount;
+                };
+                string bars = "I[NSE J3SCRIPA] " + _api.Server.Market.Get("NSE.J3SCRIPAEQ").Bars(false, DateTime.MinValue, DateTime.MaxValue, int.MaxValue).Count;
+                StockChartXForm basic = (StockChartXForm)Opened(() => menu.Items["mnuGraphIt"].PerformClick());
+                Assert.False(basic.IsAdvanceChart, "basic chart");
+                Assert.Equal(bars, charted(basic));
+                // the chart the user's preferences choose (chart selection ticked): the default, the framework chart, needs what
+                // Mono's DataVisualization lacks
+                PreferencesController.FTIsChartSelection = true;
+                StockChartXForm advanced = (StockChartXForm)Opened(() => menu.Items["mnuIntradayChart"].PerformClick());
+                Assert.True(advanced.IsAdvanceChart, "advanced chart");
+                Assert.Equal(bars, charted(advanced));
+            }
+            finally
+            {
+                EltaDorApplication.MainFormController = mainForm;
+                PreferencesController.FTIsChartSelection = chartSelection;
+                watch.Tag = "FORCECLOSE";
+                watch.Close();
+                ConfigurationService.MarketWatchLimit = watchLimit;
+            }
+        }
+
+        /// <summary>The one window the user's click opened</summary>
+        static Form Opened(System.Action click)
+        {
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            click();
+            Form[] opened = Application.OpenForms.Cast<Form>().Except(before).ToArray();
+            Assert.True(opened.Length == 1, "opened: " + string.Join(", ", opened.Select(f => f.GetType().Name)) + " of " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")));
+            return opened[0];
+        }
     }
 }

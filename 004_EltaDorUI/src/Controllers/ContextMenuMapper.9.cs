@@ -51,19 +51,33 @@ namespace EltaDor.UI.Controllers
         }
 
         /// <summary>
-        /// Orders and windows from the selected scrip, then the portfolio, alert and edit
-        /// sub-menus CreateSubMenus builds for "MarketWatchForm".
+        /// Orders and windows from the selected scrip, its charts (the common service's), then the
+        /// orders, market statistics, scanner, portfolio, alert and edit sub-menus CreateSubMenus
+        /// builds for "MarketWatchForm", and the common service's user sets and order entry of
+        /// the watch's scrips.
         /// </summary>
         private void GetMenus(MarketWatchForm form, IBaseView view)
         {
             ArrayList alMenus = new ArrayList();
             AddMenu(alMenus, "Buy Order", "mnuBuyOrderFormCA", "Item", true, false);
             AddMenu(alMenus, "Sell Order", "mnuSellOrderFormCA", "Item", true, false);
+            AddMenu(alMenus, "Orders", "mnuOrders", "Item", true, false);
             AddMenu(alMenus, "Market Picture", "mnuMarketPicture", "Item", true, false);
             AddMenu(alMenus, "Market Movement", "mnuMarketMovementEquity", "Item", true, false);
             AddMenu(alMenus, "Option Chain", "mnuOptionChain", "Item", true, false);
+            AddMenu(alMenus, "Graph It", "mnuGraphIt", "Item", true, true);
+            AddMenu(alMenus, "Intraday Chart", "mnuIntradayChart", "Item", true, true);
+            AddMenu(alMenus, "Basic Intraday Chart", "mnuBasicIntradayChart", "Item", true, true);
+            AddMenu(alMenus, "Intraday Compare Chart", "mnuIntradayCompareChart", "Item", true, true);
+            AddMenu(alMenus, "EOD Chart", "mnuEODChart", "Item", true, true);
+            AddMenu(alMenus, "EOD Chart New", "mnuEODChartNew", "Item", true, true);
+            AddMenu(alMenus, "-", "", "Separator", false, false);
+            AddMenu(alMenus, "Market Statistics", "mnuMarketStatistics", "Item", true, false);
+            AddMenu(alMenus, "Market/Portfolio Scanner", "mnuPortfolioScanner", "Item", true, false);
             AddMenu(alMenus, "-", "", "Separator", false, false);
             AddMenu(alMenus, "Portfolio/ MarketWatch", "mnuPortfolioMarketWatch", "Item", true, false);
+            AddMenu(alMenus, "Add From User Set", "mnuAddFromUserSet", "Item", true, true);
+            AddMenu(alMenus, "Place Order from Ms-Excel", "mnuPlaceOrderFromExcel", "Item", true, true);
             AddMenu(alMenus, "Security Alert", "mnuSecurityAlerts", "Item", true, false);
             // The view finds Paste under the name "mnuEdit" on a market watch.
             AddMenu(alMenus, "Edit", "mnuEdit", "Item", false, false);

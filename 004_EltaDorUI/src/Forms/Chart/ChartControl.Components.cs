@@ -268,6 +268,8 @@ namespace EltaDor.UI.Forms.Chart
             // cboTimeDuration
             // 
             this.cboTimeDuration.Name = "cboTimeDuration";
+            this.cboTimeDuration.Items.AddRange(new object[] { "1", "5", "10", "15", "30" });
+            this.cboTimeDuration.Text = "1";
             this.cboTimeDuration.Width = 50;
             this.cboTimeDuration.SelectedIndexChanged += new System.EventHandler(this.cboTimeDuration_SelectedIndexChanged);
             this.cboTimeDuration.KeyDown += new KeyEventHandler(this.cboTimeDuration_KeyDown);

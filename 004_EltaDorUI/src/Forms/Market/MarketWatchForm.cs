@@ -370,10 +370,10 @@ namespace EltaDor.UI.Forms.Market
             switch (((ToolStripItem)sender).Name.ToUpper())
             {
                 case "MNUBUYORDERFORMCA":
-                    MainFormController._mainForm.OpenOrderForm("mnuBuyOrderFormCA");
+                    OpenOrderForm("mnuBuyOrderFormCA");
                     break;
                 case "MNUSELLORDERFORMCA":
-                    MainFormController._mainForm.OpenOrderForm("mnuSellOrderFormCA");
+                    OpenOrderForm("mnuSellOrderFormCA");
                     break;
                 case "MNUMARKETPICTURE":
                     EltaDorApplication.MainFormController.OpenMarketPicture();
@@ -385,20 +385,60 @@ namespace EltaDor.UI.Forms.Market
                     if (qp != null)
                         EltaDorApplication.MainFormController.OpenOptionChain(qp.SourceName, qp.ShortName, qp.getFieldValue("ExpiryDate"));
                     break;
+                case "MNUBUYORDER":
+                    OpenOrderForm("mnuPlaceBuyOrders");
+                    break;
+                case "MNUSELLORDER":
+                    OpenOrderForm("mnuPlaceSellOrders");
+                    break;
+                case "MNUFASTBUYORDER":
+                    OpenOrderForm("mnuFastOrderEntryEquity");
+                    break;
+                case "MNUSTARTSCANNING":
+                    EltaDorApplication.MainFormController.OpenPortfolioScanner();
+                    break;
+                case "MNUSCANNERLOG":
+                    EltaDorApplication.MainFormController.OpenAlertLogReport("", "", "", "", "", "", "", "");
+                    break;
+                // Market Statistics: the content page of the entry, the equity pages for the
+                // selected scrip's symbol (an NSE or BSE one).
+                case "MNUOVERVIEW": case "MNUNEWS": case "MNUCOMPARESTOCK": case "MNUFINANCIALDATA": case "MNUSTOCKHISTORY": case "MNUCOMPANYRESULT": case "MNUCHARTDATA": case "MNUCOMPANYINFO":
+                case "MNUMARKETOVERVIEW": case "MNUMARKETNEWS": case "MNUMARKETSUMMARY": case "MNUTOPGAINERS": case "MNUTOPLOSERS": case "MNUTOPVOLUME": case "MNUMARKETSCREENER":
+                case "MNUDAILYTURNOVER": case "MNUCONTRACTDETAILS": case "MNUHISTORICALPRICES": case "MNUPRICEWATCH":
+                case "MNUCOMTOPGAINERS": case "MNUCOMTOPLOSERS": case "MNUCOMTOPVOLUME": case "MNUCOMHIGHLOWOI": case "MNUCOMDECREASEINOI": case "MNUCOMINCREASEINOI":
+                case "MNUCOMSPOTGAINERSLOSERS": case "MNUCOMADVANCEDECLINES": case "MNUCOMMARKETBREADTH": case "MNUCOMNEWS": case "MNUCOMCLOSINGPRICE": case "MNUCOMCOMMODITYSEARCH": case "MNUCOMINDICES":
+                    string url = ConfigurationService.GetContentUrl();
+                    if (string.IsNullOrEmpty(url))
+                    {
+                        CommonUtility.ShowMessage("Content URL Detail is missing..  Please check..", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        return;
+                    }
+                    EltaDorApplication.MainFormController.OpenContentUrlPage(((ToolStripItem)sender).Name.ToUpper(), url, qp != null && (qp.SourceName.Equals("NSE") || qp.SourceName.Equals("BSE")) ? qp.ShortName : "");
+                    break;
             }
+        }
+
+        /// <summary>
+        /// Opens the order window of the menu id through the main window. Kept out of the handlers that call it: Mono, which
+        /// has no WPF, cannot compile a method that names MainForm's members, and the watch's other entries go on working there.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void OpenOrderForm(string menuName)
+        {
+            MainFormController._mainForm.OpenOrderForm(menuName);
         }
 
         private void grdMarketWatch_CellDoubleClick(object sender, Syncfusion.Windows.Forms.Grid.GridCellClickEventArgs e)
         {
             // Row 0 is the header.
             if (e.RowIndex > 0)
-                MainFormController._mainForm.OpenOrderForm("mnuBuyOrderFormCA");
+                OpenOrderForm("mnuBuyOrderFormCA");
         }
 
         private void grdMarketWatch_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == '\r')
-                MainFormController._mainForm.OpenOrderForm("mnuBuyOrderFormCA");
+                OpenOrderForm("mnuBuyOrderFormCA");
         }
 
         private void grdMarketWatch_CellClick(object sender, Syncfusion.Windows.Forms.Grid.GridCellClickEventArgs e)
