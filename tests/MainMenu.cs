@@ -54,6 +54,17 @@ namespace EltaDor.Tests
             return (XmlElement)xml.SelectSingleNode("//Menuitem[@ID='" + id + "']");
         }
 
+        /// <summary>
+        /// The window FormCommands_ClikEvent makes of the item's FormType, shown: for a single-instance MDI item the handler
+        /// goes on among the main window's children, which Mono lacks
+        /// </summary>
+        internal static T Create<T>(string id) where T : Form
+        {
+            T window = (T)Activator.CreateInstance(Controller.Assembly.GetType("EltaDor.UI.Forms." + Item(id).GetAttribute("FormType")));
+            window.Show();
+            return window;
+        }
+
         /// <summary>Files the items' shortcut keys, as the main window does while it builds its menu (addChildMenu): the windows' menus name them</summary>
         internal static void ShortcutKeys(params string[] ids)
         {

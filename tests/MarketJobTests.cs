@@ -491,15 +491,14 @@ namespace EltaDor.Tests
             _market.Dispose();
         }
 
-        // job 41: the open interest analysis (FormCommands_ClikEvent's Market.OpenInterestAnalysis) of an option chain shows each
-        // strike's call and put open interest as the API server holds it
+        // job 41: the open interest analysis its menu item (Market.OpenInterestAnalysis) opens shows each strike of an option
+        // chain with its call and put open interest as the API server holds it
         [Fact]
         public void OpenInterestAnalysisShowsTheChainsOpenInterestByStrike()
         {
-            OpenInterestAnalysis analysis = new OpenInterestAnalysis();
+            OpenInterestAnalysis analysis = MainMenu.Create<OpenInterestAnalysis>("mnuOpenInterestAnalysis");
             try
             {
-                analysis.Show();
                 Control symbol = MarketJobTests.Find(analysis, "txtSymbol");
                 symbol.Text = "J3IDX";
                 MarketJobTests.Leave(symbol);
