@@ -233,8 +233,17 @@ namespace Syncfusion.Windows.Forms.Grid
         #endregion
 
         #region updating and refreshing
+        /// <summary>
+        /// May be called from any thread, as a window is invalidated in Windows: a view refreshed by the feed asks it from
+        /// the feed's threads, and Mono's WinForms draws safely only on the grid's own thread, where the call is passed.
+        /// </summary>
         public new virtual void Invalidate()
         {
+            if (InvokeRequired && IsHandleCreated)
+            {
+                BeginInvoke(new MethodInvoker(Invalidate));
+                return;
+            }
             base.Invalidate(true);
         }
 
