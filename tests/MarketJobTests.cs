@@ -23,10 +23,16 @@ namespace EltaDor.Tests
     /// </summary>
     public class MarketJobTests : IDisposable
     {
-        internal readonly FeedServerTests _feed = new FeedServerTests();
+        internal readonly FeedServerTests _feed;
 
-        public MarketJobTests()
+        public MarketJobTests() : this(new FeedServerTests())
         {
+        }
+
+        /// <summary>Logged in to the feed stand-in given</summary>
+        internal MarketJobTests(FeedServerTests feed)
+        {
+            _feed = feed;
             MarketTests.MapContextMenus();
             // the colour, font and layout files the windows read, as InitialiseServices reads them at start
             EltaDorApplication.RefreshXMLInCache();
@@ -397,15 +403,14 @@ namespace EltaDor.Tests
             _market.Dispose();
         }
 
-        // job 41: the open interest analysis (FormCommands_ClikEvent's Market.OpenInterestAnalysis) of an option chain shows each
-        // strike's call and put open interest as the API server holds it
+        // job 41: the open interest analysis its menu item (Market.OpenInterestAnalysis) opens shows each strike of an option
+        // chain with its call and put open interest as the API server holds it
         [Fact]
         public void OpenInterestAnalysisShowsTheChainsOpenInterestByStrike()
         {
-            OpenInterestAnalysis analysis = new OpenInterestAnalysis();
+            OpenInterestAnalysis analysis = MainMenu.Create<OpenInterestAnalysis>("mnuOpenInterestAnalysis");
             try
             {
-                analysis.Show();
                 Control symbol = MarketJobTests.Find(analysis, "txtSymbol");
                 symbol.Text = "J3IDX";
                 MarketJobTests.Leave(symbol);

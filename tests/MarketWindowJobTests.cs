@@ -1,0 +1,220 @@
+using System;
+using System.Collections;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EltaDor.DAL;
+using EltaDor.DataFeed;
+using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
+using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Views;
+using EltaDor.UI.Forms.Market;
+using EltaDor.UI.Forms.Tools;
+using EltaDor.Utility;
+using Syncfusion.Windows.Forms.Grid;
+using Xunit;
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// The filtered watch (job 23), the heat map (job 28) and the market watch's menu (jobs 22, 31), each from the menu item or
+    /// menu entry the user clicks, fed by the feed stand-in (logged in as MarketJobTests does, with its J3 scrips and a second
+    /// NSE scrip) and answered by the API stand-in (ApiServerFixture).
+    /// </summary>
+    public class MarketWindowJobTests : IClassFixture<ApiServerFixture>, IDisposable
+    {
+        readonly ApiServerFixture _api;
+        readonly MarketJobTests _market;
+
+        public MarketWindowJobTests(ApiServerFixture api)
+        {
+            _api = api;
+            // the scrip trades at 800 for a second, then at 600 for a second, and again (the feed's tick file); the others walk
+            string ticks = Path.Combine(Path.GetTempPath(), "J3Ticks.txt");
+            File.WriteAllLines(ticks, Enumerable.Repeat("J3SCRIPAEQ,800", 20).Concat(Enumerable.Repeat("J3SCRIPAEQ,600", 20)));
+            _market = new MarketJobTests(new FeedServerTests(new FeedServer.Market(7, ticks)));
+            using (DatabaseHelper db = new DatabaseHelper())
+                db.ExecuteNonQuery("INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, MarketType) VALUES (993302, 'J3SCRIPB', 'EQ', 'J3 TEST B LTD', 'J3SCRIPBEQ', 'J3SCRIPB', 'N')");
+        }
+
+        public void Dispose()
+        {
+            _market.Dispose();
+        }
+
+        static double Ltp(QuotePacket quote)
+        {
+            return double.Parse(quote.getFieldValue("LTP"), CultureInfo.InvariantCulture);
+        }
+
+        static QuotePacket Quoted(string scripCode)
+        {
+            QuotePacket quote = null;
+            Assert.True(SpinWait.SpinUntil(() => (quote = EltaDorApplication.DataFeed.getQuotePacket("NSE", scripCode)) != null && FeedServerTests.Traded(quote) > 0, FeedServerTests.Timeout), scripCode + " quoted");
+            return quote;
+        }
+
+        /// <summary>
+        /// Job 23: the filtered watch the menu item opens, on the portfolio and the condition "LTP > 700" picked in its dialogs,
+        /// shows just the scrips whose latest quote passes, and drops the scrip while its trades are at 600
+        /// </summary>
+        [Fact]
+        public void FilteredWatchShowsJustTheScripsThatPass_AndDropsOneThatStopsPassing()
+        {
+            MarketJobTests.Portfolio("J3 Filter", "993301", "EQUITIES", "993314", "F");
+            // as the condition builder saves it
+            using (ConditionGeneratorDAL conditions = new ConditionGeneratorDAL())
+            {
+                conditions.DeleteCondition("J3 Above");
+                conditions.SaveCondition("J3 Above", "[Last Traded Price > 700]\t.|", "[LTP > 700] .|", "$[{LTP} > 700:1:0] |$");
+            }
+            TickWatchForm watch = null;
+            try
+            {
+                using (MarketJobTests.WhenShown<PortFolioSelectionForm>(dialog =>
+                {
+                    MarketJobTests.Pick((ListBox)MarketJobTests.Find(dialog, "lstPortfolioName"), "J3 Filter");
+                    ((Button)MarketJobTests.Find(dialog, "btnApply")).PerformClick();
+                }))
+                using (MarketJobTests.WhenShown<SelectConditionForm>(condition =>
+                {
+                    MarketJobTests.Pick((ListBox)MarketJobTests.Find(condition, "lstConditionName"), "J3 Above");
+                    ((Button)MarketJobTests.Find(condition, "btnApply")).PerformClick();
+                }))
+                    watch = MainMenu.Open<TickWatchForm>("mnuFilteredProfileWatch");
+                QuotePacket scrip = Quoted("J3SCRIPAEQ"), future = Quoted("J3SCRIPA~F:28-JAN-27");
+                // the rows shown are the scrips quoted above 700, with the scrip among them, and later without it
+                Func<bool, bool> shownAsQuoted = above =>
+                {
+                    Application.DoEvents();
+                    ArrayList rows = watch.ViewInstance.GetQuotePacketData() ?? new ArrayList();
+                    string[] shown;
+                    lock (rows)
+                        shown = rows.Cast<QuotePacket>().Select(q => q.MapKey).OrderBy(k => k).ToArray();
+                    string[] passing = new[] { scrip, future }.Where(q => Ltp(q) > 700).Select(q => q.MapKey).OrderBy(k => k).ToArray();
+                    return shown.SequenceEqual(passing) && passing.Contains(scrip.MapKey) == above;
+                };
+                Assert.True(SpinWait.SpinUntil(() => shownAsQuoted(true), FeedServerTests.Timeout), "shown while at 800");
+                Assert.True(SpinWait.SpinUntil(() => shownAsQuoted(false), FeedServerTests.Timeout), "dropped at 600");
+            }
+            finally
+            {
+                // "Do you want to store the data": No
+                using (MarketJobTests.WhenShown(f => f.GetType().Name.Contains("MessageBox"), f => f.DialogResult = DialogResult.No))
+                    watch?.Close();
+                using (PortfolioDAL portfolios = new PortfolioDAL())
+                    portfolios.RemovePortFolio(portfolios.GetPortFoiloID("J3 Filter"));
+                using (ConditionGeneratorDAL conditions = new ConditionGeneratorDAL())
+                    conditions.DeleteCondition("J3 Above");
+            }
+        }
+
+        /// <summary>
+        /// Job 28: the heat map the menu item opens gets, through its "Add From User Set", the scrips of a user set the API
+        /// server holds, each a tile with the feed's price and % change, blue when it rises and red when it falls
+        /// </summary>
+        [Fact]
+        public void HeatMapShowsTheScripsOfAUserSet_WithTheFeedsPriceAndChange()
+        {
+            _api.Server.AddUserSets(new[] { "NSE|Indices|J3 SET|J3SCRIPAEQ,J3SCRIPBEQ" });
+            HeatMap map = MainMenu.Open<HeatMap>("mnuHeatMap");
+            try
+            {
+                GridControl grid = (GridControl)MarketJobTests.Find(map, "grdHeatMap");
+                using (MarketJobTests.WhenShown<UserSets>(sets =>
+                {
+                    MarketJobTests.Pick((ListBox)MarketJobTests.Find(sets, "lbTicker"), "J3 SET");
+                    ((Button)MarketJobTests.Find(sets, "btnOK")).PerformClick();
+                }))
+                    grid.ContextMenuStrip.Items["mnuAddFromUserSet"].PerformClick();
+                QuotePacket[] quotes = { Quoted("J3SCRIPAEQ"), Quoted("J3SCRIPBEQ") };
+                Assert.True(SpinWait.SpinUntil(() =>
+                {
+                    Application.DoEvents();
+                    GridStyleInfo[] tiles = { grid.GetViewStyleInfo(1, 1), grid.GetViewStyleInfo(1, 2) };
+                    return quotes.All(q => tiles.Any(tile =>
+                    {
+                        string change = q.getFieldValue("%Change");
+                        change = string.IsNullOrEmpty(change) ? "0.00" : change;
+                        return Convert.ToString(tile.CellValue) == q.MapKey + " \n" + q.getFieldValue("LTP") + " (" + change + ")"
+                            && Math.Sign(double.Parse(change, CultureInfo.InvariantCulture)) == Math.Sign(tile.BackColor.B - tile.BackColor.R);
+                    }));
+                }, FeedServerTests.Timeout), "tiles: " + grid.GetViewStyleInfo(1, 1).CellValue + " | " + grid.GetViewStyleInfo(1, 2).CellValue);
+            }
+            finally
+            {
+                map.Close();
+            }
+        }
+
+        /// <summary>
+        /// Jobs 22 and 31: on the scrip selected in the market watch the menu item opens, the watch's menu entries Market
+        /// Statistics (its Equity Stock Over View), Graph It and Intraday Chart open their windows for it: the content page of
+        /// its symbol, and its basic and advanced intraday charts with the day's bars from the chart API
+        /// </summary>
+        [Fact]
+        public void MarketWatchMenu_MarketStatisticsGraphItAndIntradayChart_OpenTheSelectedScripsWindows()
+        {
+            IMainController mainForm = EltaDorApplication.MainFormController;
+            int watchLimit = ConfigurationService.MarketWatchLimit;
+            bool chartSelection = PreferencesController.FTIsChartSelection;
+            // as the login's market watch limits leave it
+            ConfigurationService.MarketWatchLimit = 5;
+            MarketWatchForm watch = MainMenu.Open<MarketWatchForm>("mnuMarketwatch");
+            try
+            {
+                watch.AddScrips(new[] { new[] { "NSE", "J3SCRIPAEQ", "993301", "J3SCRIPA", "J3 TEST A LTD" } });
+                // the user selects its row
+                watch.ViewInstance.SetSelectedItem(1, null);
+                ContextMenuStrip menu = MarketJobTests.Find(watch, "grdMarketWatch").ContextMenuStrip;
+
+                // the main window's controller, which opens the content pages
+                EltaDorApplication.MainFormController = (IMainController)Activator.CreateInstance(typeof(HeatMap).Assembly.GetType("EltaDor.UI.Controllers.MainFormController"), true);
+                WebForm page = (WebForm)Opened(() => ((ToolStripMenuItem)menu.Items["mnuMarketStatistics"]).DropDownItems["mnuOverView"].PerformClick());
+                Assert.Equal("Equity Stock Over View", page.Text);
+                Assert.EndsWith("/TAW/Overlay.aspx?exchangecode=J3SCRIPA", (string)typeof(WebForm).GetField("formText", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page));
+                page.Close();
+
+                // the chart's symbol and bars
+                Func<StockChartXForm, string> charted = chart =>
+                {
+                    AxSTOCKCHARTXLib.AxStockChartX stockChart = (AxSTOCKCHARTXLib.AxStockChartX)typeof(StockChartXForm).GetField("stockChartX", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(chart);
+                    chart.Close();
+                    return stockChart.Symbol + " " + stockChart.RecordCount;
+                };
+                string bars = "I[NSE J3SCRIPA] " + _api.Server.Market.Get("NSE.J3SCRIPAEQ").Bars(false, DateTime.MinValue, DateTime.MaxValue, int.MaxValue).Count;
+                StockChartXForm basic = (StockChartXForm)Opened(() => menu.Items["mnuGraphIt"].PerformClick());
+                Assert.False(basic.IsAdvanceChart, "basic chart");
+                Assert.Equal(bars, charted(basic));
+                // the chart the user's preferences choose (chart selection ticked): the default, the framework chart, needs what
+                // Mono's DataVisualization lacks
+                PreferencesController.FTIsChartSelection = true;
+                StockChartXForm advanced = (StockChartXForm)Opened(() => menu.Items["mnuIntradayChart"].PerformClick());
+                Assert.True(advanced.IsAdvanceChart, "advanced chart");
+                Assert.Equal(bars, charted(advanced));
+            }
+            finally
+            {
+                EltaDorApplication.MainFormController = mainForm;
+                PreferencesController.FTIsChartSelection = chartSelection;
+                watch.Tag = "FORCECLOSE";
+                watch.Close();
+                ConfigurationService.MarketWatchLimit = watchLimit;
+            }
+        }
+
+        /// <summary>The one window the user's click opened</summary>
+        static Form Opened(System.Action click)
+        {
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            click();
+            Form[] opened = Application.OpenForms.Cast<Form>().Except(before).ToArray();
+            Assert.True(opened.Length == 1, "opened: " + string.Join(", ", opened.Select(f => f.GetType().Name)) + " of " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")));
+            return opened[0];
+        }
+    }
+}
