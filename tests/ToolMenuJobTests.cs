@@ -152,7 +152,7 @@ namespace EltaDor.Tests
                 form.Show();
                 ReportJobTests.Column(form, "grdMessageLog", "Exchange", "NSE");
                 VirtualGridDataView view = ((VirtualGrid)form.Controls.Find("grdMessageLog", true).Single()).DataSource;
-                SaveAs(file, view.ContextMenu.Items.Find("mnuSave", true).Single().PerformClick);
+                BulkOrderJobTests.PickFile(file, view.ContextMenu.Items.Find("mnuSave", true).Single().PerformClick);
 
                 string[] lines = File.ReadAllLines(file);
                 int client = Array.IndexOf(lines[0].Split(','), "Client");
@@ -164,27 +164,6 @@ namespace EltaDor.Tests
             {
                 form.Close();
                 feed.Dispose();
-            }
-        }
-
-        /// <summary>Answers the save dialog the action shows with the file name, as the user types it and clicks Save</summary>
-        static void SaveAs(string file, System.Action action)
-        {
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
-            {
-                timer.Tick += delegate
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
-                    if (dialog == null)
-                        return;
-                    timer.Stop();
-                    // Mono's file dialog: the form's FileDialog, its file name box and its Save button
-                    object saving = Field<object>(dialog, "owner");
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(saving)).Text = file;
-                    ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(saving)).PerformClick();
-                };
-                timer.Start();
-                action();
             }
         }
 

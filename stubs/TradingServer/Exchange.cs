@@ -300,7 +300,7 @@ namespace EltaDor.Stubs.TradingServer
                 try
                 {
                     Func<Order, bool> client = o => Client(o).Equals(Client(sip), StringComparison.OrdinalIgnoreCase);
-                    double cash = -_orders.Where(client).Sum(o => o.Pending * o.Price + (o.Side == "B" ? o.Value : 0)), deposited;
+                    double cash = -_orders.Where(client).Sum(MarginUsed), deposited;
                     foreach (DataRow m in Held("ClientMargin", c => c.Equals(Client(sip), StringComparison.OrdinalIgnoreCase)).Rows)
                         cash += double.TryParse(Value(m, "CashDeposited"), NumberStyles.Float, CultureInfo.InvariantCulture, out deposited) ? deposited : 0;
                     if (fields["BuySellIndicator"] == "B" && quantity * price > cash)
@@ -497,6 +497,12 @@ namespace EltaDor.Stubs.TradingServer
             return new[] { bq, bv, ba, sq, sv, sa, bq - sq, Math.Min(bq, sq) * (sa - ba) };
         }
 
+        /// <summary>What an order uses of its client's margin: its pending quantity at its price, and what it has bought</summary>
+        private static double MarginUsed(Order o)
+        {
+            return o.Pending * o.Price + (o.Side == "B" ? o.Value : 0);
+        }
+
         private static string PositionKey(Trade trade)
         {
             return PositionKey(trade, trade.Order["TradingAccount"], Client(trade.Order));
@@ -653,7 +659,7 @@ namespace EltaDor.Stubs.TradingServer
                     {
                         Func<Order, bool> segment = o => wanted(o) && Client(o).Equals(Convert.ToString(m["ClientCode"]), StringComparison.OrdinalIgnoreCase)
                             && (Value(m, "SegmentAccount") == "" || Value(m, "SegmentAccount").Equals(o["TradingAccount"], StringComparison.OrdinalIgnoreCase));
-                        double used = _orders.Where(segment).Sum(o => o.Pending * o.Price + (o.Side == "B" ? o.Value : 0));
+                        double used = _orders.Where(segment).Sum(MarginUsed);
                         double bpl = _trades.Where(t => segment(t.Order)).GroupBy(PositionKey).Sum(g => Position(g)[7]);
                         Set(m, "CashUsed", F(used));
                         Set(m, "GrossUsedExposure", F(used));
