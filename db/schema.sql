@@ -1487,6 +1487,8 @@ CREATE TABLE IF NOT EXISTS `ColumnDefinition` (
 );
 -- A grid with no column profile stored shows the columns of its source marked always selected.
 ALTER TABLE `ColumnDefinition` ADD COLUMN IF NOT EXISTS `IsAlwaysSelected` INT DEFAULT 0;
+-- The section of the spread arbitrage tracker a column belongs to (SectionProfile groups the columns by it; none: the header).
+ALTER TABLE `ColumnDefinition` ADD COLUMN IF NOT EXISTS `Section` VARCHAR(100) DEFAULT '';
 CREATE TABLE IF NOT EXISTS `ReverseMessageColumnSelection` (
   `ReverseMessageType` VARCHAR(100),
   `ReverseMessageColumn` TEXT
@@ -1934,6 +1936,13 @@ INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType)
   (5708, 'DO', 'OPTIONTYPE', 'Option Type', 'String');
 INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType, Calculate, Expression) VALUES
   (824, 'TW', 'TTV', 'Value In Lacs', 'Number', 1, '{TTV}');
+-- The spread arbitrage tracker's columns (SA): the scrip's symbol, then the NSE and the BSE equity sections (SAWDataItem's
+-- keys), which a tracker opened without a strategy shows.
+INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType, Section) VALUES
+  (5801, 'SA', 'SYMBOL', 'Symbol', 'String', ''), (5802, 'SA', 'NEQ.BUYSELL', 'NSE B/S', 'String', 'EQ SECTION'),
+  (5803, 'SA', 'NEQ.QTY', 'NSE Qty', 'Integer', 'EQ SECTION'), (5804, 'SA', 'NEQ.PRICE', 'NSE Price', 'Number', 'EQ SECTION'),
+  (5805, 'SA', 'BEQ.BUYSELL', 'BSE B/S', 'String', 'BSEEQ SECTION'), (5806, 'SA', 'BEQ.QTY', 'BSE Qty', 'Integer', 'BSEEQ SECTION'),
+  (5807, 'SA', 'BEQ.PRICE', 'BSE Price', 'Number', 'BSEEQ SECTION');
 -- The integrated net position window's table (read from the net position cache, as NetPositionCacheRow), and the
 -- positions of the trades this terminal placed, which the my net position window shows (a new user's login empties it).
 CREATE OR REPLACE VIEW `DAILYINTEGRATED` AS SELECT * FROM NetPositionCacheRow;
@@ -2404,15 +2413,23 @@ DROP PROCEDURE IF EXISTS usp_CreateScripMapping $$
 CREATE PROCEDURE usp_CreateScripMapping(IN P_MappedName VARCHAR(100), IN P_NSESymbol VARCHAR(100), IN P_BSESymbol VARCHAR(100),
   IN P_NSESeries VARCHAR(50), IN P_ScripDesc VARCHAR(1000), IN P_Action VARCHAR(20))
 BEGIN
-  -- Maps one name to the NSE and BSE scrip; codes and ISIN come from the scrip masters.
-  DELETE FROM ScripMapping WHERE MappedName = P_MappedName;
-  IF UPPER(IFNULL(P_Action, '')) NOT IN ('DELETE', 'D', 'REMOVE') THEN
+  -- Maps one name to the NSE and BSE scrip; codes and ISIN come from the scrip masters. Action 3 (after a master
+  -- download, no name given) maps each NSE scrip not mapped yet to the BSE scrip of its ISIN, under its NSE symbol.
+  IF P_Action = '3' THEN
     INSERT INTO ScripMapping (MappedName, NSESymbol, BSESymbol, NSESeries, NSEScripCode, BSEScripCode, ISINCode, ScripDesc)
-    VALUES (P_MappedName, P_NSESymbol, P_BSESymbol, P_NSESeries,
-      (SELECT Token FROM NSEScripMaster WHERE ShortName = P_NSESymbol AND Series = P_NSESeries LIMIT 1),
-      (SELECT Token FROM BSEScripMaster WHERE ShortName = P_BSESymbol LIMIT 1),
-      IFNULL((SELECT ISINCode FROM NSEScripMaster WHERE ShortName = P_NSESymbol AND Series = P_NSESeries LIMIT 1),
-             (SELECT ISINCode FROM BSEScripMaster WHERE ShortName = P_BSESymbol LIMIT 1)), P_ScripDesc);
+    SELECT n.ShortName, n.ShortName, b.ShortName, n.Series, n.Token, b.Token, n.ISINCode, n.CompanyName
+    FROM NSEScripMaster n JOIN BSEScripMaster b ON b.ISINCode = n.ISINCode
+    WHERE IFNULL(n.ISINCode, '') <> '' AND NOT EXISTS (SELECT 1 FROM ScripMapping m WHERE m.NSEScripCode = n.Token);
+  ELSE
+    DELETE FROM ScripMapping WHERE MappedName = P_MappedName;
+    IF UPPER(IFNULL(P_Action, '')) NOT IN ('DELETE', 'D', 'REMOVE') THEN
+      INSERT INTO ScripMapping (MappedName, NSESymbol, BSESymbol, NSESeries, NSEScripCode, BSEScripCode, ISINCode, ScripDesc)
+      VALUES (P_MappedName, P_NSESymbol, P_BSESymbol, P_NSESeries,
+        (SELECT Token FROM NSEScripMaster WHERE ShortName = P_NSESymbol AND Series = P_NSESeries LIMIT 1),
+        (SELECT Token FROM BSEScripMaster WHERE ShortName = P_BSESymbol LIMIT 1),
+        IFNULL((SELECT ISINCode FROM NSEScripMaster WHERE ShortName = P_NSESymbol AND Series = P_NSESeries LIMIT 1),
+               (SELECT ISINCode FROM BSEScripMaster WHERE ShortName = P_BSESymbol LIMIT 1)), P_ScripDesc);
+    END IF;
   END IF;
   SELECT * FROM ScripMapping WHERE MappedName = P_MappedName;
 END $$

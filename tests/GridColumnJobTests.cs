@@ -153,42 +153,6 @@ namespace EltaDor.Tests
             }
         }
 
-        // the combined market depth (single-instance: opened as the menu handler opens it, beyond the check among the main
-        // window's children) shows the merged depth of a symbol typed in
-        [Fact]
-        public void CombinedMarketDepthShowsTheMergedDepthColumns()
-        {
-            // the order keys its menu shows, which the main window loads from the menu XML
-            ConfigurationService.htShortcutKeys["mnuPlaceBuyOrders"] = Keys.F1;
-            ConfigurationService.htShortcutKeys["mnuPlaceSellOrders"] = Keys.F2;
-            CombinedMarketDepth depth = new CombinedMarketDepth();
-            try
-            {
-                depth.Show();
-                MarketJobTests.Find(depth, "txtSymbol").Text = "J3SCRIPA";
-                ((Button)MarketJobTests.Find(depth, "btnShow")).PerformClick();
-                Func<string[]> best = () =>
-                {
-                    DataTable buy = ConfigurationService.dtCMPBuy, sell = ConfigurationService.dtCMPSell;
-                    return buy.Rows.Count == 0 || sell.Rows.Count == 0 ? null : new[] { "BuyExchange", "BuyNoOfOrders", "BestBuyQty", "BestBuyRate" }.Select(c => buy.Rows[0][c].ToString())
-                        .Concat(new[] { "BestSellRate", "BestSellQty", "SellNoOfOrders", "SellExchange" }.Select(c => sell.Rows[0][c].ToString())).ToArray();
-                };
-                string[] header = { "Buy Exchange", "Buy Orders", "Buy Qty", "Buy Price", "Sell Price", "Sell Qty", "Sell Orders", "Sell Exchange" };
-                Assert.Equal(header, Shown(depth, "grdBuy", best));
-                Assert.Equal(header, Shown(depth, "grdSell", best));
-                // the depth of both exchanges of the pair, merged
-                Func<DataTable, string, string[]> exchanges = (table, column) => table.Rows.Cast<DataRow>().Select(r => r[column].ToString()).Distinct().OrderBy(e => e).ToArray();
-                Assert.True(SpinWait.SpinUntil(() => exchanges(ConfigurationService.dtCMPBuy, "BuyExchange").SequenceEqual(new[] { "BSE", "NSE" })
-                    && exchanges(ConfigurationService.dtCMPSell, "SellExchange").SequenceEqual(new[] { "BSE", "NSE" }), FeedServerTests.Timeout), "both exchanges' depth");
-            }
-            finally
-            {
-                depth.Close();
-                ConfigurationService.htShortcutKeys.Remove("mnuPlaceBuyOrders");
-                ConfigurationService.htShortcutKeys.Remove("mnuPlaceSellOrders");
-            }
-        }
-
         // the market status the menu opens shows the session status the feed broadcasts
         [Fact]
         public void MarketStatusShowsTheBroadcastStatus()

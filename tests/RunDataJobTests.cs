@@ -1,16 +1,20 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using EltaDor.DAL;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
 using EltaDor.Framework.Services;
+using EltaDor.Framework.Trading;
 using EltaDor.Framework.Views;
 using EltaDor.Stubs.TradingServer;
+using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.Orders;
 using EltaDor.UI.Forms.Tools;
 using EltaDor.UI.Forms.View;
@@ -151,6 +155,75 @@ namespace EltaDor.Tests
                 order.Close();
                 modified?.Close();
                 trades.Close();
+            }
+        }
+
+        /// <summary>
+        /// Job 24: the combined market depth (mnuCombinedMarketdepth) of a downloaded symbol on NSE/BSE shows the buy side in its
+        /// buy pane and the sell side in its sell pane, each led by the better of the two exchanges' best levels as the feed sent them
+        /// </summary>
+        [Fact]
+        public void CombinedMarketDepthShowsEachSideInItsOwnPane()
+        {
+            using (FeedServerTests feed = new FeedServerTests())
+            {
+                feed.LogIn("secret");
+                MainMenu.ShortcutKeys("mnuPlaceBuyOrders", "mnuPlaceSellOrders");
+                CombinedMarketDepth depth = MainMenu.Create<CombinedMarketDepth>("mnuCombinedMarketdepth");
+                try
+                {
+                    MarketJobTests.Find(depth, "txtSymbol").Text = "RELIANCE";
+                    ((Button)MarketJobTests.Find(depth, "btnShow")).PerformClick();
+                    // the exchange whose best level is better (the higher bid, the lower offer) with its fields, as the feed sent them
+                    Func<bool, string[]> best = buy =>
+                    {
+                        Dictionary<string, string[]> scrips = OrderToolJobTests.Field<Dictionary<string, string[]>>(depth, "_scrips");
+                        string[][] levels = new[] { "NSE", "BSE" }.Select(e => scrips.ContainsKey(e) ? GridColumnJobTests.BestLevel(e + "!" + scrips[e][0]) : null).ToArray();
+                        if (levels.Any(l => l == null) || levels[0][buy ? 2 : 3] == levels[1][buy ? 2 : 3])
+                            return null;
+                        int better = (decimal.Parse(levels[0][buy ? 2 : 3]) > decimal.Parse(levels[1][buy ? 2 : 3])) == buy ? 0 : 1;
+                        string[] level = levels[better], exchange = { better == 0 ? "NSE" : "BSE" };
+                        return buy ? exchange.Concat(level.Take(3)).ToArray() : level.Skip(3).Concat(exchange).ToArray();
+                    };
+                    Assert.Equal(new[] { "Buy Exchange", "Buy Orders", "Buy Qty", "Buy Price" }, GridColumnJobTests.Shown(depth, "grdBuy", () => best(true)));
+                    Assert.Equal(new[] { "Sell Price", "Sell Qty", "Sell Orders", "Sell Exchange" }, GridColumnJobTests.Shown(depth, "grdSell", () => best(false)));
+                }
+                finally
+                {
+                    depth.Close();
+                    ConfigurationService.htShortcutKeys.Remove("mnuPlaceBuyOrders");
+                    ConfigurationService.htShortcutKeys.Remove("mnuPlaceSellOrders");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Job 40: after the masters' download the spread arbitrage tracker (mnuSpreadArbitragewatch) lists the scrips the
+        /// security toolbar gives it, RELIANCE and TCS (NSE and BSE scrips of one ISIN), with the prices of both exchanges
+        /// </summary>
+        [Fact]
+        public void SpreadArbitrageTrackerListsDownloadedScripsWithBothExchangesPrices()
+        {
+            using (FeedServerTests feed = new FeedServerTests())
+            {
+                feed.LogIn("secret");
+                SpreadArbitrageWatchForm tracker = MainMenu.Create<SpreadArbitrageWatchForm>("mnuSpreadArbitragewatch");
+                try
+                {
+                    tracker.AddScrip("NSE", "RELIANCEEQ", "2885", "RELIANCE", "RELIANCE INDUSTRIES LTD");
+                    tracker.AddScrip("NSE", "TCSEQ", "11536", "TCS", "TATA CONSULTANCY SERVICES LTD");
+                    // the grid's symbol and both exchanges' prices, once both scrips are priced on both
+                    string[][] cells = null;
+                    Func<string[], string> row = r => string.Join(" ", new[] { "Symbol", "NSE Price", "BSE Price" }.Select(c => r[Array.IndexOf(cells[0], c)]));
+                    ToolJobTests.Pump(() => (cells = MarketTests.Cells(tracker, "_gridArbitrageWatch")).Length == 3 && cells[0].Contains("BSE Price")
+                        && cells.Skip(1).All(r => row(r).Split(' ').Skip(1).All(p => { double v; return double.TryParse(p, out v) && v > 0; })));
+                    Assert.Equal(new[] { "RELIANCE", "TCS" }, cells.Skip(1).Select(r => row(r).Split(' ')[0]));
+                    Assert.All(cells.Skip(1), r => Assert.Matches(@"^\w+ \d+\.\d+ \d+\.\d+$", row(r)));
+                }
+                finally
+                {
+                    tracker.Close();
+                }
             }
         }
     }

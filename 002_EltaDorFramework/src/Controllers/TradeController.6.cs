@@ -664,10 +664,9 @@ namespace EltaDor.Framework.Controllers
                                 {
                                     try
                                     {
-                                        if (EltaDorApplication.TradeController.IsFromDownloadMasterForm == false)
-                                        {
-                                            scripDal.InsertScripMapping(string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, 3);
-                                        }
+                                        // The NSE and BSE scrips of one ISIN mapped, after the Download Masters window's
+                                        // download too: it is the only master download the login leaves to the user.
+                                        scripDal.InsertScripMapping(string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, 3);
                                     }
                                     catch { }
                                 }

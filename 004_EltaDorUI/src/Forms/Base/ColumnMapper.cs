@@ -76,6 +76,7 @@ namespace EltaDor.UI.Controllers
                     column.DownImageKey = row["DownImageKey"].ToString();
                     column.EqualImageKey = row["EqualImageKey"].ToString();
                     column.IsAlwaysSelected = Convert.ToInt32(row["IsAlwaysSelected"]) == 1;
+                    column.Section = row["Section"].ToString();
                     EltaDorApplication.ColumnDefinitions.Add(column);
                 }
             }

@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using EltaDor.DataFeed;
 using EltaDor.Framework;
@@ -35,6 +37,15 @@ namespace EltaDor.UI.Forms.Market
             cboExchangePair.SelectedIndex = 0;
             _buyView = new VirtualGridDataView(grdBuy, ctxtMenuBuy, "CMP", "COMBINEDBESTBUY");
             _sellView = new VirtualGridDataView(grdSell, ctxtMenuSell, "CMP", "COMBINEDBESTSELL");
+            // Both views take their columns from the one CMP source: each pane offers and shows its own side's, the
+            // fields of its table, and no row header repeating its first column.
+            foreach (VirtualGridDataView view in new[] { _buyView, _sellView })
+            {
+                string side = view == _buyView ? "BUY" : "SELL";
+                view.ViewColumnProfile.AvailableColumnList = new ArrayList(view.ViewColumnProfile.AvailableColumnList.Cast<ColumnDefinition>().Where(c => c.Key.ToUpper().Contains(side)).ToArray());
+                view.ViewColumnProfile.SelectedColumnList = new ArrayList(view.ViewColumnProfile.SelectedColumnList.Cast<ColumnDefinition>().Where(c => c.Key.ToUpper().Contains(side)).ToArray());
+                view.CanShowRowHeader = false;
+            }
             grdBuy.DataSource = _buyView;
             grdSell.DataSource = _sellView;
         }
