@@ -46,6 +46,8 @@ namespace EltaDor.Tests
         {
             /// <summary>The switch OrderFormInvoke sets for mnuClientActivityOrderForm: the next equity window is the client activity one</summary>
             public bool ClientActivityOrderForm;
+            /// <summary>The main window the branch makes the order window a child of (MdiParent = _mainForm), if any</summary>
+            public Form MdiParent;
 
             public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
             {
@@ -55,6 +57,8 @@ namespace EltaDor.Tests
                     Form window = ClientActivityOrderForm ? new OrderEntryClientActivity((BuyOrSellType)call.InArgs[1], OrderEntryType.EQUITYORDER, (Action)call.InArgs[0], call.InArgs[3], call.InArgs[4].ToString())
                         : OrderWindow((Action)call.InArgs[0], (BuyOrSellType)call.InArgs[1], (Commands)call.InArgs[2], call.InArgs[3], (CommandContextSender)call.InArgs[4]);
                     ClientActivityOrderForm = false;
+                    if (window != null && MdiParent != null)
+                        window.MdiParent = MdiParent;
                     if (window != null)
                         window.Show();
                 }
@@ -295,6 +299,74 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>
+        /// Jobs 4 and 7: the equity, client activity and fast derivative windows, children of the main window as the branch makes
+        /// them, each activated twice (another window between) with no exception, then place their orders
+        /// </summary>
+        [Fact]
+        public void Job4_7_OrderWindowsActivatedTwice_StillPlaceTheirOrders()
+        {
+            EquityScrip();
+            Scrip("FONSEScripMaster", "35002", "NIFTY", "OPTIDX", "2026/12/25", 24000, "CE", 50);
+            Form main = new Form { IsMdiContainer = true };
+            Form other = new Form { MdiParent = main };
+            MainForm.MdiParent = main;
+            System.Collections.Generic.List<Exception> thrown = new System.Collections.Generic.List<Exception>();
+            System.Threading.ThreadExceptionEventHandler caught = (s, e) => thrown.Add(e.Exception);
+            Application.ThreadException += caught;
+            try
+            {
+                main.Show();
+                other.Show();
+                Form equity = ActivatedTwice(() => Open(Commands.Cmd_NEWORDER_NEW, BuyOrSellType.Buy), other);
+                Enter(equity, "txtCode", "500325", "txtClient", "J1C1", "txtTotalQty", "10", "txtPrice", "101.5");
+                Answer(() => Submit(equity, "btnSubmit"));
+                Assert.Equal("BSE RELIANCE B 10", Accepted("J1C1"));
+                equity.Close();
+                // mnuClientActivityOrderForm
+                MainForm.ClientActivityOrderForm = true;
+                Form activity = null;
+                OrderToolJobTests.WithOrderKeys(() => activity = ActivatedTwice(() => Open(Commands.Cmd_NEWORDER_NEW, BuyOrSellType.Sell), other));
+                Assert.IsType<OrderEntryClientActivity>(activity);
+                Enter(activity, "txtCode", "500325");
+                ((Control)Find(activity, "txtClient")).Focus();
+                Enter(activity, "txtClient", "J1C2", "txtTotalQty", "4", "txtPrice", "102");
+                Answer(() => Submit(activity, "btnSubmit"));
+                Assert.Equal("BSE RELIANCE S 4", Accepted("J1C2"));
+                activity.Close();
+                Form derivative = ActivatedTwice(() => Open(Commands.Cmd_FAST_NEWORDER_DERIVATIVE, BuyOrSellType.Buy), other);
+                ((ISecurityToolbar)derivative).AddScrip("FONSE", "35002", "35002", "NIFTY", "NIFTY 25DEC2026 24000 CE");
+                Enter(derivative, "txtFastDerOrderClientCode", "J1C1", "txtFastDerOrderTotalQty", "50", "txtFastDerOrderPrice", "120");
+                Answer(() => Submit(derivative, "btnSubmitFastDerOrder"));
+                Assert.Equal("FONSE 35002 B 50", Accepted("J1C1", "Exchange = 'FONSE'"));
+                derivative.Close();
+                Assert.Empty(thrown);
+            }
+            finally
+            {
+                Application.ThreadException -= caught;
+                MainForm.MdiParent = null;
+                main.Close();
+            }
+        }
+
+        /// <summary>The window opened, then activated twice as the user does: another window of the main window, then it again</summary>
+        static Form ActivatedTwice(Func<Form> open, Form other)
+        {
+            Form window = open();
+            int activations = 0;
+            window.Activated += delegate { activations++; };
+            for (int i = 0; i < 2; i++)
+            {
+                other.Activate();
+                Application.DoEvents();
+                window.Activate();
+                Application.DoEvents();
+            }
+            Assert.Equal(2, activations);
+            return window;
+        }
+
         [Fact]
         public void Job8_MultiLegOrderFormPlacesBothLegs()
         {
@@ -488,9 +560,9 @@ namespace EltaDor.Tests
         }
 
         /// <summary>The client's accepted order in the order book: exchange, scrip, side and quantity</summary>
-        static string Accepted(string client)
+        static string Accepted(string client, string and = "1 = 1")
         {
-            DataRow order = Order(client, "ACCEPTED");
+            DataRow order = Order(client, "ACCEPTED", and);
             return order["Exchange"] + " " + order["Scrip"] + " " + order["BS"] + " " + order["Quantity"];
         }
 

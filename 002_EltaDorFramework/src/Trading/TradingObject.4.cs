@@ -187,6 +187,8 @@ namespace EltaDor.Framework.Trading
             _data[COLUMNDEFID_TRADE_CLIENTNAME] = "";
             _data[COLUMNDEFID_TRADE_CPBROKER] = "";
             _data[COLUMNDEFID_FOCUSONPREFIX] = false;
+            // the order forms' own flags (scrip chosen, edit modified, focus on the client grid), read as bool when a form is activated
+            _data[9102] = _data[9104] = _data[9105] = false;
             _data[COLUMNDEFID_MPROTECTION] = "";
             _data[COLUMNDEFID_TRADE_SINGLEFILLINDICATOR] = "0";
             _data[COLUMNDEFID_PRICEFACTOR] = "";
