@@ -32,7 +32,7 @@ namespace EltaDor.Tests
         readonly MainWindow MainForm = new MainWindow();
 
         /// <summary>The main window stand-in of the order forms, answering Yes to the order alert it asks, as the dealer does</summary>
-        class MainWindow : OrderFormJobTests.MainWindow
+        internal class MainWindow : OrderFormJobTests.MainWindow
         {
             public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
             {
@@ -62,9 +62,6 @@ namespace EltaDor.Tests
                 db.ExecuteNonQuery("DELETE FROM FONSEScripMaster WHERE Token = 36001");
                 db.ExecuteNonQuery("INSERT INTO FONSEScripMaster (Token, ShortName, Symbol, Scrip, ScripCode, InstrumentName, ExpiryDate, StrikePrice, OptionType, LotSize, TickSize, Series, CompanyName, UMC)"
                     + " VALUES (36001, 'NIFTY', 'NIFTY', '36001', '36001', 'OPTIDX', '2026/12/25', 24000, 'CE', 50, 5, '', 'NIFTY', '36001')");
-                db.ExecuteNonQuery("DELETE FROM MCXScripMaster WHERE Token = 245101");
-                db.ExecuteNonQuery("INSERT INTO MCXScripMaster (Token, ShortName, Symbol, Scrip, ScripCode, InstrumentName, ExpiryDate, StrikePrice, OptionType, LotSize, TickSize, Series, CompanyName, UMC)"
-                    + " VALUES (245101, 'GOLDM', 'GOLDM', '245101', '245101', 'FUTCOM', '2027/02/05', 0, 'XX', 1, 1, '', 'GOLDM', '245101')");
             }
             OrderBookTests.LogIn(_server, (IMainController)MainForm.GetTransparentProxy(), Controller, new ReportDataCache(), "DEALER1");
             using (DatabaseHelper db = new DatabaseHelper())
@@ -127,36 +124,6 @@ namespace EltaDor.Tests
                 offline.Close();
                 entry.Close();
                 book.Close();
-            }
-        }
-
-        /// <summary>
-        /// Job 14: a delivery intention for the client's open MCX position, from the window OpenOrderFormInstance's
-        /// DELIVERYINTENTION branch creates, is checked on the first press and sent on the second
-        /// </summary>
-        [Fact]
-        public void Job14_DeliveryIntentionOfAnOpenPositionIsSubmitted()
-        {
-            using (DatabaseHelper db = new DatabaseHelper())
-                // the position the net position download brings
-                db.ExecuteNonQuery("INSERT INTO NetPosition (ClientCode, TradingAccount, Exchange, Scrip, BuyQty, SellQty, NetPositionType) VALUES ('J10C1', 'MARGIN', 'MCX', '245101', 2, 0, 'Settlement')");
-            EltaDor.UI.Forms.View.DeliveryIntentionOrderForm form = new EltaDor.UI.Forms.View.DeliveryIntentionOrderForm(Action.ADDORDER, null);
-            try
-            {
-                form.Show();
-                form.AddScrip("MCX", "245101", "245101", "GOLDM", "GOLDM 05FEB2027");
-                Fill(Field<DataEntryView>(form, "_deliveryIntentionView"), "2");
-                Button deliver = Field<Button>(form, "btnDeliveryIntention");
-                deliver.PerformClick();
-                Assert.Equal("Ctrl", deliver.Text);
-                deliver.PerformClick();
-                DataTable rows = new DataTable();
-                SpinWait.SpinUntil(() => { using (DatabaseHelper db = new DatabaseHelper()) rows = db.ExecuteDataTable("SELECT * FROM OrdersBook WHERE ClientCode = 'J10C1' AND Exchange = 'MCX' AND Status = 'ACCEPTED'"); return rows.Rows.Count > 0; }, Timeout);
-                Assert.Equal(new[] { "245101 2 ACCEPTED" }, rows.Rows.Cast<DataRow>().Select(r => r["Scrip"] + " " + r["Quantity"] + " " + r["Status"]));
-            }
-            finally
-            {
-                form.Close();
             }
         }
 

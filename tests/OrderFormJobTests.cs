@@ -95,6 +95,8 @@ namespace EltaDor.Tests
                 return new SpreadOrderEntryForm(action, null);
             if (command == Commands.BULKORDER)
                 return new EltaDor.UI.Forms.BulkOrders.BulkOrderUploadForm(command.ToString(), data);
+            if (command == Commands.DELIVERYINTENTION)
+                return new EltaDor.UI.Forms.View.DeliveryIntentionOrderForm(action, data);
             if (command == Commands.ORDERSLICING)
                 return new OrderSlicingForm(command.ToString(), side, data);
             return null;

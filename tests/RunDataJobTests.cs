@@ -29,7 +29,8 @@ namespace EltaDor.Tests
     {
         static readonly TradeController Controller;
         readonly Server _server = new Server(0, File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "stubs", "run-data.txt")));
-        readonly OrderFormJobTests.MainWindow MainForm = new OrderFormJobTests.MainWindow();
+        // the main window answering Yes to the order alerts it asks, as the dealer does
+        readonly OrderFormJobTests.MainWindow MainForm = new ExerciseJobTests.MainWindow();
 
         static RunDataJobTests()
         {
@@ -45,7 +46,8 @@ namespace EltaDor.Tests
         public RunDataJobTests()
         {
             // the data's clients' rows of an earlier test (the stand-in numbers its orders and trades from the start again)
-            ReportJobTests.Db("DELETE FROM OrdersBook WHERE ClientCode LIKE 'CL00%'", "DELETE FROM Trade WHERE ClientCode LIKE 'CL00%'", "DELETE FROM TradeModifyLog WHERE ClientCode LIKE 'CL00%'");
+            ReportJobTests.Db("DELETE FROM OrdersBook WHERE ClientCode LIKE 'CL00%'", "DELETE FROM Trade WHERE ClientCode LIKE 'CL00%'", "DELETE FROM TradeModifyLog WHERE ClientCode LIKE 'CL00%'",
+                "DELETE FROM NetPosition WHERE ClientCode LIKE 'CL00%'");
             OrderBookTests.LogIn(_server, (IMainController)MainForm.GetTransparentProxy(), Controller, new ReportDataCache(), "DEALER1", "secret");
             // mnuDownloadMasters' window, with every exchange of the login checked (the main window shows it as a dialog)
             DownloadMasters masters = new DownloadMasters();
@@ -99,6 +101,46 @@ namespace EltaDor.Tests
             {
                 book.Dispose();
             }
+        }
+
+        /// <summary>
+        /// Job 14: CL001's buy of 2 GOLDM in the commodity window, traded against CL002's sell, is the position Derivative Request
+        /// Intimation (mnuDerivativeRequestIntension) finds by the contract's code: its delivery intention is sent and listed ACCEPTED.
+        /// One on SILVERM, which CL001 does not hold, is refused and nothing is sent.
+        /// </summary>
+        [Fact]
+        public void DeliveryIntentionOfAnMcxBuyIsSent_OneWithNoPositionIsRefused()
+        {
+            foreach (string client in new[] { "CL001", "CL002" })
+            {
+                // mnuPlaceCommBuyOrders, mnuPlaceCommSellOrders
+                Form order = OrderFormJobTests.Open(Commands.Cmd_NEWORDER_COMMODITY, client == "CL001" ? BuyOrSellType.Buy : BuyOrSellType.Sell);
+                ((ISecurityToolbar)order).AddScrip("MCX", "245101", "245101", "GOLDM", "GOLDM FUT 05-FEB-2027");
+                OrderFormJobTests.Enter(order, "txtComOrderClientCode", client, "txtComOrderTotalLot", "2", "txtComOrderPrice", "72000");
+                OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, "btnSubmitComOrder"));
+                order.Close();
+            }
+            Assert.Equal("2", OrderBookTests.Row("NetPositionQuery", "ClientCode = 'CL001' AND Exchange = 'MCX' AND NetPositionType = 'Settlement'")["Net Qty"].ToString());
+            foreach (string scrip in new[] { "245201", "245101" })
+            {
+                // mnuDerivativeRequestIntension (OrderFormInvoke raises Dummy_DER_NEW)
+                Form intention = OrderFormJobTests.Open(Commands.Dummy_DER_NEW, BuyOrSellType.Buy);
+                try
+                {
+                    ((ISecurityToolbar)intention).AddScrip("MCX", scrip, scrip, scrip == "245101" ? "GOLDM" : "SILVERM", "");
+                    OrderFormJobTests.Enter(intention, "txtClientCode", "CL001", "txtTotalQty", "2");
+                    string said = OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(intention, "btnDeliveryIntention"));
+                    Assert.Equal(scrip == "245201", said.Contains("No Buy position for the selected scrip"));
+                }
+                finally
+                {
+                    intention.Close();
+                }
+            }
+            OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND Exchange = 'MCX' AND Status = 'ACCEPTED'");
+            using (DatabaseHelper db = new DatabaseHelper())
+                Assert.Equal(new[] { "245101 2 TRADED", "245101 2 ACCEPTED" }, db.ExecuteDataTable("SELECT Scrip, Quantity, Status FROM OrdersBookQuery WHERE ClientCode = 'CL001' AND Exchange = 'MCX' ORDER BY OrderID")
+                    .Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
         }
 
         /// <summary>
