@@ -114,6 +114,54 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Job 23: the tick watch the menu item opens, on the portfolio and the condition "LTP > 0" picked in its dialogs, shows
+        /// each trade of the scrip once: its first three rows are three trades, one after another
+        /// </summary>
+        [Fact]
+        public void TickWatchShowsEachTradeOnce()
+        {
+            MarketJobTests.Portfolio("J3 Ticks", "993301", "EQUITIES");
+            using (ConditionGeneratorDAL conditions = new ConditionGeneratorDAL())
+            {
+                conditions.DeleteCondition("J3 LTP");
+                conditions.SaveCondition("J3 LTP", "[Last Traded Price > 0]\t.|", "[LTP > 0] .|", "$[{LTP} > 0:1:0] |$");
+            }
+            TickWatchForm watch = null;
+            try
+            {
+                using (MarketJobTests.WhenShown<PortFolioSelectionForm>(dialog =>
+                {
+                    MarketJobTests.Pick((ListBox)MarketJobTests.Find(dialog, "lstPortfolioName"), "J3 Ticks");
+                    ((Button)MarketJobTests.Find(dialog, "btnApply")).PerformClick();
+                }))
+                using (MarketJobTests.WhenShown<SelectConditionForm>(condition =>
+                {
+                    MarketJobTests.Pick((ListBox)MarketJobTests.Find(condition, "lstConditionName"), "J3 LTP");
+                    ((Button)MarketJobTests.Find(condition, "btnApply")).PerformClick();
+                }))
+                    watch = MainMenu.Open<TickWatchForm>("mnuTickWatch");
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return watch.ViewInstance.RowCount >= 3; }, FeedServerTests.Timeout), "rows");
+                // the newest row is first: the first three rows shown are the last three of the list
+                ArrayList rows = watch.ViewInstance.GetQuotePacketData();
+                QuotePacket[] first;
+                lock (rows)
+                    first = rows.Cast<QuotePacket>().Reverse().Take(3).ToArray();
+                string[] trades = first.Select(q => q.getFieldValue("TTQ") + "/" + q.getFieldValue("LTQ")).ToArray();
+                for (int i = 1; i < 3; i++)
+                    Assert.True(FeedServerTests.Traded(first[i]) - FeedServerTests.Traded(first[i - 1]) == long.Parse(first[i].getFieldValue("LTQ")), "trades (volume/quantity): " + string.Join(", ", trades));
+            }
+            finally
+            {
+                using (MarketJobTests.WhenShown(f => f.GetType().Name.Contains("MessageBox"), f => f.DialogResult = DialogResult.No))
+                    watch?.Close();
+                using (PortfolioDAL portfolios = new PortfolioDAL())
+                    portfolios.RemovePortFolio(portfolios.GetPortFoiloID("J3 Ticks"));
+                using (ConditionGeneratorDAL conditions = new ConditionGeneratorDAL())
+                    conditions.DeleteCondition("J3 LTP");
+            }
+        }
+
+        /// <summary>
         /// Job 28: the heat map the menu item opens gets, through its "Add From User Set", the scrips of a user set the API
         /// server holds, each a tile with the feed's price and % change, blue when it rises and red when it falls
         /// </summary>

@@ -131,7 +131,7 @@ namespace FeedServer
                 {
                     List<string> lines = new List<string>();
                     foreach (string key in client.Keys().Where(k => moved.ContainsKey(ScripKey(k))))
-                        lines.AddRange(Lines(key, moved[ScripKey(key)], client.TouchLine));
+                        lines.AddRange(Lines(key, moved[ScripKey(key)], client));
                     if (lines.Count > 0)
                         client.SendLines(lines);
                     else if (DateTime.Now - client.LastSent > TimeSpan.FromSeconds(10))
@@ -158,26 +158,27 @@ namespace FeedServer
         /// <summary>
         /// The lines of one key: touch-line "1$svc$key$time$ltp$bid$offer"; else by the key's
         /// qualifier (.1 quote, .2 depth, none both) the quote "1$svc$key$time$ltp$ltq$ltt$ttq$atp$
-        /// bid$offer$bidqty$offerqty$totalbuy$totalsell$high$low$open$close", for NSE and MCX with
+        /// bid$offer$bidqty$offerqty$totalbuy$totalsell$high$low$open$close", for NSE and MCX after
         /// the static line "1$svc$key$time$lower circuit$upper circuit$52 week high$52 week low" (the
-        /// day's range, all the history it holds; no circuit limits), and the depth
+        /// day's range, all the history it holds; no circuit limits) when its values are not those
+        /// last sent the client for the key, and the depth
         /// "2$svc$key$time$rate^qty^orders^rate^qty^orders|..." (buy, then sell, five levels).
         /// </summary>
-        static IEnumerable<string> Lines(string key, Scrip s, bool touchLine)
+        static IEnumerable<string> Lines(string key, Scrip s, Client client)
         {
             int[] services = Services[Source(key)];
             string qualifier = key.Split('!')[0].Contains('.') ? key.Split('!')[0].Split('.')[1] : "";
             string time = s.TradeTime.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
-            if (touchLine)
+            if (client.TouchLine)
             {
                 yield return Join('$', 1, services[2], key, s.TradeTime.ToString("HH:mm:ss"), Price(s.Ltp), Price(s.BidRate[0]), Price(s.OfferRate[0]));
                 yield break;
             }
+            if (qualifier != "2" && StaticServices.ContainsKey(Source(key)) && client.StaticChanged(key, Price(s.High) + "$" + Price(s.Low)))
+                yield return Join('$', 1, StaticServices[Source(key)], key, time, "", "", Price(s.High), Price(s.Low));
             if (qualifier != "2")
                 yield return Join('$', 1, services[0], key, time, Price(s.Ltp), s.Ltq, time, s.Ttq, Price(s.Atp), Price(s.BidRate[0]), Price(s.OfferRate[0]),
                     s.BidQty[0], s.OfferQty[0], s.TotalBuyQty, s.TotalSellQty, Price(s.High), Price(s.Low), Price(s.Open), Price(s.Close));
-            if (qualifier != "2" && StaticServices.ContainsKey(Source(key)))
-                yield return Join('$', 1, StaticServices[Source(key)], key, time, "", "", Price(s.High), Price(s.Low));
             if (qualifier == "" || qualifier == "2")
                 yield return Join('$', 2, services[1], key, time, string.Concat(Enumerable.Range(0, 5).Select(i =>
                     Join('^', Price(s.BidRate[i]), s.BidQty[i], s.BidOrders[i], Price(s.OfferRate[i]), s.OfferQty[i], s.OfferOrders[i]) + "|")));
@@ -220,6 +221,8 @@ namespace FeedServer
             readonly FeedServer _server;
             readonly Socket _socket;
             readonly HashSet<string> _keys = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            /// <summary>The static values last sent for each key</summary>
+            readonly Dictionary<string, string> _statics = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             public readonly bool TouchLine;
             public DateTime LastHeard = DateTime.Now, LastSent = DateTime.Now;
             string _user;
@@ -334,7 +337,11 @@ namespace FeedServer
                     if (fields[0] == "addkey" || fields[0] == "add")
                         _keys.UnionWith(keys);
                     else if (fields[0] == "delete")
+                    {
                         _keys.ExceptWith(keys);
+                        foreach (string key in keys)
+                            _statics.Remove(key);
+                    }
                 }
                 Console.WriteLine("{0} {1}: {2}", _user, fields[0], string.Join(",", fields.Skip(2)));
             }
@@ -343,6 +350,19 @@ namespace FeedServer
             {
                 lock (_keys)
                     return _keys.ToArray();
+            }
+
+            /// <summary>True, keeping them, when the key's static values are not those last sent (none sent since it was subscribed)</summary>
+            public bool StaticChanged(string key, string values)
+            {
+                lock (_keys)
+                {
+                    string sent;
+                    if (_statics.TryGetValue(key, out sent) && sent == values)
+                        return false;
+                    _statics[key] = values;
+                    return true;
+                }
             }
 
             /// <summary>
