@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -192,6 +193,19 @@ namespace EltaDor.Tests
                             && Math.Sign(double.Parse(change, CultureInfo.InvariantCulture)) == Math.Sign(tile.BackColor.B - tile.BackColor.R);
                     }));
                 }, FeedServerTests.Timeout), "tiles: " + grid.GetViewStyleInfo(1, 1).CellValue + " | " + grid.GetViewStyleInfo(1, 2).CellValue);
+                // on screen, the first tile at the top left of the window: the grid shows no header row (nor header column)
+                Color shown = Color.Empty;
+                Assert.True(SpinWait.SpinUntil(() =>
+                {
+                    grid.Refresh();
+                    using (Bitmap screen = new Bitmap(1, 1))
+                    {
+                        using (Graphics g = Graphics.FromImage(screen))
+                            g.CopyFromScreen(grid.PointToScreen(new Point(grid.ClientSize.Width / 10, 4)), Point.Empty, new Size(1, 1));
+                        shown = screen.GetPixel(0, 0);
+                    }
+                    return shown.ToArgb() == grid.GetViewStyleInfo(1, 1).BackColor.ToArgb();
+                }, FeedServerTests.Timeout), "top left of the window: " + shown);
             }
             finally
             {

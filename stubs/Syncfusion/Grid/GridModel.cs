@@ -106,16 +106,21 @@ namespace Syncfusion.Windows.Forms.Grid
         internal void Move(int from, int count, int target) { GridModel.MoveKeys(Sizes, from, count, target); }
     }
 
-    /// <summary>Which rows or columns are hidden.</summary>
+    /// <summary>Which rows or columns are hidden: those hidden here, and the header rows (columns) when the properties show no column (row) headers.</summary>
     public class GridModelHideRowColsIndexer
     {
         readonly GridModel _model;
+        readonly bool _rows;
         internal readonly HashSet<int> Hidden = new HashSet<int>();
-        internal GridModelHideRowColsIndexer(GridModel model) { _model = model; }
+        internal GridModelHideRowColsIndexer(GridModel model, bool rows) { _model = model; _rows = rows; }
 
         public bool this[int index]
         {
-            get { return Hidden.Contains(index); }
+            get
+            {
+                return Hidden.Contains(index) || index <= (_rows ? _model.Rows : _model.Cols).HeaderCount
+                    && !(_rows ? _model.Properties.ColHeaders : _model.Properties.RowHeaders);
+            }
             set
             {
                 if (value) Hidden.Add(index); else Hidden.Remove(index);
@@ -288,8 +293,8 @@ namespace Syncfusion.Windows.Forms.Grid
             Cols = new GridModelRowColOperations(this, false);
             RowHeights = new GridModelRowColSizeIndexer(this, true);
             ColWidths = new GridModelRowColSizeIndexer(this, false);
-            HideRows = new GridModelHideRowColsIndexer(this);
-            HideCols = new GridModelHideRowColsIndexer(this);
+            HideRows = new GridModelHideRowColsIndexer(this, true);
+            HideCols = new GridModelHideRowColsIndexer(this, false);
             Selections = new GridModelSelections(this);
             BaseStylesMap = new GridBaseStylesMap(this);
             ColWidthEntries = new GridColWidthsCollection(this);
