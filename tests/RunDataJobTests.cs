@@ -3,8 +3,11 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using EltaDor.DAL;
+using EltaDor.DataFeed;
 using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
@@ -66,11 +69,102 @@ namespace EltaDor.Tests
         {
             using (DatabaseHelper db = new DatabaseHelper())
             {
-                Assert.Equal("BSE:500209,500325,532540 FONSE:35001,35002,35003 MCX:245101,245201 NSE:1594,2885,11536", string.Join(" ", EltaDorApplication.DealerInfo.ExchangeList.OrderBy(e => e)
+                Assert.Equal("BSE:1,500209,500325,532540 FONSE:35001,35002,35003 MCX:245101,245201 NSE:1594,2885,11536,26000,26009", string.Join(" ", EltaDorApplication.DealerInfo.ExchangeList.OrderBy(e => e)
                     .Select(e => e + ":" + db.ExecuteScalar("SELECT GROUP_CONCAT(Token ORDER BY Token) FROM " + e + "ScripMaster"))));
                 string products = "NSE#MARGIN,MAR||NSE#DELIVERY,DEL||BSE#MARGIN,MAR||BSE#DELIVERY,DEL||FONSE#MARGIN,MAR||MCX#MARGIN,MAR";
                 Assert.Equal(new[] { "CL001 ARJUN " + products, "CL002 MEERA " + products }, db.ExecuteDataTable("SELECT ClientID, ClientName, TAList FROM DealerClientMap WHERE ClientID LIKE 'CL00%' ORDER BY ClientID")
                     .Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+            }
+        }
+
+        /// <summary>
+        /// Issue 46: the indices view the menu item opens (shown as the main window's showindexForm shows it, MainMenu.Create) lists the data's indices it starts with (NIFTY 50 and SENSEX of IndexMapping),
+        /// at the prices of the feed stand-in (run.sh's), which the program logs in to
+        /// </summary>
+        [Fact]
+        public void IndicesViewListsTheDatasIndices_AtTheFeedsPrices()
+        {
+            FeedServerTests feed = LogInToFeed();
+            IndexViewForm indices = null;
+            try
+            {
+                indices = MainMenu.Create<IndexViewForm>("mnuIndicesView");
+                QuotePacket[] listed = MarketJobTests.GridView(indices, "_gridIndex").GetQuotePacketData().Cast<QuotePacket>().ToArray();
+                Assert.Equal(new[] { "NSE!NIFTY", "BSE!SENSEX" }, listed.Select(q => q.MapKey));
+                // the feed's prices: its market as run.sh seeds it, walked as far as the quote's volume (source 4 NSE, 1 BSE)
+                FeedServer.Market market = new FeedServer.Market(1, null);
+                Func<QuotePacket, bool> atFeedsPrice = quote =>
+                {
+                    string key = (quote.MapKey.StartsWith("NSE") ? "4" : "1") + quote.MapKey.Substring(3);
+                    FeedServer.Scrip priced = market.Tick(key);
+                    while (priced.Ttq < FeedServerTests.Traded(quote))
+                        market.Tick(key);
+                    return priced.Ttq == FeedServerTests.Traded(quote) && priced.Ltp.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) == quote.getFieldValue("LTP");
+                };
+                foreach (QuotePacket quote in listed)
+                    Assert.True(SpinWait.SpinUntil(() => FeedServerTests.Traded(quote) > 0 && atFeedsPrice(quote), FeedServerTests.Timeout), quote.MapKey + " at " + quote.getFieldValue("LTP"));
+            }
+            finally
+            {
+                indices?.Close();
+                feed.Dispose();
+                ReportJobTests.Db("DELETE FROM PortfolioDetails WHERE InstrumentType = 'Index'");
+            }
+        }
+
+        /// <summary>The feed stand-in as run.sh starts it (its walk from seed 1), which the program logs in to</summary>
+        FeedServerTests LogInToFeed()
+        {
+            FeedServerTests feed = new FeedServerTests(new FeedServer.Market(1, null));
+            EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
+            feed.LogIn("secret");
+            Assert.True(MainForm.Called("Status(FS,True)"), "feed login");
+            return feed;
+        }
+
+        /// <summary>
+        /// Issue 45: Set Index, opened from the indices view the menu item opens, adds NIFTY BANK (NSE) and SENSEX (BSE), double-clicked
+        /// in its list of the segment's indices, after the user has deleted SENSEX from the view; the view opened again lists them
+        /// </summary>
+        [Fact]
+        public void SetIndexAddsNiftyBankAndSensex_WhichTheIndicesViewKeeps()
+        {
+            FeedServerTests feed = LogInToFeed();
+            IndexViewForm indices = MainMenu.Create<IndexViewForm>("mnuIndicesView");
+            // the view's "Add Index" opens Set Index over the main window, which Mono lacks: opened as it does
+            SetIndexForm setIndex = new SetIndexForm { TopMost = true };
+            try
+            {
+                VirtualGridDataView view = MarketJobTests.GridView(indices, "_gridIndex");
+                Func<string[]> listed = () => view.GetQuotePacketData().Cast<QuotePacket>().Select(q => q.MapKey).ToArray();
+                // SENSEX chosen and deleted from the view's menu
+                int sensex = Array.IndexOf(listed(), "BSE!SENSEX") + 1;
+                OrderToolJobTests.Field<EltaDor.CustomControls.VirtualGrid>(indices, "_gridIndex").CurrentCell.MoveTo(sensex, 1);
+                view.SetSelectedItem(sensex, new ArrayList { sensex });
+                OrderToolJobTests.Field<ContextMenuStrip>(indices, "CMenuIndexView").Items["mnuDelete"].PerformClick();
+                Assert.Equal(new[] { "NSE!NIFTY" }, listed());
+
+                setIndex.Show();
+                foreach (string[] index in new[] { new[] { "NSE", "NIFTY BANK" }, new[] { "BSE", "SENSEX" } })
+                {
+                    MarketJobTests.Find(setIndex, "cboSegment").Text = index[0];
+                    ((Button)MarketJobTests.Find(setIndex, "btnOK")).PerformClick();
+                    VirtualGridDataView master = MarketJobTests.GridView(setIndex, "_gridIndexView");
+                    QuotePacket picked = master.GetQuotePacketData().Cast<QuotePacket>().Single(q => q.ShortName == index[1]);
+                    // the user double-clicks its row, as the grid tells the view
+                    ((MulticastDelegate)typeof(VirtualGridDataView).GetField("OnGridCellClicked", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(master))
+                        .DynamicInvoke(master, new VirtualGridCellClickEventArgs(picked, 1, 1, false, true));
+                }
+                indices.Close();
+                indices = MainMenu.Create<IndexViewForm>("mnuIndicesView");
+                Assert.Equal(new[] { "NSE!NIFTY", "NSE!BANKNIFTY", "BSE!SENSEX" }, MarketJobTests.GridView(indices, "_gridIndex").GetQuotePacketData().Cast<QuotePacket>().Select(q => q.MapKey));
+            }
+            finally
+            {
+                setIndex.Close();
+                indices.Close();
+                feed.Dispose();
+                ReportJobTests.Db("DELETE FROM PortfolioDetails WHERE InstrumentType = 'Index'");
             }
         }
 
