@@ -1761,8 +1761,11 @@ SELECT d.Exchange, d.InstrumentName AS KD3, d.Code AS KCode, d.Symbol AS KSymbol
   s.SlicingHeldQty, d.OrderId, d.SliceDetailID AS SequenceNo
 FROM OrderSlicingDetails d JOIN SliceOrder s ON s.OrderSliceID = d.OrderSliceId;
 
+-- The holdings as the download stored them: in AssetReport when the login reply sets AutoAsset, else in DPHoldingReport
+-- (the two tables have the same columns).
 CREATE OR REPLACE VIEW `AssetReportView` AS
-SELECT a.*, a.TotalAssetQty * a.LastTradedPrice AS MarketValue FROM AssetReport a;
+SELECT a.*, a.TotalAssetQty * a.LastTradedPrice AS MarketValue FROM AssetReport a
+UNION ALL SELECT h.*, h.TotalAssetQty * h.LastTradedPrice AS MarketValue FROM DPHoldingReport h;
 
 CREATE OR REPLACE VIEW `DPHoldingReportView` AS
 SELECT h.*, h.AMSID AS InternalDPId, h.CalcM2M AS M2M, h.TotalAssetQty * h.LastTradedPrice AS MarketValue FROM DPHoldingReport h;
@@ -1837,6 +1840,50 @@ SELECT d.k, d.v, d.t FROM (
   SELECT 'FTLiteAutoLockWorkstation', '0', 'WorkSpacePreferences' UNION ALL
   SELECT 'FTLiteLockWorkStationTime', '30', 'WorkSpacePreferences') d
 WHERE NOT EXISTS (SELECT 1 FROM PreferencesSetting p WHERE p.PreferenceKey = d.k AND p.PreferenceType = d.t);
+
+-- The other preferences the preferences window's OK saves (PTPreferences.SaveOtherPreferenceDetails updates only the rows
+-- that exist), with the program's defaults (PreferencesController) or, where it has none the window offers, the window's:
+-- the search delay's floor, the ticker speed bars, the first multi-leg count (an empty one would not be read back), the
+-- equity underlying price, and 09:15 for the expiry strategy's start.
+INSERT INTO PreferencesSetting (PreferenceKey, PreferenceValue, PreferenceType)
+SELECT d.k, d.v, 'OtherPreferences' FROM (
+  SELECT 'MarketWatchID' AS k, '0' AS v UNION ALL SELECT 'IsSymbolTrendColor', '1' UNION ALL
+  SELECT 'IsIncludeUnderlying', '0' UNION ALL SELECT 'IsIncludeOther', '0' UNION ALL
+  SELECT 'MarketWatchScripSearchDelayTime', '100' UNION ALL SELECT 'EquityTicker', '0' UNION ALL
+  SELECT 'EquityTickerSpeed', '5' UNION ALL SELECT 'DerivativesTicker', '0' UNION ALL
+  SELECT 'DerivativesTickerSpeed', '5' UNION ALL SELECT 'IntegratedTicker', '0' UNION ALL
+  SELECT 'IntegratedTickerSpeed', '5' UNION ALL SELECT 'IsRefreshAfterFixedInterval', '0' UNION ALL
+  SELECT 'RefreshInterval', '0' UNION ALL SELECT 'InterestRate', '10' UNION ALL SELECT 'Dividend', '0' UNION ALL
+  SELECT 'Volatility', '0' UNION ALL SELECT 'IsUnderlyingPriceEquities', '1' UNION ALL
+  SELECT 'IsUnderlyingPriceFutures', '0' UNION ALL SELECT 'UnderlyingPriceFromEquitieLTP', 'True' UNION ALL
+  SELECT 'DynamicUpdateInTheMoneyOnContractFeed', '0' UNION ALL SELECT 'IsReportGalleryInsideOutside', '0' UNION ALL
+  SELECT 'IsExpiryStrategyEnable', '0' UNION ALL SELECT 'ExpiryStrategyStartTime', '01/01/2000 09:15:00 AM' UNION ALL
+  SELECT 'PortfolioSelectionOnMarketWatchOpen', '0' UNION ALL SELECT 'IsMarketWatchTabWise', '0' UNION ALL
+  SELECT 'IsMarketWatchOutside', '0' UNION ALL SELECT 'IsExpiryScripMonthWiseInPortfolio', '0' UNION ALL
+  SELECT 'FTServerSideportfolio', '0' UNION ALL SELECT 'IsAutoReconnect', '0' UNION ALL SELECT 'IsOpenMDepth', '0' UNION ALL
+  SELECT 'IsEnableHeatMapOnMW', '0' UNION ALL SELECT 'IsMPEnableHeatMapOnMW', '0' UNION ALL
+  SELECT 'IsDisplayOREMessage', '0' UNION ALL SELECT 'IsMarketToLimitMsg', '0' UNION ALL
+  SELECT 'IsActiveWindowOnTopOfMWatch', '0' UNION ALL SELECT 'IsMPOpenNetPositionSelectedScrip', '0' UNION ALL
+  SELECT 'IsFTOpenNetPositionSelectedScrip', '0' UNION ALL SELECT 'IsWeblinkOpenClientWindow', '0' UNION ALL
+  SELECT 'IsMaintainSelectectedRowInGrid', '0' UNION ALL SELECT 'IsOpenTradeOrderselectedScrip', '0' UNION ALL
+  SELECT 'FTLiteDynamicUpdateMTMInDPHolding', '0' UNION ALL SELECT 'IsDynamicUpdateMTMInDPHolding', '0' UNION ALL
+  SELECT 'IsDisplayM2MBPL', '0' UNION ALL SELECT 'DefaultMultiLegProductType', '' UNION ALL
+  SELECT 'MultiLegNo', '2' UNION ALL SELECT 'IsCancelOrderOnKeyDown', '0' UNION ALL
+  SELECT 'EnableCombineMDepth', '0' UNION ALL SELECT 'MPPopupRequiredOnReconnectforDownload', '0' UNION ALL
+  SELECT 'FTPopupRequiredOnReconnectforDownload', '0' UNION ALL SELECT 'IsIndexViewAboveAll', '0' UNION ALL
+  SELECT 'OptionBuyM2MCalInNP', '0' UNION ALL SELECT 'M2MBPLColorInNP', '0' UNION ALL SELECT 'ApplyTheam', '1' UNION ALL
+  SELECT 'AssetReportM2MCalcIncludePendingQty', '0' UNION ALL SELECT 'ApiEncryptionApply', '0' UNION ALL
+  SELECT 'StatusWiseOrderBookSorting', '1' UNION ALL SELECT 'IsOpenMarketDepth', '3' UNION ALL
+  SELECT 'AllowSpecialPermission', '0' UNION ALL SELECT 'ServersideSqrOffPositionwithBulkOrder', '0' UNION ALL
+  SELECT 'OpenOrderFormAsPerActiveWindow', '0' UNION ALL SELECT 'SyncServerTime', '0' UNION ALL
+  SELECT 'ChartInMarketPicture', '0' UNION ALL SELECT 'F6WithOutMarketAnalysisData', '0' UNION ALL
+  SELECT 'NSEBSELTPElseTouchline', '0' UNION ALL SELECT 'IsVoiceControl', '0' UNION ALL
+  SELECT 'confidenceLevel', '' UNION ALL SELECT 'SavePortfolioAutomatic', '0' UNION ALL
+  SELECT 'IsASMGSMOrderAlert', '0' UNION ALL SELECT 'DefaultCPBrokerDisplay', '0' UNION ALL
+  SELECT 'LoginwithLastLoginId', '0' UNION ALL SELECT 'MarketOrderfromAssetreport', '0' UNION ALL
+  SELECT 'RemoveBlankCPBroker', '0' UNION ALL SELECT 'HideScripDescriptionToolTip', '0' UNION ALL
+  SELECT 'IsAutoOrderFormClose', '0' UNION ALL SELECT 'InMemoryOrderForm', '0') d
+WHERE NOT EXISTS (SELECT 1 FROM PreferencesSetting p WHERE p.PreferenceKey = d.k AND p.PreferenceType = 'OtherPreferences');
 
 -- MCX order quantities in lots, as the preferences window (PTPreferences) starts on a new install: "MCX, COMNSE and COMBSE
 -- Feed & Order Routing in Lot"; the order windows take the quantity typed only with a quantity preference (DataEntryView)
@@ -1934,6 +1981,12 @@ INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType)
   (5708, 'DO', 'OPTIONTYPE', 'Option Type', 'String');
 INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType, Calculate, Expression) VALUES
   (824, 'TW', 'TTV', 'Value In Lacs', 'Number', 1, '{TTV}');
+-- Map Client View's columns (DS, DealerClientMapDAL.GetClientDetails' fields): the client code and name first, as the window
+-- sorts by column 1 (code) or 2 (name) and filters on ClientId or ClientName, then the rest of the fields its query reads.
+INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType) VALUES
+  (5801, 'DS', 'ClientID', 'Client Code', 'String'), (5802, 'DS', 'ClientName', 'Client Name', 'String'),
+  (5803, 'DS', 'ClientCategory', 'Category', 'String'), (5804, 'DS', 'Type', 'Type', 'String'),
+  (5805, 'DS', 'Product', 'Product', 'String'), (5806, 'DS', 'DPID', 'DP ID', 'String'), (5807, 'DS', 'Settlor', 'Settlor', 'String');
 -- The integrated net position window's table (read from the net position cache, as NetPositionCacheRow), and the
 -- positions of the trades this terminal placed, which the my net position window shows (a new user's login empties it).
 CREATE OR REPLACE VIEW `DAILYINTEGRATED` AS SELECT * FROM NetPositionCacheRow;
@@ -2294,7 +2347,8 @@ BEGIN
     CalcMarketValue = TotalAssetQty * P_LastTradedPrice, CalcM2M = TotalAssetQty * (P_LastTradedPrice - HoldAvgPrice),
     DailyGainloss = TotalAssetQty * (P_LastTradedPrice - ClosePrice)
   WHERE AMSID = P_AMSID;
-  SELECT * FROM AssetReportView WHERE AMSID = P_AMSID;
+  -- the updated asset report row, as AssetReportView shows it
+  SELECT a.*, a.TotalAssetQty * a.LastTradedPrice AS MarketValue FROM AssetReport a WHERE AMSID = P_AMSID;
 END $$
 
 DROP PROCEDURE IF EXISTS USP_UpdateLotSizeOrderhistory $$

@@ -207,6 +207,60 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>
+        /// Issue 44, job 24: Mini Market Depth View ticked in the preferences the menu item opens and kept with OK reads ticked
+        /// when the preferences open again and when the program reads them afresh, and a row the user selects in a market watch
+        /// asks the main window for the mini depth
+        /// </summary>
+        [Fact]
+        public void MiniMarketDepthView_KeptAfterOK_OpensTheMiniDepthOnAWatchRow()
+        {
+            // the settings' paths (the preferences read the workspace folder), as the program reads them at start
+            ConfigurationService.SetConfigurationProperties();
+            int watchLimit = ConfigurationService.MarketWatchLimit;
+            MarketWatchForm watch = null;
+            bool shown = false;
+            try
+            {
+                using (MarketJobTests.WhenShown<PTPreferences>(form =>
+                {
+                    ((CheckBox)MarketJobTests.Find(form, "chkOpenMDepth")).Checked = true;
+                    ((Button)MarketJobTests.Find(form, "btnOK")).PerformClick();
+                }))
+                    MainMenu.Click("mnuPreferences");
+                using (MarketJobTests.WhenShown<PTPreferences>(form =>
+                {
+                    shown = ((CheckBox)MarketJobTests.Find(form, "chkOpenMDepth")).Checked;
+                    form.Close();
+                }))
+                    MainMenu.Click("mnuPreferences");
+                Assert.True(shown, "Mini Market Depth View reads unticked");
+                PreferencesController.GetPreferencesDetail();
+                Assert.True(PreferencesController.IsQuickViewMarketDepth, "read afresh");
+
+                // as the login's market watch limits leave it
+                ConfigurationService.MarketWatchLimit = 5;
+                watch = MainMenu.Open<MarketWatchForm>("mnuMarketwatch");
+                watch.AddScrips(new[] { new[] { "NSE", "J3SCRIPAEQ", "993301", "J3SCRIPA", "J3 TEST A LTD" } });
+                // the user selects its row
+                ((EltaDor.CustomControls.VirtualGrid)MarketJobTests.Find(watch, "grdMarketWatch")).CurrentCell.MoveTo(1, 1);
+                Assert.True(_market._feed.MainForm.Called("OpenMarketDepth()"), "mini depth opened");
+            }
+            finally
+            {
+                if (watch != null)
+                {
+                    watch.Tag = "FORCECLOSE";
+                    watch.Close();
+                }
+                ConfigurationService.MarketWatchLimit = watchLimit;
+                // the mini depth would open on every other test's watch rows
+                using (DatabaseHelper db = new DatabaseHelper())
+                    db.ExecuteNonQuery("UPDATE PreferencesSetting SET PreferenceValue = '0' WHERE PreferenceKey = 'IsOpenMDepth'");
+                PreferencesController.IsQuickViewMarketDepth = false;
+            }
+        }
+
         /// <summary>The one window the user's click opened</summary>
         static Form Opened(System.Action click)
         {

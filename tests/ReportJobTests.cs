@@ -290,6 +290,25 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>Issue 44, job 34: the report gallery, from its menu item, lists on its DP Holding tab the holdings the login downloaded</summary>
+        [Fact]
+        public void ReportGalleryDPHoldingTabListsTheDownloadedHoldings()
+        {
+            ReportGallery gallery = MainMenu.Open<ReportGallery>("mnuDynamicReportGallery");
+            try
+            {
+                TabControl tabs = (TabControl)gallery.Controls.Find("tabControl1", true).Single();
+                tabs.SelectedTab = tabs.TabPages["DPHOLDINGREPORT"];
+                Application.DoEvents();
+                DataTable shown = (DataTable)((Syncfusion.Windows.Forms.Grid.Grouping.GridGroupingControl)tabs.SelectedTab.Controls[0].Controls.Find("gridGroupingControl1", true).Single()).DataSource;
+                Assert.Equal(new[] { "J4C2 500325 INE002A01018 20 20" }, shown.Select("ClientCode LIKE 'J4%'").Select(r => r["ClientCode"] + " " + r["BSECode"] + " " + r["ISINCode"] + " " + r["TotalAssetQty"] + " " + r["AvailableQty"]));
+            }
+            finally
+            {
+                gallery.Close();
+            }
+        }
+
         /// <summary>
         /// Job 19: Previous Trades opens with its filter; a client's trades asked for there come back from the trading server as the
         /// trade log history file the window then reads (the main window refreshes it once the download has completed)

@@ -74,6 +74,24 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>Issue 44, job 37: Map Client View, from its menu item, shows its columns and the login's two clients</summary>
+        [Fact]
+        public void MapClientViewShowsItsColumnsAndTheDownloadedClients()
+        {
+            DealerClientMapViewForm view = MainMenu.Open<DealerClientMapViewForm>("mnuDealerClientMapView");
+            try
+            {
+                ReportJobTests.Column(view, "grdDealerMap", "ClientID", "CL002");
+                string[][] cells = MarketTests.Cells(view, "grdDealerMap");
+                Assert.Equal(new[] { "Client Code", "Client Name", "Category", "Type", "Product", "DP ID", "Settlor" }, cells[0]);
+                Assert.Equal(new[] { "CL001 ARJUN", "CL002 MEERA" }, cells.Skip(1).Where(r => r[0].StartsWith("CL00")).Select(r => r[0] + " " + r[1]));
+            }
+            finally
+            {
+                view.Close();
+            }
+        }
+
         /// <summary>
         /// An order placed for a downloaded client in the order window's product is modified from the order book (the modification
         /// window takes the product from the client's downloaded ones) and the order book then holds the new price
