@@ -82,6 +82,24 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>Issue 44, job 37: Map Client View, from its menu item, shows its columns and the login's two clients</summary>
+        [Fact]
+        public void MapClientViewShowsItsColumnsAndTheDownloadedClients()
+        {
+            DealerClientMapViewForm view = MainMenu.Open<DealerClientMapViewForm>("mnuDealerClientMapView");
+            try
+            {
+                ReportJobTests.Column(view, "grdDealerMap", "ClientID", "CL002");
+                string[][] cells = MarketTests.Cells(view, "grdDealerMap");
+                Assert.Equal(new[] { "Client Code", "Client Name", "Category", "Type", "Product", "DP ID", "Settlor" }, cells[0]);
+                Assert.Equal(new[] { "CL001 ARJUN", "CL002 MEERA" }, cells.Skip(1).Where(r => r[0].StartsWith("CL00")).Select(r => r[0] + " " + r[1]));
+            }
+            finally
+            {
+                view.Close();
+            }
+        }
+
         /// <summary>
         /// Issue 46: the indices view the menu item opens (shown as the main window's showindexForm shows it, MainMenu.Create) lists the data's indices it starts with (NIFTY 50 and SENSEX of IndexMapping),
         /// at the prices of the feed stand-in (run.sh's), which the program logs in to
