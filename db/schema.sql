@@ -909,6 +909,8 @@ CREATE TABLE IF NOT EXISTS `TradeModifyLog` (
   `TradeModifyPlacedBy` VARCHAR(100),
   `TradeModifyTime` VARCHAR(30)
 );
+-- TradesDAL.CreateTradeModify reads the row it logged back, the latest by TradeLogId; added in place on a database made before
+ALTER TABLE `TradeModifyLog` ADD COLUMN IF NOT EXISTS `TradeLogId` INT NOT NULL AUTO_INCREMENT PRIMARY KEY;
 CREATE TABLE IF NOT EXISTS `ProductConversionLog` (
   `ClientCode` VARCHAR(100),
   `FromTradingAccount` VARCHAR(100),
@@ -1659,7 +1661,7 @@ FROM TradeDetails;
 CREATE OR REPLACE VIEW `TradeModifyQuery` AS
 SELECT m.ExchangeTradeID, m.ExchangeOrderNo, m.BrokerTranId, m.Exchange, m.`Group`, m.Scrip, m.BuySellIndicator AS BS,
   m.Quantity, m.Price, m.Quantity * m.Price AS Amount, m.ExchangeTradeDate, m.ExchangeTradeTime, m.ClientCode,
-  m.OldClientCode, m.OriginalClientCode, m.TradingAccount, m.TradeType, m.TradeModifyPlacedBy, m.TradeModifyTime
+  m.OldClientCode, m.OriginalClientCode, m.TradingAccount, m.TradeType, m.TradeModifyPlacedBy, m.TradeModifyTime, m.TradeLogId
 FROM TradeModifyLog m;
 
 CREATE OR REPLACE VIEW `NetPositionQuery` AS

@@ -265,34 +265,13 @@ namespace EltaDor.Tests
         [Fact]
         public void TradeBookModifiesATradesProduct_ListedInModifiedAndCancelledTrades()
         {
-            Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "CL001", "5", "2450"));
-            OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND Status = 'ACCEPTED'");
-            Assert.True(OrderBookTests.Submit(BuyOrSellType.SELL, "CL002", "5", "2450"));
-            OrderBookTests.Row("TradeDetails", "ClientCode = 'CL001'");
-            // mnuTrades' window, CL001's trade chosen and Modify of its menu
+            // mnuTrades' window
             TradesForm trades = new TradesForm();
             trades.Show();
-            VirtualGridDataView view = OrderToolJobTests.Field<VirtualGridDataView>(trades, "_tradeView");
-            Assert.True(ToolJobTests.Pump(() => Enumerable.Range(1, view.RowCount).Any(row =>
-            {
-                view.SetSelectedItem(row, new ArrayList { row });
-                ArrayList selected = view.GetSelectedItem() as ArrayList;
-                return selected != null && selected.Count == 1 && "CL001".Equals(((DataRow)selected[0])["ClientCode"]);
-            })), "CL001's trade in the trade book");
-            ContextMenuStrip menu = OrderToolJobTests.Field<ContextMenuStrip>(trades, "cxtTradeDetails");
-            menu.Show(trades, new System.Drawing.Point(50, 100));
-            Application.DoEvents();
-            Assert.True(menu.Items["Modify"].Enabled, "Modify is not offered");
-            menu.Items["Modify"].PerformClick();
-            menu.Close();
-            // the order window the main window opens for it, the new product chosen and submitted; the trade book stays open
-            Form order = Application.OpenForms.OfType<OrderEntry>().Last();
+            Form order = ModifyTradesProduct(trades);
             TradesForm modified = null;
             try
             {
-                OrderFormJobTests.Enter(order, "cboProductType", "DELIVERY");
-                OrderFormJobTests.Submit(order, "btnSubmit");
-                Assert.True(MainForm.Called("SetBroadcastMessage(Trade 500001 modified from CL001 MARGIN to CL001 DELIVERY)"), "the server's reply");
                 // mnuModifiedCancelledTrades' window, as the menu opens it, lists the trade
                 modified = new TradesForm { ViewName = "Trades Modification" };
                 modified.Show();
@@ -309,6 +288,67 @@ namespace EltaDor.Tests
                 modified?.Close();
                 trades.Close();
             }
+        }
+
+        /// <summary>
+        /// Job 19: with the Trade Modify window (mnuTradeModify) open, a trade modified from the trade book is listed in it, from the
+        /// server's trade modify message, the window not reopened
+        /// </summary>
+        [Fact]
+        public void TradeModifyWindowListsATradeModifiedWhileItIsOpen()
+        {
+            TradeModifyReport log = MainMenu.Create<TradeModifyReport>("mnuTradeModify");
+            TradesForm trades = new TradesForm();
+            trades.Show();
+            Form order = null;
+            try
+            {
+                VirtualGridDataView list = OrderToolJobTests.Field<VirtualGridDataView>(log, "_orderHistoryDetails");
+                Func<string[]> listed = () => list.GetQuotePacketData().Cast<DataRow>().Where(r => r["ClientCode"].ToString().StartsWith("CL00"))
+                    .Select(r => r["OldClientCode"] + " " + r["ClientCode"] + " " + r["TradingAccount"]).ToArray();
+                Assert.Empty(listed());
+                order = ModifyTradesProduct(trades);
+                string[] expected = { "CL001 CL001 DELIVERY" };
+                ToolJobTests.Pump(() => listed().SequenceEqual(expected));
+                Assert.Equal(expected, listed());
+            }
+            finally
+            {
+                order?.Close();
+                trades.Close();
+                log.Close();
+            }
+        }
+
+        /// <summary>
+        /// CL001 buys 5 against CL002's sell; its trade, chosen in the open trade book, is modified (Modify of its menu) to DELIVERY in the
+        /// order window the main window opens for it, as the server's reply tells. Returns that order window
+        /// </summary>
+        Form ModifyTradesProduct(TradesForm trades)
+        {
+            Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "CL001", "5", "2450"));
+            OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND Status = 'ACCEPTED'");
+            Assert.True(OrderBookTests.Submit(BuyOrSellType.SELL, "CL002", "5", "2450"));
+            OrderBookTests.Row("TradeDetails", "ClientCode = 'CL001'");
+            VirtualGridDataView view = OrderToolJobTests.Field<VirtualGridDataView>(trades, "_tradeView");
+            Assert.True(ToolJobTests.Pump(() => Enumerable.Range(1, view.RowCount).Any(row =>
+            {
+                view.SetSelectedItem(row, new ArrayList { row });
+                ArrayList selected = view.GetSelectedItem() as ArrayList;
+                return selected != null && selected.Count == 1 && "CL001".Equals(((DataRow)selected[0])["ClientCode"]);
+            })), "CL001's trade in the trade book");
+            ContextMenuStrip menu = OrderToolJobTests.Field<ContextMenuStrip>(trades, "cxtTradeDetails");
+            menu.Show(trades, new System.Drawing.Point(50, 100));
+            Application.DoEvents();
+            Assert.True(menu.Items["Modify"].Enabled, "Modify is not offered");
+            menu.Items["Modify"].PerformClick();
+            menu.Close();
+            // the order window the main window opens for it, the new product chosen and submitted; the trade book stays open
+            Form order = Application.OpenForms.OfType<OrderEntry>().Last();
+            OrderFormJobTests.Enter(order, "cboProductType", "DELIVERY");
+            OrderFormJobTests.Submit(order, "btnSubmit");
+            Assert.True(MainForm.Called("SetBroadcastMessage(Trade 500001 modified from CL001 MARGIN to CL001 DELIVERY)"), "the server's reply");
+            return order;
         }
 
         /// <summary>

@@ -481,15 +481,15 @@ namespace EltaDor.DAL
             }
             else if (tableName.ToUpper() == "TRADEMODIFYQUERY")
             {
+                // keyValue is CreateTradeModify's filter, escaped there: the trade id, then the further conditions and order
                 if (ConfigurationService.IsDataBaseProviderSqlExpress)
                 {
-                    commandText = "SELECT TOP 1 * FROM " + tableName + " WHERE " + keyName + " = @KeyValue";
+                    commandText = "SELECT TOP 1 * FROM " + tableName + " WHERE " + keyName + " = '" + keyValue;
                 }
                 else if (ConfigurationService.IsDataBaseProviderMySql)
                 {
-                    commandText = "SELECT * FROM " + tableName + " WHERE " + keyName + " = @KeyValue Limit 1";
+                    commandText = "SELECT * FROM " + tableName + " WHERE " + keyName + " = '" + keyValue + " Limit 1";
                 }
-                dbHelper.AddParameter("@KeyValue", keyValue);
             }
             
             else if (tableName.ToUpper().Equals("CLIENTMARGIN"))

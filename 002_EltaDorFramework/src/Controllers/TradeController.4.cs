@@ -24,7 +24,8 @@ namespace EltaDor.Framework.Controllers
         /// TradesEntity by property name (case ignored, unknown keys skipped); the message type
         /// becomes the Work code that startProcessingReverseMessage dispatches on. An order
         /// instruction, new or picked, goes to the OI books instead; a trade modified (38) goes to
-        /// the trade modify log at once, so the trades sent again after it read as modified.
+        /// the trade modify log at once, so the trades sent again after it read as modified, and its
+        /// logged row to the open Trade Modify windows (registered as TRADEMODIFYLOG).
         /// </summary>
         public void OnTradeMessageReceived(string responseString, MessageType messageType)
         {
@@ -49,7 +50,7 @@ namespace EltaDor.Framework.Controllers
                 if (messageType == MessageType.TradeModify)
                 {
                     using (EltaDor.DAL.TradesDAL tradesDAL = new EltaDor.DAL.TradesDAL())
-                        tradesDAL.CreateTradeModify(tradeEntity);
+                        SendNotification("TRADEMODIFYLOG", UpdateType.RowInsert, tradesDAL.CreateTradeModify(tradeEntity));
                     return;
                 }
                 tradeEntity.Work = ((int)messageType).ToString();
