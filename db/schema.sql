@@ -1661,7 +1661,9 @@ SELECT m.ExchangeTradeID, m.ExchangeOrderNo, m.BrokerTranId, m.Exchange, m.`Grou
 FROM TradeModifyLog m;
 
 CREATE OR REPLACE VIEW `NetPositionQuery` AS
-SELECT n.Exchange AS ExchangeId, n.Scrip, n.NetPositionId, 0 AS IsUpdate, n.ClientCode, n.TradingAccount, n.Exchange,
+-- ExchangeId: the key the price cache gives a contract's prices (LTPCache.GetExchangeId: the exchange's number, then the UMC)
+SELECT CAST(CONCAT(CASE n.Exchange WHEN 'NSE' THEN 1 WHEN 'BSE' THEN 2 WHEN 'FONSE' THEN 3 WHEN 'FOBSE' THEN 4 WHEN 'CDBSE' THEN 5
+  WHEN 'CDNSE' THEN 6 WHEN 'MCX' THEN 7 WHEN 'MCXSX' THEN 8 WHEN 'NCDEX' THEN 9 WHEN 'COMNSE' THEN 10 WHEN 'COMBSE' THEN 11 END, n.UMC) AS SIGNED) AS ExchangeId, n.Scrip, n.NetPositionId, 0 AS IsUpdate, n.ClientCode, n.TradingAccount, n.Exchange,
   n.`Group`, IFNULL(d.ClientName, n.ClientCode) AS `Name`, n.Series, n.ScripName, n.UMC, n.InstrumentType, n.StrikePrice,
   n.InstrumentName, n.OptionType, n.DFCScripCode AS DFCScripcode, n.ClientType, n.Symbol, n.ScripCode AS ScripId,
   n.BuyQty AS `Buy Qty`, n.BuyVal AS `Buy Val`, n.BuyAvg AS `Buy Avg`, n.SellQty AS `Sell Qty`, n.SellVal AS `Sell Val`,
@@ -1690,14 +1692,14 @@ SELECT n.Exchange AS ExchangeId, n.Scrip, n.NetPositionId, 0 AS IsUpdate, n.Clie
 FROM NetPosition n
 LEFT JOIN DealerClientMap d ON d.ClientID = n.ClientCode;
 
--- a position as the net position window's cache holds it: the columns OrdersBookDAL reads NetPositionQuery by, in their order
+-- a position as the net position window's cache takes it: the columns TradesDAL.GetRow reads NetPositionQuery by, in their order,
+-- which are the cache's first columns (OrdersBookDAL's); the cache copies rows by position and computes its columns from CalcM2M on
 CREATE OR REPLACE VIEW `NetPositionCacheRow` AS
 SELECT ExchangeId, Scrip, NetPositionId, IsUpdate, ClientCode, TradingAccount, `Exchange`, `Group`, `Name`, Series, ScripName, UMC,
   InstrumentType, StrikePrice, InstrumentName, OptionType, DFCScripcode, ClientType, Symbol, `Buy Qty`, `Buy Val`, `Buy Avg`, `Sell Qty`,
   `Sell Val`, `Sell Avg`, `Net Qty`, `Net Val`, `Net Price`, `Break Even Price`, MarketPrice, MTMVPos, `MTMG/L`, BPL, LastUpdatedDate,
   BuyLot, SellLot, NetLot, BuyWeight, SellWeight, NetWeight, LotSize, NetPositionType, ContractSize, TradeType, M2M, OpenPosition,
-  MaxSingleOrderQty, Underlying, MarketPrice AS UnderlyingPrice, CalcM2M, `CalcMTMG/L`, `CalcMTMVPos`, `TouchLine`, `BidPrice`,
-  `OfferPrice`, `IsM2MCal`, BuyAverage, SellAverage, '' AS InTheMoney
+  MaxSingleOrderQty, Underlying, MarketPrice AS UnderlyingPrice
 FROM NetPositionQuery;
 
 CREATE OR REPLACE VIEW `SelfNetPositionQuery` AS
@@ -1934,9 +1936,17 @@ INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType)
   (5708, 'DO', 'OPTIONTYPE', 'Option Type', 'String');
 INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType, Calculate, Expression) VALUES
   (824, 'TW', 'TTV', 'Value In Lacs', 'Number', 1, '{TTV}');
--- The integrated net position window's table (read from the net position cache, as NetPositionCacheRow), and the
--- positions of the trades this terminal placed, which the my net position window shows (a new user's login empties it).
-CREATE OR REPLACE VIEW `DAILYINTEGRATED` AS SELECT * FROM NetPositionCacheRow;
+-- The integrated net position window's table (read from the net position cache: the columns OrdersBookDAL reads NetPositionQuery
+-- by, in their order), and the positions of the trades this terminal placed, which the my net position window shows (a new user's
+-- login empties it).
+CREATE OR REPLACE VIEW `DAILYINTEGRATED` AS
+SELECT ExchangeId, Scrip, NetPositionId, IsUpdate, ClientCode, TradingAccount, `Exchange`, `Group`, `Name`, Series, ScripName, UMC,
+  InstrumentType, StrikePrice, InstrumentName, OptionType, DFCScripcode, ClientType, Symbol, `Buy Qty`, `Buy Val`, `Buy Avg`, `Sell Qty`,
+  `Sell Val`, `Sell Avg`, `Net Qty`, `Net Val`, `Net Price`, `Break Even Price`, MarketPrice, MTMVPos, `MTMG/L`, BPL, LastUpdatedDate,
+  BuyLot, SellLot, NetLot, BuyWeight, SellWeight, NetWeight, LotSize, NetPositionType, ContractSize, TradeType, M2M, OpenPosition,
+  MaxSingleOrderQty, Underlying, MarketPrice AS UnderlyingPrice, CalcM2M, `CalcMTMG/L`, `CalcMTMVPos`, `TouchLine`, `BidPrice`,
+  `OfferPrice`, `IsM2MCal`, BuyAverage, SellAverage, '' AS InTheMoney
+FROM NetPositionQuery;
 CREATE OR REPLACE VIEW `MyNetPosition` AS SELECT * FROM SelfNetPositionQuery;
 
 -- The delivery types a trading account offers (ListService "DELIVERYTYPES", and MTF for MTF accounts),

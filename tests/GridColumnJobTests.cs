@@ -428,3 +428,98 @@ namespace EltaDor.Tests
         }
     }
 }
+
+namespace EltaDor.Tests
+{
+    /// <summary>
+    /// Issue 43: the net position windows, opened from their menu items after the login (run.sh's data: DEALER1 with CL001 and
+    /// CL002, the scrips and clients Download Masters brings) with the feed connected, follow the trades without being reopened,
+    /// and my net position lists a client's positions on the filter bar's choices.
+    /// </summary>
+    public class NetPositionJobTests : IDisposable
+    {
+        readonly FeedServerTests _feed = new FeedServerTests();
+        readonly Server _server = new Server(0, System.IO.File.ReadAllLines(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "stubs", "run-data.txt")));
+
+        public NetPositionJobTests()
+        {
+            MarketTests.MapContextMenus();
+            FrameworkTests.DefineOrderColumns();
+            // the data's clients' rows of an earlier test (the stand-in numbers its orders and trades from the start again)
+            foreach (string table in new[] { "OrdersBook", "OrderHistory", "Trade", "NetPosition", "SelfNetPosition" })
+                ReportJobTests.Db("DELETE FROM " + table + " WHERE ClientCode LIKE 'CL00%'");
+            // the error log the program opens at start (AppStart)
+            new EltaDor.Utility.Logging.ErrorLogger();
+            OrderBookTests.LogIn(_server, (IMainController)_feed.MainForm.GetTransparentProxy(), new TradeController(), new ReportDataCache(), "DEALER1", "secret");
+            // mnuDownloadMasters' window: the data's scrips and clients
+            DownloadMasters masters = new DownloadMasters();
+            masters.Show();
+            ((Button)masters.Controls.Find("btnDownload", true)[0]).PerformClick();
+            Assert.True(ToolJobTests.Pump(() => _feed.MainForm.Calls.Contains("SetBroadcastMessage(Security Masters Updation completed successfully ...)")), "masters downloaded");
+            masters.Close();
+            _feed.LogIn("secret");
+            Assert.True(_feed.MainForm.Called("Status(FS,True)"), "feed login");
+        }
+
+        public void Dispose()
+        {
+            OrderBookTests.LogOff(_server);
+            _feed.Dispose();
+        }
+
+        // CL001 buys 4 RELIANCE on BSE from CL002 and sells them back: the integrated and my net position windows (made as their
+        // menu items' branch makes them, with their window made first, as Mono needs), open all along, show CL001's net quantity
+        // after each trade, my net position on Expiry and CL001 lists CL001's rows only; the error log tells of no read-only column
+        [Fact]
+        public void NetPositionWindowsFollowTheTrades_AndMyNetPositionListsTheClientsRows()
+        {
+            string log = System.IO.Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "ErrorLog_*", System.IO.SearchOption.AllDirectories).Single();
+            long logged = new System.IO.FileInfo(log).Length;
+            bool myOpen = PreferencesController.IsMyNetPositionOpen;
+            NetPositionIntegratedForm integrated = new NetPositionIntegratedForm();
+            MyNetPositionReport mine = new MyNetPositionReport();
+            try
+            {
+                IntPtr window = integrated.Handle;
+                integrated.Show();
+                // the item's branch marks my net position open before it makes the window
+                PreferencesController.IsMyNetPositionOpen = true;
+                window = mine.Handle;
+                mine.Show();
+                Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "CL001", "4", "2450"));
+                OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND Status = 'ACCEPTED'");
+                Assert.True(OrderBookTests.Submit(BuyOrSellType.SELL, "CL002", "4", "2450"));
+                Assert.Equal("4", MarketTests.Row(integrated, "grdNetPositionIntegrated", "ClientCode", "CL001", "Net Qty"));
+                // my net position, on its filter bar: the settlement-wise positions (Expiry), then CL001
+                OrderBookTests.Row("MyNetPosition", "ClientCode = 'CL001'");
+                mine.Activate();
+                ContextMenuStrip menu = OrderToolJobTests.Field<ContextMenuStrip>(mine, "contextMenuStripIntegratedNetPosition");
+                menu.Show(mine, new System.Drawing.Point(50, 100));
+                Application.DoEvents();
+                menu.Items["mnuFilterBar"].PerformClick();
+                menu.Close();
+                OrderFormJobTests.Enter(mine, "cboPeriodicity", "Expiry");
+                OrderFormJobTests.Enter(mine, "cboClient", "CL001");
+                Assert.Equal("Settlement 4", MarketTests.Row(mine, "grdNetPositionIntegrated", "ClientCode", "CL001", "NetPositionType", "Net Qty"));
+                Assert.Equal(new[] { "CL001", "(All)" }, MarketTests.Cells(mine, "grdNetPositionIntegrated").Skip(1).Select(r => r[Array.IndexOf(MarketTests.Cells(mine, "grdNetPositionIntegrated")[0], "ClientCode")]).Where(c => !c.StartsWith("-")).Distinct());
+                Assert.True(OrderBookTests.Submit(BuyOrSellType.SELL, "CL001", "4", "2455"));
+                OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND BS = 'S' AND Status = 'ACCEPTED'");
+                Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "CL002", "4", "2455"));
+                foreach (Form form in new Form[] { integrated, mine })
+                    Assert.True(ToolJobTests.Pump(() => MarketTests.Row(form, "grdNetPositionIntegrated", "ClientCode", "CL001", "Net Qty") == "0"), form.Name + " net 0: " +
+                        string.Join("|", MarketTests.Cells(form, "grdNetPositionIntegrated").Select(r => string.Join(",", r))));
+            }
+            finally
+            {
+                mine.Close();
+                PreferencesController.IsMyNetPositionOpen = myOpen;
+                integrated.Close();
+            }
+            using (System.IO.FileStream file = new System.IO.FileStream(log, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
+            {
+                file.Position = logged;
+                Assert.DoesNotContain("read only", new System.IO.StreamReader(file).ReadToEnd());
+            }
+        }
+    }
+}

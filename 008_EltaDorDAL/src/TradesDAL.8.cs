@@ -288,6 +288,8 @@ namespace EltaDor.DAL
             }
             else if (tableName.Equals("SELFNETPOSITIONQUERY"))
             {
+                // The key is the trade's filter (client, scrip, trading account, exchange, each value escaped by
+                // TradeController), which takes its opening and closing quotes here.
                 commandText = "Select " +
                                   "ExchangeId," +
                                   "NetPositionId," +
@@ -340,8 +342,7 @@ namespace EltaDor.DAL
                                   "Underlying," +
                                   "MarketPrice as UnderlyingPrice " +
                               "from " +
-                                  tableName + " where " + keyName + " = @KeyValue";
-                dbHelper.AddParameter("@KeyValue", keyValue);
+                                  tableName + " where " + keyName + " = '" + keyValue + "'";
 
             }
             else

@@ -240,6 +240,7 @@ namespace EltaDor.UI.Forms.View
             this.splitContainer1.Panel1.Controls.Add(this.tvNetPosition);
             this.splitContainer1.Panel2.Controls.Add(this.grdNetPositionIntegrated);
             this.splitContainer1.Size = new System.Drawing.Size(900, 356);
+            this.splitContainer1.Panel1MinSize = 0;
             this.splitContainer1.SplitterDistance = 180;
             this.splitContainer1.TabIndex = 3;
             // 
