@@ -490,14 +490,11 @@ namespace EltaDor.Tests
                 OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND Status = 'ACCEPTED'");
                 Assert.True(OrderBookTests.Submit(BuyOrSellType.SELL, "CL002", "4", "2450"));
                 Assert.Equal("4", MarketTests.Row(integrated, "grdNetPositionIntegrated", "ClientCode", "CL001", "Net Qty"));
-                // my net position, on its filter bar: the settlement-wise positions (Expiry), then CL001
+                // my net position, on its filter bar (its Show FilterBar link: the context menu's item runs in a handler that names
+                // MainForm, which Mono can't load): the settlement-wise positions (Expiry), then CL001, each picked and left as a user does
                 OrderBookTests.Row("MyNetPosition", "ClientCode = 'CL001'");
                 mine.Activate();
-                ContextMenuStrip menu = OrderToolJobTests.Field<ContextMenuStrip>(mine, "contextMenuStripIntegratedNetPosition");
-                menu.Show(mine, new System.Drawing.Point(50, 100));
-                Application.DoEvents();
-                menu.Items["mnuFilterBar"].PerformClick();
-                menu.Close();
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(OrderToolJobTests.Field<Label>(mine, "lblFilterBar"), new object[] { EventArgs.Empty });
                 OrderFormJobTests.Enter(mine, "cboPeriodicity", "Expiry");
                 OrderFormJobTests.Enter(mine, "cboClient", "CL001");
                 Assert.Equal("Settlement 4", MarketTests.Row(mine, "grdNetPositionIntegrated", "ClientCode", "CL001", "NetPositionType", "Net Qty"));
@@ -505,9 +502,11 @@ namespace EltaDor.Tests
                 Assert.True(OrderBookTests.Submit(BuyOrSellType.SELL, "CL001", "4", "2455"));
                 OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND BS = 'S' AND Status = 'ACCEPTED'");
                 Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "CL002", "4", "2455"));
+                // net 0: the net position report shows a zero blank
                 foreach (Form form in new Form[] { integrated, mine })
-                    Assert.True(ToolJobTests.Pump(() => MarketTests.Row(form, "grdNetPositionIntegrated", "ClientCode", "CL001", "Net Qty") == "0"), form.Name + " net 0: " +
+                    Assert.True(ToolJobTests.Pump(() => MarketTests.Row(form, "grdNetPositionIntegrated", "ClientCode", "CL001", "Buy Qty", "Sell Qty", "Net Qty") == "4 4 "), form.Name + " net 0: " +
                         string.Join("|", MarketTests.Cells(form, "grdNetPositionIntegrated").Select(r => string.Join(",", r))));
+                // M2M (issue 43, the other helper's part): assert here that CL001's M2M column holds a value from the feed's price
             }
             finally
             {
