@@ -1703,7 +1703,9 @@ SELECT ExchangeId, Scrip, NetPositionId, IsUpdate, ClientCode, TradingAccount, `
 FROM NetPositionQuery;
 
 CREATE OR REPLACE VIEW `SelfNetPositionQuery` AS
-SELECT n.Exchange AS ExchangeId, n.NetPositionId, 0 AS IsUpdate, n.ClientCode AS `Name`, n.Scrip, n.Series, n.ScripName,
+-- ExchangeId: the price cache's key of the contract, as NetPositionQuery's
+SELECT CAST(CONCAT(CASE n.Exchange WHEN 'NSE' THEN 1 WHEN 'BSE' THEN 2 WHEN 'FONSE' THEN 3 WHEN 'FOBSE' THEN 4 WHEN 'CDBSE' THEN 5
+  WHEN 'CDNSE' THEN 6 WHEN 'MCX' THEN 7 WHEN 'MCXSX' THEN 8 WHEN 'NCDEX' THEN 9 WHEN 'COMNSE' THEN 10 WHEN 'COMBSE' THEN 11 END, n.UMC) AS SIGNED) AS ExchangeId, n.NetPositionId, 0 AS IsUpdate, n.ClientCode AS `Name`, n.Scrip, n.Series, n.ScripName,
   n.BuyQty AS `Buy Qty`, n.BuyVal AS `Buy Val`, n.BuyAvg AS `Buy Avg`, n.SellQty AS `Sell Qty`, n.SellVal AS `Sell Val`,
   n.SellAvg AS `Sell Avg`, n.BuyQty - n.SellQty AS `Net Qty`, n.SellVal - n.BuyVal AS `Net Val`,
   CASE WHEN n.BuyQty = n.SellQty THEN 0 ELSE ABS((n.SellVal - n.BuyVal) / (n.BuyQty - n.SellQty)) END AS `Net Price`,
@@ -2155,18 +2157,20 @@ BEGIN
       WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount AND Exchange = P_Exchange
         AND NetPositionType = vType;
     ELSE
-      -- the position's UMC is its contract's token, the order's ScripCode
+      -- the position's UMC is its contract's token, the order's ScripCode; its DFCScripCode the code the feed quotes the contract by
+      -- (LookUpService's DFCSCRIPCODE: the short name, NSE's with the series), which the net position windows subscribe it by
       INSERT INTO NetPosition (ClientCode, ClientType, TradingAccount, Exchange, `Group`, Scrip, ScripCode, ScripName, Symbol,
         SymbolScripID, Series, UMC, InstrumentName, InstrumentType, StrikePrice, OptionType, ContractSize, ProductType, TradeType,
         NetPositionType, BuyQty, BuyAvg, SellQty, SellAvg, OpenPosition, OpenQuantity, OpenPrice, M2M, BPL, BEPrice, LastTradedPrice,
-        MarketPrice, LastUpdatedDate, LastUpdatedTime)
+        MarketPrice, LastUpdatedDate, LastUpdatedTime, DFCScripCode)
       SELECT P_ClientCode, P_AccRefCode, P_TradingAccount, P_Exchange, P_Group, P_Scrip, o.ScripCode, o.ScripName, o.Symbol,
         o.SymbolScripID, o.Series, o.ScripCode, o.InstrumentName, o.InstrumentType, o.StrikePrice, o.OptionType, P_PQFactor, P_ProductType,
         P_TradeType, vType, IF(vDone = 0, P_BuyQty, P_DailyBuyQty), IF(vDone = 0, P_BuyAvg, P_DailyBuyAvg),
         IF(vDone = 0, P_SellQty, P_DailySellQty), IF(vDone = 0, P_SellAvg, P_DailySellAvg),
         IF(vDone = 0, P_OpenPosition, P_DailyOpenPosition), IF(vDone = 0, P_OpenQuantity, P_DailyOpenQuantity),
         IF(vDone = 0, P_OpenPrice, P_DailyOpenPrice), IF(vDone = 0, P_M2M, P_DailyM2M), IF(vDone = 0, P_BPL, P_DailyBPL),
-        IF(vDone = 0, P_BEPrice, P_DailyBEPrice), P_Price, P_Price, P_LastUpdatedDate, P_LastUpdatedTime
+        IF(vDone = 0, P_BEPrice, P_DailyBEPrice), P_Price, P_Price, P_LastUpdatedDate, P_LastUpdatedTime,
+        CASE P_Exchange WHEN 'NSE' THEN CONCAT(o.Symbol, o.Series) WHEN 'BSE' THEN o.Symbol END
       FROM (SELECT 1) one LEFT JOIN OrdersBook o ON o.OrderID = P_OrderID LIMIT 1;
       SET vInserted = 'True';
     END IF;
@@ -2232,13 +2236,14 @@ DROP PROCEDURE IF EXISTS Usp_UpdateMyNetPosition $$
 CREATE PROCEDURE Usp_UpdateMyNetPosition(IN P_Exchange VARCHAR(50), IN P_Scrip VARCHAR(200), IN P_ClientCode VARCHAR(100),
   IN P_TradingAccount VARCHAR(100), IN P_OrderPlacedBy VARCHAR(100))
 BEGIN
-  -- The dealer's own net position for one scrip, rebuilt from the trades that dealer placed.
+  -- The dealer's own net position for one scrip, rebuilt from the trades that dealer placed; its UMC and DFCScripCode as the net
+  -- position's (usp_CreateTradeEntry), which the price cache and the feed know the contract by.
   DELETE FROM SelfNetPosition WHERE Exchange = P_Exchange AND Scrip = P_Scrip AND ClientCode = P_ClientCode
     AND TradingAccount = P_TradingAccount;
   INSERT INTO SelfNetPosition (ClientCode, ClientType, TradingAccount, Exchange, `Group`, Scrip, ScripCode, ScripName, Symbol,
     SymbolScripID, Series, InstrumentName, InstrumentType, StrikePrice, OptionType, ContractSize, ProductType, TradeType,
     NetPositionType, BuyQty, BuyVal, BuyAvg, SellQty, SellVal, SellAvg, OpenPosition, OpenQuantity, OpenPrice, LastTradedPrice,
-    MarketPrice, LastUpdatedDate, LastUpdatedTime)
+    MarketPrice, LastUpdatedDate, LastUpdatedTime, UMC, DFCScripCode)
   SELECT ClientCode, MAX(AccRefCode), TradingAccount, Exchange, MAX(`Group`), Scrip, MAX(ScripCode), MAX(ScripName), MAX(Symbol),
     MAX(SymbolScripID), MAX(Series), MAX(InstrumentName), MAX(InstrumentType), MAX(StrikePrice), MAX(OptionType), MAX(PQFactor),
     MAX(ProductType), MAX(TradeType), 'Settlement',
@@ -2248,7 +2253,8 @@ BEGIN
     IFNULL(SUM(IF(BuySellIndicator = 'S', Amount, 0)) / NULLIF(SUM(IF(BuySellIndicator = 'S', Quantity, 0)), 0), 0),
     CASE WHEN SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity)) > 0 THEN 'B'
          WHEN SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity)) < 0 THEN 'S' ELSE '' END,
-    ABS(SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity))), 0, MAX(Price), MAX(Price), MAX(ExchangeTradeDate), MAX(ExchangeTradeTime)
+    ABS(SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity))), 0, MAX(Price), MAX(Price), MAX(ExchangeTradeDate), MAX(ExchangeTradeTime),
+    MAX(ScripCode), CASE Exchange WHEN 'NSE' THEN CONCAT(MAX(Symbol), MAX(Series)) WHEN 'BSE' THEN MAX(Symbol) END
   FROM Trade
   WHERE Exchange = P_Exchange AND Scrip = P_Scrip AND ClientCode = P_ClientCode AND TradingAccount = P_TradingAccount
     AND OrderPlacedBy = P_OrderPlacedBy
