@@ -472,7 +472,6 @@ namespace EltaDor.Tests
                 foreach (Form form in new Form[] { integrated, mine })
                     Assert.True(ToolJobTests.Pump(() => MarketTests.Row(form, "grdNetPositionIntegrated", "ClientCode", "CL001", "Buy Qty", "Sell Qty", "Net Qty") == "4 4 "), form.Name + " net 0: " +
                         string.Join("|", MarketTests.Cells(form, "grdNetPositionIntegrated").Select(r => string.Join(",", r))));
-                // M2M (issue 43, the other helper's part): assert here that CL001's M2M column holds a value from the feed's price
             }
             finally
             {
