@@ -1868,7 +1868,7 @@ SELECT d.k, d.v, 'OtherPreferences' FROM (
   SELECT 'IsExpiryStrategyEnable', '0' UNION ALL SELECT 'ExpiryStrategyStartTime', '01/01/2000 09:15:00 AM' UNION ALL
   SELECT 'PortfolioSelectionOnMarketWatchOpen', '0' UNION ALL SELECT 'IsMarketWatchTabWise', '0' UNION ALL
   SELECT 'IsMarketWatchOutside', '0' UNION ALL SELECT 'IsExpiryScripMonthWiseInPortfolio', '0' UNION ALL
-  SELECT 'FTServerSideportfolio', '0' UNION ALL SELECT 'IsAutoReconnect', '0' UNION ALL SELECT 'IsOpenMDepth', '0' UNION ALL
+  SELECT 'FTServerSideportfolio', '0' UNION ALL SELECT 'IsAutoReconnect', '1' UNION ALL SELECT 'IsOpenMDepth', '0' UNION ALL
   SELECT 'IsEnableHeatMapOnMW', '0' UNION ALL SELECT 'IsMPEnableHeatMapOnMW', '0' UNION ALL
   SELECT 'IsDisplayOREMessage', '0' UNION ALL SELECT 'IsMarketToLimitMsg', '0' UNION ALL
   SELECT 'IsActiveWindowOnTopOfMWatch', '0' UNION ALL SELECT 'IsMPOpenNetPositionSelectedScrip', '0' UNION ALL
