@@ -463,8 +463,9 @@ namespace EltaDor.Tests
                 OrderFormJobTests.Enter(mine, "cboClient", "CL001");
                 Assert.Equal("Settlement 4", MarketTests.Row(mine, "grdNetPositionIntegrated", "ClientCode", "CL001", "NetPositionType", "Net Qty"));
                 Assert.Equal(new[] { "CL001", "(All)" }, MarketTests.Cells(mine, "grdNetPositionIntegrated").Skip(1).Select(r => r[Array.IndexOf(MarketTests.Cells(mine, "grdNetPositionIntegrated")[0], "ClientCode")]).Where(c => !c.StartsWith("-")).Distinct());
-                // the M2M column: the M2M pass prices my net position while it is open (ReportDataCache.UpdateNetPosition), CL001's 4 at the feed's price, not the trade's
-                Assert.True(ToolJobTests.Pump(() => MarketTests.Row(mine, "grdNetPositionIntegrated", "ClientCode", "CL001", "MarketPrice", "CalcM2M").Split(' ').Select(v => double.TryParse(v, out double d) ? d : 0).ToArray() is double[] m && m[0] != 2450 && Math.Abs(m[1] - 4 * (m[0] - 2450)) < 0.01), "M2M at the feed's price");
+                // the M2M column: the M2M pass prices one report (ReportDataCache.UpdateNetPosition), my net position's when it is open
+                // as the pass starts, else the integrated one's: CL001's 4 at the feed's price, not the trade's
+                Assert.True(ToolJobTests.Pump(() => new Form[] { mine, integrated }.Any(form => MarketTests.Row(form, "grdNetPositionIntegrated", "ClientCode", "CL001", "MarketPrice", "CalcM2M").Split(' ').Select(v => double.TryParse(v, out double d) ? d : 0).ToArray() is double[] m && m[0] != 2450 && Math.Abs(m[1] - 4 * (m[0] - 2450)) < 0.01)), "M2M at the feed's price");
                 Assert.True(OrderBookTests.Submit(BuyOrSellType.SELL, "CL001", "4", "2455"));
                 OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND BS = 'S' AND Status = 'ACCEPTED'");
                 Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "CL002", "4", "2455"));

@@ -141,15 +141,19 @@ namespace EltaDor.Tests
                     ((Button)MarketJobTests.Find(condition, "btnApply")).PerformClick();
                 }))
                     watch = MainMenu.Open<TickWatchForm>("mnuTickWatch");
-                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return watch.ViewInstance.RowCount >= 3; }, FeedServerTests.Timeout), "rows");
-                // the newest row is first: the first three rows shown are the last three of the list
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return watch.ViewInstance.RowCount >= 5; }, FeedServerTests.Timeout), "rows");
+                // the newest row is first: the first rows shown are the last of the list. A trade at a new day high or low (the
+                // stand-in's 52-week range) changes the static values, whose line, sent before its quote, refreshes the row once more
                 ArrayList rows = watch.ViewInstance.GetQuotePacketData();
                 QuotePacket[] first;
                 lock (rows)
-                    first = rows.Cast<QuotePacket>().Reverse().Take(3).ToArray();
-                string[] trades = first.Select(q => q.getFieldValue("TTQ") + "/" + q.getFieldValue("LTQ")).ToArray();
-                for (int i = 1; i < 3; i++)
-                    Assert.True(FeedServerTests.Traded(first[i]) - FeedServerTests.Traded(first[i - 1]) == long.Parse(first[i].getFieldValue("LTQ")), "trades (volume/quantity): " + string.Join(", ", trades));
+                    first = rows.Cast<QuotePacket>().Reverse().ToArray();
+                string[] trades = first.Select(q => q.getFieldValue("TTQ") + "/" + q.getFieldValue("LTQ") + "@" + q.getFieldValue("LTP")).ToArray();
+                for (int i = 1; i < 4; i++)
+                    Assert.True(FeedServerTests.Traded(first[i]) - FeedServerTests.Traded(first[i - 1]) == long.Parse(first[i].getFieldValue("LTQ")) ||
+                        FeedServerTests.Traded(first[i]) == FeedServerTests.Traded(first[i - 1]) && i + 1 < first.Length &&
+                        (first[i + 1].getFieldValue("LTP") == first[i + 1].getFieldValue("HIGH") || first[i + 1].getFieldValue("LTP") == first[i + 1].getFieldValue("LOW")),
+                        "trades (volume/quantity@price): " + string.Join(", ", trades));
             }
             finally
             {
