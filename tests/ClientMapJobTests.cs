@@ -35,7 +35,7 @@ namespace EltaDor.Tests
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
             ConfigurationService.SetDataBaseProviderAndConnectionString();
             MarketTests.MapContextMenus();
-            Controller = new TradeController();
+            Controller = FeedServerTests.NewController();
         }
 
         public ClientMapJobTests()

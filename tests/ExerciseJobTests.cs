@@ -50,7 +50,7 @@ namespace EltaDor.Tests
             ConfigurationService.SetDataBaseProviderAndConnectionString();
             FrameworkTests.DefineOrderColumns();
             MarketTests.MapContextMenus();
-            Controller = new TradeController();
+            Controller = FeedServerTests.NewController();
         }
 
         public ExerciseJobTests()

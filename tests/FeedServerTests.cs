@@ -38,7 +38,7 @@ namespace EltaDor.Tests
             EltaDorApplication.ProxyCredientials = new ProxyCredentials();
             EltaDorApplication.DealerInfo = new DealerClass();
             EltaDorApplication.ApplicationController = new ApplicationController();
-            EltaDorApplication.TradeController = new TradeController();
+            Use(NewController());
             EltaDorApplication.WatchController = new WatchController<IBaseView, QuotePacket>();
             EltaDorApplication.MarketDepthController = new WatchController<IBaseView, MDepthPacket>();
             ConfigurationService.IsAsciiFeedStructure = true;
@@ -46,6 +46,45 @@ namespace EltaDor.Tests
             // History packets come from the REST API server, which these tests do not run; their
             // request's HttpUtility would, in xunit's AppDomain under Mono, swap out the test config.
             PreferencesController.IsHistoryPacketFromService = false;
+        }
+
+        /// <summary>
+        /// The program makes one TradeController (EltaDorApplication.InitialiseServices); the tests make one per class or
+        /// login, and each starts a view-refresh loop that never ends. The loops share ConfigurationService's refresh flags
+        /// (the M2M pass's shouldNetPositionRefreshForM2M): the first loop to see one clears it and refreshes its own
+        /// controller's views, so the program's net position windows missed the feed's prices. A controller's loop runs
+        /// only while it is the program's (Use).
+        /// </summary>
+        static readonly List<TradeController> Controllers = new List<TradeController>();
+        static readonly FieldInfo RefreshLoop = typeof(TradeController).GetField("tProcessRefreshViews", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        internal static TradeController NewController()
+        {
+            TradeController controller = new TradeController();
+            Controllers.Add(controller);
+            Use(EltaDorApplication.TradeController ?? controller);
+            return controller;
+        }
+
+        /// <summary>Makes the controller the program's: its refresh loop runs (again), the others' stop</summary>
+        internal static void Use(TradeController controller)
+        {
+            EltaDorApplication.TradeController = controller;
+            foreach (TradeController other in Controllers)
+            {
+                Thread loop = (Thread)RefreshLoop.GetValue(other);
+                if (other != controller && loop.IsAlive)
+                {
+                    loop.Abort();
+                    loop.Join();
+                }
+                else if (other == controller && !loop.IsAlive)
+                {
+                    loop = new Thread((ThreadStart)Delegate.CreateDelegate(typeof(ThreadStart), other, "startProcessingRefreshViews"));
+                    RefreshLoop.SetValue(other, loop);
+                    loop.Start();
+                }
+            }
         }
 
         public FeedServerTests() : this(new FeedServer.Market(7, null))

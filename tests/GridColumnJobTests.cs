@@ -269,7 +269,7 @@ namespace EltaDor.Tests
                 db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 993501");
                 db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES (993501, 'J35BSE', 'A', 'J35 BSE LTD', '993501')");
             }
-            OrderBookTests.LogIn(_server, (IMainController)_feed.MainForm.GetTransparentProxy(), new TradeController(), new ReportDataCache(), "J35DEALER");
+            OrderBookTests.LogIn(_server, (IMainController)_feed.MainForm.GetTransparentProxy(), FeedServerTests.NewController(), new ReportDataCache(), "J35DEALER");
             _feed.LogIn("secret");
             Assert.True(_feed.MainForm.Called("Status(FS,True)"), "feed login");
         }
@@ -414,7 +414,7 @@ namespace EltaDor.Tests
                 ReportJobTests.Db("DELETE FROM " + table + " WHERE ClientCode LIKE 'CL00%'");
             // the error log the program opens at start (AppStart)
             new EltaDor.Utility.Logging.ErrorLogger();
-            OrderBookTests.LogIn(_server, (IMainController)_feed.MainForm.GetTransparentProxy(), new TradeController(), new ReportDataCache(), "DEALER1", "secret");
+            OrderBookTests.LogIn(_server, (IMainController)_feed.MainForm.GetTransparentProxy(), FeedServerTests.NewController(), new ReportDataCache(), "DEALER1", "secret");
             // mnuDownloadMasters' window: the data's scrips and clients
             DownloadMasters masters = new DownloadMasters();
             masters.Show();

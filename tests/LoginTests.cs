@@ -56,7 +56,7 @@ namespace EltaDor.Tests
         public LoginTests()
         {
             ReportJobTests.Db("DELETE FROM OrdersBook WHERE ClientCode LIKE 'J22%'");
-            OrderBookTests.Start(_server, (IMainController)MainForm.GetTransparentProxy(), new TradeController(), new ReportDataCache());
+            OrderBookTests.Start(_server, (IMainController)MainForm.GetTransparentProxy(), FeedServerTests.NewController(), new ReportDataCache());
         }
 
         public void Dispose()

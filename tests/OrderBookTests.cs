@@ -42,7 +42,7 @@ namespace EltaDor.Tests
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FeedServerTests).TypeHandle);
             ConfigurationService.SetDataBaseProviderAndConnectionString();
             FrameworkTests.DefineOrderColumns();
-            EltaDorApplication.TradeController = Controller = new TradeController();
+            FeedServerTests.Use(Controller = FeedServerTests.NewController());
             Cache = new ReportDataCache();
         }
 
@@ -89,7 +89,7 @@ namespace EltaDor.Tests
             EltaDorApplication.DealerInfo = new DealerClass();
             EltaDorApplication.ApplicationController = new ApplicationController();
             EltaDorApplication.TradeManager = new TradeManager(EltaDorApplication.ProxyCredientials, EltaDorApplication.DealerInfo.ExecutionClass) { TradeResponse = EltaDorApplication.ApplicationController };
-            EltaDorApplication.TradeController = controller;
+            FeedServerTests.Use(controller);
             EltaDorApplication.ReportDataCache = cache;
             EltaDorApplication.DataFeed = new FeedReceiver(EltaDorApplication.ProxyCredientials);
         }

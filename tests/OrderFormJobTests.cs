@@ -108,7 +108,7 @@ namespace EltaDor.Tests
             ConfigurationService.SetDataBaseProviderAndConnectionString();
             FrameworkTests.DefineOrderColumns();
             MarketTests.MapContextMenus();
-            Controller = new TradeController();
+            Controller = FeedServerTests.NewController();
             // as EltaDorApplication.InitialiseServices sets it at start
             EltaDorApplication.TradeAdaptor = EltaDorApplication.TradeAdaptor ?? new TradeAdaptor();
         }

@@ -38,7 +38,7 @@ namespace EltaDor.Tests
             ConfigurationService.SetDataBaseProviderAndConnectionString();
             FrameworkTests.DefineOrderColumns();
             MarketTests.MapContextMenus();
-            Controller = new TradeController();
+            Controller = FeedServerTests.NewController();
             // as EltaDorApplication.InitialiseServices sets them at start (the OI history window reads its file with ProcessCSVFile)
             EltaDorApplication.TradeAdaptor = EltaDorApplication.TradeAdaptor ?? new TradeAdaptor();
             EltaDorApplication.ProcessCSVFile = EltaDorApplication.ProcessCSVFile ?? new ProcessCSVFile();

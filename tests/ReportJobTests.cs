@@ -219,7 +219,7 @@ namespace EltaDor.Tests
         public ReportDownloadJobTests(ApiServerFixture api)
         {
             _api = api;
-            OrderBookTests.LogIn(_server, (IMainController)MainForm.GetTransparentProxy(), new TradeController(), new ReportDataCache(), "J4DLR");
+            OrderBookTests.LogIn(_server, (IMainController)MainForm.GetTransparentProxy(), FeedServerTests.NewController(), new ReportDataCache(), "J4DLR");
         }
 
         public void Dispose()

@@ -95,8 +95,8 @@ namespace EltaDor.Tests
                 try
                 {
                     // the report cache registers with the program's trade controller when it is made
-                    TradeController controller = new TradeController();
-                    EltaDorApplication.TradeController = controller;
+                    TradeController controller = FeedServerTests.NewController();
+                    FeedServerTests.Use(controller);
                     OrderBookTests.LogIn(trading, (IMainController)new FeedServerTests.MainFormRecorder().GetTransparentProxy(), controller, new ReportDataCache(), "J32BKP");
                     Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "C1", "10", "101.5") && OrderBookTests.Submit(BuyOrSellType.SELL, "C2", "10", "101.5"));
                     string folder = Path.GetFullPath(ConfigurationManagerValue("OnlineBackUpTrade"));
@@ -155,7 +155,7 @@ namespace EltaDor.Tests
             {
                 MarketTests.MapContextMenus();
                 IMainController mainForm = (IMainController)feed.MainForm.GetTransparentProxy();
-                OrderBookTests.LogIn(trading, mainForm, new TradeController(), new ReportDataCache(), "J32DEALER");
+                OrderBookTests.LogIn(trading, mainForm, FeedServerTests.NewController(), new ReportDataCache(), "J32DEALER");
                 // the feed connects after the login, as the program connects it
                 feed.LogIn("secret");
                 MarketWatchForm watch = new MarketWatchForm();
@@ -188,7 +188,7 @@ namespace EltaDor.Tests
                     EltaDorApplication.DataFeed.disconnect();
                     ConcurrentDictionary<string, string> armed;
                     AlertServices.AlertCache.TryRemove("NSE!J32ALERTEQ", out armed);
-                    OrderBookTests.LogIn(nextSession, mainForm, new TradeController(), new ReportDataCache(), "J32DEALER");
+                    OrderBookTests.LogIn(nextSession, mainForm, FeedServerTests.NewController(), new ReportDataCache(), "J32DEALER");
                     Assert.True(SpinWait.SpinUntil(() => AlertServices.AlertCache.TryGetValue("NSE!J32ALERTEQ", out armed) && armed.ContainsKey("J32UP_J32ALERTEQ"), Timeout), "armed again");
                 }
                 finally
@@ -219,7 +219,7 @@ namespace EltaDor.Tests
             using (Server trading = new Server(0, new[] { "J32DEALER:pw" }))
             {
                 MarketTests.MapContextMenus();
-                OrderBookTests.LogIn(trading, (IMainController)feed.MainForm.GetTransparentProxy(), new TradeController(), new ReportDataCache(), "J32DEALER");
+                OrderBookTests.LogIn(trading, (IMainController)feed.MainForm.GetTransparentProxy(), FeedServerTests.NewController(), new ReportDataCache(), "J32DEALER");
                 feed.LogIn("secret");
                 SecurityAlert maker = new SecurityAlert("Make/Edit Scanner");
                 maker.Show();
@@ -399,7 +399,7 @@ namespace EltaDor.Tests
 
                     EltaDorApplication.MainFormController = (IMainController)new FeedServerTests.MainFormRecorder().GetTransparentProxy();
                     EltaDorApplication.ApplicationController = new ApplicationController();
-                    EltaDorApplication.TradeController = new TradeController();
+                    FeedServerTests.Use(FeedServerTests.NewController());
                     EltaDorApplication.DealerInfo = new DealerClass { UserID = "J5CHAT1", Password = "pw", Action = "LOGIN", Source = "6",
                         IPAddress = "LocalIP", MessageType = TradingType.Login, ClientCall = "RL" };
                     EltaDorApplication.TradeManager = Connection("J5CHAT1", server.Port, EltaDorApplication.ApplicationController);
@@ -433,7 +433,7 @@ namespace EltaDor.Tests
                     PreferencesController.IsLiveChatOn = chatOn;
                     EltaDorApplication.MainFormController = mainForm;
                     EltaDorApplication.ApplicationController = application;
-                    EltaDorApplication.TradeController = trade;
+                    FeedServerTests.Use(trade);
                     EltaDorApplication.DealerInfo = dealer;
                     EltaDorApplication.TradeManager = manager;
                 }
@@ -455,7 +455,7 @@ namespace EltaDor.Tests
             TradeController trade = EltaDorApplication.TradeController;
             EltaDorApplication.DealerInfo = new DealerClass();
             EltaDorApplication.DealerInfo.SetResponseString("ClientCode=J5DEALER$SessionNo=77$");
-            EltaDorApplication.TradeController = new TradeController();
+            FeedServerTests.Use(FeedServerTests.NewController());
             ToolStripMenuItem link = new ToolStripMenuItem("Fund Transfer") { Tag = ConfigurationService.GetWebLinkURL()["Fund Transfer"] };
             using (Timer user = new Timer { Interval = 100 })
             {
@@ -472,7 +472,7 @@ namespace EltaDor.Tests
                 Call(NewMainFormController(), "WebLink_ClickEvent", link, EventArgs.Empty);
             }
             EltaDorApplication.DealerInfo = dealer;
-            EltaDorApplication.TradeController = trade;
+            FeedServerTests.Use(trade);
             EltaDor.UI.Forms.WebLinks.WebLinksForm page = Application.OpenForms.OfType<EltaDor.UI.Forms.WebLinks.WebLinksForm>().Single();
             Assert.True(page.Visible);
             Assert.Equal("Fund Transfer", page.Text);
