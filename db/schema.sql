@@ -1664,10 +1664,17 @@ SELECT m.ExchangeTradeID, m.ExchangeOrderNo, m.BrokerTranId, m.Exchange, m.`Grou
   m.OldClientCode, m.OriginalClientCode, m.TradingAccount, m.TradeType, m.TradeModifyPlacedBy, m.TradeModifyTime, m.TradeLogId
 FROM TradeModifyLog m;
 
+-- The key the price cache gives a contract's prices (LTPCache.GetExchangeId: the exchange's number, then the UMC), the
+-- ExchangeId of the net position views
+DELIMITER $$
+DROP FUNCTION IF EXISTS PriceCacheKey $$
+CREATE FUNCTION PriceCacheKey(P_Exchange VARCHAR(20), P_UMC VARCHAR(50)) RETURNS BIGINT DETERMINISTIC
+RETURN CAST(CONCAT(CASE P_Exchange WHEN 'NSE' THEN 1 WHEN 'BSE' THEN 2 WHEN 'FONSE' THEN 3 WHEN 'FOBSE' THEN 4 WHEN 'CDBSE' THEN 5
+  WHEN 'CDNSE' THEN 6 WHEN 'MCX' THEN 7 WHEN 'MCXSX' THEN 8 WHEN 'NCDEX' THEN 9 WHEN 'COMNSE' THEN 10 WHEN 'COMBSE' THEN 11 END, P_UMC) AS SIGNED) $$
+DELIMITER ;
+
 CREATE OR REPLACE VIEW `NetPositionQuery` AS
--- ExchangeId: the key the price cache gives a contract's prices (LTPCache.GetExchangeId: the exchange's number, then the UMC)
-SELECT CAST(CONCAT(CASE n.Exchange WHEN 'NSE' THEN 1 WHEN 'BSE' THEN 2 WHEN 'FONSE' THEN 3 WHEN 'FOBSE' THEN 4 WHEN 'CDBSE' THEN 5
-  WHEN 'CDNSE' THEN 6 WHEN 'MCX' THEN 7 WHEN 'MCXSX' THEN 8 WHEN 'NCDEX' THEN 9 WHEN 'COMNSE' THEN 10 WHEN 'COMBSE' THEN 11 END, n.UMC) AS SIGNED) AS ExchangeId, n.Scrip, n.NetPositionId, 0 AS IsUpdate, n.ClientCode, n.TradingAccount, n.Exchange,
+SELECT PriceCacheKey(n.Exchange, n.UMC) AS ExchangeId, n.Scrip, n.NetPositionId, 0 AS IsUpdate, n.ClientCode, n.TradingAccount, n.Exchange,
   n.`Group`, IFNULL(d.ClientName, n.ClientCode) AS `Name`, n.Series, n.ScripName, n.UMC, n.InstrumentType, n.StrikePrice,
   n.InstrumentName, n.OptionType, n.DFCScripCode AS DFCScripcode, n.ClientType, n.Symbol, n.ScripCode AS ScripId,
   n.BuyQty AS `Buy Qty`, n.BuyVal AS `Buy Val`, n.BuyAvg AS `Buy Avg`, n.SellQty AS `Sell Qty`, n.SellVal AS `Sell Val`,
@@ -1707,9 +1714,7 @@ SELECT ExchangeId, Scrip, NetPositionId, IsUpdate, ClientCode, TradingAccount, `
 FROM NetPositionQuery;
 
 CREATE OR REPLACE VIEW `SelfNetPositionQuery` AS
--- ExchangeId: the price cache's key of the contract, as NetPositionQuery's
-SELECT CAST(CONCAT(CASE n.Exchange WHEN 'NSE' THEN 1 WHEN 'BSE' THEN 2 WHEN 'FONSE' THEN 3 WHEN 'FOBSE' THEN 4 WHEN 'CDBSE' THEN 5
-  WHEN 'CDNSE' THEN 6 WHEN 'MCX' THEN 7 WHEN 'MCXSX' THEN 8 WHEN 'NCDEX' THEN 9 WHEN 'COMNSE' THEN 10 WHEN 'COMBSE' THEN 11 END, n.UMC) AS SIGNED) AS ExchangeId, n.NetPositionId, 0 AS IsUpdate, n.ClientCode AS `Name`, n.Scrip, n.Series, n.ScripName,
+SELECT PriceCacheKey(n.Exchange, n.UMC) AS ExchangeId, n.NetPositionId, 0 AS IsUpdate, n.ClientCode AS `Name`, n.Scrip, n.Series, n.ScripName,
   n.BuyQty AS `Buy Qty`, n.BuyVal AS `Buy Val`, n.BuyAvg AS `Buy Avg`, n.SellQty AS `Sell Qty`, n.SellVal AS `Sell Val`,
   n.SellAvg AS `Sell Avg`, n.BuyQty - n.SellQty AS `Net Qty`, n.SellVal - n.BuyVal AS `Net Val`,
   CASE WHEN n.BuyQty = n.SellQty THEN 0 ELSE ABS((n.SellVal - n.BuyVal) / (n.BuyQty - n.SellQty)) END AS `Net Price`,
