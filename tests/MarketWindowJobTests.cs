@@ -141,13 +141,16 @@ namespace EltaDor.Tests
                     ((Button)MarketJobTests.Find(condition, "btnApply")).PerformClick();
                 }))
                     watch = MainMenu.Open<TickWatchForm>("mnuTickWatch");
-                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return watch.ViewInstance.RowCount >= 5; }, FeedServerTests.Timeout), "rows");
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return watch.ViewInstance.RowCount >= 6; }, FeedServerTests.Timeout), "rows");
                 // the newest row is first: the first rows shown are the last of the list. A trade at a new day high or low (the
-                // stand-in's 52-week range) changes the static values, whose line, sent before its quote, refreshes the row once more
+                // stand-in's 52-week range) changes the static values, whose line, sent before its quote, refreshes the row once more.
+                // The quote the feed kept from an earlier test's feed server (a larger volume) may stand first
                 ArrayList rows = watch.ViewInstance.GetQuotePacketData();
                 QuotePacket[] first;
                 lock (rows)
                     first = rows.Cast<QuotePacket>().Reverse().ToArray();
+                if (FeedServerTests.Traded(first[0]) > FeedServerTests.Traded(first[1]))
+                    first = first.Skip(1).ToArray();
                 string[] trades = first.Select(q => q.getFieldValue("TTQ") + "/" + q.getFieldValue("LTQ") + "@" + q.getFieldValue("LTP")).ToArray();
                 for (int i = 1; i < 4; i++)
                     Assert.True(FeedServerTests.Traded(first[i]) - FeedServerTests.Traded(first[i - 1]) == long.Parse(first[i].getFieldValue("LTQ")) ||
