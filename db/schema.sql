@@ -1673,6 +1673,17 @@ RETURN CAST(CONCAT(CASE P_Exchange WHEN 'NSE' THEN 1 WHEN 'BSE' THEN 2 WHEN 'FON
   WHEN 'CDNSE' THEN 6 WHEN 'MCX' THEN 7 WHEN 'MCXSX' THEN 8 WHEN 'NCDEX' THEN 9 WHEN 'COMNSE' THEN 10 WHEN 'COMBSE' THEN 11 END, P_UMC) AS SIGNED) $$
 DELIMITER ;
 
+-- A derivative or commodity contract as the feed quotes it: its token (the UMC), the code the program subscribes it by
+-- (LookUpService's DFCSCRIPCODE of these masters, their ContractName) and its lot size (a commodity's M2M is counted in lots);
+-- an order names the contract by its token or Scrip
+CREATE OR REPLACE VIEW `ContractFeedCode` AS
+SELECT 'FONSE' AS Exchange, Token, Scrip, ContractName, LotSize FROM FONSEScripMaster
+UNION ALL SELECT 'FOBSE', Token, Scrip, ContractName, LotSize FROM FOBSEScripMaster
+UNION ALL SELECT 'CDNSE', Token, Scrip, ContractName, LotSize FROM CDNSEScripMaster
+UNION ALL SELECT 'CDBSE', Token, Scrip, ContractName, LotSize FROM CDBSEScripMaster
+UNION ALL SELECT 'MCX', Token, Scrip, ContractName, LotSize FROM MCXScripMaster
+UNION ALL SELECT 'NCDEX', Token, Scrip, ContractName, LotSize FROM NCDEXScripMaster;
+
 CREATE OR REPLACE VIEW `NetPositionQuery` AS
 SELECT PriceCacheKey(n.Exchange, n.UMC) AS ExchangeId, n.Scrip, n.NetPositionId, 0 AS IsUpdate, n.ClientCode, n.TradingAccount, n.Exchange,
   n.`Group`, IFNULL(d.ClientName, n.ClientCode) AS `Name`, n.Series, n.ScripName, n.UMC, n.InstrumentType, n.StrikePrice,
@@ -2226,20 +2237,23 @@ BEGIN
       WHERE ClientCode = P_ClientCode AND Scrip = P_Scrip AND TradingAccount = P_TradingAccount AND Exchange = P_Exchange
         AND NetPositionType = vType;
     ELSE
-      -- the position's UMC is its contract's token, the order's ScripCode; its DFCScripCode the code the feed quotes the contract by
-      -- (LookUpService's DFCSCRIPCODE: the short name, NSE's with the series), which the net position windows subscribe it by
+      -- the position's UMC is its contract's token, the order's ScripCode (a derivative's or commodity's from its scrip master); its
+      -- DFCScripCode the code the feed quotes the contract by (LookUpService's DFCSCRIPCODE: the short name, NSE's with the series;
+      -- a derivative's or commodity's ContractName), which the net position windows subscribe it by
       INSERT INTO NetPosition (ClientCode, ClientType, TradingAccount, Exchange, `Group`, Scrip, ScripCode, ScripName, Symbol,
         SymbolScripID, Series, UMC, InstrumentName, InstrumentType, StrikePrice, OptionType, ContractSize, ProductType, TradeType,
         NetPositionType, BuyQty, BuyAvg, SellQty, SellAvg, OpenPosition, OpenQuantity, OpenPrice, M2M, BPL, BEPrice, LastTradedPrice,
         MarketPrice, LastUpdatedDate, LastUpdatedTime, DFCScripCode)
       SELECT P_ClientCode, P_AccRefCode, P_TradingAccount, P_Exchange, P_Group, P_Scrip, o.ScripCode, o.ScripName, o.Symbol,
-        o.SymbolScripID, o.Series, o.ScripCode, o.InstrumentName, o.InstrumentType, o.StrikePrice, o.OptionType, P_PQFactor, P_ProductType,
+        o.SymbolScripID, o.Series, IFNULL(o.ScripCode, (SELECT MAX(m.Token) FROM ContractFeedCode m WHERE m.Exchange = P_Exchange
+          AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip))), o.InstrumentName, o.InstrumentType, o.StrikePrice, o.OptionType, P_PQFactor, P_ProductType,
         P_TradeType, vType, IF(vDone = 0, P_BuyQty, P_DailyBuyQty), IF(vDone = 0, P_BuyAvg, P_DailyBuyAvg),
         IF(vDone = 0, P_SellQty, P_DailySellQty), IF(vDone = 0, P_SellAvg, P_DailySellAvg),
         IF(vDone = 0, P_OpenPosition, P_DailyOpenPosition), IF(vDone = 0, P_OpenQuantity, P_DailyOpenQuantity),
         IF(vDone = 0, P_OpenPrice, P_DailyOpenPrice), IF(vDone = 0, P_M2M, P_DailyM2M), IF(vDone = 0, P_BPL, P_DailyBPL),
         IF(vDone = 0, P_BEPrice, P_DailyBEPrice), P_Price, P_Price, P_LastUpdatedDate, P_LastUpdatedTime,
-        CASE P_Exchange WHEN 'NSE' THEN CONCAT(o.Symbol, o.Series) WHEN 'BSE' THEN o.Symbol END
+        CASE P_Exchange WHEN 'NSE' THEN CONCAT(o.Symbol, o.Series) WHEN 'BSE' THEN o.Symbol ELSE (SELECT MAX(m.ContractName)
+          FROM ContractFeedCode m WHERE m.Exchange = P_Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip)) END
       FROM (SELECT 1) one LEFT JOIN OrdersBook o ON o.OrderID = P_OrderID LIMIT 1;
       SET vInserted = 'True';
     END IF;
@@ -2306,13 +2320,14 @@ CREATE PROCEDURE Usp_UpdateMyNetPosition(IN P_Exchange VARCHAR(50), IN P_Scrip V
   IN P_TradingAccount VARCHAR(100), IN P_OrderPlacedBy VARCHAR(100))
 BEGIN
   -- The dealer's own net position for one scrip, rebuilt from the trades that dealer placed; its UMC and DFCScripCode as the net
-  -- position's (usp_CreateTradeEntry), which the price cache and the feed know the contract by.
+  -- position's (usp_CreateTradeEntry), which the price cache and the feed know the contract by; a contract's lot size, which its
+  -- lots (SelfNetPositionQuery) are counted by.
   DELETE FROM SelfNetPosition WHERE Exchange = P_Exchange AND Scrip = P_Scrip AND ClientCode = P_ClientCode
     AND TradingAccount = P_TradingAccount;
   INSERT INTO SelfNetPosition (ClientCode, ClientType, TradingAccount, Exchange, `Group`, Scrip, ScripCode, ScripName, Symbol,
     SymbolScripID, Series, InstrumentName, InstrumentType, StrikePrice, OptionType, ContractSize, ProductType, TradeType,
     NetPositionType, BuyQty, BuyVal, BuyAvg, SellQty, SellVal, SellAvg, OpenPosition, OpenQuantity, OpenPrice, LastTradedPrice,
-    MarketPrice, LastUpdatedDate, LastUpdatedTime, UMC, DFCScripCode)
+    MarketPrice, LastUpdatedDate, LastUpdatedTime, UMC, DFCScripCode, LotSize)
   SELECT ClientCode, MAX(AccRefCode), TradingAccount, Exchange, MAX(`Group`), Scrip, MAX(ScripCode), MAX(ScripName), MAX(Symbol),
     MAX(SymbolScripID), MAX(Series), MAX(InstrumentName), MAX(InstrumentType), MAX(StrikePrice), MAX(OptionType), MAX(PQFactor),
     MAX(ProductType), MAX(TradeType), 'Settlement',
@@ -2323,7 +2338,10 @@ BEGIN
     CASE WHEN SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity)) > 0 THEN 'B'
          WHEN SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity)) < 0 THEN 'S' ELSE '' END,
     ABS(SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity))), 0, MAX(Price), MAX(Price), MAX(ExchangeTradeDate), MAX(ExchangeTradeTime),
-    MAX(ScripCode), CASE Exchange WHEN 'NSE' THEN CONCAT(MAX(Symbol), MAX(Series)) WHEN 'BSE' THEN MAX(Symbol) END
+    IFNULL(MAX(ScripCode), (SELECT MAX(m.Token) FROM ContractFeedCode m WHERE m.Exchange = P_Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip))),
+    CASE Exchange WHEN 'NSE' THEN CONCAT(MAX(Symbol), MAX(Series)) WHEN 'BSE' THEN MAX(Symbol) ELSE (SELECT MAX(m.ContractName)
+      FROM ContractFeedCode m WHERE m.Exchange = P_Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip)) END,
+    (SELECT MAX(m.LotSize) FROM ContractFeedCode m WHERE m.Exchange = P_Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip))
   FROM Trade
   WHERE Exchange = P_Exchange AND Scrip = P_Scrip AND ClientCode = P_ClientCode AND TradingAccount = P_TradingAccount
     AND OrderPlacedBy = P_OrderPlacedBy

@@ -403,6 +403,8 @@ namespace EltaDor.Tests
     public class NetPositionJobTests : IDisposable
     {
         readonly FeedServerTests _feed = new FeedServerTests();
+        // the main window opening the order windows (and answering Yes to the order alerts it asks, as the dealer does)
+        readonly OrderFormJobTests.MainWindow _mainForm = new ExerciseJobTests.MainWindow();
         readonly Server _server = new Server(0, System.IO.File.ReadAllLines(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "stubs", "run-data.txt")));
 
         public NetPositionJobTests()
@@ -414,15 +416,15 @@ namespace EltaDor.Tests
                 ReportJobTests.Db("DELETE FROM " + table + " WHERE ClientCode LIKE 'CL00%'");
             // the error log the program opens at start (AppStart)
             new EltaDor.Utility.Logging.ErrorLogger();
-            OrderBookTests.LogIn(_server, (IMainController)_feed.MainForm.GetTransparentProxy(), FeedServerTests.NewController(), new ReportDataCache(), "DEALER1", "secret");
+            OrderBookTests.LogIn(_server, (IMainController)_mainForm.GetTransparentProxy(), FeedServerTests.NewController(), new ReportDataCache(), "DEALER1", "secret");
             // mnuDownloadMasters' window: the data's scrips and clients
             DownloadMasters masters = new DownloadMasters();
             masters.Show();
             ((Button)masters.Controls.Find("btnDownload", true)[0]).PerformClick();
-            Assert.True(ToolJobTests.Pump(() => _feed.MainForm.Calls.Contains("SetBroadcastMessage(Security Masters Updation completed successfully ...)")), "masters downloaded");
+            Assert.True(ToolJobTests.Pump(() => _mainForm.Calls.Contains("SetBroadcastMessage(Security Masters Updation completed successfully ...)")), "masters downloaded");
             masters.Close();
             _feed.LogIn("secret");
-            Assert.True(_feed.MainForm.Called("Status(FS,True)"), "feed login");
+            Assert.True(_mainForm.Called("Status(FS,True)"), "feed login");
         }
 
         public void Dispose()
@@ -433,7 +435,8 @@ namespace EltaDor.Tests
 
         // CL001 buys 4 RELIANCE on BSE from CL002 and sells them back: the integrated and my net position windows (made as their
         // menu items' branch makes them, with their window made first, as Mono needs), open all along, show CL001's net quantity
-        // after each trade, my net position on Expiry and CL001 lists CL001's rows only; the error log tells of no read-only column
+        // after each trade, my net position on Expiry and CL001 lists CL001's rows only; the error log tells of no read-only column.
+        // Then an MCX position of CL001 (commodity window), which my net position shows at the feed's price
         [Fact]
         public void NetPositionWindowsFollowTheTrades_AndMyNetPositionListsTheClientsRows()
         {
@@ -473,6 +476,23 @@ namespace EltaDor.Tests
                 foreach (Form form in new Form[] { integrated, mine })
                     Assert.True(ToolJobTests.Pump(() => MarketTests.Row(form, "grdNetPositionIntegrated", "ClientCode", "CL001", "Buy Qty", "Sell Qty", "Net Qty") == "4 4 "), form.Name + " net 0: " +
                         string.Join("|", MarketTests.Cells(form, "grdNetPositionIntegrated").Select(r => string.Join(",", r))));
+                // a commodity position: CL001 buys 2 GOLDM (MCX) in the commodity window from CL002; the M2M pass prices it from the feed
+                // by the contract's feed code and token, not at the trade's 72000, and counts its lots by the contract's lot size
+                foreach (string client in new[] { "CL001", "CL002" })
+                {
+                    // mnuPlaceCommBuyOrders, mnuPlaceCommSellOrders
+                    Form order = OrderFormJobTests.Open(Commands.Cmd_NEWORDER_COMMODITY, client == "CL001" ? BuyOrSellType.Buy : BuyOrSellType.Sell);
+                    ((ISecurityToolbar)order).AddScrip("MCX", "245101", "245101", "GOLDM", "GOLDM FUT 05-FEB-2027");
+                    OrderFormJobTests.Enter(order, "txtComOrderClientCode", client, "txtComOrderTotalLot", "2", "txtComOrderPrice", "72000");
+                    OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, "btnSubmitComOrder"));
+                    order.Close();
+                }
+                // my net position's row of CL001's GOLDM: the feed's price, its 2 lots
+                string[][] cells = null;
+                Func<string, string> gold = column => cells.Skip(1).Where(r => r[Array.IndexOf(cells[0], "ClientCode")] == "CL001" && r[Array.IndexOf(cells[0], "Exchange")] == "MCX")
+                    .Select(r => r[Array.IndexOf(cells[0], column)]).FirstOrDefault();
+                Assert.True(ToolJobTests.Pump(() => (cells = MarketTests.Cells(mine, "grdNetPositionIntegrated")) != null && double.TryParse(gold("MarketPrice"), out double price)
+                    && price != 0 && price != 72000 && gold("BuyLot") == "2.0000"), "MCX position at the feed's price: " + string.Join("|", cells.Select(r => string.Join(",", r))));
             }
             finally
             {
