@@ -100,6 +100,8 @@ namespace EltaDor.Tests
                     VirtualGridDataView states = (VirtualGridDataView)Field<EltaDor.CustomControls.VirtualGrid>(history, "grdOIHistoryView").DataSource;
                     Assert.Equal(new[] { "J7CLIENT 7 Unpicked", "J7CLIENT 7 Picked" }, Enumerable.Range(0, states.RowCount).Select(r => states.GetCellValue(r, "ClientCode") + " "
                         + states.GetCellValue(r, "Quantity") + " " + states.GetCellValue(r, "OIStatus")));
+                    // its columns are the history's fields (not Map Client View's)
+                    Assert.Equal(new[] { "Faorderid", "Clientcode", "Tradingaccount" }, MarketTests.Cells(history, "grdOIHistoryView")[0].Take(3));
                 }
             }
             finally

@@ -335,6 +335,8 @@ namespace EltaDor.Tests
                 form.RefreshForm();
                 Assert.Equal(new[] { "J4C1 B 4 101.5" }, Enumerable.Range(0, PreviousTrades(form).RowCount).Select(r => PreviousTrades(form).GetCellValue(r, "ClientCode") + " "
                     + PreviousTrades(form).GetCellValue(r, "B/S") + " " + PreviousTrades(form).GetCellValue(r, "Quantity") + " " + PreviousTrades(form).GetCellValue(r, "Price")));
+                // its columns are the trade log's fields (not Map Client View's)
+                Assert.Equal(new[] { "Exchange", "Exchangetradeid", "Exchangeordernumber", "Clientcode" }, MarketTests.Cells(form, "grdPreviousTrades")[0].Take(4));
             }
             finally
             {

@@ -132,10 +132,13 @@ namespace EltaDor.Framework.Services
         /// match them; the bulk order table's SequenceNO and ISChecked are left out, because its
         /// cache adds them itself. Any other view offers copies of the column definitions of its
         /// data source, as a stored profile gives its own, so a view that renames a column (the
-        /// set index window's blank caption) changes no other view's. The columns marked always
-        /// selected are shown, every column when none is.
+        /// set index window's blank caption) changes no other view's; a data source view ("DS")
+        /// only those whose Section is its view type (its name, else its form's, as its profile is
+        /// stored under), and with none it takes the columns of the table handed to it
+        /// (AddCompleted), as the dynamic market views do. The columns marked always selected are
+        /// shown, every column when none is.
         /// </summary>
-        public void PopulateDefaultColumns(string dataSourceType, string reportName)
+        public void PopulateDefaultColumns(string dataSourceType, string reportName, string viewType)
         {
             if (dataSourceType == "RS")
             {
@@ -159,10 +162,11 @@ namespace EltaDor.Framework.Services
             {
                 foreach (ColumnDefinition column in EltaDorApplication.ColumnDefinitions)
                 {
-                    if (column.Source == dataSourceType)
+                    if (column.Source == dataSourceType && (dataSourceType != "DS" || column.Section == viewType))
                         _availableColumnList.Add(column);
                 }
                 _availableColumnList = ((ColumnProfile)CloneColumnProfile(this)).AvailableColumnList;
+                IsDynamic = dataSourceType == "DS" && _availableColumnList.Count == 0;
             }
             foreach (ColumnDefinition column in _availableColumnList)
             {

@@ -213,7 +213,7 @@ namespace EltaDor.Framework.Views
                 ColumnProfile.PopulateViewColumnProfile(_form, this);
                 // With no profile stored yet, the view starts with the columns its source gives.
                 if (_viewColumnProfile.SelectedColumnList.Count == 0)
-                    _viewColumnProfile.PopulateDefaultColumns(dataSourceType, reportName);
+                    _viewColumnProfile.PopulateDefaultColumns(dataSourceType, reportName, string.IsNullOrEmpty(_name) ? _form.Name : _name);
                 if (dataSourceType.Equals("SA"))
                 {
                     ((SectionProfile)_viewColumnProfile).InitializeSectionProfile();
