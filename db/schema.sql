@@ -2003,12 +2003,12 @@ INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType,
   (5807, 'SA', 'BEQ.PRICE', 'BSE Price', 'Number', 'BSEEQ SECTION');
 -- Map Client View's columns (DS, DealerClientMapDAL.GetClientDetails' fields): the client code and name first, as the window
 -- sorts by column 1 (code) or 2 (name) and filters on ClientId or ClientName, then the rest of the fields its query reads.
-INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType) VALUES
-  (5901, 'DS', 'ClientID', 'Client Code', 'String'), (5902, 'DS', 'ClientName', 'Client Name', 'String'),
-  (5903, 'DS', 'ClientCategory', 'Category', 'String'), (5904, 'DS', 'Type', 'Type', 'String'),
-  (5905, 'DS', 'Product', 'Product', 'String'), (5906, 'DS', 'DPID', 'DP ID', 'String'), (5907, 'DS', 'Settlor', 'Settlor', 'String');
 -- They are that view's (Section: its form, whose name its profile is stored under); the other DS views show their tables' columns.
-UPDATE ColumnDefinition SET Section = 'DealerClientMapViewForm' WHERE ID BETWEEN 5901 AND 5907;
+INSERT IGNORE INTO ColumnDefinition (ID, Source, `Key`, DisplayText, ColumnType, Section) VALUES
+  (5901, 'DS', 'ClientID', 'Client Code', 'String', 'DealerClientMapViewForm'), (5902, 'DS', 'ClientName', 'Client Name', 'String', 'DealerClientMapViewForm'),
+  (5903, 'DS', 'ClientCategory', 'Category', 'String', 'DealerClientMapViewForm'), (5904, 'DS', 'Type', 'Type', 'String', 'DealerClientMapViewForm'),
+  (5905, 'DS', 'Product', 'Product', 'String', 'DealerClientMapViewForm'), (5906, 'DS', 'DPID', 'DP ID', 'String', 'DealerClientMapViewForm'),
+  (5907, 'DS', 'Settlor', 'Settlor', 'String', 'DealerClientMapViewForm');
 -- The integrated net position window's table (read from the net position cache: the columns OrdersBookDAL reads NetPositionQuery
 -- by, in their order), and the positions of the trades this terminal placed, which the my net position window shows (a new user's
 -- login empties it).
