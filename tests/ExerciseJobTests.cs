@@ -98,6 +98,7 @@ namespace EltaDor.Tests
             {
                 book.Show();
                 entry.Show();
+                Assert.True(Field<ComboBox>(entry, "cboExchange").FindStringExact("FONSE") >= 0, "the exchange box offers FONSE");
                 entry.AddScrip("FONSE", "36001", "36001", "NIFTY", "NIFTY 25DEC2026 24000 CE");
                 Fill(Field<DataEntryView>(entry, "_exEntryView"), "50");
                 Field<Button>(entry, "btnSubmit").PerformClick();

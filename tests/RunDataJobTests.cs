@@ -242,6 +242,7 @@ namespace EltaDor.Tests
                 Form intention = OrderFormJobTests.Open(Commands.Dummy_DER_NEW, BuyOrSellType.Buy);
                 try
                 {
+                    Assert.True(OrderToolJobTests.Field<ComboBox>(intention, "cboExchange").FindStringExact("MCX") >= 0, "the exchange box offers MCX");
                     ((ISecurityToolbar)intention).AddScrip("MCX", scrip, scrip, scrip == "245101" ? "GOLDM" : "SILVERM", "");
                     OrderFormJobTests.Enter(intention, "txtClientCode", "CL001", "txtTotalQty", "2");
                     string said = OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(intention, "btnDeliveryIntention"));

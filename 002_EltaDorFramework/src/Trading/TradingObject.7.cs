@@ -117,11 +117,11 @@ namespace EltaDor.Framework.Trading
                 {
                     _exchangeList = ListService.GetListValue("EXCHANGELISTDERIVATIVE");
                 }
-                else if (orderType.Equals("EXENTRY"))
+                else if (orderType.Equals("EXENTRY") || orderType.Equals("EXERCISECONFIRM"))
                 {
                     _exchangeList = ListService.GetListValue("EXCHANGELISTDERIVATIVE");
                 }
-                else if ((orderType.Equals("DELIVERYINTENTIONORDER")) || (orderType.Equals("COMMODITYORDER")))
+                else if ((orderType.Equals("DELIVERYINTENTIONORDER")) || orderType.Equals("DI") || (orderType.Equals("COMMODITYORDER")))
                 {
                     _exchangeList = ListService.GetListValue("EXCHANGELISTCOMMODITIES");
                 }
