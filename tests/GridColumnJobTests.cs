@@ -436,7 +436,7 @@ namespace EltaDor.Tests
         // CL001 buys 4 RELIANCE on BSE from CL002 and sells them back: the integrated and my net position windows (made as their
         // menu items' branch makes them, with their window made first, as Mono needs), open all along, show CL001's net quantity
         // after each trade, my net position on Expiry and CL001 lists CL001's rows only; the error log tells of no read-only column.
-        // Then an MCX position of CL001 (commodity window), which my net position shows at the feed's price
+        // Then an MCX position of CL001 (commodity window), which my net position shows at the feed's price, with its M2M
         [Fact]
         public void NetPositionWindowsFollowTheTrades_AndMyNetPositionListsTheClientsRows()
         {
@@ -487,12 +487,13 @@ namespace EltaDor.Tests
                     OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, "btnSubmitComOrder"));
                     order.Close();
                 }
-                // my net position's row of CL001's GOLDM: the feed's price, its 2 lots
+                // my net position's row of CL001's GOLDM: the feed's price, its 2 lots, and an M2M of the lots times the contract size
+                // (the trade's ContractSize, the contract's PQFactor in run-data: 1) times the feed's price less the trade's
                 string[][] cells = null;
-                Func<string, string> gold = column => cells.Skip(1).Where(r => r[Array.IndexOf(cells[0], "ClientCode")] == "CL001" && r[Array.IndexOf(cells[0], "Exchange")] == "MCX")
-                    .Select(r => r[Array.IndexOf(cells[0], column)]).FirstOrDefault();
-                Assert.True(ToolJobTests.Pump(() => (cells = MarketTests.Cells(mine, "grdNetPositionIntegrated")) != null && double.TryParse(gold("MarketPrice"), out double price)
-                    && price != 0 && price != 72000 && gold("BuyLot") == "2.0000"), "MCX position at the feed's price: " + string.Join("|", cells.Select(r => string.Join(",", r))));
+                Func<string, double> gold = column => cells.Skip(1).Where(r => r[Array.IndexOf(cells[0], "ClientCode")] == "CL001" && r[Array.IndexOf(cells[0], "Exchange")] == "MCX")
+                    .Select(r => double.TryParse(r[Array.IndexOf(cells[0], column)], out double d) ? d : 0).FirstOrDefault();
+                Assert.True(ToolJobTests.Pump(() => (cells = MarketTests.Cells(mine, "grdNetPositionIntegrated")) != null && gold("MarketPrice") != 0 && gold("MarketPrice") != 72000
+                    && gold("BuyLot") == 2 && Math.Abs(gold("CalcM2M") - 2 * 1 * (gold("MarketPrice") - 72000)) < 0.01), "MCX position at the feed's price: " + string.Join("|", cells.Select(r => string.Join(",", r))));
             }
             finally
             {

@@ -391,8 +391,8 @@ namespace EltaDor.Stubs.TradingServer
             return a["Exchange"].Equals(b["Exchange"], StringComparison.OrdinalIgnoreCase) && a["Scrip"].Equals(b["Scrip"], StringComparison.OrdinalIgnoreCase);
         }
 
-        /// <summary>The fields the client sent with the order, with what the server gave it</summary>
-        private static Dictionary<string, string> OrderFields(Order order)
+        /// <summary>The fields the client sent with the order, with what the server gave it (a contract's ContractSize, its PQFactor)</summary>
+        private Dictionary<string, string> OrderFields(Order order)
         {
             Dictionary<string, string> fields = order.Fields.Where(f => !f.Key.Equals("Action", StringComparison.OrdinalIgnoreCase)
                 && !f.Key.Equals("OREORDERSEQUENCE", StringComparison.OrdinalIgnoreCase)).ToDictionary(f => f.Key, f => f.Value, StringComparer.OrdinalIgnoreCase);
@@ -413,7 +413,23 @@ namespace EltaDor.Stubs.TradingServer
             Put(fields, "OrderDate", order.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
             Put(fields, "OrderTime", order.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture));
             Put(fields, "LastModifiedDate", order.Modified.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
+            string factor = PQFactor(order);
+            if (factor != "")
+                Put(fields, "ContractSize", factor);
             return fields;
+        }
+
+        /// <summary>
+        /// The price-quantity factor (PQFactor) of the order's contract, named by its token or Scrip, in the exchange's scrip master
+        /// held (a derivative's or commodity's; an equity master has none): the contract size its trades and positions are valued by
+        /// </summary>
+        private string PQFactor(Order order)
+        {
+            DataTable master;
+            if (!_held.TryGetValue(order["Exchange"] + "ScripMaster", out master) || !master.Columns.Contains("PQFactor"))
+                return "";
+            return master.Rows.Cast<DataRow>().Where(r => order["Scrip"].Equals(Value(r, "Token"), StringComparison.OrdinalIgnoreCase)
+                || order["Scrip"].Equals(Value(r, "Scrip"), StringComparison.OrdinalIgnoreCase)).Select(r => Value(r, "PQFactor")).FirstOrDefault() ?? "";
         }
 
         /// <summary>Sets a field under the server's spelling of its key</summary>
