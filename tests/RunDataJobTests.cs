@@ -53,7 +53,7 @@ namespace EltaDor.Tests
         {
             // the data's clients' rows of an earlier test (the stand-in numbers its orders and trades from the start again)
             ReportJobTests.Db("DELETE FROM OrdersBook WHERE ClientCode LIKE 'CL00%'", "DELETE FROM Trade WHERE ClientCode LIKE 'CL00%'", "DELETE FROM TradeModifyLog WHERE ClientCode LIKE 'CL00%'",
-                "DELETE FROM NetPosition WHERE ClientCode LIKE 'CL00%'");
+                "DELETE FROM NetPosition WHERE ClientCode LIKE 'CL00%'", "DELETE FROM DPHoldingReport WHERE ClientCode LIKE 'CL00%'", "DELETE FROM ClientMargin WHERE ClientCode LIKE 'CL00%'");
             OrderBookTests.LogIn(_server, (IMainController)MainForm.GetTransparentProxy(), Controller, new ReportDataCache(), "DEALER1", "secret");
             // mnuDownloadMasters' window, with every exchange of the login checked (the main window shows it as a dialog)
             DownloadMasters masters = new DownloadMasters();
@@ -257,6 +257,61 @@ namespace EltaDor.Tests
             using (DatabaseHelper db = new DatabaseHelper())
                 Assert.Equal(new[] { "245101 2 TRADED", "245101 2 ACCEPTED" }, db.ExecuteDataTable("SELECT Scrip, Quantity, Status FROM OrdersBookQuery WHERE ClientCode = 'CL001' AND Exchange = 'MCX' ORDER BY OrderID")
                     .Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+        }
+
+        /// <summary>
+        /// Job 35: the client dashboard's reports (mnuClientDashboard; made as ClientDashboard.LoadReports makes them: its chart needs what Mono's
+        /// DataVisualization lacks), narrowed to CL001 as its client box does, show CL001's order, trade, position, downloaded margin and
+        /// holding, none of CL002's; CL001's next order shows in its order book as it comes
+        /// </summary>
+        [Fact]
+        public void ClientDashboardShowsTheChosenClientsOrdersTradesPositionMarginAndHoldings()
+        {
+            Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "CL001", "5", "2450"));
+            OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND Status = 'ACCEPTED'");
+            Assert.True(OrderBookTests.Submit(BuyOrSellType.SELL, "CL002", "5", "2450"));
+            OrderBookTests.Row("NetPositionQuery", "ClientCode = 'CL001'");
+            Form dashboard = new Form();
+            TabControl tabs = new TabControl { Dock = DockStyle.Fill };
+            dashboard.Controls.Add(tabs);
+            dashboard.Show();
+            Form[] reports = { new OrdersBookForm("1=2", true), new TradesForm("1=2", true), new NetPositionIntegratedForm("1=2", "ClientDashboard"),
+                new ClientMarginReportForm("1=2", true), new DPHoldingReport("1=2", true) };
+            try
+            {
+                OrderToolJobTests.WithOrderKeys(() =>
+                {
+                    foreach (Form report in reports)
+                    {
+                        tabs.TabPages.Add(new TabPage(report.Name));
+                        report.TopLevel = false;
+                        tabs.TabPages[tabs.TabCount - 1].Controls.Add(report);
+                        report.Show();
+                    }
+                    // the user opens each tab
+                    foreach (TabPage page in tabs.TabPages)
+                    {
+                        tabs.SelectedTab = page;
+                        Application.DoEvents();
+                    }
+                });
+                // the client box's code, as the client lookup gives it back (FetchAllDetail)
+                using (MapClientDAL clients = new MapClientDAL())
+                    Assert.Equal("ARJUN", clients.GetMapClientDetails("CL001").Tables[0].Rows[0]["ClientName"]);
+                foreach (Form report in reports)
+                    report.GetType().GetMethod("SetFilterFromDashboard").Invoke(report, new object[] { "CL001" });
+                string[] views = { "_orderView", "_tradeView", "_myNetPositionIntegratedView", "_ClientMarginReportView", "_dpHoldingView" };
+                string[] columns = { "Status Quantity", "BS Quantity", "Net_Qty", "SegmentAccount", "ScripName AvailableQty" };
+                Func<int, string[]> listed = tab => OrderToolJobTests.Field<VirtualGridDataView>(reports[tab], views[tab]).GetQuotePacketData().Cast<DataRow>()
+                    .Where(r => r["ClientCode"].ToString().StartsWith("CL00")).Select(r => r["ClientCode"] + " " + string.Join(" ", columns[tab].Split(' ').Select(c => r[c.Replace('_', ' ')]))).ToArray();
+                Assert.Equal(new[] { "CL001 TRADED 5", "CL001 B 5", "CL001 5", "CL001 MARGIN", "CL001 TATA CONSULTANCY SERVICES LTD 10" }, Enumerable.Range(0, views.Length).SelectMany(listed));
+                Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "CL001", "3", "2440"));
+                Assert.True(ToolJobTests.Pump(() => listed(0).Contains("CL001 ACCEPTED 3")), "the new order in the dashboard's order book");
+            }
+            finally
+            {
+                dashboard.Close();
+            }
         }
 
         /// <summary>
