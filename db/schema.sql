@@ -2202,6 +2202,8 @@ BEGIN
   DECLARE vInserted VARCHAR(5) DEFAULT 'False';
   DECLARE vType VARCHAR(20);
   DECLARE vDone INT DEFAULT 0;
+  -- a contract's lot size, which a new position's BuyLot and SellLot hold (as TradesDAL sets them) and NetPositionQuery counts lots by
+  DECLARE vLotSize BIGINT DEFAULT (SELECT MAX(m.LotSize) FROM ContractFeedCode m WHERE m.Exchange = P_Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip));
   -- 1. the trade, with the contract details of its order
   IF NOT EXISTS (SELECT 1 FROM Trade WHERE ExchangeTradeID = P_ExchangeTradeID AND ExchangeOrderNumber = P_ExchangeOrderNo AND Exchange = P_Exchange) THEN
     INSERT INTO Trade (ExchangeTradeID, ExchangeOrderNumber, OrderID, BrokerTranID, Exchange, `Group`, BuySellIndicator, Scrip,
@@ -2245,7 +2247,7 @@ BEGIN
       INSERT INTO NetPosition (ClientCode, ClientType, TradingAccount, Exchange, `Group`, Scrip, ScripCode, ScripName, Symbol,
         SymbolScripID, Series, UMC, InstrumentName, InstrumentType, StrikePrice, OptionType, ContractSize, ProductType, TradeType,
         NetPositionType, BuyQty, BuyAvg, SellQty, SellAvg, OpenPosition, OpenQuantity, OpenPrice, M2M, BPL, BEPrice, LastTradedPrice,
-        MarketPrice, LastUpdatedDate, LastUpdatedTime, DFCScripCode)
+        MarketPrice, LastUpdatedDate, LastUpdatedTime, DFCScripCode, BuyLot, SellLot)
       SELECT P_ClientCode, P_AccRefCode, P_TradingAccount, P_Exchange, P_Group, P_Scrip, o.ScripCode, o.ScripName, o.Symbol,
         o.SymbolScripID, o.Series, IFNULL(o.ScripCode, (SELECT MAX(m.Token) FROM ContractFeedCode m WHERE m.Exchange = P_Exchange
           AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip))), o.InstrumentName, o.InstrumentType, o.StrikePrice, o.OptionType, P_PQFactor, P_ProductType,
@@ -2255,7 +2257,7 @@ BEGIN
         IF(vDone = 0, P_OpenPrice, P_DailyOpenPrice), IF(vDone = 0, P_M2M, P_DailyM2M), IF(vDone = 0, P_BPL, P_DailyBPL),
         IF(vDone = 0, P_BEPrice, P_DailyBEPrice), P_Price, P_Price, P_LastUpdatedDate, P_LastUpdatedTime,
         CASE P_Exchange WHEN 'NSE' THEN CONCAT(o.Symbol, o.Series) WHEN 'BSE' THEN o.Symbol ELSE (SELECT MAX(m.ContractName)
-          FROM ContractFeedCode m WHERE m.Exchange = P_Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip)) END
+          FROM ContractFeedCode m WHERE m.Exchange = P_Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip)) END, vLotSize, vLotSize
       FROM (SELECT 1) one LEFT JOIN OrdersBook o ON o.OrderID = P_OrderID LIMIT 1;
       SET vInserted = 'True';
     END IF;

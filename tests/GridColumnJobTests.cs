@@ -436,7 +436,8 @@ namespace EltaDor.Tests
         // CL001 buys 4 RELIANCE on BSE from CL002 and sells them back: the integrated and my net position windows (made as their
         // menu items' branch makes them, with their window made first, as Mono needs), open all along, show CL001's net quantity
         // after each trade, my net position on Expiry and CL001 lists CL001's rows only; the error log tells of no read-only column.
-        // Then an MCX position of CL001 (commodity window), which my net position shows at the feed's price, with its M2M
+        // Then an MCX position of CL001 (commodity window), which my net position shows at the feed's price, with its M2M, and both windows
+        // in its lots; and a FONSE future of CL001 (derivative window), at the feed's price
         [Fact]
         public void NetPositionWindowsFollowTheTrades_AndMyNetPositionListsTheClientsRows()
         {
@@ -490,10 +491,27 @@ namespace EltaDor.Tests
                 // my net position's row of CL001's GOLDM: the feed's price, its 2 lots, and an M2M of the lots times the contract size
                 // (the trade's ContractSize, the contract's PQFactor in run-data: 1) times the feed's price less the trade's
                 string[][] cells = null;
-                Func<string, double> gold = column => cells.Skip(1).Where(r => r[Array.IndexOf(cells[0], "ClientCode")] == "CL001" && r[Array.IndexOf(cells[0], "Exchange")] == "MCX")
+                string exchange = "MCX";
+                Func<string, double> position = column => cells.Skip(1).Where(r => r[Array.IndexOf(cells[0], "ClientCode")] == "CL001" && r[Array.IndexOf(cells[0], "Exchange")] == exchange)
                     .Select(r => double.TryParse(r[Array.IndexOf(cells[0], column)], out double d) ? d : 0).FirstOrDefault();
-                Assert.True(ToolJobTests.Pump(() => (cells = MarketTests.Cells(mine, "grdNetPositionIntegrated")) != null && gold("MarketPrice") != 0 && gold("MarketPrice") != 72000
-                    && gold("BuyLot") == 2 && Math.Abs(gold("CalcM2M") - 2 * 1 * (gold("MarketPrice") - 72000)) < 0.01), "MCX position at the feed's price: " + string.Join("|", cells.Select(r => string.Join(",", r))));
+                Assert.True(ToolJobTests.Pump(() => (cells = MarketTests.Cells(mine, "grdNetPositionIntegrated")) != null && position("MarketPrice") != 0 && position("MarketPrice") != 72000
+                    && position("BuyLot") == 2 && Math.Abs(position("CalcM2M") - 2 * 1 * (position("MarketPrice") - 72000)) < 0.01), "MCX position at the feed's price: " + string.Join("|", cells.Select(r => string.Join(",", r))));
+                // the integrated window's row counts the same 2 lots, by the contract's lot size its new position holds
+                Assert.True(ToolJobTests.Pump(() => (cells = MarketTests.Cells(integrated, "grdNetPositionIntegrated")) != null && position("BuyLot") == 2), "integrated MCX lots: " + string.Join("|", cells.Select(r => string.Join(",", r))));
+                // a FONSE future: CL001 buys 75 NIFTY (a lot) in the derivative window from CL002; the feed quotes it as an F&O contract
+                // by its feed code (its '~' form), which the M2M pass prices at the feed's price, its M2M by the quantity
+                foreach (string client in new[] { "CL001", "CL002" })
+                {
+                    // mnuPlaceDervBuyOrders, mnuPlaceDervSellOrders
+                    Form order = OrderFormJobTests.Open(Commands.Cmd_NEWORDER_DERIVATIVE, client == "CL001" ? BuyOrSellType.Buy : BuyOrSellType.Sell);
+                    ((ISecurityToolbar)order).AddScrip("FONSE", "35001", "35001", "NIFTY", "NIFTY 28JAN2027");
+                    OrderFormJobTests.Enter(order, "txtDerOrderClient", client, "txtDerOrderTotalQty", "75", "txtDerOrderPrice", "24000");
+                    OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, "btnSubmitDerOrder"));
+                    order.Close();
+                }
+                exchange = "FONSE";
+                Assert.True(ToolJobTests.Pump(() => (cells = MarketTests.Cells(mine, "grdNetPositionIntegrated")) != null && position("MarketPrice") != 0 && position("MarketPrice") != 24000
+                    && Math.Abs(position("CalcM2M") - 75 * (position("MarketPrice") - 24000)) < 0.01), "FONSE position at the feed's price: " + string.Join("|", cells.Select(r => string.Join(",", r))));
             }
             finally
             {
