@@ -176,12 +176,14 @@ namespace EltaDor.Tests
         [Fact]
         public void AuctionInquiriesShowTheAuctionColumns()
         {
-            _api.Server.AddAuctions(new[] { "NSE|J3SCRIPAEQ|7001|500|250.50", "BSE|993305|7002|300|120.25" });
+            // the chain names an NSE auction's scrip by symbol and series, a BSE one's by its short name
+            _api.Server.AddAuctions(new[] { "NSE|J3SCRIPAEQ|7001|500|250.50", "BSE|J3SCRIPA|7002|300|120.25" });
             Form[] inquiries = { new AuctionInquiryForm(), new BseAuctionInquiryForm() };
             try
             {
-                // the auction's scrip, its number, quantity and price (the chain's packets carry no scrip master details)
-                string[][] auctions = { new[] { "J3SCRIPAEQ", "", "", "", "7001", "500", "250.50" }, new[] { "993305", "", "", "", "7002", "300", "120.25" } };
+                // the auction's scrip, the scrip master's company name, group (series) and tick size, the auction's number,
+                // quantity and price
+                string[][] auctions = { new[] { "J3SCRIPAEQ", "J3 TEST A LTD", "EQ", "0", "7001", "500", "250.50" }, new[] { "J3SCRIPA", "J3 TEST A LTD", "A", "0", "7002", "300", "120.25" } };
                 for (int i = 0; i < inquiries.Length; i++)
                 {
                     inquiries[i].Show();

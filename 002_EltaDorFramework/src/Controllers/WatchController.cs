@@ -2220,6 +2220,12 @@ namespace EltaDor.Framework.Controllers
                                 addScrip = true;
                                 if (pkt != null)
                                 {
+                                    // the chain's packets come without the scrip master's details (company name,
+                                    // group, tick size), looked up here as the derivative chain looks up its own
+                                    if (((QuotePacket)pkt).LookUpObject == null)
+                                    {
+                                        app.UpdateQuotePacket((pkt as QuotePacket));
+                                    }
                                     auctionPackets.Add(pkt);
                                     auctionKeys.Add(key);
                                 }
