@@ -355,7 +355,8 @@ namespace EltaDor.Tests
                     Find(calculator, entry[0]).Text = entry[1];
                 ((Button)Find(calculator, "btnCalculate")).PerformClick();
                 Assert.Equal("4.76", Find(calculator, "lblTheoreticalPrice").Text);
-                Assert.Equal(new BlackScholes(42, 40, 0.5, 0.2, 0.1, 0, 4.76, false).CalculateDelta('c').ToString("0.0000"), Find(calculator, "lblDelta").Text);
+                // textbook delta N(d1) and rho K T e^(-rT) N(d2) / 100 at the 10% rate
+                Assert.Equal("0.7791|0.1398", Find(calculator, "lblDelta").Text + "|" + Find(calculator, "lblRho").Text);
                 Assert.Equal(20.0, double.Parse(Find(calculator, "lblImpliedVolatility").Text), 0);
 
                 ((ComboBox)Find(calculator, "cboCallPut")).SelectedIndex = 1;

@@ -109,8 +109,8 @@ namespace EltaDor.Utility
                 double d1;
                 double retVal;
                 // The commodity branch leaves the rate out of d1 and discounts the whole result by
-                // exp(-r*T); the other branch puts the rate into d1 and scales by exp((r -
-                // dividend)*T).
+                // exp(-r*T); the other branch puts the rate less the dividend into d1 and scales by
+                // exp(-dividend*T).
                 if (this.IsOptionCommodity)
                 {
                     d1 = (Math.Log(this.spotPrice / this.strikePrice) + this.volatility * this.volatility / 2.0 * this.noOfDays)
@@ -120,9 +120,9 @@ namespace EltaDor.Utility
                 }
                 else
                 {
-                    d1 = (Math.Log(this.spotPrice / this.strikePrice) + (this.interestRate + this.volatility * this.volatility / 2.0) * this.noOfDays)
+                    d1 = (Math.Log(this.spotPrice / this.strikePrice) + (this.interestRate - this.dividend + this.volatility * this.volatility / 2.0) * this.noOfDays)
                             / (this.volatility * Math.Sqrt(this.noOfDays));
-                    retVal = this.ND(d1) * Math.Exp((this.interestRate - this.dividend) * this.noOfDays) / (this.spotPrice * this.volatility
+                    retVal = this.ND(d1) * Math.Exp(-this.dividend * this.noOfDays) / (this.spotPrice * this.volatility
                             * Math.Sqrt(this.noOfDays));
                 }
 
@@ -158,9 +158,9 @@ namespace EltaDor.Utility
                 }
                 else
                 {
-                    d1 = (Math.Log(this.spotPrice / this.strikePrice) + (this.interestRate + this.volatility * this.volatility / 2.0) * this.noOfDays)
+                    d1 = (Math.Log(this.spotPrice / this.strikePrice) + (this.interestRate - this.dividend + this.volatility * this.volatility / 2.0) * this.noOfDays)
                             / (this.volatility * Math.Sqrt(this.noOfDays));
-                    retVal = this.spotPrice * Math.Exp((this.interestRate - this.dividend) * this.noOfDays) * this.ND(d1) * Math.Sqrt(this.noOfDays);
+                    retVal = this.spotPrice * Math.Exp(-this.dividend * this.noOfDays) * this.ND(d1) * Math.Sqrt(this.noOfDays);
                     // Modified from 100 to 10000 on 31/May/06 to get the vega for 1% change in volatility, due to double conversion
                 }
 
@@ -240,17 +240,17 @@ namespace EltaDor.Utility
                 }
                 else
                 {
-                    d1 = (Math.Log(this.spotPrice / this.strikePrice) + (this.interestRate - this.volatility * this.volatility / 2.0) * this.noOfDays)
+                    d1 = (Math.Log(this.spotPrice / this.strikePrice) + (this.interestRate - this.dividend - this.volatility * this.volatility / 2.0) * this.noOfDays)
                                 / (this.volatility * Math.Sqrt(this.noOfDays));
                     if (CallPutFlag == 'c')
                     {
                         //call 
-                        rho = this.noOfDays * this.strikePrice * Math.Exp(-this.dividend * this.noOfDays) * this.CND(d1);
+                        rho = this.noOfDays * this.strikePrice * Math.Exp(-this.interestRate * this.noOfDays) * this.CND(d1);
                     }
                     else if (CallPutFlag == 'p')
                     {
                         //put
-                        rho = -this.noOfDays * this.strikePrice * Math.Exp(-this.dividend * this.noOfDays) * this.CND(-d1);
+                        rho = -this.noOfDays * this.strikePrice * Math.Exp(-this.interestRate * this.noOfDays) * this.CND(-d1);
                     }
                 }
                 // e.g. a rho of 12.345 becomes 1234.5, rounds to 1234, and gives 0.1234.
@@ -302,28 +302,28 @@ namespace EltaDor.Utility
                 else
                 {
                     d1 = (Math.Log(this.spotPrice / this.strikePrice)
-                                    + (this.interestRate + this.volatility * this.volatility / 2.0) * this.noOfDays) /
+                                    + (this.interestRate - this.dividend + this.volatility * this.volatility / 2.0) * this.noOfDays) /
                                      (this.volatility * Math.Sqrt(this.noOfDays));
                     d2 = d1 - this.volatility * Math.Sqrt(this.noOfDays);
                     if (CallPutFlag == 'c')
                     {
                         //call 
 
-                        theta = -(this.spotPrice * Math.Exp((this.interestRate - this.dividend) * this.noOfDays) * this.ND(d1) * this.volatility /
+                        theta = -(this.spotPrice * Math.Exp(-this.dividend * this.noOfDays) * this.ND(d1) * this.volatility /
                                              (2.0 * Math.Sqrt(this.noOfDays)))
-                                  - (this.interestRate - this.dividend) * this.spotPrice * Math.Exp((this.interestRate - this.dividend) *
+                                  - (-this.dividend) * this.spotPrice * Math.Exp(-this.dividend *
                                                                                                    this.noOfDays) * this.CND(d1)
-                                 - this.dividend * this.strikePrice * Math.Exp(-this.dividend * this.noOfDays) * this.CND(d2);
+                                 - this.interestRate * this.strikePrice * Math.Exp(-this.interestRate * this.noOfDays) * this.CND(d2);
                     }
                     else if (CallPutFlag == 'p')
                     {
                         //put
 
-                        theta = -this.spotPrice * Math.Exp((this.interestRate - this.dividend) * this.noOfDays) * this.ND(d1) * this.volatility /
+                        theta = -this.spotPrice * Math.Exp(-this.dividend * this.noOfDays) * this.ND(d1) * this.volatility /
                                     (2.0 * Math.Sqrt(this.noOfDays))
-                                + (this.interestRate - this.dividend) * this.spotPrice * Math.Exp((this.interestRate - this.dividend) *
+                                + (-this.dividend) * this.spotPrice * Math.Exp(-this.dividend *
                                                                                                 this.noOfDays) * this.CND(-d1)
-                                + this.dividend * this.strikePrice * Math.Exp(-this.dividend * this.noOfDays) * this.CND(-d2);
+                                + this.interestRate * this.strikePrice * Math.Exp(-this.interestRate * this.noOfDays) * this.CND(-d2);
                     }
                 }
                 // Converts a yearly theta to a daily one and rounds to 4 decimals: -36.5 / 365
@@ -366,17 +366,17 @@ namespace EltaDor.Utility
                 }
                 else
                 {
-                    d1 = (Math.Log(this.spotPrice / this.strikePrice) + (this.interestRate + this.volatility * this.volatility / 2.0) * this.noOfDays)
+                    d1 = (Math.Log(this.spotPrice / this.strikePrice) + (this.interestRate - this.dividend + this.volatility * this.volatility / 2.0) * this.noOfDays)
                             / (this.volatility * Math.Sqrt(this.noOfDays));
                     if (CallPutFlag == 'c')
                     {
                         //call 
-                        deltaExp = Math.Exp((this.interestRate - this.dividend) * this.noOfDays) * this.CND(d1);
+                        deltaExp = Math.Exp(-this.dividend * this.noOfDays) * this.CND(d1);
                     }
                     else if (CallPutFlag == 'p')
                     {
                         //put
-                        deltaExp = Math.Exp((this.interestRate - this.dividend) * this.noOfDays) * (this.CND(d1) - 1);
+                        deltaExp = Math.Exp(-this.dividend * this.noOfDays) * (this.CND(d1) - 1);
                     }
                 }
                 return Math.Round(deltaExp * 10000.0) / 10000.0;
@@ -657,8 +657,6 @@ namespace EltaDor.Utility
                 }
                 else
                 {
-                    // Unlike the other non-commodity d1 calculations, this one subtracts the
-                    // dividend inside the drift term.
                     d1 = (Math.Log(this.spotPrice / this.strikePrice) + (this.interestRate - this.dividend + this.volatility * this.volatility * 0.5) * this.noOfDays)
                                                                    / (this.volatility * Math.Sqrt(this.noOfDays));
                     d2 = d1 - this.volatility * Math.Sqrt(this.noOfDays);
