@@ -362,6 +362,14 @@ namespace EltaDor.Tests
                 ((ComboBox)Find(calculator, "cboCallPut")).SelectedIndex = 1;
                 ((Button)Find(calculator, "btnCalculate")).PerformClick();
                 Assert.Equal("0.81", Find(calculator, "lblTheoreticalPrice").Text);
+
+                // a call with a 5% dividend priced at 3.98: the volatility it implies is the 20% it was priced at
+                ((ComboBox)Find(calculator, "cboCallPut")).SelectedIndex = 0;
+                Find(calculator, "txtDividend").Text = "5";
+                Find(calculator, "txtMarketPrice").Text = "3.98";
+                ((Button)Find(calculator, "btnCalculate")).PerformClick();
+                Assert.Equal("3.98", Find(calculator, "lblTheoreticalPrice").Text);
+                Assert.Equal(20.0, double.Parse(Find(calculator, "lblImpliedVolatility").Text), 0);
             }
             finally
             {

@@ -404,10 +404,9 @@ namespace EltaDor.Utility
                 double micValue = actualMarketValue;
                 TAU = noOfDays;
 
-                // The rate is passed as both the rate and the carry, so exp((b - r)*T) is 1 and
-                // the dividend does not take part in the search.
+                // The carry is the rate less the dividend, as the theoretical price takes it.
                 double impliedVolatility = this.GetImpliedOptionVolatilityForCallOption(CallPutFlag, strikePriceparam,
-                                                                               spotPriceparam, noOfDays, riskfree, riskfree, micValue);
+                                                                               spotPriceparam, noOfDays, riskfree, riskfree - dividend, micValue);
 
                 if (double.IsInfinity(impliedVolatility) || double.IsNaN(impliedVolatility))
                 {
@@ -496,7 +495,7 @@ namespace EltaDor.Utility
             {
                 // If the market value is above the price at 500, the lower bound moves to 500, the
                 // bracket collapses to zero width, and 500 is returned.
-                temp_iv = this.GBlackScholesImplied(CallPutFlag, spot, strike, days, ir, ir, temp);
+                temp_iv = this.GBlackScholesImplied(CallPutFlag, spot, strike, days, ir, b, temp);
 
                 if (temp_iv > callOptionPrice)
                 {
