@@ -95,6 +95,13 @@ namespace EltaDor.Tests
                 Func<DataRow[]> orders = () => { using (OrdersBookDAL dal = new OrdersBookDAL()) return dal.GetOrdersDetails("OrdersBookQuery", null, "ClientCode = 'J5C'").Select(); };
                 Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return orders().Length == 4; }, FeedServerTests.Timeout), "slices placed");
                 Assert.Equal(Enumerable.Repeat("RELIANCE B 25 101.50", 4), orders().Select(o => o["Scrip"] + " " + o["BS"] + " " + o["Quantity"] + " " + Convert.ToDouble(o["Price"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)));
+                // mnuSlicingOrderReport's window (as UserCommands_ClickEvent makes it) lists the order, all of it placed, as Completed with its four slices
+                EltaDor.UI.Forms.Orders.SlicingOrderReport report = new EltaDor.UI.Forms.Orders.SlicingOrderReport();
+                report.Show();
+                ((ComboBox)Find(report, "cboStatus")).SelectedItem = "Completed";
+                Assert.Equal(new[] { "J5C RELIANCE 100 Completed 4" }, ((DataGridView)Find(report, "grdSliceOrders")).Rows.Cast<DataGridViewRow>()
+                    .Select(r => (DataRowView)r.DataBoundItem).Select(r => r["ClientCode"] + " " + r["Symbol"] + " " + r["TotalSlicingQty"] + " " + r["SlicingStatus"] + " " + r["SliceCount"]));
+                report.Close();
             }
             finally
             {

@@ -241,6 +241,54 @@ namespace EltaDor.Tests
             report.Dispose();
         }
 
+        /// <summary>Job 13: from the SIP report's grid menu, View Portfolio shows the plan's scrip as the server sends it, and Cancel cancels the plan</summary>
+        [Fact]
+        public void SipReportShowsAPlansPortfolioAndCancelsIt()
+        {
+            Frequencies();
+            Sip("J2 PLAN", "J2SIPC", "5000", "BSE", "500325");
+            Form report = Open("Orders.SystematicInvestmentPlanReport");
+            VirtualGridDataView sips = Field<VirtualGridDataView>(report, "_sipDataReport");
+            ContextMenuStrip menu = Field<ContextMenuStrip>(report, "cxtSIPReport");
+            // the plan as the report lists it after Refresh and Go, once the server's plans (SIPMASTER) have come in the state asked for
+            Func<string, string> listed = state =>
+            {
+                Field<Button>(report, "btnRefresh").PerformClick();
+                Assert.True(SpinWait.SpinUntil(() => Rows("SELECT * FROM SIPDetailMaster WHERE ClientCode = 'J2SIPC' AND " + state, "").Rows.Count == 1, Timeout), state);
+                Field<Button>(report, "btnGo").PerformClick();
+                SpinWait.SpinUntil(() => { Application.DoEvents(); return Book(sips).Length == 1; }, Timeout);
+                // the user selects its row and opens the grid's menu
+                report.Activate();
+                Field<Control>(report, "grdSIPReport").Focus();
+                sips.SetSelectedItem(1, new System.Collections.ArrayList { 1 });
+                menu.Show(report, new System.Drawing.Point(5, 5));
+                Application.DoEvents();
+                menu.Close();
+                return string.Join(" ", Book(sips).Select(r => r["SIPName"] + " " + r["SIPStatus"]));
+            };
+            Assert.Equal("J2 PLAN NOTSTARTED", listed("IsActive = 1"));
+            string portfolio = "";
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    // the main window hands the plan's downloaded scrips to the portfolio window the report opened
+                    Form shown = Application.OpenForms.OfType<EltaDor.UI.Forms.Orders.SystematicInvestmentPlan>().FirstOrDefault(f => f.Modal);
+                    if (shown == null || !MainForm.Calls.Contains("RefreshViewAfterDownloadCompleted(SIPTRANSACTIONDETAILS)"))
+                        return;
+                    ((IRefreshForm)shown).RefreshForm();
+                    portfolio = string.Join(";", Field<DataGridView>(shown, "grdScrips").Rows.Cast<DataGridViewRow>().Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))));
+                    shown.DialogResult = DialogResult.OK;
+                };
+                timer.Start();
+                menu.Items["ViewPortfolio"].PerformClick();
+            }
+            Assert.Equal("BSE,500325,B,100,0", portfolio);
+            Assert.Equal("Are You Sure you Want To Cancel this SIPCode " + Book(sips)[0]["SIPCode"] + " (J2 PLAN) for J2SIPC|", Answer(DialogResult.Yes, menu.Items["cancelToolStripMenuItem"].PerformClick));
+            Assert.Equal("J2 PLAN CANCELLED", listed("IsActive = 0"));
+            report.Dispose();
+        }
+
         /// <summary>Job 13: a SIP without a name is refused by the SIP window</summary>
         [Fact]
         public void SipWithoutANameIsRefused()

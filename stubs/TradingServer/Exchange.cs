@@ -1,7 +1,7 @@
 // Stands in for the trading server's order book: the orders, trades and net positions behind its
 // order confirmations, trade messages and OrderHistory / Trade / NetPosition / TradeModifyLog and online backup reports, the order instructions of its OI book reports,
 // the DealerClientMap / ActiveClient reports of a dealer's clients, and the systematic investment plans of its SIPMASTER report with
-// the refused orders of their instalments (SIPRejectedReport).
+// their scrips (SIPTransaction), their Start/Stop/Cancel and the refused orders of their instalments (SIPRejectedReport).
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -251,10 +251,20 @@ namespace EltaDor.Stubs.TradingServer
         /// the frequency as DisclosedQuantity, the start and end dates as CounterPartyBrokerId and BuySellIndicator, the amount as Price,
         /// the plan's code as OriginalRemainingQty): a new plan (code 0) is numbered and kept, a modify replaces the terms of the user's
         /// plan of that code; a new plan due (its next trigger date, Warehouse, today or before) places its first instalment. Returns the plan's
-        /// code; refusals throw ArgumentException with the text for the client.
+        /// code; refusals throw ArgumentException with the text for the client. An update (Action updateSIP, from the SIP report's
+        /// Start, Stop and Cancel) sets the status (isSquareOff: 1 started, 0 not started, 2 cancelled) of the user's plan of the code (MatchInd).
         /// </summary>
         public long Sip(string user, Dictionary<string, string> fields, List<Message> messages)
         {
+            if (Server.Get(fields, "Action").Equals("updateSIP", StringComparison.OrdinalIgnoreCase))
+            {
+                Order plan = _sips.FirstOrDefault(s => s.User.Equals(user, StringComparison.OrdinalIgnoreCase) && s.Id.ToString() == Server.Get(fields, "MatchInd"));
+                if (plan == null)
+                    throw new ArgumentException("SIP " + Server.Get(fields, "MatchInd") + " not found");
+                plan.Status = Server.Get(fields, "isSquareOff") == "1" ? "STARTED" : Server.Get(fields, "isSquareOff") == "2" ? "CANCELLED" : "ACCEPTED";
+                plan.Modified = DateTime.Now;
+                return plan.Id;
+            }
             if (!Server.Get(fields, "Action").Equals("CREATESIP", StringComparison.OrdinalIgnoreCase))
                 throw new ArgumentException("Action " + Server.Get(fields, "Action") + " is not served");
             if (Server.Get(fields, "AuctionNo") == "" || Server.Get(fields, "ClientCode") == "")
@@ -713,8 +723,24 @@ namespace EltaDor.Stubs.TradingServer
                     foreach (Order s in _sips.Where(s => wanted(s) && (sipCode == "" || sipCode == "0" || sipCode == s.Id.ToString())
                         && (frequency == "" || frequency == "-1" || frequency == s["DisclosedQuantity"])))
                         Row(table, s.Id, s["AuctionNo"], s["OrderType"], Client(s), "", s["Price"], s["Quantity"], s["TriggerPrice"], s["DisclosedQuantity"],
-                            s["CounterPartyBrokerId"], s["BuySellIndicator"], s["Warehouse"], "", 1, s["Source"], s.User,
+                            s["CounterPartyBrokerId"], s["BuySellIndicator"], s["Warehouse"], s.Status == "STARTED" ? s.Modified.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : "",
+                            s.Status == "CANCELLED" ? 0 : 1, s["Source"], s.User,
                             s.Time.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture), s.User, s.Modified.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
+                    break;
+                case "SIPTRANSACTION":
+                    // the scrips of the user's plan whose code is asked for (ReportType), at their last traded prices
+                    Columns(table, "SIPCode Exchange Scrip BuySellIndicator WeightedPercent LTP Quantity Value Priority");
+                    foreach (Order s in _sips.Where(s => s.User.Equals(user, StringComparison.OrdinalIgnoreCase) && s.Id.ToString() == Server.Get(request, "ReportType")))
+                    {
+                        int priority = 0;
+                        foreach (string[] planned in s["DeliveryTerms"].Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(e => e.Split(',')))
+                        {
+                            Trade last = _trades.LastOrDefault(t => Same(t.Order, new Order { Fields = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase) { { "Exchange", planned[0] }, { "Scrip", planned[1] } } }));
+                            int quantity;
+                            int.TryParse(planned[4], out quantity);
+                            Row(table, s.Id, planned[0], planned[1], planned[2], planned[3], F(last == null ? 0 : last.Price), quantity, F(quantity * (last == null ? 0 : last.Price)), ++priority);
+                        }
+                    }
                     break;
                 case "SIPREJECTEDREPORT":
                     // the instalment orders of the user's plans that were refused, with the reason

@@ -579,7 +579,7 @@ namespace EltaDor.Framework.Views
                         string temp = "Completed";
                         using (OrderSliceDAL orderslice = new OrderSliceDAL())
                         {
-                            if ((this._qtySlicing - totalSlicing).Equals(0))
+                            if ((this._qtySlicing - totalSlicing * QtyPerSlicing).Equals(0))
                             {
                                 orderslice.UpdateTabledata("Update sliceorder set SlicingStatus= '" + temp + "', Completed = " + 1 + " where OrderSliceId = " + Convert.ToInt32(trow["OrderSliceId"].ToString()));
                             }
@@ -838,7 +838,7 @@ namespace EltaDor.Framework.Views
                         string temp = "Completed";
                         using (OrderSliceDAL orderslice = new OrderSliceDAL())
                         {
-                            if ((this._qtySlicing - totalSlicing).Equals(0))
+                            if ((this._qtySlicing - totalSlicing * QtyPerSlicing).Equals(0))
                             {
                                 orderslice.UpdateTabledata("Update sliceorder set SlicingStatus= '" + temp + "', Completed = " + 1 + " where OrderSliceId = " + Convert.ToInt32(trow["OrderSliceId"].ToString()));
                             }
