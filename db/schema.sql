@@ -2079,11 +2079,13 @@ BEGIN
       P_Message, P_ErrorCode, P_AccRefCode, P_AccRefCode, P_OrderPlacedBy, P_OrderInitiator, P_UserRemarks, P_CPBrokerId,
       P_AuctionNo, P_ProtectionPer, P_ContractSize, P_SegmentAccount, P_OrderDateTime, P_OrderDateTime);
   END IF;
-  -- The contract columns (Code, Symbol ...) the order book's modify and cancel look the scrip up by, from the scrip master.
+  -- The contract columns (Code, Symbol ...) the order book's modify and cancel look the scrip up by, from the scrip master, with
+  -- the symbol and instrument type (an equity master's scrip is EQUITIES, as LookUpService names it) its trades take.
   UPDATE OrdersBook o JOIN (SELECT 'NSE' AS Exchange, Token, Scrip, ShortName, Series, CompanyName FROM NSEScripMaster
     UNION ALL SELECT 'BSE', Token, Scrip, ShortName, Series, CompanyName FROM BSEScripMaster) s
     ON s.Exchange = o.Exchange AND P_Scrip IN (CAST(s.Token AS CHAR), s.Scrip, s.ShortName)
-    SET o.ScripCode = s.Token, o.Symbol = s.ShortName, o.Series = s.Series, o.ScripName = s.CompanyName
+    SET o.ScripCode = s.Token, o.Symbol = s.ShortName, o.SymbolScripID = s.ShortName, o.Series = s.Series, o.ScripName = s.CompanyName,
+      o.InstrumentType = 'EQUITIES'
   WHERE o.OrderID = P_OrderID;
   -- Every state of the order is kept in its history.
   INSERT INTO OrderHistory SELECT o.*, NULL FROM OrdersBook o WHERE o.OrderID = P_OrderID LIMIT 1;

@@ -315,6 +315,43 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Job 29: CL001's buy of the data's BSE RELIANCE traded against CL002's sell, the dealer's two trades, shows once each in the
+        /// trades ticker (mnuTickerTrades), as the main window builds the strip (IntializeTicker) and shows it (AddAndShowTicker): the
+        /// dealer's trades loaded and drawn, then the portfolio every strip is shown with added
+        /// </summary>
+        [Fact]
+        public void TradesTickerShowsEachOfTheDealersTradesOnce()
+        {
+            Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "CL001", "5", "2450"));
+            OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND Status = 'ACCEPTED'");
+            Assert.True(OrderBookTests.Submit(BuyOrSellType.SELL, "CL002", "5", "2450"));
+            foreach (string client in new[] { "CL001", "CL002" })
+                OrderBookTests.Row("TradeDetails", "ClientCode = '" + client + "'");
+            EltaDor.CustomControls.Ticker ticker = new EltaDor.CustomControls.Ticker { Name = "tickerTrades", MaxItemsCanbeKept = 10, UpTrendImage = new System.Drawing.Bitmap(9, 9),
+                DownTrendImage = new System.Drawing.Bitmap(9, 9), NoTrendImage = new System.Drawing.Bitmap(9, 9) };
+            Form main = new Form();
+            main.Controls.Add(ticker);
+            try
+            {
+                main.Show();
+                DataTable trades;
+                using (OrdersBookDAL orders = new OrdersBookDAL())
+                    TickerView._tickerTrade = trades = orders.GetTradeOrdersDetails("Trade", null, String.Format(" OrderPlacedBy='{0}'", EltaDorApplication.DealerInfo.ClientCode));
+                // the trades strip reads the trade table, not the rows it is given
+                ticker.ViewTicker.LoadPortPolioDetails(null);
+                ticker.ViewTicker.AddPortfolio(0);
+                Assert.Equal(new[] { "CL001 RELIANCE EQUITIES", "CL002 RELIANCE EQUITIES" }, trades.Select("ClientCode LIKE 'CL00%'", "ClientCode")
+                    .Select(r => r["ClientCode"] + " " + r["SymbolScripID"] + " " + r["InstrumentType"]));
+                Assert.Equal(trades.Rows.Count, ((IList)typeof(EltaDor.CustomControls.Ticker).GetField("_items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ticker)).Count);
+            }
+            finally
+            {
+                ticker.HideTradeTicker();
+                main.Close();
+            }
+        }
+
+        /// <summary>
         /// A trade chosen in the trade book and modified (Modify of its menu) to a new product in the order window the main window opens
         /// for it, as the server's reply tells: with the trade book still open, Modified &amp; Cancelled Trades lists it under its new product
         /// </summary>

@@ -62,10 +62,13 @@ namespace EltaDor.Framework.Views
 
         /// <summary>
         /// A non-zero id loads that portfolio's scrips; zero builds the list from open net
-        /// positions plus holdings with available quantity.
+        /// positions plus holdings with available quantity. The trades ticker has no portfolio:
+        /// its trades are loaded and drawn when it is shown.
         /// </summary>
         public void AddPortfolio(int protfolioID)
         {
+            if (((Control)_ticker).Name.Trim().ToUpper().Equals("TICKERTRADES"))
+                return;
             if (protfolioID != 0)
             {
                 DataTable dtScrips;
