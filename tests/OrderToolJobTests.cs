@@ -241,7 +241,10 @@ namespace EltaDor.Tests
             report.Dispose();
         }
 
-        /// <summary>Job 13: from the SIP report's grid menu, View Portfolio shows the plan's scrip as the server sends it, and Cancel cancels the plan</summary>
+        /// <summary>
+        /// Job 13: from the SIP report's grid menu, Modify keeps the plan's scrip, which View Portfolio shows as the server sends it, SIPDetails shows
+        /// the plan's instalment, and Cancel cancels the plan
+        /// </summary>
         [Fact]
         public void SipReportShowsAPlansPortfolioAndCancelsIt()
         {
@@ -267,24 +270,42 @@ namespace EltaDor.Tests
                 return string.Join(" ", Book(sips).Select(r => r["SIPName"] + " " + r["SIPStatus"]));
             };
             Assert.Equal("J2 PLAN NOTSTARTED", listed("IsActive = 1"));
-            string portfolio = "";
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            // what read takes from the window of the type the grid menu's item opens as a dialog (the item's question answered Yes), once the main
+            // window has been told of the download (if any) the window asked for, or the wait is over; the main window then hands it to the window
+            Func<string, Type, string, Func<Form, string>, string> dialog = (item, type, download, read) =>
             {
-                timer.Tick += delegate
+                string taken = null;
+                DateTime asked = DateTime.Now;
+                using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
                 {
-                    // the main window hands the plan's downloaded scrips to the portfolio window the report opened
-                    Form shown = Application.OpenForms.OfType<EltaDor.UI.Forms.Orders.SystematicInvestmentPlan>().FirstOrDefault(f => f.Modal);
-                    if (shown == null || !MainForm.Calls.Contains("RefreshViewAfterDownloadCompleted(SIPTRANSACTIONDETAILS)"))
-                        return;
-                    ((IRefreshForm)shown).RefreshForm();
-                    portfolio = string.Join(";", Field<DataGridView>(shown, "grdScrips").Rows.Cast<DataGridViewRow>().Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))));
-                    shown.DialogResult = DialogResult.OK;
-                };
-                timer.Start();
-                menu.Items["ViewPortfolio"].PerformClick();
-            }
-            Assert.Equal("BSE,500325,B,100,0", portfolio);
-            Assert.Equal("Are You Sure you Want To Cancel this SIPCode " + Book(sips)[0]["SIPCode"] + " (J2 PLAN) for J2SIPC|", Answer(DialogResult.Yes, menu.Items["cancelToolStripMenuItem"].PerformClick));
+                    timer.Tick += delegate
+                    {
+                        Form shown = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.DialogResult == DialogResult.None);
+                        if (shown != null && !type.IsInstanceOfType(shown))
+                            shown.DialogResult = DialogResult.Yes;
+                        if (shown == null || !type.IsInstanceOfType(shown) || (download != null && !MainForm.Calls.Contains("RefreshViewAfterDownloadCompleted(" + download + ")") && DateTime.Now - asked < Timeout))
+                            return;
+                        if (download != null)
+                            ((IRefreshForm)shown).RefreshForm();
+                        taken = read(shown);
+                        shown.DialogResult = DialogResult.OK;
+                    };
+                    timer.Start();
+                    menu.Items[item].PerformClick();
+                }
+                return taken;
+            };
+            // Modify, submitted as the plan stands (no modify sends the plan's scrips), keeps the plan's scrips, which View Portfolio shows
+            Assert.Equal("Request sent for J2 PLAN.", dialog("toolStripMenuItem1", typeof(EltaDor.UI.Forms.Orders.SystematicInvestmentPlan), null,
+                f => { Field<Button>(f, "btnSubmit").PerformClick(); return Field<Label>(f, "lblStatus").Text; }));
+            Assert.Equal("BSE,500325,B,100,0", dialog("ViewPortfolio", typeof(EltaDor.UI.Forms.Orders.SystematicInvestmentPlan), "SIPTRANSACTIONDETAILS", f => string.Join(";",
+                Field<DataGridView>(f, "grdScrips").Rows.Cast<DataGridViewRow>().Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))))));
+            // SIPDetails shows the plan's instalment, refused for want of a price (no trade of the scrip)
+            string code = Book(sips)[0]["SIPCode"].ToString();
+            Assert.Equal(code + " J2SIPC DELIVERY BSE 500325 B 0 " + DateTime.Today.ToString("yyyy-MM-dd") + " REJECTED", dialog("SIPDetails", typeof(EltaDor.UI.Forms.Orders.SystemInvestmentPlanDetails), "SIPDETAILTABLE",
+                f => string.Join(";", ((DataTable)Field<DataGridView>(f, "grdDetails").DataSource).Rows.Cast<DataRow>().Select(r => string.Join(" ", r["SIPCode"], r["ClientCode"], r["TradingAccount"],
+                    r["Exchange"], r["Scrip"], r["BuySellIndicator"], r["Quantity"], r["TriggerDate"], r["Status"])))));
+            Assert.Equal("Are You Sure you Want To Cancel this SIPCode " + code + " (J2 PLAN) for J2SIPC|", Answer(DialogResult.Yes, menu.Items["cancelToolStripMenuItem"].PerformClick));
             Assert.Equal("J2 PLAN CANCELLED", listed("IsActive = 0"));
             report.Dispose();
         }

@@ -1,7 +1,7 @@
 // Stands in for the trading server's order book: the orders, trades and net positions behind its
 // order confirmations, trade messages and OrderHistory / Trade / NetPosition / TradeModifyLog and online backup reports, the order instructions of its OI book reports,
 // the DealerClientMap / ActiveClient reports of a dealer's clients, and the systematic investment plans of its SIPMASTER report with
-// their scrips (SIPTransaction), their Start/Stop/Cancel and the refused orders of their instalments (SIPRejectedReport).
+// their scrips (SIPTransaction), their Start/Stop/Cancel, their instalment orders (SIPDetails) and the refused ones (SIPRejectedReport).
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -250,9 +250,9 @@ namespace EltaDor.Stubs.TradingServer
         /// A systematic investment plan as the SIP window sends it (Action CREATESIP, its terms under order keys: the name as AuctionNo,
         /// the frequency as DisclosedQuantity, the start and end dates as CounterPartyBrokerId and BuySellIndicator, the amount as Price,
         /// the plan's code as OriginalRemainingQty): a new plan (code 0) is numbered and kept, a modify replaces the terms of the user's
-        /// plan of that code; a new plan due (its next trigger date, Warehouse, today or before) places its first instalment. Returns the plan's
-        /// code; refusals throw ArgumentException with the text for the client. An update (Action updateSIP, from the SIP report's
-        /// Start, Stop and Cancel) sets the status (isSquareOff: 1 started, 0 not started, 2 cancelled) of the user's plan of the code (MatchInd).
+        /// plan of that code, keeping those it leaves blank (the scrips, DeliveryTerms, which no modify sends); a new plan due (its next trigger
+        /// date, Warehouse, today or before) places its first instalment. Returns the plan's code; refusals throw ArgumentException with the
+        /// text for the client. An update (Action updateSIP, from the SIP report's Start, Stop and Cancel) sets the status (isSquareOff: 1 started, 0 not started, 2 cancelled) of the user's plan of the code (MatchInd).
         /// </summary>
         public long Sip(string user, Dictionary<string, string> fields, List<Message> messages)
         {
@@ -276,6 +276,9 @@ namespace EltaDor.Stubs.TradingServer
             bool added = sip == null;
             if (added)
                 _sips.Add(sip = new Order { User = user, Id = ++_sipNo });
+            if (!added)
+                foreach (KeyValuePair<string, string> kept in sip.Fields.Where(f => Server.Get(fields, f.Key) == ""))
+                    fields[kept.Key] = kept.Value;
             sip.Fields = fields;
             sip.Modified = DateTime.Now;
             DateTime due;
@@ -285,6 +288,7 @@ namespace EltaDor.Stubs.TradingServer
         }
 
         private readonly List<Tuple<Order, object[]>> _sipRejected = new List<Tuple<Order, object[]>>();
+        private readonly List<Tuple<Order, Order>> _sipPlaced = new List<Tuple<Order, Order>>();
 
         /// <summary>
         /// A plan's instalment: an order of each of its scrips (DeliveryTerms: exchange, scrip, B/S, weight and quantity, entries separated by ';')
@@ -315,7 +319,7 @@ namespace EltaDor.Stubs.TradingServer
                         cash += double.TryParse(Value(m, "CashDeposited"), NumberStyles.Float, CultureInfo.InvariantCulture, out deposited) ? deposited : 0;
                     if (fields["BuySellIndicator"] == "B" && quantity * price > cash)
                         throw new ArgumentException("Insufficient funds: " + F(cash) + " for " + F(quantity * price));
-                    Execute(sip.User, fields, messages);
+                    _sipPlaced.Add(Tuple.Create(sip, Execute(sip.User, fields, messages)));
                 }
                 catch (ArgumentException e)
                 {
@@ -741,6 +745,18 @@ namespace EltaDor.Stubs.TradingServer
                             Row(table, s.Id, planned[0], planned[1], planned[2], planned[3], F(last == null ? 0 : last.Price), quantity, F(quantity * (last == null ? 0 : last.Price)), ++priority);
                         }
                     }
+                    break;
+                case "SIPDETAILS":
+                    // the instalment orders of the user's plan whose code is asked for (ReportType, 0 for all): those placed in their order's state, those
+                    // refused as REJECTED; the terminal stores only a reply named SIPDetails2 (as SIPDetailTable)
+                    table.TableName = "SIPDetails2";
+                    Columns(table, "SIPCode TranID ClientCode TradingAccount Exchange Scrip BuySellIndicator Quantity Price TriggerDate Status");
+                    Func<Order, bool> plan = s => s.User.Equals(user, StringComparison.OrdinalIgnoreCase) && (Server.Get(request, "ReportType") == "0" || Server.Get(request, "ReportType") == s.Id.ToString());
+                    foreach (Tuple<Order, Order> placed in _sipPlaced.Where(p => plan(p.Item1)))
+                        Row(table, placed.Item1.Id, placed.Item2.Id, Client(placed.Item2), placed.Item2["TradingAccount"], placed.Item2["Exchange"], placed.Item2["Scrip"], placed.Item2.Side,
+                            placed.Item2.Quantity, F(placed.Item2.Price), placed.Item2.Time.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), placed.Item2.Status);
+                    foreach (object[] refused in _sipRejected.Where(r => plan(r.Item1)).Select(r => r.Item2))
+                        Row(table, new[] { refused[1], refused[0] }.Concat(refused.Skip(2).Take(8)).Concat(new object[] { "REJECTED" }).ToArray());
                     break;
                 case "SIPREJECTEDREPORT":
                     // the instalment orders of the user's plans that were refused, with the reason
