@@ -1675,14 +1675,15 @@ DELIMITER ;
 
 -- A derivative or commodity contract as the feed quotes it: its token (the UMC), the code the program subscribes it by
 -- (LookUpService's DFCSCRIPCODE of these masters, their ContractName) and its lot size (a commodity's M2M is counted in lots);
--- an order names the contract by its token or Scrip
+-- an order names the contract by its token or Scrip. With the details an order takes (its ScripName as TradeController's
+-- GetExternalObjects takes it: the company name, FOBSE's short name)
 CREATE OR REPLACE VIEW `ContractFeedCode` AS
-SELECT 'FONSE' AS Exchange, Token, Scrip, ContractName, LotSize FROM FONSEScripMaster
-UNION ALL SELECT 'FOBSE', Token, Scrip, ContractName, LotSize FROM FOBSEScripMaster
-UNION ALL SELECT 'CDNSE', Token, Scrip, ContractName, LotSize FROM CDNSEScripMaster
-UNION ALL SELECT 'CDBSE', Token, Scrip, ContractName, LotSize FROM CDBSEScripMaster
-UNION ALL SELECT 'MCX', Token, Scrip, ContractName, LotSize FROM MCXScripMaster
-UNION ALL SELECT 'NCDEX', Token, Scrip, ContractName, LotSize FROM NCDEXScripMaster;
+SELECT 'FONSE' AS Exchange, Token, Scrip, ContractName, LotSize, ShortName, CompanyName AS ScripName, InstrumentName, ExpiryDate, StrikePrice, OptionType FROM FONSEScripMaster
+UNION ALL SELECT 'FOBSE', Token, Scrip, ContractName, LotSize, ShortName, ShortName, InstrumentName, ExpiryDate, StrikePrice, OptionType FROM FOBSEScripMaster
+UNION ALL SELECT 'CDNSE', Token, Scrip, ContractName, LotSize, ShortName, CompanyName, InstrumentName, ExpiryDate, StrikePrice, OptionType FROM CDNSEScripMaster
+UNION ALL SELECT 'CDBSE', Token, Scrip, ContractName, LotSize, ShortName, CompanyName, InstrumentName, ExpiryDate, StrikePrice, OptionType FROM CDBSEScripMaster
+UNION ALL SELECT 'MCX', Token, Scrip, ContractName, LotSize, ShortName, CompanyName, InstrumentName, ExpiryDate, StrikePrice, OptionType FROM MCXScripMaster
+UNION ALL SELECT 'NCDEX', Token, Scrip, ContractName, LotSize, ShortName, CompanyName, InstrumentName, ExpiryDate, StrikePrice, OptionType FROM NCDEXScripMaster;
 
 CREATE OR REPLACE VIEW `NetPositionQuery` AS
 SELECT PriceCacheKey(n.Exchange, n.UMC) AS ExchangeId, n.Scrip, n.NetPositionId, 0 AS IsUpdate, n.ClientCode, n.TradingAccount, n.Exchange,
@@ -2087,6 +2088,14 @@ BEGIN
     SET o.ScripCode = s.Token, o.Symbol = s.ShortName, o.SymbolScripID = s.ShortName, o.Series = s.Series, o.ScripName = s.CompanyName,
       o.InstrumentType = 'EQUITIES'
   WHERE o.OrderID = P_OrderID;
+  -- A derivative's or commodity's from its master, as GetExternalObjects takes a trade's: its series the expiry (LookUpService's
+  -- SEREXP), its instrument type FUTURES, OPTIONS or SPREAD by its InstrumentName (LookUpService's INSTRUMENTTYPE).
+  UPDATE OrdersBook o JOIN ContractFeedCode m ON m.Exchange = o.Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip)
+    SET o.ScripCode = m.Token, o.Symbol = m.ShortName, o.SymbolScripID = m.ShortName, o.Series = UPPER(DATE_FORMAT(m.ExpiryDate, '%d%b%Y')),
+      o.ScripName = m.ScripName, o.InstrumentName = m.InstrumentName, o.ExpiryDate = m.ExpiryDate, o.StrikePrice = m.StrikePrice,
+      o.InstrumentType = CASE LEFT(m.InstrumentName, 3) WHEN 'FUT' THEN 'FUTURES' WHEN 'OPT' THEN 'OPTIONS' WHEN 'SPR' THEN 'SPREAD' END,
+      o.OptionType = IF(m.InstrumentName LIKE 'OPT%', m.OptionType, '')
+  WHERE o.OrderID = P_OrderID;
   -- Every state of the order is kept in its history.
   INSERT INTO OrderHistory SELECT o.*, NULL FROM OrdersBook o WHERE o.OrderID = P_OrderID LIMIT 1;
   SELECT * FROM OrdersBookCacheRow WHERE OrderID = P_OrderID;
@@ -2251,8 +2260,7 @@ BEGIN
         NetPositionType, BuyQty, BuyAvg, SellQty, SellAvg, OpenPosition, OpenQuantity, OpenPrice, M2M, BPL, BEPrice, LastTradedPrice,
         MarketPrice, LastUpdatedDate, LastUpdatedTime, DFCScripCode, BuyLot, SellLot)
       SELECT P_ClientCode, P_AccRefCode, P_TradingAccount, P_Exchange, P_Group, P_Scrip, o.ScripCode, o.ScripName, o.Symbol,
-        o.SymbolScripID, o.Series, IFNULL(o.ScripCode, (SELECT MAX(m.Token) FROM ContractFeedCode m WHERE m.Exchange = P_Exchange
-          AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip))), o.InstrumentName, o.InstrumentType, o.StrikePrice, o.OptionType, P_PQFactor, P_ProductType,
+        o.SymbolScripID, o.Series, o.ScripCode, o.InstrumentName, o.InstrumentType, o.StrikePrice, o.OptionType, P_PQFactor, P_ProductType,
         P_TradeType, vType, IF(vDone = 0, P_BuyQty, P_DailyBuyQty), IF(vDone = 0, P_BuyAvg, P_DailyBuyAvg),
         IF(vDone = 0, P_SellQty, P_DailySellQty), IF(vDone = 0, P_SellAvg, P_DailySellAvg),
         IF(vDone = 0, P_OpenPosition, P_DailyOpenPosition), IF(vDone = 0, P_OpenQuantity, P_DailyOpenQuantity),
@@ -2344,8 +2352,7 @@ BEGIN
     CASE WHEN SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity)) > 0 THEN 'B'
          WHEN SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity)) < 0 THEN 'S' ELSE '' END,
     ABS(SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity))), 0, MAX(Price), MAX(Price), MAX(ExchangeTradeDate), MAX(ExchangeTradeTime),
-    IFNULL(MAX(ScripCode), (SELECT MAX(m.Token) FROM ContractFeedCode m WHERE m.Exchange = P_Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip))),
-    CASE Exchange WHEN 'NSE' THEN CONCAT(MAX(Symbol), MAX(Series)) WHEN 'BSE' THEN MAX(Symbol) ELSE (SELECT MAX(m.ContractName)
+    MAX(ScripCode), CASE Exchange WHEN 'NSE' THEN CONCAT(MAX(Symbol), MAX(Series)) WHEN 'BSE' THEN MAX(Symbol) ELSE (SELECT MAX(m.ContractName)
       FROM ContractFeedCode m WHERE m.Exchange = P_Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip)) END,
     (SELECT MAX(m.LotSize) FROM ContractFeedCode m WHERE m.Exchange = P_Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip))
   FROM Trade

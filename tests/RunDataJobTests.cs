@@ -315,8 +315,9 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 29: CL001's buy of the data's BSE RELIANCE traded against CL002's sell, the dealer's two trades, shows once each in the
-        /// trades ticker (mnuTickerTrades), as the main window builds the strip (IntializeTicker) and shows it (AddAndShowTicker): the
+        /// Job 29: CL001's buy of the data's BSE RELIANCE traded against CL002's sell, and CL001's buy of 2 GOLDM (MCX) in the commodity
+        /// window against CL002's sell, the dealer's four trades, show once each in the trades ticker (mnuTickerTrades), as the main
+        /// window builds the strip (IntializeTicker: each trade's ScripCode read as a number) and shows it (AddAndShowTicker): the
         /// dealer's trades loaded and drawn, then the portfolio every strip is shown with added
         /// </summary>
         [Fact]
@@ -326,7 +327,17 @@ namespace EltaDor.Tests
             OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND Status = 'ACCEPTED'");
             Assert.True(OrderBookTests.Submit(BuyOrSellType.SELL, "CL002", "5", "2450"));
             foreach (string client in new[] { "CL001", "CL002" })
+            {
                 OrderBookTests.Row("TradeDetails", "ClientCode = '" + client + "'");
+                // the client's RELIANCE trade there, its GOLDM order (mnuPlaceCommBuyOrders, mnuPlaceCommSellOrders)
+                Form order = OrderFormJobTests.Open(Commands.Cmd_NEWORDER_COMMODITY, client == "CL001" ? BuyOrSellType.Buy : BuyOrSellType.Sell);
+                ((ISecurityToolbar)order).AddScrip("MCX", "245101", "245101", "GOLDM", "GOLDM FUT 05-FEB-2027");
+                OrderFormJobTests.Enter(order, "txtComOrderClientCode", client, "txtComOrderTotalLot", "2", "txtComOrderPrice", "72000");
+                OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, "btnSubmitComOrder"));
+                order.Close();
+            }
+            foreach (string client in new[] { "CL001", "CL002" })
+                OrderBookTests.Row("TradeDetails", "ClientCode = '" + client + "' AND Exchange = 'MCX'");
             EltaDor.CustomControls.Ticker ticker = new EltaDor.CustomControls.Ticker { Name = "tickerTrades", MaxItemsCanbeKept = 10, UpTrendImage = new System.Drawing.Bitmap(9, 9),
                 DownTrendImage = new System.Drawing.Bitmap(9, 9), NoTrendImage = new System.Drawing.Bitmap(9, 9) };
             Form main = new Form();
@@ -340,8 +351,8 @@ namespace EltaDor.Tests
                 // the trades strip reads the trade table, not the rows it is given
                 ticker.ViewTicker.LoadPortPolioDetails(null);
                 ticker.ViewTicker.AddPortfolio(0);
-                Assert.Equal(new[] { "CL001 RELIANCE EQUITIES", "CL002 RELIANCE EQUITIES" }, trades.Select("ClientCode LIKE 'CL00%'", "ClientCode")
-                    .Select(r => r["ClientCode"] + " " + r["SymbolScripID"] + " " + r["InstrumentType"]));
+                Assert.Equal(new[] { "CL001 500325 RELIANCE EQUITIES", "CL001 245101 GOLDM FUTURES", "CL002 500325 RELIANCE EQUITIES", "CL002 245101 GOLDM FUTURES" },
+                    trades.Select("ClientCode LIKE 'CL00%'", "ClientCode, Exchange").Select(r => r["ClientCode"] + " " + r["ScripCode"] + " " + r["SymbolScripID"] + " " + r["InstrumentType"]));
                 Assert.Equal(trades.Rows.Count, ((IList)typeof(EltaDor.CustomControls.Ticker).GetField("_items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ticker)).Count);
             }
             finally
