@@ -2548,8 +2548,8 @@ DROP PROCEDURE IF EXISTS sp_ReportComboboxFill $$
 CREATE PROCEDURE sp_ReportComboboxFill(IN P_TableName VARCHAR(100), IN P_Filter1 TEXT, IN P_Filter2 TEXT, IN P_Filter3 TEXT,
   IN P_Filter4 TEXT, IN P_Filter5 TEXT, IN P_Filter6 TEXT, IN P_Filter7 TEXT)
 BEGIN
-  -- One result set per filter given: the distinct values of the column the filter names (its first
-  -- word, e.g. "Scrip <> ''" gives the Scrip values), from the report table, where the filter holds.
+  -- One result set per filter given: 'ALL', then the distinct values of the column the filter names (its
+  -- first word, e.g. "Scrip <> ''" gives the Scrip values), from the report table, where the filter holds.
   DECLARE i INT DEFAULT 1;
   DECLARE f TEXT;
   DECLARE c VARCHAR(100);
@@ -2558,7 +2558,8 @@ BEGIN
     IF IFNULL(f, '') <> '' THEN
       SET c = REPLACE(REPLACE(REPLACE(SUBSTRING_INDEX(f, ' ', 1), '`', ''), '<', ''), '>', '');
       SET c = SUBSTRING_INDEX(SUBSTRING_INDEX(c, '=', 1), '!', 1);
-      SET @sql = CONCAT('SELECT DISTINCT `', c, '` FROM `', REPLACE(P_TableName, '`', ''), '` WHERE ', f, ' ORDER BY `', c, '`');
+      SET @sql = CONCAT('SELECT `', c, '` FROM (SELECT ''ALL'' AS `', c, '`, 0 AS o UNION SELECT DISTINCT `', c, '`, 1 FROM `',
+                        REPLACE(P_TableName, '`', ''), '` WHERE ', f, ') x ORDER BY o, `', c, '`');
       PREPARE stmt FROM @sql; EXECUTE stmt; DEALLOCATE PREPARE stmt;
     END IF;
     SET i = i + 1;

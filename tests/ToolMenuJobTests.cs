@@ -127,6 +127,54 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Job 38: the message log's Filter... opens the message log filter; today's NSE equity messages, as it
+        /// starts (all scrips, clients and sides, 01:30 to 23:59:59), keep the NSE message the feed sent and drop the BSE one
+        /// </summary>
+        [Fact]
+        public void MessageLog_FilterKeepsTodaysMessagesOfTheExchangeChecked()
+        {
+            FeedServerTests feed = new FeedServerTests();
+            BulkOrderJobTests.MainWindow main = new BulkOrderJobTests.MainWindow();
+            EltaDorApplication.MainFormController = (IMainController)main.GetTransparentProxy();
+            EltaDor.Framework.Services.DealerClass dealer = EltaDorApplication.DealerInfo;
+            EltaDorApplication.DealerInfo = new EltaDor.Framework.Services.DealerClass();
+            EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
+            EltaDorApplication.DealerInfo.ExchangeList.Add("BSE");
+            MessageLog form = new MessageLog();
+            try
+            {
+                feed.LogIn("secret");
+                Assert.True(main.Called("Status(FS,True)"), "feed login");
+                feed._server.Broadcast("NSE Messages$J38 NSE opens late");
+                feed._server.Broadcast("BSE Messages$J38 BSE opens late");
+                Assert.True(SpinWait.SpinUntil(() => { using (OrdersBookDAL dal = new OrdersBookDAL()) return dal.GetOrdersDetails("MessageLog", null, "Message LIKE '%J38 %'").Rows.Count == 2; }, FeedServerTests.Timeout), "messages logged");
+
+                EltaDorApplication.ReportDataCache = new EltaDor.Framework.Services.ReportDataCache();
+                form.Show();
+                ReportJobTests.Column(form, "grdMessageLog", "Message", "BSE Messages$J38 BSE opens late");
+                VirtualGridDataView view = ((VirtualGrid)form.Controls.Find("grdMessageLog", true).Single()).DataSource;
+                using (MarketJobTests.WhenShown<MessageLogFilter>(filter =>
+                {
+                    CheckedListBox exchanges = (CheckedListBox)filter.Controls.Find("chkExchangeList", true).Single();
+                    exchanges.SetItemChecked(0, false);
+                    exchanges.SetItemChecked(exchanges.Items.IndexOf("NSE Eq"), true);
+                    exchanges.SelectedItem = "NSE Eq";
+                    ((Button)filter.Controls.Find("btnApply", true).Single()).PerformClick();
+                }))
+                    view.ContextMenu.Items.Find("mnuFilter", true).Single().PerformClick();
+                string[] messages = ReportJobTests.Column(form, "grdMessageLog", "Message", "NSE Messages$J38 NSE opens late");
+                Assert.Contains("NSE Messages$J38 NSE opens late", messages);
+                Assert.DoesNotContain("BSE Messages$J38 BSE opens late", messages);
+            }
+            finally
+            {
+                form.Close();
+                feed.Dispose();
+                EltaDorApplication.DealerInfo = dealer;
+            }
+        }
+
+        /// <summary>
         /// Job 50: "Save in csv format" of the message log's grid writes the file the user names, a message whose client
         /// the log leaves NULL (an exchange message from the feed) with that cell empty
         /// </summary>

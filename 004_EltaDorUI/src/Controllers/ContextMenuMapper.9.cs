@@ -327,11 +327,12 @@ namespace EltaDor.UI.Controllers
         }
 
         /// <summary>
-        /// Message log: grid entries only.
+        /// Message log: its filter and the grid entries.
         /// </summary>
         private void GetMenus(MessageLog form, IBaseView view)
         {
             ArrayList alMenus = new ArrayList();
+            AddMenu(alMenus, "Filter...", "mnuFilter", "Item", true, false);
             AddMenu(alMenus, "Save in csv format", "mnuSave", "Item", false, false);
             AddGridMenus(alMenus, "TitleBar", "Grid", false);
             CreateSubMenus(alMenus, view, form.Name);

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
+using EltaDor.CustomControls;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Forms.Base;
 using EltaDor.UI.Utility;
@@ -46,6 +47,7 @@ namespace EltaDor.UI.Forms.View
                 grdMessageLog.DataSource = _messageLogView;
                 applyViewColor(_messageLogView.Name);
                 _messageLogView.OnViewDataChanged += new ViewDataChanged(View_OnViewDataChanged);
+                _messageLogView.OnUserMenuItemClicked += new EltaDorContextMenuItemClickHandler(OnUserMenuClick_MenuItems);
                 ShowStatus();
             }
             catch (Exception ex)
@@ -68,6 +70,22 @@ namespace EltaDor.UI.Forms.View
                 return;
             }
             ShowStatus();
+        }
+
+        /// <summary>
+        /// Filter... shows the messages the filter window (MessageLogFilter) asks for.
+        /// </summary>
+        private void OnUserMenuClick_MenuItems(object sender, EltaDorMenuItemClickEventArgs e)
+        {
+            if (!((EltaDorMenuItem)sender).Name.Equals("mnuFilter"))
+                return;
+            using (MessageLogFilter filter = new MessageLogFilter())
+                if (filter.ShowDialog(this) == DialogResult.OK)
+                {
+                    _filter = filter.QueryString ?? string.Empty;
+                    _messageLogView.ChangeFilter("MessageLog^" + Filter());
+                    ShowStatus();
+                }
         }
 
         private string Filter()

@@ -210,10 +210,9 @@ namespace EltaDor.UI.Forms.View
                 }
                 {
 
-                    // Takes the date part of the current-culture date-time string, then joins it
-                    // with the pickers' time text. The resulting literal must be one the database
-                    // can parse in the same culture.
-                    string currentDate = DateTime.Now.ToString();
+                    // Takes the date part of the date-time string the log writes in ETime, then
+                    // joins it with the pickers' time text.
+                    string currentDate = EltaDor.Utility.ConversionUtility.CurrentDateTime();
                     currentDate = currentDate.Split(' ')[0].ToString();
                     // Example result: Exchange in('NSE') AND ((ETime >= '<today> 01:30:00'  AND
                     // ETime <= '<today> 23:59:59')). With no exchange box checked, only the time
