@@ -431,6 +431,12 @@ namespace EltaDor.Tests
                 Assert.Equal("Submit all orders?\n", Answer(() => Click(form, "btnSubmit")));
                 DataRow order = Order("J1C1", "ACCEPTED");
                 Assert.Equal("BSE RELIANCE S 1 " + market.Get("BSE.RELIANCE").Field("BidPrice"), order["Exchange"] + " " + order["Scrip"] + " " + order["BS"] + " " + order["Quantity"] + " " + Convert.ToDouble(order["Price"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+                // 150 shares with 100 bid here and 200 on the other exchange: this exchange's whole bid, the rest from the other
+                market.Get("BSE.RELIANCE").AddTick(DateTime.Now, market.Get("BSE.RELIANCE").Ltp, 100);
+                market.Get("NSE.RELIANCEEQ").AddTick(DateTime.Now, market.Get("NSE.RELIANCEEQ").Ltp, 200);
+                Enter(form, "txtGrabQty", "150");
+                Click(form, "btnGrabQty");
+                Assert.Equal("100 + 50", ((Control)Find(form, "txtTotalQty1")).Text + " + " + ((Control)Find(form, "txtTotalQty2")).Text);
             }
             finally
             {

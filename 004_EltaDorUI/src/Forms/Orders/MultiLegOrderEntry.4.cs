@@ -287,7 +287,8 @@ namespace EltaDor.UI.Forms.Orders
                         }
                         // The second leg is opened only when the wanted quantity exceeds the best
                         // quote's quantity and the other exchange shows a positive quantity. It
-                        // gets the other exchange, its ticker, its full quantity and its price.
+                        // gets the other exchange, its ticker, its full quantity (cut below to what
+                        // leg 1 leaves) and its price.
                         // Otherwise leg 2 stays off, though two-leg mode and leg 1's exchange have
                         // enabled it by now.
                         pnlLeg2.Enabled = false;
@@ -322,11 +323,17 @@ namespace EltaDor.UI.Forms.Orders
                         {
                             // Leg 1 takes everything the other exchange cannot, which is avail -
                             // qty2. For example, avail 500, qty1 200 and qty2 100 give leg 1 400
-                            // and leg 2 100. When the two quotes already cover the wanted amount,
-                            // leg 1 takes the grab quantity as typed.
+                            // and leg 2 100. When the two quotes already cover the wanted amount
+                            // and leg 2 is on, leg 1 takes its whole quote and leg 2 the rest; with
+                            // leg 2 off, leg 1 takes the grab quantity as typed.
                             if (_availableQty > (Convert.ToInt32(Price.Split('|')[1]) + (!string.IsNullOrEmpty(Convert.ToString(Price.Split('|')[3])) ? Convert.ToInt32(Price.Split('|')[3]) : 0)))
                             {
                                 txtTotalQty1.Text = (Convert.ToInt32(Price.Split('|')[1]) + (_availableQty - (Convert.ToInt32(Price.Split('|')[1]) + (!string.IsNullOrEmpty(Convert.ToString(Price.Split('|')[3])) ? Convert.ToInt32(Price.Split('|')[3]) : 0)))).ToString();
+                            }
+                            else if (_availableQty > Convert.ToInt32(Price.Split('|')[1]))
+                            {
+                                txtTotalQty1.Text = Price.Split('|')[1].ToString();
+                                txtTotalQty2.Text = (_availableQty - Convert.ToInt32(Price.Split('|')[1])).ToString();
                             }
                             else
                             {
