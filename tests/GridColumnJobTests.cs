@@ -527,5 +527,61 @@ namespace EltaDor.Tests
                 Assert.DoesNotContain("read only", new System.IO.StreamReader(file).ReadToEnd());
             }
         }
+
+        // Job 20: Square-Off Order on CL001's GOLDM (MCX) and NIFTY future (FONSE) positions in the integrated window opens the
+        // commodity / derivative order window selling the position's lots / quantity; submitted against CL002's buy, the order
+        // reaches the book on the contract and the position is flat (fails without NetLot a whole number: no window opens for MCX)
+        [Fact]
+        public void SquareOffOfAContractPositionFlattensIt()
+        {
+            EltaDorApplication.TradeAdaptor = EltaDorApplication.TradeAdaptor ?? new TradeAdaptor();
+            string[][] contracts = { new[] { "MCX", "245101", "GOLDM", "txtComOrder", "TotalLot", "2", "72000" }, new[] { "FONSE", "35001", "NIFTY", "txtDerOrder", "TotalQty", "75", "24000" } };
+            // mnuPlaceCommBuyOrders / mnuPlaceDervBuyOrders and their sell items: the client's order of the contract
+            System.Action<string[], string, BuyOrSellType, string, string> place = (c, client, side, quantity, price) =>
+            {
+                Form order = OrderFormJobTests.Open(c[0] == "MCX" ? Commands.Cmd_NEWORDER_COMMODITY : Commands.Cmd_NEWORDER_DERIVATIVE, side);
+                ((ISecurityToolbar)order).AddScrip(c[0], c[1], c[1], c[2], c[2]);
+                OrderFormJobTests.Enter(order, c[3] + (c[0] == "MCX" ? "ClientCode" : "Client"), client, c[3] + c[4], quantity, c[3] + "Price", price);
+                OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, c[0] == "MCX" ? "btnSubmitComOrder" : "btnSubmitDerOrder"));
+                order.Close();
+            };
+            foreach (string[] c in contracts)
+            {
+                place(c, "CL001", BuyOrSellType.Buy, c[5], c[6]);
+                place(c, "CL002", BuyOrSellType.Sell, c[5], c[6]);
+            }
+            // CL002's buys at the trade's price, which the square-offs meet
+            foreach (string[] c in contracts)
+                place(c, "CL002", BuyOrSellType.Buy, c[5], c[6]);
+            foreach (string[] c in contracts)
+            {
+                // mnuNetpositionIntegrated's window
+                NetPositionIntegratedForm np = new NetPositionIntegratedForm();
+                IntPtr window = np.Handle;
+                OrderToolJobTests.WithOrderKeys(np.Show);
+                VirtualGridDataView view = OrderToolJobTests.Field<VirtualGridDataView>(np, "_myNetPositionIntegratedView");
+                try
+                {
+                    Func<DataRow[]> rows = () => view.GetQuotePacketData().Cast<DataRow>().Where(r => "CL001".Equals(r["ClientCode"]) && c[0].Equals(r["Exchange"])).ToArray();
+                    Assert.True(ToolJobTests.Pump(() => rows().Length > 0), "no " + c[0] + " position");
+                    // the user clicks CL001's row of the contract
+                    for (int row = 1; row <= view.RowCount && !(view.GetSelectedItem() is System.Collections.ArrayList selected && selected.Count == 1 && rows().Contains(selected[0])); row++)
+                        view.SetSelectedItem(row, new System.Collections.ArrayList { row });
+                    OrderToolJobTests.Menu(np, "mnuSquareOff");
+                    Form order = Application.OpenForms.Cast<Form>().Last(f => f is CommodityOrderEntryForm || f is DerivativeOrderEntry);
+                    Assert.Equal("SELL " + c[5] + " CL001", OrderToolJobTests.Field<Label>(order, c[3].Replace("txt", "lbl") + "BuySell").Text + " " + OrderToolJobTests.Field<TextBox>(order, c[3] + c[4]).Text
+                        + " " + OrderToolJobTests.Field<TextBox>(order, c[3] + (c[0] == "MCX" ? "ClientCode" : "Client")).Text);
+                    OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, c[0] == "MCX" ? "btnSubmitComOrder" : "btnSubmitDerOrder"));
+                    order.Close();
+                    DataRow sold = OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND BS = 'S' AND Exchange = '" + c[0] + "'");
+                    Assert.Equal(c[1] + " " + c[5], sold["Code"] + " " + sold["Quantity"]);
+                    Assert.True(ToolJobTests.Pump(() => rows().Length > 0 && rows().All(r => Convert.ToDouble(r["Net Qty"]) == 0)), c[0] + " position not flat");
+                }
+                finally
+                {
+                    np.Close();
+                }
+            }
+        }
     }
 }

@@ -540,7 +540,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>The user right-clicks the net position's selected row and picks the item of its menu</summary>
-        static void Menu(Form np, string item)
+        internal static void Menu(Form np, string item)
         {
             ContextMenuStrip menu = Field<ContextMenuStrip>(np, "contextMenuStripIntegratedNetPosition");
             menu.Show(np, new System.Drawing.Point(50, 100));
