@@ -346,7 +346,8 @@ namespace EltaDor.Tests
 
         /// <summary>
         /// Job 33: the client reports after the trading server has them again: the DP holding window once Download Reports has brought
-        /// the holdings (the main window refreshes it), the obligation and client margin windows from their own Refresh for the client chosen
+        /// the holdings (the main window refreshes it), the obligation and client margin windows from their own Refresh for the client chosen,
+        /// the margin window's Margin Details and Margin Utilization Report for its row
         /// </summary>
         [Fact]
         public void ClientReportsShowTheHoldingsObligationAndMarginAfterARefresh()
@@ -363,6 +364,7 @@ namespace EltaDor.Tests
             DPHoldingReport holdings = new DPHoldingReport();
             ObligationReportForm obligation = new ObligationReportForm();
             ClientMarginReportForm margin = new ClientMarginReportForm();
+            ClientExposureDetails utilization = null;
             try
             {
                 holdings.Show();
@@ -405,13 +407,25 @@ namespace EltaDor.Tests
                 Assert.Equal("Margin Details for Client : J4C1 Segment : MARGIN", detail[1]);
                 // laid out in three label and value pairs of columns
                 Assert.Equal(new[] { "ClientCode :|J4C1|Ledger :|5000|Span :|300", "TradingAccount :|MARGIN|Collateral :|1200||" }, ((DataTable)detail[0]).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+
+                // Margin Utilization Report for that row: the window the main window opens for the row's client and segment, whose Refresh brings its utilization
+                _api.Server.AddReports(new[] { "[CLIENTMARGINDETAILS]", "ClientCode|SegmentAccount|MarginType|Exposure", "J4C1|MARGIN|Exposure|8", "J4C1|MARGIN|Margin|1" });
+                ((ContextMenuStrip)margin.Controls.Find("grdClientMarginReport", true).Single().ContextMenuStrip).Items["mnuExposureDetail"].PerformClick();
+                object[] exposure = MainForm.Arguments["OpenExposureDetailsForm"];
+                Assert.Equal("Margin Utilization for Client : J4C1  Segment : MARGIN", exposure[1]);
+                utilization = new ClientExposureDetails((DataTable)exposure[0], (string)exposure[1]);
+                utilization.Show();
+                ((Button)utilization.Controls.Find("btnRefresh", true).Single()).PerformClick();
+                Assert.Equal(new[] { "J4C1|MARGIN|Exposure|8" }, ((DataTable)((DataGridView)utilization.Controls.Find("dgvClientMarginView", true).Single()).DataSource).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
             }
             finally
             {
                 holdings.Close();
                 obligation.Close();
                 margin.Close();
+                utilization?.Close();
                 _api.Server.Reports.Remove("ClientBuyingPowerReport");
+                _api.Server.Reports.Remove("CLIENTMARGINDETAILS");
                 CacheUtil.ColorDoc = docs[0];
                 CacheUtil.FontDoc = docs[1];
                 CacheUtil.LayoutDoc = docs[2];

@@ -909,8 +909,8 @@ namespace EltaDor.UI.Forms.View
                 // FetchedData is read straight after construction, with no separate send call.
                 Dictionary<string, object> outputData = webRequestProcessor.FetchedData;
 
-                        // ClientName is a field. The exposure branch below reuses whatever title
-                        // the last margin-detail request set, or an empty string.
+                        // ClientName is a field; the exposure branch below sets its own title
+                        // for the selected row.
                         ClientName = "Margin Details for Client : " + Convert.ToString(drClient["ClientCode"].ToString()) + " Segment : " + Convert.ToString(drClient["SegmentAccount"].ToString());
 
                         DataTable marginDetailNew = new DataTable();
@@ -1040,6 +1040,8 @@ namespace EltaDor.UI.Forms.View
                     else if (strName.Equals("mnuExposureDetail") && drClient != null)
                     {
                         DataTable exposureDetailNew = new DataTable();
+                        // The title ClientExposureDetails splits on ':' for the row's client and segment
+                        ClientName = "Margin Utilization for Client : " + Convert.ToString(drClient["ClientCode"]) + "  Segment : " + Convert.ToString(drClient["SegmentAccount"]);
                         EltaDorApplication.MainFormController.OpenExposureDetailsForm(exposureDetailNew, ClientName);
                     }
             }
