@@ -523,5 +523,50 @@ namespace EltaDor.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// Job 22: the data's MCX contract GOLDM, picked in the security toolbar, goes into the market watch (the main window's
+        /// handler hands the active watch the toolbar's scrip), whose Change is the feed's last price less its close
+        /// </summary>
+        [Fact]
+        public void MarketWatchTakesAnMcxContractFromTheSecurityToolbar_ItsChangeFollowsItsPrice()
+        {
+            FeedServerTests feed = LogInToFeed();
+            ConfigurationService.MarketWatchLimit = 5;
+            MarketWatchForm watch = new MarketWatchForm();
+            Form main = new Form { Name = "MainForm" };
+            try
+            {
+                watch.ShowMe(null);
+                EltaDor.UI.CustomControls.SecurityToolBar toolbar = new EltaDor.UI.CustomControls.SecurityToolBar();
+                main.Controls.Add(toolbar);
+                toolbar.PopulateDataSet();
+                main.Show();
+                toolbar.FetchValues += watch.AddScrip;
+                foreach (string[] pick in new[] { new[] { "cboExchange", "MCX" }, new[] { "cboInsNameMCX", "FUTCOM" }, new[] { "cboSecSymbolMCX_FUTCOM", "GOLDM" } })
+                {
+                    ComboBox box = (ComboBox)toolbar.Controls.Find(pick[0], true)[0];
+                    box.Focus();
+                    box.SelectedIndex = box.FindStringExact(pick[1]);
+                }
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(toolbar.Controls.Find("cboSecSymbolMCX_FUTCOM", true)[0], new object[] { new KeyEventArgs(Keys.Enter) });
+                QuotePacket quote = watch.ViewInstance.GetQuotePacketData().Cast<QuotePacket>().Single();
+                Assert.Equal("MCX!GOLDM27FEBFUT", quote.MapKey);
+                // the quote takes the contract's open interest, and the grid's change follows the price
+                string[] row = null;
+                Assert.True(ToolJobTests.Pump(() =>
+                {
+                    row = MarketTests.Row(watch, "grdMarketWatch", "Symbol", "GOLDM", "LTP", "Close", "Change").Split(' ');
+                    return !string.IsNullOrEmpty(quote.getFieldValue("OPENINTEREST")) && !row.Take(2).Contains("") && row[0] != row[1] && row[2] == (decimal.Parse(row[0]) - decimal.Parse(row[1])).ToString("0.00");
+                }), "LTP, Close, Change: " + string.Join(" ", row) + ", open interest: " + quote.getFieldValue("OPENINTEREST"));
+            }
+            finally
+            {
+                main.Close();
+                watch.Tag = "FORCECLOSE";
+                watch.Close();
+                feed.Dispose();
+            }
+        }
     }
 }

@@ -158,7 +158,7 @@ namespace FeedServer
         /// <summary>
         /// The lines of one key: touch-line "1$svc$key$time$ltp$bid$offer"; else by the key's
         /// qualifier (.1 quote, .2 depth, none both) the quote "1$svc$key$time$ltp$ltq$ltt$ttq$atp$
-        /// bid$offer$bidqty$offerqty$totalbuy$totalsell$high$low$open$close", for NSE and MCX after
+        /// bid$offer$bidqty$offerqty$totalbuy$totalsell$high$low$open$close" (MCX's then "$open interest"), for NSE and MCX after
         /// the static line "1$svc$key$time$lower circuit$upper circuit$52 week high$52 week low" (the
         /// day's range, all the history it holds; no circuit limits) when its values are not those
         /// last sent the client for the key, and the depth
@@ -178,7 +178,7 @@ namespace FeedServer
                 yield return Join('$', 1, StaticServices[Source(key)], key, time, "", "", Price(s.High), Price(s.Low));
             if (qualifier != "2")
                 yield return Join('$', 1, services[0], key, time, Price(s.Ltp), s.Ltq, time, s.Ttq, Price(s.Atp), Price(s.BidRate[0]), Price(s.OfferRate[0]),
-                    s.BidQty[0], s.OfferQty[0], s.TotalBuyQty, s.TotalSellQty, Price(s.High), Price(s.Low), Price(s.Open), Price(s.Close));
+                    s.BidQty[0], s.OfferQty[0], s.TotalBuyQty, s.TotalSellQty, Price(s.High), Price(s.Low), Price(s.Open), Price(s.Close)) + (Source(key) == "7" ? "$" + s.OpenInterest : "");
             if (qualifier == "" || qualifier == "2")
                 yield return Join('$', 2, services[1], key, time, string.Concat(Enumerable.Range(0, 5).Select(i =>
                     Join('^', Price(s.BidRate[i]), s.BidQty[i], s.BidOrders[i], Price(s.OfferRate[i]), s.OfferQty[i], s.OfferOrders[i]) + "|")));

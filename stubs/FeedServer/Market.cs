@@ -8,12 +8,12 @@ using System.IO;
 namespace FeedServer
 {
     /// <summary>
-    /// One scrip's market: last trade, the day's range and volume, and five levels of bids and offers.
+    /// One scrip's market: last trade, the day's range, volume and open interest, and five levels of bids and offers.
     /// </summary>
     public class Scrip
     {
         public double Ltp, Open, High, Low, Close, Value;
-        public long Ltq, Ttq, TotalBuyQty, TotalSellQty;
+        public long Ltq, Ttq, TotalBuyQty, TotalSellQty, OpenInterest;
         public DateTime TradeTime;
         public readonly double[] BidRate = new double[5], OfferRate = new double[5];
         public readonly long[] BidQty = new long[5], OfferQty = new long[5];
@@ -68,8 +68,11 @@ namespace FeedServer
                     _scrips[key] = scrip = new Scrip { Ltp = first, Open = first, High = first, Low = first, Close = first };
                 }
                 random = _random[key];
+                double previous = scrip.Ltp;
                 scrip.Ltp = NextPrice(key, random, Math.Max(TickSize, Round(scrip.Ltp + random.Next(-4, 5) * TickSize)));
                 scrip.Ltq = random.Next(1, 50) * 10;
+                // a trade at a price not below the last opens positions, one below closes them
+                scrip.OpenInterest = Math.Max(0, scrip.OpenInterest + (scrip.Ltp >= previous ? scrip.Ltq : -scrip.Ltq));
                 scrip.Ttq += scrip.Ltq;
                 scrip.Value += scrip.Ltq * scrip.Ltp;
                 scrip.High = Math.Max(scrip.High, scrip.Ltp);
