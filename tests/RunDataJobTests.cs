@@ -219,6 +219,47 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Job 17: Bulk Modify Orders' Modify SL Trigger Price opens the window on the book's stop-loss orders with the trigger
+        /// price only, and the order goes out with the new trigger at its own price
+        /// </summary>
+        [Fact]
+        public void OrderBookModifiesTheTriggerPriceOfAStoplossOrder()
+        {
+            // CL001's buy of 10 RELIANCE at 2460, triggered at 2455
+            DataEntryView order = new DataEntryView(new Form(), EltaDor.Utility.Enums.Action.ADDORDER, BuyOrSellType.BUY, TradeOrderType.EQUITYORDER, null);
+            order.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, "BSE");
+            order.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_SCRIP, "500325");
+            order.SetValue(TradingObject.COLUMNDEFID_PROCLI, "CLI");
+            order.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, "CL001");
+            order.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, "MARGIN");
+            order.SetValue(TradingObject.COLUMNDEFID_TYPE, "RL(Normal)");
+            order.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, "10");
+            order.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_PRICE, "2460");
+            order.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_TRIGPRICE, "2455");
+            Assert.Equal("", order.OrderTradingObject.RunRules());
+            order.SubmitAllOrder();
+            OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND TriggerPrice = 2455 AND Status = 'ACCEPTED'");
+            OrdersBookForm book = null;
+            OrderToolJobTests.WithOrderKeys(() => (book = new OrdersBookForm()).Show());
+            try
+            {
+                VirtualGridDataView view = OrderToolJobTests.Field<VirtualGridDataView>(book, "_orderView");
+                Assert.True(ToolJobTests.Pump(() => view.GetQuotePacketData().Count > 0));
+                ((ToolStripMenuItem)OrderToolJobTests.Field<ContextMenuStrip>(book, "cxtOrderDetails").Items["mnuBulkOrder"]).DropDownItems["mnuTriggerPrice"].PerformClick();
+                Form modify = Application.OpenForms.OfType<MultipleOrderModification>().Single();
+                Assert.True(OrderToolJobTests.Field<TextBox>(modify, "txtTriggerPrice").Visible, "the trigger price is offered");
+                OrderToolJobTests.Field<TextBox>(modify, "txtTriggerPrice").Text = "2458";
+                Assert.Equal("", OrderFormJobTests.Answer(() => OrderToolJobTests.Field<Button>(modify, "btnSubmit").PerformClick()));
+                DataRow modified = OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND TriggerPrice = 2458");
+                Assert.Equal("10 2460", modified["Quantity"] + " " + Convert.ToDouble(modified["Price"]));
+            }
+            finally
+            {
+                book.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Job 14: CL001's buy of 2 GOLDM in the commodity window, traded against CL002's sell, is the position Derivative Request
         /// Intimation (mnuDerivativeRequestIntension) finds by the contract's code: its delivery intention is sent and listed ACCEPTED.
         /// One on SILVERM, which CL001 does not hold, is refused and nothing is sent.

@@ -197,11 +197,11 @@ namespace EltaDor.UI.Forms.Orders
                     ModifyOrder();
                     break;
                 case "mnuAllOrders":
-                    ModifyOrders(OpenRows(null));
+                    ModifyOrders(OpenRows(null), string.Empty);
                     break;
                 case "mnuTriggerPrice":
                 case "mnuLimitandTriggerPrice":
-                    ModifyOrders(OpenRows(r => Convert.ToDouble(r["TriggerPrice"]) > 0));
+                    ModifyOrders(OpenRows(r => Convert.ToDouble(r["TriggerPrice"]) > 0), name == "mnuTriggerPrice" ? "TRIGGERPRICE" : "BOTH");
                     break;
                 case "mnuCancel":
                     CancelOrder();
@@ -269,11 +269,16 @@ namespace EltaDor.UI.Forms.Orders
         /// </summary>
         public void ModifyOrder()
         {
-            ModifyOrders(SelectedRows().FindAll(IsOpenOrder));
+            ModifyOrders(SelectedRows().FindAll(IsOpenOrder), string.Empty);
         }
 
-        private void ModifyOrders(List<DataRow> rows)
+        /// <summary>
+        /// Opens the modification window with the price boxes the columns name (BulkModifyColumn:
+        /// empty the price, "BOTH" price and trigger price, any other the trigger price only).
+        /// </summary>
+        private void ModifyOrders(List<DataRow> rows, string columns)
         {
+            ConfigurationService.BulkModifyColumn = columns;
             if (rows.Count == 0)
             {
                 CommonUtility.ShowMessage("Select a pending order to modify.", "EltaDor", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
