@@ -220,7 +220,7 @@ namespace EltaDor.Tests
 
         /// <summary>
         /// Job 17: Bulk Modify Orders' Modify SL Trigger Price opens the window on the book's stop-loss orders with the trigger
-        /// price only, and the order goes out with the new trigger at its own price
+        /// price only, and the order goes out with the new trigger at its own price; a status view's View menu shows another status
         /// </summary>
         [Fact]
         public void OrderBookModifiesTheTriggerPriceOfAStoplossOrder()
@@ -252,6 +252,18 @@ namespace EltaDor.Tests
                 Assert.Equal("", OrderFormJobTests.Answer(() => OrderToolJobTests.Field<Button>(modify, "btnSubmit").PerformClick()));
                 DataRow modified = OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND TriggerPrice = 2458");
                 Assert.Equal("10 2460", modified["Quantity"] + " " + Convert.ToDouble(modified["Price"]));
+            }
+            finally
+            {
+                book.Dispose();
+            }
+            // the book of the main menu's Order › Traded (as UserCommands_ClickEvent makes it) shows the order under its View › Accepted
+            OrderToolJobTests.WithOrderKeys(() => (book = new OrdersBookForm("Status ='TRADED'")).Show());
+            try
+            {
+                VirtualGridDataView view = OrderToolJobTests.Field<VirtualGridDataView>(book, "_orderView");
+                ((ToolStripMenuItem)OrderToolJobTests.Field<ContextMenuStrip>(book, "cxtOrderDetails").Items["mnuView"]).DropDownItems["Accepted"].PerformClick();
+                Assert.True(ToolJobTests.Pump(() => view.GetQuotePacketData().Cast<DataRow>().Any(r => r["ClientCode"].Equals("CL001") && r["Status"].Equals("ACCEPTED"))), "View › Accepted shows the order");
             }
             finally
             {

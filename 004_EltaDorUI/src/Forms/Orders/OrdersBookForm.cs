@@ -238,10 +238,10 @@ namespace EltaDor.UI.Forms.Orders
                     ((ToolStripMenuItem)sender).Checked = pnlStatusBar.Visible;
                     break;
                 case "All":
-                    ApplyFilter(_marketWatchfilter);
+                    ApplyFilter(ViewFilter());
                     break;
                 case "Accepted+Traded":
-                    ApplyFilter(AndFilter(_marketWatchfilter, "(Status = 'ACCEPTED' or Status = 'TRADED')"));
+                    ApplyFilter(AndFilter(ViewFilter(), "(Status = 'ACCEPTED' or Status = 'TRADED')"));
                     break;
                 case "Rejected":
                 case "Traded":
@@ -250,11 +250,11 @@ namespace EltaDor.UI.Forms.Orders
                 case "Inprocess":
                 case "Frozen":
                     // The status filter is the upper-cased item text, as the main menu's views do.
-                    ApplyFilter(AndFilter(_marketWatchfilter, "Status = '" + name.ToUpper() + "'"));
+                    ApplyFilter(AndFilter(ViewFilter(), "Status = '" + name.ToUpper() + "'"));
                     break;
                 case "AMO":
                 case "VTD":
-                    ApplyFilter(AndFilter(_marketWatchfilter, "OrderTerms = '" + name + "'"));
+                    ApplyFilter(AndFilter(ViewFilter(), "OrderTerms = '" + name + "'"));
                     break;
             }
         }
@@ -377,6 +377,15 @@ namespace EltaDor.UI.Forms.Orders
         private static string AndFilter(string filter, string condition)
         {
             return string.IsNullOrEmpty(filter) || filter.Trim().Length == 0 ? condition : filter + " and " + condition;
+        }
+
+        /// <summary>
+        /// The filter the View menu narrows: the one the book was opened with, less the status of
+        /// the main menu's status views (Status ='TRADED'), which the View menu's status replaces.
+        /// </summary>
+        private string ViewFilter()
+        {
+            return System.Text.RegularExpressions.Regex.IsMatch(_marketWatchfilter, @"^\s*Status\s*='\w+'\s*$") ? string.Empty : _marketWatchfilter;
         }
 
         private static string EscapeSqlValue(string value)
