@@ -525,6 +525,45 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Job 8: the tracker's RELIANCE row, chosen and opened with "Open Arbitrage/Grid Order Entry" of its menu, gives the
+        /// arbitrage order window its NSE and BSE legs at the quotes' prices; 1 of each for CL001, submitted, reach the order book
+        /// </summary>
+        [Fact]
+        public void ArbitrageOrderEntryFromTheTrackerPlacesBothLegsForADownloadedClient()
+        {
+            // the main window stays the dealer's, whose client lookup finds CL001 (a new FeedServerTests puts its own in)
+            using (FeedServerTests feed = LogInToFeed())
+            {
+                SpreadArbitrageWatchForm tracker = MainMenu.Create<SpreadArbitrageWatchForm>("mnuSpreadArbitragewatch");
+                Form entry = null;
+                try
+                {
+                    tracker.AddScrip("NSE", "RELIANCEEQ", "2885", "RELIANCE", "RELIANCE INDUSTRIES LTD");
+                    VirtualGridDataView view = OrderToolJobTests.Field<VirtualGridDataView>(tracker, "_SpreadArbitrageView");
+                    Assert.True(ToolJobTests.Pump(() => new[] { SAWDataItem.N_EQ_PRICE, SAWDataItem.B_EQ_PRICE }.All(c => { double v; return double.TryParse(view.GetCellValue(0, c), out v) && v > 0; })), "both legs priced");
+                    EltaDor.CustomControls.VirtualGrid grid = OrderToolJobTests.Field<EltaDor.CustomControls.VirtualGrid>(tracker, "_gridArbitrageWatch");
+                    grid.CurrentCell.MoveTo(1, 1);
+                    grid.Selections.Add(Syncfusion.Windows.Forms.Grid.GridRangeInfo.Row(1));
+                    OrderToolJobTests.Field<ContextMenuStrip>(tracker, "CMenuArbitrageWatch").Items["mnuOrderEntry"].PerformClick();
+                    entry = Application.OpenForms.OfType<ArbitrageOrderEntryForm>().Single();
+                    DataGridView legs = OrderToolJobTests.Field<DataGridView>(entry, "grdLegs");
+                    Assert.Equal(new[] { "NSE RELIANCE", "BSE RELIANCE" }, legs.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value).OrderByDescending(l => l));
+                    foreach (DataGridViewRow leg in legs.Rows)
+                        leg.Cells[3].Value = "1";
+                    OrderToolJobTests.Field<TextBox>(entry, "txtClient").Text = "CL001";
+                    Assert.Equal("", OrderFormJobTests.Answer(() => OrderToolJobTests.Field<Button>(entry, "btnSubmit").PerformClick()));
+                    foreach (string exchange in new[] { "NSE", "BSE" })
+                        Assert.Equal("1", OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND Exchange = '" + exchange + "'")["Quantity"].ToString());
+                }
+                finally
+                {
+                    entry?.Close();
+                    tracker.Close();
+                }
+            }
+        }
+
+        /// <summary>
         /// Job 22: the data's MCX contract GOLDM, picked in the security toolbar, goes into the market watch (the main window's
         /// handler hands the active watch the toolbar's scrip), whose Change is the feed's last price less its close
         /// </summary>
