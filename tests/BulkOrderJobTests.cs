@@ -347,6 +347,31 @@ namespace EltaDor.Tests
                 typeof(Control).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
         }
 
+        /// <summary>Job 10: the bulk menu's filters (mnuTransmitted, mnuNonTransmitted, mnuBulkAll) show the submitted rows, the rows not submitted and all rows</summary>
+        [Fact]
+        public void BulkMenuFiltersShowRowsByStatus()
+        {
+            BulkOrderUploadForm form = OpenBulkOrders();
+            string file = Path.GetFullPath("J6Filter.csv");
+            try
+            {
+                File.WriteAllText(file, "Market Segment,Instrument Name,Code,Symbol,Sr. /Grp.,Expiry Date,Strike Price,Option Type,OrderType,B/S,Quantity,Price,Pro/Cli,Client,Status,Product Type,Delv. Type,Disclosed Quantity,CP Broker,Validity,Type,Trigger Price,Auction No,Good Till Days,Category,ProductType,Scrip Name\r\n"
+                    + "BSE,,500325,RELIANCE,A,,,,RL,BUY,10,101.50,CLI,J6A,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD\r\n"
+                    + "BSE,,500325,RELIANCE,A,,,,RL,SELL,4,99.00,CLI,J6B,Submitted,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD\r\n");
+                form.LoadData("PathToolStrip", file, "ALL");
+                BulkOrderView view = Field<BulkOrderView>(form, "_bulkOrderGridView");
+                Func<string, string[]> shown = filter => { form.CreateFilter(filter); return view.GetQuotePacketData().Cast<DataRow>().Select(r => r["Client"] + " " + r["Status"]).ToArray(); };
+                Assert.Equal(new[] { "J6B Submitted" }, shown("Transmitted"));
+                Assert.Equal(new[] { "J6A Inprocess" }, shown("Non Transmitted"));
+                Assert.Equal(new[] { "J6A Inprocess", "J6B Submitted" }, shown("All"));
+            }
+            finally
+            {
+                form.Dispose();
+                File.Delete(file);
+            }
+        }
+
         /// <summary>Job 10: a csv file without the client column is refused as invalid and loads no order</summary>
         [Fact]
         public void CsvFileMissingAColumnIsInvalid()

@@ -239,17 +239,17 @@ namespace EltaDor.UI.Forms.BulkOrders
         }
 
         /// <summary>
-        /// Maps the menu captions to the status keys the grid filters on.
+        /// Maps the menu captions to a filter on the rows' Status (the grid holds BulkOrder rows).
         /// </summary>
         public void CreateFilter(string criteria)
         {
             _filterBy = criteria;
             if (criteria == "Non Transmitted")
-                criteria = "N.Xmitted";
+                criteria = "Status <> 'Submitted'";
             else if (criteria == "Transmitted")
-                criteria = "Xmitted";
+                criteria = "Status = 'Submitted'";
             else if (criteria == "All")
-                criteria = "ALL";
+                criteria = string.Empty;
             _bulkOrderGridView.ChangeFilter(criteria);
         }
 
