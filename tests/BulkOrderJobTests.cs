@@ -347,14 +347,21 @@ namespace EltaDor.Tests
                 typeof(Control).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
         }
 
-        /// <summary>Job 10: the bulk menu's filters (mnuTransmitted, mnuNonTransmitted, mnuBulkAll) show the submitted rows, the rows not submitted and all rows</summary>
+        /// <summary>Job 10: the bulk menu's filters (mnuTransmitted, mnuNonTransmitted, mnuBulkAll) show the submitted rows, the rows not submitted and all rows; Submit (mnuSubmit) places the selected row</summary>
         [Fact]
-        public void BulkMenuFiltersShowRowsByStatus()
+        public void BulkMenuFiltersShowRowsByStatusAndSubmitPlacesTheSelectedRow()
         {
             BulkOrderUploadForm form = OpenBulkOrders();
             string file = Path.GetFullPath("J6Filter.csv");
             try
             {
+                using (DatabaseHelper db = new DatabaseHelper())
+                {
+                    db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 500325");
+                    db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325')");
+                    db.ExecuteNonQuery("DELETE FROM DealerClientMap WHERE ClientID = 'J6A'");
+                    db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J6A', 'J6 CLIENT A', 'CLI', 'BSE#MARGIN,MAR')");
+                }
                 File.WriteAllText(file, "Market Segment,Instrument Name,Code,Symbol,Sr. /Grp.,Expiry Date,Strike Price,Option Type,OrderType,B/S,Quantity,Price,Pro/Cli,Client,Status,Product Type,Delv. Type,Disclosed Quantity,CP Broker,Validity,Type,Trigger Price,Auction No,Good Till Days,Category,ProductType,Scrip Name\r\n"
                     + "BSE,,500325,RELIANCE,A,,,,RL,BUY,10,101.50,CLI,J6A,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD\r\n"
                     + "BSE,,500325,RELIANCE,A,,,,RL,SELL,4,99.00,CLI,J6B,Submitted,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD\r\n");
@@ -364,6 +371,10 @@ namespace EltaDor.Tests
                 Assert.Equal(new[] { "J6B Submitted" }, shown("Transmitted"));
                 Assert.Equal(new[] { "J6A Inprocess" }, shown("Non Transmitted"));
                 Assert.Equal(new[] { "J6A Inprocess", "J6B Submitted" }, shown("All"));
+                form.Show();
+                Field<EltaDor.CustomControls.VirtualGrid>(form, "grdBulkOrder").CurrentCell.MoveTo(1, 1);
+                AnswerYes(form.Submit);
+                Assert.Equal("J6A B 10 101.50", Order("ClientCode = 'J6A'"));
             }
             finally
             {

@@ -170,13 +170,20 @@ namespace EltaDor.UI.Forms.BulkOrders
 
         public void Submit()
         {
+            // the selected rows are BulkOrder rows, submitted as Submit All submits its rows
             if (CommonUtility.ShowMessage("Submit the Selected Inprocess Orders?", string.Empty, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-                _bulkOrderGridView.Submit();
+                SubmitRows(_bulkOrderGridView.GetSelectedItem() as System.Collections.ArrayList);
         }
 
         public void SubmitAll()
         {
             if (CommonUtility.ShowMessage("Submit All Inprocess Orders?", string.Empty, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                SubmitRows(_bulkOrderGridView.GetQuotePacketData());
+        }
+
+        private void SubmitRows(System.Collections.ArrayList rows)
+        {
+            if (rows != null)
             {
                 // The grid holds BulkOrder rows. As BasketManagement's Modify does, each row is put
                 // into the entry fields (exchange and type as their combos set them, with the fields
@@ -184,7 +191,7 @@ namespace EltaDor.UI.Forms.BulkOrders
                 // OrderSlicingForm does, and the view submits the order and marks the row Submitted.
                 string[] columns = { "B/S", "Quantity", "Price", "Trigger Price", "Pro/Cli", "Client", "Product Type", "Category" };
                 int[] ids = { 322, 169, 170, 181, 172, 174, 177, 899 };
-                foreach (System.Data.DataRow dr in _bulkOrderGridView.GetQuotePacketData())
+                foreach (System.Data.DataRow dr in rows)
                 {
                     _bulkOrderDataEntryView.OrderTradingObject.SetValue(164, dr["Market Segment"]);
                     _bulkOrderDataEntryView.OrderTradingObject.SetValue(916, dr["Type"]);
