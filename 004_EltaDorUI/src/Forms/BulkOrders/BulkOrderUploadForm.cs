@@ -170,13 +170,20 @@ namespace EltaDor.UI.Forms.BulkOrders
 
         public void Submit()
         {
+            // the selected rows are BulkOrder rows, submitted as Submit All submits its rows
             if (CommonUtility.ShowMessage("Submit the Selected Inprocess Orders?", string.Empty, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-                _bulkOrderGridView.Submit();
+                SubmitRows(_bulkOrderGridView.GetSelectedItem() as System.Collections.ArrayList);
         }
 
         public void SubmitAll()
         {
             if (CommonUtility.ShowMessage("Submit All Inprocess Orders?", string.Empty, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                SubmitRows(_bulkOrderGridView.GetQuotePacketData());
+        }
+
+        private void SubmitRows(System.Collections.ArrayList rows)
+        {
+            if (rows != null)
             {
                 // The grid holds BulkOrder rows. As BasketManagement's Modify does, each row is put
                 // into the entry fields (exchange and type as their combos set them, with the fields
@@ -184,7 +191,7 @@ namespace EltaDor.UI.Forms.BulkOrders
                 // OrderSlicingForm does, and the view submits the order and marks the row Submitted.
                 string[] columns = { "B/S", "Quantity", "Price", "Trigger Price", "Pro/Cli", "Client", "Product Type", "Category" };
                 int[] ids = { 322, 169, 170, 181, 172, 174, 177, 899 };
-                foreach (System.Data.DataRow dr in _bulkOrderGridView.GetQuotePacketData())
+                foreach (System.Data.DataRow dr in rows)
                 {
                     _bulkOrderDataEntryView.OrderTradingObject.SetValue(164, dr["Market Segment"]);
                     _bulkOrderDataEntryView.OrderTradingObject.SetValue(916, dr["Type"]);
@@ -239,17 +246,17 @@ namespace EltaDor.UI.Forms.BulkOrders
         }
 
         /// <summary>
-        /// Maps the menu captions to the status keys the grid filters on.
+        /// Maps the menu captions to a filter on the rows' Status (the grid holds BulkOrder rows).
         /// </summary>
         public void CreateFilter(string criteria)
         {
             _filterBy = criteria;
             if (criteria == "Non Transmitted")
-                criteria = "N.Xmitted";
+                criteria = "Status <> 'Submitted'";
             else if (criteria == "Transmitted")
-                criteria = "Xmitted";
+                criteria = "Status = 'Submitted'";
             else if (criteria == "All")
-                criteria = "ALL";
+                criteria = string.Empty;
             _bulkOrderGridView.ChangeFilter(criteria);
         }
 
