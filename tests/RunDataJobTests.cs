@@ -625,6 +625,7 @@ namespace EltaDor.Tests
         {
             FeedServerTests feed = LogInToFeed();
             ConfigurationService.MarketWatchLimit = 5;
+            MainMenu.ShortcutKeys("mnuPlaceBuyOrders", "mnuPlaceSellOrders", "mnuFastOrderEntryEquity", "mnuAlertlog");
             MarketWatchForm watch = new MarketWatchForm();
             Form main = new Form { Name = "MainForm" };
             try
