@@ -347,7 +347,7 @@ namespace EltaDor.Tests
                 typeof(Control).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
         }
 
-        /// <summary>Job 10: the bulk menu's filters (mnuTransmitted, mnuNonTransmitted, mnuBulkAll) show the submitted rows, the rows not submitted and all rows; Submit (mnuSubmit) places the selected row</summary>
+        /// <summary>Job 10: the bulk menu's filters (mnuTransmitted, mnuNonTransmitted, mnuBulkAll) show the submitted rows, the rows not submitted and all rows; Copy (mnuCopy) adds a copy of the selected row; Modify from the grid's menu fills the entry fields from a row and saves the change into it; Submit (mnuSubmit) places the selected row</summary>
         [Fact]
         public void BulkMenuFiltersShowRowsByStatusAndSubmitPlacesTheSelectedRow()
         {
@@ -372,7 +372,22 @@ namespace EltaDor.Tests
                 Assert.Equal(new[] { "J6A Inprocess" }, shown("Non Transmitted"));
                 Assert.Equal(new[] { "J6A Inprocess", "J6B Submitted" }, shown("All"));
                 form.Show();
-                Field<EltaDor.CustomControls.VirtualGrid>(form, "grdBulkOrder").CurrentCell.MoveTo(1, 1);
+                EltaDor.CustomControls.VirtualGrid grid = Field<EltaDor.CustomControls.VirtualGrid>(form, "grdBulkOrder");
+                Func<DataRow, string> cells = r => string.Join(",", r.Table.Columns.Cast<DataColumn>().Where(c => c.ColumnName != "SequenceNO").Select(c => r[c]));
+                // Copy (mnuCopy) adds a row equal to the selected one
+                grid.CurrentCell.MoveTo(1, 1);
+                form.Copy();
+                var rows = view.GetQuotePacketData();
+                Assert.Equal(3, rows.Count);
+                Assert.Equal(cells((DataRow)rows[0]), cells((DataRow)rows[2]));
+                // Modify from the grid's right-click menu fills the entry fields from the copy; its new quantity, added, changes that row
+                grid.CurrentCell.MoveTo(3, 1);
+                Field<ContextMenuStrip>(form, "cxtBulkOrders").Items["Modify"].PerformClick();
+                Assert.Equal("10", Field<TextBox>(form, "txtTotalQty").Text);
+                OrderFormJobTests.Enter(form, "txtTotalQty", "12");
+                Assert.Equal("", OrderToolJobTests.Answer(DialogResult.OK, Field<Button>(form, "btnAdd").PerformClick));
+                Assert.Equal(new[] { "J6A BUY 10 Inprocess", "J6B SELL 4 Submitted", "J6A BUY 12 Inprocess" }, view.GetQuotePacketData().Cast<DataRow>().Select(r => r["Client"] + " " + r["B/S"] + " " + r["Quantity"] + " " + r["Status"]));
+                grid.CurrentCell.MoveTo(1, 1);
                 AnswerYes(form.Submit);
                 Assert.Equal("J6A B 10 101.50", Order("ClientCode = 'J6A'"));
             }

@@ -41,6 +41,7 @@ namespace EltaDor.UI.Forms.BulkOrders
             _command = command;
             // The view is named after the command: BulkOrderView checks it for the modify variants.
             _bulkOrderGridView = new BulkOrderView(grdBulkOrder, cxtBulkOrders, "RS", command, true, this, Action.ADDORDER, BuyOrSellType.BUY, TradeOrderType.BULKORDER, data, "BulkOrder");
+            _bulkOrderGridView.OnUserMenuItemClicked += bulkOrderGridView_OnUserMenuItemClicked;
             _bulkOrderGridView.CanShowRowHeader = false;
             _bulkOrderGridView.CanDragRow = false;
             grdBulkOrder.DataSource = _bulkOrderGridView;
@@ -87,7 +88,8 @@ namespace EltaDor.UI.Forms.BulkOrders
             Select(true, true);
             if (IsModify)
             {
-                if (_bulkOrderGridView.SetModifyTradingObject())
+                // the order opened from a row by Modify (MODIFYORDER) is saved back into its row, as BasketManagement's Modify does
+                if (_bulkOrderGridView.AddTradingObjectToGridBulk() != null)
                     btnAdd.Text = "Add";
             }
             else
@@ -104,6 +106,34 @@ namespace EltaDor.UI.Forms.BulkOrders
         {
             if (e.RowIndex > 0 && e.RowIndex <= _bulkOrderGridView.RowCount)
                 Modify();
+        }
+
+        /// <summary>
+        /// The grid's menu runs the bulk menu's actions.
+        /// </summary>
+        private void bulkOrderGridView_OnUserMenuItemClicked(object sender, EltaDorMenuItemClickEventArgs e)
+        {
+            switch (e.MnuDesc.ID)
+            {
+                case "Load":
+                    LoadData("Menu", string.Empty, "ALL"); break;
+                case "Import NSE Format":
+                    LoadData("Menu", string.Empty, "NSE"); break;
+                case "Save":
+                    FileSave(); break;
+                case "Submit":
+                    Submit(); break;
+                case "SubmitAll":
+                    SubmitAll(); break;
+                case "Copy":
+                    Copy(); break;
+                case "Modify":
+                    Modify(); break;
+                case "Remove":
+                    Remove(); break;
+                case "RemoveAll":
+                    RemoveAll(); break;
+            }
         }
 
         private void BulkOrderUploadForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -211,7 +241,17 @@ namespace EltaDor.UI.Forms.BulkOrders
 
         public void Copy()
         {
-            _bulkOrderGridView.CopyTradingObject();
+            // the grid holds BulkOrder rows: each selected row is taken into an order field by field, as
+            // GetModifyTradingObjectBulkOrder takes it, and added as a new Inprocess row
+            foreach (System.Data.DataRow dr in (System.Collections.ArrayList)_bulkOrderGridView.GetSelectedItem())
+            {
+                Framework.Trading.TradingObject copy = (Framework.Trading.TradingObject)_bulkOrderDataEntryView.OrderTradingObject.Clone();
+                foreach (ColumnDefinition cd in _bulkOrderGridView.AvailableColumns)
+                    copy.Data[cd.ID] = dr[cd.DisplayText];
+                copy.SetValue(822, "Inprocess");
+                copy.SetValue(632, "ADDORDER");
+                _bulkOrderGridView.AddCompleted(copy);
+            }
             _isChange = true;
         }
 
@@ -233,15 +273,19 @@ namespace EltaDor.UI.Forms.BulkOrders
         }
 
         /// <summary>
-        /// Brings the selected in-process row into the entry fields and remembers its exchange,
-        /// symbol and side for the bulk modify form.
+        /// Brings the selected in-process row into the entry fields (the order takes the row's fields,
+        /// as BasketManagement's Modify does) and remembers its exchange, symbol and side for the bulk modify form.
         /// </summary>
         public void Modify()
         {
-            _bulkOrderGridView.GetModifyTradingObject();
-            Exchg = Convert.ToString(_bulkOrderGridView.GetValueOfSelectedTradingObject(164));
-            Scrip = Convert.ToString(_bulkOrderGridView.GetValueOfSelectedTradingObject(167));
-            BuySellData = Convert.ToString(_bulkOrderGridView.GetValueOfSelectedTradingObject(322));
+            _bulkOrderGridView.GetModifyTradingObjectBulkOrder(_bulkOrderDataEntryView.OrderTradingObject);
+            // with its row's sequence number, by which AddCompleted updates the row
+            _bulkOrderDataEntryView.OrderTradingObject.SetValue(3174, _bulkOrderGridView.GetSelectedBulkOrder()["SequenceNO"]);
+            Exchg = Convert.ToString(_bulkOrderDataEntryView.OrderTradingObject.GetValue(164));
+            Scrip = Convert.ToString(_bulkOrderDataEntryView.OrderTradingObject.GetValue(167));
+            BuySellData = Convert.ToString(_bulkOrderDataEntryView.OrderTradingObject.GetValue(322));
+            // its scrip is looked up by exchange and code, as SubmitRows does
+            _bulkOrderDataEntryView.setScripDetails_Code(_bulkOrderDataEntryView.OrderTradingObject, Exchg, Convert.ToString(_bulkOrderDataEntryView.OrderTradingObject.GetValue(166)));
             btnAdd.Text = "Modify";
         }
 
