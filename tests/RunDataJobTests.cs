@@ -448,6 +448,55 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Job 19: CL001's buy of the data's NIFTY future (FONSE) against CL002's sell; the trade book's Filter... asked for that
+        /// contract (NSE Fut, FUTIDX, NIFTY and its expiry, as the filter lists them) keeps both trades
+        /// </summary>
+        [Fact]
+        public void TradeBookFilterKeepsTheTradesOfTheContractAsked()
+        {
+            foreach (string client in new[] { "CL001", "CL002" })
+            {
+                // mnuPlaceDervBuyOrders' and mnuPlaceDervSellOrders' window
+                Form order = OrderFormJobTests.Open(Commands.Cmd_NEWORDER_DERIVATIVE, client == "CL001" ? BuyOrSellType.Buy : BuyOrSellType.Sell);
+                ((ISecurityToolbar)order).AddScrip("FONSE", "35001", "35001", "NIFTY", "NIFTY 50 FUT 28-JAN-2027");
+                OrderFormJobTests.Enter(order, "txtDerOrderClient", client, "txtDerOrderTotalQty", "75", "txtDerOrderPrice", "24000");
+                OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, "btnSubmitDerOrder"));
+                order.Close();
+                OrderBookTests.Row(client == "CL001" ? "OrdersBookQuery" : "TradeDetails", "ClientCode = '" + client + "' AND Exchange = 'FONSE'");
+            }
+            TradesForm trades = new TradesForm();
+            trades.Show();
+            try
+            {
+                VirtualGridDataView view = OrderToolJobTests.Field<VirtualGridDataView>(trades, "_tradeView");
+                Func<string[]> listed = () => view.GetQuotePacketData().Cast<DataRow>().Where(r => r["ClientCode"].ToString().StartsWith("CL00"))
+                    .Select(r => r["ClientCode"] + " " + r["Scrip"]).OrderBy(r => r).ToArray();
+                string[] both = { "CL001 NIFTY27JANFUT", "CL002 NIFTY27JANFUT" };
+                Assert.True(ToolJobTests.Pump(() => listed().SequenceEqual(both)), "the trades in the trade book");
+                ContextMenuStrip menu = OrderToolJobTests.Field<ContextMenuStrip>(trades, "cxtTradeDetails");
+                ReportDownloadJobTests.OnDialog<TradeFilterForm>(filter =>
+                {
+                    Func<string, Control> field = name => filter.Controls.Find(name, true)[0];
+                    ((CheckBox)field("chkAll")).Checked = false;
+                    ((CheckBox)field("chkNSEFut")).Checked = true;
+                    ((RadioButton)field("rdbSecurityContract")).Checked = true;
+                    foreach (string box in new[] { "txtInstrName", "txtSymbol" })
+                    {
+                        field(box).Text = box == "txtSymbol" ? "NIFTY" : "FUTIDX";
+                        typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(field(box), new object[] { EventArgs.Empty });
+                    }
+                    ((ComboBox)field("cboExpiry")).Text = "2027/01/28";
+                    ((Button)field("btnApply")).PerformClick();
+                }, () => menu.Items["menuFilter"].PerformClick());
+                Assert.Equal(both, listed());
+            }
+            finally
+            {
+                trades.Close();
+            }
+        }
+
+        /// <summary>
         /// Job 19: with the Trade Modify window (mnuTradeModify) open, a trade modified from the trade book is listed in it, from the
         /// server's trade modify message, the window not reopened
         /// </summary>

@@ -250,8 +250,10 @@ namespace EltaDor.UI.Forms.View
                             }
                                     
                             // $ExpiryDate$ must be substituted after the OR-expansion above,
-                            // because the expansion searches for the literal placeholder text.
-                            filterQuery = filterQuery.Replace("$ExpiryDate$", strDate);
+                            // because the expansion searches for the literal placeholder text. It
+                            // takes the expiry as the view holds it (the combo's text), which the
+                            // parsed date's culture text need not match.
+                            filterQuery = filterQuery.Replace("$ExpiryDate$", cboExpiry.Text);
                               
                             // Convert.ToDateTime uses the current culture, so the stored date text
                             // must parse under it. A date such as 2024-03-28 becomes "28MAR2024"
