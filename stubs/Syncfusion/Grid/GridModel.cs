@@ -349,13 +349,15 @@ namespace Syncfusion.Windows.Forms.Grid
         {
             get
             {
-                if (!_cachedRowCount.HasValue)
+                // read once: another thread's ResetVolatileData may clear the cache meanwhile
+                int? count = _cachedRowCount;
+                if (!count.HasValue)
                 {
                     GridRowColCountEventArgs e = new GridRowColCountEventArgs(_rowCount);
                     OnQueryRowCount(e);
-                    _cachedRowCount = e.Handled ? e.Count : _rowCount;
+                    _cachedRowCount = count = e.Handled ? e.Count : _rowCount;
                 }
-                return _cachedRowCount.Value;
+                return count.Value;
             }
             set { _rowCount = value; _cachedRowCount = null; RaiseChanged(); }
         }
@@ -365,13 +367,15 @@ namespace Syncfusion.Windows.Forms.Grid
         {
             get
             {
-                if (!_cachedColCount.HasValue)
+                // read once: another thread's ResetVolatileData may clear the cache meanwhile
+                int? count = _cachedColCount;
+                if (!count.HasValue)
                 {
                     GridRowColCountEventArgs e = new GridRowColCountEventArgs(_colCount);
                     OnQueryColCount(e);
-                    _cachedColCount = e.Handled ? e.Count : _colCount;
+                    _cachedColCount = count = e.Handled ? e.Count : _colCount;
                 }
-                return _cachedColCount.Value;
+                return count.Value;
             }
             set { _colCount = value; _cachedColCount = null; RaiseChanged(); }
         }
