@@ -1912,9 +1912,22 @@ WHERE NOT EXISTS (SELECT 1 FROM PreferencesSetting p WHERE p.PreferenceKey = d.k
 
 -- MCX order quantities in lots, as the preferences window (PTPreferences) starts on a new install: "MCX, COMNSE and COMBSE
 -- Feed & Order Routing in Lot"; the order windows take the quantity typed only with a quantity preference (DataEntryView)
-INSERT INTO PreferencesSetting (PreferenceKey, PreferenceValue, PreferenceType, MarketSegment)
-SELECT 'IsLot', '1', 'OrderPreferences', 'MCX' FROM DUAL
+INSERT INTO PreferencesSetting (PreferenceKey, PreferenceValue, PreferenceType, MarketSegment, UserDefined)
+SELECT 'IsLot', '1', 'OrderPreferences', 'MCX', '0' FROM DUAL
 WHERE NOT EXISTS (SELECT 1 FROM PreferencesSetting WHERE PreferenceKey = 'IsLot' AND PreferenceType = 'OrderPreferences' AND MarketSegment = 'MCX');
+
+-- The market segments the preferences window's order tab offers for the dealer's exchanges of the shipped data (NSE, BSE,
+-- FONSE, MCX; by MarketSegmentName, as PTPreferences maps them), and each one's default product and validity as
+-- PreferencesController starts them: the tab's Apply (SaveOrderDetails) updates only the segment's rows that exist with
+-- UserDefined = 0.
+INSERT INTO MarketSegment (MarketSegmentID, MarketSegmentName, MarketSegment)
+SELECT d.i, d.n, d.n FROM (SELECT 1 AS i, 'NSE EQ' AS n UNION ALL SELECT 2, 'NSE FO' UNION ALL SELECT 3, 'BSE' UNION ALL SELECT 4, 'MCX') d
+WHERE NOT EXISTS (SELECT 1 FROM MarketSegment m WHERE m.MarketSegmentName = d.n);
+INSERT INTO PreferencesSetting (PreferenceKey, PreferenceValue, PreferenceType, MarketSegment, UserDefined)
+SELECT d.k, d.v, 'OrderPreferences', m.MarketSegmentName, '0' FROM MarketSegment m
+JOIN (SELECT 'MarginOrDelivery' AS k, 'DELIVERY' AS v UNION ALL SELECT 'Validity', 'DAY') d
+  ON d.k = 'MarginOrDelivery' OR m.MarketSegmentName IN ('NSE EQ', 'NSE FO')
+WHERE NOT EXISTS (SELECT 1 FROM PreferencesSetting p WHERE p.PreferenceKey = d.k AND p.PreferenceType = 'OrderPreferences' AND p.MarketSegment = m.MarketSegmentName);
 
 -- Features the code marks as seen (UPDATE NewFunctionality SET `Value` = <time> WHERE `Key` = ...).
 INSERT INTO NewFunctionality (`Key`, `Value`)

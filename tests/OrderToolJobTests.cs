@@ -576,6 +576,36 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>Job 43: the validity picked for NSE EQ on the order tab of the preferences the menu opens, applied, is kept for the order windows</summary>
+        [Fact]
+        public void PreferencesOrderTabKeepsTheValidityPickedForASegment()
+        {
+            // the settings' paths (the preferences read the workspace folder), as the program reads them at start
+            ConfigurationService.SetConfigurationProperties();
+            try
+            {
+                using (MarketJobTests.WhenShown<EltaDor.UI.Forms.Tools.PTPreferences>(form =>
+                {
+                    // the Order page of the window's tree, as the user picks it
+                    TreeView tree = (TreeView)MarketJobTests.Find(form, "treeView");
+                    tree.SelectedNode = tree.Nodes[1];
+                    ((ComboBox)MarketJobTests.Find(form, "cboMarketSegment")).Text = "NSE EQ";
+                    ((ComboBox)MarketJobTests.Find(form, "cboPreValidity")).Text = "IOC";
+                    ((Button)MarketJobTests.Find(form, "btnApply_Order")).PerformClick();
+                    form.Close();
+                }))
+                    MainMenu.Click("mnuPreferences");
+                PreferencesController.GetPreferencesDetail();
+                Assert.Equal("IOC", PreferencesController.Validity_ForNSEEQ);
+            }
+            finally
+            {
+                using (DatabaseHelper db = new DatabaseHelper())
+                    db.ExecuteNonQuery("UPDATE PreferencesSetting SET PreferenceValue = 'DAY' WHERE PreferenceKey = 'Validity' AND MarketSegment = 'NSE EQ'");
+                PreferencesController.Validity_ForNSEEQ = "DAY";
+            }
+        }
+
         /// <summary>Job 19: the trade book the menu opens lists the day's trades, with the buy and sell totals of its status bar</summary>
         [Fact]
         public void TradeBookListsTheTradesWithTheirTotals()
