@@ -94,6 +94,9 @@ namespace EltaDor.Tests
             foreach (string client in new[] { "J26C1 (ALPHA)", "J26C2 (BETA)" })
                 available.SetSelected(available.Items.Cast<DataRowView>().Select(r => r["ClientList"]).ToList().IndexOf(client), true);
             Field<Button>(form, "btnAddSelectedUsers").PerformClick();
+            // the same clients added again stay listed once
+            Field<Button>(form, "btnAddSelectedUsers").PerformClick();
+            Assert.Equal(2, Field<ListBox>(form, "lstAssignedClient").Items.Count);
             Assert.Contains("Client group is saved successfully.", ToolJobTests.AnswerModal(Field<Button>(form, "btnsave").PerformClick));
             form.Close();
 

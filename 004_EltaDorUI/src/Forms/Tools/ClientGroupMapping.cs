@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using EltaDor.UI.Forms.Base;
@@ -542,7 +543,8 @@ namespace EltaDor.UI.Forms.Tools
                     // objects.
                     foreach (DataRowView drwUserView in lstAvailableClient.SelectedItems)
                     {
-                        if (!(lstAssignedClient.Items.Contains(drwUserView.Row.ItemArray[0])))
+                        // Assigned items read "[Qty%:N] Code (Name)", so the prefix is dropped before comparing.
+                        if (!lstAssignedClient.Items.Cast<object>().Any(item => item.ToString().Split(']')[1].Trim().Equals(drwUserView.Row.ItemArray[0].ToString())))
                         {
                             lstAssignedClient.Items.Add("[Qty%:100] " + drwUserView.Row.ItemArray[0]);
 
