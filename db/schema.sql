@@ -2226,8 +2226,11 @@ BEGIN
   DECLARE vInserted VARCHAR(5) DEFAULT 'False';
   DECLARE vType VARCHAR(20);
   DECLARE vDone INT DEFAULT 0;
-  -- a contract's lot size, which a new position's BuyLot and SellLot hold (as TradesDAL sets them) and NetPositionQuery counts lots by
-  DECLARE vLotSize BIGINT DEFAULT (SELECT MAX(m.LotSize) FROM ContractFeedCode m WHERE m.Exchange = P_Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip));
+  -- a contract's feed code (its ContractName), which a new position's DFCScripCode holds, and its lot size, which its BuyLot and
+  -- SellLot hold (as TradesDAL sets them) and NetPositionQuery counts lots by
+  DECLARE vContractName VARCHAR(100);
+  DECLARE vLotSize BIGINT;
+  SELECT MAX(m.ContractName), MAX(m.LotSize) INTO vContractName, vLotSize FROM ContractFeedCode m WHERE m.Exchange = P_Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip);
   -- 1. the trade, with the contract details of its order
   IF NOT EXISTS (SELECT 1 FROM Trade WHERE ExchangeTradeID = P_ExchangeTradeID AND ExchangeOrderNumber = P_ExchangeOrderNo AND Exchange = P_Exchange) THEN
     INSERT INTO Trade (ExchangeTradeID, ExchangeOrderNumber, OrderID, BrokerTranID, Exchange, `Group`, BuySellIndicator, Scrip,
@@ -2279,8 +2282,7 @@ BEGIN
         IF(vDone = 0, P_OpenPosition, P_DailyOpenPosition), IF(vDone = 0, P_OpenQuantity, P_DailyOpenQuantity),
         IF(vDone = 0, P_OpenPrice, P_DailyOpenPrice), IF(vDone = 0, P_M2M, P_DailyM2M), IF(vDone = 0, P_BPL, P_DailyBPL),
         IF(vDone = 0, P_BEPrice, P_DailyBEPrice), P_Price, P_Price, P_LastUpdatedDate, P_LastUpdatedTime,
-        CASE P_Exchange WHEN 'NSE' THEN CONCAT(o.Symbol, o.Series) WHEN 'BSE' THEN o.Symbol ELSE (SELECT MAX(m.ContractName)
-          FROM ContractFeedCode m WHERE m.Exchange = P_Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip)) END, vLotSize, vLotSize
+        CASE P_Exchange WHEN 'NSE' THEN CONCAT(o.Symbol, o.Series) WHEN 'BSE' THEN o.Symbol ELSE vContractName END, vLotSize, vLotSize
       FROM (SELECT 1) one LEFT JOIN OrdersBook o ON o.OrderID = P_OrderID LIMIT 1;
       SET vInserted = 'True';
     END IF;
@@ -2349,6 +2351,9 @@ BEGIN
   -- The dealer's own net position for one scrip, rebuilt from the trades that dealer placed; its UMC and DFCScripCode as the net
   -- position's (usp_CreateTradeEntry), which the price cache and the feed know the contract by; a contract's lot size, which its
   -- lots (SelfNetPositionQuery) are counted by.
+  DECLARE vContractName VARCHAR(100);
+  DECLARE vLotSize BIGINT;
+  SELECT MAX(m.ContractName), MAX(m.LotSize) INTO vContractName, vLotSize FROM ContractFeedCode m WHERE m.Exchange = P_Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip);
   DELETE FROM SelfNetPosition WHERE Exchange = P_Exchange AND Scrip = P_Scrip AND ClientCode = P_ClientCode
     AND TradingAccount = P_TradingAccount;
   INSERT INTO SelfNetPosition (ClientCode, ClientType, TradingAccount, Exchange, `Group`, Scrip, ScripCode, ScripName, Symbol,
@@ -2365,9 +2370,7 @@ BEGIN
     CASE WHEN SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity)) > 0 THEN 'B'
          WHEN SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity)) < 0 THEN 'S' ELSE '' END,
     ABS(SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity))), 0, MAX(Price), MAX(Price), MAX(ExchangeTradeDate), MAX(ExchangeTradeTime),
-    MAX(ScripCode), CASE Exchange WHEN 'NSE' THEN CONCAT(MAX(Symbol), MAX(Series)) WHEN 'BSE' THEN MAX(Symbol) ELSE (SELECT MAX(m.ContractName)
-      FROM ContractFeedCode m WHERE m.Exchange = P_Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip)) END,
-    (SELECT MAX(m.LotSize) FROM ContractFeedCode m WHERE m.Exchange = P_Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip))
+    MAX(ScripCode), CASE Exchange WHEN 'NSE' THEN CONCAT(MAX(Symbol), MAX(Series)) WHEN 'BSE' THEN MAX(Symbol) ELSE vContractName END, vLotSize
   FROM Trade
   WHERE Exchange = P_Exchange AND Scrip = P_Scrip AND ClientCode = P_ClientCode AND TradingAccount = P_TradingAccount
     AND OrderPlacedBy = P_OrderPlacedBy
