@@ -481,15 +481,9 @@ namespace EltaDor.Tests
                         string.Join("|", MarketTests.Cells(form, "grdNetPositionIntegrated").Select(r => string.Join(",", r))));
                 // a commodity position: CL001 buys 2 GOLDM (MCX) in the commodity window from CL002; the M2M pass prices it from the feed
                 // by the contract's feed code and token, not at the trade's 72000, and counts its lots by the contract's lot size
+                // mnuPlaceCommBuyOrders, mnuPlaceCommSellOrders
                 foreach (string client in new[] { "CL001", "CL002" })
-                {
-                    // mnuPlaceCommBuyOrders, mnuPlaceCommSellOrders
-                    Form order = OrderFormJobTests.Open(Commands.Cmd_NEWORDER_COMMODITY, client == "CL001" ? BuyOrSellType.Buy : BuyOrSellType.Sell);
-                    ((ISecurityToolbar)order).AddScrip("MCX", "245101", "245101", "GOLDM", "GOLDM FUT 05-FEB-2027");
-                    OrderFormJobTests.Enter(order, "txtComOrderClientCode", client, "txtComOrderTotalLot", "2", "txtComOrderPrice", "72000");
-                    OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, "btnSubmitComOrder"));
-                    order.Close();
-                }
+                    OrderFormJobTests.PlaceContract("MCX", "245101", "GOLDM", "GOLDM FUT 05-FEB-2027", client, client == "CL001" ? BuyOrSellType.Buy : BuyOrSellType.Sell, "2", "72000");
                 // my net position's row of CL001's GOLDM: the feed's price, its 2 lots, and an M2M of the lots times the contract size
                 // (the trade's ContractSize, the contract's PQFactor in run-data: 1) times the feed's price less the trade's
                 string[][] cells = null;
@@ -502,15 +496,9 @@ namespace EltaDor.Tests
                 Assert.True(ToolJobTests.Pump(() => (cells = MarketTests.Cells(integrated, "grdNetPositionIntegrated")) != null && position("BuyLot") == 2), "integrated MCX lots: " + string.Join("|", cells.Select(r => string.Join(",", r))));
                 // a FONSE future: CL001 buys 75 NIFTY (a lot) in the derivative window from CL002; the feed quotes it as an F&O contract
                 // by its feed code (its '~' form), which the M2M pass prices at the feed's price, its M2M by the quantity
+                // mnuPlaceDervBuyOrders, mnuPlaceDervSellOrders
                 foreach (string client in new[] { "CL001", "CL002" })
-                {
-                    // mnuPlaceDervBuyOrders, mnuPlaceDervSellOrders
-                    Form order = OrderFormJobTests.Open(Commands.Cmd_NEWORDER_DERIVATIVE, client == "CL001" ? BuyOrSellType.Buy : BuyOrSellType.Sell);
-                    ((ISecurityToolbar)order).AddScrip("FONSE", "35001", "35001", "NIFTY", "NIFTY 28JAN2027");
-                    OrderFormJobTests.Enter(order, "txtDerOrderClient", client, "txtDerOrderTotalQty", "75", "txtDerOrderPrice", "24000");
-                    OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, "btnSubmitDerOrder"));
-                    order.Close();
-                }
+                    OrderFormJobTests.PlaceContract("FONSE", "35001", "NIFTY", "NIFTY 28JAN2027", client, client == "CL001" ? BuyOrSellType.Buy : BuyOrSellType.Sell, "75", "24000");
                 exchange = "FONSE";
                 Assert.True(ToolJobTests.Pump(() => (cells = MarketTests.Cells(mine, "grdNetPositionIntegrated")) != null && position("MarketPrice") != 0 && position("MarketPrice") != 24000
                     && Math.Abs(position("CalcM2M") - 75 * (position("MarketPrice") - 24000)) < 0.01), "FONSE position at the feed's price: " + string.Join("|", cells.Select(r => string.Join(",", r))));
@@ -538,13 +526,7 @@ namespace EltaDor.Tests
             string[][] contracts = { new[] { "MCX", "245101", "GOLDM", "txtComOrder", "TotalLot", "2", "72000" }, new[] { "FONSE", "35001", "NIFTY", "txtDerOrder", "TotalQty", "75", "24000" } };
             // mnuPlaceCommBuyOrders / mnuPlaceDervBuyOrders and their sell items: the client's order of the contract
             System.Action<string[], string, BuyOrSellType, string, string> place = (c, client, side, quantity, price) =>
-            {
-                Form order = OrderFormJobTests.Open(c[0] == "MCX" ? Commands.Cmd_NEWORDER_COMMODITY : Commands.Cmd_NEWORDER_DERIVATIVE, side);
-                ((ISecurityToolbar)order).AddScrip(c[0], c[1], c[1], c[2], c[2]);
-                OrderFormJobTests.Enter(order, c[3] + (c[0] == "MCX" ? "ClientCode" : "Client"), client, c[3] + c[4], quantity, c[3] + "Price", price);
-                OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, c[0] == "MCX" ? "btnSubmitComOrder" : "btnSubmitDerOrder"));
-                order.Close();
-            };
+                OrderFormJobTests.PlaceContract(c[0], c[1], c[2], c[2], client, side, quantity, price);
             foreach (string[] c in contracts)
             {
                 place(c, "CL001", BuyOrSellType.Buy, c[5], c[6]);

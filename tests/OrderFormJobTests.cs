@@ -480,6 +480,21 @@ namespace EltaDor.Tests
             return window;
         }
 
+        /// <summary>
+        /// The client's order of an MCX or FONSE contract, from the window mnuPlaceComm… / mnuPlaceDerv… (their buy or sell item)
+        /// opens: the contract, client, quantity (lots for MCX) and price entered, submitted and the window closed
+        /// </summary>
+        internal static void PlaceContract(string exchange, string code, string symbol, string description, string client, BuyOrSellType side, string quantity, string price)
+        {
+            bool mcx = exchange == "MCX";
+            Form order = Open(mcx ? Commands.Cmd_NEWORDER_COMMODITY : Commands.Cmd_NEWORDER_DERIVATIVE, side);
+            ((ISecurityToolbar)order).AddScrip(exchange, code, code, symbol, description);
+            Enter(order, mcx ? "txtComOrderClientCode" : "txtDerOrderClient", client, mcx ? "txtComOrderTotalLot" : "txtDerOrderTotalQty", quantity,
+                mcx ? "txtComOrderPrice" : "txtDerOrderPrice", price);
+            Answer(() => Submit(order, mcx ? "btnSubmitComOrder" : "btnSubmitDerOrder"));
+            order.Close();
+        }
+
         /// <summary>The order's confirmation, as the main window's message bar shows it</summary>
         void Confirmation(string text)
         {

@@ -279,15 +279,9 @@ namespace EltaDor.Tests
         [Fact]
         public void DeliveryIntentionOfAnMcxBuyIsSent_OneWithNoPositionIsRefused()
         {
+            // mnuPlaceCommBuyOrders, mnuPlaceCommSellOrders
             foreach (string client in new[] { "CL001", "CL002" })
-            {
-                // mnuPlaceCommBuyOrders, mnuPlaceCommSellOrders
-                Form order = OrderFormJobTests.Open(Commands.Cmd_NEWORDER_COMMODITY, client == "CL001" ? BuyOrSellType.Buy : BuyOrSellType.Sell);
-                ((ISecurityToolbar)order).AddScrip("MCX", "245101", "245101", "GOLDM", "GOLDM FUT 05-FEB-2027");
-                OrderFormJobTests.Enter(order, "txtComOrderClientCode", client, "txtComOrderTotalLot", "2", "txtComOrderPrice", "72000");
-                OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, "btnSubmitComOrder"));
-                order.Close();
-            }
+                OrderFormJobTests.PlaceContract("MCX", "245101", "GOLDM", "GOLDM FUT 05-FEB-2027", client, client == "CL001" ? BuyOrSellType.Buy : BuyOrSellType.Sell, "2", "72000");
             Assert.Equal("2", OrderBookTests.Row("NetPositionQuery", "ClientCode = 'CL001' AND Exchange = 'MCX' AND NetPositionType = 'Settlement'")["Net Qty"].ToString());
             foreach (string scrip in new[] { "245201", "245101" })
             {
@@ -383,11 +377,7 @@ namespace EltaDor.Tests
             {
                 OrderBookTests.Row("TradeDetails", "ClientCode = '" + client + "'");
                 // the client's RELIANCE trade there, its GOLDM order (mnuPlaceCommBuyOrders, mnuPlaceCommSellOrders)
-                Form order = OrderFormJobTests.Open(Commands.Cmd_NEWORDER_COMMODITY, client == "CL001" ? BuyOrSellType.Buy : BuyOrSellType.Sell);
-                ((ISecurityToolbar)order).AddScrip("MCX", "245101", "245101", "GOLDM", "GOLDM FUT 05-FEB-2027");
-                OrderFormJobTests.Enter(order, "txtComOrderClientCode", client, "txtComOrderTotalLot", "2", "txtComOrderPrice", "72000");
-                OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, "btnSubmitComOrder"));
-                order.Close();
+                OrderFormJobTests.PlaceContract("MCX", "245101", "GOLDM", "GOLDM FUT 05-FEB-2027", client, client == "CL001" ? BuyOrSellType.Buy : BuyOrSellType.Sell, "2", "72000");
             }
             foreach (string client in new[] { "CL001", "CL002" })
                 OrderBookTests.Row("TradeDetails", "ClientCode = '" + client + "' AND Exchange = 'MCX'");
@@ -457,11 +447,7 @@ namespace EltaDor.Tests
             foreach (string client in new[] { "CL001", "CL002" })
             {
                 // mnuPlaceDervBuyOrders' and mnuPlaceDervSellOrders' window
-                Form order = OrderFormJobTests.Open(Commands.Cmd_NEWORDER_DERIVATIVE, client == "CL001" ? BuyOrSellType.Buy : BuyOrSellType.Sell);
-                ((ISecurityToolbar)order).AddScrip("FONSE", "35001", "35001", "NIFTY", "NIFTY 50 FUT 28-JAN-2027");
-                OrderFormJobTests.Enter(order, "txtDerOrderClient", client, "txtDerOrderTotalQty", "75", "txtDerOrderPrice", "24000");
-                OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, "btnSubmitDerOrder"));
-                order.Close();
+                OrderFormJobTests.PlaceContract("FONSE", "35001", "NIFTY", "NIFTY 50 FUT 28-JAN-2027", client, client == "CL001" ? BuyOrSellType.Buy : BuyOrSellType.Sell, "75", "24000");
                 OrderBookTests.Row(client == "CL001" ? "OrdersBookQuery" : "TradeDetails", "ClientCode = '" + client + "' AND Exchange = 'FONSE'");
             }
             TradesForm trades = new TradesForm();
