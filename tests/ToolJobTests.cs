@@ -99,6 +99,8 @@ namespace EltaDor.Tests
                     FeedServerTests.Use(controller);
                     OrderBookTests.LogIn(trading, (IMainController)new FeedServerTests.MainFormRecorder().GetTransparentProxy(), controller, new ReportDataCache(), "J32BKP");
                     Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "C1", "10", "101.5") && OrderBookTests.Submit(BuyOrSellType.SELL, "C2", "10", "101.5"));
+                    // the sell goes out on its own thread: the backup is asked for once the trade is in the book, as a user asks for it
+                    OrderBookTests.Row("TradeDetails", "ClientCode = 'C1'");
                     string folder = Path.GetFullPath(ConfigurationManagerValue("OnlineBackUpTrade"));
                     OnlineBackupForm form = new OnlineBackupForm();
                     form.Show();
@@ -321,12 +323,12 @@ namespace EltaDor.Tests
 
                     // the security toolbar's scrip, added to the tracker
                     tracker.AddScrip("NSE", "J32SPRDEQ", "990341", "J32SPRD", "J32SPRD LTD");
-                    double nse = 0, bse = 0;
+                    double nse = 0, bse = 0, spread = 0, total = 0;
+                    // the feed ticks on while the cells are read: the legs and the two columns are read until they are of one tick
                     Assert.True(SpinWait.SpinUntil(() => double.TryParse(view.GetCellValue(0, SAWDataItem.N_EQ_PRICE), out nse) && nse > 0
-                        && double.TryParse(view.GetCellValue(0, SAWDataItem.B_EQ_PRICE), out bse) && bse > 0, Timeout), "both legs priced");
-                    string[] row = view.GetData(false)[0];
-                    Assert.Equal(nse - bse, double.Parse(row[headings.IndexOf("J5SPREAD")]), 2);
-                    Assert.Equal(nse + bse, double.Parse(row[headings.IndexOf("J5TOTAL")]), 2);
+                        && double.TryParse(view.GetCellValue(0, SAWDataItem.B_EQ_PRICE), out bse) && bse > 0
+                        && double.TryParse(view.GetData(false)[0][headings.IndexOf("J5SPREAD")], out spread) && double.TryParse(view.GetData(false)[0][headings.IndexOf("J5TOTAL")], out total)
+                        && Math.Abs(nse - bse - spread) < 0.005 && Math.Abs(nse + bse - total) < 0.005, Timeout), "the legs' difference and sum: " + nse + " " + bse + " " + spread + " " + total);
                 }
                 finally
                 {

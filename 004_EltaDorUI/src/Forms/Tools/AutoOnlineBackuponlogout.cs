@@ -259,6 +259,9 @@ namespace EltaDor.UI.Forms.Tools
                     // of 6. An exchange that also gets a spread report takes three steps, so the
                     // guards before each increment keep Value at or below Maximum.
                     progressBar1.Maximum = exchangeList.Count + exchangeList.Count;
+                    // An online backup made earlier in the session leaves the flag set: cleared, so that the
+                    // first wait below waits for this backup's own report.
+                    ConfigurationService.IsOnlineBackUpCompleted = false;
                     foreach (string exchange in exchangeList)
                     {
                         ReportParams rp = new ReportParams();
