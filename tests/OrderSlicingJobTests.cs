@@ -95,6 +95,8 @@ namespace EltaDor.Tests
                 Func<DataRow[]> orders = () => { using (OrdersBookDAL dal = new OrdersBookDAL()) return dal.GetOrdersDetails("OrdersBookQuery", null, "ClientCode = 'J5C'").Select(); };
                 Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return orders().Length == 4; }, FeedServerTests.Timeout), "slices placed");
                 Assert.Equal(Enumerable.Repeat("RELIANCE B 25 101.50", 4), orders().Select(o => o["Scrip"] + " " + o["BS"] + " " + o["Quantity"] + " " + Convert.ToDouble(o["Price"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)));
+                // the slicing thread marks the order Completed after placing its last slice
+                Assert.True(SpinWait.SpinUntil(() => { using (DatabaseHelper db = new DatabaseHelper()) return db.ExecuteDataTable("SELECT * FROM SliceOrder WHERE ClientCode = 'J5C' AND SlicingStatus = 'Completed'").Rows.Count == 1; }, FeedServerTests.Timeout), "slicing completed");
                 // mnuSlicingOrderReport's window (as UserCommands_ClickEvent makes it) lists the order, all of it placed, as Completed with its four slices
                 EltaDor.UI.Forms.Orders.SlicingOrderReport report = new EltaDor.UI.Forms.Orders.SlicingOrderReport();
                 report.Show();
