@@ -1921,8 +1921,10 @@ namespace EltaDor.Framework.Views
                                 value = _quotePacket.CompareCurrentPrev(value, "Number");
                             }
                             UpdateData ud = new UpdateData(updateDataValue);
+                            // Invoked on the control, not the form: under Mono a shown form can answer
+                            // InvokeRequired false off its thread for a moment, and its Invoke then set the box here
                             if (_form != null && !_form.IsDisposed)
-                                _form.Invoke(ud, new Object[] { control, value });
+                                control.Invoke(ud, new Object[] { control, value });
                         }
                     }
                     else
@@ -2029,7 +2031,7 @@ namespace EltaDor.Framework.Views
                         {                            
                             UpdateData ud = new UpdateData(updateDataValue);
                             if (_form != null && !_form.IsDisposed)
-                                _form.Invoke(ud, new Object[] { control, string.Empty });
+                                control.Invoke(ud, new Object[] { control, string.Empty });
                         }
                         else
                         {
@@ -2042,7 +2044,7 @@ namespace EltaDor.Framework.Views
                         {                            
                             UpdateData ud = new UpdateData(updateDataValue);
                             if (_form != null && !_form.IsDisposed)
-                                _form.Invoke(ud, new Object[] { control, null });
+                                control.Invoke(ud, new Object[] { control, null });
                         }
                         else
                         {
