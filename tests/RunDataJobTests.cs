@@ -523,16 +523,19 @@ namespace EltaDor.Tests
             Assert.True(OrderBookTests.Submit(BuyOrSellType.SELL, "CL002", "5", "2450"));
             OrderBookTests.Row("TradeDetails", "ClientCode = 'CL001'");
             VirtualGridDataView view = OrderToolJobTests.Field<VirtualGridDataView>(trades, "_tradeView");
-            Assert.True(ToolJobTests.Pump(() => Enumerable.Range(1, view.RowCount).Any(row =>
+            // CL001's trade chosen once both trades are listed, and again just before Modify: the book's refresh for a trade moves its selection to the first row
+            Func<bool> chosen = () => view.GetQuotePacketData().Cast<DataRow>().Count(r => r["ClientCode"].ToString().StartsWith("CL00")) == 2 && Enumerable.Range(1, view.RowCount).Any(row =>
             {
                 view.SetSelectedItem(row, new ArrayList { row });
                 ArrayList selected = view.GetSelectedItem() as ArrayList;
                 return selected != null && selected.Count == 1 && "CL001".Equals(((DataRow)selected[0])["ClientCode"]);
-            })), "CL001's trade in the trade book");
+            });
+            Assert.True(ToolJobTests.Pump(chosen), "CL001's trade in the trade book");
             ContextMenuStrip menu = OrderToolJobTests.Field<ContextMenuStrip>(trades, "cxtTradeDetails");
             menu.Show(trades, new System.Drawing.Point(50, 100));
             Application.DoEvents();
             Assert.True(menu.Items["Modify"].Enabled, "Modify is not offered");
+            Assert.True(chosen(), "CL001's trade in the trade book");
             menu.Items["Modify"].PerformClick();
             menu.Close();
             // the order window the main window opens for it, the new product chosen and submitted; the trade book stays open
