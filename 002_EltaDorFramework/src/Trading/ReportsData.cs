@@ -549,8 +549,10 @@ namespace EltaDor.Framework.Trading
         /// <summary>
         /// Some reports always reload, and "SIPDetailMaster" or "Obligation" clear the filter.
         /// Other reports only reload when the report, table or filter changed. The sort field and
-        /// direction carry over from the current state.
+        /// direction carry over from the current state. Synchronized with UpdateView, so a refresh
+        /// that read the last request before this one cannot queue the old filter after it.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void ResetData(string reportName, string tableName, string filterExpression)
         {
             bool reset = false;
@@ -606,8 +608,10 @@ namespace EltaDor.Framework.Trading
         /// <summary>
         /// Maps each update kind to a refresh. Inserts and updates keep the current page and
         /// selection, while a fresh insert, a delete or None start over. It does nothing until a
-        /// table name is known.
+        /// table name is known. The last request is read and the refresh queued under one lock with
+        /// ResetData (the refresh thread calls this while the user may change the filter).
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void UpdateView(EltaDor.Framework.Services.UpdateType updateType, string[] mapkey)
         {
             iUpdateViewCounter++;
