@@ -380,9 +380,15 @@ namespace EltaDor.Tests
                 var rows = view.GetQuotePacketData();
                 Assert.Equal(3, rows.Count);
                 Assert.Equal(cells((DataRow)rows[0]), cells((DataRow)rows[2]));
-                // Modify from the grid's right-click menu fills the entry fields from the copy; its new quantity, added, changes that row
-                grid.CurrentCell.MoveTo(3, 1);
-                Field<ContextMenuStrip>(form, "cxtBulkOrders").Items["Modify"].PerformClick();
+                // Modify from the grid's right-click menu fills the entry fields from the copy (chosen again until Modify takes it: the
+                // copy's refresh, on another thread, brings back the selection of its request); its new quantity, added, changes that row
+                DataEntryView entry = Field<DataEntryView>(form, "_bulkOrderDataEntryView");
+                Assert.True(ToolJobTests.Pump(() =>
+                {
+                    grid.CurrentCell.MoveTo(3, 1);
+                    Field<ContextMenuStrip>(form, "cxtBulkOrders").Items["Modify"].PerformClick();
+                    return entry.OrderTradingObject.GetValue(3174).ToString() == ((DataRow)rows[2])["SequenceNO"].ToString();
+                }), "Modify takes the copy");
                 Assert.Equal("10", Field<TextBox>(form, "txtTotalQty").Text);
                 OrderFormJobTests.Enter(form, "txtTotalQty", "12");
                 Assert.Equal("", OrderToolJobTests.Answer(DialogResult.OK, Field<Button>(form, "btnAdd").PerformClick));
