@@ -2479,16 +2479,17 @@ DROP PROCEDURE IF EXISTS Usp_InsertIndexScripInScripMaster $$
 CREATE PROCEDURE Usp_InsertIndexScripInScripMaster(IN P_Exchange VARCHAR(50))
 BEGIN
   -- Index tokens from IndexMapping become rows of the exchange's scrip master, so they can be looked up like scrips.
-  -- An NSE row's code is its ShortName and Series (LookUpService): with no series it reads as the index's display name,
-  -- by which Set Index finds its token in IndexMapping.
+  -- A row's code (LookUpService: an NSE row's ShortName and Series, a BSE row's ShortName) is the index's trading name,
+  -- by which the feed quotes it, the indices view's saved list subscribes to it and Set Index adds it; the company name
+  -- is its display name.
   IF P_Exchange IN ('ALL', 'NSE') THEN
     INSERT INTO NSEScripMaster (Token, ShortName, Scrip, CompanyName, Series, MarketType)
-    SELECT i.Token, i.DisplayIndex, i.TradingIndex, i.DisplayIndex, '', 'IDX' FROM IndexMapping i
+    SELECT i.Token, i.TradingIndex, i.TradingIndex, i.DisplayIndex, '', 'IDX' FROM IndexMapping i
     WHERE i.Exchange = 'NSE' AND NOT EXISTS (SELECT 1 FROM NSEScripMaster m WHERE m.Token = i.Token);
   END IF;
   IF P_Exchange IN ('ALL', 'BSE') THEN
     INSERT INTO BSEScripMaster (Token, ShortName, Scrip, CompanyName, Series, MarketType)
-    SELECT i.Token, i.DisplayIndex, i.TradingIndex, i.DisplayIndex, 'IDX', 'IDX' FROM IndexMapping i
+    SELECT i.Token, i.TradingIndex, i.TradingIndex, i.DisplayIndex, 'IDX', 'IDX' FROM IndexMapping i
     WHERE i.Exchange = 'BSE' AND NOT EXISTS (SELECT 1 FROM BSEScripMaster m WHERE m.Token = i.Token);
   END IF;
 END $$

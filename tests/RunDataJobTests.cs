@@ -112,20 +112,7 @@ namespace EltaDor.Tests
             try
             {
                 indices = MainMenu.Create<IndexViewForm>("mnuIndicesView");
-                QuotePacket[] listed = MarketJobTests.GridView(indices, "_gridIndex").GetQuotePacketData().Cast<QuotePacket>().ToArray();
-                Assert.Equal(new[] { "NSE!NIFTY", "BSE!SENSEX" }, listed.Select(q => q.MapKey));
-                // the feed's prices: its market as run.sh seeds it, walked as far as the quote's volume (source 4 NSE, 1 BSE)
-                FeedServer.Market market = new FeedServer.Market(1, null);
-                Func<QuotePacket, bool> atFeedsPrice = quote =>
-                {
-                    string key = (quote.MapKey.StartsWith("NSE") ? "4" : "1") + quote.MapKey.Substring(3);
-                    FeedServer.Scrip priced = market.Tick(key);
-                    while (priced.Ttq < FeedServerTests.Traded(quote))
-                        market.Tick(key);
-                    return priced.Ttq == FeedServerTests.Traded(quote) && priced.Ltp.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) == quote.getFieldValue("LTP");
-                };
-                foreach (QuotePacket quote in listed)
-                    Assert.True(SpinWait.SpinUntil(() => FeedServerTests.Traded(quote) > 0 && atFeedsPrice(quote), FeedServerTests.Timeout), quote.MapKey + " at " + quote.getFieldValue("LTP"));
+                ListedAtFeedsPrices(indices, "NSE!NIFTY", "BSE!SENSEX");
             }
             finally
             {
@@ -133,6 +120,27 @@ namespace EltaDor.Tests
                 feed.Dispose();
                 ReportJobTests.Db("DELETE FROM PortfolioDetails WHERE InstrumentType = 'Index'");
             }
+        }
+
+        /// <summary>
+        /// The indices view lists these rows, each at the feed's price of its index: the feed's market as run.sh seeds it, walked
+        /// as far as the quote's volume (source 4 NSE, 1 BSE)
+        /// </summary>
+        static void ListedAtFeedsPrices(IndexViewForm indices, params string[] rows)
+        {
+            QuotePacket[] listed = MarketJobTests.GridView(indices, "_gridIndex").GetQuotePacketData().Cast<QuotePacket>().ToArray();
+            Assert.Equal(rows, listed.Select(q => q.MapKey));
+            FeedServer.Market market = new FeedServer.Market(1, null);
+            Func<QuotePacket, bool> atFeedsPrice = quote =>
+            {
+                string key = (quote.MapKey.StartsWith("NSE") ? "4" : "1") + quote.MapKey.Substring(3);
+                FeedServer.Scrip priced = market.Tick(key);
+                while (priced.Ttq < FeedServerTests.Traded(quote))
+                    market.Tick(key);
+                return priced.Ttq == FeedServerTests.Traded(quote) && priced.Ltp.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) == quote.getFieldValue("LTP");
+            };
+            foreach (QuotePacket quote in listed)
+                Assert.True(SpinWait.SpinUntil(() => FeedServerTests.Traded(quote) > 0 && atFeedsPrice(quote), FeedServerTests.Timeout), quote.MapKey + " at " + quote.getFieldValue("LTP"));
         }
 
         /// <summary>The feed stand-in as run.sh starts it (its walk from seed 1), which the program logs in to</summary>
@@ -147,7 +155,8 @@ namespace EltaDor.Tests
 
         /// <summary>
         /// Issue 45: Set Index, opened from the indices view the menu item opens, adds NIFTY BANK (NSE) and SENSEX (BSE), double-clicked
-        /// in its list of the segment's indices, after the user has deleted SENSEX from the view; the view opened again lists them
+        /// in its list of the segment's indices, after the user has deleted SENSEX and NIFTY 50 from the view; the view opened again lists
+        /// them. Issue 51: each under the code the feed quotes it by, at the feed's price, before and after the view is opened again
         /// </summary>
         [Fact]
         public void SetIndexAddsNiftyBankAndSensex_WhichTheIndicesViewKeeps()
@@ -160,12 +169,15 @@ namespace EltaDor.Tests
             {
                 VirtualGridDataView view = MarketJobTests.GridView(indices, "_gridIndex");
                 Func<string[]> listed = () => view.GetQuotePacketData().Cast<QuotePacket>().Select(q => q.MapKey).ToArray();
-                // SENSEX chosen and deleted from the view's menu
-                int sensex = Array.IndexOf(listed(), "BSE!SENSEX") + 1;
-                OrderToolJobTests.Field<EltaDor.CustomControls.VirtualGrid>(indices, "_gridIndex").CurrentCell.MoveTo(sensex, 1);
-                view.SetSelectedItem(sensex, new ArrayList { sensex });
-                OrderToolJobTests.Field<ContextMenuStrip>(indices, "CMenuIndexView").Items["mnuDelete"].PerformClick();
-                Assert.Equal(new[] { "NSE!NIFTY" }, listed());
+                // SENSEX, then NIFTY 50, chosen and deleted from the view's menu
+                foreach (string deleted in new[] { "BSE!SENSEX", "NSE!NIFTY" })
+                {
+                    int row = Array.IndexOf(listed(), deleted) + 1;
+                    OrderToolJobTests.Field<EltaDor.CustomControls.VirtualGrid>(indices, "_gridIndex").CurrentCell.MoveTo(row, 1);
+                    view.SetSelectedItem(row, new ArrayList { row });
+                    OrderToolJobTests.Field<ContextMenuStrip>(indices, "CMenuIndexView").Items["mnuDelete"].PerformClick();
+                }
+                Assert.Equal(0, view.RowCount);
 
                 setIndex.Show();
                 foreach (string[] index in new[] { new[] { "NSE", "NIFTY BANK" }, new[] { "BSE", "SENSEX" } })
@@ -173,14 +185,15 @@ namespace EltaDor.Tests
                     MarketJobTests.Find(setIndex, "cboSegment").Text = index[0];
                     ((Button)MarketJobTests.Find(setIndex, "btnOK")).PerformClick();
                     VirtualGridDataView master = MarketJobTests.GridView(setIndex, "_gridIndexView");
-                    QuotePacket picked = master.GetQuotePacketData().Cast<QuotePacket>().Single(q => q.ShortName == index[1]);
+                    QuotePacket picked = master.GetQuotePacketData().Cast<QuotePacket>().Single(q => q.LongName == index[1]);
                     // the user double-clicks its row, as the grid tells the view
                     ((MulticastDelegate)typeof(VirtualGridDataView).GetField("OnGridCellClicked", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(master))
                         .DynamicInvoke(master, new VirtualGridCellClickEventArgs(picked, 1, 1, false, true));
                 }
+                ListedAtFeedsPrices(indices, "NSE!BANKNIFTY", "BSE!SENSEX");
                 indices.Close();
                 indices = MainMenu.Create<IndexViewForm>("mnuIndicesView");
-                Assert.Equal(new[] { "NSE!NIFTY", "NSE!BANKNIFTY", "BSE!SENSEX" }, MarketJobTests.GridView(indices, "_gridIndex").GetQuotePacketData().Cast<QuotePacket>().Select(q => q.MapKey));
+                ListedAtFeedsPrices(indices, "NSE!BANKNIFTY", "BSE!SENSEX");
             }
             finally
             {

@@ -516,9 +516,10 @@ namespace EltaDor.UI.Forms.View
                     // the saved list and comes back at the next load.
                     if (!_temp.Trim().ToString().Equals(""))
                     {
-                        // Rows are matched on DisplayIndex. The single quote is doubled because it
+                        // Rows are matched on DisplayIndex, where InsertScrip keeps the code, or on
+                        // the TradingIndex of a loaded row. The single quote is doubled because it
                         // is the escape character in a DataTable filter string.
-                        System.Data.DataRow[] dr = _tblIndexes.Select("DisplayIndex ='" + _temp.Trim().Replace("'", "''") + "'");
+                        System.Data.DataRow[] dr = _tblIndexes.Select("DisplayIndex ='" + _temp.Trim().Replace("'", "''") + "' OR TradingIndex ='" + _temp.Trim().Replace("'", "''") + "'");
 
                         if (dr.Length >= 0)
                         {
