@@ -23,8 +23,8 @@ using Action = EltaDor.Utility.Enums.Action;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// The order windows (jobs 4-9), opened from the command their menu item raises (MainFormController.OrderFormInvoke
-    /// → TradeAdaptor → the main window's branch for it), filled in as the user does (a derivative contract as the
+    /// The order windows (jobs 4-8; job 9's in RunDataJobTests), opened from the command their menu item raises
+    /// (MainFormController.OrderFormInvoke → TradeAdaptor → the main window's branch for it), filled in as the user does (a derivative contract as the
     /// security toolbar gives it), submitted to the trading server stand-in; what it confirms is read back from the
     /// OrdersBook table the order book shows. The main window is a recording stand-in. A closing order window keeps its
     /// client and remarks in PreferencesController: put back in Dispose.
@@ -445,27 +445,6 @@ namespace EltaDor.Tests
                 EltaDorApplication.ApplicationController.SelectedPacket = selected;
                 ConfigurationService.APIServerDetail = apiServer;
                 api.Dispose();
-            }
-        }
-
-        [Fact]
-        public void Job9_SpreadWindowPlacesTheLegsOfAFuturesSpread()
-        {
-            Scrip("FONSEScripMaster", "35001", "NIFTY", "FUTIDX", "2026/12/25", 0, "XX", 50);
-            Scrip("FONSEScripMaster", "35003", "NIFTY", "FUTIDX", "2027/01/28", 0, "XX", 50);
-            Form form = Open(Commands.Cmd_CREATE_SPREAD, BuyOrSellType.Buy);
-            try
-            {
-                ((ISecurityToolbar)form).AddScrip("FONSE", "35001", "35001", "NIFTY", "NIFTY 25DEC2026");
-                Enter(form, "cboSellExpiryDate", "28JAN2027", "txtClient", "J1C1", "txtQuantity", "50", "txtBuyPrice", "24000", "txtSellPrice", "24100");
-                // "Do you want to place this spread order…?" answered Yes
-                Answer(() => Submit(form, "btnSubmit"));
-                DataRow buy = Order("J1C1", "ACCEPTED", "BS = 'B'"), sell = Order("J1C1", "ACCEPTED", "BS = 'S'");
-                Assert.Equal("35001 50 / 35003 50", buy["Scrip"] + " " + buy["Quantity"] + " / " + sell["Scrip"] + " " + sell["Quantity"]);
-            }
-            finally
-            {
-                form.Close();
             }
         }
 

@@ -74,7 +74,7 @@ namespace EltaDor.Tests
         {
             using (DatabaseHelper db = new DatabaseHelper())
             {
-                Assert.Equal("BSE:1,500209,500325,532540 FONSE:35001,35002,35003 MCX:245101,245201 NSE:1594,2885,11536,26000,26009", string.Join(" ", EltaDorApplication.DealerInfo.ExchangeList.OrderBy(e => e)
+                Assert.Equal("BSE:1,500209,500325,532540 FONSE:35001,35002,35003,35004,35005 MCX:245101,245201 NSE:1594,2885,11536,26000,26009", string.Join(" ", EltaDorApplication.DealerInfo.ExchangeList.OrderBy(e => e)
                     .Select(e => e + ":" + db.ExecuteScalar("SELECT GROUP_CONCAT(Token ORDER BY Token) FROM " + e + "ScripMaster"))));
                 string products = "NSE#MARGIN,MAR||NSE#DELIVERY,DEL||BSE#MARGIN,MAR||BSE#DELIVERY,DEL||FONSE#MARGIN,MAR||MCX#MARGIN,MAR";
                 Assert.Equal(new[] { "CL001 ARJUN " + products, "CL002 MEERA " + products }, db.ExecuteDataTable("SELECT ClientID, ClientName, TAList FROM DealerClientMap WHERE ClientID LIKE 'CL00%' ORDER BY ClientID")
@@ -272,12 +272,35 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 14: CL001's buy of 2 GOLDM in the commodity window, traded against CL002's sell, is the position Derivative Request
-        /// Intimation (mnuDerivativeRequestIntension) finds by the contract's code: its delivery intention is sent and listed ACCEPTED.
-        /// One on SILVERM, which CL001 does not hold, is refused and nothing is sent.
+        /// Job 9: the spread window (mnuSpreadOrder raises Cmd_CREATE_SPREAD) given the data's January NIFTY future offers both NIFTY
+        /// expiries for the sell leg; a spread of a lot of it and the February future for CL001 places both legs
         /// </summary>
         [Fact]
-        public void DeliveryIntentionOfAnMcxBuyIsSent_OneWithNoPositionIsRefused()
+        public void SpreadWindowPlacesBothLegsOfAFuturesSpreadOfTheTwoNiftyExpiries()
+        {
+            Form form = OrderFormJobTests.Open(Commands.Cmd_CREATE_SPREAD, BuyOrSellType.Buy);
+            try
+            {
+                ((ISecurityToolbar)form).AddScrip("FONSE", "35001", "35001", "NIFTY", "NIFTY 50 FUT 28-JAN-2027");
+                Assert.Equal(new[] { "28JAN2027", "25FEB2027" }, OrderToolJobTests.Field<ComboBox>(form, "cboSellExpiryDate").Items.Cast<object>().Select(Convert.ToString));
+                OrderFormJobTests.Enter(form, "cboSellExpiryDate", "25FEB2027", "txtClient", "CL001", "txtQuantity", "75", "txtBuyPrice", "24000", "txtSellPrice", "24100");
+                Assert.Equal("Do you want to place this spread order for NIFTY\n", OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(form, "btnSubmit")));
+                foreach (string leg in new[] { "B' AND Scrip = 'NIFTY27JANFUT", "S' AND Scrip = 'NIFTY27FEBFUT" })
+                    Assert.Equal("75", OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND Status = 'ACCEPTED' AND BS = '" + leg + "'")["Quantity"].ToString());
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// Job 14: CL001's buy of 2 GOLDM in the commodity window, traded against CL002's sell, is the position Derivative Request
+        /// Intimation (mnuDerivativeRequestIntension) finds by the contract's code: its delivery intention is sent and listed ACCEPTED,
+        /// and the Delivery Report's Refresh brings it. One on SILVERM, which CL001 does not hold, is refused and nothing is sent.
+        /// </summary>
+        [Fact]
+        public void DeliveryIntentionOfAnMcxBuyIsSentAndInTheDeliveryReport_OneWithNoPositionIsRefused()
         {
             // mnuPlaceCommBuyOrders, mnuPlaceCommSellOrders
             foreach (string client in new[] { "CL001", "CL002" })
@@ -304,6 +327,21 @@ namespace EltaDor.Tests
             using (DatabaseHelper db = new DatabaseHelper())
                 Assert.Equal(new[] { "245101 2 TRADED", "245101 2 ACCEPTED" }, db.ExecuteDataTable("SELECT Scrip, Quantity, Status FROM OrdersBookQuery WHERE ClientCode = 'CL001' AND Exchange = 'MCX' ORDER BY OrderID")
                     .Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+            // mnuDeliveryReport's window (an MDI child of the main window, which Mono lacks; the menu asks for EXERCISEORDER, which the data's
+            // DEALER1 lacks): its Refresh brings the report, its Go shows the client's rows
+            DeliveryReport report = MainMenu.Create<DeliveryReport>("mnuDeliveryReport");
+            try
+            {
+                ((Button)MarketJobTests.Find(report, "btnRefresh")).PerformClick();
+                Assert.True(MainForm.Called("SetBroadcastMessage(DeliveryReport Loaded.)"), "the report's download");
+                MarketJobTests.Find(report, "cboClientCode").Text = "CL001";
+                ((Button)MarketJobTests.Find(report, "btnGo")).PerformClick();
+                Assert.Equal("MCX 245101 GOLDM27FEBFUT 2", MarketTests.Row(report, "grdDeliveryReport", "ClientCode", "CL001", "Exchange", "Scrip", "Contract", "Quantity"));
+            }
+            finally
+            {
+                report.Close();
+            }
         }
 
         /// <summary>

@@ -427,23 +427,23 @@ namespace EltaDor.Stubs.TradingServer
             Put(fields, "OrderDate", order.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
             Put(fields, "OrderTime", order.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture));
             Put(fields, "LastModifiedDate", order.Modified.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
-            string factor = PQFactor(order);
+            string factor = Master(order, "PQFactor");
             if (factor != "")
                 Put(fields, "ContractSize", factor);
             return fields;
         }
 
         /// <summary>
-        /// The price-quantity factor (PQFactor) of the order's contract, named by its token or Scrip, in the exchange's scrip master
-        /// held (a derivative's or commodity's; an equity master has none): the contract size its trades and positions are valued by
+        /// A column of the order's contract, named by its token or Scrip, in the exchange's scrip master held (a derivative's or
+        /// commodity's PQFactor, the contract size its trades and positions are valued by, or ContractName; an equity master has neither)
         /// </summary>
-        private string PQFactor(Order order)
+        private string Master(Order order, string column)
         {
             DataTable master;
-            if (!_held.TryGetValue(order["Exchange"] + "ScripMaster", out master) || !master.Columns.Contains("PQFactor"))
+            if (!_held.TryGetValue(order["Exchange"] + "ScripMaster", out master) || !master.Columns.Contains(column))
                 return "";
             return master.Rows.Cast<DataRow>().Where(r => order["Scrip"].Equals(Value(r, "Token"), StringComparison.OrdinalIgnoreCase)
-                || order["Scrip"].Equals(Value(r, "Scrip"), StringComparison.OrdinalIgnoreCase)).Select(r => Value(r, "PQFactor")).FirstOrDefault() ?? "";
+                || order["Scrip"].Equals(Value(r, "Scrip"), StringComparison.OrdinalIgnoreCase)).Select(r => Value(r, column)).FirstOrDefault() ?? "";
         }
 
         /// <summary>Sets a field under the server's spelling of its key</summary>
@@ -554,7 +554,7 @@ namespace EltaDor.Stubs.TradingServer
         /// A report of the user's own orders: every state of each (ClientActivity or OrderHistory), trades (TradeLog or Trade), positions
         /// (NetPosition, NetPositionToday), delivery obligations of the traded scrips (Obligation), VTD orders (VTDMIS), trades as delimited text
         /// (TradeLogHistory, between FromDate and ToDate), order instructions (FADealerOIBook, FATerminalOIBook), each state of one (OIHistory) or SIPs (SIPMASTER),
-        /// trades modified from the trade book (TradeModifyLog, after the rows of a held table of that name); holdings (Assets or DPHoldingReport)
+        /// trades modified from the trade book (TradeModifyLog, after the rows of a held table of that name), delivery intentions (DeliveryReport); holdings (Assets or DPHoldingReport)
         /// and margins (ClientMargin, ClientMarginAll) from the tables the server holds with what the user's trading has used of them; the dealer's
         /// clients (code, name and products): all of them (DealerClientMap) or those the client code asked for matches, % standing for any text (ActiveClient,
         /// none when the dealer has no such client); an exchange
@@ -704,6 +704,13 @@ namespace EltaDor.Stubs.TradingServer
                     foreach (Order o in _orders.Where(o => wanted(o) && o["OrderType"].ToUpper() == "EXERCISE"))
                         Row(table, o.Id, o.Id, ExchangeOrderNo(o), o.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), o.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture),
                             Client(o), o["TradingAccount"], o.User, o["Exchange"], o["Scrip"], o.Side, o.Quantity, o.Pending, o["ExerciseType"], o["OrderType"], o.Status);
+                    break;
+                case "DELIVERYREPORT":
+                    // the user's delivery intentions, kept as they were accepted
+                    Columns(table, "BrokerTranID BrokerOrderDate BrokerOrderTime ClientCode OrderPlacedBy Exchange Scrip Contract Quantity");
+                    foreach (Order o in _orders.Where(o => wanted(o) && o["OrderType"].ToUpper() == "DELIVERY"))
+                        Row(table, o.Id, o.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), o.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture),
+                            Client(o), o.User, o["Exchange"], o["Scrip"], Master(o, "ContractName"), o.Quantity);
                     break;
                 case "FADEALEROIBOOK":
                 case "FATERMINALOIBOOK":

@@ -129,8 +129,10 @@ namespace EltaDor.UI.Forms.View
             }
 
             // Set before the download starts so the controller treats this as a single-report
-            // download.
+            // download, and the report is entered among those pending (for all clients), as the
+            // controller looks it up when the reply comes.
             EltaDorApplication.TradeController._isSingleDownload = true;
+            EltaDorApplication.TradeController.RptExtenedProp["DeliveryReport"] = new object[] { false, false, "", 0, "" };
             delRefreshReport = new DelRefreshReport(RefreshReport);
             // BeginInvoke runs RefreshReport on a thread-pool thread, so the download does not
             // block the window. Nothing waits for it or calls EndInvoke.
