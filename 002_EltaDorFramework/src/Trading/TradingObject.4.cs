@@ -238,6 +238,7 @@ namespace EltaDor.Framework.Trading
                 case Utility.Enums.TradeOrderType.SlicingOrder:
                 case Utility.Enums.TradeOrderType.BULKORDER:
                 case Utility.Enums.TradeOrderType.BASKETORDER:
+                case Utility.Enums.TradeOrderType.OrderInstruction:
                     _data[COLUMNDEFID_TRADE_ORDERTYPE] = "NORMAL";
                     _paticipantClient = null;
                     break;

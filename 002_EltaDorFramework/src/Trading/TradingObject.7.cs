@@ -138,6 +138,11 @@ namespace EltaDor.Framework.Trading
                 {
                     _exchangeList = ListService.GetListValue("SIPEXCHANGELIST");
                 }
+                //An order instruction is for a scrip of any segment: its pick is sent as an order of its exchange's kind (TradeAdaptor.Instruction)
+                else if (orderType.Equals("OrderInstruction"))
+                {
+                    _exchangeList = ListService.GetListValue("EXCHANGELISTBULKORDER");
+                }
 
             }
         }

@@ -82,7 +82,7 @@ namespace EltaDor.UI.Forms.Orders
         #region Public Methods
         public void AddScrip(string sourceName, string scripCode, string Umc, string shortName, string longName)
         {
-            
+            _orderInstructionDataEntryView.AddScrip(sourceName, scripCode, Umc, shortName, longName);
         }
 
         #endregion
@@ -143,6 +143,9 @@ namespace EltaDor.UI.Forms.Orders
             // Refresh comes after every SetControls call so the view sees the full set of bound
             // controls at once.
             _orderInstructionDataEntryView.Refresh();            
+            // With no preferred exchange the list shows its first segment, which the instruction takes
+            // until the user chooses another.
+            _orderInstructionDataEntryView.SetValue((int)FormControls.MarketSegment, cboMarketSegment.Text);
         }
 
         private void RegisterControlEvent()
