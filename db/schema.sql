@@ -1709,8 +1709,9 @@ SELECT PriceCacheKey(n.Exchange, n.UMC) AS ExchangeId, n.Scrip, n.NetPositionId,
     WHEN 'NCDEX' THEN (SELECT MAX(s.LotSize) FROM NCDEXScripMaster s WHERE n.Scrip IN (CAST(s.Token AS CHAR), s.Scrip)) END, 0), 1) AS LotSize, n.NetPositionType, n.ContractSize,
   n.TradeType, n.M2M, n.OpenPosition, CAST(0 AS DECIMAL(18,2)) AS MaxSingleOrderQty, n.Symbol AS Underlying,
   n.M2M AS CalcM2M, n.SellVal - n.BuyVal + (n.BuyQty - n.SellQty) * n.MarketPrice AS `CalcMTMG/L`,
-  (n.BuyQty - n.SellQty) * n.MarketPrice AS CalcMTMVPos, '' AS TouchLine, 0 AS BidPrice, 0 AS OfferPrice, 0 AS IsM2MCal,
-  n.BuyAvg AS BuyAverage, n.SellAvg AS SellAverage, n.ProductType, n.ISINCode, n.LastTradedPrice, n.OpenQuantity,
+  -- IsM2MCal: 0 for a bought option, whose M2M the Option Buy M2M Calculation preference (OptionBuyM2MCalInNP) leaves out when off
+  (n.BuyQty - n.SellQty) * n.MarketPrice AS CalcMTMVPos, '' AS TouchLine, 0 AS BidPrice, 0 AS OfferPrice,
+  IF(n.OptionType IN ('CE', 'PE') AND n.BuyQty > n.SellQty, 0, 1) AS IsM2MCal, n.BuyAvg AS BuyAverage, n.SellAvg AS SellAverage, n.ProductType, n.ISINCode, n.LastTradedPrice, n.OpenQuantity,
   n.OpenPrice, '' AS `User`, n.BuyQty, n.SellQty
 FROM NetPosition n
 LEFT JOIN DealerClientMap d ON d.ClientID = n.ClientCode;
@@ -1742,7 +1743,7 @@ SELECT PriceCacheKey(n.Exchange, n.UMC) AS ExchangeId, n.NetPositionId, 0 AS IsU
   n.DFCScripCode, n.ClientType, n.Symbol, n.M2M, n.OpenPosition, CAST(0 AS DECIMAL(18,2)) AS MaxSingleOrderQty,
   n.Symbol AS Underlying, n.M2M AS CalcM2M, n.SellVal - n.BuyVal + (n.BuyQty - n.SellQty) * n.MarketPrice AS `CalcMTMG/L`,
   (n.BuyQty - n.SellQty) * n.MarketPrice AS CalcMTMVPos, n.M2M AS cM2M, '' AS TouchLine, 0 AS BidPrice, 0 AS OfferPrice,
-  0 AS IsM2MCal
+  IF(n.OptionType IN ('CE', 'PE') AND n.BuyQty > n.SellQty, 0, 1) AS IsM2MCal
 FROM SelfNetPosition n;
 
 CREATE OR REPLACE VIEW `ClientwiseNetPosition` AS
@@ -2348,9 +2349,10 @@ DROP PROCEDURE IF EXISTS Usp_UpdateMyNetPosition $$
 CREATE PROCEDURE Usp_UpdateMyNetPosition(IN P_Exchange VARCHAR(50), IN P_Scrip VARCHAR(200), IN P_ClientCode VARCHAR(100),
   IN P_TradingAccount VARCHAR(100), IN P_OrderPlacedBy VARCHAR(100))
 BEGIN
-  -- The dealer's own net position for one scrip, rebuilt from the trades that dealer placed; its UMC and DFCScripCode as the net
-  -- position's (usp_CreateTradeEntry), which the price cache and the feed know the contract by; a contract's lot size, which its
-  -- lots (SelfNetPositionQuery) are counted by.
+  -- The dealer's own net position for one scrip, rebuilt from the trades that dealer placed, settlement-wise and daily (the window
+  -- opens on Daily; the trades the terminal holds are the day's), as usp_CreateTradeEntry writes the net position's two rows; its UMC
+  -- and DFCScripCode as the net position's, which the price cache and the feed know the contract by; a contract's lot size, which
+  -- its lots (SelfNetPositionQuery) are counted by.
   DECLARE vContractName VARCHAR(100);
   DECLARE vLotSize BIGINT;
   SELECT MAX(m.ContractName), MAX(m.LotSize) INTO vContractName, vLotSize FROM ContractFeedCode m WHERE m.Exchange = P_Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip);
@@ -2362,7 +2364,7 @@ BEGIN
     MarketPrice, LastUpdatedDate, LastUpdatedTime, UMC, DFCScripCode, LotSize)
   SELECT ClientCode, MAX(AccRefCode), TradingAccount, Exchange, MAX(`Group`), Scrip, MAX(ScripCode), MAX(ScripName), MAX(Symbol),
     MAX(SymbolScripID), MAX(Series), MAX(InstrumentName), MAX(InstrumentType), MAX(StrikePrice), MAX(OptionType), MAX(PQFactor),
-    MAX(ProductType), MAX(TradeType), 'Settlement',
+    MAX(ProductType), MAX(TradeType), p.NetPositionType,
     SUM(IF(BuySellIndicator = 'B', Quantity, 0)), SUM(IF(BuySellIndicator = 'B', Amount, 0)),
     IFNULL(SUM(IF(BuySellIndicator = 'B', Amount, 0)) / NULLIF(SUM(IF(BuySellIndicator = 'B', Quantity, 0)), 0), 0),
     SUM(IF(BuySellIndicator = 'S', Quantity, 0)), SUM(IF(BuySellIndicator = 'S', Amount, 0)),
@@ -2371,10 +2373,10 @@ BEGIN
          WHEN SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity)) < 0 THEN 'S' ELSE '' END,
     ABS(SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity))), 0, MAX(Price), MAX(Price), MAX(ExchangeTradeDate), MAX(ExchangeTradeTime),
     MAX(ScripCode), CASE Exchange WHEN 'NSE' THEN CONCAT(MAX(Symbol), MAX(Series)) WHEN 'BSE' THEN MAX(Symbol) ELSE vContractName END, vLotSize
-  FROM Trade
+  FROM Trade JOIN (SELECT 'Settlement' AS NetPositionType UNION ALL SELECT 'Daily') p
   WHERE Exchange = P_Exchange AND Scrip = P_Scrip AND ClientCode = P_ClientCode AND TradingAccount = P_TradingAccount
     AND OrderPlacedBy = P_OrderPlacedBy
-  GROUP BY ClientCode, TradingAccount, Exchange, Scrip;
+  GROUP BY ClientCode, TradingAccount, Exchange, Scrip, p.NetPositionType;
   SELECT * FROM SelfNetPositionQuery WHERE Exchange = P_Exchange AND Scrip = P_Scrip AND ClientCode = P_ClientCode
     AND TradingAccount = P_TradingAccount;
 END $$

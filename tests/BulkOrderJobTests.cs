@@ -152,7 +152,7 @@ namespace EltaDor.Tests
             Form report = null, bulk = null;
             try
             {
-                feed.Start(0, 0);
+                feed.Start(0, int.Parse(ConfigurationService.TouchLinePortNumber));
                 // the feed login after the trading login (reloadMenusAfterDownload)
                 EltaDorApplication.ConnectToDFC("J6DEALER", "pw", "127.0.0.1", feed.BroadcastPort.ToString());
                 Assert.True(MainForm.Called("Status(FS,True)"), "feed login");
@@ -241,7 +241,7 @@ namespace EltaDor.Tests
             Form basket = OrderToolJobTests.Open("Tools.BasketTradingForm");
             try
             {
-                feed.Start(0, 0);
+                feed.Start(0, int.Parse(ConfigurationService.TouchLinePortNumber));
                 EltaDorApplication.ConnectToDFC("J6DEALER", "pw", "127.0.0.1", feed.BroadcastPort.ToString());
                 Field<ComboBox>(basket, "cboMarketSegment").SelectedIndex = 1;
                 foreach (string code in new[] { "500325 60", "532540 40" })

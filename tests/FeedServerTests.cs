@@ -91,11 +91,11 @@ namespace EltaDor.Tests
         {
         }
 
-        /// <summary>The feed stand-in with the prices of the market given (a tick file's)</summary>
+        /// <summary>The feed stand-in with the prices of the market given (a tick file's), its touch-line feed on the config's port</summary>
         internal FeedServerTests(FeedServer.Market market)
         {
             _server = new FeedServer.FeedServer(new Dictionary<string, string> { { "DEALER1", "secret" } }, market, 50, false);
-            _server.Start(0, 0);
+            _server.Start(0, int.Parse(ConfigurationService.TouchLinePortNumber));
             EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
         }
 

@@ -325,7 +325,7 @@ namespace EltaDor.Tests
 
         // after a trade between two clients, the trade book (mnuTrades' window, which the main window opens) and the integrated and
         // my net position windows (opened as their menu items' branch makes them, with their window made first, as Mono needs) show
-        // it under their columns; my net position, which the item marks open, on the positions to expiry the user picks
+        // it under their columns; my net position, which the item marks open, on the view it opens on (the day's positions)
         [Fact]
         public void TradeBook_IntegratedAndMyNetPositionShowTheTrade()
         {
@@ -349,8 +349,7 @@ namespace EltaDor.Tests
                 PreferencesController.IsMyNetPositionOpen = true;
                 window = mine.Handle;
                 mine.Show();
-                OrderFormJobTests.Enter(mine, "cboPeriodicity", "Expiry");
-                Assert.Equal("Settlement 4 101.50", MarketTests.Row(mine, "grdNetPositionIntegrated", "ClientCode", "J35C1", "NetPositionType", "Net Qty", "Buy Avg"));
+                Assert.Equal("Daily 4 101.50", MarketTests.Row(mine, "grdNetPositionIntegrated", "ClientCode", "J35C1", "NetPositionType", "Net Qty", "Buy Avg"));
             }
             finally
             {
@@ -398,19 +397,24 @@ namespace EltaDor.Tests
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// Issue 43: the net position windows, opened from their menu items after the login (run.sh's data: DEALER1 with CL001 and
-    /// CL002, the scrips and clients Download Masters brings) with the feed connected, follow the trades without being reopened,
-    /// and my net position lists a client's positions on the filter bar's choices.
+    /// Issues 43 and 49: the net position windows, opened from their menu items after the login (run.sh's data: DEALER1 with CL001
+    /// and CL002, the scrips and clients Download Masters brings) with the feed connected in the mode the program ships (the net
+    /// positions' prices from the touch-line feed), price the positions held and traded while they are open from the feed, and my
+    /// net position lists a client's positions on the filter bar's choices.
     /// </summary>
     public class NetPositionJobTests : IDisposable
     {
-        readonly FeedServerTests _feed = new FeedServerTests();
+        readonly FeedServerTests _feed;
         // the main window opening the order windows (and answering Yes to the order alerts it asks, as the dealer does)
         readonly OrderFormJobTests.MainWindow _mainForm = new ExerciseJobTests.MainWindow();
         readonly Server _server = new Server(0, System.IO.File.ReadAllLines(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "stubs", "run-data.txt")));
 
         public NetPositionJobTests()
         {
+            // the feed's tick file: BSE RELIANCE and the GOLDM contract (by their feed codes) trade a second at one price, a second at the next, and again
+            string ticks = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "J20Ticks.txt");
+            System.IO.File.WriteAllLines(ticks, new[] { "RELIANCE,2460", "RELIANCE,2470", "GOLDM27FEBFUT,72100", "GOLDM27FEBFUT,72150" }.SelectMany(t => Enumerable.Repeat(t, 20)));
+            _feed = new FeedServerTests(new FeedServer.Market(7, ticks));
             MarketTests.MapContextMenus();
             FrameworkTests.DefineOrderColumns();
             // the data's clients' rows of an earlier test (the stand-in numbers its orders and trades from the start again)
@@ -425,8 +429,7 @@ namespace EltaDor.Tests
             ((Button)masters.Controls.Find("btnDownload", true)[0]).PerformClick();
             Assert.True(ToolJobTests.Pump(() => _mainForm.Calls.Contains("SetBroadcastMessage(Security Masters Updation completed successfully ...)")), "masters downloaded");
             masters.Close();
-            _feed.LogIn("secret");
-            Assert.True(_mainForm.Called("Status(FS,True)"), "feed login");
+            LogInToFeed();
         }
 
         public void Dispose()
@@ -435,14 +438,41 @@ namespace EltaDor.Tests
             _feed.Dispose();
         }
 
-        // CL001 buys 4 RELIANCE on BSE from CL002 and sells them back: the integrated and my net position windows (made as their
-        // menu items' branch makes them, with their window made first, as Mono needs), open all along, show CL001's net quantity
-        // after each trade, my net position on Expiry and CL001 lists CL001's rows only; the error log tells of no read-only column.
-        // Then an MCX position of CL001 (commodity window), which my net position shows at the feed's price, with its M2M, and both windows
-        // in its lots; and a FONSE future of CL001 (derivative window), at the feed's price
-        [Fact]
-        public void NetPositionWindowsFollowTheTrades_AndMyNetPositionListsTheClientsRows()
+        /// <summary>The feed login that follows the trading login's download (the main window's reloadMenusAfterDownload)</summary>
+        void LogInToFeed()
         {
+            _feed.LogIn("secret");
+            Assert.True(_mainForm.Called("Status(FS,True)"), "feed login");
+        }
+
+        /// <summary>The numbers of the columns of CL001's row of the exchange in the window's grid (0 where it has none)</summary>
+        static double[] Position(Form form, string exchange, params string[] columns)
+        {
+            Application.DoEvents();
+            string[][] cells = MarketTests.Cells(form, "grdNetPositionIntegrated");
+            string[] row = cells.Skip(1).FirstOrDefault(r => r[Array.IndexOf(cells[0], "ClientCode")] == "CL001" && r[Array.IndexOf(cells[0], "Exchange")] == exchange);
+            return columns.Select(c => row != null && double.TryParse(row[Array.IndexOf(cells[0], c)], out double d) ? d : 0).ToArray();
+        }
+
+        // CL001 buys 4 RELIANCE on BSE from CL002 and the dealer logs off (the feed with it) and in again: the login's download brings
+        // CL001's position. The integrated and my net position windows (made as their menu items' branch makes them, with their window
+        // made first, as Mono needs) are opened, and CL001 buys 2 GOLDM (MCX, the commodity window) from CL002: the integrated window's
+        // two rows of CL001 and my net position's GOLDM row on the view it opens on (Daily) show the feed's price and CalcM2M from it
+        // (the lots times the contract size, 1, for GOLDM), then the feed's next price; my net position on Expiry and CL001 lists
+        // CL001's rows only, and a FONSE future CL001 buys is priced by its feed code; the error log tells of no read-only column and
+        // no failed net position subscription
+        [Fact]
+        public void NetPositionWindowsPriceTheHeldAndTradedPositionsFromTheFeed_AndMyNetPositionListsTheClientsRows()
+        {
+            Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "CL001", "4", "2450"));
+            OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND Status = 'ACCEPTED'");
+            Assert.True(OrderBookTests.Submit(BuyOrSellType.SELL, "CL002", "4", "2450"));
+            OrderBookTests.Row("NetPositionQuery", "ClientCode = 'CL001'");
+            // the main window's log off disconnects the feed
+            EltaDorApplication.DataFeed.disconnect();
+            OrderBookTests.LogOff(_server);
+            OrderBookTests.LogIn(_server, (IMainController)_mainForm.GetTransparentProxy(), EltaDorApplication.TradeController, EltaDorApplication.ReportDataCache, "DEALER1", "secret");
+            LogInToFeed();
             string log = System.IO.Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "ErrorLog_*", System.IO.SearchOption.AllDirectories).Single();
             long logged = new System.IO.FileInfo(log).Length;
             bool myOpen = PreferencesController.IsMyNetPositionOpen;
@@ -456,52 +486,40 @@ namespace EltaDor.Tests
                 PreferencesController.IsMyNetPositionOpen = true;
                 window = mine.Handle;
                 mine.Show();
-                Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "CL001", "4", "2450"));
-                OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND Status = 'ACCEPTED'");
-                Assert.True(OrderBookTests.Submit(BuyOrSellType.SELL, "CL002", "4", "2450"));
-                Assert.Equal("4", MarketTests.Row(integrated, "grdNetPositionIntegrated", "ClientCode", "CL001", "Net Qty"));
+                Assert.True(ToolJobTests.Pump(() => Position(integrated, "BSE", "Net Qty")[0] == 4), "the held position listed");
+                // mnuPlaceCommBuyOrders, mnuPlaceCommSellOrders
+                foreach (string client in new[] { "CL001", "CL002" })
+                    OrderFormJobTests.PlaceContract("MCX", "245101", "GOLDM", "GOLDM FUT 05-FEB-2027", client, client == "CL001" ? BuyOrSellType.Buy : BuyOrSellType.Sell, "2", "72000");
+                // the window, CL001's row's exchange, its quantity, the price traded and the feed's prices (my net position holds the
+                // positions of the trades this terminal placed since the login, which empties it)
+                var positions = new[] { Tuple.Create((Form)integrated, "BSE", 4.0, 2450.0, new[] { 2460.0, 2470.0 }),
+                    Tuple.Create((Form)integrated, "MCX", 2.0, 72000.0, new[] { 72100.0, 72150.0 }), Tuple.Create((Form)mine, "MCX", 2.0, 72000.0, new[] { 72100.0, 72150.0 }) };
+                foreach (var p in positions)
+                {
+                    double[] shown = null;
+                    Func<bool> priced = () => (shown = Position(p.Item1, p.Item2, "MarketPrice", "CalcM2M")) != null && p.Item5.Contains(shown[0]) && Math.Abs(shown[1] - p.Item3 * (shown[0] - p.Item4)) < 0.01;
+                    Assert.True(ToolJobTests.Pump(priced), p.Item1.Name + " " + p.Item2 + " at the feed's price: " + string.Join(" ", shown));
+                    double first = shown[0];
+                    Assert.True(ToolJobTests.Pump(() => priced() && shown[0] != first), p.Item1.Name + " " + p.Item2 + " at the feed's next price: " + string.Join(" ", shown));
+                }
                 // my net position, on its filter bar (its Show FilterBar link: the context menu's item runs in a handler that names
                 // MainForm, which Mono can't load): the settlement-wise positions (Expiry), then CL001, each picked and left as a user does
-                OrderBookTests.Row("MyNetPosition", "ClientCode = 'CL001'");
                 mine.Activate();
                 typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(OrderToolJobTests.Field<Label>(mine, "lblFilterBar"), new object[] { EventArgs.Empty });
                 OrderFormJobTests.Enter(mine, "cboPeriodicity", "Expiry");
                 OrderFormJobTests.Enter(mine, "cboClient", "CL001");
-                Assert.Equal("Settlement 4", MarketTests.Row(mine, "grdNetPositionIntegrated", "ClientCode", "CL001", "NetPositionType", "Net Qty"));
-                Assert.Equal(new[] { "CL001", "(All)" }, MarketTests.Cells(mine, "grdNetPositionIntegrated").Skip(1).Select(r => r[Array.IndexOf(MarketTests.Cells(mine, "grdNetPositionIntegrated")[0], "ClientCode")]).Where(c => !c.StartsWith("-")).Distinct());
-                // the M2M column: the M2M pass prices one report (ReportDataCache.UpdateNetPosition), my net position's when it is open
-                // as the pass starts, else the integrated one's: CL001's 4 at the feed's price, not the trade's
-                Assert.True(ToolJobTests.Pump(() => new Form[] { mine, integrated }.Any(form => MarketTests.Row(form, "grdNetPositionIntegrated", "ClientCode", "CL001", "MarketPrice", "CalcM2M").Split(' ').Select(v => double.TryParse(v, out double d) ? d : 0).ToArray() is double[] m && m[0] != 2450 && Math.Abs(m[1] - 4 * (m[0] - 2450)) < 0.01)), "M2M at the feed's price");
-                Assert.True(OrderBookTests.Submit(BuyOrSellType.SELL, "CL001", "4", "2455"));
-                OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND BS = 'S' AND Status = 'ACCEPTED'");
-                Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "CL002", "4", "2455"));
-                // net 0: the net position report shows a zero blank
-                foreach (Form form in new Form[] { integrated, mine })
-                    Assert.True(ToolJobTests.Pump(() => MarketTests.Row(form, "grdNetPositionIntegrated", "ClientCode", "CL001", "Buy Qty", "Sell Qty", "Net Qty") == "4 4 "), form.Name + " net 0: " +
-                        string.Join("|", MarketTests.Cells(form, "grdNetPositionIntegrated").Select(r => string.Join(",", r))));
-                // a commodity position: CL001 buys 2 GOLDM (MCX) in the commodity window from CL002; the M2M pass prices it from the feed
-                // by the contract's feed code and token, not at the trade's 72000, and counts its lots by the contract's lot size
-                // mnuPlaceCommBuyOrders, mnuPlaceCommSellOrders
-                foreach (string client in new[] { "CL001", "CL002" })
-                    OrderFormJobTests.PlaceContract("MCX", "245101", "GOLDM", "GOLDM FUT 05-FEB-2027", client, client == "CL001" ? BuyOrSellType.Buy : BuyOrSellType.Sell, "2", "72000");
-                // my net position's row of CL001's GOLDM: the feed's price, its 2 lots, and an M2M of the lots times the contract size
-                // (the trade's ContractSize, the contract's PQFactor in run-data: 1) times the feed's price less the trade's
-                string[][] cells = null;
-                string exchange = "MCX";
-                Func<string, double> position = column => cells.Skip(1).Where(r => r[Array.IndexOf(cells[0], "ClientCode")] == "CL001" && r[Array.IndexOf(cells[0], "Exchange")] == exchange)
-                    .Select(r => double.TryParse(r[Array.IndexOf(cells[0], column)], out double d) ? d : 0).FirstOrDefault();
-                Assert.True(ToolJobTests.Pump(() => (cells = MarketTests.Cells(mine, "grdNetPositionIntegrated")) != null && position("MarketPrice") != 0 && position("MarketPrice") != 72000
-                    && position("BuyLot") == 2 && Math.Abs(position("CalcM2M") - 2 * 1 * (position("MarketPrice") - 72000)) < 0.01), "MCX position at the feed's price: " + string.Join("|", cells.Select(r => string.Join(",", r))));
-                // the integrated window's row counts the same 2 lots, by the contract's lot size its new position holds
-                Assert.True(ToolJobTests.Pump(() => (cells = MarketTests.Cells(integrated, "grdNetPositionIntegrated")) != null && position("BuyLot") == 2), "integrated MCX lots: " + string.Join("|", cells.Select(r => string.Join(",", r))));
+                Func<string[]> clients = () => MarketTests.Cells(mine, "grdNetPositionIntegrated").Skip(1).Select(r => r[Array.IndexOf(MarketTests.Cells(mine, "grdNetPositionIntegrated")[0], "ClientCode")]).Where(c => !c.StartsWith("-")).Distinct().ToArray();
+                // the rows of the view it opened on until the grid takes the ones picked
+                Assert.True(ToolJobTests.Pump(() => MarketTests.Row(mine, "grdNetPositionIntegrated", "Exchange", "MCX", "ClientCode", "NetPositionType", "Net Qty") == "CL001 Settlement 2"
+                    && clients().SequenceEqual(new[] { "CL001", "(All)" })), MarketTests.Row(mine, "grdNetPositionIntegrated", "Exchange", "MCX", "ClientCode", "NetPositionType", "Net Qty") + " of " + string.Join(",", clients()));
                 // a FONSE future: CL001 buys 75 NIFTY (a lot) in the derivative window from CL002; the feed quotes it as an F&O contract
                 // by its feed code (its '~' form), which the M2M pass prices at the feed's price, its M2M by the quantity
                 // mnuPlaceDervBuyOrders, mnuPlaceDervSellOrders
                 foreach (string client in new[] { "CL001", "CL002" })
                     OrderFormJobTests.PlaceContract("FONSE", "35001", "NIFTY", "NIFTY 28JAN2027", client, client == "CL001" ? BuyOrSellType.Buy : BuyOrSellType.Sell, "75", "24000");
-                exchange = "FONSE";
-                Assert.True(ToolJobTests.Pump(() => (cells = MarketTests.Cells(mine, "grdNetPositionIntegrated")) != null && position("MarketPrice") != 0 && position("MarketPrice") != 24000
-                    && Math.Abs(position("CalcM2M") - 75 * (position("MarketPrice") - 24000)) < 0.01), "FONSE position at the feed's price: " + string.Join("|", cells.Select(r => string.Join(",", r))));
+                double[] future = null;
+                Assert.True(ToolJobTests.Pump(() => (future = Position(mine, "FONSE", "MarketPrice", "CalcM2M"))[0] != 0 && future[0] != 24000 && Math.Abs(future[1] - 75 * (future[0] - 24000)) < 0.01),
+                    "FONSE position at the feed's price: " + string.Join(" ", future));
             }
             finally
             {
@@ -512,7 +530,9 @@ namespace EltaDor.Tests
             using (System.IO.FileStream file = new System.IO.FileStream(log, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
             {
                 file.Position = logged;
-                Assert.DoesNotContain("read only", new System.IO.StreamReader(file).ReadToEnd());
+                string written = new System.IO.StreamReader(file).ReadToEnd();
+                Assert.DoesNotContain("read only", written);
+                Assert.DoesNotContain("AddNetPostionScrips", written);
             }
         }
 

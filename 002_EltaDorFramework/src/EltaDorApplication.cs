@@ -150,7 +150,11 @@ namespace EltaDor.Framework
             DataFeed.addMdepthSources(FeedSources);
             DataFeed.addMdepthFields(FieldNames("MD_"));
             if (DataFeed.initializeConnection())
+            {
                 DataFeed.connect();
+                // the touch-line feed's reader, when the config integrates one (net position prices)
+                DataFeed.TouchLineconnect();
+            }
         }
 
         /// <summary>

@@ -908,21 +908,19 @@ namespace EltaDor.DataFeed
                 readFeeds.SetUdpOn();
             }
 
+            // The touch-line feed (net position prices) has its own TCP reader whichever way the
+            // broadcast feed connects; TouchLineconnect connects it.
+            if (ConfigurationService.getTouchLineFeedIntegrated())
+            {
+                this.touchlinereadFeeds = null;
+                touchlinereadFeeds = new TouchLineFeedReader(touchlineIpAddress, touchlinePortNumber, this, registeredKeys, _proxySettings, userName);
+                touchlinereadFeeds.ReceiveTimeOut = recvTimeOut;
+                touchlinereadFeeds.ConnectTimeOut = connectTimeOut;
+                touchlinereadFeeds.SetTcpOn();
+            }
             if (httpConnect)
             {
-                if (ConfigurationService.getTouchLineFeedIntegrated())
-                {
-                    bool retField = makeHTTPConnectionString();
-                    this.touchlinereadFeeds = null;
-                    touchlinereadFeeds = new TouchLineFeedReader(touchlineIpAddress, touchlinePortNumber, this, registeredKeys, _proxySettings, userName);
-                    touchlinereadFeeds.ReceiveTimeOut = recvTimeOut;
-                    touchlinereadFeeds.ConnectTimeOut = connectTimeOut;
-                    touchlinereadFeeds.SetTcpOn();
-                    return retField;
-                }
-                else
-                    return makeHTTPConnectionString();
-
+                return makeHTTPConnectionString();
             }
             int serviceNumber = checkProtocol(protocol);
             if (oldFeed)

@@ -30,12 +30,13 @@ namespace FeedServer
     {
         const byte Ascii = 0x19, AsciiLines = 0x00;
         /// <summary>
-        /// Source number of a key: services of its quote, depth and touch-line lines.
+        /// Source number of a key: services of its quote, depth and touch-line lines, and of the touch-line lines of its
+        /// F&amp;O contracts (a '~' key), which the touch-line reader tells by their service (FOBSE, FONSE).
         /// </summary>
         static readonly Dictionary<string, int[]> Services = new Dictionary<string, int[]>
         {
-            { "1", new[] { 1, 2, 62 } },     // BSE
-            { "4", new[] { 14, 15, 64 } },   // NSE
+            { "1", new[] { 1, 2, 62, 71 } },   // BSE
+            { "4", new[] { 14, 15, 64, 70 } }, // NSE
             { "7", new[] { 29, 30, 66 } },   // MCX
             { "13", new[] { 25, 26, 68 } },  // CDNSE
         };
@@ -171,7 +172,7 @@ namespace FeedServer
             string time = s.TradeTime.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
             if (client.TouchLine)
             {
-                yield return Join('$', 1, services[2], key, s.TradeTime.ToString("HH:mm:ss"), Price(s.Ltp), Price(s.BidRate[0]), Price(s.OfferRate[0]));
+                yield return Join('$', 1, services[key.Contains('~') && services.Length > 3 ? 3 : 2], key, s.TradeTime.ToString("HH:mm:ss"), Price(s.Ltp), Price(s.BidRate[0]), Price(s.OfferRate[0]));
                 yield break;
             }
             if (qualifier != "2" && StaticServices.ContainsKey(Source(key)) && client.StaticChanged(key, Price(s.High) + "$" + Price(s.Low)))

@@ -446,6 +446,16 @@ namespace EltaDor.Stubs.TradingServer
                 || order["Scrip"].Equals(Value(r, "Scrip"), StringComparison.OrdinalIgnoreCase)).Select(r => Value(r, "PQFactor")).FirstOrDefault() ?? "";
         }
 
+        /// <summary>The order's contract in the exchange's scrip master held, named by its token or Scrip; null when none is held</summary>
+        private DataRow Contract(Order order)
+        {
+            DataTable master;
+            if (!_held.TryGetValue(order["Exchange"] + "ScripMaster", out master))
+                return null;
+            return master.Rows.Cast<DataRow>().FirstOrDefault(r => order["Scrip"].Equals(Value(r, "Token"), StringComparison.OrdinalIgnoreCase)
+                || order["Scrip"].Equals(Value(r, "Scrip"), StringComparison.OrdinalIgnoreCase));
+        }
+
         /// <summary>Sets a field under the server's spelling of its key</summary>
         private static void Put(Dictionary<string, string> fields, string key, string value)
         {
@@ -616,7 +626,8 @@ namespace EltaDor.Stubs.TradingServer
                     break;
                 case "NETPOSITION":
                 case "NETPOSITIONTODAY":
-                    // the position table's other columns go as the server sends what it does not hold: blank
+                    // the position table's other columns go as the server sends what it does not hold: blank; the contract's token (UMC)
+                    // and feed code (DFCScripCode: NSE's symbol and series, BSE's symbol, a contract's name) from its held scrip master
                     Columns(table, "ClientCode TradingAccount Exchange Scrip BuyQty BuyVal BuyAvg SellQty SellVal SellAvg NetQty OpenPosition OpenQuantity OpenPrice BPL LastTradedPrice "
                         + "NetPositionType ClientType Group ScripCode ScripName Symbol SymbolScripID Series UMC DFCScripCode ISINCode InstrumentName InstrumentType StrikePrice "
                         + "OptionType ContractSize ProductType TradeType MarketPrice M2M BEPrice BuyLot SellLot LastUpdatedDate LastUpdatedTime");
@@ -627,6 +638,13 @@ namespace EltaDor.Stubs.TradingServer
                         Row(table, Client(o), o["TradingAccount"], o["Exchange"], o["Scrip"], p[0], F(p[1]), F(p[2]), p[3], F(p[4]), F(p[5]), p[6],
                             p[6] > 0 ? "B" : p[6] < 0 ? "S" : "", Math.Abs(p[6]), F(p[6] > 0 ? p[2] : p[6] < 0 ? p[5] : 0), F(p[7]), F(g.Last().Price),
                             name.ToUpper() == "NETPOSITION" ? "Settlement" : "Daily");
+                        DataRow contract = Contract(o);
+                        if (contract != null)
+                        {
+                            table.Rows[table.Rows.Count - 1]["UMC"] = Value(contract, "Token");
+                            table.Rows[table.Rows.Count - 1]["DFCScripCode"] = o["Exchange"] == "NSE" ? Value(contract, "Symbol") + Value(contract, "Series")
+                                : o["Exchange"] == "BSE" ? Value(contract, "Symbol") : Value(contract, "ContractName");
+                        }
                     }
                     break;
                 case "OBLIGATION":

@@ -225,11 +225,11 @@ namespace EltaDor.Framework.Controllers
 			{
 				try
 				{
-                    // The "as" cast leaves null for any other view type, so reading Name on it
-                    // throws; the catch below logs that failure.
+                    // The "as" cast leaves null for any other view type (a market picture's),
+                    // whose subscriptions RemoveAll drops.
                     VirtualGridDataView virtualGridDataView = unRegisterView as VirtualGridDataView;
 
-                    if (ConfigurationService.getTouchLineFeedIntegrated() && !ConfigurationService.inMemoryReportsDataNetposition && virtualGridDataView.Name.ToUpper().Equals("INT NET POSITION"))
+                    if (ConfigurationService.getTouchLineFeedIntegrated() && !ConfigurationService.inMemoryReportsDataNetposition && virtualGridDataView != null && virtualGridDataView.Name.ToUpper().Equals("INT NET POSITION"))
                     {
                         RemoveTouchLineNPViewScrip();
                     }

@@ -259,22 +259,24 @@ namespace EltaDor.Framework.Services
 
 
             string ConstantReport = "";
-            // RMS users get no report unless My Net Position is open. That check comes second, so
-            // when it is open SELFNETPOSITIONQUERY wins for every user type.
-            if (!ConfigurationService.RMSUserType)
-            {
-                ConstantReport = _netPosition;
-            }
-            if (PreferencesController.IsMyNetPositionOpen)
-            {
-                ConstantReport = "SELFNETPOSITIONQUERY";
-            }
             DataTable dtUpdate = null, uldata = null;
 
             while (IsM2MCalRunning)
             {
                 try
                 {
+                    // Chosen on each pass, so a My Net Position opened after the login is priced
+                    // too: the net position's report, beside which the pass prices My Net Position
+                    // when it is open; RMS users have none, theirs is My Net Position's when open.
+                    ConstantReport = "";
+                    if (!ConfigurationService.RMSUserType)
+                    {
+                        ConstantReport = _netPosition;
+                    }
+                    else if (PreferencesController.IsMyNetPositionOpen)
+                    {
+                        ConstantReport = "SELFNETPOSITIONQUERY";
+                    }
 
                     if (LTPCache.dtLTPCache == null)
                     {
@@ -357,7 +359,8 @@ namespace EltaDor.Framework.Services
                                         }
                                         else
                                         {
-                                            (from r1 in DataCache.Tables[ConstantReport].Rows.Cast<DataRow>()
+                                            foreach (string report in new[] { ConstantReport, PreferencesController.IsMyNetPositionOpen && DataCache.Tables.Contains("SELFNETPOSITIONQUERY") ? "SELFNETPOSITIONQUERY" : ConstantReport }.Distinct())
+                                            (from r1 in DataCache.Tables[report].Rows.Cast<DataRow>()
                                              join r2 in dtUpdate.Rows.Cast<DataRow>()
                                              on new { UMC = r1["ExchangeId"] } equals new { UMC = r2["ExchangeId"] }
                                              select new { r1, r2 })

@@ -323,8 +323,8 @@ namespace EltaDor.Framework.Services
                         {
                             count = ordersDataSet.Select(filterExpression).Length;
                         }
-                        // When the touchline feed is integrated, the instrument map is rebuilt
-                        // from the table just counted.
+                        // When the touchline feed is integrated, the instrument map takes the
+                        // instruments of the table just counted.
                         if(ConfigurationService.getTouchLineFeedIntegrated())
                         GetTouchLineDict(ordersDataSet);
                     }
@@ -350,16 +350,21 @@ namespace EltaDor.Framework.Services
         {
             try
             {
-                // The key is Exchange + "!" + DFCScripcode and the value is UMC. A duplicate key
-                // left after Distinct, such as one pair with two UMCs, makes ToDictionary throw,
-                // and the empty catch then keeps the previous dictionary.
-                ConfigurationService.TouchLinedic = (from row in dt.AsEnumerable()
-                                                     select new
-                                                     {
-                                                         attribute1_name = row.Field<string>("Exchange"),
-                                                         attribute2_name = row.Field<string>("DFCScripcode"),
-                                                         attribute3_name = row.Field<string>("UMC")
-                                                     }).Distinct().ToDictionary(s => s.attribute1_name + "!" + s.attribute2_name, s => s.attribute3_name);
+                // The key is Exchange + "!" + DFCScripcode and the value is UMC. The instruments
+                // are added to those the map holds (another net position window's, or rows
+                // inserted since), so counting My Net Position's table keeps the integrated one's;
+                // a key held already keeps its UMC.
+                foreach (var s in (from row in dt.AsEnumerable()
+                                   select new
+                                   {
+                                       attribute1_name = row.Field<string>("Exchange"),
+                                       attribute2_name = row.Field<string>("DFCScripcode"),
+                                       attribute3_name = row.Field<string>("UMC")
+                                   }).Distinct())
+                {
+                    if (!ConfigurationService.TouchLinedic.ContainsKey(s.attribute1_name + "!" + s.attribute2_name))
+                        ConfigurationService.TouchLinedic.Add(s.attribute1_name + "!" + s.attribute2_name, s.attribute3_name);
+                }
 
             }
             catch 

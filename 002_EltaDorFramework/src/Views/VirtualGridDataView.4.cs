@@ -39,10 +39,10 @@ namespace EltaDor.Framework.Views
 
                     foreach (DataRow drScrip in dataTable.Rows)
                     {
-                        // Each key holds exchange, upper-cased DFCScripCode, UMC, Scrip and
-                        // ScripName in that order, which is the argument order getLTP passes to
-                        // GetQuotePacket.
-                        IndexKey = new string[5];
+                        // Each key holds exchange, upper-cased DFCScripCode, UMC, Scrip,
+                        // ScripName and Underlying in that order (the order getLTP passes to
+                        // GetQuotePacket; AddNetPostionScrips reads the underlying).
+                        IndexKey = new string[6];
 
                         // FONSE and FOBSE report rows are keyed under NSE and BSE; any other
                         // exchange name passes through unchanged.
@@ -63,6 +63,7 @@ namespace EltaDor.Framework.Views
                         IndexKey[2] = drScrip["UMC"].ToString();
                         IndexKey[3] = drScrip["Scrip"].ToString();
                         IndexKey[4] = drScrip["ScripName"].ToString();
+                        IndexKey[5] = drScrip["Underlying"].ToString();
 
                         mapkeys[iRowIndex] = IndexKey;
                         iRowIndex = iRowIndex + 1;
@@ -104,7 +105,7 @@ namespace EltaDor.Framework.Views
 
                     foreach (DataRow drScrip in dataTable.Rows)
                     {
-                        IndexKey = new string[5];
+                        IndexKey = new string[6];
 
                         if (drScrip["Exchange"].ToString().Equals("FONSE"))
                         {
@@ -123,6 +124,7 @@ namespace EltaDor.Framework.Views
                         IndexKey[2] = drScrip["UMC"].ToString();
                         IndexKey[3] = drScrip["Scrip"].ToString();
                         IndexKey[4] = drScrip["ScripName"].ToString();
+                        IndexKey[5] = drScrip["Underlying"].ToString();
 
                         mapkeys[iRowIndex] = IndexKey;
                         iRowIndex = iRowIndex + 1;
