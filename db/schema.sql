@@ -819,7 +819,9 @@ CREATE TABLE IF NOT EXISTS `DeliveryReport` (
   `Exchange` VARCHAR(100),
   `Scrip` VARCHAR(100),
   `Contract` VARCHAR(100),
-  `Quantity` BIGINT DEFAULT 0
+  `Quantity` BIGINT DEFAULT 0,
+  `ExerciseType` VARCHAR(100),
+  `OrderStatus` VARCHAR(100)
 );
 CREATE TABLE IF NOT EXISTS `Obligation` (
   `obligationId` INT NOT NULL AUTO_INCREMENT PRIMARY KEY,

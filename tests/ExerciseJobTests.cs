@@ -23,7 +23,8 @@ namespace EltaDor.Tests
 {
     /// <summary>
     /// Derivative exercise (job 14): option exercises entered in the exercise windows as the user does reach the
-    /// trading server stand-in, and what it confirms is listed in the exercise book.
+    /// trading server stand-in, and what it confirms is listed in the exercise book. The dealer has the exercise right
+    /// (EXERCISEORDER) the menu items ask for.
     /// </summary>
     public class ExerciseJobTests : IDisposable
     {
@@ -42,7 +43,7 @@ namespace EltaDor.Tests
                 return new System.Runtime.Remoting.Messaging.ReturnMessage(DialogResult.Yes, null, 0, call.LogicalCallContext, call);
             }
         }
-        readonly Server _server = new Server(0, new[] { "DEALER1:pw ClientType=D TradingAccountExchangeList=NSE#EQUITY|MARGIN,MAR^FONSE#EQUITY|MARGIN,MAR^MCX#EQUITY|MARGIN,MAR ExchangeTermsList=NSE^DAY~IOC^FONSE^DAY~IOC^MCX^DAY~IOC" });
+        readonly Server _server = new Server(0, new[] { "DEALER1:pw ClientType=D TradingAccountExchangeList=NSE#EQUITY|MARGIN,MAR^FONSE#EQUITY|MARGIN,MAR^MCX#EQUITY|MARGIN,MAR ExchangeTermsList=NSE^DAY~IOC^FONSE^DAY~IOC^MCX^DAY~IOC AccRefCodeList=EXERCISEORDER" });
 
         static ExerciseJobTests()
         {
@@ -51,6 +52,8 @@ namespace EltaDor.Tests
             FrameworkTests.DefineOrderColumns();
             MarketTests.MapContextMenus();
             Controller = FeedServerTests.NewController();
+            // as EltaDorApplication.InitialiseServices sets it at start
+            EltaDorApplication.TradeAdaptor = EltaDorApplication.TradeAdaptor ?? new TradeAdaptor();
         }
 
         public ExerciseJobTests()
@@ -81,29 +84,30 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 14: an exercise from the exercise entry and one from the offline exercise entry, each opened as
-        /// OpenOrderFormInstance's branch for its command opens it, are listed in the open exercise book
+        /// Job 14: an exercise from the exercise entry and one from the offline exercise entry, each opened from the command its
+        /// menu item raises, are listed in the exercise book opened from its menu item
         /// </summary>
         [Fact]
         public void Job14_ExerciseAndOfflineExerciseAreListedInTheExerciseBook()
         {
-            ExBook book = new ExBook();
-            ExEntry entry = new ExEntry(BuyOrSellType.Buy, Action.ADDORDER, null);
-            ExOfflineEntry offline = new ExOfflineEntry();
+            ExBook book = MainMenu.Open<ExBook>("mnuEXBook");
+            ExEntry entry = null;
+            ExOfflineEntry offline = null;
             // a broken rule's message box is closed, so the missing row tells of it
             System.Windows.Forms.Timer boxes = new System.Windows.Forms.Timer { Interval = 100 };
             boxes.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().ToArray()) if (box.Modal) box.Close(); };
             boxes.Start();
             try
             {
-                book.Show();
-                entry.Show();
+                // mnuExEntry (OrderFormInvoke raises Cmd_EXENTRY_NEW)
+                entry = (ExEntry)OrderFormJobTests.Open(Commands.Cmd_EXENTRY_NEW, BuyOrSellType.Buy);
                 Assert.True(Field<ComboBox>(entry, "cboExchange").FindStringExact("FONSE") >= 0, "the exchange box offers FONSE");
                 entry.AddScrip("FONSE", "36001", "36001", "NIFTY", "NIFTY 25DEC2026 24000 CE");
                 Fill(Field<DataEntryView>(entry, "_exEntryView"), "50");
                 Field<Button>(entry, "btnSubmit").PerformClick();
 
-                offline.Show();
+                // mnuEXOfflineEntry (OrderFormInvoke raises Cmd_NEWORDER_OFFLINE_NEW_EX)
+                offline = (ExOfflineEntry)OrderFormJobTests.Open(Commands.Cmd_NEWORDER_OFFLINE_NEW_EX, BuyOrSellType.Buy);
                 offline.AddScrip("FONSE", "36001", "36001", "NIFTY", "NIFTY 25DEC2026 24000 CE");
                 Fill(Field<DataEntryView>(offline, "_exerciseEntryView"), "100");
                 Field<Button>(offline, "btnAdd").PerformClick();
@@ -122,8 +126,8 @@ namespace EltaDor.Tests
             finally
             {
                 boxes.Dispose();
-                offline.Close();
-                entry.Close();
+                offline?.Close();
+                entry?.Close();
                 book.Close();
             }
         }

@@ -97,6 +97,10 @@ namespace EltaDor.Tests
                 return new EltaDor.UI.Forms.BulkOrders.BulkOrderUploadForm(command.ToString(), data);
             if (command == Commands.DELIVERYINTENTION)
                 return new EltaDor.UI.Forms.View.DeliveryIntentionOrderForm(action, data);
+            if (command == Commands.EXENTRY)
+                return new EltaDor.UI.Forms.EX.ExEntry(side, action, data);
+            if (command == Commands.EXOFFENTRY)
+                return new EltaDor.UI.Forms.EX.ExOfflineEntry();
             if (command == Commands.ORDERSLICING)
                 return new OrderSlicingForm(command.ToString(), side, data);
             return null;

@@ -310,7 +310,7 @@ namespace EltaDor.Tests
         /// <summary>
         /// Job 14: CL001's buy of 2 GOLDM in the commodity window, traded against CL002's sell, is the position Derivative Request
         /// Intimation (mnuDerivativeRequestIntension) finds by the contract's code: its delivery intention is sent and listed ACCEPTED,
-        /// and the Delivery Report's Refresh brings it. One on SILVERM, which CL001 does not hold, is refused and nothing is sent.
+        /// and the Delivery Report's Refresh brings it, delivered. One on SILVERM, which CL001 does not hold, is refused and nothing is sent.
         /// </summary>
         [Fact]
         public void DeliveryIntentionOfAnMcxBuyIsSentAndInTheDeliveryReport_OneWithNoPositionIsRefused()
@@ -340,9 +340,9 @@ namespace EltaDor.Tests
             using (DatabaseHelper db = new DatabaseHelper())
                 Assert.Equal(new[] { "245101 2 TRADED", "245101 2 ACCEPTED" }, db.ExecuteDataTable("SELECT Scrip, Quantity, Status FROM OrdersBookQuery WHERE ClientCode = 'CL001' AND Exchange = 'MCX' ORDER BY OrderID")
                     .Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
-            // mnuDeliveryReport's window (an MDI child of the main window, which Mono lacks; the menu asks for EXERCISEORDER, which the data's
-            // DEALER1 lacks): its Refresh brings the report, its Go shows the client's rows
-            DeliveryReport report = MainMenu.Create<DeliveryReport>("mnuDeliveryReport");
+            // mnuDeliveryReport's window (the menu asks for EXERCISEORDER, which the data gives DEALER1): its Refresh brings the report, its Go
+            // shows the client's rows; the intention's menu offers its modification and cancellation
+            DeliveryReport report = MainMenu.Open<DeliveryReport>("mnuDeliveryReport");
             try
             {
                 ((Button)MarketJobTests.Find(report, "btnRefresh")).PerformClick();
@@ -350,6 +350,12 @@ namespace EltaDor.Tests
                 MarketJobTests.Find(report, "cboClientCode").Text = "CL001";
                 ((Button)MarketJobTests.Find(report, "btnGo")).PerformClick();
                 Assert.Equal("MCX 245101 GOLDM27FEBFUT 2", MarketTests.Row(report, "grdDeliveryReport", "ClientCode", "CL001", "Exchange", "Scrip", "Contract", "Quantity"));
+                OrderToolJobTests.Field<VirtualGridDataView>(report, "_deliveryReportView").SetSelectedItem(1, new ArrayList { 1 });
+                ContextMenuStrip menu = OrderToolJobTests.Field<ContextMenuStrip>(report, "cxtDeliveryReport");
+                menu.Show(report, new System.Drawing.Point(50, 100));
+                Application.DoEvents();
+                Assert.True(menu.Items["mnuModifyDelInt"].Available && menu.Items["mnuCancelDelInt"].Available, "Modify/Cancel Delivery Intention offered");
+                menu.Close();
             }
             finally
             {

@@ -706,11 +706,12 @@ namespace EltaDor.Stubs.TradingServer
                             Client(o), o["TradingAccount"], o.User, o["Exchange"], o["Scrip"], o.Side, o.Quantity, o.Pending, o["ExerciseType"], o["OrderType"], o.Status);
                     break;
                 case "DELIVERYREPORT":
-                    // the user's delivery intentions, kept as they were accepted
-                    Columns(table, "BrokerTranID BrokerOrderDate BrokerOrderTime ClientCode OrderPlacedBy Exchange Scrip Contract Quantity");
+                    // the user's delivery intentions, kept as they were accepted: one standing (ACCEPTED) is DELIVERED, as the terminal
+                    // offers only such an intention for modification or cancellation
+                    Columns(table, "BrokerTranID BrokerOrderDate BrokerOrderTime ClientCode OrderPlacedBy Exchange Scrip Contract Quantity ExerciseType OrderStatus");
                     foreach (Order o in _orders.Where(o => wanted(o) && o["OrderType"].ToUpper() == "DELIVERY"))
                         Row(table, o.Id, o.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), o.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture),
-                            Client(o), o.User, o["Exchange"], o["Scrip"], Master(o, "ContractName"), o.Quantity);
+                            Client(o), o.User, o["Exchange"], o["Scrip"], Master(o, "ContractName"), o.Quantity, "Delivery Intention", o.Status == "ACCEPTED" ? "DELIVERED" : o.Status);
                     break;
                 case "FADEALEROIBOOK":
                 case "FATERMINALOIBOOK":
