@@ -37,6 +37,8 @@ namespace EltaDor.UI.Forms.Tools
             EltaDorApplication.TradeController.IsFromDownloadMasterForm = true;
             EltaDorApplication.TradeController.IsDownloadScripMaster = true;
             Dictionary<string, object[]> progress = EltaDorApplication.TradeController.RptExtenedProp;
+            // Every report is entered among those pending before the first is asked for: the replies' thread removes
+            // each from the same dictionary as it completes, and ends the download when none is left.
             using (TradeReportsDAL tradeReportsDAL = new TradeReportsDAL())
             {
                 foreach (object item in chkLstExchanges.CheckedItems)
@@ -46,12 +48,15 @@ namespace EltaDor.UI.Forms.Tools
                     tradeReportsDAL.TruncateReport(reportName, "");
                     if (!progress.ContainsKey(reportName))
                         progress.Add(reportName, new object[] { false, false, "", 0, "" });
-                    EltaDorApplication.MainFormController.SetBroadcastMessage(reportName + " Report Loading...");
-                    EltaDorApplication.ApplicationController.GetTradeReport(item.ToString(), ReportDownloadType.ExchangeWise, "");
                 }
             }
             if (!progress.ContainsKey("IndexMapping"))
                 progress.Add("IndexMapping", new object[] { false, false, "", 0, "" });
+            foreach (object item in chkLstExchanges.CheckedItems)
+            {
+                EltaDorApplication.MainFormController.SetBroadcastMessage(item + "ScripMaster Report Loading...");
+                EltaDorApplication.ApplicationController.GetTradeReport(item.ToString(), ReportDownloadType.ExchangeWise, "");
+            }
             EltaDorApplication.ApplicationController.GetTradeReport("IndexMapping", ReportDownloadType.Full, "");
         }
 
