@@ -111,6 +111,10 @@ namespace EltaDor.Tests
 
         internal void LogIn(string password)
         {
+            // as the main window's login does: a feed connected before is disconnected first (a reader left running would
+            // outlive the tests and hold up the runner's unload)
+            if (EltaDorApplication.DataFeed != null)
+                EltaDorApplication.DataFeed.disconnect();
             EltaDorApplication.ConnectToDFC("DEALER1", password, "127.0.0.1", _server.BroadcastPort.ToString());
         }
 

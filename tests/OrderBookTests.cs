@@ -91,6 +91,8 @@ namespace EltaDor.Tests
             EltaDorApplication.TradeManager = new TradeManager(EltaDorApplication.ProxyCredientials, EltaDorApplication.DealerInfo.ExecutionClass) { TradeResponse = EltaDorApplication.ApplicationController };
             FeedServerTests.Use(controller);
             EltaDorApplication.ReportDataCache = cache;
+            if (EltaDorApplication.DataFeed != null)
+                EltaDorApplication.DataFeed.disconnect();
             EltaDorApplication.DataFeed = new FeedReceiver(EltaDorApplication.ProxyCredientials);
         }
 
