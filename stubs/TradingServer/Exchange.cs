@@ -439,11 +439,8 @@ namespace EltaDor.Stubs.TradingServer
         /// </summary>
         private string Master(Order order, string column)
         {
-            DataTable master;
-            if (!_held.TryGetValue(order["Exchange"] + "ScripMaster", out master) || !master.Columns.Contains(column))
-                return "";
-            return master.Rows.Cast<DataRow>().Where(r => order["Scrip"].Equals(Value(r, "Token"), StringComparison.OrdinalIgnoreCase)
-                || order["Scrip"].Equals(Value(r, "Scrip"), StringComparison.OrdinalIgnoreCase)).Select(r => Value(r, column)).FirstOrDefault() ?? "";
+            DataRow contract = Contract(order);
+            return contract == null ? "" : Value(contract, column);
         }
 
         /// <summary>The order's contract in the exchange's scrip master held, named by its token or Scrip; null when none is held</summary>
