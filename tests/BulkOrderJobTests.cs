@@ -134,7 +134,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 11: a research basket's call and the calls of its scrips, broadcast by the feed, list the scrips under the basket in
+        /// Job 11: a research basket's call and the calls of its scrips, broadcast by the feed, list the scrips under the basket, once each, in
         /// the Research Basket window, whose Trade Basket hands them for a client to the bulk order window, which places them
         /// </summary>
         [Fact]
@@ -156,6 +156,7 @@ namespace EltaDor.Tests
                 // the feed login after the trading login (reloadMenusAfterDownload)
                 EltaDorApplication.ConnectToDFC("J6DEALER", "pw", "127.0.0.1", feed.BroadcastPort.ToString());
                 Assert.True(MainForm.Called("Status(FS,True)"), "feed login");
+                Assert.True(SpinWait.SpinUntil(FeedServerTests.TouchLineLoggedIn, Timeout), "touch-line login");
                 feed.Broadcast("Intraday Calls$Research Basket Call [Research] : Buy the J6 basket (Basket:J6BASKET)");
                 feed.Broadcast("Intraday Calls$Research Calls [Research] : BuySellInd:B Exchange:BSE Scrip:500325 Quantity:10 Price:101.5 CoverTargetPrice:0 CoverTriggerPrice:0 Validity:MARGIN_0 (Basket:J6BASKET)");
                 feed.Broadcast("Intraday Calls$Research Calls [Research] : BuySellInd:B Exchange:BSE Scrip:532540 Quantity:4 Price:3500 CoverTargetPrice:0 CoverTriggerPrice:0 Validity:MARGIN_0 (Basket:J6BASKET)");
@@ -172,6 +173,7 @@ namespace EltaDor.Tests
                 bulk = WithModifyKey(() => { Field<Button>(report, "btnTrade").PerformClick(); return Application.OpenForms.OfType<BulkOrderUploadForm>().Single(f => !before.Contains(f)); });
                 AnswerYes(((BulkOrderUploadForm)bulk).SubmitAll);
 
+                Assert.Equal(new[] { "J6R BUY 10 Submitted", "J6R BUY 4 Submitted" }, Rows(Field<BulkOrderView>(bulk, "_bulkOrderGridView"), "Submitted"));
                 Assert.Equal("J6R B 10 101.50", Order("ClientCode = 'J6R' AND Scrip = 'RELIANCE'"));
                 Assert.Equal("J6R B 4 3500.00", Order("ClientCode = 'J6R' AND Scrip = 'TCS'"));
             }

@@ -118,6 +118,12 @@ namespace EltaDor.Tests
             EltaDorApplication.ConnectToDFC("DEALER1", password, "127.0.0.1", _server.BroadcastPort.ToString());
         }
 
+        /// <summary>True once the touch-line reader ConnectToDFC connects has its login reply (FeedReceiver.TouchLineConnectSucceeded)</summary>
+        internal static bool TouchLineLoggedIn()
+        {
+            return typeof(FeedReceiver).GetField("touchlineconnectResponse", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(EltaDorApplication.DataFeed) != null;
+        }
+
         [Fact]
         public void MarketWatchGetsQuotesOfItsScrips_UntilOneIsRemoved()
         {

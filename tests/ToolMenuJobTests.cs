@@ -128,7 +128,7 @@ namespace EltaDor.Tests
 
         /// <summary>
         /// Job 38: the message log's Filter... opens the message log filter; today's NSE equity messages, as it
-        /// starts (all scrips, clients and sides, 01:30 to 23:59:59), keep the NSE message the feed sent and drop the BSE one
+        /// starts (all scrips, clients and sides, 01:30 to 23:59:59), keep the NSE message the feed sent, once, and drop the BSE one
         /// </summary>
         [Fact]
         public void MessageLog_FilterKeepsTodaysMessagesOfTheExchangeChecked()
@@ -145,6 +145,7 @@ namespace EltaDor.Tests
             {
                 feed.LogIn("secret");
                 Assert.True(main.Called("Status(FS,True)"), "feed login");
+                Assert.True(SpinWait.SpinUntil(FeedServerTests.TouchLineLoggedIn, FeedServerTests.Timeout), "touch-line login");
                 feed._server.Broadcast("NSE Messages$J38 NSE opens late");
                 feed._server.Broadcast("BSE Messages$J38 BSE opens late");
                 Assert.True(SpinWait.SpinUntil(() => { using (OrdersBookDAL dal = new OrdersBookDAL()) return dal.GetOrdersDetails("MessageLog", null, "Message LIKE '%J38 %'").Rows.Count == 2; }, FeedServerTests.Timeout), "messages logged");
@@ -163,7 +164,7 @@ namespace EltaDor.Tests
                 }))
                     view.ContextMenu.Items.Find("mnuFilter", true).Single().PerformClick();
                 string[] messages = ReportJobTests.Column(form, "grdMessageLog", "Message", "NSE Messages$J38 NSE opens late");
-                Assert.Contains("NSE Messages$J38 NSE opens late", messages);
+                Assert.Single(messages, "NSE Messages$J38 NSE opens late");
                 Assert.DoesNotContain("BSE Messages$J38 BSE opens late", messages);
             }
             finally
@@ -192,6 +193,7 @@ namespace EltaDor.Tests
             {
                 feed.LogIn("secret");
                 Assert.True(main.Called("Status(FS,True)"), "feed login");
+                Assert.True(SpinWait.SpinUntil(FeedServerTests.TouchLineLoggedIn, FeedServerTests.Timeout), "touch-line login");
                 feed._server.Broadcast("NSE Messages$J50 market closes early, at 3 pm");
                 Assert.True(SpinWait.SpinUntil(() => { using (OrdersBookDAL dal = new OrdersBookDAL()) return dal.GetOrdersDetails("MessageLog", null, "Message LIKE '%J50 market%' AND Client IS NULL").Rows.Count == 1; }, FeedServerTests.Timeout), "message logged");
 

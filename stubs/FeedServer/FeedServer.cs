@@ -93,7 +93,8 @@ namespace FeedServer
         }
 
         /// <summary>
-        /// Sends a broadcast message (service 5) to every logged-in client. Text "Category$message^property^..." keeps its
+        /// Sends a broadcast message (service 5) to every client logged in on the broadcast port (the touch-line
+        /// reader passes one on as the broadcast reader does, so it would be logged twice). Text "Category$message^property^..." keeps its
         /// category and sends the properties after the message (a segment's session status is
         /// "MarketStatus$NSE^NORMAL^Open"); other text goes as category BROADCAST.
         /// </summary>
@@ -103,7 +104,7 @@ namespace FeedServer
             string[] parts = text.Replace('~', ' ').Split('^');
             string body = "5^FEED " + now.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "~" + now.ToString("HH:mm:ss") + "~"
                 + (parts[0].Contains('$') ? "" : "BROADCAST$") + string.Concat(parts.Select(part => part + "^"));
-            foreach (Client client in Clients())
+            foreach (Client client in Clients().Where(c => !c.TouchLine))
                 client.Send(Ascii, Encoding.UTF8.GetBytes(body.Length + "^" + body));
         }
 

@@ -1,5 +1,5 @@
 // Stands in for the broadcast and touch-line feed servers: starts FeedServer on 127.0.0.1 from
-// the command line; each line typed in goes out to the logged-in clients as a broadcast message.
+// the command line; each line typed in goes out to the clients logged in on the broadcast port as a broadcast message.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
