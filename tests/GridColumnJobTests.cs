@@ -459,8 +459,8 @@ namespace EltaDor.Tests
         // made first, as Mono needs) are opened, and CL001 buys 2 GOLDM (MCX, the commodity window) from CL002: the integrated window's
         // two rows of CL001 and my net position's GOLDM row on the view it opens on (Daily) show the feed's price and CalcM2M from it
         // (the lots times the contract size, 1, for GOLDM), then the feed's next price; my net position on Expiry and CL001 lists
-        // CL001's rows only, and a FONSE future CL001 buys is priced by its feed code; the error log tells of no read-only column and
-        // no failed net position subscription
+        // CL001's rows only, and a FONSE future CL001 buys is priced by its feed code; more than 70 s later the prices still move; the
+        // error log tells of no read-only column and no failed net position subscription
         [Fact]
         public void NetPositionWindowsPriceTheHeldAndTradedPositionsFromTheFeed_AndMyNetPositionListsTheClientsRows()
         {
@@ -520,6 +520,11 @@ namespace EltaDor.Tests
                 double[] future = null;
                 Assert.True(ToolJobTests.Pump(() => (future = Position(mine, "FONSE", "MarketPrice", "CalcM2M"))[0] != 0 && future[0] != 24000 && Math.Abs(future[1] - 75 * (future[0] - 24000)) < 0.01),
                     "FONSE position at the feed's price: " + string.Join(" ", future));
+                // more than 70 s after the last subscription (the touch-line reader sends its heartbeat only when no quote came for
+                // 10 s, and the feed drops a client not heard for 60 s), the integrated window's position still takes the feed's next price
+                SpinWait.SpinUntil(() => { Application.DoEvents(); return false; }, TimeSpan.FromSeconds(71));
+                double last = Position(integrated, "BSE", "MarketPrice")[0];
+                Assert.True(ToolJobTests.Pump(() => Position(integrated, "BSE", "MarketPrice")[0] != last), "BSE at the feed's next price after 70 s: " + last);
             }
             finally
             {

@@ -115,7 +115,8 @@ namespace FeedServer
 
         /// <summary>
         /// Every interval: moves each subscribed scrip once, then sends each client the lines of its
-        /// own keys; a heartbeat to a client not sent to for 10 s; drops a client not heard for 60 s.
+        /// own keys; a heartbeat to a client not sent to for 10 s; drops a client not heard for 60 s, but
+        /// for a touch-line client it is sending lines (its heartbeat comes only after 10 s without a packet).
         /// </summary>
         void Ticker()
         {
@@ -137,7 +138,7 @@ namespace FeedServer
                         client.SendLines(lines);
                     else if (DateTime.Now - client.LastSent > TimeSpan.FromSeconds(10))
                         client.Send(Ascii, new byte[0]);
-                    if (DateTime.Now - client.LastHeard > TimeSpan.FromSeconds(60))
+                    if (DateTime.Now - client.LastHeard > TimeSpan.FromSeconds(60) && !(client.TouchLine && lines.Count > 0))
                         client.Close();
                 }
             }
