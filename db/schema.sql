@@ -812,9 +812,12 @@ CREATE TABLE IF NOT EXISTS `ExerciseReport` (
 );
 CREATE TABLE IF NOT EXISTS `DeliveryReport` (
   `BrokerTranID` VARCHAR(100),
+  `LatestOrderID` VARCHAR(100),
+  `ExchangeOrderNo` VARCHAR(100),
   `BrokerOrderDate` VARCHAR(30),
   `BrokerOrderTime` VARCHAR(100),
   `ClientCode` VARCHAR(100),
+  `TradingAccount` VARCHAR(100),
   `OrderPlacedBy` VARCHAR(100),
   `Exchange` VARCHAR(100),
   `Scrip` VARCHAR(100),

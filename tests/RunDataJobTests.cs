@@ -310,10 +310,11 @@ namespace EltaDor.Tests
         /// <summary>
         /// Job 14: CL001's buy of 2 GOLDM in the commodity window, traded against CL002's sell, is the position Derivative Request
         /// Intimation (mnuDerivativeRequestIntension) finds by the contract's code: its delivery intention is sent and listed ACCEPTED,
-        /// and the Delivery Report's Refresh brings it, delivered. One on SILVERM, which CL001 does not hold, is refused and nothing is sent.
+        /// and the Delivery Report's Refresh brings it, delivered. The report's Modify Delivery Intention sends it with 1 lot, its Cancel
+        /// cancels it; a cancelled one is not modified. One on SILVERM, which CL001 does not hold, is refused and nothing is sent.
         /// </summary>
         [Fact]
-        public void DeliveryIntentionOfAnMcxBuyIsSentAndInTheDeliveryReport_OneWithNoPositionIsRefused()
+        public void DeliveryIntentionOfAnMcxBuyIsSentAndInTheDeliveryReport_ModifiedAndCancelledFromIt_OneWithNoPositionIsRefused()
         {
             // mnuPlaceCommBuyOrders, mnuPlaceCommSellOrders
             foreach (string client in new[] { "CL001", "CL002" })
@@ -341,25 +342,63 @@ namespace EltaDor.Tests
                 Assert.Equal(new[] { "245101 2 TRADED", "245101 2 ACCEPTED" }, db.ExecuteDataTable("SELECT Scrip, Quantity, Status FROM OrdersBookQuery WHERE ClientCode = 'CL001' AND Exchange = 'MCX' ORDER BY OrderID")
                     .Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
             // mnuDeliveryReport's window (the menu asks for EXERCISEORDER, which the data gives DEALER1): its Refresh brings the report, its Go
-            // shows the client's rows; the intention's menu offers its modification and cancellation
-            DeliveryReport report = MainMenu.Open<DeliveryReport>("mnuDeliveryReport");
-            try
+            // shows the client's row, whose menu offers its modification and cancellation. It is opened anew for each look: an open one's
+            // Go, its filter unchanged, shows again the rows it read before.
+            DeliveryReport report = null;
+            ContextMenuStrip menu = null;
+            Func<string> listed = () =>
             {
+                report?.Close();
+                report = MainMenu.Open<DeliveryReport>("mnuDeliveryReport");
+                menu = OrderToolJobTests.Field<ContextMenuStrip>(report, "cxtDeliveryReport");
+                Func<int> loaded = () => MainForm.Calls.Count(c => c == "SetBroadcastMessage(DeliveryReport Loaded.)");
+                int before = loaded();
                 ((Button)MarketJobTests.Find(report, "btnRefresh")).PerformClick();
-                Assert.True(MainForm.Called("SetBroadcastMessage(DeliveryReport Loaded.)"), "the report's download");
+                Assert.True(SpinWait.SpinUntil(() => loaded() > before, FeedServerTests.Timeout), "the report's download");
                 MarketJobTests.Find(report, "cboClientCode").Text = "CL001";
                 ((Button)MarketJobTests.Find(report, "btnGo")).PerformClick();
-                Assert.Equal("MCX 245101 GOLDM27FEBFUT 2", MarketTests.Row(report, "grdDeliveryReport", "ClientCode", "CL001", "Exchange", "Scrip", "Contract", "Quantity"));
+                string row = MarketTests.Row(report, "grdDeliveryReport", "ClientCode", "CL001", "Exchange", "Scrip", "Contract", "Quantity", "OrderStatus");
                 OrderToolJobTests.Field<VirtualGridDataView>(report, "_deliveryReportView").SetSelectedItem(1, new ArrayList { 1 });
-                ContextMenuStrip menu = OrderToolJobTests.Field<ContextMenuStrip>(report, "cxtDeliveryReport");
                 menu.Show(report, new System.Drawing.Point(50, 100));
                 Application.DoEvents();
                 Assert.True(menu.Items["mnuModifyDelInt"].Available && menu.Items["mnuCancelDelInt"].Available, "Modify/Cancel Delivery Intention offered");
-                menu.Close();
+                return row;
+            };
+            // the window the menu's item opens (through the main window's OpenOrderFormInstance), its question answered
+            string asked = null;
+            Func<string, Form> opened = item =>
+            {
+                Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+                asked = OrderFormJobTests.Answer(menu.Items[item].PerformClick);
+                return Application.OpenForms.Cast<Form>().Except(before).SingleOrDefault();
+            };
+            try
+            {
+                Assert.Equal("MCX 245101 GOLDM27FEBFUT 2 DELIVERED", listed());
+                // Modify opens the intention window with the row's values: 1 lot submitted in place of 2
+                Form modify = opened("mnuModifyDelInt");
+                Assert.True(modify != null, "Modify Delivery Intention opens no window");
+                Assert.Equal("MCX GOLDM CL001 2", string.Join(" ", new[] { "cboExchange", "txtSymbol", "txtClientCode", "txtTotalQty" }.Select(b => MarketJobTests.Find(modify, b).Text)));
+                OrderFormJobTests.Enter(modify, "txtTotalQty", "1");
+                OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(modify, "btnDeliveryIntention"));
+                modify.Close();
+                Assert.Equal("MCX 245101 GOLDM27FEBFUT 1 DELIVERED", listed());
+                // Cancel, confirmed, opens it to be cancelled
+                Form cancel = opened("mnuCancelDelInt");
+                Assert.Equal("Do you want to cancel the order\n", asked);
+                OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(cancel, "btnDeliveryIntention"));
+                cancel.Close();
+                Assert.Equal("MCX 245101 GOLDM27FEBFUT 1 CANCELLED", listed());
+                // a cancelled intention is not modified: nothing opens, nothing is asked of the main window
+                int opening = MainForm.Calls.Count(c => c.StartsWith("OpenOrderFormInstance("));
+                Assert.Null(opened("mnuModifyDelInt"));
+                Assert.Equal("Only Delivered Intention Order can be modified or cancelled\n", asked);
+                Assert.Equal(opening, MainForm.Calls.Count(c => c.StartsWith("OpenOrderFormInstance(")));
             }
             finally
             {
-                report.Close();
+                menu?.Close();
+                report?.Close();
             }
         }
 

@@ -82,6 +82,7 @@ namespace EltaDor.Stubs.TradingServer
         /// <summary>
         /// Action ADDORDER (ADD from a cleared or derivative order window) places an order, CONFIRM modifies and DELETE cancels the order named by OREOrderID / BrokerTranID;
         /// NEW (the order instruction window) keeps an order instruction and PICK picks the one named by FAOrderID. An exercise (OrderType EXERCISE) is kept ACCEPTED and never trades.
+        /// A delivery intention (OrderType DELIVERY) is modified by MODIFY and cancelled by CANCEL, as the Delivery Report's window sends them.
         /// A DP pledge or release of a holding (OrderType DPPLEDGE, whatever the action) is numbered and acknowledged.
         /// Refusals throw ArgumentException with the text for the client.
         /// </summary>
@@ -112,9 +113,10 @@ namespace EltaDor.Stubs.TradingServer
                     throw new ArgumentException("Order " + id + " not found");
                 if (order.Pending == 0)
                     throw new ArgumentException("Order " + id + " is " + order.Status);
-                if (action == "DELETE")
+                bool intention = order["OrderType"].ToUpper() == "DELIVERY";
+                if (action == "DELETE" || (intention && action == "CANCEL"))
                     order.Status = "CANCELLED";
-                else if (action == "CONFIRM")
+                else if (action == "CONFIRM" || (intention && action == "MODIFY"))
                 {
                     Dictionary<string, string> changed = new Dictionary<string, string>(order.Fields, StringComparer.OrdinalIgnoreCase);
                     foreach (KeyValuePair<string, string> field in fields.Where(f => !_fixedOnModify.Contains(f.Key, StringComparer.OrdinalIgnoreCase)))
@@ -723,10 +725,10 @@ namespace EltaDor.Stubs.TradingServer
                 case "DELIVERYREPORT":
                     // the user's delivery intentions, kept as they were accepted: one standing (ACCEPTED) is DELIVERED, as the terminal
                     // offers only such an intention for modification or cancellation
-                    Columns(table, "BrokerTranID BrokerOrderDate BrokerOrderTime ClientCode OrderPlacedBy Exchange Scrip Contract Quantity ExerciseType OrderStatus");
+                    Columns(table, "BrokerTranID LatestOrderID ExchangeOrderNo BrokerOrderDate BrokerOrderTime ClientCode TradingAccount OrderPlacedBy Exchange Scrip Contract Quantity ExerciseType OrderStatus");
                     foreach (Order o in _orders.Where(o => wanted(o) && o["OrderType"].ToUpper() == "DELIVERY"))
-                        Row(table, o.Id, o.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), o.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture),
-                            Client(o), o.User, o["Exchange"], o["Scrip"], Master(o, "ContractName"), o.Quantity, "Delivery Intention", o.Status == "ACCEPTED" ? "DELIVERED" : o.Status);
+                        Row(table, o.Id, o.Id, ExchangeOrderNo(o), o.Time.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), o.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture),
+                            Client(o), o["TradingAccount"], o.User, o["Exchange"], o["Scrip"], Master(o, "ContractName"), o.Quantity, "Delivery Intention", o.Status == "ACCEPTED" ? "DELIVERED" : o.Status);
                     break;
                 case "FADEALEROIBOOK":
                 case "FATERMINALOIBOOK":

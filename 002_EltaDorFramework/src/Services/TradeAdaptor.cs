@@ -65,13 +65,23 @@ namespace EltaDor.Framework.Services
             { Commands.CdsProcessNnfMarketOrder, new Branch(Commands.ORDERMODIFICATIONFORMNEW, ExternalOrder) }
         };
 
+        /// <summary>
+        /// The commands a report raises on its row, by the report (sender): the Delivery Report's Modify and Cancel Delivery
+        /// Intention open the intention's window filled from the row, to modify or cancel it.
+        /// </summary>
+        private static readonly Dictionary<CommandContextSender, Branch> ReportBranches = new Dictionary<CommandContextSender, Branch>
+        {
+            { CommandContextSender.DeliveryReport, new Branch(Commands.DELIVERYINTENTION, BookOrder(CommandContextSender.DELIVERYINFN, Action.MODIFY, TradeOrderType.DI)) },
+            { CommandContextSender.DeliveryReportCancel, new Branch(Commands.DELIVERYINTENTION, BookOrder(CommandContextSender.DELIVERYINFN, Action.CANCEL, TradeOrderType.DI)) }
+        };
+
         public void ProcessCommand(TradingCommandContext context)
         {
             Action action = GetAction(context.Command);
             Branch branch;
             if (action == Action.PICK)
                 EltaDorApplication.TradeController.PlaceOrder(Instruction(context, action), null);
-            else if (Branches.TryGetValue(context.Command, out branch))
+            else if (ReportBranches.TryGetValue(context.Sender, out branch) || Branches.TryGetValue(context.Command, out branch))
                 EltaDorApplication.MainFormController.OpenOrderFormInstance(action, context.BuyOrSell, branch.Command, branch.Data(context, action), context.Sender);
             else
                 EltaDorApplication.MainFormController.OpenOrderFormInstance(action, context.BuyOrSell, context.Command, context.Data, context.Sender);
