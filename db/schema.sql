@@ -2358,8 +2358,13 @@ BEGIN
   DECLARE vContractName VARCHAR(100);
   DECLARE vLotSize BIGINT;
   SELECT MAX(m.ContractName), MAX(m.LotSize) INTO vContractName, vLotSize FROM ContractFeedCode m WHERE m.Exchange = P_Exchange AND P_Scrip IN (CAST(m.Token AS CHAR), m.Scrip);
+  -- Every product's rows of the client's scrip are rebuilt: a trade modified or converted is sent under its old product before its
+  -- Trade row moves, then under the new one, so the old product's rows are left at zero when no trade of it remains.
+  UPDATE SelfNetPosition SET BuyQty = 0, BuyVal = 0, BuyAvg = 0, SellQty = 0, SellVal = 0, SellAvg = 0, OpenPosition = '', OpenQuantity = 0
+  WHERE Exchange = P_Exchange AND Scrip = P_Scrip AND ClientCode = P_ClientCode;
   DELETE FROM SelfNetPosition WHERE Exchange = P_Exchange AND Scrip = P_Scrip AND ClientCode = P_ClientCode
-    AND TradingAccount = P_TradingAccount;
+    AND TradingAccount IN (SELECT TradingAccount FROM Trade WHERE Exchange = P_Exchange AND Scrip = P_Scrip AND ClientCode = P_ClientCode
+    AND OrderPlacedBy = P_OrderPlacedBy);
   INSERT INTO SelfNetPosition (ClientCode, ClientType, TradingAccount, Exchange, `Group`, Scrip, ScripCode, ScripName, Symbol,
     SymbolScripID, Series, InstrumentName, InstrumentType, StrikePrice, OptionType, ContractSize, ProductType, TradeType,
     NetPositionType, BuyQty, BuyVal, BuyAvg, SellQty, SellVal, SellAvg, OpenPosition, OpenQuantity, OpenPrice, LastTradedPrice,
@@ -2376,8 +2381,7 @@ BEGIN
     ABS(SUM(IF(BuySellIndicator = 'B', Quantity, -Quantity))), 0, MAX(Price), MAX(Price), MAX(ExchangeTradeDate), MAX(ExchangeTradeTime),
     MAX(ScripCode), CASE Exchange WHEN 'NSE' THEN CONCAT(MAX(Symbol), MAX(Series)) WHEN 'BSE' THEN MAX(Symbol) ELSE vContractName END, vLotSize
   FROM Trade JOIN (SELECT 'Settlement' AS NetPositionType UNION ALL SELECT 'Daily') p
-  WHERE Exchange = P_Exchange AND Scrip = P_Scrip AND ClientCode = P_ClientCode AND TradingAccount = P_TradingAccount
-    AND OrderPlacedBy = P_OrderPlacedBy
+  WHERE Exchange = P_Exchange AND Scrip = P_Scrip AND ClientCode = P_ClientCode AND OrderPlacedBy = P_OrderPlacedBy
   GROUP BY ClientCode, TradingAccount, Exchange, Scrip, p.NetPositionType;
   SELECT * FROM SelfNetPositionQuery WHERE Exchange = P_Exchange AND Scrip = P_Scrip AND ClientCode = P_ClientCode
     AND TradingAccount = P_TradingAccount;

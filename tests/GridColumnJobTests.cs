@@ -585,5 +585,43 @@ namespace EltaDor.Tests
                 }
             }
         }
+
+        // Issue 57: my net position opened alone (its menu item's branch, no integrated window) prices CL001's RELIANCE bought since
+        // the login from the feed, CalcM2M from the feed's price, and follows the next price; the trade's product modified from the
+        // trade book (job 19), its rows are the Trade rows: the new product with the quantity, the old one's none
+        [Fact]
+        public void MyNetPositionOpenedAlonePricesTheTrade_AndFollowsItsProductModify()
+        {
+            EltaDorApplication.TradeAdaptor = EltaDorApplication.TradeAdaptor ?? new TradeAdaptor();
+            bool myOpen = PreferencesController.IsMyNetPositionOpen;
+            // mnuMyNetposition's branch marks my net position open before it makes the window; mnuTrades' window
+            PreferencesController.IsMyNetPositionOpen = true;
+            MyNetPositionReport mine = new MyNetPositionReport();
+            TradesForm trades = new TradesForm();
+            Form order = null;
+            try
+            {
+                IntPtr window = mine.Handle;
+                mine.Show();
+                trades.Show();
+                order = RunDataJobTests.ModifyTradesProduct(trades, _mainForm);
+                VirtualGridDataView view = OrderToolJobTests.Field<VirtualGridDataView>(mine, "_myNetPositionIntegratedView");
+                Func<DataRow[]> rows = () => view.GetQuotePacketData().Cast<DataRow>().Where(r => "CL001".Equals(r["ClientCode"]) && Convert.ToDouble(r["Net Qty"]) != 0).ToArray();
+                Func<string> held = () => string.Join(", ", rows().Select(r => r["TradingAccount"] + " " + r["Net Qty"]).Distinct());
+                Assert.True(ToolJobTests.Pump(() => held() == "DELIVERY 5"), held());
+                double[] shown = null;
+                Func<bool> priced = () => (shown = rows().Select(r => new[] { Convert.ToDouble(r["MarketPrice"]), Convert.ToDouble(r["CalcM2M"]) }).FirstOrDefault()) != null && (shown[0] == 2460 || shown[0] == 2470) && Math.Abs(shown[1] - 5 * (shown[0] - 2450)) < 0.01;
+                Assert.True(ToolJobTests.Pump(priced), "at the feed's price: " + string.Join(" ", shown ?? new double[0]));
+                double first = shown[0];
+                Assert.True(ToolJobTests.Pump(() => priced() && shown[0] != first), "at the feed's next price: " + string.Join(" ", shown));
+            }
+            finally
+            {
+                order?.Close();
+                trades.Close();
+                mine.Close();
+                PreferencesController.IsMyNetPositionOpen = myOpen;
+            }
+        }
     }
 }

@@ -472,7 +472,7 @@ namespace EltaDor.Tests
             // mnuTrades' window
             TradesForm trades = new TradesForm();
             trades.Show();
-            Form order = ModifyTradesProduct(trades);
+            Form order = ModifyTradesProduct(trades, MainForm);
             TradesForm modified = null;
             try
             {
@@ -556,7 +556,7 @@ namespace EltaDor.Tests
                 Func<string[]> listed = () => list.GetQuotePacketData().Cast<DataRow>().Where(r => r["ClientCode"].ToString().StartsWith("CL00"))
                     .Select(r => r["OldClientCode"] + " " + r["ClientCode"] + " " + r["TradingAccount"]).ToArray();
                 Assert.Empty(listed());
-                order = ModifyTradesProduct(trades);
+                order = ModifyTradesProduct(trades, MainForm);
                 string[] expected = { "CL001 CL001 DELIVERY" };
                 ToolJobTests.Pump(() => listed().SequenceEqual(expected));
                 Assert.Equal(expected, listed());
@@ -573,7 +573,7 @@ namespace EltaDor.Tests
         /// CL001 buys 5 against CL002's sell; its trade, chosen in the open trade book, is modified (Modify of its menu) to DELIVERY in the
         /// order window the main window opens for it, as the server's reply tells. Returns that order window
         /// </summary>
-        Form ModifyTradesProduct(TradesForm trades)
+        internal static Form ModifyTradesProduct(TradesForm trades, OrderFormJobTests.MainWindow mainForm)
         {
             Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "CL001", "5", "2450"));
             OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND Status = 'ACCEPTED'");
@@ -599,7 +599,7 @@ namespace EltaDor.Tests
             Form order = Application.OpenForms.OfType<OrderEntry>().Last();
             OrderFormJobTests.Enter(order, "cboProductType", "DELIVERY");
             OrderFormJobTests.Submit(order, "btnSubmit");
-            Assert.True(MainForm.Called("SetBroadcastMessage(Trade 500001 modified from CL001 MARGIN to CL001 DELIVERY)"), "the server's reply");
+            Assert.True(mainForm.Called("SetBroadcastMessage(Trade 500001 modified from CL001 MARGIN to CL001 DELIVERY)"), "the server's reply");
             return order;
         }
 

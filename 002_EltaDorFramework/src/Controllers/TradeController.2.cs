@@ -288,7 +288,10 @@ namespace EltaDor.Framework.Controllers
                                 // carries no opening quote and the trailing exchange no closing
                                 // quote; each value passes through EscapeSqlValue so an embedded
                                 // apostrophe cannot end the literal early.
-                                string strColumns = EscapeSqlValue(objTrade.ClientCode) + "' AND Scrip='" + EscapeSqlValue(objTrade.Scrip) + "' AND TradingAccount='" + EscapeSqlValue(objTrade.TradingAccount) + "' AND Exchange='" + EscapeSqlValue(objTrade.Exchange);
+                                // The client's rows of the scrip under every product, which the
+                                // update above rebuilds (a modified or converted trade leaves its
+                                // old product's rows at zero).
+                                string strColumns = EscapeSqlValue(objTrade.ClientCode) + "' AND Scrip='" + EscapeSqlValue(objTrade.Scrip) + "' AND Exchange='" + EscapeSqlValue(objTrade.Exchange);
 
                                 using (TradesDAL dal = new TradesDAL())
                                 {
@@ -297,13 +300,9 @@ namespace EltaDor.Framework.Controllers
 
                                 if (DCSub != null)
                                 {
-                                    if (DCSub.Count >= 1 && DCSub[0] != null)
+                                    foreach (DataRow row in DCSub)
                                     {
-                                        SendNotification("MYNETPOSITION", (insert ? UpdateType.RowInsert : UpdateType.RowUpdate), DCSub[0]);
-                                    }
-                                    if (DCSub.Count > 1 && DCSub[1] != null)
-                                    {
-                                        SendNotification("MYNETPOSITION", (insert ? UpdateType.RowInsert : UpdateType.RowUpdate), DCSub[1]);
+                                        SendNotification("MYNETPOSITION", (insert ? UpdateType.RowInsert : UpdateType.RowUpdate), row);
                                     }
                                 }
                             }

@@ -266,17 +266,21 @@ namespace EltaDor.Framework.Services
                 try
                 {
                     // Chosen on each pass, so a My Net Position opened after the login is priced
-                    // too: the net position's report, beside which the pass prices My Net Position
-                    // when it is open; RMS users have none, theirs is My Net Position's when open.
+                    // too. RMS users get no report unless My Net Position is open. That check
+                    // comes second, so when it is open (and has rows) SELFNETPOSITIONQUERY wins for
+                    // every user type; the net position's report, when the user has one, is priced
+                    // beside it and takes the underlying prices (My Net Position has no
+                    // UnderlyingPrice column).
                     ConstantReport = "";
                     if (!ConfigurationService.RMSUserType)
                     {
                         ConstantReport = _netPosition;
                     }
-                    else if (PreferencesController.IsMyNetPositionOpen)
+                    if (PreferencesController.IsMyNetPositionOpen && DataCache.Tables.Contains("SELFNETPOSITIONQUERY") && DataCache.Tables["SELFNETPOSITIONQUERY"].Rows.Count > 0)
                     {
                         ConstantReport = "SELFNETPOSITIONQUERY";
                     }
+                    string netPositionReport = !ConfigurationService.RMSUserType && DataCache.Tables.Contains(_netPosition) ? _netPosition : ConstantReport;
 
                     if (LTPCache.dtLTPCache == null)
                     {
@@ -359,7 +363,7 @@ namespace EltaDor.Framework.Services
                                         }
                                         else
                                         {
-                                            foreach (string report in new[] { ConstantReport, PreferencesController.IsMyNetPositionOpen && DataCache.Tables.Contains("SELFNETPOSITIONQUERY") ? "SELFNETPOSITIONQUERY" : ConstantReport }.Distinct())
+                                            foreach (string report in new[] { ConstantReport, netPositionReport }.Distinct())
                                             (from r1 in DataCache.Tables[report].Rows.Cast<DataRow>()
                                              join r2 in dtUpdate.Rows.Cast<DataRow>()
                                              on new { UMC = r1["ExchangeId"] } equals new { UMC = r2["ExchangeId"] }
@@ -377,7 +381,7 @@ namespace EltaDor.Framework.Services
                                     // UnderlyingPrice. The rows are matched on Underlying.
                                     if ((uldata != null) && (uldata.Rows.Count > 0))
                                     {
-                                        (from r1 in DataCache.Tables[ConstantReport].Rows.Cast<DataRow>().Where(r1 => r1["Exchange"].ToString().Equals("FONSE")).Where(r1 => !(string.IsNullOrEmpty(r1["StrikePrice"].ToString())))
+                                        (from r1 in DataCache.Tables[netPositionReport].Rows.Cast<DataRow>().Where(r1 => r1["Exchange"].ToString().Equals("FONSE")).Where(r1 => !(string.IsNullOrEmpty(r1["StrikePrice"].ToString())))
                                          join r2 in uldata.Rows.Cast<DataRow>().Where(r2 => !(string.IsNullOrEmpty(r2["UnderlyingPrice"].ToString())))
                                          on new { UMC = r1["Underlying"] } equals new { UMC = r2["Underlying"] }
                                          select new { r1, r2 })
