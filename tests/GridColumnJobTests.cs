@@ -580,7 +580,8 @@ namespace EltaDor.Tests
                         + " " + OrderToolJobTests.Field<TextBox>(order, c[3] + (c[0] == "MCX" ? "ClientCode" : "Client")).Text);
                     OrderFormJobTests.Answer(() => OrderFormJobTests.Submit(order, c[0] == "MCX" ? "btnSubmitComOrder" : "btnSubmitDerOrder"));
                     order.Close();
-                    DataRow sold = OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND BS = 'S' AND Exchange = '" + c[0] + "'");
+                    // the order's row once it holds its contract (usp_CreateOrderEntry writes the row, then its Code from the master)
+                    DataRow sold = OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL001' AND BS = 'S' AND Exchange = '" + c[0] + "' AND Code <> ''");
                     Assert.Equal(c[1] + " " + c[5], sold["Code"] + " " + sold["Quantity"]);
                     Assert.True(ToolJobTests.Pump(() => rows().Length > 0 && rows().All(r => Convert.ToDouble(r["Net Qty"]) == 0)), c[0] + " position not flat");
                 }
