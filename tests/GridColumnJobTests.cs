@@ -548,7 +548,7 @@ namespace EltaDor.Tests
         public void SquareOffOfAContractPositionFlattensIt()
         {
             EltaDorApplication.TradeAdaptor = EltaDorApplication.TradeAdaptor ?? new TradeAdaptor();
-            string[][] contracts = { new[] { "MCX", "245101", "GOLDM", "txtComOrder", "TotalLot", "2", "72000" }, new[] { "FONSE", "35001", "NIFTY", "txtDerOrder", "TotalQty", "75", "24000" } };
+            string[][] contracts = { new[] { "MCX", "245101", "GOLDM", "txtComOrder", "TotalLot", "2", "72000", "72150" }, new[] { "FONSE", "35001", "NIFTY", "txtDerOrder", "TotalQty", "75", "24000", "24000" } };
             // mnuPlaceCommBuyOrders / mnuPlaceDervBuyOrders and their sell items: the client's order of the contract
             System.Action<string[], string, BuyOrSellType, string, string> place = (c, client, side, quantity, price) =>
                 OrderFormJobTests.PlaceContract(c[0], c[1], c[2], c[2], client, side, quantity, price);
@@ -557,9 +557,10 @@ namespace EltaDor.Tests
                 place(c, "CL001", BuyOrSellType.Buy, c[5], c[6]);
                 place(c, "CL002", BuyOrSellType.Sell, c[5], c[6]);
             }
-            // CL002's buys at the trade's price, which the square-offs meet
+            // CL002's buys, which the square-offs meet at the position's price: the trade's or the feed's (GOLDM ticks up to 72150;
+            // NIFTY's feed price stays below the trade's)
             foreach (string[] c in contracts)
-                place(c, "CL002", BuyOrSellType.Buy, c[5], c[6]);
+                place(c, "CL002", BuyOrSellType.Buy, c[5], c[7]);
             foreach (string[] c in contracts)
             {
                 // mnuNetpositionIntegrated's window
