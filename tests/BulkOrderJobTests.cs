@@ -313,6 +313,8 @@ namespace EltaDor.Tests
             try
             {
                 PickFile(orders, Field<Button>(basket, "btnLoad").PerformClick);
+                // the loaded rows shown, the first one selected (the load's refresh, on another thread, selects it)
+                Assert.True(ToolJobTests.Pump(() => Field<EltaDor.CustomControls.VirtualGrid>(basket, "grdBasketManagement").Selections.Ranges.Contains(Syncfusion.Windows.Forms.Grid.GridRangeInfo.Row(1))), "loaded");
                 // the TCS row double-clicked, its weightage and side changed, and Modify clicked
                 DoubleClick(basket, "grdBasketManagement", 2);
                 Assert.Equal("Modify", Field<Button>(basket, "btnAdd").Text);
