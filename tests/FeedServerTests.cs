@@ -97,6 +97,11 @@ namespace EltaDor.Tests
             _server = new FeedServer.FeedServer(new Dictionary<string, string> { { "DEALER1", "secret" } }, market, 50, false);
             _server.Start(0, int.Parse(ConfigurationService.TouchLinePortNumber));
             EltaDorApplication.MainFormController = (IMainController)MainForm.GetTransparentProxy();
+            // the receiver the program's start makes (InitialiseServices), which its logins connect: each test's session
+            // starts with no keys (FeedTests' receivers take over FeedReceiver's static interpreters)
+            if (EltaDorApplication.DataFeed != null)
+                EltaDorApplication.DataFeed.disconnect();
+            EltaDorApplication.DataFeed = new FeedReceiver(EltaDorApplication.ProxyCredientials);
         }
 
         public void Dispose()

@@ -339,8 +339,9 @@ namespace EltaDor.Tests
 
         /// <summary>
         /// Job 46: the connection status window, opened from its menu ids, shows the feed connected; the Broadcast
-        /// Reconnect window disconnects it and the status bar's feed light goes off. (Its Connect rewrites the exe's
-        /// config through AppConfig, which finds no entry assembly in the test's AppDomain.)
+        /// Reconnect window disconnects it and the status bar's feed light goes off; connected again, a window's scrip
+        /// takes the feed's prices again. (Its Connect rewrites the exe's config through AppConfig, which finds no entry
+        /// assembly in the test's AppDomain, and then calls ConnectToDFC.)
         /// </summary>
         [Fact]
         public void ConnectionStatus_FromItsMenuIds_ShowsTheFeed_BroadcastReconnectDisconnectsIt()
@@ -352,6 +353,12 @@ namespace EltaDor.Tests
                 EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
                 feed.LogIn("secret");
                 Assert.True(feed.MainForm.Called("Status(FS,True)"), "feed login");
+                MarketTests.MapContextMenus();
+                MarketWatchForm watch = new MarketWatchForm();
+                watch.AddScrips(new[] { new[] { "NSE", "2885", "2885", "RELIANCE", "RELIANCE" } });
+                QuotePacket quote = watch.ViewInstance.GetQuotePacketData().Cast<QuotePacket>().Single();
+                watch.Show();
+                Assert.True(SpinWait.SpinUntil(() => FeedServerTests.Traded(quote) > 0, Timeout), "the window's quote");
                 // the status window: the feed connected
                 foreach (string menuId in new[] { "mnuDiagnostic", "mnuConfiguration" })
                 {
@@ -371,6 +378,11 @@ namespace EltaDor.Tests
                 Assert.False(ConfigurationService.IsFeedConnected);
                 Assert.True(Field<Button>(form, "btnConnect").Enabled && !Field<Button>(form, "btnDisconnect").Enabled);
                 form.Close();
+                long before = FeedServerTests.Traded(quote);
+                EltaDorApplication.ConnectToDFC("DEALER1", "secret", "127.0.0.1", feed._server.BroadcastPort.ToString());
+                Assert.True(SpinWait.SpinUntil(() => FeedServerTests.Traded(quote) > before, Timeout), "the window's quote after Connect");
+                watch.Tag = "FORCECLOSE";
+                watch.Close();
                 // the window opens next time with Connect enabled, as it was left
                 typeof(BroadcastServerReconnect).GetField("_lastStateConnection", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
                 EltaDorApplication.DealerInfo = dealer;

@@ -130,7 +130,10 @@ namespace EltaDor.Framework
         /// </summary>
         public static void ConnectToDFC(string userId, string password, string serverIPAddress, string serverPortNumber)
         {
-            DataFeed = new FeedReceiver(ProxyCredientials);
+            // the receiver InitialiseServices made is connected again: it keeps the keys of the windows open
+            // (registeredKeys) and sends them once logged in
+            if (DataFeed == null)
+                DataFeed = new FeedReceiver(ProxyCredientials);
             DataFeed.ControlEventInterface = ApplicationController;
             DataFeed.User = userId;
             DataFeed.Password = password;
@@ -145,10 +148,13 @@ namespace EltaDor.Framework
             DataFeed.domainPort = ConfigurationService.DfcDomainPort;
             DataFeed.TouchLineIpAddress = ConfigurationService.TouchLineIPAddress;
             DataFeed.TouchLinePortNumber = ToPort(ConfigurationService.TouchLinePortNumber);
-            DataFeed.addQuoteSources(FeedSources);
-            DataFeed.addQuoteFields(FieldNames("QP_"), null);
-            DataFeed.addMdepthSources(FeedSources);
-            DataFeed.addMdepthFields(FieldNames("MD_"));
+            if (DataFeed.getQuoteSourceNumber("NSE") == null)
+            {
+                DataFeed.addQuoteSources(FeedSources);
+                DataFeed.addQuoteFields(FieldNames("QP_"), null);
+                DataFeed.addMdepthSources(FeedSources);
+                DataFeed.addMdepthFields(FieldNames("MD_"));
+            }
             if (DataFeed.initializeConnection())
             {
                 DataFeed.connect();
