@@ -177,9 +177,8 @@ namespace EltaDor.UI.Utility
         public void SetDefaultValue(string selectedViewID, string defaultValue)
         {
             string strXPath = "Color/View[@id='" + selectedViewID + "']/Attribute";
-            // Only the first Attribute of the view is changed.
-            XmlNode viewNode = _data.SelectSingleNode(strXPath);
-            viewNode.Attributes["default"].InnerText = defaultValue;
+            foreach (XmlNode viewNode in _data.SelectNodes(strXPath))
+                viewNode.Attributes["default"].InnerText = defaultValue;
             _isDataChanged = true;
         }
         public void ClearData()

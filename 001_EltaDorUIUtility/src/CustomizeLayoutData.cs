@@ -223,8 +223,8 @@ namespace EltaDor.UI.Utility
 
             // get the color or font of selected view..
             string xPath = "Color/View[@id='" + selectedViewID + "']/Attribute";
-            XmlNode nodeVal = this._data.SelectSingleNode(xPath);
-            nodeVal.Attributes["default"].InnerText = defaultValue;
+            foreach (XmlNode nodeVal in this._data.SelectNodes(xPath))
+                nodeVal.Attributes["default"].InnerText = defaultValue;
 
             // data is changed..
             this._isDataChanged = true;
