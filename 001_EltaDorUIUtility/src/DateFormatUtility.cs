@@ -98,17 +98,16 @@ namespace EltaDor.UI.Utility
             {
                 string dateTimeVal = string.Empty;
 
-                // Only the exact text "DDMM" triggers the swap; the callers pass enum names such
-                // as "DDMMYYYY", so their strings go straight to Convert.ToDateTime under the
-                // current culture.
-                if (format == "DDMM")
+                // Day-first formats are swapped to month-first order, and every string is then
+                // read with the invariant culture.
+                if (format == "DDMM" || format == "DDMMYYYY")
                     dateTimeVal = ConvertDateToMMDDYYYY(date);
                 else
                     dateTimeVal = date;
 
                 // An empty string from a rejected conversion makes this throw, which is reported
                 // as invalid.
-                Convert.ToDateTime(dateTimeVal);
+                Convert.ToDateTime(dateTimeVal, CultureInfo.InvariantCulture);
                 return true;
             }
             catch
@@ -130,9 +129,8 @@ namespace EltaDor.UI.Utility
             switch (dtFormat)
             {
                 case Enums.PassedFormat.DDMMYYYY:
-                    // Custom "/" is the culture date separator, so on cultures using another
-                    // separator the IndexOf searches below return -1 and Substring throws.
-                    date = enteredDateVal.ToString("dd/MM/yyyy");
+                    // The invariant culture keeps "/" as the separator for the IndexOf searches below.
+                    date = enteredDateVal.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
 
                     if (IsValidDate(date, Enums.PassedFormat.DDMMYYYY.ToString()))
                     {
@@ -163,10 +161,8 @@ namespace EltaDor.UI.Utility
                                 requiredPortion = enteredDateVal.ToString("hh:mm:ss tt");
                                 break;
                             case Enums.RequiredPortion.ddMMMyyyyFormat:
-                                // Re-parses the dd/MM/yyyy text with the current culture, so day
-                                // and month can be swapped or the parse can fail where the culture
-                                // reads month first.
-                                dt = Convert.ToDateTime(date);
+                                // Uses the entered date directly, so no culture re-parse is needed.
+                                dt = enteredDateVal;
                                 requiredPortion = dt.ToString("ddMMMyyyy");
                                 break;
                             default:
@@ -179,7 +175,7 @@ namespace EltaDor.UI.Utility
                 // Both cases use the same month-first layout; no 12-hour specific handling applies
                 // here.
                 case Enums.PassedFormat.MMDDYYYY12:
-                    indtFormat = enteredDateVal.ToString("MM/dd/yyyy");
+                    indtFormat = enteredDateVal.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
 
                     if (IsValidDate(indtFormat, Enums.PassedFormat.MMDDYYYY.ToString()))
                     {
