@@ -14,8 +14,8 @@ namespace EltaDor.UI.Utility
         #region Private members
 
         /// <summary>
-        /// Shared dialog used only by PrinterSetting. Print and PrintPreview never read the choices
-        /// made in it.
+        /// Shared dialog used by PrinterSetting. Print and PrintPreview apply the printer settings
+        /// chosen in it.
         /// </summary>
         static PrintDialog _printDialog = new PrintDialog();
 
@@ -93,7 +93,7 @@ namespace EltaDor.UI.Utility
                 string _colHeading = _columnHeading;
                 // Spilt the column headings by comma seperator and store it in a string.
                 string[] _colHeadings = _colHeading.Split(',');
-                if (e.RowIndex == 0)
+                if (e.RowIndex == 0 && e.ColIndex > 0)
                 {
                     e.Style.WrapText = false;
                     e.Style.Trimming = StringTrimming.EllipsisCharacter;
@@ -253,9 +253,8 @@ namespace EltaDor.UI.Utility
                 // printed.
                 string _textNormal = string.Format("Page No : {0}/{1}", _pageNo, PrinterSettings.MaximumPage);
                 string _profile = string.Format("Profile : {0}", _profileName);
-                // The timestamp uses a 12-hour clock with no AM/PM marker, so morning and evening
-                // times look the same.
-                string _date = string.Format("As On {0}", DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss"));
+                // The timestamp uses a 12-hour clock with an AM/PM marker.
+                string _date = string.Format("As On {0}", DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss tt"));
                 string _portfolio = string.Format("PortFolio : {0}", _portFolioName);
 
                 Font _fontNormal = new System.Drawing.Font(_grid.Font.Name, 10);
@@ -292,8 +291,12 @@ namespace EltaDor.UI.Utility
 
                 // Write the text
                 _textNormal = String.Format("Page {0} of {1}", _pageNo, PrinterSettings.MaximumPage);
+                _fontNormal.Dispose();
                 _fontNormal = new System.Drawing.Font(_grid.Font.Name, 10);
                 ev.Graphics.DrawString(_textNormal, _fontNormal, Brushes.Black, new RectangleF(_left, _top - 40, _width, _height), _format);
+                _fontNormal.Dispose();
+                _fontUnderline.Dispose();
+                _format.Dispose();
             }
 
             protected override void OnBeginPrint(PrintEventArgs ev)
@@ -311,6 +314,16 @@ namespace EltaDor.UI.Utility
         public static void PrinterSetting()
         {
             _printDialog.ShowDialog();
+        }
+
+        /// <summary>
+        /// Apply the printer and settings chosen through PrinterSetting, keeping the document margins.
+        /// </summary>
+        private static void ApplyPrinterSetting(PrintDocument document)
+        {
+            Margins _margins = document.DefaultPageSettings.Margins;
+            document.PrinterSettings = (PrinterSettings)_printDialog.PrinterSettings.Clone();
+            document.DefaultPageSettings.Margins = _margins;
         }
 
         /// <summary>
@@ -345,21 +358,39 @@ namespace EltaDor.UI.Utility
                 // Setup the events of the grid for data display.
                 GridHelper _gridHelper = new GridHelper(_grid, true, data, colHeading, rowCount, colCount);
                 _gridHelper.CreateGrid();
-                // Ensure that the grid is updated with the data.
-                _grid.Refresh();
-                GridPrintAtLocDocument _gridPrintDocument = new GridPrintAtLocDocument(_grid, true);
-                PrintPreviewDialog _printPreviewDialog = new PrintPreviewDialog();
-                _gridPrintDocument.FormName = formName;
-                _gridPrintDocument.ProfileName = profileName;
-                _gridPrintDocument.PortFolioName = portFolioName;
-                _printPreviewDialog.Document = _gridPrintDocument;
-                _printPreviewDialog.ShowInTaskbar = false;
-                _printPreviewDialog.ShowDialog();
-                // Teardown runs only when ShowDialog returns normally; an exception skips it, and
-                // the outer handler only shows a message.
-                _hostForm.Controls.Remove(_grid);
-                _gridHelper.UnwireGrid();
-                _grid.Dispose();
+                GridPrintAtLocDocument _gridPrintDocument = null;
+                PrintPreviewDialog _printPreviewDialog = null;
+                try
+                {
+                    // Ensure that the grid is updated with the data.
+                    _grid.Refresh();
+                    _gridPrintDocument = new GridPrintAtLocDocument(_grid, true);
+                    ApplyPrinterSetting(_gridPrintDocument);
+                    _printPreviewDialog = new PrintPreviewDialog();
+                    _gridPrintDocument.FormName = formName;
+                    _gridPrintDocument.ProfileName = profileName;
+                    _gridPrintDocument.PortFolioName = portFolioName;
+                    _printPreviewDialog.Document = _gridPrintDocument;
+                    _printPreviewDialog.ShowInTaskbar = false;
+                    _printPreviewDialog.ShowDialog();
+                }
+                finally
+                {
+                    // Teardown runs whether ShowDialog returns normally or throws; the outer
+                    // handler then shows any message.
+                    if (_printPreviewDialog != null)
+                    {
+                        _printPreviewDialog.Dispose();
+                    }
+                    if (_gridPrintDocument != null)
+                    {
+                        _gridPrintDocument.Dispose();
+                    }
+                    _hostForm.Controls.Remove(_grid);
+                    _gridHelper.UnwireGrid();
+                    _grid.Dispose();
+                    _hostForm.Dispose();
+                }
             }
             catch (Exception ex)
             {
@@ -420,6 +451,7 @@ namespace EltaDor.UI.Utility
                     _gridPrintDocument.PortFolioName = portFolioName;
                     PrintDialog _printDialog = new PrintDialog();
 
+                    ApplyPrinterSetting(_gridPrintDocument);
                     _printDialog.Document = _gridPrintDocument;
                     _printDialog.AllowSelection = true;
                     _printDialog.AllowSomePages = true;
@@ -436,9 +468,11 @@ namespace EltaDor.UI.Utility
 
                     }
 
+                    _gridPrintDocument.Dispose();
                     _hostForm.Controls.Remove(_grid);
                     _gridHelper.UnwireGrid();
                     _grid.Dispose();
+                    _hostForm.Dispose();
 
                 }
                 catch
@@ -447,6 +481,8 @@ namespace EltaDor.UI.Utility
                     _hostForm.Controls.Remove(_grid);
                     _gridHelper.UnwireGrid();
                     _grid.Dispose();
+                    _hostForm.Dispose();
+                    throw;
                 }
             }
             catch (Exception ex)
