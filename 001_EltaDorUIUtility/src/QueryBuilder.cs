@@ -115,7 +115,8 @@ namespace EltaDor.UI.Utility
                             // When IsSecurityFilterAll is set, only the first AND-separated term
                             // is kept. The second term is kept too when it mentions
                             // InstrumentType. The rest of the security filter is dropped, and a
-                            // trailing " AND " is re-added so that part2 can follow it.
+                            // trailing " AND " is re-added so that part2 can follow it. When the
+                            // kept terms would leave a parenthesis open, the whole filter is kept.
                             if (IsSecurityFilterAll)
                             {
                                 // Split on "AND" is case-sensitive and cuts anywhere the text
@@ -124,11 +125,12 @@ namespace EltaDor.UI.Utility
                                 parts = securityFilter.Split(new[] { "AND" }, StringSplitOptions.RemoveEmptyEntries);
                                 if (parts.Length > 0)
                                 {
+                                    string keptFilter = parts[0] + " AND ";
                                     if (parts.Length > 1 && parts[1].ToString().Contains("InstrumentType"))
-                                    { securityFilter = parts[0] + " AND " + parts[1] + " AND "; }
-                                    else
+                                    { keptFilter = parts[0] + " AND " + parts[1] + " AND "; }
+                                    if (keptFilter.Split('(').Length == keptFilter.Split(')').Length)
                                     {
-                                        securityFilter = parts[0] + " AND ";
+                                        securityFilter = keptFilter;
                                     }
                                 }
                             }
@@ -580,12 +582,7 @@ namespace EltaDor.UI.Utility
                             {
                                 if (enableFilters["UnderlyingSecurity"] != null)
                                 {
-                                    // In this and the other Symbol/contract branches that end in "
-                                    // AND " inside the OR accumulation, the term is not
-                                    // OR-terminated. The next term is joined with AND, and the
-                                    // final "(...) AND " wrapping is skipped when this is the last
-                                    // type.
-                                    sFilters = sFilters + QueryInsTypeLookup.NSEFut +  " AND ( " + QueryInsTypeLookup.FutureSecurityContract + ") AND ";
+                                    sFilters = sFilters + QueryInsTypeLookup.NSEFut +  " AND ( " + QueryInsTypeLookup.FutureSecurityContract + ") OR ";
                                 }
                                 else
                                 {
@@ -612,7 +609,7 @@ namespace EltaDor.UI.Utility
                             {
                                 if (enableFilters["UnderlyingSecurity"] != null)
                                 {
-                                    sFilters = sFilters + QueryInsTypeLookup.NSEOpt + " AND ( " + QueryInsTypeLookup.OptionSecurityContract + ") AND ";
+                                    sFilters = sFilters + QueryInsTypeLookup.NSEOpt + " AND ( " + QueryInsTypeLookup.OptionSecurityContract + ") OR ";
                                 }
                                 else
                                 {
@@ -688,7 +685,7 @@ namespace EltaDor.UI.Utility
                             {
                                 if (enableFilters["UnderlyingSecurity"] != null)
                                 {
-                                    sFilters = sFilters + QueryInsTypeLookup.MCXOpt + " AND ( " + QueryInsTypeLookup.OptionSecurityContract + ") AND ";
+                                    sFilters = sFilters + QueryInsTypeLookup.MCXOpt + " AND ( " + QueryInsTypeLookup.OptionSecurityContract + ") OR ";
                                 }
                                 else
                                 {
@@ -729,7 +726,7 @@ namespace EltaDor.UI.Utility
                             {
                                 if (enableFilters["UnderlyingSecurity"] != null)
                                 {
-                                    sFilters = sFilters + QueryInsTypeLookup.NCDEXFut + " AND ( " + QueryInsTypeLookup.FutureSecurityContract + ") AND ";
+                                    sFilters = sFilters + QueryInsTypeLookup.NCDEXFut + " AND ( " + QueryInsTypeLookup.FutureSecurityContract + ") OR ";
                                 }
                                 else
                                 {
@@ -746,7 +743,7 @@ namespace EltaDor.UI.Utility
                             {
                                 if (enableFilters["UnderlyingSecurity"] != null)
                                 {
-                                    sFilters = sFilters + QueryInsTypeLookup.NCDEXOpt + " AND ( " + QueryInsTypeLookup.OptionSecurityContract + ") AND ";
+                                    sFilters = sFilters + QueryInsTypeLookup.NCDEXOpt + " AND ( " + QueryInsTypeLookup.OptionSecurityContract + ") OR ";
                                 }
                                 else
                                 {
@@ -1046,9 +1043,7 @@ namespace EltaDor.UI.Utility
                                 }
                                 else
                                 {
-                                    // The MCXSXFOFut case builds its clause from the MCXSXFOOpt
-                                    // lookup.
-                                    sFilters =  QueryInsTypeLookup.MCXSXFOOpt +" AND ( " + QueryInsTypeLookup.FutureSecurityContract + ") AND ";
+                                    sFilters =  QueryInsTypeLookup.MCXSXFOFut +" AND ( " + QueryInsTypeLookup.FutureSecurityContract + ") AND ";
                                 }
                             }
                             break;
@@ -1073,7 +1068,7 @@ namespace EltaDor.UI.Utility
                                 }
                                 else
                                 {
-                                    sFilters =  QueryInsTypeLookup.MCXSXFOOpt +" AND ( " + QueryInsTypeLookup.FutureSecurityContract + ") AND ";
+                                    sFilters =  QueryInsTypeLookup.MCXSXFOOpt +" AND ( " + QueryInsTypeLookup.OptionSecurityContract + ") AND ";
                                 }
                             }
                             break;
