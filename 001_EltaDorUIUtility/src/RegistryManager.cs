@@ -63,6 +63,8 @@ namespace EltaDor.UI.Utility
                derivativeSegmentMemberId = inhRegKey.GetValue("DerivativeSegmentID").ToString();
            }
 
+           inhRegKey.Close();
+           derivativeRegKey.Close();
            return derivativeSegmentMemberId.ToString();
        }
 
@@ -102,6 +104,8 @@ namespace EltaDor.UI.Utility
                cashSegmentMemberID = inhRegKey.GetValue("CashSegmentID").ToString();
            }
 
+           inhRegKey.Close();
+           cashRegKey.Close();
            return cashSegmentMemberID.ToString();
        }
 
@@ -141,6 +145,8 @@ namespace EltaDor.UI.Utility
                bseMemberID = inhRegKey.GetValue("BseMemberID").ToString();
            }
 
+           inhRegKey.Close();
+           bseRegKey.Close();
            return bseMemberID.ToString();
        }
 
@@ -180,6 +186,8 @@ namespace EltaDor.UI.Utility
                nseMemberID = inhRegKey.GetValue("NSEMemberID").ToString();
            }
 
+           inhRegKey.Close();
+           nseRegKey.Close();
            return nseMemberID.ToString();
        }
 
@@ -219,6 +227,8 @@ namespace EltaDor.UI.Utility
                MCXID = inhRegKey.GetValue("MCXMemberID").ToString();
            }
 
+           inhRegKey.Close();
+           nseRegKey.Close();
            return MCXID.ToString();
        }
 
@@ -258,6 +268,8 @@ namespace EltaDor.UI.Utility
                MCXSXID = inhRegKey.GetValue("MCXSXMemberID").ToString();
            }
 
+           inhRegKey.Close();
+           nseRegKey.Close();
            return MCXSXID.ToString();
        }
 
@@ -297,6 +309,8 @@ namespace EltaDor.UI.Utility
                NCDEXID = inhRegKey.GetValue("NCDEXMemberID").ToString();
            }
 
+           inhRegKey.Close();
+           nseRegKey.Close();
            return NCDEXID.ToString();
        }
 
@@ -335,6 +349,8 @@ namespace EltaDor.UI.Utility
                strSebiregno = inhRegKey.GetValue("SEBIRegNo").ToString();
            }
 
+           inhRegKey.Close();
+           Regkey.Close();
            return strSebiregno.ToString();
        }
     }
