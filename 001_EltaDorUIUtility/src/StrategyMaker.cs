@@ -131,8 +131,10 @@ namespace EltaDor.UI.Utility
             {
                 dtGet = _objStrategy.GetColumnsForStrategy(strategyID);
             }
-            // A strategy is added only when it has at least one column row, and its column list is
-            // always empty here; repeated calls add duplicates to the same shared list.
+            foreach (DataRow row in dtGet.Rows)
+                ar.Add(row);
+            // A strategy is added only when it has at least one column row, and its column list
+            // holds those rows; repeated calls add duplicates to the same shared list.
             if (dtGet.Rows.Count > 0)
                 _strategyList.Add(new Strategy(strategyName, ar));
 
@@ -151,6 +153,8 @@ namespace EltaDor.UI.Utility
                 DataTable dtSectionColumns = new DataTable();
                 if (dtColumns.Rows.Count > 0)
                 {
+                    if (!string.IsNullOrEmpty(_selectedSections))
+                        _selectedSections = _selectedSections + ",";
                     foreach (DataRow dr in dtColumns.Rows)
                     {
                         _sectionID = Convert.ToInt32(dr["SectionID"]);
