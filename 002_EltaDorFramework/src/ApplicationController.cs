@@ -287,7 +287,7 @@ namespace EltaDor.Framework
             {
                // On a relogin, every response is shown as "Feed Reconnected Successfully..."
                // except one that already contains "Feed Reconnected".
-               if ((reponse.Contains("Feed Login Success"))|| (!reponse.Contains("Feed Reconnected")))
+               if (string.IsNullOrEmpty(reponse) || (reponse.Contains("Feed Login Success"))|| (!reponse.Contains("Feed Reconnected")))
                {
                    reponse = "Feed Reconnected Successfully...";
                }
@@ -957,14 +957,14 @@ namespace EltaDor.Framework
                             var response = new WebRequestProcessor(url);
                             auctionData = response.GetResponse();
 
-                            // A request failure does not return here. auctionData stays empty, and
-                            // the split below yields a single empty record.
+                            // An empty reply, or any request failure, ends the method without
+                            // touching the feed.
                             if (string.IsNullOrEmpty(auctionData))
                                 return;
                         }
                         catch
                         {
-
+                            return;
                         }
 
                         string[] vStr = auctionData.Split('^');
