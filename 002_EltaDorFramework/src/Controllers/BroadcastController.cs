@@ -23,6 +23,8 @@ namespace EltaDor.Framework.Controllers
 		{
 			get
 			{
+				lock (_marketStatusLock)
+				{
 				if (_marketStatusData != null && _marketStatusData.ContainsKey("MARKETSTATUS$NSE"))
 				{
 					Dictionary<string, string[]> nseSegment = _marketStatusData["MARKETSTATUS$NSE"];
@@ -34,6 +36,7 @@ namespace EltaDor.Framework.Controllers
 						return nseSegment["NORMAL"][4].TrimEnd(new Char[] { '\x0019', '\x001A', '\0' });
 					}
 				}
+				}
 				// An empty string means no status has arrived yet for this exchange's normal
 				// segment.
 				return string.Empty;
@@ -44,6 +47,8 @@ namespace EltaDor.Framework.Controllers
 		{
 			get
 			{
+				lock (_marketStatusLock)
+				{
 				if (_marketStatusData != null && _marketStatusData.ContainsKey("MARKETSTATUS$BSE"))
 				{
 					Dictionary<string, string[]> bseSegment = _marketStatusData["MARKETSTATUS$BSE"];
@@ -51,6 +56,7 @@ namespace EltaDor.Framework.Controllers
 					{
 						return bseSegment["NORMAL"][4].TrimEnd(new Char[] { '\x0019', '\x001A', '\0' });
 					}
+				}
 				}
 				return string.Empty;
 			}
@@ -60,6 +66,8 @@ namespace EltaDor.Framework.Controllers
 		{
 			get
 			{
+				lock (_marketStatusLock)
+				{
 				if (_marketStatusData != null && _marketStatusData.ContainsKey("MARKETSTATUS$NCDEX"))
 				{
 					Dictionary<string, string[]> bseSegment = _marketStatusData["MARKETSTATUS$NCDEX"];
@@ -67,6 +75,7 @@ namespace EltaDor.Framework.Controllers
 					{
 						return bseSegment["NORMAL"][4].TrimEnd(new Char[] { '\x0019', '\x001A', '\0' });
 					}
+				}
 				}
 				return string.Empty;
 			}
@@ -76,6 +85,8 @@ namespace EltaDor.Framework.Controllers
 		{
 			get
 			{
+				lock (_marketStatusLock)
+				{
 				if (_marketStatusData != null && _marketStatusData.ContainsKey("MARKETSTATUS$FONSE"))
 				{
 					Dictionary<string, string[]> nseSegment = _marketStatusData["MARKETSTATUS$FONSE"];
@@ -83,6 +94,7 @@ namespace EltaDor.Framework.Controllers
 					{
 						return nseSegment["NORMAL"][4].TrimEnd(new Char[] { '\x0019', '\x001A', '\0' });
 					}
+				}
 				}
 				return string.Empty;
 			}
@@ -92,6 +104,8 @@ namespace EltaDor.Framework.Controllers
 		{
 			get
 			{
+				lock (_marketStatusLock)
+				{
 				if (_marketStatusData != null && _marketStatusData.ContainsKey("MARKETSTATUS$MCX"))
 				{
 					Dictionary<string, string[]> nseSegment = _marketStatusData["MARKETSTATUS$MCX"];
@@ -99,6 +113,7 @@ namespace EltaDor.Framework.Controllers
 					{
 						return nseSegment["NORMAL"][4].TrimEnd(new Char[] { '\x0019', '\x001A', '\0' });
 					}
+				}
 				}
 				return string.Empty;
 			}
