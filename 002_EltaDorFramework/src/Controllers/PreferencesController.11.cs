@@ -4,6 +4,7 @@ using System.Data;
 using EltaDor.Utility;
 using EltaDor.DAL;
 using System.Windows.Forms;
+using EltaDor.Utility.Logging;
 
 namespace EltaDor.Framework.Controllers
 {
@@ -294,9 +295,9 @@ namespace EltaDor.Framework.Controllers
                     }
                 }
             }
-            catch 
-            { 
-            
+            catch (Exception ex)
+            {
+                ErrorLogger.HandleError("PopulateNSEEQEventPreferences", ex);
             }
         }
 
@@ -308,8 +309,8 @@ namespace EltaDor.Framework.Controllers
         /// </summary>
         static void PopulateNSEFOEventPreferences(DataTable _eventPreferencesDetailTable)
         {
-            // Exceptions are swallowed here too, so after a failure the NSE FO flags may be only
-            // partly updated.
+            // Exceptions are logged and not rethrown here too, so after a failure the NSE FO flags
+            // may be only partly updated.
             try
             {
                 DataView _EventsPreferencsView = new DataView(_eventPreferencesDetailTable);
@@ -532,9 +533,9 @@ namespace EltaDor.Framework.Controllers
                 }
             }
 
-            catch
+            catch (Exception ex)
             {
-
+                ErrorLogger.HandleError("PopulateNSEFOEventPreferences", ex);
             }
 
         }

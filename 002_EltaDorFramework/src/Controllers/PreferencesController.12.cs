@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using EltaDor.DAL;
 using EltaDor.Utility;
+using EltaDor.Utility.Logging;
 namespace EltaDor.Framework.Controllers
 {
     public static partial class PreferencesController
@@ -12,14 +13,14 @@ namespace EltaDor.Framework.Controllers
        /// flags for the cash segment, covering six events: Order Error, Order Confirmation, Trade
        /// Confirmation, Fully Trade Confirmation, Stop Loss Triggered and Frozen Orders. The table
        /// must have MarketSegment, EventName, PreferenceKey and PreferenceValue columns, or the
-       /// filter and lookups throw and are swallowed by the catch.
+       /// filter and lookups throw and are caught and logged by the catch.
        /// </summary>
        private static void PopulateBSEEventPreferences(DataTable _eventPreferencesDetailTable)
         {
-            // The empty catch swallows any failure, so flags set before it keep their new values
+            // The catch logs any failure, so flags set before it keep their new values
             // and every flag after it keeps its prior value. One bad row, such as a
-            // PreferenceValue that is not an integer, can leave this segment partly loaded with no
-            // sign of the error.
+            // PreferenceValue that is not an integer, can leave this segment partly loaded, with
+            // the error written to the error log.
             try
             {
                 // One view over the caller's table serves every event in turn. Each new RowFilter
@@ -264,18 +265,21 @@ namespace EltaDor.Framework.Controllers
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ErrorLogger.HandleError("PopulateBSEEventPreferences", ex);
+            }
         }
 
        /// <summary>
        /// Mirror of PopulateBSEEventPreferences for the 'BSE FO' segment, with identical keys,
-       /// parsing rules and silent failure. A change to the key spellings or the parsing in one
+       /// parsing rules and failure handling. A change to the key spellings or the parsing in one
        /// method must be made in the other too.
        /// </summary>
        private static void PopulateBSEFOEventPreferences(DataTable _eventPreferencesDetailTable)
        {
            // As in the cash method, any exception ends loading for the rest of this segment
-           // without a report. Flags already set stay set.
+           // and is written to the error log. Flags already set stay set.
            try
            {
                DataView dvBSEEventPref = new DataView(_eventPreferencesDetailTable);
@@ -291,7 +295,7 @@ namespace EltaDor.Framework.Controllers
                        {
                            case "OnEvent_Beep":
                                // Uses the same rule as the cash segment: values above zero are on,
-                               // and DBNull or non-numeric text throws into the empty catch.
+                               // and DBNull or non-numeric text throws into the catch.
                                _onBSEFOOrderErrorEventBeep = (Convert.ToInt32(row["PreferenceValue"]) > 0) ? true : false;
                                break;
 
@@ -499,7 +503,10 @@ namespace EltaDor.Framework.Controllers
                    }
                }
            }
-           catch { }
+           catch (Exception ex)
+           {
+               ErrorLogger.HandleError("PopulateBSEFOEventPreferences", ex);
+           }
        }
        
     }
