@@ -1,4 +1,5 @@
 using System.Data;
+using EltaDor.Utility.Logging;
 
 namespace EltaDor.Framework.Controllers
 {
@@ -17,7 +18,7 @@ namespace EltaDor.Framework.Controllers
             {
                 // Any exception inside this try, such as a missing MarketSegment, EventName,
                 // PreferenceKey or PreferenceValue column, or a value Convert.ToInt32 cannot read,
-                // ends the whole method silently. Every event after the failing row keeps whatever
+                // ends the whole method and is logged. Every event after the failing row keeps whatever
                 // value its fields already held. Keep the six event blocks in this order if the
                 // earliest ones matter most.
                 DataView view = new DataView(_eventPreferencesDetailTable);
@@ -42,7 +43,7 @@ namespace EltaDor.Framework.Controllers
                                 // Convert.ToInt32 returns 0 for a null reference, so the flag
                                 // becomes false. DBNull.Value throws InvalidCastException and
                                 // non-numeric text throws FormatException, and either one lands in
-                                // the empty catch. Only values above zero switch a flag on: "1" or
+                                // the catch. Only values above zero switch a flag on: "1" or
                                 // "5" give true, while "0" or "-1" give false.
                                 if (System.Convert.ToInt32(drEvent["PreferenceValue"]) > 0)
                                     _onCDNSEOrderErrorEventBeep = true;
@@ -229,7 +230,10 @@ namespace EltaDor.Framework.Controllers
                         }
                 }
             }
-            catch { }
+            catch (System.Exception ex)
+            {
+                ErrorLogger.HandleError("PopulateCDNSEEventPreferences", ex);
+            }
         }
         /// <summary>
         /// This is method will populated all the CDBSE event preferences and all the values will be Populated in to bool variables of the PreferencesController class
@@ -244,8 +248,8 @@ namespace EltaDor.Framework.Controllers
                 // This method mirrors the CDNSE method, with the segment literal changed to
                 // 'CDBSE' and the CDBSE fields assigned. Both methods read the same full table and
                 // each filters out only its own segment, so a table holding both segments can be
-                // passed to each. Any exception here is also swallowed, and the remaining CDBSE
-                // events keep their prior values.
+                // passed to each. Any exception here is also logged,
+                // and the remaining CDBSE events keep their prior values.
                 DataView view = new DataView(_eventPreferencesDetailTable);
                 // Rows belonging to CDNSE or any other segment are excluded by this filter, so
                 // CDBSE flags never take a CDNSE value even when the event names are identical.
@@ -434,7 +438,10 @@ namespace EltaDor.Framework.Controllers
                         }
                 }
             }
-            catch { }
+            catch (System.Exception ex)
+            {
+                ErrorLogger.HandleError("PopulateCDBSEEventPreferences", ex);
+            }
         }
     }
 }
