@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using EltaDor.Utility.Logging;
 
 namespace EltaDor.Framework.Controllers
 {
@@ -16,7 +17,7 @@ namespace EltaDor.Framework.Controllers
         /// </summary>
         private static void PopulateMCXSXEventPreferences(DataTable _eventPreferencesDetailTable)
         {
-            // The empty catch swallows every failure, and because all six events share this one
+            // The catch logs and then swallows every failure, and because all six events share this one
             // try block, one bad row stops the rest. If the Trade Confirmation rows fail to
             // convert, then Fully Trade Confirmation, Stop Loss Triggered and Frozen Orders stay
             // as they were, while the flags already set for earlier events are kept.
@@ -215,7 +216,10 @@ namespace EltaDor.Framework.Controllers
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ErrorLogger.HandleError("PopulateMCXSXEventPreferences", ex);
+            }
         }
         #endregion
         #region populate MCX Event Preferences table
@@ -228,7 +232,7 @@ namespace EltaDor.Framework.Controllers
         /// </summary>
         private static void PopulateMCXEventPreferences(DataTable _eventPreferencesDetailTable)
         {
-            // Any exception is discarded without logging, so a malformed preference shows up only
+            // Any exception is logged and then discarded, so a malformed preference shows up only
             // as alerts that keep their previous setting.
             try
             {
@@ -409,7 +413,10 @@ namespace EltaDor.Framework.Controllers
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ErrorLogger.HandleError("PopulateMCXEventPreferences", ex);
+            }
         }
         #endregion
     }
