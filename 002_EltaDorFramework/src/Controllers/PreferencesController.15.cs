@@ -3,6 +3,7 @@ using System;
 using EltaDor.DAL;
 using System.Data;
 using EltaDor.Utility;
+using EltaDor.Utility.Logging;
 
 namespace EltaDor.Framework.Controllers
 {
@@ -12,7 +13,7 @@ namespace EltaDor.Framework.Controllers
         /// <summary>
         /// Reads the NCDEX rows for six event types into the matching static flags. A key with no
         /// row leaves its flag as it was, so values from an earlier load carry over. Any exception
-        /// is swallowed, which also skips every event type after the failing one.
+        /// is logged and not rethrown, which also skips every event type after the failing one.
         /// </summary>
         private static void PopulateNCDEXEventPreferences(DataTable _eventPreferencesDetailTable)
         {
@@ -35,7 +36,7 @@ namespace EltaDor.Framework.Controllers
                                 // A PreferenceValue above zero turns the flag on, and zero or a
                                 // negative value turns it off. For example, 1 or 5 give true,
                                 // while 0 or -1 give false. A DBNull or non-numeric value throws
-                                // here and ends the whole method through the empty catch.
+                                // here and ends the whole method through the catch, which logs it.
                                 _onNCDEXOrderErrorEventBeep = (Convert.ToInt32(row["PreferenceValue"]) > 0 ? true : false);
                                 break;
                             // The key is matched with case-sensitive ordinal comparison against
@@ -202,9 +203,9 @@ namespace EltaDor.Framework.Controllers
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                ErrorLogger.HandleError("PopulateNCDEXEventPreferences", ex);
             }
         }
 
@@ -295,16 +296,16 @@ namespace EltaDor.Framework.Controllers
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                ErrorLogger.HandleError("PopulateAllEventPreferences", ex);
             }
         }
 
         /// <summary>
         /// Loads the OFSNSE rows for Order Error, Order Confirmation and Frozen Orders only. Other
         /// OFSNSE event names in the table are not read. Failure handling is the same as for NCDEX:
-        /// the first exception silently ends the remaining blocks.
+        /// the first exception is logged and ends the remaining blocks.
         /// </summary>
         private static void PopulateOFSNSEEventPreferences(DataTable _eventPreferencesDetailTable)
         {
@@ -396,8 +397,9 @@ namespace EltaDor.Framework.Controllers
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.HandleError("PopulateOFSNSEEventPreferences", ex);
             }
         }
         /// <summary>
@@ -425,7 +427,7 @@ namespace EltaDor.Framework.Controllers
                         {
                             case "AllExchangeBeep":
                                 // Same conversion rule as the other segments: above zero is on. A
-                                // null or non-numeric value throws, and the empty catch then skips
+                                // null or non-numeric value throws, and the catch then logs it and skips
                                 // the Trade Confirmation block as well.
                                 _onAllExchTradeConfirmationEventBeep = (Convert.ToInt32(row["PreferenceValue"]) > 0 ? true : false);
                                 break;
@@ -520,8 +522,9 @@ namespace EltaDor.Framework.Controllers
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.HandleError("PopulateALLExchEventPreferences", ex);
             }
         }
     }
