@@ -377,10 +377,13 @@ namespace EltaDor.Framework.Controllers
 
                             // The outer null check tests IsDefaultSecurityAlert, but the lite
                             // edition reads FTLiteDefaultSecurityAlert. If that column is DBNull,
-                            // the conversion throws, and the catch stops the rest of the load.
+                            // the flag keeps its previous value.
                             if (ConfigurationService.getTradingSource().Equals("7"))
                             {
-                                _IsDefaultSecurityAlert = Convert.ToBoolean(drGeneralTable["FTLiteDefaultSecurityAlert"]);
+                                if (drGeneralTable["FTLiteDefaultSecurityAlert"] != DBNull.Value)
+                                {
+                                    _IsDefaultSecurityAlert = Convert.ToBoolean(drGeneralTable["FTLiteDefaultSecurityAlert"]);
+                                }
                             }
                             else
                             {
