@@ -23,9 +23,8 @@ namespace EltaDor.Framework.Controllers
         /// </summary>
         public static void PopulateGeneralPreferences()
         {
-            // Any exception thrown while reading a row ends the whole loop. Switches set from
-            // earlier rows keep their new values, later rows are never applied, and the user sees
-            // the message in a message box.
+            // Any exception thrown while reading a row is shown in a message box, and that row
+            // is skipped. The loop goes on with the next row.
             try
             {
                 // When there is no table or it has no rows, nothing is changed and no message is
@@ -37,6 +36,8 @@ namespace EltaDor.Framework.Controllers
                     {
                         if (dataRow != null)
                         {
+                            try
+                            {
                             // Keys are matched exactly and case-sensitively. A key with no case
                             // here is ignored, and a repeated key is applied again, so its last
                             // row wins.
@@ -46,7 +47,7 @@ namespace EltaDor.Framework.Controllers
                                 case "IsShortCutKeysSchemesBSE":
                                     // Any value above zero selects the BSE shortcut scheme. Zero
                                     // or a negative value selects NSE. A value that is not an
-                                    // integer throws and ends the loop.
+                                    // integer throws and skips that row.
                                     _shortCutKeyScheme = (Convert.ToInt32(dataRow["PreferenceValue"]) > 0) ? (ExchangeType.BSE) : (ExchangeType.NSE);
                                     break;
 
@@ -91,7 +92,7 @@ namespace EltaDor.Framework.Controllers
 
                                 case "OpenOrderBookWithID":
                                     // This lookup has its own try block, so a failed query or a
-                                    // non-numeric id does not end the loop. In that case
+                                    // non-numeric id shows no message. In that case
                                     // _openOrderBookWithName keeps its previous value.
                                     try
                                     {
@@ -183,7 +184,7 @@ namespace EltaDor.Framework.Controllers
                                 case "IsQuickChart":
                                     // This is the only case that tolerates an empty value, which
                                     // leaves quick chart off. An empty value reaching any other
-                                    // integer case throws and ends the loop.
+                                    // integer case throws and skips that row.
                                     if (!string.IsNullOrEmpty(Convert.ToString(dataRow["PreferenceValue"])))
                                     {
 
@@ -454,6 +455,11 @@ namespace EltaDor.Framework.Controllers
                                        : (false);
                                     break;
                                 
+                            }
+                            }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show(ex.Message, "EltaDor");
                             }
                             
                            

@@ -264,8 +264,8 @@ namespace EltaDor.Framework.Controllers
         /// Loads the same preferences from a key/value table, one PreferenceKey and PreferenceValue
         /// per row. Keys are matched exactly and are case sensitive, and unknown keys are ignored.
         /// When a key repeats, the later row wins, except for RetainLastclientID. A null or empty
-        /// table does nothing. Any conversion failure shows a message box and stops the loop, so
-        /// the rows after it are not applied.
+        /// table does nothing. Any conversion failure shows a message box and skips that row, and
+        /// the loop goes on with the next row.
         /// </summary>
         public static void PopulateOrderPreferences_ForNSEEQ(DataTable ordertable)
         {
@@ -280,12 +280,14 @@ namespace EltaDor.Framework.Controllers
                     {
                         if (dr != null)
                         {
+                            try
+                            {
                             preferenceKey = dr["PreferenceKey"].ToString();
                             switch (preferenceKey)
                             {
                                 case "MarketSegmentID":
                                     // This throws if the value is empty or not an integer, which
-                                    // stops the loop for the rest of the table.
+                                    // skips that row.
                                     _marketSegmentID_ForNSEEQ = Convert.ToInt32(dr["PreferenceValue"]);
                                     break;
                                 case "IsPrintOrderConfirmations":
@@ -515,14 +517,19 @@ namespace EltaDor.Framework.Controllers
                                 default:
                                     break;
                             }
+                            }
+                            catch (Exception exp)
+                            {
+                                MessageBox.Show(exp.Message, "EltaDor");
+                            }
                         }
                     }
                 }
             }
             catch (Exception exp)
             {
-                // As in the row loader, a failure leaves the preferences partly updated and
-                // returns normally.
+                // A failing row is shown and skipped above, and the rows after it are still
+                // applied. The method returns normally.
                 MessageBox.Show(exp.Message, "EltaDor");
             }
         }

@@ -266,7 +266,7 @@ namespace EltaDor.Framework.Controllers
         public static void PopulateOrderPreferences_ForOFSNSE(DataTable ordertable)
         {
             // Same fields as the row-based loader, read from PreferenceKey/PreferenceValue pairs.
-            // A failing row stops the loop, so rows after it are never applied.
+            // A failing row is reported and skipped, and the loop goes on with the next row.
             try
             {
                 // A null or empty table leaves every field as it was.
@@ -276,6 +276,8 @@ namespace EltaDor.Framework.Controllers
                     {
                         if (dataRow != null)
                         {
+                            try
+                            {
                             // Key matching is case-sensitive and must match exactly, for example
                             // "Ordercategory" with a lower-case c. Unknown keys are ignored. A
                             // DBNull key becomes an empty string and matches no case. For
@@ -289,7 +291,7 @@ namespace EltaDor.Framework.Controllers
                                     // Flags stored as integers read as true only when greater than
                                     // zero. For example, "1" gives true, while "0" and "-1" give
                                     // false. Text such as "true" throws FormatException, which
-                                    // ends the whole load.
+                                    // skips that row.
                                     _isPrintOrderConfirmations_ForOFSNSE = (Convert.ToInt32(dataRow["PreferenceValue"]) > 0 ? true : false);
                                     break;
                                 case "MarginOrDelivery":
@@ -444,6 +446,11 @@ namespace EltaDor.Framework.Controllers
                                 case "IsSkipTabRequired":
                                     _IsSkipTabRequired_OFSNSE = (Convert.ToInt32(dataRow["PreferenceValue"]) > 0 ? true : false);
                                     break;
+                            }
+                            }
+                            catch (Exception exp)
+                            {
+                                MessageBox.Show(exp.Message, "EltaDor");
                             }
                         }
                     }

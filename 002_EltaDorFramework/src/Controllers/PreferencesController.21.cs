@@ -265,8 +265,8 @@ namespace EltaDor.Framework.Controllers
         /// </summary>
         public static void PopulateOrderPreferences_ForCDNSE(DataTable ordertable)
         {
-            // A failing row stops the loop. Rows before it stay applied, rows after it are
-            // skipped, and one message box is shown.
+            // A failing row is shown in a message box and skipped, and the loop goes on with the
+            // next row.
             try
             {
                 if(ordertable!=null && ordertable.Rows!=null && ordertable.Rows.Count>0)
@@ -277,6 +277,8 @@ namespace EltaDor.Framework.Controllers
                     {
                         if(dtrow!=null)
                         {
+                            try
+                            {
                             switch (dtrow["PreferenceKey"].ToString())
                             {
                                 case ("MarketSegmentID"):
@@ -533,6 +535,11 @@ namespace EltaDor.Framework.Controllers
                                     case ("DisclosedQty"):
                                     _DisclosedQtyCDNSE = Convert.ToInt32(dtrow["PreferenceValue"]);
                                     break;
+                            }
+                            }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show(ex.Message, "EltaDor");
                             }
                         }
                     }

@@ -273,6 +273,8 @@ namespace EltaDor.Framework.Controllers
                     {
                         if (dataRow != null)
                         {
+                            try
+                            {
                             // Keys must match exactly, including case, such as "Ordercategory" and
                             // "RetainLastclientID". A key with different casing falls through to
                             // default and is ignored.
@@ -599,6 +601,11 @@ namespace EltaDor.Framework.Controllers
                                     }
 
                             }
+                            }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show(ex.Message, "EltaDor");
+                            }
                         }    
                     }
                     
@@ -611,8 +618,8 @@ namespace EltaDor.Framework.Controllers
             catch (Exception ex)
             {
 
-                // The load stops at the failing row. Rows already applied keep their values, and
-                // later rows are never read.
+                // A failing row is shown and skipped above, and the rows after it are still
+                // read.
                 MessageBox.Show(ex.Message, "EltaDor");
             }
         }

@@ -17,9 +17,8 @@ namespace EltaDor.Framework.Controllers
         public static void PopulateOrderPreferences_ForBSEEQ(DataTable ordertable)
         {
             // Every failure, from a missing column to a value that does not convert, is caught
-            // here and shown in a message box instead of being thrown. Rows after the failing one
-            // are not read, so settings already assigned keep their new values and the rest keep
-            // whatever they held before.
+            // and shown in a message box instead of being thrown. A failing row is skipped, and
+            // the loop goes on with the next row.
             try
             {
                 // A null table or an empty table leaves every setting as it was, with nothing
@@ -30,6 +29,8 @@ namespace EltaDor.Framework.Controllers
                     {
                         if (dataRow != null)
                         {
+                            try
+                            {
                             // Keys are matched exactly, including case. A key that is not listed
                             // falls through to default and is ignored. If a key appears more than
                             // once, the last row read wins, except for the remembered client ID.
@@ -42,7 +43,7 @@ namespace EltaDor.Framework.Controllers
                                 case "IsPrintOrderConfirmations":
                                     // A flag is true only for a positive integer. For example, "1"
                                     // gives true, while "0" or "-1" gives false. Text such as
-                                    // "true" throws a FormatException, which ends the loop.
+                                    // "true" throws a FormatException, which skips that row.
                                     _isPrintOrderConfirmations_ForBSEEQ = Convert.ToInt32(dataRow["PreferenceValue"]) > 0 ? true : false;
                                     break;
 
@@ -250,7 +251,7 @@ namespace EltaDor.Framework.Controllers
 
                                 case "IsDiscloseQty":
                                     // An empty value leaves disclosed quantity off instead of
-                                    // failing the conversion and ending the whole load.
+                                    // failing the conversion and skipping the row.
                                     if (!string.IsNullOrEmpty(dataRow["PreferenceValue"].ToString()))
                                     {
                                         _IsDiscloseQty_ForBSEEQ = Convert.ToInt32(dataRow["PreferenceValue"]) > 0 ? true : false;
@@ -310,6 +311,11 @@ namespace EltaDor.Framework.Controllers
 
                                 default:
                                     break;
+                            }
+                            }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show(ex.Message, @"EltaDor");
                             }
                         }
                     }

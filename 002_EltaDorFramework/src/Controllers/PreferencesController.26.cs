@@ -25,9 +25,8 @@ namespace EltaDor.Framework.Controllers
         /// <param name="ordertable">DataTable which contains Order preference keys and values. </param>
         public static void PopulateOrderPreferences_NCDEX(DataTable ordertable)
         {
-            // Any exception stops the load at the current row and is shown in a message box.
-            // Fields already assigned keep their new values, and fields for later rows keep their
-            // old ones, so a failed load can leave a mix of old and new settings.
+            // Any exception from a row is shown in a message box and that row is skipped. The
+            // loop goes on with the next row.
             try
             {
                 // A null or empty table is not an error: every preference field simply keeps
@@ -38,6 +37,8 @@ namespace EltaDor.Framework.Controllers
                     {
                         if (dataRow != null)
                         {
+                            try
+                            {
                             // Keys not listed below are ignored. If a key appears twice, the later
                             // row wins, except RetainLastclientID, which keeps the first non-empty
                             // value.
@@ -46,8 +47,8 @@ namespace EltaDor.Framework.Controllers
                                 case "MarketSegmentID": _marketSegmentID_ForNCDEX = Convert.ToInt32(dataRow["PreferenceValue"]); break;
                                 // Flag values are read as integers and only values above zero mean
                                 // true, so 0 and negative numbers both give false. A non-numeric
-                                // text such as "true" throws FormatException here, which aborts
-                                // the rest of the load.
+                                // text such as "true" throws FormatException here, which skips
+                                // that row.
                                 case "IsPrintOrderConfirmations": _isPrintOrderConfirmations_ForNCDEX = (Convert.ToInt32(dataRow["PreferenceValue"]) > 0) ? true : false; break;
                                 case "IsPrintTradeConfirmations": _isPrintTradeConfirmations_ForNCDEX = (Convert.ToInt32(dataRow["PreferenceValue"]) > 0) ? true : false; break;
                                 case "IsMTMOnlineCalculation": _isMTMOnlineCalculation_ForNCDEX = (Convert.ToInt32(dataRow["PreferenceValue"]) > 0) ? true : false; break;
@@ -57,7 +58,7 @@ namespace EltaDor.Framework.Controllers
                                 // For trading source "7" with member id Company_CALVITIX, fresh
                                 // orders are forced off whatever the stored value is. The stored
                                 // value is not even parsed in that case, so a malformed value
-                                // cannot abort the load.
+                                // cannot make the row fail.
                                 case "IsFreshOrder":
                                     if (ConfigurationService.getTradingSource().Trim().Equals("7") && ConfigurationService.GetMemberId().Equals(ConfigurationService.Company_CALVITIX))
                                         _isFreshOrder_ForNCDEX = false;
@@ -188,6 +189,11 @@ namespace EltaDor.Framework.Controllers
                                     _DisclosedQtyNCDEX = Convert.ToInt32(dataRow["PreferenceValue"]);
                                     break;
 
+                            }
+                            }
+                            catch (Exception e)
+                            {
+                                MessageBox.Show(e.Message, "EltaDor");
                             }
 
                         }

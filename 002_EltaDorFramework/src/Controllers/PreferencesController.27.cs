@@ -25,6 +25,8 @@ namespace EltaDor.Framework.Controllers
             {
                 if (dataRow != null)
                 {
+                    try
+                    {
 
                     switch (dataRow["PreferenceKey"].ToString())
                     {
@@ -176,15 +178,14 @@ namespace EltaDor.Framework.Controllers
                             break;
                         case "IsDiscloseQty":
                             // An empty value gives false without attempting a conversion. Without
-                            // that check, Convert.ToInt32 on "" would throw and stop the remaining
-                            // rows from loading.
+                            // that check, Convert.ToInt32 on "" would throw and skip that row.
                             _IsSkipTradingAcc_ForMCX = !string.IsNullOrEmpty(dataRow["PreferenceValue"].ToString()) && Convert.ToInt32(dataRow["PreferenceValue"]) > 0 ? true : false;
                             break;
                         case "IsAlertBanScrip":
                             // This value may arrive as "true"/"false" text instead of a number. It
                             // is rewritten in place to "1"/"0" before the integer conversion, so
                             // the caller's DataTable is changed. Any other non-numeric text still
-                            // throws and aborts the load.
+                            // throws and skips that row.
                             if (dataRow["PreferenceValue"].ToString().ToLower().Equals("true"))
                             {
                                 dataRow["PreferenceValue"] = "1";
@@ -197,7 +198,7 @@ namespace EltaDor.Framework.Controllers
                             break;
                         case "IsAutoLoginIdForPro":
                             // Same empty-value guard as above, so a blank setting reads as false
-                            // instead of aborting the load.
+                            // instead of skipping the row.
                             _IsAutoFillLoginIdForPRO = !string.IsNullOrEmpty(Convert.ToString(dataRow["PreferenceValue"])) && Convert.ToInt32(dataRow["PreferenceValue"]) > 0 ? true : false;
                             break;
                         case "IsSkipClientForRetainLastClient":
@@ -233,6 +234,11 @@ namespace EltaDor.Framework.Controllers
                             _DisclosedQtyMCX = Convert.ToInt32(dataRow["PreferenceValue"]);
                             break;
                     }
+                    }
+                    catch (Exception exception)
+                    {
+                        MessageBox.Show(exception.Message, "EltaDor");
+                    }
                 }
             }
         }
@@ -240,9 +246,8 @@ namespace EltaDor.Framework.Controllers
       }
       catch (Exception exception)
       {
-        // Any conversion failure ends the whole load here. Rows already processed stay applied and
-        // the rest keep their old values, so the preferences can be left half-updated. The error
-        // is only shown to the user and is not rethrown, so callers cannot detect it.
+        // A failing row is shown and skipped above, and the rows after it are still applied. The
+        // error is only shown to the user and is not rethrown, so callers cannot detect it.
         MessageBox.Show(exception.Message, "EltaDor");
       }
     }

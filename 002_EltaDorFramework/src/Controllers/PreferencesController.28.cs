@@ -21,8 +21,8 @@ namespace EltaDor.Framework.Controllers
         ///  datatable of preferences for conversion</param>
         public static void PopulateOrderPreferences_COMNSE(DataTable ordertable)
         {
-            // Any exception ends the whole load. Rows read before the failing one keep their new
-            // values and rows after it are never read, so the settings can end up partly loaded.
+            // Any exception from a row is shown in a message box and that row is skipped. Rows
+            // after it are still read.
             try
             {
                 // A null or empty table changes nothing, so every field keeps the value it had
@@ -39,6 +39,8 @@ namespace EltaDor.Framework.Controllers
                             {
                                 if (dataRow != null)
                                 {
+                                    try
+                                    {
                                     // Keys that are not listed are ignored. If a key appears
                                     // twice, the later row wins, except for RetainLastclientID,
                                     // where the first non-empty value stays.
@@ -51,7 +53,7 @@ namespace EltaDor.Framework.Controllers
                                             // Any positive integer means true; zero or a negative
                                             // number means false. For example, "1" gives true and
                                             // "0" gives false. A DBNull or non-numeric value
-                                            // throws, which stops the load.
+                                            // throws, which skips that row.
                                             _isPrintOrderConfirmations_ForCOMNSE = Convert.ToInt32(dataRow["PreferenceValue"]) > 0 ? true : false;
                                             break;
                                         case "IsPrintTradeConfirmations":                                            
@@ -251,6 +253,11 @@ namespace EltaDor.Framework.Controllers
                                             _DisclosedQtyCOMNSE = Convert.ToInt32(dataRow["PreferenceValue"]);
                                             break;
                                     }
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        MessageBox.Show(ex.Message, "EltaDor");
+                                    }
                                 }
                             }
                         }
@@ -260,7 +267,7 @@ namespace EltaDor.Framework.Controllers
             catch (Exception ex)
             {
                 // The message box is the only report of a failure. The caller gets no exception
-                // and no status, so it cannot tell a full load from a partial one.
+                // and no status, so it cannot tell that a row was skipped.
                 MessageBox.Show(ex.Message, "EltaDor");
             }
         }

@@ -17,9 +17,8 @@ namespace EltaDor.Framework.Controllers
         /// </summary>
         public static void PopulateOrderPreferences_COMBSE(DataTable ordertable)
         {
-            // Any conversion failure stops the whole loop. Rows already applied keep their values,
-            // later rows are never read, and the message box is the only sign that something went
-            // wrong.
+            // Any conversion failure skips that row, and the loop goes on with the next row. The
+            // message box is the only sign that something went wrong.
             try
             {
                 // A null or empty table leaves every field at whatever it held before, so this can
@@ -32,6 +31,8 @@ namespace EltaDor.Framework.Controllers
 
                         if (dataRow != null)
                         {
+                            try
+                            {
                             // The key is matched with exact, case-sensitive text. "Ordercategory"
                             // and "RetainLastclientID" must be spelled with this casing to match.
                             switch (dataRow["PreferenceKey"].ToString())
@@ -43,7 +44,7 @@ namespace EltaDor.Framework.Controllers
                                 case "IsPrintOrderConfirmations":
                                     // Integer flags count as on for any value above zero. Zero and
                                     // negative values mean off. A DBNull or empty value makes
-                                    // Convert.ToInt32 throw and ends the load.
+                                    // Convert.ToInt32 throw and skips that row.
                                     _isPrintOrderConfirmations_ForCOMBSE = Convert.ToInt32(dataRow["PreferenceValue"]) > 0 ? true : false;
                                     break;
                                 case "IsPrintTradeConfirmations":
@@ -183,7 +184,7 @@ namespace EltaDor.Framework.Controllers
                                         dataRow["PreferenceValue"] = "0";
 
                                     // Any value that is not "true"/"false" text must still parse
-                                    // as an integer, or the load stops here.
+                                    // as an integer, or that row is skipped.
                                     _isAlertBanScrip_ForCOMBSE = Convert.ToInt32(dataRow["PreferenceValue"]) > 0 ? true : false;
                                     break;
 
@@ -243,6 +244,11 @@ namespace EltaDor.Framework.Controllers
                                     _DisclosedQtyCOMBSE = Convert.ToInt32(dataRow["PreferenceValue"]);
                                     break;
                             }
+                            }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show(ex.Message, "EltaDor");
+                            }
 
                         }
 
@@ -251,8 +257,8 @@ namespace EltaDor.Framework.Controllers
             }
             catch (Exception ex)
             {
-                // The exception text is shown and swallowed, so callers cannot tell a partial load
-                // from a full one.
+                // The exception text is shown and swallowed, so callers cannot tell that a row was
+                // skipped.
                 MessageBox.Show(ex.Message, "EltaDor");
             }
         }
