@@ -293,18 +293,22 @@ namespace EltaDor.Framework.Controllers
                     {
                         // For trading source "7" only the FTLite columns are read. The regular
                         // columns are then ignored, even when they hold values.
-                        _IsOneTouchSmartSLModify_NSEFO = Convert.ToBoolean(dataRow["FTLiteOneTouchSmartSLModify"]);
+                        if (dataRow["FTLiteOneTouchSmartSLModify"] != DBNull.Value)
+                            _IsOneTouchSmartSLModify_NSEFO = Convert.ToBoolean(dataRow["FTLiteOneTouchSmartSLModify"]);
                         //Order Slicing
 
-                        _IsOrderSlicingMaxSingleOrderQty_NSEFO = Convert.ToBoolean(dataRow["FTLiteOrderSlicingMaxSingleOrderQty"]);
+                        if (dataRow["FTLiteOrderSlicingMaxSingleOrderQty"] != DBNull.Value)
+                            _IsOrderSlicingMaxSingleOrderQty_NSEFO = Convert.ToBoolean(dataRow["FTLiteOrderSlicingMaxSingleOrderQty"]);
                     }
                     else
                     {
-                        _IsOneTouchSmartSLModify_NSEFO = Convert.ToBoolean(dataRow["OneTouchSmartSLModify"]);
+                        if (dataRow["OneTouchSmartSLModify"] != DBNull.Value)
+                            _IsOneTouchSmartSLModify_NSEFO = Convert.ToBoolean(dataRow["OneTouchSmartSLModify"]);
 
                         //Order Slicing
 
-                        _IsOrderSlicingMaxSingleOrderQty_NSEFO = Convert.ToBoolean(dataRow["OrderSlicingMaxSingleOrderQty"]);    
+                        if (dataRow["OrderSlicingMaxSingleOrderQty"] != DBNull.Value)
+                            _IsOrderSlicingMaxSingleOrderQty_NSEFO = Convert.ToBoolean(dataRow["OrderSlicingMaxSingleOrderQty"]);    
                     }
                 }
             }
@@ -335,6 +339,8 @@ namespace EltaDor.Framework.Controllers
                     {
                         if (rs != null)
                         {
+                            try
+                            {
                             // A null PreferenceKey becomes an empty string here. It matches no
                             // case, so the row is skipped.
                             switch (rs["PreferenceKey"].ToString())
@@ -348,8 +354,8 @@ namespace EltaDor.Framework.Controllers
                                 case "IsPrintOrderConfirmations":
                                     // Flags are stored as numbers: any value above zero is true,
                                     // and zero or a negative value is false. Text such as "true",
-                                    // or an empty value, makes Convert.ToInt32 throw. That aborts
-                                    // every remaining row, except for the keys below that check
+                                    // or an empty value, makes Convert.ToInt32 throw. That row is
+                                    // then shown and skipped, except for the keys below that check
                                     // for those cases.
                                     _isPrintOrderConfirmations_ForNSEFO = (Convert.ToInt32(rs["PreferenceValue"]) > 0 ? true : false);
                                     break;
@@ -592,6 +598,11 @@ namespace EltaDor.Framework.Controllers
                                     _DisclosedQtyFONSE = Convert.ToInt32(rs["PreferenceValue"]);
                                     break;
                             }
+                            }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show(ex.Message, "EltaDor");
+                            }
                         }
                     }
                 }
@@ -599,8 +610,8 @@ namespace EltaDor.Framework.Controllers
             catch (System.Exception ex)
             {
 
-                // The failing row and all rows after it are not applied. Rows handled before it
-                // stay applied, and the caller gets no signal besides this message box.
+                // A failing row is shown and skipped above, and the rows after it are still
+                // applied. The caller gets no signal besides the message box.
                 MessageBox.Show(ex.Message, "EltaDor");
             }
 
