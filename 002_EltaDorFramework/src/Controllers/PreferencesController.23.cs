@@ -15,9 +15,9 @@ namespace EltaDor.Framework.Controllers
         /// <param name="ordertable">The ordertable.</param>
         public static void PopulateOrderPreferences_ForMCXSX(DataTable ordertable)
         {
-            // An exception from any row ends the loop there. Rows already read keep their values
-            // and later rows are never read. The error is only shown, not rethrown, so the caller
-            // cannot tell that loading stopped partway.
+            // An exception from one row is shown and that row is skipped. Later rows are still
+            // read. The error is only shown, not rethrown, so the caller cannot tell that a row
+            // failed.
             try
             {
                 // A null or empty table changes nothing, and every field keeps whatever it held
@@ -29,13 +29,15 @@ namespace EltaDor.Framework.Controllers
                     {
                         if (dataRow != null)
                         {
+                            try
+                            {
                             // Keys not listed are ignored. When a key appears twice, the later row
                             // wins, except for RetainLastclientID.
                             switch (dataRow["PreferenceKey"].ToString())
                             {
                                 case "MarketSegmentID":
                                     // Convert.ToInt32 throws OverflowException for values outside
-                                    // the Int32 range, and that ends the whole load.
+                                    // the Int32 range, and that row is skipped.
                                     _marketSegmentID_ForMCXSX = Convert.ToInt32(dataRow["PreferenceValue"]);
                                     break;
                                 case "IsPrintOrderConfirmations":
@@ -244,6 +246,11 @@ namespace EltaDor.Framework.Controllers
                                     _DisclosedQtyMCXSX = Convert.ToInt32(dataRow["PreferenceValue"]);
                                     break;
                                     
+                            }
+                            }
+                            catch (Exception rowEx)
+                            {
+                                MessageBox.Show(rowEx.Message, "EltaDor");
                             }
                         }
                     }
@@ -510,18 +517,21 @@ namespace EltaDor.Framework.Controllers
 
 
                    
-                // These four columns have no DBNull check, unlike the ones above. A DBNull throws
-                // InvalidCastException after every earlier field has already been set. A missing
-                // column throws ArgumentException.
+                // These four columns are read by trading source. A DBNull keeps the previous
+                // value, as above. A missing column throws ArgumentException.
                 if (ConfigurationService.getTradingSource().Trim().Equals("7"))
                     {
-                        _IsOneTouchSmartSLModify_MCXSX = Convert.ToBoolean(dataRow["FTLiteOneTouchSmartSLModify"]);
-                        _IsOrderSlicingMaxSingleOrderQty_MCXSX = Convert.ToBoolean(dataRow["FTLiteOrderSlicingMaxSingleOrderQty"]);
+                        if (dataRow["FTLiteOneTouchSmartSLModify"] != DBNull.Value)
+                            _IsOneTouchSmartSLModify_MCXSX = Convert.ToBoolean(dataRow["FTLiteOneTouchSmartSLModify"]);
+                        if (dataRow["FTLiteOrderSlicingMaxSingleOrderQty"] != DBNull.Value)
+                            _IsOrderSlicingMaxSingleOrderQty_MCXSX = Convert.ToBoolean(dataRow["FTLiteOrderSlicingMaxSingleOrderQty"]);
                     }
                     else
                     {
-                        _IsOneTouchSmartSLModify_MCXSX = Convert.ToBoolean(dataRow["OneTouchSmartSLModify"]);
-                        _IsOrderSlicingMaxSingleOrderQty_MCXSX = Convert.ToBoolean(dataRow["OrderSlicingMaxSingleOrderQty"]);
+                        if (dataRow["OneTouchSmartSLModify"] != DBNull.Value)
+                            _IsOneTouchSmartSLModify_MCXSX = Convert.ToBoolean(dataRow["OneTouchSmartSLModify"]);
+                        if (dataRow["OrderSlicingMaxSingleOrderQty"] != DBNull.Value)
+                            _IsOrderSlicingMaxSingleOrderQty_MCXSX = Convert.ToBoolean(dataRow["OrderSlicingMaxSingleOrderQty"]);
                     }
                 }
             }
