@@ -20,9 +20,8 @@ namespace EltaDor.Framework.Controllers
         /// </summary>
         public static void PopulateOrderPreferences_ForBSEFO(DataTable ordertable)
         {
-            // Any conversion failure stops the loop and only shows a message. Values assigned from
-            // earlier rows stay set, and later rows are never applied, so row order decides how
-            // much of the table is applied.
+            // A failing row only shows a message and is skipped; the rows after it are still
+            // applied.
             try
             {
                 if (ordertable != null && ordertable.Rows != null && ordertable.Rows.Count > 0)
@@ -31,6 +30,8 @@ namespace EltaDor.Framework.Controllers
                     {
                         if (row != null)
                         {
+                            try
+                            {
                             // The table must have PreferenceKey and PreferenceValue columns, or
                             // the indexer throws for the first row and nothing is loaded.
                             switch (row["PreferenceKey"].ToString())
@@ -42,7 +43,7 @@ namespace EltaDor.Framework.Controllers
                                     // Flags are stored as integers: any value above zero means
                                     // true, and zero or negative means false. Non-numeric text
                                     // such as "True" or an empty string throws a FormatException
-                                    // and ends the load.
+                                    // and that row is skipped.
                                     _isPrintOrderConfirmations_ForBSEFO = Convert.ToInt32(row["PreferenceValue"]) > 0 ? true : false;
                                     break;
                                 case "IsPrintTradeConfirmations":
@@ -253,6 +254,11 @@ namespace EltaDor.Framework.Controllers
                                     break;
                                 default:
                                     break;
+                            }
+                            }
+                            catch (Exception exception)
+                            {
+                                MessageBox.Show(exception.Message, "EltaDor");
                             }
                         }
                     }
