@@ -394,7 +394,7 @@ namespace EltaDor.Framework.Controllers
 
                         if (otherPreferenceDetailRow["UnderlyingPriceFromEquitieLTP"] != DBNull.Value)
                         {
-                            _isUnderlyingPriceFromEquityLTP = true;
+                            _isUnderlyingPriceFromEquityLTP = Convert.ToBoolean(otherPreferenceDetailRow["UnderlyingPriceFromEquitieLTP"]);
                         }
 
                         if (otherPreferenceDetailRow["DynamicUpdateInTheMoneyOnContractFeed"] != DBNull.Value)
@@ -508,7 +508,7 @@ namespace EltaDor.Framework.Controllers
                         {
                             if (ConfigurationService.getTradingSource().Trim().Equals("7") || (EltaDorApplication.DealerInfo != null && EltaDorApplication.DealerInfo.ClientType.Equals("A")))
                                 _IsDisplayM2MBPLInSecurityToolbar = Convert.ToBoolean(otherPreferenceDetailRow["IsDisplayM2MBPL"]);
-                            else if (!EltaDorApplication.DealerInfo.ClientType.Equals("A"))
+                            else if (EltaDorApplication.DealerInfo == null || !EltaDorApplication.DealerInfo.ClientType.Equals("A"))
                                 _IsDisplayM2MBPLInSecurityToolbar = Convert.ToBoolean(otherPreferenceDetailRow["IsDisplayM2MBPL"]);
                             else
                                 _IsDisplayM2MBPLInSecurityToolbar = false;
