@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using EltaDor.Utility;
+using EltaDor.Utility.Logging;
 
 namespace EltaDor.Framework.Controllers
 {
@@ -13,8 +14,8 @@ namespace EltaDor.Framework.Controllers
         /// </summary>
         public static void PopulateOtherPreferences()
         {
-            // Any failing conversion ends the whole loop, so keys after the bad row keep whatever
-            // values they held before; the exception is swallowed and nothing is reported.
+            // A failing conversion skips only its own row and is written to the error log; the
+            // rows after it are still applied.
             try
             {
                 if (_otherPreferencesDetailTable != null)
@@ -27,6 +28,8 @@ namespace EltaDor.Framework.Controllers
                         {
                             if (_dr != null)
                             {
+                                try
+                                {
                                 string PK = _dr["PreferenceKey"].ToString();
                                 switch (PK)
                                 {
@@ -51,7 +54,7 @@ namespace EltaDor.Framework.Controllers
                                     case "IsIncludeUnderlying":
                                         // Integer flags treat any value above 0 as true, so 0 and
                                         // negative values are false. A non-numeric value throws
-                                        // and ends the loop.
+                                        // and skips this row.
                                         _isIncludeUnderlying = (Convert.ToInt32(_dr["PreferenceValue"]) > 0) ? true : false;
                                         break;
                                     case "IsIncludeOther":
@@ -113,10 +116,13 @@ namespace EltaDor.Framework.Controllers
                                             _serversideportfolio = (Convert.ToInt32(_dr["PreferenceValue"])>0)?true:false ;
                                         break;
                                     case "UnderlyingPriceFromEquitieLTP":
-                                        // The stored value is never read; the mere presence of
-                                        // this key turns the flag on, so a row holding 0 still
-                                        // enables it.
-                                        _isUnderlyingPriceFromEquityLTP = true;
+                                        // The preferences window stores this flag as "True" or
+                                        // "False"; an integer value above 0 also means on.
+                                        bool _fromEquityLTP;
+                                        if (bool.TryParse(_dr["PreferenceValue"].ToString(), out _fromEquityLTP))
+                                            _isUnderlyingPriceFromEquityLTP = _fromEquityLTP;
+                                        else
+                                            _isUnderlyingPriceFromEquityLTP = (Convert.ToInt32(_dr["PreferenceValue"]) > 0) ? true : false;
                                         break;
                                     case "DynamicUpdateInTheMoneyOnContractFeed":
                                         DynamicUpdateInTheMoneyExpiryStrategyOnContractFeed = Convert.ToInt32(_dr["PreferenceValue"]);
@@ -125,6 +131,8 @@ namespace EltaDor.Framework.Controllers
                                         // The stripped value is written back into the row, so the
                                         // table itself is changed and a later pass sees the value
                                         // without AM/PM.
+                                        bool _isPM = _dr["PreferenceValue"].ToString().Contains("PM");
+                                        bool _isAM = _dr["PreferenceValue"].ToString().Contains("AM");
                                         _dr["PreferenceValue"] = _dr["PreferenceValue"].ToString().Replace("PM", "").Replace("AM", "").Trim();
                                         string[] _time = _dr["PreferenceValue"].ToString().Split(':');
                                         // After AM/PM is removed, the hour is taken as the second
@@ -132,9 +140,14 @@ namespace EltaDor.Framework.Controllers
                                         // stored value must carry a leading token, such as a date,
                                         // before the time. A value like "01/01/2000 9:15 AM" gives
                                         // 9:15 today. A bare "9:15" has no second token and
-                                        // throws. Because AM/PM is dropped, "2:30 PM" becomes
-                                        // 02:30, not 14:30.
-                                        ExpiryStrategyStartTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, Convert.ToInt32(_time[0].Split(' ')[1]), Convert.ToInt32(_time[1]), 0);
+                                        // throws, skipping this row. The AM/PM marker is noted
+                                        // before removal, so "2:30 PM" gives 14:30.
+                                        int _hour = Convert.ToInt32(_time[0].Split(' ')[1]);
+                                        if (_isPM && _hour < 12)
+                                            _hour += 12;
+                                        else if (_isAM && _hour == 12)
+                                            _hour = 0;
+                                        ExpiryStrategyStartTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, _hour, Convert.ToInt32(_time[1]), 0);
                                         break;
                                     case "MarketWatchScripSearchDelayTime":
                                         _marketWatchScripSearchDelayTime = Convert.ToInt32(_dr["PreferenceValue"]);
@@ -293,7 +306,7 @@ namespace EltaDor.Framework.Controllers
                                         break;
                                     case "MultiLegNo":
                                         // Convert.ToInt16 throws for values outside -32768 to
-                                        // 32767, and that ends the loop.
+                                        // 32767, and that skips this row.
                                         _multilegno = Convert.ToInt16(_dr["PreferenceValue"]);
                                         break;
                                     case "IsCancelOrderOnKeyDown":
@@ -457,6 +470,11 @@ namespace EltaDor.Framework.Controllers
                                     case "InMemoryOrderForm":
                                         _inmemoryOrderForm = (Convert.ToInt32(_dr["PreferenceValue"]) > 0) ? true : false;
                                         break;
+                                }
+                                }
+                                catch (Exception ex)
+                                {
+                                    ErrorLogger.HandleError("PopulateOtherPreferences", ex);
                                 }
                             }
                         }
