@@ -798,10 +798,10 @@ namespace EltaDor.Framework.Controllers
             set
             {
                 DateTime date = DateTime.Now;
-                // The year is taken from the captured local 'date', while the month and day are
-                // read from the clock again. The seconds argument is fixed at 0, so two start
-                // times within the same minute compare as equal.
-                _expiryStrategyStartTime = new DateTime(date.Year, DateTime.Now.Month, DateTime.Now.Day, value.Hour, value.Minute, 0);
+                // The year, month and day are all taken from the captured local 'date'. The
+                // seconds argument is fixed at 0, so two start times within the same minute
+                // compare as equal.
+                _expiryStrategyStartTime = new DateTime(date.Year, date.Month, date.Day, value.Hour, value.Minute, 0);
             }
         }
 
