@@ -734,16 +734,19 @@ namespace EltaDor.Framework.Controllers
             reportName = reportName.ToUpper();
             ArrayList arrList = new ArrayList();
 
-            if (registeredViews.ContainsKey(reportName))
+            lock (_lockRemoveView)
             {
-                ArrayList arrListTemp = new ArrayList();
-
-                registeredViews.TryGetValue(reportName, out arrListTemp);
-
-                for (int i = 0; i < arrListTemp.Count; i++)
+                if (registeredViews.ContainsKey(reportName))
                 {
-                    ITradeMessageView attachedView = (ITradeMessageView)arrListTemp[i];
-                    arrList.Add(attachedView);
+                    ArrayList arrListTemp = new ArrayList();
+
+                    registeredViews.TryGetValue(reportName, out arrListTemp);
+
+                    for (int i = 0; i < arrListTemp.Count; i++)
+                    {
+                        ITradeMessageView attachedView = (ITradeMessageView)arrListTemp[i];
+                        arrList.Add(attachedView);
+                    }
                 }
             }
             return arrList;
