@@ -711,7 +711,7 @@ namespace EltaDor.Framework.Controllers
                     string tempSymbol = tradeEntity.Scrip.Substring(0, tradeEntity.Scrip.IndexOf("~"));
                     if (!tradeEntity.SymbolScripID.Equals(string.Empty) && !tempSymbol.Equals(tradeEntity.SymbolScripID.ToString())) //If scrip code is different.
                     {
-                        if (!tempSymbol.Equals(string.Empty) || !tempSymbol.Equals(null)) //valid scripcode
+                        if (!tempSymbol.Equals(string.Empty) && !tempSymbol.Equals(null)) //valid scripcode
                         {
                             tempSymbol = tradeEntity.Scrip.Replace(tempSymbol, tradeEntity.SymbolScripID); //replace the new scripcode
                             tradeEntity.Scrip = tempSymbol;
@@ -819,10 +819,11 @@ namespace EltaDor.Framework.Controllers
                 return -1;
             }
             // Returns -1 when the table is null, empty or the name is null. A name with no
-            // matching row makes Select return an empty array, so the [0] index throws rather than
-            // returning -1. Single quotes are doubled so a name like O'Neil stays a valid filter
+            // matching row makes Select return an empty array, so -1 is returned as well.
+            // Single quotes are doubled so a name like O'Neil stays a valid filter
             // literal.
-            return rptTable.Rows.IndexOf(rptTable.Select(string.Format(" ColumnName = '{0}'", columnName.Replace("'", "''")))[0]);
+            DataRow[] matchedRows = rptTable.Select(string.Format(" ColumnName = '{0}'", columnName.Replace("'", "''")));
+            return matchedRows.Length > 0 ? rptTable.Rows.IndexOf(matchedRows[0]) : -1;
         }
 
         #region Mapping Methods

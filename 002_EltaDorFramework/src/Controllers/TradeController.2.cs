@@ -260,7 +260,7 @@ namespace EltaDor.Framework.Controllers
                                             string symbolVar = objTrade.Scrip.Substring(0, objTrade.Scrip.IndexOf("~"));
                                             if (!objTrade.SymbolScripID.Equals(string.Empty) && !symbolVar.Equals(objTrade.SymbolScripID.ToString()))
                                             {
-                                                if (!symbolVar.Equals(string.Empty) || !symbolVar.Equals(null))
+                                                if (!symbolVar.Equals(string.Empty) && !symbolVar.Equals(null))
                                                 {
                                                     string ConCatString = objTrade.Scrip.Replace(symbolVar, objTrade.SymbolScripID);
                                                     objTrade.Scrip = ConCatString;
