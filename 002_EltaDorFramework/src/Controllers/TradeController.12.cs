@@ -706,14 +706,13 @@ namespace EltaDor.Framework.Controllers
                 else if (tradeEntity.Scrip.Contains("~"))
                 {
                     // For "SYMBOL~..." the part before '~' is replaced by the master short name
-                    // when the two differ. Replace changes every occurrence of that text in the
-                    // scrip, not only the leading one.
+                    // when the two differ.
                     string tempSymbol = tradeEntity.Scrip.Substring(0, tradeEntity.Scrip.IndexOf("~"));
                     if (!tradeEntity.SymbolScripID.Equals(string.Empty) && !tempSymbol.Equals(tradeEntity.SymbolScripID.ToString())) //If scrip code is different.
                     {
                         if (!tempSymbol.Equals(string.Empty) && !tempSymbol.Equals(null)) //valid scripcode
                         {
-                            tempSymbol = tradeEntity.Scrip.Replace(tempSymbol, tradeEntity.SymbolScripID); //replace the new scripcode
+                            tempSymbol = tradeEntity.SymbolScripID + tradeEntity.Scrip.Substring(tempSymbol.Length); //replace the new scripcode
                             tradeEntity.Scrip = tempSymbol;
                         }
                     }

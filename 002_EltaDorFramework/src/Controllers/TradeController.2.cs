@@ -184,8 +184,8 @@ namespace EltaDor.Framework.Controllers
                                     }
                                 }
                                 else if (!PreferencesController.IsMyNetPositionOpen) {
-                                    netposRef = (DataRow)DC[5];
-                                    if (!string.IsNullOrEmpty(netposRef["NetPositionInsert"].ToString()))
+                                    netposRef = DC.Length > 5 ? (DataRow)DC[5] : null;
+                                    if (netposRef != null && !string.IsNullOrEmpty(netposRef["NetPositionInsert"].ToString()))
                                     {
                                         if (!netposRef["NetPositionInsert"].ToString().Equals("2"))
                                         {
@@ -262,7 +262,7 @@ namespace EltaDor.Framework.Controllers
                                             {
                                                 if (!symbolVar.Equals(string.Empty) && !symbolVar.Equals(null))
                                                 {
-                                                    string ConCatString = objTrade.Scrip.Replace(symbolVar, objTrade.SymbolScripID);
+                                                    string ConCatString = objTrade.SymbolScripID + objTrade.Scrip.Substring(symbolVar.Length);
                                                     objTrade.Scrip = ConCatString;
                                                 }
                                             }
@@ -462,17 +462,25 @@ namespace EltaDor.Framework.Controllers
                             continue;
                         }
 
-                        using (MapClientDAL dal = new MapClientDAL())
+                        try
                         {
-                            // A dealer skips margin for unmapped clients unless the trading source
-                            // is "0" or "7" or the client placed the order himself.
-                            if (!dal.IsClientIdPresent(objTrade.ClientCode) && _isDealer
-                                && !ConfigurationService.getTradingSource().Equals("0")
-                                && !ConfigurationService.getTradingSource().Equals("7")
-                                && !objTrade.OrderPlacedBy.Equals(objTrade.ClientCode))
+                            using (MapClientDAL dal = new MapClientDAL())
                             {
-                                continue;
+                                // A dealer skips margin for unmapped clients unless the trading source
+                                // is "0" or "7" or the client placed the order himself.
+                                if (!dal.IsClientIdPresent(objTrade.ClientCode) && _isDealer
+                                    && !ConfigurationService.getTradingSource().Equals("0")
+                                    && !ConfigurationService.getTradingSource().Equals("7")
+                                    && !objTrade.OrderPlacedBy.Equals(objTrade.ClientCode))
+                                {
+                                    continue;
+                                }
                             }
+                        }
+                        catch (Exception ex)
+                        {
+                            ErrorLogger.Errorlog(DateTime.Now.ToString() + " Client mapping check issue, " + ex.Message);
+                            continue;
                         }
 
                         try
@@ -583,7 +591,7 @@ namespace EltaDor.Framework.Controllers
                         }
                         catch
                         {
-                            ErrorLogger.Errorlog("Catch:: For 25 Packet Update Asset Info AMSID: " + objTrade.AssetAMSID.ToString());
+                            ErrorLogger.Errorlog("Catch:: For 25 Packet Update Asset Info AMSID: " + Convert.ToString(objTrade.AssetAMSID));
                         }
                     }
                     else if (objTrade.Work.Equals("45"))

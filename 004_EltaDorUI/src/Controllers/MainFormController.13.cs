@@ -125,15 +125,14 @@ namespace EltaDor.UI.Controllers
             {
                 // On the FONSE and FOBSE segments the part of the symbol before the first '~' is
                 // replaced with ShortName. With symbol "ABC~X" and ShortName "DEF" the clause
-                // becomes "Scrip = 'DEF~X'". String.Replace changes every occurrence of that
-                // leading part, not just the first.
+                // becomes "Scrip = 'DEF~X'".
                 if (source.ToUpper().Equals("FONSE") || source.ToUpper().Equals("FOBSE"))
                 {
                     // Symbols that contain "~S:" are matched exactly as given, with no short-name
                     // swap.
                     if (!symbol.ToUpper().Contains("~S:"))
                     {
-                        filter += " AND Scrip = '" + symbol.Replace(symbol.Split('~')[0], ShortName) + "'";
+                        filter += " AND Scrip = '" + ShortName + symbol.Substring(symbol.Split('~')[0].Length) + "'";
                     }
                     else { filter += " AND Scrip = '" + symbol + "'"; }
                 }

@@ -106,13 +106,12 @@ namespace EltaDor.UI.Controllers
             }
             // For FONSE and FOBSE symbols without "~S:", the text before the first '~' is replaced
             // by ShortName. For example, "AB~X" with ShortName "CD" becomes "CD~X". A symbol with
-            // no '~' is replaced whole by ShortName. Replace changes every occurrence of that
-            // prefix, not just the first.
+            // no '~' is replaced whole by ShortName.
             if (!string.IsNullOrEmpty(symbol))
             {
                 //Novex search shows option scrip names with 'XX/XX~s:' prefix, not with the underlying scrip name.
                 if ((source.ToUpper().Equals("FONSE") || source.ToUpper().Equals("FOBSE")) && !symbol.ToUpper().Contains("~S:"))
-                    strFilterExpr = strFilterExpr + " AND Scrip = '" + symbol.Replace(symbol.Split('~')[0], ShortName) + "'";
+                    strFilterExpr = strFilterExpr + " AND Scrip = '" + ShortName + symbol.Substring(symbol.Split('~')[0].Length) + "'";
                 else
                     strFilterExpr = strFilterExpr + " AND Scrip = '" + symbol + "'";
             }
