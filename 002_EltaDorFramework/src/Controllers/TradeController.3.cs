@@ -201,7 +201,7 @@ namespace EltaDor.Framework.Controllers
                 JavaScriptSerializer serializer = new JavaScriptSerializer();
                 string json = serializer.Serialize(data);
                 // The serialized dictionary is sent in the query string as OrderObject.
-                url = url + "?OrderObject=" + json;
+                url = url + "?OrderObject=" + Uri.EscapeDataString(json);
                 WebRequestProcessor requestProcessor = new WebRequestProcessor(url);
                 output = requestProcessor.GetResponse();
                 Dictionary<string, string> responseValue = serializer.Deserialize<Dictionary<string, string>>(output);
@@ -673,7 +673,8 @@ namespace EltaDor.Framework.Controllers
                     // below.
                     if (selfTrackerObj != null && IsValidNumber(selfTrackerObj.GetValue((int)RMSField.RMSTRequestType).ToString()))
                     {
-                        Convert.ToInt32(selfTrackerObj.GetValue((int)RMSField.RMSTRequestType).ToString());
+                        int requestType;
+                        int.TryParse(selfTrackerObj.GetValue((int)RMSField.RMSTRequestType).ToString(), out requestType);
                     }
                     else
                     {
