@@ -345,7 +345,8 @@ namespace EltaDor.Framework.Controllers
         #region Recio Protocol Methods
 
         /// <summary>
-        /// Runs only for admin login, login, logged-in and guest relogin message types. A plain
+        /// Runs for admin login, login, logged-in and guest relogin message types; a guest login
+        /// only resets the dealer info and shows its success message. A plain
         /// login starts report downloads, while a relogin only marks reports as completed.
         /// </summary>
         public void OnTradePasswordSuccess(string message)
@@ -359,13 +360,6 @@ namespace EltaDor.Framework.Controllers
                 {
                     EltaDorApplication.MainFormController.DisplayLoggedInAndRptDownloadStatus(" Logging in progress", true);
                     EltaDorApplication.MainFormController.OnTradePasswordSuccess(); // TO Open the Login Tab after relogin in Stand alone mode
-
-                    // SHOW GUEST IS LOG-IN SUCCESSFULLY //
-                    if (EltaDorApplication.DealerInfo.MessageType == TradingType.Guest)
-                    {
-                        EltaDorApplication.DealerInfo.Reset();
-                        EltaDorApplication.MainFormController.DisplayMessage(message.Split('=')[1].Trim().TrimEnd('\0'), false, false);
-                    }
 
                     if (!EltaDorApplication.DealerInfo.IsRelogin)
                     {
@@ -431,6 +425,12 @@ namespace EltaDor.Framework.Controllers
                         }
                     }
                 }
+                // SHOW GUEST IS LOG-IN SUCCESSFULLY //
+                else if (EltaDorApplication.DealerInfo.MessageType == TradingType.Guest)
+                {
+                    EltaDorApplication.DealerInfo.Reset();
+                    EltaDorApplication.MainFormController.DisplayMessage(message.Split('=')[1].Trim().TrimEnd('\0'), false, false);
+                }
             }
             catch (Exception exception)
             {
@@ -441,7 +441,7 @@ namespace EltaDor.Framework.Controllers
        
         /// <summary>
         /// Empties and re-downloads the guest scrip masters as full masters. Every failure is
-        /// silently ignored.
+        /// logged.
         /// </summary>
         private void StartGuestSecurityMasterDownload()
         {
@@ -493,8 +493,9 @@ namespace EltaDor.Framework.Controllers
                     EltaDorApplication.ApplicationController.GetTradeReport(masterReport.Replace("ScripMaster", "").Trim(), ReportDownloadType.FullMaster, "");
                 }
             }
-            catch
+            catch (Exception e)
             {
+                EltaDor.Utility.Logging.ErrorLogger.Errorlog(System.DateTime.Now.ToString() + " On Guest Security Master Download Exception:" + e.ToString());
             }
         }
         #endregion
