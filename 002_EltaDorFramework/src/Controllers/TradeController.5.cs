@@ -44,13 +44,15 @@ namespace EltaDor.Framework.Controllers
                 // if different then reset the tables
                 if (System.IO.File.Exists(strLogFileName))
                 {
-                    System.IO.StreamReader sr = new System.IO.StreamReader(strLogFileName);
-                    string User = sr.ReadLine().ToString();
+                    string User;
+                    using (System.IO.StreamReader sr = new System.IO.StreamReader(strLogFileName))
+                    {
+                        User = sr.ReadLine();
+                    }
                     // The first line of today's log file is taken as the previously logged-in user
                     // ID. The comparison is an ordinal, case-sensitive string match, so "abc" and
                     // "ABC" count as different users and clear the tables. An empty file makes
-                    // ReadLine return null, and the ToString call on it throws into the empty
-                    // catch at the end, which skips every later step of this method.
+                    // ReadLine return null, which counts as a different user and clears the tables.
                     if (!EltaDorApplication.DealerInfo.UserID.Equals(User))
                     {
                         //Truncating the tables if the current user is different from the previous logged in User.
@@ -111,7 +113,7 @@ namespace EltaDor.Framework.Controllers
                         System.IO.StreamReader sr = new System.IO.StreamReader(strLogFileName);
                         // A file with no lines makes ReadLine return null here as well, with the
                         // same result as at 45.
-                        string User = sr.ReadLine().ToString();
+                        string User = sr.ReadLine();
 
                         if (!EltaDorApplication.DealerInfo.UserID.Equals(User))
                         {
@@ -252,8 +254,8 @@ namespace EltaDor.Framework.Controllers
                 // Each RptExtenedProp.Add below throws if the key is already in the dictionary.
                 // The scrip-master keys and "IndexMapping" were added at the top, and the
                 // dictionary is never cleared in this method. Adding a report name twice, or
-                // calling this method twice without clearing RptExtenedProp, makes the empty catch
-                // end the download.
+                // calling this method twice without clearing RptExtenedProp, makes the catch log
+                // the error and end the download.
                 if (ConfigurationService.IsIncrementalDownload && EltaDorApplication.DealerInfo.ClientCall.Equals("RL"))
                 {
                     // A dealer of client type "A" with DynamicDealerAllClientsData off gets only
@@ -481,8 +483,9 @@ namespace EltaDor.Framework.Controllers
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.HandleError("StartReportDownload: ", ex, "");
             }
 
         }
@@ -651,7 +654,7 @@ namespace EltaDor.Framework.Controllers
 
         /// <summary>
         /// ALERTLOG is emptied before the insert, so the table only holds the rows in dt. If the
-        /// insert fails, the empty catch leaves the table empty.
+        /// insert fails, the table is left empty and the error is logged.
         /// </summary>
         public void InsertAlertLog(DataTable dt, string ReportName)
         {
@@ -663,8 +666,10 @@ namespace EltaDor.Framework.Controllers
                     dal.InsertOrderEntry(dt, ReportName);
                 }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                ErrorLogger.HandleError("InsertAlertLog: ", ex, "");
+            }
         }
     }
 }
