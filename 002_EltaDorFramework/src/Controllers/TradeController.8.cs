@@ -302,7 +302,7 @@ namespace EltaDor.Framework.Controllers
                                         try
                                         {
                                             tradesEntity.Work = "AddRequest";
-                                            ReverseQueue.Enqueue(tradesEntity);
+                                            ReverseQueue.Enqueue(CopyTradesEntity(tradesEntity));
                                             strPopUpMessages = @"{0}|{1} {0} {2} {3} @ {4} accepted and sent to {5}, ORE Order id {6} for {7}";
                                             // Leg confirmations pop up only for orders the
                                             // logged-in dealer placed; an empty string is
@@ -331,8 +331,9 @@ namespace EltaDor.Framework.Controllers
                                         Thread.Sleep(100);
                                     }
 
-                                    // The same entity object is reused for the first reverse leg.
-                                    // It gets the reverse order id, the opposite side, the MPSL
+                                    // The entity object is reused for the first reverse leg, after
+                                    // a copy of the forward leg was queued. It gets the reverse
+                                    // order id, the opposite side, the MPSL
                                     // price, a limit (non-market) flag and the saved trigger
                                     // price.
                                     tradesEntity.OREOrderID = reverseOrderid1;
@@ -348,7 +349,7 @@ namespace EltaDor.Framework.Controllers
                                         try
                                         {
                                             tradesEntity.Work = "AddRequest";
-                                            ReverseQueue.Enqueue(tradesEntity);
+                                            ReverseQueue.Enqueue(CopyTradesEntity(tradesEntity));
                                             strPopUpMessages = @"{0}|{1} {0} {2} {3} @ {4} accepted and sent to {5}, ORE Order id {6} for {7}";
 
                                             if (tradesEntity.OrderPlacedBy == EltaDorApplication.DealerInfo.ClientCode)
@@ -613,8 +614,7 @@ namespace EltaDor.Framework.Controllers
                                         if (tradesEntity.OrderStatus == "VTD")
                                         {
                                             strPopUpMessages = strPopUpMessages.Substring(strPopUpMessages.IndexOf("|") + 1);
-                                            strPopUpMessages = "AM Order of " + strPopUpMessages;
-                                            strPopUpMessages += " Order of ";
+                                            strPopUpMessages = "VTD Order of " + strPopUpMessages;
                                         }
 
                                     }
@@ -891,6 +891,15 @@ namespace EltaDor.Framework.Controllers
         }
 
         #endregion
+
+        /// <summary>
+        /// Returns a separate copy of the entity's public values.
+        /// </summary>
+        private static TradesEntity CopyTradesEntity(TradesEntity source)
+        {
+            JavaScriptSerializer serializer = new JavaScriptSerializer();
+            return serializer.Deserialize<TradesEntity>(serializer.Serialize(source));
+        }
 
         #endregion
     }
