@@ -95,13 +95,18 @@ namespace EltaDor.Framework.Controllers
             NotificationQueue = new ConcurrentQueue<NotificationQueueHolder>();
             OrderBookNotificationQueue = new ConcurrentQueue<NotificationQueueHolder>();
             NetPositionNotificationQueue = new ConcurrentQueue<NotificationQueueHolder>();
-            // These threads run endless loops and are not marked as background threads, so they
-            // stay alive for the whole life of the process.
+            // These threads run endless loops and are marked as background threads, so they end
+            // when the process exits.
             tProcessReverseMessage = new System.Threading.Thread(startProcessingReverseMessage);
             tProcessNotificationQueue = new System.Threading.Thread(startProcessingNotificationQueue);
             tOrderBookProcessNotificationQueue = new System.Threading.Thread(startProcessingOrderBookNotificationQueue);
             tNetPositionProcessNotificationQueue = new System.Threading.Thread(startProcessingNetPositionNotificationQueue);
             tProcessRefreshViews = new System.Threading.Thread(startProcessingRefreshViews);
+            tProcessReverseMessage.IsBackground = true;
+            tProcessNotificationQueue.IsBackground = true;
+            tOrderBookProcessNotificationQueue.IsBackground = true;
+            tNetPositionProcessNotificationQueue.IsBackground = true;
+            tProcessRefreshViews.IsBackground = true;
             tProcessReverseMessage.Start();
             tProcessNotificationQueue.Start();
             tOrderBookProcessNotificationQueue.Start();
@@ -145,13 +150,16 @@ namespace EltaDor.Framework.Controllers
             }
 
             // The queue-reading thread is started lazily on the first request. The flag is checked
-            // and set without a lock, so two callers arriving together can each start a thread;
-            // both then read the same concurrent queues.
-            if (!isQueueRunning)
+            // and set under a lock, so only one reader thread is ever started.
+            lock (_lockObject)
             {
-                isQueueRunning = true;
-                tProcessMessage = new System.Threading.Thread(startProcessingQueue);
-                tProcessMessage.Start();
+                if (!isQueueRunning)
+                {
+                    isQueueRunning = true;
+                    tProcessMessage = new System.Threading.Thread(startProcessingQueue);
+                    tProcessMessage.IsBackground = true;
+                    tProcessMessage.Start();
+                }
             }
         }
 
@@ -269,9 +277,9 @@ namespace EltaDor.Framework.Controllers
                     try
                     {
                         objResponse = null;
-                        // The TryDequeue result is not checked; if another reader took the item
-                        // first, objResponse stays null and the catch below runs.
-                        ReportsQueue.TryDequeue(out objResponse);
+                        // If no item could be dequeued, the pass moves on without touching the
+                        // download state.
+                        if (!ReportsQueue.TryDequeue(out objResponse)) { continue; }
                         string sType = (objResponse[0]).ToString();
                         // A DTS report is handed over as the raw object, while an ordinary report
                         // is passed as its string form, which selects a different OnReportResponse
@@ -283,7 +291,7 @@ namespace EltaDor.Framework.Controllers
 
                         else { OnReportResponse(objResponse[1].ToString()); }
                     }
-                    catch { IsDownLoadCompleteReport = true; }
+                    catch (Exception ex) { EltaDor.Utility.Logging.ErrorLogger.HandleError("startProcessingQueue: ", ex, ""); IsDownLoadCompleteReport = true; }
                 }
                 // Trade replies are held in the queue until the report download is finished and
                 // the in-memory tables are loaded, so order and trade updates are never applied to
