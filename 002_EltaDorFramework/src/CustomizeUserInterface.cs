@@ -624,8 +624,9 @@ namespace EltaDor.Framework
                         }
 
                         // The search over the staged list stops once the number of written keys
-                        // reaches this view's key count. The counter is not reset between views.
-                        if (countListItems == customizeDO.ViewCustomizeDetails.Count)
+                        // reaches this view's key count and no later staged entry holds the same
+                        // view. The counter is not reset between views.
+                        if (countListItems == customizeDO.ViewCustomizeDetails.Count && !HasLaterEntry(finalCustomizeDOList, customizeDO))
                         {
                             break;
                         }
@@ -634,6 +635,21 @@ namespace EltaDor.Framework
                 }
             }
             return CustomizeUserInterface.writeColorTrue;
+        }
+
+        /// <summary>
+        /// Tells whether a staged entry after the given one holds the same view.
+        /// </summary>
+        private static bool HasLaterEntry(ArrayList list, CustomizeDO current)
+        {
+            for (int index = list.IndexOf(current) + 1; index < list.Count; index++)
+            {
+                if (((CustomizeDO)list[index]).ViewName.Equals(current.ViewName))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
        
@@ -1217,7 +1233,6 @@ namespace EltaDor.Framework
             else
             {
                 File.SetAttributes(fontFilename, FileAttributes.Normal);
-                File.Copy(fontFilename, destFontFilename, true);
             }
 
             nodeList = EltaDorApplication.CustomizeNodeList[2];
@@ -1348,7 +1363,6 @@ namespace EltaDor.Framework
             else
             {
                 File.SetAttributes(fontFilename, FileAttributes.Normal);
-                File.Copy(fontFilename, destApplyFontFilename, true);
             }
 
             // To apply the same font for all windows
@@ -1428,6 +1442,9 @@ namespace EltaDor.Framework
         /// </summary>
         public static void CloseAll()
         {
+            // The font backups hold the fonts from the start of this session only.
+            if (File.Exists(destFontFilename)) File.Delete(destFontFilename);
+            if (File.Exists(destApplyFontFilename)) File.Delete(destApplyFontFilename);
             // Clear the ArrayList objects used in the program
             foreach (CustomizeDO cDO in customizeDOList)
             {
