@@ -2083,7 +2083,7 @@ namespace EltaDor.Framework
                         retList.Add(item);
                     }
 
-                    if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("BSE") || (!EltaDorApplication.DealerInfo.ExchangeList.Contains("FOBSE")))
+                    if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("BSE") && (!EltaDorApplication.DealerInfo.ExchangeList.Contains("FOBSE")))
                     {
                         item = new ListItem("BSE Messages", "BSE  Messages");
                         retList.Add(item);
