@@ -13,9 +13,10 @@ namespace EltaDor.Framework
 
         public RulesStore()
         {
-            // Every new instance replaces the shared dictionary, discarding rules registered
-            // through earlier instances.
-            _formRulesCollection = new Dictionary<string, Dictionary<int, IList<validateDelegate>>>();
+            // The first instance creates the shared dictionary; later instances keep the rules
+            // registered through earlier instances.
+            if (_formRulesCollection == null)
+                _formRulesCollection = new Dictionary<string, Dictionary<int, IList<validateDelegate>>>();
         }
 
         protected void AddRules(string formName, int columnDefinitionID, validateDelegate validatingDelegate)
