@@ -134,9 +134,14 @@ namespace EltaDor.Framework.Services
                 
                 if (string.IsNullOrEmpty(mapkey))
                 {
-                    ConcurrentDictionary<string, string> dicvalue = AlertCache[mapkey];
-                    AlertCache.TryRemove(mapkey, out tempDictionaryValue);
-                    dicvalue.TryAdd((dictvalue.Keys).ToString(), (dictvalue.Values).ToString());
+                    ConcurrentDictionary<string, string> dicvalue;
+                    if (mapkey != null && dictvalue != null && AlertCache.TryGetValue(mapkey, out dicvalue))
+                    {
+                        foreach (KeyValuePair<string, string> pair in dictvalue)
+                        {
+                            dicvalue[pair.Key] = pair.Value;
+                        }
+                    }
                 }
                 else
                 {
@@ -163,7 +168,7 @@ namespace EltaDor.Framework.Services
                 ConcurrentDictionary<string, string> defaultAlert = new ConcurrentDictionary<string, string>();
 
                 defaultAlert.TryAdd("DefaultLTPLow-ChangePercent", "DefaultLTPLow-ChangePercent~[% Change < -5] |AND|[Last Traded Price > 0] |~$[{PercentageChange} < -5:1:0] |&|[{LTP} > 0:1:0]|$~Disable sound~LTP is less than -5% Low as compare to Close Price.~#ffff80c0~#ffff0000~IsActive");
-                defaultAlert.TryAdd("DefaultLTPHigh-ChangePercent", "DefaultLTPHigh-ChangePercent~[% Change > 5] |AND|[Last Traded Price > 0] |~$[{PercentageChange} > 5:1:0] |&|[{LTP} > 0:1:0] |$~Disable sound~LTP is more than 5% High as compare to Close Price.~#ff008040~IsActive");
+                defaultAlert.TryAdd("DefaultLTPHigh-ChangePercent", "DefaultLTPHigh-ChangePercent~[% Change > 5] |AND|[Last Traded Price > 0] |~$[{PercentageChange} > 5:1:0] |&|[{LTP} > 0:1:0] |$~Disable sound~LTP is more than 5% High as compare to Close Price.~#ff008040~#ff008040~IsActive");
 
                
                     // TryAdd leaves an existing "Exchange!Default" entry unchanged, so the
