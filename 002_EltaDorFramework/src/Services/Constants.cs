@@ -424,7 +424,7 @@ namespace EltaDor.Framework.Services
         public const string FA_CANCEL_SUCCESS_MSG = "FAOrder id {0} Cancel Request Sent Successfully.";
         public const string FAD_CANCEL_SUCCESS_MSG = "FAOrder id {0} Cancelled Successfully.";
         public const string FAD_REJECTED_SUCCESS_MSG = "FAOrder id {0} Rejected Successfully.";
-        public const string FA_UNPICK_MSG = "FAOrderID {0) Unpicked by Dealer.";
+        public const string FA_UNPICK_MSG = "FAOrderID {0} Unpicked by Dealer.";
         public const string TA_MARGINPLUS = "MPT";
         #endregion Fad Message Constants
 
