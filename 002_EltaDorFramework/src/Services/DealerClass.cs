@@ -804,7 +804,7 @@ namespace EltaDor.Framework.Services
                                 // Here the exchange name is separated by "$" rather than "#", e.g.
                                 // "NSE$EQUITY|TA1~TA2" becomes "NSE#TA1||NSE#TA2".
                                 tempTAString = arrTAList[j].Split( new char[] { '$' } )[0];
-                                strTAList = strTAList + arrTAList[j].Replace( "~", "||" + tempTAString + "#" ).Replace( "$EQUITY|", "#" );
+                                strTAList = strTAList + ( strTAList.Length > 0 ? "||" : "" ) + arrTAList[j].Replace( "~", "||" + tempTAString + "#" ).Replace( "$EQUITY|", "#" );
                             }
                         }
                         else if ( i == 17 )
