@@ -33,12 +33,11 @@ namespace  EltaDor.Framework.Services
                 TextWriter writer;
                 if (!File.Exists(fileName))
                 {
-                    // The directory is checked under BaseDirectory while the file path uses
-                    // CurrentDirectory; the two only agree when the process starts in its own
-                    // folder.
-                    if (!Directory.Exists(AppDomain.CurrentDomain.BaseDirectory + "\\Log"))
+                    // The directory is checked under CurrentDirectory, the same folder the file
+                    // path uses.
+                    if (!Directory.Exists(Environment.CurrentDirectory + "\\Log"))
                     {
-                        Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "\\Log");
+                        Directory.CreateDirectory(Environment.CurrentDirectory + "\\Log");
                     }
 
                     writer = new StreamWriter(fileName);
@@ -74,9 +73,9 @@ namespace  EltaDor.Framework.Services
                 TextWriter writer;
                 if (!File.Exists(fileName))
                 {
-                    if (!Directory.Exists(AppDomain.CurrentDomain.BaseDirectory + "\\Log"))
+                    if (!Directory.Exists(Environment.CurrentDirectory + "\\Log"))
                     {
-                        Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "\\Log");
+                        Directory.CreateDirectory(Environment.CurrentDirectory + "\\Log");
                     }
 
                     writer = new StreamWriter(fileName);
@@ -128,9 +127,9 @@ namespace  EltaDor.Framework.Services
                         //write sorted rows
                         foreach (DataRow dr in dt.Rows)
                         {
-                            // Fields are joined with commas without quoting, so a value that
-                            // contains a comma or a newline shifts the columns of that row.
-                            var fields = dr.ItemArray.Select(field => field.ToString());
+                            // Fields are joined with commas; a value that contains a comma, a
+                            // quote or a newline is wrapped in quotes.
+                            var fields = dr.ItemArray.Select(field => { string s = field.ToString(); return s.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0 ? "\"" + s.Replace("\"", "\"\"") + "\"" : s; });
                             dataText.AppendLine(string.Join(",", fields));
                         }
 
@@ -159,7 +158,7 @@ namespace  EltaDor.Framework.Services
                         //write sorted rows
                         foreach (DataRow dr in dt.Rows)
                         {
-                            var fields = dr.ItemArray.Select(field => field.ToString());
+                            var fields = dr.ItemArray.Select(field => { string s = field.ToString(); return s.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0 ? "\"" + s.Replace("\"", "\"\"") + "\"" : s; });
                             dataText.AppendLine(string.Join(",", fields));
                         }
                         File.WriteAllText(fileName, dataText.ToString());
@@ -189,7 +188,7 @@ namespace  EltaDor.Framework.Services
                         //write sorted rows
                         foreach (DataRow dr in dt.Rows)
                         {
-                            var fields = dr.ItemArray.Select(field => field.ToString());
+                            var fields = dr.ItemArray.Select(field => { string s = field.ToString(); return s.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0 ? "\"" + s.Replace("\"", "\"\"") + "\"" : s; });
                             dataText.AppendLine(string.Join(",", fields));
                         }
                         File.WriteAllText(fileName, dataText.ToString());
@@ -216,7 +215,7 @@ namespace  EltaDor.Framework.Services
                         //write sorted rows
                         foreach (DataRow dr in dt.Rows)
                         {
-                            var fields = dr.ItemArray.Select(field => field.ToString());
+                            var fields = dr.ItemArray.Select(field => { string s = field.ToString(); return s.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0 ? "\"" + s.Replace("\"", "\"\"") + "\"" : s; });
                             dataText.AppendLine(string.Join(",", fields));
                         }
 
