@@ -193,7 +193,7 @@ namespace EltaDor.Utility
                 else
                 {
                     exponential = 1.0 + x + Math.Pow(x, 2.0) / 2.0 + Math.Pow(x, 3.0) / 6.0 + Math.Pow(x, 4.0) / 24.0
-                                  - Math.Pow(x, 5.0) / 120.0 + Math.Pow(x, 6.0) / 720.0 + Math.Pow(x, 7.0) / 5040.0
+                                  + Math.Pow(x, 5.0) / 120.0 + Math.Pow(x, 6.0) / 720.0 + Math.Pow(x, 7.0) / 5040.0
                                   + Math.Pow(x, 8.0) / 40320.0 + Math.Pow(x, 9.0) / 362880.0 + Math.Pow(x, 10.0) / 3628800.0;
                 }
             }

@@ -78,8 +78,8 @@ namespace EltaDor.Framework.Services
         private static string strMessageString = "Framework.Services.ExpressionEvaluator.";
 
         /// <summary>
-        /// Holds the last result of either postfix evaluator. If the final stack does not end with
-        /// exactly one item, the previous value is returned again.
+        /// Holds the last result of either postfix evaluator. EvaluatePostfix resets it to 0 first,
+        /// so a final stack without exactly one item gives 0 there.
         /// </summary>
         private static double _result = 0.0;
         /// <summary>
@@ -280,6 +280,7 @@ namespace EltaDor.Framework.Services
             try
             {
                 ExpressionEvaluator.colIndex = colindex;
+                AnyZeroVal = false;
                 if (obj == null)
                 {
                     return "";
@@ -509,11 +510,11 @@ namespace EltaDor.Framework.Services
                                 {
                                     if (obj.getFieldValue("OptionType").Equals("CE"))
                                     {
-                                        val = ((Convert.ToDouble(obj.getFieldValue("UnderlyingPrice")) - Convert.ToDouble(obj.getFieldValue("StrikePrice"))) - Convert.ToDouble(obj.getFieldValue("UnderlyingPrice")));
+                                        val = ((Convert.ToDouble(obj.getFieldValue("UnderlyingPrice")) - Convert.ToDouble(obj.getFieldValue("StrikePrice"))) - GetValue("LTP", obj));
                                     }
                                     else if (obj.getFieldValue("OptionType").Equals("PE"))
                                     {
-                                        val = ((Convert.ToDouble(obj.getFieldValue("StrikePrice")) - Convert.ToDouble(obj.getFieldValue("UnderlyingPrice"))) - Convert.ToDouble(obj.getFieldValue("UnderlyingPrice")));
+                                        val = ((Convert.ToDouble(obj.getFieldValue("StrikePrice")) - Convert.ToDouble(obj.getFieldValue("UnderlyingPrice"))) - GetValue("LTP", obj));
                                     }
                                }
                                 if (val > 0)
@@ -630,7 +631,7 @@ namespace EltaDor.Framework.Services
                 expression = ExpressionEvaluator.ParseEquation(expression,obj);
                 if (expression.Contains("E+"))
                 {
-                    double tempdouble = double.Parse(expression.Remove(expression.IndexOf("E+"), 2));
+                    double tempdouble = double.Parse(expression);
                     expression = tempdouble.ToString("0.0000");
                 }
                 else
@@ -814,7 +815,7 @@ namespace EltaDor.Framework.Services
                             case "LastUpdateTime":
                                 // Built from the local clock at evaluation time, not from the
                                 // quote.
-                                string lastUpdatetime = DateTime.Now.ToString("HH:mm:dd: dd/MM/yyyy");
+                                string lastUpdatetime = DateTime.Now.ToString("HH:mm:ss: dd/MM/yyyy");
                                 return lastUpdatetime;
 
                             case "ShortName":
@@ -856,7 +857,7 @@ namespace EltaDor.Framework.Services
                 expression = ExpressionEvaluator.ParseEquation(expression, obj);
                 if (expression.Contains("E+"))
                 {
-                    double tempdouble = double.Parse(expression.Remove(expression.IndexOf("E+"), 2));
+                    double tempdouble = double.Parse(expression);
                     expression = tempdouble.ToString("0.0000");
                 }
                 else
@@ -1265,11 +1266,11 @@ namespace EltaDor.Framework.Services
                                         oper = oper + expression[index];
                                         continue;
                                     }
-                                    // A digit followed by a letter within the next two characters
-                                    // starts a name, so "52WeekHigh" becomes a variable. Reading
-                                    // past the end throws, and the catch treats the digit as the
-                                    // start of a number.
-                                    if (Char.IsLetter(expression[index + 1]) || Char.IsLetter(expression[index + 2]))
+                                    // A digit followed by a letter, or by a digit and then a
+                                    // letter, starts a name, so "52WeekHigh" becomes a variable.
+                                    // Reading past the end throws, and the catch treats the digit
+                                    // as the start of a number.
+                                    if (Char.IsLetter(expression[index + 1]) || (Char.IsDigit(expression[index + 1]) && Char.IsLetter(expression[index + 2])))
                                     {
                                         state = 3;
                                         oper = oper + expression[index];
@@ -1367,17 +1368,13 @@ namespace EltaDor.Framework.Services
                             oper = DoubleToString(double.Parse(oper));
                             if (oper.Contains("."))
                             {
-                                // Keeps at most 9 characters when the integer part is longer than
-                                // 9 digits. For example "1234567890.5" becomes "123456789". The
+                                // Keeps only the integer part when it is longer than 9 digits.
+                                // For example "1234567890.5" becomes "1234567890". The
                                 // fraction is dropped in that case.
                                 if (oper.Split('.')[0].Length > 9)
                                 {
-                                    oper = oper.Substring(0, 9);
+                                    oper = oper.Split('.')[0];
                                 }
-                            }
-                            else if (!oper.Contains(".") && oper.Length > 9)
-                            {
-                                oper = oper.Substring(0, 9);
                             }
                             sym._value = double.Parse(oper);
                             sym._type = Type.Value;
@@ -1954,6 +1951,7 @@ namespace EltaDor.Framework.Services
         private static double EvaluatePostfix()
         {
             _bError = false;
+            _result = 0.0;
 
             Symbol sym1, sym2, result;
             try
@@ -2038,8 +2036,8 @@ namespace EltaDor.Framework.Services
                                 else if (sym._type == Type.Comma)
                                 {
                                     // Commas stay on the stack as items. A formula with commas
-                                    // therefore ends with more than one item, and _result keeps
-                                    // its previous value.
+                                    // therefore ends with more than one item, and the result
+                                    // stays 0.
                                     operationstack.Push(sym);
                                 }
                             }
@@ -2319,7 +2317,7 @@ namespace EltaDor.Framework.Services
                     double sellVol = BuySellVolatility("Sell", qp);
                     return sellVol / 100;
                 case "FairValue":
-                    return calculateFairValue(GetValue("LTP", qp), PreferencesController.InterestRate, PreferencesController.Dividend, GetValue("Days", qp));
+                    return calculateFairValue(GetValue("LTP", qp), PreferencesController.InterestRate, PreferencesController.Dividend, GetValue("Days", qp) * 365);
                 case "52WeekHigh":
                     // 52-week values come from the lookup service rather than from the quote.
                     ExternalFields exact = LookUpService.GetLookUpValue(qp.getFieldValue("Exchange"), qp.Umc, qp.getFieldValue("ScripCode"),null,true);
@@ -2476,7 +2474,7 @@ namespace EltaDor.Framework.Services
                     double sellVol = BuySellVolatility("Sell", qp);
                     return sellVol / 100;
                 case "FairValue":
-                    return calculateFairValue(GetValue("LTP", qp), PreferencesController.InterestRate, PreferencesController.Dividend, GetValue("Days", qp));
+                    return calculateFairValue(GetValue("LTP", qp), PreferencesController.InterestRate, PreferencesController.Dividend, GetValue("Days", qp) * 365);
                 case "52WeekHigh":
                     if (qp.getFieldValue("52WeeksHigh") != null && qp.getFieldValue("52WeeksHigh") != "")
                     {
@@ -3109,6 +3107,7 @@ namespace EltaDor.Framework.Services
                 else
                 {
                     operation = "@";
+                    output = false;
                 }
                 for (int i = 1; i < expression.Length; i++)
                 {
@@ -3199,8 +3198,8 @@ namespace EltaDor.Framework.Services
 
             OptionType = qp.getFieldValue("OptionType") == "CE" ? 'c' : 'p';
             bPrice=buySell=="Buy" ? "BidPrice" : "OfferPrice";
-            double ivol=CalculateImpliedVol(OptionType,GetValue(bPrice,qp),GetValue("StrikePrice",qp),
-                GetValue("Days",qp),PreferencesController.InterestRate/100,PreferencesController.Dividend/100,GetValue("ltp",qp));
+            double ivol=CalculateImpliedVol(OptionType,GetValue("UnderlyingPrice", qp),GetValue("StrikePrice",qp),
+                GetValue("Days",qp),PreferencesController.InterestRate/100,PreferencesController.Dividend/100,GetValue(bPrice,qp));
             return ivol;
         }
 
@@ -3399,7 +3398,7 @@ namespace EltaDor.Framework.Services
         {
            try
            {
-           double result=1.0 / Math.Sqrt(2*Math.PI)*CalculateExponential(-0.5*x);
+           double result=1.0 / Math.Sqrt(2*Math.PI)*CalculateExponential(-0.5*x*x);
            return result;
            }
            catch(Exception e)
@@ -3425,7 +3424,7 @@ namespace EltaDor.Framework.Services
                 }
                 else
                 {
-                    ctr = 1 + x + Math.Pow(x, 2) / 2 + Math.Pow(x, 3) / 6 + Math.Pow(x, 4) / 24 - Math.Pow(x, 5) / 120 + Math.Pow(x, 6) / 720 + Math.Pow(x, 7) / 5040 + Math.Pow(x, 8) / 40320 + Math.Pow(x, 9) / 362880 + Math.Pow(x, 10) / 3628800;
+                    ctr = 1 + x + Math.Pow(x, 2) / 2 + Math.Pow(x, 3) / 6 + Math.Pow(x, 4) / 24 + Math.Pow(x, 5) / 120 + Math.Pow(x, 6) / 720 + Math.Pow(x, 7) / 5040 + Math.Pow(x, 8) / 40320 + Math.Pow(x, 9) / 362880 + Math.Pow(x, 10) / 3628800;
                 }
             }
             else
