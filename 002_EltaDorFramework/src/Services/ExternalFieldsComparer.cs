@@ -170,11 +170,11 @@ namespace EltaDor.Framework.Services
 
         private object GetDateTimeValue(string value)
         {
-            // An empty date becomes the current time, so empty dates sort as the latest, and two
-            // empty dates can differ because each call reads the clock again.
+            // An empty date becomes the latest possible time, so empty dates sort as the latest
+            // and two empty dates compare as equal.
             if (value == null || value.Length == 0)
             {
-                return DateTime.Now;
+                return DateTime.MaxValue;
             }
             return Convert.ToDateTime(value);
         }
@@ -197,45 +197,18 @@ namespace EltaDor.Framework.Services
             if (x is ExternalFields && y is ExternalFields)
             {
                 int compareResult = Compare((ExternalFields)x, (ExternalFields)y);
-                // When the column values tie, distinct objects still return -1 so they are not
-                // treated as duplicates. The result is then not symmetric: Compare(a, b) and
-                // Compare(b, a) both give -1.
-                if (compareResult == 0)
-                {
-                    if (x.Equals(y))
-                    {
-                        return 0;
-                    }
-                    return -1;
-                }
                 return compareResult;
             }
             //ORDERBOOK VALUES
             else if (x is TradingObject && y is TradingObject)
             {
                 int compareResult = Compare((TradingObject)x, (TradingObject)y);
-                if (compareResult == 0)
-                {
-                    if (x.Equals(y))
-                    {
-                        return 0;
-                    }
-                    return -1;
-                }
                 return compareResult;
             }
             //BASKET TRADING VALUES
             else if (x is BasketTradingDataItem && y is BasketTradingDataItem)
             {
                 int compareResult = Compare((BasketTradingDataItem)x, (BasketTradingDataItem)y);
-                if (compareResult == 0)
-                {
-                    if (x.Equals(y))
-                    {
-                        return 0;
-                    }
-                    return -1;
-                }
                 return compareResult;
             }
             return -1;
