@@ -38,7 +38,7 @@ namespace EltaDor.Framework.Services
                     }
                     else if (instrumentType.Equals("EF"))
                     {
-                        whereClause = whereClause + "({5} LIKE 'FUTCOM%' OR {5} LIKE 'COMDTY%' AND ";
+                        whereClause = whereClause + "({5} LIKE 'FUTCOM%' OR {5} LIKE 'COMDTY%') AND ";
                         instrumentType = "E";
                     }
                 }
@@ -54,7 +54,7 @@ namespace EltaDor.Framework.Services
                     }
                     else if (instrumentType.Equals("EF"))
                     {
-                        whereClause = whereClause + "({5} LIKE 'FUTCOM%' OR {5} LIKE 'COM%' AND ";
+                        whereClause = whereClause + "({5} LIKE 'FUTCOM%' OR {5} LIKE 'COM%') AND ";
                         instrumentType = "E";
                     }
                 }
@@ -424,7 +424,7 @@ namespace EltaDor.Framework.Services
                         {
                             strin = "COM";
                         }
-                        if (symbol.Contains("~S:"))
+                        if (symbol != null && symbol.Contains("~S:"))
                         {
                             strin = "SPREAD";
                         }
@@ -473,7 +473,7 @@ namespace EltaDor.Framework.Services
                         if (!instrumentType.Equals(InstrumentType.EQ + ""))
                         {
                             tableName = "CDNSEScripMaster";
-                            if (symbol.Contains("~S:"))
+                            if (symbol != null && symbol.Contains("~S:"))
                             {
                                 instrumentType = "S";
                                 whereClause = whereClause + "InstrumentName LIKE '" + EscapeSqlLiteral(instrumentType.ToUpper()) + "%' AND ";
@@ -491,7 +491,7 @@ namespace EltaDor.Framework.Services
                         if (!instrumentType.Equals(InstrumentType.EQ + ""))
                         {
                             tableName = "CDBSEScripMaster";
-                            if (symbol.Contains("~S:"))
+                            if (symbol != null && symbol.Contains("~S:"))
                             {
                                 instrumentType = "S";
                                 whereClause = whereClause + "InstrumentName LIKE '" + EscapeSqlLiteral(instrumentType.ToUpper()) + "%' AND ";
@@ -740,7 +740,8 @@ namespace EltaDor.Framework.Services
             string TableName = string.Empty;
             try
             {
-                expiryDate = Convert.ToDateTime(expiryDate).ToString("MM/dd/yyyy");
+                if (expiryDate != null)
+                    expiryDate = Convert.ToDateTime(expiryDate).ToString("MM/dd/yyyy");
             }
             catch
             {
