@@ -412,9 +412,8 @@ namespace EltaDor.Framework.Services
                     {
                         if (!instrumentType.Equals("E"))
                         {
-                            // symbol is not null-checked here; a null symbol with a non-equity
-                            // type throws.
-                            if (symbol.Contains("~S:"))
+                            // A null symbol is treated as not marking a spread.
+                            if (symbol != null && symbol.Contains("~S:"))
                             {
                                 sSearchQry += "{5} LIKE 'S%' AND ";
                             }
@@ -618,7 +617,7 @@ namespace EltaDor.Framework.Services
                     {
                         if (!instrumentType.Equals("E"))
                         {
-                            if (symbol.Contains("~S:"))
+                            if (symbol != null && symbol.Contains("~S:"))
                             {
                                 sSearchQry += "{5} LIKE 'S%' AND ";
                             }
@@ -723,8 +722,8 @@ namespace EltaDor.Framework.Services
                     else
                     {
                         tableName = "FONSEScripMaster";
-                        // symbol may be null here if none was passed, which throws.
-                        if (symbol.Contains("~S:"))
+                        // symbol may be null here if none was passed.
+                        if (symbol != null && symbol.Contains("~S:"))
                         {
                             sSearchQry += "InstrumentName LIKE 'S%' AND ";
                         }
@@ -804,7 +803,7 @@ namespace EltaDor.Framework.Services
                     if (!instrumentType.Equals(Enums.InstrumentType.E.ToString()))
                     {
                         tableName = "MCXSXFOScripMaster";
-                        if (symbol.Contains("~S:"))
+                        if (symbol != null && symbol.Contains("~S:"))
                         {
                             sSearchQry += "InstrumentName LIKE 'S%' AND ";
                         }
@@ -1067,10 +1066,9 @@ namespace EltaDor.Framework.Services
 
                                     int iCounter1 = 10000;
 
-                                    // The loop also runs when len1 reaches exactly 0, giving an
-                                    // empty IN list for that pass; for 25000 tokens chunks are
-                                    // 10000, 10000, 5000.
-                                    for (; len1 >= 0; len1 -= 10000)
+                                    // The loop stops once no tokens are left; for 25000 tokens
+                                    // chunks are 10000, 10000, 5000.
+                                    for (; len1 > 0; len1 -= 10000)
                                     {
 
                                         if (len1 < 10000)
