@@ -111,7 +111,7 @@ namespace EltaDor.Framework.Services
                         }
                         catch (Exception e)
                         {
-
+                            throw;
                         }
 
                         if (filterExchangeList.Count > 0)
@@ -258,7 +258,7 @@ namespace EltaDor.Framework.Services
                         }
                         catch (Exception e)
                         {
-
+                            throw;
                         }
 
                         if (filterExchangeList.Count > 0)
