@@ -392,6 +392,7 @@ namespace EltaDor.Framework.Services
                                 if (instrumentName.Equals("FUTIDX") && _indexMappings != null && _indexMappings.Count > 0 && _indexMappings.ContainsKey(symbol))
                                 {
                                     symbol = _indexMappings[symbol];
+                                    scripCode = symbol + "~F:" + months;
                                 }
                                 else if(instrumentName.Equals("SPREAD"))
                                 {
@@ -493,6 +494,7 @@ namespace EltaDor.Framework.Services
                                 if (instrumentName.Equals("FUTIDX") && _indexMappings != null && _indexMappings.Count > 0 && _indexMappings.ContainsKey(symbol))
                                 {
                                     symbol = _indexMappings[symbol];
+                                    scripCode = symbol + "~F:" + _months2;
                                 }
                                 else if(instrumentName.Equals("SPREAD"))
                                 {
