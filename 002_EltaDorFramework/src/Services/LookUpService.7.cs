@@ -765,12 +765,9 @@ namespace EltaDor.Framework.Services
                                     {
                                         string strShortName = mappedKeyParent[0].Substring(0, (mappedKeyParent[0]).IndexOf("~"));
                                         string strExpiryMonth = mappedKeyParent[1].Substring(0, (mappedKeyParent[1]).IndexOf("-"));//2009-12-3W
-                                        // Here the count is the part length minus 2, starting
-                                        // after the "-". Substring throws
-                                        // ArgumentOutOfRangeException unless start plus count fits
-                                        // within the part. For "07-17W", the start is 3 and the
-                                        // count is 4, which exceeds the length of 6.
-                                        string _monthValue = mappedKeyParent[1].Substring((mappedKeyParent[1]).IndexOf("-") + 1, (mappedKeyParent[1].Length - 2));// IF the key for week 07-17W
+                                        // Takes everything after the first "-". For "07-17W"
+                                        // this gives "17W".
+                                        string _monthValue = mappedKeyParent[1].Substring((mappedKeyParent[1]).IndexOf("-") + 1, (mappedKeyParent[1].Length - (mappedKeyParent[1]).IndexOf("-") - 1));// IF the key for week 07-17W
                                         string _orgMonthValue = strExpiryMonth;
                                         if (ISNumeric(_orgMonthValue))
                                         {
@@ -803,9 +800,9 @@ namespace EltaDor.Framework.Services
                                     {
                                         string strShortName = mappedKeyParent[0].Substring(0, (mappedKeyParent[0]).IndexOf("~"));
                                         string strExpiryMonth = mappedKeyParent[1].Substring(0, (mappedKeyParent[1]).IndexOf("-"));//2009-12-3W
-                                        // Same length-minus-2 cut as the futures branch above,
-                                        // with the same bound on start plus count.
-                                        string _monthValue = mappedKeyParent[1].Substring((mappedKeyParent[1]).IndexOf("-") + 1, (mappedKeyParent[1].Length - 2));// IF the key for week 07-17W
+                                        // Same cut after the first "-" as the futures branch
+                                        // above.
+                                        string _monthValue = mappedKeyParent[1].Substring((mappedKeyParent[1]).IndexOf("-") + 1, (mappedKeyParent[1].Length - (mappedKeyParent[1]).IndexOf("-") - 1));// IF the key for week 07-17W
                                         string _orgMonthValue = strExpiryMonth;
                                         if (ISNumeric(_orgMonthValue))
                                         {
