@@ -446,7 +446,7 @@ namespace EltaDor.Framework.Services
                         default:
                             datarows[0] = GetLookUpRows(queryFields, queryParams, searchString, masterNames[0], null);
 
-                            if ((onlyFirstRowRequired == true && (datarows[1] == null || datarows[1].Length == 0)) || onlyFirstRowRequired == false)
+                            if ((onlyFirstRowRequired == true && (datarows[0] == null || datarows[0].Length == 0)) || onlyFirstRowRequired == false)
                             {
                                 datarows[5] = GetLookUpRows(queryFields, queryParams, searchString, masterNames[5], "ExpiryDate");
                             }
@@ -756,7 +756,7 @@ namespace EltaDor.Framework.Services
                         searchString = "BanFlag =  1";
                     }
                     datarows[0] = GetLookUpRows(queryFields, queryParams, searchString, masterNames[0], null);
-                    if ((onlyFirstRowRequired == true && datarows.Length == 0) || onlyFirstRowRequired == false)
+                    if ((onlyFirstRowRequired == true && (datarows[0] == null || datarows[0].Length == 0)) || onlyFirstRowRequired == false)
                     {
                         datarows[1] = GetLookUpRows(queryFields, queryParams, searchString, masterNames[1], null);
                     }
@@ -764,7 +764,7 @@ namespace EltaDor.Framework.Services
                     // null and not E.
                     if (instrumentType != null && instrumentType != "E")
                     {
-                        if ((onlyFirstRowRequired == true && datarows.Length == 0) || onlyFirstRowRequired == false)
+                        if ((onlyFirstRowRequired == true && (datarows[0] == null || datarows[0].Length == 0) && (datarows[1] == null || datarows[1].Length == 0)) || onlyFirstRowRequired == false)
                         {
                             datarows[2] = GetLookUpRows(queryFields, queryParams, searchString, masterNames[2], "ExpiryDate");
                         }
@@ -830,7 +830,7 @@ namespace EltaDor.Framework.Services
                     if (ConfigurationService.IsEquityBanSecurity)
                     {
                         datarows[0] = GetLookUpRows(queryFields, queryParams, searchString, masterNames[0], null);
-                        if ((onlyFirstRowRequired == true && datarows.Length == 0) || onlyFirstRowRequired == false)
+                        if ((onlyFirstRowRequired == true && (datarows[0] == null || datarows[0].Length == 0)) || onlyFirstRowRequired == false)
                         {
                             datarows[1] = GetLookUpRows(queryFields, queryParams, searchString, masterNames[1], null);
                         }
@@ -838,7 +838,7 @@ namespace EltaDor.Framework.Services
                     else
                     {
                         datarows[2] = GetLookUpRows(queryFields, queryParams, searchString, masterNames[2], "ExpiryDate");
-                        if ((onlyFirstRowRequired == true && datarows.Length == 0) || onlyFirstRowRequired == false)
+                        if ((onlyFirstRowRequired == true && (datarows[2] == null || datarows[2].Length == 0)) || onlyFirstRowRequired == false)
                         {
                             datarows[3] = GetLookUpRows(queryFields, queryParams, searchString, masterNames[3], "ExpiryDate");
                             datarows[4] = GetLookUpRows(queryFields, queryParams, searchString, masterNames[4], "ExpiryDate");
