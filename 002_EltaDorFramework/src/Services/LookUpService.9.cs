@@ -1013,10 +1013,10 @@ namespace EltaDor.Framework.Services
                     umc = lookUpObject.GetFieldValue("EXCHANGE") + lookUpObject.GetFieldValue("TOKEN").ToString();
 
 
-                    // Entries are only replaced when both the exchange and token key and the DFC
-                    // code are already present; a new instrument is never added here and is
+                    // Entries are added when the exchange and token key or the DFC code is not yet
+                    // present; a record already cached under both is left as it was and is
                     // counted as refreshed instead.
-                    if (_cacheData.ContainsKey(umc) && _dfcCacheMap.ContainsKey(lookUpObject.GetFieldValue("DFCSCRIPCODE").ToString()))
+                    if (!_cacheData.ContainsKey(umc) || !_dfcCacheMap.ContainsKey(lookUpObject.GetFieldValue("DFCSCRIPCODE").ToString()))
                     {
 
                         _cacheData[umc] = lookUpObject;
