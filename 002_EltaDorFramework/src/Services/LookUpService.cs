@@ -305,11 +305,11 @@ namespace EltaDor.Framework.Services
                 // blank. For MCX it then picks the name prefix from series, defaulting to COM.
                 if (exchange != null && exchange.Equals("MCX"))
                 {
-                    if (instrumentType.Equals("F"))
+                    if ("F".Equals(instrumentType))
                     {
                         strSearchString = strSearchString + "{5} LIKE '" + instrumentType + "%' AND ";
                     }
-                    else if (series.Equals("FUTCOM") || series.Equals("FUTIDX"))
+                    else if (series != null && (series.Equals("FUTCOM") || series.Equals("FUTIDX")))
                     {
                         strSearchString = strSearchString + "{5} LIKE '" + series + "%' AND ";
                     }
@@ -625,7 +625,7 @@ namespace EltaDor.Framework.Services
             {
                 if (exchange != null && exchange.Equals("MCX"))
                 {
-                    if (instrumentType.Equals("F"))
+                    if ("F".Equals(instrumentType))
                     {
                         strSearchString = strSearchString + "{5} LIKE '" + instrumentType + "%' AND ";
                     }
@@ -775,7 +775,7 @@ namespace EltaDor.Framework.Services
                     {
                         strSearchString = strSearchString + "{5} LIKE '" + instrumentType + "%' AND ";
                     }
-                    else if (series.Equals("FUTCOM") || series.Equals("FUTIDX"))
+                    else if (series != null && (series.Equals("FUTCOM") || series.Equals("FUTIDX")))
                     {
                         strSearchString = strSearchString + "{5} LIKE '" + series + "%' AND ";
                     }
@@ -783,7 +783,7 @@ namespace EltaDor.Framework.Services
                     {
                         strSearchString = strSearchString + "{5} LIKE '" + instrumentType + "%' AND ";
                     }
-                    else if (series.Equals("SPREAD"))
+                    else if (series != null && series.Equals("SPREAD"))
                     {
                         strSearchString = strSearchString + "{5} LIKE '" + series + "%' AND ";
                     }
@@ -843,7 +843,7 @@ namespace EltaDor.Framework.Services
                     {
                         strSearchString = strSearchString + "{5} LIKE '" + instrumentType + "%' AND ";
                     }
-                    else if (series.Equals("FUTCOM") || series.Equals("FUTIDX"))
+                    else if (series != null && (series.Equals("FUTCOM") || series.Equals("FUTIDX")))
                     {
                         strSearchString = strSearchString + "{5} LIKE '" + series + "%' AND ";
                     }
