@@ -31,16 +31,16 @@ namespace EltaDor.Framework.Services
         }
         public void logMessages(string message)
         {
-            // Time is written in the long time pattern followed by "#". The reader splits on "#",
-            // so a "#" inside a message cuts it short in the table.
+            // Time is written in the long time pattern followed by "#". The reader splits on the
+            // first "#" only, so a "#" inside a message is kept in the table.
             this.eventLogger.WriteLine(DateTime.Now.ToString("T") + "#" + message);
             // Flushed on every write so the file is complete if the process ends.
             eventLogger.Flush();
             
         }
         /// <summary>
-        /// Closes the writer before reading, so logMessages cannot be used after this call on the
-        /// same instance. The file is looked up by the current date, which can differ from the date
+        /// Closes the writer before reading and reopens it in append mode afterwards, so logMessages
+        /// can still be used after this call. The file is looked up by the current date, which can differ from the date
         /// of the file the writer was using.
         /// </summary>
         public DataTable GetMessages()
@@ -64,7 +64,7 @@ namespace EltaDor.Framework.Services
                 while ((TxtReader = Logreader.ReadLine()) != null)
                 {
                     string[] splitstring;
-                    splitstring = TxtReader.Split('#');
+                    splitstring = TxtReader.Split(new char[] { '#' }, 2);
 
                     DataRow dr = dt.NewRow();
                     dr[0] = Convert.ToString(splitstring[0]);
@@ -74,11 +74,17 @@ namespace EltaDor.Framework.Services
                 return dt;
             }
             catch { return dt; }
+            finally
+            {
+                if (Logreader != null)
+                    Logreader.Close();
+                eventLogger = new StreamWriter("MessagesLog" + DateTime.Now.ToString("ddMMyyyy") + ".Log", true);
+            }
             
         }
 
         /// <summary>
-        /// Closes only the writer. The reader opened by GetMessages is left open.
+        /// Closes only the writer. The reader opened by GetMessages is closed before it returns.
         /// </summary>
         public void Dispose()
         {
