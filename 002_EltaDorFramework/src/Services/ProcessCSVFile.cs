@@ -148,14 +148,13 @@ namespace EltaDor.Framework.Services
                     // the outer catch and gives null.
                     string colHeader = urlData.Substring(0, urlData.IndexOf(dataSep));
                     string[] strColHeader = colHeader.Split(chrColSep);
-                    // Replace removes every occurrence of the header text, not just the first, so
-                    // a data row that repeats the header is also stripped.
-                    urlData = urlData.Replace(colHeader, "").Trim();
+                    // Only the leading header text is removed, so data rows keep their full text.
+                    urlData = urlData.Substring(colHeader.Length).Trim();
                     string[] strData = urlData.Split(strDataSep, StringSplitOptions.RemoveEmptyEntries);
                     tbl = new DataTable();
                     // The first data row provides the sample values for column typing, so a short
                     // first row can throw once the column index passes its token count.
-                    string[] RcolHeaderValue = strData[0].Split(new[] { chrColSep[0] });
+                    string[] RcolHeaderValue = strData.Length > 0 ? strData[0].Split(new[] { chrColSep[0] }) : new string[strColHeader.Length];
                     int i = 0;
                     DataColumn dc = new DataColumn();
                     string ColName = string.Empty;

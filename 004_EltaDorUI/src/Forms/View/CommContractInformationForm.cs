@@ -575,9 +575,9 @@ namespace EltaDor.UI.Forms.View
                     //duplicate url data
                     string dublicateData = urlData.Substring(0, urlData.IndexOf(dataSep));
                     string[] splittedData = dublicateData.Split(splitWith);
-                    // Every occurrence of the header text is removed, not only the leading one.
-                    // Trim then drops surrounding whitespace.
-                    urlData = urlData.Replace(dublicateData, "").Trim();
+                    // Only the leading header text is removed. Trim then drops surrounding
+                    // whitespace.
+                    urlData = urlData.Substring(dublicateData.Length).Trim();
 
                     //splited data by data seperator
                     string[] formatedrows = urlData.Split(rowfilter, StringSplitOptions.RemoveEmptyEntries);
