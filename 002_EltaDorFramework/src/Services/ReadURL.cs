@@ -34,9 +34,11 @@ namespace EltaDor.Framework.Services
                 // This sets credentials on the shared default proxy, so the change applies to
                 // every later request in the process that uses it.
                 proxy.Credentials = System.Net.CredentialCache.DefaultCredentials;
-                System.Net.WebClient client = new System.Net.WebClient();
-                client.Proxy = proxy;
-                _urlData = client.DownloadString(urlToRead);
+                using (System.Net.WebClient client = new System.Net.WebClient())
+                {
+                    client.Proxy = proxy;
+                    _urlData = client.DownloadString(urlToRead);
+                }
             }
             catch
             {
@@ -73,9 +75,11 @@ namespace EltaDor.Framework.Services
             {
                 System.Net.IWebProxy proxy = System.Net.WebRequest.DefaultWebProxy;
                 proxy.Credentials = System.Net.CredentialCache.DefaultCredentials;
-                System.Net.WebClient client = new System.Net.WebClient();
-                client.Proxy = proxy;
-                _urlData = client.DownloadString(urlToRead);
+                using (System.Net.WebClient client = new System.Net.WebClient())
+                {
+                    client.Proxy = proxy;
+                    _urlData = client.DownloadString(urlToRead);
+                }
             }
 
             catch
