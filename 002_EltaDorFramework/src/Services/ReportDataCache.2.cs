@@ -40,10 +40,13 @@ namespace EltaDor.Framework.Services
                             objOrdersBookDAL.ExecuteNonQuery("Delete from trailingstoploss where OrderId = " + OreOrderId);
                         }
 
-                        // The rule is removed from the database first, then from memory. Delete
-                        // only marks rows, so they stay in the table until changes are accepted.
-                        dtTrailingStopLoss.AsEnumerable().Where(r=>r.Field<int>("OrderId") == OreOrderId).ToList().ForEach
-                            (row => row.Delete());
+                        // The rule is removed from the database first, then from memory. Remove
+                        // takes the rows out of the table at once.
+                        lock (LockObjectAdvancingSL)
+                        {
+                            dtTrailingStopLoss.AsEnumerable().Where(r=>r.Field<int>("OrderId") == OreOrderId).ToList().ForEach
+                                (row => dtTrailingStopLoss.Rows.Remove(row));
+                        }
                         
 
                     }
@@ -127,7 +130,10 @@ namespace EltaDor.Framework.Services
 
                      dr["TickSize"] = tickSize;
 
-                        dtTrailingStopLoss.Rows.Add(dr);
+                        lock (LockObjectAdvancingSL)
+                        {
+                            dtTrailingStopLoss.Rows.Add(dr);
+                        }
 
                     using (OrdersBookDAL objOrdersBookDAL = new OrdersBookDAL())
                     {
@@ -364,7 +370,7 @@ namespace EltaDor.Framework.Services
                                                         // trigger becomes 103.
                                                         newprice = Convert.ToDouble(drTSL["LTP"]) - Convert.ToDouble(drTSL["TriggerGap"]);
 
-                                                        strTicksize = string.Format("0.0", (newprice % (Convert.ToDouble(drTSL["TickSize"]))).ToString("0.0"));
+                                                        strTicksize = (Convert.ToDouble(drTSL["TickSize"]) == 0 ? 0 : Convert.ToDecimal(newprice) % Convert.ToDecimal(drTSL["TickSize"])).ToString();
                                                         if (Convert.ToDouble(strTicksize).Equals(0))
                                                         {
                                                             drOrdersbookQ[0]["TriggerPrice"] = newprice;
@@ -440,7 +446,7 @@ namespace EltaDor.Framework.Services
                                                         // and gap 2 the trigger becomes 97.
                                                         newprice = Convert.ToDouble(drTSL["LTP"]) + Convert.ToDouble(drTSL["TriggerGap"]);
                                                         
-                                                        strTicksize = string.Format("0.0", (newprice % (Convert.ToDouble(drTSL["TickSize"]))).ToString("0.0"));
+                                                        strTicksize = (Convert.ToDouble(drTSL["TickSize"]) == 0 ? 0 : Convert.ToDecimal(newprice) % Convert.ToDecimal(drTSL["TickSize"])).ToString();
                                                         if (Convert.ToDouble(strTicksize).Equals(0))
                                                         {
                                                             drOrdersbookQ[0]["TriggerPrice"] = newprice;
@@ -473,8 +479,9 @@ namespace EltaDor.Framework.Services
 
                                         }
                                         }
-                                        catch
+                                        catch (Exception ex)
                                         {
+                                            EltaDor.Utility.Logging.ErrorLogger.Errorlog("UpdateLTPTrailingStopLoss () :::" + ex.Message);
                                         }
                                     }
                                     
