@@ -58,9 +58,8 @@ namespace EltaDor.Framework.Services
         }
 
         /// <summary>
-        /// Unlike the other start methods, this one does not check whether the worker is already
-        /// running. Each start begins a new thread and overwrites the reference, so only the newest
-        /// thread can be aborted.
+        /// Starts or stops the combined net position M2M worker. Repeated starts are ignored while
+        /// the flag is set.
         /// </summary>
         public void UpdateM2MCalculationOnCombinedNetposition(bool isStart)
         {
@@ -68,9 +67,12 @@ namespace EltaDor.Framework.Services
             {
                 if (isStart)
                 {
-                    IsM2MCalRunningOnCombinedNetposition = true;
-                    tProcessM2MOnCombinedNetposition = new Thread(UpdateCombinedNetPosition);
-                    tProcessM2MOnCombinedNetposition.Start();
+                    if (!IsM2MCalRunningOnCombinedNetposition)
+                    {
+                        IsM2MCalRunningOnCombinedNetposition = true;
+                        tProcessM2MOnCombinedNetposition = new Thread(UpdateCombinedNetPosition);
+                        tProcessM2MOnCombinedNetposition.Start();
+                    }
                 }
                 else
                 {
@@ -106,12 +108,15 @@ namespace EltaDor.Framework.Services
 
                 try
                 {
-                    // When best-LTP mode is on, localExchange stays empty for the rest of the
-                    // worker's life, even if the preference is later turned off. An empty exchange
-                    // is passed to the stored procedure.
+                    // When best-LTP mode is on, localExchange is empty and an empty exchange is
+                    // passed to the stored procedure.
                     if (!PreferencesController.CombinedNetpositionM2MSqrOffBestLTP)
                     {
                         localExchange = PreferencesController.PreferredExchange;
+                    }
+                    else
+                    {
+                        localExchange = string.Empty;
                     }
                     using (NetPositionDAL objTradeInfo = new NetPositionDAL())
                     {
@@ -350,19 +355,17 @@ namespace EltaDor.Framework.Services
                                                             {
                                                                 // Column 3 holds the lower and column 5 the higher
                                                                 // price seen so far for the instrument. A quote at
-                                                                // or above the stored low moves the sell side, and
-                                                                // anything lower moves the buy side. Example: first
-                                                                // quote 100 sets both to 100; then 102 sets LTPSell
-                                                                // to 102; then 98 sets LTPBuy to 98. A quote between
-                                                                // the two (101) still overwrites LTPSell, so LTPSell
-                                                                // tracks the latest non-lower price rather than a
-                                                                // strict maximum.
-                                                                if (Convert.ToDouble(dr[3]) <= Convert.ToDouble(Item[1]))
+                                                                // or above the stored high moves the sell side, and
+                                                                // anything below the stored low moves the buy side.
+                                                                // Example: first quote 100 sets both to 100; then
+                                                                // 102 sets LTPSell to 102; then 98 sets LTPBuy to
+                                                                // 98. A quote between the two (101) changes neither.
+                                                                if (Convert.ToDouble(dr[5]) <= Convert.ToDouble(Item[1]))
                                                                 {
                                                                     dr[4] = localExch;
                                                                     dr[5] = Item[1];
                                                                 }
-                                                                else
+                                                                else if (Convert.ToDouble(dr[3]) > Convert.ToDouble(Item[1]))
                                                                 {
                                                                     dr[2] = localExch;
                                                                     dr[3] = Item[1];
