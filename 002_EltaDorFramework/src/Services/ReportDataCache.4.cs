@@ -135,6 +135,8 @@ namespace EltaDor.Framework.Services
 														{
 															securityList = securityList + "NSE." + row["Security"].ToString().ToUpper() + ",";
 															i++;
+															if (row == dtAssetReport.Rows[dtAssetReport.Rows.Count - 1])
+																count = i;
 															
 															if (i >= count)
 															{
@@ -280,6 +282,8 @@ namespace EltaDor.Framework.Services
 														{
 															securityList = securityList + "BSE." + row["Security"].ToString().ToUpper() + ",";
 															i++;
+															if (row == dtAssetReport.Rows[dtAssetReport.Rows.Count - 1])
+																count = i;
 															
 															if (i >= count)
 															{
@@ -500,8 +504,11 @@ namespace EltaDor.Framework.Services
 										}
 									}
 								}
-								catch
+								catch (Exception ex)
 								{
+									ErrorLogger.Errorlog("UpdateAssetReport (" + strReportName + ") :::" + ex.Message);
+									Thread.Sleep(1000);
+									continue;
 									
 								}
 							}
