@@ -30,9 +30,9 @@ namespace EltaDor.Framework.Services
             try
             {
                 // The filter is appended after "Token > 0", so it needs its own leading "and".
-                // Filters containing "or" are appended without parentheses.
+                // Filters are wrapped in parentheses so an "or" stays inside them.
                 if (!string.IsNullOrEmpty(filter))
-                { filter = " and " + filter; }
+                { filter = " and (" + filter + ")"; }
 
                 AutoCompleteStringCollection AutoCompleteFinal = new AutoCompleteStringCollection();
 
@@ -319,13 +319,14 @@ namespace EltaDor.Framework.Services
         /// <summary>
         /// Cached rows are preferred. If no table is cached, or building the view fails on a bad
         /// expression or a table being replaced, the data is fetched again. A view over freshly
-        /// fetched rows carries no filter or sort.
+        /// fetched rows carries the filter but no sort.
         /// </summary>
         private DataRow[] GetdataOrdersBook(string TableName, string filterExpression, string sortExp)
         {
-            // Order book reads are serialised on their own lock, apart from the other report
-            // families, although all of them share DataCache.
+            // Order book reads are serialised on their own lock, and on the lock of the other
+            // report families that change DataCache.
             lock (LockObjectOrderCache)
+            lock (LockObjectDataCache)
             {
                 DataTable dtOrdersBook = null;
                 
@@ -378,6 +379,7 @@ namespace EltaDor.Framework.Services
                                 }
                             }
                         }
+                        dvOrderBook.RowFilter = filterExpression;
                     }
                 }
                 catch { }
@@ -408,11 +410,13 @@ namespace EltaDor.Framework.Services
         }
 
         /// <summary>
-        /// This follows the same cache-first steps as the order book, under its own lock.
+        /// This follows the same cache-first steps as the order book, under its own lock and the
+        /// shared one.
         /// </summary>
         private DataRow[] GetdataAlertLog(string TableName, string filterExpression, string sortExp)
         {
             lock (LockObjectAlertLogCache)
+            lock (LockObjectDataCache)
             {
                 DataTable dtOrdersBook = null;
 
@@ -460,6 +464,7 @@ namespace EltaDor.Framework.Services
                                 }
                             }
                         }
+                        dvOrderBook.RowFilter = filterExpression;
                     }
                 }
                 catch { }
@@ -602,7 +607,7 @@ namespace EltaDor.Framework.Services
                                     dt = ds.GetOrdersDetails(TableName, sortExp, "");
                                 }
 
-                                // This view over fresh data has no filter or sort applied.
+                                // This view over fresh data gets the filter once the rows are cached, and no sort.
                                 dv = new DataView(dt);
                             }
 
@@ -666,7 +671,7 @@ namespace EltaDor.Framework.Services
 
                                 catch { }
                             }
-
+                            dv.RowFilter = filterExpression;
                         }
                         #endregion "Get Fresh Data"
 
@@ -771,6 +776,9 @@ namespace EltaDor.Framework.Services
                 if (sortExp == null)
                     sortExp = "";
 
+                if (dt == null)
+                    return null;
+
                 // Net position totals are added to the fresh rows using the caller's filter.
                 if (TableName == _netPosition || TableName.Equals("SELFNETPOSITIONQUERY"))
                 {
@@ -838,7 +846,7 @@ namespace EltaDor.Framework.Services
                 try
                 {
                     // The "1 = 2" marker returns null before any totals are built.
-                    if (TableName == _netPosition && filterExpression.Contains("1 = 2"))
+                    if (TableName == _netPosition && filterExpression != null && filterExpression.Contains("1 = 2"))
                         return null;
 
                     if (filterExpression == null)
