@@ -57,7 +57,7 @@ namespace EltaDor.Framework.Services
                         using (OrdersBookDAL ordersBook = new OrdersBookDAL())
                         {
                             // The reload passes only the sort expression and an empty filter, so
-                            // on this path filterExpression is not applied to the rows fetched.
+                            // the cache gets every row; filterExpression is applied to the view later.
                             DataUpdate = ordersBook.GetOrdersDetails(TableName, sortExp, "");
                             dataView = new DataView(DataUpdate);
                         }
@@ -81,6 +81,7 @@ namespace EltaDor.Framework.Services
                                 }
                             }
                         }
+                        dataView.RowFilter = filterExpression;
                     }
                 }
                 catch
@@ -190,6 +191,8 @@ namespace EltaDor.Framework.Services
                 return Row;
             // The first probe is the middle row. Example: 5 rows gives min 0, max 4, guess 2.
             int compareResult = ((IComparable)rows[guess][keyName]).CompareTo(value);
+            if (compareResult == 0)
+                return rows[guess];
 
             do
             {
@@ -451,8 +454,8 @@ namespace EltaDor.Framework.Services
         /// <summary>
         /// For BulkOrder the row is found through the table's primary key, so primarykey is not
         /// used and that table needs a primary key set. Other reports match primarykey against the
-        /// value, with single quotes doubled. Returns false when the table is missing or no row
-        /// matched, and true after an exception as well as after an update.
+        /// value, with single quotes doubled. Returns false when the table is missing, no row
+        /// matched or an exception occurred, and true after an update.
         /// </summary>
         public bool UpdateCacheTable(string primarykey, string primarykeyvalue, string updatingcolumn, string updatingvalue, string reportname)
         {
@@ -491,7 +494,7 @@ namespace EltaDor.Framework.Services
                     catch (Exception ex)
                     {
                         ErrorLogger.Errorlog("UpdateCacheTable :::" + ex.Message);
-                        Flag = true;
+                        Flag = false;
                     }
                 }
             }
