@@ -214,15 +214,15 @@ namespace EltaDor.Framework.Services
                     // A cached table is reused only when the report is mapped and already cached.
                     // Otherwise the table is reloaded from the DAL, its expression columns are set
                     // again, and a copy replaces the cache entry.
+                    // A mapped table is swapped for the own table before the cache check, so the
+                    // own table is loaded when it is not cached yet.
+                    if (PreferencesController.IsMyNetPositionOpen == true && isMappedReport(TableName))
+                    {
+                        TableName = "SELFNETPOSITIONQUERY";
+                    }
+
                     if (isMappedReport(TableName) && DataCache.Tables.Contains(TableName))
                     {
-                        // The table is swapped after the cache check, so it must itself be cached.
-                        // If it is not, the indexer returns null and the count is 0.
-                        if (PreferencesController.IsMyNetPositionOpen == true)
-                        {
-                            TableName = "SELFNETPOSITIONQUERY";
-                        }
-
                         ordersDataSet = DataCache.Tables[TableName];
                     }
                     else
@@ -551,15 +551,6 @@ namespace EltaDor.Framework.Services
 
                     if (DataCache != null && DataCache.Tables.Contains(TableName))
                     {
-                        // ClientCode is trimmed and upper-cased but the row value is only trimmed,
-                        // so rows stored in lower or mixed case are not deleted. A null ClientCode
-                        // in a row throws, and the empty catch swallows it.
-                        DataCache.Tables[TableName].AsEnumerable().Where(r => r.Field<string>("ClientCode").Trim() == ClientCode.Trim().ToUpper()).ToList().ForEach(row => row.Delete());
-
-                        // AcceptChanges makes the Delete calls final before the reloaded rows are
-                        // added back.
-                        DataCache.Tables[TableName].AcceptChanges();
-
                         // Single quotes are doubled so the code can sit inside the SQL string
                         // literal. For example, O'NEIL becomes O''NEIL.
                         string safeClientCode = (ClientCode ?? string.Empty).Replace("'", "''");
@@ -575,6 +566,19 @@ namespace EltaDor.Framework.Services
                                 dt = ordersBook.GetOrdersQty("select * from DPHoldingReportView where clientcode='" + safeClientCode + "'");
                             }
                         }
+
+                        // A failed reload keeps the cached rows.
+                        if (dt == null)
+                            return;
+
+                        // ClientCode and the row value are both trimmed and upper-cased, so rows
+                        // stored in any case are deleted. A null ClientCode
+                        // in a row throws, and the empty catch swallows it.
+                        DataCache.Tables[TableName].AsEnumerable().Where(r => r.Field<string>("ClientCode").Trim().ToUpper() == ClientCode.Trim().ToUpper()).ToList().ForEach(row => row.Delete());
+
+                        // AcceptChanges makes the Delete calls final before the reloaded rows are
+                        // added back.
+                        DataCache.Tables[TableName].AcceptChanges();
 
                         foreach (DataRow dr in dt.Rows)
                         {
