@@ -1045,23 +1045,19 @@ namespace EltaDor.Framework.Services
                                     }
                                     else
                                     {
-                                        // The CalcM2M column is removed from the incoming row's
-                                        // own table before the values are copied, so the copied
-                                        // values no longer include it. This changes the caller's
-                                        // table, and it throws if that column is already gone; the
-                                        // outer catch then swallows the error.
-                                        dRow.Table.Columns.Remove("CalcM2M");
+                                        // The CalcM2M value is left out of the copied values, so
+                                        // the caller's table keeps its columns.
+                                        int calcIndex = dRow.Table.Columns.IndexOf("CalcM2M");
                                         // When the market price source is empty but an ISIN is
                                         // present, it defaults to the preferred exchange. This
-                                        // reads and writes the first row of the source table,
-                                        // which is the same as dRow only when dRow is that row.
-                                        if (string.IsNullOrEmpty(dRow.Table.Rows[0]["MarketPriceOf"].ToString())
-                                            && !string.IsNullOrEmpty(dRow.Table.Rows[0]["ISINCode"].ToString()
+                                        // reads and writes the incoming row itself.
+                                        if (string.IsNullOrEmpty(dRow["MarketPriceOf"].ToString())
+                                            && !string.IsNullOrEmpty(dRow["ISINCode"].ToString()
                                             ))
                                         {
-                                            dRow.Table.Rows[0]["MarketPriceOf"] = PreferencesController.PreferredExchange;
+                                            dRow["MarketPriceOf"] = PreferencesController.PreferredExchange;
                                         }
-                                        dr.ItemArray = dRow.ItemArray;
+                                        dr.ItemArray = dRow.ItemArray.Where((v, k) => k != calcIndex).ToArray();
                                     }
                                     // -------------- To update the record-------------
                                 }
