@@ -155,15 +155,13 @@ namespace EltaDor.Framework.Services
                 if (DataCache.Tables.Contains(TableName))
                 {
                     DataTable dtChangableTable = DataCache.Tables[TableName];
-                    System.Threading.Monitor.Enter(dtChangableTable);
                     DataTable ReturnValue = new DataTable();
+                    lock (LockObjectDataCache)
+                    {
+                        DataTableReader dtReader = dtChangableTable.CreateDataReader();
 
-                    DataTableReader dtReader = dtChangableTable.CreateDataReader();
-
-                    ReturnValue.Load(dtReader);
-
-
-                    System.Threading.Monitor.Exit(dtChangableTable);
+                        ReturnValue.Load(dtReader);
+                    }
 
                     DataView dv = new DataView(ReturnValue);
                     if (!string.IsNullOrEmpty(filter))
@@ -202,6 +200,10 @@ namespace EltaDor.Framework.Services
 
         private bool isMappedReport(string TableName)
         {
+            if (TableName == null)
+            {
+                return false;
+            }
             foreach (string[] _mapper in _reportMapper)
             {
                 if (_mapper[0].Equals(TableName.ToUpper()))
