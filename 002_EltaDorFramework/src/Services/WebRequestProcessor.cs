@@ -40,7 +40,7 @@ namespace EltaDor.Framework.Services
         private WebRequest webrequest;
         private Stream dataStream;
         private string status;
-        private object lockRMSService = null;
+        private object lockRMSService = new object();
         private bool isPostMethod = false;
         public Dictionary<string, object> FetchedData;
         private Hashtable _responseHeaders;
@@ -127,6 +127,20 @@ namespace EltaDor.Framework.Services
                     if (method.Equals("POST"))
                     {
                         isPostMethod = true;
+                        if (request == null && webrequest == null)
+                        {
+                            if (ConfigurationService.ApplyApiUrlEncryption)
+                            {
+                                request = WebRequest.Create(url) as HttpWebRequest;
+                                request.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
+                            }
+                            else
+                            {
+                                webrequest = WebRequest.Create(url);
+                                System.Net.ServicePointManager.ServerCertificateValidationCallback =
+                               ValidateServerCertficate;
+                            }
+                        }
                     }
                     if (ConfigurationService.ApplyApiUrlEncryption)
                     {
@@ -444,7 +458,7 @@ namespace EltaDor.Framework.Services
                     using (var errorStream = errorResponse.GetResponseStream())
                     using (var errorReader = new StreamReader(errorStream, Encoding.UTF8))
                     {
-                        errorReader.ReadToEnd();
+                        ErrorLogger.HandleError("WebRequestProcessor URL : Token based ServiceName: " + ServiceName + " Response: " + errorReader.ReadToEnd(), ex, "Param:6");
                     }
                 }
                 catch (System.Exception ex)
@@ -528,8 +542,10 @@ namespace EltaDor.Framework.Services
                     ConfigurationService.APIEncryptionIV = decryptedToken.Split(',')[1];
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ConfigurationService.APITokenTime = DateTime.MinValue;
+                ErrorLogger.HandleError("GenerateAuthToken", ex, "");
             }
         }
         /// <summary>
@@ -653,13 +669,17 @@ namespace EltaDor.Framework.Services
                 //Gets the response status message
                 Status = httpResponse.StatusDescription;
 
-                dataStream = httpResponse.GetResponseStream();
-                StreamReader reader = new StreamReader(dataStream);
-
-                strResult = reader.ReadToEnd();
-                reader.Close();
-                dataStream.Close();
-                httpResponse.Close();
+                using (httpResponse)
+                {
+                    dataStream = httpResponse.GetResponseStream();
+                    using (StreamReader reader = new StreamReader(dataStream))
+                    {
+                        strResult = reader.ReadToEnd();
+                        reader.Close();
+                    }
+                    dataStream.Close();
+                    httpResponse.Close();
+                }
                 strResult1 = UncompressData(strResult);
             }
             catch (WebException ex)
@@ -670,6 +690,7 @@ namespace EltaDor.Framework.Services
                 if (ex.Status == WebExceptionStatus.ProtocolError)
                 {
                     httpResponse = (HttpWebResponse)ex.Response;
+                    httpResponse.Close();
                 }
 
                 ErrorLogger.HandleError("GetResponseAfterDecompress", ex, "");
@@ -700,9 +721,10 @@ namespace EltaDor.Framework.Services
                     resStr = client.DownloadString(URL);
                 
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     resStr = string.Empty;
+                    ErrorLogger.HandleError("GetResponse URL : " + URL, ex, "On Download");
                 }
             }
             else
@@ -724,13 +746,17 @@ namespace EltaDor.Framework.Services
                     //Gets the response status message
                     Status = httpResponse.StatusDescription;
 
-                    dataStream = httpResponse.GetResponseStream();
-                    StreamReader reader = new StreamReader(dataStream);
-
-                    resStr = reader.ReadToEnd();
-                    reader.Close();
-                    dataStream.Close();
-                    httpResponse.Close();
+                    using (httpResponse)
+                    {
+                        dataStream = httpResponse.GetResponseStream();
+                        using (StreamReader reader = new StreamReader(dataStream))
+                        {
+                            resStr = reader.ReadToEnd();
+                            reader.Close();
+                        }
+                        dataStream.Close();
+                        httpResponse.Close();
+                    }
                 }
                 catch (WebException ex)
                 {
@@ -740,6 +766,7 @@ namespace EltaDor.Framework.Services
                     if (ex.Status == WebExceptionStatus.ProtocolError)
                     {
                         httpResponse = (HttpWebResponse)ex.Response;
+                        httpResponse.Close();
                     }
 
                     ErrorLogger.HandleError("GetResponse", ex, "");
@@ -768,9 +795,10 @@ namespace EltaDor.Framework.Services
                     resStr = client.DownloadString(URL);
 
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     resStr = string.Empty;
+                    ErrorLogger.HandleError("GetResponse URL : " + URL, ex, "On Download");
                 }
             }
             else
@@ -792,13 +820,17 @@ namespace EltaDor.Framework.Services
                     //Gets the response status message
                     Status = httpResponse.StatusDescription;
 
-                    dataStream = httpResponse.GetResponseStream();
-                    StreamReader reader = new StreamReader(dataStream);
-
-                    resStr = reader.ReadToEnd();
-                    reader.Close();
-                    dataStream.Close();
-                    httpResponse.Close();
+                    using (httpResponse)
+                    {
+                        dataStream = httpResponse.GetResponseStream();
+                        using (StreamReader reader = new StreamReader(dataStream))
+                        {
+                            resStr = reader.ReadToEnd();
+                            reader.Close();
+                        }
+                        dataStream.Close();
+                        httpResponse.Close();
+                    }
                 }
                 catch (WebException ex)
                 {
@@ -808,6 +840,7 @@ namespace EltaDor.Framework.Services
                     if (ex.Status == WebExceptionStatus.ProtocolError)
                     {
                         httpResponse = (HttpWebResponse)ex.Response;
+                        httpResponse.Close();
                     }
 
                     ErrorLogger.HandleError("GetResponse", ex, "");
