@@ -81,7 +81,7 @@ namespace EltaDor.Framework.Trading
 
         public int AddComplete(object dataSource)
         {
-            if (dataSource == null && dataSource is DataTable)
+            if (dataSource == null)
             {
                 return -1;
             }
@@ -132,12 +132,12 @@ namespace EltaDor.Framework.Trading
 
         public object DeleteItem(int rowIndex)
         {
-            // rowIndex 0 is rejected, so the first row can never be removed; failure returns -1
+            // rowIndex is a view index; failure returns -1
             // instead of null.
-            if (_data != null && rowIndex > 0 && rowIndex < _data.Rows.Count)
+            if (_data != null && rowIndex >= 0 && rowIndex < _data.DefaultView.Count)
             {
-                object item = _data.Rows[rowIndex];
-                _data.Rows.RemoveAt(rowIndex);
+                DataRow item = _data.DefaultView[rowIndex].Row;
+                _data.Rows.Remove(item);
                 return item;
             }
             else
@@ -177,9 +177,9 @@ namespace EltaDor.Framework.Trading
 
             if (_data != null && _data.Rows.Count > 0)
             {
-                for (int dataRowCounter = rowIndex; dataRowCounter < _data.Rows.Count; dataRowCounter++)
+                for (int dataRowCounter = rowIndex; dataRowCounter < _data.DefaultView.Count; dataRowCounter++)
                 {
-                    if (_data.Rows[dataRowCounter][1].ToString().ToUpper().StartsWith(searchString.ToUpper()))
+                    if (_data.DefaultView[dataRowCounter][1].ToString().ToUpper().StartsWith(searchString.ToUpper()))
                     {
                         return dataRowCounter;
                     }
@@ -187,7 +187,7 @@ namespace EltaDor.Framework.Trading
 
                 for (int dataRowCounter = 0; dataRowCounter <= (rowIndex - 1); dataRowCounter++)
                 {
-                    if (_data.Rows[dataRowCounter][1].ToString().ToUpper().StartsWith(searchString.ToUpper()))
+                    if (_data.DefaultView[dataRowCounter][1].ToString().ToUpper().StartsWith(searchString.ToUpper()))
                     {
                         return dataRowCounter;
                     }
