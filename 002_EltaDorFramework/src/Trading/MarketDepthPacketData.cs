@@ -114,7 +114,7 @@ namespace EltaDor.Framework.Trading
         }
         public int AddComplete(object dataSource)
         {
-            if (dataSource == null && dataSource is IPacket)
+            if (dataSource == null || !(dataSource is MDepthPacket))
             {
                 return -1;
             }
@@ -208,13 +208,15 @@ namespace EltaDor.Framework.Trading
 
         public bool SortData(string fieldKey, int columnIndex, bool isAsending, System.Type fieldType)
         {
+            if (_data == null) return false;
             _data.Sort(columnIndex + 1);
             return true;
         }
 
         public object SetSelectedItems(int rowIndex, ArrayList selectedRows)
         {
-            _selectedIndexes.Clear();
+            if (!ReferenceEquals(_selectedIndexes, selectedRows))
+                _selectedIndexes.Clear();
             if (selectedRows != null)
             {
                 _selectedIndexes = selectedRows;
