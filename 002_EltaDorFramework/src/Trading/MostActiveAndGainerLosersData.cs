@@ -128,27 +128,26 @@ namespace EltaDor.Framework.Trading
             IPacket newData = dataSource as IPacket;
             // MapKey is the identity, so adding the same packet again returns the existing index
             // and does not duplicate the row.
-            int foundIndex = _dataKeys.IndexOf(newData.MapKey);
-
-            if (foundIndex == -1)
+            lock (_data)
             {
-                lock (_data)
+                int foundIndex = _dataKeys.IndexOf(newData.MapKey);
+
+                if (foundIndex == -1)
                 {
                     _data.Add(newData);
                     // ArrayList.Add returns the new index, which is the row position because both
                     // lists grow together.
                     return _dataKeys.Add(newData.MapKey);
                 }
+                return foundIndex;
             }
-            return foundIndex;
         }
 
         public void DeleteScrip(string sourceName, string umc)
         {
             string key = sourceName + "!" + umc;
-            // The packet list is searched for a string key, so this only matches if _data holds
-            // strings.
-            int pos = _data.IndexOf(key);
+            // The key list is searched, since it holds the string keys index-aligned with _data.
+            int pos = _dataKeys.IndexOf(key);
             if (pos >= 0)
             {
                 _data.RemoveAt(pos);
@@ -370,7 +369,7 @@ namespace EltaDor.Framework.Trading
             return null;
         }
         /// <summary>
-        /// The filter expression is used as a numeric sort key; this sort does not take the lock.
+        /// The filter expression is used as a numeric sort key; this sort takes the data lock.
         /// </summary>
         public void ApplyFilter(string filterExp, bool isAscending)
         {
@@ -378,6 +377,8 @@ namespace EltaDor.Framework.Trading
             {
                 if (!string.IsNullOrEmpty(filterExp))
                 {
+                    lock (_data)
+                    {
                     _dataKeys.Clear();
                     var packetComparer = new PacketComparer(filterExp, isAscending, typeof(double), "QP");
                     _data.Sort(packetComparer);
@@ -387,6 +388,7 @@ namespace EltaDor.Framework.Trading
                             _dataKeys.Add("");
                         else
                             _dataKeys.Add(((IPacket)obj).MapKey);
+                    }
                     }
                 }
             }
