@@ -139,7 +139,7 @@ namespace EltaDor.Framework.Trading
                         // The display list holds clones, so later changes to the stored packet in
                         // _data do not show until the row is replaced.
                         _filteredData.Add(((EltaDor.DataFeed.QuotePacket)packet).Clone());
-                        this._filteredDataRefreshCount.Add(packet.MapKey, 0);
+                        this._filteredDataRefreshCount[packet.MapKey] = 0;
                     }
                 }
                 else
@@ -203,11 +203,28 @@ namespace EltaDor.Framework.Trading
             int index = _dataKeys.IndexOf(newKey);
             if (index >= 0)
             {
-                // Only _data and _dataKeys are changed here. The filtered display list and the
-                // refresh counts keep the deleted row until a filter is applied again.
+                // The filtered display list and the refresh counts drop the deleted row as well.
                 _data.RemoveAt(index);
                 _dataKeys.RemoveAt(index);
+                lock (_filteredData)
+                {
+                    int filteredIndex = FilteredIndexOf(newKey);
+                    if (filteredIndex >= 0)
+                        _filteredData.RemoveAt(filteredIndex);
+                    _filteredDataRefreshCount.Remove(newKey);
+                }
             }
+        }
+
+        private int FilteredIndexOf(string mapKey)
+        {
+            for (int i = 0; i < _filteredData.Count; i++)
+            {
+                IPacket item = _filteredData[i] as IPacket;
+                if (item != null && item.MapKey == mapKey)
+                    return i;
+            }
+            return -1;
         }
         /// <summary>
         /// Clears all the data from this list
@@ -218,8 +235,13 @@ namespace EltaDor.Framework.Trading
             {
                 _data.Clear();
                 _dataKeys.Clear();
+                lock (_filteredData)
+                {
+                    _filteredData.Clear();
+                    _filteredDataRefreshCount.Clear();
+                }
                 // The selection is reset because its index would no longer point into the cleared
-                // list. The filtered list is not cleared here.
+                // list. The filtered list and the refresh counts are cleared as well.
                 _selectedRowIndex = -1;
             }
         }
@@ -276,10 +298,9 @@ namespace EltaDor.Framework.Trading
                 return dragedRow;
             }
 
-            // The moved item is taken from the current selection, not from fromRow. This assumes
-            // the dragged row is the selected one and _selectedRowIndex is not -1.
-            object dragedObject = _data[_selectedRowIndex];
-            object dragedObjectKey = _dataKeys[_selectedRowIndex];
+            // The moved item is taken from fromRow, which is 1-based.
+            object dragedObject = _data[fromRow - 1];
+            object dragedObjectKey = _dataKeys[fromRow - 1];
 
             // When moving a row upward, inserting the copy first shifts the original down by one.
             // Incrementing fromRow makes the later removal hit the original. For example, fromRow
@@ -374,19 +395,21 @@ namespace EltaDor.Framework.Trading
         /// </summary>
         public bool SortData(string fieldKey, int columnIndex, bool isAsending, Type fieldType)
         {
-            // The lock is on _data, but the sort reorders _filteredData.
+            // Both lists are locked while they are reordered.
+            lock (_filteredData)
             lock (_data)
             {
                 PacketComparer packetComparer = new PacketComparer(fieldKey, isAsending, fieldType, "QP");
                 try
                 {
                     _filteredData.Sort(packetComparer);
-                    // After sorting, _dataKeys is rebuilt from the display order so that the key
-                    // positions follow the sorted rows. _data itself is not reordered.
+                    // _data is sorted the same way and _dataKeys is rebuilt from it, so each key
+                    // keeps the position of its packet in _data.
+                    _data.Sort(packetComparer);
                     _dataKeys.Clear();
-                    foreach (object packet in _filteredData)
+                    foreach (object packet in _data)
                     {
-                        _dataKeys.Add(((IPacket)packet).MapKey);
+                        _dataKeys.Add(packet is IPacket ? ((IPacket)packet).MapKey : "");
                     }
                     return true;
                 }
@@ -458,10 +481,9 @@ namespace EltaDor.Framework.Trading
         /// </summary>
         public object GetSelectedItems()
         {
-            // This reads from _data while the selection index was set against _filteredData. The
-            // two lists differ in order once a filter or a sort is in effect.
-            if (_data != null && _data.Count > 0 && _selectedRowIndex != -1)
-                return _data[_selectedRowIndex] as IPacket;
+            // This reads from _filteredData, the list the selection index was set against.
+            if (_filteredData != null && _filteredData.Count > _selectedRowIndex && _selectedRowIndex != -1)
+                return _filteredData[_selectedRowIndex] as IPacket;
             return null;
         }
         /// <summary>
@@ -538,8 +560,8 @@ namespace EltaDor.Framework.Trading
                 {
                     string stringIgnored = filterExpression.Remove(0, 4);
                     string[] arrstringIgnored = stringIgnored.Split('&');
-                    // The flag is not reset for each packet, so a packet with no recognised
-                    // condition keeps the result from the previous packet.
+                    // The flag is reset for each packet, and the first failed condition ends the
+                    // check for that packet.
                     bool blnIsConFlg = false;
                     if (_data != null && _data.Count > 0)
                     {
@@ -549,9 +571,13 @@ namespace EltaDor.Framework.Trading
                             lock (_data)
                             {
 
-                                foreach (QuotePacket packet in _data)
+                                foreach (object item in _data)
                                 {
-                                    for (int intCounter = 0; intCounter < arrstringIgnored.Length; intCounter++)
+                                    QuotePacket packet = item as QuotePacket;
+                                    if (packet == null)
+                                        continue;
+                                    blnIsConFlg = true;
+                                    for (int intCounter = 0; blnIsConFlg && intCounter < arrstringIgnored.Length; intCounter++)
                                     {
 
                                         // A part without '=' has no arrTempFilter[1], so reading
@@ -565,10 +591,10 @@ namespace EltaDor.Framework.Trading
                                                 if (packet.getFieldValue("Scripcode").Equals(arrTempFilter[1].Trim()))
                                                 {
                                                     blnIsConFlg = true;
-                                                    // Here continue moves to the next condition. Each
-                                                    // matching case overwrites the flag, so only the
-                                                    // last recognised condition decides whether the
-                                                    // packet is kept.
+                                                    // Here continue moves to the next condition. A
+                                                    // failed condition clears the flag, which ends
+                                                    // the check, so every recognised condition must
+                                                    // match for the packet to be kept.
                                                     continue;
                                                 }
                                                 else
@@ -632,8 +658,11 @@ namespace EltaDor.Framework.Trading
                             _filteredData.Clear();
                             lock (_data)
                             {
-                                foreach (QuotePacket packet in _data)
+                                foreach (object item in _data)
                                 {
+                                    QuotePacket packet = item as QuotePacket;
+                                    if (packet == null)
+                                        continue;
                                     if (EltaDor.Framework.Services.ExpressionEvaluator.ParseEquation(_filterExpression, packet).ToUpper().Equals("TRUE"))
                                     {
                                         _filteredData.Add(packet.Clone());
@@ -645,7 +674,17 @@ namespace EltaDor.Framework.Trading
                 }
             }
             else
-                _filteredData = _data;
+            {
+                _filterExpression = null;
+                lock (_filteredData)
+                {
+                    _filteredData.Clear();
+                    lock (_data)
+                    {
+                        _filteredData.AddRange(_data);
+                    }
+                }
+            }
         }
 
         public void InsertRowAt(ref object dRow, int rowIndex, UpdateType updateType)
