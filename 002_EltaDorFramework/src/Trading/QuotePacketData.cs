@@ -426,10 +426,10 @@ namespace EltaDor.Framework.Trading
 
                         if (!string.IsNullOrEmpty(lotSize))
                         {
-                            TTV = (ISLong(packet.getFieldValue("WeightedAverage")) ? Convert.ToDouble(packet.getFieldValue("WeightedAverage")) : 0) *
-                                  ((ISLong(packet.getFieldValue("TTQ"))) ? Convert.ToDouble(packet.getFieldValue("TTQ")) : 0) *
-                                  ((ISLong(packet.getFieldValue("PQFactor"))) ? Convert.ToDouble(packet.getFieldValue("PQFactor")) : 0) *
-                                  ((ISLong(lotSize)) ? Convert.ToDouble(lotSize) : 0);
+                            TTV = (ISLong(packet.getFieldValue("WeightedAverage")) ? Convert.ToDouble(packet.getFieldValue("WeightedAverage").TrimEnd(new char[] { 'L' })) : 0) *
+                                  ((ISLong(packet.getFieldValue("TTQ"))) ? Convert.ToDouble(packet.getFieldValue("TTQ").TrimEnd(new char[] { 'L' })) : 0) *
+                                  ((ISLong(packet.getFieldValue("PQFactor"))) ? Convert.ToDouble(packet.getFieldValue("PQFactor").TrimEnd(new char[] { 'L' })) : 0) *
+                                  ((ISLong(lotSize)) ? Convert.ToDouble(lotSize.TrimEnd(new char[] { 'L' })) : 0);
                         }
 
                         fieldValue = ((TTV) / 100000).ToString("0.00");
@@ -587,7 +587,8 @@ namespace EltaDor.Framework.Trading
                         else
                             _data.Insert(_selectedRowIndex, packet);
 
-                        _dataKeys.Insert(_selectedRowIndex,packet.MapKey);
+                        if (!(_form != null && _form.GetType().Name.Equals("OptionChain") && packet.MapKey.Contains(":PE:")))
+                            _dataKeys.Insert(_selectedRowIndex,packet.MapKey);
                         rowIndex = _selectedRowIndex;
                     }
                     else
@@ -1024,8 +1025,12 @@ namespace EltaDor.Framework.Trading
                 PacketComparer comparer = new PacketComparer(fieldKey, isAsending, fieldType, "QP");
                 try
                 {
-                    _data.Sort(comparer);
-
+                    try
+                    {
+                        _data.Sort(comparer);
+                    }
+                    finally
+                    {
                     // Put the blanks back in
                     foreach (int index in blankIndexes)
                     {
@@ -1044,6 +1049,7 @@ namespace EltaDor.Framework.Trading
                         {
                             _dataKeys.Add(((IPacket)o).MapKey);
                         }
+                    }
                     }
 
 
@@ -1173,6 +1179,8 @@ namespace EltaDor.Framework.Trading
                             _dataoptionchain.TryGetValue(selectedPacket.ScripCode.Replace(":CE:", ":PE:").Trim(), out put);
                             EltaDorApplication.ApplicationController.SelectedPutPacketOptionChain = (QuotePacket)put;
                         }
+                        else
+                            EltaDorApplication.ApplicationController.SelectedPutPacketOptionChain = null;
                     }
                 }
                 catch{ }
