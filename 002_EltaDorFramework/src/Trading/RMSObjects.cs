@@ -376,7 +376,8 @@ namespace EltaDor.Framework.Trading
 			{
 				foreach (ColumnDefinition item in _RMSRequestParametercolumnDefs)
 				{
-					object valueStr = this._data[item.ID];
+					object valueStr;
+					this._data.TryGetValue(item.ID, out valueStr);
 					if (valueStr == null)
 					{
 						valueStr = "";
@@ -466,7 +467,7 @@ namespace EltaDor.Framework.Trading
 				{
 					value = "";
 				}
-				if (!value.Equals(_data[columnDefinitionID].ToString()))
+				if (!_data.ContainsKey(columnDefinitionID) || !value.Equals(_data[columnDefinitionID].ToString()))
 				{
 					RebindAllList(columnDefinitionID, value.ToString());
 				}
