@@ -367,17 +367,16 @@ namespace EltaDor.Framework.Trading
             int startIndex = _reportMetaData.SelectedRowIndex;
             if (_reportMetaData.SelectedRowIndex == -1) startIndex = 0;
 
-                if (_reportMetaData.CurrentPage != null)
+                if (_reportMetaData.CurrentPage != null && _reportMetaData.CurrentPage.Length > 0)
                 {
-                    // This searches the whole DataTable behind the page, not only the page's rows,
-                    // so the index follows table order rather than the sorted and filtered order.
-                    // An empty CurrentPage array throws here.
+                    // This searches the page's rows, so the index follows the sorted and
+                    // filtered order.
                     DataTable dataTable = _reportMetaData.CurrentPage[0].Table;
                     if (dataTable != null && dataTable.Rows.Count > 0)
                     {
-                        for (int i = startIndex; i < dataTable.Rows.Count; i++)
+                        for (int i = startIndex; i < _reportMetaData.CurrentPage.Length; i++)
                         {
-                            if (!string.IsNullOrEmpty(searchString) && dataTable.Rows[i][1].ToString().ToUpper().StartsWith(searchString.ToUpper()))
+                            if (!string.IsNullOrEmpty(searchString) && _reportMetaData.CurrentPage[i][1].ToString().ToUpper().StartsWith(searchString.ToUpper()))
                             {
                                 if (_reportMetaData.ReportName.Equals("Netposition") && searchString.Equals("("))
                                 {
@@ -390,9 +389,9 @@ namespace EltaDor.Framework.Trading
                             }
                         }
                         //Backward search
-                        for (int i = 0; i <= startIndex-1; i++)
+                        for (int i = 0; i <= startIndex-1 && i < _reportMetaData.CurrentPage.Length; i++)
                         {
-                            if (dataTable.Rows[i][1].ToString().ToUpper().StartsWith(searchString.ToUpper()))
+                            if (_reportMetaData.CurrentPage[i][1].ToString().ToUpper().StartsWith(searchString.ToUpper()))
                             {
                                 if (_reportMetaData.ReportName.Equals("Netposition") && searchString.Equals("("))
                                 {
@@ -879,7 +878,7 @@ namespace EltaDor.Framework.Trading
                     }
                     else
                     {
-                        reportMetaData.SelectedRowIndex = 1;
+                        reportMetaData.SelectedRowIndex = reportMetaData.PrimaryKeysColumnNames == null ? 0 : 1;
                     }
                 }
                 else if (reportMetaData.ReportName.Equals("OrdersBook") && reportMetaData.RowCount > 0)
@@ -919,7 +918,7 @@ namespace EltaDor.Framework.Trading
                 // selected.
                 if (reportMetaData.RowCount > 0 && reportMetaData.SelectedRowIndex == -1 && reportMetaData.SelectedRows.Count == 0)
                 {
-                    reportMetaData.SelectedRowIndex = 1;
+                    reportMetaData.SelectedRowIndex = reportMetaData.PrimaryKeysColumnNames == null ? 0 : 1;
                 }
             }
             else if (caller == "reset")
@@ -929,7 +928,7 @@ namespace EltaDor.Framework.Trading
                 reportMetaData.SelectedRows.Clear();
                 if (reportMetaData.RowCount > 0)
                 {
-                    reportMetaData.SelectedRowIndex = 1;
+                    reportMetaData.SelectedRowIndex = reportMetaData.PrimaryKeysColumnNames == null ? 0 : 1;
                 }
                 _requestedPagesRows = new Dictionary<int, List<int>>();
                 _inValidFields = new List<string>();
@@ -1109,6 +1108,8 @@ namespace EltaDor.Framework.Trading
                         data = EltaDorApplication.ReportDataCache.GetData(reportName, filterExpression, orderby);
                     }
 
+                    lock (_messageLoopSync)
+                    {
                     if (data != null)
                     {
                         // ReportMetadata is a struct, so the copy read here must be written back
@@ -1142,6 +1143,7 @@ namespace EltaDor.Framework.Trading
                             }
                         }
                         _messageLoop[requestKey] = updatedMetaData;
+                    }
                     }
 
                     if (iterate)
