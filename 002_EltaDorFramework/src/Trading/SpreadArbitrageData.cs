@@ -121,10 +121,6 @@ namespace EltaDor.Framework.Trading
                                             ef.GetFieldValue("DFCSCRIPCODE").ToString(), ef.GetFieldValue("TOKEN").ToString(),
                                             ef.GetFieldValue("SHORTNAME").ToString(), ef.GetFieldValue("COMPANYNAME").ToString()};
 
-            // The portfolio key and packet come from the scrip as given, before the BSE and NSE
-            // legs, so GetData can list one packet per row by this key.
-            GetQuotes(view, dataItem, mkey, "Portfolio", null);
-
             #region Strategy Sections
 
             // EQ Section
@@ -151,6 +147,13 @@ namespace EltaDor.Framework.Trading
             mappedScrips = LookUpService.GetMappedSecurities(BseKey, null, null, -1, null, -1);
             if (mappedScrips == null)
                 return;
+            string[] nseScrips = LookUpService.GetMappedSecurities(null, NseKey, null, -1, null, -1);
+            if (nseScrips == null)
+                return;
+
+            // The portfolio key and packet come from the scrip as given, before the BSE and NSE
+            // legs, so GetData can list one packet per row by this key.
+            GetQuotes(view, dataItem, mkey, "Portfolio", null);
 
             // Element 3 of a mapped array is taken as the symbol; GetQuotes reads elements 0 and 1
             // to build the map key.
@@ -160,9 +163,8 @@ namespace EltaDor.Framework.Trading
 
 
 
-            // No null check is made here, unlike the BSE lookup above, so a missing NSE mapping
-            // throws.
-            mappedScrips = LookUpService.GetMappedSecurities(null, NseKey, null, -1, null, -1);
+            // The NSE mapping was looked up and checked together with the BSE one above.
+            mappedScrips = nseScrips;
             NSESymbol = mappedScrips[3];
             GetQuotes(view, dataItem, mappedScrips, "EQ SECTION", null);
 
@@ -323,11 +325,11 @@ namespace EltaDor.Framework.Trading
                     SAWDataItem dataRow;
                     object data;
 
-                    // For colour comparison the first row is always used whatever rowIndex is, and
-                    // a null comparison shows as blank.
-                    if (_sawData.Count > 0)
+                    // For colour comparison the requested row is used, and a null comparison shows
+                    // as blank.
+                    if (_sawData.Count > rowIndex)
                     {
-                        dataRow = (SAWDataItem)_sawData[0];
+                        dataRow = (SAWDataItem)_sawData[rowIndex];
                         data = dataRow.GetFieldValue(fieldKey, null, true);
                         if (data == null)
                             return "";
@@ -697,8 +699,9 @@ namespace EltaDor.Framework.Trading
                 RegisterQuotePacket(deletebleItem.NseFut2SectionMapKey);
             }
 
-            // _cutPacket is not cleared, so a second paste inserts the same row object again.
+            // _cutPacket is cleared after the insert, so a row is pasted only once per cut.
             _sawData.Insert(index, _cutPacket);
+            _cutPacket = null;
             return true;
         }
 
@@ -736,9 +739,11 @@ namespace EltaDor.Framework.Trading
                 IPacket packet = null; 
                 if (_selectedRowIndex >= 0)
                 {
-                    // The row index is used as an index into the packet list, so the selected
-                    // packet is the packet at that position, not necessarily that row's packet.
-                    packet = _qoutes[_selectedRowIndex] as IPacket;
+                    // The selected packet is the one registered for the row's portfolio key.
+                    SAWDataItem dataItem = GetDataItem(rowIndex) as SAWDataItem;
+                    int qIndex = dataItem != null ? _qouteMapKeys.IndexOf(dataItem.PortfolioMapKey) : -1;
+                    if (qIndex != -1)
+                        packet = _qoutes[qIndex] as IPacket;
                 }
                 if (packet != null)
                 {
