@@ -539,20 +539,19 @@ namespace EltaDor.Framework.Trading
 
                    
 
-                    // Unlike the equity cases, this compares the price against the percentage
-                    // amount itself, not a band around the last price. It also runs for market
-                    // orders. Example: 10% with last price 500 gives 50, so any price above 50
-                    // prompts. With a last price of 0 the amount is 0 and any positive price
-                    // prompts.
-                    if (PreferencesController.PriceAlertPercentage_ForBSEFO > 0)
+                    // BSE F&O uses the same inclusive band around the last price as the equity
+                    // cases, and skips it for market orders and a zero last price.
+                    if (PreferencesController.PriceAlertPercentage_ForBSEFO > 0 && !Convert.ToBoolean(sMarketSegment))
                     {
                         // This section is generates a alert message to confirm placing an order and is checking for the Price Alert Percentage setting set in the preferences with respect to the LTP.
                         ltp = Convert.ToInt32(Math.Round(Convert.ToDouble(PreferencesController.PriceAlertPercentage_ForBSEFO) / Convert.ToDouble(100) * lastprice));
-                        // A price equal to the computed amount does not prompt; only a strictly
-                        // greater price does.
-                        if (price > ltp)
+                        // The band edges themselves raise the alert.
+                        if (lastprice != 0)
                         {
-                            strPriceAlert = "Price specified is greater than " + ltp + ", Do you still want to Submit?";
+                            if ((lastprice - ltp) >= price || price >= (lastprice + ltp))
+                            {
+                                strPriceAlert = "Price specified doesn't lie in " + PreferencesController.PriceAlertPercentage_ForBSEFO + "% of LTP, Do you still want to Submit ?";
+                            }
                         }
                     }
 
