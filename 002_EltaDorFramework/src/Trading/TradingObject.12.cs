@@ -78,7 +78,7 @@ namespace EltaDor.Framework.Trading
                         break;
                     case TradeOrderType.Bundled:
                     case TradeOrderType.Trigger:
-                        if (sourceName.Equals("MCX") || sourceName.Equals("MCX") || instrumentGroup.Equals("E"))
+                        if (sourceName.Equals("NCDEX") || sourceName.Equals("MCX") || instrumentGroup.Equals("E"))
                             return false;
                         switch (instrumentGroup)
                         {
