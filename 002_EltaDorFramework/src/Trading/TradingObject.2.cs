@@ -529,13 +529,18 @@ namespace EltaDor.Framework.Trading
                     }
                     else if (!String.IsNullOrEmpty(instrumentName))
                     {                        
-                        // For NCDEX, any non-empty name is sent as "OPT". A name that does not
-                        // start with OPT leaves instrumentType empty.
+                        // For NCDEX, a name starting with FUT is sent as "FUT" and any other
+                        // non-empty name as "OPT". A name starting with neither OPT nor FUT
+                        // leaves instrumentType empty.
                         if (instrumentName.ToUpper().StartsWith("OPT"))
                         {
                             instrumentType = "O";
                         }
-                        instrumentName = "OPT";
+                        else if (instrumentName.ToUpper().StartsWith("FUT"))
+                        {
+                            instrumentType = "F";
+                        }
+                        instrumentName = instrumentType.Equals("F") ? "FUT" : "OPT";
                     }                    
 
                 }
