@@ -2385,7 +2385,7 @@ namespace EltaDor.Framework.Trading
                                     int openQty = Convert.ToInt32(dataRow["OPENQTY"]);
                                     // OPENQTY sign decides the reverse side: positive opens a
                                     // SELL, negative a BUY, and zero keeps the caller's side. The
-                                    // total quantity below keeps the sign as given.
+                                    // total quantity below is the absolute value.
                                     if (openQty > 0)
                                         SetValue(COLUMNDEFID_TRADE_BUYORSELL, "SELL");
                                     else if (openQty < 0)
@@ -2401,12 +2401,12 @@ namespace EltaDor.Framework.Trading
                                         string instrumentName = scripDetails.GetFieldValue("INSTRUMENTNAME").ToString();
                                         GetLookUpValueandAddtoContainer(dataRow["Exchange"].ToString(), instrumentName, token, shortName, "", "", "", "", "", INITIALIZEVALUE);
                                     }
-                                    // The signed open quantity is stored, so a short of -10 puts
-                                    // -10 into total quantity and into _totalOpenQtyForSQOFF.
-                                    SetValue(COLUMNDEFID_TRADE_TOTALQTY, openQty);
+                                    // The absolute open quantity is stored, so a short of -10 puts
+                                    // 10 into total quantity and into _totalOpenQtyForSQOFF.
+                                    SetValue(COLUMNDEFID_TRADE_TOTALQTY, Math.Abs(openQty));
                                     if (_sender.Equals(CommandContextSender.DOWNLOAD))
                                         _data[COLUMNDEFID_TRADE_ISSQUAREOFF] = "1";
-                                    _totalOpenQtyForSQOFF = openQty;
+                                    _totalOpenQtyForSQOFF = Math.Abs(openQty);
                                     return;
                                 }
                                 #endregion
