@@ -1313,7 +1313,8 @@ namespace EltaDor.Framework.Trading
                 {
                     isNumeric = true;
                 }
-                if (!string.IsNullOrEmpty(price)&& Convert.ToDouble(price)>0)
+                double parsedPrice;
+                if (!string.IsNullOrEmpty(price) && double.TryParse(price, out parsedPrice) && parsedPrice > 0)
                 {
                     // A positive price clears the protection percentage only for MCXSXEQ and
                     // MCXSXFO.
@@ -2045,12 +2046,12 @@ namespace EltaDor.Framework.Trading
 
                     if (columnDefinitionID == COLUMNDEFID_TOTALLOT)
                     {
-                        _data[COLUMNDEFID_TRADE_TOTALQTY] = marketLot;
+                        _data[COLUMNDEFID_TRADE_TOTALQTY] = lotValue * marketLot;
                         return;
                     }
                     else if (columnDefinitionID == COLUMNDEFID_DISLOT)
                     {
-                        _data[COLUMNDEFID_TRADE_DISCLOSEQTY] = marketLot;
+                        _data[COLUMNDEFID_TRADE_DISCLOSEQTY] = lotValue * marketLot;
                     }
                     return;
                 }
