@@ -495,6 +495,8 @@ namespace EltaDor.Framework.Trading
                         else
                             _paticipantClient = null;
                     }
+                    else
+                        _paticipantClient = null;
                 }
             }
             else
