@@ -28,6 +28,7 @@ namespace EltaDor.Framework.Trading
             _data = new ArrayList();
             _dataView = new ArrayList();
             _selectedItems = new ArrayList();
+            _concurrentDataBag = new ConcurrentBag<object>();
         }
 
         public bool CanSelectMultipleRows
@@ -304,6 +305,9 @@ namespace EltaDor.Framework.Trading
         {
             //Clear the Current Data for the View
             _dataView.Clear();
+
+            if (filterExpression != null && filterExpression.Trim().Length > 0)
+                _filterExpression = filterExpression;
 
             if (_data != null && _data.Count > 0)
             {
