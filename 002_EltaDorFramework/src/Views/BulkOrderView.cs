@@ -566,7 +566,8 @@ namespace EltaDor.Framework.Views
                     UpdateOrderSliceDal("Manual", "Stop", true, RemainingHeldQty, trow);
                     Status = "Stop";
                 }
-                this.Update_OIBookSlicingMode(System.Convert.ToInt32(orginalSeqNo), "Stop");
+                if (!string.IsNullOrEmpty(orginalSeqNo))
+                    this.Update_OIBookSlicingMode(System.Convert.ToInt32(orginalSeqNo), "Stop");
                 if (Status.Trim().ToUpper() == "END" && totalOrderQty > 0 && totalOrderQty != (totalSlicing * QtyPerSlicing))
                 {
                     RemainingHeldQty = totalOrderQty - (totalSlicing * QtyPerSlicing);
@@ -665,6 +666,7 @@ namespace EltaDor.Framework.Views
                             //Update row
                             EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", orginalSeqNo, "Status", "Submitted", "BulkOrder");
                             this.UpdateOrderSliceDal("Timer", "Stop", true, this.RemainingHeldQty, trow);
+                            this.Status = "Stop";
                             break;
                         }
                         Thread.Sleep(1000);
@@ -733,6 +735,7 @@ namespace EltaDor.Framework.Views
                                             EltaDorApplication.WatchController.RemoveView(this);
                                             DeregisteredMDepth(exg, symb);
                                         }
+                                        this.Status = "Stop";
                                         break;
                                     }
                                     if (EndTime.AddSeconds(5) < DateTime.Now)
@@ -1453,7 +1456,11 @@ namespace EltaDor.Framework.Views
                                 ProgressBar(this.QtySlicing);
 
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            ErrorLogger.Errorlog("AddTradingObjectToGrid() :: " + ex.Message + ", StackTrace :: " + ex.StackTrace);
+                            return ex.Message;
+                        }
                     }
                 }
                 else
@@ -3546,7 +3553,7 @@ namespace EltaDor.Framework.Views
                     RemoveAll();
                     for (int i = 1; i <= iquot; i++)
                     {
-                        totalSlicing += iquot;
+                        totalSlicing += QtySlicing;
                         _dataEntryView.SetValue(169, QtySlicing);
 
                         SaveSlicedOrder(_dataEntryView.OrderTradingObject, false, Convert.ToInt32(orderSliceID));
@@ -4638,6 +4645,7 @@ namespace EltaDor.Framework.Views
                 {
                     this._sliceEntry.SlicingHeldQty = remainingQty;
                 }
+                sliceEntryDal.InsertUpdateSliceOrder(_sliceEntry);
             }
 
             bool value;
