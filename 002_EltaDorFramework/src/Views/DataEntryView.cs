@@ -95,7 +95,7 @@ namespace EltaDor.Framework.Views
 			if (string.IsNullOrEmpty(ConfigurationService.BulkModifyColumn) || ConfigurationService.BulkModifyColumn.ToUpper().Trim().Equals("BOTH"))
 			{
 				SetValueToDTO((int)DataFieldConstants.Price, value[0]);
-				if (ConfigurationService.BulkModifyColumn.ToUpper().Trim().Equals("BOTH"))
+				if (!string.IsNullOrEmpty(ConfigurationService.BulkModifyColumn) && ConfigurationService.BulkModifyColumn.ToUpper().Trim().Equals("BOTH"))
 				{
 					SetValueToDTO((int)DataFieldConstants.TriggerPrice, value[1]);
 				}
@@ -488,6 +488,8 @@ namespace EltaDor.Framework.Views
 							}
 							foreach (DataRow dr in dataTable.Rows)
 							{
+								try
+								{
 								_tradingObject.SetTradingObjectValue((int)DataFieldConstants.ExchangeClientCode, dr["ClientCode"].ToString());
 								if (totalQty > 0)
 								{
@@ -524,6 +526,11 @@ namespace EltaDor.Framework.Views
                                         }
                                     }
 									EltaDorApplication.TradeController.PlaceOrder((TradingObject)this._tradingObject.Clone(), this);
+								}
+								}
+								catch (Exception ex)
+								{
+									MessageBox.Show("Order could not be placed for client " + dr["ClientCode"].ToString() + ". " + ex.Message, "EltaDor", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 								}
 							}
 						}
@@ -718,7 +725,10 @@ namespace EltaDor.Framework.Views
                 else
                     EltaDorApplication.TradeController.PlaceOrder((TradingObject)this._tradingObject.Clone(), this);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Order could not be placed. " + ex.Message, "EltaDor", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 
 		private void SetSlicingOrderQuantity()
@@ -769,7 +779,7 @@ namespace EltaDor.Framework.Views
                         }
 						if (!isPriceAlertChecked)
 							logmsg = EltaDorApplication.TradeController.PlaceOrder((TradingObject)this._tradingObject.Clone(), this);
-						if (!logmsg.Equals("Success"))
+						if (!isPriceAlertChecked && !logmsg.Equals("Success"))
 						{
 							FileLogger.logMessage("Order Split Break : " + logmsg);
 							break;
