@@ -75,6 +75,29 @@ namespace EltaDor.Tests
         }
 
         [Fact]
+        public void FuturesAndOptionsOfTheChosenContractAreFoundTogether()
+        {
+            ConfigurationService.SetDataBaseProviderAndConnectionString();
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM OrdersBook WHERE ClientCode = 'UIT-FO'");
+                db.ExecuteNonQuery("INSERT INTO OrdersBook (OrderID, ClientCode, Exchange, Scrip, InstrumentType, ExpiryDate, StrikePrice, OptionType) VALUES " +
+                    "('700201', 'UIT-FO', 'FONSE', 'NIFTY', 'FUTIDX', '28MAR2024', 0, ''), ('700202', 'UIT-FO', 'FONSE', 'NIFTY', 'OPTIDX', '28MAR2024', 22000, 'CE')");
+            }
+
+            // The trade filter with NSE futures and options ticked and a contract of the underlying chosen, with and without All;
+            // the filter form fills in the contract.
+            Hashtable filters = new Hashtable { { "UnderlyingSecurity", "NIFTY" }, { "ClientCode", "UIT-FO" } };
+            foreach (bool all in new[] { false, true })
+            {
+                string where = QueryBuilder.BuildQuery(" & NSEFut & NSEOpt", filters, true, true, all)
+                    .Replace("$Scrip$", "NIFTY").Replace("$ExpiryDate$", "28MAR2024").Replace("$StrikePrice$", "22000").Replace("$OptionType$", "CE");
+                using (DatabaseHelper db = new DatabaseHelper())
+                    Assert.Equal(2, Convert.ToInt32(db.ExecuteScalar("SELECT COUNT(*) FROM OrdersBookQuery WHERE " + where)));
+            }
+        }
+
+        [Fact]
         public void ConditionFieldsOfOneCategoryAreOnlyComparableValues()
         {
             ConditionField ltp = ConditionUtility.ConditionFields.Single(f => f.DisplayText == "Last Traded Price");
