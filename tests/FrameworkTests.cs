@@ -31,6 +31,91 @@ namespace EltaDor.Tests
             Assert.Equal("LOW", ExpressionEvaluator.ParseEquation("[{LTP}>200:HIGH:LOW]", quote));
         }
 
+        [Fact]
+        public void ExpressionEvaluatorReadsANumberBeforeAFieldAndKeepsLongNumbers()
+        {
+            QuotePacket quote = new QuotePacket(40, "2885", "RELIANCE", "RELIANCE INDUSTRIES", "NSE", "2885", "NSE!2885", "", "");
+            quote.setFieldValueAscii(StaticModel.QP_LTP, "100.5");
+
+            Assert.Equal("201.0000", ExpressionEvaluator.ParseEquation("{2*LTP}", quote));
+            Assert.Equal(1234567990.5, double.Parse(ExpressionEvaluator.ParseEquation("{1234567890+LTP}", quote)));
+        }
+
+        /// <summary>
+        /// A zero operand empties only its own cell of the columns 4068 to 4073, not the next one.
+        /// </summary>
+        [Fact]
+        public void ExpressionEvaluatorZeroRuleEmptiesOnlyTheCellWithTheZero()
+        {
+            QuotePacket quote = new QuotePacket(40, "2885", "RELIANCE", "RELIANCE INDUSTRIES", "NSE", "2885", "NSE!2885", "", "");
+            quote.setFieldValueAscii(StaticModel.QP_LTP, "100.5");
+
+            Assert.Equal("", ExpressionEvaluator.ParseEquation("{LTP*OpenInterest}", quote, 4068));
+            Assert.Equal(100.5, double.Parse(ExpressionEvaluator.ParseEquation("{LTP}", quote, 4069)));
+        }
+
+        /// <summary>A call option: underlying 42, strike 40, half a year to expiry</summary>
+        static QuotePacket CallOption(string ltp, string bid)
+        {
+            QuotePacket option = new QuotePacket(40, "41000", "RELIANCE", "RELIANCE 40 CE", "NSEFO", "41000", "NSEFO!41000", "", "");
+            ExternalFields lookUp = new ExternalFields("NSEFO", true);
+            lookUp.SetFieldValue("StrikePrice", "40");
+            lookUp.SetFieldValue("OptionType", "CE");
+            lookUp.SetFieldValue("SerExp", DateTime.Today.AddDays(183).ToString("dd-MMM-yyyy"));
+            option.LookUpObject = lookUp;
+            option.setFieldValueAscii(StaticModel.QP_UnderlyingPrice, "42");
+            option.setFieldValueAscii(StaticModel.QP_LTP, ltp);
+            option.setFieldValueAscii(StaticModel.QP_BidPrice, bid);
+            return option;
+        }
+
+        [Fact]
+        public void ExpressionEvaluatorOptionFieldsUseTheUnderlyingAndTheOptionPrice()
+        {
+            ConfigurationService.SetDataBaseProviderAndConnectionString();
+            double rate = PreferencesController.InterestRate, dividend = PreferencesController.Dividend;
+            PreferencesController.InterestRate = 10;
+            PreferencesController.Dividend = 0;
+            try
+            {
+                // worth 2 at expiry against a price of 1.5
+                Assert.Equal("Buy", ExpressionEvaluator.ParseEquation("SM$BuySellIndicator#EM$", CallOption("1.5", "1.5")));
+                // a bid of 4.76 is the textbook price at 20% volatility
+                Assert.Equal(20.0, double.Parse(ExpressionEvaluator.ParseEquation("SM$BuyVolatility#EM$", CallOption("5", "4.76"))), 0);
+                // 42 carried at 10% for 183 days: 42 * e^(0.1 * 183 / 365) = 44.16
+                Assert.Equal(44.16, double.Parse(ExpressionEvaluator.ParseEquation("{FairValue}", CallOption("42", "42"))), 2);
+            }
+            finally
+            {
+                PreferencesController.InterestRate = rate;
+                PreferencesController.Dividend = dividend;
+            }
+        }
+
+        [Fact]
+        public void ExpressionEvaluatorNormalDensityIsTheBellCurve()
+        {
+            QuotePacket quote = new QuotePacket(40, "2885", "RELIANCE", "RELIANCE INDUSTRIES", "NSE", "2885", "NSE!2885", "", "");
+            quote.setFieldValueAscii(StaticModel.QP_LTP, "102");
+
+            // the standard normal density at 2 is 0.054
+            Assert.Equal("0.0540", ExpressionEvaluator.ParseEquation("SM$ND#{LTP-100}EM$", quote));
+        }
+
+        /// <summary>
+        /// A tick alert of conditions joined by OR, as the security alert window writes it, holds
+        /// only when one of them does.
+        /// </summary>
+        [Fact]
+        public void TickAlertWithOrHoldsOnlyWhenAConditionDoes()
+        {
+            QuotePacket quote = new QuotePacket(40, "2885", "RELIANCE", "RELIANCE INDUSTRIES", "NSE", "2885", "NSE!2885", "", "");
+            quote.setFieldValueAscii(StaticModel.QP_LTP, "100.5");
+
+            Assert.Equal("FALSE", ExpressionEvaluator.TickParseEquation("$[{LTP} > 200:1:0] @ [{LTP} > 300:1:0] ", quote).ToUpper());
+            Assert.Equal("TRUE", ExpressionEvaluator.TickParseEquation("$[{LTP} > 100:1:0] @ [{LTP} > 300:1:0] ", quote).ToUpper());
+        }
+
         /// <summary>
         /// The column definitions as the program makes them at start (AppStart creates the internal
         /// ColumnMapper): the order columns and those of the ColumnDefinition table.
