@@ -175,5 +175,68 @@ namespace EltaDor.Tests
                     db.ExecuteNonQuery("DELETE FROM PreferencesSetting WHERE Exchange = 'FWTEST'");
             }
         }
+
+        /// <summary>Sets stored other preferences for a test and puts the schema's values back after it.</summary>
+        static void WithOtherPreferences(string[][] keyValues, System.Action load)
+        {
+            ConfigurationService.SetDataBaseProviderAndConnectionString();
+            string[] stored = new string[keyValues.Length];
+            using (DatabaseHelper db = new DatabaseHelper())
+                for (int i = 0; i < keyValues.Length; i++)
+                {
+                    stored[i] = Convert.ToString(db.ExecuteScalar("SELECT PreferenceValue FROM PreferencesSetting WHERE PreferenceType = 'OtherPreferences' AND PreferenceKey = '" + keyValues[i][0] + "'"));
+                    db.ExecuteNonQuery("UPDATE PreferencesSetting SET PreferenceValue = '" + keyValues[i][1] + "' WHERE PreferenceType = 'OtherPreferences' AND PreferenceKey = '" + keyValues[i][0] + "'");
+                }
+            try
+            {
+                load();
+            }
+            finally
+            {
+                using (DatabaseHelper db = new DatabaseHelper())
+                    for (int i = 0; i < keyValues.Length; i++)
+                        db.ExecuteNonQuery("UPDATE PreferencesSetting SET PreferenceValue = '" + stored[i] + "' WHERE PreferenceType = 'OtherPreferences' AND PreferenceKey = '" + keyValues[i][0] + "'");
+            }
+        }
+
+        /// <summary>The preferences window saves the equity LTP choice as True or False; the stored choice is what loads</summary>
+        [Fact]
+        public void UnderlyingPriceFromEquityLTPLoadsTheStoredChoice()
+        {
+            WithOtherPreferences(new[] { new[] { "UnderlyingPriceFromEquitieLTP", "False" } }, () =>
+            {
+                PreferencesController.IsUnderlyingPriceFromEquityLTP = true;
+                PreferencesController.GetPreferencesDetail();
+                Assert.False(PreferencesController.IsUnderlyingPriceFromEquityLTP);
+            });
+            WithOtherPreferences(new[] { new[] { "UnderlyingPriceFromEquitieLTP", "True" } }, () =>
+            {
+                PreferencesController.GetPreferencesDetail();
+                Assert.True(PreferencesController.IsUnderlyingPriceFromEquityLTP);
+            });
+        }
+
+        /// <summary>An afternoon expiry strategy start time, saved with its PM marker, loads as that afternoon time</summary>
+        [Fact]
+        public void ExpiryStrategyStartTimeKeepsAnAfternoonTime()
+        {
+            WithOtherPreferences(new[] { new[] { "ExpiryStrategyStartTime", "01/01/2000 02:30:00 PM" } }, () =>
+            {
+                PreferencesController.GetPreferencesDetail();
+                Assert.Equal(new TimeSpan(14, 30, 0), PreferencesController.ExpiryStrategyStartTime.TimeOfDay);
+            });
+        }
+
+        /// <summary>An other preference that does not read (a blank flag) is skipped, and the ones stored after it still load</summary>
+        [Fact]
+        public void OtherPreferencesAfterAnUnreadableOneStillLoad()
+        {
+            WithOtherPreferences(new[] { new[] { "IsIncludeUnderlying", "" }, new[] { "IsIncludeOther", "1" } }, () =>
+            {
+                PreferencesController.IsIncludeOther = false;
+                PreferencesController.GetPreferencesDetail();
+                Assert.True(PreferencesController.IsIncludeOther);
+            });
+        }
     }
 }
