@@ -394,5 +394,34 @@ namespace EltaDor.Tests
                     EltaDorApplication.DealerInfo.ExchangeList.Remove("NSE");
             }
         }
+
+        /// <summary>
+        /// Job 32: Contract Information finds a commodity contract by the symbol and kind typed in its picker, which names
+        /// no instrument type
+        /// </summary>
+        [Fact]
+        public void Job32_ContractInformationFindsAnMcxContractBySymbolAndKind()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                db.ExecuteNonQuery("INSERT INTO MCXScripMaster (Token, ShortName, CompanyName, ContractName, Scrip, Symbol, InstrumentName, ExpiryDate, StrikePrice, OptionType, LotSize) VALUES "
+                    + "(993401, 'J3GOLD', 'J3 GOLD', 'J3GOLD27FEBFUT', '993401', 'J3GOLD', 'FUTCOM', '2027/02/05', 0, 'XX', 1)");
+            CommContractInformationForm contract = MainMenu.Open<CommContractInformationForm>("mnucommcontractInformation");
+            try
+            {
+                Control picker = MarketJobTests.Find(contract, "securityUserControl1");
+                MarketJobTests.Find(picker, "cboExchange").Text = "MCX";
+                MarketJobTests.Find(picker, "txtSymbol").Text = "J3GOLD";
+                MarketJobTests.Find(picker, "txtSeries").Text = "FUTCOM";
+                ((Button)MarketJobTests.Find(picker, "btnGo")).PerformClick();
+                Assert.StartsWith("Security/Contract Information FOR MCX", contract.Text);
+                Assert.Contains("J3GOLD", contract.Text);
+            }
+            finally
+            {
+                contract.Close();
+                using (DatabaseHelper db = new DatabaseHelper())
+                    db.ExecuteNonQuery("DELETE FROM MCXScripMaster WHERE ShortName = 'J3GOLD'");
+            }
+        }
     }
 }
