@@ -423,5 +423,17 @@ namespace EltaDor.Tests
                     db.ExecuteNonQuery("DELETE FROM MCXScripMaster WHERE ShortName = 'J3GOLD'");
             }
         }
+
+        /// <summary>
+        /// Job 32: a profile made of a security list of 20000 tokens (queried 10000 at a time) holds its securities
+        /// </summary>
+        [Fact]
+        public void Job32_ProfileOf20000TokensHoldsItsSecurities()
+        {
+            string tokens = string.Join(",", Enumerable.Range(970000, 19999)) + ",993302";
+            EltaDor.Framework.Trading.ExternalFields[] scrips = LookUpService.PortfolioGetLookUpValue(new System.Collections.Generic.Dictionary<string, string> { { "NSEScripMaster", tokens } });
+            Assert.NotNull(scrips);
+            Assert.Contains(scrips, scrip => scrip.GetFieldValue("TOKEN").ToString() == "993302");
+        }
     }
 }
