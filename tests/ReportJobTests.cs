@@ -187,6 +187,18 @@ namespace EltaDor.Tests
             }
         }
 
+        [Fact]
+        public void CombinedNetPositionReadFirstListsTheFilteredClientsRowsOnly()
+        {
+            Db("DELETE FROM NetPosition WHERE ClientCode LIKE 'J4CNP%'",
+                "INSERT INTO NetPosition (ClientCode, TradingAccount, Exchange, Scrip, ISINCode, NetPositionType, BuyQty, BuyVal, SellQty, SellVal) VALUES "
+                + "('J4CNP1', 'TA1', 'NSE', 'RELIANCE', 'INE002A01018', 'Settlement', 10, 25000, 0, 0), "
+                + "('J4CNP2', 'TA1', 'NSE', 'TCS', 'INE467B01029', 'Settlement', 5, 20000, 0, 0)");
+            string[] clients = EltaDorApplication.ReportDataCache.GetData("COMBINEDNETPOSITION", "ClientCode = 'J4CNP1'", "")
+                .Select(r => r["ClientCode"].ToString()).Where(c => c.StartsWith("J4CNP")).ToArray();
+            Assert.Equal(new[] { "J4CNP1" }, clients);
+        }
+
         /// <summary>The J4 participants the gallery tab's grid is bound to</summary>
         static string[] Participants(Control report)
         {
