@@ -103,6 +103,24 @@ namespace EltaDor.Tests
             OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'J22C1' AND Status = 'ACCEPTED'");
         }
 
+        /// <summary>Job 1: with today's login log there but empty, the login still downloads the day's reports</summary>
+        [Fact]
+        public void LogOn_TodaysLoginLogEmpty_TheReportsStillDownload()
+        {
+            string log = System.IO.Path.Combine(Environment.CurrentDirectory, "Log", "LoggedIn_" + DateTime.Now.ToString("ddMMyyyy") + ".Log");
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(log));
+            System.IO.File.WriteAllText(log, "");
+            try
+            {
+                Assert.Equal(DialogResult.OK, Wait(LogOn("DEALER1", "pw")));
+                Assert.True(SpinWait.SpinUntil(() => MainForm.Called("SetBroadcastMessage(Report DownLoad Completed ...)"), Timeout), "report download");
+            }
+            finally
+            {
+                System.IO.File.Delete(log);
+            }
+        }
+
         /// <summary>The trading server drops and comes back: the terminal logs in again by itself and its orders go through again</summary>
         [Fact]
         public void TradingServerBack_TheTerminalLogsInAgain()
