@@ -121,6 +121,27 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>Job 1: the login log is written under the working folder, where the next login reads it, though the program lies elsewhere</summary>
+        [Fact]
+        public void LoginLog_WrittenUnderTheWorkingFolder()
+        {
+            Assert.Equal(DialogResult.OK, Wait(LogOn("DEALER1", "pw")));
+            string home = Environment.CurrentDirectory;
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j1log" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(dir);
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                new EventLogger().CreateLoggedInLog();
+                Assert.Equal("DEALER1", System.IO.File.ReadAllLines(System.IO.Path.Combine(dir, "Log", "LoggedIn_" + DateTime.Now.ToString("ddMMyyyy") + ".Log"))[0]);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = home;
+                System.IO.Directory.Delete(dir, true);
+            }
+        }
+
         /// <summary>The trading server drops and comes back: the terminal logs in again by itself and its orders go through again</summary>
         [Fact]
         public void TradingServerBack_TheTerminalLogsInAgain()
