@@ -647,6 +647,21 @@ namespace EltaDor.Framework.Services
             return res;
         }
         /// <summary>
+        /// Reads the whole response body; the reader, stream and response are closed even when
+        /// reading throws.
+        /// </summary>
+        private string ReadResponse(HttpWebResponse httpResponse)
+        {
+            using (httpResponse)
+            {
+                dataStream = httpResponse.GetResponseStream();
+                using (StreamReader reader = new StreamReader(dataStream))
+                {
+                    return reader.ReadToEnd();
+                }
+            }
+        }
+        /// <summary>
         /// Returns a response from an HTTP Web request
         /// </summary>
         public string GetResponseAfterDecompress()
@@ -669,17 +684,7 @@ namespace EltaDor.Framework.Services
                 //Gets the response status message
                 Status = httpResponse.StatusDescription;
 
-                using (httpResponse)
-                {
-                    dataStream = httpResponse.GetResponseStream();
-                    using (StreamReader reader = new StreamReader(dataStream))
-                    {
-                        strResult = reader.ReadToEnd();
-                        reader.Close();
-                    }
-                    dataStream.Close();
-                    httpResponse.Close();
-                }
+                strResult = ReadResponse(httpResponse);
                 strResult1 = UncompressData(strResult);
             }
             catch (WebException ex)
@@ -746,17 +751,7 @@ namespace EltaDor.Framework.Services
                     //Gets the response status message
                     Status = httpResponse.StatusDescription;
 
-                    using (httpResponse)
-                    {
-                        dataStream = httpResponse.GetResponseStream();
-                        using (StreamReader reader = new StreamReader(dataStream))
-                        {
-                            resStr = reader.ReadToEnd();
-                            reader.Close();
-                        }
-                        dataStream.Close();
-                        httpResponse.Close();
-                    }
+                    resStr = ReadResponse(httpResponse);
                 }
                 catch (WebException ex)
                 {
@@ -820,17 +815,7 @@ namespace EltaDor.Framework.Services
                     //Gets the response status message
                     Status = httpResponse.StatusDescription;
 
-                    using (httpResponse)
-                    {
-                        dataStream = httpResponse.GetResponseStream();
-                        using (StreamReader reader = new StreamReader(dataStream))
-                        {
-                            resStr = reader.ReadToEnd();
-                            reader.Close();
-                        }
-                        dataStream.Close();
-                        httpResponse.Close();
-                    }
+                    resStr = ReadResponse(httpResponse);
                 }
                 catch (WebException ex)
                 {
