@@ -291,8 +291,6 @@ namespace EltaDor.UI.Utility
 
                 // Write the text
                 _textNormal = String.Format("Page {0} of {1}", _pageNo, PrinterSettings.MaximumPage);
-                _fontNormal.Dispose();
-                _fontNormal = new System.Drawing.Font(_grid.Font.Name, 10);
                 ev.Graphics.DrawString(_textNormal, _fontNormal, Brushes.Black, new RectangleF(_left, _top - 40, _width, _height), _format);
                 _fontNormal.Dispose();
                 _fontUnderline.Dispose();
@@ -468,21 +466,14 @@ namespace EltaDor.UI.Utility
 
                     }
 
-                    _gridPrintDocument.Dispose();
-                    _hostForm.Controls.Remove(_grid);
-                    _gridHelper.UnwireGrid();
-                    _grid.Dispose();
-                    _hostForm.Dispose();
-
                 }
-                catch
+                finally
                 {
                     _gridPrintDocument.Dispose();
                     _hostForm.Controls.Remove(_grid);
                     _gridHelper.UnwireGrid();
                     _grid.Dispose();
                     _hostForm.Dispose();
-                    throw;
                 }
             }
             catch (Exception ex)
