@@ -129,7 +129,7 @@ namespace  EltaDor.Framework.Services
                         {
                             // Fields are joined with commas; a value that contains a comma, a
                             // quote or a newline is wrapped in quotes.
-                            var fields = dr.ItemArray.Select(field => { string s = field.ToString(); return s.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0 ? "\"" + s.Replace("\"", "\"\"") + "\"" : s; });
+                            var fields = dr.ItemArray.Select(CsvField);
                             dataText.AppendLine(string.Join(",", fields));
                         }
 
@@ -158,7 +158,7 @@ namespace  EltaDor.Framework.Services
                         //write sorted rows
                         foreach (DataRow dr in dt.Rows)
                         {
-                            var fields = dr.ItemArray.Select(field => { string s = field.ToString(); return s.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0 ? "\"" + s.Replace("\"", "\"\"") + "\"" : s; });
+                            var fields = dr.ItemArray.Select(CsvField);
                             dataText.AppendLine(string.Join(",", fields));
                         }
                         File.WriteAllText(fileName, dataText.ToString());
@@ -188,7 +188,7 @@ namespace  EltaDor.Framework.Services
                         //write sorted rows
                         foreach (DataRow dr in dt.Rows)
                         {
-                            var fields = dr.ItemArray.Select(field => { string s = field.ToString(); return s.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0 ? "\"" + s.Replace("\"", "\"\"") + "\"" : s; });
+                            var fields = dr.ItemArray.Select(CsvField);
                             dataText.AppendLine(string.Join(",", fields));
                         }
                         File.WriteAllText(fileName, dataText.ToString());
@@ -215,7 +215,7 @@ namespace  EltaDor.Framework.Services
                         //write sorted rows
                         foreach (DataRow dr in dt.Rows)
                         {
-                            var fields = dr.ItemArray.Select(field => { string s = field.ToString(); return s.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0 ? "\"" + s.Replace("\"", "\"\"") + "\"" : s; });
+                            var fields = dr.ItemArray.Select(CsvField);
                             dataText.AppendLine(string.Join(",", fields));
                         }
 
@@ -233,6 +233,15 @@ namespace  EltaDor.Framework.Services
             }
             catch
             { }
+        }
+        /// <summary>
+        /// A field's text for a csv line: text holding a comma, a quote or a newline is wrapped in
+        /// quotes, with its quotes doubled.
+        /// </summary>
+        private static string CsvField(object field)
+        {
+            string s = field.ToString();
+            return s.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0 ? "\"" + s.Replace("\"", "\"\"") + "\"" : s;
         }
         #region Delete files
         private void DeleteOldCSVFile()
