@@ -767,7 +767,7 @@ namespace EltaDor.Framework.Services
                                         string strExpiryMonth = mappedKeyParent[1].Substring(0, (mappedKeyParent[1]).IndexOf("-"));//2009-12-3W
                                         // Takes everything after the first "-". For "07-17W"
                                         // this gives "17W".
-                                        string _monthValue = mappedKeyParent[1].Substring((mappedKeyParent[1]).IndexOf("-") + 1, (mappedKeyParent[1].Length - (mappedKeyParent[1]).IndexOf("-") - 1));// IF the key for week 07-17W
+                                        string _monthValue = mappedKeyParent[1].Substring((mappedKeyParent[1]).IndexOf("-") + 1);// IF the key for week 07-17W
                                         string _orgMonthValue = strExpiryMonth;
                                         if (ISNumeric(_orgMonthValue))
                                         {
@@ -802,7 +802,7 @@ namespace EltaDor.Framework.Services
                                         string strExpiryMonth = mappedKeyParent[1].Substring(0, (mappedKeyParent[1]).IndexOf("-"));//2009-12-3W
                                         // Same cut after the first "-" as the futures branch
                                         // above.
-                                        string _monthValue = mappedKeyParent[1].Substring((mappedKeyParent[1]).IndexOf("-") + 1, (mappedKeyParent[1].Length - (mappedKeyParent[1]).IndexOf("-") - 1));// IF the key for week 07-17W
+                                        string _monthValue = mappedKeyParent[1].Substring((mappedKeyParent[1]).IndexOf("-") + 1);// IF the key for week 07-17W
                                         string _orgMonthValue = strExpiryMonth;
                                         if (ISNumeric(_orgMonthValue))
                                         {
