@@ -131,8 +131,7 @@ namespace EltaDor.Framework.Controllers
                                         // The stripped value is written back into the row, so the
                                         // table itself is changed and a later pass sees the value
                                         // without AM/PM.
-                                        bool _isPM = _dr["PreferenceValue"].ToString().Contains("PM");
-                                        bool _isAM = _dr["PreferenceValue"].ToString().Contains("AM");
+                                        string _storedTime = _dr["PreferenceValue"].ToString();
                                         _dr["PreferenceValue"] = _dr["PreferenceValue"].ToString().Replace("PM", "").Replace("AM", "").Trim();
                                         string[] _time = _dr["PreferenceValue"].ToString().Split(':');
                                         // After AM/PM is removed, the hour is taken as the second
@@ -142,12 +141,7 @@ namespace EltaDor.Framework.Controllers
                                         // 9:15 today. A bare "9:15" has no second token and
                                         // throws, skipping this row. The AM/PM marker is noted
                                         // before removal, so "2:30 PM" gives 14:30.
-                                        int _hour = Convert.ToInt32(_time[0].Split(' ')[1]);
-                                        if (_isPM && _hour < 12)
-                                            _hour += 12;
-                                        else if (_isAM && _hour == 12)
-                                            _hour = 0;
-                                        ExpiryStrategyStartTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, _hour, Convert.ToInt32(_time[1]), 0);
+                                        ExpiryStrategyStartTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, TwentyFourHour(Convert.ToInt32(_time[0].Split(' ')[1]), _storedTime), Convert.ToInt32(_time[1]), 0);
                                         break;
                                     case "MarketWatchScripSearchDelayTime":
                                         _marketWatchScripSearchDelayTime = Convert.ToInt32(_dr["PreferenceValue"]);
@@ -525,6 +519,19 @@ namespace EltaDor.Framework.Controllers
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message, "EltaDor");
             }
+        }
+
+        /// <summary>
+        /// The 24-hour hour of a stored 12-hour time: the hour read from it, moved by its AM/PM
+        /// marker, so "2:30 PM" gives 14 and "12:10 AM" gives 0.
+        /// </summary>
+        public static int TwentyFourHour(int hour, string storedTime)
+        {
+            if (storedTime.Contains("PM") && hour < 12)
+                return hour + 12;
+            if (storedTime.Contains("AM") && hour == 12)
+                return 0;
+            return hour;
         }
 
         #endregion

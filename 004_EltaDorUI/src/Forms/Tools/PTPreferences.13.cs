@@ -8,6 +8,7 @@ using Syncfusion.GridHelperClasses;
 using EltaDor.UI.Utility;
 
 using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
 using EltaDor.Utility;
 
 namespace EltaDor.UI.Forms.Tools
@@ -153,8 +154,7 @@ namespace EltaDor.UI.Forms.Tools
                                     case "ExpiryStrategyStartTime":
                                         // Writing back into the row changes the caller's DataTable
                                         // as well as the value parsed here.
-                                        bool isPM = dr["PreferenceValue"].ToString().Contains("PM");
-                                        bool isAM = dr["PreferenceValue"].ToString().Contains("AM");
+                                        string storedTime = dr["PreferenceValue"].ToString();
                                         dr["PreferenceValue"] = dr["PreferenceValue"].ToString().Replace("PM", "").Replace("AM", "").Trim();
                                         string[] time = dr["PreferenceValue"].ToString().Split(':');
                                         // The hour is read from the second space-separated token
@@ -164,12 +164,7 @@ namespace EltaDor.UI.Forms.Tools
                                         // stripped, so the hour is 9 and the minute 30. The AM/PM
                                         // marker is noted before removal, so "x 2:15 PM" gives
                                         // 14:15. The picker date is always set to today.
-                                        int hour = Convert.ToInt32(time[0].Split(' ')[1]);
-                                        if (isPM && hour < 12)
-                                            hour += 12;
-                                        else if (isAM && hour == 12)
-                                            hour = 0;
-                                        ExpiryStrategyStartTimePicker.Value = new DateTime(System.DateTime.Now.Year, System.DateTime.Now.Month, System.DateTime.Now.Day, hour, Convert.ToInt32(time[1]), 0);
+                                        ExpiryStrategyStartTimePicker.Value = new DateTime(System.DateTime.Now.Year, System.DateTime.Now.Month, System.DateTime.Now.Day, PreferencesController.TwentyFourHour(Convert.ToInt32(time[0].Split(' ')[1]), storedTime), Convert.ToInt32(time[1]), 0);
                                         break;
                                     case "DynamicUpdateInTheMoneyOnContractFeed":
                                         // 1 means the same contract feed and 2 means both feeds.
