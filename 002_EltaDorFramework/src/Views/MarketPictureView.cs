@@ -319,16 +319,27 @@ namespace EltaDor.Framework.Views
                 _time = Convert.ToDateTime(_time).AddSeconds(3);
                 _Scrip =   exchange + _quotePacket.Umc.ToString();
                 AsyncCallGetNetPositionDataAndPrepareUpdate del = new AsyncCallGetNetPositionDataAndPrepareUpdate(GetNetPositionDataAndPrepareUpdate);
-                // The net position fetch runs on a thread pool thread through the delegate's
-                // BeginInvoke. PrepareUpdate then marshals the binding back to the form thread,
-                // and EndInvoke is never called.
+                // The delegate's BeginInvoke starts on a thread pool thread, which passes the net
+                // position fetch and the binding to the form thread. EndInvoke is never called.
                 del.BeginInvoke(_quotePacket.Umc, exchange, null, null);
             }
         }
 
         private void GetNetPositionDataAndPrepareUpdate(string umc, string exchange)
         {
-            GetNetPositionData(umc, exchange);
+            Form form = _form;
+            if (form != null && form.InvokeRequired)
+            {
+                if (!form.IsDisposed)
+                    form.BeginInvoke(new AsyncCallGetNetPositionDataAndPrepareUpdate(GetNetPositionDataAndPrepareUpdate), new Object[] { umc, exchange });
+                return;
+            }
+            try
+            {
+                GetNetPositionData(umc, exchange);
+            }
+            catch
+            { }
             PrepareUpdate();
         }
 
@@ -590,9 +601,9 @@ namespace EltaDor.Framework.Views
                                     }
                                 }
 
-                                // In auction mode every Calculate column ends with continue, so
-                                // BindDataToControl is never reached for them and their controls
-                                // are not updated.
+                                // In auction mode Calculate columns are bound within this block
+                                // and end with continue, so the column type formatting below is
+                                // skipped for them.
                                 if (dpString != null && cd.Expression == "{AUCTIONLTQ}  @  {AUCTIONLTP}")
                                 {
                                     if (_quotePacket == null)
@@ -602,16 +613,16 @@ namespace EltaDor.Framework.Views
                                     if (string.IsNullOrEmpty(_quotePacket.getFieldValue("AUCTIONLTQ")))
                                     {
                                         dpString = string.Empty;
+                                        BindDataToControl(_quoteFieldMap[tag], dpString);
                                         continue;
                                     }
                                     stringLength = dpString.Length;
                                     findIndex = dpString.IndexOf("@");
                                     decimalValue = dpString.Substring(findIndex + 1, (stringLength - findIndex) - 1);
 
-                                    if (decimalValue.IndexOf(".") >= 0 || exchange == "CDNSE" || exchange == "MCXSX" || exchange.Equals("CDBSE"))
-                                        continue;
-
-                                    dpString += ".00";
+                                    if (!(decimalValue.IndexOf(".") >= 0 || exchange == "CDNSE" || exchange == "MCXSX" || exchange.Equals("CDBSE")))
+                                        dpString += ".00";
+                                    BindDataToControl(_quoteFieldMap[tag], dpString);
                                     continue;
 
                                 }
@@ -637,6 +648,7 @@ namespace EltaDor.Framework.Views
 
                                     value1 = ttvValue.ToString("0.00");
                                     dpString = value1;
+                                    BindDataToControl(_quoteFieldMap[tag], dpString);
                                     continue;
                                 }
                                 else if (cd.ColumnType == ColumnType.Number && cd.Key != null && cd.Key.Equals("TTQ"))
@@ -647,14 +659,16 @@ namespace EltaDor.Framework.Views
                                         Decimal dpValue = Convert.ToDecimal(dpString);
                                         long TtqVol = Convert.ToInt64(dpValue);
                                         dpString = TtqVol.ToString();
-                                        continue;
                                     }
                                     catch
-                                    { continue; }
+                                    { }
+                                    BindDataToControl(_quoteFieldMap[tag], dpString);
+                                    continue;
 
                                 }
                                 else
                                 {
+                                    BindDataToControl(_quoteFieldMap[tag], dpString);
                                     continue;
                                 }
                             }
@@ -1704,11 +1718,11 @@ namespace EltaDor.Framework.Views
                                             }
                                             else
                                             {
-                                                // This condition is true for every exchange other
-                                                // than CDNSE. A non-empty value that failed ISDouble
-                                                // is converted again here, and if it throws, the
-                                                // empty catch stops binding the remaining fields.
-                                                if (value1 != null && ((exchange != "CDNSE" || exchange.Equals("CDBSE")) && !value1.Equals(string.Empty)))
+                                                // This condition is true only for CDNSE and CDBSE.
+                                                // A non-empty value that failed ISDouble is converted
+                                                // again here, and if it throws, the empty catch stops
+                                                // binding the remaining fields.
+                                                if (value1 != null && ((exchange == "CDNSE" || exchange.Equals("CDBSE")) && !value1.Equals(string.Empty)))
                                                 {
                                                     double dblValue = System.Convert.ToDouble(value1);
                                                     dpString = dblValue.ToString("0.00");
@@ -2131,8 +2145,8 @@ namespace EltaDor.Framework.Views
         /// <returns>Image</returns>
         private Image GetImage(Image trendImage, ImageAttributes iaTrend)
         {
-            // The 1x1 bitmap is returned as is when trendImage is null. The first Graphics is only
-            // disposed if trendImage is null, because the variable is replaced on the next path.
+            // The 1x1 bitmap is returned as is when trendImage is null. Otherwise the first
+            // Graphics and the 1x1 bitmap are disposed once the sized copy is made.
             Bitmap trendImageBitmap = new Bitmap(1, 1);
             Graphics trendImageGraphics = Graphics.FromImage(trendImageBitmap);
 
@@ -2147,7 +2161,10 @@ namespace EltaDor.Framework.Views
                     // The new bitmap is created at the source image size, and the source is then
                     // drawn into it through the colour matrix, so the recoloured result keeps the
                     // original dimensions.
-                    trendImageBitmap = new Bitmap(trendImageBitmap, new Size(width, height));
+                    Bitmap smallBitmap = trendImageBitmap;
+                    trendImageGraphics.Dispose();
+                    trendImageBitmap = new Bitmap(smallBitmap, new Size(width, height));
+                    smallBitmap.Dispose();
                     trendImageGraphics = Graphics.FromImage(trendImageBitmap);
 
                     trendImageGraphics.DrawImage(trendImage, rect, 0, 0, trendImage.Width, trendImage.Height, GraphicsUnit.Pixel, iaTrend);
