@@ -383,6 +383,7 @@ namespace EltaDor.Framework.Views
                 _tickTradeFilter = _tickerTradeFilter;
                 foreach (DataRow row in _tickerTrade.Rows)
                 {
+                    qoute = string.Empty;
                     string exchange = Convert.ToString(row["Exchange"]);
                     // Currency exchanges round prices to 4 decimals, others to 2, for example
                     // 74.123456 shows as 74.1235 and 1520.456 as 1520.46.
@@ -429,8 +430,7 @@ namespace EltaDor.Framework.Views
                         qoute = Convert.ToString(row["InstrumentName"]) + " " + Convert.ToString(row["SymbolScripID"]) + " " + expDate;
 
                     }
-                    // qoute is not reset for each row, so a row that sets no label repeats the
-                    // previous row's label.
+                    // qoute is reset for each row, so a row that sets no label is not drawn.
                     if (!string.IsNullOrEmpty(qoute))
                     {
                         Image tickerImage = CreateBitMapImage(qoute, tradeString, trend);
@@ -545,7 +545,10 @@ namespace EltaDor.Framework.Views
                 SizeF oSizeDn = oGraphics.MeasureString(upText + downText, oFont);
                 System.Drawing.Rectangle iRectBoxDst = new Rectangle((int)oSizeDn.Width, 0, trendImage.Width,_ticker.Height);
 
-                bmpTemp = new Bitmap(bmpTemp, new Size(iWidth, _ticker.Height));
+                Bitmap bmpSmall = bmpTemp;
+                bmpTemp = new Bitmap(bmpSmall, new Size(iWidth, _ticker.Height));
+                oGraphics.Dispose();
+                bmpSmall.Dispose();
                 oGraphics = Graphics.FromImage(bmpTemp);
                 oGraphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
                 oGraphics.DrawString(upText, oFont, oBrush, 0, 0);
@@ -564,6 +567,7 @@ namespace EltaDor.Framework.Views
             {
                 oGraphics.Dispose();
                 oBrush.Dispose();
+                trendImage.Dispose();
             }
         }
 
