@@ -652,10 +652,13 @@ namespace EltaDor.Framework.Views
                         if (_viewColumnProfile.SortOn != null && _viewColumnProfile.SortOn.Key != null && _viewColumnProfile.SortOn.Key.Length > 0)
                         {
                             _sortColumnIndex = _viewColumnProfile.SelectedColumnList.IndexOf(_viewColumnProfile.SortOn.Key);
+                            if (_sortColumnIndex < 0)
+                                _sortColumnIndex = _viewColumnProfile.SelectedColumnList.IndexOf("SEREXP");
                         }
-                        // When the sort column index is 0, the derivative watch falls back to
-                        // sorting on SEREXP.
-                        if (_sortColumnIndex == 0)
+                        // When no sort key is saved and the sort column index is 0, or the saved
+                        // key is not among the selected columns, the derivative watch falls back
+                        // to sorting on SEREXP.
+                        else if (_sortColumnIndex == 0)
                         {
                             _sortColumnIndex = _viewColumnProfile.SelectedColumnList.IndexOf("SEREXP");
                         }
