@@ -361,6 +361,7 @@ namespace EltaDor.Framework.Views
             }
             catch
             {
+                throw;
             }
         }
 
@@ -374,6 +375,10 @@ namespace EltaDor.Framework.Views
             {
                 DataTable bulkOrderDT = EltaDorApplication.ReportDataCache.GetDataTable("BulkOrder");
                 ArrayList availableColumns = SelectedColumns;
+                if (bulkOrderDT == null)
+                {
+                    return;
+                }
                 DataRow dataRowValues = bulkOrderDT.NewRow();
                 if (bulkOrderDT != null)
                 {
@@ -434,6 +439,10 @@ namespace EltaDor.Framework.Views
             {
                 DataTable bulkOrderDT = EltaDorApplication.ReportDataCache.GetDataTable("BulkOrder");
                 ArrayList availableColumns = SelectedColumns;
+                if (bulkOrderDT == null)
+                {
+                    return;
+                }
                 DataRow dataRowValues = bulkOrderDT.NewRow();
 
                 if (bulkOrderDT != null)
@@ -958,7 +967,7 @@ namespace EltaDor.Framework.Views
                 // The last-used column layout is saved only when columns are selected and the view
                 // is not one of the fixed-layout views listed.
                 if ((PreferencesController.IsLastUsed == true && ViewColumnProfile.SelectedColumnList.Count > 0)
-                && !Name.Equals("BESTBIDOFFER") && Name != "BESTBUYSELL2" && Name != "BESTBUYSELL" && !Name.Equals("SQUAREOFFANDWITHDRAW") && !Name.Equals("BULKORDERS"))
+                && Name != null && !Name.Equals("BESTBIDOFFER") && Name != "BESTBUYSELL2" && Name != "BESTBUYSELL" && !Name.Equals("SQUAREOFFANDWITHDRAW") && !Name.Equals("BULKORDERS"))
                 {
                     ColumnProfile.SaveLastUsedProfile(this.Name, ViewColumnProfile);
                 }
@@ -1001,7 +1010,7 @@ namespace EltaDor.Framework.Views
                     case "RS":
                         {
                             EltaDorApplication.WatchController.RemoveView(this);
-                            if (!Name.ToUpper().Equals("STATICDC"))
+                            if (Name == null || !Name.ToUpper().Equals("STATICDC"))
                             {
                                 if (_form.Text.Equals("Integrated Net Position") || _form.Text.Equals("My Net Position"))
                                 {
