@@ -148,26 +148,32 @@ namespace EltaDor.Framework.Views
             {
                 QuotePacket objQpack;
                 bool Hassegment;
-                // Any exception, including a non-numeric LTP, BIDPRICE or OFFERPRICE, ends the
-                // whole loop, so scrips after the failing one are not updated.
+                // An exception for one scrip, including a non-numeric LTP, BIDPRICE or
+                // OFFERPRICE, skips only that scrip; the remaining scrips are still updated.
                 foreach (var singleScrip in mapkeys)
                 {
-                    objQpack = EltaDorApplication.WatchController.GetQuotePacket((TradingObject)null, singleScrip[0], singleScrip[1], singleScrip[2], singleScrip[3], singleScrip[4]);
-
-                    // Only a quote with a non-empty, non-zero LTP updates the net position; a
-                    // missing or zero LTP leaves the stored price as it was.
-                    if (objQpack != null && !string.IsNullOrEmpty(objQpack.getFieldValue("LTP")) && Convert.ToDouble(objQpack.getFieldValue("LTP")) != 0) 
+                    try
                     {
-                        Hassegment = false;
-                        // A tilde in the DFCScripCode sets the segment flag passed to
-                        // UpdateNetPosition.
-                        if (singleScrip[1].Contains("~"))
+                        objQpack = EltaDorApplication.WatchController.GetQuotePacket((TradingObject)null, singleScrip[0], singleScrip[1], singleScrip[2], singleScrip[3], singleScrip[4]);
+
+                        // Only a quote with a non-empty, non-zero LTP updates the net position; a
+                        // missing or zero LTP leaves the stored price as it was.
+                        if (objQpack != null && !string.IsNullOrEmpty(objQpack.getFieldValue("LTP")) && Convert.ToDouble(objQpack.getFieldValue("LTP")) != 0) 
                         {
-                            Hassegment = true;
+                            Hassegment = false;
+                            // A tilde in the DFCScripCode sets the segment flag passed to
+                            // UpdateNetPosition.
+                            if (singleScrip[1].Contains("~"))
+                            {
+                                Hassegment = true;
+                            }
+                            // The position is matched on UMC and exchange. A BIDPRICE or OFFERPRICE
+                            // that is null converts to 0, while an empty one throws.
+                            EltaDorApplication.ReportDataCache.UpdateNetPosition(singleScrip[2], Convert.ToDouble(objQpack.getFieldValue("LTP")), singleScrip[0], Hassegment, Convert.ToDouble(objQpack.getFieldValue("BIDPRICE")),Convert.ToDouble(objQpack.getFieldValue("OFFERPRICE")));                        
                         }
-                        // The position is matched on UMC and exchange. A BIDPRICE or OFFERPRICE
-                        // that is null converts to 0, while an empty one throws.
-                        EltaDorApplication.ReportDataCache.UpdateNetPosition(singleScrip[2], Convert.ToDouble(objQpack.getFieldValue("LTP")), singleScrip[0], Hassegment, Convert.ToDouble(objQpack.getFieldValue("BIDPRICE")),Convert.ToDouble(objQpack.getFieldValue("OFFERPRICE")));                        
+                    }
+                    catch
+                    {
                     }
                 }
             }
