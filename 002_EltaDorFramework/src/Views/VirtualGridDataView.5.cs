@@ -91,7 +91,7 @@ namespace EltaDor.Framework.Views
             }
 
             ColumnDefinition columnDevifnition = null;
-            int colIndexImp = 0;
+            int colIndexImp = -1;
 
             if (_form.Name.Equals("OptionsWatch"))
             {
@@ -152,10 +152,9 @@ namespace EltaDor.Framework.Views
                     cellValue = _ltpFromHistory.ToString();
                 }
             }
-            // colIndexImp is only set when the substituted column is not the first one. An
-            // implied-volatility column at data column 0 leaves colIndexImp at 0, and this
-            // BUY/SELL step is skipped.
-            if (colIndexImp > 0)
+            // colIndexImp is only set when the implied-volatility column was substituted, in which
+            // case this BUY/SELL step runs.
+            if (colIndexImp >= 0)
             {
                 // buySell holds the theoretical value. Example: theoretical 12.5 against LTP 10
                 // gives "BUY", against LTP 15 gives "SELL", and equal values give an empty cell. A
@@ -184,8 +183,8 @@ namespace EltaDor.Framework.Views
                 }
                 // The original column is restored so that alignment, colour and the options-watch
                 // styling further down use the implied-volatility definition, not the LTP one.
-                colIndex = colIndexImp;
-                columnDevifnition = ((ColumnDefinition)_viewColumnProfile.AvailableColumnList[colIndex]);
+                columnDevifnition = ((ColumnDefinition)_viewColumnProfile.SelectedColumnList[colIndexImp]);
+                colIndex = _viewColumnProfile.AvailableColumnList.IndexOf(columnDevifnition);
             }
             if (columnDevifnition.ColumnType != ColumnType.Image && columnDevifnition.ColumnType != ColumnType.EqualImage)
             {
@@ -433,10 +432,9 @@ namespace EltaDor.Framework.Views
                         if (!string.IsNullOrEmpty(cellValue) && Convert.ToDouble(cellValue) > 0)
                         {
                             // The configured list holds RGB triples in this order: profit back,
-                            // profit fore, loss back, loss fore. With fewer than 5 values the grey
-                            // and green defaults are used. With exactly 5, index 5 is out of
-                            // range, and the empty catch then leaves the cell uncoloured.
-                            if (ConfigurationService.M2MBPLColor.Count < 5)
+                            // profit fore, loss back, loss fore. With fewer than 6 values the grey
+                            // and green defaults are used.
+                            if (ConfigurationService.M2MBPLColor.Count < 6)
                             {
                             gridStyleInfo.BackColor = System.Drawing.Color.FromArgb(225, 225, 225);
                             gridStyleInfo.TextColor = System.Drawing.Color.FromArgb(0, 125, 0);
@@ -449,10 +447,9 @@ namespace EltaDor.Framework.Views
                     }
                         else if (!string.IsNullOrEmpty(cellValue) && Convert.ToDouble(cellValue) < 0)
                     {
-                            // The loss colours need indexes 6 to 11. A list of 10 or 11 values
-                            // reaches the configured branch and fails inside the empty catch, just
-                            // as the profit branch does.
-                            if (ConfigurationService.M2MBPLColor.Count < 10)
+                            // The loss colours need indexes 6 to 11. A shorter list uses the grey
+                            // and red defaults.
+                            if (ConfigurationService.M2MBPLColor.Count < 12)
                             {
                             gridStyleInfo.BackColor = System.Drawing.Color.FromArgb(225, 225, 225);
                             gridStyleInfo.TextColor = System.Drawing.Color.FromArgb(125, 0, 0);
@@ -541,7 +538,7 @@ namespace EltaDor.Framework.Views
             }
 
             // The first data column gets black text when a row header is shown.
-            if (CanShowRowHeader && colIndex == 0)
+            if (CanShowRowHeader && columnDevifnition.Equals(_viewColumnProfile.SelectedColumnList[0]))
             {
                 gridStyleInfo.TextColor = Color.Black;
             }
@@ -596,13 +593,11 @@ namespace EltaDor.Framework.Views
                             }
                         }
                     }
-                    // The rounding only changes a local variable and then returns. As a result the
-                    // %CHANGE cell skips the heat-map and symbol styling below, and its value
-                    // stays unrounded.
+                    // The %CHANGE cell shows its value rounded to two decimals.
                     if (columnDevifnition.Key == "%CHANGE" && cellValue != "")
                     {
                         cellValue = System.Math.Round(Convert.ToDecimal(cellValue), 2).ToString();
-                        return;
+                        gridStyleInfo.CellValue = cellValue;
                     }
                 }
                 catch
