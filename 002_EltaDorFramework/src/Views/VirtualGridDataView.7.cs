@@ -2,6 +2,7 @@
 
 using System;
 using System.Data;
+using System.Globalization;
 using System.ComponentModel;
 using System.Drawing;
 using System.Xml.Serialization;
@@ -478,22 +479,22 @@ namespace EltaDor.Framework.Views
                     {
                         // When the config key is present but empty, net position reports are
                         // forced to sort by "NET QTY" in descending order. If "NET QTY" is not
-                        // selected, IndexOf gives -1 and the indexer throws.
-                        if (reportName.Contains("Netposition^DAILYINTEGRATED^") && ConfigurationService.NewFunctionality.ContainsKey("OrderbyPosition") && string.IsNullOrEmpty(ConfigurationService.NewFunctionality["OrderbyPosition"]))
+                        // selected, the sort column from the report name is used instead.
+                        if (reportName.Contains("Netposition^DAILYINTEGRATED^") && ConfigurationService.NewFunctionality.ContainsKey("OrderbyPosition") && string.IsNullOrEmpty(ConfigurationService.NewFunctionality["OrderbyPosition"]) && ViewColumnProfile.SelectedColumnList.Contains("NET QTY"))
                         {
                             ViewColumnProfile.SortOn = ViewColumnProfile.SelectedColumnList[ViewColumnProfile.SelectedColumnList.IndexOf("NET QTY")] as ColumnDefinition;
                             ViewColumnProfile.IsAscending = false;
                             sortColumnDef = ViewColumnProfile.SortOn;
                             sortOrder = "Descending";
                         }
-                        else if (reportName.Contains("Netposition^SELFNETPOSITIONQUERY^") && ConfigurationService.NewFunctionality.ContainsKey("OrderbyMyPosition") && string.IsNullOrEmpty(ConfigurationService.NewFunctionality["OrderbyMyPosition"]))
+                        else if (reportName.Contains("Netposition^SELFNETPOSITIONQUERY^") && ConfigurationService.NewFunctionality.ContainsKey("OrderbyMyPosition") && string.IsNullOrEmpty(ConfigurationService.NewFunctionality["OrderbyMyPosition"]) && ViewColumnProfile.SelectedColumnList.Contains("NET QTY"))
                         {
                             ViewColumnProfile.SortOn = ViewColumnProfile.SelectedColumnList[ViewColumnProfile.SelectedColumnList.IndexOf("NET QTY")] as ColumnDefinition;
                             ViewColumnProfile.IsAscending = false;
                             sortColumnDef = ViewColumnProfile.SortOn;
                             sortOrder = "Descending";
                         }
-                        else if (reportName.Contains("CombinedNetposition^COMBINEDNETPOSITION^") && ConfigurationService.NewFunctionality.ContainsKey("OrderbyCombinePosition") && string.IsNullOrEmpty(ConfigurationService.NewFunctionality["OrderbyCombinePosition"]))
+                        else if (reportName.Contains("CombinedNetposition^COMBINEDNETPOSITION^") && ConfigurationService.NewFunctionality.ContainsKey("OrderbyCombinePosition") && string.IsNullOrEmpty(ConfigurationService.NewFunctionality["OrderbyCombinePosition"]) && ViewColumnProfile.SelectedColumnList.Contains("NET QTY"))
                         {
                             ViewColumnProfile.SortOn = ViewColumnProfile.SelectedColumnList[ViewColumnProfile.SelectedColumnList.IndexOf("NET QTY")] as ColumnDefinition;
                             ViewColumnProfile.IsAscending = false;
@@ -626,7 +627,7 @@ namespace EltaDor.Framework.Views
                         // The field is fetched twice: once for the null check and once for the
                         // value.
                         value = _listData.GetFieldValue(rowIndex, columnIndex, colDef.Key, null, false, false, colDef.Section,colDef) != null ? _listData.GetFieldValue(rowIndex, columnIndex, colDef.Key, null, false, false, colDef.Section,colDef).ToString() : ""; 
-                        if (value != "" && colDef.Key == "%CHANGE")
+                        if (value != "" && colDef.Key == "%CHANGE" && value.ToUpper() != "NAN" && value.ToUpper() != "INFINITY")
                         {
                             decimal result = Convert.ToDecimal(value);
                             value = Math.Round(result, Convert.ToInt32(2)).ToString("0.00");
@@ -742,12 +743,12 @@ namespace EltaDor.Framework.Views
                                 {
                                     if (value.Contains(" "))
                                     {
-                                        DateTime date = DateTime.ParseExact(value, "dd/MM/yyyy HH:mm:ss", null);
+                                        DateTime date = DateTime.ParseExact(value, "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
                                         value = date.ToString();
                                     }
                                     else
                                     {
-                                        DateTime date = DateTime.ParseExact(value, "dd/MM/yyyy", null);
+                                        DateTime date = DateTime.ParseExact(value, "dd/MM/yyyy", CultureInfo.InvariantCulture);
                                         value = date.ToString();
                                     }
                                 }
@@ -900,8 +901,8 @@ namespace EltaDor.Framework.Views
         /// </summary>
         private void MenuEventHandler()
         {
-          // Only one submenu level is wired; the foreach cast throws if a dropdown holds a
-          // non-ToolStripMenuItem entry such as a separator.
+          // Only one submenu level is wired; non-ToolStripMenuItem entries such as separators
+          // are skipped.
           for (int ii = 0; ii < _contextMenu.Items.Count; ii++)
           {
             ToolStripMenuItem contextMenuItem = _contextMenu.Items[ii] as ToolStripMenuItem;
@@ -913,7 +914,7 @@ namespace EltaDor.Framework.Views
               }
               else
               {
-                foreach (ToolStripMenuItem menuItem in contextMenuItem.DropDownItems)
+                foreach (ToolStripMenuItem menuItem in contextMenuItem.DropDownItems.OfType<ToolStripMenuItem>())
                 {
                   AddMenuClickHandler(menuItem);
                 }
