@@ -74,7 +74,7 @@ namespace EltaDor.Framework.Views
 								for (int k = 0; k < this._viewColumnProfile.SelectedColumnList.Count; k++)
 								{
 									ColumnDefinition _columnDef = (ColumnDefinition)(this._viewColumnProfile.SelectedColumnList[k]);
-									copyRow.Append(this.GetCellValue(_columnDef, Convert.ToInt32(indexes[index]) - 1, k) + "\t");
+									copyRow.Append(this.GetCellValue(_columnDef, Convert.ToInt32(indexes[index]) - 1, this._viewColumnProfile.AvailableColumnList.IndexOf(_columnDef)) + "\t");
 								}
 								copyRow.AppendLine();
 							}
@@ -96,7 +96,7 @@ namespace EltaDor.Framework.Views
 								for (int jjj = 0; jjj < this._viewColumnProfile.SelectedColumnList.Count; jjj++)
 								{
 									ColumnDefinition _columnDef = (ColumnDefinition)(this._viewColumnProfile.SelectedColumnList[jjj]);
-									copyRow.Append(this.GetCellValue(_columnDef, jj, jjj) + "\t");
+									copyRow.Append(this.GetCellValue(_columnDef, jj, this._viewColumnProfile.AvailableColumnList.IndexOf(_columnDef)) + "\t");
 								}
 								copyRow.AppendLine();
 							}
@@ -111,8 +111,9 @@ namespace EltaDor.Framework.Views
 				// Passing true keeps the text on the clipboard after the application exits.
 				Clipboard.SetDataObject(DataObject, true);
 			}
-			catch
+			catch (Exception Ex)
 			{
+				ErrorLogger.HandleError("CopyRow() :", Ex, "");
 			}
 		}
 
@@ -169,8 +170,9 @@ namespace EltaDor.Framework.Views
 						}
 					}
 				}
-				catch
+				catch (Exception Ex)
 				{
+					ErrorLogger.HandleError("PasteRow() :", Ex, "");
 				}
 				finally
 				{
@@ -677,8 +679,10 @@ namespace EltaDor.Framework.Views
 					}
 				}
 			}
-			catch
-			{ }
+			catch (Exception Ex)
+			{
+				ErrorLogger.HandleError("EltaDorMenuItems_Click() :", Ex, "");
+			}
 		}
 
 		/// <summary>
@@ -1019,8 +1023,10 @@ namespace EltaDor.Framework.Views
 
 				Rectangle rc = new Rectangle(0, 0, width, height);
 
-				bmp = new Bitmap(bmp, new System.Drawing.Size(width, height));
-
+				Bitmap smallBmp = bmp;
+				bmp = new Bitmap(smallBmp, new System.Drawing.Size(width, height));
+				smallBmp.Dispose();
+				g.Dispose();
 				g = Graphics.FromImage(bmp); // static declration attach to graphic method to draw a rectangle on picture box
 
 				g.DrawImage(trendImage, rc, 0, 0, trendImage.Width, trendImage.Height, GraphicsUnit.Pixel, iaTrend);
