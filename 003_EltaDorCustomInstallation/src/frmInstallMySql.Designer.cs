@@ -301,7 +301,8 @@ namespace EltaDor.CustomInstallation
             Directory.CreateDirectory(targetDirForFTDBSERVER);
             string strSourceFileFTDBSERVER = pathFTDBSERVER;
 
-            ZipInputStream zis = new ZipInputStream(File.OpenRead(strSourceFileFTDBSERVER));
+            using (ZipInputStream zis = new ZipInputStream(File.OpenRead(strSourceFileFTDBSERVER)))
+            {
             ZipEntry zipEntry;
             while ((zipEntry = zis.GetNextEntry()) != null)
             {
@@ -320,7 +321,8 @@ namespace EltaDor.CustomInstallation
                         }
                         else
                         {
-                            FileStream fs = File.Create(targetDirFTDBSERVER + zipEntry.Name);
+                            using (FileStream fs = File.Create(targetDirFTDBSERVER + zipEntry.Name))
+                            {
                             int nReadSize = 2048;
                             byte[] dataFTDBSERVER = new byte[2048];
                             while ((nReadSize = zis.Read(dataFTDBSERVER, 0, dataFTDBSERVER.Length)) > 0)
@@ -328,12 +330,14 @@ namespace EltaDor.CustomInstallation
                                 fs.Write(dataFTDBSERVER, 0, nReadSize);
                             }
                             fs.Close();
+                            }
                         }
                     }
                 }
             }
             zis.Close();
             zis.Dispose();
+            }
             try
             {
                 if (File.Exists(pathFTDBSERVER))
@@ -470,10 +474,13 @@ namespace EltaDor.CustomInstallation
             startInfo.RedirectStandardOutput = true;
             startInfo.UseShellExecute = false;
             startInfo.CreateNoWindow = true;
-            Process process = new Process();
-            process.StartInfo = startInfo;
-            process.Start();
-            process.WaitForExit();
+            using (Process process = new Process())
+            {
+                process.StartInfo = startInfo;
+                process.Start();
+                process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+            }
         }
 
         private void frmInstallMySql_Load_1(object sender, EventArgs e)
