@@ -67,9 +67,9 @@ public class AppConfig : AppSettingsReader
 		try
 		{
 			// The key is placed directly inside the XPath quotes, so a key containing an
-			// apostrophe makes the query fail and SetValue returns false. Because of "//", the
-			// match can be an add element outside appSettings.
-			XmlElement elem = (XmlElement)node.SelectSingleNode("//add[@key='" + key + "']");
+			// apostrophe makes the query fail and SetValue returns false. The match is limited
+			// to add elements directly inside appSettings.
+			XmlElement elem = (XmlElement)node.SelectSingleNode("add[@key='" + key + "']");
 			if (elem != null)
 			{
 				elem.SetAttribute("value", value);
@@ -202,7 +202,7 @@ public class AppConfig : AppSettingsReader
         // previous value, which is empty before the first load.
         if (Convert.ToInt32(ConfigType) == Convert.ToInt32(ConfigFileType.AppConfig))
         {
-            docName = Assembly.GetEntryAssembly().GetName().Name;
+            docName = System.IO.Path.Combine(Application.StartupPath, Assembly.GetEntryAssembly().GetName().Name);
 			docName += ".exe.config";
         }
 
