@@ -300,8 +300,14 @@ namespace EltaDor.UI.Controllers {
         {
             DataTable dtExternalOrderRequestLogs = new DataTable();
             ATControllerDAL atControllerDAL = new ATControllerDAL();
-            dtExternalOrderRequestLogs = atControllerDAL.InsertExternalOrderRequestLog(Exchange, ScripCode, BuySell, OrderCategory, Price, TriggerPrice, Quantity, ClientCode, TradingAccount, Validity, Remarks);
-            atControllerDAL.Dispose();
+            try
+            {
+                dtExternalOrderRequestLogs = atControllerDAL.InsertExternalOrderRequestLog(Exchange, ScripCode, BuySell, OrderCategory, Price, TriggerPrice, Quantity, ClientCode, TradingAccount, Validity, Remarks);
+            }
+            finally
+            {
+                atControllerDAL.Dispose();
+            }
             return dtExternalOrderRequestLogs;       
         }
 
