@@ -34,6 +34,7 @@ namespace EltaDor.UI.Controllers
           , ResponseFormat = WebMessageFormat.Json)]
         string AddOrder(string param);
 
+        [OperationContract]
         [WebGet(UriTemplate = "ATControllerService/SpeechRecognizationCall?param={param}"
          , BodyStyle = WebMessageBodyStyle.Bare
          , ResponseFormat = WebMessageFormat.Json)]
