@@ -632,6 +632,7 @@ namespace EltaDor.UI.Controllers
                                 dr1 = table.Select("InstrumentType = 'OPTIONS' OR InstrumentType ='FUTURES'");
                                 if (dr1.Length > 0)
                                 {
+                                    frmPortFolioSelection.Dispose();
                                     CommonUtility.ShowMessage("Cannot Load Combined Portfolio !", string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     return;
                                 }
@@ -739,6 +740,10 @@ namespace EltaDor.UI.Controllers
                     EltaDorApplication.DealerInfo.RefreshFullGrid = false;
                     frmPortFolioSelection.Dispose();
                 }
+                else
+                {
+                    frmPortFolioSelection.Dispose();
+                }
             }
         }
 
@@ -773,7 +778,7 @@ namespace EltaDor.UI.Controllers
                     ////We cut the word "Portfolio" from window title
 
                     string pageHeader = callingForm.Text;
-                    pageHeader = pageHeader.Remove(pageHeader.Length - 9);
+                    pageHeader = pageHeader.EndsWith(" Portfolio") ? pageHeader.Remove(pageHeader.Length - 9) : string.Empty;
 
                     if (!string.IsNullOrEmpty(pageHeader.Trim()))
                     {
@@ -843,7 +848,7 @@ namespace EltaDor.UI.Controllers
                     ////We cut the word "Portfolio" from window title
 
                     string pageHeader = callingForm.Text;
-                    pageHeader = pageHeader.Remove(pageHeader.Length - 9);
+                    pageHeader = pageHeader.EndsWith(" Portfolio") ? pageHeader.Remove(pageHeader.Length - 9) : string.Empty;
 
                     if (!string.IsNullOrEmpty(pageHeader.Trim()))
                     {
@@ -1394,8 +1399,9 @@ namespace EltaDor.UI.Controllers
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    CommonUtility.ShowMessage("Portfolios could not be restored: " + ex.Message, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             finally
@@ -1446,7 +1452,7 @@ namespace EltaDor.UI.Controllers
                 cmb.Items.Add("ALL");
             }
 
-            if (string.IsNullOrEmpty(selectedValue.ToString()))
+            if (string.IsNullOrEmpty(Convert.ToString(selectedValue)))
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
