@@ -216,6 +216,7 @@ namespace EltaDor.UI.Controllers
             lstMenuItemDescription.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("", "Separator2", "Separator");
+            lstMenuItemDescription.Add(mnuItem);
 
             // Maximize is a toggle with Ctrl+1 and appears only in this window's menu.
             mnuItem = new MenuItemDescription("Maximize", "Maximize", "Toggle", Shortcut.Ctrl1);
