@@ -132,7 +132,7 @@ namespace EltaDor.UI.Controllers
                             // with ID mnuSeperator, not a ToolStripSeparator. It can be clicked
                             // like any other item.
                             EltaDor.Framework.MenuItemDescription seperator = new EltaDor.Framework.MenuItemDescription("----------------------", "mnuSeperator", "Item");
-                            chartdata.IsUserMenu = true;
+                            seperator.IsUserMenu = true;
                             subMenu.Name = seperator.ID;
                             subMenu.Text = seperator.DisplayText;
                             subMenu.MenuItemDescriptor = seperator;
