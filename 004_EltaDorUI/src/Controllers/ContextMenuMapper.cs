@@ -154,7 +154,7 @@ namespace EltaDor.UI.Controllers
                         // The three dashed lines carry the distinct IDs mnuSeperator,
                         // mnuSeperatorCurrency and mnuSeperatorCommodity.
                         MenuItemDescription eqSubMenu9 = new MenuItemDescription("----------------------", "mnuSeperator", "Item");
-                        eqSubMenu7.IsUserMenu = true;
+                        eqSubMenu9.IsUserMenu = true;
                         subMenu.Name = eqSubMenu9.ID;
                         subMenu.Text = eqSubMenu9.DisplayText;
 
