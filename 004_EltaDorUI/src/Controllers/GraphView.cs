@@ -1176,7 +1176,7 @@ namespace EltaDor.UI.Controllers
                 systemDetDateTime = systemDate.ToString("r");
                 strDate = systemDetDateTime.Substring(5, 12);
                 fileName = fileName + strDate.Trim() + ".txt";//"30 APR 2007"
-                fileLocationBuilder = fileLocationBuilder + " \\" + fileName;
+                fileLocationBuilder = fileLocationBuilder + "\\" + fileName;
                 FileStream streamWriter = new FileStream(fileLocationBuilder, System.IO.FileMode.Append);
                 StreamWriter output = new StreamWriter(streamWriter);
                 output.Write(urlData);
@@ -1216,7 +1216,7 @@ namespace EltaDor.UI.Controllers
             try
             {
                 Formatter.Serialize(fs, serializer);
-                sw.Write(fs);
+                sw.Flush();
             }
             catch (Exception ex)
             {
@@ -1235,8 +1235,19 @@ namespace EltaDor.UI.Controllers
             {
                 FileStream fs = new FileStream(this._graphPropertyPath, FileMode.Open);
                 BinaryFormatter Formatter = new BinaryFormatter();
-                this._graphPrts = (GraphItPropertiesDTO)Formatter.Deserialize(fs);
-                fs.Close();
+                try
+                {
+                    this._graphPrts = (GraphItPropertiesDTO)Formatter.Deserialize(fs);
+                }
+                catch (Exception ex)
+                {
+                    FileLogger.logMessage("GetDefaultProperties" + ex.Message + " : " + ex.StackTrace);
+                    this._graphPrts = new GraphItPropertiesDTO();
+                }
+                finally
+                {
+                    fs.Close();
+                }
             }
             else
             {
@@ -1251,10 +1262,11 @@ namespace EltaDor.UI.Controllers
                 if (this._graphControl.InvokeRequired)
                 {
                     SetChartCallBack _CallBack = new SetChartCallBack(UpdateChart);
-                    this._graphControl.Invoke(_CallBack, new object[] {});
+                    this._graphControl.BeginInvoke(_CallBack, new object[] {});
                 }
                 else
                 {
+                    lock (lockObj)
                     {
                         if (this._isScripModified)
                         {
@@ -2021,7 +2033,7 @@ namespace EltaDor.UI.Controllers
                     this._PreviousMaxTime = Convert.ToDateTime(returnTable.Compute("Max(TimeVal)", string.Empty))
                         > this._PreviousMaxTime ? Convert.ToDateTime(returnTable.Compute("Max(TimeVal)", string.Empty)) : this._PreviousMaxTime;
                     this._PreviousMinTime = Convert.ToDateTime(returnTable.Compute("Min(TimeVal)", string.Empty))
-                        > this._PreviousMinTime ? Convert.ToDateTime(returnTable.Compute("Min(TimeVal)", string.Empty)) : this._PreviousMinTime;
+                        < this._PreviousMinTime || this._PreviousMinTime == DateTime.MinValue ? Convert.ToDateTime(returnTable.Compute("Min(TimeVal)", string.Empty)) : this._PreviousMinTime;
                 }
             }
             catch (Exception ex)
@@ -2163,6 +2175,7 @@ namespace EltaDor.UI.Controllers
                     string[] split = scrip.Split(new char[] { ' ' });
                     if (!this._graphItForm.IsScrip)
                     {
+                        indexScripCode = string.Empty;
                         for (int i = 2; i < split.Length; i++)
                         {
                             indexScripCode = indexScripCode + split[i] + " ";
@@ -2226,6 +2239,10 @@ namespace EltaDor.UI.Controllers
                     else
                     {
                         instType = qPkt.LookUpObject.GetFieldValue("INSTRUMENTGROUP").ToString();
+                    }
+                    if (qPkt.LookUpObject == null && (instType.StartsWith("F") || instType.Equals("O")))
+                    {
+                        continue;
                     }
                     if (instType.StartsWith("E"))
                     {
