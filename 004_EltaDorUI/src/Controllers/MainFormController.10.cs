@@ -694,8 +694,8 @@ namespace EltaDor.UI.Controllers
         /// </summary>
         public void OpenContentUrlPage(string ReportName, string Url, string Scrip)
         {
-            // Every exception is swallowed, so a failure while building or showing a WebForm
-            // leaves no trace for the caller. The method simply returns.
+            // A failure while building or showing a WebForm is shown to the user in a message
+            // box and is not passed on to the caller. The method then returns.
             try
             {
                 //Condition checks If Content Url is not integrated show dialog box and return.
@@ -767,8 +767,9 @@ namespace EltaDor.UI.Controllers
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                CommonUtility.ShowMessage(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }
