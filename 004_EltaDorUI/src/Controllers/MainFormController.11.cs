@@ -33,15 +33,14 @@ namespace EltaDor.UI.Controllers
             {
                
                 VirtualGridDataView AlertView = new VirtualGridDataView(ViewName, "RS");
-                AlertServices.dicVirtualGriddataView.TryAdd(ViewName, AlertView);
+                AlertView = AlertServices.dicVirtualGriddataView.GetOrAdd(ViewName, AlertView);
                 DataSet ds = new DataSet();
                 int token = 0;
                 string mktType = string.Empty;
                 string[][] orderPortfolioArr;
-                // && binds tighter than ||, so the two EndsWith checks only restrict the "BSE - "
-                // case; any view name containing "NSE - " takes this branch even if it ends with "
-                // - Portfolio".
-                if (ViewName.Contains("NSE - ") || ViewName.Contains("BSE - ") && !ViewName.EndsWith(" - Portfolio") && !ViewName.EndsWith(" - Server Side Portfolio"))
+                // The two EndsWith checks restrict both the "NSE - " and "BSE - " cases, so
+                // portfolio view names go to the branches below.
+                if ((ViewName.Contains("NSE - ") || ViewName.Contains("BSE - ")) && !ViewName.EndsWith(" - Portfolio") && !ViewName.EndsWith(" - Server Side Portfolio"))
                 {
                     string[] strsent = System.Text.RegularExpressions.Regex.Split(PortfolioName, "#");
                     // PortfolioName is '#'-separated with a trailing '#', so the last split piece
@@ -154,10 +153,9 @@ namespace EltaDor.UI.Controllers
                                     token = objMessageLogDAL.GetStringValue(segquery);
                                 }
 
-                                // The first field is the raw exchange (NSE/BSE), not the
-                                // FONSE/FOBSE segment used for the lookup, unlike the
-                                // saved-portfolio branch below.
-                                string[] player = new string[5] { serverportfolio.Split('.')[0].ToString(), serverportfolio.Split('.')[1].ToString(), token.ToString(), mktType, "" };
+                                // The first field is the FONSE/FOBSE segment used for the lookup,
+                                // as in the saved-portfolio branch below.
+                                string[] player = new string[5] { seg, serverportfolio.Split('.')[1].ToString(), token.ToString(), mktType, "" };
                                 orderPortfolioArr[i] = player;
                                 i++;
                             }
@@ -181,7 +179,7 @@ namespace EltaDor.UI.Controllers
                         string mkttyp = string.Empty;
                         string segment = string.Empty;
                         // Rows whose fields are all DBNull are dropped; CopyToDataTable throws
-                        // when none remain, which the outer catch absorbs.
+                        // when none remain, which the outer catch reports.
                         DataTable dt = ds.Tables[0].Rows.Cast<DataRow>().Where(row => !row.ItemArray.All(field => field is System.DBNull)).CopyToDataTable();
                         orderPortfolioArr = new string[dt.Rows.Count][];
                         int i = 0;
@@ -242,9 +240,9 @@ namespace EltaDor.UI.Controllers
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
 
