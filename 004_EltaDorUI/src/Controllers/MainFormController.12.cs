@@ -52,8 +52,8 @@ namespace EltaDor.UI.Controllers
         /// Central click handler for menus, toolbar buttons, gallery items and labels. It first
         /// reduces the sender to a control name, then applies permission checks and name remaps,
         /// then looks the name up in menuItemDetails to decide which form to open. Any exception
-        /// anywhere is swallowed by the outer catch, so a failed lookup or cast ends the click
-        /// silently.
+        /// anywhere is caught and logged by the outer catch, so a failed lookup or cast ends the
+        /// click.
         /// </summary>
         private void FormCommands_ClikEvent(object sender, EventArgs e)
         {
@@ -967,10 +967,9 @@ namespace EltaDor.UI.Controllers
                                         LoadMastersLogon();
                                     }
                                 }
-                                // This also fires after the nested trade-password dialog above,
-                                // because tempForm was reassigned to that dialog. In that case
-                                // LoadMastersLogon can run a second time.
-                                if (tempForm is TradePasswordValidation && tempForm.DialogResult == DialogResult.OK)
+                                // This runs only when the log-on branch above did not, so the
+                                // nested trade-password dialog does not load masters twice.
+                                else if (tempForm is TradePasswordValidation && tempForm.DialogResult == DialogResult.OK)
                                 {
                                     LoadMastersLogon();
                                 }
@@ -1215,7 +1214,7 @@ namespace EltaDor.UI.Controllers
                                     {
                                         try
                                         {
-                                            dr = TradesForm.grdTradeDetails.DataSource.GetSelectedItem() as DataRow;
+                                            dr = (_mainForm.ActiveMdiChild as TradesForm).grdTradeDetails.DataSource.GetSelectedItem() as DataRow;
                                             if (dr != null)
                                                 scriptName = ("OrderId =" + dr["OrderNo"].ToString() + " ");
                                         }
@@ -1508,7 +1507,7 @@ namespace EltaDor.UI.Controllers
                                         }
                                     }
 
-                                    OpenIntegratedORMyNetpositionReport(ctrlName, scriptNameOnNP);
+                                    OpenIntegratedORMyNetpositionReport(ctrlName, scriptNameOnNP, umcNP);
                                 }
 
                                 else if (tempForm is MarketWatchForm)
@@ -1617,6 +1616,7 @@ namespace EltaDor.UI.Controllers
                                     else if (((MarketPicture)tempForm).MPCount >= 1 && _MarketDepth.MDepthForDifferentScrip(false))
                                     {
                                         _MarketDepth.BringToFront();
+                                        tempForm.Dispose();
                                     }
                                     else
                                     {
@@ -1944,7 +1944,7 @@ namespace EltaDor.UI.Controllers
                                     QuotePacket packet = null;
                                     VirtualGrid optiongrid = null;
                                     Form activeform = _mainForm.ActiveMdiChild;
-                                    if (activeform != null)
+                                    if (activeform != null && activeform.Tag != null && activeform.Tag.ToString().Split(sChar).Length > 1)
                                     {
                                         OptionsCalulator sendform2 = new OptionsCalulator();
                                         string[] grid = activeform.Tag.ToString().Split(sChar);
@@ -2073,7 +2073,10 @@ namespace EltaDor.UI.Controllers
                     }
                 }
             }
-            catch {}
+            catch (Exception ex)
+            {
+                ErrorLoggerForAutoUpdate.Errorlog("Menu command failed. " + ex.Message + " " + ex.StackTrace);
+            }
         }
     }
 }
