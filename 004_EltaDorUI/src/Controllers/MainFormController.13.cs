@@ -72,6 +72,7 @@ namespace EltaDor.UI.Controllers
             // The result has the form of a row filter expression: clauses joined by " AND " with
             // values in single quotes, for example "Exchange = 'NSE' AND Code = '500325'".
             string filter = string.Empty;
+            source = source ?? string.Empty;
 
             /// <summary>
             /// Filters on Exchange Source.
@@ -154,6 +155,8 @@ namespace EltaDor.UI.Controllers
             {
                 filter += " AND OrderPlacedBy = '" + EltaDorApplication.DealerInfo.ClientCode.ToString() + "'";
             }
+            if (filter.StartsWith(" AND "))
+                filter = filter.Substring(5);
             return filter;
         }
         #region MenuBar_Opening
@@ -765,11 +768,16 @@ namespace EltaDor.UI.Controllers
             {
                 if (ConfigurationService.IsATControllerServiceOn)
                 {
-                    // The host is closed and cleared only if it is open. In any other state it
-                    // stays as it is.
-                    if (host.State == CommunicationState.Opened)
+                    // The host is closed and cleared if it is open. In any other state it is
+                    // aborted and cleared.
+                    if (host != null && host.State == CommunicationState.Opened)
                     {
                         host.Close();
+                        host = null;
+                    }
+                    else if (host != null)
+                    {
+                        host.Abort();
                         host = null;
                     }
                 }
