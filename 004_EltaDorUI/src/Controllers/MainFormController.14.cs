@@ -79,8 +79,8 @@ namespace EltaDor.UI.Controllers
         /// </summary>
         private void UserCommands_ClickEvent(object sender, EventArgs e)
         {
-            // Every failure inside the handler is swallowed by the empty catch at the end, so a
-            // failed command leaves no message and skips the toolbar refresh after the switch.
+            // Every failure inside the handler is reported by the catch at the end, and a failed
+            // command skips the toolbar refresh after the switch.
             try
             {
                 object menuItem = null;
@@ -89,7 +89,7 @@ namespace EltaDor.UI.Controllers
                 string menuName = null;
                 // The sender is matched by its full type name, so only an exact ToolStripButton
                 // takes this branch; every other sender is cast to ToolStripMenuItem and throws if
-                // it is anything else, which the outer catch then swallows.
+                // it is anything else, which the outer catch then reports.
                 if (sender.GetType().ToString() == "System.Windows.Forms.ToolStripButton")
                 {
                     menuItem = (ToolStripButton)sender;
@@ -248,8 +248,8 @@ namespace EltaDor.UI.Controllers
                         break;
 
                     // The bulk-order cases cast the active child without checking its type; any
-                    // other active form (or none) throws and the click is silently lost through
-                    // the outer catch. The third argument selects the import format, "ALL" here
+                    // other active form (or none) throws and the error is reported by the outer
+                    // catch. The third argument selects the import format, "ALL" here
                     // and "NSE" for the NSE-format import.
                     case "mnuLoad":
                         ((BulkOrderUploadForm)_mainForm.ActiveMdiChild).LoadData("Menu", string.Empty, "ALL");
@@ -314,10 +314,9 @@ namespace EltaDor.UI.Controllers
                             }
                             // The help file path is relative to the process working directory, so
                             // it resolves only when the application starts from the expected
-                            // folder depth. The help is opened twice: first by keyword index, then
-                            // by topic id with the same string.
+                            // folder depth. The help is opened by keyword index with the topic
+                            // name.
                             Help.ShowHelp(_mainForm, @"..\..\..\ApplicationData\EltaDor.chm", HelpNavigator.KeywordIndex, helpTopic);
-                            Help.ShowHelp(_mainForm, @"..\..\..\ApplicationData\EltaDor.chm", HelpNavigator.TopicId, helpTopic);
                         }
                         else
                         {
@@ -621,10 +620,15 @@ namespace EltaDor.UI.Controllers
                                     SetForegroundWindow(runningCalcProcess[0].MainWindowHandle);
                                     isProcessRunning = true;
                                 }
+                                foreach (Process runningProcess in runningCalcProcess)
+                                {
+                                    runningProcess.Dispose();
+                                }
                                 Process calculator = new Process();
                                 calculator.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
                                 if (isProcessRunning)
                                 {
+                                    calculator.Dispose();
                                     break;
                                 }
                                 string fileName = Environment.SystemDirectory;
@@ -633,6 +637,7 @@ namespace EltaDor.UI.Controllers
                                 // calc elsewhere on the path is not picked up.
                                 calculator.StartInfo.FileName = fileName + "\\calc";
                                 calculator.Start();
+                                calculator.Dispose();
                                 break;
                             }
                             return;
@@ -714,10 +719,9 @@ namespace EltaDor.UI.Controllers
                                                 }
                                                 else if (tmp.SourceName.Equals("BSE"))
                                                 {
-                                                    // For BSE only "~O" and "~F" mark the FOBSE segment
-                                                    // here, while the trades case below also counts
-                                                    // "~S".
-                                                    if (tmp.MapKey.Contains("~O") || tmp.MapKey.Contains("~F"))
+                                                    // For BSE "~O", "~F" and "~S" mark the FOBSE segment,
+                                                    // as in the trades case below.
+                                                    if (tmp.MapKey.Contains("~O") || tmp.MapKey.Contains("~F") || tmp.MapKey.Contains("~S"))
                                                     {
                                                         marketShortName = "FOBSE";
                                                     }
@@ -760,10 +764,9 @@ namespace EltaDor.UI.Controllers
                                 {
                                     try
                                     {
-                                        // The trade grid is read through the TradesForm field,
-                                        // which must refer to the open trades window; failures are
-                                        // ignored and the book opens unfiltered.
-                                        var grid = TradesForm.grdTradeDetails.DataSource.GetSelectedItem() as DataRow;
+                                        // The trade grid is read from the active trades window;
+                                        // failures are ignored and the book opens unfiltered.
+                                        var grid = (_mainForm.ActiveMdiChild as TradesForm).grdTradeDetails.DataSource.GetSelectedItem() as DataRow;
                                         if (grid != null)
                                         {
                                             // The criteria string is a row filter on the Scrip
@@ -1055,8 +1058,9 @@ namespace EltaDor.UI.Controllers
                     _mainForm.toolStripEx1.Items["tsbtnCancelAllOrders"].Enabled = true;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                CommonUtility.ShowMessage(ex.Message);
             }
         }
         #endregion
