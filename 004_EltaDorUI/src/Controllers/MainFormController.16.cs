@@ -177,7 +177,10 @@ namespace EltaDor.UI.Controllers
                                 CommonUtility.ShowMessage("Future contract not available");
                             }
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            CommonUtility.ShowMessage("Future order could not be opened: " + ex.Message);
+                        }
                     }
 
                     //USED TO PLACE FUTURE FAST ORDER FROM TRADES WINDOW
@@ -328,7 +331,10 @@ namespace EltaDor.UI.Controllers
                                 CommonUtility.ShowMessage("Future contract not available");
                             }
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            CommonUtility.ShowMessage("Future order could not be opened: " + ex.Message);
+                        }
                     }
 
                     //Used To Place Future Fast Order From Trades Window
