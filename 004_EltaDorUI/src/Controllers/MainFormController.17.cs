@@ -326,9 +326,10 @@ namespace EltaDor.UI.Controllers
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                EltaDor.Utility.Logging.ErrorLogger.HandleError("GetWorkSpace : ", ex, "");
+                throw;
             }
             return _datas;
         }
@@ -367,6 +368,7 @@ namespace EltaDor.UI.Controllers
                     {
 
                         BinaryFormatter bFormatter = new BinaryFormatter();
+                        bFormatter.Binder = new StringOnlyBinder();
                         LayoutData = bFormatter.Deserialize(memoryStream);// obj is the object which you want to deserialize
 
 
@@ -406,6 +408,17 @@ namespace EltaDor.UI.Controllers
 
 
 
+
+        /// <summary>
+        /// Allows only string payloads; any other type in the stream is refused.
+        /// </summary>
+        private sealed class StringOnlyBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                throw new System.Runtime.Serialization.SerializationException("Unexpected type: " + typeName);
+            }
+        }
 
         private void logout()
         {
@@ -752,9 +765,9 @@ namespace EltaDor.UI.Controllers
                     }
                     
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    EltaDor.Utility.Logging.ErrorLogger.HandleError("MainFormController - logout()", ex, "");
                 }
                 isLogout = false;
 

@@ -364,9 +364,13 @@ namespace EltaDor.UI.Controllers
                             ArrayList loadDefaultWS;
                             // The server-side workspace is used only when both server-side
                             // preferences are on. Otherwise it is read from the file under
-                            // WorkSpacePath.
+                            // WorkSpacePath. A failed server fetch (logged by GetWorkSpace) loads
+                            // no workspace, so a market watch still opens below.
                             if (PreferencesController.SaveServerSideWorkSpace && PreferencesController.SaveServerSideAllPortfolioOfWorkSpace)
-                                loadDefaultWS = GetWorkSpace();
+                            {
+                                try { loadDefaultWS = GetWorkSpace(); }
+                                catch { loadDefaultWS = new ArrayList(); }
+                            }
                             else
                                 loadDefaultWS = CommonUtility.LoadDefaultWorkspace(sWSPath, _mainForm);
 

@@ -429,7 +429,10 @@ namespace EltaDor.UI.Controllers
                     // returned at least one workspace.
                     if (EltaDor.Framework.Controllers.PreferencesController.SaveServerSideWorkSpace)
                     {
-                        ArrayList listOfWorkspaceInformation = GetWorkSpace();
+                        // A failed server fetch (logged by GetWorkSpace) lists no server entry.
+                        ArrayList listOfWorkspaceInformation;
+                        try { listOfWorkspaceInformation = GetWorkSpace(); }
+                        catch { listOfWorkspaceInformation = new ArrayList(); }
                         if (listOfWorkspaceInformation.Count > 0)
                         {
                             string ServerWorkSpaceName = string.Empty;
