@@ -102,16 +102,16 @@ namespace EltaDor.UI.Controllers
             _mainForm.ucSystemMessage.lstStatusMsg.Foreground = viewForeBrush;
 
             _mainForm.ucBroadcastMessage.lstStatusMsg.FontFamily = msgFont;
-            // The size is copied as a number with no unit conversion.
-            _mainForm.ucBroadcastMessage.lstStatusMsg.FontSize = Convert.ToDouble(myFont.Size);
+            // The size is converted from points to device-independent pixels.
+            _mainForm.ucBroadcastMessage.lstStatusMsg.FontSize = Convert.ToDouble(myFont.SizeInPoints) * 96.0 / 72.0;
             // The weight is derived from the style's text, e.g. "Bold" or "Regular". Any mapping
             // beyond that is left to GetFontStyle.
             _mainForm.ucBroadcastMessage.lstStatusMsg.FontWeight = _mainForm.GetFontStyle(myFont.Style.ToString());
             _mainForm.ucOrderTradeMessage.lstStatusMsg.FontFamily = msgFont;
-            _mainForm.ucOrderTradeMessage.lstStatusMsg.FontSize = Convert.ToDouble(myFont.Size);
+            _mainForm.ucOrderTradeMessage.lstStatusMsg.FontSize = Convert.ToDouble(myFont.SizeInPoints) * 96.0 / 72.0;
             _mainForm.ucOrderTradeMessage.lstStatusMsg.FontWeight = _mainForm.GetFontStyle(myFont.Style.ToString());
             _mainForm.ucSystemMessage.lstStatusMsg.FontFamily = msgFont;
-            _mainForm.ucSystemMessage.lstStatusMsg.FontSize = Convert.ToDouble(myFont.Size);
+            _mainForm.ucSystemMessage.lstStatusMsg.FontSize = Convert.ToDouble(myFont.SizeInPoints) * 96.0 / 72.0;
             _mainForm.ucSystemMessage.lstStatusMsg.FontWeight = _mainForm.GetFontStyle(myFont.Style.ToString());
 
             _mainForm.msgBarBuyForeColor = CustomizeUserInterface.GetColor("MessageBarAll", "Buy Messages", "ForegroundColor");
@@ -132,19 +132,19 @@ namespace EltaDor.UI.Controllers
             _mainForm.ucAdminMessage.lstStatusMsg.Background = viewBackBrush;
             _mainForm.ucAdminMessage.lstStatusMsg.Foreground = viewForeBrush;
             _mainForm.ucAdminMessage.lstStatusMsg.FontFamily = msgFont;
-            _mainForm.ucAdminMessage.lstStatusMsg.FontSize = Convert.ToDouble(myFont.Size);
+            _mainForm.ucAdminMessage.lstStatusMsg.FontSize = Convert.ToDouble(myFont.SizeInPoints) * 96.0 / 72.0;
             _mainForm.ucAdminMessage.lstStatusMsg.FontWeight = _mainForm.GetFontStyle(myFont.Style.ToString());
 
             _mainForm.ucAlertMessage.lstStatusMsg.Background = viewBackBrush;
             _mainForm.ucAlertMessage.lstStatusMsg.Foreground = viewForeBrush;
             _mainForm.ucAlertMessage.lstStatusMsg.FontFamily = msgFont;
-            _mainForm.ucAlertMessage.lstStatusMsg.FontSize = Convert.ToDouble(myFont.Size);
+            _mainForm.ucAlertMessage.lstStatusMsg.FontSize = Convert.ToDouble(myFont.SizeInPoints) * 96.0 / 72.0;
             _mainForm.ucAlertMessage.lstStatusMsg.FontWeight = _mainForm.GetFontStyle(myFont.Style.ToString());
 
             _mainForm.ucExchangeMessage.lstStatusMsg.Background = viewBackBrush;
             _mainForm.ucExchangeMessage.lstStatusMsg.Foreground = viewForeBrush;
             _mainForm.ucExchangeMessage.lstStatusMsg.FontFamily = msgFont;
-            _mainForm.ucExchangeMessage.lstStatusMsg.FontSize = Convert.ToDouble(myFont.Size);
+            _mainForm.ucExchangeMessage.lstStatusMsg.FontSize = Convert.ToDouble(myFont.SizeInPoints) * 96.0 / 72.0;
             _mainForm.ucExchangeMessage.lstStatusMsg.FontWeight = _mainForm.GetFontStyle(myFont.Style.ToString());
         }
 
@@ -212,8 +212,9 @@ namespace EltaDor.UI.Controllers
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                FileLogger.logMessage("securityToolbar1_FetchValues : " + ex.Message);
             }
         }
 
@@ -494,8 +495,9 @@ namespace EltaDor.UI.Controllers
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                FileLogger.logMessage("LoadReportWorkSpace : " + ex.Message);
             }
         }
 
