@@ -282,8 +282,11 @@ namespace EltaDor.UI.Controllers
                                     }
                                     break;
                                 }
-                                catch
-                                { break; }
+                                catch (Exception ex)
+                                {
+                                    EltaDor.Utility.Logging.ErrorLogger.Errorlog("LoadWorkSpace MarketWatch " + ex + ex.StackTrace);
+                                    break;
+                                }
                             case "ClientMarginReportForm":
                                 ClientMarginReportForm item2 = new ClientMarginReportForm();
                                 item2.LoadWorkspaceDetails(workspace.WorkspaceTable, _mainForm);
@@ -818,8 +821,9 @@ namespace EltaDor.UI.Controllers
 
                         Framework.Controllers.PreferencesController.DefaultWorkSpace = sSaveFile;
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        EltaDor.Utility.Logging.ErrorLogger.HandleError("saveWorkSpace", ex, "saveWorkSpace - Workspace could not be saved");
                     }
                 }
                 else
@@ -896,8 +900,10 @@ namespace EltaDor.UI.Controllers
                     FlashOrderTradeMSG("Saved server side workspace successfully...");
                        
                 }
-                catch
+                catch (Exception ex)
                 {
+                    EltaDor.Utility.Logging.ErrorLogger.Errorlog("saveServerSideWorkSpaceFromMenu " + ex + ex.StackTrace);
+                    FlashOrderTradeMSG("Failed to save server side workspace.");
                 }
             }
             catch
