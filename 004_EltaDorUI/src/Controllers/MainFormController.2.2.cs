@@ -51,7 +51,7 @@ namespace EltaDor.UI.Controllers
                             if (!quotePacket.Umc.StartsWith("-"))
                             {
                                 // ToString on the expiry field throws if the field is null; the
-                                // exception is swallowed by the empty catch and no window opens.
+                                // exception is logged by the catch and no window opens.
                                 string expirydate = ((QuotePacket)quotePacket).LookUpObject.GetFieldValue("ExpiryDate").ToString();
                                 if (!string.IsNullOrEmpty(expirydate))
                                 {
@@ -87,9 +87,9 @@ namespace EltaDor.UI.Controllers
                 _PutCallRatio.Show();
                 _PutCallRatio.BringToFront();
             }
-            catch
+            catch (Exception ex)
             {
-
+                ErrorLogger.HandleError("OpenPutCallRatio", ex, "");
             }
         }
 
@@ -182,11 +182,9 @@ namespace EltaDor.UI.Controllers
                             return;
                         }
                     }
-                    // UMC is recorded before any view is updated, so a repeat call with the same
-                    // code returns early even if the update below fails.
-                    UMC = umcCode;
-                    // Nothing is shown when no MDI child is active, although UMC has already been
-                    // set.
+                    // UMC is recorded only after a view has been given the scrip, so a repeat call
+                    // with the same code returns early only once the scrip is shown.
+                    // Nothing is shown when no MDI child is active.
                     if (_mainForm.ActiveMdiChild != null)
                     {
                         // When the docked panel or its label is visible, the scrip goes to the
@@ -197,6 +195,7 @@ namespace EltaDor.UI.Controllers
                             if (PreferencesController.IsQuickViewMarketDepth)
                             {
                                 _mainForm.AddScrip(srcName.ToUpper(), scripCode.ToUpper(), umcCode.ToUpper(), shortName.ToUpper(), longName.ToUpper(), InstrumentType.ToUpper());
+                                UMC = umcCode;
                                 // An empty first tab title hides the depth label after the scrip
                                 // is added.
                                 if (_mainForm.tabMessages.TabPages[0].Text.Equals(string.Empty))
@@ -208,14 +207,17 @@ namespace EltaDor.UI.Controllers
                         else if (MDepth != null && !MDepth.IsDisposed)
                         {
                             MDepth.AddScrip(srcName.ToUpper(), scripCode.ToUpper(), umcCode.ToUpper(), shortName.ToUpper(), longName.ToUpper(), InstrumentType.ToUpper());
+                            UMC = umcCode;
                         }
                         else
                         {
                             // A newly created floating depth window is owned by the main form and
-                            // kept out of the taskbar. The scrip is not passed to it on this call.
+                            // kept out of the taskbar. The scrip is passed to it once it is shown.
                             MDepth = new MarketDepth();
                             MDepth.ShowInTaskbar = false;
                             MDepth.Show(_mainForm);
+                            MDepth.AddScrip(srcName.ToUpper(), scripCode.ToUpper(), umcCode.ToUpper(), shortName.ToUpper(), longName.ToUpper(), InstrumentType.ToUpper());
+                            UMC = umcCode;
                             MDepth.BringToFront();
                             // TopMost is cleared on the main form so the owned window can come to
                             // the front.
