@@ -38,7 +38,10 @@ namespace EltaDor.UI.Controllers
         public string OpenClientMapForm(string searchString)
         {
             MapClientDAL _mapClientsDAL = new MapClientDAL();
-            if(_mapClientsDAL.IsClientIdPresent(searchString))
+            bool isPresent;
+            try { isPresent = _mapClientsDAL.IsClientIdPresent(searchString); }
+            finally { _mapClientsDAL.Dispose(); }
+            if(isPresent)
             {
                 return searchString;
             }
@@ -59,7 +62,10 @@ namespace EltaDor.UI.Controllers
             MapClientDAL _mapClientsDAL = new MapClientDAL();
             if (searchString.Equals("'"))
                 searchString = "\"";
-            if (_mapClientsDAL.IsClientIdPresent(searchString))
+            bool isPresent;
+            try { isPresent = _mapClientsDAL.IsClientIdPresent(searchString); }
+            finally { _mapClientsDAL.Dispose(); }
+            if (isPresent)
             {
                 return searchString;
             }
@@ -93,7 +99,10 @@ namespace EltaDor.UI.Controllers
                 searchString = "\"";
             // A group that is not found opens the client id lookup, pre-filled with the search
             // text; cancel returns "".
-            if (_mapClientsDAL.IsClientGroupPresent(searchString))
+            bool isPresent;
+            try { isPresent = _mapClientsDAL.IsClientGroupPresent(searchString); }
+            finally { _mapClientsDAL.Dispose(); }
+            if (isPresent)
             {
                 return searchString;
             }
@@ -470,7 +479,8 @@ namespace EltaDor.UI.Controllers
                     // " Messages" is searched for only within the first 18 characters, so it must
                     // start at index 9 or earlier. For "MCX Messages$..." it is found at 3 and the
                     // category becomes "MCX Messages". A message of 17 characters or fewer keeps
-                    // index 0 and uses its first nine characters as the category.
+                    // index 0 and uses its first nine characters, or all of a shorter one, as the
+                    // category.
                     if (broadcastPacket.Message.Length > 17)
                     {
                         iindex = broadcastPacket.Message.IndexOf(" Messages", 0, 18);
@@ -480,7 +490,7 @@ namespace EltaDor.UI.Controllers
                     // already been logged above.
                     if (iindex != -1)
                     {
-                        string strMsgCat = broadcastPacket.Message.Substring(0, iindex + 9);
+                        string strMsgCat = broadcastPacket.Message.Substring(0, Math.Min(iindex + 9, broadcastPacket.Message.Length));
                         if (ListService.GetListValue("UNASSIGNEDEXCHANGELIST").Contains(strMsgCat))
                             return;
                     }
@@ -668,22 +678,26 @@ namespace EltaDor.UI.Controllers
                 // nothing.
                 object m = Activator.CreateInstance(Type.GetType("EltaDor.UI.Forms.View.ClientMarginReportForm"));
                 // An open report of the same type is reused, and the instance just created is
-                // dropped.
+                // disposed.
+                Form created = (Form)m;
                 foreach (Form frm in _mainForm.MdiChildren)
                 {
                     if (frm.GetType() == m.GetType())
                     {
                         m = frm;
+                        created.Dispose();
                         break;
                     }
                 }
-                Form AMRForm = new Form();
+                Form AMRForm;
                 AMRForm = (Form)m;
                 // The download check comes after the lookup, so an already open report is not
                 // raised while its data is downloading.
                 if ((AMRForm is ClientMarginReportForm) && EltaDorApplication.TradeController.RptExtenedProp.ContainsKey("ClientMargin"))
                 {
                     EltaDor.UI.Utility.MessageBoxEx.Show("Report download in progress, wait for download completed.", " EltaDor", MessageBoxButtons.OK, 5000);
+                    if (AMRForm == created)
+                        AMRForm.Dispose();
                     return;
                 }
                 AMRForm.MdiParent = _mainForm;
@@ -845,7 +859,7 @@ namespace EltaDor.UI.Controllers
                                         _mainForm.rchAvailableMargin.Select(sel_len, 3);
                                         _mainForm.rchAvailableMargin.SelectionColor = Color.Black;
 
-                                        sel_len = _mainForm.rchAvailableMargin.Text.Length + 3;
+                                        sel_len = _mainForm.rchAvailableMargin.Text.Length;
                                         _mainForm.rchAvailableMargin.AppendText(dr["SegmentAccount"].ToString() + " : " + dr["AvailableMargin"].ToString());
                                         _mainForm.rchAvailableMargin.Select(sel_len, (dr["SegmentAccount"].ToString() + " : " + dr["AvailableMargin"].ToString()).Length);
                                     }
