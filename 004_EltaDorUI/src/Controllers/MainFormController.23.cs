@@ -518,14 +518,17 @@ namespace EltaDor.UI.Controllers
                 {
                     if (message.Contains("Action=AddUser") || message.Contains("Action=DeleteUser")) { return; }
 
-                    // The window is created only when the call comes from a worker thread. On the
-                    // UI thread no window is created, so _livechat can still be null at the
-                    // InvokeRequired check below, and the catch swallows the error.
+                    // The window is created on the UI thread, through Invoke when the call comes
+                    // from a worker thread and directly otherwise.
                     if (_mainForm.InvokeRequired)
                     {
 
                         dreloadMenusAfterDownload x = new dreloadMenusAfterDownload(OpenLiveChatWindow);
                         _mainForm.Invoke(x, null);
+                    }
+                    else
+                    {
+                        OpenLiveChatWindow();
                     }
                     
                 }
@@ -653,9 +656,9 @@ namespace EltaDor.UI.Controllers
                 // afterwards, so the new window opens for the same scrip. This implies that
                 // closing the window can change the selection.
                 IPacket packet = EltaDor.Framework.EltaDorApplication.ApplicationController.SelectedPacket;
-                // _AdvanceMarketDepth is not null-checked here. If it is null, the exception is
-                // caught and no window opens.
-                _AdvanceMarketDepth.Close();
+                // The old window is closed only when one exists.
+                if (_AdvanceMarketDepth != null)
+                    _AdvanceMarketDepth.Close();
 
                 EltaDor.Framework.EltaDorApplication.ApplicationController.SelectedPacket = packet;
 
@@ -723,6 +726,7 @@ namespace EltaDor.UI.Controllers
                         _MarketDepth.Text = regex.Replace(_MarketDepth.Text, "", 1).Trim();
                     }
                     _MarketDepth.BringToFront();
+                    objMrktPic.Dispose();
                 }
                 else
                 {
@@ -821,6 +825,7 @@ namespace EltaDor.UI.Controllers
                         _MarketDepth.Text = regex.Replace(_MarketDepth.Text, "", 1).Trim();
                     }
                     _MarketDepth.BringToFront();
+                    objMrktPic.Dispose();
                 }
                 else
                 {
