@@ -189,7 +189,7 @@ namespace EltaDor.UI.Controllers
                     }
                     // ScripCode is passed on even when it is empty. An empty symbol makes the next
                     // method open a new window instead of filtering an existing one.
-                    OpenIntegratedORMyNetpositionReport(ControlName, ScripCode);
+                    OpenIntegratedORMyNetpositionReport(ControlName, ScripCode, Token);
                 }
                 else if (ControlName.Equals("mnuOrdersBook"))
                 {
@@ -288,7 +288,7 @@ namespace EltaDor.UI.Controllers
                                 // still opens, unfiltered.
                                 try
                                 {
-                                    DataRow drow = this.TradesForm.grdTradeDetails.DataSource.GetSelectedItem() as DataRow;
+                                    DataRow drow = (_mainForm.ActiveMdiChild as TradesForm).grdTradeDetails.DataSource.GetSelectedItem() as DataRow;
                                     if (drow != null)
                                     {
                                         filterStr = "Scrip = '" + drow["Scrip"].ToString() + "' ";
@@ -490,9 +490,9 @@ namespace EltaDor.UI.Controllers
                 }
             }
 
-            catch
+            catch (Exception ex)
             {
- 
+                ErrorLogger.HandleError("OpenNetPositionReport", ex, "");
             }
         }
         /// <summary>
@@ -500,7 +500,8 @@ namespace EltaDor.UI.Controllers
         /// </summary>
         /// <param name="ControlName"></param>
         /// <param name="SymbolName"></param>
-        private void OpenIntegratedORMyNetpositionReport(string ControlName, string SymbolName)
+        /// <param name="Token"></param>
+        private void OpenIntegratedORMyNetpositionReport(string ControlName, string SymbolName, string Token)
         {
             try
             {
@@ -583,9 +584,8 @@ namespace EltaDor.UI.Controllers
                         else
                         {
                             // The dashboard filter is fixed to Settlement positions. UMC is the
-                            // field last set by OpenMarketDepth, not the token of the packet used
-                            // above.
-                            _netPositionIntegratedForm.SetFilterFromDashboard("Scrip = '" + SymbolName + "' and NetPositionType = 'Settlement' and UMC = '" + UMC + "' ");
+                            // token of the selected scrip.
+                            _netPositionIntegratedForm.SetFilterFromDashboard("Scrip = '" + SymbolName + "' and NetPositionType = 'Settlement' and UMC = '" + Token + "' ");
                             _netPositionIntegratedForm.BringToFront();
                         }
                     }
@@ -690,9 +690,9 @@ namespace EltaDor.UI.Controllers
                         }
                         else
                         {
-                            // The filter is fixed to Settlement positions and uses the UMC field
-                            // last set by OpenMarketDepth.
-                            _mynetPosition.SetFilterFromDashboard("Scrip = '" + SymbolName + "' and NetPositionType = 'Settlement' and UMC = '" + UMC + "' ");
+                            // The filter is fixed to Settlement positions and uses the token of
+                            // the selected scrip.
+                            _mynetPosition.SetFilterFromDashboard("Scrip = '" + SymbolName + "' and NetPositionType = 'Settlement' and UMC = '" + Token + "' ");
                             _mynetPosition.BringToFront();
                         }
                     }
@@ -732,7 +732,10 @@ namespace EltaDor.UI.Controllers
                 // changed. An empty symbol is stored too.
                 ConfigurationService.NP_Scrip = SymbolName;
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ErrorLogger.HandleError("OpenIntegratedORMyNetpositionReport", ex, "");
+            }
         }
 
         /// <summary>
@@ -797,8 +800,7 @@ namespace EltaDor.UI.Controllers
             }
             catch (Exception ex)
             {
-                // Errors here are logged, while the open-report methods above discard theirs
-                // silently.
+                // Errors here are logged, as in the open-report methods above.
                 ErrorLogger.HandleError("OpenMarketDepth", ex, "");
             }
         }

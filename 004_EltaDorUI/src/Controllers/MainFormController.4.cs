@@ -1603,7 +1603,7 @@ namespace EltaDor.UI.Controllers
                                                 }
                                             }
                                         }
-                                        OpenIntegratedORMyNetpositionReport(menuname, strFilter);
+                                        OpenIntegratedORMyNetpositionReport(menuname, strFilter, umc);
                                     }
                                     else if (frm is MarketWatchForm)
                                     {
