@@ -21,7 +21,7 @@ namespace EltaDor.UI.Controllers
         /// <summary>
         /// Chooses one of three portfolio formats based on ViewName, resolves a token for each
         /// instrument and registers all of them with the watch service under a new alert view. Any
-        /// exception is swallowed, so a malformed entry stops the whole scan with no error shown.
+        /// exception stops the whole scan, and its message is shown to the user.
         /// </summary>
         public void StartPortfolioScanning(string ViewName, string PortfolioName)
         {
@@ -30,13 +30,12 @@ namespace EltaDor.UI.Controllers
                 EltaDor.Framework.Views.VirtualGridDataView VirtualAlertView = new Framework.Views.VirtualGridDataView(ViewName, "RS");
                 // The view goes into the dictionary before any parsing, so it stays there even if
                 // a later step throws; StopPortfolioScanning removes it. If ViewName is already
-                // present, TryAdd keeps the existing entry, but the new view is still used for
-                // this scan.
-                EltaDor.Framework.Services.AlertServices.dicVirtualGriddataView.TryAdd(ViewName, VirtualAlertView);
+                // present, the existing entry is kept and used for this scan.
+                VirtualAlertView = EltaDor.Framework.Services.AlertServices.dicVirtualGriddataView.GetOrAdd(ViewName, VirtualAlertView);
                 DataSet dPortfolioDetail = new DataSet();
                 int tokenNumber = 0;
                 string scripName = string.Empty;
-                if (ViewName.Contains("NSE - ") || ViewName.Contains("BSE - ") && !ViewName.EndsWith(" - Portfolio") && !ViewName.EndsWith(" - Server Side Portfolio"))
+                if ((ViewName.Contains("NSE - ") || ViewName.Contains("BSE - ")) && !ViewName.EndsWith(" - Portfolio") && !ViewName.EndsWith(" - Server Side Portfolio"))
                 {
                     // Entries are separated by '#', and the text after the last '#' is never read.
                     // Within an entry, '^' separates the fields: field 1 is the scrip and field 2
@@ -161,7 +160,7 @@ namespace EltaDor.UI.Controllers
                                     tokenNumber = dbid2.GetStringValue(tokenNumberqry);
                                 }
 
-                                string[] m = {txtrows.Split('.')[0].ToString(),
+                                string[] m = {ExchangeName,
                                                       txtrows.Split('.')[1].ToString(),
                                                       tokenNumber.ToString(),
                                                       scripName,
@@ -273,8 +272,9 @@ namespace EltaDor.UI.Controllers
                 }
             }
 
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
