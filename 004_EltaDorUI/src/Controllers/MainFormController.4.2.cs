@@ -1010,9 +1010,10 @@ namespace EltaDor.UI.Controllers
             }
             catch (Exception ex)
             {
-                // All failures from the routing above end here. Only the message is captured, so
-                // the caller gets no error and no form is opened.
+                // All failures from the routing above end here and are logged, so a request that
+                // opens no form is reported.
                 string exception = ex.Message;
+                EltaDor.Utility.Logging.ErrorLogger.HandleError("OpenOrderFormInstance", ex, "");
             }
         }
     }
