@@ -77,7 +77,10 @@ namespace EltaDor.UI.Controllers
 
             // A code that already exists is returned as is, without opening the dialog. Otherwise
             // the dialog opens with an empty filter.
-            if (mapClient.IsClientIdPresent(searchString))
+            bool isPresent;
+            try { isPresent = mapClient.IsClientIdPresent(searchString); }
+            finally { mapClient.Dispose(); }
+            if (isPresent)
             {
                 return searchString;
             }
@@ -116,7 +119,10 @@ namespace EltaDor.UI.Controllers
                 searchString = "\"";
             }
 
-            if (mapClient.IsClientIdPresent(searchString))
+            bool isPresent;
+            try { isPresent = mapClient.IsClientIdPresent(searchString); }
+            finally { mapClient.Dispose(); }
+            if (isPresent)
             {
                 return searchString;
             }
@@ -167,7 +173,10 @@ namespace EltaDor.UI.Controllers
 
             // Checks whether the text names a known client group, not a client id, but the
             // fallback dialog is the same client picker.
-            if (mapClient.IsClientGroupPresent(searchString))
+            bool isPresent;
+            try { isPresent = mapClient.IsClientGroupPresent(searchString); }
+            finally { mapClient.Dispose(); }
+            if (isPresent)
             {
                 return searchString;
             }
@@ -608,7 +617,7 @@ namespace EltaDor.UI.Controllers
                         // example, "BSE Messages$..." gives "BSE Messages". A message whose
                         // exchange is in the unassigned list is neither displayed nor flashed,
                         // although it has already been logged above.
-                        string exchangeInTabMessage = broadcastPacket.Message.Substring(0, exIndex + 9);
+                        string exchangeInTabMessage = broadcastPacket.Message.Substring(0, Math.Min(exIndex + 9, broadcastPacket.Message.Length));
                         if (ListService.GetListValue("UNASSIGNEDEXCHANGELIST").Contains(exchangeInTabMessage))
                         {
                             return;
@@ -777,19 +786,21 @@ namespace EltaDor.UI.Controllers
             try
             {
                 // Creates a fresh instance by type name, then swaps it for an MDI child of the
-                // same type if one is already open. The fresh instance is then left unused.
+                // same type if one is already open. The fresh instance is then disposed.
                 Object obj = Activator.CreateInstance(Type.GetType("EltaDor.UI.Forms.View.ClientMarginReportForm"));
+                Form created = (Form)obj;
 
                 foreach (Form i in _mainForm.MdiChildren)
                 {
                     if (i.GetType() == obj.GetType())
                     {
                         obj = i;
+                        created.Dispose();
                         break;
                     }
                 }
                 {
-                    Form objOrderForm = new Form();
+                    Form objOrderForm;
                     objOrderForm = (Form)obj;
 
                     if (objOrderForm is ClientMarginReportForm)
@@ -799,6 +810,10 @@ namespace EltaDor.UI.Controllers
                         if (EltaDorApplication.TradeController.RptExtenedProp.ContainsKey("ClientMargin"))
                         {
                             MessageBoxEx.Show("Report download in progress, wait for download completed.", " EltaDor", MessageBoxButtons.OK, 5000);
+                            if (objOrderForm == created)
+                            {
+                                objOrderForm.Dispose();
+                            }
                             return;
                         }
                     }
