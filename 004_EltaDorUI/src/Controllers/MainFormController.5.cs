@@ -76,7 +76,7 @@ namespace EltaDor.UI.Controllers
             {
                 strFilterExpr = strFilterExpr + "Exchange = '" + source + "'";
             }
-            else if (source.Equals("BSE"))
+            else if (source == "BSE")
             {
                 // BSE futures and options rows are stored under the exchange FOBSE, so the series
                 // picks which exchange value to match. For example, source "BSE" with series
@@ -110,7 +110,7 @@ namespace EltaDor.UI.Controllers
             if (!string.IsNullOrEmpty(symbol))
             {
                 //Novex search shows option scrip names with 'XX/XX~s:' prefix, not with the underlying scrip name.
-                if ((source.ToUpper().Equals("FONSE") || source.ToUpper().Equals("FOBSE")) && !symbol.ToUpper().Contains("~S:"))
+                if (source != null && (source.ToUpper().Equals("FONSE") || source.ToUpper().Equals("FOBSE")) && !symbol.ToUpper().Contains("~S:"))
                     strFilterExpr = strFilterExpr + " AND Scrip = '" + ShortName + symbol.Substring(symbol.Split('~')[0].Length) + "'";
                 else
                     strFilterExpr = strFilterExpr + " AND Scrip = '" + symbol + "'";
@@ -130,6 +130,8 @@ namespace EltaDor.UI.Controllers
             {
                 strFilterExpr = strFilterExpr + " AND OrderPlacedBy = '" + EltaDor.Framework.EltaDorApplication.DealerInfo.ClientCode.ToString() + "'";
             }
+            if (strFilterExpr.StartsWith(" AND "))
+                strFilterExpr = strFilterExpr.Substring(5);
             return strFilterExpr;
         }
 
@@ -749,11 +751,16 @@ namespace EltaDor.UI.Controllers
             {
                 if (ConfigurationService.IsATControllerServiceOn)
                 {
-                    // The host is closed and cleared only when it is in the Opened state. A host
-                    // in any other state is left as it is.
-                    if (host.State == CommunicationState.Opened)
+                    // The host is closed and cleared when it is in the Opened state. A host
+                    // in any other state is aborted and cleared.
+                    if (host != null && host.State == CommunicationState.Opened)
                     {
                         host.Close();
+                        host = null;
+                    }
+                    else if (host != null)
+                    {
+                        host.Abort();
                         host = null;
                     }
                 }
