@@ -143,9 +143,9 @@ namespace EltaDor.UI.Controllers
                         frm.Close();
                     }
                 }
-                // Close() inside a foreach over Application.OpenForms changes the collection. An
-                // exception here is swallowed, and forms later in the list may stay open.
-                foreach (Form form in Application.OpenForms)
+                // The loop runs over a copy of Application.OpenForms, because Close() changes the
+                // collection.
+                foreach (Form form in new ArrayList(Application.OpenForms))
                 {
                     if (!(form is MainForm || form is EltaDor.UI.Forms.View.IndexViewForm || form is MarketWatchForm
                         || form is MarketWatchContainer || form is GraphIt || form is ReloginMessagePopper))
@@ -408,8 +408,10 @@ namespace EltaDor.UI.Controllers
         {
             try
             {
-                FTSplashForm ftsplashForm = new FTSplashForm("Mainform");
-                ftsplashForm.ShowDialog();
+                using (FTSplashForm ftsplashForm = new FTSplashForm("Mainform"))
+                {
+                    ftsplashForm.ShowDialog();
+                }
             }
             catch
             { }
@@ -572,6 +574,8 @@ namespace EltaDor.UI.Controllers
 
                     for (int i = 0; i < dtMessage.Rows.Count; i++)
                     {
+                        try
+                        {
                         using (MesssageLogDAL objMesssageLogDAL = new MesssageLogDAL())
                         {
                             // Time is stored as "yyyy/MM/dd HH:mm:ss". A basket name is taken from
@@ -580,6 +584,11 @@ namespace EltaDor.UI.Controllers
                             objMesssageLogDAL.InsertMarketAdminMessages(Convert.ToDateTime(dtMessage.Rows[i]["Time"]).ToString("yyyy/MM/dd HH:mm:ss"), "AdminMessages", dtMessage.Rows[i]["Title"] + " : " + dtMessage.Rows[i]["Message"], Convert.ToString(dtMessage.Rows[i]["Exchange"]), Convert.ToString(dtMessage.Rows[i]["Scrip"]), Convert.ToString(dtMessage.Rows[i]["Price"]), Convert.ToString(dtMessage.Rows[i]["Qty"]), Convert.ToString(dtMessage.Rows[i]["CoverTargetPrice"]),
                                 Convert.ToString(dtMessage.Rows[i]["CoverTriggerPrice"]), Convert.ToString(dtMessage.Rows[i]["TradingAccountType"]), Convert.ToString(dtMessage.Rows[i]["Action"]), Convert.ToString(dtMessage.Rows[i]["Message"]).Contains("(Basket:")
                                 ? Convert.ToString(dtMessage.Rows[i]["Message"]).Split(new string[] { "(Basket:" }, StringSplitOptions.RemoveEmptyEntries)[1].Replace(")", "") : string.Empty);
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            ErrorLogger.HandleError("GetAdminMessage ", ex, "");
                         }
                     }
                     // Flash message in right bottom window
@@ -766,6 +775,7 @@ namespace EltaDor.UI.Controllers
                                             // lost.
                                             message = storedMessage.Split('!')[0].ToString() + '!';
                                             storedMessage = storedMessage.Split('!')[1].ToString();
+                                            statusIndex = storedMessage.IndexOf("^");
                                         }
                                         if (storedMessage.ToUpper().Contains("STOP LOSS ORDER TRIGGERD"))
                                         {
@@ -773,10 +783,9 @@ namespace EltaDor.UI.Controllers
                                         }
                                         else
                                         {
-                                            // statusIndex was measured on the string before it was
-                                            // split on '!'. Once storedMessage has been replaced,
-                                            // the substring length may no longer line up with the
-                                            // '^' in the new text.
+                                            // statusIndex is measured again after the split on
+                                            // '!', so the substring length lines up with the '^'
+                                            // in the remaining text.
                                             displayMessageType = storedMessage.Substring(0, statusIndex);
                                         }
                                         PrefUtilOrderTradeMSG(displayMessageType, message + storedMessage, storedMessage);
