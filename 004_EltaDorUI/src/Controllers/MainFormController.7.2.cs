@@ -63,27 +63,36 @@ namespace EltaDor.UI.Controllers
         /// <param name="status"></param>
         public void Status(string Server, bool status)
         {
+            if (_mainForm.InvokeRequired)
+            {
+                _mainForm.BeginInvoke((MethodInvoker)delegate { Status(Server, status); });
+                return;
+            }
             // Any server name other than "TS" is treated as the feed server, so a misspelt name
             // updates the feed button.
             if (Server.Equals("TS"))
             {
                 if (status)
                 {
-                    // Unlike FeedNameWithProtocol, the BackColor writes in this method are not
-                    // marshalled to the UI thread, so calling it from a worker thread touches the
-                    // control off-thread.
+                    // Like FeedNameWithProtocol, this method re-posts itself to the UI thread
+                    // when called from a worker thread, so the BackColor writes run on the UI
+                    // thread.
                     _mainForm.btnTS.BackColor = System.Drawing.Color.Lime;
                 }
                 else
                 {
                     _mainForm.btnTS.BackColor = System.Drawing.Color.Red;
-                    // CloseLiveChatOff is queued onto the UI thread only when the call comes from
-                    // another thread; a trade-server disconnect reported on the UI thread does not
-                    // run it.
+                    // CloseLiveChatOff is queued onto the UI thread when the call comes from
+                    // another thread, and runs directly when the call is already on the UI
+                    // thread.
                     if (_mainForm.InvokeRequired)
                     {
                         ASyncDataDownloadDelegate del = new ASyncDataDownloadDelegate(CloseLiveChatOff);
                         _mainForm.BeginInvoke(del);
+                    }
+                    else
+                    {
+                        CloseLiveChatOff();
                     }
                 }
             }
@@ -290,9 +299,9 @@ namespace EltaDor.UI.Controllers
             try
             {
                 bool IsWindowOpen = true;
-                // MdiChildren returns an empty array rather than null, so this clear does not run
+                // MdiChildren returns an empty array rather than null, so this clear runs
                 // when no children are open.
-                if (_mainForm.MdiChildren == null)
+                if (_mainForm.MdiChildren.Length == 0)
                 {
                     _mainForm.tsddBtnOpenWindow.DropDownItems.Clear();
                 }
