@@ -235,9 +235,9 @@ namespace EltaDor.UI.Controllers
                             CommonUtility.ShowMessage("Future contract not available");
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        CommonUtility.ShowMessage(ex.Message);
                     }
                     return;
                 }
@@ -474,9 +474,9 @@ namespace EltaDor.UI.Controllers
                             CommonUtility.ShowMessage("Future contract not available");
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        CommonUtility.ShowMessage(ex.Message);
                     }
                     return;
                 }
