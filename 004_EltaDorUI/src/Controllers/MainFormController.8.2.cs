@@ -131,18 +131,19 @@ namespace EltaDor.UI.Controllers
                                     }
 
                                     // This tests the parent's name, not the child's. The handler
-                                    // is therefore attached once for every qualifying child under
-                                    // these parents, so it can run several times for each opening.
+                                    // is removed before it is added, so it stays attached once no
+                                    // matter how many children qualify under these parents.
                                     if (menuItem.Name == "mnuBulkOrdersView" || menuItem.Name == "mnuOrdersView")
                                     {
+                                        menuItem.DropDownOpening -= new EventHandler(menuItem_DropDownOpening);
                                         menuItem.DropDownOpening += new EventHandler(menuItem_DropDownOpening);
                                     }
 
-                                    // Visible and DisplayText are read from the parent node, not
-                                    // from childnode, so every child shares the parent's result.
+                                    // Visible is read from childnode. DisplayText is read from the
+                                    // parent node, so every child shares the parent's result there.
                                     // The text used below, however, always comes from childnode's
                                     // DisplayText.
-                                    if (node.Attributes[MENUITEM_ATTRIBUTE_VISIBLE] == null || node.Attributes["Visible"].Value.ToUpper() != ("FALSE"))
+                                    if (childnode.Attributes[MENUITEM_ATTRIBUTE_VISIBLE] == null || childnode.Attributes["Visible"].Value.ToUpper() != ("FALSE"))
                                     {
                                         if (node.Attributes[MENUITEM_ATTRIBUTE_DISPLAYTEXT] != null)
                                         {
