@@ -256,8 +256,9 @@ namespace EltaDor.UI.Controllers
                                     _previousForm = workspaceObj.WorkspaceTable[MENUITEM_ATTRIBUTE_FORMTEXT].ToString().ToUpper();
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                ErrorLogger.Errorlog("LoadWorkSpace MarketWatch " + ex + ex.StackTrace);
                             }
                         }
                         else if (_formTypeName.Equals("ClientMarginReportForm"))
@@ -404,7 +405,10 @@ namespace EltaDor.UI.Controllers
                     // default.
                     if (PreferencesController.SaveServerSideWorkSpace)
                     {
-                        ArrayList list = GetWorkSpace();
+                        // A failed server fetch (logged by GetWorkSpace) lists no server entry.
+                        ArrayList list;
+                        try { list = GetWorkSpace(); }
+                        catch { list = new ArrayList(); }
                         if (list.Count > 0)
                         {
                             string DefaultWorkSpaceServerName = string.Empty;
@@ -783,8 +787,9 @@ namespace EltaDor.UI.Controllers
                         // succeeds, which keeps the two in step.
                         PreferencesController.DefaultWorkSpace = defaultworkspace;
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        ErrorLogger.Errorlog("saveWorkSpace LogOut " + ex + ex.StackTrace);
                     }
                 }
                 else
@@ -852,8 +857,10 @@ namespace EltaDor.UI.Controllers
                     SaveServerSideXML(EltaDorApplication.fontDoc.InnerXml, "Font");
                     FlashOrderTradeMSG("Saved server side workspace successfully...");
                 }
-                catch
+                catch (Exception ex)
                 {
+                    ErrorLogger.Errorlog("saveServerSideWorkSpaceFromMenu " + ex + ex.StackTrace);
+                    FlashOrderTradeMSG("Failed to save server side workspace.");
                 }
             }
             catch
