@@ -111,10 +111,6 @@ namespace EltaDor.UI.Controllers
                     else
                         return;
                 }
-                else
-                {
-                    FlashOrderTradeMSG(message);
-                }
 
                 // The intraday popup is shown without checking OnSurveiilanceAlertMessageBox, and
                 // it shows the raw message, labels included.
@@ -321,7 +317,7 @@ namespace EltaDor.UI.Controllers
                 }
                 // The first marker found decides the exchange, so the order of these checks
                 // matters. A message carrying none leaves Exchange empty.
-                if (message.Contains("4.1!"))
+                if (message.Contains("4.1!") && !message.Contains("14.1!"))
                 {
                     exchange = "NSE";
                 }
@@ -606,6 +602,12 @@ namespace EltaDor.UI.Controllers
                    
                 }
                 #endregion
+
+                if (string.IsNullOrEmpty(SolrSymbol))
+                {
+                    CommonUtility.ShowMessage("Scrip details not found for the research call.", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
 
                 string strQnty = strResearch[4].Replace("Quantity:", "");
                 string strPrice = strResearch[5].Replace("Price:", "");
