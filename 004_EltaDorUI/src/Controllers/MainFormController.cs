@@ -335,7 +335,7 @@ namespace  EltaDor.UI.Controllers
                     ClearFormData del = new ClearFormData(ClearFormFields);
                     del.Invoke(message);
                 }
-                if (_mainForm.ucBroadcastMessage.lstStatusMsg.Dispatcher.CheckAccess())
+                if (!_mainForm.ucBroadcastMessage.lstStatusMsg.Dispatcher.CheckAccess())
                 {
                     DisplayMessageDelegate dele = new DisplayMessageDelegate(DisplayMessage);
                     _mainForm.ucBroadcastMessage.lstStatusMsg.Dispatcher.BeginInvoke(dele, message, showInMessageBox, isOrderTypeMessage);
@@ -513,6 +513,10 @@ namespace  EltaDor.UI.Controllers
                         dreloadMenusAfterDownload del = new dreloadMenusAfterDownload(OpenLiveChatWindow);
                         _mainForm.Invoke(del, null);
                     }
+                    else
+                    {
+                        OpenLiveChatWindow();
+                    }
                 }
                 #endregion
 
@@ -601,7 +605,8 @@ namespace  EltaDor.UI.Controllers
             try
             {
                 IPacket packetSaving = EltaDorApplication.ApplicationController.SelectedPacket;
-                _AdvanceMarketDepth.Close();
+                if (_AdvanceMarketDepth != null)
+                    _AdvanceMarketDepth.Close();
                 EltaDorApplication.ApplicationController.SelectedPacket = packetSaving;
 
                 _AdvanceMarketDepth = new AdvanceMarketPicture();
@@ -697,6 +702,7 @@ namespace  EltaDor.UI.Controllers
                     }
 
                     _MarketDepth.BringToFront();
+                    marketPictureForm.Dispose();
 
                 }
 
@@ -821,6 +827,7 @@ namespace  EltaDor.UI.Controllers
                     }
 
                     _MarketDepth.BringToFront();
+                    marketPictureForm.Dispose();
 
                 }
 
