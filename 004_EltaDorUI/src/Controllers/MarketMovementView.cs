@@ -350,9 +350,9 @@ namespace EltaDor.UI.Controllers
                     else
                         if (!_isMarketMovement && string.IsNullOrEmpty(_scripDetails.InstrumentName))
                         {
-                            // Here $Scrip$ is not replaced, so the returned address still holds
-                            // that marker.
+                            // Chart mode with no instrument name fills the same markers.
                             url = url.Replace("$Exchange$", "COMNSE");
+                            url = url.Replace("$Scrip$", _scripDetails.ScriptSymbol);
                             url = url.Replace("$Duration$", ConfigurationService.TimeIntervalMktMovement);
                         }
                 }
