@@ -628,14 +628,16 @@ namespace EltaDor.UI.Controllers
                     reportParams.ProClient = ProClient;
                 
                     // Reports are requested one at a time in array order, trade before order
-                    // before spread. The empty catch means a failure on one report stops the
-                    // remaining ones without any message or log entry.
+                    // before spread. A failure on one report stops the remaining ones; the catch
+                    // logs it and tells the user.
                     EltaDor.Framework.EltaDorApplication.ApplicationController.GetTradeReport(reportParams.ReportName, reportParams);
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.Errorlog("DownloadReport" + ex.Message);
+                CommonUtility.ShowMessage("Online Backup could not be completed for all selected reports.");
             }
         }
 
@@ -1895,7 +1897,7 @@ namespace EltaDor.UI.Controllers
         }
 
         /// <summary>
-        /// Returns true only when the directory formed from all but the last two path elements of
+        /// Returns true only when the directory formed from all but the last path element of
         /// the given text exists; empty or null input and any exception return false. Callers use
         /// true to mean the text box already holds a full path rather than a bare file name.
         /// </summary>
@@ -1913,12 +1915,12 @@ namespace EltaDor.UI.Controllers
 
                     if (folderNames != null && folderNames.Length > 0)
                     {
-                        // Joins every element except the last two. For "C:\Backup\Day\0405NSE.txt"
+                        // Joins every element except the last. For "C:\Backup\Day\0405NSE.txt"
                         // the parts are "C:", "Backup", "Day" and "0405NSE.txt", so the loop runs
-                        // for indices 0 and 1 and checks "C:\Backup". A bare name has one part,
+                        // for indices 0, 1 and 2 and checks "C:\Backup\Day". A bare name has one part,
                         // the loop never runs, and the empty path makes Directory.Exists return
                         // false.
-                        for (int i = 0; i < folderNames.Length - 2; i++)
+                        for (int i = 0; i < folderNames.Length - 1; i++)
                         {
                             if (string.IsNullOrEmpty(FolderPath))
                             {
