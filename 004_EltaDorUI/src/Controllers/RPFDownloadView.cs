@@ -194,19 +194,23 @@ namespace EltaDor.UI.Controllers
                 _ftpRequest.Credentials = new NetworkCredential(_ftpUserID, _ftpPassword);
                 _ftpRequest.Method = WebRequestMethods.Ftp.ListDirectory;
 
-                WebResponse response = _ftpRequest.GetResponse();
-
-                StreamReader reader = new StreamReader(response.GetResponseStream());
-                string line = reader.ReadLine();
-                while (line != null)
+                using (WebResponse response = _ftpRequest.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
-                    result.Append(line);
-                    result.Append("\n");
-                    line = reader.ReadLine();
+                    string line = reader.ReadLine();
+                    while (line != null)
+                    {
+                        result.Append(line);
+                        result.Append("\n");
+                        line = reader.ReadLine();
+                    }
+                    // to remove the trailing '\n'
+                    if (result.Length > 0)
+                    {
+                        result.Remove(result.ToString().LastIndexOf('\n'), 1);
+                    }
+                    return result.ToString().Split('\n');
                 }
-                // to remove the trailing '\n'
-                result.Remove(result.ToString().LastIndexOf('\n'), 1);
-                return result.ToString().Split('\n');
             }
             catch (Exception ex)
             {
@@ -279,7 +283,7 @@ namespace EltaDor.UI.Controllers
                     GetFileList();
                 }
             }
-            catch (WebException ex)
+            catch (Exception ex)
             {
                 FileLogger.logMessage("DownLoadFtpFile " + ex.Message + " : " + ex.StackTrace);
             }
