@@ -42,7 +42,7 @@ namespace EltaDor.UI.Forms.Base
 
         private static bool HasDebuggerProcess()
         {
-            string[] debuggerNames = { "dbgview.exe", "windbg.exe", "ollydbg.exe" };
+            string[] debuggerNames = { "dbgview", "windbg", "ollydbg" };
 
             var foundSuspicios = false;
             foreach (var process in Process.GetProcesses())
@@ -85,9 +85,9 @@ namespace EltaDor.UI.Forms.Base
                                 if (pathKey != null)
                                 {
                                     // GetValue(null) reads the key's default value. If that value
-                                    // is absent, ToString throws and the catch below leaves
-                                    // DefaultBrowser unchanged.
-                                    path = pathKey.GetValue(null).ToString();
+                                    // is absent, path stays empty and the machine-wide handler
+                                    // below is tried.
+                                    path = Convert.ToString(pathKey.GetValue(null));
                                 }
                             }
                         }
@@ -331,6 +331,12 @@ namespace EltaDor.UI.Forms.Base
                 oMutex = new Mutex(true, "EltaDor", out isMutexCreated);
             }
 
+            if (!isMutexCreated)
+            {
+                oMutex.Dispose();
+                return;
+            }
+
             // This must run before the first window is created in the process. The splash dialog
             // below is the earliest form, so this call has to stay above it.
             Application.SetCompatibleTextRenderingDefault(false);
@@ -419,8 +425,10 @@ namespace EltaDor.UI.Forms.Base
                         }
                         else
                         {
-                            FTSplashForm fTSplashForm = new FTSplashForm();
-                            fTSplashForm.ShowDialog();
+                            using (FTSplashForm fTSplashForm = new FTSplashForm())
+                            {
+                                fTSplashForm.ShowDialog();
+                            }
                         }
                     }
                     else
@@ -432,8 +440,10 @@ namespace EltaDor.UI.Forms.Base
                         }
                         else
                         {
-                            FTSplashForm fTSplashForm = new FTSplashForm();
-                            fTSplashForm.ShowDialog();
+                            using (FTSplashForm fTSplashForm = new FTSplashForm())
+                            {
+                                fTSplashForm.ShowDialog();
+                            }
                         }
                     }                    
                 }
