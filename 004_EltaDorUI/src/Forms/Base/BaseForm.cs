@@ -3,6 +3,7 @@ namespace EltaDor.UI.Forms.Base
     using System;
     using System.Collections;
     using System.Drawing;
+    using System.Globalization;
     using System.Windows.Forms;
     using System.Xml;
 
@@ -661,9 +662,10 @@ namespace EltaDor.UI.Forms.Base
                             //Set Font for the grid
                             _objfontgrid.BaseStylesMap["Standard"].StyleInfo.Font.Facename = _fontnode.SelectSingleNode(_strDefaultType + "/Name").InnerText;
                             _objfontgrid.BaseStylesMap["Standard"].StyleInfo.Font.FontStyle = this.ComputeFontStyle(_fontnode.SelectSingleNode(_strDefaultType + "/Style").InnerText);
-                            // Convert.ToDecimal uses the current culture, so a size such as "8.25"
-                            // depends on the machine's decimal separator.
-                            _objfontgrid.BaseStylesMap["Standard"].StyleInfo.Font.Size = (float)Convert.ToDecimal(_fontnode.SelectSingleNode(_strDefaultType + "/Size").InnerText);
+                            // The size is read with the invariant culture and a comma taken as the
+                            // decimal point, so "8.25" and "8,25" (Customize saves the size with the
+                            // machine's separator) both give 8.25 on any machine.
+                            _objfontgrid.BaseStylesMap["Standard"].StyleInfo.Font.Size = (float)Convert.ToDecimal(_fontnode.SelectSingleNode(_strDefaultType + "/Size").InnerText.Replace(',', '.'), CultureInfo.InvariantCulture);
 
                             // Call to set rowheight according to font family size.
                             _objfontgrid.SetRowsHeight(strViewName);
