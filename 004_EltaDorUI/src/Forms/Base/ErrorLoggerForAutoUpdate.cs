@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 
 namespace EltaDor.UI.Forms.Base
 {
@@ -15,12 +16,15 @@ namespace EltaDor.UI.Forms.Base
         private static StreamWriter generalSWWriter = null;
         private static TextWriter generalMsgWriter = null;
         private static string logPath = string.Empty;
+        private static int instanceCount = 0;
+        private bool disposed = false;
         #endregion
 
         #region Constructor
 
         public ErrorLoggerForAutoUpdate(string logPath)
         {
+            Interlocked.Increment(ref instanceCount);
             try
             {
                 // The writers are static, so only the first instance opens a file; later
@@ -54,10 +58,15 @@ namespace EltaDor.UI.Forms.Base
         /// <param name="message">message to log</param>
         public static void Errorlog(string message)
         {
+            TextWriter writer = generalMsgWriter;
+            if (writer == null)
+            {
+                return;
+            }
             // "hh" with "tt" gives a 12-hour clock with an AM/PM marker.
-            generalMsgWriter.WriteLine(DateTime.Now.ToString("hh:mm:ss.fff tt") + " :: " + message);
+            writer.WriteLine(DateTime.Now.ToString("hh:mm:ss.fff tt") + " :: " + message);
             // Each message is flushed so it reaches the file even without Dispose.
-            generalMsgWriter.Flush();
+            writer.Flush();
         }
 
         #endregion
@@ -94,11 +103,27 @@ namespace EltaDor.UI.Forms.Base
 
         public void Dispose()
         {
-            generalMsgWriter.Close();
+            if (disposed)
+            {
+                return;
+            }
+            disposed = true;
+            if (Interlocked.Decrement(ref instanceCount) > 0)
+            {
+                return;
+            }
+            if (generalMsgWriter != null)
+            {
+                generalMsgWriter.Close();
+            }
             // Clearing the writer lets a later instance open a new file.
             generalMsgWriter = null;
-            generalSWWriter.Close();
-            generalSWWriter.Dispose();
+            if (generalSWWriter != null)
+            {
+                generalSWWriter.Close();
+                generalSWWriter.Dispose();
+                generalSWWriter = null;
+            }
         }
         #endregion
     }
