@@ -342,8 +342,9 @@ namespace EltaDor.UI.Forms.Base
                 }
                 this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.HandleError("MainForm", ex, strMessageString);
             }
         }
 
@@ -687,12 +688,11 @@ namespace EltaDor.UI.Forms.Base
                     }
                     else
                     {
-                        // The packet's members are read before the null check below, so a null
-                        // SelectedPacketQuickMdepth throws here and the catch leaves the panel
-                        // hidden.
-                        this.AddScrip(ApplicationController.SelectedPacketQuickMdepth.SourceName, null, ApplicationController.SelectedPacketQuickMdepth.Umc, ApplicationController.SelectedPacketQuickMdepth.ShortName, null, ApplicationController.SelectedPacketQuickMdepth.InstrumentType);
+                        // The packet's members are read only after the null check below, so with
+                        // no selected packet the panel is still shown.
                         if (ApplicationController.SelectedPacketQuickMdepth != null)
                         {
+                            this.AddScrip(ApplicationController.SelectedPacketQuickMdepth.SourceName, null, ApplicationController.SelectedPacketQuickMdepth.Umc, ApplicationController.SelectedPacketQuickMdepth.ShortName, null, ApplicationController.SelectedPacketQuickMdepth.InstrumentType);
                             lblMDepthName.Text = ApplicationController.SelectedPacketQuickMdepth.MapKey.Replace("!", ": ") + " >>";
                         }
 
