@@ -55,7 +55,7 @@ namespace EltaDor.UI.Forms.Base
             gridBaseStyle7.StyleInfo.Font.Unit = System.Drawing.GraphicsUnit.Point;
             gridBaseStyle7.StyleInfo.Interior = new Syncfusion.Drawing.BrushInfo(System.Drawing.SystemColors.Window);
             gridBaseStyle8.Name = "Column Header";
-            gridBaseStyle8.StyleInfo.BaseStyle = "Column Header";
+            gridBaseStyle8.StyleInfo.BaseStyle = "Header";
             gridBaseStyle8.StyleInfo.Font.Bold = false;
             gridBaseStyle8.StyleInfo.Font.Facename = "Tahoma";
             gridBaseStyle8.StyleInfo.Font.Italic = false;
