@@ -170,13 +170,12 @@ namespace EltaDor.UI.Forms.Base
                                     {
                                         // Keeps the first two characters of the tax ID after
                                         // "(PAN:", replaces the middle with "XXXXXX" and appends
-                                        // three characters starting two before the trimmed length
-                                        // of the untrimmed tail. Example: tail " AB12345CD)" trims
-                                        // to "AB12345CD)" of length 10, so the result is "AB" +
-                                        // "XXXXXX" + the three characters from index 8 of the
-                                        // untrimmed tail. A tail shorter than two characters
-                                        // throws here and the handler only logs it.
-                                        strMaskPANDetails = splitedStrMapDetails[0] + "(PAN: " + splitedStrMapDetails[1].Trim().ToString().Substring(0, 2) + "XXXXXX" + (splitedStrMapDetails[1].Substring(splitedStrMapDetails[1].Trim().Length - 2, 3)).ToString();
+                                        // the last three characters of the trimmed tail. Example:
+                                        // tail " AB12345CD)" trims to "AB12345CD)", so the result
+                                        // is "AB" + "XXXXXX" + "CD)", with or without the space.
+                                        // A tail shorter than three characters throws here and
+                                        // the handler only logs it.
+                                        strMaskPANDetails = splitedStrMapDetails[0] + "(PAN: " + splitedStrMapDetails[1].Trim().ToString().Substring(0, 2) + "XXXXXX" + (splitedStrMapDetails[1].Trim().Substring(splitedStrMapDetails[1].Trim().Length - 3, 3)).ToString();
                                     }
                                     else
                                     {
@@ -323,10 +322,10 @@ namespace EltaDor.UI.Forms.Base
                                     if (splitedStrMapDetails.Length > 1)
                                     {
                                         // Same masking as the Return-key path: the first two
-                                        // characters, "XXXXXX", then three characters starting two
-                                        // before the trimmed length of the untrimmed tail. A short
-                                        // tail throws and the empty catch leaves the label blank.
-                                        strMaskPANDetails = splitedStrMapDetails[0] + "(PAN: " + splitedStrMapDetails[1].Trim().ToString().Substring(0, 2) + "XXXXXX" + (splitedStrMapDetails[1].Substring(splitedStrMapDetails[1].Trim().Length - 2, 3)).ToString();
+                                        // characters, "XXXXXX", then the last three characters of
+                                        // the trimmed tail. A short tail throws and the catch only
+                                        // logs it, leaving the label blank.
+                                        strMaskPANDetails = splitedStrMapDetails[0] + "(PAN: " + splitedStrMapDetails[1].Trim().ToString().Substring(0, 2) + "XXXXXX" + (splitedStrMapDetails[1].Trim().Substring(splitedStrMapDetails[1].Trim().Length - 3, 3)).ToString();
                                     }
                                     else
                                     {
@@ -361,8 +360,9 @@ namespace EltaDor.UI.Forms.Base
                 }
                 return;
             }
-            catch
+            catch (Exception exception)
             {
+                EltaDor.Utility.Logging.ErrorLogger.Errorlog("cboActiveClient_Leave " + exception.Message + " -> " + exception.InnerException);
             }
         }
 
@@ -529,6 +529,8 @@ namespace EltaDor.UI.Forms.Base
 
         #region windows Procedures
 
+        private DateTime lastExcelMacroRunDate = DateTime.MinValue;
+
         protected override void WndProc(ref Message m)
         {
             try
@@ -581,11 +583,12 @@ namespace EltaDor.UI.Forms.Base
                         }
                         DateTime currentTime = DateTime.Now;
                         // Compares the short-time string, such as "10:30 AM", with the configured
-                        // time. This matches on every tick during that minute, so the macro can
-                        // run more than once; the configured value must use the same culture
-                        // format.
-                        if (currentTime.ToLocalTime().ToShortTimeString().Equals(ConfigurationService.GetExcelMacroExecutionTime()))
+                        // time. This matches on every tick during that minute, so the macro runs
+                        // only on the first match of the day; the configured value must use the
+                        // same culture format.
+                        if (currentTime.ToLocalTime().ToShortTimeString().Equals(ConfigurationService.GetExcelMacroExecutionTime()) && lastExcelMacroRunDate.Date != currentTime.Date)
                         {
+                            lastExcelMacroRunDate = currentTime;
                             ExcelFile.RunMacro();
                         }
                         break;
