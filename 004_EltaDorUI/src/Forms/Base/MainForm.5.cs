@@ -394,7 +394,7 @@ namespace EltaDor.UI.Forms.Base
             // from the portfolio form.
             if (((Ticker)(sender)).Name.ToUpper() == "TICKERTRADES")
             {
-                SelectSegment _objTradeTickerSegment = new SelectSegment();
+                using (SelectSegment _objTradeTickerSegment = new SelectSegment())
                 if (DialogResult.OK == _objTradeTickerSegment.ShowDialog())
                 {                    
                         ((Ticker)(sender)).ClearTickerItems();
@@ -476,7 +476,7 @@ namespace EltaDor.UI.Forms.Base
 
         private void OpenTickerPortFolio(Ticker ticker)
         {
-            PortFolioSelectionForm __objPortFolioSelectionForm = new PortFolioSelectionForm();
+            using (PortFolioSelectionForm __objPortFolioSelectionForm = new PortFolioSelectionForm())
             if (DialogResult.OK == __objPortFolioSelectionForm.ShowDialog())
             {
                 ticker.ClearTickerItems();
@@ -604,6 +604,7 @@ namespace EltaDor.UI.Forms.Base
                         ticker.ClearTickerItems();
                         ticker.ViewTicker.BuildTradeTickerItemAndSend();
                     }
+                    __CustomeForm.Dispose();
                 }
                 _ticker._openCustomizeWindow = false;
 
