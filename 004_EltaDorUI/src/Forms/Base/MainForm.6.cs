@@ -41,14 +41,17 @@ namespace EltaDor.UI.Forms.Base
             {
                 if (!isIVRListenerStarted)
                 {
-                    isIVRListenerStarted = true;
                     int portno = Convert.ToInt32(ConfigurationService.IVRPort);
                     this.tcpListener = new TcpListener(IPAddress.Any, portno);
                     this.listenThread = new Thread(new ThreadStart(this.ListenForClients));
                     this.listenThread.Start();
+                    isIVRListenerStarted = true;
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ErrorLogger.Errorlog(DateTime.Now.ToString() + " Exception on StartIVR method, Exception: " + ex.Message);
+            }
         }
 
         public void SetStatusBarSizeOnLogout()
@@ -353,7 +356,7 @@ namespace EltaDor.UI.Forms.Base
                             string[] arrPan = name.Split(new string[] { "(PAN:" }, StringSplitOptions.None);
                             if (arrPan.Length > 1)
                             {
-                                PAN = arrPan[0] + "(PAN: " + arrPan[1].Trim().ToString().Substring(0, 2) + "XXXXXX" + arrPan[1].Substring(arrPan[1].Trim().Length - 2, 3).ToString();
+                                PAN = arrPan[0] + "(PAN: " + arrPan[1].Trim().ToString().Substring(0, 2) + "XXXXXX" + arrPan[1].Trim().Substring(arrPan[1].Trim().Length - 3, 3).ToString();
                             }
                             else
                             {
@@ -796,7 +799,7 @@ namespace EltaDor.UI.Forms.Base
                 }
                 catch
                 {
-                    sRecognize = new System.Speech.Recognition.SpeechRecognitionEngine(new System.Globalization.CultureInfo("en-UK"));
+                    sRecognize = new System.Speech.Recognition.SpeechRecognitionEngine(new System.Globalization.CultureInfo("en-GB"));
 
                 }
 
@@ -811,7 +814,10 @@ namespace EltaDor.UI.Forms.Base
                 // Start asynchronous, continuous speech recognition.
                 sRecognize.RecognizeAsync(RecognizeMode.Multiple);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ErrorLogger.Errorlog(DateTime.Now.ToString() + " Exception on LoadVoiceTrading method, Exception: " + ex.Message);
+            }
         }
 
         private Grammar MyGrammar()
