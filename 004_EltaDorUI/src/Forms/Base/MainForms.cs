@@ -71,42 +71,42 @@ namespace EltaDor.UI.Forms.Base
             ucBroadcastMessage.lstStatusMsg.Background = GetColorBrush(CustomizeUserInterface.GetColor("MessageBarAll", "View", "BackgroundColor"));
             ucBroadcastMessage.lstStatusMsg.Foreground = GetColorBrush(CustomizeUserInterface.GetColor("MessageBarAll", "View", "ForegroundColor"));
             ucBroadcastMessage.lstStatusMsg.FontFamily = new System.Windows.Media.FontFamily(CustomizeUserInterface.GetFont("MessageBarAll").Name);
-            ucBroadcastMessage.lstStatusMsg.FontSize = CustomizeUserInterface.GetFont("MessageBarAll").Size;
+            ucBroadcastMessage.lstStatusMsg.FontSize = CustomizeUserInterface.GetFont("MessageBarAll").SizeInPoints * 96.0 / 72.0;
             ucBroadcastMessage.lstStatusMsg.FontWeight = GetFontStyle(CustomizeUserInterface.GetFont("MessageBarAll").Style.ToString());
 
             // Trade Message
             ucOrderTradeMessage.lstStatusMsg.Background = GetColorBrush(CustomizeUserInterface.GetColor("MessageBarAll", "View", "BackgroundColor"));
             ucOrderTradeMessage.lstStatusMsg.Foreground = GetColorBrush(CustomizeUserInterface.GetColor("MessageBarAll", "View", "ForegroundColor"));
             ucOrderTradeMessage.lstStatusMsg.FontFamily = new System.Windows.Media.FontFamily(CustomizeUserInterface.GetFont("MessageBarAll").Name);
-            ucOrderTradeMessage.lstStatusMsg.FontSize = CustomizeUserInterface.GetFont("MessageBarAll").Size;
+            ucOrderTradeMessage.lstStatusMsg.FontSize = CustomizeUserInterface.GetFont("MessageBarAll").SizeInPoints * 96.0 / 72.0;
             ucOrderTradeMessage.lstStatusMsg.FontWeight = GetFontStyle(CustomizeUserInterface.GetFont("MessageBarAll").Style.ToString());
 
             // System Message
             ucSystemMessage.lstStatusMsg.Background = GetColorBrush(CustomizeUserInterface.GetColor("MessageBarAll", "System Message", "BackgroundColor"));
             ucSystemMessage.lstStatusMsg.Foreground = GetColorBrush(CustomizeUserInterface.GetColor("MessageBarAll", "System Message", "ForegroundColor"));
             ucSystemMessage.lstStatusMsg.FontFamily = new System.Windows.Media.FontFamily(CustomizeUserInterface.GetFont("MessageBarAll").Name);
-            ucSystemMessage.lstStatusMsg.FontSize = CustomizeUserInterface.GetFont("MessageBarAll").Size;
+            ucSystemMessage.lstStatusMsg.FontSize = CustomizeUserInterface.GetFont("MessageBarAll").SizeInPoints * 96.0 / 72.0;
             ucSystemMessage.lstStatusMsg.FontWeight = GetFontStyle(CustomizeUserInterface.GetFont("MessageBarAll").Style.ToString());
 
             // Admin  Message
             ucAdminMessage.lstStatusMsg.Background = GetColorBrush(CustomizeUserInterface.GetColor("MessageBarAll", "Admin Message", "BackgroundColor"));
             ucAdminMessage.lstStatusMsg.Foreground = GetColorBrush(CustomizeUserInterface.GetColor("MessageBarAll", "Admin Message", "ForegroundColor"));
             ucAdminMessage.lstStatusMsg.FontFamily = new System.Windows.Media.FontFamily(CustomizeUserInterface.GetFont("MessageBarAll").Name);
-            ucAdminMessage.lstStatusMsg.FontSize = CustomizeUserInterface.GetFont("MessageBarAll").Size;
+            ucAdminMessage.lstStatusMsg.FontSize = CustomizeUserInterface.GetFont("MessageBarAll").SizeInPoints * 96.0 / 72.0;
             ucAdminMessage.lstStatusMsg.FontWeight = GetFontStyle(CustomizeUserInterface.GetFont("MessageBarAll").Style.ToString());
 
             // Alert  Message
             ucAlertMessage.lstStatusMsg.Background = GetColorBrush(CustomizeUserInterface.GetColor("MessageBarAll", "Alert Message", "BackgroundColor"));
             ucAlertMessage.lstStatusMsg.Foreground = GetColorBrush(CustomizeUserInterface.GetColor("MessageBarAll", "Alert Message", "ForegroundColor"));
             ucAlertMessage.lstStatusMsg.FontFamily = new System.Windows.Media.FontFamily(CustomizeUserInterface.GetFont("MessageBarAll").Name);
-            ucAlertMessage.lstStatusMsg.FontSize = CustomizeUserInterface.GetFont("MessageBarAll").Size;
+            ucAlertMessage.lstStatusMsg.FontSize = CustomizeUserInterface.GetFont("MessageBarAll").SizeInPoints * 96.0 / 72.0;
             ucAlertMessage.lstStatusMsg.FontWeight = GetFontStyle(CustomizeUserInterface.GetFont("MessageBarAll").Style.ToString());
 
             // Exchange  Message
             ucExchangeMessage.lstStatusMsg.Background = GetColorBrush(CustomizeUserInterface.GetColor("MessageBarAll", "Exchange Message", "BackgroundColor"));
             ucExchangeMessage.lstStatusMsg.Foreground = GetColorBrush(CustomizeUserInterface.GetColor("MessageBarAll", "Exchange Message", "ForegroundColor"));
             ucExchangeMessage.lstStatusMsg.FontFamily = new System.Windows.Media.FontFamily(CustomizeUserInterface.GetFont("MessageBarAll").Name);
-            ucExchangeMessage.lstStatusMsg.FontSize = CustomizeUserInterface.GetFont("MessageBarAll").Size;
+            ucExchangeMessage.lstStatusMsg.FontSize = CustomizeUserInterface.GetFont("MessageBarAll").SizeInPoints * 96.0 / 72.0;
             ucExchangeMessage.lstStatusMsg.FontWeight = GetFontStyle(CustomizeUserInterface.GetFont("MessageBarAll").Style.ToString());
 
             // Then Assign default view colors to Viewmess color
@@ -405,9 +405,9 @@ namespace EltaDor.UI.Forms.Base
                         portfolioId = PreferencesController.DefaultEquityTickerPortfolio;
                         if (showTicker)
                         {
-                            // Each show adds one hover subscription and each hide removes one, so
-                            // show and hide calls must come in pairs or the handler runs more than
-                            // once per hover.
+                            // Each show drops any earlier hover subscription before adding one, and
+                            // each hide removes it, so the handler runs once per hover.
+                            tickerEq.MouseHover -= new EventHandler(tickerEq_MouseHover);
                             tickerEq.MouseHover += new EventHandler(tickerEq_MouseHover);
                         }
                         else
@@ -426,6 +426,7 @@ namespace EltaDor.UI.Forms.Base
                         portfolioId = PreferencesController.DefaultDerivativesTickerPortfolio;
                         if (showTicker)
                         {
+                            tickerDer.MouseHover -= new EventHandler(tickerDer_MouseHover);
                             tickerDer.MouseHover += new EventHandler(tickerDer_MouseHover);
                         }
                         else
@@ -441,6 +442,7 @@ namespace EltaDor.UI.Forms.Base
                         portfolioId = PreferencesController.DefaultIntegratedTickerPortfolio;
                         if (showTicker)
                         {
+                            tickerIntegrated.MouseHover -= new EventHandler(tickerIntegrated_MouseHover);
                             tickerIntegrated.MouseHover += new EventHandler(tickerIntegrated_MouseHover);
                             // The integrated ticker records "MyHolding" when shown, unlike the
                             // other tickers, which record nothing on show in this method.
@@ -459,6 +461,7 @@ namespace EltaDor.UI.Forms.Base
                         if (showTicker)
                         {
 
+                            tickerTrades.MouseHover -= new EventHandler(tickerTrades_MouseHover);
                             tickerTrades.MouseHover += new EventHandler(tickerTrades_MouseHover);
                             segmentDialog = new SelectSegment();
                             ticker.ClearTickerItems();
@@ -555,6 +558,8 @@ namespace EltaDor.UI.Forms.Base
                     }
                     else
                     {
+                        if (!parentPanel.Visible)
+                            AddAndShowTicker(ticker, false);
                         CommonUtility.ShowMessage("Only Three ticker can be opened simultaneously, Please retry after closing one of the Tickers", "EltaDor", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                         return false;
                     }
