@@ -42,12 +42,10 @@ namespace EltaDor.UI.Forms.Chart
                     // again instead of restoring an old view.
                     listForZooming.Clear();
 
-                    // Two is the narrowest candle width used. Zooming out by the wheel also stops
+                    // The reset puts CandleWidth back to the candle size set under Scale Break, or
+                    // to 2, the narrowest candle width used. Zooming out by the wheel also stops
                     // at 2.
-                    if (CandleWidth < 2)
-                    {
-                        CandleWidth = 2;
-                    }
+                    CandleWidth = ConfigurationService.CandleSize > 2 && ConfigurationService.CandleSize <= 10 ? ConfigurationService.CandleSize : 2;
 
                     // For _chartType "I" the interval is set to 0, which lets the chart choose its
                     // own X interval in minutes. The Volume area's X axis is used when the Volume
@@ -144,9 +142,10 @@ namespace EltaDor.UI.Forms.Chart
                         ResetZoom();
                     else
                     {
-                        // CandleWidth shrinks by 2 for each step out but never below 2.
+                        // CandleWidth shrinks by the step zooming in added (1 on daily or gap-removed
+                        // charts, else 2) for each step out but never below 2.
                         if (CandleWidth > 2)                        
-                           CandleWidth -= 2;                        
+                           CandleWidth -= (_chartType == "D" || this.RemoveGapCheckBox.Checked) ? 1 : 2;                        
 
                         if (CandleWidth < 2)
                         {
@@ -646,8 +645,9 @@ namespace EltaDor.UI.Forms.Chart
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                CommonUtility.ShowMessage("Template could not be saved: " + ex.Message, "Save Template", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
