@@ -115,6 +115,8 @@ namespace EltaDor.UI.Forms.Chart
             }
             catch
             {
+                blnRuntimeUpdate = true;
+                blnRemoveGapChecked = false;
             }
         }
 
@@ -199,6 +201,7 @@ namespace EltaDor.UI.Forms.Chart
                 frm.Controls.Add(lblMessage);
                 frm.Controls.Add(btnOk);
                 frm.ShowDialog();
+                frm.Dispose();
             }
             catch
             {
@@ -210,6 +213,19 @@ namespace EltaDor.UI.Forms.Chart
         {
             // Closes whichever dialog MessageBox built most recently.
             frm.Close();
+        }
+
+        private void RestoreAfterFailedCompare(bool wasCompareChart)
+        {
+            cboChartType.Enabled = !wasCompareChart;
+            cboFiveDayData.Enabled = !wasCompareChart;
+            cboIn.Enabled = !wasCompareChart;
+            cboIndicatorList.Enabled = !wasCompareChart;
+            cboPriceStyle.Enabled = !wasCompareChart;
+            cboTimeDuration.Enabled = !wasCompareChart;
+            this.reqIndex = 0;
+            this.requestIndex = 0;
+            this.blnRuntimeUpdate = true;
         }
         #endregion
 
@@ -224,6 +240,7 @@ namespace EltaDor.UI.Forms.Chart
         /// <param name="isCompare">true if compaitble</param>
         private void CompareChart(EltaDor.DataFeed.QuotePacket quotePacket, ScripDetails scripDetails, string chartType, bool isCompare)
         {
+            bool wasCompareChart = this.isCompareChart;
             try
             {
                 if (hashRequest.Count == 5)
@@ -260,10 +277,12 @@ namespace EltaDor.UI.Forms.Chart
                 this._chartType = chartType;
                 this.blnRuntimeUpdate = false;
                 this.isCompareChart = true;
-                // If the data request fails, the method returns with updates still paused and the
-                // selectors still disabled.
+                // If the data request fails, updates resume and the selectors return to their
+                // earlier state before the method returns.
                 if (!this.GetScripData(quotePacket.SourceName,quotePacket.ScripCode, this._chartType, this.requestIndex))
                 {
+                    this.isCompareChart = wasCompareChart;
+                    this.RestoreAfterFailedCompare(wasCompareChart);
                     return;
                 }
                 this.GetDetails(quotePacket.SourceName, quotePacket.Umc, quotePacket.ShortName, quotePacket.Series);
@@ -344,6 +363,7 @@ namespace EltaDor.UI.Forms.Chart
 
             catch
             {
+                this.RestoreAfterFailedCompare(wasCompareChart);
                 
             }
         }
@@ -385,7 +405,7 @@ namespace EltaDor.UI.Forms.Chart
                 ContextMenuStrip m_cMenu = menuStripIndicatorList;
                 Button btnIndicatorsList = btnActiveIndicatorList;
 
-                Point pnt = btnIndicatorsList.PointToScreen(new Point(btnIndicatorsList.Left, btnIndicatorsList.Bottom));
+                Point pnt = btnIndicatorsList.PointToScreen(new Point(0, btnIndicatorsList.Height));
 
                 // If the menu would run past the bottom of the primary screen's working area, it
                 // opens above the button instead of below it.
