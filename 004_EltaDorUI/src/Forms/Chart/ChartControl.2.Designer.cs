@@ -10,6 +10,8 @@ namespace EltaDor.UI.Forms.Chart
     {
         private void FilterForm(QuotePacket quotePacket, Controllers.ScripDetails scripDetails, string chartType, bool isCompare)
         {
+            FilterForm frmFilterForm = null;
+            bool wasCompareChart = isCompareChart;
             try
             {
                 string request = this.request[this.request.Count() - 1];
@@ -18,7 +20,7 @@ namespace EltaDor.UI.Forms.Chart
                     EltaDor.UI.Utility.CommonUtility.ShowMessage("Can not compare more than 5 series.");
                     return;
                 }
-                FilterForm frmFilterForm = new FilterForm();
+                frmFilterForm = new FilterForm();
                 if (chartType.Equals("I") && _isAdvanceChart)
                 {
                     frmFilterForm.Text = "New Security - Advance Intraday";
@@ -101,6 +103,11 @@ namespace EltaDor.UI.Forms.Chart
                     }
                     else
                     {
+                        if (hashRequest.Contains("Price" + frmFilterForm.ScripDetails.ScripCode))
+                        {
+                            MessageBox("Scrip is already added for comapre.");
+                            return;
+                        }
                         blnRuntimeUpdate = false;
                         try
                         {
@@ -113,11 +120,6 @@ namespace EltaDor.UI.Forms.Chart
                             }
                         }
                         catch { }
-                        if (hashRequest.Contains("Price" + frmFilterForm.ScripDetails.ScripCode))
-                        {
-                            MessageBox("Scrip is already added for comapre.");
-                            return;
-                        }
                         cboChartType.SelectedIndex = 0;
                         cboChartType.Enabled = false;
                         cboFiveDayData.Enabled = false;
@@ -131,7 +133,11 @@ namespace EltaDor.UI.Forms.Chart
                         isCompareChart = true;
 
                         if (!GetScripData(frmFilterForm.ScripDetails.Exchange, frmFilterForm.ScripDetails.ScripCode, _chartType, 0))
-                        { return; }
+                        {
+                            isCompareChart = wasCompareChart;
+                            RestoreAfterFailedCompare(wasCompareChart);
+                            return;
+                        }
                         GetDetails(frmFilterForm.ScripDetails.Exchange, frmFilterForm.ScripDetails.Umc, frmFilterForm.ScripDetails.ShortName, frmFilterForm.ScripDetails.Series);
                         ChartAreaPositionWithoutVolume("0");
 
@@ -212,8 +218,20 @@ namespace EltaDor.UI.Forms.Chart
                     this.Close();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                if (isCompare)
+                {
+                    RestoreAfterFailedCompare(wasCompareChart);
+                }
+                EltaDor.UI.Utility.CommonUtility.ShowMessage(ex.Message);
+            }
+            finally
+            {
+                if (frmFilterForm != null)
+                {
+                    frmFilterForm.Dispose();
+                }
             }
         }
 
