@@ -477,10 +477,10 @@ namespace EltaDor.UI.Forms.Chart
                     {
                         newBar = new BarData();
                         currentTimeSpanDate = currentTimeSpanDate.Add(ts);
-                        // ts must be positive. With a zero or negative span the bucket end never
-                        // passes data.Date, so this loop never ends. ConvertToTimeSpan returns a
-                        // zero span on empty or unparsable input.
-                        while (data.Date > currentTimeSpanDate)
+                        // With a zero or negative span the bucket end never passes data.Date, so
+                        // the loop is skipped and the bar is dropped by the test below.
+                        // ConvertToTimeSpan returns a zero span on empty or unparsable input.
+                        while (data.Date > currentTimeSpanDate && ts > TimeSpan.Zero)
                         {
                             currentTimeSpanDate = currentTimeSpanDate.Add(ts);
                         }
@@ -556,6 +556,7 @@ namespace EltaDor.UI.Forms.Chart
                         }
                         else
                         {
+                            newBar = newBarList[data.Date.ToBinary()];
                             if (newBar.OpenPrice == 0)
                                 newBar.OpenPrice = data.ClosePrice;
                             if (newBar.LowPrice == 0)
@@ -567,7 +568,7 @@ namespace EltaDor.UI.Forms.Chart
                                 newBar.HighPrice = data.ClosePrice;
                             else if (newBar.HighPrice < data.ClosePrice)
                                 newBar.HighPrice = data.ClosePrice;
-                            newBar.Volume = data.Volume;
+                            newBar.Volume += data.Volume;
                         }
                         newBar.ClosePrice = data.ClosePrice;
                         if (isCompareChart)
@@ -698,9 +699,14 @@ namespace EltaDor.UI.Forms.Chart
                 blnChartType = false;
                 blnRuntimeUpdate = true;
             }
-            catch
+            catch (Exception ex)
             {
-
+                EltaDor.Utility.Logging.ErrorLogger.Errorlog("cboChartType_SelectedIndexChanged: " + ex.Message);
+                blnChartType = false;
+                if (!blnOpenChart)
+                {
+                    blnRuntimeUpdate = true;
+                }
             }
         }
     }
