@@ -461,15 +461,15 @@ namespace EltaDor.UI.Forms.Chart
                         NewBar = new BarData();
                         _min = _min.Add(ts);
 
-                        // A zero ts never moves _min, so a bar later than _min makes this loop run
-                        // forever.
-                        while (barData.Date > _min)
+                        // A zero ts never moves _min, so the loop is skipped and a bar later than
+                        // _min is dropped by the test below.
+                        while (barData.Date > _min && ts > TimeSpan.Zero)
                         {
                             _min = _min.Add(ts);
                         }
                     }
-                    // Always true after the step above, since _min was moved past the bar. Bars
-                    // earlier than the open bucket also land here and merge into it.
+                    // Always true after the step above with a positive ts, since _min was moved past the
+                    // bar. Bars earlier than the open bucket also land here and merge into it.
                     if (barData.Date.ToOADate() <= _min.ToOADate())
                     {
                         // The placeholder added here is replaced at the end of each pass. Its only
@@ -500,8 +500,7 @@ namespace EltaDor.UI.Forms.Chart
                         }
 
                         // NewBar starts at zero volume, so the first bar's volume is counted once
-                        // here. This differs from the candle grouping, which seeds Volume and then
-                        // adds it again.
+                        // here. The candle grouping does the same, seeding Volume at zero.
                         NewBar.Volume = NewBar.Volume + barData.Volume;
                         // The stored date is the last bar's own time, not the bucket boundary used
                         // as the key.
@@ -574,9 +573,9 @@ namespace EltaDor.UI.Forms.Chart
                                 NewBar.OpenPrice = barData.OpenPrice;
                                 NewBar.HighPrice = barData.HighPrice;
                                 NewBar.LowPrice = barData.LowPrice;
-                                // Volume is seeded here and then added again below, so the first
-                                // bar's volume counts twice in each candle.
-                                NewBar.Volume = barData.Volume;
+                                // Volume is seeded at zero here and added below, so the first
+                                // bar's volume counts once in each candle.
+                                NewBar.Volume = 0;
                             }
                             else
                             {
@@ -636,7 +635,7 @@ namespace EltaDor.UI.Forms.Chart
                 // Changes fired while the form is still loading are ignored.
                 if (!blnLoad) return;
                 // These flags mark a style switch in progress and pause live updates. Both are
-                // reset at the end, but an early return or exception leaves them set.
+                // reset at the end or on an exception, but an early return leaves them set.
                 blnChartType = true;
                 blnRuntimeUpdate = false;
                 chart1.Series[0].Points.Clear();
@@ -731,7 +730,12 @@ namespace EltaDor.UI.Forms.Chart
                 blnChartType = false;
                 blnRuntimeUpdate = true;
             }
-            catch { }
+            catch (Exception ex)
+            {
+                EltaDor.Utility.Logging.ErrorLogger.Errorlog("cboChartType_SelectedIndexChanged: " + ex.Message);
+                blnChartType = false;
+                if (!blnOpenChart) blnRuntimeUpdate = true;
+            }
         }
         #endregion
     }
