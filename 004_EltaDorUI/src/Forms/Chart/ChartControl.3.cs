@@ -116,10 +116,16 @@ namespace EltaDor.UI.Forms.Chart
                     }
                 }
                 // blnRuntimeUpdate is cleared for the full reload of the first request and set
-                // again afterwards. If FillRunTimeData throws, the empty catch leaves it false.
+                // again afterwards, also when FillRunTimeData throws.
                 blnRuntimeUpdate = false;
-                FillRunTimeData(request[0], cboTimeDuration.Text);
-                blnRuntimeUpdate = true;
+                try
+                {
+                    FillRunTimeData(request[0], cboTimeDuration.Text);
+                }
+                finally
+                {
+                    blnRuntimeUpdate = true;
+                }
                 this.ResetZoom();
             }
             catch
@@ -134,8 +140,8 @@ namespace EltaDor.UI.Forms.Chart
         {
             try
             {
-                // blnAddIndicator is true while a dialog-driven add runs. An exception skips the
-                // reset at the end, so the flag stays true.
+                // blnAddIndicator is true while a dialog-driven add runs. The finally block resets
+                // it, also after an exception.
                 blnAddIndicator = true;
                 // The other-indicators dialog hands back its choice through CommonUtility, and
                 // objShow_FormClosing applies it. IndexName and IndexPeriod are cleared first so
@@ -148,6 +154,7 @@ namespace EltaDor.UI.Forms.Chart
                     objShow.FormClosing += new FormClosingEventHandler(this.objShow_FormClosing);
                     objShow.StartPosition = FormStartPosition.CenterScreen;
                     objShow.ShowDialog();
+                    objShow.Dispose();
                 }
                 else if (listMovingAverage.Contains(cboIndicatorList.Text))
                 {
@@ -166,6 +173,7 @@ namespace EltaDor.UI.Forms.Chart
                         this.AddIndicator(this.cboIndicatorList.Text, CommonUtility.IndexPeriod, CommonUtility.IndexColor, "", 0);
                         this.ResetZoom();
                     }
+                    objIndicator.Dispose();
                 }
                 else if (listPrice.Contains(cboIndicatorList.Text))
                 {
@@ -180,6 +188,7 @@ namespace EltaDor.UI.Forms.Chart
                         this.AddIndicator(this.cboIndicatorList.Text, CommonUtility.IndexPeriod, CommonUtility.IndexColor, "", 0);
                         this.ResetZoom();
                     }
+                    objIndicator.Dispose();
                 }
                 else if (listRangeIndicator.Contains(cboIndicatorList.Text))
                 {
@@ -197,6 +206,7 @@ namespace EltaDor.UI.Forms.Chart
                         this.AddIndicator(this.cboIndicatorList.Text, CommonUtility.IndexPeriod, CommonUtility.IndexColor, CommonUtility.IndexStandrad, 0);
                         this.ResetZoom();
                     }
+                    objIndicator.Dispose();
                 }
                 else if (listVolume.Contains(cboIndicatorList.Text))
                 {
@@ -208,6 +218,7 @@ namespace EltaDor.UI.Forms.Chart
                         this.AddIndicator(this.cboIndicatorList.Text, CommonUtility.IndexPeriod, CommonUtility.IndexColor, CommonUtility.IndexStandrad, 0);
                         this.ResetZoom();
                     }
+                    objIndicator.Dispose();
                 }
                 else if (listTechnicalPrice.Contains(cboIndicatorList.Text))
                 {
@@ -228,11 +239,16 @@ namespace EltaDor.UI.Forms.Chart
                         }
                         break;
                     }
+                    objIndicator.Dispose();
                 }
                 blnAddIndicator = false;
             }
             catch
             {
+            }
+            finally
+            {
+                blnAddIndicator = false;
             }
         }
 
@@ -356,8 +372,14 @@ namespace EltaDor.UI.Forms.Chart
                     else
                     {
                         blnRuntimeUpdate = false;
-                        FillRunTimeData(request[0], cboTimeDuration.Text);
-                        blnRuntimeUpdate = true;
+                        try
+                        {
+                            FillRunTimeData(request[0], cboTimeDuration.Text);
+                        }
+                        finally
+                        {
+                            blnRuntimeUpdate = true;
+                        }
                     }
                 }
             }
@@ -401,6 +423,7 @@ namespace EltaDor.UI.Forms.Chart
                     ChartDataWindow objChartData = new ChartDataWindow(listFilterData, ChartSymbol, cboChartType.Text);
                     objChartData.StartPosition = FormStartPosition.CenterScreen;
                     objChartData.ShowDialog();
+                    objChartData.Dispose();
                 }
             }
             catch
@@ -557,9 +580,9 @@ namespace EltaDor.UI.Forms.Chart
                     chart1.ChartAreas["Volume"].CursorX.SetCursorPixelPosition(hitPoint, true); ////Should be done for all areas
                 }
                 int index = h.PointIndex;
-                // PointIndex is -1 when no data point is under the mouse. This check also leaves
-                // point 0 unreported, so the cleared panels stay blank there.
-                if (index > 0)
+                // PointIndex is -1 when no data point is under the mouse, and the cleared panels
+                // stay blank then.
+                if (index >= 0)
                 {
                     // Indicator details are shown only for series other than Price and Volume, and
                     // only when blnSeriesClicked is false.
@@ -584,7 +607,7 @@ namespace EltaDor.UI.Forms.Chart
 
                             if (_chartType == "I")
                             {
-                                statusBarShowOHLC.Panels[5].Text = "DateTime: " + listFilterDataForCandleSub[index].Date.ToString("dd/MM/yyyy (hh:mm:ss)", CultureInfo.InvariantCulture);
+                                statusBarShowOHLC.Panels[5].Text = "DateTime: " + listFilterDataForCandleSub[index].Date.ToString("dd/MM/yyyy (hh:mm:ss tt)", CultureInfo.InvariantCulture);
                             }
                             else
                             {
