@@ -116,8 +116,14 @@ namespace EltaDor.UI.Forms.Chart
                 // blnRuntimeUpdate is cleared while the series are rebuilt for the new style, and
                 // set again once the data is back in place.
                 blnRuntimeUpdate = false;
-                FillRunTimeData(request[0], cboTimeDuration.Text);
-                blnRuntimeUpdate = true;
+                try
+                {
+                    FillRunTimeData(request[0], cboTimeDuration.Text);
+                }
+                finally
+                {
+                    blnRuntimeUpdate = true;
+                }
                 ResetZoom();
             }
             catch
@@ -148,6 +154,7 @@ namespace EltaDor.UI.Forms.Chart
                     objShow.FormClosing += new FormClosingEventHandler(objShow_FormClosing);
                     objShow.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
                     objShow.ShowDialog();
+                    objShow.Dispose();
                 }
                 else
                 {
@@ -156,8 +163,8 @@ namespace EltaDor.UI.Forms.Chart
                     // price. Results come back through CommonUtility.
                     if (listMovingAverage.Contains(cboIndicatorList.Text))
                     {
-                        if ((new IndicatorProperties(1, cboIndicatorList.Text, ChartSymbol) { StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen })
-                            .ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                        using (IndicatorProperties objProp = new IndicatorProperties(1, cboIndicatorList.Text, ChartSymbol) { StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen })
+                        if (objProp.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
                             // With gap removal on, the period is forced to "1" whatever the dialog
                             // returned.
@@ -170,8 +177,8 @@ namespace EltaDor.UI.Forms.Chart
                     }
                     else if (listPrice.Contains(cboIndicatorList.Text))
                     {
-                        if ((new IndicatorProperties(2, cboIndicatorList.Text, ChartSymbol) { StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen })
-                            .ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                        using (IndicatorProperties objProp = new IndicatorProperties(2, cboIndicatorList.Text, ChartSymbol) { StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen })
+                        if (objProp.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
                             if (RemoveGapCheckBox.Checked)
                                 CommonUtility.IndexPeriod = "1";
@@ -185,8 +192,8 @@ namespace EltaDor.UI.Forms.Chart
                     {
                         // Range indicators also pass IndexStandrad. blnBollingerBands is cleared
                         // before the add.
-                        if ((new IndicatorProperties(3, cboIndicatorList.Text, ChartSymbol) { StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen })
-                            .ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                        using (IndicatorProperties objProp = new IndicatorProperties(3, cboIndicatorList.Text, ChartSymbol) { StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen })
+                        if (objProp.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
                             if (RemoveGapCheckBox.Checked)
                                 CommonUtility.IndexPeriod = "1";
@@ -202,7 +209,8 @@ namespace EltaDor.UI.Forms.Chart
                     {
                         // Volume indicators ignore RemoveGapCheckBox, so their period is always
                         // the one the dialog returned.
-                        if ((new IndicatorProperties(4, cboIndicatorList.Text, ChartSymbol) { StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen }).ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                        using (IndicatorProperties objProp = new IndicatorProperties(4, cboIndicatorList.Text, ChartSymbol) { StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen })
+                        if (objProp.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
                             AddIndicator(cboIndicatorList.Text, CommonUtility.IndexPeriod, CommonUtility.IndexColor, CommonUtility.IndexStandrad, 0);
                             ResetZoom();
@@ -232,6 +240,7 @@ namespace EltaDor.UI.Forms.Chart
                             }
                             break;
                         }
+                        objIndi.Dispose();
                     }
 
                 }
@@ -239,6 +248,10 @@ namespace EltaDor.UI.Forms.Chart
             }
             catch
             {
+            }
+            finally
+            {
+                blnAddIndicator = false;
             }
 
         }
@@ -356,8 +369,14 @@ namespace EltaDor.UI.Forms.Chart
                 }
                 
                 blnRuntimeUpdate = false;
-                FillRunTimeData(request[0], cboTimeDuration.Text);
-                blnRuntimeUpdate = true;
+                try
+                {
+                    FillRunTimeData(request[0], cboTimeDuration.Text);
+                }
+                finally
+                {
+                    blnRuntimeUpdate = true;
+                }
             }
             catch
             {
@@ -408,8 +427,8 @@ namespace EltaDor.UI.Forms.Chart
                     }
                 }
 
-                ChartDataWindow ChartDataWindow = new ChartDataWindow(filterList, ChartSymbol, cboChartType.Text) { StartPosition = FormStartPosition.CenterScreen };
-                ChartDataWindow.ShowDialog();
+                using (ChartDataWindow ChartDataWindow = new ChartDataWindow(filterList, ChartSymbol, cboChartType.Text) { StartPosition = FormStartPosition.CenterScreen })
+                    ChartDataWindow.ShowDialog();
             }
             catch
             {
@@ -562,9 +581,9 @@ namespace EltaDor.UI.Forms.Chart
                     chart1.ChartAreas["Volume"].CursorX.SetCursorPixelPosition(point, true);
                 }
                 int pointIndex = result.PointIndex;
-                // HitTest returns -1 when no point is under the mouse. Index 0 also falls to the
-                // else branch, so the first point is read through the axis time lookup.
-                if (pointIndex > 0)
+                // HitTest returns -1 when no point is under the mouse, and the else branch then
+                // reads the bar through the axis time lookup.
+                if (pointIndex >= 0)
                 {
                     if (!blnSeriesClicked)
                     {
@@ -585,7 +604,7 @@ namespace EltaDor.UI.Forms.Chart
                                 lblindicatorDetails.BackColor = objIndicator.objColor;
                                 if (_chartType == "I")
                                 {
-                                    statusBarShowOHLC.Panels[5].Text = "DateTime: " + listFilterDataForCandleSub[pointIndex].Date.ToString("dd/MM/yyyy (hh:mm:ss)", CultureInfo.InvariantCulture);
+                                    statusBarShowOHLC.Panels[5].Text = "DateTime: " + listFilterDataForCandleSub[pointIndex].Date.ToString("dd/MM/yyyy (hh:mm:ss tt)", CultureInfo.InvariantCulture);
                                 }
                                 else
                                 {
