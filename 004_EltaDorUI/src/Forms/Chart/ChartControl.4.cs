@@ -406,9 +406,9 @@ namespace EltaDor.UI.Forms.Chart
 
                         // Closes the gap left by the removed pane: series in an area with a higher
                         // level move down by one. Removing an indicator from "chartArea4" moves a
-                        // series in "chartArea5" to "chartArea4". Indices 0 and 1 are never
+                        // series in "chartArea5" to "chartArea4". Price and Volume are never
                         // renumbered.
-                        for (Int32 itm = 2; itm < chart1.Series.Count; itm++)
+                        for (Int32 itm = (chart1.Series.FindByName("Volume") != null ? 2 : 1); itm < chart1.Series.Count; itm++)
                         {
                             try
                             {
@@ -482,6 +482,7 @@ namespace EltaDor.UI.Forms.Chart
                         if (CommonUtility.ShowMessage("Do you want to delete " + chart1.Annotations[itm].Name.ToString() + " ?", "MarketPulse", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
                             chart1.Annotations.Remove(chart1.Annotations[itm]);
+                            itm--;
                             Cursor = Cursors.Arrow;
                             
                         }
@@ -561,7 +562,10 @@ namespace EltaDor.UI.Forms.Chart
                         // stored as -65536 and comes back unchanged through FromArgb.
                         this.clrBtnBack.Color = Color.FromArgb(Convert.ToInt32(ChartDetails[4]));
                         this.chart1.BackColor = Color.FromArgb(Convert.ToInt32(ChartDetails[4]));
-                        objChartDetails.BackColor = clrBtnBack.Color;
+                        if (objChartDetails != null)
+                        {
+                            objChartDetails.BackColor = clrBtnBack.Color;
+                        }
                         this.clrBtnFore.Color = Color.FromArgb(Convert.ToInt32(ChartDetails[5]));
                         _volumAvailable = Convert.ToBoolean(ChartDetails[7]);
 
@@ -673,6 +677,7 @@ namespace EltaDor.UI.Forms.Chart
             }
             catch
             {
+                CommonUtility.ShowMessage("Template could not be saved.", "MarketPulse", MessageBoxButtons.OK);
             }
         }
 
@@ -710,8 +715,8 @@ namespace EltaDor.UI.Forms.Chart
                 }
 
                 string _indicatorDtl = "";
-                // Starts at 2, so the first two series are never written as indicators.
-                for (int indCnt = 2; indCnt < chart1.Series.Count; indCnt++)
+                // Starts after Price and Volume, so neither is written as an indicator.
+                for (int indCnt = (chart1.Series.FindByName("Volume") != null ? 2 : 1); indCnt < chart1.Series.Count; indCnt++)
                 {
                     TempIndicator objTempIndicator = ((TempIndicator)chart1.Series[indCnt].Tag);
                     if (objTempIndicator != null)
