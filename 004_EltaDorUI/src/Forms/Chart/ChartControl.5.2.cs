@@ -357,8 +357,8 @@ namespace EltaDor.UI.Forms.Chart
                         // to chartArea5. Only the last character is read, so this holds only for
                         // single-digit area numbers. Areas whose names do not end in a digit, such
                         // as "Price" and "Volume", fail TryParse and are left alone. The loop
-                        // starts at index 2 so it skips the first two series.
-                        for (int i = 2; i < chart1.Series.Count; i++)
+                        // starts after Price and Volume so it skips them.
+                        for (int i = (chart1.Series.FindByName("Volume") != null ? 2 : 1); i < chart1.Series.Count; i++)
                         {
                             try
                             {
@@ -428,6 +428,7 @@ namespace EltaDor.UI.Forms.Chart
                         if (CommonUtility.ShowMessage("Do you want to delete " + chart1.Annotations[i].Name.ToString() + " ?", "Market Pulse", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
                             chart1.Annotations.Remove(chart1.Annotations[i]);
+                            i--;
                             Cursor = Cursors.Arrow;
                         }
                     }
@@ -497,7 +498,10 @@ namespace EltaDor.UI.Forms.Chart
                         cboPriceStyle.Text = strTempChange[2];
                         clrBtnBack.Color = Color.FromArgb(Convert.ToInt32(strTempChange[4]));
                         chart1.BackColor = Color.FromArgb(Convert.ToInt32(strTempChange[4]));
-                        objChartDetails.BackColor = clrBtnBack.Color;
+                        if (objChartDetails != null)
+                        {
+                            objChartDetails.BackColor = clrBtnBack.Color;
+                        }
                         clrBtnFore.Color = Color.FromArgb(Convert.ToInt32(strTempChange[5]));
                         chkVolume = Convert.ToBoolean(strTempChange[7]);
                     }
@@ -610,7 +614,10 @@ namespace EltaDor.UI.Forms.Chart
                     openFileDialog1.Dispose();
                 }
             }
-            catch { }
+            catch
+            {
+                CommonUtility.ShowMessage("Template could not be saved.", "Market Pulse", MessageBoxButtons.OK);
+            }
         }
 
         /// <summary>
@@ -654,9 +661,8 @@ namespace EltaDor.UI.Forms.Chart
 
                 //get bottom indicator other than volume
                 var strIndicator = "";
-                // Starts at index 2 so the first two series are left out. Only the lower-pane
-                // indicators are stored.
-                for (int i = 2; i < chart1.Series.Count; i++)
+                // Starts after Price and Volume, so neither is written as an indicator.
+                for (int i = (chart1.Series.FindByName("Volume") != null ? 2 : 1); i < chart1.Series.Count; i++)
                 {
                     TempIndicator tempIndicator = (TempIndicator)chart1.Series[i].Tag;
 
@@ -734,7 +740,10 @@ namespace EltaDor.UI.Forms.Chart
                     sw.Dispose();
                 }
             }
-            catch { }
+            catch
+            {
+                CommonUtility.ShowMessage("The chart could not be saved.", "Market Pulse", MessageBoxButtons.OK);
+            }
         }
         #endregion
 
