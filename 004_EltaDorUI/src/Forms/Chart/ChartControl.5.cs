@@ -140,6 +140,11 @@ namespace EltaDor.UI.Forms.Chart
                         }
                     }
 
+                    if (objChart == null)
+                    {
+                        return;
+                    }
+
                     if (wspTable.ContainsKey("Top"))
                     {
                         objChart.Top = Convert.ToInt32(wspTable["Top"]);
@@ -182,8 +187,9 @@ namespace EltaDor.UI.Forms.Chart
                     MessageBox.Show("Dealer doesn’t have permission to view the Charts.");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.Errorlog("LoadWorkspaceDetails" + ex.Message);
             }
         }
 
@@ -238,12 +244,13 @@ namespace EltaDor.UI.Forms.Chart
             }
             try
             {
-                // The typed size is stored in configuration before the range check. Only values
+                // The typed size is stored in configuration only after the range check. Only values
                 // from 1 to 10 are applied to CandleWidth. Non-numeric input, or input outside the
                 // Int16 range, makes Convert.ToInt16 throw and shows the same message.
-                ConfigurationService.CandleSize = Convert.ToInt16(txtCandleSize.Text);
-                if (Convert.ToInt16(ConfigurationService.CandleSize) > 0 && Convert.ToInt16(ConfigurationService.CandleSize) <= 10)
+                short typedCandleSize = Convert.ToInt16(txtCandleSize.Text);
+                if (typedCandleSize > 0 && typedCandleSize <= 10)
                 {
+                    ConfigurationService.CandleSize = typedCandleSize;
                     this.CandleWidth = ConfigurationService.CandleSize;
                 }
                 else
@@ -267,6 +274,7 @@ namespace EltaDor.UI.Forms.Chart
             catch
             {
                 MessageBox.Show("Interval should be between 1 to 500.", "Scale Break", MessageBoxButtons.OK);
+                scaleBreak = false;
                 return;
             }
             // Intervals must be 1 to 500: days on a "D" chart, minutes otherwise.
@@ -329,9 +337,11 @@ namespace EltaDor.UI.Forms.Chart
         {
 
             // Always draws one white pixel at (x, y).
-            Bitmap _bitMap = new Bitmap(1, 1);
-            _bitMap.SetPixel(0, 0, Color.White);
-            g.DrawImageUnscaled(_bitMap, x, y);
+            using (Bitmap _bitMap = new Bitmap(1, 1))
+            {
+                _bitMap.SetPixel(0, 0, Color.White);
+                g.DrawImageUnscaled(_bitMap, x, y);
+            }
         }
 
 
@@ -361,8 +371,14 @@ namespace EltaDor.UI.Forms.Chart
                         }
                     }
                     blnRuntimeUpdate = false;
-                    FillRunTimeData(request[0], cboTimeDuration.Text);
-                    blnRuntimeUpdate = true;
+                    try
+                    {
+                        FillRunTimeData(request[0], cboTimeDuration.Text);
+                    }
+                    finally
+                    {
+                        blnRuntimeUpdate = true;
+                    }
                 }
             }
             catch
@@ -397,6 +413,8 @@ namespace EltaDor.UI.Forms.Chart
                 p.Dispose();
                 p2.Dispose();
                 p1.Dispose();
+                _g.Dispose();
+                _bitMap.Dispose();
                 // Cleared after each paint. btnFibonacciArcsSL sets it again.
                 blnCircle = false;
             }
@@ -553,9 +571,13 @@ namespace EltaDor.UI.Forms.Chart
         private void btnCrossHair_Click(object sender, EventArgs e)
         {
 
+            if (chart1.Series[0].Points.Count == 0)
+            {
+                return;
+            }
             VerticalLine = new VerticalLineAnnotation();
             // The line is anchored to the middle point of the first series. A series with no
-            // points makes the indexer throw.
+            // points adds no line.
             VerticalLine.AnchorDataPoint = chart1.Series[0].Points[((chart1.Series[0].Points.Count) / 2)];
             VerticalLine.Height = 93.00;
             VerticalLine.LineWidth = 1;
