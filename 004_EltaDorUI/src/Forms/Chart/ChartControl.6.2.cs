@@ -25,7 +25,7 @@ namespace EltaDor.UI.Forms.Chart
         /// Reopens a saved .scf layout. The file is one text record split on '#': 0-5 combo texts
         /// and back/fore colours, 6 indicators split on '$', 7 market code, 8 instrument, 9 chart
         /// type, 10 drawings split on '@', 11 symbol token, 12 contract expiration date. Any parse
-        /// failure is swallowed by the empty catch, leaving the chart partly restored.
+        /// failure is reported and the flags are reset, though the chart may be partly restored.
         /// </summary>
         private void OpenChart()
         {
@@ -42,8 +42,8 @@ namespace EltaDor.UI.Forms.Chart
                 if (dr == DialogResult.OK)
                 {
                     // Both flags are set before any control text changes so that combo change
-                    // handlers can tell a file restore from a user edit; they are reset only on
-                    // the success path, so an exception leaves them as set here.
+                    // handlers can tell a file restore from a user edit; they are reset on the
+                    // success path and in the catch below.
                     blnRuntimeUpdate = false;
                     blnOpenChart = true;
                     string strDrawings = "";
@@ -119,11 +119,9 @@ namespace EltaDor.UI.Forms.Chart
                                 objLine.Tag = strData1[0];
                                 objLine.Name = strData1[1];
                                 objLine.LineWidth = Convert.ToInt32(strData1[4]);
-                                // Horizontal lines read width and X as integers, unlike the other
-                                // shapes, so a fractional stored value makes Convert.ToInt32
-                                // throw.
-                                objLine.Width = Convert.ToInt32(strData1[6]);
-                                objLine.X = Convert.ToInt32(strData1[7]);
+                                objLine.Width = double.Parse(strData1[6]);
+                                objLine.X = double.Parse(strData1[7]);
+                                objLine.Y = double.Parse(strData1[8]);
                                 Color col_1 = Color.FromArgb(Convert.ToInt32(strData1[11]));
                                 objLine.LineColor = col_1;
                                 Color col_2 = Color.FromArgb(Convert.ToInt32(strData1[12]));
@@ -220,7 +218,12 @@ namespace EltaDor.UI.Forms.Chart
                     blnOpenChart = false;
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                blnRuntimeUpdate = true;
+                blnOpenChart = false;
+                System.Windows.Forms.MessageBox.Show("Unable to open the chart: " + ex.Message);
+            }
         }
 
         private void saveChartToolStripMenuItem_Click(object sender, EventArgs e)
@@ -239,7 +242,7 @@ namespace EltaDor.UI.Forms.Chart
                 {
                     // Strips the extension from the chosen path; SaveChart receives the path
                     // without it. If the name has no '.', LastIndexOf returns -1 and Substring
-                    // throws, which the empty catch hides.
+                    // throws, which the catch reports.
                     objSaveFileDialog.FileName = objSaveFileDialog.FileName.Substring(0, objSaveFileDialog.FileName.LastIndexOf('.'));
                     SaveChart(objSaveFileDialog.FileName);
                     // The dialog is disposed only when the user confirms; a cancelled dialog is
@@ -247,7 +250,10 @@ namespace EltaDor.UI.Forms.Chart
                     objSaveFileDialog.Dispose();
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show("Unable to save the chart: " + ex.Message);
+            }
         }
 
         private void openChartToolStripMenuItem_Click(object sender, EventArgs e)
@@ -278,7 +284,10 @@ namespace EltaDor.UI.Forms.Chart
                     chart1.SaveImage(objSaveFileDialog.FileName, objFormat);
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show("Unable to save the chart image: " + ex.Message);
+            }
         }
 
         /// <summary>
@@ -304,7 +313,10 @@ namespace EltaDor.UI.Forms.Chart
                     objSaveFileDialog.Dispose();
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show("Unable to save the chart: " + ex.Message);
+            }
         }
 
         private void saveChartAsMenuItem_Click(object sender, EventArgs e)
@@ -487,6 +499,7 @@ namespace EltaDor.UI.Forms.Chart
             // Shown modally; the indicator is applied from the FormClosing handler, not after this
             // call.
             objShow.ShowDialog();
+            objShow.Dispose();
         }
         private void closeChartToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
