@@ -42,12 +42,9 @@ namespace EltaDor.UI.Forms.Chart
                     // The wheel history is cleared so that the next wheel-down starts from the
                     // full view.
                     listForZooming.Clear();
-                    // Wheel-out steps CandleWidth down by 2, so 2 is kept as the floor here as
-                    // well.
-                    if (CandleWidth < 2)
-                    {
-                        CandleWidth = 2;
-                    }
+                    // The reset puts CandleWidth back to the candle size set under Scale Break, or
+                    // to 2, the same floor that wheel-out keeps.
+                    CandleWidth = ConfigurationService.CandleSize > 2 && ConfigurationService.CandleSize <= 10 ? ConfigurationService.CandleSize : 2;
                     if (_chartType == "I")
                     {
                         // On intraday charts the interval is reset on the Volume area only while a
@@ -126,7 +123,7 @@ namespace EltaDor.UI.Forms.Chart
 
                         if (CandleWidth > 2)
                         {
-                            CandleWidth = CandleWidth - 2;
+                            CandleWidth = CandleWidth - ((_chartType == "D" || RemoveGapCheckBox.Checked) ? 1 : 2);
                         }
                         if (CandleWidth < 2)
                         {
@@ -486,7 +483,7 @@ namespace EltaDor.UI.Forms.Chart
                     string strPathAndFile = objWindow.FileName + ".sct";
                     string strIn = cboIn.Text;
                     // A non-numeric duration or offset throws here, and the catch below ends the
-                    // save with no file written and no message.
+                    // save with no file written and a message.
                     int intDuration = Convert.ToInt32(cboTimeDuration.Text);
                     string stStyle = cboPriceStyle.Text;
                     string strChartType = cboChartType.Text;
@@ -545,8 +542,9 @@ namespace EltaDor.UI.Forms.Chart
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                CommonUtility.ShowMessage("Template could not be saved: " + ex.Message, "Save Template", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
