@@ -85,7 +85,7 @@ namespace EltaDor.UI.Forms.Chart
                         chart1.ChartAreas["chartArea7"].Visible = false;
                         break;
                     // With one indicator pane, volume runs from 73 to 93 (Y 73 plus height 20).
-                    // chartArea3 is the only pane in this method that is also given an X, here 10.
+                    // chartArea3 is the only pane in this method that is also given an X, the price pane's.
                     case "1":
                         chart1.ChartAreas["Price"].InnerPlotPosition.Height = 95;
                         chart1.ChartAreas["Price"].InnerPlotPosition.Width = 95;
@@ -106,7 +106,7 @@ namespace EltaDor.UI.Forms.Chart
                         chart1.ChartAreas["chartArea3"].Position.Height = 35;
                         chart1.ChartAreas["chartArea3"].Position.Width = 98;
                         chart1.ChartAreas["chartArea3"].Position.Y = 63;
-                        chart1.ChartAreas["chartArea3"].Position.X = 10;
+                        chart1.ChartAreas["chartArea3"].Position.X = chart1.ChartAreas["Price"].Position.X;
 
                         // Every indicator pane, shown or hidden, gets the price pane's X minimum.
                         // This keeps the panes aligned in time, so a bar at a given X sits under
@@ -375,8 +375,8 @@ namespace EltaDor.UI.Forms.Chart
         /// <param name="e">MouseEventAgrs</param>
         private void DrawPanel(MouseEventArgs e)
         {
-            // This runs on a thread-pool thread through BeginInvoke from chart1_MouseUp, so any
-            // touch of chart1 must be marshalled back to the UI thread.
+            // chart1_MouseUp queues this onto the UI thread through chart1.BeginInvoke, so the
+            // panel and chart1 are touched on the UI thread.
             try
             {
                 pnlCircle = new Panel();
@@ -402,9 +402,12 @@ namespace EltaDor.UI.Forms.Chart
 
                 if (chart1.InvokeRequired)
                 {
-                    // The panel is added to the chart only when called off the UI thread. Called
-                    // on the UI thread, it is created but never added.
+                    // Off the UI thread, the add is marshalled to the chart's thread.
                     chart1.Invoke((MethodInvoker)delegate { chart1.Controls.Add(pnlCircle); });
+                }
+                else
+                {
+                    chart1.Controls.Add(pnlCircle);
                 }
 
                 pnlCircle.BringToFront();
@@ -463,7 +466,7 @@ namespace EltaDor.UI.Forms.Chart
                         if (blnCircle)
                         {
                             delPnlCircle del = new delPnlCircle(DrawPanel);
-                            del.BeginInvoke(e, null, null);
+                            chart1.BeginInvoke(del, e);
                             return;
                         }
                         if (polyline != null)
@@ -550,7 +553,8 @@ namespace EltaDor.UI.Forms.Chart
 
         /// <summary>
         /// Returns the first annotation, in collection order, whose X and Y are both below the
-        /// given values, or null if none match or enumeration throws. As a side effect, it stores
+        /// given pixel point converted to the annotation's own units, or null if none match or
+        /// enumeration throws. As a side effect, it stores
         /// the match's height and width in LineHeight and LineWidth.
         /// </summary>
         private Annotation SelectedAnnotation(double x, double y)
@@ -561,7 +565,9 @@ namespace EltaDor.UI.Forms.Chart
                 // ones.
                 foreach (Annotation TempAnn in chart1.Annotations)
                 {
-                    if (TempAnn.X < x && TempAnn.Y < y)
+                    double ax = TempAnn.AxisX != null ? TempAnn.AxisX.PixelPositionToValue(x) : x * 100 / chart1.Width;
+                    double ay = TempAnn.AxisY != null ? TempAnn.AxisY.PixelPositionToValue(y) : y * 100 / chart1.Height;
+                    if (TempAnn.X < ax && TempAnn.Y < ay)
                     {
                         LineHeight = TempAnn.Height;
                         LineWidth = TempAnn.Width;
@@ -624,14 +630,14 @@ namespace EltaDor.UI.Forms.Chart
                     if (blnCircle)
                     {
                         // A release on an existing panel in circle mode creates a new panel. Its
-                        // size comes from the drag within the panel, and its location comes from
-                        // panel-relative coordinates, added to the chart.
+                        // size comes from the drag within the panel, and its location is the
+                        // release point converted to chart coordinates.
                         pnlCircle = new Panel();
                         pnlCircle.Location = new Point(100, 20);
                         CircleX = e.X - RecX1;
                         pnlCircle.Height = CircleX + 100;
                         pnlCircle.Width = CircleX + 100;
-                        pnlCircle.Location = e.Location;
+                        pnlCircle.Location = chart1.PointToClient(((Control)sender).PointToScreen(e.Location));
                         pnlCircle.BackColor = System.Drawing.Color.Transparent;
                         pnlCircle.Paint += new PaintEventHandler(pnlCircle_Paint);
                         pnlCircle.MouseDown += new MouseEventHandler(pnlCircle_MouseDown);
@@ -661,13 +667,13 @@ namespace EltaDor.UI.Forms.Chart
             {
                 String strSourceName = string.Empty;
                 string strShortName = string.Empty;
-                // scripDetails is cleared first, so the exchange and short name come from
-                // MainquotePacket or stay empty, and the ScripDetails entry is saved as null.
-                scripDetails = null;
+                // The exchange and short name come from MainquotePacket, else from scripDetails.
 
                 #region Save Indicator in one file
                 // The back colour is appended before the fore colour. A restore must read them in
                 // this order.
+                listColors.Clear();
+                listTempIndicator.Clear();
                 listColors.Add(this.clrBtnBack.Color);
                 listColors.Add(this.objChartDetails.ForColor);
                 for (int i = 0; i < SaveIndicator.Count; i++)
@@ -716,7 +722,9 @@ namespace EltaDor.UI.Forms.Chart
                 hashtable.Add("Height", this.Size.Height);
                 hashtable.Add("TitleBar", this.FormBorderStyle);
                 hashtable.Add("QuotePacket", this._quotePacket);
-                hashtable.Add("ScripDetails", this.scripDetails);
+                // ScripDetails is not serializable, so the workspace file keeps this entry null; the
+                // chart is opened again from its quote packet.
+                hashtable.Add("ScripDetails", null);
                 hashtable.Add("ChartType", this._chartType);
                 hashtable.Add("IsAdvanceChart", this._isAdvanceChart);
                 hashtable.Add("ChartDetails", this.listColors);
