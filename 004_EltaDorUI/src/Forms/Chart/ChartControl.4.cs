@@ -739,7 +739,7 @@ namespace EltaDor.UI.Forms.Chart
                 {
                     AnnotationDetails objAnnotation = new AnnotationDetails();
                     // Every annotation needs a Tag. Without one, the call throws, the catch below
-                    // swallows it, and no layout file is written.
+                    // reports it, and no layout file is written.
                     objAnnotation.AnnotationType = chart1.Annotations[i].Tag.ToString();
                     objAnnotation.Name = chart1.Annotations[i].Name.ToString();
                     objAnnotation.Bottom = chart1.Annotations[i].Bottom.ToString();
@@ -796,6 +796,7 @@ namespace EltaDor.UI.Forms.Chart
             }
             catch
             {
+                CommonUtility.ShowMessage("The chart could not be saved.", "MarketPulse", MessageBoxButtons.OK);
             }
         }
 

@@ -96,8 +96,9 @@ namespace EltaDor.UI.Forms.Chart
 								objLine.Tag = tvalue[0];
 								objLine.Name = tvalue[1];
 								objLine.LineWidth = System.Convert.ToInt32(tvalue[4]);
-								objLine.Width = System.Convert.ToInt32(tvalue[6]);
-								objLine.X = System.Convert.ToInt32(tvalue[7]);
+								objLine.Width = double.Parse(tvalue[6]);
+								objLine.X = double.Parse(tvalue[7]);
+								objLine.Y = double.Parse(tvalue[8]);
 								System.Drawing.Color ColorItem = System.Drawing.Color.FromArgb(Convert.ToInt32(tvalue[11]));
 								objLine.LineColor = ColorItem;
 								Color ColorBackItem = System.Drawing.Color.FromArgb(Convert.ToInt32(tvalue[12]));
@@ -191,7 +192,12 @@ namespace EltaDor.UI.Forms.Chart
 			}
 			catch
 			{
-				//This is intentional.
+				if (blnOpenChart)
+				{
+					blnRuntimeUpdate = true;
+					blnOpenChart = false;
+				}
+				MessageBox("The chart could not be opened.");
 			}
 		}
 
@@ -218,7 +224,7 @@ namespace EltaDor.UI.Forms.Chart
 			}
 			catch
 			{
-				//This is intentional.
+				MessageBox("The chart could not be saved.");
 			}	
 		}
 
@@ -248,6 +254,7 @@ namespace EltaDor.UI.Forms.Chart
 			}
 			catch (Exception)
 			{
+				MessageBox("The chart image could not be saved.");
 			}
 		}
 
@@ -274,7 +281,7 @@ namespace EltaDor.UI.Forms.Chart
 			}
 			catch
 			{
-				//This is intentional.
+				MessageBox("The chart could not be saved.");
 			}
 		}
 
@@ -439,6 +446,7 @@ namespace EltaDor.UI.Forms.Chart
 			objShow.FormClosing += new FormClosingEventHandler(objShow_FormClosing);
 			objShow.StartPosition = FormStartPosition.CenterScreen;
 			objShow.ShowDialog();		
+			objShow.Dispose();
 		}
 
 		private void closeChartToolStripMenuItem_Click(object sender, System.EventArgs e)
