@@ -410,10 +410,8 @@ namespace EltaDor.UI.Forms.Chart
                                     bar = tempBar.Value;
                                     int sec1 = bar.Date.Second;
 
-                                    // The range is seeded from the first bar's high and low, but
-                                    // later bars extend it only by their close. With a first bar
-                                    // of high 110 and low 100 and later closes between 101 and
-                                    // 108, the axis stays at 100 to 110.
+                                    // The range is seeded from the first bar's high and low, and
+                                    // later bars extend it by their own high and low.
                                     if (j == 0)
                                     {
                                         maxVol = bar.Volume;
@@ -431,13 +429,13 @@ namespace EltaDor.UI.Forms.Chart
                                         minVol = bar.Volume;
                                     }
 
-                                    if (bar.ClosePrice > maxHigh && j < length)
+                                    if (bar.HighPrice > maxHigh && j < length)
                                     {
-                                        maxHigh = bar.ClosePrice;
+                                        maxHigh = bar.HighPrice;
                                     }
-                                    if (bar.ClosePrice < minLow && j < length)
+                                    if (bar.LowPrice < minLow && j < length)
                                     {
-                                        minLow = bar.ClosePrice;
+                                        minLow = bar.LowPrice;
                                     }
                                     sumVol += bar.Volume;
                                     sumClose += bar.ClosePrice;
@@ -812,7 +810,7 @@ namespace EltaDor.UI.Forms.Chart
                         // the volume pane.
                         if (MAXVolume == 0)
                         {
-                            if (!isIndexchart)
+                            if (!isIndexchart && chart1.Series.FindByName("Volume") != null)
                             {
                                 chart1.Series.Remove(chart1.Series["Volume"]);
                             }
@@ -1035,8 +1033,8 @@ namespace EltaDor.UI.Forms.Chart
                                     bar = tempBar.Value;
                                     int sec1 = bar.Date.Second;
 
-                                    // Same seeding as the candle path: first bar's high and low,
-                                    // then closes only.
+                                    // Seeded from the first bar's high and low, then extended by
+                                    // closes only.
                                     if (j == 0)
                                     {
                                         maxVol = bar.Volume;
@@ -1097,14 +1095,14 @@ namespace EltaDor.UI.Forms.Chart
 
                         MAXVolume = avgVol;
                         // A flat range gets a margin of 10 so the axis has a height.
-                        if (minLow == MAXPrice)
+                        if (MINPrice == MAXPrice)
                         {
-                            chart1.ChartAreas["Price"].AxisY2.Minimum = minLow;
+                            chart1.ChartAreas["Price"].AxisY2.Minimum = MINPrice;
                             chart1.ChartAreas["Price"].AxisY2.Maximum = MAXPrice + 10;
                         }
                         else
                         {
-                            chart1.ChartAreas["Price"].AxisY2.Minimum = minLow;
+                            chart1.ChartAreas["Price"].AxisY2.Minimum = MINPrice;
                             chart1.ChartAreas["Price"].AxisY2.Maximum = MAXPrice;
                         }
 
@@ -1199,7 +1197,7 @@ namespace EltaDor.UI.Forms.Chart
                                         {
                                             if (isCompareChart)
                                             {
-                                                chart1.Series[strCompareChart].Points[classIndex].BackSecondaryColor = Color.Red;
+                                                chart1.Series[strCompareChart].Points[classIndex].BackSecondaryColor = Color.Green;
                                             }
                                             else
                                             {
@@ -1252,10 +1250,11 @@ namespace EltaDor.UI.Forms.Chart
                     bool blnRemoveBuffer = false;
                     listIndicatorVolume.Clear();
                     SaveIndicator.Clear();
-                    // Indicators are re-added after every full redraw, starting at series 2. An
+                    // Indicators are re-added after every full redraw, starting after Price and
+                    // Volume. An
                     // indicator whose period exceeds the number of bars is left out; for example,
                     // period 20 with 15 bars is skipped. An empty period is never skipped.
-                    for (int i = 2; i < chart1.Series.Count; i++)
+                    for (int i = (chart1.Series.FindByName("Volume") != null ? 2 : 1); i < chart1.Series.Count; i++)
                     {
                         if (chart1.Series[i].Tag != null)
                         {
