@@ -65,15 +65,14 @@ namespace EltaDor.UI.Forms.Chart
                         int Indicators = _stockChartControl.GetObjectCount(ObjectType.oIndicatorBase);
                         int TrendLines = _stockChartControl.GetObjectCount(ObjectType.oTrendLine);
 
-                        // The general template is rewritten only when at least one indicator
-                        // exists. Otherwise an earlier file for the same name stays on disk and is
-                        // reloaded later.
+                        // An earlier general template for the same name is always removed, and a
+                        // new one is written only when at least one indicator exists.
+                        if ((File.Exists(strTemplateFilePath + "\\" + strTemplateFileName)))
+                        {
+                            File.Delete(strTemplateFilePath + "\\" + strTemplateFileName);
+                        }
                         if (Indicators != 0)
                         {
-                            if ((File.Exists(strTemplateFilePath + "\\" + strTemplateFileName)))
-                            {
-                                File.Delete(strTemplateFilePath + "\\" + strTemplateFileName);
-                            }
                             _stockChartControl.SaveGeneralTemplate(strTemplateFilePath + "\\" + strTemplateFileName);
                         }
 
@@ -342,12 +341,6 @@ namespace EltaDor.UI.Forms.Chart
                     // strType null.
                     if (_stockChartControl.Symbol.StartsWith("I"))
                     {
-                        if (_stockChartView != null)
-                        {
-                            // The intraday view is removed from the watch controller before
-                            // another security replaces it.
-                            EltaDorApplication.WatchController.RemoveView(_stockChartView);
-                        }
                         _filterForm.Text = "New Security - Intraday";
                         strType = "I";
                     }
@@ -363,6 +356,13 @@ namespace EltaDor.UI.Forms.Chart
                         _scripDetails = _filterForm.ScripDetails;
                         if (DialogResult.OK == _securityOptionForm.ShowDialog())
                         {
+                            if (strType == "I" && _stockChartView != null && SecurityOptionForm.SelectedType == StockChartXForm.SecurityOpenOption.OverWriteChart)
+                            {
+                                // The intraday view is removed from the watch controller before
+                                // another security replaces it; merged or in a new window, this
+                                // chart stays and keeps its updates.
+                                EltaDorApplication.WatchController.RemoveView(_stockChartView);
+                            }
                             NewSecurityOpenOption(SecurityOptionForm.SelectedType.ToString());
                         }
                     }
@@ -510,6 +510,7 @@ namespace EltaDor.UI.Forms.Chart
             indicatorDetails.Text = "Indicator Details";
             indicatorDetails.StartPosition = FormStartPosition.CenterParent;
             indicatorDetails.ShowDialog();
+            indicatorDetails.Dispose();
         }
 
         private void mnuItemAddIndicator_Click(object sender, EventArgs e)
