@@ -264,8 +264,12 @@ namespace EltaDor.UI.Forms.Chart
                 objDetails.FormBorderStyle = FormBorderStyle.FixedSingle;
                 objDetails.StartPosition = FormStartPosition.CenterScreen;
                 objDetails.ShowDialog();
+                objDetails.Dispose();
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                CommonUtility.ShowMessage(ex.Message, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            }
         }
 
         private void btnReplay_Click(object sender, System.EventArgs e)
