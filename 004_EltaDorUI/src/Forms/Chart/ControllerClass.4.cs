@@ -27,7 +27,6 @@ namespace EltaDor.UI.Forms.Chart
         /// </summary>
         public void OpenIntradayToEODChart()
         {
-            _stockChartXForm.ChartCompare = false;
             if (_stockChartXForm.ChartCompare && _chartType == "I")
             {
                 _stockChartXForm.ChartCompare = false;
@@ -333,11 +332,14 @@ namespace EltaDor.UI.Forms.Chart
                 
                 _stockChartXForm.blnChatType = false;
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                _stockChartXForm.blnChatType = false;
+                CommonUtility.ShowMessage(ex.Message, "Market Pulse", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
 
             // Indicator details are refreshed even when the block above fails, because the catch
-            // is empty.
+            // does not rethrow.
             SetIndicatorDetails( 1);
         }
 
@@ -975,7 +977,9 @@ namespace EltaDor.UI.Forms.Chart
                     isImageOpen = true;
                     _imageBox.Show(_stockChartXForm);
                 }
+                _imageBox.listViewImages.Click -= new EventHandler(listViewImages_Click);
                 _imageBox.listViewImages.Click += new EventHandler(listViewImages_Click);
+                _imageBox.FormClosed -= new FormClosedEventHandler(_imageBox_FormClosed);
                 _imageBox.FormClosed += new FormClosedEventHandler(_imageBox_FormClosed);
                 _imageBox.Focus();
             }
