@@ -40,7 +40,7 @@ namespace EltaDor.UI.Forms.Chart
             {
                 // Both get calls only probe the series. If either throws, the selection flags and
                 // the delete menu keep their previous state.
-                _stockChartControl.get_SeriesColor(_seriesName);
+                _stockChartControl.get_SeriesColor(e.name);
                 // Set before the period probe, so a failing probe still leaves the new name
                 // selected.
                 _seriesName = e.name;
@@ -58,23 +58,30 @@ namespace EltaDor.UI.Forms.Chart
                 //when one more symbol is added to symbol dropdown.
                 //get_IndPropInt generates error.
             }
-            // This runs outside the try, so an exception here reaches the event caller.
-            int iStudyPeriod = _stockChartControl.get_IndPropInt(_seriesName, 2);
-            // For these three indicators the period sits in property 3, not 2.
-            if (_seriesName.Contains("Ease Of Movement") || _seriesName.Contains("Chaikin Money Flow") || _seriesName.Contains("Money Flow Index"))
+            // A failing lookup here is ignored, as in the probe above.
+            try
             {
-                iStudyPeriod = _stockChartControl.get_IndPropInt(_seriesName, 3);
+                int iStudyPeriod = _stockChartControl.get_IndPropInt(_seriesName, 2);
+                // For these three indicators the period sits in property 3, not 2.
+                if (_seriesName.Contains("Ease Of Movement") || _seriesName.Contains("Chaikin Money Flow") || _seriesName.Contains("Money Flow Index"))
+                {
+                    iStudyPeriod = _stockChartControl.get_IndPropInt(_seriesName, 3);
+                }
+                // A period of 0 is treated as a plain symbol series, and the indicator label keeps its
+                // old text.
+                if (iStudyPeriod != 0)
+                {
+                    _stockChartXForm.lblindicatorDetails.Text = _seriesName + " : " + iStudyPeriod.ToString();
+                    int seriesColor = _stockChartControl.get_SeriesColor(_seriesName);
+                    // get_SeriesColor returns an OLE color value, which is converted to a Color for
+                    // the label.
+                    Color c = ColorTranslator.FromOle(seriesColor);
+                    _stockChartXForm.lblindicatorDetails.BackColor = c;
+                }
             }
-            // A period of 0 is treated as a plain symbol series, and the indicator label keeps its
-            // old text.
-            if (iStudyPeriod != 0)
+            catch
             {
-                _stockChartXForm.lblindicatorDetails.Text = _seriesName + " : " + iStudyPeriod.ToString();
-                int seriesColor = _stockChartControl.get_SeriesColor(_seriesName);
-                // get_SeriesColor returns an OLE color value, which is converted to a Color for
-                // the label.
-                Color c = ColorTranslator.FromOle(seriesColor);
-                _stockChartXForm.lblindicatorDetails.BackColor = c;
+                //Ignore Exeption
             }
         }
 
@@ -896,6 +903,7 @@ namespace EltaDor.UI.Forms.Chart
                     // tool strip and footer.
                     if (openFileDialog.FileName.Contains(".bmp"))
                     {
+                        string imageTitle = openFileDialog.FileName.Split('\\')[openFileDialog.FileName.Split('\\').Length - 1].Split('#')[1];
                         _stockChartXForm.pnlToolStrip.Enabled = false;
                         _stockChartXForm.pnlFooter.Enabled = false;
                         _stockChartXForm.pictureBox1.Visible = true;
@@ -905,7 +913,7 @@ namespace EltaDor.UI.Forms.Chart
                         // The title comes from the part of the file name after its first '#'. For
                         // example "x#DABC_I.bmp" becomes "DABC .bmp", then "DABC " after ".bmp" is
                         // removed. A name without '#' throws and ends in the load failure message.
-                        openFileDialog.FileName = openFileDialog.FileName.Split('\\')[openFileDialog.FileName.Split('\\').Length - 1].Split('#')[1];
+                        openFileDialog.FileName = imageTitle;
                         openFileDialog.FileName = openFileDialog.FileName.Replace("_I", " ");
                         openFileDialog.FileName = openFileDialog.FileName.Replace("_", " ");
                         openFileDialog.FileName = openFileDialog.FileName.Trim();
@@ -927,13 +935,14 @@ namespace EltaDor.UI.Forms.Chart
                         
                         #region IntraDay(I) and EOD(D) Handling.
                         // An intraday chart refuses files with "(EOD)" in the path and an EOD
-                        // chart refuses files without it. Returning here leaves chartTimer
-                        // disabled.
+                        // chart refuses files without it. Returning here switches chartTimer
+                        // back on.
                         if (_stockChartControl.Symbol.StartsWith("I"))
                         {
                             if (openFileDialog.FileName.Contains("(EOD)"))
                             {
                                 FileLogger.ShowInfomartion("In Intraday Charts EOD charts cannot be open.");
+                                chartTimer.Enabled = true;
                                 return;
                             }
                         }
@@ -942,6 +951,7 @@ namespace EltaDor.UI.Forms.Chart
                             if (!openFileDialog.FileName.Contains("(EOD)"))
                             {
                                 FileLogger.ShowInfomartion("In EOD Charts Intraday charts cannot be open.");
+                                chartTimer.Enabled = true;
                                 return;
                             }
                         }
@@ -1077,7 +1087,7 @@ namespace EltaDor.UI.Forms.Chart
 
                         _stockChartControl.LoadGeneralTemplate(openFileDialog.FileName);
                         _stockChartControl.LoadObjectTemplate(objName);
-                        // The timer is only re-enabled on a successful load.
+                        // The timer comes back on here, as after a refusal or a failure.
                         chartTimer.Enabled = true;
                         if (_stockChartXForm.cboChartType.Text.Equals("Line") || _stockChartXForm.cboChartType.Text.Equals("Mountain"))
                         {
@@ -1092,6 +1102,7 @@ namespace EltaDor.UI.Forms.Chart
             }
             catch
             {
+                chartTimer.Enabled = true;
                 CommonUtility.ShowMessage("Invalid Operation,Cannot Load Chart.");
             }
         }
