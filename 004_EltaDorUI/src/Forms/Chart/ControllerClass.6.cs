@@ -65,6 +65,7 @@ namespace EltaDor.UI.Forms.Chart
                 _scripDetails.ScripCode = _scripDetails.ScripCode.Trim();
                 // The symbol is the twelfth field and is set on the control before anything else
                 // runs, because every series name below is built from it.
+                string previousSymbol = _stockChartControl.Symbol;
                 this._stockChartControl.Symbol = words[11].Replace('\n', ' ');
                 this._stockChartControl.Symbol = _stockChartControl.Symbol.Replace('\r', ' ').Trim();
                 // Only when no view exists yet is one built here, from the symbol's own scrip
@@ -89,7 +90,7 @@ namespace EltaDor.UI.Forms.Chart
                 _stockChartControl.RemoveSeries(_stockChartControl.Symbol + ".close");
                 _stockChartControl.RemoveSeries(_stockChartControl.Symbol + ".volume");
                 _stockChartControl.ResetBarColors();
-                  ScripDetails scripdetail=getUMC(_stockChartControl.Symbol);
+                  ScripDetails scripdetail=getUMC(previousSymbol);
                   // Unsubscribes the old scrip from the view only when getUMC resolves the symbol.
                   // A null result skips the unsubscribe.
                   if (scripdetail != null) { _stockChartView.RemoveScrip(scripdetail.Exchange, scripdetail.ScripCode); }
@@ -252,7 +253,7 @@ namespace EltaDor.UI.Forms.Chart
                     // The nine scrip fields come from the lookup service. They are keyed by the
                     // quote packet's source and Umc when a quote packet exists, otherwise by the
                     // form's scrip details. If neither lookup succeeds, data stays empty and the
-                    // .dat file then has fewer fields than OpenSavedChard indexes.
+                    // chart is not saved.
                     string data = "";
                     if (_stockChartXForm._quotePacket != null)
                     {
@@ -303,6 +304,12 @@ namespace EltaDor.UI.Forms.Chart
                     string saveIndiactorFileName = SaveChartDialog.FileName + ".obj";
                     string otherdata = SaveChartDialog.FileName + ".dat";
 
+                    if (data == "")
+                    {
+                        FileLogger.ShowInfomartion("Chart details not available, chart cannot be saved.");
+                        SaveChartDialog.Dispose();
+                        return;
+                    }
                     string gh = "";
                         gh  = data;
                     
@@ -330,6 +337,7 @@ namespace EltaDor.UI.Forms.Chart
             }
             catch
             {
+                CommonUtility.ShowMessage("Invalid Operation,Cannot Save Chart.");
             }
         }
 
@@ -384,7 +392,7 @@ namespace EltaDor.UI.Forms.Chart
 
             catch
             {
-
+                CommonUtility.ShowMessage("Invalid Operation,Cannot Save Chart Image.");
             }
         }
 
