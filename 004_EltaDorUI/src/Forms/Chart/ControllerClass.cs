@@ -140,6 +140,7 @@ namespace EltaDor.UI.Forms.Chart
                 mnuItemChartStudies.MenuItems.Add(mnuItemTironeLevels);
                 mnuItemChartStudies.MenuItems.Add(mnuItemQuadrantLines);
                 mnuItemChartStudies.MenuItems.Add(mnuItemRaffRegression);
+                mnuItemChartStudies.MenuItems.Add(mnuItemErrorChannels);
                 mnuItemChartStudies.MenuItems.Add(mnuItemDrawSolidRectangle);
                 MenuItem mnuItemsepratorecondCase = new MenuItem("-");
 
@@ -646,6 +647,10 @@ namespace EltaDor.UI.Forms.Chart
         private void mnuItemCompareChart_Click(object sender, EventArgs e)
         {
 
+            if (_stockChartView == null)
+            {
+                return;
+            }
             FilterForm _filterForm = new FilterForm();
             ScripDetails scripDetails = new ScripDetails();
             string optionUmc = string.Empty;
@@ -662,6 +667,7 @@ namespace EltaDor.UI.Forms.Chart
                 isCompareByFilter = false;
                 _stockChartView.isCompareMultiple = false;
             }
+            _filterForm.Dispose();
         }
 
 
