@@ -599,10 +599,10 @@ namespace EltaDor.UI.Forms.File
                         }
 
                         DecodeData1 = new JavaScriptSerializer();
-                        // The trailing marker removed here is "],]", so this only yields a bare
+                        // The trailing marker removed here is "]]", so this only yields a bare
                         // object when the payload ends in exactly that text; any other ending
                         // leaves stray brackets and deserialization throws.
-                        dictData1 = DecodeData1.Deserialize<Dictionary<string, string>>(dictionaryArray[1].Replace("],]", ""));
+                        dictData1 = DecodeData1.Deserialize<Dictionary<string, string>>(dictionaryArray[1].Replace("]]", ""));
                         foreach (string key in dictData1.Keys)
                         {
                             if (!gatheredDictionary.ContainsKey(key))
