@@ -268,10 +268,9 @@ namespace EltaDor.UI.Forms.Market
 
                             instrumentType = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacketQuickMdepth.InstrumentType);
 
-                            // This reads SelectedPacketQuickMdepth's type but tests
-                            // SelectedPacket's SourceName. A null SelectedPacket throws here and
-                            // is caught by the outer handler.
-                            if (instrumentType == "I" || instrumentType == "F" || instrumentType == "O" || instrumentType == "E" || instrumentType == "S" || instrumentType == "ST" || instrumentType == "C" || EltaDorApplication.ApplicationController.SelectedPacket.SourceName.Equals("OFSNSE"))
+                            // Both the type and the SourceName are read from
+                            // SelectedPacketQuickMdepth.
+                            if (instrumentType == "I" || instrumentType == "F" || instrumentType == "O" || instrumentType == "E" || instrumentType == "S" || instrumentType == "ST" || instrumentType == "C" || Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacketQuickMdepth.SourceName).Equals("OFSNSE"))
                             {
                                 string instrument = null;
                                 cboExchangeCI.Text = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacketQuickMdepth.SourceName);
@@ -333,9 +332,7 @@ namespace EltaDor.UI.Forms.Market
                             txtCodeCI.Text = code;
 
                             // With no code, only the instrument type combo is set from the
-                            // "~O:"/"~F:" marker and loading stops early. This also skips event
-                            // registration and the saving of current values below, so with
-                            // Eventregister true the handlers stay unwired.
+                            // "~O:"/"~F:" marker and no lookup runs.
                             if (string.IsNullOrEmpty(code))
                             {
                                 if (companyname.Contains("~O:"))
@@ -346,9 +343,11 @@ namespace EltaDor.UI.Forms.Market
                                 {
                                     cboInstrTypeCI.Text = "FUTURES";
                                 }
-                                return;
                             }
-                            SecurityInformationDataSingleInstance(cboExchangeCI.Text, instrumentType, txtCodeCI.Text, txtISINNo.Text, txtSymbolCI.Text, "", txtSeriesSI.Text.Trim(), cboExpiryDateCI.Text, cboStrikePriceCI.Text, cboOptTypeCI.Text, true);
+                            else
+                            {
+                                SecurityInformationDataSingleInstance(cboExchangeCI.Text, instrumentType, txtCodeCI.Text, txtISINNo.Text, txtSymbolCI.Text, "", txtSeriesSI.Text.Trim(), cboExpiryDateCI.Text, cboStrikePriceCI.Text, cboOptTypeCI.Text, true);
+                            }
                         }
                         catch
                         {
