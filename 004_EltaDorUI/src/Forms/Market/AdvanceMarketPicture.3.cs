@@ -84,14 +84,13 @@ namespace EltaDor.UI.Forms.Market
                             AddScripinNPView = true;
                             // An equity entry with a space is taken as a long name and swapped for
                             // its short name. If that fails, the code retries with the '-' part at
-                            // index 2 or the '~' part at index 0. The '-' retry can throw
-                            // IndexOutOfRange when there are fewer than three parts; the outer
-                            // catch logs that.
+                            // index 2 (only when there are at least three parts) or the '~' part
+                            // at index 0.
                             if (symbolName.Trim().Contains(" ") && cboInstrTypeCI.Text.ToUpper().Equals("EQUITY"))
                             {
                                 string tempSymbolName = string.Empty;
                                 tempSymbolName = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, symbolName);
-                                if (string.IsNullOrEmpty(tempSymbolName) && txtSymbolCI.Text.Contains("-"))
+                                if (string.IsNullOrEmpty(tempSymbolName) && txtSymbolCI.Text.Contains("-") && txtSymbolCI.Text.Split('-').Length > 2)
                                     tempSymbolName = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, txtSymbolCI.Text.Split('-')[2]);
                                 else if (string.IsNullOrEmpty(tempSymbolName) && txtSymbolCI.Text.Contains("~"))
                                     tempSymbolName = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, txtSymbolCI.Text.Split('~')[0]);
@@ -234,7 +233,7 @@ namespace EltaDor.UI.Forms.Market
                                 {
                                     string tempSymbolName = string.Empty;
                                     tempSymbolName = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, symbolName);
-                                    if (string.IsNullOrEmpty(tempSymbolName) && txtSymbolCI.Text.Contains("-"))
+                                    if (string.IsNullOrEmpty(tempSymbolName) && txtSymbolCI.Text.Contains("-") && txtSymbolCI.Text.Split('-').Length > 2)
                                         tempSymbolName = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, txtSymbolCI.Text.Split('-')[2]);
                                     else if (string.IsNullOrEmpty(tempSymbolName) && txtSymbolCI.Text.Contains("~"))
                                         tempSymbolName = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, txtSymbolCI.Text.Split('~')[0]);
@@ -379,9 +378,8 @@ namespace EltaDor.UI.Forms.Market
                         if (cboInstrTypeCI.Text.Equals("EQUITY") || cboInstrTypeCI.Text.Equals("FUTURES") || cboInstrTypeCI.Text.Equals("OPTIONS"))
                         {
                             // InstName holds the previous type. It must be set after this
-                            // comparison, and it must not be null on the first call, or Equals
-                            // throws and the empty catch hides it.
-                            if (!string.IsNullOrEmpty(txtSymbolCI.Text) && !InstName.Equals(cboInstrTypeCI.Text))
+                            // comparison; a null previous type counts as a change.
+                            if (!string.IsNullOrEmpty(txtSymbolCI.Text) && !string.Equals(InstName, cboInstrTypeCI.Text))
                                 flag = false;
                         }
                     }
@@ -403,7 +401,10 @@ namespace EltaDor.UI.Forms.Market
                     if (string.IsNullOrEmpty(_fromAuctionWatch))
                         LoadAutoCompleteForScrip();
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    ErrorLogger.HandleError("cboInstrTypeCI_SelectionChanged", ex, strMessageString);
+                }
 
             }
 
@@ -450,7 +451,10 @@ namespace EltaDor.UI.Forms.Market
                         SecurityInformationDataSingleInstance(cboExchangeCI.Text, cboInstrTypeCI.Text, null, isin, null, null, null, null, null, null, false);
                     }
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    ErrorLogger.HandleError("cboExchangeCI_SelectionChanged", ex, strMessageString);
+                }
                 // The tab relabelling runs after the try block, so it happens even if the lookup
                 // above fails. The currency exchanges reuse two tabs under other titles and hide
                 // the rest.
