@@ -299,12 +299,13 @@ namespace EltaDor.UI.Forms.Market
 
                             // this part of code we are writing for spread type(ie: in case of DEFAULT, NSE FUT)
                             string[] strSplits = Symbol.Split(':', '-');
-                            // This branch and the ones like it below read index 2 without checking
-                            // the length. A symbol with no far month throws here, the empty catch
-                            // at the end of the method absorbs it, and the lot suffix is never
-                            // added.
+                            // This branch and the ones like it below read index 2 only when a
+                            // third part exists, as in the NSE branch.
                             lblNearMonthValue.Text = strSplits[1];
-                            lblFarMonthValue.Text = strSplits[2];
+                            if (strSplits.Length > 2)
+                            {
+                                lblFarMonthValue.Text = strSplits[2];
+                            }
                         }
 
                     }
@@ -363,7 +364,10 @@ namespace EltaDor.UI.Forms.Market
                             // this part of code we are writing for spread type(ie: in case of DEFAULT, NSE FUT)
                             string[] strSplits = Symbol.Split(':', '-');
                             lblNearMonthValue.Text = strSplits[1];
-                            lblFarMonthValue.Text = strSplits[2];
+                            if (strSplits.Length > 2)
+                            {
+                                lblFarMonthValue.Text = strSplits[2];
+                            }
                         }
 
                     }
@@ -419,7 +423,10 @@ namespace EltaDor.UI.Forms.Market
                             // this part of code we are writing for spread type(ie: in case of DEFAULT, NSE FUT)
                             string[] strSplits = Symbol.Split(':', '-');
                             lblNearMonthValue.Text = strSplits[1];
-                            lblFarMonthValue.Text = strSplits[2];
+                            if (strSplits.Length > 2)
+                            {
+                                lblFarMonthValue.Text = strSplits[2];
+                            }
                         }
 
                     }
@@ -457,7 +464,10 @@ namespace EltaDor.UI.Forms.Market
                             // this part of code we are writing for spread type(ie: in case of DEFAULT, NSE FUT)
                             string[] strSplits = Symbol.Split(':', '-');
                             lblNearMonthValue.Text = strSplits[1];
-                            lblFarMonthValue.Text = strSplits[2];
+                            if (strSplits.Length > 2)
+                            {
+                                lblFarMonthValue.Text = strSplits[2];
+                            }
                         }
 
 
