@@ -46,10 +46,9 @@ namespace EltaDor.UI.Forms.Market
                 ca.CursorX.Position = ca.AxisX.PixelPositionToValue(e.X);
 
                 // HitTest reports -1 when the cursor is not over a data point, so only a hit on a
-                // real point takes the direct branch. Index 0 also falls through to the lookup
-                // below, so the first point is never read directly.
+                // real point takes the direct branch.
                 int currentInd = result.PointIndex;
-                if (currentInd > 0)
+                if (currentInd >= 0)
                 {
                     // XValue holds the point time as an OLE Automation date. It is turned to a
                     // string and back to a double before FromOADate rebuilds the DateTime.
@@ -64,7 +63,7 @@ namespace EltaDor.UI.Forms.Market
                     // The cursor time is put back onto today's date at whole-second precision, so
                     // it can equal a stored bar time exactly. A bar whose Date has any other day
                     // or a sub-second part is never matched.
-                    var MovingDateTime1 = Convert.ToDateTime(DateTime.Now.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + " " + MovingDataTime.ToString("hh:mm:ss tt", CultureInfo.InvariantCulture));
+                    var MovingDateTime1 = Convert.ToDateTime(DateTime.Now.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + " " + MovingDataTime.ToString("hh:mm:ss tt", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                     // FirstOrDefault gives the default value when no bar matches. The ClosePrice
                     // test below then decides whether the label is shown.
                     var graphdata = listData.FirstOrDefault(x => x.Date.Equals(MovingDateTime1));
@@ -434,8 +433,9 @@ namespace EltaDor.UI.Forms.Market
                         break;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.HandleError(strMessageString + "_bestBuy_OnUserMenuItemClicked", ex);
             }
         }
 
@@ -655,8 +655,7 @@ namespace EltaDor.UI.Forms.Market
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread through BeginInvoke. Subscription failures are silently
-        /// dropped.
+        /// Runs on a thread-pool thread through BeginInvoke. Subscription failures are logged.
         /// </summary>
         private void SendSecurity(string sourceName, string scripCode, string Umc, string ISINNo, string shortName, string longName)
         {
@@ -668,8 +667,9 @@ namespace EltaDor.UI.Forms.Market
                 _bestBuySell.AddScripMarketDepth(sourceName, scripCode, Umc, shortName, longName, true);
                 System.Threading.Thread.Sleep(1);
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.HandleError(strMessageString + "SendSecurity", ex);
             }
         }
 
