@@ -580,6 +580,12 @@ namespace EltaDor.UI.Forms.Market
                 cboExchangeCI.SelectedItem = ElementObject.GetFieldValue("EXCHANGE").ToString();
                 string ActualInstType = ElementObject.GetFieldValue("INSTRUMENTTYPE").ToString();
 
+                // The lookup says EQUITIES, but the instrument list item is EQUITY.
+                if (ActualInstType.Equals("EQUITIES"))
+                {
+                    ActualInstType = "EQUITY";
+                }
+
                 //For inserting value in unknown way we need to check for SPREAD scenario
                 if (Exchange.Equals("CDBSE") && ElementObject.GetFieldValue("INSTRUMENTNAME").ToString().Equals("SPREAD"))
                 {
