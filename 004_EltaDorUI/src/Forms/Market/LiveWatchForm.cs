@@ -322,8 +322,6 @@ namespace EltaDor.UI.Forms.Market
         {
             try
             {
-                //To get the WatchList Count
-                _livewatchCount--;
                 string tag = "";
                 if (this.Tag != null)
                 {
@@ -376,11 +374,13 @@ namespace EltaDor.UI.Forms.Market
                 catch
                 {
                 }
+                //To get the WatchList Count
+                _livewatchCount--;
             }
             catch
             {
-                // If anything above throws, the count is lowered once more, but only while it is
-                // still positive.
+                // If anything above throws, the count is lowered here instead, but only while it
+                // is still positive.
                 if (_livewatchCount > 0)
                 {
                     _livewatchCount--;
@@ -531,7 +531,18 @@ namespace EltaDor.UI.Forms.Market
             {
                 // When a row with this symbol is already shown, it is selected and scrolled into
                 // view before the add is passed on to the view.
-                int rowIndex = GetRowIndexByCellValue(grdLiveWatch, myView.ViewColumnProfile.SelectedColumnList.IndexOf(Field.SYMBOL.ToString()), shortName);
+                int symbolColumnIndex = -1;
+                int columnPosition = 0;
+                foreach (ColumnDefinition c in myView.ViewColumnProfile.SelectedColumnList)
+                {
+                    if (c.ID.Equals((int)Field.SYMBOL))
+                    {
+                        symbolColumnIndex = columnPosition;
+                        break;
+                    }
+                    columnPosition++;
+                }
+                int rowIndex = symbolColumnIndex >= 0 ? GetRowIndexByCellValue(grdLiveWatch, symbolColumnIndex, shortName) : -1;
                 if (rowIndex >= 0)
                 {
                     SelectRow(grdLiveWatch, rowIndex);                
@@ -805,10 +816,10 @@ namespace EltaDor.UI.Forms.Market
                             DataTable dt = new DataTable();
 
                             // Columns and withFeed are sent empty and compressed as "False". The
-                            // template name is the saved portfolio name, inserted into the query
-                            // string as stored.
+                            // template name is the saved portfolio name, escaped for the query
+                            // string.
                             string args = string.Format("UserId={0}&SessionNo={1}&Source={2}&TemplateName={3}&Columns={4}&compressed={5}&withFeed={6}"
-                                           , EltaDorApplication.DealerInfo.ClientCode, EltaDorApplication.DealerInfo.SessionNo, ConfigurationService.getTradingSource(), wspTable["PortFolioName"].ToString()
+                                           , EltaDorApplication.DealerInfo.ClientCode, EltaDorApplication.DealerInfo.SessionNo, ConfigurationService.getTradingSource(), Uri.EscapeDataString(wspTable["PortFolioName"].ToString())
                                            , string.Empty, false, string.Empty);
 
                             var javaScriptSerializer = new JavaScriptSerializer();
@@ -2187,10 +2198,14 @@ namespace EltaDor.UI.Forms.Market
         protected override void Dispose(bool disposing)
         {
             // components holds only the designer-created items, such as the context menu. The
-            // tooltip and the view are not disposed here.
+            // tooltip is disposed separately; the view is not disposed here.
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (_toolTip != null))
+            {
+                _toolTip.Dispose();
             }
             base.Dispose(disposing);
         }
