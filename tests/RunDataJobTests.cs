@@ -502,6 +502,36 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Job 29: a trade the trades ticker names no scrip for (an auction trade, BSEAU) after a RELIANCE buy: the strip draws the
+        /// buy alone, not the auction trade under the buy's label
+        /// </summary>
+        [Fact]
+        public void TradesTickerDrawsNoTradeUnderTheLabelOfTheTradeBefore()
+        {
+            DataTable trades = new DataTable();
+            foreach (string column in new[] { "Exchange", "Quantity", "Price", "BuySellIndicator", "InstrumentType", "SymbolScripID", "SERIES", "InstrumentName", "ExpiryDate", "StrikePrice", "OptionType" })
+                trades.Columns.Add(column);
+            trades.Rows.Add("BSE", "5", "2450", "B", "EQUITIES", "RELIANCE", "A", "", "", "", "");
+            trades.Rows.Add("BSEAU", "5", "2440", "S", "EQUITIES", "RELIANCE", "A", "", "", "", "");
+            EltaDor.CustomControls.Ticker ticker = new EltaDor.CustomControls.Ticker { Name = "tickerTrades", MaxItemsCanbeKept = 10, UpTrendImage = new System.Drawing.Bitmap(9, 9),
+                DownTrendImage = new System.Drawing.Bitmap(9, 9), NoTrendImage = new System.Drawing.Bitmap(9, 9) };
+            Form main = new Form();
+            main.Controls.Add(ticker);
+            try
+            {
+                main.Show();
+                TickerView._tickerTrade = trades;
+                ticker.ViewTicker.LoadPortPolioDetails(null);
+                Assert.Equal(1, ((IList)typeof(EltaDor.CustomControls.Ticker).GetField("_items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ticker)).Count);
+            }
+            finally
+            {
+                ticker.HideTradeTicker();
+                main.Close();
+            }
+        }
+
+        /// <summary>
         /// A trade chosen in the trade book and modified (Modify of its menu) to a new product in the order window the main window opens
         /// for it, as the server's reply tells: with the trade book still open, Modified &amp; Cancelled Trades lists it under its new product
         /// </summary>
