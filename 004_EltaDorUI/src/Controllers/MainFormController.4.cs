@@ -1266,7 +1266,7 @@ namespace EltaDor.UI.Controllers
                                             // history still opens, just without an order filter.
                                             try
                                             {
-                                                DataRow drow = (TradesForm.grdTradeDetails.DataSource.GetSelectedItem() as DataRow);
+                                                DataRow drow = ((_mainForm.ActiveMdiChild as TradesForm).grdTradeDetails.DataSource.GetSelectedItem() as DataRow);
                                                 if (drow != null)
                                                 {
                                                     message = "OrderId =" + drow["OrderNo"].ToString() + " ";
