@@ -653,12 +653,12 @@ namespace EltaDor.UI.Controllers
                                 }
                                 // This runs after the packet lookup, so a row selected in a
                                 // TradesForm replaces any filter built above. It reads the grid of
-                                // the TradesForm field and ignores any failure.
+                                // the active TradesForm and ignores any failure.
                                 if (_mainForm.ActiveMdiChild != null && _mainForm.ActiveMdiChild is Forms.View.TradesForm)
                                 {
                                     try
                                     {
-                                        DataRow drSelectedRow = TradesForm.grdTradeDetails.DataSource.GetSelectedItem() as DataRow;
+                                        DataRow drSelectedRow = (_mainForm.ActiveMdiChild as Forms.View.TradesForm).grdTradeDetails.DataSource.GetSelectedItem() as DataRow;
                                         if (drSelectedRow != null)
                                         {
                                             // The filter matches on the Scrip column. For example,
