@@ -263,6 +263,77 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Job 39: a scan started on a portfolio whose name begins like a user set's ("NSE - ...") takes the portfolio's
+        /// scrips itself (MainFormController.StartPortfolioScanning), so it fires with no market watch open
+        /// </summary>
+        [Fact]
+        public void PortfolioScan_OfAPortfolioNamedLikeAUserSet_FiresWithNoWatchOpen()
+        {
+            NseScrip(990323, "J32SCANB");
+            using (FeedServerTests feed = new FeedServerTests())
+            using (Server trading = new Server(0, new[] { "J32DEALER:pw" }))
+            {
+                MarketTests.MapContextMenus();
+                ScanningMainWindow mainForm = new ScanningMainWindow();
+                OrderBookTests.LogIn(trading, (IMainController)mainForm.GetTransparentProxy(), FeedServerTests.NewController(), new ReportDataCache(), "J32DEALER");
+                feed.LogIn("secret");
+                SecurityAlert maker = new SecurityAlert("Make/Edit Scanner");
+                maker.Show();
+                Condition(maker, "J32SCANB", "0");
+                MarketWatchForm watch = new MarketWatchForm();
+                PortfolioScanner scanner = new PortfolioScanner();
+                try
+                {
+                    Assert.Contains("J32SCANB: File Successfully Saved", AnswerModal(Field<Button>(maker, "btnSaveCondition").PerformClick));
+                    watch.AddScrips(new[] { new[] { "NSE", "J32SCANBEQ", "990323", "J32SCANB", "J32SCANB LTD" } });
+                    watch.Show();
+                    MarketTests.Answer("NSE - J32 Scan");
+                    CommonServiceUtility.SavePortFolio(watch.ViewInstance, watch);
+                    // closed, so that its subscription ends
+                    watch.Tag = "FORCECLOSE";
+                    watch.Close();
+
+                    scanner.Show();
+                    Field<ComboBox>(scanner, "cboConditionName").SelectedItem = "J32SCANB";
+                    Field<ComboBox>(scanner, "cboPortfolioName").SelectedItem = "NSE - J32 Scan - Portfolio";
+                    Field<Button>(scanner, "btnApplyScanner").PerformClick();
+                    Assert.True(mainForm.Called("SetBroadcastMessage(Security Alert: Portfolio Scanner- J32SCANB triggered for NSE-J32SCANBEQ (J32SCANB))"), "the scan fired");
+                }
+                finally
+                {
+                    ConfigurationService.IsNoDownload = false;
+                    scanner.Close();
+                    watch.Tag = "FORCECLOSE";
+                    watch.Close();
+                    EltaDorApplication.MainFormController.StopPortfolioScanning("J32SCANBNSE - J32 Scan - Portfolio");
+                    string scan;
+                    AlertServices.PortfolioScanningCache.TryRemove("J32SCANB", out scan);
+                    ConcurrentDictionary<string, string> removed;
+                    AlertServices.AlertCache.TryRemove("NSE!J32SCANBEQ", out removed);
+                    using (PortfolioDAL portfolios = new PortfolioDAL())
+                        portfolios.RemovePortFolio(portfolios.GetPortFoiloID("NSE - J32 Scan"));
+                    using (DatabaseHelper db = new DatabaseHelper())
+                        foreach (string table in new[] { "SecurityAlertColor", "PortfolioScanner" })
+                            db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ConditionName LIKE 'J32SCANB%'");
+                }
+            }
+        }
+
+        /// <summary>The recording main window, whose controller (the program's, made as AppStart makes it) starts and stops the portfolio scans</summary>
+        class ScanningMainWindow : FeedServerTests.MainFormRecorder
+        {
+            readonly IMainController _controller = (IMainController)Activator.CreateInstance(typeof(PortfolioScanner).Assembly.GetType("EltaDor.UI.Controllers.MainFormController"), true);
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                if (call.MethodName == "StartPortfolioScanning" || call.MethodName == "StopPortfolioScanning")
+                    call.MethodBase.Invoke(_controller, call.InArgs);
+                return base.Invoke(msg);
+            }
+        }
+
+        /// <summary>
         /// Job 40: formulas saved in the expression builder become two columns of a strategy made in the strategy maker; an
         /// arbitrage tracker opened on that strategy shows its sections and both columns, and for a scrip mapped between NSE
         /// and BSE their values are worked out from the prices of the two legs
