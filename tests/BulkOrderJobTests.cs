@@ -189,6 +189,21 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Job 11: a research call on a scrip the security master does not hold, opened from its popup (DisplayPopUpBox), tells
+        /// the user that its scrip is not found
+        /// </summary>
+        [Fact]
+        public void ResearchCallOnAScripNotInTheMasterIsReported()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE ShortName = 'J6NOSCRIP'");
+            object controller = Activator.CreateInstance(typeof(BulkOrderUploadForm).Assembly.GetType("EltaDor.UI.Controllers.MainFormController"), true);
+            string asked = OrderToolJobTests.Answer(DialogResult.OK, () => controller.GetType().GetMethod("DisplayPopUpBox", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(controller,
+                new object[] { "Research Calls [Research] : BuySellInd:B Exchange:BSE Scrip:J6NOSCRIP Quantity:10 Price:101.5 CoverTargetPrice:0 CoverTriggerPrice:0 Validity:MARGIN_0" }));
+            Assert.Equal("Scrip details not found for the research call.|", asked);
+        }
+
+        /// <summary>
         /// Job 11: the basket management and basket trading windows offer the dealer's segments and buy and sell, and a scrip
         /// code typed on the segment chosen is looked up for its symbol, so Add does not refuse the scrip
         /// </summary>
