@@ -42,13 +42,27 @@ namespace EltaDor.Tests
             Assert.NotEmpty(Directory.GetFiles(dir, "MessagesLog*.Log"));
         }
 
-        /// <summary>
-        /// Starts the program with MySQLPort at mySqlPort and stops it once started holds for its folder, which it returns.
-        /// </summary>
-        static string Start(int mySqlPort, Func<string, bool> started)
+        [Fact]
+        public void AnUpdateLogThatCannotBeOpenedLetsTheStartGoOn()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "AppStartTests-" + mySqlPort + "-" + Process.GetCurrentProcess().Id);
+            // A file named Log in LatestPatch leaves no room for the update log's folder.
+            string dir = Start(3312, d => Directory.GetFiles(d, "MessagesLog*.Log").Any(), "LatestPatch/Log");
+            Assert.NotEmpty(Directory.GetFiles(dir, "MessagesLog*.Log"));
+        }
+
+        /// <summary>
+        /// Starts the program with MySQLPort at mySqlPort (and an empty file at path, if given) and stops it once started
+        /// holds for its folder, which it returns.
+        /// </summary>
+        static string Start(int mySqlPort, Func<string, bool> started, string path = null)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "AppStartTests-" + mySqlPort + (path == null ? "" : "-" + Path.GetFileName(path)) + "-" + Process.GetCurrentProcess().Id);
             Process.Start("cp", "-rs \"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ".") + "\" \"" + dir + "\"").WaitForExit();
+            if (path != null)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(dir, path)));
+                File.WriteAllText(Path.Combine(dir, path), "");
+            }
             // Real files, not links: Mono looks for the config beside the exe's real path.
             foreach (string name in new[] { "EltaDor.UI.Forms.exe", "EltaDor.UI.Forms.exe.config", "EltaDor.UI.Forms.exe.Config" })
             {
