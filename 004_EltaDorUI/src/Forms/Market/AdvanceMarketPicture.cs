@@ -273,10 +273,12 @@ namespace EltaDor.UI.Forms.Market
                             // changed to
                             // "nsefo~s:OPTSTK-28Jul2011-29Sep2011~01AUG2011-31AUG2011~~28JUL2011-0.00"
                             lblNearMonthValue.Text = splitSymbol[1];
-                            // Index 2 is read with no length check. If the split is shorter, the
-                            // exception goes to the empty catch: the caption stays as built so far
-                            // and the lot or quantity suffix is never appended.
-                            lblFarMonthValue.Text = splitSymbol[2];
+                            // As in the NSE branch, the far month is written only when a third part
+                            // exists.
+                            if (splitSymbol.Length > 2)
+                            {
+                                lblFarMonthValue.Text = splitSymbol[2];
+                            }
                         }
                     }
 
@@ -333,7 +335,10 @@ namespace EltaDor.UI.Forms.Market
                             // changed to
                             // "nsefo~s:OPTSTK-28Jul2011-29Sep2011~01AUG2011-31AUG2011~~28JUL2011-0.00"
                             lblNearMonthValue.Text = splitSymbol[1];
-                            lblFarMonthValue.Text = splitSymbol[2];
+                            if (splitSymbol.Length > 2)
+                            {
+                                lblFarMonthValue.Text = splitSymbol[2];
+                            }
                         }
                     }
                 }
@@ -386,7 +391,10 @@ namespace EltaDor.UI.Forms.Market
                             // changed to
                             // "nsefo~s:OPTSTK-28Jul2011-29Sep2011~01AUG2011-31AUG2011~~28JUL2011-0.00"
                             lblNearMonthValue.Text = splitSymbol[1];
-                            lblFarMonthValue.Text = splitSymbol[2];
+                            if (splitSymbol.Length > 2)
+                            {
+                                lblFarMonthValue.Text = splitSymbol[2];
+                            }
                         }
                     }
                 }
@@ -417,7 +425,10 @@ namespace EltaDor.UI.Forms.Market
                             // changed to
                             // "nsefo~s:OPTSTK-28Jul2011-29Sep2011~01AUG2011-31AUG2011~~28JUL2011-0.00"
                             lblNearMonthValue.Text = splitSymbol[1];
-                            lblFarMonthValue.Text = splitSymbol[2];
+                            if (splitSymbol.Length > 2)
+                            {
+                                lblFarMonthValue.Text = splitSymbol[2];
+                            }
                         }
                     }
                 }
