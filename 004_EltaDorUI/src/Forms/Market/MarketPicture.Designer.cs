@@ -265,7 +265,10 @@ namespace EltaDor.UI.Forms.Market
                             lblFarMonthValue.Visible = true;
                             string[] ssplits = Symbol.Split(':', '-');
                             lblNearMonthValue.Text = ssplits[1];
-                            lblFarMonthValue.Text = ssplits[2];
+                            if (ssplits.Length > 2)
+                            {
+                                lblFarMonthValue.Text = ssplits[2];
+                            }
                         }
                     }   
                 }
@@ -334,7 +337,10 @@ namespace EltaDor.UI.Forms.Market
                             lblFarMonthValue.Visible = true;
                             string[] ssplits = Symbol.Split(':', '-');
                             lblNearMonthValue.Text = ssplits[1];
-                            lblFarMonthValue.Text = ssplits[2];
+                            if (ssplits.Length > 2)
+                            {
+                                lblFarMonthValue.Text = ssplits[2];
+                            }
                         }
                     }  
                 }
@@ -403,7 +409,10 @@ namespace EltaDor.UI.Forms.Market
                             lblFarMonthValue.Visible = true;
                             string[] ssplits = Symbol.Split(':', '-');
                             lblNearMonthValue.Text = ssplits[1];
-                            lblFarMonthValue.Text = ssplits[2];
+                            if (ssplits.Length > 2)
+                            {
+                                lblFarMonthValue.Text = ssplits[2];
+                            }
                         }
                     }  
                 }
@@ -441,7 +450,10 @@ namespace EltaDor.UI.Forms.Market
                             lblFarMonthValue.Visible = true;
                             string[] ssplits = Symbol.Split(':', '-');
                             lblNearMonthValue.Text = ssplits[1];
-                            lblFarMonthValue.Text = ssplits[2];
+                            if (ssplits.Length > 2)
+                            {
+                                lblFarMonthValue.Text = ssplits[2];
+                            }
                         }
                     }
                 }
