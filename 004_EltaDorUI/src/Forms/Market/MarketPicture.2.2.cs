@@ -349,12 +349,14 @@ namespace EltaDor.UI.Forms.Market
                             lblNearMonthValue.Visible = true;
                             lblFarMonthValue.Visible = true;
 
-                            // Indexing [2] without a length check throws for a symbol with no
-                            // second month. The catch at the end then leaves the caption without
-                            // the lot or quantity suffix.
+                            // As in the NSE branch, index 2 is read only when a third part
+                            // exists.
                             farCurNearMonths = Symbol.Split(new char[] { ':', '-' });
                             lblNearMonthValue.Text = farCurNearMonths[1];
-                            lblFarMonthValue.Text = farCurNearMonths[2];
+                            if (farCurNearMonths.Length > 2)
+                            {
+                                lblFarMonthValue.Text = farCurNearMonths[2];
+                            }
                         }
                     }
 
@@ -451,7 +453,10 @@ namespace EltaDor.UI.Forms.Market
 
                             string[] farCurNearMonths = Symbol.Split(new char[] { ':', '-' });
                             lblNearMonthValue.Text = farCurNearMonths[1];
-                            lblFarMonthValue.Text = farCurNearMonths[2];
+                            if (farCurNearMonths.Length > 2)
+                            {
+                                lblFarMonthValue.Text = farCurNearMonths[2];
+                            }
                         }
                     }
                     #endregion
@@ -543,7 +548,10 @@ namespace EltaDor.UI.Forms.Market
 
                             string[] farCurNearMonths = Symbol.Split(new char[] { ':', '-' });
                             lblNearMonthValue.Text = farCurNearMonths[1];
-                            lblFarMonthValue.Text = farCurNearMonths[2];
+                            if (farCurNearMonths.Length > 2)
+                            {
+                                lblFarMonthValue.Text = farCurNearMonths[2];
+                            }
                         }
                     }
                     #endregion
@@ -593,7 +601,10 @@ namespace EltaDor.UI.Forms.Market
 
                             string[] farCurNearMonths = Symbol.Split(new char[] { ':', '-' });
                             lblNearMonthValue.Text = farCurNearMonths[1];
-                            lblFarMonthValue.Text = farCurNearMonths[2];
+                            if (farCurNearMonths.Length > 2)
+                            {
+                                lblFarMonthValue.Text = farCurNearMonths[2];
+                            }
                         }
                     }
                     #endregion
