@@ -278,9 +278,9 @@ namespace EltaDor.UI.Forms.Market {
             if (symbol.Trim().Contains(" ") && cboInstrTypeCI.Text.ToUpper().Equals("EQUITY")) {
               string company = string.Empty;
               company = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, symbol);
-              if (string.IsNullOrEmpty(company) && txtSymbolCI.Text.Contains("-")) {
-                // The fallback reads the third dash part. A name with fewer than three parts
-                // throws, and the error is caught and logged below.
+              if (string.IsNullOrEmpty(company) && txtSymbolCI.Text.Contains("-") && txtSymbolCI.Text.Split('-').Length > 2) {
+                // The fallback reads the third dash part, only when there are at least three
+                // parts.
                 company = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, txtSymbolCI.Text.Split('-')[2]);
               }
               else if (string.IsNullOrEmpty(company) && txtSymbolCI.Text.Contains("~")) {
@@ -396,7 +396,7 @@ namespace EltaDor.UI.Forms.Market {
               if (symbol.Trim().Contains(" ") && cboInstrTypeCI.Text.ToUpper().Equals("EQUITY")) {
                 string company = string.Empty;
                 company = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, symbol);
-                if (string.IsNullOrEmpty(company) && txtSymbolCI.Text.Contains("-")) {
+                if (string.IsNullOrEmpty(company) && txtSymbolCI.Text.Contains("-") && txtSymbolCI.Text.Split('-').Length > 2) {
                   company = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, txtSymbolCI.Text.Split('-')[2]);
                 }
                 else if (string.IsNullOrEmpty(company) && txtSymbolCI.Text.Contains("~")) {
