@@ -418,7 +418,7 @@ namespace EltaDor.UI.Forms.Market
                                     shortName = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, symbol);
                                     if (string.IsNullOrEmpty(shortName))
                                     {
-                                        if (txtSymbolCI.Text.Contains("-"))
+                                        if (txtSymbolCI.Text.Contains("-") && txtSymbolCI.Text.Split('-').Length > 2)
                                         {
                                             shortName = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, txtSymbolCI.Text.Split('-')[2]);
                                         }
