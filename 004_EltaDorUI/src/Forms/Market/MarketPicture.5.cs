@@ -443,10 +443,10 @@ namespace EltaDor.UI.Forms.Market
                         if (strSym.Trim().Contains(" ") && this.cboInstrTypeCI.Text.ToUpper().Equals("EQUITY"))
                         {
                             symShortName = GetShortName(this.cboExchangeCI.Text, this.cboInstrTypeCI.Text, strSym);
-                            if (string.IsNullOrEmpty(symShortName) && this.txtSymbolCI.Text.Contains("-"))
+                            if (string.IsNullOrEmpty(symShortName) && this.txtSymbolCI.Text.Contains("-") && this.txtSymbolCI.Text.Split('-').Length > 2)
                             {
-                                // This reads the third dash part, so raw text with fewer than
-                                // three dash parts throws, and the catch below logs it.
+                                // This reads the third dash part, only when there are at least
+                                // three dash parts.
                                 symShortName = GetShortName(this.cboExchangeCI.Text, this.cboInstrTypeCI.Text, this.txtSymbolCI.Text.Split('-')[2]);
                             }
                             else if (string.IsNullOrEmpty(symShortName) && this.txtSymbolCI.Text.Contains("~"))
