@@ -531,7 +531,8 @@ namespace EltaDor.UI.Forms.Market {
           LoadAutoCompleteForScrip();
         }
       }
-      catch {
+      catch (Exception ex) {
+        EltaDor.Utility.Logging.ErrorLogger.HandleError("cboInstrTypeCI_SelectionChanged", ex, strMessageString);
       }
     }
 
@@ -595,7 +596,8 @@ namespace EltaDor.UI.Forms.Market {
           label6.Text = "Pending SellQty:";
         }
       }
-      catch {
+      catch (Exception ex) {
+        EltaDor.Utility.Logging.ErrorLogger.HandleError("cboExchangeCI_SelectionChanged", ex, strMessageString);
       }
     }
 
