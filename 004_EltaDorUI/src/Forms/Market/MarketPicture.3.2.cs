@@ -74,10 +74,9 @@ namespace EltaDor.UI.Forms.Market
                     {
                         DataRow selectedRow = EltaDorApplication.DPHSelectedRow;
 
-                        // This return and the one under the alert log branch leave the method
-                        // early. They skip the event handler wiring and the snapshot of current
-                        // values at the end, so nothing is wired on those paths when Eventregister
-                        // is true.
+                        // This return leaves the method early. It skips the event handler wiring
+                        // and the snapshot of current values at the end, so nothing is wired on
+                        // this path when Eventregister is true.
                         if (Convert.ToString(selectedRow["ClientCode"]).Equals("999999999998") || string.IsNullOrEmpty(Convert.ToString(selectedRow["ClientCode"].ToString())))
                         {
                             return;
@@ -289,9 +288,9 @@ namespace EltaDor.UI.Forms.Market
                              string instrumentType = string.Empty;
                              instrumentType = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacketQuickMdepth.InstrumentType);
 
-                             // Only these instrument types are loaded. A packet whose
-                             // SelectedPacket source is OFSNSE is also accepted whatever its type.
-                             if (instrumentType == "I" || instrumentType == "F" || instrumentType == "O" || instrumentType == "E" || instrumentType == "S" || instrumentType == "ST" || instrumentType == "C" || EltaDorApplication.ApplicationController.SelectedPacket.SourceName.Equals("OFSNSE"))
+                             // Only these instrument types are loaded. A packet whose source is
+                             // OFSNSE is also accepted whatever its type.
+                             if (instrumentType == "I" || instrumentType == "F" || instrumentType == "O" || instrumentType == "E" || instrumentType == "S" || instrumentType == "ST" || instrumentType == "C" || Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacketQuickMdepth.SourceName).Equals("OFSNSE"))
                              {
                                  string strInstrType = null;
 
@@ -357,13 +356,14 @@ namespace EltaDor.UI.Forms.Market
                                 {
                                     cboInstrTypeCI.Text = "FUTURES";
                                 }
-                                    // The early return skips handler wiring and the current-value
-                                    // snapshot below. With no code, only the instrument type combo
-                                    // is set, and no depth is loaded.
-                                    return;
+                                    // With no code, only the instrument type combo is set, and no
+                                    // depth is loaded.
                                     
                             }
-                            SecurityInformationDataSingleInstance(cboExchangeCI.Text, strInstType, txtCodeCI.Text, txtISINNo.Text, txtSymbolCI.Text, "", txtSeriesSI.Text.Trim(), cboExpiryDateCI.Text, cboStrikePriceCI.Text, cboOptTypeCI.Text, true);
+                            else
+                            {
+                                SecurityInformationDataSingleInstance(cboExchangeCI.Text, strInstType, txtCodeCI.Text, txtISINNo.Text, txtSymbolCI.Text, "", txtSeriesSI.Text.Trim(), cboExpiryDateCI.Text, cboStrikePriceCI.Text, cboOptTypeCI.Text, true);
+                            }
                         }
                         catch
                         {
