@@ -251,9 +251,9 @@ namespace EltaDor.UI.Forms.Market
                     {
                         string strFilter = string.Empty;
                         strFilter = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacketQuickMdepth.InstrumentType);
-                        // The same type filter as PacketLoad applies. The OFSNSE exception reads
-                        // SelectedPacket, not SelectedPacketQuickMdepth.
-                        if (strFilter == "I" || strFilter == "F" || strFilter == "O" || strFilter == "E" || strFilter == "S" || strFilter == "ST" || strFilter == "C" || EltaDorApplication.ApplicationController.SelectedPacket.SourceName.Equals("OFSNSE"))
+                        // The same type filter as PacketLoad applies, with the OFSNSE exception
+                        // read from SelectedPacketQuickMdepth too.
+                        if (strFilter == "I" || strFilter == "F" || strFilter == "O" || strFilter == "E" || strFilter == "S" || strFilter == "ST" || strFilter == "C" || Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacketQuickMdepth.SourceName).Equals("OFSNSE"))
                         {
                             string Instrumenttype = null;
                             cboExchangeCI.Text = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacketQuickMdepth.SourceName);
@@ -314,9 +314,7 @@ namespace EltaDor.UI.Forms.Market
                                 cboInstrTypeCI.Text = "FUTURES";
                             }
                             // When the alert row has no Code, only the instrument-type box is set
-                            // and the method returns. As with the ClientCode check, this skips the
-                            // event wiring and the _current* snapshot below.
-                            return;
+                            // and no depth is loaded.
                         }
                         else
                         {
@@ -456,7 +454,7 @@ namespace EltaDor.UI.Forms.Market
                 cboStrikePriceCI.Enabled = false;
                 EnableDisableOnInstrumentTypeChange();
 
-                // Records the fields as loaded. The early returns above skip this step.
+                // Records the fields as loaded. The early return above skips this step.
                 _currentCode = txtCodeCI.Text.Trim();
                 _currentISINNo = txtISINNo.Text.Trim();
                 _currentSymbol = txtSymbolCI.Text.Trim();
