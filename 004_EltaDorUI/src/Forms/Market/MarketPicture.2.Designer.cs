@@ -267,7 +267,7 @@ namespace EltaDor.UI.Forms.Market
                 string strData = string.Empty;
                 int moveIndex = result.PointIndex;
 
-                if (moveIndex > 0)
+                if (moveIndex >= 0)
                 {
                     System.DateTime graphDateTime = System.DateTime.FromOADate(System.Convert.ToDouble(result.Series.Points[moveIndex].XValue));
 
@@ -280,7 +280,7 @@ namespace EltaDor.UI.Forms.Market
                 {
                     System.DateTime graphDateTime = System.DateTime.FromOADate(System.Convert.ToDouble(this.chart1.ChartAreas[0].AxisX.PixelPositionToValue((e.Location.X))));
 
-                    System.DateTime MovingDateTime1 = System.Convert.ToDateTime(System.DateTime.Now.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + " " + (graphDateTime.ToString("hh:mm:00 tt", System.Globalization.CultureInfo.InvariantCulture)));
+                    System.DateTime MovingDateTime1 = System.Convert.ToDateTime(System.DateTime.Now.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + " " + (graphDateTime.ToString("hh:mm:00 tt", System.Globalization.CultureInfo.InvariantCulture)), System.Globalization.CultureInfo.InvariantCulture);
 
                     BarData objBarData = listData.FirstOrDefault(x => x.Date.Equals(MovingDateTime1));
 
