@@ -320,9 +320,8 @@ namespace EltaDor.UI.Forms.Market
                 string Msg = string.Empty;
                 int PointIndex = objResult.PointIndex;
 
-                // HitTest gives -1 when no point is hit. Index 0 also falls through to the time
-                // lookup.
-                if (PointIndex > 0)
+                // HitTest gives -1 when no point is hit.
+                if (PointIndex >= 0)
                 {
                     double value = (objResult.Series.Points[PointIndex].XValue);
                     DateTime MovingDateTime = DateTime.FromOADate(Convert.ToDouble(value.ToString()));
@@ -334,8 +333,8 @@ namespace EltaDor.UI.Forms.Market
                     //Mousemove position Date
                     DateTime xmoveDate = DateTime.FromOADate(Convert.ToDouble(chart1.ChartAreas[0].AxisX.PixelPositionToValue(e.Location.X)));
                     // The date part always comes from today, so only bars dated today can match.
-                    // The string is parsed back with the current culture.
-                    DateTime MovingDateTime1 = Convert.ToDateTime(DateTime.Now.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + " " + xmoveDate.ToString("hh:mm:00 tt", System.Globalization.CultureInfo.InvariantCulture));
+                    // The string is parsed back with the invariant culture it was written in.
+                    DateTime MovingDateTime1 = Convert.ToDateTime(DateTime.Now.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + " " + xmoveDate.ToString("hh:mm:00 tt", System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
                     BarData data = listData.FirstOrDefault(x => x.Date.Equals(MovingDateTime1));
 
                     // A zero close price counts as no match, so a genuine zero price never shows.
