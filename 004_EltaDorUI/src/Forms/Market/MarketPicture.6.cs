@@ -479,8 +479,9 @@ namespace EltaDor.UI.Forms.Market
                         break;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.HandleError("_bestBuy_OnUserMenuItemClicked", ex, strMessageString);
             }
         }
 
@@ -624,12 +625,13 @@ namespace EltaDor.UI.Forms.Market
         {
             try
             {
-                // Both views get the same security; a failure in either call is not reported.
+                // Both views get the same security; a failure in either call is logged.
                 _marketPictureView.AddScrip(sourceName, scripCode, Umc, shortName, longName);
                 _bestBuySell.AddScripMarketDepth(sourceName, scripCode, Umc, shortName, longName, true);
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.HandleError("SendSecurity", ex, strMessageString);
             }
         }
 
