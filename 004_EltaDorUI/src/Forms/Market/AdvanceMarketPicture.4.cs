@@ -154,6 +154,11 @@ namespace EltaDor.UI.Forms.Market
                     EnableDisableOnExchangeChange();
                 }
                 string strInstrumentType = objLookUp.GetFieldValue("INSTRUMENTTYPE").ToString();
+                // The lookup says EQUITIES, but the instrument list item is EQUITY.
+                if (strInstrumentType.Equals("EQUITIES"))
+                {
+                    strInstrumentType = "EQUITY";
+                }
                 // On CDBSE, a spread is picked by its instrument name, because the instrument type
                 // alone does not pick SPREAD in the list.
                 if (Exchange.Equals("CDBSE") && objLookUp.GetFieldValue("INSTRUMENTNAME").ToString().Equals("SPREAD"))
