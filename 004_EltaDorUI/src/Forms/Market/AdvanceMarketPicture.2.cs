@@ -120,6 +120,11 @@ namespace EltaDor.UI.Forms.Market
 					EnableDisableOnExchangeChange();
 				}
 				string tInstrumentType = LookUpObject.GetFieldValue("INSTRUMENTTYPE").ToString();
+				// The lookup says EQUITIES, but the instrument list item is EQUITY.
+				if (tInstrumentType.Equals("EQUITIES"))
+				{
+					tInstrumentType = "EQUITY";
+				}
 				// CDBSE spreads are selected by instrument name "SPREAD" rather than by instrument
 				// type.
 				if (Exchange.Equals("CDBSE") && LookUpObject.GetFieldValue("INSTRUMENTNAME").ToString().Equals("SPREAD"))
