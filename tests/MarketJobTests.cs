@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using EltaDor.DAL;
 using EltaDor.DataFeed;
 using EltaDor.Framework;
+using EltaDor.Framework.Services;
 using EltaDor.Framework.Views;
 using EltaDor.UI.Forms.Market;
 using EltaDor.UI.Forms.Orders;
@@ -381,6 +382,58 @@ namespace EltaDor.Tests
             {
                 snap.Close();
                 EltaDorApplication.ApplicationController.SelectedPacket = selected;
+            }
+        }
+
+        // the market picture and the best five opened over the alert log, on an alert without a code, still look up the
+        // scrip code the user types in
+        [Fact]
+        public void MarketPictureAndBestFiveOpenedOnACodelessAlert_LookUpATypedScripCode()
+        {
+            ReportJobTests.Db("DELETE FROM AlertLog WHERE AlertName = 'J3NOCODE'",
+                "INSERT INTO AlertLog (Exchange, Scrip, AlertType, Code, AlertName, AlertDate) VALUES ('NSE', 'J3SCRIPAEQ', 'Security Alert', '', 'J3NOCODE', CURDATE())");
+            ReportDataCache cache = EltaDorApplication.ReportDataCache;
+            EltaDorApplication.ReportDataCache = new ReportDataCache();
+            // the log's menu shows the order and market picture keys, which the main window loads from the menu XML
+            ConfigurationService.htShortcutKeys["mnuPlaceBuyOrders"] = Shortcut.F1;
+            ConfigurationService.htShortcutKeys["mnuPlaceSellOrders"] = Shortcut.F2;
+            ConfigurationService.htShortcutKeys["mnuMarketPicture"] = Shortcut.F5;
+            Form main = MainWindow();
+            AlertLog log = new AlertLog { MdiParent = main };
+            try
+            {
+                log.Show();
+                MarketTests.Row(log, "grdAlertLog", "AlertName", "J3NOCODE", "Code");
+                // the alert selected in the log
+                string[][] cells = MarketTests.Cells(log, "grdAlertLog");
+                int row = Array.FindIndex(cells, r => r[Array.IndexOf(cells[0], "AlertName")] == "J3NOCODE");
+                EltaDor.CustomControls.VirtualGrid grid = (EltaDor.CustomControls.VirtualGrid)Find(log, "grdAlertLog");
+                grid.CurrentCell.MoveTo(row, 1);
+                grid.Selections.Add(Syncfusion.Windows.Forms.Grid.GridRangeInfo.Row(row));
+                Assert.Equal("J3NOCODE", EltaDorApplication.AlertLogSelectedRow["AlertName"]);
+                foreach (Form picture in new Form[] { new MarketPicture { MdiParent = main }, new AdvanceMarketPicture { MdiParent = main } })
+                {
+                    try
+                    {
+                        log.Activate();
+                        picture.Show();
+                        Control code = Find(picture, "txtCodeCI");
+                        code.Text = "993301";
+                        Leave(code);
+                        Assert.Equal("J3SCRIPA", Find(picture, "txtSymbolCI").Text);
+                    }
+                    finally
+                    {
+                        picture.Close();
+                    }
+                }
+            }
+            finally
+            {
+                log.Close();
+                main.Close();
+                EltaDorApplication.ReportDataCache = cache;
+                ReportJobTests.Db("DELETE FROM AlertLog WHERE AlertName = 'J3NOCODE'");
             }
         }
     }
