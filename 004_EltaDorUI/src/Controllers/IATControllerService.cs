@@ -16,9 +16,9 @@ namespace EltaDor.UI.Controllers
         string AddOrder(string param);
 
         /// <summary>
-        /// Carries no OperationContract attribute, so WCF does not expose it as an operation of
-        /// this contract.
+        /// Answers an HTTP GET as AddOrder does, for an order request made by speech recognition.
         /// </summary>
+        [OperationContract]
         [WebGet(BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json, UriTemplate = "ATControllerService/SpeechRecognizationCall?param={param}")]
         string SpeechRecognizationCall(string param);
     }
