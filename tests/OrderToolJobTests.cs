@@ -761,6 +761,31 @@ namespace EltaDor.Tests
             window.Dispose();
         }
 
+        /// <summary>
+        /// Job 16: an order request a speech recognition program sends to the same host (SpeechRecognizationCall) is
+        /// logged and put to the user for confirmation, as an order sent to AddOrder is
+        /// </summary>
+        [Fact]
+        public void SpeechRecognitionOrderRequestIsLoggedForConfirmation()
+        {
+            int port = FreePort();
+            System.ServiceModel.ServiceHost host = new System.ServiceModel.ServiceHost(typeof(EltaDor.UI.Controllers.ATControllerService));
+            host.AddServiceEndpoint(typeof(EltaDor.UI.Controllers.IATControllerService), new System.ServiceModel.WebHttpBinding(), "http://127.0.0.1:" + port + "/")
+                .Behaviors.Add(new System.ServiceModel.Description.WebHttpBehavior());
+            host.Open();
+            try
+            {
+                using (System.Net.WebClient client = new System.Net.WebClient())
+                    Assert.Equal("\"Success\"", client.DownloadString("http://127.0.0.1:" + port + "/ATControllerService/SpeechRecognizationCall?param=" + Uri.EscapeDataString("BSE^500325^BUY^65^0^3^J2SPEECH^MARGIN^DAY")));
+            }
+            finally
+            {
+                host.Close();
+            }
+            DataRow logged = (DataRow)MainForm.Arguments["OpenExternalOrderFormConfirmationBox"][0];
+            Assert.Equal("BSE 500325 BUY LO 3 J2SPEECH", logged["Exchange"] + " " + logged["ScripCode"] + " " + logged["BuySell"] + " " + logged["OrderCategory"] + " " + logged["Quantity"] + " " + logged["ClientCode"]);
+        }
+
         static int FreePort()
         {
             System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
