@@ -307,7 +307,7 @@ namespace EltaDor.Framework.Views
                     string[] PAN = pan.Split(new string[] { "(PAN:" }, StringSplitOptions.None);
                     if (PAN.Length > 1)
                     {
-                        panwithMask = PAN[0] + "(PAN: " + PAN[1].Trim().ToString().Substring(0, 2) + "XXXXXX" + PAN[1].Substring(PAN[1].Trim().Length - 2, 3).ToString();
+                        panwithMask = PAN[0] + "(PAN: " + PAN[1].Trim().ToString().Substring(0, 2) + "XXXXXX" + PAN[1].Trim().Substring(PAN[1].Trim().Length - 3, 3).ToString();
                     }
                     else
                     {
@@ -1741,7 +1741,7 @@ namespace EltaDor.Framework.Views
 					string[] PAN = pan.Split(new string[] {"(PAN:"}, StringSplitOptions.None);
 					if(PAN.Length > 1)
                     {
-                        panwithMask = PAN[0] + "(PAN: " + PAN[1].Trim().ToString().Substring(0, 2) + "XXXXXX" + PAN[1].Substring(PAN[1].Trim().Length - 2, 3).ToString();
+                        panwithMask = PAN[0] + "(PAN: " + PAN[1].Trim().ToString().Substring(0, 2) + "XXXXXX" + PAN[1].Trim().Substring(PAN[1].Trim().Length - 3, 3).ToString();
 					}
 					else
 					{
