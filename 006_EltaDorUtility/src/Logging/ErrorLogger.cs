@@ -89,9 +89,13 @@ namespace EltaDor.Utility.Logging
         /// </summary>
         public void Dispose()
         {
-            // Closes the shared writer but leaves the field set, so later writes from any instance
-            // throw; HandleError swallows that, Errorlog does not.
-            generalMsgWriter.Close();
+            // Closes the shared writer, if the constructor opened one, and clears the field, so
+            // later messages are dropped until a new instance opens the file again.
+            if (generalMsgWriter != null)
+            {
+                generalMsgWriter.Close();
+            }
+            generalMsgWriter = null;
         }
 
         #endregion
