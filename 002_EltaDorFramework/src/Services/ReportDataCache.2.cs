@@ -226,7 +226,7 @@ namespace EltaDor.Framework.Services
 
         /// <summary>
         /// For each key with a non-zero LTP in its quote, updates the net position with LTP, bid
-        /// and offer.
+        /// and offer. A scrip whose prices do not convert is skipped; the later ones are still updated.
         /// </summary>
         private void getLTP(string[][] mapkeys)
         {
@@ -236,25 +236,31 @@ namespace EltaDor.Framework.Services
                     
                 foreach (string[] carray in mapkeys)
                 {
-                    QuotePacket qp = EltaDorApplication.WatchController.GetQuotePacket(null, carray[0], carray[1], carray[2], carray[3], carray[4]);
-                    if (qp != null)
+                    try
                     {
-                        if (!string.IsNullOrEmpty(qp.getFieldValue("LTP")))
+                        QuotePacket qp = EltaDorApplication.WatchController.GetQuotePacket(null, carray[0], carray[1], carray[2], carray[3], carray[4]);
+                        if (qp != null)
                         {
-                            // A zero or missing LTP is skipped, so it never overwrites a position
-                            // price.
-                            if (Convert.ToDouble(qp.getFieldValue("LTP")) != 0)
+                            if (!string.IsNullOrEmpty(qp.getFieldValue("LTP")))
                             {
-                                bool Calendar = false;
-                                // A code containing "~" is passed on as a calendar position.
-                                if (carray[1].Contains("~"))
+                                // A zero or missing LTP is skipped, so it never overwrites a position
+                                // price.
+                                if (Convert.ToDouble(qp.getFieldValue("LTP")) != 0)
                                 {
-                                    Calendar = true;
+                                    bool Calendar = false;
+                                    // A code containing "~" is passed on as a calendar position.
+                                    if (carray[1].Contains("~"))
+                                    {
+                                        Calendar = true;
 
+                                    }
+                                    UpdateNetPosition(carray[2], Convert.ToDouble(qp.getFieldValue("LTP")), carray[0], Calendar, Convert.ToDouble(qp.getFieldValue("BIDPRICE")), Convert.ToDouble(qp.getFieldValue("OFFERPRICE")));
                                 }
-                                UpdateNetPosition(carray[2], Convert.ToDouble(qp.getFieldValue("LTP")), carray[0], Calendar, Convert.ToDouble(qp.getFieldValue("BIDPRICE")), Convert.ToDouble(qp.getFieldValue("OFFERPRICE")));
                             }
                         }
+                    }
+                    catch
+                    {
                     }
                 }
 
