@@ -46,8 +46,8 @@ namespace EltaDor.UI.Controllers
             // net-position items are rewritten. Then the permission, client and download gates
             // run. Last, the final name is looked up in menuItemDetails and dispatched on its
             // FormType. A gate placed before a rewrite sees the old name. Every exception ends in
-            // the empty catch at the end, including a failed cast of sender, so the click then
-            // simply does nothing.
+            // the logging catch at the end, including a failed cast of sender, so the click then
+            // does nothing more.
             try
             {
                 string menuname = null;
@@ -989,8 +989,9 @@ namespace EltaDor.UI.Controllers
                                             LoadMastersLogon();
                                         }
                                     }
-                                    
-                                    if (frm is TradePasswordValidation && frm.DialogResult == DialogResult.OK)
+                                    // Only when the log-on branch above did not run, so the
+                                    // nested trade-password dialog does not load masters twice.
+                                    else if (frm is TradePasswordValidation && frm.DialogResult == DialogResult.OK)
                                     { LoadMastersLogon(); }
 
                                     if (frm is ChangePasswordForm && frm.DialogResult == DialogResult.OK)
@@ -1709,6 +1710,7 @@ namespace EltaDor.UI.Controllers
                                         else if (((MarketPicture)frm).MPCount >= 1 && _MarketDepth.MDepthForDifferentScrip(false))
                                         {
                                             _MarketDepth.BringToFront();
+                                            frm.Dispose();
                                         }
                                         else
                                         {
@@ -2042,13 +2044,13 @@ namespace EltaDor.UI.Controllers
                                     QuotePacket packet = null;
                                     VirtualGrid grdVirtualGrid = null;
                                     Form activeform = _mainForm.ActiveMdiChild;
-                                    if (activeform != null)
+                                    if (activeform != null && activeform.Tag != null && activeform.Tag.ToString().Split(chars).Length > 1)
                                     {
                                         OptionsCalulator objCal = new OptionsCalulator();
                                         // The active child's Tag holds "name^gridName", and the
                                         // part after the first '^' names the grid control to
                                         // search for. For example, "X^grdMain" finds grdMain. A
-                                        // Tag without '^' opens no calculator. Only an
+                                        // Tag without '^' takes the branch below. Only an
                                         // OptionsWatch supplies a selected packet, so any other
                                         // window gets a calculator without one.
                                         string[] str = activeform.Tag.ToString().Split(chars);
@@ -2077,8 +2079,9 @@ namespace EltaDor.UI.Controllers
                                     }
                                     else
                                     {
-                                        // With no active child, the instance made by reflection
-                                        // opens off the taskbar, owned by the main window.
+                                        // With no active child, or one without a "name^gridName"
+                                        // Tag, the instance made by reflection opens off the
+                                        // taskbar, owned by the main window.
                                         frm.ShowInTaskbar = false;
                                         frm.Show(_mainForm);
                                     }
@@ -2184,7 +2187,10 @@ namespace EltaDor.UI.Controllers
 
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ErrorLoggerForAutoUpdate.Errorlog("Menu command failed. " + ex.Message + " " + ex.StackTrace);
+            }
         }
 
         /// <summary>
