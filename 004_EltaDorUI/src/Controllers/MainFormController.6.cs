@@ -17,8 +17,7 @@ namespace EltaDor.UI.Controllers
         /// Handles every menu and toolbar click by dispatching on the clicked item's Name. Menu
         /// items and toolbar buttons that do the same thing share one case. Unknown names do
         /// nothing in the switch and fall through to the toolbar refresh at the end. Any exception
-        /// is swallowed by the outer catch, so a failing command leaves the UI unchanged and shows
-        /// no error.
+        /// is reported by the outer catch, and a failing command skips the toolbar refresh.
         /// </summary>
         private void UserCommands_ClickEvent(object sender, EventArgs e)
         {
@@ -29,7 +28,7 @@ namespace EltaDor.UI.Controllers
                 string menuname = null;
                 // The check is on the exact runtime type name. Any sender that is not exactly a
                 // ToolStripButton, including a subclass of one, is cast to ToolStripMenuItem. If
-                // that cast fails, control lands in the outer catch and the click is ignored.
+                // that cast fails, control lands in the outer catch, which reports it.
                 if (sender.GetType().ToString() == "System.Windows.Forms.ToolStripButton")
                 {
                     objSender = (ToolStripButton)sender;
@@ -185,8 +184,8 @@ namespace EltaDor.UI.Controllers
                         _mainForm.LayoutMdi(MdiLayout.TileVertical);
                         break;
                     // The bulk-order commands assume the active child is a BulkOrderUploadForm.
-                    // With any other child, or none, the cast throws and the outer catch ignores
-                    // the click. The third LoadData argument selects the import format: "ALL" for
+                    // With any other child, or none, the cast throws and the outer catch reports
+                    // it. The third LoadData argument selects the import format: "ALL" for
                     // a general load and "NSE" for the exchange-format import.
                     case "mnuLoad":
                         ((Forms.BulkOrders.BulkOrderUploadForm)_mainForm.ActiveMdiChild).LoadData("Menu", string.Empty, "ALL");
@@ -247,11 +246,10 @@ namespace EltaDor.UI.Controllers
                             {
                                 HelpTopic = ((Forms.Base.BaseForm)_mainForm.ActiveMdiChild).HelpTopic;
                             }
-                            // The same topic string is passed first as a keyword-index lookup and
-                            // then as a topic id. The help file path is relative to the current
-                            // working directory, not to the executable.
+                            // The topic string is passed as a keyword-index lookup. The help file
+                            // path is relative to the current working directory, not to the
+                            // executable.
                             Help.ShowHelp(_mainForm, "..\\..\\..\\ApplicationData\\EltaDor.chm", HelpNavigator.KeywordIndex, HelpTopic);
-                            Help.ShowHelp(_mainForm, "..\\..\\..\\ApplicationData\\EltaDor.chm", HelpNavigator.TopicId, HelpTopic);
                         }
                         else
                         {
@@ -520,12 +518,17 @@ namespace EltaDor.UI.Controllers
                                 SetForegroundWindow(processlist[0].MainWindowHandle);
                                 calculatorOpen = true;
                             }
+                            foreach (Process running in processlist)
+                            {
+                                running.Dispose();
+                            }
                             Process p = new Process();
                             p.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
                             if (calculatorOpen == true)
                             {
                                 // This break leaves the switch, so no new calculator process is
                                 // started.
+                                p.Dispose();
                                 break;
                             }
                             string windowsFolderpath = System.Environment.SystemDirectory;
@@ -535,6 +538,7 @@ namespace EltaDor.UI.Controllers
                             // C:\Windows\system32\calc.
                             p.StartInfo.FileName = windowsFolderpath + "\\calc";
                             p.Start();
+                            p.Dispose();
                         }
                         break;
                     case "mnuSuspended":
@@ -600,7 +604,7 @@ namespace EltaDor.UI.Controllers
                                                 string strSource = string.Empty;
                                                 // The source is remapped from the map key. An NSE
                                                 // key containing "~O", "~F" or "~S" gives "FONSE",
-                                                // and a BSE key containing "~O" or "~F" gives
+                                                // and a BSE key containing "~O", "~F" or "~S" gives
                                                 // "FOBSE". Any other source keeps its own name.
                                                 if (packet.SourceName.Equals("NSE"))
                                                 {
@@ -615,7 +619,7 @@ namespace EltaDor.UI.Controllers
                                                 }
                                                 else if (packet.SourceName.Equals("BSE"))
                                                 {
-                                                    if (packet.MapKey.Contains("~O") || packet.MapKey.Contains("~F"))
+                                                    if (packet.MapKey.Contains("~O") || packet.MapKey.Contains("~F") || packet.MapKey.Contains("~S"))
                                                     {
                                                         strSource = "FOBSE";
                                                     }
@@ -730,9 +734,8 @@ namespace EltaDor.UI.Controllers
                         }
                         else
                         {
-                            // This filtering mirrors the order-book path above. It uses the same
-                            // source remapping rules, except that here a BSE key containing "~S"
-                            // also gives "FOBSE".
+                            // This filtering mirrors the order-book path above and uses the same
+                            // source remapping rules.
                             if (EltaDor.Framework.Controllers.PreferencesController.IsOpenTradeOrderWithSelectedScrip)
                             {
                                 // The filter is reset here because this case can run with a value
@@ -934,8 +937,9 @@ namespace EltaDor.UI.Controllers
                     _mainForm.toolStripEx1.Items["tsbtnCancelAllOrders"].Enabled = true;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Utility.CommonUtility.ShowMessage(ex.Message);
             }
         }
         #endregion UserCommands_ClickEvent
