@@ -149,10 +149,6 @@ namespace EltaDor.UI.Controllers
                         return;
                     }
                 }
-                else
-                {
-                    this.FlashOrderTradeMSG(message);
-                }
 
                 // Unlike the other branches, this pop-up is shown regardless of the
                 // OnSurveiilanceAlertMessageBox preference.
@@ -387,7 +383,7 @@ namespace EltaDor.UI.Controllers
 
                 // Exchange is chosen by the first matching marker in this order; if none matches,
                 // Exchange stays empty and the row is still inserted.
-                if (message.Contains("4.1!"))
+                if (message.Contains("4.1!") && !message.Contains("14.1!"))
                 {
                     exchange = "NSE";
                 }
@@ -672,6 +668,12 @@ namespace EltaDor.UI.Controllers
                     }
                 }
 
+                if (string.IsNullOrEmpty(itoken))
+                {
+                    CommonUtility.ShowMessage("Scrip details not found for the research call.", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
+
                 string Qty = strarr[4].Replace("Quantity:", "");
                 string EntryPrice = strarr[5].Replace("Price:", "");
                 string CoverTargetPrice = strarr[6].Replace("CoverTargetPrice:", "");
@@ -688,8 +690,6 @@ namespace EltaDor.UI.Controllers
                 ConfigurationService.arrResearchCall.Add(CoverTriggerPrice);
                 ConfigurationService.arrResearchCall.Add(CoverTargetPrice);
                 ConfigurationService.arrResearchCall.Add(Validity);
-                // If the lookup failed and itoken is empty, index 1 throws here and the exception
-                // leaves this method.
                 ConfigurationService.arrResearchCall.Add(itoken.Split('-')[0].ToString().Trim());
                 ConfigurationService.arrResearchCall.Add(itoken.Split('-')[1].ToString().Trim());
                 ConfigurationService.arrResearchCall.Add(Qty);
