@@ -486,7 +486,7 @@ namespace EltaDor.UI.Controllers
                         if ((arrClientName.Length > 1))
                         {
                             //for both Client and Panno
-                            ClientNameWithPan = arrClientName[0] + "(PAN: " + arrClientName[1].Trim().ToString().Substring(0, 2) +"XXXXXX" + arrClientName[1].Substring(arrClientName[1].Trim().Length - 2, 3).ToString();
+                            ClientNameWithPan = arrClientName[0] + "(PAN: " + arrClientName[1].Trim().ToString().Substring(0, 2) +"XXXXXX" + arrClientName[1].Trim().Substring(arrClientName[1].Trim().Length - 3, 3).ToString();
 
                         }
                         else
