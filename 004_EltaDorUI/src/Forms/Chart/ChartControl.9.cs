@@ -129,6 +129,10 @@ namespace EltaDor.UI.Forms.Chart
                         }
 
                     }
+                    if (objChartControl == null)
+                    {
+                        return;
+                    }
                     if (wspTable.ContainsKey("Top"))
                     {
                         objChartControl.Top = Convert.ToInt32(wspTable["Top"]);
@@ -161,8 +165,9 @@ namespace EltaDor.UI.Forms.Chart
                     System.Windows.Forms.MessageBox.Show("Dealer doesn’t have permission to view the Charts.");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.Errorlog("LoadWorkspaceDetails" + ex.Message);
             }
         }
 
@@ -228,9 +233,10 @@ namespace EltaDor.UI.Forms.Chart
             }
             try
             {
-                ConfigurationService.CandleSize = Convert.ToInt16(txtCandleSize.Text);
-                if (Convert.ToInt16(ConfigurationService.CandleSize) > 0 && Convert.ToInt16(ConfigurationService.CandleSize) <= 10)
+                short typedCandleSize = Convert.ToInt16(txtCandleSize.Text);
+                if (typedCandleSize > 0 && typedCandleSize <= 10)
                 {
+                    ConfigurationService.CandleSize = typedCandleSize;
                     CandleWidth = ConfigurationService.CandleSize;
                 }
                 else
@@ -253,6 +259,7 @@ namespace EltaDor.UI.Forms.Chart
             catch
             {
                 System.Windows.Forms.MessageBox.Show("Interval should be between 1 to 500.", "Scale Break", System.Windows.Forms.MessageBoxButtons.OK);
+                scaleBreak = false;
                 return;
             }
             if (_userInput < 1 || _userInput > 500)
@@ -310,9 +317,11 @@ namespace EltaDor.UI.Forms.Chart
 
         private void PutPixel(Graphics g, int x, int y, Color c)
         {
-            Bitmap bmp = new Bitmap(1, 1);
-            bmp.SetPixel(0, 0, c);
-            g.DrawImageUnscaled(bmp, x, y);
+            using (Bitmap bmp = new Bitmap(1, 1))
+            {
+                bmp.SetPixel(0, 0, c);
+                g.DrawImageUnscaled(bmp, x, y);
+            }
         }
 
         /// <summary>
@@ -339,8 +348,14 @@ namespace EltaDor.UI.Forms.Chart
                         }
                     }
                     blnRuntimeUpdate = false;
-                    FillRunTimeData(request[0], cboTimeDuration.Text);
-                    blnRuntimeUpdate = true;
+                    try
+                    {
+                        FillRunTimeData(request[0], cboTimeDuration.Text);
+                    }
+                    finally
+                    {
+                        blnRuntimeUpdate = true;
+                    }
                 }
             }
             catch
@@ -388,6 +403,8 @@ namespace EltaDor.UI.Forms.Chart
                 myPen.Dispose();
                 myPen2.Dispose();
                 myPen1.Dispose();
+                G.Dispose();
+                image.Dispose();
                 blnCircle = false;
             }
             catch
@@ -607,6 +624,10 @@ namespace EltaDor.UI.Forms.Chart
         /// <param name="e">EventArgs</param>
         private void btnCrossHair_Click(object sender, EventArgs e)
         {
+            if (chart1.Series[0].Points.Count == 0)
+            {
+                return;
+            }
             VerticalLine = new VerticalLineAnnotation();
             VerticalLine.AnchorDataPoint = chart1.Series[0].Points[chart1.Series[0].Points.Count / 2];
             VerticalLine.Height = 93;
