@@ -386,8 +386,8 @@ namespace EltaDor.UI.Forms.Chart
                     dClose = 0.0;
                     dAverageVol = 0.0;
                     // The first pass finds the ranges. dMinVol holds the highest volume and dClose
-                    // holds the lowest volume, despite their names. dHigh and dLow track closes,
-                    // not bar highs and lows.
+                    // holds the lowest volume, despite their names. dHigh and dLow track the bar
+                    // highs and lows.
                     foreach (KeyValuePair<Double, BarData> entry in hashBarData)
                     {
                         datITiming = entry.Value.Date;
@@ -419,13 +419,13 @@ namespace EltaDor.UI.Forms.Chart
                                 {
                                     dClose = bar.Volume;
                                 }
-                                if (bar.ClosePrice > dHigh && count < iRowCount)
+                                if (bar.HighPrice > dHigh && count < iRowCount)
                                 {
-                                    dHigh = bar.ClosePrice;
+                                    dHigh = bar.HighPrice;
                                 }
-                                if (bar.ClosePrice < dLow && count < iRowCount)
+                                if (bar.LowPrice < dLow && count < iRowCount)
                                 {
-                                    dLow = bar.ClosePrice;
+                                    dLow = bar.LowPrice;
                                 }
                                 dTotalVol += bar.Volume;
                                 dTotal += bar.ClosePrice;
@@ -773,7 +773,7 @@ namespace EltaDor.UI.Forms.Chart
                     // to the no-volume arrangement. Index charts keep the empty series.
                     if (MAXVolume == 0)
                     {
-                        if (!isIndexchart)
+                        if (!isIndexchart && chart1.Series.FindByName("Volume") != null)
                         {
                             chart1.Series.Remove(chart1.Series["Volume"]);
                         }
@@ -1032,17 +1032,17 @@ namespace EltaDor.UI.Forms.Chart
                         dAverageVol = dTotalVol / hashBarData.Count;
                         double _averagePrice = dTotal / hashBarData.Count;
                         MAXVolume = dAverageVol;
-                        // The axis minimum uses this security's own low, not the merged MINPrice,
-                        // so in compare mode an earlier series with a lower low can be clipped.
-                        if (dLow == MAXPrice)
+                        // The axis minimum uses the merged MINPrice, so in compare mode every
+                        // overlaid series stays inside the axis.
+                        if (MINPrice == MAXPrice)
                         {
 
-                            chart1.ChartAreas["Price"].AxisY2.Minimum = dLow;
+                            chart1.ChartAreas["Price"].AxisY2.Minimum = MINPrice;
                             chart1.ChartAreas["Price"].AxisY2.Maximum = MAXPrice + 10;
                         }
                         else
                         {
-                            chart1.ChartAreas["Price"].AxisY2.Minimum = dLow;
+                            chart1.ChartAreas["Price"].AxisY2.Minimum = MINPrice;
                             chart1.ChartAreas["Price"].AxisY2.Maximum = MAXPrice;
                         }
                         if (dClose == Convert.ToInt64(dMinVol))
@@ -1136,11 +1136,11 @@ namespace EltaDor.UI.Forms.Chart
                                         else
                                         {
                                             // In compare mode an up bar recolours the compare
-                                            // series point red. A down bar recolours "Price" point
+                                            // series point green. A down bar recolours "Price" point
                                             // count, which belongs to the first security's series.
                                             if (isCompareChart)
                                             {
-                                                chart1.Series[strCompareChart].Points[count].BackSecondaryColor = Color.Red;
+                                                chart1.Series[strCompareChart].Points[count].BackSecondaryColor = Color.Green;
                                             }
                                             else
                                             {
@@ -1188,7 +1188,7 @@ namespace EltaDor.UI.Forms.Chart
                     bool indexbulk = false;
                     listIndicatorVolume.Clear();
                     SaveIndicator.Clear();
-                    for (int indicator = 2; indicator < chart1.Series.Count; indicator++)
+                    for (int indicator = (chart1.Series.FindByName("Volume") != null ? 2 : 1); indicator < chart1.Series.Count; indicator++)
                     {
                         if (chart1.Series[indicator].Tag != null)
                         {
