@@ -65,8 +65,8 @@ namespace EltaDor.UI.Forms.Chart
                         // chartArea3 starts at Y 75 with height 25 here, so its bottom edge lands
                         // at 100, the bottom of the chart. In the cases with more panes it moves
                         // to Y 80 with height 20, which still ends at 100. chartArea3 is the only
-                        // area given an explicit X (10). The others keep their existing X.
-                        chart1.ChartAreas["chartArea3"].Position.Height = 25; chart1.ChartAreas["chartArea3"].Position.Width = 98; chart1.ChartAreas["chartArea3"].Position.Y = 75; chart1.ChartAreas["chartArea3"].Position.X = 10;
+                        // area given an explicit X (the price pane's). The others keep their existing X.
+                        chart1.ChartAreas["chartArea3"].Position.Height = 25; chart1.ChartAreas["chartArea3"].Position.Width = 98; chart1.ChartAreas["chartArea3"].Position.Y = 75; chart1.ChartAreas["chartArea3"].Position.X = chart1.ChartAreas["Price"].Position.X;
                         // All five indicator areas get the Price area's X axis minimum, even the
                         // ones about to be hidden. This way a pane shown later by a larger count
                         // already starts at the same time as the price pane. The value is copied
@@ -96,7 +96,7 @@ namespace EltaDor.UI.Forms.Chart
                         // 20, inner plot height 60. Each further pane is placed at a smaller Y, so
                         // new panes appear higher up, nearer the price pane.
                         chart1.ChartAreas["chartArea3"].InnerPlotPosition.Height = 60; chart1.ChartAreas["chartArea3"].InnerPlotPosition.Width = 95; chart1.ChartAreas["chartArea3"].InnerPlotPosition.Y = 2;
-                        chart1.ChartAreas["chartArea3"].Position.Height = 20; chart1.ChartAreas["chartArea3"].Position.Width = 98; chart1.ChartAreas["chartArea3"].Position.Y = 80; chart1.ChartAreas["chartArea3"].Position.X = 10;
+                        chart1.ChartAreas["chartArea3"].Position.Height = 20; chart1.ChartAreas["chartArea3"].Position.Width = 98; chart1.ChartAreas["chartArea3"].Position.Y = 80; chart1.ChartAreas["chartArea3"].Position.X = chart1.ChartAreas["Price"].Position.X;
                         chart1.ChartAreas["chartArea4"].InnerPlotPosition.Height = 30; chart1.ChartAreas["chartArea4"].InnerPlotPosition.Width = 95; chart1.ChartAreas["chartArea4"].InnerPlotPosition.Y = 2;
                         // chartArea4 starts at Y 71 with height 35. The percentages are applied as
                         // given, so this area's rectangle runs past 100 and overlaps chartArea3's.
@@ -121,7 +121,7 @@ namespace EltaDor.UI.Forms.Chart
                         chart1.ChartAreas["Volume"].Visible = false;
                         chart1.ChartAreas["Price"].Position.Height = 63; chart1.ChartAreas["Price"].Position.Width = 98;
                         chart1.ChartAreas["chartArea3"].InnerPlotPosition.Height = 60; chart1.ChartAreas["chartArea3"].InnerPlotPosition.Width = 95; chart1.ChartAreas["chartArea3"].InnerPlotPosition.Y = 2;
-                        chart1.ChartAreas["chartArea3"].Position.Height = 20; chart1.ChartAreas["chartArea3"].Position.Width = 98; chart1.ChartAreas["chartArea3"].Position.Y = 80; chart1.ChartAreas["chartArea3"].Position.X = 10;
+                        chart1.ChartAreas["chartArea3"].Position.Height = 20; chart1.ChartAreas["chartArea3"].Position.Width = 98; chart1.ChartAreas["chartArea3"].Position.Y = 80; chart1.ChartAreas["chartArea3"].Position.X = chart1.ChartAreas["Price"].Position.X;
                         chart1.ChartAreas["chartArea4"].InnerPlotPosition.Height = 30; chart1.ChartAreas["chartArea4"].InnerPlotPosition.Width = 95; chart1.ChartAreas["chartArea4"].InnerPlotPosition.Y = 2;
                         chart1.ChartAreas["chartArea4"].Position.Height = 35; chart1.ChartAreas["chartArea4"].Position.Width = 98; chart1.ChartAreas["chartArea4"].Position.Y = 71;
                         chart1.ChartAreas["chartArea5"].InnerPlotPosition.Height = 28; chart1.ChartAreas["chartArea5"].InnerPlotPosition.Width = 95; chart1.ChartAreas["chartArea5"].InnerPlotPosition.Y = 2;
@@ -149,7 +149,7 @@ namespace EltaDor.UI.Forms.Chart
                         // percentages.
                         chart1.ChartAreas["Price"].Position.Height = 54.5f; chart1.ChartAreas["Price"].Position.Width = 98;
                         chart1.ChartAreas["chartArea3"].InnerPlotPosition.Height = 60; chart1.ChartAreas["chartArea3"].InnerPlotPosition.Width = 95; chart1.ChartAreas["chartArea3"].InnerPlotPosition.Y = 2;
-                        chart1.ChartAreas["chartArea3"].Position.Height = 20; chart1.ChartAreas["chartArea3"].Position.Width = 98; chart1.ChartAreas["chartArea3"].Position.Y = 80; chart1.ChartAreas["chartArea3"].Position.X = 10;
+                        chart1.ChartAreas["chartArea3"].Position.Height = 20; chart1.ChartAreas["chartArea3"].Position.Width = 98; chart1.ChartAreas["chartArea3"].Position.Y = 80; chart1.ChartAreas["chartArea3"].Position.X = chart1.ChartAreas["Price"].Position.X;
                         chart1.ChartAreas["chartArea4"].InnerPlotPosition.Height = 30; chart1.ChartAreas["chartArea4"].InnerPlotPosition.Width = 95; chart1.ChartAreas["chartArea4"].InnerPlotPosition.Y = 2;
                         chart1.ChartAreas["chartArea4"].Position.Height = 35; chart1.ChartAreas["chartArea4"].Position.Width = 98; chart1.ChartAreas["chartArea4"].Position.Y = 71;
                         chart1.ChartAreas["chartArea5"].InnerPlotPosition.Height = 28; chart1.ChartAreas["chartArea5"].InnerPlotPosition.Width = 95; chart1.ChartAreas["chartArea5"].InnerPlotPosition.Y = 2;
@@ -179,7 +179,7 @@ namespace EltaDor.UI.Forms.Chart
                         chart1.ChartAreas["Price"].Position.Height = 45; chart1.ChartAreas["Price"].Position.Width = 98;
                         chart1.ChartAreas["Volume"].Visible = false;
                         chart1.ChartAreas["chartArea3"].InnerPlotPosition.Height = 60; chart1.ChartAreas["chartArea3"].InnerPlotPosition.Width = 95; chart1.ChartAreas["chartArea3"].InnerPlotPosition.Y = 2;
-                        chart1.ChartAreas["chartArea3"].Position.Height = 20; chart1.ChartAreas["chartArea3"].Position.Width = 98; chart1.ChartAreas["chartArea3"].Position.Y = 80; chart1.ChartAreas["chartArea3"].Position.X = 10;
+                        chart1.ChartAreas["chartArea3"].Position.Height = 20; chart1.ChartAreas["chartArea3"].Position.Width = 98; chart1.ChartAreas["chartArea3"].Position.Y = 80; chart1.ChartAreas["chartArea3"].Position.X = chart1.ChartAreas["Price"].Position.X;
                         chart1.ChartAreas["chartArea4"].InnerPlotPosition.Height = 30; chart1.ChartAreas["chartArea4"].InnerPlotPosition.Width = 95; chart1.ChartAreas["chartArea4"].InnerPlotPosition.Y = 2;
                         chart1.ChartAreas["chartArea4"].Position.Height = 35; chart1.ChartAreas["chartArea4"].Position.Width = 98; chart1.ChartAreas["chartArea4"].Position.Y = 71;
                         chart1.ChartAreas["chartArea5"].InnerPlotPosition.Height = 28; chart1.ChartAreas["chartArea5"].InnerPlotPosition.Width = 95; chart1.ChartAreas["chartArea5"].InnerPlotPosition.Y = 2;
