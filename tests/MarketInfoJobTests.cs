@@ -101,6 +101,37 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Job 31: Scale Break refuses a candle size outside 1 to 10 and keeps the candle size it had. (Under Mono the menu
+        /// item stops at the chart areas before it shows its panel, so the panel is shown as the menu item shows it.)
+        /// </summary>
+        [Fact]
+        public void Job31_ScaleBreakRefusesACandleSizeOutOfRange_AndKeepsTheOldOne()
+        {
+            ChartControl chart = null;
+            int candleSize = ConfigurationService.CandleSize;
+            try
+            {
+                OnModal<FilterForm>(() => chart = MainMenu.Click("mnuIChart").OfType<ChartControl>().Single(), filter =>
+                {
+                    MarketJobTests.Find(filter, "cboExchange").Text = "NSE";
+                    MarketJobTests.Find(filter, "txtSymbol").Text = "J3SCRIPA";
+                    ((Button)MarketJobTests.Find(filter, "btnOK")).PerformClick();
+                });
+                Field<Panel>(chart, "pnlScaleBreak").Visible = true;
+                Field<TextBox>(chart, "txtScaleInterval").Text = "5";
+                Field<TextBox>(chart, "txtCandleSize").Text = "50";
+                string message = ToolJobTests.AnswerModal(() => Field<Button>(chart, "btnSetScaleInterval").PerformClick());
+                Assert.Contains("CandleWidth should be between 1 to 10.", message);
+                Assert.Equal(candleSize, ConfigurationService.CandleSize);
+            }
+            finally
+            {
+                ConfigurationService.CandleSize = candleSize;
+                chart?.Close();
+            }
+        }
+
+        /// <summary>
         /// Bulk Orders (job 10), whose window (like ChartControl) has no parameterless constructor, reaches its branch of the
         /// menu handler, which hands it to the order windows (OrderFormInvoke); while the client map downloads, that says to wait
         /// (beyond it, OrderFormInvoke needs the main window)
