@@ -223,7 +223,7 @@ namespace EltaDor.UI.Forms.Chart
             {
                 ContextMenuStrip m_cMenu = _stockChartXForm.menuStripIndicatorList;
                 Button btnIndicatorsList = _stockChartXForm.btnActiveIndicatorList;
-                Point pnt = btnIndicatorsList.PointToScreen(new Point(btnIndicatorsList.Left, btnIndicatorsList.Bottom));
+                Point pnt = btnIndicatorsList.PointToScreen(new Point(0, btnIndicatorsList.Height));
                 // The menu opens above the button when it would run past the screen's bottom.
                 if ((pnt.Y + m_cMenu.Size.Height) > Screen.PrimaryScreen.WorkingArea.Height)
                     m_cMenu.Show(btnIndicatorsList, new Point(0, -m_cMenu.Size.Height));
