@@ -2912,6 +2912,7 @@ namespace EltaDor.UI.Forms.Market
             frm.Controls.Add(lblMessage);
             frm.Controls.Add(btnOk);
             frm.ShowDialog();
+            frm.Dispose();
 
         }
         private void btnOk_Click(object sender, EventArgs e)
