@@ -697,10 +697,9 @@ namespace EltaDor.UI.Forms.Orders
                 chart1.ChartAreas[0].CursorX.SetCursorPixelPosition(pt, true);
                 area.CursorX.Position = area.AxisX.PixelPositionToValue(e.X);
                 string tip = string.Empty;
-                // PointIndex is -1 when no point is hit. Index 0 is also sent to the minute lookup
-                // below instead of being read directly.
+                // PointIndex is -1 when no point is hit.
                 int i = result.PointIndex;
-                if (i > 0)
+                if (i >= 0)
                 {
                     DateTime selDate = DateTime.FromOADate(Convert.ToDouble(result.Series.Points[i].XValue.ToString()));
                     
@@ -715,7 +714,7 @@ namespace EltaDor.UI.Forms.Orders
                     // This rebuilds a time from today's date and the hovered minute, with seconds
                     // set to 00, so it can equal the entries in listData, which always have
                     // seconds 0. Only points dated today can match.
-                    DateTime MovingDateTime1 = Convert.ToDateTime(DateTime.Now.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + " " + SelectedDate.ToString("hh:mm:00 tt", CultureInfo.InvariantCulture));
+                    DateTime MovingDateTime1 = Convert.ToDateTime(DateTime.Now.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + " " + SelectedDate.ToString("hh:mm:00 tt", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 
                     // BarData is a struct, so when nothing matches FirstOrDefault returns a
                     // default with ClosePrice 0. The check below treats that as no match, which
