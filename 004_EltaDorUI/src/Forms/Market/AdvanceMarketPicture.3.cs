@@ -153,7 +153,7 @@ namespace EltaDor.UI.Forms.Market
                             {
                                 tempSymbolName = string.Empty;
                                 tempSymbolName = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, txtSymbolCI.Text);
-                                if (string.IsNullOrEmpty(tempSymbolName) && txtSymbolCI.Text.Contains("-"))
+                                if (string.IsNullOrEmpty(tempSymbolName) && txtSymbolCI.Text.Contains("-") && txtSymbolCI.Text.Split('-').Length > 2)
                                     tempSymbolName = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, txtSymbolCI.Text.Split('-')[2]);
                                 else if (string.IsNullOrEmpty(tempSymbolName) && txtSymbolCI.Text.Contains("~"))
                                     tempSymbolName = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, txtSymbolCI.Text.Split('~')[0]);
@@ -281,7 +281,7 @@ namespace EltaDor.UI.Forms.Market
                                 {
                                     tempSymbolName = string.Empty;
                                     tempSymbolName = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, txtSymbolCI.Text);
-                                    if (string.IsNullOrEmpty(tempSymbolName) && txtSymbolCI.Text.Contains("-"))
+                                    if (string.IsNullOrEmpty(tempSymbolName) && txtSymbolCI.Text.Contains("-") && txtSymbolCI.Text.Split('-').Length > 2)
                                         tempSymbolName = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, txtSymbolCI.Text.Split('-')[2]);
                                     else if (string.IsNullOrEmpty(tempSymbolName) && txtSymbolCI.Text.Contains("~"))
                                         tempSymbolName = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, txtSymbolCI.Text.Split('~')[0]);
