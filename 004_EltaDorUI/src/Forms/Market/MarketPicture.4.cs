@@ -434,7 +434,7 @@ namespace EltaDor.UI.Forms.Market {
               if (txtSymbolCI.Text.Trim().Contains(" ") && cboInstrTypeCI.Text.ToUpper().Equals("EQUITY")) {
                 string company = string.Empty;
                 company = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, txtSymbolCI.Text);
-                if (string.IsNullOrEmpty(company) && txtSymbolCI.Text.Contains("-")) {
+                if (string.IsNullOrEmpty(company) && txtSymbolCI.Text.Contains("-") && txtSymbolCI.Text.Split('-').Length > 2) {
                   company = GetShortName(cboExchangeCI.Text, cboInstrTypeCI.Text, txtSymbolCI.Text.Split('-')[2]);
                 }
                 else if (string.IsNullOrEmpty(company) && txtSymbolCI.Text.Contains("~")) {
