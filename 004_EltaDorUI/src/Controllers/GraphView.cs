@@ -1216,7 +1216,6 @@ namespace EltaDor.UI.Controllers
             try
             {
                 Formatter.Serialize(fs, serializer);
-                sw.Flush();
             }
             catch (Exception ex)
             {
