@@ -94,7 +94,7 @@ namespace EltaDor.UI.Controllers
                     else
                     {
                         // Every sender not matched above is cast to ToolStripMenuItem. Any other
-                        // control type throws here and is swallowed by the outer catch, so the
+                        // control type throws here and is logged by the outer catch, so the
                         // click does nothing.
                         ToolStripMenuItem currentMenu = (ToolStripMenuItem) sender;
                         ctrlName = ((System.Windows.Forms.ToolStripMenuItem) sender).Name;
