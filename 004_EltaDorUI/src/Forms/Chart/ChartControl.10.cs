@@ -45,7 +45,7 @@ namespace EltaDor.UI.Forms.Chart
                     // The reset puts CandleWidth back to the candle size set under Scale Break, or
                     // to 2, the narrowest candle width used. Zooming out by the wheel also stops
                     // at 2.
-                    CandleWidth = ConfigurationService.CandleSize > 2 && ConfigurationService.CandleSize <= 10 ? ConfigurationService.CandleSize : 2;
+                    CandleWidth = Math.Max(ConfigurationService.CandleSize, 2);
 
                     // For _chartType "I" the interval is set to 0, which lets the chart choose its
                     // own X interval in minutes. The Volume area's X axis is used when the Volume

@@ -44,7 +44,7 @@ namespace EltaDor.UI.Forms.Chart
                     listForZooming.Clear();
                     // The reset puts CandleWidth back to the candle size set under Scale Break, or
                     // to 2, the same floor that wheel-out keeps.
-                    CandleWidth = ConfigurationService.CandleSize > 2 && ConfigurationService.CandleSize <= 10 ? ConfigurationService.CandleSize : 2;
+                    CandleWidth = Math.Max(ConfigurationService.CandleSize, 2);
                     if (_chartType == "I")
                     {
                         // On intraday charts the interval is reset on the Volume area only while a
