@@ -1250,8 +1250,7 @@ namespace EltaDor.UI.Forms.Chart
                     bool blnRemoveBuffer = false;
                     listIndicatorVolume.Clear();
                     SaveIndicator.Clear();
-                    // Indicators are re-added after every full redraw, starting after Price and
-                    // Volume. An
+                    // Indicators are re-added after each full redraw, skipping Price and Volume. An
                     // indicator whose period exceeds the number of bars is left out; for example,
                     // period 20 with 15 bars is skipped. An empty period is never skipped.
                     for (int i = (chart1.Series.FindByName("Volume") != null ? 2 : 1); i < chart1.Series.Count; i++)
