@@ -467,7 +467,7 @@ namespace EltaDor.UI.Forms.Chart
                         RemoveGap(RemoveGapCheckBox.Checked);
                     }
                     #region min/max price and volume
-                    // When every close is equal, the axis range is widened by 100 (price) or by 10
+                    // When every price is equal, the axis range is widened by 100 (price) or by 10
                     // (volume). That keeps Minimum below Maximum.
                     if (dLow == dHigh)
                     {
