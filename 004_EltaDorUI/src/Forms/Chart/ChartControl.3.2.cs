@@ -468,7 +468,7 @@ namespace EltaDor.UI.Forms.Chart
                             _min = _min.Add(ts);
                         }
                     }
-                    // Always true after the step above with a positive ts, since _min was moved past the
+                    // Always true after the step above with ts > 0, since _min was moved past the
                     // bar. Bars earlier than the open bucket also land here and merge into it.
                     if (barData.Date.ToOADate() <= _min.ToOADate())
                     {
