@@ -746,7 +746,7 @@ namespace EltaDor.UI.Forms.Chart
                         // Intraday bars are matched on today's date plus the hovered time cut to
                         // the minute. Only a bar whose Date equals that exactly is found, so bars
                         // from other days or with seconds never match.
-                        DateTime MovingDateTime1 = Convert.ToDateTime(DateTime.Now.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + " " + pointTime.ToString("hh:mm tt", CultureInfo.InvariantCulture));
+                        DateTime MovingDateTime1 = Convert.ToDateTime(DateTime.Now.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + " " + pointTime.ToString("hh:mm tt", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                         // SingleOrDefault throws if two bars share the time. The outer catch then
                         // leaves the panels unchanged.
                         var objBarData = listFilterDataForCandleSub.SingleOrDefault(x => x.Date.Equals(MovingDateTime1));
