@@ -1025,8 +1025,8 @@ namespace EltaDor.Framework.Views
 
 				Bitmap smallBmp = bmp;
 				bmp = new Bitmap(smallBmp, new System.Drawing.Size(width, height));
-				smallBmp.Dispose();
 				g.Dispose();
+				smallBmp.Dispose();
 				g = Graphics.FromImage(bmp); // static declration attach to graphic method to draw a rectangle on picture box
 
 				g.DrawImage(trendImage, rc, 0, 0, trendImage.Width, trendImage.Height, GraphicsUnit.Pixel, iaTrend);
