@@ -337,10 +337,10 @@ namespace EltaDor.Framework.Views
             try
             {
                 GetNetPositionData(umc, exchange);
+                PrepareUpdate();
             }
             catch
             { }
-            PrepareUpdate();
         }
 
         
