@@ -622,8 +622,6 @@ namespace EltaDor.Framework.Views
 
                                     if (!(decimalValue.IndexOf(".") >= 0 || exchange == "CDNSE" || exchange == "MCXSX" || exchange.Equals("CDBSE")))
                                         dpString += ".00";
-                                    BindDataToControl(_quoteFieldMap[tag], dpString);
-                                    continue;
 
                                 }
                                 else if (cd.Key != null && cd.Key.Equals("TTV") && value1 != null && (value1.Length == 0 || value1.Equals("0")))
@@ -648,8 +646,6 @@ namespace EltaDor.Framework.Views
 
                                     value1 = ttvValue.ToString("0.00");
                                     dpString = value1;
-                                    BindDataToControl(_quoteFieldMap[tag], dpString);
-                                    continue;
                                 }
                                 else if (cd.ColumnType == ColumnType.Number && cd.Key != null && cd.Key.Equals("TTQ"))
                                 {  
@@ -662,15 +658,10 @@ namespace EltaDor.Framework.Views
                                     }
                                     catch
                                     { }
-                                    BindDataToControl(_quoteFieldMap[tag], dpString);
-                                    continue;
 
                                 }
-                                else
-                                {
-                                    BindDataToControl(_quoteFieldMap[tag], dpString);
-                                    continue;
-                                }
+                                BindDataToControl(_quoteFieldMap[tag], dpString);
+                                continue;
                             }
 
                             else
