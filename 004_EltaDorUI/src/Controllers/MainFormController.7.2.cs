@@ -82,18 +82,9 @@ namespace EltaDor.UI.Controllers
                 else
                 {
                     _mainForm.btnTS.BackColor = System.Drawing.Color.Red;
-                    // CloseLiveChatOff is queued onto the UI thread when the call comes from
-                    // another thread, and runs directly when the call is already on the UI
-                    // thread.
-                    if (_mainForm.InvokeRequired)
-                    {
-                        ASyncDataDownloadDelegate del = new ASyncDataDownloadDelegate(CloseLiveChatOff);
-                        _mainForm.BeginInvoke(del);
-                    }
-                    else
-                    {
-                        CloseLiveChatOff();
-                    }
+                    // The method runs on the UI thread (it re-posts itself above), so
+                    // CloseLiveChatOff is called directly.
+                    CloseLiveChatOff();
                 }
             }
             else
