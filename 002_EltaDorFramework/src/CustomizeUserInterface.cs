@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using System.Drawing;
-using System.Globalization;
 using EltaDor.Collections;
 using EltaDor.DAL;
 using EltaDor.DataFeed;
@@ -259,7 +258,7 @@ namespace EltaDor.Framework
                         // The size goes through decimal with the invariant culture and a comma
                         // read as the point, so "9.75" and "9,75" both parse on any machine. Text
                         // that is not a number throws a FormatException.
-                        fSize = (float)Convert.ToDecimal(fontSize.Replace(',', '.'), CultureInfo.InvariantCulture);
+                        fSize = (float)ConversionUtility.ToFontSize(fontSize);
                         // This updates the static fontStyle used below. The name and size are also
                         // kept in static fields for RestoreFonts.
                         ComputeFontStyle(fontClassName);
@@ -269,7 +268,7 @@ namespace EltaDor.Framework
                         fontName = fontNode.ChildNodes[1].ChildNodes[0].InnerText;
                         fontClassName = fontNode.ChildNodes[1].ChildNodes[1].InnerText;
                         fontSize = fontNode.ChildNodes[1].ChildNodes[2].InnerText;
-                        fSize = (float)Convert.ToDecimal(fontSize.Replace(',', '.'), CultureInfo.InvariantCulture);
+                        fSize = (float)ConversionUtility.ToFontSize(fontSize);
                         ComputeFontStyle(fontClassName);
                     }
                 }
@@ -1377,7 +1376,7 @@ namespace EltaDor.Framework
                 xElement.ChildNodes[1].ChildNodes[1].InnerText = fontStyle.ToString();
                 // The size is rounded to a whole number with banker's rounding. For example, 8.5
                 // becomes 8 and 9.5 becomes 10. Non-numeric text throws.
-                xElement.ChildNodes[1].ChildNodes[2].InnerText = Convert.ToString(Math.Round(Convert.ToDecimal(fontSize.Replace(',', '.'), CultureInfo.InvariantCulture)));
+                xElement.ChildNodes[1].ChildNodes[2].InnerText = Convert.ToString(Math.Round(ConversionUtility.ToFontSize(fontSize)));
             }
             EltaDorApplication.fontDoc.Save(fontFilename);
         }

@@ -811,5 +811,16 @@ namespace EltaDor.Utility
             return tm;
         }
 
+        /// <summary>
+        /// Reads a stored font size with the invariant culture, a comma taken as the decimal point: the
+        /// shipped files hold "8.25", and Customize saves the size with the machine's separator ("8,25").
+        /// </summary>
+        /// <param name="size">stored font size</param>
+        /// <returns>decimal</returns>
+        public static decimal ToFontSize(string size)
+        {
+            return Convert.ToDecimal(size.Replace(',', '.'), CultureInfo.InvariantCulture);
+        }
+
     }
 }

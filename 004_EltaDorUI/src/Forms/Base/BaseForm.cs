@@ -3,7 +3,6 @@ namespace EltaDor.UI.Forms.Base
     using System;
     using System.Collections;
     using System.Drawing;
-    using System.Globalization;
     using System.Windows.Forms;
     using System.Xml;
 
@@ -665,7 +664,7 @@ namespace EltaDor.UI.Forms.Base
                             // The size is read with the invariant culture and a comma taken as the
                             // decimal point, so "8.25" and "8,25" (Customize saves the size with the
                             // machine's separator) both give 8.25 on any machine.
-                            _objfontgrid.BaseStylesMap["Standard"].StyleInfo.Font.Size = (float)Convert.ToDecimal(_fontnode.SelectSingleNode(_strDefaultType + "/Size").InnerText.Replace(',', '.'), CultureInfo.InvariantCulture);
+                            _objfontgrid.BaseStylesMap["Standard"].StyleInfo.Font.Size = (float)ConversionUtility.ToFontSize(_fontnode.SelectSingleNode(_strDefaultType + "/Size").InnerText);
 
                             // Call to set rowheight according to font family size.
                             _objfontgrid.SetRowsHeight(strViewName);

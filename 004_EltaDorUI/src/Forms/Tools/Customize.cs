@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing;
-using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -1650,7 +1649,7 @@ namespace EltaDor.UI.Forms.Tools
                 fntDialog.ShowEffects = false;
                 // fontSize must parse as a float. A parse failure stops the handler before the
                 // dialog opens, and the error is logged.
-                float size = float.Parse(fontSize.Replace(',', '.'), CultureInfo.InvariantCulture);
+                float size = (float)EltaDor.Utility.ConversionUtility.ToFontSize(fontSize);
                 if (restoreFontFlag == 1)
                 {
                     restoreFontFlag = 0;
@@ -3163,7 +3162,7 @@ namespace EltaDor.UI.Forms.Tools
                             fontSize = viewElement.ChildNodes[0].ChildNodes[2].InnerText;
                             string show = fontSize + "pt. " + fontName;
                             System.Attribute[] propAttrFont = new Attribute[] { new CategoryAttribute("Font") };
-                            Font font = new Font(fontName, (float)Convert.ToDecimal(fontSize.Replace(',', '.'), CultureInfo.InvariantCulture), fontStyle);
+                            Font font = new Font(fontName, (float)EltaDor.Utility.ConversionUtility.ToFontSize(fontSize), fontStyle);
                             detailConnDTO.AddProperties("Font", font, typeof(System.Drawing.Font), "Change Font-Name, Size and Style", false, propAttrFont, null);
                             break;
                         }
@@ -3203,7 +3202,7 @@ namespace EltaDor.UI.Forms.Tools
                             string show = fontSize + "pt. " + fontName;
                             System.Attribute[] propAttrFont = new Attribute[] { new CategoryAttribute("Font") };
                             FontDialog fnt = new FontDialog();
-                            Font font = new Font(fontName, float.Parse(fontSize.Replace(',', '.'), CultureInfo.InvariantCulture), fontStyle);
+                            Font font = new Font(fontName, (float)EltaDor.Utility.ConversionUtility.ToFontSize(fontSize), fontStyle);
                             detailConnDTO.AddProperties("Font", font, typeof(System.Drawing.Font), "Change Font-Name, Size and Style", false, propAttrFont, null);
                             break;
                         }
@@ -3313,7 +3312,7 @@ namespace EltaDor.UI.Forms.Tools
                         }
                 }
                 // previewFontSize must parse as a float, or an exception propagates to the caller.
-                Font previewFont = new System.Drawing.Font(previewFontName, float.Parse(previewFontSize.Replace(',', '.'), CultureInfo.InvariantCulture), fontStyle); ;
+                Font previewFont = new System.Drawing.Font(previewFontName, (float)EltaDor.Utility.ConversionUtility.ToFontSize(previewFontSize), fontStyle); ;
                 fontName = previewFontName;
                 fontSize = previewFontSize;
                 this.ptLblSelectionPreviewColorCustomize.Font = previewFont;
