@@ -48,7 +48,7 @@ namespace EltaDor.UI.Forms.Market
         {
             try
             {
-                string inputChar = "Exchange=" + Exchange + "&Scrip=" + scrip + "&FromDate=&ToDate=&CountBack=" + 50000 + "&FirstCall=" + true;
+                string inputChar = "Exchange=" + System.Uri.EscapeDataString(Exchange) + "&Scrip=" + System.Uri.EscapeDataString(scrip) + "&FromDate=&ToDate=&CountBack=" + 50000 + "&FirstCall=" + true;
                 System.Web.Script.Serialization.JavaScriptSerializer javaScriptSerializer = new System.Web.Script.Serialization.JavaScriptSerializer();
 
                 string url = EltaDor.Utility.ConfigurationService.GetAPIServerDetail() + "/FeedAPI/Services.GetTVChartData?" + inputChar;
@@ -188,10 +188,10 @@ namespace EltaDor.UI.Forms.Market
                             System.Windows.Forms.DataVisualization.Charting.Series serie = this.chart1.Series[0];
                             listData.Clear();
 
-                            for (int i = 1; i < noOfRows - 1; i++)
+                            for (int i = 0; i < noOfRows - 1; i++)
                             {
                                 System.DateTime dt = getDateTimeObject(dataArray[i]);
-                                double close = ConvertDouble(dataArray[i].Split(',')[1]);
+                                double close = ConvertDouble(dataArray[i].Split(',')[4]);
                                 serie.Points.AddXY(dt.ToOADate(), close);
                                 MarketPicture.BarData objBarData = new MarketPicture.BarData();
                                 objBarData.Date = dt;
