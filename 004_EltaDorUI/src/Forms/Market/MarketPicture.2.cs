@@ -288,8 +288,10 @@ namespace EltaDor.UI.Forms.Market
                     PopulateOptionType(cboExchangeCI.Text, cboInstrTypeCI.Text, this.cboOptTypeCI.Text.Trim());
                 }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                ErrorLogger.HandleError("cboStrikePriceCI_Leave", ex, strMessageString);
+            }
         }
         #endregion Enabling and Disabling the control
 
@@ -441,8 +443,8 @@ namespace EltaDor.UI.Forms.Market
                                             // Both queries use the same prefix match. The series
                                             // becomes EQ only when the exact short name of the
                                             // first match has an EQ row in the full result.
-                                            DataTable nseScripTable = nsescripObj.GetTableFromDB("*", "NSEScripMaster", "Where ShortName LIKE '" + EscapeSqlLiteral(shortName) + "%'", null);
-                                            DataTable tbl = nsescripObj.GetTableFromDB("TOP 1 *", "NSEScripMaster", "Where ShortName LIKE '" + EscapeSqlLiteral(shortName) + "%'", null);
+                                            DataTable nseScripTable = nsescripObj.GetTableFromDB("*", "NSEScripMaster", "Where ShortName LIKE '" + EscapeSqlLiteral(string.IsNullOrEmpty(shortName) ? symbol.Trim() : shortName) + "%'", null);
+                                            DataTable tbl = nsescripObj.GetTableFromDB("TOP 1 *", "NSEScripMaster", "Where ShortName LIKE '" + EscapeSqlLiteral(string.IsNullOrEmpty(shortName) ? symbol.Trim() : shortName) + "%'", null);
 
                                             if (nseScripTable.Rows.Count > 0 && tbl.Rows.Count > 0)
                                             {
