@@ -209,6 +209,7 @@ namespace EltaDor.UI.Forms.Market
                             closeSubWatch.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
                             closeSubWatch.ShowDialog();
                             string strStatus = closeSubWatch.iStatus;
+                            closeSubWatch.Dispose();
                             if (strStatus.Equals("NO"))
                             {
                                 e.Cancel = true;                                
@@ -373,12 +374,12 @@ namespace EltaDor.UI.Forms.Market
                 {
                     this.Text = ((TabControl)sender).SelectedTab.Text.Replace("   X", "").Trim();
                 }
-                // TabIndex is the page's control tab order, not its position in TabPages. The
+                // SelectedIndex is the page's position in TabPages. The
                 // count check only guards the indexer from going past the end.
-                if (((TabControl)sender).SelectedTab != null && this.tabMarketWatch.TabPages.Count > ((TabControl)sender).SelectedTab.TabIndex)
+                if (((TabControl)sender).SelectedTab != null && this.tabMarketWatch.TabPages.Count > ((TabControl)sender).SelectedIndex)
                 {
 
-                    ((MarketWatchForm)tabMarketWatch.TabPages[((TabControl)sender).SelectedTab.TabIndex].Controls[0]).SetSelectedQuotepacket();
+                    ((MarketWatchForm)tabMarketWatch.TabPages[((TabControl)sender).SelectedIndex].Controls[0]).SetSelectedQuotepacket();
 
 
                 }
@@ -440,8 +441,7 @@ namespace EltaDor.UI.Forms.Market
                 else
                     this.tabMarketWatch.SelectedIndex = this.tabMarketWatch.TabPages.Count - 1;
             }
-            // Records whether Ctrl was held, so PreviewKeyDown skips its own Tab handling on the
-            // next key and does not move the selection a second time.
+            // Records whether Ctrl was held on the last key handled here.
             if (e.Control)
                 isTabPressed = true;
             else
@@ -456,9 +456,9 @@ namespace EltaDor.UI.Forms.Market
         private void tabMarketWatch_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
             // Tab is handled here as well because focus navigation would otherwise take the key
-            // first. The isTabPressed check keeps a Ctrl+Tab that KeyDown handled from being
+            // first. The Ctrl check keeps a Ctrl+Tab that KeyDown handled from being
             // applied twice.
-            if (e.KeyCode == System.Windows.Forms.Keys.Tab && isTabPressed == false)
+            if (e.KeyCode == System.Windows.Forms.Keys.Tab && !e.Control)
             {
                 if (System.Windows.Forms.Control.ModifierKeys.Equals(Keys.Shift))
                 {
@@ -506,7 +506,8 @@ namespace EltaDor.UI.Forms.Market
         /// <summary>
         /// Toggles the title bar and border. The 8 and 27 pixel adjustments are added when hiding
         /// and taken off when showing, so the non-workspace client size returns to where it
-        /// started. In workspace mode nothing is taken off when showing.
+        /// started. In workspace mode only the 8 pixel width added for a single tab is taken off
+        /// when showing.
         /// </summary>
         public void TitleBar(bool isworkspace)
         {
@@ -541,6 +542,8 @@ namespace EltaDor.UI.Forms.Market
                     this.FormBorderStyle = FormBorderStyle.Sizable;  
                     if (!isworkspace)                    
                         this.ClientSize = new Size(currentWidth - 8, (currentHeight) - 27);
+                    else if (this.tabMarketWatch.TabPages.Count <= 1)
+                        this.ClientSize = new Size(currentWidth - 8, currentHeight);
                     isTitleBar = true;
                     ConfigurationService._formTitleBar.Remove(this.Name);
                 }
