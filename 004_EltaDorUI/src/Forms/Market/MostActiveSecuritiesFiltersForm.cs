@@ -738,16 +738,15 @@ namespace EltaDor.UI.Forms.Market
         private void EnableDisable(string Exchange)
         {
             txtGroup.Enabled = false;
-            // Every exchange change resets instrument to the first item and clears the group; only
-            // BSE re-enables them.
+            // Every exchange change resets instrument to the first item and clears the group; BSE
+            // enables the group and NSE enables the instrument.
             cboInstrument.SelectedIndex = 0;
-            cboInstrument.Enabled = false;
+            cboInstrument.Enabled = Exchange.Equals("NSE");
             txtGroup.Clear();
 
             if (Exchange.Equals(ExchangeType.BSE.ToString()))
             {
                 txtGroup.Enabled = true;
-                cboInstrument.Enabled = true;
             }
         }
 
@@ -798,10 +797,10 @@ namespace EltaDor.UI.Forms.Market
                 if (_idxTable == null)
                 {
                     _idxTable = indexDAL.GetIndexInformation("All");
+                    tempIdxToken = new ArrayList();
 
                     if (_idxTable != null && _idxTable.Rows.Count > 0)
                     {
-                        tempIdxToken = new ArrayList();
                         foreach (DataRow idxRow in _idxTable.Rows)
                         {
                             tempIdxToken.Add(idxRow["Token"].ToString());
@@ -813,11 +812,11 @@ namespace EltaDor.UI.Forms.Market
             // Sized to every registered security, so slots past the last match stay null; the
             // array handed to AddScrips can end in null entries.
             scripArray = new string[watchListData.Count][];
+            double[] rankValues = new double[watchListData.Count];
             foreach (QuotePacket quotePacket in watchListData)
             {
-                // tempIdxToken is only built when the index table has rows, so an empty or null
-                // index table leaves it null and this Contains call throws. Index tokens are
-                // skipped so only tradable securities are ranked.
+                // tempIdxToken is empty when the index table has no rows, so nothing is skipped
+                // then. Index tokens are skipped so only tradable securities are ranked.
                 if (!tempIdxToken.Contains(quotePacket.Umc) && cboExchange.Text.Equals(quotePacket.SourceName))
                 {
                     if (cboExchange.Text.Equals("BSE") && !string.IsNullOrEmpty(txtGroup.Text))
@@ -840,6 +839,7 @@ namespace EltaDor.UI.Forms.Market
                         // of 2500000 becomes 25 and passes a 10–30 range. An empty TTV counts as
                         // 0.
                         value = string.IsNullOrEmpty(quotePacket.getFieldValue("TTV")) ? value : Convert.ToDouble(quotePacket.getFieldValue("TTV")) / 100000;
+                        rankValues[i] = value;
 
                         if (isFliter)
                         {
@@ -871,6 +871,7 @@ namespace EltaDor.UI.Forms.Market
                         // TTQ is divided by 1000, so a TTQ of 45000 becomes 45 for the range test.
                         // An empty TTQ counts as 0.
                         value = string.IsNullOrEmpty(quotePacket.getFieldValue("TTQ")) ? value : Convert.ToDouble(quotePacket.getFieldValue("TTQ")) / 1000;
+                        rankValues[i] = value;
 
                         if (isFliter)
                         {
@@ -902,14 +903,17 @@ namespace EltaDor.UI.Forms.Market
 
                     scripArray[i] = scripDetails;
                     i++;
-
-                    // Stops once the requested count is collected; matches are taken in watch-list
-                    // order, and ranking is left to ApplyFilter below.
-                    if (Convert.ToInt16(txtSecurityCnt.Text) == i)
-                    {
-                        break;
-                    }
                 }
+            }
+
+            // Matches are ranked by the selected measure, highest first, and only the requested
+            // count is kept.
+            int count = Convert.ToInt16(txtSecurityCnt.Text);
+            Array.Sort(rankValues, scripArray, 0, i);
+            Array.Reverse(scripArray, 0, i);
+            for (int k = count; k < i; k++)
+            {
+                scripArray[k] = null;
             }
 
             _mostActiveFilterView.AddScrips(scripArray);
