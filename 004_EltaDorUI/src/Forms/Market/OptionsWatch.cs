@@ -156,16 +156,14 @@ namespace EltaDor.UI.Forms.Market
         /// <returns>The hashtable that will be saved</returns>
         public Hashtable SaveWorkspaceDetails()
         {
-            string before = "Options Watch";
             Hashtable rwsTable = new Hashtable();
             rwsTable.Add("Title", this.Text);
             rwsTable.Add("CurrentLocation", this.Location);
             rwsTable.Add("CurrentSize", this.Size);
 
-            // Columns and contracts are saved only when the title differs from the default
-            // "Options Watch". A window still carrying its default title is restored with just its
-            // title, size and location.
-            if (!this.Text.Equals(before))
+            // Columns and contracts are saved whatever the title, so a window still carrying its
+            // default "Options Watch" title is restored with its contents.
+            if (_optionWatchView != null)
             {
                 rwsTable.Add("SelectedColumns", _optionWatchView.SelectedColumns);
                 rwsTable.Add("Data", GetViewPortFolio());
@@ -351,7 +349,7 @@ namespace EltaDor.UI.Forms.Market
                         this.Text = "Options Watch";
                         if (_optionWatchView.ImpliedVolatility != 0)
                         {
-                            this.Text += " [ Implied Volatility( " + _optionWatchView.ImpliedVolatility.ToString() + "% ) Applied ]";
+                            this.Text += " [ Implied Volatility ( " + _optionWatchView.ImpliedVolatility.ToString() + "% ) Applied ]";
                         }
 
                         break;
@@ -427,9 +425,9 @@ namespace EltaDor.UI.Forms.Market
                         }
                         else
                         {
-                            // The dialog closed with a volatility of 0, so any suffix is removed
-                            // here using that value.
-                            this.Text = this.Text.Replace(" [ Implied Volatility ( " + _optionWatchView.ImpliedVolatility.ToString() + "% ) Applied ]", "");
+                            // The dialog closed with a volatility of 0, so any suffix is cut off
+                            // here.
+                            this.Text = this.Text.Split(new string[] { " [ Implied" }, StringSplitOptions.None)[0];
                         }
 
                         break;
