@@ -221,6 +221,7 @@ namespace EltaDor.UI.Forms.Market
                     string PortfolioName = lstPortfolioName.Text;
                     PortFolioForm portFolioForm = new PortFolioForm(PortfolioName, IsServer);
                     portFolioForm.ShowDialog();
+                    portFolioForm.Dispose();
                 }
                 // The list is always reloaded after Modify, even when a message was shown, so
                 // renames or deletions made in the edit form appear here.
@@ -244,6 +245,7 @@ namespace EltaDor.UI.Forms.Market
             {
                 PortFolioForm portFolioForm = new PortFolioForm();
                 portFolioForm.ShowDialog();
+                portFolioForm.Dispose();
                 LoadPortFolioComboBox();
             }
             catch (Exception ex)
@@ -456,7 +458,7 @@ namespace EltaDor.UI.Forms.Market
                 // the server's order. The first name kept wins over any later duplicate.
                 for (int i = mwatches.Length - 1; i >= 0; i--)
                 {
-                    if (!string.IsNullOrEmpty(Convert.ToString(mwatches[i])))
+                    if (!string.IsNullOrEmpty(Convert.ToString(mwatches[i])) && mwatches[i].Split(',').Length > 2 && !string.IsNullOrEmpty(mwatches[i].Split(',')[2]))
                     {
                         if (!portfolioNameList.Contains(mwatches[i].Split(',')[0]))
                         {

@@ -2850,14 +2850,13 @@ namespace EltaDor.UI.Forms.Tools
                     // service order.
                     for (int ml = valarr.Length - 1; ml >= 0; ml--)
                     {
-                        if (!string.IsNullOrEmpty(Convert.ToString(valarr[ml])))
+                        if (!string.IsNullOrEmpty(Convert.ToString(valarr[ml])) && valarr[ml].Split(',').Length > 2 && !string.IsNullOrEmpty(valarr[ml].Split(',')[2]))
                         {
                             if (!tmpList.Contains(valarr[ml].Split(',')[0]))
                             {
                                 // Each entry is "name,default,systemTag". Tag 0 means a user
                                 // portfolio; tag 1 means a system one, kept separately in upper
-                                // case. An entry with fewer than three fields throws and ends the
-                                // whole bind.
+                                // case. An entry with fewer than three fields or no tag is left out.
                                 if (Convert.ToInt32(valarr[ml].Split(',')[2]) == 0)
                                 {
                                     tmpList.Add(valarr[ml].Split(',')[0]);
