@@ -210,10 +210,9 @@ namespace EltaDor.UI.Controllers
                                                             break;
                                                         }
 
-                                                        // A record with fewer than three columns throws
-                                                        // here; the catch around this case then gives up on
-                                                        // this watch without opening anything.
-                                                        if (cols[1].Equals("1"))
+                                                        // A record with fewer than three columns lacks a
+                                                        // field and is not taken as the default.
+                                                        if (cols[1].Equals("1") && cols.Length > 2)
                                                         {
                                                             if (cols[2].Equals("0"))
                                                             {

@@ -322,20 +322,21 @@ namespace EltaDor.UI.Forms.Market
                             {
                                 foreach (DataRow dr in ds.Tables[0].Rows)
                                 {
-                                    // Each instrument gets its own inner dictionary keyed
-                                    // "condition^mapKey", holding the alert text.
-                                    // AlertCache.TryAdd does nothing when the mapKey is already
-                                    // present. So an instrument already held by another scan keeps
-                                    // its earlier entry, and this condition is not added to it.
-                                    ConcurrentDictionary<string, string> dicNewTicker = new ConcurrentDictionary<string, string>();
+                                    // Each instrument has one inner dictionary keyed
+                                    // "condition^mapKey", holding the alert text. An instrument
+                                    // already held by another scan keeps its entry, and this
+                                    // condition is added to that entry.
+                                    ConcurrentDictionary<string, string> dicNewTicker = AlertServices.AlertCache.GetOrAdd(dr["MapKey"].ToString(), new ConcurrentDictionary<string, string>());
                                     dicNewTicker.TryAdd(this.cboConditionName.Text + "^" + dr["MapKey"].ToString(), alertString);
-                                    AlertServices.AlertCache.TryAdd(dr["MapKey"].ToString(), dicNewTicker);
                                 }
 
                                 // Scanning only starts when the portfolio has at least one detail
-                                // row. An empty portfolio is neither started nor recorded, but
-                                // BindGrid still runs below.
+                                // row. An empty portfolio is neither started nor recorded.
                                 EltaDorApplication.MainFormController.StartPortfolioScanning(this.cboConditionName.Text + this.cboPortfolioName.Text, exchange);
+                            }
+                            else
+                            {
+                                return;
                             }
                         }
                         else if (this.cboPortfolioName.Text.EndsWith(" - Server Side Portfolio"))
@@ -412,14 +413,13 @@ namespace EltaDor.UI.Forms.Market
                                     // tickerList or from consecutive "^" separators.
                                     if (!string.IsNullOrEmpty(ticker))
                                     {
-                                        ConcurrentDictionary<string, string> dicNewTicker = new ConcurrentDictionary<string, string>();
                                         // Each entry must contain a "." because the text before
                                         // the first dot becomes the exchange and the rest becomes
                                         // the item. For example, "NSE.INFY" becomes "NSE!INFY",
                                         // which matches the mapKey form used for local portfolios.
                                         var tickermap = ticker.Substring(0, ticker.IndexOf('.')) + "!" + ticker.Substring(ticker.IndexOf('.') + 1, ticker.Length - (ticker.IndexOf('.') + 1));
+                                        ConcurrentDictionary<string, string> dicNewTicker = AlertServices.AlertCache.GetOrAdd(tickermap, new ConcurrentDictionary<string, string>());
                                         dicNewTicker.TryAdd(this.cboConditionName.Text + "^" + tickermap, alertString);
-                                        AlertServices.AlertCache.TryAdd(tickermap, dicNewTicker);
                                     }
                                 }
 
@@ -453,14 +453,17 @@ namespace EltaDor.UI.Forms.Market
                                     {
                                         if (tOKipNfo[i].Split('^')[2].Contains("!"))
                                         {
-                                            ConcurrentDictionary<string, string> dicNewTicker = new ConcurrentDictionary<string, string>();
+                                            ConcurrentDictionary<string, string> dicNewTicker = AlertServices.AlertCache.GetOrAdd(tOKipNfo[i].Split('^')[2], new ConcurrentDictionary<string, string>());
                                             dicNewTicker.TryAdd(this.cboConditionName.Text + "^" + tOKipNfo[i].Split('^')[2], alertString);
-                                            AlertServices.AlertCache.TryAdd(tOKipNfo[i].Split('^')[2], dicNewTicker);
                                         }
                                     }
                                 }
 
                                 EltaDorApplication.MainFormController.StartPortfolioScanning(this.cboConditionName.Text + this.cboPortfolioName.Text, userSetData);
+                            }
+                            else
+                            {
+                                return;
                             }
                         }
                     }
@@ -475,12 +478,15 @@ namespace EltaDor.UI.Forms.Market
                         {
                             foreach (DataRow dr in ds.Tables[0].Rows)
                             {
-                                ConcurrentDictionary<string, string> dicNewTicker = new ConcurrentDictionary<string, string>();
+                                ConcurrentDictionary<string, string> dicNewTicker = AlertServices.AlertCache.GetOrAdd(dr["MapKey"].ToString(), new ConcurrentDictionary<string, string>());
                                 dicNewTicker.TryAdd(this.cboConditionName.Text + "^" + dr["MapKey"].ToString(), alertString);
-                                AlertServices.AlertCache.TryAdd(dr["MapKey"].ToString(), dicNewTicker);
                             }
 
                             EltaDorApplication.MainFormController.StartPortfolioScanning(this.cboConditionName.Text + this.cboPortfolioName.Text, exchange);
+                        }
+                        else
+                        {
+                            return;
                         }
                     }
                     else
@@ -503,21 +509,23 @@ namespace EltaDor.UI.Forms.Market
                                 {
                                     if (tOKipNfo[i].Split('^')[2].Contains("!"))
                                     {
-                                        ConcurrentDictionary<string, string> dicNewTicker = new ConcurrentDictionary<string, string>();
+                                        ConcurrentDictionary<string, string> dicNewTicker = AlertServices.AlertCache.GetOrAdd(tOKipNfo[i].Split('^')[2], new ConcurrentDictionary<string, string>());
                                         dicNewTicker.TryAdd(this.cboConditionName.Text + "^" + tOKipNfo[i].Split('^')[2], alertString);
-                                        AlertServices.AlertCache.TryAdd(tOKipNfo[i].Split('^')[2], dicNewTicker);
                                     }
                                 }
                             }
 
                             EltaDorApplication.MainFormController.StartPortfolioScanning(this.cboConditionName.Text + this.cboPortfolioName.Text, userSetData);
                         }
+                        else
+                        {
+                            return;
+                        }
                     }
                 }
 
-                // BindGrid records the pair through InsertPortfolioScanner. It runs after every
-                // path that passes the checks above, including paths where scanning was not
-                // started.
+                // BindGrid records the pair through InsertPortfolioScanner. It runs only on
+                // paths where scanning was started.
                 this.BindGrid();
                 // The alert log is opened only when no AlertLog is counted as open, so a second
                 // scan does not open a second log.
@@ -705,11 +713,9 @@ namespace EltaDor.UI.Forms.Market
                         {
                             if (!dList.Contains(t1[i].Split(',')[0].Trim()))
                             {
-                                // Index 2 is the system tag. Templates tagged "1" are left out of
-                                // the list. Every non-empty record must have at least three comma
-                                // fields, or the index throws and the whole fill stops in the
-                                // outer catch.
-                                if (!t1[i].Split(',')[2].Equals("1"))
+                                // The last comma field is the system tag. Templates tagged "1"
+                                // are left out of the list.
+                                if (!t1[i].Split(',')[t1[i].Split(',').Length - 1].Equals("1"))
                                 {
                                     dList.Add(t1[i].Split(',')[0].Trim() + " - Server Side Portfolio");
                                 }
@@ -830,10 +836,11 @@ namespace EltaDor.UI.Forms.Market
             }
             catch
             {
+                url = string.Empty;
             }
 
             // Any failure, including a missing "data" key or a reply that is not JSON, returns
-            // whatever url held at that moment. Callers treat an empty result as "no tickers".
+            // an empty string. Callers treat an empty result as "no tickers".
             return url;
         }
 
@@ -876,9 +883,8 @@ namespace EltaDor.UI.Forms.Market
         {
             if (e.KeyCode == Keys.Escape)
             {
-                // Escape decreases the count, and closing the form decreases it again. So the
-                // count drops twice when Escape is followed by a close.
-                _portfolioCount--;
+                // Escape closes the form, and closing the form decreases the count.
+                this.Close();
             }
         }
 
@@ -891,7 +897,6 @@ namespace EltaDor.UI.Forms.Market
             {
                 DataSet ds = new DataSet();
                 string userSetData = string.Empty;
-                ConcurrentDictionary<string, string> dicNewTicker = null;
                 if (this.grdPortfolioScanner.SelectedRows.Count > 0)
                 {
                     // The row is taken from the current cell, not from SelectedRows. The
@@ -917,10 +922,7 @@ namespace EltaDor.UI.Forms.Market
                             {
                                 foreach (DataRow drm in ds.Tables[0].Rows)
                                 {
-                                    // TryRemove drops the whole entry for the instrument. If
-                                    // another scan placed it there first, that entry is removed
-                                    // too.
-                                    AlertServices.AlertCache.TryRemove(drm["MapKey"].ToString(), out dicNewTicker);
+                                    this.RemoveScanAlert(drm["MapKey"].ToString(), conditionName);
                                 }
                             }
                         }
@@ -1003,7 +1005,7 @@ namespace EltaDor.UI.Forms.Market
                                         // The same "EXCH.TICKER" to "EXCH!TICKER" mapping as at
                                         // start, so each removal hits the key that was added.
                                         var tickermap = ticker.Substring(0, ticker.IndexOf('.')) + "!" + ticker.Substring(ticker.IndexOf('.') + 1, ticker.Length - (ticker.IndexOf('.') + 1));
-                                        AlertServices.AlertCache.TryRemove(tickermap, out dicNewTicker);
+                                        this.RemoveScanAlert(tickermap, conditionName);
                                     }
                                 }
                             }
@@ -1012,14 +1014,13 @@ namespace EltaDor.UI.Forms.Market
                         {
                             if (portfolioname.StartsWith("NSE - "))
                             {
-                                // Uses the set name between the first and second hyphen but
-                                // without the "%26" substitution. Names containing "&" are
-                                // therefore queried differently from start.
-                                userSetData = this.GetUserSetdata("AddUserTicker", "NSE", portfolioname.Split('-')[1].Trim());
+                                // Uses the set name between the first and second hyphen, with
+                                // "&" written as "%26" as at start.
+                                userSetData = this.GetUserSetdata("AddUserTicker", "NSE", portfolioname.Split('-')[1].Trim().Replace("&", "%26"));
                             }
                             else if (portfolioname.StartsWith("BSE - "))
                             {
-                                userSetData = this.GetUserSetdata("AddUserTicker", "BSE", portfolioname.Split('-')[1].Trim());
+                                userSetData = this.GetUserSetdata("AddUserTicker", "BSE", portfolioname.Split('-')[1].Trim().Replace("&", "%26"));
                             }
 
                             if (!string.IsNullOrEmpty(userSetData) && userSetData.Contains("#"))
@@ -1031,7 +1032,7 @@ namespace EltaDor.UI.Forms.Market
                                     {
                                         if (tOKipNfo[i].Split('^')[2].Contains("!"))
                                         {
-                                            AlertServices.AlertCache.TryRemove(tOKipNfo[i].Split('^')[2], out dicNewTicker);
+                                            this.RemoveScanAlert(tOKipNfo[i].Split('^')[2], conditionName);
                                         }
                                     }
                                 }
@@ -1054,6 +1055,27 @@ namespace EltaDor.UI.Forms.Market
             }
             catch
             {
+            }
+        }
+
+        /// <summary>
+        /// Takes the condition out of the instrument's AlertCache entry, so a scan or alert of
+        /// another condition on the same instrument keeps its own. The entry itself is dropped
+        /// once no condition is left in it.
+        /// </summary>
+        /// <param name="mapKey">The instrument's "EXCH!ITEM" key.</param>
+        /// <param name="conditionName">The condition of the scan being stopped.</param>
+        private void RemoveScanAlert(string mapKey, string conditionName)
+        {
+            ConcurrentDictionary<string, string> dicNewTicker;
+            if (AlertServices.AlertCache.TryGetValue(mapKey, out dicNewTicker))
+            {
+                string alertText;
+                dicNewTicker.TryRemove(conditionName + "^" + mapKey, out alertText);
+                if (dicNewTicker.IsEmpty)
+                {
+                    AlertServices.AlertCache.TryRemove(mapKey, out dicNewTicker);
+                }
             }
         }
 
