@@ -230,7 +230,7 @@ namespace EltaDor.UI.Forms.Market
 
                 using (SecurityMasterDAL dalSecurityMaster = new SecurityMasterDAL())
                 {
-                    lstExpiry = dalSecurityMaster.GetListData("select distinct DATE_FORMAT(ExpiryDate, '%d/%m/%Y') as ExpiryDate from FONSEScripMaster  where ShortName = '" + shortName + "' order by ExpiryDate ");
+                    lstExpiry = dalSecurityMaster.GetListData("select distinct DATE_FORMAT(ExpiryDate, '%d/%m/%Y') as ExpiryDate from FONSEScripMaster  where ShortName = '" + shortName + "' order by FONSEScripMaster.ExpiryDate ");
                 }
 
                 cboExpiry.Items.Clear();
