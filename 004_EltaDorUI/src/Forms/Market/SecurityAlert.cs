@@ -133,14 +133,16 @@ namespace EltaDor.UI.Forms.Market
                             btnOr.Enabled = true;
                         }
                     }
-                    // Throws when every cached entry is "DayHighLowScan" and Alertlist is still
-                    // empty. The surrounding catch then swallows it and leaves the dialog half set
-                    // up.
-                    accountName = Alertlist[0].ToString();       
-                    cboACName.SelectedIndex = 0;        
-                    // A key containing '^' must be looked up by its full text, because the combo
-                    // holds only the shortened name.
-                    SetValue(accountName.Contains("^")? accountName : cboACName.Text);
+                    // Nothing is loaded when every cached entry is "DayHighLowScan" and Alertlist
+                    // is still empty.
+                    if (Alertlist.Count > 0)
+                    {
+                        accountName = Alertlist[0].ToString();       
+                        cboACName.SelectedIndex = 0;        
+                        // A key containing '^' must be looked up by its full text, because the
+                        // combo holds only the shortened name.
+                        SetValue(accountName.Contains("^")? accountName : cboACName.Text);
+                    }
                 }
                 // Upper-cases typed alert names, so names typed here match cached keys that were
                 // saved in upper case.
@@ -529,6 +531,7 @@ namespace EltaDor.UI.Forms.Market
                     SecurityAlertDAL.DeleteAlertVlaue(this.MapKey, this.cboACName.Text);
                     //Pass MapKey and CubeName for deleting alert at Server Side                    
                     this.ObjAlert.DeleteSecurityAlert(this.MapKey, this.cboACName.Text);
+                    DictScripAleartCombination.TryRemove(this.cboACName.Text, out getRemovedresult);
                     RefetchCache();
 
                     string DropDownContent = string.Empty;
@@ -962,12 +965,12 @@ namespace EltaDor.UI.Forms.Market
         }
 
         /// <summary>
-        /// Returns false when a letter appears. Only characters before the last one are checked.
+        /// Returns false when a letter appears in any character.
         /// </summary>
         private bool IsNotChar(string test)
         {
             char[] inputString = test.ToCharArray();   
-            for (int i = 0; i < inputString.Length-1; i++)
+            for (int i = 0; i < inputString.Length; i++)
             {
                 if (char.IsLetter(inputString[i]))
                 {
@@ -1098,13 +1101,12 @@ namespace EltaDor.UI.Forms.Market
                     _arrForEvaluate.Insert(position, ForEvaluate);
                     _arrForEvaluate.RemoveAt(getSel + 1);
                 }
-                else
+                else if (string.IsNullOrEmpty(operatortext))
                 {
                     string exactValue;
-                    // Replace mode tells numbers from field keys by the first character, while
-                    // insert mode (line 957) checks the last character. A value such as "-5" is
-                    // treated differently by the two.
-                    if (char.IsDigit(krvalue, 0))
+                    // Numbers are told from field keys by parsing the value, as in insert mode.
+                    double parsedValue;
+                    if (double.TryParse(krvalue, out parsedValue))
                     {
                         exactValue = "[{" + klvalue + "} " + moperator + " " + krvalue + ":1:0] " + operatortext;
                     }
@@ -1115,6 +1117,13 @@ namespace EltaDor.UI.Forms.Market
                     _arrKeyCondition.Insert(position, "[" + klvalue + " " + moperator + " " + krvalue + "] " + operatortext);
                     _arrKeyCondition.RemoveAt(getSel + 1);
                     _arrForEvaluate.Insert(position, exactValue);
+                    _arrForEvaluate.RemoveAt(getSel + 1);
+                }
+                else
+                {
+                    _arrKeyCondition.Insert(position, operatortext);
+                    _arrKeyCondition.RemoveAt(getSel + 1);
+                    _arrForEvaluate.Insert(position, operatortext);
                     _arrForEvaluate.RemoveAt(getSel + 1);
                 }
             }
@@ -1130,7 +1139,8 @@ namespace EltaDor.UI.Forms.Market
                     if (string.IsNullOrEmpty(operatortext))
                     {
                         string exactValue;
-                        if (char.IsDigit(krvalue, krvalue.Length - 1))
+                        double parsedValue;
+                        if (double.TryParse(krvalue, out parsedValue))
                         {
                             exactValue = "[{" + klvalue + "} " + moperator + " " + krvalue + ":1:0] " + operatortext;
                         }
@@ -1204,7 +1214,7 @@ namespace EltaDor.UI.Forms.Market
             {
                 string displayText = lstCondition.Items[lstCondition.Items.Count - 1].ToString();
 
-                if (!string.IsNullOrEmpty(displayText))
+                if (!displayText.Replace(" ", "").EndsWith("AND") && !displayText.Replace(" ", "").EndsWith("OR"))
                 {
                     btnAnd.Enabled = true;
                     btnOr.Enabled = true;
@@ -1295,17 +1305,16 @@ namespace EltaDor.UI.Forms.Market
                         for (int i = 0; i < lstCondition.Items.Count; i++)
                         {
                             string _currentRow = lstCondition.Items[i].ToString().Replace(" ", "");
-                            // Row-layout check. Row 0 and rows 2 and 3 (i / 2 == 1) must be a
-                            // comparison or a joiner, and row 1 must be a joiner. Rows from 4 on
-                            // are not checked here.
-                            if (i == 0 || (i / 2 == 1))
+                            // Row-layout check. Even rows must be a comparison or a joiner, and
+                            // odd rows must be a joiner.
+                            if (i == 0 || (i % 2 == 0))
                             {
                                 if (!(_currentRow.StartsWith("[") || _currentRow == "AND" || _currentRow == "OR"))
                                 {
                                     _fmatCheck = false;
                                 }
                             }
-                            else if (i == 1 || (i / 2 == 0))
+                            else if (i == 1 || (i % 2 == 1))
                             {
                                 if (!(_currentRow.ToUpper().StartsWith("AND") || _currentRow.ToUpper().StartsWith("OR")))
                                 {
@@ -1339,6 +1348,10 @@ namespace EltaDor.UI.Forms.Market
                         }
                     }
 
+                }
+                else
+                {
+                    return;
                 }
                 this.btnSaveCondition.Focus();
                 this.btnSaveCondition.Select();
@@ -1570,7 +1583,7 @@ namespace EltaDor.UI.Forms.Market
         /// <summary>
         /// Replaces the selected row with the current field, operator and value. flag stays 1 for
         /// the whole build, so the pane and the parallel lists insert and then remove at that
-        /// index. If the build throws, flag is left at 1.
+        /// index. If the build throws, flag is reset to 0 in the catch.
         /// </summary>
         private void btnReplace_Click(object sender, EventArgs e)
         {
@@ -1601,6 +1614,7 @@ namespace EltaDor.UI.Forms.Market
             }
             catch (Exception ex)
             {
+                flag = 0;
                 FileLogger.logMessage("btnReplace_Click " + ex.Message + " : " + ex.StackTrace);
             }
         }
@@ -1656,16 +1670,15 @@ namespace EltaDor.UI.Forms.Market
         {
             try
             {
-                // A cancelled dialog still sets ColorHex from the dialog's default colour, so the
-                // saved colour can differ from the one shown in TxtShowColor.
+                // ColorHex is set only when a colour is chosen, so it matches TxtShowColor.
                 ColorDialog cd = new ColorDialog();
                 DialogResult result = cd.ShowDialog();
                 if (result == DialogResult.OK)
                 {
                     this.TxtShowColor.BackColor = cd.Color;
+                    int colors = cd.Color.ToArgb();//Convert ARGB to Int value
+                    ColorHex = "#" + string.Format("{0:x6}", colors);
                 }
-                int colors = cd.Color.ToArgb();//Convert ARGB to Int value
-                ColorHex = "#" + string.Format("{0:x6}", colors);
             }
             catch { }
         }
@@ -1700,6 +1713,18 @@ namespace EltaDor.UI.Forms.Market
                     accountName = cmb.Text;
                 }
                 string actName = accountName;
+                // The combo may show a key shortened at '^', so the full key is taken from Alertlist.
+                if (Alertlist != null && !Alertlist.Contains(actName))
+                {
+                    foreach (object fullKey in Alertlist)
+                    {
+                        if (fullKey.ToString().Contains("^") && fullKey.ToString().Split('^')[0] == actName)
+                        {
+                            actName = fullKey.ToString();
+                            break;
+                        }
+                    }
+                }
 
                 this.SetValue(actName);
                 // Assigning SelectedIndex to itself does not raise SelectedIndexChanged again.

@@ -1204,8 +1204,7 @@ namespace EltaDor.UI.Forms.Tools
         private bool IsNotChar(string test)
         {
             char[] valuesToTest = test.ToCharArray();
-            // The final character is not tested, so a trailing letter is not caught here.
-            for (int i = 0; i < valuesToTest.Length - 1; i++)
+            for (int i = 0; i < valuesToTest.Length; i++)
             {
                 if (Char.IsLetter(valuesToTest[i]))
                 {
@@ -1452,9 +1451,8 @@ namespace EltaDor.UI.Forms.Tools
                 else
                 {
                     // A right side that is a number is written bare, while a field key is wrapped
-                    // in braces. The replace path tests the first character and the add path tests
-                    // the last one.
-                    if (char.IsDigit(krvalue, 0))
+                    // in braces. Like the add path, the replace path tests the last character.
+                    if (char.IsDigit(krvalue, (krvalue.Length - 1)))
                     {
                         Formula = "[{" + klvalue + "} " + moperator + " " + krvalue + ":1:0] " + operatortext;
                     }
