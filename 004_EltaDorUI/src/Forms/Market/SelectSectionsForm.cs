@@ -95,6 +95,7 @@ namespace EltaDor.UI.Forms.Market
             {
                 // Defaults replaces the whole list. Every default section is added checked, in the
                 // default order.
+                _isFormLoad = true;
                 lstChkSections.Items.Clear();
                 if (_localSectionProfile != null)
                 {
@@ -108,6 +109,8 @@ namespace EltaDor.UI.Forms.Market
                     }
 
                 }
+                _isFormLoad = false;
+                _isCheck = true;
                 // Setting the selection raises SelectedValueChanged, which applies _isCheck to
                 // item 0.
                 lstChkSections.SelectedIndex = 0;
@@ -264,6 +267,7 @@ namespace EltaDor.UI.Forms.Market
         private void lstChkSections_MouseDown(object sender, MouseEventArgs e)
         {
             int nSelectedIndex = lstChkSections.SelectedIndex;
+            if (nSelectedIndex == -1) return;
             if (!_isLocked)
             {
                 // The first 15 pixels of a row are taken as the check box area. A click there
@@ -342,6 +346,7 @@ namespace EltaDor.UI.Forms.Market
                     }
                 }
             }
+            if (lstChkSections.Items.Count == 0) return;
             lstChkSections.SelectedIndex = 0;
             // Selecting index 0 above raises SelectedValueChanged, which sets item 0 to _isCheck
             // (true at load). This line puts item 0 back to whether it is really in
