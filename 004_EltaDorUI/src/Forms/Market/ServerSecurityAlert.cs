@@ -289,7 +289,7 @@ namespace EltaDor.UI.Forms.Market
                
                 // This maps the stored ticker prefix back to an exchange name and is the inverse
                 // of GetMapkey. A '~F' or '~O' marker selects the FO variant.
-                if (sourceNumber.Contains("4.1"))
+                if (sourceNumber.StartsWith("4.1"))
                 {
                     if (sourceNumber.Contains("~F") || sourceNumber.Contains("~O"))
                     {
@@ -1083,12 +1083,20 @@ namespace EltaDor.UI.Forms.Market
                         _arrForEvaluate.Insert(position, lvalue);
                         _arrForEvaluate.RemoveAt(remove + 1);
                     }
+                    else if (!string.IsNullOrEmpty(operatortext))
+                    {
+                        // A connective line stays a connective in the key lists as well.
+                        _arrKeyCondition.Insert(position, operatortext);
+                        _arrKeyCondition.RemoveAt(remove + 1);
+                        _arrForEvaluate.Insert(position, operatortext);
+                        _arrForEvaluate.RemoveAt(remove + 1);
+                    }
                     else
                     {
-                        // A right side that starts with a digit is written bare as a literal. Any
+                        // A right side that ends with a digit is written bare as a literal. Any
                         // other right side is a field key and is wrapped in braces, e.g. "[{F} >=
                         // 10:1:0] " versus "[{F} >= {G}:1:0] ".
-                        if (Char.IsDigit(krvalue, 0))
+                        if (Char.IsDigit(krvalue, krvalue.Length - 1))
                         {
                             klvalueExp = "[{" + klvalue + "} " + moperator + " " + krvalue + ":1:0] " + operatortext;
                         }
@@ -1219,7 +1227,7 @@ namespace EltaDor.UI.Forms.Market
             if (this.lstCondition.Items.Count > 0)
             {
                 string Lastvalue = this.lstCondition.Items[lstCondition.Items.Count - 1].ToString();
-                if (!string.IsNullOrEmpty(Lastvalue))
+                if (!Lastvalue.Trim().EndsWith("AND") && !Lastvalue.Trim().EndsWith("OR") && !Lastvalue.Trim().EndsWith("."))
                 {
                     btnAnd.Enabled = true;
                     btnOr.Enabled = true;
@@ -1367,7 +1375,7 @@ namespace EltaDor.UI.Forms.Market
                             // are swapped below.
                             tempChkboxvalue = str.Replace(" ", "");
                             tempChkboxvalue = tempChkboxvalue.Replace("@", "||");
-                            tempChkboxvalue = tempChkboxvalue.Replace("&", "&&");
+                            tempChkboxvalue = tempChkboxvalue.Replace("&&", "&").Replace("&", "&&");
                             conditioncheck += tempChkboxvalue;
                         }
 
@@ -1454,7 +1462,7 @@ namespace EltaDor.UI.Forms.Market
                                
                                 object responseData;
                                 // AlertMessage stays empty unless the response carries "data" and
-                                // ErrorCode 0, so a failed save shows an empty message.
+                                // ErrorCode 0; an empty message marks the save as failed.
                                 if (jsonData!= null && jsonData.TryGetValue("data", out responseData))
                                 {
                                     int errorCode = Convert.ToInt32(jsonData["ErrorCode"]);
@@ -1466,6 +1474,11 @@ namespace EltaDor.UI.Forms.Market
                         }
                     }
                     catch { }
+                    if (string.IsNullOrEmpty(AlertMessage))
+                    {
+                        CommonUtility.ShowMessage("Alert could not be saved", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return;
+                    }
                     CommonUtility.ShowMessage(AlertMessage, "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     this._arrKeyCondition.Clear();
                     Reset();
@@ -1566,9 +1579,10 @@ namespace EltaDor.UI.Forms.Market
             {
                 if (this.ConditionNameCountEvaluate(this.cboACName.Text.Trim().Length))
                 {
-                    // colDef is rebuilt from the replaced clause, so the old column list is
-                    // dropped first.
+                    // colDef is rebuilt from the replaced clause, and the old column list is
+                    // merged back afterwards so the other clauses keep their columns.
                     this._arrCondition.Clear();
+                    string prevColDef = this.colDef;
                     this.colDef = "";
                     if (lstOperator.SelectedItem.Equals(" BET"))
                     {
@@ -1585,6 +1599,16 @@ namespace EltaDor.UI.Forms.Market
                         this.btnEdit.Visible = true;
                         this.EvaluateAndDisplay();
                         this.flag = 0;
+                        if (!string.IsNullOrEmpty(prevColDef))
+                        {
+                            foreach (string col in prevColDef.Split('#', ','))
+                            {
+                                if (!string.IsNullOrEmpty(col) && !this.colDef.Contains(col))
+                                {
+                                    this.colDef += "#" + col;
+                                }
+                            }
+                        }
                     }
                     else
                     {
@@ -1644,7 +1668,10 @@ namespace EltaDor.UI.Forms.Market
             // Reassigning the index keeps the combo on the chosen alert after SetValue changes its
             // text.
             cboACName.SelectedIndex = cb.SelectedIndex;
-            lstCondition.SelectedIndex = 0;
+            if (lstCondition.Items.Count > 0)
+            {
+                lstCondition.SelectedIndex = 0;
+            }
 
         }
 
@@ -1745,6 +1772,9 @@ namespace EltaDor.UI.Forms.Market
                 string combovaluse = string.Empty;
                 combovaluse = GetUrlData();
 
+                dicLoadValues.Clear();
+                key.Clear();
+                val.Clear();
                 this.cboACName.Items.Clear();
                 this.cboACName.Text = "";
                 if (!string.IsNullOrEmpty(combovaluse) && !combovaluse.Contains("No ClientCode specified"))
@@ -1920,11 +1950,11 @@ namespace EltaDor.UI.Forms.Market
                                         // and the "Message" entry ends the row with '\n'. Field
                                         // positions therefore follow the order of the keys in each
                                         // returned dictionary.
-                                        str.AppendFormat(value.Value + "^");
+                                        str.Append(value.Value + "^");
                                     }
                                     else
                                     {
-                                        str.AppendFormat(value.Value + "\n");
+                                        str.Append(value.Value + "\n");
                                     }
                                 }
                             }
@@ -1980,14 +2010,14 @@ namespace EltaDor.UI.Forms.Market
 					if (cboExchange.Text.Equals("NSE") || cboExchange.Text.Equals("BSE"))
 					{
 						// No dialog is shown when the first match already equals the typed scrip.
-						if (dataTable.Rows[0]["ShortName"].ToString().Equals(txtScrip.Text))
+						if (dataTable != null && dataTable.Rows.Count > 0 && dataTable.Rows[0]["ShortName"].ToString().Equals(txtScrip.Text))
 						{
                             return;
 						}
 					}
 					else
 					{
-						if (dataTable.Rows[0]["ContractName"].ToString().Equals(txtScrip.Text))
+						if (dataTable != null && dataTable.Rows.Count > 0 && dataTable.Rows[0]["ContractName"].ToString().Equals(txtScrip.Text))
 						{
                             return;
 						}
