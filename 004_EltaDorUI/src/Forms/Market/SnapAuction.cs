@@ -302,9 +302,11 @@ namespace EltaDor.UI.Forms.Market
                     //// Non F&O Security
                     txtSymbol.Text = shortName;
                     ext = LookUpService.GetLookUpValue("NSE", Umc, shortName, null, false);
-                    // ext is dereferenced here without a null check, unlike the other lookups in
-                    // this class.
-                    txtSeries.Text = ext.GetFieldValue("SERIES").ToString();
+                    // ext is checked for null here, like the other lookups in this class.
+                    if (ext != null)
+                    {
+                        txtSeries.Text = ext.GetFieldValue("SERIES").ToString();
+                    }
                 }
             }
         }
@@ -433,7 +435,7 @@ namespace EltaDor.UI.Forms.Market
             // 
             this.txtBuyQuantity.BackColor = System.Drawing.SystemColors.Control;
             this.txtBuyQuantity.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
-            this.txtBuyQuantity.ForeColor = System.Drawing.SystemColors.Window;
+            this.txtBuyQuantity.ForeColor = System.Drawing.SystemColors.WindowText;
             this.txtBuyQuantity.Location = new System.Drawing.Point(166, 12);
             this.txtBuyQuantity.Name = "txtBuyQuantity";
             this.txtBuyQuantity.ReadOnly = true;
