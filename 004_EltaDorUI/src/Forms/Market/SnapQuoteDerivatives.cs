@@ -458,14 +458,12 @@ namespace EltaDor.UI.Forms.Market
                     cboExchange.Text = "FOBSE";
                     return;
                 }
-                if (exchangeList.Contains(preferredExchange))
+                if (cboExchange.Items.Contains(preferredExchange))
                 {
-                    int index = exchangeList.IndexOf(preferredExchange);
+                    int index = cboExchange.Items.IndexOf(preferredExchange);
                     // The combo never holds the exchanges filtered out above and is sorted, so the
-                    // index of the preferred exchange in the raw list minus one only matches when
-                    // exactly one filtered entry comes before it in that list; an index of 0 gives
-                    // -1 and clears the selection.
-                    cboExchange.SelectedIndex = index - 1;
+                    // preferred exchange is located in the combo itself.
+                    cboExchange.SelectedIndex = index;
                     return;
                 }
                 cboExchange.SelectedIndex = 0;
@@ -883,9 +881,10 @@ namespace EltaDor.UI.Forms.Market
             string exchange = lookUpObject.GetFieldValue("EXCHANGE").ToString();
             // Set before any control is changed below so the focused-control handlers
             // (txtSymbol_TextChanged, cboExpDate_SelectedIndexChanged) ignore the programmatic
-            // updates; it is reset only at the end of this method, so an exception part way
-            // through leaves it set.
+            // updates; it is reset when this method ends, also when an exception is thrown.
             _isBinding = true;
+            try
+            {
             int index;
             List<string> data;
             int limit = 0;
@@ -897,7 +896,7 @@ namespace EltaDor.UI.Forms.Market
             }
             else if (exchange.Equals("NSEL"))
             {
-                data = FetchMultipleValues(exchange, null, instrumentGroup, symbol, null);
+                data = FetchMultipleValues(exchange, "ExpiryDate", instrumentGroup, symbol, null);
                 limit = -1;
             }
             else
@@ -1083,8 +1082,11 @@ namespace EltaDor.UI.Forms.Market
             if (_snapQuoteView != null)
                 _snapQuoteView.AddScrip(exchange, token1, token, symbol, companyName);
             txtMarketType.Text = lookUpObject.GetFieldValue("MARKETTYPE").ToString();
-
-           _isBinding = false;
+            }
+            finally
+            {
+                _isBinding = false;
+            }
         }
 
         /// <summary>
@@ -1273,13 +1275,13 @@ namespace EltaDor.UI.Forms.Market
                             (instrumentGroup != null && (instrumentGroup.Equals("F") || instrumentGroup.Equals("O")))
                         )
                     {
-                        RebindDataStructure(lookUpObject);
                         cboExchange.Text = sourceName;
                         txtInstrumentName.Text = instrumentName;
                         txtSymbol.Text = shortName;
                         // Clearing after the text is set empties both boxes again until BindData
                         // fills them.
                         ClearFields(string.Empty, false);
+                        RebindDataStructure(lookUpObject);
                         DisplayControls(symbol);
                         BindData(lookUpObject, string.Empty);
                         return;
@@ -1342,6 +1344,7 @@ namespace EltaDor.UI.Forms.Market
             if (wspTable.ContainsKey("SourceName"))
             {
                 _data.exchange = wspTable["SourceName"].ToString();
+                cboExchange.Text = _data.exchange;
             }
             if (wspTable.ContainsKey("InstrumentName"))
             {
