@@ -773,6 +773,7 @@ namespace EltaDor.UI.Forms.Market
                         {
                             this.txtInstrumentName.Enabled = false;
                             this.txtInstrumentName.BackColor = txtSellPrice.BackColor;
+                            this.txtSecuritySeries.Enabled = true;
                             this.txtSecuritySeries.BackColor = System.Drawing.Color.White;
 
                             if (instrumentGroup != null && instrumentGroup.Trim().Length > 0)
@@ -932,8 +933,10 @@ namespace EltaDor.UI.Forms.Market
                 }
             }
         }
-            catch
+            catch (Exception exception)
             {
+                this._isFetching = false;
+                Logging.ErrorLogger.HandleError("SetScripViewDetails", exception, _strMessageString + "12");
             }
         }        
         /// <summary>
