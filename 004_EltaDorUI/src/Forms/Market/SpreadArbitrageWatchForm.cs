@@ -344,14 +344,14 @@ namespace EltaDor.UI.Forms.Market
                         {
                             // This branch only applies when the chosen portfolio has the same name
                             // as the loaded strategy. It reads the portfolio and strategy names
-                            // back out of the window title by splitting on '-'. That needs at
-                            // least three parts, otherwise the [2] index throws and the outer
-                            // catch aborts the load.
+                            // back out of the window title by splitting on '-'. When the title
+                            // has fewer than three parts, the loaded strategy name is used
+                            // instead.
                             if (_frmPortFolio.SelectedSecurities.TableName.Equals(_strategyName))
                             {
                                 string[] portfolioArray = this.Text.Split('-');
                                 string portfolioStr = portfolioArray[1].Trim();
-                                string strategyStr = portfolioArray[2].Trim();
+                                string strategyStr = portfolioArray.Length > 2 ? portfolioArray[2].Trim() : _strategyName;
                                 DialogResult confirmResult = CommonUtility.ShowMessage("Strategy " + strategyStr + " is Currently Loaded " + "\nDo You Wish To Apply The Existing Strategy" + "" + "\nTo This Portfolio ", "EltaDor", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                                 this.Cursor = Cursors.WaitCursor;
                                 // No clears the data and drops the strategy. Yes clears the data
@@ -384,21 +384,26 @@ namespace EltaDor.UI.Forms.Market
                             DataTable _dtScrips = _frmPortFolio.SelectedSecurities;
                             if (_dtScrips != null && _dtScrips.Rows.Count > 0)
                             {
-                                _SpreadArbitrageView.ClearData();
                                 string[][] _scrips = LoadScrips(_dtScrips);
+                                if (_scrips == null)
+                                    throw new InvalidOperationException("The portfolio scrips could not be resolved.");
+                                _SpreadArbitrageView.ClearData();
                                 _SpreadArbitrageView.AddScrips(_scrips);
                                 this.Text = "Arbitrage Tracker - (  portfolio Name : " + _dtScrips.TableName + " )";
                             }
                             _frmPortFolio.Dispose();
                         }
-                        // The wait cursor is only reset on this path. If an exception is caught
-                        // above, the cursor stays as WaitCursor.
+                        // The wait cursor is reset here, and also in the catch below when an
+                        // exception is caught above.
                         this.Cursor = Cursors.Default;
                     }
                 }
             }
             catch
-            { }
+            {
+                this.Cursor = Cursors.Default;
+                CommonUtility.ShowMessage("The portfolio could not be loaded.", "EltaDor", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void LoadSections()
@@ -490,7 +495,9 @@ namespace EltaDor.UI.Forms.Market
                 }
             }
             catch 
-            { }
+            {
+                CommonUtility.ShowMessage("The portfolio could not be loaded.", "EltaDor", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void LoadSaveStrategyPortfilio()
@@ -867,6 +874,7 @@ namespace EltaDor.UI.Forms.Market
             }
             catch 
             {
+                return null;
             }
             return scrips;
         }
