@@ -505,12 +505,12 @@ namespace EltaDor.UI.Forms.Market
                     // The key joins chart type and scrip code, e.g. "I" and "ABC" give "I-ABC".
                     // One window per key is allowed; the key is removed again in
                     // StockChartXForm_FormClosed.
-                    AddedChartScrip = chartType + "-" + quotePacket.ScripCode;
+                    AddedChartScrip = chartType + "-" + (quotePacket != null ? quotePacket.ScripCode : scripDetails.ScripCode);
                     if (!ConfigurationService.AddedChartScripList.Contains(AddedChartScrip))
                     {
                         IsLoded = true;
                         ConfigurationService.AddedChartScripList.Add(AddedChartScrip);
-                        _exchangeChart = quotePacket.SourceName;
+                        _exchangeChart = quotePacket != null ? quotePacket.SourceName : scripDetails.Exchange;
                         if (_isAdvanceChart)
                         {
                             InitializeComponent();
@@ -719,6 +719,7 @@ namespace EltaDor.UI.Forms.Market
 
                         scripDetail = filterForm.ScripDetails;
                         // To save Added Scrip into AddedChartScrip List
+                        AddedChartScrip = chartType + "-" + scripDetail.ScripCode;
                         
                         ConfigurationService.AddedChartScripList.Add(AddedChartScrip);
 
@@ -2863,14 +2864,14 @@ namespace EltaDor.UI.Forms.Market
             if (e.Data.GetDataPresent(typeof(EltaDor.DataFeed.QuotePacket)))
             {
                 e.Effect = DragDropEffects.Move;
-                _quotePacket = (EltaDor.DataFeed.QuotePacket)e.Data.GetData(typeof(EltaDor.DataFeed.QuotePacket));
-                if (_quotePacket != null)
+                QuotePacket droppedQuote = (EltaDor.DataFeed.QuotePacket)e.Data.GetData(typeof(EltaDor.DataFeed.QuotePacket));
+                if (droppedQuote != null)
                 {
                     this._stockChartView.isCompareMultiple = true;
                     delComapareChart del = new delComapareChart(AddScrip);
                     // BeginInvoke runs the compare after the drag event returns; all values are
                     // passed in upper case.
-                    this.BeginInvoke(del, new object[] { this._quotePacket.SourceName.ToUpper(), this._quotePacket.ScripCode.ToUpper(), this._quotePacket.Umc.ToUpper(), this._quotePacket.ShortName.ToUpper(), this._quotePacket.LongName.ToUpper() });
+                    this.BeginInvoke(del, new object[] { droppedQuote.SourceName.ToUpper(), droppedQuote.ScripCode.ToUpper(), droppedQuote.Umc.ToUpper(), droppedQuote.ShortName.ToUpper(), droppedQuote.LongName.ToUpper() });
                 }
             }
         }
