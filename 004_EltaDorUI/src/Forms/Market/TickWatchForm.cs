@@ -540,7 +540,7 @@ namespace EltaDor.UI.Forms.Market
         /// <summary>
         /// Saving the tickWatch data to text file
         /// </summary>
-        private void SaveToTextFile()
+        private bool SaveToTextFile()
         {
             try
             {
@@ -554,7 +554,7 @@ namespace EltaDor.UI.Forms.Market
                     int count = tickWatchData.Length - 1;//Since first position is used to store selected columns (Hiddern columns)
                     // Column order and count come from SelectedColumns, and each data row is read
                     // only up to that count. A row shorter than the selected column count throws,
-                    // and the empty catch below then discards the whole export.
+                    // and the catch below then reports the error instead of exporting.
                     for (int columnCount = 0; columnCount < _tickWatchView.SelectedColumns.Count; columnCount++)
                     {
                         textContent.AppendFormat("{0}|",
@@ -600,22 +600,25 @@ namespace EltaDor.UI.Forms.Market
                     saveFile.Dispose();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                CommonUtility.ShowMessage("The data could not be stored: " + ex.Message, "EltaDor", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                return false;
             }
+            return true;
         }
         /// <summary>
         /// Clears the message in the grid
         /// </summary>
         private void ClearGrid()
         {
-            // The user is offered a save before clearing, and the rows are cleared whatever the
-            // answer or the save outcome.
+            // The user is offered a save before clearing, and the rows are cleared unless the
+            // save failed.
             DialogResult result = CommonUtility.ShowMessage("Do you want to store the data", "EltaDor", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 
-            if (result == DialogResult.Yes)
+            if (result == DialogResult.Yes && !this.SaveToTextFile())
             {
-                this.SaveToTextFile();
+                return;
             }
             _tickWatchView.ClearData();
         }
