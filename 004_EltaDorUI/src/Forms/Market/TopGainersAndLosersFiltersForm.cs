@@ -335,12 +335,12 @@ namespace EltaDor.UI.Forms.Market
         /// </summary>
         private void TopGainersAndLosers_Filters_Load(object sender, EventArgs e)
         {
-            this.Text = "Top Gainers and Losers [ Filter ] - " + cboExchange.Text;
             formCustomize(_gainerslosersFilterView.Name, true);
             // Items must be loaded before SetDefault, because setting SelectedIndex to 0 on an
             // empty combo throws.
             LoadCombo();
             SetDefault();
+            this.Text = "Top Gainers and Losers [ Filter ] - " + cboExchange.Text;
             // Runs after SetDefault so that the NSE-only controls match the default exchange
             // before the first bind.
             EnableDisable(cboExchange.Text);
@@ -586,14 +586,13 @@ namespace EltaDor.UI.Forms.Market
         private void EnableDisable(string Exchange)
         {
             // Every exchange change resets the instrument to its first item and clears the group.
-            // The group and instrument type are then enabled only for NSE.
-            txtGroup.Enabled = false;
+            // The group is then enabled only for BSE and the instrument type only for NSE.
+            txtGroup.Enabled = Exchange.Equals("BSE");
             cboInstrument.SelectedIndex = 0;
             cboInstrument.Enabled = false;
             txtGroup.Clear();
             if (Exchange.Equals(ExchangeType.NSE.ToString()))
             {
-                txtGroup.Enabled = true;
                 cboInstrument.Enabled = true;
             }
         }
@@ -670,9 +669,9 @@ namespace EltaDor.UI.Forms.Market
                 if (this._idxTable == null)
                 {
                     this._idxTable = idxDAL.GetIndexInformation("All");
+                    tempIdxToken = new ArrayList();
                     if (this._idxTable != null && this._idxTable.Rows.Count > 0)
                     {
-                        tempIdxToken = new ArrayList();
                         foreach (DataRow item in this._idxTable.Rows)
                         {
                             tempIdxToken.Add(item["Token"].ToString());
@@ -684,6 +683,7 @@ namespace EltaDor.UI.Forms.Market
             }
 
             aaRetData = new string[dtWatch.Count][];
+            double[] changes = new double[dtWatch.Count];
             double gpvalue;
             foreach (QuotePacket quote in dtWatch)
             {
@@ -741,18 +741,18 @@ namespace EltaDor.UI.Forms.Market
                             arrData[4] = quote.LongName;
 
                             aaRetData[count] = arrData;
+                            changes[count] = gpvalue;
                             count++;
-                            // The loop stops once the requested count is reached. aaRetData is
-                            // sized to every registered quote, so slots past count stay null. For
-                            // example, 10 requested from 500 quotes leaves 490 null entries passed
-                            // to AddScrips.
-                            if (Convert.ToInt16(txtSecurityCnt.Text) == count)
-                            {
-                                break;
-                            }
+                            // Every match is collected with its %Change; when more than the
+                            // requested count match, only the largest movers are kept below.
                         }
                     }
                 }
+            }
+            int secCnt = Convert.ToInt16(txtSecurityCnt.Text);
+            if (count > secCnt)
+            {
+                aaRetData = Enumerable.Range(0, count).OrderBy(i => rdbGainers.Checked ? -changes[i] : changes[i]).Take(secCnt).Select(i => aaRetData[i]).ToArray();
             }
             _gainerslosersFilterView.AddScrips(aaRetData);
             if (rdbGainers.Checked)
