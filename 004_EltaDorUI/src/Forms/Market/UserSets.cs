@@ -97,7 +97,7 @@ namespace EltaDor.UI.Forms.Market
 
                     // Expects a JSON object whose "data" member is itself a JSON string holding
                     // the table. A response without "data" throws KeyNotFoundException, which the
-                    // empty catch absorbs, so the list keeps its old contents.
+                    // catch absorbs, so the list keeps its old contents.
                     Dictionary<string, string> results = ser.Deserialize<Dictionary<string, string>>(res);
                     string status = string.Empty;
                     if (results != null)
@@ -116,6 +116,14 @@ namespace EltaDor.UI.Forms.Market
             }
             catch
             {
+                IsPageload = true;
+                try
+                {
+                    ApplyTheam(this.Name, System.Windows.Forms.Application.OpenForms);
+                }
+                catch
+                {
+                }
             }
         }
 
@@ -191,7 +199,7 @@ namespace EltaDor.UI.Forms.Market
             try
             {
                 int val = lbTicker.SelectedIndex;
-                if (Convert.ToInt32(lbTicker.Items.Count - 2) != val)
+                if (Convert.ToInt32(lbTicker.Items.Count - 1) != val)
                 {
                     lbTicker.SelectedIndex = val = val + 1;
                 }
@@ -217,7 +225,7 @@ namespace EltaDor.UI.Forms.Market
                 else
                 {
 
-                    lbTicker.SelectedIndex = Convert.ToInt32(lbTicker.Items.Count - 2);
+                    lbTicker.SelectedIndex = Convert.ToInt32(lbTicker.Items.Count - 1);
                 }
             }
             catch
@@ -303,7 +311,7 @@ namespace EltaDor.UI.Forms.Market
                 #region New Market watch
                 Dictionary<string, string> reqParams = new Dictionary<string, string>();
                 reqParams.Add("Exchange", SelectedE);
-                reqParams.Add("Category", cboIndices.Text);
+                reqParams.Add("Category", SelectedInd);
                 // The heat map always loads the set named by the dealer's client code, not a set
                 // chosen in the list box, and asks for at most 20 rows.
                 reqParams.Add("UsersetName",EltaDorApplication.DealerInfo.ClientCode);
