@@ -46,6 +46,7 @@ namespace EltaDor.UI.Forms.Orders
         /// item until TextHelperMethod clears it.
         /// </summary>
         IAsyncResult iAsyncResult;
+        private readonly object _exportLock = new object();
         /// <summary>
         /// Set by LoadWorkspaceDetails before Show, so InitializeView skips the default
         /// customization that the workspace values replace.
@@ -166,7 +167,7 @@ namespace EltaDor.UI.Forms.Orders
         {
             try
             {
-                if (_brokerageView != null && this.Text.Equals("BrokerageView"))
+                if (_brokerageView != null)
                 {
                     _brokerageView.CloseView();
                 }
@@ -695,7 +696,10 @@ namespace EltaDor.UI.Forms.Orders
                     delStatusBar = new DelSaveToTextFormat(TextHelperMethod);
                     // TextHelperMethod runs on a thread-pool thread and this method returns at
                     // once. Failures inside it do not reach the catch below.
-                    iAsyncResult = delStatusBar.BeginInvoke(SaveText.FileName, null, null);
+                    lock (_exportLock)
+                    {
+                        iAsyncResult = delStatusBar.BeginInvoke(SaveText.FileName, null, null);
+                    }
                 }
 
                 SaveText.Dispose();
@@ -711,6 +715,8 @@ namespace EltaDor.UI.Forms.Orders
         /// <param name="fileName"></param>
         private void TextHelperMethod(string fileName)
         {
+            try
+            {
             // The builder is shared across exports, so its previous content is dropped first.
             dataText.Length = 0;
             string[][] data = this._brokerageView.GetData();
@@ -749,8 +755,19 @@ namespace EltaDor.UI.Forms.Orders
                     sw.Write(dataText);
                 }
             }
-            // Clearing this re-enables the export item the next time the context menu opens.
-            iAsyncResult = null;
+            }
+            catch (Exception ex)
+            {
+                ErrorLogger.HandleError("TextHelperMethod", ex, strMessageString);
+            }
+            finally
+            {
+                // Clearing this re-enables the export item the next time the context menu opens.
+                lock (_exportLock)
+                {
+                    iAsyncResult = null;
+                }
+            }
         }
 
         #region IRefreshForm Members
