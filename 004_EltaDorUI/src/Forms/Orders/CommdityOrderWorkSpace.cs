@@ -67,6 +67,7 @@ namespace EltaDor.UI.Forms.Orders
         private MarketPicture objMarketPicture = new MarketPicture("Dashboard", true);
         private MessageLog objMessageLog = new MessageLog("1=2", true);
         private object _lockMarginReq = new object();
+        private object _lockTimerInterval = new object();
         private string _marginReqUrlData = string.Empty;
         private string _prevClientCode = string.Empty;
         private string _prevsymbol = string.Empty;
@@ -92,18 +93,17 @@ namespace EltaDor.UI.Forms.Orders
             // the only place that indexes it.
             TradingObject[] tradingObjects = (TradingObject[])data;
             // When confirming an order with a dated validity, the picker is seeded from the
-            // order's expiry time. Any parse failure is swallowed, so the picker keeps its default
-            // and the order id stays empty.
+            // order's expiry time. Any parse failure is swallowed, so the picker keeps its default;
+            // the order id is read first, so it is kept.
             if (action.ToString().Equals("CONFIRM"))
             {
                 try
                 {
+                    this._orderid = Convert.ToString(((TradingObject[])data)[0].GetValue(TradingObject.FieldsConstants.OrderId).ToString());
                     if (tradingObjects[0].GetValue(TradingObject.FieldsConstants.OrderValidity).ToString().Equals("GTD") || tradingObjects[0].GetValue(TradingObject.FieldsConstants.OrderValidity).ToString().Equals("VTD"))
                     {
                         this.dtpComOrderDateOrDay.Value = Convert.ToDateTime(tradingObjects[0].GetValue(TradingObject.FieldsConstants.OrderExp_Time).ToString());
                     }
-
-                    this._orderid = Convert.ToString(((TradingObject[])data)[0].GetValue(TradingObject.FieldsConstants.OrderId).ToString());
                 }
                 catch
                 {
@@ -139,11 +139,13 @@ namespace EltaDor.UI.Forms.Orders
             // combo box.
             if (exchangeData.Equals("MCXSX"))
             {
-                this.txtComOrderPrice.KeyPress += EltaDor.UI.Utility.CommonUtility.DerPriceTextBox_KeyPress;
+                kp = EltaDor.UI.Utility.CommonUtility.DerPriceTextBox_KeyPress;
+                this.txtComOrderPrice.KeyPress += kp;
             }
             else
             {
-                this.txtComOrderPrice.KeyPress += EltaDor.UI.Utility.CommonUtility.CommPriceTextBox_KeyPress;
+                kp = EltaDor.UI.Utility.CommonUtility.CommPriceTextBox_KeyPress;
+                this.txtComOrderPrice.KeyPress += kp;
             }
 
             //// Dis.Wt.
@@ -161,7 +163,7 @@ namespace EltaDor.UI.Forms.Orders
             this.txtComOrderDisLot.KeyPress += new KeyPressEventHandler(EltaDor.UI.Utility.CommonUtility.numericTextBox_KeyPress);
 
             // The disclosed-lot box shares the total-lot arrow handler, so Up and Down also step
-            // it and recompute the total weight.
+            // it. Only the total-lot box recomputes the total weight.
             this.txtComOrderDisLot.KeyDown += new KeyEventHandler(this.txtComOrderTotalLot_KeyDown);
             this.txtMpLoPrice.KeyPress += EltaDor.UI.Utility.CommonUtility.EQAndDerPriceTextBox_KeyPress;
             this.txtMpLoPrice.KeyDown += this._orderEntryView.PriceTextBox_KeyDown;
@@ -630,7 +632,7 @@ namespace EltaDor.UI.Forms.Orders
                 this.AboveAll = false;
                 this.labelOnToolStripMenuItem.Checked = false;
                 this.Close();
-                if (this._buyOrSell.ToString().Equals("BUY"))
+                if (this._buyOrSell == BuyOrSellType.Buy)
                 {
                     EltaDorApplication.MainFormController.OrderFormInvoke("mnuPlaceCommBuyOrders");
                 }
@@ -640,11 +642,11 @@ namespace EltaDor.UI.Forms.Orders
                 }
             }
 
-            // The "DDMMMYYYY" custom format set here uses upper-case letters, unlike the
-            // "ddMMMyyyy" set in OrderEntryView_OnEnableOrDisableControls.
+            // The "ddMMMyyyy" custom format set here matches the one set in
+            // OrderEntryView_OnEnableOrDisableControls.
             if (this.cboComOrderValidity.Text.Equals("GTD") && this.IsLabelOn)
             {
-                this.dtpComOrderDateOrDay.CustomFormat = "DDMMMYYYY";
+                this.dtpComOrderDateOrDay.CustomFormat = "ddMMMyyyy";
                 this.lblComOrderDateOrDay.Text = "DDMMMYYYY";
             }
 
@@ -687,7 +689,7 @@ namespace EltaDor.UI.Forms.Orders
                 // the timer is set to fetch quotes again almost at once.
                 if (this._orderEntryView.IsRefreshfromOrderForm && e.ColumnDefinationID.Equals(-1))
                 {
-                    this.tmr.Interval = 1;
+                    lock (this._lockTimerInterval) { this.tmr.Interval = 1; }
                     this._orderEntryView.IsRefreshfromOrderForm = false;
                     if (this._orderEntryView.BuyOrSell.Equals(BuyOrSellType.Sell))
                     {
@@ -1228,7 +1230,7 @@ namespace EltaDor.UI.Forms.Orders
 
         /// <summary>
         /// Up adds one lot and Down removes one, never going below 0. The total weight is
-        /// recomputed after each step.
+        /// recomputed after each step in the total-lot box.
         /// </summary>
         private void txtComOrderTotalLot_KeyDown(object sender, KeyEventArgs e)
         {
@@ -1267,7 +1269,10 @@ namespace EltaDor.UI.Forms.Orders
                         e.Handled = true;
                     }
 
-                    this.SetTotalQtyOnLotChange(Convert.ToInt32(num));
+                    if (sender == this.txtComOrderTotalLot)
+                    {
+                        this.SetTotalQtyOnLotChange(Convert.ToInt32(num));
+                    }
                 }
             }
         }
@@ -1501,7 +1506,7 @@ namespace EltaDor.UI.Forms.Orders
         {
             this._orderEntryView.AddScrip(sourceName, scripCode, Umc, shortName, longName);
             // Interval 1 makes the next tick a full quote fetch for the new scrip.
-            this.tmr.Interval = 1;
+            lock (this._lockTimerInterval) { this.tmr.Interval = 1; }
         }
 
         /// <summary>
@@ -1752,7 +1757,7 @@ namespace EltaDor.UI.Forms.Orders
                 }
             }
 
-            this.tmr.Interval = 1;
+            lock (this._lockTimerInterval) { this.tmr.Interval = 1; }
         }
 
         private void cboComOrderValidity_SelectionChangeCommitted(object sender, EventArgs e)
@@ -1856,9 +1861,9 @@ namespace EltaDor.UI.Forms.Orders
                        this.LoadAutoCompleteForClient();
                    }
 
-                   // Symbol suggestions are loaded only for a new order in add mode. This indexes
-                   // _data, so null data throws here and the catch skips the timer start below.
-                   if (((TradingObject[])this._data)[0].GetValue(TradingObject.FieldsConstants.OrderStatus).ToString().Equals("New Order") && this._action.Equals(EltaDor.Utility.Enums.Action.AddOrder))
+                   // Symbol suggestions are loaded only for a new order in add mode. Null data
+                   // skips this step.
+                   if (this._data != null && ((TradingObject[])this._data)[0].GetValue(TradingObject.FieldsConstants.OrderStatus).ToString().Equals("New Order") && this._action.Equals(EltaDor.Utility.Enums.Action.AddOrder))
                    {
                        this._orderEntryView.SetAutoCompleteForSymbol(TradingObject.FieldsConstants.Symbol, this.cboComOrderExchange.Text.Trim(), this.txtComOrderInstrumentName.Text.Trim());
                    }
@@ -1866,7 +1871,7 @@ namespace EltaDor.UI.Forms.Orders
 
                if (!ConfigurationService._logintime && !this.tmr.Enabled)
                {
-                   this.tmr.Interval = 1;
+                   lock (this._lockTimerInterval) { this.tmr.Interval = 1; }
                    this.tmr.Start();
                }
            }
@@ -1886,19 +1891,22 @@ namespace EltaDor.UI.Forms.Orders
             {
                 bool isInit = false;
 
+                lock (this._lockTimerInterval)
+                {
                 if (this.tmr.Interval.Equals(1))
                 {
                     isInit = true;
                 }
 
                 this.tmr.Interval = 500000;
+                }
                 string reqColumns;
 
                 if (!string.IsNullOrEmpty(this._orderEntryView.GetValue(TradingObject.FieldsConstants.ScripCode).ToString()))
                 {
                     // A sell shows the bid and a buy shows the offer, because that is the side
                     // that would fill it.
-                    if (this._buyOrSell.ToString().Equals("SELL"))
+                    if (this._buyOrSell == BuyOrSellType.Sell)
                     {
                         reqColumns = "BidPrice,ltp";
                     }
@@ -1983,8 +1991,8 @@ namespace EltaDor.UI.Forms.Orders
                         {
                             if (string.IsNullOrEmpty(this.txtComOrderPrice.Text) || this.txtComOrderPrice.Text.Equals("0.00") || this.txtComOrderPrice.Text.Equals("0") || this.txtComOrderPrice.Text.Equals("0.0000"))
                             {
-                                this.txtComOrderPrice.Text = this._buyOrSell.ToString().Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString();
-                                this._orderEntryView.SetkeyValuetradingObject(TradingObject.FieldsConstants.OrderPrice, string.Format("{0:F2}", this._buyOrSell.ToString().Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString()));
+                                this.txtComOrderPrice.Text = this._buyOrSell == BuyOrSellType.Sell ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString();
+                                this._orderEntryView.SetkeyValuetradingObject(TradingObject.FieldsConstants.OrderPrice, string.Format("{0:F2}", Convert.ToDouble(this._buyOrSell == BuyOrSellType.Sell ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString())));
                             }
                         }
                     }
@@ -2454,7 +2462,8 @@ namespace EltaDor.UI.Forms.Orders
                                     // length changes.
                                     if (Convert.ToDouble(strTemp) < 0)
                                     {
-                                        this.toolStripOrderStatusLabel.Text = this.toolStripOrderStatusLabel.Text.Replace("Tentative Bal.: ", "Insufficient Fund: ");
+                                        this.toolStripOrderStatusLabel.Select(nStart - 16, 16);
+                                        this.toolStripOrderStatusLabel.SelectedText = "Insufficient Fund: ";
                                         nStart = this.toolStripOrderStatusLabel.Text.IndexOf("Insufficient Fund: ") + 19;
                                     }
 
@@ -2487,7 +2496,7 @@ namespace EltaDor.UI.Forms.Orders
 
                                     if (this.toolStripOrderStatusLabel.Text.Contains("Order GST"))
                                     {
-                                        nStart = this.toolStripOrderStatusLabel.Text.IndexOf("Order GST : ") + 11;
+                                        nStart = this.toolStripOrderStatusLabel.Text.IndexOf("Order GST: ") + 11;
                                         strTemp = this.toolStripOrderStatusLabel.Text.Substring(nStart, this.toolStripOrderStatusLabel.Text.Length - nStart);
                                         this.toolStripOrderStatusLabel.Select(nStart, strTemp.Length);
 
@@ -2758,7 +2767,7 @@ namespace EltaDor.UI.Forms.Orders
         {
             try
             {
-                this.tmr.Interval = 1;
+                lock (this._lockTimerInterval) { this.tmr.Interval = 1; }
             }
             catch
             {
@@ -2769,7 +2778,7 @@ namespace EltaDor.UI.Forms.Orders
         {
             try
             {
-                this.tmr.Interval = 1;
+                lock (this._lockTimerInterval) { this.tmr.Interval = 1; }
             }
             catch
             {
