@@ -57,6 +57,7 @@ namespace EltaDor.UI.Forms.Orders
 
         public string Action = string.Empty;
         private object _lockMarginReq = new Object();
+        private object _lockTimerInterval = new Object();
         private string _marginReqUrlData = string.Empty;
         #endregion Member Intilization
 
@@ -94,13 +95,13 @@ namespace EltaDor.UI.Forms.Orders
             {
                 try
                 {
+                    _orderid = Convert.ToString(((TradingObject[])data)[0].GetValue(629).ToString());
                     // For a GTD or VTD order (validity column 183), the picker starts at the
                     // stored good-till date from column 324.
                     if (tradingObject[0].GetValue(183).ToString().Equals("GTD") || tradingObject[0].GetValue(183).ToString().Equals("VTD"))
                     {
                         dtpComOrderDateOrDay.Value = Convert.ToDateTime(((TradingObject[])data)[0].GetValue(324).ToString());
                     }
-                    _orderid = Convert.ToString(((TradingObject[])data)[0].GetValue(629).ToString());
                 }
                 catch { }
             }
@@ -133,10 +134,10 @@ namespace EltaDor.UI.Forms.Orders
             txtComOrderPrice.KeyDown += new KeyEventHandler(_orderEntryView.PriceTextBox_KeyDown);
               if (exchange.Equals(ExchangeList.MCXSX.ToString()))
               {
-                  txtComOrderPrice.KeyPress += new KeyPressEventHandler(CommonUtility.DerPriceTextBox_KeyPress);
+                  txtComOrderPrice.KeyPress += kp = new KeyPressEventHandler(CommonUtility.DerPriceTextBox_KeyPress);
               }
               else
-                  txtComOrderPrice.KeyPress += new KeyPressEventHandler(CommonUtility.CommPriceTextBox_KeyPress);
+                  txtComOrderPrice.KeyPress += kp = new KeyPressEventHandler(CommonUtility.CommPriceTextBox_KeyPress);
 
             txtComOrderDisWt.KeyPress += new KeyPressEventHandler(CommonUtility.numericTextBox_KeyPress);
 
@@ -472,11 +473,11 @@ namespace EltaDor.UI.Forms.Orders
                 }
             }
 
-            // The GTD label uses the display text "DDMMMYYYY" as the picker format here, while
-            // other paths use "ddMMMyyyy".
+            // The GTD label shows the display text "DDMMMYYYY", while the picker uses the format
+            // "ddMMMyyyy".
             if (cboComOrderValidity.Text.Equals("GTD") && IsLabelOn)
             {
-                dtpComOrderDateOrDay.CustomFormat = "DDMMMYYYY";
+                dtpComOrderDateOrDay.CustomFormat = "ddMMMyyyy";
                 lblComOrderDateOrDay.Text = "DDMMMYYYY";
             }
             if (cboComOrderValidity.Text.Equals("GTT") && IsLabelOn)
@@ -515,7 +516,7 @@ namespace EltaDor.UI.Forms.Orders
                 // If it is a refresh from the order form for the first time.
                 if (_orderEntryView.IsRefreshfromOrderForm && e.ColumnDefinationID.Equals(-1))
                 {
-                    tmr.Interval = 1;// for ltp refresh
+                    lock (_lockTimerInterval) { tmr.Interval = 1; }// for ltp refresh
                     _orderEntryView.IsRefreshfromOrderForm = false;
                     if (_orderEntryView.BuyOrSell.Equals(BuyOrSellType.SELL))
                     {
@@ -1547,7 +1548,7 @@ namespace EltaDor.UI.Forms.Orders
         public void AddScrip(string sourceName, string scripCode, string Umc, string shortName, string longName)
         {
             _orderEntryView.AddScrip(sourceName, scripCode, Umc, shortName, longName);
-            tmr.Interval = 1;
+            lock (_lockTimerInterval) { tmr.Interval = 1; }
         }
 
         /// <summary>
@@ -1809,7 +1810,7 @@ namespace EltaDor.UI.Forms.Orders
                 _orderEntryView.SetValue(324, this.cboComOrderExpiryDate.Text.ToString());
                
             }
-            tmr.Interval = 1;
+            lock (_lockTimerInterval) { tmr.Interval = 1; }
         }
 
         private void cboComOrderValidity_SelectionChangeCommitted(object sender, EventArgs e)
@@ -1936,7 +1937,7 @@ namespace EltaDor.UI.Forms.Orders
                             this.LoadAutoCompleteForClient();
                         }
                         // Symbol auto-complete is set up only for a new order with no action.
-                        if (((TradingObject[])_data)[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.None))
+                        if (_data != null && ((TradingObject[])_data)[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.None))
                         {
                             this._orderEntryView.SetAutoCompleteForSymbol
                                 (
@@ -1951,7 +1952,7 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     if (!tmr.Enabled)
                     {
-                        tmr.Interval = 1;
+                        lock (_lockTimerInterval) { tmr.Interval = 1; }
                         tmr.Start();
                     }
                 }
@@ -1974,6 +1975,8 @@ namespace EltaDor.UI.Forms.Orders
                 // Several handlers set the interval to 1 to force an almost immediate refresh with
                 // the full column set. The 60 used after a symbol change does not count here, so
                 // that fetch gets only price and LTP.
+                lock (_lockTimerInterval)
+                {
                 if (tmr.Interval.Equals(1))
                 {
                     IsOnFormLoad = true;
@@ -1982,6 +1985,7 @@ namespace EltaDor.UI.Forms.Orders
                 // minutes). A new interval of 1 set elsewhere takes over again until the next
                 // tick.
                 tmr.Interval = 500000;
+                }
                 if (!string.IsNullOrEmpty(_orderEntryView.GetValue(2002).ToString()))
                 {
                     string strFields = string.Empty;
@@ -2074,7 +2078,7 @@ namespace EltaDor.UI.Forms.Orders
                             txtComOrderPrice.Text = _buyOrSell.ToString().Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString();
                             // The view receives the price formatted to two decimals, while the
                             // text box shows the raw feed value.
-                            _orderEntryView.SetkeyValuetradingObject(170, string.Format("{0:F2}", _buyOrSell.ToString().Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString()));
+                            _orderEntryView.SetkeyValuetradingObject(170, string.Format("{0:F2}", Convert.ToDouble(_buyOrSell.ToString().Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString())));
                         }
                     }
                 }
@@ -2568,7 +2572,7 @@ namespace EltaDor.UI.Forms.Orders
                         // (balance, order margin, tentative balance) and closes them with " ]".
                         // Anything after the third comma is dropped.
                         string[] strvalue = urldata.Split(',');
-                        toolStripOrderStatusLabel.Text = strvalue[0] + "," +(strvalue.Length >1 ? strvalue[1]:"")+ ","+ (strvalue.Length >2 ? strvalue[2]:"") + " ]";
+                        toolStripOrderStatusLabel.Text = strvalue[0] + "," +(strvalue.Length >1 ? strvalue[1]:"")+ ","+ (strvalue.Length >2 ? strvalue[2].TrimEnd().TrimEnd(']').TrimEnd():"") + " ]";
                         
                         if (urldata.Contains(", Order Margin :"))
                         {
@@ -2611,7 +2615,8 @@ namespace EltaDor.UI.Forms.Orders
                                 if (Convert.ToDouble(MarginStr1) < 0)
                                 {
                                     //changing the text.
-                                    this.toolStripOrderStatusLabel.Text = this.toolStripOrderStatusLabel.Text.Replace(", Tentative Balance : ", ", Insufficient Fund : ");
+                                    this.toolStripOrderStatusLabel.Select(ColorCodeIndex - 22, 22);
+                                    this.toolStripOrderStatusLabel.SelectedText = ", Insufficient Fund : ";
                                     ColorCodeIndex = this.toolStripOrderStatusLabel.Text.IndexOf(", Insufficient Fund : ") + 22;
                                 }
                                 this.toolStripOrderStatusLabel.Select(ColorCodeIndex, MarginStr1.Length);
@@ -2788,7 +2793,7 @@ namespace EltaDor.UI.Forms.Orders
         {
             try
             {
-                tmr.Interval = 1;
+                lock (_lockTimerInterval) { tmr.Interval = 1; }
             }
             catch { }
             
@@ -2798,7 +2803,7 @@ namespace EltaDor.UI.Forms.Orders
         {
             try
             {
-                tmr.Interval = 1;
+                lock (_lockTimerInterval) { tmr.Interval = 1; }
             }
             catch
             {
