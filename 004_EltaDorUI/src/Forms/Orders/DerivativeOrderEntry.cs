@@ -44,6 +44,7 @@ namespace EltaDor.UI.Forms.Orders
         private bool IsDisQtytab = false;
         private System.Timers.Timer tmr;
         private object _lockMarginReq = new object();
+        private object _lockTimerInterval = new object();
         private string _marginReqUrlData = string.Empty;
         #endregion
 
@@ -522,9 +523,8 @@ namespace EltaDor.UI.Forms.Orders
                             orderDetail.Add("Quantity", txtDerOrderTotalQty.Text.Trim());
                             orderDetail.Add("Price", txtDerOrderPrice.Text.Trim());
                             orderDetail.Add("TriggerPrice", string.IsNullOrEmpty(txtDerOrderTrigPrice.Text) ? "0" : txtDerOrderTrigPrice.Text);
-                            // ProductType is always sent as "FUTURE" here. MarginAnalysis sends
-                            // the value of key 620 instead.
-                            orderDetail.Add("ProductType", "FUTURE");
+                            // ProductType is the value of key 620, as MarginAnalysis sends it.
+                            orderDetail.Add("ProductType", TradingAccount);
                             orderDetail.Add("OrderId", string.IsNullOrEmpty(_orderid) ? "0" : _orderid);
                             orderDetail.Add("AddModifyFlag", Convert.ToString(AddModifyFlag));
                             orderDetail.Add("DeliveryFlag", ProductType);
@@ -929,7 +929,7 @@ namespace EltaDor.UI.Forms.Orders
             {
                 AboveAll = false; labelOnToolStripMenuItem.Checked = false;
                 this.Close();
-                if (_buyOrSell.ToString().Equals("BUY"))
+                if (_buyOrSell == BuyOrSellType.Buy)
                     EltaDorApplication.MainFormController.OrderFormInvoke("mnuPlaceDervBuyOrders");
                 else
                     EltaDorApplication.MainFormController.OrderFormInvoke("mnuPlaceDervSellOrders");
@@ -1055,9 +1055,8 @@ namespace EltaDor.UI.Forms.Orders
             txtDerOrderTrigPrice.KeyPress += null;
             lblPriceFactor.Visible = false;
             lblMinQty.Visible = false;
-            // This reads _data without a null check. The designer constructor's null data would
-            // throw here.
-            if (((TradingObject[])_data)[0].GetValue(183).ToString().Equals(ValidityType.VTD.ToString()))
+            // The designer constructor's null data skips this step.
+            if (_data != null && ((TradingObject[])_data)[0].GetValue(183).ToString().Equals(ValidityType.VTD.ToString()))
             {
                 dtpOrderDateOrDay.Enabled = true;
 
@@ -1309,7 +1308,7 @@ namespace EltaDor.UI.Forms.Orders
                         // Only the first three comma-separated parts are kept. Any further
                         // segment, or a comma inside a number such as "1,000", would shift the
                         // parts and break the parse below.
-                        toolStripOrderStatusLabel.Text = sdat[0] + "," + (sdat.Length > 1 ? sdat[1] : "") + "," + (sdat.Length > 2 ? sdat[2] : "") + " ]";
+                        toolStripOrderStatusLabel.Text = sdat[0] + "," + (sdat.Length > 1 ? sdat[1] : "") + "," + (sdat.Length > 2 ? sdat[2].TrimEnd().TrimEnd(']').TrimEnd() : "") + " ]";
                         if (urldata.Contains(", Order Margin :") && !this.toolStripOrderStatusLabel.Text.Equals(string.Empty))
                         {
 
@@ -1351,7 +1350,8 @@ namespace EltaDor.UI.Forms.Orders
                             // keeps the same offset from the new label.
                             if (Convert.ToDouble(numval) < 0)
                             {
-                                toolStripOrderStatusLabel.Text = toolStripOrderStatusLabel.Text.Replace(", Tentative Balance : ", ", Insufficient Fund : ");
+                                toolStripOrderStatusLabel.Select(spoint - 22, 22);
+                                toolStripOrderStatusLabel.SelectedText = ", Insufficient Fund : ";
                                 spoint = toolStripOrderStatusLabel.Text.IndexOf(", Insufficient Fund : ") + 22;
                             }
                             toolStripOrderStatusLabel.Select(spoint, numval.Length);
@@ -1816,7 +1816,7 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     if (e.ColumnDefinationID.Equals(-1))
                     {
-                        tmr.Interval = 1;
+                        lock (_lockTimerInterval) { tmr.Interval = 1; }
                         _orderEntryView.IsRefreshfromOrderForm = false;
 
                         if (_orderEntryView.BuyOrSell.Equals(BuyOrSellType.Sell))
@@ -2067,7 +2067,7 @@ namespace EltaDor.UI.Forms.Orders
         public void AddScrip(string sourceName, string scripCode, string umc, string shortName, string longName)
         {
             _orderEntryView.AddScrip(sourceName, scripCode, umc, shortName, longName);
-            tmr.Interval = 1;
+            lock (_lockTimerInterval) { tmr.Interval = 1; }
         }
 
         #region Interface Methods
@@ -2337,7 +2337,7 @@ namespace EltaDor.UI.Forms.Orders
 
                     if (_orderEntryView != null)
                     {
-                        if (((TradingObject[])_data)[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(Enums.Action.ADD))
+                        if (_data != null && ((TradingObject[])_data)[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(Enums.Action.ADD))
                         {
                             _orderEntryView.SetAutoCompleteForSymbol(167, cboDerOrderExchange.Text.Trim(), txtDerOrderInstrumentName.Text.Trim());
                         }
@@ -2351,7 +2351,7 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     if (!tmr.Enabled)
                     {
-                        tmr.Interval = 1;
+                        lock (_lockTimerInterval) { tmr.Interval = 1; }
                         tmr.Start();
                     }
                 }
@@ -2374,6 +2374,8 @@ namespace EltaDor.UI.Forms.Orders
                     // Handlers such as symbol, expiry, strike and option changes set Interval to 1
                     // to ask for a full quote. Reading that value here is the only record that the
                     // request happened.
+                    lock (_lockTimerInterval)
+                    {
                     if (tmr.Interval.Equals(1))
                     {
                        _fstCalled = true;
@@ -2382,6 +2384,7 @@ namespace EltaDor.UI.Forms.Orders
                     // lose the first-call flag, and the circuit limits and day high/low would
                     // never be asked for.
                     tmr.Interval = 500000;
+                    }
 
                     #region Web Sevice Call
 
@@ -2390,7 +2393,7 @@ namespace EltaDor.UI.Forms.Orders
                             string columns = string.Empty;
                             // A sell order is suggested the bid price and a buy order the offer
                             // price. SetUrlDetail reads the same key when it fills the price box.
-                            if (_buyOrSell.ToString().Equals("SELL"))
+                            if (_buyOrSell == BuyOrSellType.Sell)
                             {
                                 columns = "BidPrice,ltp";
                             }
@@ -2489,18 +2492,17 @@ namespace EltaDor.UI.Forms.Orders
                         // written as "0", "0.00" or "0.0000" is replaced.
                         if (string.IsNullOrEmpty(txtDerOrderPrice.Text) || txtDerOrderPrice.Text.Equals("0.00") || txtDerOrderPrice.Text.Equals("0") || txtDerOrderPrice.Text.Equals("0.0000"))
                         {
-                            txtDerOrderPrice.Text = _buyOrSell.ToString().Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString();
+                            txtDerOrderPrice.Text = _buyOrSell == BuyOrSellType.Sell ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString();
 
                             // Currency exchanges are stored with four decimals and the others with
-                            // two. The values are strings, so {0:F4} or {0:F2} leaves the text
-                            // unchanged, for example "101.25" stays "101.25".
+                            // two, for example "101.25" becomes "101.2500" or "101.25".
                             if (tickDetails["exchange"].ToString() == "CDNSE" || tickDetails["exchange"].ToString() == "MCXSX" || tickDetails["exchange"].ToString() == "CDBSE")
                             {
-                                _orderEntryView.SetkeyValuetradingObject(170, string.Format("{0:F4}", _buyOrSell.ToString().Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString()));
+                                _orderEntryView.SetkeyValuetradingObject(170, string.Format("{0:F4}", Convert.ToDouble(_buyOrSell == BuyOrSellType.Sell ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString())));
                             }
                             else
                             {
-                                _orderEntryView.SetkeyValuetradingObject(170, string.Format("{0:F2}", _buyOrSell.ToString().Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString()));
+                                _orderEntryView.SetkeyValuetradingObject(170, string.Format("{0:F2}", Convert.ToDouble(_buyOrSell == BuyOrSellType.Sell ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString())));
                             }
                         }
                     }
@@ -2824,7 +2826,7 @@ namespace EltaDor.UI.Forms.Orders
                             cboDerOrderValidity.Focus();
 
                         }
-                        if (PreferencesController.IsSkipTradingAcc_ForMCXSX)
+                        else if (PreferencesController.IsSkipTradingAcc_ForMCXSX)
                         {
                             cboDerOrderCpBroker.Focus();
                         }
@@ -2844,7 +2846,7 @@ namespace EltaDor.UI.Forms.Orders
                             cboDerOrderValidity.Focus();
 
                         }
-                        if (PreferencesController.IsSkipTradingAcc_ForCDBSE)
+                        else if (PreferencesController.IsSkipTradingAcc_ForCDBSE)
                         {
                             cboDerOrderCpBroker.Focus();
                         }
@@ -2968,7 +2970,7 @@ namespace EltaDor.UI.Forms.Orders
             }
             // A new contract needs fresh limits and high/low, so the next tick is asked to fetch
             // the full quote.
-            tmr.Interval = 1;
+            lock (_lockTimerInterval) { tmr.Interval = 1; }
         }
 
         /// <summary>
@@ -3192,7 +3194,7 @@ namespace EltaDor.UI.Forms.Orders
         {
             try
             {
-                tmr.Interval = 1;
+                lock (_lockTimerInterval) { tmr.Interval = 1; }
             }
             catch { }
         }
@@ -3201,7 +3203,7 @@ namespace EltaDor.UI.Forms.Orders
         {
             try
             {
-                tmr.Interval = 1;
+                lock (_lockTimerInterval) { tmr.Interval = 1; }
             }
             catch { }
         }        

@@ -265,7 +265,7 @@ namespace EltaDor.UI.Forms.Orders
                         // Only the first three comma-separated parts are kept (balance, margin and
                         // tentative balance), and the bracket is closed again.
                         string[] ds = urldata.Split(',');
-                        toolStripOrderStatusLabel.Text = ds[0] + "," + (ds.Length > 1 ? ds[1] : "") + "," + (ds.Length > 2 ? ds[2] : "") + " ]";
+                        toolStripOrderStatusLabel.Text = ds[0] + "," + (ds.Length > 1 ? ds[1] : "") + "," + (ds.Length > 2 ? ds[2].TrimEnd().TrimEnd(']').TrimEnd() : "") + " ]";
 
 
 
