@@ -588,7 +588,7 @@ namespace EltaDor.UI.Forms.Orders
                             param.Add("Quantity", txtDerOrderTotalQty.Text.Trim());
                             param.Add("Price", txtDerOrderPrice.Text.Trim());
                             param.Add("TriggerPrice", string.IsNullOrEmpty(txtDerOrderTrigPrice.Text) ? "0" : txtDerOrderTrigPrice.Text);
-                            param.Add("ProductType", "FUTURE");
+                            param.Add("ProductType", strProductType);
                             param.Add("OrderId", (string.IsNullOrEmpty(_orderid)) ? "0" : _orderid);
                             param.Add("AddModifyFlag", Convert.ToString(actionType));
                             param.Add("DeliveryFlag", strDisQty);
@@ -1039,7 +1039,7 @@ namespace EltaDor.UI.Forms.Orders
             txtDerOrderTrigPrice.KeyPress -= null;
             lblPriceFactor.Visible = false;
             lblMinQty.Visible = false;
-            if (((TradingObject[])_data)[0].GetValue(183).ToString().Equals("VTD"))
+            if (_data != null && ((TradingObject[])_data)[0].GetValue(183).ToString().Equals("VTD"))
             {
                 dtpOrderDateOrDay.Enabled = true;
                 if (IsLabelOn) lblOrderDateOrDay.Text = "DDMMMYYYY";
@@ -1085,6 +1085,7 @@ namespace EltaDor.UI.Forms.Orders
         private delegate void delMarginAnalysis(string ClientCode, string TradingAccount, string Exchange, string Qty, string price, string trigprice, bool frmButtonClick);
         private delegate void GetServerUrlDetails(Dictionary<string, string> tickDetails);
         private object _lockMarginReq = new object();
+        private object _lockTimerInterval = new object();
         private string _marginReqUrlData = string.Empty;
 
         /// <summary>
@@ -1304,8 +1305,9 @@ namespace EltaDor.UI.Forms.Orders
                                     // because the new label is longer than the one it replaces.
                                     if (Convert.ToDouble(text) < 0)
                                     {
-                                        toolStripOrderStatusLabel.Text = toolStripOrderStatusLabel.Text.Replace("Tentative Bal.: ", "Insufficient Fund: ");
-                                        index = toolStripOrderStatusLabel.Text.IndexOf("Insufficient Fund: ") + 20;
+                                        toolStripOrderStatusLabel.Select(index - 16, 16);
+                                        toolStripOrderStatusLabel.SelectedText = "Insufficient Fund: ";
+                                        index = toolStripOrderStatusLabel.Text.IndexOf("Insufficient Fund: ") + 19;
                                     }
                                     toolStripOrderStatusLabel.Select(index, text.Length);
                                     if (Convert.ToDouble(text) >= 0) toolStripOrderStatusLabel.SelectionColor = System.Drawing.Color.FromArgb(0, 0, 200);
@@ -1324,7 +1326,7 @@ namespace EltaDor.UI.Forms.Orders
 
                                     if (toolStripOrderStatusLabel.Text.Contains("Order GST"))
                                     {
-                                        index = toolStripOrderStatusLabel.Text.IndexOf("Order GST : ") + 11;
+                                        index = toolStripOrderStatusLabel.Text.IndexOf("Order GST: ") + 11;
                                         text = toolStripOrderStatusLabel.Text.Substring(index, toolStripOrderStatusLabel.Text.Length - index);
                                         toolStripOrderStatusLabel.Select(index, text.Length);
                                         if (Convert.ToDouble(text) > 0) toolStripOrderStatusLabel.SelectionColor = System.Drawing.Color.FromArgb(200, 0, 0);
@@ -1711,7 +1713,7 @@ namespace EltaDor.UI.Forms.Orders
                         // Setting the interval to 1 requests a full quote refresh after a refresh
                         // from the order form. The early return skips the control enabling below
                         // for this event.
-                        tmr.Interval = 1;
+                        lock (_lockTimerInterval) { tmr.Interval = 1; }
                         _orderEntryView.IsRefreshfromOrderForm = false;
 
                         if (((Enums.BuyOrSellType)_orderEntryView.BuyOrSell).Equals(Enums.BuyOrSellType.SELL))
@@ -1969,7 +1971,7 @@ namespace EltaDor.UI.Forms.Orders
         {
             _orderEntryView.AddScrip(sourceName, scripCode, umc, shortName, longName);
             // An interval of 1 makes the next tick a full quote refresh for the newly added scrip.
-            tmr.Interval = 1;
+            lock (_lockTimerInterval) { tmr.Interval = 1; }
         }
 
         public void Customize(EltaDor.Framework.Trading.CustomizeDO customizeDO)
@@ -2205,7 +2207,7 @@ namespace EltaDor.UI.Forms.Orders
                     {
                         LoadAutoCompleteForClient();
                     }
-                    if (_orderEntryView != null && ((TradingObject[])_data)[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.ADDORDER))
+                    if (_orderEntryView != null && _data != null && ((TradingObject[])_data)[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.ADDORDER))
                     {
                         _orderEntryView.SetAutoCompleteForSymbol(167, cboDerOrderExchange.Text.Trim(), txtDerOrderInstrumentName.Text.Trim());
                     }
@@ -2216,7 +2218,7 @@ namespace EltaDor.UI.Forms.Orders
                 // restarted while it is already running.
                 if (!EltaDor.Utility.ConfigurationService._logintime && !tmr.Enabled)
                 {
-                    tmr.Interval = 1;
+                    lock (_lockTimerInterval) { tmr.Interval = 1; }
                     tmr.Start();
                 }
             }
@@ -2234,12 +2236,15 @@ namespace EltaDor.UI.Forms.Orders
             try
             {
                 bool isLoadFromPopup = false;
+                lock (_lockTimerInterval)
+                {
                 if (tmr.Interval.Equals(1))
                 {
                     isLoadFromPopup = true;
                 }
                 //Live data for get LTP
                 tmr.Interval = 500000;
+                }
                 string keyvalue = string.Empty;
                 if (!string.IsNullOrEmpty(_orderEntryView.GetValue(2002).ToString()))
                 {
@@ -2328,11 +2333,11 @@ namespace EltaDor.UI.Forms.Orders
                                 // for FONSE and as 74.1234 for CDNSE.
                                 if ((!(tickDetails["exchange"] == "CDNSE")) && (!(tickDetails["exchange"] == "MCXSX")) && (!(tickDetails["exchange"] == "CDBSE")))
                                 {
-                                    _orderEntryView.SetkeyValuetradingObject(170, string.Format("{0:F2}", (((string)_buyOrSell.ToString()).Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString())));
+                                    _orderEntryView.SetkeyValuetradingObject(170, string.Format("{0:F2}", Convert.ToDouble(((string)_buyOrSell.ToString()).Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString())));
                                 }
                                 else
                                 {
-                                    _orderEntryView.SetkeyValuetradingObject(170, string.Format("{0:F4}", (((string)_buyOrSell.ToString()).Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString())));
+                                    _orderEntryView.SetkeyValuetradingObject(170, string.Format("{0:F4}", Convert.ToDouble(((string)_buyOrSell.ToString()).Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString())));
                                 }
                             }
                         }
@@ -2611,7 +2616,7 @@ namespace EltaDor.UI.Forms.Orders
                         {
                             if (EltaDor.Framework.Controllers.PreferencesController.IsSkipTabRequired_MCXSX && IsPricetab)
                                 { cboDerOrderValidity.Focus(); }
-                            if (EltaDor.Framework.Controllers.PreferencesController.IsSkipTradingAcc_ForMCXSX)
+                            else if (EltaDor.Framework.Controllers.PreferencesController.IsSkipTradingAcc_ForMCXSX)
                             {
                                 cboDerOrderCpBroker.Focus();
                             }
@@ -2627,7 +2632,7 @@ namespace EltaDor.UI.Forms.Orders
                             {
                                 cboDerOrderValidity.Focus();
                             }
-                            if (EltaDor.Framework.Controllers.PreferencesController.IsSkipTradingAcc_ForCDBSE)
+                            else if (EltaDor.Framework.Controllers.PreferencesController.IsSkipTradingAcc_ForCDBSE)
                             {
                                 cboDerOrderCpBroker.Focus();
                             }
@@ -2739,7 +2744,7 @@ namespace EltaDor.UI.Forms.Orders
                 }
             }
             // An interval of 1 requests a full quote refresh for the newly chosen expiry.
-            tmr.Interval = 1;
+            lock (_lockTimerInterval) { tmr.Interval = 1; }
         }
 
         /// <summary>
@@ -2914,7 +2919,7 @@ namespace EltaDor.UI.Forms.Orders
             try
             {
                 // An interval of 1 requests a full quote refresh for the new strike.
-                tmr.Interval = 1;
+                lock (_lockTimerInterval) { tmr.Interval = 1; }
             }
             catch
             { }
@@ -2925,7 +2930,7 @@ namespace EltaDor.UI.Forms.Orders
             try
             {
                 // An interval of 1 requests a full quote refresh for the new option type.
-                tmr.Interval = 1;
+                lock (_lockTimerInterval) { tmr.Interval = 1; }
             }
             catch { }
         }
