@@ -434,15 +434,15 @@ namespace EltaDor.UI.Forms.Orders
             // Handled stops the grid from painting over the custom background.
             if (grdOrders.SelectedRows.Count > 0 && grdOrders.SelectedRows[0].Index == e.RowIndex)
             {
-                SolidBrush cellBackground = new SolidBrush(Color.Black);
-                e.Graphics.FillRectangle(cellBackground, e.CellBounds);
+                using (SolidBrush cellBackground = new SolidBrush(Color.Black))
+                    e.Graphics.FillRectangle(cellBackground, e.CellBounds);
                 e.PaintContent(e.ClipBounds);
                 e.Handled = true;
             }
             else if (grdOrders.Rows[e.RowIndex].Cells["Action"].Value.ToString().Equals("Taken"))
             {
-                SolidBrush cellBackground = new SolidBrush(Color.Blue);
-                e.Graphics.FillRectangle(cellBackground, e.CellBounds);
+                using (SolidBrush cellBackground = new SolidBrush(Color.Blue))
+                    e.Graphics.FillRectangle(cellBackground, e.CellBounds);
                 e.PaintContent(e.ClipBounds);
                 // White text keeps the taken rows readable on blue. It is set on the row style, so
                 // it stays on that row after it is painted once.
@@ -451,8 +451,8 @@ namespace EltaDor.UI.Forms.Orders
             }
             else
             {
-                SolidBrush cellBackground = new SolidBrush(Color.White);
-                e.Graphics.FillRectangle(cellBackground, e.CellBounds);
+                using (SolidBrush cellBackground = new SolidBrush(Color.White))
+                    e.Graphics.FillRectangle(cellBackground, e.CellBounds);
                 e.PaintContent(e.ClipBounds);
                 e.Handled = true;
             }
