@@ -395,7 +395,7 @@ namespace EltaDor.UI.Forms.Orders
         {
             if (EltaDorApplication.DealerInfo.ClientType.Equals("F"))
             {
-                if (_orderEntryView.GetValue((int)ColumnNames.ModState).Equals("CONFIRMINSTRUCTION"))
+                if (_orderEntryView.GetValue((int)ColumnNames.ModState).Equals("CONFIRMINSTRUCTION") || _orderEntryView.GetValue((int)ColumnNames.ModState).Equals("CONFIRM"))
                 {
                     bool flag = false;
                     foreach (DictionaryEntry entry in CheckBoxValues)
@@ -450,17 +450,18 @@ namespace EltaDor.UI.Forms.Orders
                         }
                         if (_orderEntryView.GetValue((int)ColumnNames.ModState).Equals("CONFIRM"))
                         {
-                            if (entry.Key.Equals(cboValidity))
+                            if (entry.Key.Equals(cboValidity) || entry.Key.Equals(cboDerOrderValidity))
                             {
+                                string validity = ((Control)entry.Key).Text;
                                 if (entry.Value.Equals("DAY"))
                                 {
-                                    if (cboValidity.Text.Equals("GTC"))
+                                    if (validity.Equals("GTC"))
                                     {
                                         CommonUtility.ShowMessage("Cannot modify DAY Order to GTC.");
                                         flag = true;
                                         break;
                                     }
-                                    else if (cboValidity.Text.Equals("GTD"))
+                                    else if (validity.Equals("GTD"))
                                     {
                                         CommonUtility.ShowMessage("Cannot modify DAY Order to GTD.");
                                         flag = true;
@@ -469,13 +470,13 @@ namespace EltaDor.UI.Forms.Orders
                                 }
                                 else if (entry.Value.Equals("IOC"))
                                 {
-                                    if (cboValidity.Text.Equals("GTC"))
+                                    if (validity.Equals("GTC"))
                                     {
                                         CommonUtility.ShowMessage("Cannot modify IOC Order to GTC.");
                                         flag = true;
                                         break;
                                     }
-                                    if (cboValidity.Text.Equals("GTD"))
+                                    if (validity.Equals("GTD"))
                                     {
                                         CommonUtility.ShowMessage("Cannot modify IOC Order to GTD.");
                                         flag = true;
@@ -522,16 +523,17 @@ namespace EltaDor.UI.Forms.Orders
             {
                 foreach (DictionaryEntry entry in CheckBoxValues)
                 {
-                    if (entry.Key.Equals(cboValidity))
+                    if (entry.Key.Equals(cboValidity) || entry.Key.Equals(cboDerOrderValidity))
                     {
+                        string validity = ((Control)entry.Key).Text;
                         if (entry.Value.Equals("DAY"))
                         {
-                            if (cboValidity.Text.Equals("GTC"))
+                            if (validity.Equals("GTC"))
                             {
                                 CommonUtility.ShowMessage("Cannot modify DAY Order to GTC.");
                                 return;
                             }
-                            else if (cboValidity.Text.Equals("GTD"))
+                            else if (validity.Equals("GTD"))
                             {
                                 CommonUtility.ShowMessage("Cannot modify DAY Order to GTD.");
                                 return;
@@ -539,12 +541,12 @@ namespace EltaDor.UI.Forms.Orders
                         }
                         else if (entry.Value.Equals("IOC"))
                         {
-                            if (cboValidity.Text.Equals("GTC"))
+                            if (validity.Equals("GTC"))
                             {
                                 CommonUtility.ShowMessage("Cannot modify IOC Order to GTC.");
                                 return;
                             }
-                            else if (cboValidity.Text.Equals("GTD"))
+                            else if (validity.Equals("GTD"))
                             {
                                 CommonUtility.ShowMessage("Cannot modify IOC Order to GTD.");
                                 return;
