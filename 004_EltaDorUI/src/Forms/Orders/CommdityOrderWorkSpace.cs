@@ -991,7 +991,7 @@ namespace EltaDor.UI.Forms.Orders
                     // throws and the title is left as set above.
                     if (this._orderEntryType.Equals(OrderEntryType.CommoditySpreadOrderEntry.ToString()) && this.txtComOrderInstrumentName.Text.Equals("SPREAD"))
                     {
-                        this.Text = this.Text + this.txtComOrderSymbol.Text.Trim();
+                        if (!this.Text.Contains(this.txtComOrderSymbol.Text.Trim())) this.Text = this.Text + this.txtComOrderSymbol.Text.Trim();
                         string[] symbolarray = this.txtComOrderSymbol.Text.Trim().Split('~', ':', '-');
                         if (this._orderEntryView.BuyOrSell.Equals(BuyOrSellType.Sell))
                         {

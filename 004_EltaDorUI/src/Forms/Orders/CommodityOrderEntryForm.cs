@@ -772,7 +772,7 @@ namespace EltaDor.UI.Forms.Orders
 
                     if (_orderEntryType.Equals(OrderEntryType.MCXSpreadOrderEntry.ToString()) && this.txtComOrderInstrumentName.Text.Equals("SPREAD"))
                     {
-                        this.Text = this.Text + this.txtComOrderSymbol.Text.Trim();
+                        if (!this.Text.Contains(this.txtComOrderSymbol.Text.Trim())) this.Text = this.Text + this.txtComOrderSymbol.Text.Trim();
                         // The spread symbol splits on '~', ':' and '-' and needs at least four
                         // parts: part 0 is the name, parts 2 and 3 are the near and far months.
                         // The buy/sell sides shown are reversed for a sell order.

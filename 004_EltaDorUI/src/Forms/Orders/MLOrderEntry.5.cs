@@ -105,7 +105,7 @@ namespace EltaDor.UI.Forms.Orders
                         // The symbol is appended first. When it has no '~', the title is left as
                         // the old text plus the symbol, because the rebuild below only runs for
                         // the '~' form.
-                        this.Text = this.Text + txtDerOrderSymbol.Text.Trim();
+                        if (!this.Text.Contains(txtDerOrderSymbol.Text.Trim())) this.Text = this.Text + txtDerOrderSymbol.Text.Trim();
                         if (!string.IsNullOrEmpty(txtDerOrderSymbol.Text.Trim())&&txtDerOrderSymbol.Text.Contains("~"))
                         {
                             // The symbol is split on '~', ':' and '-' together. Position 0 is
@@ -632,9 +632,12 @@ namespace EltaDor.UI.Forms.Orders
                         }
                         catch
                         {
-                            // A bad derivative trigger price is treated as 0.0 with no message and
-                            // no flag, unlike the other price fields.
+                            // A bad derivative trigger price is handled like the other price
+                            // fields.
                             price = 0.0;
+                            _isvalidPrice = false;
+                            CommonUtility.ShowMessage("Please enter valid price");
+                            return true;
                         }
 
                         if (de.Value.Equals(price))
@@ -1103,7 +1106,7 @@ namespace EltaDor.UI.Forms.Orders
                 }
             }
             _frmBrowser = new frmBrowser(url, false);
-            _frmBrowser.Text = "Client Margin Details for Client " + txtClient.Text;
+            _frmBrowser.Text = "Client Margin Details for Client " + (OrderEntryType.Equals(OrderEntryType.Derivative) ? txtDerOrderClient.Text : txtClient.Text);
             // The browser is made a child of the form's parent, so it sits in the same MDI
             // container as this form.
             _frmBrowser.MdiParent = this.ParentForm;
