@@ -33,7 +33,7 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     // KeyPress lets only digits and backspace through, so the text has no sign. A
                     // pasted non-digit, or more digits than Int32 holds, makes this throw, and the
-                    // empty catch below then ends the click with no message.
+                    // catch below then shows the error to the user.
                     _availableQty = Convert.ToInt32(txtGrabQty.Text);
 
                     // Zero is the only value rejected here, because negative input cannot be
@@ -107,7 +107,10 @@ namespace EltaDor.UI.Forms.Orders
                     return;
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                EltaDor.UI.Utility.CommonUtility.ShowMessage(ex.Message, "Combined OrderEntry", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         private void txtGrabQty_KeyPress(object sender, KeyPressEventArgs e)
         {

@@ -266,8 +266,8 @@ namespace EltaDor.UI.Forms.Orders
                     if (EltaDorApplication.ApplicationController.SelectedPacket != null)
                     {
                         // Price is the pipe string from GetUrlDetails. When it is empty, the
-                        // quantity parse below throws and the empty catch leaves only the exchange
-                        // and symbol filled.
+                        // quantity parse below throws and the catch shows the error, leaving only
+                        // the exchange and symbol filled.
                         string Price = GetUrlDetails(_buyOrSell.ToString().Substring(0, 1), EltaDorApplication.ApplicationController.SelectedPacket.ScripCode, EltaDorApplication.ApplicationController.SelectedPacket.SourceName);
                         if (!string.IsNullOrEmpty(Price))
                         {
@@ -567,7 +567,10 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 cboLeg.Text = "2Leg";
             }
-            catch { }
+            catch (Exception ex)
+            {
+                EltaDor.UI.Utility.CommonUtility.ShowMessage(ex.Message, "Combined OrderEntry", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         #endregion
 
