@@ -47,10 +47,8 @@ namespace EltaDor.UI.Forms.Orders
                             string sSeries = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacket.Series);
                             string exch = string.Empty;
                             string token = string.Empty;
-                            // The sell view needs a nonempty dtCMPSell, but the second-leg price
-                            // below reads dtCMPBuy row 0. That table is not checked in this
-                            // branch, so a missing or empty buy table throws into the shared
-                            // catch.
+                            // The sell view needs a nonempty dtCMPSell, and the second-leg price
+                            // below is read from the matched sell row.
                             if (_viewName.Equals("COMBINEDBESTSELL") && ConfigurationService.dtCMPSell != null && ConfigurationService.dtCMPSell.Rows.Count > 0)
                             {
                                 cboExchangeL1.Text = sSourceName;
@@ -64,11 +62,13 @@ namespace EltaDor.UI.Forms.Orders
                                     // The scan is limited to rowIndex rows. It picks the first
                                     // exchange that differs from the source, and the empty-exch
                                     // test stops it after the first match.
+                                    string exchRate = string.Empty;
                                     for (int i = 0; i <= this.rowIndex - 1; i++)
                                     {
                                         if (!string.IsNullOrEmpty(sSourceName) && string.IsNullOrEmpty(exch) && !sSourceName.Trim().Equals(ConfigurationService.dtCMPSell.Rows[i]["SellExchange"].ToString().Trim()))
                                         {
                                             exch = ConfigurationService.dtCMPSell.Rows[i]["SellExchange"].ToString();
+                                            exchRate = ConfigurationService.dtCMPSell.Rows[i]["BestSellRate"].ToString();
                                             break;
                                         }
                                     }
@@ -93,7 +93,7 @@ namespace EltaDor.UI.Forms.Orders
 
                                         cboExchangeL2.Text = exch;
                                         SecurityInformationDataSingleInstance2(exch, sInstrumentType, token, null, null, null, null, null, null, true);
-                                        txtPrice2.Text = ConfigurationService.dtCMPBuy.Rows[0]["BestBuyRate"].ToString();
+                                        txtPrice2.Text = exchRate;
                                     }
                                 }
                             }
@@ -525,10 +525,10 @@ namespace EltaDor.UI.Forms.Orders
                             int selectedBS = cboBuySell1.SelectedIndex;
                             if (selectedBS.Equals(1))
                             {
-                                // With no second leg, Ex2Price is empty and the comparison is
-                                // skipped, so the else branch runs. Ex1Price must parse as a
+                                // With no second leg, Ex2Price is empty and the rest goes to
+                                // leg 1. Ex1Price must parse as a
                                 // double, or the shared catch ends the prefill here.
-                                if (!string.IsNullOrEmpty(Ex2Price) && Convert.ToDouble(Ex1Price) > Convert.ToDouble(Ex2Price))
+                                if (string.IsNullOrEmpty(Ex2Price) || Convert.ToDouble(Ex1Price) > Convert.ToDouble(Ex2Price))
                                 {
                                     txtTotalQty1.Text = (Ex1Qty + (_availableQty - (Ex1Qty + Ex2Qty))).ToString();
                                 }
@@ -540,7 +540,7 @@ namespace EltaDor.UI.Forms.Orders
                             }
                             else
                             {
-                                if (!string.IsNullOrEmpty(Ex2Price) && Convert.ToDouble(Ex1Price) < Convert.ToDouble(Ex2Price))
+                                if (string.IsNullOrEmpty(Ex2Price) || Convert.ToDouble(Ex1Price) < Convert.ToDouble(Ex2Price))
                                 {
                                     txtTotalQty1.Text = (Ex1Qty + (_availableQty - (Ex1Qty + Ex2Qty))).ToString();
                                 }

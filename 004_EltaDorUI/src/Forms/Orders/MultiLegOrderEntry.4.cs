@@ -515,7 +515,7 @@ namespace EltaDor.UI.Forms.Orders
                             int binarySel = cboBuySell1.SelectedIndex;
                             if (binarySel.Equals(1))
                             {
-                                if (!string.IsNullOrEmpty(Ex2Price) && Convert.ToDouble(Ex1Price) > Convert.ToDouble(Ex2Price))
+                                if (string.IsNullOrEmpty(Ex2) || Convert.ToDouble(Ex1Price) > Convert.ToDouble(Ex2Price))
                                 {
                                     txtTotalQty1.Text = (Ex1Qty + (_availableQty - (Ex1Qty + Ex2Qty))).ToString();
                                 }
@@ -526,7 +526,7 @@ namespace EltaDor.UI.Forms.Orders
                             }
                             else
                             {
-                                if (!string.IsNullOrEmpty(Ex2Price) && Convert.ToDouble(Ex1Price) < Convert.ToDouble(Ex2Price))
+                                if (string.IsNullOrEmpty(Ex2) || Convert.ToDouble(Ex1Price) < Convert.ToDouble(Ex2Price))
                                 {
                                     txtTotalQty1.Text = (Ex1Qty + (_availableQty - (Ex1Qty + Ex2Qty))).ToString();
                                 }
