@@ -48,7 +48,7 @@ namespace EltaDor.UI.Forms.Orders
                         btnSubmit.Enabled = false;
                         // Only the first character of the leg selector is read, so "1Leg", "2Leg"
                         // and "3Leg" give 1, 2 and 3. A blank selector makes Substring throw, and
-                        // the empty catch below then swallows the whole submit.
+                        // the catch below then shows the error and enables the button again.
                         int LegType = Convert.ToInt16(cboLeg.Text.Trim().Substring(0, 1));
                         TradingObject trading1 = GetTradingObject(cboBuySell1.Text, cboInstrumentName1.Text, txtCode1.Text, txtSymbol1.Text, txtSeries1.Text, cboExpiryDate1.Text, cboStrikePrice1.Text, cboOptType1.Text, txtTotalQty1.Text, txtPrice1.Text, "1", cboExchangeL1.Text, cboTradingAccountL1.Text, cboValidityL1.Text,txtTrigPrice1.Text);
                         // GetTradingObject returns null after showing a message when a leg fails
@@ -85,11 +85,11 @@ namespace EltaDor.UI.Forms.Orders
                         if (tradingList.Count > 0)
                         {
                             // Orders are placed on a thread-pool thread so the screen does not
-                            // block while the exchange calls run. The list handed over is the
-                            // tradingList field, so a new Submit clears that same list while the
-                            // earlier call may still be reading it.
+                            // block while the exchange calls run. The list handed over is a copy
+                            // of the tradingList field, so a new Submit can clear the field while
+                            // the earlier call is still reading its own list.
                             delegatesubmit delgSubmitOrder = new delegatesubmit(OrderProcess);
-                            delgSubmitOrder.BeginInvoke(tradingList, null, null);
+                            delgSubmitOrder.BeginInvoke(new ArrayList(tradingList), null, null);
                         }
                         // The button is enabled again right after the background call starts, not
                         // when it ends. Quantities are cleared so a second click does not send the
@@ -103,8 +103,10 @@ namespace EltaDor.UI.Forms.Orders
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                btnSubmit.Enabled = true;
+                CommonUtility.ShowMessage(ex.Message, "EltaDor", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
@@ -556,8 +558,8 @@ namespace EltaDor.UI.Forms.Orders
                     DataTable dtClient = mapClient.GetClientDetails(strClient);
                     if (dtClient != null && dtClient.Rows.Count > 0)
                     {
-                        // An unknown client blanks the code and unbinds all three account lists.
-                        // The per-exchange lookups below then run with an empty TAList.
+                        // An unknown client blanks the code. The per-exchange lookups below then
+                        // run with an empty TAList.
                         M_ClientType = dtClient.Rows[0]["ClientType"].ToString();
                         string clientName = dtClient.Rows[0]["ClientName"].ToString();
                          tradingAccounts = dtClient.Rows[0]["TAList"].ToString();
@@ -566,10 +568,12 @@ namespace EltaDor.UI.Forms.Orders
                     else
                     {
                         txtClientCode.Text = "";
-                        cboTradingAccountL1.DataSource = null;
-                        cboTradingAccountL2.DataSource = null;
-                        cboTradingAccountL3.DataSource = null;
                     }
+                    // All three account lists are unbound first, so a leg whose lookup below
+                    // throws is left with no accounts instead of an earlier client's.
+                    cboTradingAccountL1.DataSource = null;
+                    cboTradingAccountL2.DataSource = null;
+                    cboTradingAccountL3.DataSource = null;
                  
                     // The account list comes back as "||"-separated entries of "account,flag". It
                     // is filtered for each leg's exchange, and the delivery-flag map used at
@@ -963,25 +967,25 @@ namespace EltaDor.UI.Forms.Orders
                 using (OrdersBookDAL objCommonFunction = new OrdersBookDAL())
                 {
                     // Each leg's instrument list comes from its own exchange, and each list starts
-                    // on its first item. An empty table makes SelectedIndex = 0 throw, and the
-                    // empty catch then leaves the later legs unbound.
+                    // on its first item. An empty table leaves that list with no selection, and
+                    // the later legs are still bound.
                     DataTable instrumentNameTable = objCommonFunction.GetInstrumentName(cboExchangeL1.Text.Trim());
                     cboInstrumentName1.DataSource = instrumentNameTable.Copy();
 
                     cboInstrumentName1.DisplayMember = "InstrumentName";
                     cboInstrumentName1.ValueMember = "InstrumentName";
-                    cboInstrumentName1.SelectedIndex = 0;
+                    if (cboInstrumentName1.Items.Count > 0) cboInstrumentName1.SelectedIndex = 0;
 
                     cboInstrumentName2.DataSource = objCommonFunction.GetInstrumentName(cboExchangeL2.Text.Trim());
                     cboInstrumentName2.DisplayMember = "InstrumentName";
                     cboInstrumentName2.ValueMember = "InstrumentName";
-                    cboInstrumentName2.SelectedIndex = 0;
+                    if (cboInstrumentName2.Items.Count > 0) cboInstrumentName2.SelectedIndex = 0;
 
                     cboInstrumentName3.DataSource = objCommonFunction.GetInstrumentName(cboExchangeL3.Text.Trim());
 
                     cboInstrumentName3.DisplayMember = "InstrumentName";
                     cboInstrumentName3.ValueMember = "InstrumentName";
-                    cboInstrumentName3.SelectedIndex = 0;
+                    if (cboInstrumentName3.Items.Count > 0) cboInstrumentName3.SelectedIndex = 0;
                 }
             }
             catch
