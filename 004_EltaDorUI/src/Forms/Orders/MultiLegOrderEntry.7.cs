@@ -364,7 +364,8 @@ namespace EltaDor.UI.Forms.Orders
                     string instrumentName1 = "";
                     // The leg is chosen by the last character of the sender's name, so price boxes
                     // must be named ending in 1, 2 or 3. For any other name the tick stays at 1.0.
-                    // The exchange used for formatting is always taken from leg 1.
+                    // The exchange used for formatting is taken from the same leg, and from leg 1
+                    // for any other name.
                     if (((System.Windows.Forms.TextBox)sender).Name.EndsWith("1"))
                     {
                         tickSize1 = T_priceTickSize1;
@@ -374,11 +375,13 @@ namespace EltaDor.UI.Forms.Orders
                     {
                         tickSize1 = T_priceTickSize2;
                         instrumentName1 = cboInstrumentName2.Text;
+                        exch = cboExchangeL2.Text.ToUpper();
                     }
                     else if (((System.Windows.Forms.TextBox)sender).Name.EndsWith("3"))
                     {
                         tickSize1 = T_priceTickSize3;
                         instrumentName1 = cboInstrumentName3.Text;
+                        exch = cboExchangeL3.Text.ToUpper();
                     }
 
                     // A lone "." or an empty box counts as zero. The Currency style also accepts
@@ -641,11 +644,11 @@ namespace EltaDor.UI.Forms.Orders
                             PopulateBasicInfo1(cboExchangeL1.Text, cboInstrumentName1.Text, null, txtSymbol1.Text, cboInstrumentName1.Text.Trim(), txtSeries1.Text.Trim(), cboExpiryDate1.Text.Trim().ToString(), null, null, false);
 
                         }
-                    // For futures, option type and expiry text are blanked after the lookup.
+                    // For futures, option type and strike text are blanked after the lookup.
                     if (cboInstrumentName1.Text.Substring(0, 1).Equals("F"))
                     {
                         cboOptType1.Text = string.Empty;
-                        cboExpiryDate1.Text = string.Empty;
+                        cboStrikePrice1.Text = string.Empty;
                     }
                 }
 
@@ -707,11 +710,11 @@ namespace EltaDor.UI.Forms.Orders
                             // In the broadcast path, field 2 of the research call carries the "~F"
                             // or "~O" instrument marker, and field 7 carries the scrip code used
                             // for the lookup.
-                            if (ConfigurationService.arrResearchCall[2].ToString().Contains("~F"))
+                            if (ConfigurationService.arrResearchCall.Count > 0 && ConfigurationService.arrResearchCall[2].ToString().Contains("~F"))
                             {
                                 instrumentType = "F";
                             }
-                            else if (ConfigurationService.arrResearchCall[2].ToString().Contains("~O"))
+                            else if (ConfigurationService.arrResearchCall.Count > 0 && ConfigurationService.arrResearchCall[2].ToString().Contains("~O"))
                             {
                                 instrumentType = "O";
                             }
@@ -766,35 +769,35 @@ namespace EltaDor.UI.Forms.Orders
 
         private void cboStrikePrice1_Leave(object sender, EventArgs e)
         {
-            if (!cboExpiryDate1.Text.Trim().Equals(_CurrentStrikePrice1))
+            if (!cboStrikePrice1.Text.Trim().Equals(_CurrentStrikePrice1))
             {
                 double val;
                 // The typed value is matched against the combo items in the same text format they
                 // use. Four decimals are used for CDNSE, CDBSE and MCXSX. Example: 72.5 becomes
                 // "72.5000" there and "72.50" elsewhere.
-                if (cboExpiryDate1.Items.Count > 0 && IsNumber(cboExpiryDate1.Text.Trim(), out val))
+                if (cboStrikePrice1.Items.Count > 0 && IsNumber(cboStrikePrice1.Text.Trim(), out val))
                 {
                     int index = 0;
                     if (cboExchangeL1.Text.Equals("CDNSE") || cboExchangeL1.Text.Equals("CDBSE") || cboExchangeL1.Text.Equals("MCXSX"))
                     {
-                        index = cboExpiryDate1.Items.IndexOf(val.ToString("0.0000"));
+                        index = cboStrikePrice1.Items.IndexOf(val.ToString("0.0000"));
                     }
                     else
                     {
-                        index = cboExpiryDate1.Items.IndexOf(val.ToString("0.00"));
+                        index = cboStrikePrice1.Items.IndexOf(val.ToString("0.00"));
                     }
 
                     if (index > -1)
                     {
-                        cboExpiryDate1.SelectedIndex = index;
+                        cboStrikePrice1.SelectedIndex = index;
                     }
                     else
                     {
                         // A value that is not in the list falls back to the first item.
-                        cboExpiryDate1.SelectedIndex = 0;
+                        cboStrikePrice1.SelectedIndex = 0;
                     }
                 }
-                _CurrentStrikePrice1 = cboExpiryDate1.Text.Trim();
+                _CurrentStrikePrice1 = cboStrikePrice1.Text.Trim();
             }
         }
 
