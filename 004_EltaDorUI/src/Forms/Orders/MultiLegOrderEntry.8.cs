@@ -729,7 +729,7 @@ namespace EltaDor.UI.Forms.Orders
                     if (cboInstrumentName2.Text.Substring(0, 1).Equals("F"))
                     {
                         cboOptType2.Text = string.Empty;
-                        cboExpiryDate2.Text = string.Empty;
+                        cboStrikePrice2.Text = string.Empty;
                     }
 
                 }
@@ -909,32 +909,32 @@ namespace EltaDor.UI.Forms.Orders
         /// <param name="e">EventArgs e</param>
         private void cboStrikePrice2_Leave(object sender, EventArgs e)
         {
-            if (!cboExpiryDate2.Text.Trim().Equals(_CurrentStrikePrice2))
+            if (!cboStrikePrice2.Text.Trim().Equals(_CurrentStrikePrice2))
             {
                 double lStrikePrice;
 
-                if (cboExpiryDate2.Items.Count > 0 && IsNumber(cboExpiryDate2.Text.Trim(), out lStrikePrice))
+                if (cboStrikePrice2.Items.Count > 0 && IsNumber(cboStrikePrice2.Text.Trim(), out lStrikePrice))
                 {
                     int index = 0;
                     if (cboExchangeL2.Text.Equals("CDNSE") || cboExchangeL2.Text.Equals("CDBSE") || cboExchangeL2.Text.Equals("MCXSX"))
                     {
-                        index = cboExpiryDate2.Items.IndexOf(lStrikePrice.ToString("0.0000"));
+                        index = cboStrikePrice2.Items.IndexOf(lStrikePrice.ToString("0.0000"));
                     }
                     else
                     {
-                        index = cboExpiryDate2.Items.IndexOf(lStrikePrice.ToString("0.00"));
+                        index = cboStrikePrice2.Items.IndexOf(lStrikePrice.ToString("0.00"));
                     }
                     if (index > -1)
                     {
-                        cboExpiryDate2.SelectedIndex = index;
+                        cboStrikePrice2.SelectedIndex = index;
                     }
                     else
                     {
-                        cboExpiryDate2.SelectedIndex = 0;
+                        cboStrikePrice2.SelectedIndex = 0;
 
                     }
                 }
-                _CurrentStrikePrice2 = cboExpiryDate2.Text.Trim();
+                _CurrentStrikePrice2 = cboStrikePrice2.Text.Trim();
             }
 
 
