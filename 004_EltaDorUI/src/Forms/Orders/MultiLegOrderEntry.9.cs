@@ -335,7 +335,7 @@ namespace EltaDor.UI.Forms.Orders {
                     }
                     if (cboInstrumentName3.Text.Substring(0, 1).Equals("F")) {
                         cboOptType3.Text = string.Empty;
-                        cboExpiryDate3.Text = string.Empty;
+                        cboStrikePrice3.Text = string.Empty;
 
                     }
 
@@ -397,9 +397,9 @@ namespace EltaDor.UI.Forms.Orders {
                                     inst = "O";
                                 }
 
-                                bool securityInformationDataSingleInstance = SecurityInformationDataSingleInstance3(cboExchangeL2.Text, inst, ConfigurationService.arrResearchCall[7].ToString(), null, null, null, null, null, null, true);
+                                bool securityInformationDataSingleInstance = SecurityInformationDataSingleInstance3(cboExchangeL3.Text, inst, ConfigurationService.arrResearchCall[7].ToString(), null, null, null, null, null, null, true);
                                 if (!securityInformationDataSingleInstance) {
-                                    securityInformationDataSingleInstance = SecurityInformationDataSingleInstance3(cboExchangeL2.Text, inst, ConfigurationService.arrResearchCall[7].ToString(), null, null, null, null, null, null, true);
+                                    securityInformationDataSingleInstance = SecurityInformationDataSingleInstance3(cboExchangeL3.Text, inst, ConfigurationService.arrResearchCall[7].ToString(), null, null, null, null, null, null, true);
                                 }
                                 if (!securityInformationDataSingleInstance) {
                                     ClearFields3(enumControlName.Symbol);
@@ -438,22 +438,22 @@ namespace EltaDor.UI.Forms.Orders {
         }
 
         private void cboStrikePrice3_Leave(object sender, EventArgs e) {
-            if (!cboExpiryDate3.Text.Trim().Equals(_CurrentStrikePrice3)) {
+            if (!cboStrikePrice3.Text.Trim().Equals(_CurrentStrikePrice3)) {
                 double lngStrikePrice;
 
-                if (cboExpiryDate3.Items.Count > 0 && IsNumber(cboExpiryDate3.Text.Trim(), out lngStrikePrice)) {
+                if (cboStrikePrice3.Items.Count > 0 && IsNumber(cboStrikePrice3.Text.Trim(), out lngStrikePrice)) {
                     int index = 0;
                     if (cboExchangeL3.Text.Equals("CDNSE") || cboExchangeL3.Text.Equals("CDBSE") || cboExchangeL3.Text.Equals("MCXSX"))
-                        index = cboExpiryDate3.Items.IndexOf(lngStrikePrice.ToString("0.0000"));
+                        index = cboStrikePrice3.Items.IndexOf(lngStrikePrice.ToString("0.0000"));
                     else
-                        index = cboExpiryDate3.Items.IndexOf(lngStrikePrice.ToString("0.00"));
+                        index = cboStrikePrice3.Items.IndexOf(lngStrikePrice.ToString("0.00"));
 
                     if (index > -1)
-                        cboExpiryDate3.SelectedIndex = index;
+                        cboStrikePrice3.SelectedIndex = index;
                     else
-                        cboExpiryDate3.SelectedIndex = 0;
+                        cboStrikePrice3.SelectedIndex = 0;
                 }
-                _CurrentStrikePrice3 = cboExpiryDate3.Text.Trim();
+                _CurrentStrikePrice3 = cboStrikePrice3.Text.Trim();
             }
         }
 
