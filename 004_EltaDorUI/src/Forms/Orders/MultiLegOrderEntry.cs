@@ -664,7 +664,7 @@ namespace EltaDor.UI.Forms.Orders
                     txtTotalQty1.Text = Math.Abs(Convert.ToInt32(dtNetposition.Rows[0]["OpenQty"])).ToString();
                     if (dtNetposition.Rows.Count > 1)
                     {
-                        txtTotalQty2.Text = Math.Abs(Convert.ToInt32(dtNetposition.Rows[0]["OpenQty"])).ToString();
+                        txtTotalQty2.Text = Math.Abs(Convert.ToInt32(dtNetposition.Rows[1]["OpenQty"])).ToString();
                     }
                     else
                     {
@@ -767,9 +767,12 @@ namespace EltaDor.UI.Forms.Orders
 
                         IWebProxy proxy = WebRequest.DefaultWebProxy;
                         proxy.Credentials = CredentialCache.DefaultCredentials;
-                        WebClient wc = new WebClient();
-                        wc.Proxy = proxy;
-                        string strResponse = wc.DownloadString(scriptURI);
+                        string strResponse;
+                        using (WebClient wc = new WebClient())
+                        {
+                            wc.Proxy = proxy;
+                            strResponse = wc.DownloadString(scriptURI);
+                        }
                         Dictionary<String, String> json = js.Deserialize<Dictionary<String, String>>(strResponse);
 
                         string result = string.Empty;
