@@ -655,8 +655,9 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 MarginAnalysis(strScrip, strClientCode, "", strExchange, strQty, strPrice, "", true);
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.HandleError(_strMessageString + ".btnMarginReq_Click", ex, "1");
             }
         }
         /// <summary>
@@ -1027,7 +1028,7 @@ namespace EltaDor.UI.Forms.Orders
                 // cached scrip. Market depth is refreshed either way.
                 if (PreferencesController.IsMarginAnalysis
                     && !string.IsNullOrEmpty(this.txtSymbol.Text)
-                    && !_Scrip.Equals(this.txtSymbol.Text.Trim()))
+                    && !_Scrip.Equals(this.txtSymbol.Text.Trim() + cboInstrument.Text))
                     CallMarginAnalysis();
                 this.DisplayMdepth();
             }
