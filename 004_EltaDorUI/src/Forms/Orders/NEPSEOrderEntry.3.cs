@@ -558,6 +558,9 @@ namespace EltaDor.UI.Forms.Orders
                         {
                             if (chart1.Printing == null) return;
 
+                            // A reply for a scrip other than the one now shown is not drawn.
+                            if (!string.Equals(scrip, T_DfcScipcode)) return;
+
                             if (chart1.Series.Count > 0)
                             {
                                 foreach (System.Windows.Forms.DataVisualization.Charting.Series sr in chart1.Series)
@@ -593,14 +596,19 @@ namespace EltaDor.UI.Forms.Orders
 
                                 string[] dataFields = null;
                                 int rowsCount = 0;
+                                int firstRow = 1;
 
                                 if (data != null)
                                 {
                                     // The column header line is dropped only when the reply starts
-                                    // with exactly this text. Otherwise the header stays as entry
-                                    // 0, which the loop below skips anyway.
+                                    // with exactly this text, and plotting then starts at entry 0.
+                                    // Otherwise the header stays as entry 0, which the loop below
+                                    // skips.
                                     if (data.StartsWith("PriceDate,OpenPrice"))
+                                    {
                                         data = data.Substring(data.IndexOf('\n') + 1);
+                                        firstRow = 0;
+                                    }
 
                                     dataFields = data.ToString().Split('\n');
                                     rowsCount = dataFields.Length;
@@ -614,12 +622,12 @@ namespace EltaDor.UI.Forms.Orders
                                 System.Windows.Forms.DataVisualization.Charting.Series s = chart1.Series[0];
                                  listData.Clear();
 
-                                // Rows run from index 1 to rowsCount - 2, so the first and last
-                                // entries of the split are never plotted. A reply ending in a
-                                // newline gives an empty last entry; for "a\nb\nc\n" the split has
-                                // 4 entries and only "b" and "c" are plotted.
-                                for (int i = 1; i < rowsCount - 1; i++)
+                                // Rows run from firstRow to the last entry of the split. Empty
+                                // entries, such as the one after a trailing newline, are skipped.
+                                for (int i = firstRow; i < rowsCount; i++)
                                 {
+                                    if (string.IsNullOrWhiteSpace(dataFields[i]))
+                                        continue;
 
                                     // A row whose first field cannot be parsed comes back as
                                     // default(DateTime), and it is still plotted at that date.
@@ -804,6 +812,8 @@ namespace EltaDor.UI.Forms.Orders
 
                 if (LstTradingAc != null)
                 {
+                    foreach (Control oldControl in grpProductType.Controls.Cast<Control>().ToList())
+                        oldControl.Dispose();
                     grpProductType.Controls.Clear();
                     // The group is widened to fit 3 or more account buttons. With fewer than 3 it
                     // keeps its current width.
