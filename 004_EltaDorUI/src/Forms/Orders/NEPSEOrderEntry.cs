@@ -410,9 +410,8 @@ namespace EltaDor.UI.Forms.Orders
                     LoadAutoCompleteForClient();
                 }
 
-                // This line reads _data[0] without the null check used above, so with smart search
-                // on _data must be non-null.
-                if (((TradingObject[])_data)[0].GetValue(Order_AppIDs.ApplicationID_OrderType).ToString().Equals("New Order")
+                // This line reads _data[0] only when _data is non-null, as in the check used above.
+                if (_data != null && ((TradingObject[])_data)[0].GetValue(Order_AppIDs.ApplicationID_OrderType).ToString().Equals("New Order")
                     && _action.Equals(EltaDorUtil.Enums.Action.NEW))
                 {
                     _orderEntryView.SetAutoCompleteForSymbol(Order_NTIDs.T_DfcScipcode, "NEPSE", cboInstrument.Text.Trim());
