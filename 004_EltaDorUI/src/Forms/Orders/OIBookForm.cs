@@ -238,6 +238,8 @@ namespace EltaDor.UI.Forms.Orders
                     {
 
                         selectedPacket.BeginEdit();
+                        try
+                        {
 
                         string exchange = selectedPacket["Exchange"].ToString();
                         string oIStatus = selectedPacket["OIStatus"].ToString();
@@ -279,6 +281,11 @@ namespace EltaDor.UI.Forms.Orders
 
                         selectedPacket.EndEdit();
                         selectedPacket.AcceptChanges();
+                        }
+                        finally
+                        {
+                            selectedPacket.EndEdit();
+                        }
                     }
                 
             }
@@ -774,7 +781,7 @@ namespace EltaDor.UI.Forms.Orders
 
         /// <summary>
         /// Opens the bulk slice for the selected row. A held quantity of exactly "0" is refused.
-        /// The side is Buy only when the indicator reads BUY in any case; any other value counts as
+        /// The side is Buy when the indicator reads B or BUY in any case; any other value counts as
         /// Sell.
         /// </summary>
         private void SliceOrder()
@@ -788,7 +795,7 @@ namespace EltaDor.UI.Forms.Orders
                 CommonUtility.ShowMessage("[Held Qty] Not Avialable for Slicing Order.");
                 return;
             }
-            if (_sliceData["BuySellIndicator"].ToString().ToUpper().Equals("BUY"))
+            if (_sliceData["BuySellIndicator"].ToString().ToUpper().Equals("BUY") || _sliceData["BuySellIndicator"].ToString().Trim().ToUpper().Equals("B"))
             {
                 side = BuyOrSellType.Buy;
             }
@@ -1038,7 +1045,7 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     string packId = data["BuySellIndicator"].ToString();
                     BuyOrSellType side;
-                    if (data["BuySellIndicator"].ToString().ToUpper().Equals("BUY"))
+                    if (data["BuySellIndicator"].ToString().ToUpper().Equals("BUY") || data["BuySellIndicator"].ToString().Trim().ToUpper().Equals("B"))
                     {
                         side = BuyOrSellType.Buy;
                     }
@@ -1094,7 +1101,7 @@ namespace EltaDor.UI.Forms.Orders
             {
                 string packId = data["BuySellIndicator"].ToString();
                 BuyOrSellType side;
-                if (data["BuySellIndicator"].ToString().ToUpper().Equals("BUY"))
+                if (data["BuySellIndicator"].ToString().ToUpper().Equals("BUY") || data["BuySellIndicator"].ToString().Trim().ToUpper().Equals("B"))
                 {
                     side = BuyOrSellType.Buy;
                 }
@@ -1535,7 +1542,7 @@ namespace EltaDor.UI.Forms.Orders
 
                 // A single row is selected automatically so that the menu actions have something
                 // to act on.
-                if (grdOrderPool.RowCount == 1)
+                if (!InvokeRequired && grdOrderPool.RowCount == 1)
                 {
                     grdOrderPool.SelectRow(1);
                 }
@@ -1920,7 +1927,7 @@ namespace EltaDor.UI.Forms.Orders
             }
             if (wspTable.ContainsKey("ShowGrid"))
             {
-                if (wspTable["ShowGrid"].ToString().Equals("true"))
+                if (wspTable["ShowGrid"].ToString().Equals("true", StringComparison.OrdinalIgnoreCase))
                 {
                     (((ToolStripMenuItem)ctxtMenuOrderPool.Items["Grid"])).Checked = true;
                 }
