@@ -113,10 +113,10 @@ namespace EltaDor.UI.Forms.Orders
         {
             try
             {
-                // CloseView runs only when the title is exactly "OIHistoryView". InitializeView
-                // sets "OI History View", so this depends on a title restored from a workspace.
+                // CloseView runs when the title is "OIHistoryView" or the "OI History View" set by
+                // InitializeView.
                 if (_OIHistoryView != null)
-                    if (this.Text.Equals("OIHistoryView"))
+                    if (this.Text.Equals("OIHistoryView") || this.Text.Equals("OI History View"))
                         _OIHistoryView.CloseView();
             }
             catch (Exception ex)
@@ -309,7 +309,7 @@ namespace EltaDor.UI.Forms.Orders
                 _OIHistoryView.BackGroundColor = (Color)wspTable["GridBackColor"];
             if (wspTable.ContainsKey("ShowGrid"))
             {
-                if (wspTable["ShowGrid"].ToString().Equals("true"))
+                if (wspTable["ShowGrid"].ToString().Equals("true", StringComparison.OrdinalIgnoreCase))
                     ((ToolStripMenuItem)ctxtMenuOIHistoryView.Items["Grid"]).Checked = true;
                 else
                     ((ToolStripMenuItem)ctxtMenuOIHistoryView.Items["Grid"]).Checked = false;
@@ -442,59 +442,76 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     DelSaveToTextFormat delWriteToTextFormat = new DelSaveToTextFormat(TextHelperMethod);
                     // The file is written on a thread-pool thread via BeginInvoke. iAsyncResult
-                    // stays set until TextHelperMethod clears it at the end.
-                    iAsyncResult = delWriteToTextFormat.BeginInvoke(saveFileDialog.FileName, null, null);
+                    // stays set until TextHelperMethod clears it at the end, or until the
+                    // completion callback clears it after a failure.
+                    iAsyncResult = delWriteToTextFormat.BeginInvoke(saveFileDialog.FileName, new AsyncCallback(TextExportCompleted), delWriteToTextFormat);
                 }
                 // The dialog is disposed whether or not the user confirmed.
                 saveFileDialog.Dispose();
             }
             catch (Exception e)
             {
-                e.Message.ToString();
+                ErrorLogger.HandleError("SaveToTextFile", e, strMessageString);
+            }
+        }
+
+        private void TextExportCompleted(IAsyncResult ar)
+        {
+            try
+            {
+                ((DelSaveToTextFormat)ar.AsyncState).EndInvoke(ar);
+            }
+            catch (Exception ex)
+            {
+                iAsyncResult = null;
+                ErrorLogger.HandleError("TextHelperMethod", ex, strMessageString);
             }
         }
 
         private void TextHelperMethod(string fileName)
         {
-            // The builder is a shared field, so it is cleared before every export.
-            dataText.Length = 0;
-            string[][] data = _OIHistoryView.GetData();
-            if (data != null && data.Length > 0)
+            lock (dataText)
             {
-                // Index 0 of the data is skipped as the header row, so data rows run from 1 to
-                // Length - 1.
-                int count_SelRows = data.Length - 1;
-                // Only the selected columns are written, and the i-th selected column is paired
-                // with data[j][i].
-                int count_SelCols = _OIHistoryView.SelectedColumns.Count;
-                for (int i = 0; i < count_SelCols; i++)
+                // The builder is a shared field, so it is cleared before every export.
+                dataText.Length = 0;
+                string[][] data = _OIHistoryView.GetData();
+                if (data != null && data.Length > 0)
                 {
-                    dataText.AppendFormat("{0}|", ((EltaDor.Framework.ColumnDefinition)_OIHistoryView.SelectedColumns[i]).DisplayText);
-                }
-                // Only the header line loses its trailing separator. With columns A and B, the
-                // header is "A|B" while a data line is "x|y|".
-                if (dataText.Length > 0)
-                    dataText.Remove(dataText.Length - 1, 1);
-                dataText.Append("\r\n");
-                for (int j = 1; j <= count_SelRows; j++)
-                {
+                    // Index 0 of the data is skipped as the header row, so data rows run from 1 to
+                    // Length - 1.
+                    int count_SelRows = data.Length - 1;
+                    // Only the selected columns are written, and the i-th selected column is paired
+                    // with data[j][i].
+                    int count_SelCols = _OIHistoryView.SelectedColumns.Count;
                     for (int i = 0; i < count_SelCols; i++)
                     {
-                        dataText.AppendFormat("{0}|", data[j][i]);
+                        dataText.AppendFormat("{0}|", ((EltaDor.Framework.ColumnDefinition)_OIHistoryView.SelectedColumns[i]).DisplayText);
                     }
+                    // Only the header line loses its trailing separator. With columns A and B, the
+                    // header is "A|B" while a data line is "x|y|".
+                    if (dataText.Length > 0)
+                        dataText.Remove(dataText.Length - 1, 1);
                     dataText.Append("\r\n");
+                    for (int j = 1; j <= count_SelRows; j++)
+                    {
+                        for (int i = 0; i < count_SelCols; i++)
+                        {
+                            dataText.AppendFormat("{0}|", data[j][i]);
+                        }
+                        dataText.Append("\r\n");
+                    }
                 }
-            }
-            // With an empty file name nothing is written, but the text is still built and
-            // iAsyncResult is still cleared.
-            if (!fileName.Equals(""))
-            {
-                using (StreamWriter sr = new StreamWriter(fileName))
+                // With an empty file name nothing is written, but the text is still built and
+                // iAsyncResult is still cleared.
+                if (!fileName.Equals(""))
                 {
-                    sr.Write(dataText);
+                    using (StreamWriter sr = new StreamWriter(fileName))
+                    {
+                        sr.Write(dataText);
+                    }
                 }
+                iAsyncResult = null;
             }
-            iAsyncResult = null;
         }
         #endregion
     }
