@@ -388,12 +388,12 @@ namespace EltaDor.UI.Forms.Orders
                     // count still comes from RowCount.
                     for (int i = 1; i < data.Length; i++)
                     {
-                        // The price column is accumulated by plain addition and never divided. For
-                        // rows priced 10 and 12, the box shows 22.
+                        // The price column is summed here and divided by the row count below. For
+                        // rows priced 10 and 12, the box shows 11.
                         sAvgPrice += Convert.ToDouble(data[i][3]);
                         sQty += Convert.ToDouble(data[i][4]);
                     }
-                    txtSAvgPrice.Text = sAvgPrice.ToString();
+                    txtSAvgPrice.Text = (data.Length > 1 ? sAvgPrice / (data.Length - 1) : sAvgPrice).ToString();
                     txtTotSSell.Text = sQty.ToString();
                     txtTotSOrders.Text = _grabSell.RowCount.ToString();
                 }
@@ -409,7 +409,7 @@ namespace EltaDor.UI.Forms.Orders
                         bQty += Convert.ToDouble(data[i][1]);
                         bAvgPrice += Convert.ToDouble(data[i][2]);
                     }
-                    txtBAvgPrice.Text = bAvgPrice.ToString();
+                    txtBAvgPrice.Text = (data.Length > 1 ? bAvgPrice / (data.Length - 1) : bAvgPrice).ToString();
                     txtTotbQty.Text = bQty.ToString();
                     txtTotBOrders.Text = _grabBuy.RowCount.ToString();
                 }
