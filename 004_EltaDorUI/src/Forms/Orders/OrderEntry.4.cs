@@ -382,17 +382,17 @@ namespace EltaDor.UI.Forms.Orders
                                             }
                                         }
 
-                                        // Without NSE in the dealer's exchange list, the first
-                                        // entry is treated as the BSE quote.
+                                        // Without NSE in the dealer's exchange list, the BSE
+                                        // quote is still the second entry.
                                         if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
                                         {
-                                            if (string.IsNullOrEmpty(Convert.ToString(words[0].ToString().Split(',')[2].Split(':')[1])) || Convert.ToDouble(Convert.ToString(words[0].ToString().Split(',')[2].Split(':')[1])).Equals(0))
+                                            if (string.IsNullOrEmpty(Convert.ToString(words[1].ToString().Split(',')[2].Split(':')[1])) || Convert.ToDouble(Convert.ToString(words[1].ToString().Split(',')[2].Split(':')[1])).Equals(0))
                                             {
-                                                dBSELtp = Convert.ToString(words[0].ToString().Split(',')[3].Split(':')[1]);
+                                                dBSELtp = Convert.ToString(words[1].ToString().Split(',')[3].Split(':')[1]);
                                             }
                                             else
                                             {
-                                                dBSELtp = Convert.ToString(words[0].ToString().Split(',')[2].Split(':')[1]);
+                                                dBSELtp = Convert.ToString(words[1].ToString().Split(',')[2].Split(':')[1]);
                                             }
                                         }
                                     }
@@ -427,9 +427,9 @@ namespace EltaDor.UI.Forms.Orders
 
                                         if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
                                         {
-                                            if (words[0].ToString().Split(',').Length > 2)
+                                            if (words[1].ToString().Split(',').Length > 2)
                                             {
-                                                dBSELtp = Convert.ToString(words[0].ToString().Split(',')[3].Split(':')[1]);
+                                                dBSELtp = Convert.ToString(words[1].ToString().Split(',')[3].Split(':')[1]);
                                             }
 
                                         }

@@ -99,11 +99,11 @@ namespace EltaDor.UI.Forms.Orders
                                         {
                                             if (split[0].Split(',').Length > 6)
                                             {
-                                                if (string.IsNullOrEmpty(Convert.ToString(split[0].Split(',')[3])))
+                                                if (string.IsNullOrEmpty(Convert.ToString(split[0].Split(',')[3].Split(':')[1])))
                                                 {
                                                     lbldpr.Text = "";
                                                 }
-                                                if (string.IsNullOrEmpty(Convert.ToString(split[0].Split(',')[6])))
+                                                if (string.IsNullOrEmpty(Convert.ToString(split[0].Split(',')[6].Split(':')[1])))
                                                 {
                                                     lblDayHighLow.Text = "";
                                                 }
@@ -130,7 +130,7 @@ namespace EltaDor.UI.Forms.Orders
                                 }
                                 // The NSE branch fills the labels only when the dealer is enabled
                                 // for NSE. Records with 6 or fewer fields are skipped, because
-                                // fields up to index 8 are read.
+                                // fields up to index 7 are read.
                                 if (TmExchange.Equals("NSE") && EltaDor.Framework.EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
                                 {
 
@@ -144,7 +144,7 @@ namespace EltaDor.UI.Forms.Orders
                                                 // Shows the lower bound first. For example, field 5
                                                 // "95.00" and field 4 "105.00" with close "100.00"
                                                 // give " [ DPR : 95.00 ~ 105.00 ] Close: 100.00".
-                                                lbldpr.Text = " [ DPR : " + Convert.ToString(StrBestOffer[5].Split(':')[1]) + " ~ " + Convert.ToString(StrBestOffer[4].Split(':')[1]) + " ] Close: " + Convert.ToString(StrBestOffer[8].Split(':')[1]);//Display DPR
+                                                lbldpr.Text = " [ DPR : " + Convert.ToString(StrBestOffer[5].Split(':')[1]) + " ~ " + Convert.ToString(StrBestOffer[4].Split(':')[1]) + " ] Close: " + (StrBestOffer.Length > 8 ? Convert.ToString(StrBestOffer[8].Split(':')[1]) : "");//Display DPR
                                             }
                                         }
 
@@ -171,10 +171,10 @@ namespace EltaDor.UI.Forms.Orders
                                             if (!string.IsNullOrEmpty(Convert.ToString(StrBestOffer[2].Split(':')[1])))
                                             {
                                                 // When the best price is zero or negative, the
-                                                // fallback value overwrites field 1 of the local
-                                                // array. Only field 2 is read afterwards.
+                                                // fallback field replaces field 2 of the local
+                                                // array, which is read afterwards.
                                                 if (Convert.ToDouble(StrBestOffer[2].Split(':')[1]) <= 0)
-                                                    StrBestOffer[1] = StrBestOffer[3].Split(':')[1];
+                                                    StrBestOffer[2] = StrBestOffer[3];
                                             }
 
 
@@ -189,7 +189,7 @@ namespace EltaDor.UI.Forms.Orders
                                                 // t_BO receives the price formatted to two decimals.
                                                 // t_FD is "1" when no price was available and the
                                                 // "0.0" placeholder was used, and "0" otherwise.
-                                                _orderEntryView.SetkeyValuetradingObject((int)TagType.t_BO, string.Format("{0:F2}", (!string.IsNullOrEmpty(Convert.ToString(StrBestOffer[2].Split(':')[1])) ? StrBestOffer[2].Split(':')[1] : "0.0")));
+                                                _orderEntryView.SetkeyValuetradingObject((int)TagType.t_BO, string.Format("{0:F2}", Convert.ToDouble(!string.IsNullOrEmpty(Convert.ToString(StrBestOffer[2].Split(':')[1])) ? StrBestOffer[2].Split(':')[1] : "0.0")));
                                                 _orderEntryView.SetkeyValuetradingObject((int)TagType.t_FD, !string.IsNullOrEmpty(Convert.ToString(StrBestOffer[2].Split(':')[1])) ? "0" : "1");
                                                 // After a forced refresh, focus moves on to quantity
                                                 // and the flag is reset so later ticks do not
@@ -215,7 +215,7 @@ namespace EltaDor.UI.Forms.Orders
                                             {
                                                 if (!string.IsNullOrEmpty(Convert.ToString(StrBestOffer[5].Split(':')[1])))
                                                 {
-                                                    lbldpr.Text = " [ DPR : " + Convert.ToString(StrBestOffer[5].Split(':')[1]) + " ~ " + Convert.ToString(StrBestOffer[4].Split(':')[1]) + " ] Close: " + Convert.ToString(StrBestOffer[8].Split(':')[1]);//Display DPR
+                                                    lbldpr.Text = " [ DPR : " + Convert.ToString(StrBestOffer[5].Split(':')[1]) + " ~ " + Convert.ToString(StrBestOffer[4].Split(':')[1]) + " ] Close: " + (StrBestOffer.Length > 8 ? Convert.ToString(StrBestOffer[8].Split(':')[1]) : "");//Display DPR
                                                 }
                                             }
 
@@ -240,14 +240,14 @@ namespace EltaDor.UI.Forms.Orders
                                                 if (!string.IsNullOrEmpty(Convert.ToString(StrBestOffer[2].Split(':')[1])))
                                                 {
                                                     if (Convert.ToDouble(StrBestOffer[2].Split(':')[1]) <= 0)
-                                                        StrBestOffer[1] = StrBestOffer[3].Split(':')[1];
+                                                        StrBestOffer[2] = StrBestOffer[3];
                                                 }
                                                 if (!txtPrice.Focused && (string.IsNullOrEmpty(txtPrice.Text) || txtPrice.Text.Equals("0.00") || txtPrice.Text.Equals("0") || txtPrice.Text.Equals("0.0") || _pricechange))
                                                 {
 
                                                     this.txtPrice.Text = !string.IsNullOrEmpty(Convert.ToString(StrBestOffer[2].Split(':')[1])) ? StrBestOffer[2].Split(':')[1] : "0.0";
 
-                                                    _orderEntryView.SetkeyValuetradingObject((int)TagType.t_BO, string.Format("{0:F2}", (!string.IsNullOrEmpty(Convert.ToString(StrBestOffer[2].Split(':')[1])) ? StrBestOffer[2].Split(':')[1] : "0.0")));
+                                                    _orderEntryView.SetkeyValuetradingObject((int)TagType.t_BO, string.Format("{0:F2}", Convert.ToDouble(!string.IsNullOrEmpty(Convert.ToString(StrBestOffer[2].Split(':')[1])) ? StrBestOffer[2].Split(':')[1] : "0.0")));
 
                                                     _orderEntryView.SetkeyValuetradingObject((int)TagType.t_FD, string.IsNullOrEmpty(Convert.ToString(StrBestOffer[2].Split(':')[1])) ? "1" : "0");
 
@@ -259,11 +259,11 @@ namespace EltaDor.UI.Forms.Orders
                                         }
                                         else if (!EltaDor.Framework.EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
                                         {
-                                            StrBestOffer = split[0].Split(',');
+                                            StrBestOffer = split[1].Split(',');
 
                                             if (!string.IsNullOrEmpty(Convert.ToString(StrBestOffer[4].Split(':')[1])) && !string.IsNullOrEmpty(Convert.ToString(StrBestOffer[5].Split(':')[1])))
                                             {
-                                                lbldpr.Text = " [ DPR : " + Convert.ToString(StrBestOffer[5].Split(':')[1]) + " ~ " + Convert.ToString(StrBestOffer[4].Split(':')[1]) + " ] Close: " + Convert.ToString(StrBestOffer[8].Split(':')[1]);//Display DPR
+                                                lbldpr.Text = " [ DPR : " + Convert.ToString(StrBestOffer[5].Split(':')[1]) + " ~ " + Convert.ToString(StrBestOffer[4].Split(':')[1]) + " ] Close: " + (StrBestOffer.Length > 8 ? Convert.ToString(StrBestOffer[8].Split(':')[1]) : "");//Display DPR
                                             }
 
                                             if (!string.IsNullOrEmpty(Convert.ToString(StrBestOffer[6].Split(':')[1])) && !string.IsNullOrEmpty(Convert.ToString(StrBestOffer[7].Split(':')[1])))
@@ -280,7 +280,7 @@ namespace EltaDor.UI.Forms.Orders
                                                 if (!string.IsNullOrEmpty(Convert.ToString(StrBestOffer[2].Split(':')[1])))
                                                 {
                                                     if (Convert.ToDouble(StrBestOffer[2].Split(':')[1]) <= 0)
-                                                        StrBestOffer[1] = StrBestOffer[3].Split(':')[1];
+                                                        StrBestOffer[2] = StrBestOffer[3];
                                                 }
                                                 if (!txtPrice.Focused)
                                                 {
@@ -288,7 +288,7 @@ namespace EltaDor.UI.Forms.Orders
                                                     {
 
                                                         this.txtPrice.Text = !string.IsNullOrEmpty(Convert.ToString(StrBestOffer[2].Split(':')[1])) ? StrBestOffer[2].Split(':')[1] : "0.0";
-                                                        _orderEntryView.SetkeyValuetradingObject((int)TagType.t_BO, string.Format("{0:F2}", (!string.IsNullOrEmpty(Convert.ToString(StrBestOffer[2].Split(':')[1])) ? StrBestOffer[2].Split(':')[1] : "0.0")));
+                                                        _orderEntryView.SetkeyValuetradingObject((int)TagType.t_BO, string.Format("{0:F2}", Convert.ToDouble(!string.IsNullOrEmpty(Convert.ToString(StrBestOffer[2].Split(':')[1])) ? StrBestOffer[2].Split(':')[1] : "0.0")));
                                                         _orderEntryView.SetkeyValuetradingObject((int)TagType.t_FD, string.IsNullOrEmpty(Convert.ToString(StrBestOffer[2].Split(':')[1])) ? "1" : "0");
                                                         if (_pricechange) txtTotalQty.Focus();
                                                         _pricechange = false;
@@ -311,7 +311,7 @@ namespace EltaDor.UI.Forms.Orders
                                         if (!string.IsNullOrEmpty(Convert.ToString(strLTP[2].Split(':')[1])))
                                         {
                                             if (Convert.ToDouble(strLTP[2].Split(':')[1]) <= 0)
-                                                strLTP[1] = strLTP[3].Split(':')[1];
+                                                strLTP[2] = strLTP[3];
                                         }
                                         if (!txtPrice.Focused)
                                         {
@@ -320,7 +320,7 @@ namespace EltaDor.UI.Forms.Orders
 
                                                 this.txtPrice.Text = !string.IsNullOrEmpty(Convert.ToString(strLTP[2].Split(':')[1])) ? strLTP[2].Split(':')[1] : "0.0";
 
-                                                _orderEntryView.SetkeyValuetradingObject((int)TagType.t_BO, string.Format("{0:F2}", (!string.IsNullOrEmpty(Convert.ToString(strLTP[2].Split(':')[1])) ? strLTP[2].Split(':')[1] : "0.0")));
+                                                _orderEntryView.SetkeyValuetradingObject((int)TagType.t_BO, string.Format("{0:F2}", Convert.ToDouble(!string.IsNullOrEmpty(Convert.ToString(strLTP[2].Split(':')[1])) ? strLTP[2].Split(':')[1] : "0.0")));
 
                                                 _orderEntryView.SetkeyValuetradingObject((int)TagType.t_FD, string.IsNullOrEmpty(Convert.ToString(strLTP[2].Split(':')[1])) ? "1" : "0");
 

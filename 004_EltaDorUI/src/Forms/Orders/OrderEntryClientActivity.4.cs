@@ -399,18 +399,18 @@ namespace EltaDor.UI.Forms.Orders
                                                 bseLTP = Convert.ToString(split[1].ToString().Split(',')[3].Split(':')[1]);//TouchLine
                                             }
                                         }
-                                        // With NSE absent from the dealer's exchanges, the first
-                                        // returned record is read as the BSE one, so bseLTP comes
-                                        // from split[0] and not split[1].
+                                        // With NSE absent from the dealer's exchanges, the BSE
+                                        // record is still the second one, so bseLTP comes from
+                                        // split[1].
                                         if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
                                         {
-                                            if (!string.IsNullOrEmpty(Convert.ToString(split[0].ToString().Split(',')[2].Split(':')[1])) && !Convert.ToDouble(Convert.ToString(split[0].ToString().Split(',')[2].Split(':')[1])).Equals(0))
+                                            if (!string.IsNullOrEmpty(Convert.ToString(split[1].ToString().Split(',')[2].Split(':')[1])) && !Convert.ToDouble(Convert.ToString(split[1].ToString().Split(',')[2].Split(':')[1])).Equals(0))
                                             {
-                                                bseLTP = Convert.ToString(split[0].ToString().Split(',')[2].Split(':')[1]);//By LTP
+                                                bseLTP = Convert.ToString(split[1].ToString().Split(',')[2].Split(':')[1]);//By LTP
                                             }
                                             else
                                             {
-                                                bseLTP = Convert.ToString(split[0].ToString().Split(',')[3].Split(':')[1]);//TouchLine 
+                                                bseLTP = Convert.ToString(split[1].ToString().Split(',')[3].Split(':')[1]);//TouchLine 
                                             }
                                         }
                                     }
@@ -431,7 +431,7 @@ namespace EltaDor.UI.Forms.Orders
                                         }
                                         if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))//BSE
                                         {
-                                            bseLTP = Convert.ToString(split[0].ToString().Split(',')[3].Split(':')[1]);
+                                            bseLTP = Convert.ToString(split[1].ToString().Split(',')[3].Split(':')[1]);
                                         }
                                     }
 
@@ -631,7 +631,7 @@ namespace EltaDor.UI.Forms.Orders
                                         }
                                         else if(!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
                                         {
-                                            string[] split0 = split[0].Split('|');
+                                            string[] split0 = split[1].Split('|');
                                             if (!string.IsNullOrEmpty(Convert.ToString(split0[3])) && !string.IsNullOrEmpty(Convert.ToString(split0[4])))
                                             {
                                                 lbldpr.Text = " [ DPR : " + Convert.ToString(split0[4]) + " ~ " + Convert.ToString(split0[3]) + " ] Close: " + Convert.ToString(split0[7]);

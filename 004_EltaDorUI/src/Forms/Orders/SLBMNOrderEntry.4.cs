@@ -709,14 +709,14 @@ namespace EltaDor.UI.Forms.Orders
 
                                         if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
                                         {
-                                            if (!String.IsNullOrEmpty(Convert.ToString(resraw[0].ToString().Split(',')[2].Split(':')[1]))
-                                                && !Convert.ToDouble(Convert.ToString(resraw[0].ToString().Split(',')[2].Split(':')[1])).Equals(0))
+                                            if (!String.IsNullOrEmpty(Convert.ToString(resraw[1].ToString().Split(',')[2].Split(':')[1]))
+                                                && !Convert.ToDouble(Convert.ToString(resraw[1].ToString().Split(',')[2].Split(':')[1])).Equals(0))
                                             {
-                                                BSEltp = Convert.ToString(resraw[0].ToString().Split(',')[2].Split(':')[1]);
+                                                BSEltp = Convert.ToString(resraw[1].ToString().Split(',')[2].Split(':')[1]);
                                             }
                                             else
                                             {
-                                                BSEltp = Convert.ToString(resraw[0].ToString().Split(',')[3].Split(':')[1]);
+                                                BSEltp = Convert.ToString(resraw[1].ToString().Split(',')[3].Split(':')[1]);
                                             }
                                         }
                                     }
@@ -733,7 +733,7 @@ namespace EltaDor.UI.Forms.Orders
                                         }
                                         if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
                                         {
-                                            BSEltp = Convert.ToString(resraw[0].ToString().Split(',')[3].Split(':')[1]);
+                                            BSEltp = Convert.ToString(resraw[1].ToString().Split(',')[3].Split(':')[1]);
                                         }
                                     }
 

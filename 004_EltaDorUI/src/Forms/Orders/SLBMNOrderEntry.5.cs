@@ -175,9 +175,8 @@ namespace EltaDor.UI.Forms.Orders
                                     //added condition for To avoid crash when 4th or above index is empty when  split using Pipe '|'
                                     if (split[1].Split('|').Length > 5)
                                     {
-                                        // When the dealer trades both exchanges, the BSE record
-                                        // drives the labels. Without NSE access, the labels are
-                                        // read from split[0].
+                                        // The BSE record drives the labels, whether or not the
+                                        // dealer also trades NSE.
                                         if (EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE") && EltaDorApplication.DealerInfo.ExchangeList.Contains("BSE"))
                                         {
                                             string[] list = split[1].Split('|');
@@ -208,7 +207,7 @@ namespace EltaDor.UI.Forms.Orders
                                         }
                                         else if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
                                         {
-                                            string[] list = split[0].Split('|');
+                                            string[] list = split[1].Split('|');
                                             if (!string.IsNullOrEmpty(Convert.ToString(list[3])) && !string.IsNullOrEmpty(Convert.ToString(list[4])))
                                                 lbldpr.Text = " [ DPR : " + Convert.ToString(list[4]) + " ~ " + Convert.ToString(list[3]) + " ] Close: " + Convert.ToString(list[7]);
                                             if (!string.IsNullOrEmpty(Convert.ToString(list[5])) && !string.IsNullOrEmpty(Convert.ToString(list[6])))
