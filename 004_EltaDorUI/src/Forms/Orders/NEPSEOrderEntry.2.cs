@@ -808,6 +808,8 @@ namespace EltaDor.UI.Forms.Orders
                                     // outer catch logs; the label keeps the text already assigned.
                                     int index = toolStripOrderStatusLabel.Text.IndexOf("[ Available Balance :  ") + 23;
                                     string selectedNumber = toolStripOrderStatusLabel.Text.Substring(index, toolStripOrderStatusLabel.Text.IndexOf("]   [ Order") - index);
+                                    int index1 = index;
+                                    string selectedNumber1 = selectedNumber;
                                     toolStripOrderStatusLabel.Select(index, selectedNumber.Length);
                                     if (Convert.ToDouble(selectedNumber) > 0)
                                         toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(0, 0, 200);
@@ -816,6 +818,8 @@ namespace EltaDor.UI.Forms.Orders
 
                                     index = toolStripOrderStatusLabel.Text.IndexOf("[ Order Margin : ") + 17;
                                     selectedNumber = toolStripOrderStatusLabel.Text.Substring(index, toolStripOrderStatusLabel.Text.IndexOf("]   [ Tentative Balance") - index);
+                                    int index2 = index;
+                                    string selectedNumber2 = selectedNumber;
                                     toolStripOrderStatusLabel.Select(index, selectedNumber.Length);
                                     if (Convert.ToDouble(selectedNumber) > 0)
                                         toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(0, 0, 200);
@@ -831,6 +835,17 @@ namespace EltaDor.UI.Forms.Orders
                                         // measured from the old text.
                                         toolStripOrderStatusLabel.Text = toolStripOrderStatusLabel.Text.Replace("[ Tentative Balance :  ", "[ Insufficient Fund :  ");
                                         index = toolStripOrderStatusLabel.Text.IndexOf("[ Insufficient Fund :  ") + 23;
+                                        // Setting the text drops the colours, so the first two amounts are coloured again.
+                                        toolStripOrderStatusLabel.Select(index1, selectedNumber1.Length);
+                                        if (Convert.ToDouble(selectedNumber1) > 0)
+                                            toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(0, 0, 200);
+                                        else if (Convert.ToDouble(selectedNumber1) < 0)
+                                            toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(200, 0, 0);
+                                        toolStripOrderStatusLabel.Select(index2, selectedNumber2.Length);
+                                        if (Convert.ToDouble(selectedNumber2) > 0)
+                                            toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(0, 0, 200);
+                                        else if (Convert.ToDouble(selectedNumber2) < 0)
+                                            toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(200, 0, 0);
                                     }
                                     toolStripOrderStatusLabel.Select(index, selectedNumber.Length);
                                     if (Convert.ToDouble(selectedNumber) > 0)

@@ -313,6 +313,17 @@ namespace EltaDor.UI.Forms.Orders
                                 // index is found again in the changed text with the same offset.
                                 toolStripOrderStatusLabel.Text = toolStripOrderStatusLabel.Text.Replace(", Tentative Balance : ", ", Insufficient Fund : ");
                                 startIndex3 = toolStripOrderStatusLabel.Text.IndexOf(", Insufficient Fund : ") + 22;
+                                // Setting the text drops the colours, so the first two amounts are coloured again.
+                                toolStripOrderStatusLabel.Select(startIndex1, value1.Length);
+                                if (Convert.ToDouble(value1) > 0)
+                                    toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(000, 000, 200);
+                                else if (Convert.ToDouble(value1) < 0)
+                                    toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(200, 000, 000);
+                                toolStripOrderStatusLabel.Select(startIndex2, value2.Length);
+                                if (Convert.ToDouble(value2) > 0)
+                                    toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(000, 000, 200);
+                                else if (Convert.ToDouble(value2) < 0)
+                                    toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(200, 000, 000);
                             }
                             toolStripOrderStatusLabel.Select(startIndex3, value3.Length);
                             if (Convert.ToDouble(value3) > 0)
@@ -710,7 +721,7 @@ namespace EltaDor.UI.Forms.Orders
 
                     GetLatestMarketPrice(TmExchange, SearchCode);
 
-                    if (PreferencesController.IsMarginAnalysis && !string.IsNullOrEmpty(txtSymbol.Text) && !_Scrip.Equals(txtSymbol.Text.Trim()))
+                    if (PreferencesController.IsMarginAnalysis && !string.IsNullOrEmpty(txtSymbol.Text))
                     {
                         CallMarginAnalysis();
                     }
@@ -816,9 +827,18 @@ namespace EltaDor.UI.Forms.Orders
                     ISINCode = string.Empty;
 
 
+                    string symbolCode = txtSymbol.Text.Trim();
+                    if (txtSymbol.Text.Contains("-") && txtSymbol.Text.Split('-').Length > 2)
+                    {
+                        symbolCode = txtSymbol.Text.Split('-')[0].Trim();
+                    }
+                    else if (txtSymbol.Text.Contains("~") && txtSymbol.Text.Split('~').Length > 2)
+                    {
+                        symbolCode = txtSymbol.Text.Split('~')[2].Trim();
+                    }
                     if (cboExchange.Text.Trim().Equals("NSE"))
                     {
-                        GetLatestMarketPrice(TmExchange, txtSymbol.Text + txtSeries.Text);
+                        GetLatestMarketPrice(cboExchange.Text.Trim(), symbolCode + txtSeries.Text);
                     }
                     try
                     {
@@ -831,7 +851,7 @@ namespace EltaDor.UI.Forms.Orders
                     {
                     }
 
-                    TmSymbol = txtSymbol.Text;
+                    TmSymbol = symbolCode;
                     TmExchange = cboExchange.Text;
 
                     if (TmExchange.ToString().Equals("NSE"))

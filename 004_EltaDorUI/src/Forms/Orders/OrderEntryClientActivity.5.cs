@@ -815,9 +815,14 @@ namespace EltaDor.UI.Forms.Orders
                     Exch2 = string.Empty;
                     ISINCode = string.Empty;
 
+                    string symbolCode = txtSymbol.Text.Trim();
+                    if (txtSymbol.Text.Contains("-") && txtSymbol.Text.Split('-').Length > 2)
+                        symbolCode = txtSymbol.Text.Split('-')[0].Trim();
+                    else if (txtSymbol.Text.Contains("~") && txtSymbol.Text.Split('~').Length > 2)
+                        symbolCode = txtSymbol.Text.Split('~')[2].Trim();
                     if (cboExchange.Text.Trim().Equals("NSE"))
                     {
-                        GetLatestMarketPrice(TmExchange, txtSymbol.Text + txtSeries.Text);
+                        GetLatestMarketPrice(cboExchange.Text.Trim(), symbolCode + txtSeries.Text);
                     }
                     try
                     {
@@ -827,7 +832,7 @@ namespace EltaDor.UI.Forms.Orders
                         }
                     }
                     catch { }
-                    TmSymbol = txtSymbol.Text;
+                    TmSymbol = symbolCode;
                     TmExchange = cboExchange.Text;
                     if (TmExchange.ToString().Equals("NSE"))
                         TmSeries = txtSeries.Text;

@@ -778,7 +778,8 @@ namespace EltaDor.UI.Forms.Orders
                                     // the same number in the new text.
                                     if (Convert.ToDouble(_val) < 0)
                                     {
-                                        toolStripOrderStatusLabel.Text = toolStripOrderStatusLabel.Text.Replace("[ Tentative Balance :  ", "[ Insufficient Fund :  ");
+                                        toolStripOrderStatusLabel.Select(indexof - 22, 23);
+                                        toolStripOrderStatusLabel.SelectedText = "[ Insufficient Fund :  ";
                                         indexof = toolStripOrderStatusLabel.Text.IndexOf("[ Insufficient Fund :  ") + 23;
                                     }
                                     toolStripOrderStatusLabel.Select(indexof, _val.Length);

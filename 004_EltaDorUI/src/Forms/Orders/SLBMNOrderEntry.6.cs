@@ -295,9 +295,18 @@ namespace EltaDor.UI.Forms.Orders
                         lblDayHighLow.Text = "";
                         Exch2 = string.Empty;
                         ISINCode = string.Empty;
+                        string symbolCode = txtSymbol.Text.Trim();
+                        if (txtSymbol.Text.Contains("-") && txtSymbol.Text.Split('-').Length > 2)
+                        {
+                            symbolCode = txtSymbol.Text.Split('-')[0].Trim();
+                        }
+                        else if (txtSymbol.Text.Contains("~") && txtSymbol.Text.Split('~').Length > 2)
+                        {
+                            symbolCode = txtSymbol.Text.Split('~')[2].Trim();
+                        }
                         if (cboExchange.Text.Trim().Equals("NSE"))
                         {
-                            GetLatestMarketPrice(TmExchange, txtSymbol.Text + txtSeries.Text);
+                            GetLatestMarketPrice(cboExchange.Text.Trim(), symbolCode + txtSeries.Text);
                         }
                         try
                         {
@@ -310,7 +319,7 @@ namespace EltaDor.UI.Forms.Orders
                         {
                         }
 
-                        TmSymbol = txtSymbol.Text;
+                        TmSymbol = symbolCode;
                         TmExchange = cboExchange.Text;
 
 
