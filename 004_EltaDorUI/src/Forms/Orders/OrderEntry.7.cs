@@ -189,8 +189,10 @@ namespace EltaDor.UI.Forms.Orders
                 tmr.Interval = 1;
                 tmr.Start();
             }
-            catch
+            catch (Exception ex)
             {
+                EltaDor.Utility.Logging.ErrorLogger.HandleError(_strMessageString + ".rdbNSE_CheckedChanged", ex);
+                tmr.Start();
             }
         }
 
