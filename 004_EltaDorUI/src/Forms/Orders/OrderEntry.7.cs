@@ -110,7 +110,7 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     if (cboExchange.Text.Equals("NSE")
                                     && PreferencesController.IsSmartSearchOn
-                                    && ((TradingObject[])_data)[0].GetValue(TWSConstants.tagOrderStatus).ToString().Equals("New Order")
+                                    && _data != null && ((TradingObject[])_data)[0].GetValue(TWSConstants.tagOrderStatus).ToString().Equals("New Order")
                                     && _action.Equals(EltaDor.Utility.Enums.Action.NEW))
                         _orderEntryView.SetAutoCompleteForSymbol(TWSConstants.tagSymbol, cboExchange.Text.Trim(), txtInstName.Text.Trim());
 
@@ -140,7 +140,7 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     if (cboExchange.Text.Equals("BSE")
                                     && PreferencesController.IsSmartSearchOn
-                                    && ((TradingObject[])_data)[0].GetValue(TWSConstants.tagOrderStatus).ToString().Equals("New Order")
+                                    && _data != null && ((TradingObject[])_data)[0].GetValue(TWSConstants.tagOrderStatus).ToString().Equals("New Order")
                                     && _action.Equals(EltaDor.Utility.Enums.Action.NEW))
                         _orderEntryView.SetAutoCompleteForSymbol(TWSConstants.tagSymbol, cboExchange.Text.Trim(), txtInstName.Text.Trim());
 

@@ -219,8 +219,8 @@ namespace EltaDor.UI.Forms.Orders
         public OrderEntry(BuyOrSellType buyOrSell, OrderEntryType orderEntryType, EltaDor.Utility.Enums.Action action, object data, string sender)
         {
             InitializeComponent();
-            applyLayout(_orderEntryType.ToString());
-            applyFont(_orderEntryType.ToString());
+            applyLayout(orderEntryType.ToString());
+            applyFont(orderEntryType.ToString());
             if (buyOrSell.Equals(BuyOrSellType.SELL))
             {
                 
@@ -424,7 +424,7 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     LoadAutoCompleteForClient();
                 }
-                if (((TradingObject[])_data)[0].GetValue((int)OrderEntryFields.USERORDERTYPE).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.ADDORDER))
+                if (_data != null && ((TradingObject[])_data)[0].GetValue((int)OrderEntryFields.USERORDERTYPE).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.ADDORDER))
                 {
                     _orderEntryView.SetAutoCompleteForSymbol((int)OrderEntryFields.SCRIP, cboExchange.Text.Trim(), txtInstName.Text.Trim());
                 }

@@ -551,7 +551,7 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     if (cboExchange.Text.Equals("NSE"))
                     {
-                        if (EltaDor.Framework.Controllers.PreferencesController.IsSmartSearchOn && ((EltaDor.Framework.Trading.TradingObject[])_data)[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.New))
+                        if (EltaDor.Framework.Controllers.PreferencesController.IsSmartSearchOn && _data != null && ((EltaDor.Framework.Trading.TradingObject[])_data)[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.New))
                         {
                             _orderEntryView.SetAutoCompleteForSymbol(167, cboExchange.Text.Trim(), txtInstName.Text.Trim());
                         }
@@ -581,7 +581,7 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     if (cboExchange.Text.Equals("BSE"))
                     {
-                        if (EltaDor.Framework.Controllers.PreferencesController.IsSmartSearchOn && ((EltaDor.Framework.Trading.TradingObject[])_data)[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.New))
+                        if (EltaDor.Framework.Controllers.PreferencesController.IsSmartSearchOn && _data != null && ((EltaDor.Framework.Trading.TradingObject[])_data)[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.New))
                         {
                             _orderEntryView.SetAutoCompleteForSymbol(167, cboExchange.Text.Trim(), txtInstName.Text.Trim());
                         }
