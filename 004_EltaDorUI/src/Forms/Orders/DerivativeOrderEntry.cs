@@ -1699,14 +1699,17 @@ namespace EltaDor.UI.Forms.Orders
                 if (this.Text.Contains("MODIFY PRODUCT ORDER"))
                 {
                     this.Close();
+                    return;
                 }
                 else if (toolStripOrderStatusLabel.Text.Contains("Modify Order"))
                 {
                     this.Close();
+                    return;
                 }
                 else if (PreferencesController.AutoCloseOrderForm)
                 {
                     Close();
+                    return;
                 }
 
                 // After submit, the advancing stop loss keys 10004-10006 are cleared, so the next

@@ -1614,10 +1614,12 @@ namespace EltaDor.UI.Forms.Orders
                 if (this.Text.Contains("MODIFY PRODUCT ORDER"))
                 {
                     this.Close();
+                    return;
                 }
                 else if (toolStripOrderStatusLabel.Text.Contains("Modify Order"))
                 {                                        
                     this.Close();                    
+                    return;
                 }
                 if (EltaDor.Utility.ConfigurationService.AdvancingStopLoss)
                 {

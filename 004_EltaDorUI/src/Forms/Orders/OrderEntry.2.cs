@@ -340,13 +340,14 @@ namespace EltaDor.UI.Forms.Orders
                 if (Text.Contains("MODIFY PRODUCT ORDER") || toolStripOrderStatusLabel.Text.Contains("Modify Order"))
                 {
                     Close();
+                    return;
                 }
                 else if (PreferencesController.AutoCloseOrderForm)
                 {
                     Close();
+                    return;
                 }
-                // The advancing stop-loss fields are cleared even when the form has just been
-                // closed above.
+                // The advancing stop-loss fields are cleared only while the form stays open.
                 if (ConfigurationService.AdvancingStopLoss)
                 {
                     _orderEntryView.SetKeyValues(10004, "");

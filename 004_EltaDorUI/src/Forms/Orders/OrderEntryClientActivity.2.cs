@@ -544,12 +544,13 @@ namespace EltaDor.UI.Forms.Orders
             {
                 //send order using the DataEntryView.
                 this._orderEntryView.SubmitOrder();
-                // A modify is finished after one submit, so the form closes. The next block then
-                // still works on the disposed view.
+                // A modify is finished after one submit, so the form closes and nothing further
+                // runs on the disposed view.
                 if (this.Text.Contains("MODIFY PRODUCT ORDER") ||
                     this.toolStripOrderStatusLabel.Text.Contains("Modify Order"))
                 {
                     this.Close();
+                    return;
                 }
                 if(EltaDor.Utility.ConfigurationService.AdvancingStopLoss == true)
                 {

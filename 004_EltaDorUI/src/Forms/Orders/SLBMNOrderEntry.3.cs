@@ -98,15 +98,16 @@ namespace EltaDor.UI.Forms.Orders
                 if (Text.Contains("MODIFY PRODUCT ORDER"))
                 {
                     Close();
+                    return;
                 }
                 else if (toolStripOrderStatusLabel.Text.Contains("Modify Order"))
                 {
                     Close();
+                    return;
                 }
 
                 // The trailing stop-loss values are cleared after each submit so that they do not
-                // carry over to the next order. This still runs when the form has just been closed
-                // above.
+                // carry over to the next order, while the form stays open.
                 if (ConfigurationService.AdvancingStopLoss)
                 {
                     _orderEntryView.SetKeyValues(10004, "");
