@@ -209,6 +209,8 @@ namespace EltaDor.UI.Forms.Orders
         }
         #endregion Events and Delegates
 
+        private readonly object _tickGuardLock = new object();
+
         private void GetLTPInfofromServiceServer_Timer(object sender, ElapsedEventArgs e)
         {
 
@@ -226,10 +228,17 @@ namespace EltaDor.UI.Forms.Orders
             // The flag stops a new tick from starting a fetch while an earlier one is still
             // running on another timer thread; a busy tick only shortens the interval to one
             // second so the next attempt comes soon.
-            if (!istimmerrunning)
+            bool claimedTick = false;
+            lock (_tickGuardLock)
             {
-                istimmerrunning = true;
-
+                if (!istimmerrunning)
+                {
+                    istimmerrunning = true;
+                    claimedTick = true;
+                }
+            }
+            if (claimedTick)
+            {
                 try
                 {
                     string NSEData = "";
@@ -449,7 +458,10 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 // The flag is cleared after the catch as well, so a failed fetch does not block
                 // later ticks.
-                istimmerrunning = false;
+                lock (_tickGuardLock)
+                {
+                    istimmerrunning = false;
+                }
             }
             else
             {

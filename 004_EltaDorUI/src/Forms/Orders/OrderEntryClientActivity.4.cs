@@ -209,6 +209,8 @@ namespace EltaDor.UI.Forms.Orders
 
         #region Private Method
 
+        private readonly object _tickGuardLock = new object();
+
         /// <summary>
         /// This runs on a System.Timers thread and never touches controls itself. UI work goes
         /// through SetUrlDetail, which marshals to the form thread.
@@ -228,9 +230,17 @@ namespace EltaDor.UI.Forms.Orders
             // This is a reentrancy guard. When a tick lands while the last one is still running,
             // the next try is set 10 ms away. The interval set above then takes effect again on
             // the next normal tick.
-            if (!istimmerrunning)
+            bool claimedTick = false;
+            lock (_tickGuardLock)
             {
-                istimmerrunning = true;
+                if (!istimmerrunning)
+                {
+                    istimmerrunning = true;
+                    claimedTick = true;
+                }
+            }
+            if (claimedTick)
+            {
                 try
                 {
                     string NSESymbol = string.Empty;
@@ -435,7 +445,7 @@ namespace EltaDor.UI.Forms.Orders
                                         }
                                     }
 
-                                    SetUrlDetail(split, nseLTP, bseLTP);
+                                    SetUrlDetail(new string[] { string.Join("|", myDeserializedObjLiveData[0].Values), string.Join("|", myDeserializedObjLiveData[1].Values) }, nseLTP, bseLTP);
                                 }
                             }
                         }
@@ -447,7 +457,10 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 // The guard is reset outside the catch, so a failed request does not block later
                 // ticks.
-                istimmerrunning = false;
+                lock (_tickGuardLock)
+                {
+                    istimmerrunning = false;
+                }
             }
             else
             {

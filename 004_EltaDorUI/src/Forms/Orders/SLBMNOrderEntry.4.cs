@@ -502,6 +502,8 @@ namespace EltaDor.UI.Forms.Orders
                 #endregion
         }
 
+        private readonly object _tickGuardLock = new object();
+
         /// <summary>
         /// Timer handler that fetches the latest prices, and on the first pass also the daily price
         /// range, from the feed service for the order's exchange and its counterpart.
@@ -520,10 +522,17 @@ namespace EltaDor.UI.Forms.Orders
 
             // This reentrancy guard skips a tick while a previous one is still busy. It then sets
             // a 10 ms interval so the work is retried soon.
-            if (!istimmerrunning)
+            bool claimedTick = false;
+            lock (_tickGuardLock)
             {
-                istimmerrunning = true;
-
+                if (!istimmerrunning)
+                {
+                    istimmerrunning = true;
+                    claimedTick = true;
+                }
+            }
+            if (claimedTick)
+            {
                 try
                 {
                     {
@@ -658,6 +667,7 @@ namespace EltaDor.UI.Forms.Orders
                                 Dictionary<string, string> valuesresdate = serializer.Deserialize<Dictionary<string, string>>(resdate);
 
                                 string[] resraw = new string[0];
+                                string[] respipe = new string[0];
                                 if (valuesresdate != null)
                                 {
                                     // The reply must be a JSON object whose "data" member is
@@ -670,6 +680,7 @@ namespace EltaDor.UI.Forms.Orders
                                     // reply with fewer than two rows fails here and is caught and
                                     // logged by the handler below.
                                     resraw = new[] { string.Join(", ", res[0].Select(kvp => kvp.Key + ":" + kvp.Value)), string.Join(", ", res[1].Select(kvp => kvp.Key + ":" + kvp.Value)) };
+                                    respipe = new[] { string.Join("|", res[0].Values), string.Join("|", res[1].Values) };
                                 }
 
                                 if (resraw.Length >= 2)
@@ -737,7 +748,7 @@ namespace EltaDor.UI.Forms.Orders
                                         }
                                     }
 
-                                    SetUrlDetail(resraw, NSEltp, BSEltp);
+                                    SetUrlDetail(respipe, NSEltp, BSEltp);
 
                                 }
                             }
@@ -749,7 +760,10 @@ namespace EltaDor.UI.Forms.Orders
                     ErrorLogger.HandleError("autoCloseTimer_Tick() : ", idn);
                 }
 
-                istimmerrunning = false;
+                lock (_tickGuardLock)
+                {
+                    istimmerrunning = false;
+                }
             }
             else
             {
