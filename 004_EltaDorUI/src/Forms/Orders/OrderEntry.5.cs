@@ -576,7 +576,10 @@ namespace EltaDor.UI.Forms.Orders
                     MarginAnalysisDlg(instrumentName, selectedClient, productType, exchange, productQty, price, triggerPrice, true);
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ErrorLogger.Errorlog("btnMarginReq_Click:" + ex.Message + " " + ex.StackTrace);
+            }
         }
         #endregion
     }

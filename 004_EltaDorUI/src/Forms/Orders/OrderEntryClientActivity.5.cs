@@ -132,7 +132,10 @@ namespace EltaDor.UI.Forms.Orders
                     proc(script, sClient, sTrading, sExch, sQty, sPrice, sTrigprice, true);
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                EltaDor.Utility.Logging.ErrorLogger.Errorlog("btnMarginReq_Click:" + ex.Message + " " + ex.StackTrace);
+            }
         }
 
 
@@ -384,7 +387,7 @@ namespace EltaDor.UI.Forms.Orders
                                 if (Convert.ToDouble(MarginValue) < 0)
                                 {
                                     toolStripOrderStatusLabel.Text = toolStripOrderStatusLabel.Text.Replace("Tentative Bal.: ", "Insufficient Fund: ");
-                                    StartFrom = toolStripOrderStatusLabel.Text.IndexOf("Insufficient Fund: ") + 20;
+                                    StartFrom = toolStripOrderStatusLabel.Text.IndexOf("Insufficient Fund: ") + 19;
                                 }
                                 toolStripOrderStatusLabel.Select(StartFrom, MarginValue.Length);
                                 if (Convert.ToDouble(MarginValue) >= 0)
@@ -415,7 +418,7 @@ namespace EltaDor.UI.Forms.Orders
                                     // Earlier the brokerage GST label was rewritten to "Order GST:
                                     // " with no space before the colon, so this search text has to
                                     // match that exact form or IndexOf fails.
-                                    StartFrom = toolStripOrderStatusLabel.Text.IndexOf("Order GST : ") + 11;
+                                    StartFrom = toolStripOrderStatusLabel.Text.IndexOf("Order GST: ") + 11;
                                     MarginValue = toolStripOrderStatusLabel.Text.Substring(StartFrom, toolStripOrderStatusLabel.Text.LastIndexOf("| Stamp Duty") - StartFrom);
                                     toolStripOrderStatusLabel.Select(StartFrom, MarginValue.Length);
                                     if (Convert.ToDouble(MarginValue) > 0)
@@ -752,9 +755,9 @@ namespace EltaDor.UI.Forms.Orders
                     tmr.Start();
                     GetLatestMarketPrice(TmExchange, sToken);
 
-                    // _Scrip was just set to sToken. On NSE, sToken includes the series, so this
-                    // comparison is usually true whenever a symbol is present.
-                    if (EltaDor.Framework.Controllers.PreferencesController.IsMarginAnalysis && !string.IsNullOrEmpty(txtSymbol.Text) && !_Scrip.Equals(txtSymbol.Text.Trim()))
+                    // _Scrip was just set to sToken, which differs from the previous scrip, so
+                    // margin is requested again whenever a symbol is present.
+                    if (EltaDor.Framework.Controllers.PreferencesController.IsMarginAnalysis && !string.IsNullOrEmpty(txtSymbol.Text))
                     {
                         CallMarginAnalysis();
                     }

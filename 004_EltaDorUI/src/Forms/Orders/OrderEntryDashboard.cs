@@ -1797,7 +1797,10 @@ namespace EltaDor.UI.Forms.Orders
                 string strScrip = txtSymbol.Text.Trim();
                 MarginAnalysis(strScrip, strClientCode, _tradingaccount, strExchangeCode, strQuantity, strPrice, "", true);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                EltaDor.Utility.Logging.ErrorLogger.Errorlog("btnMarginReq_Click:" + ex.Message + " " + ex.StackTrace);
+            }
         }
         private delegate void delMarginAnalysis(string symbol, string ClientCode, string TradingAccount, string Exchange, string Qty, string price, string trigprice, bool frmButtonClick);
         /// <summary>

@@ -542,7 +542,10 @@ namespace EltaDor.UI.Forms.Orders
 
                 MarginAnalysis(Scrip, ClientCode, TradingAccount, Exchange, Qty, price, trigprice, true);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ErrorLogger.Errorlog("btnMarginReq_Click:" + ex.Message + " " + ex.StackTrace);
+            }
         }
 
         /// <summary>

@@ -215,7 +215,7 @@ namespace EltaDor.UI.Forms.Orders
                         tmr.Interval = 1;
                         tmr.Start();
                         GetLatestMarketPrice(TmExchange, Scrip);
-                        if (EltaDor.Framework.Controllers.PreferencesController.IsMarginAnalysis && !string.IsNullOrEmpty(txtSymbol.Text) && !_Scrip.Equals(txtSymbol.Text.Trim()))
+                        if (EltaDor.Framework.Controllers.PreferencesController.IsMarginAnalysis && !string.IsNullOrEmpty(txtSymbol.Text))
                         {
                             CallMarginAnalysis();
                         }
