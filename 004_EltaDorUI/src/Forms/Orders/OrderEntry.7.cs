@@ -108,14 +108,14 @@ namespace EltaDor.UI.Forms.Orders
                 string oldQuantity = txtTotalQty.Text;
                 if (rdbNSE.Checked)
                 {
+                    TmExchange = "NSE";
+                    cboExchange.Text = "NSE";
                     if (cboExchange.Text.Equals("NSE")
                                     && PreferencesController.IsSmartSearchOn
                                     && _data != null && ((TradingObject[])_data)[0].GetValue(TWSConstants.tagOrderStatus).ToString().Equals("New Order")
                                     && _action.Equals(EltaDor.Utility.Enums.Action.NEW))
                         _orderEntryView.SetAutoCompleteForSymbol(TWSConstants.tagSymbol, cboExchange.Text.Trim(), txtInstName.Text.Trim());
 
-                    TmExchange = "NSE";
-                    cboExchange.Text = "NSE";
                     rdbNSE.BackColor = Color.White;
                     if (_buyOrSell.Equals(BuyOrSellType.BUY))
                     {
@@ -138,14 +138,14 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 else if (rdbBSE.Checked)
                 {
+                    TmExchange = "BSE";
+                    cboExchange.Text = "BSE";
                     if (cboExchange.Text.Equals("BSE")
                                     && PreferencesController.IsSmartSearchOn
                                     && _data != null && ((TradingObject[])_data)[0].GetValue(TWSConstants.tagOrderStatus).ToString().Equals("New Order")
                                     && _action.Equals(EltaDor.Utility.Enums.Action.NEW))
                         _orderEntryView.SetAutoCompleteForSymbol(TWSConstants.tagSymbol, cboExchange.Text.Trim(), txtInstName.Text.Trim());
 
-                    TmExchange = "BSE";
-                    cboExchange.Text = "BSE";
                     rdbBSE.BackColor = Color.White;
                     if (_buyOrSell.Equals(BuyOrSellType.BUY))
                     {

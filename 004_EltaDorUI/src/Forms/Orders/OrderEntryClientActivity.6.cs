@@ -106,14 +106,14 @@ namespace EltaDor.UI.Forms.Orders
                 if (rdbNSE.Checked)
                 {
                     // The symbol autocomplete list is rebuilt only for a new order with smart
-                    // search on. The check uses cboExchange before it is set below, so the list
-                    // comes from the exchange shown before this switch.
-                    if (cboExchange.Text.Equals("NSE") && PreferencesController.IsSmartSearchOn && ((TradingObject[])_data)[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.NEW))
+                    // search on. cboExchange is set first, so the list comes from the newly
+                    // checked exchange.
+                    TmExchange = "NSE";
+                    cboExchange.Text = "NSE";
+                    if (cboExchange.Text.Equals("NSE") && PreferencesController.IsSmartSearchOn && _data != null && ((TradingObject[])_data)[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.NEW))
                     {
                         _orderEntryView.SetAutoCompleteForSymbol(167, cboExchange.Text.Trim(), txtInstName.Text.Trim());
                     }
-                    TmExchange = "NSE";
-                    cboExchange.Text = "NSE";
                     rdbNSE.BackColor = Color.White;
                     if (_buyOrSell.Equals(BuyOrSellType.BUY))
                     {
@@ -138,12 +138,12 @@ namespace EltaDor.UI.Forms.Orders
                 else if (rdbBSE.Checked)
                 {
                     //Added for Refreshing AutoCompleted symbolList if SmartSearch is on.
-                    if (cboExchange.Text.Equals("BSE") && PreferencesController.IsSmartSearchOn && ((TradingObject[])_data)[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.NEW))
+                    TmExchange = "BSE";
+                    cboExchange.Text = "BSE";
+                    if (cboExchange.Text.Equals("BSE") && PreferencesController.IsSmartSearchOn && _data != null && ((TradingObject[])_data)[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.NEW))
                     {
                         _orderEntryView.SetAutoCompleteForSymbol(167, cboExchange.Text.Trim(), txtInstName.Text.Trim());
                     }
-                    TmExchange = "BSE";
-                    cboExchange.Text = "BSE";
                     rdbBSE.BackColor = Color.White;
                     if (_buyOrSell.Equals(BuyOrSellType.BUY))
                     {
@@ -168,8 +168,7 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     cboExchange.Text = "OFSNSE";
                 }
-                // A non-numeric quantity throws here, and the empty catch ends the handler before
-                // the timer is restarted.
+                // A non-numeric quantity throws here, and the catch then restarts the timer.
                 if (!string.IsNullOrEmpty(qty) && Convert.ToInt32(qty) > 1)
                 {
 
@@ -186,6 +185,10 @@ namespace EltaDor.UI.Forms.Orders
             }
             catch
             {
+                getdpr = true;
+                _pricechange = true;
+                tmr.Interval = 1;
+                tmr.Start();
             }
         }
 

@@ -549,6 +549,8 @@ namespace EltaDor.UI.Forms.Orders
 
                 if (rdbNSE.Checked)
                 {
+                    TmExchange = "NSE";
+                    cboExchange.Text = "NSE";
                     if (cboExchange.Text.Equals("NSE"))
                     {
                         if (EltaDor.Framework.Controllers.PreferencesController.IsSmartSearchOn && _data != null && ((EltaDor.Framework.Trading.TradingObject[])_data)[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.New))
@@ -556,8 +558,6 @@ namespace EltaDor.UI.Forms.Orders
                             _orderEntryView.SetAutoCompleteForSymbol(167, cboExchange.Text.Trim(), txtInstName.Text.Trim());
                         }
                     }
-                    TmExchange = "NSE";
-                    cboExchange.Text = "NSE";
                     rdbNSE.BackColor = System.Drawing.Color.White;
                     if (_buyOrSell.Equals(EltaDor.Utility.Enums.BuyOrSellType.Buy))
                     {
@@ -579,6 +579,8 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 else if (rdbBSE.Checked)
                 {
+                    TmExchange = "BSE";
+                    cboExchange.Text = "BSE";
                     if (cboExchange.Text.Equals("BSE"))
                     {
                         if (EltaDor.Framework.Controllers.PreferencesController.IsSmartSearchOn && _data != null && ((EltaDor.Framework.Trading.TradingObject[])_data)[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.New))
@@ -587,8 +589,6 @@ namespace EltaDor.UI.Forms.Orders
                         }
                     }
 
-                    TmExchange = "BSE";
-                    cboExchange.Text = "BSE";
                     rdbBSE.BackColor = System.Drawing.Color.White;
                     if (_buyOrSell.Equals(EltaDor.Utility.Enums.BuyOrSellType.Buy))
                     {
@@ -627,6 +627,10 @@ namespace EltaDor.UI.Forms.Orders
             }
             catch
             {
+                getdpr = true;
+                _pricechange = true;
+                tmr.Interval = 1;
+                tmr.Start();
             }
 
         }
