@@ -260,9 +260,9 @@ namespace EltaDor.UI.Forms.Orders
             // Assigning the property rather than the field also calls ToggleBetweenOrders, so the
             // layout for the order type is switched here, after the colours above are applied.
             OrderEntryType = orderEntryType;
-            // The stored side is set back to the caller's value here, so the auction check above
-            // changes only the colour and isSell, not _buyOrSell.
-            _buyOrSell = buyOrSell;
+            // The SELL forced above for an auction row is kept, so _buyOrSell agrees with isSell
+            // and the colour.
+            _buyOrSell = isSell ? BuyOrSellType.SELL : buyOrSell;
             _action = action;
             _data = data;
             _sender = sender;

@@ -214,9 +214,8 @@ namespace EltaDor.UI.Forms.Orders
             this.InitializeComponent();
             this.applyLayout("OrderEntryClientActivity");
             // _orderEntryType is still its default here because OrderEntryType is only assigned
-            // further down, so the font comes from the default entry type rather than the one
-            // passed in.
-            this.applyFont(this._orderEntryType.ToString());
+            // further down, so the font is taken from the entry type passed in.
+            this.applyFont(orderEntryType.ToString());
             if (buyOrSell.Equals((object)BuyOrSellType.Sell))
             {
                 isSell = true;
@@ -250,10 +249,9 @@ namespace EltaDor.UI.Forms.Orders
             // Setting the property runs ToggleBetweenOrders, so the entry type must be set after
             // InitializeComponent and before the action and data fields that the view setup reads.
             this.OrderEntryType = orderEntryType;
-            // This overwrites the sell forced above for auction rows, so _buyOrSell ends up as the
-            // caller's value while isSell and the colours stay as sell. Code that reads _buyOrSell
-            // later sees the original side.
-            this._buyOrSell = buyOrSell;
+            // The sell forced above for auction rows is kept, so _buyOrSell agrees with isSell
+            // and the colours.
+            this._buyOrSell = isSell ? BuyOrSellType.Sell : buyOrSell;
             this._action = action;
             this._data = data;
             this._sender = sender;
@@ -283,7 +281,7 @@ namespace EltaDor.UI.Forms.Orders
         /// <summary>
         /// Report tab handlers are wired before the reports are loaded, and symbol details are
         /// fetched last so that the order fields and tabs exist when FetchAllDetail runs. Any
-        /// failure leaves a partly loaded form with no message.
+        /// failure is logged and shown to the user.
         /// </summary>
         private void OrderEntryClientActivity_Load(object sender, EventArgs e)
         {
@@ -298,8 +296,10 @@ namespace EltaDor.UI.Forms.Orders
                 if (!string.IsNullOrEmpty(this.TmSymbol))
                     this.FetchAllDetail("Symbol");
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.Errorlog("OrderEntryClientActivity_Load:" + ex.Message + " " + ex.StackTrace);
+                CommonUtility.ShowMessage("Unable to load the order form: " + ex.Message);
             }
         }
 
@@ -413,7 +413,7 @@ namespace EltaDor.UI.Forms.Orders
                     this.btnMarginReq.Visible = false;
             }
             // Submit caption and BuySellCaption follow _buyOrSell, which for an auction row is
-            // still the caller's side (see the constructor).
+            // the sell forced in the constructor.
             if (this.btnSubmit.Visible && this._buyOrSell == BuyOrSellType.Buy)
             {
                 this.btnSubmit.Text = "BUY";
@@ -615,9 +615,11 @@ namespace EltaDor.UI.Forms.Orders
 
         private void TabChangeOnShiftTabPress()
         {
-            // On the first page this sets the index to -1; there is no wrap to the last page as
-            // the forward direction has.
-            this.tabControlAdvReports.SelectedIndex = this.tabControlAdvReports.SelectedIndex - 1;
+            // Shift+Tab wraps from the first page to the last, as the forward direction does.
+            if (this.tabControlAdvReports.SelectedIndex > 0)
+                this.tabControlAdvReports.SelectedIndex = this.tabControlAdvReports.SelectedIndex - 1;
+            else
+                this.tabControlAdvReports.SelectedIndex = this.tabControlAdvReports.TabPages.Count - 1;
         }
 
         private void TabChangeOnTabPress()

@@ -87,10 +87,10 @@ namespace EltaDor.UI.Forms.Orders
         {
             InitializeComponent();  // for UI
 
-            // This uses the field's current value, not the orderEntryType parameter, because the
-            // property is assigned further down.
-            applyLayout(_orderEntryType.ToString());
-            applyFont(_orderEntryType.ToString());
+            // This uses the orderEntryType parameter, because the property is assigned further
+            // down.
+            applyLayout(orderEntryType.ToString());
+            applyFont(orderEntryType.ToString());
 
             // The Buy/Sell colour and state are set before the rest of construction so the first
             // paint already shows the right side.
@@ -130,9 +130,9 @@ namespace EltaDor.UI.Forms.Orders
             // Setting this property also resets the caption and the accept button through
             // ToggleBetweenOrders, so it runs before the caption is changed further below.
             OrderEntryType = orderEntryType;
-            // This overwrites the SELL forced by an auction row with the caller's value, while
-            // isSell and the panel colour stay on SELL.
-            _buyOrSell = buyOrSell;
+            // The SELL forced by an auction row is kept, so _buyOrSell agrees with isSell and
+            // the panel colour.
+            _buyOrSell = isSell ? Enums.BuyOrSellType.SELL : buyOrSell;
             _action = action;
             _data = data;
             _sender = sender;
