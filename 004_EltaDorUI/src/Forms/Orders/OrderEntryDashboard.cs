@@ -444,7 +444,7 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 // Symbol autocomplete is loaded only for a brand-new ADD, not for modifies. It is
                 // bound to exchange "NEPSE" and to the current instrument.
-                if (((TradingObject[])_data)[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.ADD))
+                if (_data != null && ((TradingObject[])_data)[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.ADD))
                 {
                     _orderEntryView.SetAutoCompleteForSymbol(167, "NEPSE", cboInstrument.Text.Trim());
                 }
@@ -936,7 +936,7 @@ namespace EltaDor.UI.Forms.Orders
                     ApplyBackColor();
                 }
             }
-            if ((e.ColumnDefinationID.Equals((int)Enums.InfoFields.Exchange)) || (e.ColumnDefinationID.Equals(-1)))
+            if (((e.ColumnDefinationID.Equals((int)Enums.InfoFields.Exchange)) || (e.ColumnDefinationID.Equals(-1))) && !this.Text.Contains("MODIFY PRODUCT ORDER"))
             {
                 this.Text = _orderEntryView.GetValue((int)Enums.InfoFields.Exchange) + " Order Entry";
             }
@@ -1022,9 +1022,12 @@ namespace EltaDor.UI.Forms.Orders
                 }
             }
 
-            // The title is reset on every field event. It keeps the "[OutSide]" prefix whenever
-            // the form has no MDI parent.
-            if (MdiParent == null)
+            // The title is reset on every field event, except on a modify-product form. It keeps
+            // the "[OutSide]" prefix whenever the form has no MDI parent.
+            if (this.Text.Contains("MODIFY PRODUCT ORDER"))
+            {
+            }
+            else if (MdiParent == null)
             {
                 this.Text = "[OutSide] NEPSE Order Entry";
             }
@@ -1819,8 +1822,8 @@ namespace EltaDor.UI.Forms.Orders
                 string BuySell = BuySellCaption.Substring(0, 1);
                 string deliveryFlag = _orderEntryView.GetValue(619).ToString();
                 int IsAddModifyOrConfirm = 0;
-                // AddModifyFlag is 0 for "ADDORDER", 1 for CONFIRM and 2 for every other action.
-                if (_action.ToString().ToUpper().Equals("ADDORDER"))
+                // AddModifyFlag is 0 for ADD or ADDORDER, 1 for CONFIRM and 2 for every other action.
+                if (_action.Equals(EltaDor.Utility.Enums.Action.ADD) || _action.Equals(EltaDor.Utility.Enums.Action.ADDORDER))
                 {
                     IsAddModifyOrConfirm = 0;
                 }
@@ -1841,8 +1844,8 @@ namespace EltaDor.UI.Forms.Orders
                 // The scrip is URL-encoded before it goes into the JSON body.
                 req.Add("Scrip", HttpUtility.UrlEncode(Scrip));
                 req.Add("BuySellIndicator", BuySell);
-                req.Add("Quantity", txtTotalQty.Text);
-                req.Add("Price", txtPrice.Text);
+                req.Add("Quantity", Qty);
+                req.Add("Price", price);
                 req.Add("TriggerPrice", string.IsNullOrEmpty(trigprice) ? "0" : trigprice);
                 req.Add("ProductType", productType);
                 req.Add("OrderId", string.IsNullOrEmpty(_orderid) ? "0" : _orderid);
@@ -1928,7 +1931,7 @@ namespace EltaDor.UI.Forms.Orders
                             // Each "\r\r" separator becomes " ]   ". The parsing below depends on
                             // this exact spacing, for example when it searches for "]   [ Order".
                             urldata = urldata.Replace("\r\r", " ]   ").ToString();
-                            if (!urldata.Trim().EndsWith("]"))
+                            if (!string.IsNullOrEmpty(urldata.Trim()) && !urldata.Trim().EndsWith("]"))
                             {
                                 urldata = urldata + "]";
                             }
@@ -1941,6 +1944,8 @@ namespace EltaDor.UI.Forms.Orders
                                 // blue when positive and red when negative.
                                 int Startpos = toolStripOrderStatusLabel.Text.IndexOf("[ Available Balance :  ") + 23;
                                 string stravlbal = toolStripOrderStatusLabel.Text.Substring(Startpos, toolStripOrderStatusLabel.Text.IndexOf("]   [ Order") - Startpos);
+                                int Startpos1 = Startpos;
+                                string stravlbal1 = stravlbal;
                                 toolStripOrderStatusLabel.Select(Startpos, stravlbal.Length);
                                 if (Convert.ToDouble(stravlbal) > 0)
                                 {
@@ -1954,6 +1959,8 @@ namespace EltaDor.UI.Forms.Orders
                                 // 17 is the length of "[ Order Margin : ".
                                 Startpos = toolStripOrderStatusLabel.Text.IndexOf("[ Order Margin : ") + 17;
                                 stravlbal = toolStripOrderStatusLabel.Text.Substring(Startpos, toolStripOrderStatusLabel.Text.IndexOf("]   [ Tentative Balance") - Startpos);
+                                int Startpos2 = Startpos;
+                                string stravlbal2 = stravlbal;
                                 toolStripOrderStatusLabel.Select(Startpos, stravlbal.Length);
                                 if (Convert.ToDouble(stravlbal) > 0)
                                 {
@@ -1972,6 +1979,17 @@ namespace EltaDor.UI.Forms.Orders
                                     // has a different length.
                                     toolStripOrderStatusLabel.Text = toolStripOrderStatusLabel.Text.Replace("[ Tentative Balance :  ", "[ Insufficient Fund :  ");
                                     Startpos = toolStripOrderStatusLabel.Text.IndexOf("[ Insufficient Fund :  ") + 23;
+                                    // Setting the text drops the colours, so the first two amounts are coloured again.
+                                    toolStripOrderStatusLabel.Select(Startpos1, stravlbal1.Length);
+                                    if (Convert.ToDouble(stravlbal1) > 0)
+                                        toolStripOrderStatusLabel.SelectionColor = System.Drawing.Color.FromArgb(0, 0, 200);
+                                    else if (Convert.ToDouble(stravlbal1) < 0)
+                                        toolStripOrderStatusLabel.SelectionColor = System.Drawing.Color.FromArgb(200, 0, 0);
+                                    toolStripOrderStatusLabel.Select(Startpos2, stravlbal2.Length);
+                                    if (Convert.ToDouble(stravlbal2) > 0)
+                                        toolStripOrderStatusLabel.SelectionColor = System.Drawing.Color.FromArgb(0, 0, 200);
+                                    else if (Convert.ToDouble(stravlbal2) < 0)
+                                        toolStripOrderStatusLabel.SelectionColor = System.Drawing.Color.FromArgb(200, 0, 0);
                                 }
                                 toolStripOrderStatusLabel.Select(Startpos, stravlbal.Length);
                                 if (Convert.ToDouble(stravlbal) > 0)

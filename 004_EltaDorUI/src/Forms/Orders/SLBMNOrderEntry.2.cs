@@ -320,9 +320,7 @@ namespace EltaDor.UI.Forms.Orders
                     LoadAutoCompleteForClient();
                 }
 
-                // This indexes _data without the null check used above, so it needs non-null data
-                // whenever smart search is on.
-                if (((TradingObject[])(_data))[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.NEW))
+                if (_data != null && ((TradingObject[])(_data))[0].GetValue(323).ToString().Equals("New Order") && _action.Equals(EltaDor.Utility.Enums.Action.NEW))
                 {
                     _orderEntryView.SetAutoCompleteForSymbol(167, this.cboExchange.Text.Trim(), this.txtInstName.Text.Trim());
                 }
