@@ -203,7 +203,7 @@ namespace EltaDor.UI.Forms.Orders
             // 
             this.txtDate.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
             this.txtDate.Location = new System.Drawing.Point(106, 116);
-            this.txtDate.MaxLength = 1;
+            this.txtDate.MaxLength = 32767;
             this.txtDate.Name = "txtDate";
             this.txtDate.Size = new System.Drawing.Size(63, 20);
             this.txtDate.TabIndex = 50;
