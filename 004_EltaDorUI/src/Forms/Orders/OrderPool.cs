@@ -132,6 +132,10 @@ namespace EltaDor.UI.Forms.Orders
                 FillComboBox(_currentView);
                 Active();
             }
+            else
+            {
+                InitializeGridView(this.Text);
+            }
         }
 
         private void InitializeGridView(string ViewName)
@@ -363,6 +367,7 @@ namespace EltaDor.UI.Forms.Orders
                     {
                         e.RowBackColor = Color.White;
                         e.RowForeColor = Color.Black;
+                        row.EndEdit();
                         return;
                     }
                     // default="Y" reads the Default colour child, and any other value reads
@@ -668,7 +673,7 @@ namespace EltaDor.UI.Forms.Orders
                 CommonUtility.ShowMessage("[Held Qty] Not Avialable for Slicing Order.");
                 return;
             }
-            if (row["BuySellIndicator"].ToString().ToUpper().Equals("BUY"))
+            if (row["BuySellIndicator"].ToString().ToUpper().Equals("BUY") || row["BuySellIndicator"].ToString().ToUpper().Equals("B"))
             {
                 orderType = BuyOrSellType.BUY;
             }
@@ -937,7 +942,7 @@ namespace EltaDor.UI.Forms.Orders
             {
                 string buysellOrder = row["BuySellIndicator"].ToString();
                 BuyOrSellType orderType;
-                if (row["BuySellIndicator"].ToString().ToUpper().Equals("BUY"))
+                if (row["BuySellIndicator"].ToString().ToUpper().Equals("BUY") || row["BuySellIndicator"].ToString().ToUpper().Equals("B"))
                 {
                     orderType = BuyOrSellType.BUY;
                 }
@@ -1050,7 +1055,7 @@ namespace EltaDor.UI.Forms.Orders
             {
                 string buysellOrder = row["BuySellIndicator"].ToString();
                 BuyOrSellType orderType;
-                if (row["BuySellIndicator"].ToString().ToUpper().Equals("BUY"))
+                if (row["BuySellIndicator"].ToString().ToUpper().Equals("BUY") || row["BuySellIndicator"].ToString().ToUpper().Equals("B"))
                 {
                     orderType = BuyOrSellType.BUY;
                 }
@@ -1075,7 +1080,7 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     string buysellOrder = drselectedRow["BuySellIndicator"].ToString();
                     BuyOrSellType orderType;
-                    if (drselectedRow["BuySellIndicator"].ToString().ToUpper().Equals("BUY"))
+                    if (drselectedRow["BuySellIndicator"].ToString().ToUpper().Equals("BUY") || drselectedRow["BuySellIndicator"].ToString().ToUpper().Equals("B"))
                     {
                         orderType = BuyOrSellType.BUY;
                     }
@@ -1200,7 +1205,7 @@ namespace EltaDor.UI.Forms.Orders
             {
                 string buysellOrder = row["BuySellIndicator"].ToString();
                 BuyOrSellType orderType;
-                if (row["BuySellIndicator"].ToString().ToUpper().Equals("BUY"))
+                if (row["BuySellIndicator"].ToString().ToUpper().Equals("BUY") || row["BuySellIndicator"].ToString().ToUpper().Equals("B"))
                 {
                     orderType = BuyOrSellType.BUY;
                 }
@@ -1251,7 +1256,7 @@ namespace EltaDor.UI.Forms.Orders
             {
                 string buysellOrder = row["BuySellIndicator"].ToString();
                 BuyOrSellType orderType;
-                if (row["BuySellIndicator"].ToString().ToUpper().Equals("BUY"))
+                if (row["BuySellIndicator"].ToString().ToUpper().Equals("BUY") || row["BuySellIndicator"].ToString().ToUpper().Equals("B"))
                 {
                     orderType = BuyOrSellType.BUY;
                 }
@@ -2099,7 +2104,7 @@ namespace EltaDor.UI.Forms.Orders
             }
             if (wspTable.ContainsKey("ShowGrid"))
             {
-                if (wspTable["ShowGrid"].ToString().Equals("true"))
+                if (wspTable["ShowGrid"].ToString().Equals("true", StringComparison.OrdinalIgnoreCase))
                 {
                     (ctxtMenuOrderPool.Items["Grid"] as ToolStripMenuItem).Checked = true;
                 }
