@@ -119,7 +119,10 @@ namespace EltaDor.UI.Forms.Orders
                 }
 
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ErrorLogger.HandleError("OrderSlicingForm_FormClosing", ex, "OrderSlicingForm");
+            }
         }
 
         private void grdBulkOrderUpload_CellDoubleClick(object sender, GridCellClickEventArgs e)
@@ -363,7 +366,7 @@ namespace EltaDor.UI.Forms.Orders
             string AddStatus = "";
             if (this.InvokeRequired)
             {
-                this.Invoke(new delAddToGrid(AddToGrid));
+                AddStatus = (string)this.Invoke(new delAddToGrid(AddToGrid));
             }
             else
             {
@@ -817,8 +820,9 @@ namespace EltaDor.UI.Forms.Orders
                     _bulkOrderGridView.OrderSliceId = Convert.ToInt32(_OrderSliceId);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.HandleError("InitializeView", ex, "OrderSlicingForm");
             }
         }
         public void LoadOrderSlicingData(DataSet BulkData)
@@ -844,15 +848,16 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 EnableDisableControls("");
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.HandleError("LoadOrderSlicingData", ex, "OrderSlicingForm");
                 Application.DoEvents();
             }
             finally
             {
 
                 // The process message is cleared and the UI pumped in every case, including after
-                // a swallowed load error.
+                // a logged load error.
                 lblProcessMsg.Text = "";
                 Application.DoEvents();
             }
