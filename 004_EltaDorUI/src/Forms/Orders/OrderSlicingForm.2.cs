@@ -163,7 +163,7 @@ namespace EltaDor.UI.Forms.Orders
 
 
                     // The slice count may not exceed the total or the quantity to slice.
-                    if (Convert.ToInt32(txtTotalQty.Text) < Convert.ToInt32(txtNumberOfSlice.Text) || Convert.ToInt32(txtQtyOfSlice.Text) < Convert.ToInt32(txtNumberOfSlice.Text))
+                    if (!string.IsNullOrEmpty(txtNumberOfSlice.Text) && (Convert.ToInt32(txtTotalQty.Text) < Convert.ToInt32(txtNumberOfSlice.Text) || Convert.ToInt32(txtQtyOfSlice.Text) < Convert.ToInt32(txtNumberOfSlice.Text)))
                     {
                         oErrorMsg = "Quantity sliced must be less than or Equal to Qty. To Slice...";
                         CommonUtility.ShowMessage(oErrorMsg, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -183,7 +183,7 @@ namespace EltaDor.UI.Forms.Orders
 
                     // All slices together must fit in the total. Example: 10 slices of 50 need a
                     // total of at least 500.
-                    if (Convert.ToInt32(txtTotalQty.Text) < Convert.ToInt32(Convert.ToInt32(txtNumberOfSlice.Text) * Convert.ToInt32(txtSliceQty.Text)))
+                    if (!string.IsNullOrEmpty(txtNumberOfSlice.Text) && Convert.ToInt32(txtTotalQty.Text) < Convert.ToInt32(Convert.ToInt32(txtNumberOfSlice.Text) * Convert.ToInt32(txtSliceQty.Text)))
                     {
                         oErrorMsg = "Slicing Quantity must be less than or Equal to Total Qty...";
                         CommonUtility.ShowMessage(oErrorMsg, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -547,7 +547,8 @@ namespace EltaDor.UI.Forms.Orders
                     if (oTo != null)
                     {
                         pMarketLot1 = Convert.ToInt32(oTo.GetValue((int)EnumFields.MarketLot));
-                        if (pMarketLot1 != pMarketLot || pMarketLot % pMarketLot1 != 0)
+                        pMarketLot = Convert.ToInt32(txtSliceQty.Text);
+                        if (pMarketLot1 > 0 && pMarketLot % pMarketLot1 != 0)
                         {
                             oErrorMsg = "Slicing Quantity must be multiple of market lots...";
                             CommonUtility.ShowMessage(oErrorMsg, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
