@@ -27,8 +27,8 @@ namespace EltaDor.UI.Forms.Orders
         /// <param name="data">The data.</param>
         private void InitializeDataView(BuyOrSellType buyOrSell, object data,string viewName)
         {
-            // Every failure in this setup is swallowed. If any step throws, the later steps are
-            // silently skipped: event wiring, control binding and the 1800 "SLICEORDER" value.
+            // Every failure in this setup is logged and not rethrown. If any step throws, the later
+            // steps are skipped: event wiring, control binding and the 1800 "SLICEORDER" value.
             try
             {
                 string orderSliceID = string.Empty;
@@ -85,7 +85,7 @@ namespace EltaDor.UI.Forms.Orders
 
                 // Only a saved slice (a positive OrderSliceId) loads its stored slice details. The
                 // order-grid path passes "0" and skips this block. Convert.ToInt32 throws on an
-                // empty or non-numeric id, and the catch at the end of the method swallows that,
+                // empty or non-numeric id, and the catch at the end of the method logs that,
                 // leaving the rest of the setup undone.
                 if (Convert.ToInt32(orderSliceID) > 0)
                 {
@@ -147,8 +147,9 @@ namespace EltaDor.UI.Forms.Orders
                     _bulkOrderGridView.OrderSliceId = Convert.ToInt32(orderSliceID);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.Errorlog("InitializeDataView(BuyOrSellType buyOrSell, object data, string viewName):: " + ex.Message + " , ViewName :: " + viewName);
             }
         }
 
@@ -351,7 +352,7 @@ namespace EltaDor.UI.Forms.Orders
                     {
                         TAList = dtMapClientDetails.Rows[0]["TAList"].ToString();
                         // If no market segment is selected, SelectedItem is null and this throws.
-                        // The catch then leaves the account list as it was.
+                        // The catch then clears the account list.
                         String clientTradingAccountListMultiLegOrderString = mapClientDAL.GetClientTradingAccountListMultiLegOrder(TAList, cboMarketSegment.SelectedItem.ToString());
                         if (clientTradingAccountListMultiLegOrderString != null)
                         {
@@ -401,9 +402,10 @@ namespace EltaDor.UI.Forms.Orders
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                cboTradingAccount.DataSource = null;
+                ErrorLogger.Errorlog("BindTradingAccount():: " + ex.Message);
             }
         }
 
