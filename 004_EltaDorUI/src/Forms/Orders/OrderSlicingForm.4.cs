@@ -30,9 +30,9 @@ namespace EltaDor.UI.Forms.Orders
         /// </summary>
         private void ReadQueue()
         {
-            // The loop only ends through a break: when a dequeue yields null, or when a new-order
-            // entry has no matching dealer slice order. After that, nothing more is read from the
-            // queue until the method is started again.
+            // The loop only ends through a break when a dequeue yields null. A new-order entry
+            // with no matching dealer slice order is skipped. After a break, nothing more is read
+            // from the queue until the method is started again.
             while (true)
             {
                 try
@@ -313,7 +313,7 @@ namespace EltaDor.UI.Forms.Orders
                                 }
                                 else
                                 {
-                                    break;
+                                    continue;
                                 }
                                 // Runs after every new-order entry that has a dealer match,
                                 // including one with a trader order id of 0.
@@ -410,7 +410,7 @@ namespace EltaDor.UI.Forms.Orders
         }
         /// <summary>
         /// Starts processing the current slice order on the UI thread. It calls itself through
-        /// Invoke when entered from the queue reader. Exceptions are ignored.
+        /// Invoke when entered from the queue reader. Exceptions are logged.
         /// </summary>
         private void FADSliceProcess()
         {
@@ -462,7 +462,7 @@ namespace EltaDor.UI.Forms.Orders
                         txtmktVolume.Text = Convert.ToString(_bulkOrderGridView.Percentage);
                         txtQtyOfSlice.Text = Convert.ToString(_bulkOrderGridView.QtySlicing);
                         // POV takes its id from the FAOrderID field, not from the dealer id set
-                        // earlier. A null field value throws here, and the empty catch ignores it.
+                        // earlier. A null field value throws here, and the catch logs it.
                         string orderID = (_bulkOrderDataEntryView.GetValue((int)OrderField.FAOrderID)).ToString();
                         _bulkOrderGridView.OrderID = Convert.ToInt32(orderID);
 
@@ -496,8 +496,9 @@ namespace EltaDor.UI.Forms.Orders
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.Errorlog("FADSliceProcess() :: " + ex.Message);
             }
         }
         /// <summary>
@@ -559,7 +560,7 @@ namespace EltaDor.UI.Forms.Orders
         }
         /// <summary>
         /// POV submission runs until the end time in the picker. Any exception from SubmitPOV is
-        /// ignored.
+        /// logged and shown to the user.
         /// </summary>
         private void Submit_POV()
         {
@@ -567,8 +568,10 @@ namespace EltaDor.UI.Forms.Orders
             {
                 _bulkOrderGridView.SubmitPOV(Convert.ToDateTime(dtPickerEnd.Value));
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.Errorlog("Submit_POV() :: " + ex.Message);
+                CommonUtility.ShowMessage("POV order could not be submitted : " + ex.Message, "EltaDor", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -599,7 +602,7 @@ namespace EltaDor.UI.Forms.Orders
                         if (value == _bulkOrderGridView.SlicingQty)
                         {
                             progressBarSlice.Value = _bulkOrderGridView.QtySlicing;
-                            lblProgress.Text = "Quantity Sliced : " + _bulkOrderGridView.SlicingQty;
+                            lblProgress.Text = "Quantity Sliced : " + _bulkOrderGridView.QtySlicing;
                         }
                         else
                         {
@@ -623,16 +626,17 @@ namespace EltaDor.UI.Forms.Orders
         {
             try
             {
-                // Stores "0" for an empty total so the Convert.ToInt32 below does not throw on
-                // empty text. Non-numeric text still throws and stops the method in the empty
-                // catch.
+                // Stores "0" for an empty total. The parse below reads any non-numeric total as
+                // 0, so the method still completes.
                 if (string.IsNullOrEmpty(txtTotalQty.Text))
                 {
                     txtTotalQty.Text = "0";
                 }
                 ClearField();
                 _slicedQty = 0; _SlicingQty = 0; _totalSliceQty = 0;
-                _totalSliceQty = Convert.ToInt32(txtTotalQty.Text);
+                int totalSliceQty;
+                int.TryParse(txtTotalQty.Text, out totalSliceQty);
+                _totalSliceQty = totalSliceQty;
                 txtSliceQty.Text = Convert.ToString(_slicedQty);
                 txtNumberOfSlice.Text = Convert.ToString(_SlicingQty);
                 txtQtyOfSlice.Text = Convert.ToString(_totalSliceQty);
