@@ -140,8 +140,9 @@ namespace EltaDor.UI.Forms.Orders
                     return false;
                 }
 
-                // POV sizes slices from market volume, so it needs no Qty/Slice.
-                if (!Slice_Type.ToUpper().Equals("POV") && string.IsNullOrEmpty(txtSliceQty.Text))
+                // POV sizes slices from market volume and Timer computes Qty/Slice itself, so
+                // neither needs it here.
+                if (!Slice_Type.ToUpper().Equals("POV") && !Slice_Type.ToUpper().Equals("TIMER") && string.IsNullOrEmpty(txtSliceQty.Text))
                 {
                     oErrorMsg = "Qty/Slice shouldn't be Empty  ...";
                     CommonUtility.ShowMessage(oErrorMsg, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -149,7 +150,7 @@ namespace EltaDor.UI.Forms.Orders
                     return false;
                 }
 
-                if (!Slice_Type.ToUpper().Equals("POV"))
+                if (!Slice_Type.ToUpper().Equals("POV") && !Slice_Type.ToUpper().Equals("TIMER"))
                 {
 
 

@@ -139,7 +139,7 @@ namespace EltaDor.UI.Forms.Orders
                     return false;
                 }
                 /*Manual Type*/
-                if (!Slice_Type.ToUpper().Equals("POV"))
+                if (!Slice_Type.ToUpper().Equals("POV") && !Slice_Type.ToUpper().Equals("TIMER"))
                 {
                     if (string.IsNullOrEmpty(this.txtSliceQty.Text))
                     {
@@ -159,6 +159,13 @@ namespace EltaDor.UI.Forms.Orders
                             this.txtSliceQty.Focus();
                             return false;
                         
+                    }
+                    if (string.IsNullOrEmpty(this.txtNumberOfSlice.Text))
+                    {
+                        Message = "No. of Slices shouldn't be Empty or 0  ...";
+                        CommonUtility.ShowMessage(Message, "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        this.txtNumberOfSlice.Focus();
+                        return false;
                     }
                     // The slice count cannot exceed either quantity, so every slice can hold at
                     // least one unit.
@@ -534,12 +541,12 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 else if ("FONSE".ToString().Equals(this.cboMarketSegment.SelectedItem.ToString()) || "FOBSE".ToString().Equals(this.cboMarketSegment.SelectedItem.ToString()))
                 {
-                    int SlicingQuantity = 0;
+                    int SlicingQuantity = string.IsNullOrEmpty(this.txtSliceQty.Text) ? 0 : Convert.ToInt32(this.txtSliceQty.Text);
                     TradingObject oTradingObject = _bulkOrderDataEntryView.OrderTradingObject;
                     if (oTradingObject != null)
                     {
                         int marketLot = Convert.ToInt32(oTradingObject.GetValue((int)SecurityMasterField.MarketLot));
-                        if (marketLot != SlicingQuantity || SlicingQuantity % marketLot != 0)
+                        if (marketLot > 0 && SlicingQuantity % marketLot != 0)
                         {
                             Message = "Slicing Quantity must be multiple of market lots...";
                             CommonUtility.ShowMessage(Message, "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
