@@ -659,12 +659,6 @@ namespace EltaDor.UI.Forms.Orders
 
                             btnAdd.Enabled = false;
 
-                            // Marks this order id as running.
-                            if (!EltaDorApplication.DicProcessRunningSlice.ContainsKey(Convert.ToInt32(orderID)))
-                            {
-                                EltaDorApplication.DicProcessRunningSlice.TryAdd(Convert.ToInt32(orderID), true);
-                            }
-
                             double mktVolume = 0;
                             int blockValue = 0;
 
@@ -677,6 +671,12 @@ namespace EltaDor.UI.Forms.Orders
                             if (!string.IsNullOrEmpty(txtBlockVol.Text))
                             {
                                 blockValue = Convert.ToInt32(txtBlockVol.Text);
+                            }
+
+                            // Marks this order id as running.
+                            if (!EltaDorApplication.DicProcessRunningSlice.ContainsKey(Convert.ToInt32(orderID)))
+                            {
+                                EltaDorApplication.DicProcessRunningSlice.TryAdd(Convert.ToInt32(orderID), true);
                             }
 
                             _bulkOrderGridView.BlockValue = blockValue;
@@ -888,8 +888,10 @@ namespace EltaDor.UI.Forms.Orders
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                btnAdd.Enabled = true;
+                CommonUtility.ShowMessage(ex.Message);
             }
         }
 
