@@ -638,6 +638,7 @@ namespace EltaDor.UI.Forms.Orders
                                 string message = AddToGrid();
                                 if (!string.IsNullOrEmpty(message))
                                 {
+                                    MessageBox.Show(message, "OrderSlicing", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     return;
                                 }
                                 flag = true;

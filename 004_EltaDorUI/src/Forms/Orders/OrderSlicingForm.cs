@@ -259,7 +259,7 @@ namespace EltaDor.UI.Forms.Orders
                                                 txtQtyOfSlice.Text = Convert.ToString(_bulkOrderGridView.SlicingQty);
                                                 _bulkOrderGridView.TotalOiQty = string.IsNullOrEmpty(txtTotalQty.Text) ? 0 : Convert.ToInt32(txtTotalQty.Text) - orderQtyBeforeSlice;
                                             }
-                                            else if (Convert.ToInt32(txtQtyOfSlice.Text) == 0 || string.IsNullOrEmpty(txtQtyOfSlice.Text))
+                                            else if (string.IsNullOrEmpty(txtQtyOfSlice.Text) || Convert.ToInt32(txtQtyOfSlice.Text) == 0)
                                             {
                                                 _bulkOrderGridView.SlicingQty = Convert.ToInt32(txtTotalQty.Text);
                                                 txtQtyOfSlice.Text = Convert.ToString(_bulkOrderGridView.SlicingQty);
@@ -453,6 +453,7 @@ namespace EltaDor.UI.Forms.Orders
                             string error = AddToGrid();
                             if (!String.IsNullOrEmpty(error))
                             {
+                                MessageBox.Show(error, "OrderSlicing", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return;
                             }
                             _isvalidOrder = true;
