@@ -67,9 +67,9 @@ namespace EltaDor.UI.Forms.Orders
             // Required designer support
             this.InitializeComponent();
 
-            // This compares the enum name as text, so ReleaseDeliverEntry gets the pledge title,
-            // and btnSubmit_Click later treats it as a pledge by that title.
-            if (pledgeReleaseEntryType.ToString().Equals("ReleaseOrderEntry"))
+            // Both release entry types get the release title, and btnSubmit_Click later
+            // chooses its branch by that title.
+            if (pledgeReleaseEntryType == OrderEntryType.ReleaseOrderEntry || pledgeReleaseEntryType == OrderEntryType.ReleaseDeliverEntry)
             {
                 this.Text = "Release Request " ;
             }
@@ -192,8 +192,8 @@ namespace EltaDor.UI.Forms.Orders
             try
             {
                 // Convert.ToInt32 throws on text outside the Int32 range or with non-digit
-                // characters, and the empty catch swallows that, so such input shows neither the
-                // warning nor a submit. MaxLength 8 keeps digit-only input inside the range.
+                // characters, and the catch below reports that, so such input shows an error
+                // and no submit. MaxLength 8 keeps digit-only input inside the range.
                 if (!string.IsNullOrEmpty(txtQuantity.Text.Trim()) && Convert.ToInt32(txtQuantity.Text.Trim()) > 0)
                 {
                     // The title set in the constructor decides which branch runs here: only a
@@ -203,7 +203,7 @@ namespace EltaDor.UI.Forms.Orders
                     {
                         // SelectedItem is null when the combo is empty or no item matched the
                         // stored value, so ToString throws here and the catch below ends the
-                        // submit without any message.
+                        // submit with an error message.
                         _pledgeReleaseEntryView.SubmitPledgeReleaseOrder(Convert.ToString(txtQuantity.Text.Trim()), cboSegmentAccount.SelectedItem.ToString(), FromSegmentAccount);
                     }
                     else
@@ -219,8 +219,9 @@ namespace EltaDor.UI.Forms.Orders
                     MessageBox.Show("Please enter quantity greater than zero", "EltaDor");
                 }
             }
-            catch 
+            catch (Exception ex)
             { 
+                MessageBox.Show(ex.Message, "EltaDor");
             }
         }
         #endregion
