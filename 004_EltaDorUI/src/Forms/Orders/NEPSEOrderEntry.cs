@@ -785,7 +785,7 @@ namespace EltaDor.UI.Forms.Orders
                 // Turning the option off closes this instance and opens a fresh buy or sell order
                 // form, so anything entered in this one is lost.
                 this.Close();
-                if (_buyOrSell.ToString().Equals("BUY"))
+                if (_buyOrSell.ToString().ToUpper().Equals("BUY"))
                     EltaDor.Framework.EltaDorApplication.MainFormController.OrderFormInvoke("mnuPlaceBuyOrders");
                 else
                     EltaDor.Framework.EltaDorApplication.MainFormController.OrderFormInvoke("mnuPlaceSellOrders");

@@ -1012,7 +1012,7 @@ namespace EltaDor.UI.Forms.Orders
                 // Turning always-on-top off closes this form and opens a new one for the same
                 // side, so values typed here are not carried over.
                 Close();
-                if (_buyOrSell.ToString().Equals("BUY"))
+                if (_buyOrSell.ToString().ToUpper().Equals("BUY"))
                 {
                     EltaDorApplication.MainFormController.OrderFormInvoke("mnuPlaceBuyOrders");
                 }

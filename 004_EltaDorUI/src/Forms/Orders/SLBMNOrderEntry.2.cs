@@ -940,7 +940,7 @@ namespace EltaDor.UI.Forms.Orders
                 labelOnToolStripMenuItem.Checked = false;
                 this.Close();
 
-                if (_buyOrSell.ToString().Equals("BUY"))
+                if (_buyOrSell.ToString().ToUpper().Equals("BUY"))
                 {
                     EltaDorApplication.MainFormController.OrderFormInvoke("mnuPlaceBuyOrders");
                 }

@@ -604,9 +604,9 @@ namespace EltaDor.UI.Forms.Orders
                 AddoreModify = string.Empty;
             }
 
-            // If _buyOrSell.ToString() gives anything other than "BUY", the caption shows " Sell
-            // ".
-            if (_buyOrSell.ToString().Equals("BUY"))
+            // If _buyOrSell.ToString() in capitals is anything other than "BUY", the caption shows
+            // " Sell ".
+            if (_buyOrSell.ToString().ToUpper().Equals("BUY"))
             {
                 AddoreModify += " Buy ";
             }
