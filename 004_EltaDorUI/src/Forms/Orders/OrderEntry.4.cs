@@ -252,7 +252,7 @@ namespace EltaDor.UI.Forms.Orders
                             string dBSELtp = string.Empty;
                             string dNSELtp = string.Empty;
 
-                            if (_buyOrSell.ToString().Equals("SELL"))
+                            if (_buyOrSell.ToString().ToUpper().Equals("SELL"))
                             {
                                 COLUMNS = "BidPrice,ltp";
                             }

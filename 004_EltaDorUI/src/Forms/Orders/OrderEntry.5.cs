@@ -373,7 +373,7 @@ namespace EltaDor.UI.Forms.Orders
 
                         // A seller is shown the higher bid and a buyer the lower offer. When the
                         // prices are equal, no exchange is named.
-                        if (_buyOrSell.ToString().Equals("SELL"))
+                        if (_buyOrSell.ToString().ToUpper().Equals("SELL"))
                         {
                             if (Convert.ToDouble(NSEBestOffer[2].Split(':')[1]) == Convert.ToDouble(BSEBestOffer[2].Split(':')[1]))
                                 this.BestPriceExecution = "Best Bid : " + NSEBestOffer[2].Split(':')[1].ToString();

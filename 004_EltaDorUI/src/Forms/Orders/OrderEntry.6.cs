@@ -778,7 +778,7 @@ namespace EltaDor.UI.Forms.Orders
                     {
                         // A sell order takes the bid price and a buy order takes the offer price.
                         // When that is empty or "0.00", the last traded price is used.
-                        if (this._buyOrSell.ToString().Equals("SELL"))
+                        if (this._buyOrSell.ToString().ToUpper().Equals("SELL"))
                             LastPrice = quote.getFieldValue("BidPrice");
                         else
                             LastPrice = quote.getFieldValue("offerPrice");

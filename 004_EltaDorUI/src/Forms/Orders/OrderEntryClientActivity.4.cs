@@ -259,7 +259,7 @@ namespace EltaDor.UI.Forms.Orders
                             string twowaySpd = string.Empty;
                             // A sell order shows the bid and a buy order shows the offer. That
                             // column comes first, so it is field 1 once a record is split on '|'.
-                            if (_buyOrSell.ToString().Equals("SELL"))
+                            if (_buyOrSell.ToString().ToUpper().Equals("SELL"))
                             {
                                 Columns = "BidPrice,ltp";
                             }
@@ -759,7 +759,7 @@ namespace EltaDor.UI.Forms.Orders
 
                 if (!string.IsNullOrEmpty(Convert.ToString(nsepriceArr[1])) && Convert.ToDouble(nsepriceArr[1]) > 0 && !string.IsNullOrEmpty(Convert.ToString(bsepriceArr[1])) && Convert.ToDouble(bsepriceArr[1]) > 0)
                 {
-                    if (_buyOrSell.ToString().Equals("SELL"))
+                    if (_buyOrSell.ToString().ToUpper().Equals("SELL"))
                     {
                         if (Convert.ToDouble(nsepriceArr[1]) == Convert.ToDouble(bsepriceArr[1]))
                         {

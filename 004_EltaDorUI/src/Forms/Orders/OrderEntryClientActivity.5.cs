@@ -800,7 +800,7 @@ namespace EltaDor.UI.Forms.Orders
                     {
                         // A sell is priced at the best bid and a buy at the best offer. When that
                         // side is empty or zero, LTP is used instead.
-                        if (_buyOrSell.ToString().Equals("SELL"))
+                        if (_buyOrSell.ToString().ToUpper().Equals("SELL"))
                             lastPrice = quoteData.getFieldValue("BidPrice");
                         else
                             lastPrice = quoteData.getFieldValue("offerPrice");

@@ -120,7 +120,7 @@ namespace EltaDor.UI.Forms.Orders
 
             // An auction order ("AU(Auction)" in field 916) is always treated as a sell, whatever
             // side was requested. Only element 0 of data is read here.
-            if (data != null && ((TradingObject[])data)[0].GetValue(916).ToString().Equals("AU(Auction)"))
+            if (data != null && ((TradingObject[])data).Length > 0 && ((TradingObject[])data)[0].GetValue(916).ToString().Equals("AU(Auction)"))
             {
                 isSell = true;
                 _buyOrSell = BuyOrSellType.Sell;
@@ -552,7 +552,7 @@ namespace EltaDor.UI.Forms.Orders
 
                                 // A sell order looks at the bid price and a buy order at the offer
                                 // price.
-                                if (_buyOrSell.ToString().Equals("SELL"))
+                                if (_buyOrSell.ToString().ToUpper().Equals("SELL"))
                                     itambLst = "BidPrice,ltp";
                                 else
                                     itambLst = "OfferPrice,ltp";

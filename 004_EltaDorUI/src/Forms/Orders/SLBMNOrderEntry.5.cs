@@ -304,7 +304,7 @@ namespace EltaDor.UI.Forms.Orders
                     // A sell order compares bids and shows the higher one. A buy order compares
                     // offers and shows the lower one. When the prices are equal, no exchange is
                     // named.
-                    if (_buyOrSell.ToString().Equals("SELL"))
+                    if (_buyOrSell.ToString().ToUpper().Equals("SELL"))
                     {
                         if (Convert.ToDouble(nseList[1]) == Convert.ToDouble(bseList[1]))
                         {

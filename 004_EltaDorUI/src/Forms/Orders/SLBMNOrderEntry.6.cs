@@ -250,7 +250,7 @@ namespace EltaDor.UI.Forms.Orders
                     string LTP = "0.00";
                     if (oQuotePacket != null)
                     {
-                        if (_buyOrSell.ToString().Equals("SELL"))
+                        if (_buyOrSell.ToString().ToUpper().Equals("SELL"))
                         {
                             LTP = oQuotePacket.getFieldValue("BidPrice");
                         }
