@@ -228,12 +228,8 @@ namespace EltaDor.UI.Forms.Market
                             // month.
                             string[] farCurNearMonths = Symbol.Split(new char[] { ':', '-' });
                             lblNearMonthValue.Text = farCurNearMonths[1];
-                            // This branch shows a far month only when the symbol has a third part.
-                            // Otherwise the far-month label keeps its earlier text.
-                            if (farCurNearMonths.Length > 2)
-                            {
-                                lblFarMonthValue.Text = farCurNearMonths[2];
-                            }
+                            // A symbol with no third part leaves the far-month label empty.
+                            lblFarMonthValue.Text = farCurNearMonths.Length > 2 ? farCurNearMonths[2] : string.Empty;
                         }
                     }
                     #endregion
@@ -353,10 +349,7 @@ namespace EltaDor.UI.Forms.Market
                             // exists.
                             farCurNearMonths = Symbol.Split(new char[] { ':', '-' });
                             lblNearMonthValue.Text = farCurNearMonths[1];
-                            if (farCurNearMonths.Length > 2)
-                            {
-                                lblFarMonthValue.Text = farCurNearMonths[2];
-                            }
+                            lblFarMonthValue.Text = farCurNearMonths.Length > 2 ? farCurNearMonths[2] : string.Empty;
                         }
                     }
 
@@ -453,10 +446,7 @@ namespace EltaDor.UI.Forms.Market
 
                             string[] farCurNearMonths = Symbol.Split(new char[] { ':', '-' });
                             lblNearMonthValue.Text = farCurNearMonths[1];
-                            if (farCurNearMonths.Length > 2)
-                            {
-                                lblFarMonthValue.Text = farCurNearMonths[2];
-                            }
+                            lblFarMonthValue.Text = farCurNearMonths.Length > 2 ? farCurNearMonths[2] : string.Empty;
                         }
                     }
                     #endregion
@@ -548,10 +538,7 @@ namespace EltaDor.UI.Forms.Market
 
                             string[] farCurNearMonths = Symbol.Split(new char[] { ':', '-' });
                             lblNearMonthValue.Text = farCurNearMonths[1];
-                            if (farCurNearMonths.Length > 2)
-                            {
-                                lblFarMonthValue.Text = farCurNearMonths[2];
-                            }
+                            lblFarMonthValue.Text = farCurNearMonths.Length > 2 ? farCurNearMonths[2] : string.Empty;
                         }
                     }
                     #endregion
@@ -601,10 +588,7 @@ namespace EltaDor.UI.Forms.Market
 
                             string[] farCurNearMonths = Symbol.Split(new char[] { ':', '-' });
                             lblNearMonthValue.Text = farCurNearMonths[1];
-                            if (farCurNearMonths.Length > 2)
-                            {
-                                lblFarMonthValue.Text = farCurNearMonths[2];
-                            }
+                            lblFarMonthValue.Text = farCurNearMonths.Length > 2 ? farCurNearMonths[2] : string.Empty;
                         }
                     }
                     #endregion
