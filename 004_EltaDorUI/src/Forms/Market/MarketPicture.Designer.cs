@@ -179,10 +179,7 @@ namespace EltaDor.UI.Forms.Market
                             lblFarMonthValue.Visible = true;
                             string[] ssplits = Symbol.Split(':', '-');
                             lblNearMonthValue.Text = ssplits[1];
-                            if (ssplits.Length > 2)
-                            {
-                                lblFarMonthValue.Text = ssplits[2];
-                            } 
+                            lblFarMonthValue.Text = ssplits.Length > 2 ? ssplits[2] : string.Empty;
                         }
 
                     }
@@ -265,10 +262,7 @@ namespace EltaDor.UI.Forms.Market
                             lblFarMonthValue.Visible = true;
                             string[] ssplits = Symbol.Split(':', '-');
                             lblNearMonthValue.Text = ssplits[1];
-                            if (ssplits.Length > 2)
-                            {
-                                lblFarMonthValue.Text = ssplits[2];
-                            }
+                            lblFarMonthValue.Text = ssplits.Length > 2 ? ssplits[2] : string.Empty;
                         }
                     }   
                 }
@@ -337,10 +331,7 @@ namespace EltaDor.UI.Forms.Market
                             lblFarMonthValue.Visible = true;
                             string[] ssplits = Symbol.Split(':', '-');
                             lblNearMonthValue.Text = ssplits[1];
-                            if (ssplits.Length > 2)
-                            {
-                                lblFarMonthValue.Text = ssplits[2];
-                            }
+                            lblFarMonthValue.Text = ssplits.Length > 2 ? ssplits[2] : string.Empty;
                         }
                     }  
                 }
@@ -409,10 +400,7 @@ namespace EltaDor.UI.Forms.Market
                             lblFarMonthValue.Visible = true;
                             string[] ssplits = Symbol.Split(':', '-');
                             lblNearMonthValue.Text = ssplits[1];
-                            if (ssplits.Length > 2)
-                            {
-                                lblFarMonthValue.Text = ssplits[2];
-                            }
+                            lblFarMonthValue.Text = ssplits.Length > 2 ? ssplits[2] : string.Empty;
                         }
                     }  
                 }
@@ -450,10 +438,7 @@ namespace EltaDor.UI.Forms.Market
                             lblFarMonthValue.Visible = true;
                             string[] ssplits = Symbol.Split(':', '-');
                             lblNearMonthValue.Text = ssplits[1];
-                            if (ssplits.Length > 2)
-                            {
-                                lblFarMonthValue.Text = ssplits[2];
-                            }
+                            lblFarMonthValue.Text = ssplits.Length > 2 ? ssplits[2] : string.Empty;
                         }
                     }
                 }
