@@ -73,34 +73,33 @@ namespace EltaDor.UI.Forms.Market
                     if (EltaDorApplication.DPHSelectedRow != null && (strFormName.Equals("DPHoldingReport") || strFormName.Equals("MultiLegOrderEntry") || strFormName.Equals("OrderEntry") || (strFormName.Equals("ClientDashboard") && this.ParentForm.ActiveMdiChild.ActiveControl.Name.Equals("DPHoldingReport"))))
                     {
                         DataRow selectedRow = EltaDorApplication.DPHSelectedRow;
+                        string strToken = string.Empty;
 
-                        // This return leaves the method early. It skips the event handler wiring
-                        // and the snapshot of current values at the end, so nothing is wired on
-                        // this path when Eventregister is true.
+                        // A placeholder or empty client code loads no depth; the event handler
+                        // wiring and the snapshot of current values at the end still run.
                         if (Convert.ToString(selectedRow["ClientCode"]).Equals("999999999998") || string.IsNullOrEmpty(Convert.ToString(selectedRow["ClientCode"].ToString())))
                         {
-                            return;
                         }
-
-                        string strToken = string.Empty;
                         // NSE wins when a holding row has both an NSE and a BSE code.
-                        if (!string.IsNullOrEmpty(Convert.ToString(selectedRow["NSECode"])))
+                        else if (!string.IsNullOrEmpty(Convert.ToString(selectedRow["NSECode"])))
                         {
                             cboExchangeCI.Text = "NSE";
                             try
                             {
                                 using (SecuritiesDAL securityDAL = new SecuritiesDAL())
                                 {
-                                    // A failed token lookup is swallowed. strToken then stays
-                                    // empty, and the depth is requested with an empty code.
+                                    // A failed token lookup is logged. strToken then stays
+                                    // empty, and no depth is requested without a code.
                                     strToken = securityDAL.GetIndexToken("Select Token from NSEScripMaster Where ISINCode = '" + EscapeSqlLiteral(selectedRow["ISINCode"].ToString()) + "'");
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                ErrorLogger.HandleError("SecurityUserControl_Load", ex, strMessageString);
                             }
                             txtCodeCI.Text = strToken;
-                            SecurityInformationDataSingleInstance(cboExchangeCI.Text, "E", txtCodeCI.Text, txtISINNo.Text, txtSymbolCI.Text, "", txtSeriesSI.Text.Trim(), cboExpiryDateCI.Text, cboStrikePriceCI.Text, cboOptTypeCI.Text, true);
+                            if (!string.IsNullOrEmpty(strToken))
+                                SecurityInformationDataSingleInstance(cboExchangeCI.Text, "E", txtCodeCI.Text, txtISINNo.Text, txtSymbolCI.Text, "", txtSeriesSI.Text.Trim(), cboExpiryDateCI.Text, cboStrikePriceCI.Text, cboOptTypeCI.Text, true);
                         }
                         else if (!string.IsNullOrEmpty(Convert.ToString(selectedRow["BSECode"])))
                         {
@@ -112,11 +111,13 @@ namespace EltaDor.UI.Forms.Market
                                     strToken = securityDAL.GetIndexToken("Select Token from BSEScripMaster Where ISINCode = '" + EscapeSqlLiteral(selectedRow["ISINCode"].ToString()) + "'");
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                ErrorLogger.HandleError("SecurityUserControl_Load", ex, strMessageString);
                             }
                             txtCodeCI.Text = strToken;
-                            SecurityInformationDataSingleInstance(cboExchangeCI.Text, "E", txtCodeCI.Text, txtISINNo.Text, txtSymbolCI.Text, "", txtSeriesSI.Text.Trim(), cboExpiryDateCI.Text, cboStrikePriceCI.Text, cboOptTypeCI.Text, true);
+                            if (!string.IsNullOrEmpty(strToken))
+                                SecurityInformationDataSingleInstance(cboExchangeCI.Text, "E", txtCodeCI.Text, txtISINNo.Text, txtSymbolCI.Text, "", txtSeriesSI.Text.Trim(), cboExpiryDateCI.Text, cboStrikePriceCI.Text, cboOptTypeCI.Text, true);
                         }
                     }
                     #endregion
@@ -534,7 +535,7 @@ namespace EltaDor.UI.Forms.Market
         }
         /// <summary>
         /// Loads the depth for ApplicationController.SelectedPacket. Auction packets get an extra
-        /// scrip master count check before loading. Every error is swallowed here.
+        /// scrip master count check before loading. An error that ends the load is logged here.
         /// </summary>
         private void PacketLoad()
             {
@@ -586,8 +587,8 @@ namespace EltaDor.UI.Forms.Market
                             strInstType = "E";
                         }
                         // MapKey is split on '!' and its second part is used as the symbol. A
-                        // MapKey without '!' throws, and the outer catch then ends PacketLoad
-                        // silently.
+                        // MapKey without '!' throws, and the outer catch then logs it and ends
+                        // PacketLoad.
                         txtSymbolCI.Text = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacket.MapKey).Split('!')[1];  //It Has MapKey not ShortName
                         // For NSEAU symbols not ending in "EQ", the last two characters are the
                         // series. For example, "ABCBE" gives series "BE" and symbol "ABC". When
@@ -642,8 +643,9 @@ namespace EltaDor.UI.Forms.Market
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    ErrorLogger.HandleError("PacketLoad", ex, strMessageString);
                 }
             }
 
