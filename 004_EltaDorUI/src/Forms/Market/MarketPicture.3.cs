@@ -54,7 +54,7 @@ namespace EltaDor.UI.Forms.Market
             try
             {
                 // FromDate and ToDate go out empty. The bool concatenates as "True".
-                string strGetData = "Exchange=" + Exchange + "&Scrip=" + scrip + "&FromDate=&ToDate=&CountBack=" + 50000 + "&FirstCall=" + true + "";
+                string strGetData = "Exchange=" + Uri.EscapeDataString(Exchange) + "&Scrip=" + Uri.EscapeDataString(scrip) + "&FromDate=&ToDate=&CountBack=" + 50000 + "&FirstCall=" + true + "";
                 JavaScriptSerializer json = new JavaScriptSerializer();
 
                 string TVChartURL = ConfigurationService.GetAPIServerDetail() + "/FeedAPI/Services.GetTVChartData?" + strGetData;
@@ -214,11 +214,11 @@ namespace EltaDor.UI.Forms.Market
                             // reads only the latest load.
                             listData.Clear();
 
-                            for (int j = 1; j < length - 1; j++) // -1 as there is new line at last position
+                            for (int j = 0; j < length - 1; j++) // -1 as there is new line at last position
                             {
                                 DateTime objDateStr = getDateTimeObject(dataArray[j]);
-                                // The second comma field is plotted as the price.
-                                double objCloseStr = ConvertDouble(dataArray[j].Split(',')[1]);
+                                // The fifth comma field (the close) is plotted as the price.
+                                double objCloseStr = ConvertDouble(dataArray[j].Split(',')[4]);
 
                                 // X is stored as an OLE Automation date; chart1_MouseMove turns it
                                 // back with FromOADate.
