@@ -317,8 +317,9 @@ namespace EltaDor.UI.Forms.Market
                     this.PopulateOptionType(this.cboExchangeCI.Text, this.cboInstrTypeCI.Text, this.cboOptTypeCI.Text.Trim());
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.HandleError("cboStrikePriceCI_Leave", ex,strMessageString);
             }                       
         }
 
@@ -463,7 +464,7 @@ namespace EltaDor.UI.Forms.Market
                             {
                                 // Single quotes are doubled because the value is placed inside an
                                 // SQL string literal.
-                                string safeShortName = (symShortName ?? string.Empty).Replace("'", "''");
+                                string safeShortName = (string.IsNullOrEmpty(symShortName) ? strSym.Trim() : symShortName).Replace("'", "''");
 
                                 DataTable tblDTFromNSECM = securityMasterDAL.GetTableFromDB("*", "NSEScripMaster", "Where ShortName LIKE '" + safeShortName + "%'", (string)null);
                                 DataTable tblDTFromNSECM_2 = securityMasterDAL.GetTableFromDB("TOP 1 *", "NSEScripMaster", "Where ShortName LIKE '" + safeShortName + "%'", (string)null);
