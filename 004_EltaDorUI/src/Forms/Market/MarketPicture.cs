@@ -79,17 +79,15 @@ namespace EltaDor.UI.Forms.Market
                 else if (EltaDorApplication.DPHSelectedRow != null && (Openform.Equals("DPHoldingReport") || Openform.Equals("MultiLegOrderEntry") || Openform.Equals("OrderEntry") || (Openform.Equals("ClientDashboard") && this.ParentForm.ActiveMdiChild.ActiveControl.Name.Equals("DPHoldingReport"))))
                 {
                     DataRow drSelected = EltaDorApplication.DPHSelectedRow;
-                    // A ClientCode of "999999999998" or an empty one ends the whole load here. The
-                    // return skips the event wiring and the _current* snapshot at the end, so the
-                    // handlers stay unattached for this call.
+                    string Code = string.Empty;
+                    // A ClientCode of "999999999998" or an empty one loads nothing from this row.
+                    // The event wiring and the _current* snapshot at the end still run.
                     if (Convert.ToString(drSelected["ClientCode"]).Equals("999999999998") || string.IsNullOrEmpty(Convert.ToString(drSelected["ClientCode"].ToString())))
                     {
-                        return;
                     }
-                    string Code = string.Empty;
                     // NSECode is checked before BSECode. A row with neither loads nothing but
                     // still reaches the event wiring below.
-                    if (!string.IsNullOrEmpty(Convert.ToString(drSelected["NSECode"])))
+                    else if (!string.IsNullOrEmpty(Convert.ToString(drSelected["NSECode"])))
                     {
                         cboExchangeCI.Text = "NSE";
                         try
@@ -99,9 +97,10 @@ namespace EltaDor.UI.Forms.Market
                                 Code = objData.GetIndexToken("Select Token from NSEScripMaster Where ISINCode = '" + SqlValue(drSelected["ISINCode"]) + "'");
                             }
                         }
-                        catch { }
+                        catch (Exception err) { ErrorLogger.HandleError("SecurityUserControl_Load", err, strMessageString); }
                         txtCodeCI.Text = Code;
-                        SecurityInformationDataSingleInstance(cboExchangeCI.Text, "E", txtCodeCI.Text, txtISINNo.Text, txtSymbolCI.Text, string.Empty, txtSeriesSI.Text.Trim(), cboExpiryDateCI.Text, cboStrikePriceCI.Text, cboOptTypeCI.Text, true);
+                        if (!string.IsNullOrEmpty(Code))
+                            SecurityInformationDataSingleInstance(cboExchangeCI.Text, "E", txtCodeCI.Text, txtISINNo.Text, txtSymbolCI.Text, string.Empty, txtSeriesSI.Text.Trim(), cboExpiryDateCI.Text, cboStrikePriceCI.Text, cboOptTypeCI.Text, true);
                     }
                     else if (!string.IsNullOrEmpty(Convert.ToString(drSelected["BSECode"])))
                     {
@@ -113,9 +112,10 @@ namespace EltaDor.UI.Forms.Market
                                 Code = objData.GetIndexToken("Select Token from BSEScripMaster Where ISINCode = '" + SqlValue(drSelected["ISINCode"]) + "'");
                             }
                         }
-                        catch { }
+                        catch (Exception err) { ErrorLogger.HandleError("SecurityUserControl_Load", err, strMessageString); }
                         txtCodeCI.Text = Code;
-                        SecurityInformationDataSingleInstance(cboExchangeCI.Text, "E", txtCodeCI.Text, txtISINNo.Text, txtSymbolCI.Text, string.Empty, txtSeriesSI.Text.Trim(), cboExpiryDateCI.Text, cboStrikePriceCI.Text, cboOptTypeCI.Text, true);
+                        if (!string.IsNullOrEmpty(Code))
+                            SecurityInformationDataSingleInstance(cboExchangeCI.Text, "E", txtCodeCI.Text, txtISINNo.Text, txtSymbolCI.Text, string.Empty, txtSeriesSI.Text.Trim(), cboExpiryDateCI.Text, cboStrikePriceCI.Text, cboOptTypeCI.Text, true);
                     }
                 }
                 else if (EltaDorApplication.OBLSelectedRow != null && (Openform.Equals("ObligationReportForm") || Openform.Equals("OrderEntry")))
@@ -454,7 +454,7 @@ namespace EltaDor.UI.Forms.Market
                 cboStrikePriceCI.Enabled = false;
                 EnableDisableOnInstrumentTypeChange();
 
-                // Records the fields as loaded. The early return above skips this step.
+                // Records the fields as loaded.
                 _currentCode = txtCodeCI.Text.Trim();
                 _currentISINNo = txtISINNo.Text.Trim();
                 _currentSymbol = txtSymbolCI.Text.Trim();
@@ -546,8 +546,7 @@ namespace EltaDor.UI.Forms.Market
         }
 
         /// <summary>
-        /// Loads the screen from SelectedPacket. Every failure in here is swallowed without being
-        /// logged.
+        /// Loads the screen from SelectedPacket. A failure that ends the load is logged.
         /// </summary>
         private void PacketLoad()
         {
@@ -603,7 +602,7 @@ namespace EltaDor.UI.Forms.Market
                     }
                     // The symbol is the second '!'-separated field of MapKey. A MapKey without '!'
                     // throws IndexOutOfRangeException, and the catch at the end of this method
-                    // swallows it without logging.
+                    // logs it.
                     txtSymbolCI.Text = Convert.ToString(EltaDorApplication.ApplicationController.SelectedPacket.MapKey).Split('!')[1];
                     // On NSEAU a symbol not ending in "EQ" carries a two-character series suffix.
                     // The series comes from the packet, or from that suffix when the packet has
@@ -651,7 +650,10 @@ namespace EltaDor.UI.Forms.Market
                     }
                 }
             }
-            catch { }
+            catch (Exception err)
+            {
+                ErrorLogger.HandleError("PacketLoad", err, strMessageString);
+            }
         }
 
         /// <summary>
