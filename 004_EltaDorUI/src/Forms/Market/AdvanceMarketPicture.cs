@@ -206,13 +206,8 @@ namespace EltaDor.UI.Forms.Market
                             // for lower-case "~s:" only.
                             String[] splitSymbol = Symbol.Split(':', '-');
                             lblNearMonthValue.Text = splitSymbol[1];
-                            // The far-month value is written only when the split yields a third
-                            // part. Otherwise it keeps whatever text it held before, because only
-                            // the labels' visibility was reset above.
-                            if (splitSymbol.Length > 2)
-                            {
-                                lblFarMonthValue.Text = splitSymbol[2];
-                            }
+                            // The far-month value is cleared when the split yields no third part.
+                            lblFarMonthValue.Text = splitSymbol.Length > 2 ? splitSymbol[2] : string.Empty;
 
                         }
                     }
@@ -273,12 +268,9 @@ namespace EltaDor.UI.Forms.Market
                             // changed to
                             // "nsefo~s:OPTSTK-28Jul2011-29Sep2011~01AUG2011-31AUG2011~~28JUL2011-0.00"
                             lblNearMonthValue.Text = splitSymbol[1];
-                            // As in the NSE branch, the far month is written only when a third part
+                            // As in the NSE branch, the far month is cleared when no third part
                             // exists.
-                            if (splitSymbol.Length > 2)
-                            {
-                                lblFarMonthValue.Text = splitSymbol[2];
-                            }
+                            lblFarMonthValue.Text = splitSymbol.Length > 2 ? splitSymbol[2] : string.Empty;
                         }
                     }
 
@@ -335,10 +327,7 @@ namespace EltaDor.UI.Forms.Market
                             // changed to
                             // "nsefo~s:OPTSTK-28Jul2011-29Sep2011~01AUG2011-31AUG2011~~28JUL2011-0.00"
                             lblNearMonthValue.Text = splitSymbol[1];
-                            if (splitSymbol.Length > 2)
-                            {
-                                lblFarMonthValue.Text = splitSymbol[2];
-                            }
+                            lblFarMonthValue.Text = splitSymbol.Length > 2 ? splitSymbol[2] : string.Empty;
                         }
                     }
                 }
@@ -391,10 +380,7 @@ namespace EltaDor.UI.Forms.Market
                             // changed to
                             // "nsefo~s:OPTSTK-28Jul2011-29Sep2011~01AUG2011-31AUG2011~~28JUL2011-0.00"
                             lblNearMonthValue.Text = splitSymbol[1];
-                            if (splitSymbol.Length > 2)
-                            {
-                                lblFarMonthValue.Text = splitSymbol[2];
-                            }
+                            lblFarMonthValue.Text = splitSymbol.Length > 2 ? splitSymbol[2] : string.Empty;
                         }
                     }
                 }
@@ -425,10 +411,7 @@ namespace EltaDor.UI.Forms.Market
                             // changed to
                             // "nsefo~s:OPTSTK-28Jul2011-29Sep2011~01AUG2011-31AUG2011~~28JUL2011-0.00"
                             lblNearMonthValue.Text = splitSymbol[1];
-                            if (splitSymbol.Length > 2)
-                            {
-                                lblFarMonthValue.Text = splitSymbol[2];
-                            }
+                            lblFarMonthValue.Text = splitSymbol.Length > 2 ? splitSymbol[2] : string.Empty;
                         }
                     }
                 }
