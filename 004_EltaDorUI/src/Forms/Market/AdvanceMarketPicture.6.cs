@@ -226,11 +226,8 @@ namespace EltaDor.UI.Forms.Market
                             lblNearMonthValue.Text = strSplits[1];
 
                             // The far month is filled in only when a third part exists. Otherwise
-                            // the far month label is shown but keeps its previous text.
-                            if (strSplits.Length > 2)
-                            {
-                                lblFarMonthValue.Text = strSplits[2];
-                            }
+                            // the far month label is shown empty.
+                            lblFarMonthValue.Text = strSplits.Length > 2 ? strSplits[2] : string.Empty;
 
 
                         }
@@ -302,10 +299,7 @@ namespace EltaDor.UI.Forms.Market
                             // This branch and the ones like it below read index 2 only when a
                             // third part exists, as in the NSE branch.
                             lblNearMonthValue.Text = strSplits[1];
-                            if (strSplits.Length > 2)
-                            {
-                                lblFarMonthValue.Text = strSplits[2];
-                            }
+                            lblFarMonthValue.Text = strSplits.Length > 2 ? strSplits[2] : string.Empty;
                         }
 
                     }
@@ -364,10 +358,7 @@ namespace EltaDor.UI.Forms.Market
                             // this part of code we are writing for spread type(ie: in case of DEFAULT, NSE FUT)
                             string[] strSplits = Symbol.Split(':', '-');
                             lblNearMonthValue.Text = strSplits[1];
-                            if (strSplits.Length > 2)
-                            {
-                                lblFarMonthValue.Text = strSplits[2];
-                            }
+                            lblFarMonthValue.Text = strSplits.Length > 2 ? strSplits[2] : string.Empty;
                         }
 
                     }
@@ -423,10 +414,7 @@ namespace EltaDor.UI.Forms.Market
                             // this part of code we are writing for spread type(ie: in case of DEFAULT, NSE FUT)
                             string[] strSplits = Symbol.Split(':', '-');
                             lblNearMonthValue.Text = strSplits[1];
-                            if (strSplits.Length > 2)
-                            {
-                                lblFarMonthValue.Text = strSplits[2];
-                            }
+                            lblFarMonthValue.Text = strSplits.Length > 2 ? strSplits[2] : string.Empty;
                         }
 
                     }
@@ -464,10 +452,7 @@ namespace EltaDor.UI.Forms.Market
                             // this part of code we are writing for spread type(ie: in case of DEFAULT, NSE FUT)
                             string[] strSplits = Symbol.Split(':', '-');
                             lblNearMonthValue.Text = strSplits[1];
-                            if (strSplits.Length > 2)
-                            {
-                                lblFarMonthValue.Text = strSplits[2];
-                            }
+                            lblFarMonthValue.Text = strSplits.Length > 2 ? strSplits[2] : string.Empty;
                         }
 
 
