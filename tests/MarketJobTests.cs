@@ -436,6 +436,44 @@ namespace EltaDor.Tests
                 ReportJobTests.Db("DELETE FROM AlertLog WHERE AlertName = 'J3NOCODE'");
             }
         }
+
+        // the market picture opened over the DP holding report on its total row, which has no client, still looks up the
+        // scrip code the user types in
+        [Fact]
+        public void MarketPictureOpenedOnTheHoldingsTotalRow_LooksUpATypedScripCode()
+        {
+            ReportJobTests.Db("DELETE FROM DPHoldingReport WHERE ClientCode LIKE 'J3%'",
+                "INSERT INTO DPHoldingReport (ClientCode, ScripName, NSECode, TotalAssetQty, AvailableQty, LastTradedPrice) VALUES ('J3C1', 'J3 TEST A LTD', 'J3SCRIPA', 10, 10, 25.5)");
+            ReportDataCache cache = EltaDorApplication.ReportDataCache;
+            EltaDorApplication.ReportDataCache = new ReportDataCache();
+            Form main = MainWindow();
+            DPHoldingReport holdings = new DPHoldingReport("J3C1") { MdiParent = main };
+            MarketPicture picture = new MarketPicture { MdiParent = main };
+            try
+            {
+                holdings.Show();
+                ReportJobTests.Column(holdings, "grdDPHolding", "ScripName", "J3 TEST A LTD");
+                // the user selects the total row, the last
+                EltaDor.CustomControls.VirtualGrid grid = (EltaDor.CustomControls.VirtualGrid)Find(holdings, "grdDPHolding");
+                grid.CurrentCell.MoveTo(grid.RowCount, 1);
+                grid.Selections.Add(Syncfusion.Windows.Forms.Grid.GridRangeInfo.Row(grid.RowCount));
+                Assert.Equal("", Convert.ToString(EltaDorApplication.DPHSelectedRow["ClientCode"]));
+                holdings.Activate();
+                picture.Show();
+                Control code = Find(picture, "txtCodeCI");
+                code.Text = "993301";
+                Leave(code);
+                Assert.Equal("J3SCRIPA", Find(picture, "txtSymbolCI").Text);
+            }
+            finally
+            {
+                picture.Close();
+                holdings.Close();
+                main.Close();
+                EltaDorApplication.ReportDataCache = cache;
+                ReportJobTests.Db("DELETE FROM DPHoldingReport WHERE ClientCode LIKE 'J3%'");
+            }
+        }
     }
 
     /// <summary>
