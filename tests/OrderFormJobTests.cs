@@ -211,6 +211,27 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>Job 4: Shift+Tab in the client activity window's reports on their first page goes round to the last page, as Tab on the last goes round to the first</summary>
+        [Fact]
+        public void Job4_ClientActivityWindowShiftTabOnTheFirstReportGoesToTheLast()
+        {
+            // mnuClientActivityOrderForm
+            MainForm.ClientActivityOrderForm = true;
+            Form window = null;
+            OrderToolJobTests.WithOrderKeys(() => window = Open(Commands.Cmd_NEWORDER_NEW, BuyOrSellType.Buy));
+            try
+            {
+                TabControl reports = (TabControl)Find(window, "tabControlAdvReports");
+                reports.SelectedIndex = 0;
+                typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(reports, new object[] { new KeyEventArgs(Keys.Tab | Keys.Shift) });
+                Assert.Equal(reports.TabPages.Count - 1, reports.SelectedIndex);
+            }
+            finally
+            {
+                window.Close();
+            }
+        }
+
         [Fact]
         public void Job4_AnOrderWithoutQuantityIsRefused_AndNothingIsSent()
         {
