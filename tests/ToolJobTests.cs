@@ -210,6 +210,63 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Job 38: in the security alert window, an AND row edited and replaced stays a plain AND in the saved alert's formula
+        /// </summary>
+        [Fact]
+        public void SecurityAlert_WithItsAndRowReplaced_SavesTheFormulaAsBuilt()
+        {
+            QuotePacket packet = new QuotePacket(40, "990325", "J32REP", "J32REP LTD", "NSE", "J32REPEQ", "NSE!J32REPEQ", "", "");
+            SecurityAlert form = new SecurityAlert("Security Alert", packet);
+            try
+            {
+                form.Show();
+                Condition(form, "J32R", "0");
+                Field<Button>(form, "btnAnd").PerformClick();
+                Field<Control>(form, "txtUseValue").Text = "1";
+                Field<Button>(form, "btnadd").PerformClick();
+                Field<ListBox>(form, "lstCondition").SelectedIndex = 1;
+                Field<Button>(form, "btnEdit").PerformClick();
+                Field<Button>(form, "btnReplace").PerformClick();
+                Assert.Contains("J32R_J32REPEQ: File Successfully Saved", AnswerModal(Field<Button>(form, "btnSaveCondition").PerformClick));
+                Assert.Equal("$[{LTP} > 0:1:0] |&|[{LTP} > 1:1:0] |$", AlertServices.AlertCache["NSE!J32REPEQ"]["J32R_J32REPEQ"].Split('~')[2]);
+            }
+            finally
+            {
+                form.Close();
+                ConcurrentDictionary<string, string> removed;
+                AlertServices.AlertCache.TryRemove("NSE!J32REPEQ", out removed);
+                using (DatabaseHelper db = new DatabaseHelper())
+                    db.ExecuteNonQuery("DELETE FROM SecurityAlertColor WHERE MapKey = 'NSE!J32REPEQ'");
+            }
+        }
+
+        /// <summary>Job 38: an alert deleted in the security alert window is no longer listed there</summary>
+        [Fact]
+        public void SecurityAlert_DeletedInItsWindow_IsNoLongerListedThere()
+        {
+            QuotePacket packet = new QuotePacket(40, "990326", "J32DEL", "J32DEL LTD", "NSE", "J32DELEQ", "NSE!J32DELEQ", "", "");
+            // the security's alerts as the login loads them (AlertServices.FillAlertServices)
+            AlertServices.AlertCache["NSE!J32DELEQ"] = new ConcurrentDictionary<string, string>(new[] { "J32A", "J32B" }.ToDictionary(name => name,
+                name => name + "~[Last Traded Price > 0]\t|~$[{LTP} > 0:1:0] |$~Disable Beep sound~~#ffff0000~IsActive"));
+            SecurityAlert form = new SecurityAlert("Security Alert", packet);
+            try
+            {
+                form.Show();
+                ComboBox names = Field<ComboBox>(form, "cboACName");
+                names.SelectedItem = "J32A";
+                Assert.Equal("J32A", names.Text);
+                Field<Button>(form, "btnDelalert").PerformClick();
+                Assert.Equal(new[] { "J32B" }, names.Items.Cast<string>());
+            }
+            finally
+            {
+                form.Close();
+                ConcurrentDictionary<string, string> removed;
+                AlertServices.AlertCache.TryRemove("NSE!J32DELEQ", out removed);
+            }
+        }
+
+        /// <summary>
         /// Job 39: a scanner made in the Make/Edit Scanner window, started in the Start Scanning window on the portfolio a market
         /// watch was saved as, fires on a quote of the portfolio's scrip
         /// </summary>
