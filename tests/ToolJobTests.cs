@@ -376,6 +376,82 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>
+        /// Job 39: a second scanner started on the same portfolio fires on the scrip too, and stopping the first scan from the
+        /// scanner's grid menu leaves the second armed
+        /// </summary>
+        [Fact]
+        public void PortfolioScan_OfASecondScannerOnTheSamePortfolio_FiresToo_AndOutlivesTheFirstsStop()
+        {
+            NseScrip(990324, "J32SCANC");
+            using (FeedServerTests feed = new FeedServerTests())
+            using (Server trading = new Server(0, new[] { "J32DEALER:pw" }))
+            {
+                MarketTests.MapContextMenus();
+                ScanningMainWindow mainForm = new ScanningMainWindow();
+                OrderBookTests.LogIn(trading, (IMainController)mainForm.GetTransparentProxy(), FeedServerTests.NewController(), new ReportDataCache(), "J32DEALER");
+                feed.LogIn("secret");
+                MarketWatchForm watch = new MarketWatchForm();
+                PortfolioScanner scanner = new PortfolioScanner();
+                try
+                {
+                    foreach (string name in new[] { "J32SCANC", "J32SCAND" })
+                    {
+                        SecurityAlert maker = new SecurityAlert("Make/Edit Scanner");
+                        maker.Show();
+                        Condition(maker, name, "0");
+                        Assert.Contains(name + ": File Successfully Saved", AnswerModal(Field<Button>(maker, "btnSaveCondition").PerformClick));
+                        maker.Close();
+                    }
+                    watch.AddScrips(new[] { new[] { "NSE", "J32SCANCEQ", "990324", "J32SCANC", "J32SCANC LTD" } });
+                    watch.Show();
+                    MarketTests.Answer("J32 Scan C");
+                    CommonServiceUtility.SavePortFolio(watch.ViewInstance, watch);
+                    watch.Tag = "FORCECLOSE";
+                    watch.Close();
+
+                    scanner.Show();
+                    foreach (string name in new[] { "J32SCANC", "J32SCAND" })
+                    {
+                        Field<ComboBox>(scanner, "cboConditionName").SelectedItem = name;
+                        Field<ComboBox>(scanner, "cboPortfolioName").SelectedItem = "J32 Scan C - Portfolio";
+                        Field<Button>(scanner, "btnApplyScanner").PerformClick();
+                    }
+                    Assert.True(mainForm.Called("SetBroadcastMessage(Security Alert: Portfolio Scanner- J32SCAND triggered for NSE-J32SCANCEQ (J32SCAND))"), "the second scan fired");
+
+                    // the window opened again lists both scans
+                    scanner.Close();
+                    scanner = new PortfolioScanner();
+                    scanner.Show();
+                    DataGridView grid = Field<DataGridView>(scanner, "grdPortfolioScanner");
+                    grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["ConditionName"].Value) == "J32SCANC").Cells["ConditionName"];
+                    Call(scanner, "cxtMenuPortfolioScanner_Click", scanner, EventArgs.Empty);
+                    ConcurrentDictionary<string, string> armed;
+                    Assert.True(AlertServices.AlertCache.TryGetValue("NSE!J32SCANCEQ", out armed) && armed.ContainsKey("J32SCAND^NSE!J32SCANCEQ") && !armed.ContainsKey("J32SCANC^NSE!J32SCANCEQ"), "the second scan still armed");
+                }
+                finally
+                {
+                    ConfigurationService.IsNoDownload = false;
+                    scanner.Close();
+                    watch.Tag = "FORCECLOSE";
+                    watch.Close();
+                    string scan;
+                    foreach (string name in new[] { "J32SCANC", "J32SCAND" })
+                    {
+                        EltaDorApplication.MainFormController.StopPortfolioScanning(name + "J32 Scan C - Portfolio");
+                        AlertServices.PortfolioScanningCache.TryRemove(name, out scan);
+                    }
+                    ConcurrentDictionary<string, string> removed;
+                    AlertServices.AlertCache.TryRemove("NSE!J32SCANCEQ", out removed);
+                    using (PortfolioDAL portfolios = new PortfolioDAL())
+                        portfolios.RemovePortFolio(portfolios.GetPortFoiloID("J32 Scan C"));
+                    using (DatabaseHelper db = new DatabaseHelper())
+                        foreach (string table in new[] { "SecurityAlertColor", "PortfolioScanner" })
+                            db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ConditionName IN ('J32SCANC', 'J32SCAND')");
+                }
+            }
+        }
+
         /// <summary>The recording main window, whose controller (the program's, made as AppStart makes it) starts and stops the portfolio scans</summary>
         class ScanningMainWindow : FeedServerTests.MainFormRecorder
         {
