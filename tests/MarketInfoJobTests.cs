@@ -314,6 +314,34 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>Job 26: Put Call Ratio offers a symbol's expiries in date order</summary>
+        [Fact]
+        public void PutCallRatioListsTheExpiriesInDateOrder()
+        {
+            bool derivatives = EltaDorApplication.DealerInfo.ExchangeList.Contains("FONSE");
+            if (!derivatives)
+                EltaDorApplication.DealerInfo.ExchangeList.Add("FONSE");
+            using (DatabaseHelper db = new DatabaseHelper())
+                db.ExecuteNonQuery("INSERT INTO FONSEScripMaster (Token, ShortName, CompanyName, ContractName, Scrip, Symbol, InstrumentName, ExpiryDate, StrikePrice, OptionType, LotSize) VALUES "
+                    + "(993316, 'J3PCR', 'J3 PCR', 'J3PCR27FEBFUT', 'J3PCR27FEBFUT', 'J3PCR', 'FUTIDX', '2027/02/04', 0, 'XX', 50), "
+                    + "(993317, 'J3PCR', 'J3 PCR', 'J3PCR27JANFUT', 'J3PCR27JANFUT', 'J3PCR', 'FUTIDX', '2027/01/28', 0, 'XX', 50)");
+            PutCallRatio putCall = MainMenu.Open<PutCallRatio>("mnuPutCallRatio");
+            try
+            {
+                MarketJobTests.Find(putCall, "txtSymbol").Text = "J3PCR";
+                MarketJobTests.Leave(MarketJobTests.Find(putCall, "txtSymbol"));
+                Assert.Equal(new object[] { "All Expiry", "28-JAN-2027", "04-FEB-2027" }, ((ComboBox)MarketJobTests.Find(putCall, "cboExpiry")).Items.Cast<object>());
+            }
+            finally
+            {
+                putCall.Close();
+                using (DatabaseHelper db = new DatabaseHelper())
+                    db.ExecuteNonQuery("DELETE FROM FONSEScripMaster WHERE ShortName = 'J3PCR'");
+                if (!derivatives)
+                    EltaDorApplication.DealerInfo.ExchangeList.Remove("FONSE");
+            }
+        }
+
         /// <summary>Job 26: Most Active refuses a security count of 0</summary>
         [Fact]
         public void MostActiveRefusesACountOfNone()
