@@ -252,6 +252,43 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>
+        /// A dealer on BSE and not NSE: the buy window's limit price is the one the API server quotes for the BSE scrip, the
+        /// second of the NSE-then-BSE tickers the window asks for (the first is the bare NSE slot)
+        /// </summary>
+        [Fact]
+        public void Job4_ABseOnlyDealersLimitPriceIsTheBseQuotes()
+        {
+            EquityScrip();
+            System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            EltaDor.Stubs.ApiServer.Market market = new EltaDor.Stubs.ApiServer.Market(3, new[] { "BSE.RELIANCE" }, null);
+            EltaDor.Stubs.ApiServer.ApiServer api = new EltaDor.Stubs.ApiServer.ApiServer(port, market, ConfigurationService.AuthTokenAPIKey, TimeSpan.FromMinutes(15));
+            api.Start();
+            string apiServer = ConfigurationService.APIServerDetail;
+            ConfigurationService.APIServerDetail = "http://127.0.0.1:" + port;
+            Form buy = Open(Commands.Cmd_NEWORDER_NEW, BuyOrSellType.Buy);
+            // as the main window's branch sets it on the window it makes (_equityOrderEntry.Action = action.ToString())
+            ((OrderEntry)buy).Action = Action.ADDORDER.ToString();
+            try
+            {
+                Click(buy, "btnClear");
+                Enter(buy, "txtCode", "500325", "txtClient", "J1C1");
+                // the BSE row's price field, the third the window reads (the stand-in sends LTP there)
+                string quoted = market.Get("BSE.RELIANCE").Field("LTP");
+                SpinWait.SpinUntil(() => { Application.DoEvents(); return ((Control)Find(buy, "txtPrice")).Text == quoted; }, Timeout);
+                Assert.Equal(quoted, ((Control)Find(buy, "txtPrice")).Text);
+            }
+            finally
+            {
+                buy.Close();
+                ConfigurationService.APIServerDetail = apiServer;
+                api.Dispose();
+            }
+        }
+
         [Fact]
         public void Job5_DerivativeWindowPlacesAFuturesOrder()
         {
