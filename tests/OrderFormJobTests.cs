@@ -309,6 +309,53 @@ namespace EltaDor.Tests
             }
         }
 
+        // Job 5: the derivative sell window, a child of the main window as the branch makes it, offers the quote's bid as the
+        // price of the limit order, not its offer
+        [Fact]
+        public void Job5_DerivativeSellWindowTakesTheBidAsThePrice()
+        {
+            Scrip("FONSEScripMaster", "35001", "NIFTY", "FUTIDX", "2026/12/25", 0, "XX", 50);
+            using (DatabaseHelper db = new DatabaseHelper())
+                db.ExecuteNonQuery("UPDATE FONSEScripMaster SET ContractName = 'NIFTY26DECFUT' WHERE Token = 35001");
+            // the API server's quotes
+            System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            EltaDor.Stubs.ApiServer.Market market = new EltaDor.Stubs.ApiServer.Market(5, new string[0], null);
+            EltaDor.Stubs.ApiServer.ApiServer api = new EltaDor.Stubs.ApiServer.ApiServer(port, market, ConfigurationService.AuthTokenAPIKey, TimeSpan.FromMinutes(15));
+            api.Start();
+            string apiServer = ConfigurationService.APIServerDetail;
+            ConfigurationService.APIServerDetail = "http://127.0.0.1:" + port;
+            Form main = new Form { IsMdiContainer = true };
+            Form other = new Form { MdiParent = main };
+            MainForm.MdiParent = main;
+            try
+            {
+                main.Show();
+                other.Show();
+                Form form = Open(Commands.Cmd_NEWORDER_DERIVATIVE, BuyOrSellType.Sell);
+                // as the branch names the window's action (_derivativeOrderEntry.Action = action.ToString())
+                ((DerivativeOrderEntry)form).Action = Action.ADDORDER.ToString();
+                ((ISecurityToolbar)form).AddScrip("FONSE", "35001", "35001", "NIFTY", "NIFTY 25DEC2026");
+                // the user goes to another window and back
+                other.Activate();
+                Application.DoEvents();
+                form.Activate();
+                Control price = (Control)Find(form, "txtDerOrderPrice");
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return market.All().Count == 1 && price.Text.Trim('0', '.').Length > 0; }, Timeout), "no price from the quote");
+                Assert.Equal(market.All().Single().Field("BidPrice"), price.Text);
+                form.Close();
+            }
+            finally
+            {
+                MainForm.MdiParent = null;
+                main.Close();
+                ConfigurationService.APIServerDetail = apiServer;
+                api.Dispose();
+            }
+        }
+
         [Fact]
         public void Job6_CommodityWindowPlacesAnMcxBuyOfTheLotsTyped_AndRefusesNone()
         {
