@@ -102,10 +102,11 @@ namespace EltaDor.UI.Forms.Orders
                     // disagree on input such as "Spread".
                     if (_orderEntryType.Equals(OrderEntryType.Derivative) && txtDerOrderInstrumentName.Text.Equals("SPREAD") )
                     {
-                        // The symbol is appended first. When it has no '~', the title is left as
-                        // the old text plus the symbol, because the rebuild below only runs for
+                        // The symbol is appended first, once. When it has no '~', the title is left
+                        // as the old text plus the symbol, because the rebuild below only runs for
                         // the '~' form.
-                        if (!this.Text.Contains(txtDerOrderSymbol.Text.Trim())) this.Text = this.Text + txtDerOrderSymbol.Text.Trim();
+                        if (!this.Text.Contains(txtDerOrderSymbol.Text.Trim()))
+                            this.Text = this.Text + txtDerOrderSymbol.Text.Trim();
                         if (!string.IsNullOrEmpty(txtDerOrderSymbol.Text.Trim())&&txtDerOrderSymbol.Text.Contains("~"))
                         {
                             // The symbol is split on '~', ':' and '-' together. Position 0 is
