@@ -526,8 +526,8 @@ namespace EltaDor.UI.Forms.Orders
                             if (selectedBS.Equals(1))
                             {
                                 // With no second leg, Ex2Price is empty and the rest goes to
-                                // leg 1. Ex1Price must parse as a
-                                // double, or the shared catch ends the prefill here.
+                                // leg 1. Ex1Price must parse as a double, or the shared catch
+                                // ends the prefill here.
                                 if (string.IsNullOrEmpty(Ex2Price) || Convert.ToDouble(Ex1Price) > Convert.ToDouble(Ex2Price))
                                 {
                                     txtTotalQty1.Text = (Ex1Qty + (_availableQty - (Ex1Qty + Ex2Qty))).ToString();
