@@ -168,7 +168,7 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     cboExchange.Text = "OFSNSE";
                 }
-                // A non-numeric quantity throws here, and the catch then restarts the timer.
+                // A non-numeric quantity throws here; the timer is still restarted below.
                 if (!string.IsNullOrEmpty(qty) && Convert.ToInt32(qty) > 1)
                 {
 
@@ -177,19 +177,15 @@ namespace EltaDor.UI.Forms.Orders
                     _orderEntryView.SetkeyValuetradingObject(868, qty);
                 }
                 txtTotalQty.Select();
-                getdpr = true;
-                _pricechange = true;
-                // A 1 ms interval makes the timer fire almost at once after the switch.
-                tmr.Interval = 1;
-                tmr.Start();
             }
             catch
             {
-                getdpr = true;
-                _pricechange = true;
-                tmr.Interval = 1;
-                tmr.Start();
             }
+            getdpr = true;
+            _pricechange = true;
+            // A 1 ms interval makes the timer fire almost at once after the switch.
+            tmr.Interval = 1;
+            tmr.Start();
         }
 
         private void cboType_Leave(object sender, EventArgs e)
