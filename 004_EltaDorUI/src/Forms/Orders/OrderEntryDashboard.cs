@@ -1025,9 +1025,8 @@ namespace EltaDor.UI.Forms.Orders
             // The title is reset on every field event, except on a modify-product form. It keeps
             // the "[OutSide]" prefix whenever the form has no MDI parent.
             if (this.Text.Contains("MODIFY PRODUCT ORDER"))
-            {
-            }
-            else if (MdiParent == null)
+                return;
+            if (MdiParent == null)
             {
                 this.Text = "[OutSide] NEPSE Order Entry";
             }
