@@ -192,6 +192,9 @@ namespace EltaDor.UI.Forms.Orders
             catch (Exception ex)
             {
                 EltaDor.Utility.Logging.ErrorLogger.HandleError(_strMessageString + ".rdbNSE_CheckedChanged", ex);
+                getdpr = true;
+                _pricechange = true;
+                tmr.Interval = 1;
                 tmr.Start();
             }
         }
