@@ -625,8 +625,9 @@ namespace EltaDor.UI.Forms.Orders
                 tmr.Interval = 1;
                 tmr.Start();
             }
-            catch
+            catch (System.Exception ex)
             {
+                EltaDor.Utility.Logging.ErrorLogger.HandleError(_strMessageString + ".rdbNSE_CheckedChanged", ex);
                 getdpr = true;
                 _pricechange = true;
                 tmr.Interval = 1;
