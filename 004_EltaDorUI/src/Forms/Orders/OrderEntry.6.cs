@@ -311,19 +311,9 @@ namespace EltaDor.UI.Forms.Orders
                                 // A negative tentative balance is relabelled as a shortfall. ",
                                 // Insufficient Fund : " is also 22 characters long, so the start
                                 // index is found again in the changed text with the same offset.
-                                toolStripOrderStatusLabel.Text = toolStripOrderStatusLabel.Text.Replace(", Tentative Balance : ", ", Insufficient Fund : ");
+                                toolStripOrderStatusLabel.Select(startIndex3 - 22, 22);
+                                toolStripOrderStatusLabel.SelectedText = ", Insufficient Fund : ";
                                 startIndex3 = toolStripOrderStatusLabel.Text.IndexOf(", Insufficient Fund : ") + 22;
-                                // Setting the text drops the colours, so the first two amounts are coloured again.
-                                toolStripOrderStatusLabel.Select(startIndex1, value1.Length);
-                                if (Convert.ToDouble(value1) > 0)
-                                    toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(000, 000, 200);
-                                else if (Convert.ToDouble(value1) < 0)
-                                    toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(200, 000, 000);
-                                toolStripOrderStatusLabel.Select(startIndex2, value2.Length);
-                                if (Convert.ToDouble(value2) > 0)
-                                    toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(000, 000, 200);
-                                else if (Convert.ToDouble(value2) < 0)
-                                    toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(200, 000, 000);
                             }
                             toolStripOrderStatusLabel.Select(startIndex3, value3.Length);
                             if (Convert.ToDouble(value3) > 0)
