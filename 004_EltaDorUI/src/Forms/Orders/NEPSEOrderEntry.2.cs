@@ -657,7 +657,7 @@ namespace EltaDor.UI.Forms.Orders
             }
             catch (Exception ex)
             {
-                ErrorLogger.HandleError(_strMessageString + ".btnMarginReq_Click", ex, "1");
+                ErrorLogger.Errorlog("btnMarginReq_Click:" + ex.Message + " " + ex.StackTrace);
             }
         }
         /// <summary>
@@ -808,8 +808,6 @@ namespace EltaDor.UI.Forms.Orders
                                     // outer catch logs; the label keeps the text already assigned.
                                     int index = toolStripOrderStatusLabel.Text.IndexOf("[ Available Balance :  ") + 23;
                                     string selectedNumber = toolStripOrderStatusLabel.Text.Substring(index, toolStripOrderStatusLabel.Text.IndexOf("]   [ Order") - index);
-                                    int index1 = index;
-                                    string selectedNumber1 = selectedNumber;
                                     toolStripOrderStatusLabel.Select(index, selectedNumber.Length);
                                     if (Convert.ToDouble(selectedNumber) > 0)
                                         toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(0, 0, 200);
@@ -818,8 +816,6 @@ namespace EltaDor.UI.Forms.Orders
 
                                     index = toolStripOrderStatusLabel.Text.IndexOf("[ Order Margin : ") + 17;
                                     selectedNumber = toolStripOrderStatusLabel.Text.Substring(index, toolStripOrderStatusLabel.Text.IndexOf("]   [ Tentative Balance") - index);
-                                    int index2 = index;
-                                    string selectedNumber2 = selectedNumber;
                                     toolStripOrderStatusLabel.Select(index, selectedNumber.Length);
                                     if (Convert.ToDouble(selectedNumber) > 0)
                                         toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(0, 0, 200);
@@ -833,19 +829,9 @@ namespace EltaDor.UI.Forms.Orders
                                         // "Insufficient Fund". The index is recomputed against the
                                         // new label, but selectedNumber still has the length
                                         // measured from the old text.
-                                        toolStripOrderStatusLabel.Text = toolStripOrderStatusLabel.Text.Replace("[ Tentative Balance :  ", "[ Insufficient Fund :  ");
+                                        toolStripOrderStatusLabel.Select(index - 22, 23);
+                                        toolStripOrderStatusLabel.SelectedText = "[ Insufficient Fund :  ";
                                         index = toolStripOrderStatusLabel.Text.IndexOf("[ Insufficient Fund :  ") + 23;
-                                        // Setting the text drops the colours, so the first two amounts are coloured again.
-                                        toolStripOrderStatusLabel.Select(index1, selectedNumber1.Length);
-                                        if (Convert.ToDouble(selectedNumber1) > 0)
-                                            toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(0, 0, 200);
-                                        else if (Convert.ToDouble(selectedNumber1) < 0)
-                                            toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(200, 0, 0);
-                                        toolStripOrderStatusLabel.Select(index2, selectedNumber2.Length);
-                                        if (Convert.ToDouble(selectedNumber2) > 0)
-                                            toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(0, 0, 200);
-                                        else if (Convert.ToDouble(selectedNumber2) < 0)
-                                            toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(200, 0, 0);
                                     }
                                     toolStripOrderStatusLabel.Select(index, selectedNumber.Length);
                                     if (Convert.ToDouble(selectedNumber) > 0)
