@@ -277,18 +277,19 @@ namespace EltaDor.UI.Forms.Orders
 
             // CONFIRM and MODIFY both cast data to TradingObject[] and read element 0, so for
             // these actions data must hold at least one TradingObject; under CONFIRM a failed read
-            // or date conversion is swallowed and leaves the defaults.
+            // or date conversion is swallowed and leaves the defaults. The order id is read
+            // first, so a bad date does not lose it.
             if (action.ToString().Equals("CONFIRM"))
             {
                 try
                 {
-                    if (((TradingObject[])data)[0].GetValue(Order_NTIDs.T_ActivityType).ToString().Equals("VTD"))
-                    {
-                        dtpOrderDateOrDay.Value = Convert.ToDateTime(((TradingObject[])data)[0].GetValue(Order_AppIDs.ApplicationID_OrderExpiryDate).ToString());
-                    }
                     if (EltaDor.Framework.Controllers.PreferencesController.IsMarginReq)
                     {
                         _orderid = Convert.ToString(((TradingObject[])data)[0].GetValue(Order_NTIDs.T_NestOrderNo).ToString());
+                    }
+                    if (((TradingObject[])data)[0].GetValue(Order_NTIDs.T_ActivityType).ToString().Equals("VTD"))
+                    {
+                        dtpOrderDateOrDay.Value = Convert.ToDateTime(((TradingObject[])data)[0].GetValue(Order_AppIDs.ApplicationID_OrderExpiryDate).ToString());
                     }
                 }
                 catch

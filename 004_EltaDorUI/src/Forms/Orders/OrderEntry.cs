@@ -268,18 +268,18 @@ namespace EltaDor.UI.Forms.Orders
             _sender = sender;
 
             // Any failure while reading the confirm data is ignored; the date picker then keeps
-            // its default and the order id stays empty.
+            // its default. The order id is read first, so a bad date does not lose it.
             if (_action.ToString().Equals("CONFIRM"))
             {
                 try
                 {
-                    if (((TradingObject[])data)[0].GetValue((int)OrderEntryFields.ORDERTYPE).ToString().Equals("VTD"))
-                    {
-                        dtpOrderDateOrDay.Value = Convert.ToDateTime(((TradingObject[])(data))[0].GetValue((int)OrderEntryFields.DAY).ToString());
-                    }
                     if (PreferencesController.IsMarginReq)
                     {
                         _orderid = Convert.ToString(((TradingObject[])data)[0].GetValue((int)OrderEntryFields.ORDERID).ToString());
+                    }
+                    if (((TradingObject[])data)[0].GetValue((int)OrderEntryFields.ORDERTYPE).ToString().Equals("VTD"))
+                    {
+                        dtpOrderDateOrDay.Value = Convert.ToDateTime(((TradingObject[])(data))[0].GetValue((int)OrderEntryFields.DAY).ToString());
                     }
                 }
                 catch

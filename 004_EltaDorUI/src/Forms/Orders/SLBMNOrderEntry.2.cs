@@ -137,21 +137,21 @@ namespace EltaDor.UI.Forms.Orders
             _data = data;
             _sender = sender;
 
-            // For a confirm action, a VTD order takes its date from the data, and the order id is
-            // kept when margin is required. Any missing or unparsable value is ignored and the
-            // form opens with its defaults.
+            // For a confirm action, the order id is kept when margin is required, and a VTD order
+            // takes its date from the data. Any missing or unparsable value is ignored and the
+            // form opens with its defaults; the id is read first, so a bad date does not lose it.
             if (action.ToString().Equals("CONFIRM"))
             {
                 try
                 {
-                    if (((TradingObject[])(data))[0].GetValue(183).ToString().Equals("VTD"))
-                    {
-                        dtpOrderDateOrDay.Value = Convert.ToDateTime(((TradingObject[])(data))[0].GetValue(324).ToString());
-                    }
-
                     if (PreferencesController.IsMarginReq)
                     {
                         _orderid = Convert.ToString(((TradingObject[])(data))[0].GetValue(629).ToString());
+                    }
+
+                    if (((TradingObject[])(data))[0].GetValue(183).ToString().Equals("VTD"))
+                    {
+                        dtpOrderDateOrDay.Value = Convert.ToDateTime(((TradingObject[])(data))[0].GetValue(324).ToString());
                     }
                 }
                 catch { }
