@@ -153,7 +153,7 @@ namespace EltaDor.UI.Forms.Orders
                                                 else
                                                 {
                                                     txtPrice.Text = (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1]);
-                                                    _orderEntryView.SetkeyValuetradingObject(170, String.Format("{0:F2}", (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1])));
+                                                    _orderEntryView.SetkeyValuetradingObject(170, String.Format("{0:F2}", Convert.ToDouble(string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1])));
                                                     // This value depends only on whether a price was
                                                     // present. It is "1" when field 1 is blank and "0"
                                                     // otherwise.
@@ -195,7 +195,7 @@ namespace EltaDor.UI.Forms.Orders
                                                     if (string.IsNullOrEmpty(txtPrice.Text) || txtPrice.Text.Equals("0.00") || txtPrice.Text.Equals("0") || txtPrice.Text.Equals("0.0") || _pricechange)
                                                     {
                                                         txtPrice.Text = (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1]);
-                                                        _orderEntryView.SetkeyValuetradingObject(170, String.Format("{0:F2}", (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1])));
+                                                        _orderEntryView.SetkeyValuetradingObject(170, String.Format("{0:F2}", Convert.ToDouble(string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1])));
                                                         _orderEntryView.SetkeyValuetradingObject(621, (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "1" : "0"));
                                                         if (_pricechange)
                                                             txtTotalQty.Focus();
@@ -223,7 +223,7 @@ namespace EltaDor.UI.Forms.Orders
                                                     if (string.IsNullOrEmpty(txtPrice.Text) || txtPrice.Text.Equals("0.00") || txtPrice.Text.Equals("0") || txtPrice.Text.Equals("0.0") || _pricechange)
                                                     {
                                                         txtPrice.Text = (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1]);
-                                                        _orderEntryView.SetkeyValuetradingObject(170, String.Format("{0:F2}", (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1])));
+                                                        _orderEntryView.SetkeyValuetradingObject(170, String.Format("{0:F2}", Convert.ToDouble(string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1])));
                                                         _orderEntryView.SetkeyValuetradingObject(621, (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "1" : "0"));
                                                         if (_pricechange)
                                                             txtTotalQty.Focus();
@@ -255,7 +255,7 @@ namespace EltaDor.UI.Forms.Orders
                                             if (string.IsNullOrEmpty(txtPrice.Text) || txtPrice.Text.Equals("0.00") || txtPrice.Text.Equals("0") || txtPrice.Text.Equals("0.0") || _pricechange)
                                             {
                                                 txtPrice.Text = (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1]);
-                                                _orderEntryView.SetkeyValuetradingObject(170, String.Format("{0:F2}", (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1])));
+                                                _orderEntryView.SetkeyValuetradingObject(170, String.Format("{0:F2}", Convert.ToDouble(string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1])));
                                                 _orderEntryView.SetkeyValuetradingObject(621, (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "1" : "0"));
                                                 if (_pricechange)
                                                     txtTotalQty.Focus();
