@@ -680,7 +680,9 @@ namespace EltaDor.UI.Forms.Orders
                                     // reply with fewer than two rows fails here and is caught and
                                     // logged by the handler below.
                                     resraw = new[] { string.Join(", ", res[0].Select(kvp => kvp.Key + ":" + kvp.Value)), string.Join(", ", res[1].Select(kvp => kvp.Key + ":" + kvp.Value)) };
-                                    respipe = new[] { string.Join("|", res[0].Values), string.Join("|", res[1].Values) };
+                                    // SetUrlDetail reads '|'-separated records whose field 0 is the
+                                    // "EXCHANGE.TICKER" key, so the first two values are joined by '.'.
+                                    respipe = new[] { res[0].Values.First() + "." + string.Join("|", res[0].Values.Skip(1)), res[1].Values.First() + "." + string.Join("|", res[1].Values.Skip(1)) };
                                 }
 
                                 if (resraw.Length >= 2)
