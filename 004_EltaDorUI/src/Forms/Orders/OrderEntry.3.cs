@@ -760,7 +760,7 @@ namespace EltaDor.UI.Forms.Orders
             
             // An auction order always opens on the sell side with the sell panel colour, whatever
             // buyOrSell was passed in.
-            if (data != null && ((TradingObject[])data)[0].GetValue(OrderEntryColumns.ORDER_TYPE).ToString().Equals("AU(Auction)"))
+            if (data != null && ((TradingObject[])data).Length > 0 && ((TradingObject[])data)[0].GetValue(OrderEntryColumns.ORDER_TYPE).ToString().Equals("AU(Auction)"))
             {
                 isSell = true;
                 _buyOrSell = BuyOrSellType.Sell;
