@@ -929,7 +929,7 @@ namespace EltaDor.UI.Forms.Orders
             {
                 AboveAll = false; labelOnToolStripMenuItem.Checked = false;
                 this.Close();
-                if (_buyOrSell == BuyOrSellType.Buy)
+                if (_buyOrSell.ToString().ToUpper().Equals("BUY"))
                     EltaDorApplication.MainFormController.OrderFormInvoke("mnuPlaceDervBuyOrders");
                 else
                     EltaDorApplication.MainFormController.OrderFormInvoke("mnuPlaceDervSellOrders");
@@ -2379,14 +2379,14 @@ namespace EltaDor.UI.Forms.Orders
                     // request happened.
                     lock (_lockTimerInterval)
                     {
-                    if (tmr.Interval.Equals(1))
-                    {
-                       _fstCalled = true;
-                    }
-                    // This must come after the Interval == 1 test above. Resetting it first would
-                    // lose the first-call flag, and the circuit limits and day high/low would
-                    // never be asked for.
-                    tmr.Interval = 500000;
+                        if (tmr.Interval.Equals(1))
+                        {
+                           _fstCalled = true;
+                        }
+                        // This must come after the Interval == 1 test above. Resetting it first would
+                        // lose the first-call flag, and the circuit limits and day high/low would
+                        // never be asked for.
+                        tmr.Interval = 500000;
                     }
 
                     #region Web Sevice Call
@@ -2396,7 +2396,7 @@ namespace EltaDor.UI.Forms.Orders
                             string columns = string.Empty;
                             // A sell order is suggested the bid price and a buy order the offer
                             // price. SetUrlDetail reads the same key when it fills the price box.
-                            if (_buyOrSell == BuyOrSellType.Sell)
+                            if (_buyOrSell.ToString().ToUpper().Equals("SELL"))
                             {
                                 columns = "BidPrice,ltp";
                             }
@@ -2495,17 +2495,17 @@ namespace EltaDor.UI.Forms.Orders
                         // written as "0", "0.00" or "0.0000" is replaced.
                         if (string.IsNullOrEmpty(txtDerOrderPrice.Text) || txtDerOrderPrice.Text.Equals("0.00") || txtDerOrderPrice.Text.Equals("0") || txtDerOrderPrice.Text.Equals("0.0000"))
                         {
-                            txtDerOrderPrice.Text = _buyOrSell == BuyOrSellType.Sell ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString();
+                            txtDerOrderPrice.Text = _buyOrSell.ToString().ToUpper().Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString();
 
                             // Currency exchanges are stored with four decimals and the others with
                             // two, for example "101.25" becomes "101.2500" or "101.25".
                             if (tickDetails["exchange"].ToString() == "CDNSE" || tickDetails["exchange"].ToString() == "MCXSX" || tickDetails["exchange"].ToString() == "CDBSE")
                             {
-                                _orderEntryView.SetkeyValuetradingObject(170, string.Format("{0:F4}", Convert.ToDouble(_buyOrSell == BuyOrSellType.Sell ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString())));
+                                _orderEntryView.SetkeyValuetradingObject(170, string.Format("{0:F4}", Convert.ToDouble(_buyOrSell.ToString().ToUpper().Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString())));
                             }
                             else
                             {
-                                _orderEntryView.SetkeyValuetradingObject(170, string.Format("{0:F2}", Convert.ToDouble(_buyOrSell == BuyOrSellType.Sell ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString())));
+                                _orderEntryView.SetkeyValuetradingObject(170, string.Format("{0:F2}", Convert.ToDouble(_buyOrSell.ToString().ToUpper().Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString())));
                             }
                         }
                     }
