@@ -140,13 +140,12 @@ namespace EltaDor.UI.Forms.Orders
             if (exchangeData.Equals("MCXSX"))
             {
                 kp = EltaDor.UI.Utility.CommonUtility.DerPriceTextBox_KeyPress;
-                this.txtComOrderPrice.KeyPress += kp;
             }
             else
             {
                 kp = EltaDor.UI.Utility.CommonUtility.CommPriceTextBox_KeyPress;
-                this.txtComOrderPrice.KeyPress += kp;
             }
+            this.txtComOrderPrice.KeyPress += kp;
 
             //// Dis.Wt.
             this.txtComOrderDisWt.KeyPress += new KeyPressEventHandler(EltaDor.UI.Utility.CommonUtility.numericTextBox_KeyPress);
@@ -632,7 +631,7 @@ namespace EltaDor.UI.Forms.Orders
                 this.AboveAll = false;
                 this.labelOnToolStripMenuItem.Checked = false;
                 this.Close();
-                if (this._buyOrSell == BuyOrSellType.Buy)
+                if (this._buyOrSell.ToString().ToUpper().Equals("BUY"))
                 {
                     EltaDorApplication.MainFormController.OrderFormInvoke("mnuPlaceCommBuyOrders");
                 }
@@ -1421,10 +1420,12 @@ namespace EltaDor.UI.Forms.Orders
                 if (this.Text.Contains("MODIFY PRODUCT ORDER"))
                 {
                     this.Close();
+                    return;
                 }
                 else if (this.toolStripOrderStatusLabel.Text.Contains("Modify Order"))
                 {
                     this.Close();
+                    return;
                 }
 
                 if (ConfigurationService.AdvancingStopLoss)
@@ -1893,12 +1894,12 @@ namespace EltaDor.UI.Forms.Orders
 
                 lock (this._lockTimerInterval)
                 {
-                if (this.tmr.Interval.Equals(1))
-                {
-                    isInit = true;
-                }
+                    if (this.tmr.Interval.Equals(1))
+                    {
+                        isInit = true;
+                    }
 
-                this.tmr.Interval = 500000;
+                    this.tmr.Interval = 500000;
                 }
                 string reqColumns;
 
@@ -1906,7 +1907,7 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     // A sell shows the bid and a buy shows the offer, because that is the side
                     // that would fill it.
-                    if (this._buyOrSell == BuyOrSellType.Sell)
+                    if (this._buyOrSell.ToString().ToUpper().Equals("SELL"))
                     {
                         reqColumns = "BidPrice,ltp";
                     }
@@ -1991,8 +1992,8 @@ namespace EltaDor.UI.Forms.Orders
                         {
                             if (string.IsNullOrEmpty(this.txtComOrderPrice.Text) || this.txtComOrderPrice.Text.Equals("0.00") || this.txtComOrderPrice.Text.Equals("0") || this.txtComOrderPrice.Text.Equals("0.0000"))
                             {
-                                this.txtComOrderPrice.Text = this._buyOrSell == BuyOrSellType.Sell ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString();
-                                this._orderEntryView.SetkeyValuetradingObject(TradingObject.FieldsConstants.OrderPrice, string.Format("{0:F2}", Convert.ToDouble(this._buyOrSell == BuyOrSellType.Sell ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString())));
+                                this.txtComOrderPrice.Text = this._buyOrSell.ToString().ToUpper().Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString();
+                                this._orderEntryView.SetkeyValuetradingObject(TradingObject.FieldsConstants.OrderPrice, string.Format("{0:F2}", Convert.ToDouble(this._buyOrSell.ToString().ToUpper().Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString())));
                             }
                         }
                     }
