@@ -134,10 +134,11 @@ namespace EltaDor.UI.Forms.Orders
             txtComOrderPrice.KeyDown += new KeyEventHandler(_orderEntryView.PriceTextBox_KeyDown);
               if (exchange.Equals(ExchangeList.MCXSX.ToString()))
               {
-                  txtComOrderPrice.KeyPress += kp = new KeyPressEventHandler(CommonUtility.DerPriceTextBox_KeyPress);
+                  kp = new KeyPressEventHandler(CommonUtility.DerPriceTextBox_KeyPress);
               }
               else
-                  txtComOrderPrice.KeyPress += kp = new KeyPressEventHandler(CommonUtility.CommPriceTextBox_KeyPress);
+                  kp = new KeyPressEventHandler(CommonUtility.CommPriceTextBox_KeyPress);
+              txtComOrderPrice.KeyPress += kp;
 
             txtComOrderDisWt.KeyPress += new KeyPressEventHandler(CommonUtility.numericTextBox_KeyPress);
 
@@ -1443,14 +1444,17 @@ namespace EltaDor.UI.Forms.Orders
                 if (this.Text.Contains("MODIFY PRODUCT ORDER"))
                 {
                     this.Close();
+                    return;
                 }
                 else if (this.toolStripOrderStatusLabel.Text.Contains("Modify Order"))
                 {
                     this.Close();
+                    return;
                 }
                 else if (PreferencesController.AutoCloseOrderForm)
                 {
                     this.Close();
+                    return;
                 }
               // Clears the advancing stop-loss values so the next order from a form that stays
               // open does not inherit them.
@@ -1977,14 +1981,14 @@ namespace EltaDor.UI.Forms.Orders
                 // that fetch gets only price and LTP.
                 lock (_lockTimerInterval)
                 {
-                if (tmr.Interval.Equals(1))
-                {
-                    IsOnFormLoad = true;
-                }
-                // After any fetch the timer drops back to a slow period of 500000 ms (about 8.3
-                // minutes). A new interval of 1 set elsewhere takes over again until the next
-                // tick.
-                tmr.Interval = 500000;
+                    if (tmr.Interval.Equals(1))
+                    {
+                        IsOnFormLoad = true;
+                    }
+                    // After any fetch the timer drops back to a slow period of 500000 ms (about 8.3
+                    // minutes). A new interval of 1 set elsewhere takes over again until the next
+                    // tick.
+                    tmr.Interval = 500000;
                 }
                 if (!string.IsNullOrEmpty(_orderEntryView.GetValue(2002).ToString()))
                 {
