@@ -2240,12 +2240,12 @@ namespace EltaDor.UI.Forms.Orders
                 bool isLoadFromPopup = false;
                 lock (_lockTimerInterval)
                 {
-                if (tmr.Interval.Equals(1))
-                {
-                    isLoadFromPopup = true;
-                }
-                //Live data for get LTP
-                tmr.Interval = 500000;
+                    if (tmr.Interval.Equals(1))
+                    {
+                        isLoadFromPopup = true;
+                    }
+                    //Live data for get LTP
+                    tmr.Interval = 500000;
                 }
                 string keyvalue = string.Empty;
                 if (!string.IsNullOrEmpty(_orderEntryView.GetValue(2002).ToString()))
