@@ -443,8 +443,9 @@ namespace EltaDor.UI.Forms.Market
                                             // Both queries use the same prefix match. The series
                                             // becomes EQ only when the exact short name of the
                                             // first match has an EQ row in the full result.
-                                            DataTable nseScripTable = nsescripObj.GetTableFromDB("*", "NSEScripMaster", "Where ShortName LIKE '" + EscapeSqlLiteral(string.IsNullOrEmpty(shortName) ? symbol.Trim() : shortName) + "%'", null);
-                                            DataTable tbl = nsescripObj.GetTableFromDB("TOP 1 *", "NSEScripMaster", "Where ShortName LIKE '" + EscapeSqlLiteral(string.IsNullOrEmpty(shortName) ? symbol.Trim() : shortName) + "%'", null);
+                                            string prefix = EscapeSqlLiteral(string.IsNullOrEmpty(shortName) ? symbol.Trim() : shortName);
+                                            DataTable nseScripTable = nsescripObj.GetTableFromDB("*", "NSEScripMaster", "Where ShortName LIKE '" + prefix + "%'", null);
+                                            DataTable tbl = nsescripObj.GetTableFromDB("TOP 1 *", "NSEScripMaster", "Where ShortName LIKE '" + prefix + "%'", null);
 
                                             if (nseScripTable.Rows.Count > 0 && tbl.Rows.Count > 0)
                                             {
