@@ -168,7 +168,6 @@ namespace EltaDor.UI.Forms.Market
         bool isMaximize;
         private bool _isInSideMW;
         public bool _portfoliomodifiedMSG;
-        bool isTabPressed = false;
       
         private void MarketWatchContainer_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -441,11 +440,6 @@ namespace EltaDor.UI.Forms.Market
                 else
                     this.tabMarketWatch.SelectedIndex = this.tabMarketWatch.TabPages.Count - 1;
             }
-            // Records whether Ctrl was held on the last key handled here.
-            if (e.Control)
-                isTabPressed = true;
-            else
-                isTabPressed = false;
         }
 
         /// <summary>
