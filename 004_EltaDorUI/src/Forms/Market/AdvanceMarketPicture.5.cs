@@ -62,8 +62,8 @@ namespace EltaDor.UI.Forms.Market
         }
 
         /// <summary>
-        /// Tab is handled both here and in PreviewKeyDown. The isTabPressed flag decides whether
-        /// PreviewKeyDown acts on the next Tab.
+        /// Tab is handled both here and in PreviewKeyDown, which leaves a Tab with Ctrl held to this
+        /// handler.
         /// </summary>
         private void tabControlAdvReports_KeyDown(object sender, KeyEventArgs e)
         {
@@ -78,24 +78,12 @@ namespace EltaDor.UI.Forms.Market
                     TabChangeOnTabPress();
                 }
             }
-            //  Added for CTRL + TAB and More than Symbol
-            if (e.Control)
-            {
-                // PreviewKeyDown runs before KeyDown, so this flag affects the next key press, not
-                // the current one. While Ctrl is held, PreviewKeyDown ignores Tab and leaves it to
-                // this handler.
-                isTabPressed = true;
-            }
-            else
-            {
-                isTabPressed = false;
-            }
         }
 
         private void tabControlAdvReports_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
             // Added for CTRL + TAB and More than Symbol
-            if ((e.KeyCode == Keys.Tab) && (!isTabPressed))
+            if ((e.KeyCode == Keys.Tab) && (!e.Control))
             {
                 if (e.Modifiers == Keys.Shift) // Handle Tab KeyPress
                 {

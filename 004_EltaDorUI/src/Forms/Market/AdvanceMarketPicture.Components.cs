@@ -37,7 +37,6 @@ namespace EltaDor.UI.Forms.Market
         private bool _isMarketPictureWatch;
         private bool _isToolBarCleared;
         private bool isAboveAll;
-        private bool isTabPressed;
         internal System.Windows.Forms.CheckBox chkAdvance;
         internal EltaDor.CustomControls.VirtualGrid grdBidOfferInfo;
         internal System.Windows.Forms.PictureBox picTrendIndicator;
