@@ -163,11 +163,8 @@ namespace EltaDor.UI.Forms.Market
 
             // Columns and contracts are saved whatever the title, so a window still carrying its
             // default "Options Watch" title is restored with its contents.
-            if (_optionWatchView != null)
-            {
-                rwsTable.Add("SelectedColumns", _optionWatchView.SelectedColumns);
-                rwsTable.Add("Data", GetViewPortFolio());
-            }
+            rwsTable.Add("SelectedColumns", _optionWatchView.SelectedColumns);
+            rwsTable.Add("Data", GetViewPortFolio());
             return rwsTable;
         }
         #endregion SaveWorkspaceDetails
