@@ -1579,11 +1579,9 @@ namespace EltaDor.UI.Forms.Market
             {
                 if (this.ConditionNameCountEvaluate(this.cboACName.Text.Trim().Length))
                 {
-                    // colDef is rebuilt from the replaced clause, and the old column list is
-                    // merged back afterwards so the other clauses keep their columns.
+                    // colDef is kept, so the other clauses keep their columns, and the replaced
+                    // clause's columns are added to it.
                     this._arrCondition.Clear();
-                    string prevColDef = this.colDef;
-                    this.colDef = "";
                     if (lstOperator.SelectedItem.Equals(" BET"))
                     {
                         lstOperator_SelectedIndexChanged(sender, e);
@@ -1599,16 +1597,6 @@ namespace EltaDor.UI.Forms.Market
                         this.btnEdit.Visible = true;
                         this.EvaluateAndDisplay();
                         this.flag = 0;
-                        if (!string.IsNullOrEmpty(prevColDef))
-                        {
-                            foreach (string col in prevColDef.Split('#', ','))
-                            {
-                                if (!string.IsNullOrEmpty(col) && !this.colDef.Contains(col))
-                                {
-                                    this.colDef += "#" + col;
-                                }
-                            }
-                        }
                     }
                     else
                     {
