@@ -863,9 +863,8 @@ namespace EltaDor.UI.Forms.Market
                             }
                             else
                             {
-                                // One unresolved scrip discards everything. A caller that passes
-                                // this null on to AddScrips fails, and the outer catch in the
-                                // caller swallows that failure.
+                                // One unresolved scrip discards everything, and the caller then
+                                // reports that the portfolio could not be loaded.
                                 return null;
                             }
                         }
