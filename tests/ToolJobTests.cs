@@ -245,9 +245,12 @@ namespace EltaDor.Tests
         public void SecurityAlert_DeletedInItsWindow_IsNoLongerListedThere()
         {
             QuotePacket packet = new QuotePacket(40, "990326", "J32DEL", "J32DEL LTD", "NSE", "J32DELEQ", "NSE!J32DELEQ", "", "");
-            // the security's alerts as the login loads them (AlertServices.FillAlertServices)
-            AlertServices.AlertCache["NSE!J32DELEQ"] = new ConcurrentDictionary<string, string>(new[] { "J32A", "J32B" }.ToDictionary(name => name,
-                name => name + "~[Last Traded Price > 0]\t|~$[{LTP} > 0:1:0] |$~Disable Beep sound~~#ffff0000~IsActive"));
+            // the security's stored alerts, as the login loads them (AlertServices.FillAlertServices)
+            using (DatabaseHelper db = new DatabaseHelper())
+                foreach (string name in new[] { "J32A", "J32B" })
+                    db.ExecuteNonQuery("INSERT INTO SecurityAlertColor (MapKey, ConditionName, KeyCondition) VALUES ('NSE!J32DELEQ', '" + name + "', '"
+                        + name + "~[Last Traded Price > 0]\t|~$[{LTP} > 0:1:0] |$~Disable Beep sound~~#ffff0000~IsActive')");
+            AlertServices.FillAlertServices();
             SecurityAlert form = new SecurityAlert("Security Alert", packet);
             try
             {
@@ -263,6 +266,8 @@ namespace EltaDor.Tests
                 form.Close();
                 ConcurrentDictionary<string, string> removed;
                 AlertServices.AlertCache.TryRemove("NSE!J32DELEQ", out removed);
+                using (DatabaseHelper db = new DatabaseHelper())
+                    db.ExecuteNonQuery("DELETE FROM SecurityAlertColor WHERE MapKey = 'NSE!J32DELEQ'");
             }
         }
 
