@@ -259,12 +259,17 @@ namespace EltaDor.Tests
         [Fact]
         public void Job4_ABseOnlyDealersLimitPriceIsTheBseQuotes()
         {
-            EquityScrip();
+            // a scrip of its own: a scrip an earlier test's window still watches gets the watch's offer first
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 990404");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, ScripCode, TickSize, LotSize) VALUES (990404, 'J4BSEONLY', 'A', 'J4 BSE ONLY LTD', '990404', 'J4BSEONLY', '990404', 5, 1)");
+            }
             System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             free.Start();
             int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            EltaDor.Stubs.ApiServer.Market market = new EltaDor.Stubs.ApiServer.Market(3, new[] { "BSE.RELIANCE" }, null);
+            EltaDor.Stubs.ApiServer.Market market = new EltaDor.Stubs.ApiServer.Market(3, new[] { "BSE.J4BSEONLY" }, null);
             EltaDor.Stubs.ApiServer.ApiServer api = new EltaDor.Stubs.ApiServer.ApiServer(port, market, ConfigurationService.AuthTokenAPIKey, TimeSpan.FromMinutes(15));
             api.Start();
             string apiServer = ConfigurationService.APIServerDetail;
@@ -275,9 +280,9 @@ namespace EltaDor.Tests
             try
             {
                 Click(buy, "btnClear");
-                Enter(buy, "txtCode", "500325", "txtClient", "J1C1");
+                Enter(buy, "txtCode", "990404", "txtClient", "J1C1");
                 // the BSE row's price field, the third the window reads (the stand-in sends LTP there)
-                string quoted = market.Get("BSE.RELIANCE").Field("LTP");
+                string quoted = market.Get("BSE.J4BSEONLY").Field("LTP");
                 SpinWait.SpinUntil(() => { Application.DoEvents(); return ((Control)Find(buy, "txtPrice")).Text == quoted; }, Timeout);
                 Assert.Equal(quoted, ((Control)Find(buy, "txtPrice")).Text);
             }
