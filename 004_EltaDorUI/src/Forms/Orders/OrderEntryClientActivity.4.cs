@@ -445,7 +445,9 @@ namespace EltaDor.UI.Forms.Orders
                                         }
                                     }
 
-                                    SetUrlDetail(new string[] { string.Join("|", myDeserializedObjLiveData[0].Values), string.Join("|", myDeserializedObjLiveData[1].Values) }, nseLTP, bseLTP);
+                                    // SetUrlDetail reads '|'-separated records whose field 0 is the
+                                    // "EXCHANGE.TICKER" key, so the first two values are joined by '.'.
+                                    SetUrlDetail(new string[] { myDeserializedObjLiveData[0].Values.First() + "." + string.Join("|", myDeserializedObjLiveData[0].Values.Skip(1)), myDeserializedObjLiveData[1].Values.First() + "." + string.Join("|", myDeserializedObjLiveData[1].Values.Skip(1)) }, nseLTP, bseLTP);
                                 }
                             }
                         }
