@@ -294,6 +294,41 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>Job 4: the same for the client activity window, the symbol typed: its limit price is the BSE quote</summary>
+        [Fact]
+        public void Job4_ABseOnlyDealersClientActivityLimitPriceIsTheBseQuotes()
+        {
+            EquityScrip();
+            System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            EltaDor.Stubs.ApiServer.Market market = new EltaDor.Stubs.ApiServer.Market(3, new[] { "BSE.RELIANCE" }, null);
+            EltaDor.Stubs.ApiServer.ApiServer api = new EltaDor.Stubs.ApiServer.ApiServer(port, market, ConfigurationService.AuthTokenAPIKey, TimeSpan.FromMinutes(15));
+            api.Start();
+            string apiServer = ConfigurationService.APIServerDetail;
+            ConfigurationService.APIServerDetail = "http://127.0.0.1:" + port;
+            // mnuClientActivityOrderForm
+            MainForm.ClientActivityOrderForm = true;
+            Form buy = null;
+            OrderToolJobTests.WithOrderKeys(() => buy = Open(Commands.Cmd_NEWORDER_NEW, BuyOrSellType.Buy));
+            // as the main window's branch sets it (_equityOrderEntryClientActivity.Action = action.ToString())
+            ((OrderEntryClientActivity)buy).Action = Action.ADDORDER.ToString();
+            try
+            {
+                Enter(buy, "txtSymbol", "RELIANCE");
+                string quoted = market.Get("BSE.RELIANCE").Field("LTP");
+                SpinWait.SpinUntil(() => { Application.DoEvents(); return ((Control)Find(buy, "txtPrice")).Text == quoted; }, Timeout);
+                Assert.Equal(quoted, ((Control)Find(buy, "txtPrice")).Text);
+            }
+            finally
+            {
+                buy.Close();
+                ConfigurationService.APIServerDetail = apiServer;
+                api.Dispose();
+            }
+        }
+
         [Fact]
         public void Job5_DerivativeWindowPlacesAFuturesOrder()
         {
