@@ -591,7 +591,7 @@ namespace EltaDor.UI.Forms.Orders
                                             if (!txtPrice.Focused && (string.IsNullOrEmpty(txtPrice.Text) || txtPrice.Text.Equals("0.00") || txtPrice.Text.Equals("0") || txtPrice.Text.Equals("0.0") || _pricechange))
                                             {
                                                 txtPrice.Text = string.IsNullOrEmpty(Convert.ToString(split0[1])) ? "0.0" : split0[1];
-                                                _orderEntryView.SetkeyValuetradingObject((int)FieldConst.Order_price, String.Format("{0:F2}", string.IsNullOrEmpty(Convert.ToString(split0[1])) ? "0.0" : split0[1]));
+                                                _orderEntryView.SetkeyValuetradingObject((int)FieldConst.Order_price, String.Format("{0:F2}", Convert.ToDouble(string.IsNullOrEmpty(Convert.ToString(split0[1])) ? "0.0" : split0[1])));
                                                 _orderEntryView.SetkeyValuetradingObject((int)FieldConst.DefaultOrderValue, (string.IsNullOrEmpty(Convert.ToString(split0[1])) ? "1" : "0").ToString());
 
                                                 // After a price refresh that was asked for, focus
@@ -634,7 +634,7 @@ namespace EltaDor.UI.Forms.Orders
                                                 if (!txtPrice.Focused && (string.IsNullOrEmpty(txtPrice.Text) || txtPrice.Text.Equals("0.00") || txtPrice.Text.Equals("0") || txtPrice.Text.Equals("0.0") || _pricechange))
                                                 {
                                                     txtPrice.Text = string.IsNullOrEmpty(Convert.ToString(split1[1])) ? "0.0" : split1[1];
-                                                    _orderEntryView.SetkeyValuetradingObject((int)FieldConst.Order_price, String.Format("{0:F2}", string.IsNullOrEmpty(Convert.ToString(split1[1])) ? "0.0" : split1[1]));
+                                                    _orderEntryView.SetkeyValuetradingObject((int)FieldConst.Order_price, String.Format("{0:F2}", Convert.ToDouble(string.IsNullOrEmpty(Convert.ToString(split1[1])) ? "0.0" : split1[1])));
                                                     _orderEntryView.SetkeyValuetradingObject((int)FieldConst.DefaultOrderValue, (string.IsNullOrEmpty(Convert.ToString(split1[1])) ? "1" : "0").ToString());
 
                                                     if (_pricechange)
@@ -669,7 +669,7 @@ namespace EltaDor.UI.Forms.Orders
                                                 if (!txtPrice.Focused && (string.IsNullOrEmpty(txtPrice.Text) || txtPrice.Text.Equals("0.00") || txtPrice.Text.Equals("0") || txtPrice.Text.Equals("0.0") || _pricechange))
                                                 {
                                                     txtPrice.Text = string.IsNullOrEmpty(Convert.ToString(split0[1])) ? "0.0" : split0[1];
-                                                    _orderEntryView.SetkeyValuetradingObject((int)FieldConst.Order_price, String.Format("{0:F2}", string.IsNullOrEmpty(Convert.ToString(split0[1])) ? "0.0" : split0[1]));
+                                                    _orderEntryView.SetkeyValuetradingObject((int)FieldConst.Order_price, String.Format("{0:F2}", Convert.ToDouble(string.IsNullOrEmpty(Convert.ToString(split0[1])) ? "0.0" : split0[1])));
                                                     _orderEntryView.SetkeyValuetradingObject((int)FieldConst.DefaultOrderValue, (string.IsNullOrEmpty(Convert.ToString(split0[1])) ? "1" : "0").ToString());
 
                                                     if (_pricechange)
@@ -707,7 +707,7 @@ namespace EltaDor.UI.Forms.Orders
                                         if (!txtPrice.Focused && (string.IsNullOrEmpty(txtPrice.Text) || txtPrice.Text.Equals("0.00") || txtPrice.Text.Equals("0") || txtPrice.Text.Equals("0.0") || _pricechange))
                                         {
                                             txtPrice.Text = string.IsNullOrEmpty(Convert.ToString(split2[1])) ? "0.0" : split2[1];
-                                            _orderEntryView.SetkeyValuetradingObject((int)FieldConst.Order_price, String.Format("{0:F2}", string.IsNullOrEmpty(Convert.ToString(split2[1])) ? "0.0" : split2[1]));
+                                            _orderEntryView.SetkeyValuetradingObject((int)FieldConst.Order_price, String.Format("{0:F2}", Convert.ToDouble(string.IsNullOrEmpty(Convert.ToString(split2[1])) ? "0.0" : split2[1])));
                                             _orderEntryView.SetkeyValuetradingObject((int)FieldConst.DefaultOrderValue, (string.IsNullOrEmpty(Convert.ToString(split2[1])) ? "1" : "0").ToString());
 
                                             if (_pricechange)
