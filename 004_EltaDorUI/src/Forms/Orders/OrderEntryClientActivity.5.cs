@@ -339,8 +339,6 @@ namespace EltaDor.UI.Forms.Orders
                                 // and the catch below only logs, so the rest of the colouring is
                                 // skipped.
                                 string MarginValue = toolStripOrderStatusLabel.Text.Substring(StartFrom, toolStripOrderStatusLabel.Text.IndexOf("| Ord") - StartFrom);
-                                int StartFrom1 = StartFrom;
-                                string MarginValue1 = MarginValue;
                                 toolStripOrderStatusLabel.Select(StartFrom, MarginValue.Length);
                                 if (Convert.ToDouble(MarginValue) > 0)
                                 {
@@ -359,8 +357,6 @@ namespace EltaDor.UI.Forms.Orders
                                 // balance colouring above.
                                 StartFrom = toolStripOrderStatusLabel.Text.IndexOf("Ord Margin: ") + 12;
                                 MarginValue = toolStripOrderStatusLabel.Text.Substring(StartFrom, toolStripOrderStatusLabel.Text.IndexOf("| Tentative Bal.") - StartFrom);
-                                int StartFrom2 = StartFrom;
-                                string MarginValue2 = MarginValue;
 
                                 toolStripOrderStatusLabel.Select(StartFrom, MarginValue.Length);
                                 if (Convert.ToDouble(MarginValue) > 0)
@@ -390,19 +386,9 @@ namespace EltaDor.UI.Forms.Orders
                                 // length, and the value is then selected under the new label.
                                 if (Convert.ToDouble(MarginValue) < 0)
                                 {
-                                    toolStripOrderStatusLabel.Text = toolStripOrderStatusLabel.Text.Replace("Tentative Bal.: ", "Insufficient Fund: ");
+                                    toolStripOrderStatusLabel.Select(StartFrom - 16, 16);
+                                    toolStripOrderStatusLabel.SelectedText = "Insufficient Fund: ";
                                     StartFrom = toolStripOrderStatusLabel.Text.IndexOf("Insufficient Fund: ") + 19;
-                                    // Setting the text drops the colours, so the first two amounts are coloured again.
-                                    toolStripOrderStatusLabel.Select(StartFrom1, MarginValue1.Length);
-                                    if (Convert.ToDouble(MarginValue1) > 0)
-                                        toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(0, 0, 200);
-                                    else if (Convert.ToDouble(MarginValue1) <= 0)
-                                        toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(200, 0, 0);
-                                    toolStripOrderStatusLabel.Select(StartFrom2, MarginValue2.Length);
-                                    if (Convert.ToDouble(MarginValue2) > 0)
-                                        toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(200, 0, 0);
-                                    else if (Convert.ToDouble(MarginValue2) <= 0)
-                                        toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(0, 0, 200);
                                 }
                                 toolStripOrderStatusLabel.Select(StartFrom, MarginValue.Length);
                                 if (Convert.ToDouble(MarginValue) >= 0)
