@@ -1943,8 +1943,6 @@ namespace EltaDor.UI.Forms.Orders
                                 // blue when positive and red when negative.
                                 int Startpos = toolStripOrderStatusLabel.Text.IndexOf("[ Available Balance :  ") + 23;
                                 string stravlbal = toolStripOrderStatusLabel.Text.Substring(Startpos, toolStripOrderStatusLabel.Text.IndexOf("]   [ Order") - Startpos);
-                                int Startpos1 = Startpos;
-                                string stravlbal1 = stravlbal;
                                 toolStripOrderStatusLabel.Select(Startpos, stravlbal.Length);
                                 if (Convert.ToDouble(stravlbal) > 0)
                                 {
@@ -1958,8 +1956,6 @@ namespace EltaDor.UI.Forms.Orders
                                 // 17 is the length of "[ Order Margin : ".
                                 Startpos = toolStripOrderStatusLabel.Text.IndexOf("[ Order Margin : ") + 17;
                                 stravlbal = toolStripOrderStatusLabel.Text.Substring(Startpos, toolStripOrderStatusLabel.Text.IndexOf("]   [ Tentative Balance") - Startpos);
-                                int Startpos2 = Startpos;
-                                string stravlbal2 = stravlbal;
                                 toolStripOrderStatusLabel.Select(Startpos, stravlbal.Length);
                                 if (Convert.ToDouble(stravlbal) > 0)
                                 {
@@ -1976,19 +1972,9 @@ namespace EltaDor.UI.Forms.Orders
                                     // A negative tentative balance is relabelled "Insufficient
                                     // Fund". The start is then taken again, because the new label
                                     // has a different length.
-                                    toolStripOrderStatusLabel.Text = toolStripOrderStatusLabel.Text.Replace("[ Tentative Balance :  ", "[ Insufficient Fund :  ");
+                                    toolStripOrderStatusLabel.Select(Startpos - 22, 23);
+                                    toolStripOrderStatusLabel.SelectedText = "[ Insufficient Fund :  ";
                                     Startpos = toolStripOrderStatusLabel.Text.IndexOf("[ Insufficient Fund :  ") + 23;
-                                    // Setting the text drops the colours, so the first two amounts are coloured again.
-                                    toolStripOrderStatusLabel.Select(Startpos1, stravlbal1.Length);
-                                    if (Convert.ToDouble(stravlbal1) > 0)
-                                        toolStripOrderStatusLabel.SelectionColor = System.Drawing.Color.FromArgb(0, 0, 200);
-                                    else if (Convert.ToDouble(stravlbal1) < 0)
-                                        toolStripOrderStatusLabel.SelectionColor = System.Drawing.Color.FromArgb(200, 0, 0);
-                                    toolStripOrderStatusLabel.Select(Startpos2, stravlbal2.Length);
-                                    if (Convert.ToDouble(stravlbal2) > 0)
-                                        toolStripOrderStatusLabel.SelectionColor = System.Drawing.Color.FromArgb(0, 0, 200);
-                                    else if (Convert.ToDouble(stravlbal2) < 0)
-                                        toolStripOrderStatusLabel.SelectionColor = System.Drawing.Color.FromArgb(200, 0, 0);
                                 }
                                 toolStripOrderStatusLabel.Select(Startpos, stravlbal.Length);
                                 if (Convert.ToDouble(stravlbal) > 0)
