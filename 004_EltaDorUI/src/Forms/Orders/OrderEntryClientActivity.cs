@@ -257,15 +257,16 @@ namespace EltaDor.UI.Forms.Orders
             this._sender = sender;
             // Compared by name, so this only matches an Action member whose ToString is exactly
             // "CONFIRM". Any exception from missing data or an unparsable date is swallowed and
-            // the form opens without a prefilled date or order id.
+            // the form opens without a prefilled date. The order id is read first, so a bad date
+            // does not lose it.
             if (action.ToString().Equals("CONFIRM"))
             {
                 try
                 {
-                    if (((TradingObject[])data)[0].GetValue(183).ToString().Equals("VTD"))
-                        this.dtpOrderDateOrDay.Value = Convert.ToDateTime(((TradingObject[])data)[0].GetValue(324).ToString());
                     if (PreferencesController.IsMarginReq)
                         this._orderid = Convert.ToString(((TradingObject[])data)[0].GetValue(629).ToString());
+                    if (((TradingObject[])data)[0].GetValue(183).ToString().Equals("VTD"))
+                        this.dtpOrderDateOrDay.Value = Convert.ToDateTime(((TradingObject[])data)[0].GetValue(324).ToString());
                 }
                 catch
                 {
