@@ -123,22 +123,23 @@ namespace EltaDor.UI.Forms.Orders
 
             // For a CONFIRM (modify) action, the valid-till date and the order id are read
             // straight from the first trading object. Any failure is swallowed, so the form still
-            // opens with the picker and _orderid at their defaults.
+            // opens with the picker at its default. The order id is read first, so a bad date
+            // does not lose it.
             if (action.ToString().Equals("CONFIRM"))
             {
                 try
                 {
-                    if (((TradingObject[])data)[0].GetValue(183).ToString().Equals("VTD"))
-                    {
-                        // Only a VTD order carries a validity date. Other durations leave the
-                        // picker at its designer value.
-                        dtpOrderDateOrDay.Value = Convert.ToDateTime(((TradingObject[])data)[0].GetValue(324).ToString());
-                    }
                     if (Framework.Controllers.PreferencesController.IsMarginReq)
                     {
                         // _orderid is kept only when margin computation is on. It is later sent as
                         // "OrderId"; when it is empty, "0" is sent instead.
                         _orderid = Convert.ToString(((TradingObject[])data)[0].GetValue(629).ToString());
+                    }
+                    if (((TradingObject[])data)[0].GetValue(183).ToString().Equals("VTD"))
+                    {
+                        // Only a VTD order carries a validity date. Other durations leave the
+                        // picker at its designer value.
+                        dtpOrderDateOrDay.Value = Convert.ToDateTime(((TradingObject[])data)[0].GetValue(324).ToString());
                     }
                 }
                 catch { }
