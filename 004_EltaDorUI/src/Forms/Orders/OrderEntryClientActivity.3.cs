@@ -708,8 +708,7 @@ namespace EltaDor.UI.Forms.Orders
                 btnMarginReq.Text = "Ord Charges";
             }
 
-            // data must be a TradingObject array; only the first element fills the form. The later
-            // auction check indexes [0] without testing length, so an empty array throws there.
+            // data must be a TradingObject array; only the first element fills the form.
             if (data != null && ((TradingObject[])data).Length > 0)
             {
                 _orderEntryView.SetValue(((TradingObject[])data)[0]);
@@ -779,7 +778,7 @@ namespace EltaDor.UI.Forms.Orders
             }
 
             // An auction order is always shown as a sell, whatever side was passed in.
-            if (data != null && ((TradingObject[])data)[0].GetValue(916).ToString().Equals("AU(Auction)"))
+            if (data != null && ((TradingObject[])data).Length > 0 && ((TradingObject[])data)[0].GetValue(916).ToString().Equals("AU(Auction)"))
             {
                 isSell = true;
                 _buyOrSell = BuyOrSellType.Sell;
