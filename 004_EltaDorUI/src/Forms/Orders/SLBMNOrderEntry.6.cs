@@ -620,19 +620,15 @@ namespace EltaDor.UI.Forms.Orders
                     _orderEntryView.SetkeyValuetradingObject(868, Totalqty);
                 }
                 txtTotalQty.Select();
-                getdpr = true;
-                _pricechange = true;
-                tmr.Interval = 1;
-                tmr.Start();
             }
             catch (System.Exception ex)
             {
                 EltaDor.Utility.Logging.ErrorLogger.HandleError(_strMessageString + ".rdbNSE_CheckedChanged", ex);
-                getdpr = true;
-                _pricechange = true;
-                tmr.Interval = 1;
-                tmr.Start();
             }
+            getdpr = true;
+            _pricechange = true;
+            tmr.Interval = 1;
+            tmr.Start();
 
         }
 
