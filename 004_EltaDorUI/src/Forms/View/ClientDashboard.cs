@@ -35,7 +35,6 @@ namespace EltaDor.UI.Forms.View
         NetPositionIntegratedForm objNetPositionIntegratedForm = new NetPositionIntegratedForm("1=2", "ClientDashboard");
         MessageLog objMessageLog = new MessageLog("1=2", true);
         DataTable dtClientMarginChartdata = new DataTable();
-        bool isTabPressed = false;
 
         private delegate void RefreshFormCallBack(string reportName, object returnRow);
 
@@ -895,8 +894,8 @@ namespace EltaDor.UI.Forms.View
         }
 
         /// <summary>
-        /// Ctrl+Tab is remembered here so the following PreviewKeyDown does not move the tab a
-        /// second time.
+        /// PreviewKeyDown leaves a Tab with Ctrl held to this handler, so Ctrl+Tab does not move
+        /// the tab a second time.
         /// </summary>
         void tabControlAdvReports_KeyDown(object sender, KeyEventArgs e)
         {
@@ -913,15 +912,11 @@ namespace EltaDor.UI.Forms.View
                     TabChangeOnTabPress();
                 }
             }
-            if (e.Control)
-                isTabPressed = true;
-            else
-                isTabPressed = false;
         }
 
         void tabControlAdvReports_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.KeyCode == Keys.Tab && !isTabPressed)
+            if (e.KeyCode == Keys.Tab && !e.Control)
             {
                 if (e.Modifiers == Keys.Shift)
                 {
