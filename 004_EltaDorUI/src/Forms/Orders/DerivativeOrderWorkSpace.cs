@@ -43,7 +43,6 @@ namespace EltaDor.UI.Forms.Orders
         private bool IsPricetab = false;
         private bool IsClienttab = false;
         private bool IsDisQtytab = false;
-        private bool isTabPressed;
         private string dfc = string.Empty;
         private string _prevClientCode = string.Empty;
         private string _prevsymbol = string.Empty;
@@ -370,8 +369,8 @@ namespace EltaDor.UI.Forms.Orders
 
         #region Report Tab Events
         /// <summary>
-        /// Tab cycles through the report tabs and Shift+Tab cycles backwards. Ctrl is remembered so
-        /// that the preview handler does not cycle a second time for Ctrl+Tab.
+        /// Tab cycles through the report tabs and Shift+Tab cycles backwards. The preview handler
+        /// leaves a Tab with Ctrl held to this handler, so Ctrl+Tab does not cycle twice.
         /// </summary>
         private void tabControlAdvReports_KeyDown(object sender, KeyEventArgs e)
         {
@@ -382,10 +381,6 @@ namespace EltaDor.UI.Forms.Orders
                 else
                     TabChangeOnTabPress();
             }
-            if (e.Control)
-                isTabPressed = true;
-            else
-                isTabPressed = false;
         }
         /// <summary>
         /// Wraps from the first tab to the last.
@@ -419,7 +414,7 @@ namespace EltaDor.UI.Forms.Orders
 
         private void tabControlAdvReports_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.KeyCode == Keys.Tab && isTabPressed == false)
+            if (e.KeyCode == Keys.Tab && !e.Control)
             {
                 if (e.Modifiers == Keys.Shift)
                     TabChangeOnShiftTabPress();
