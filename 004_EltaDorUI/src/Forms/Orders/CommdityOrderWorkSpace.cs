@@ -373,8 +373,8 @@ namespace EltaDor.UI.Forms.Orders
         }
 
         /// <summary>
-        /// Tab and Shift+Tab cycle through the report pages with wraparound. isTabPressed records
-        /// whether Ctrl was held, so the preview handler can skip its own cycling for that key.
+        /// Tab and Shift+Tab cycle through the report pages with wraparound. The preview handler
+        /// skips its own cycling for a Tab with Ctrl held and leaves it to this handler.
         /// </summary>
         private void tabControlAdvReports_KeyDown(object sender, KeyEventArgs e)
         {
@@ -388,15 +388,6 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     this.TabChangeOnTabPress();
                 }
-            }
-
-            if (e.Control)
-            {
-                this.isTabPressed = true;
-            }
-            else
-            {
-                this.isTabPressed = false;
             }
         }
 
@@ -430,16 +421,14 @@ namespace EltaDor.UI.Forms.Orders
             }
         }
 
-        private bool isTabPressed = false;
-
         /// <summary>
-        /// The same Tab cycling as in KeyDown, skipped when the last key event had Ctrl held.
+        /// The same Tab cycling as in KeyDown, skipped when the key has Ctrl held.
         /// </summary>
         private void tabControlAdvReports_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
             if (e.KeyCode == Keys.Tab)
             {
-                if (!this.isTabPressed)
+                if (!e.Control)
                 {
                     if (e.Modifiers == Keys.Shift)
                     {
