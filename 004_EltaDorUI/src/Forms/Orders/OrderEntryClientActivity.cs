@@ -56,7 +56,6 @@ namespace EltaDor.UI.Forms.Orders
         private MessageLog objMessageLog = new MessageLog("1=2", true);
         private System.Timers.Timer tmr;
         private bool AddScripFromSecurityToolBar;
-        private bool isTabPressed;
         private ExternalFields ElementObject;
         private string ExchScrip = string.Empty;
         private string TmExchange = string.Empty;
@@ -596,8 +595,7 @@ namespace EltaDor.UI.Forms.Orders
         }
 
         /// <summary>
-        /// The Control state of this key is remembered so that PreviewKeyDown, which runs for the
-        /// next Tab, leaves Ctrl+Tab to the tab control.
+        /// PreviewKeyDown leaves a Tab with Ctrl held to this handler.
         /// </summary>
         private void tabControlAdvReports_KeyDown(object sender, KeyEventArgs e)
         {
@@ -608,10 +606,6 @@ namespace EltaDor.UI.Forms.Orders
                 else
                     this.TabChangeOnTabPress();
             }
-            if (e.Control)
-                this.isTabPressed = true;
-            else
-                this.isTabPressed = false;
         }
 
         private void TabChangeOnShiftTabPress()
@@ -634,11 +628,11 @@ namespace EltaDor.UI.Forms.Orders
 
         /// <summary>
         /// Tab is handled here too because Tab normally moves focus away before KeyDown would see
-        /// it; Ctrl+Tab is skipped using the flag from the last KeyDown.
+        /// it; Ctrl+Tab is skipped by the key's own Ctrl.
         /// </summary>
         private void tabControlAdvReports_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.KeyCode != Keys.Tab || this.isTabPressed)
+            if (e.KeyCode != Keys.Tab || e.Control)
                 return;
             if (e.Modifiers == Keys.Shift)
                 this.TabChangeOnShiftTabPress();
