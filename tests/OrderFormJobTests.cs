@@ -253,8 +253,8 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// A dealer on BSE and not NSE: the buy window's limit price is the one the API server quotes for the BSE scrip, the
-        /// second of the NSE-then-BSE tickers the window asks for (the first is the bare NSE slot)
+        /// A dealer on BSE and not NSE: the limit price of the buy window, and of the client activity window, is the one the API
+        /// server quotes for the BSE scrip, the second of the NSE-then-BSE tickers the windows ask for (the first is the bare NSE slot)
         /// </summary>
         [Fact]
         public void Job4_ABseOnlyDealersLimitPriceIsTheBseQuotes()
@@ -274,56 +274,29 @@ namespace EltaDor.Tests
             api.Start();
             string apiServer = ConfigurationService.APIServerDetail;
             ConfigurationService.APIServerDetail = "http://127.0.0.1:" + port;
-            Form buy = Open(Commands.Cmd_NEWORDER_NEW, BuyOrSellType.Buy);
-            // as the main window's branch sets it on the window it makes (_equityOrderEntry.Action = action.ToString())
-            ((OrderEntry)buy).Action = Action.ADDORDER.ToString();
+            // the BSE row's price field, the third the windows read (the stand-in sends LTP there)
+            string quoted = market.Get("BSE.J4BSEONLY").Field("LTP");
+            Form buy = Open(Commands.Cmd_NEWORDER_NEW, BuyOrSellType.Buy), activity = null;
             try
             {
+                // as the main window's branch sets it on the window it makes (_equityOrderEntry.Action = action.ToString())
+                ((OrderEntry)buy).Action = Action.ADDORDER.ToString();
                 Click(buy, "btnClear");
                 Enter(buy, "txtCode", "990404", "txtClient", "J1C1");
-                // the BSE row's price field, the third the window reads (the stand-in sends LTP there)
-                string quoted = market.Get("BSE.J4BSEONLY").Field("LTP");
                 SpinWait.SpinUntil(() => { Application.DoEvents(); return ((Control)Find(buy, "txtPrice")).Text == quoted; }, Timeout);
                 Assert.Equal(quoted, ((Control)Find(buy, "txtPrice")).Text);
+                // mnuClientActivityOrderForm; its window asks for the quote once the symbol is typed
+                MainForm.ClientActivityOrderForm = true;
+                OrderToolJobTests.WithOrderKeys(() => activity = Open(Commands.Cmd_NEWORDER_NEW, BuyOrSellType.Buy));
+                ((OrderEntryClientActivity)activity).Action = Action.ADDORDER.ToString();
+                Enter(activity, "txtSymbol", "J4BSEONLY");
+                SpinWait.SpinUntil(() => { Application.DoEvents(); return ((Control)Find(activity, "txtPrice")).Text == quoted; }, Timeout);
+                Assert.Equal(quoted, ((Control)Find(activity, "txtPrice")).Text);
             }
             finally
             {
                 buy.Close();
-                ConfigurationService.APIServerDetail = apiServer;
-                api.Dispose();
-            }
-        }
-
-        /// <summary>Job 4: the same for the client activity window, the symbol typed: its limit price is the BSE quote</summary>
-        [Fact]
-        public void Job4_ABseOnlyDealersClientActivityLimitPriceIsTheBseQuotes()
-        {
-            EquityScrip();
-            System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            EltaDor.Stubs.ApiServer.Market market = new EltaDor.Stubs.ApiServer.Market(3, new[] { "BSE.RELIANCE" }, null);
-            EltaDor.Stubs.ApiServer.ApiServer api = new EltaDor.Stubs.ApiServer.ApiServer(port, market, ConfigurationService.AuthTokenAPIKey, TimeSpan.FromMinutes(15));
-            api.Start();
-            string apiServer = ConfigurationService.APIServerDetail;
-            ConfigurationService.APIServerDetail = "http://127.0.0.1:" + port;
-            // mnuClientActivityOrderForm
-            MainForm.ClientActivityOrderForm = true;
-            Form buy = null;
-            OrderToolJobTests.WithOrderKeys(() => buy = Open(Commands.Cmd_NEWORDER_NEW, BuyOrSellType.Buy));
-            // as the main window's branch sets it (_equityOrderEntryClientActivity.Action = action.ToString())
-            ((OrderEntryClientActivity)buy).Action = Action.ADDORDER.ToString();
-            try
-            {
-                Enter(buy, "txtSymbol", "RELIANCE");
-                string quoted = market.Get("BSE.RELIANCE").Field("LTP");
-                SpinWait.SpinUntil(() => { Application.DoEvents(); return ((Control)Find(buy, "txtPrice")).Text == quoted; }, Timeout);
-                Assert.Equal(quoted, ((Control)Find(buy, "txtPrice")).Text);
-            }
-            finally
-            {
-                buy.Close();
+                activity?.Close();
                 ConfigurationService.APIServerDetail = apiServer;
                 api.Dispose();
             }
