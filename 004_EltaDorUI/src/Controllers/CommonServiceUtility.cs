@@ -738,12 +738,8 @@ namespace EltaDor.UI.Controllers
                         }
                     }
                     EltaDorApplication.DealerInfo.RefreshFullGrid = false;
-                    frmPortFolioSelection.Dispose();
                 }
-                else
-                {
-                    frmPortFolioSelection.Dispose();
-                }
+                frmPortFolioSelection.Dispose();
             }
         }
 
