@@ -329,14 +329,11 @@ namespace EltaDor.CustomInstallation
                             {
                                 fs.Write(dataFTDBSERVER, 0, nReadSize);
                             }
-                            fs.Close();
                             }
                         }
                     }
                 }
             }
-            zis.Close();
-            zis.Dispose();
             }
             try
             {
