@@ -241,7 +241,6 @@ namespace EltaDor.UI.Forms.Chart
                     }
                     objIndicator.Dispose();
                 }
-                blnAddIndicator = false;
             }
             catch
             {

@@ -244,7 +244,6 @@ namespace EltaDor.UI.Forms.Chart
                     }
 
                 }
-                blnAddIndicator = false;
             }
             catch
             {
