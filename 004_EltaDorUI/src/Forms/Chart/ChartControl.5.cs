@@ -398,8 +398,6 @@ namespace EltaDor.UI.Forms.Chart
         {
             try
             {
-                Bitmap _bitMap = new Bitmap(200, 75);
-                Graphics _g = Graphics.FromImage(_bitMap);
                 Pen p = new Pen(Color.White, 1.0f);
                 Pen p1 = new Pen(Color.White, 1.0f);
                 Pen p2 = new Pen(Color.White, 1.0f);
@@ -413,8 +411,6 @@ namespace EltaDor.UI.Forms.Chart
                 p.Dispose();
                 p2.Dispose();
                 p1.Dispose();
-                _g.Dispose();
-                _bitMap.Dispose();
                 // Cleared after each paint. btnFibonacciArcsSL sets it again.
                 blnCircle = false;
             }

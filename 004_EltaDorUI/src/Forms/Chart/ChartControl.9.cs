@@ -390,8 +390,6 @@ namespace EltaDor.UI.Forms.Chart
         {
             try
             {
-                Bitmap image = new Bitmap(200, 75);
-                Graphics G = Graphics.FromImage(image);
                 Pen myPen = new Pen(Color.White, 1);
                 Pen myPen1 = new Pen(Color.White, 1);
                 Pen myPen2 = new Pen(Color.White, 1);
@@ -403,8 +401,6 @@ namespace EltaDor.UI.Forms.Chart
                 myPen.Dispose();
                 myPen2.Dispose();
                 myPen1.Dispose();
-                G.Dispose();
-                image.Dispose();
                 blnCircle = false;
             }
             catch
