@@ -673,33 +673,26 @@ namespace EltaDor.UI.Controllers
         {
             try
             {
-                // Type.GetType with a bare type name finds only types in the calling assembly or
-                // mscorlib. A null result throws, and the catch then leaves the action doing
-                // nothing.
-                object m = Activator.CreateInstance(Type.GetType("EltaDor.UI.Forms.View.ClientMarginReportForm"));
-                // An open report of the same type is reused, and the instance just created is
-                // disposed.
-                Form created = (Form)m;
+                // An open report of the same type is reused; a new one is created only when none
+                // is open.
+                Form AMRForm = null;
                 foreach (Form frm in _mainForm.MdiChildren)
                 {
-                    if (frm.GetType() == m.GetType())
+                    if (frm.GetType() == typeof(ClientMarginReportForm))
                     {
-                        m = frm;
-                        created.Dispose();
+                        AMRForm = frm;
                         break;
                     }
                 }
-                Form AMRForm;
-                AMRForm = (Form)m;
-                // The download check comes after the lookup, so an already open report is not
-                // raised while its data is downloading.
-                if ((AMRForm is ClientMarginReportForm) && EltaDorApplication.TradeController.RptExtenedProp.ContainsKey("ClientMargin"))
+                // While its data is downloading, no report is opened, and an already open one is
+                // not raised.
+                if (EltaDorApplication.TradeController.RptExtenedProp.ContainsKey("ClientMargin"))
                 {
                     EltaDor.UI.Utility.MessageBoxEx.Show("Report download in progress, wait for download completed.", " EltaDor", MessageBoxButtons.OK, 5000);
-                    if (AMRForm == created)
-                        AMRForm.Dispose();
                     return;
                 }
+                if (AMRForm == null)
+                    AMRForm = new ClientMarginReportForm();
                 AMRForm.MdiParent = _mainForm;
                 AMRForm.Show();
                 AMRForm.BringToFront();

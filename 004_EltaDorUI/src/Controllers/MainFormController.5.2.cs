@@ -785,38 +785,26 @@ namespace EltaDor.UI.Controllers
         {
             try
             {
-                // Creates a fresh instance by type name, then swaps it for an MDI child of the
-                // same type if one is already open. The fresh instance is then disposed.
-                Object obj = Activator.CreateInstance(Type.GetType("EltaDor.UI.Forms.View.ClientMarginReportForm"));
-                Form created = (Form)obj;
-
+                // Reuses an MDI child of the report's type if one is already open; a new instance
+                // is created only when none is.
+                Form objOrderForm = null;
                 foreach (Form i in _mainForm.MdiChildren)
                 {
-                    if (i.GetType() == obj.GetType())
+                    if (i.GetType() == typeof(ClientMarginReportForm))
                     {
-                        obj = i;
-                        created.Dispose();
+                        objOrderForm = i;
                         break;
                     }
                 }
                 {
-                    Form objOrderForm;
-                    objOrderForm = (Form)obj;
-
-                    if (objOrderForm is ClientMarginReportForm)
+                    // A download in progress blocks even bringing an open report to the front.
+                    if (EltaDorApplication.TradeController.RptExtenedProp.ContainsKey("ClientMargin"))
                     {
-                        // The download guard runs after the existing-window lookup, so a download
-                        // in progress blocks even bringing an open report to the front.
-                        if (EltaDorApplication.TradeController.RptExtenedProp.ContainsKey("ClientMargin"))
-                        {
-                            MessageBoxEx.Show("Report download in progress, wait for download completed.", " EltaDor", MessageBoxButtons.OK, 5000);
-                            if (objOrderForm == created)
-                            {
-                                objOrderForm.Dispose();
-                            }
-                            return;
-                        }
+                        MessageBoxEx.Show("Report download in progress, wait for download completed.", " EltaDor", MessageBoxButtons.OK, 5000);
+                        return;
                     }
+                    if (objOrderForm == null)
+                        objOrderForm = new ClientMarginReportForm();
                     objOrderForm.MdiParent = _mainForm;
                     objOrderForm.Show();
                     objOrderForm.BringToFront();
