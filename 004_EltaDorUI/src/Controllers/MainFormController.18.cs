@@ -93,6 +93,8 @@ namespace EltaDor.UI.Controllers
             // style come from the same font object, so all six message lists share one font.
             FontFamily msgFont = new FontFamily(CustomizeUserInterface.GetFont("MessageBarAll").Name);
             System.Drawing.Font myFont = CustomizeUserInterface.GetFont("MessageBarAll");
+            // The size is converted from points to device-independent pixels.
+            double msgFontSize = Convert.ToDouble(myFont.SizeInPoints) * 96.0 / 72.0;
 
             _mainForm.ucBroadcastMessage.lstStatusMsg.Background = viewBackBrush;
             _mainForm.ucBroadcastMessage.lstStatusMsg.Foreground = viewForeBrush;
@@ -102,16 +104,15 @@ namespace EltaDor.UI.Controllers
             _mainForm.ucSystemMessage.lstStatusMsg.Foreground = viewForeBrush;
 
             _mainForm.ucBroadcastMessage.lstStatusMsg.FontFamily = msgFont;
-            // The size is converted from points to device-independent pixels.
-            _mainForm.ucBroadcastMessage.lstStatusMsg.FontSize = Convert.ToDouble(myFont.SizeInPoints) * 96.0 / 72.0;
+            _mainForm.ucBroadcastMessage.lstStatusMsg.FontSize = msgFontSize;
             // The weight is derived from the style's text, e.g. "Bold" or "Regular". Any mapping
             // beyond that is left to GetFontStyle.
             _mainForm.ucBroadcastMessage.lstStatusMsg.FontWeight = _mainForm.GetFontStyle(myFont.Style.ToString());
             _mainForm.ucOrderTradeMessage.lstStatusMsg.FontFamily = msgFont;
-            _mainForm.ucOrderTradeMessage.lstStatusMsg.FontSize = Convert.ToDouble(myFont.SizeInPoints) * 96.0 / 72.0;
+            _mainForm.ucOrderTradeMessage.lstStatusMsg.FontSize = msgFontSize;
             _mainForm.ucOrderTradeMessage.lstStatusMsg.FontWeight = _mainForm.GetFontStyle(myFont.Style.ToString());
             _mainForm.ucSystemMessage.lstStatusMsg.FontFamily = msgFont;
-            _mainForm.ucSystemMessage.lstStatusMsg.FontSize = Convert.ToDouble(myFont.SizeInPoints) * 96.0 / 72.0;
+            _mainForm.ucSystemMessage.lstStatusMsg.FontSize = msgFontSize;
             _mainForm.ucSystemMessage.lstStatusMsg.FontWeight = _mainForm.GetFontStyle(myFont.Style.ToString());
 
             _mainForm.msgBarBuyForeColor = CustomizeUserInterface.GetColor("MessageBarAll", "Buy Messages", "ForegroundColor");
@@ -132,19 +133,19 @@ namespace EltaDor.UI.Controllers
             _mainForm.ucAdminMessage.lstStatusMsg.Background = viewBackBrush;
             _mainForm.ucAdminMessage.lstStatusMsg.Foreground = viewForeBrush;
             _mainForm.ucAdminMessage.lstStatusMsg.FontFamily = msgFont;
-            _mainForm.ucAdminMessage.lstStatusMsg.FontSize = Convert.ToDouble(myFont.SizeInPoints) * 96.0 / 72.0;
+            _mainForm.ucAdminMessage.lstStatusMsg.FontSize = msgFontSize;
             _mainForm.ucAdminMessage.lstStatusMsg.FontWeight = _mainForm.GetFontStyle(myFont.Style.ToString());
 
             _mainForm.ucAlertMessage.lstStatusMsg.Background = viewBackBrush;
             _mainForm.ucAlertMessage.lstStatusMsg.Foreground = viewForeBrush;
             _mainForm.ucAlertMessage.lstStatusMsg.FontFamily = msgFont;
-            _mainForm.ucAlertMessage.lstStatusMsg.FontSize = Convert.ToDouble(myFont.SizeInPoints) * 96.0 / 72.0;
+            _mainForm.ucAlertMessage.lstStatusMsg.FontSize = msgFontSize;
             _mainForm.ucAlertMessage.lstStatusMsg.FontWeight = _mainForm.GetFontStyle(myFont.Style.ToString());
 
             _mainForm.ucExchangeMessage.lstStatusMsg.Background = viewBackBrush;
             _mainForm.ucExchangeMessage.lstStatusMsg.Foreground = viewForeBrush;
             _mainForm.ucExchangeMessage.lstStatusMsg.FontFamily = msgFont;
-            _mainForm.ucExchangeMessage.lstStatusMsg.FontSize = Convert.ToDouble(myFont.SizeInPoints) * 96.0 / 72.0;
+            _mainForm.ucExchangeMessage.lstStatusMsg.FontSize = msgFontSize;
             _mainForm.ucExchangeMessage.lstStatusMsg.FontWeight = _mainForm.GetFontStyle(myFont.Style.ToString());
         }
 
