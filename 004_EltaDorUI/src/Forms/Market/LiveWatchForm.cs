@@ -531,17 +531,8 @@ namespace EltaDor.UI.Forms.Market
             {
                 // When a row with this symbol is already shown, it is selected and scrolled into
                 // view before the add is passed on to the view.
-                int symbolColumnIndex = -1;
-                int columnPosition = 0;
-                foreach (ColumnDefinition c in myView.ViewColumnProfile.SelectedColumnList)
-                {
-                    if (c.ID.Equals((int)Field.SYMBOL))
-                    {
-                        symbolColumnIndex = columnPosition;
-                        break;
-                    }
-                    columnPosition++;
-                }
+                // The list holds column definitions, which equal their int ID.
+                int symbolColumnIndex = myView.ViewColumnProfile.SelectedColumnList.IndexOf((int)Field.SYMBOL);
                 int rowIndex = symbolColumnIndex >= 0 ? GetRowIndexByCellValue(grdLiveWatch, symbolColumnIndex, shortName) : -1;
                 if (rowIndex >= 0)
                 {
