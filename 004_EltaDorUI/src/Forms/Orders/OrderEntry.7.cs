@@ -182,21 +182,17 @@ namespace EltaDor.UI.Forms.Orders
                 }
 
                 txtTotalQty.Select();
-
-                //Price refresh on Scrip Code selection
-                getdpr = true;
-                _pricechange = true;
-                tmr.Interval = 1;
-                tmr.Start();
             }
             catch (Exception ex)
             {
                 EltaDor.Utility.Logging.ErrorLogger.HandleError(_strMessageString + ".rdbNSE_CheckedChanged", ex);
-                getdpr = true;
-                _pricechange = true;
-                tmr.Interval = 1;
-                tmr.Start();
             }
+
+            //Price refresh on Scrip Code selection
+            getdpr = true;
+            _pricechange = true;
+            tmr.Interval = 1;
+            tmr.Start();
         }
 
 
