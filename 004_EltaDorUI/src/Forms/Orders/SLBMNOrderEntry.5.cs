@@ -87,7 +87,7 @@ namespace EltaDor.UI.Forms.Orders
                                     {
                                         if (string.IsNullOrEmpty(Convert.ToString(split[0].Split('|')[2])))
                                         {
-                                            if (split[0].Split('|').Length > 5)
+                                            if (split[0].Split('|').Length > 6)
                                             {
                                                 if (string.IsNullOrEmpty(Convert.ToString(split[0].Split('|')[4])))
                                                 {
@@ -127,9 +127,9 @@ namespace EltaDor.UI.Forms.Orders
                                         // below, 4 and 3 are shown as the DPR range "4 ~ 3", 5 and
                                         // 6 are the day high and low, and 7 is the close.
                                         string[] list = split[0].Split('|');
-                                        if (!string.IsNullOrEmpty(Convert.ToString(list[3])) && !string.IsNullOrEmpty(Convert.ToString(list[4])))
+                                        if (list.Length > 7 && !string.IsNullOrEmpty(Convert.ToString(list[3])) && !string.IsNullOrEmpty(Convert.ToString(list[4])))
                                             lbldpr.Text = " [ DPR : " + Convert.ToString(list[4]) + " ~ " + Convert.ToString(list[3]) + " ] Close: " + Convert.ToString(list[7]);
-                                        if (!string.IsNullOrEmpty(Convert.ToString(list[5])) && !string.IsNullOrEmpty(Convert.ToString(list[6])))
+                                        if (list.Length > 6 && !string.IsNullOrEmpty(Convert.ToString(list[5])) && !string.IsNullOrEmpty(Convert.ToString(list[6])))
                                             lblDayHighLow.Text = "Day High: " + Convert.ToString(list[5]) + " Low: " + Convert.ToString(list[6]);
                                         else
                                             lblDayHighLow.Text = "";
@@ -235,10 +235,10 @@ namespace EltaDor.UI.Forms.Orders
                                         }
                                     }
                                 }
-                                // When the BSE record has fewer than 5 fields, only the limit
+                                // When the BSE record has 5 fields or fewer, only the limit
                                 // price is filled, from whichever record matches the chosen
                                 // exchange. The band labels are left untouched.
-                                if (split[1].Split('|').Length < 5)
+                                if (split[1].Split('|').Length <= 5)
                                 {
                                     string[] list;
 
