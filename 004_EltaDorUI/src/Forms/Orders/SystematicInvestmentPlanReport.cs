@@ -127,7 +127,7 @@ namespace EltaDor.UI.Forms.Orders
             {
                 // The order1 column keeps "All" first, which lets SelectedIndex 0 mean all
                 // clients.
-                DataTable dt = _ordersBookDAL.GetOrdersDetails("select ClientCode from (select 'All' as ClientCode ,0 as order1 union select distinct ClientCode,1 as order1 from sipdetailmaster order by ClientCode) a order by order1", "", "");
+                DataTable dt = _ordersBookDAL.GetOrdersDetails("select ClientCode from (select 'All' as ClientCode ,0 as order1 union select distinct ClientCode,1 as order1 from sipdetailmaster) a order by order1, ClientCode", "", "");
                 
                 
                 if (dt != null && dt.Rows.Count > 0)
@@ -185,6 +185,9 @@ namespace EltaDor.UI.Forms.Orders
                     DataRow drRow = (DataRow)this._sipDataReport.GetSelectedItem();
                     if (drRow != null)
                     {
+                        ExceltoolStripMenuItem.Enabled = true;
+                        ViewPortfolio.Enabled = true;
+                        SIPDetails.Enabled = true;
                         // The allowed actions by status are: NotStarted can start, cancel or
                         // modify; Started can stop or cancel; Cancelled and Expired allow none of
                         // these. Other status text leaves the previous states unchanged.
@@ -410,8 +413,9 @@ namespace EltaDor.UI.Forms.Orders
                 reportParams.Status = status;
                 EltaDorApplication.ApplicationController.GetTradeReport("updateSIP", reportParams);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "EltaDor");
             }
         }
 
@@ -574,7 +578,7 @@ namespace EltaDor.UI.Forms.Orders
                             // still written.
                             if (!Convert.IsDBNull(viewData[i][j]))
                             {
-                                sw.Write(viewData[i][j].ToString());
+                                sw.Write(EscapeCsvValue(viewData[i][j].ToString()));
                             }
                             if (j < view.SelectedColumns.Count - 1)
                                 sw.Write(",");
@@ -588,6 +592,20 @@ namespace EltaDor.UI.Forms.Orders
             {
                 MessageBox.Show(ex.Message, "EltaDor");
             }
+        }
+
+        /// <summary>
+        /// Quotes a value for a CSV field when it holds a separator, quote or line break.
+        /// </summary>
+        /// <param name="value">The value.</param>
+        /// <returns>The field text.</returns>
+        private static string EscapeCsvValue(string value)
+        {
+            if (value.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) >= 0)
+            {
+                return "\"" + value.Replace("\"", "\"\"") + "\"";
+            }
+            return value;
         }
         #endregion
 
@@ -721,7 +739,10 @@ namespace EltaDor.UI.Forms.Orders
                 _sipDataReport.ChangeFilter(_query + "^SIPDetailMaster");
                 _sipDataReport.RefreshGrid();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "EltaDor");
+            }
         }
 
         /// <summary>
