@@ -100,14 +100,13 @@ namespace EltaDor.UI.Forms.Tools
 
         /// <summary>
         /// Deletion marks the basket as changed only when the row count differs from the count
-        /// recorded at the last load. Example: load 5 rows, delete one, add one, and _isChange ends
-        /// up false.
+        /// recorded at the last load. An earlier unsaved change stays marked whatever the count.
         /// </summary>
         private void bulkOrderGridView_OnViewDataDeleted(object sender, VirtualGridDataChangedEventArgs e)
         {
             // Any deletion takes the entry button back to Add mode.
             btnAdd.Text = btnAdd.Text == "Modify" ? "Add" : "Add";
-            _isChange = _rowCount != _bulkOrderGridView.RowCount;
+            _isChange = _isChange || _rowCount != _bulkOrderGridView.RowCount;
         }
 
         private void grdBasketManagement_MouseLeave(object sender, EventArgs e)
@@ -186,10 +185,6 @@ namespace EltaDor.UI.Forms.Tools
                             weaightage += Convert.ToInt32(grdBasketManagement.DataSource.GetData()[i][3]);
                         }
                     }
-                    _bulkOrderGridView.AddTradingObjectToGridBulk();
-                    txtCode.Text = "";
-                    txtInstrName.Text = "";
-                    txtSymbol.Text = "";
                 }
 
                 // The 100 limit is checked before the duplicate flag, so an entry that breaks both
@@ -236,6 +231,10 @@ namespace EltaDor.UI.Forms.Tools
                     _isChange = true;
                     break;
                 case "Modify":
+                    _bulkOrderGridView.AddTradingObjectToGridBulk();
+                    txtCode.Text = "";
+                    txtInstrName.Text = "";
+                    txtSymbol.Text = "";
                     Select(true, true);
                     _bulkOrderGridView.GetSliceObject();
                     if (_bulkOrderGridView.SetModifyBasketTradingObject())
@@ -673,7 +672,7 @@ namespace EltaDor.UI.Forms.Tools
             if (path.StartsWith("..\\"))
                 path = Path.GetFullPath(ConfigurationService.getWorkSpacePath());
             SaveFileDialog dlg = new SaveFileDialog();
-            dlg.Filter = GetFileTypes(_csvFileType, "Bulk Order"); //select file type as csv filter
+            dlg.Filter = GetFileTypes(_csvFileType, "Basket Management"); //select file type as csv filter
             dlg.FileName = SaveFileName(Text);
             dlg.InitialDirectory = path;
             dlg.RestoreDirectory = true;
@@ -746,7 +745,7 @@ namespace EltaDor.UI.Forms.Tools
             dlg.RestoreDirectory = true;
             dlg.FileName = SaveFileName(Text);
             dlg.DefaultExt = "bst";
-            dlg.Filter = GetFileTypes(_fileType, "Bulk Order");
+            dlg.Filter = GetFileTypes(_fileType, "Basket Management");
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 string fileName = dlg.FileName;
@@ -894,12 +893,12 @@ namespace EltaDor.UI.Forms.Tools
             if (_isCSVFile)
             {
                 dlg.DefaultExt = "bst";
-                dlg.Filter = GetFileTypes(_csvFileType, "Bulk Order");
+                dlg.Filter = GetFileTypes(_csvFileType, "Basket Management");
             }
             else
             {
                 dlg.DefaultExt = "bst";
-                dlg.Filter = GetFileTypes(_fileType, "Bulk Order");
+                dlg.Filter = GetFileTypes(_fileType, "Basket Management");
             }
             dlg.InitialDirectory = path;
             dlg.RestoreDirectory = true;
@@ -912,16 +911,16 @@ namespace EltaDor.UI.Forms.Tools
             {
                 fileName = "";
             }
+            dlg.Dispose();
             if (_isChange)
             {
-                if (source == "Button" || source == "Combo")
+                if (source == "Button" || source == "Combo" || source == "PathToolStrip")
                 {
                     if(PreferencesController.IsAskToSavePrevBulkOrder && ShowMessage() == DialogResult.Cancel)
                         return "";
                 }
             }
 
-            dlg.Dispose();
             return fileName;
         }
         /// <summary>
@@ -931,7 +930,7 @@ namespace EltaDor.UI.Forms.Tools
         /// <returns></returns>
         private static string SaveFileName(string title)
         {
-            return title.IndexOf("-") > 0 ? title.Substring(title.LastIndexOf("-") + 1, title.Length - 1 - title.LastIndexOf("-")) : title.Substring(title.LastIndexOf("\\") + 1, title.Length - 1 - title.LastIndexOf("\\"));
+            return title.IndexOf("\\") < 0 && title.IndexOf(" - ") > 0 ? title.Substring(title.IndexOf(" - ") + 3) : title.Substring(title.LastIndexOf("\\") + 1, title.Length - 1 - title.LastIndexOf("\\"));
         }
 
         /// <summary>
