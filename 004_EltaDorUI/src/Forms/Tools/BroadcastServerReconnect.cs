@@ -17,8 +17,8 @@ namespace EltaDor.UI.Forms.Tools
     public class BroadcastServerReconnect : BaseForm
     {
         /// <summary>
-        /// Survives closing the dialog because it is static, so the next instance restores the
-        /// button state. True means Connect was left enabled, which is the disconnected state.
+        /// Survives closing the dialog because it is static. True means Connect was left enabled,
+        /// which is the disconnected state. The next opening sets the buttons from the feed state.
         /// </summary>
         private static bool _lastStateConnection = false;
 
@@ -74,10 +74,9 @@ namespace EltaDor.UI.Forms.Tools
                 txtTCPPort.Text = serverDetailsTable["ServerPortNumber"].ToString();
             }
 
-            // When the flag is false (first opening, or last closed while connected), only
-            // Disconnect is enabled. This comes from the remembered state, not from
-            // ConfigurationService.IsFeedConnected.
-            if (_lastStateConnection == false)
+            // When the feed is connected, only Disconnect is enabled. This comes from
+            // ConfigurationService.IsFeedConnected, not from the remembered state.
+            if (ConfigurationService.IsFeedConnected)
             {
                 btnConnect.Enabled = false;
                 btnDisconnect.Enabled = true;
@@ -142,6 +141,8 @@ namespace EltaDor.UI.Forms.Tools
             if (ConfigurationService.IsFeedConnected == false)
             {
                 FileLogger.ShowInfomartion("Feed Already disconnected, Manual Feed Disconnection is not allowed at the moment.");
+                btnConnect.Enabled = true;
+                btnDisconnect.Enabled = false;
                 return;
             }
             FileLogger.logMessage("Manual Feed Disconnect From BroadCast Reconnect UI");
@@ -158,8 +159,7 @@ namespace EltaDor.UI.Forms.Tools
 
         private void BroadcastServerReconnect_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Connect being enabled means the last action was a disconnect, so the next opening
-            // shows Connect enabled.
+            // Connect being enabled means the last action was a disconnect.
             if (btnConnect.Enabled == true)
             {
                 _lastStateConnection = true;
