@@ -846,6 +846,7 @@ namespace EltaDor.UI.Forms.Tools
                         if (ret == true)
                         {
                             customizeDOList.Remove(customizeDO);
+                            index--;
                         }
                     }
                 // The current attribute index is saved before the view is reloaded, so the same
