@@ -513,7 +513,7 @@ namespace EltaDor.UI.Forms.Tools
                     workSpacePreferencesRow["IsAskToSavePrevBulkOrder"] = chkToSavePrevBulkOrder.Checked;
 
                     // To Fill DPRPriceFreeze
-                    if (cboDPRPriceFreeze.Text.Equals(null) || cboDPRPriceFreeze.Enabled.Equals(false))
+                    if (string.IsNullOrEmpty(cboDPRPriceFreeze.Text) || cboDPRPriceFreeze.Enabled.Equals(false))
                     {
                         workSpacePreferencesRow["DPRPriceFreeze"] = 0;
                     }
@@ -717,7 +717,7 @@ namespace EltaDor.UI.Forms.Tools
 
                                 case "DPRPriceFreeze":
                                         // To Fill DPRPriceFreeze
-                                        if (cboDPRPriceFreeze.Text.Equals(null) || cboDPRPriceFreeze.Enabled.Equals(false))
+                                        if (string.IsNullOrEmpty(cboDPRPriceFreeze.Text) || cboDPRPriceFreeze.Enabled.Equals(false))
                                         {
                                             prefRow["PreferenceValue"] = "0";
                                         }
