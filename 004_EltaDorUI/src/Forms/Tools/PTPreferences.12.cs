@@ -188,10 +188,6 @@ namespace EltaDor.UI.Forms.Tools
                                 cboEquityTicker.SelectedIndex = 0;
                             }
                         }
-                        else if (cboEquityTicker.SelectedIndex < 0 && cboEquityTicker.Items.Count > 1)
-                        {
-                            cboEquityTicker.SelectedIndex = Convert.ToInt32(drOtherPreferencesDetail["EquityTicker"].ToString());
-                        }
                         else
                         {
                             cboEquityTicker.SelectedIndex = 0;
@@ -215,10 +211,6 @@ namespace EltaDor.UI.Forms.Tools
                                 cboDerivativesTicker.SelectedIndex = 0;
                             }
                         }
-                        else if (cboDerivativesTicker.SelectedIndex < 0 && cboDerivativesTicker.Items.Count > 1)
-                        {
-                            cboDerivativesTicker.SelectedIndex = Convert.ToInt32(drOtherPreferencesDetail["DerivativesTicker"].ToString());
-                        }
                         else
                         {
                             cboDerivativesTicker.SelectedIndex = 0;
@@ -238,10 +230,6 @@ namespace EltaDor.UI.Forms.Tools
                             {
                                 cboIntegratedTicker.SelectedIndex = 0;
                             }
-                        }
-                        else if (cboIntegratedTicker.SelectedIndex < 0 && cboIntegratedTicker.Items.Count > 1)
-                        {
-                            cboIntegratedTicker.SelectedIndex = Convert.ToInt32(drOtherPreferencesDetail["IntegratedTicker"].ToString());
                         }
                         else
                         {
