@@ -437,10 +437,14 @@ namespace EltaDor.UI.Forms.Tools
                                     }
                                 case "IsMPEnableHeatMapOnMW":
                                     {
-                                        // The MP heat-map key changes only when trend colour is
-                                        // off and the source is "7". In every other case its
-                                        // stored value is kept, even if it was previously "1".
-                                        if (!chkSymbolTrendColor.Checked && EltaDor.Utility.ConfigurationService.getTradingSource().Equals("7"))
+                                        // With trend colour on, the MP heat-map key is forced to
+                                        // "0". Otherwise it takes the checkbox only under source
+                                        // "7" and keeps its stored value elsewhere.
+                                        if (chkSymbolTrendColor.Checked)
+                                        {
+                                            drPreferenceData["PreferenceValue"] = "0";
+                                        }
+                                        else if (EltaDor.Utility.ConfigurationService.getTradingSource().Equals("7"))
                                         {
                                             drPreferenceData["PreferenceValue"] = chkEnableHeatMapOnMW.Checked ? "1" : "0";
                                         }
