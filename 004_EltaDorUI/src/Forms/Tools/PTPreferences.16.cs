@@ -288,14 +288,13 @@ namespace EltaDor.UI.Forms.Tools
                     row["M2MBPLColorInNP"] = this.chkM2MBPLColorInNP.Checked;
 
                     // The ApplyTheam column is read back before it is written in this same new
-                    // row. A fresh row has no value there, so the middle branch depends on
-                    // Convert.ToInt32 of that empty cell; any exception lands in the outer catch
-                    // and the whole save returns null.
+                    // row. A fresh row has no value there, so the middle branch applies only when
+                    // that cell already holds a value.
                     if (chkApplyTheamFTMP.Checked)
                     {
                         row["ApplyTheam"] = 2;
                     }
-                    else if (ConfigurationService.GetMemberId().Equals("DORDERIO") && ConfigurationService.getTradingSource().Equals("7") && Convert.ToInt32(row["ApplyTheam"]).Equals(3))
+                    else if (ConfigurationService.GetMemberId().Equals("DORDERIO") && ConfigurationService.getTradingSource().Equals("7") && !(row["ApplyTheam"] is DBNull) && Convert.ToInt32(row["ApplyTheam"]).Equals(3))
                     {
                         row["ApplyTheam"] = 2;
                     }
@@ -809,12 +808,14 @@ namespace EltaDor.UI.Forms.Tools
         }
 
         /// <summary>
-        /// This handler runs on every activation, so the two handlers are attached again each time
-        /// the form is activated.
+        /// This handler runs on every activation, so the two handlers are detached first and then
+        /// attached, leaving one subscription each.
         /// </summary>
         private void PTPreferences_Activated(object sender, EventArgs e)
         {
+            chkPrefixSubBroker.CheckedChanged -= new EventHandler(chkPrefixSubBroker_CheckedChanged);
             chkPrefixSubBroker.CheckedChanged += new EventHandler(chkPrefixSubBroker_CheckedChanged);
+            chkLastClient.CheckedChanged -= new EventHandler(chkLastClient_CheckedChanged);
             chkLastClient.CheckedChanged += new EventHandler(chkLastClient_CheckedChanged);
             
         }
