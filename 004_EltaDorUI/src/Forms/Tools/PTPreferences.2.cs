@@ -393,10 +393,9 @@ namespace EltaDor.UI.Forms.Tools
                     grpSpecialPermissions.Enabled = false;
                 }
 
-                // At load the label depends on the segment text "NSE". The segment change handler
-                // tests "NSE EQ" instead, so the two can show different captions for the same
-                // segment.
-                if (cboMarketSegment.Text.Equals("NSE"))
+                // At load the label depends on the segment text "NSE EQ", the same text the
+                // segment change handler tests.
+                if (cboMarketSegment.Text.Equals("NSE EQ"))
                 {
                     chkAlertMsgT.Text = "Alert message for T2T Series";
                     lblDisplayNSESeries.Visible = true;
@@ -628,9 +627,9 @@ namespace EltaDor.UI.Forms.Tools
                     cboProClient.Enabled = false;
                 }
             }
-            catch
+            catch (Exception err)
             {
-
+                ErrorLogger.HandleError("chkProClient_CheckedChanged", err, strMessageString);
             }
         }
 
