@@ -657,7 +657,7 @@ namespace EltaDor.UI.Forms.Tools
             this.chkAllowSpecialPermission.Name = "chkAllowSpecialPermission";
             this.chkAllowSpecialPermission.Size = new System.Drawing.Size(51, 17);
             this.chkAllowSpecialPermission.TabIndex = 4;
-            this.chkAllowSpecialPermission.Text = "Application Notification on Order & Trade Confirmation";
+            this.chkAllowSpecialPermission.Text = "Application Notification on Order && Trade Confirmation";
             this.chkAllowSpecialPermission.UseVisualStyleBackColor = true;
             this.chkAllowSpecialPermission.ForeColor = System.Drawing.Color.Blue;
             this.chkAllowSpecialPermission.Click += new System.EventHandler(this.chkAllowSpecialPermission_Click);
