@@ -57,13 +57,16 @@ namespace EltaDor.UI.Forms.Tools
                     }
                     else
                     {
-                        // Only rows whose value matches the group text and whose MarketSegment
-                        // matches the selected segment are read. When several rows share a key,
-                        // the last one wins.
+                        // Only rows of the selected special event, when its ClientGroupName row holds the
+                        // group text, and whose MarketSegment matches the selected segment, are read. When
+                        // several rows share a key, the last one wins.
+                        var groupEvents = Permission.Where(c => c["PreferenceKey"].ToString() == "ClientGroupName" && c["EventName"] != DBNull.Value && c["EventName"].ToString() == cboSpecialEvent.Text &&
+                            c["PreferenceValue"].ToString() == cboClientGroupName.Text && c["MarketSegment"].ToString() == cboMarketSegment.Text)
+                            .Select(c => c["EventName"].ToString()).ToList();
                         foreach (DataRow currentDataRow in _eventDetailTable.Rows)
                         {
-                            if (currentDataRow != null && currentDataRow["PreferenceValue"] != DBNull.Value &&
-                                currentDataRow["PreferenceValue"].ToString() == cboClientGroupName.Text && currentDataRow["MarketSegment"].ToString() == cboMarketSegment.Text)
+                            if (currentDataRow != null && currentDataRow["EventName"] != DBNull.Value &&
+                                groupEvents.Contains(currentDataRow["EventName"].ToString()) && currentDataRow["MarketSegment"].ToString() == cboMarketSegment.Text)
                             {
                                 switch (currentDataRow["PreferenceKey"].ToString())
                                 {
@@ -92,8 +95,8 @@ namespace EltaDor.UI.Forms.Tools
                         // matching rows, so the table mirrors what the form now shows.
                         foreach (DataRow currentDataRow in _eventDetailTable.Rows)
                         {
-                            if (currentDataRow != null && currentDataRow["PreferenceValue"] != DBNull.Value &&
-                                currentDataRow["PreferenceValue"].ToString() == cboClientGroupName.Text && currentDataRow["MarketSegment"].ToString() == cboMarketSegment.Text)
+                            if (currentDataRow != null && currentDataRow["EventName"] != DBNull.Value &&
+                                groupEvents.Contains(currentDataRow["EventName"].ToString()) && currentDataRow["MarketSegment"].ToString() == cboMarketSegment.Text)
                             {
                                 switch (currentDataRow["PreferenceKey"].ToString())
                                 {
@@ -192,8 +195,8 @@ namespace EltaDor.UI.Forms.Tools
                         }
                     }
                 }
-                // The write-back matches rows by cboEvent, not cboSpecialEvent, so it can update a
-                // different event's rows than the ones just read.
+                // The write-back matches rows by cboSpecialEvent and the segment, so it updates the
+                // same rows that were just read.
                 UpdateSpecialEventCheckedState();
             }
         }
@@ -295,7 +298,7 @@ namespace EltaDor.UI.Forms.Tools
         {
             foreach (DataRow currentDataRow in _eventDetailTable.Rows)
             {
-                if (currentDataRow != null && currentDataRow["EventName"] != DBNull.Value && currentDataRow["EventName"].ToString() == cboEvent.Text)
+                if (currentDataRow != null && currentDataRow["EventName"] != DBNull.Value && currentDataRow["EventName"].ToString() == cboSpecialEvent.Text && currentDataRow["MarketSegment"].ToString() == cboMarketSegment.Text)
                 {
                     switch (currentDataRow["PreferenceKey"].ToString())
                     {
