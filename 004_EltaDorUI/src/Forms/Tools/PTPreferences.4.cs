@@ -202,8 +202,8 @@ namespace EltaDor.UI.Forms.Tools
         /// </summary>
         private void SaveTradingSequence()
         {
-            // Any failure partway through is swallowed, so rows saved before the failure stay
-            // saved and the dialog still carries on.
+            // Any failure partway through is passed on to the caller. Rows saved before the
+            // failure stay saved.
             try
             {
                 
@@ -232,6 +232,7 @@ namespace EltaDor.UI.Forms.Tools
             }
             catch
             {
+                throw;
             }
         }
 
