@@ -218,8 +218,8 @@ namespace EltaDor.UI.Forms.Tools
                                 {
                                     chkShowGrid.Checked = true;
                                     // This overwrites the "1"/"0" written just above with the
-                                    // checkbox's Boolean value, not with a "1"/"0" string.
-                                    dr["PreferenceValue"] = chkShowGrid.Checked;
+                                    // forced checkbox state, as a "1"/"0" string.
+                                    dr["PreferenceValue"] = (chkShowGrid.Checked) ? "1" : "0";
                                     EltaDor.Utility.ConfigurationService.DockMiniDepth = false;
                                 }
                             }
