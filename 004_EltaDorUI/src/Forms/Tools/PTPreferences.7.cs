@@ -410,10 +410,9 @@ namespace EltaDor.UI.Forms.Tools
                             chkAutoOnlineBackup.Checked = Convert.ToBoolean(currentDataRow["IsAutoOnlineBackUponlogout"]);
                         }
 
-                        // This check does not trim the trading source, unlike most other checks in
-                        // this method, so a value with surrounding spaces takes the other branch
-                        // here.
-                        if (ConfigurationService.getTradingSource().Equals("7"))
+                        // As with the other checks in this method, the trading source is trimmed
+                        // before it is compared.
+                        if (ConfigurationService.getTradingSource().Trim().Equals("7"))
                         {
                             if (currentDataRow["FTLiteDefaultSecurityAlert"] != DBNull.Value)
                             {
@@ -569,7 +568,7 @@ namespace EltaDor.UI.Forms.Tools
                         }
 
                         //the DayHighLow in ft lite should be dependent on a database field
-                        if (ConfigurationService.getTradingSource().Equals("7"))
+                        if (ConfigurationService.getTradingSource().Trim().Equals("7"))
                         {
                             if (currentDataRow["FTLiteDayHighLowScan"] != DBNull.Value)
                             {
