@@ -636,9 +636,9 @@ namespace EltaDor.UI.Forms.Tools
                     {
                         intMarketWatchID = objPref.GetMarketWatchId();
                     }
-                    // Row count includes the "(None)" row, so an ID from 1 up to the number of
-                    // portfolios is accepted; anything else falls back to 0 (None).
-                    if (intMarketWatchID > 0 && portFolioTable.Rows.Count >= intMarketWatchID)
+                    // A positive ID that matches a portfolioID in the table is accepted; anything
+                    // else falls back to 0 (None).
+                    if (intMarketWatchID > 0 && portFolioTable.Select("portfolioID = " + intMarketWatchID).Length > 0)
                     {
                         cboMarketWatch.SelectedValue = intMarketWatchID;
                     }
@@ -792,7 +792,7 @@ namespace EltaDor.UI.Forms.Tools
             try
             {
                 // Results are appended to _availableDelList and _selectedDelList without clearing
-                // them, so this must run only once per form; any failure is swallowed and the
+                // them, so this must run only once per form; any failure is logged and the
                 // lists stay as far as they got.
                 DataSet dsDeliveryType = _preferencesDAL.FetchDeliveryType();
                 DataSet dsTradingSeq = _preferencesDAL.FetchTradingSequence();
@@ -821,8 +821,10 @@ namespace EltaDor.UI.Forms.Tools
 
                 lstDeliveryType.DataSource = _selectedDelList;
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                EltaDor.Utility.Logging.ErrorLogger.Errorlog("LoadTradingAccountlstBox " + ex.Message);
+            }
         }
 
         /// <summary>
