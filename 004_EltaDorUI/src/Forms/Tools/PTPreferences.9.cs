@@ -294,7 +294,7 @@ namespace EltaDor.UI.Forms.Tools
                                     break;
 
                                 case "Validity":
-                                    if (string.IsNullOrEmpty(drOrders["Validity"].ToString()))
+                                    if (string.IsNullOrEmpty(drOrders["PreferenceValue"].ToString()))
                                         break;
 
                                     this.cboPreValidity.Text = Convert.ToString(drOrders["PreferenceValue"]);
@@ -634,8 +634,8 @@ namespace EltaDor.UI.Forms.Tools
                         // No rows exist for the selected segment, so only the two preferences that
                         // apply across segments are written. They go into every matching row of
                         // the full table, whatever its segment.
-                        _orderDetailTable.AsEnumerable().Where(a => a.Field<string>("PreferenceKey") == "IsMTMOnlineCalculation").ToList().ForEach(r => r["PreferenceValue"] = this.chkMTMOnlineCalculation.Checked);
-                        _orderDetailTable.AsEnumerable().Where(a => a.Field<string>("PreferenceKey") == "IsAutoLoginIdForPro").ToList().ForEach(r => r["PreferenceValue"] = this.chkAutoFillLoginIdForPRO.Checked);
+                        _orderDetailTable.AsEnumerable().Where(a => a.Field<string>("PreferenceKey") == "IsMTMOnlineCalculation").ToList().ForEach(r => r["PreferenceValue"] = this.chkMTMOnlineCalculation.Checked ? 1 : 0);
+                        _orderDetailTable.AsEnumerable().Where(a => a.Field<string>("PreferenceKey") == "IsAutoLoginIdForPro").ToList().ForEach(r => r["PreferenceValue"] = this.chkAutoFillLoginIdForPRO.Checked ? 1 : 0);
                     }
                 }
 
