@@ -953,13 +953,20 @@ namespace EltaDor.UI.Forms.Tools
         /// </summary>
         private void cboExpiryDate_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (chkStrikePrice.Checked)
+            try
             {
-                // Strikes depend on the chosen expiry, so the list is rebuilt whenever the expiry
-                // changes.
-                cboStrikePrice.Items.Clear();
-                LookUpStrikePrices();
-                GetInstrumentType(cboInstruType.Text);
+                if (chkStrikePrice.Checked)
+                {
+                    // Strikes depend on the chosen expiry, so the list is rebuilt whenever the expiry
+                    // changes.
+                    cboStrikePrice.Items.Clear();
+                    LookUpStrikePrices();
+                    GetInstrumentType(cboInstruType.Text);
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorLogger.Errorlog("cboExpiryDate_SelectedIndexChanged " + ex + ex.StackTrace);
             }
         }
         #endregion
@@ -1109,13 +1116,9 @@ namespace EltaDor.UI.Forms.Tools
                      
                         if (cboExpiryDate.Items.Count > 0)
                         {
-                            DateTime exprDate = Convert.ToDateTime(externalValues.GetFieldValue(ExternalFieldConstants.EXPIRYDATE).ToString());
-                            string concatedString = exprDate.ToString("r");
-
-                            // The RFC1123 form is "ddd, dd MMM yyyy ...". Characters 5 to 16 give
-                            // "dd MMM yyyy", which is the format used to select the matching
-                            // expiry item.
-                            string returnDateString = concatedString.Substring(5, 12);
+                            // The expiry is converted to the same "ddMMMyyyy" form used for the
+                            // expiry items, so the matching item is selected.
+                            string returnDateString = EltaDor.UI.Utility.DateFormatUtility.ConvertRequiredDateFmt(externalValues.GetFieldValue(ExternalFieldConstants.EXPIRYDATE).ToString(), "ddMMMyyyy", false);
                             this.cboExpiryDate.SelectedItem = returnDateString;
                         }
                         if (cboStrikePrice.Items.Count > 0)
@@ -1268,7 +1271,8 @@ namespace EltaDor.UI.Forms.Tools
                         }
                     }
 
-                    cboExpiryDate.SelectedIndex = 0;
+                    if (cboExpiryDate.Items.Count > 0)
+                        cboExpiryDate.SelectedIndex = 0;
                 }
             }
             if (txtSymbol.Text != null || txtSymbol.Text.Equals("ALL"))
@@ -1994,7 +1998,7 @@ namespace EltaDor.UI.Forms.Tools
                     if (chkQtyPer.Checked)
                     {
                         // The percentage must be between 1 and 100. Non-numeric text throws, is
-                        // logged, and validation still returns true.
+                        // logged, and validation fails.
                         if (string.IsNullOrEmpty(txtQtyPer.Text) || Convert.ToInt32(txtQtyPer.Text) <= 0 || Convert.ToInt32(txtQtyPer.Text) > 100)
                         {
                             CommonUtility.ShowMessage("Required Quantity percentage.", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -2007,6 +2011,7 @@ namespace EltaDor.UI.Forms.Tools
             catch (Exception ex)
             {
                 ErrorLogger.HandleError("ValidationOnOk", ex, strMessageString + "23");
+                return false;
             }
             return true;
         }
@@ -2106,9 +2111,8 @@ namespace EltaDor.UI.Forms.Tools
                             if (cboBasketSearch.Items.Contains(cboBasketSearch.Text) && (cboBasketSearch.Text.StartsWith("Research Basket -")))
                             {
                                 delegateBasket objBasket = new delegateBasket(GetBasketDetails);
-                                // The basket name is the text after the first '-'. A name that
-                                // itself contains '-' is cut at that point.
-                                objBasket(cboBasketSearch.Text.Split('-')[1].ToString().Trim());
+                                // The basket name is all the text after the first '-'.
+                                objBasket(cboBasketSearch.Text.Substring(cboBasketSearch.Text.IndexOf('-') + 1).Trim());
                             }
                             if (cboBasketSearch.Items.Contains(cboBasketSearch.Text) && (cboBasketSearch.Text.StartsWith("Portfolio -")))
                             {
@@ -2117,7 +2121,7 @@ namespace EltaDor.UI.Forms.Tools
 
                                 if (PreferencesController.IsServerSidePortfolio)
                                 {
-                                    string bstrTemplatename = cboBasketSearch.Text.Split('-')[1].ToString().Trim();
+                                    string bstrTemplatename = cboBasketSearch.Text.Substring(cboBasketSearch.Text.IndexOf('-') + 1).Trim();
 
                                     
                                     // When the preference is off, the template name carries the
@@ -2195,7 +2199,7 @@ namespace EltaDor.UI.Forms.Tools
 
                                     using (PortfolioDAL dalPortfolioChildId = new PortfolioDAL())
                                     {
-                                        iID = dalPortfolioChildId.GetPortFoiloID(cboBasketSearch.Text.Split('-')[1].ToString().Trim());
+                                        iID = dalPortfolioChildId.GetPortFoiloID(cboBasketSearch.Text.Substring(cboBasketSearch.Text.IndexOf('-') + 1).Trim());
                                     }
                                     if (iID > 0)
                                     {
@@ -2228,6 +2232,12 @@ namespace EltaDor.UI.Forms.Tools
                                 // A CSV basket resets the filter and rebuilds it from the file
                                 // named after the '-' in the combo text.
                                 LoadData();
+                            }
+                            if (string.IsNullOrEmpty(Basketfilter))
+                            {
+                                CommonUtility.ShowMessage("No scrips found for the selected basket.", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                btnOK.Enabled = true;
+                                return;
                             }
                         }
                     }
@@ -2344,7 +2354,7 @@ namespace EltaDor.UI.Forms.Tools
                 openFileDialog.Filter = _csvFileType;
                 openFileDialog.InitialDirectory = CurrentSettingsPath;
                 openFileDialog.RestoreDirectory = true;
-                filename = CurrentSettingsPath + @"\" + cboBasketSearch.Text.Split('-')[1].ToString().Trim();
+                filename = CurrentSettingsPath + @"\" + cboBasketSearch.Text.Substring(cboBasketSearch.Text.IndexOf('-') + 1).Trim();
                 ReadFromCSVFile(filename);
             }
             catch
@@ -2376,7 +2386,7 @@ namespace EltaDor.UI.Forms.Tools
                         
                         // Each Code value in the file becomes a quoted entry with single quotes
                         // doubled. The file must have a Code column, or the row access throws and
-                        // the empty catch leaves the filter partial.
+                        // the filter is cleared.
                         if (string.IsNullOrEmpty(Basketfilter))
                            Basketfilter = "'" + EscapeQuote(drRow["Code"].ToString()) + "'";
                         else
@@ -2394,6 +2404,8 @@ namespace EltaDor.UI.Forms.Tools
             }
             catch
             {
+                Basketfilter = string.Empty;
+                return false;
             }
             return true;
         }
