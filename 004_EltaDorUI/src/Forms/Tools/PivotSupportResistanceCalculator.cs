@@ -554,8 +554,8 @@ namespace EltaDor.UI.Forms.Tools
 
         DataTable dt = new DataTable();
         dt.Columns.Add("Id", typeof(string));
-        dt.Columns.Add("Value", typeof(string));
-        dt.Columns.Add("MidPoint", typeof(string));
+        dt.Columns.Add("Value", typeof(double));
+        dt.Columns.Add("MidPoint", typeof(double));
 
         // PP is reset to 0 first, so a combo text that matches no branch below leaves the pivot at
         // 0 and every PP-based level follows from 0.
@@ -939,6 +939,8 @@ namespace EltaDor.UI.Forms.Tools
       catch (Exception ex)
       {
         EltaDor.Utility.Logging.ErrorLogger.Errorlog("btncalculate_Click" + ex.Message);
+        this.dgvPivotPoint.DataSource = null;
+        MessageBox.Show(this, "Please enter valid numeric values for Open, High, Low and Close.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
       }
     }
 
