@@ -128,6 +128,8 @@ namespace EltaDor.UI.Forms.Tools
                 // Saving must happen before the locking flags below are read, because HandleSave
                 // refreshes PreferencesController from the saved tables.
                 HandleSave();
+                if (_isSaveFailed)
+                    return;
                 // IsLockingActivityChanged is set by clicking the auto-lock checkbox, so this
                 // branch runs only when the user toggled that option during this session.
                 if (PreferencesController.IsLockingActivityChanged)
@@ -165,8 +167,8 @@ namespace EltaDor.UI.Forms.Tools
                     PreferencesController.EndTimeAutoLock = DateTime.Now.AddMinutes(PreferencesController.LockWorkStationTimeInMinute);
                 }
 
-                // The dialog closes only after a save attempt; a failed save inside HandleSave
-                // shows its own message and still reaches this line.
+                // The dialog closes only after a successful save; a failed save inside HandleSave
+                // shows its own message and returns before this line.
                 Close();
 
             }
@@ -659,11 +661,14 @@ namespace EltaDor.UI.Forms.Tools
             return textValue;
         }
 
+        private bool _isSaveFailed;
+
         /// <summary>
         /// Handle Save.
         /// </summary>
         private void HandleSave()
         {
+            _isSaveFailed = false;
             // Only non-empty tables go into the saved set, so the data layer may receive fewer
             // than four tables.
             DataSet currentDataSet = new DataSet();
@@ -718,6 +723,7 @@ namespace EltaDor.UI.Forms.Tools
             }
             catch (Exception ex)
             {
+                _isSaveFailed = true;
                 CommonUtility.ShowMessage(ex.Message);
             }
         }
