@@ -388,11 +388,11 @@ namespace EltaDor.UI.Forms.Tools
                             chkCtrlCaptionOnSubmit.Checked = (bool)dataRow["IsCtrlCaptionRequired"];
                         }
 
-                        // Any non-null DealerType selects "Both" regardless of the stored value;
-                        // the per-segment populate method is the one that interprets the value.
+                        // Any non-null DealerType is applied the same way as in the per-segment
+                        // populate method.
                         if (dataRow["DealerType"] != DBNull.Value)
                         {
-                            rdbBoth.Checked = true;
+                            DealerType(Convert.ToString(dataRow["DealerType"]), false, true);
                         }
                     }
                 }
@@ -606,8 +606,11 @@ namespace EltaDor.UI.Forms.Tools
                     {
                         rdbLot.Checked = (bool)currentRow["IsLot"];
                     }
-                    // Unlike PopulateOrderDetails, zero values are shown here, and IsWeight is not
-                    // read, so rdbWeight keeps its previous state when switching segments.
+                    if (currentRow["IsWeight"] != DBNull.Value)
+                    {
+                        rdbWeight.Checked = (bool)currentRow["IsWeight"];
+                    }
+                    // Unlike PopulateOrderDetails, zero values are shown here.
                     if (currentRow["TheoreticalAlertPercentage"] != DBNull.Value)
                     {
                         txtTheoroticalAlert.Text = currentRow["TheoreticalAlertPercentage"].ToString();
