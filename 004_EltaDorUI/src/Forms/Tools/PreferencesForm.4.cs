@@ -219,12 +219,12 @@ namespace EltaDor.UI.Forms.Tools
           otherPrefencesDetailDataRow["IsIncludeUnderlying"] = chkIncludeUnderlying.Checked;
           otherPrefencesDetailDataRow["IsIncludeOther"] = chkIncludeOther.Checked;
 
-          // Ticker choices are stored as SelectedValue without a null check, unlike MarketWatchID.
-          otherPrefencesDetailDataRow["EquityTicker"] = cboEquityTicker.SelectedValue;
+          // Ticker choices are stored as SelectedValue; a missing selection is stored as DBNull.
+          otherPrefencesDetailDataRow["EquityTicker"] = cboEquityTicker.SelectedValue ?? DBNull.Value;
           otherPrefencesDetailDataRow["EquityTickerSpeed"] = trkEquityTicker.Value;
-          otherPrefencesDetailDataRow["DerivativesTicker"] = cboDerivativesTicker.SelectedValue;
+          otherPrefencesDetailDataRow["DerivativesTicker"] = cboDerivativesTicker.SelectedValue ?? DBNull.Value;
           otherPrefencesDetailDataRow["DerivativesTickerSpeed"] = trkDerivativesTicker.Value;
-          otherPrefencesDetailDataRow["IntegratedTicker"] = cboIntegratedTicker.SelectedValue;
+          otherPrefencesDetailDataRow["IntegratedTicker"] = cboIntegratedTicker.SelectedValue ?? DBNull.Value;
           otherPrefencesDetailDataRow["IntegratedTickerSpeed"] = trkIntegratedTicker.Value;
 
           otherPrefencesDetailDataRow["IsRefreshAfterFixedInterval"] = chkRefresh.Checked;
