@@ -553,11 +553,13 @@ namespace EltaDor.UI.Forms.Tools
                 // Backspace is always allowed, so the user can shorten any value.
                 if (e.KeyChar != (char)(8))
                 {
+                    if (!isNumber)
+                        e.Handled = true;
                     if (chrOrderValue.Length != 0)
                     {
                         int selectionLength = txtPriceAlert.SelectionLength;
                         // The check runs only once there are at least two characters. Empty text
-                        // and single-character text accept any key here.
+                        // and single-character text accept any digit here.
                         if (chrOrderValue.Length > 1)//max length is 100.
                         {
                             // Text starting "10" followed by '0' is let through, giving 100.
@@ -770,8 +772,8 @@ namespace EltaDor.UI.Forms.Tools
                 // Backspace is always accepted.
                 if (e.KeyChar != (char)(8))
                 {
-                    bool checkKeyPress = true;
-                    // Empty text accepts only a digit as the first character.
+                    bool checkKeyPress = isNumber;
+                    // Only a digit is accepted, and non-empty text has the further rules below.
                     if (chrMinute.Length != 0)
                     {
                         int selectionLength = txtMinutes.SelectionLength;
@@ -793,8 +795,6 @@ namespace EltaDor.UI.Forms.Tools
                             }
                         }
                     }
-                    else if (!Char.IsDigit(e.KeyChar))
-                        checkKeyPress = false;
                     if (!checkKeyPress)
                         e.Handled = true;
 
@@ -1076,9 +1076,9 @@ namespace EltaDor.UI.Forms.Tools
         {
             try
             {
-                // IsValidNumber passes only all-digit text, and empty text is excluded, so
-                // Convert.ToDecimal here sees a whole number.
-                if (IsValidNumber(txtDividend.Text) && !(string.IsNullOrEmpty(txtDividend.Text.Trim())) && (!txtDividend.Text.Equals(".")))
+                // IsValidNumber passes only text that is all digits once the point is removed, and
+                // empty text is excluded, so Convert.ToDecimal here sees a plain number.
+                if (IsValidNumber(txtDividend.Text.Replace(".", "")) && !(string.IsNullOrEmpty(txtDividend.Text.Trim())) && (!txtDividend.Text.Equals(".")))
                 {
                     decimal d = Convert.ToDecimal(txtDividend.Text.Trim());
                     // Values outside 0 to 100 revert to the text saved by the last keypress. For
