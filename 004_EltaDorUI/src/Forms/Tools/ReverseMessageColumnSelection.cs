@@ -254,10 +254,11 @@ namespace EltaDor.UI.Forms.Tools
                     return true;
               }
             
-            catch (Exception)
+            catch (Exception ex)
             {
+                FileLogger.logMessage("SaveColumnProfile " + ex.Message + " : " + ex.StackTrace);
             }
-            return true;
+            return false;
         }
 
         private void cboRverseMessageType_SelectedIndexChanged(object sender, EventArgs e)
