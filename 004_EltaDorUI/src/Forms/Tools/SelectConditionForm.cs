@@ -175,6 +175,7 @@ namespace EltaDor.UI.Forms.Tools
                 // Once the editor closes, the list is reloaded so that edits and renames are
                 // shown.
                 frmConditionGenerator.ShowDialog();
+                frmConditionGenerator.Dispose();
 
                 this.LoadConditions();
             }
