@@ -205,7 +205,7 @@ namespace EltaDor.UI.Forms.Tools
                     bool rowexits = _dtmenu.AsEnumerable().Where(c => c.Field<string>("ShortcutKey").Equals(key)).Count() > 0;
                     // Repeated entries in alShortcut, such as "F10" and "Shift F9", are only added
                     // once. This check compares the trimmed key against the stored option text.
-                    bool AllreadyAdded = dtShortcut.AsEnumerable().Where(c => c.Field<string>("ShortcutKey").Equals(key.Trim())).Count() > 0;
+                    bool AllreadyAdded = dtShortcut.AsEnumerable().Where(c => c.Field<string>("ShortcutKey").Equals(key.Trim()) || c.Field<string>("ShortcutKey").Equals(key.Trim() + " [Available]")).Count() > 0;
                     if (!AllreadyAdded)
                     {
                         // The all-blank entry trims to an empty string, so it is stored as an
@@ -684,9 +684,6 @@ namespace EltaDor.UI.Forms.Tools
                     xml.Save(ConfigurationService.getMenuItemsInfo());
                     CommonUtility.ShowMessage("Reset all shortcut to default saved successfully…(All forms will be close automatically to apply new Shortcut)", "EltaDor", MessageBoxButtons.OK);
                     EltaDorApplication.MainFormController.ReloadMenuAfterShortcutKeyApply();
-                    // If an exception occurs earlier in this block, this line is never reached and
-                    // isdefault stays true. The dialog stays open in that case.
-                    isdefault = false;
                     this.Close();
 
                 }
@@ -695,6 +692,10 @@ namespace EltaDor.UI.Forms.Tools
             {
                 ErrorLogger.Errorlog("btnDefaultshortcutkey_Click" + ex.Message);
 
+            }
+            finally
+            {
+                isdefault = false;
             }
 
         }
