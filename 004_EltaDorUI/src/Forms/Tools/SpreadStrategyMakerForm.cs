@@ -246,6 +246,7 @@ namespace EltaDor.UI.Forms.Tools
                 cboFormula.Items.Clear();
                 //Shows the Expression builder Form
                 objExpressionbuilderform.ShowDialog();
+                objExpressionbuilderform.Dispose();
                 //Populate the FormulaName
                 PopulateFormulaName();
             }
@@ -1365,7 +1366,7 @@ namespace EltaDor.UI.Forms.Tools
             }
             catch (Exception ex)
             {
-                ex.Message.ToString();
+                FileLogger.logMessage("PopulateStrategies " + ex.Message + " : " + ex.StackTrace);
             }
         }
 
@@ -1390,7 +1391,7 @@ namespace EltaDor.UI.Forms.Tools
             }
             catch (Exception ex)
             {
-                ex.Message.ToString();
+                FileLogger.logMessage("PopulateFormulaName " + ex.Message + " : " + ex.StackTrace);
             }
         }
 
@@ -1611,9 +1612,12 @@ namespace EltaDor.UI.Forms.Tools
                 int index = strFormula.IndexOf("::");
                 string column = strFormula.Substring(index + 2);
                 //Load ExpressionBuilderDAL refrences
-                ExpressionBuilderDAL expressionBuilderDAL = new ExpressionBuilderDAL();
-                //Loads the Records from the Expression Builder.
-                DataSet dataSet = expressionBuilderDAL.LoadFormula();
+                DataSet dataSet;
+                using (ExpressionBuilderDAL expressionBuilderDAL = new ExpressionBuilderDAL())
+                {
+                    //Loads the Records from the Expression Builder.
+                    dataSet = expressionBuilderDAL.LoadFormula();
+                }
 
                 DataView dataView = dataSet.Tables[0].DefaultView;
                 // Single quotes are doubled so that a formula name containing a quote does not
