@@ -227,8 +227,9 @@ namespace EltaDor.UI.Forms.Tools
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                CommonUtility.ShowMessage(ex.Message, "Swapping Application...", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
