@@ -177,22 +177,10 @@ namespace EltaDor.UI.Forms.Tools
                 // SetWebUrl is called on the calling thread before any marshalling, so
                 // _WebLinkName changes here and again on the re-posted call.
                 FormText = SetWebUrl(formTextClicked, ApiServerDetail, Scrip);
-                // Integration counts as off when the setting is missing, empty or "0", or when no
-                // content server is given; the placeholder text then replaces the page, and no
-                // navigation happens.
-                if (string.IsNullOrEmpty(ConfigurationService.GetIsContentUrlIntegrated()) || ConfigurationService.GetIsContentUrlIntegrated().Equals("0") || string.IsNullOrEmpty(ApiServerDetail))
-                {
-                    webBrowser1.DocumentText = "Content not Integrated.";
-                    return;
-                }
-                if (string.IsNullOrEmpty(FormText))
-                {
-                    return;
-                }
                 // The browser control may only be touched on the thread that created it. A call
                 // from another thread is re-posted through _delDashBoard, which points back at
                 // this method, so the second pass runs with InvokeRequired false and reaches
-                // Navigate.
+                // the placeholder or Navigate.
                 if (webBrowser1.InvokeRequired)
                 {
                     // _delDashBoard is assigned only by the dashboard constructor, so this re-post
@@ -200,10 +188,23 @@ namespace EltaDor.UI.Forms.Tools
                     webBrowser1.BeginInvoke(_delDashBoard, formTextClicked, ApiServerDetail, Scrip);
                     return;
                 }
-
+                // Integration counts as off when the setting is missing, empty or "0", or when no
+                // content server is given; the placeholder text then replaces the page, and no
+                // navigation happens.
+                if (string.IsNullOrEmpty(ConfigurationService.GetIsContentUrlIntegrated()) || ConfigurationService.GetIsContentUrlIntegrated().Equals("0") || string.IsNullOrEmpty(ApiServerDetail))
+                {
+                    this.Text = _WebLinkName;
+                    webBrowser1.DocumentText = "Content not Integrated.";
+                    return;
+                }
+                if (string.IsNullOrEmpty(FormText))
+                {
+                    return;
+                }
                 // formText is updated only after a non-empty address is built, so a reload with an
                 // unknown menu key keeps the previous page.
                 this.formText = FormText;
+                this.Text = _WebLinkName;
                 webBrowser1.Navigate(FormText);
             }
             catch { }
@@ -223,6 +224,8 @@ namespace EltaDor.UI.Forms.Tools
             try
             {
                 string urlString = string.Empty;
+                // The code goes into a query string, so reserved characters such as "&" are escaped.
+                Scrip = Uri.EscapeDataString(Scrip ?? string.Empty);
 
                 // An unknown key falls to default, leaving urlString empty and _WebLinkName
                 // unchanged.
