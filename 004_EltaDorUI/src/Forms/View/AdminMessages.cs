@@ -33,7 +33,7 @@ namespace EltaDor.UI.Forms.View
     public class AdminMessages : BaseForm, ICustomize, IWorkspace
     {
         /// <summary>
-        /// Prefix for error-log keys. Each catch appends its own number, from "1" to "4".
+        /// Prefix for error-log keys. Each catch appends its own number, from "1" to "5".
         /// </summary>
         readonly string strMessageString = "Forms.View.AdminMessages.";
         VirtualGridDataView _adminLogView;
@@ -250,7 +250,7 @@ namespace EltaDor.UI.Forms.View
 
                         // A positive cover target or cover trigger opens the multi-leg form
                         // instead of a plain order form. A non-numeric value throws here and ends
-                        // in the silent catch, so no form opens.
+                        // in the catch below, so no form opens.
                         if ((!string.IsNullOrEmpty(dr["CoverTargetPrice"].ToString()) && Convert.ToDecimal(dr["CoverTargetPrice"].ToString()) > 0) || (!string.IsNullOrEmpty(dr["CoverTriggerPrice"].ToString()) && Convert.ToDecimal(dr["CoverTriggerPrice"].ToString()) > 0))
                         {
                             _formName = "MultiLeg";
@@ -302,7 +302,12 @@ namespace EltaDor.UI.Forms.View
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ConfigurationService.arrResearchCall.Clear();
+                ErrorLogger.HandleError("AdminMessages_OnActionClick", ex, strMessageString + "5");
+                CommonUtility.ShowMessage("Unable to open the form for the selected message.");
+            }
         }
 
         private void GetMessages(string[] readUrl)
@@ -637,6 +642,7 @@ namespace EltaDor.UI.Forms.View
             if (disposing && (components != null))
             {
                 components.Dispose();
+                ToolTipMessage.Dispose();
             }
             base.Dispose(disposing);
         }
