@@ -32,7 +32,7 @@ namespace EltaDor.UI.Forms.View
         private bool _isLoadingFromWorkspace;
         /// <summary>
         /// Holds the pending background text export started in SaveToTextFile. While it is
-        /// non-null, ContextMenu_Opened disables "ConvertToTextFormat" so a second export cannot
+        /// non-null and not completed, ContextMenu_Opened disables "ConvertToTextFormat" so a second export cannot
         /// start over the shared dataText buffer.
         /// </summary>
         private IAsyncResult iAsyncResult;
@@ -266,7 +266,7 @@ namespace EltaDor.UI.Forms.View
 
             if (wspTable.ContainsKey("ShowGrid"))
             {
-                if (wspTable["ShowGrid"].ToString().Equals("true"))
+                if (wspTable["ShowGrid"].ToString().Equals("true", StringComparison.OrdinalIgnoreCase))
                 {
                     ((ToolStripMenuItem)ctxtMenuBhavCopy.Items["Grid"]).Checked = true;
                 }
@@ -314,7 +314,8 @@ namespace EltaDor.UI.Forms.View
             {
                 _bhavCopyView.ClearData();
                 // The exchange list stays disabled until processBhavCopyCVS finishes, so the
-                // selection cannot change mid-load. Only processBhavCopyCVS turns it back on.
+                // selection cannot change mid-load. Only processBhavCopyCVS, or a failed download
+                // request, turns it back on.
                 cboExchange.Enabled = false;
 
                 // IsDownloadBhavReport also sets _filePath and may delete an unreadable file for
@@ -391,7 +392,7 @@ namespace EltaDor.UI.Forms.View
                             int isCurdt = DateTime.Compare(DateTime.Today, dtime);
                             if (isCurdt != 0 || string.IsNullOrEmpty(line1))
                             {
-                                IsDownload = false;
+                                IsDownload = true;
                             }
                         }
                     }
@@ -430,13 +431,15 @@ namespace EltaDor.UI.Forms.View
                 // Apply report downloading
                 _bhavCopyView.RefreshReport("BhavCopyReport", reportParameter);
             }
-            catch
+            catch (Exception exp)
             {
+                ErrorLogger.Errorlog("DownloadReport():: " + exp.Message);
+                cboExchange.Enabled = true;
             }
         }
         private void ContextMenu_Opened(object sender, EventArgs e)
         {
-            if (iAsyncResult != null)
+            if (iAsyncResult != null && !iAsyncResult.IsCompleted)
             {
                 ((ToolStripMenuItem)ctxtMenuBhavCopy.Items["ConvertToTextFormat"]).Enabled = false;
                 return;
@@ -511,9 +514,9 @@ namespace EltaDor.UI.Forms.View
                 if (grdBhavCopy.RowCount > 0)
                     grdBhavCopy.SelectRow(1);
             }
-            catch
+            catch (Exception exp)
             {
-                processBhavCopyCVS(_FileName);
+                ErrorLogger.Errorlog("processBhavCopyCVS():: " + exp.Message);
             }
             cboExchange.Enabled = true;
         }
@@ -586,8 +589,8 @@ namespace EltaDor.UI.Forms.View
                 {
                     DelSaveToTextFormat method = new DelSaveToTextFormat(TextHelperMethod);
                     // The write runs on a thread-pool thread through the delegate's BeginInvoke.
-                    // No callback is passed, so completion is signalled only by TextHelperMethod
-                    // clearing iAsyncResult.
+                    // No callback is passed; ContextMenu_Opened checks IsCompleted to see that the
+                    // write has ended.
                     this.iAsyncResult = method.BeginInvoke(saveFileDialog1.FileName, null, null);
                 }
                 saveFileDialog1.Dispose();
@@ -608,7 +611,7 @@ namespace EltaDor.UI.Forms.View
                 // The shared buffer is reset on each run, so one export never carries text from a
                 // previous one.
                 this.dataText.Length = 0;
-                String[][] data = _bhavCopyView.GetData();
+                String[][] data = (String[][])this.Invoke(new Func<String[][]>(() => _bhavCopyView.GetData()));
                 if ((data != null) && (data.Length > 0))
                 {
                     // data[0] is skipped, as in the CSV export. With data.Length of 11, rows 1..10
@@ -639,8 +642,8 @@ namespace EltaDor.UI.Forms.View
                         file.Write(this.dataText);
                     }
                 }
-                // iAsyncResult is cleared only at the end of a successful write. Until then the
-                // text export menu item stays disabled.
+                // iAsyncResult is cleared only at the end of a successful write. Until the write
+                // ends the text export menu item stays disabled.
                 this.iAsyncResult = null;
             }
             catch (Exception exp)
