@@ -240,7 +240,7 @@ namespace EltaDor.UI.Forms.View
 
             // The saved client code is applied only when it is among the combo items. ClearData
             // empties the view before the new filter is applied.
-            if ((cboClientCode.Items.Count > 0) & !(cboClientCode.Items.IndexOf(strClientCode.Trim()) == -1))
+            if ((cboClientCode.Items.Count > 0) & !(cboClientCode.FindStringExact(strClientCode.Trim()) == -1))
             {
                 _ClientMarginReportView.ClearData();
                 cboClientCode.Text = strClientCode.Trim();
@@ -433,6 +433,7 @@ namespace EltaDor.UI.Forms.View
                     else if (EltaDor.Utility.ConfigurationService.DynamicDealerAllClientsData)
                     {
                         BindClientCombo(true, IsClientWithCash, isCalledFromLoad);
+                        return;
                     }
                 }
             }
@@ -608,8 +609,9 @@ namespace EltaDor.UI.Forms.View
                 _query = QueryGenerator();
                 _ClientMarginReportView.ChangeFilter("ClientMargin^" + _query);
             }
-            catch
+            catch (Exception error)
             {
+                FileLogger.logMessage("ClientMarginReportForm - filterRecords() " + error.Message + " : " + error.StackTrace);
             }
         }
 
@@ -810,8 +812,11 @@ namespace EltaDor.UI.Forms.View
                             {
                                 strSql += "SELECT SegmentAccount FROM ( select 'ALL' as SegmentAccount, 0 as order1 union select DISTINCT SegmentAccount, 1 as order1 from ClientMargin) a order by order1, SegmentAccount";
                             }
-                            OrdersBookDAL ordersDAL = new OrdersBookDAL();
-                            DataTable dtSegmentAccount = ordersDAL.GetOrdersDetails(strSql, "", "");
+                            DataTable dtSegmentAccount;
+                            using (OrdersBookDAL ordersDAL = new OrdersBookDAL())
+                            {
+                                dtSegmentAccount = ordersDAL.GetOrdersDetails(strSql, "", "");
+                            }
                             if (dtSegmentAccount != null && dtSegmentAccount.Rows.Count > 0)
                             {
                                 cboSegmentAccount.DataSource = null;
@@ -1046,9 +1051,10 @@ namespace EltaDor.UI.Forms.View
                     }
             }
         }
-            catch
+            catch (Exception error)
             {
-
+                FileLogger.logMessage("ClientMarginReportForm - _ClientMarginReportView_OnUserMenuItemClicked() " + error.Message + " : " + error.StackTrace);
+                FileLogger.ShowInfomartion(error.Message);
             }
         }
 
