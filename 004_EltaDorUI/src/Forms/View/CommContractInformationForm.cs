@@ -215,8 +215,8 @@ namespace EltaDor.UI.Forms.View
         /// <param name="longName">Long Name</param>
         private void BindData(string DfcScipcode, string exchange, string scripCode, string Umc, string ISINNo, string shortName, string longName, string InstrumentType, string series)
         {
-            // Any failure while binding is swallowed, so the window stays open with whatever it
-            // showed before.
+            // Any failure while binding is swallowed, so the window stays open. A failed fetch
+            // clears the grid.
             try
             {
                 // Both BSEAU and NSEAU are requested and shown under their base exchange, BSE and
@@ -285,10 +285,10 @@ namespace EltaDor.UI.Forms.View
                             if (Convert.ToInt32(URLmap["ErrorCode"].ToString()).Equals(0))
                             {
                                 // The payload is flattened into a "name:value^name:value" string.
-                                // Brackets, braces and quotes are stripped, and every comma
-                                // becomes the "^" pair separator, so a comma inside a value would
-                                // split that value into a separate pair.
-                                string Jsondata = URLmap["data"].Replace("[", "").Replace("]", "").Replace("{", "").Replace("}", "").Replace(",", "^").Replace("\"", "");
+                                // Brackets, braces and quotes are stripped, and each comma that
+                                // precedes a quoted name and a colon becomes the "^" pair
+                                // separator, so commas inside values are kept.
+                                string Jsondata = System.Text.RegularExpressions.Regex.Replace(URLmap["data"].Replace("[", "").Replace("]", "").Replace("{", "").Replace("}", ""), ",(?=\\s*\"[^\"]*\"\\s*:)", "^").Replace("\"", "");
 
                                 AllStringData.Append(Jsondata);
 
@@ -335,13 +335,17 @@ namespace EltaDor.UI.Forms.View
                         }
                     }
 
-                    catch
+                    catch (Exception ex)
                     {
+                        EltaDor.Utility.Logging.ErrorLogger.Errorlog(System.DateTime.Now.ToString() + " " + ex.Message);
+                        grdCommContract.DataSource = null;
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                EltaDor.Utility.Logging.ErrorLogger.Errorlog(System.DateTime.Now.ToString() + " " + ex.Message);
+                grdCommContract.DataSource = null;
             }
         }
 
@@ -619,7 +623,7 @@ namespace EltaDor.UI.Forms.View
                             // A row is split at its first colon only. The name is everything
                             // before it, and the value keeps any later colons. A row without a
                             // colon makes IndexOf return -1, Substring throws, and the catch below
-                            // then returns the table with only the rows added so far.
+                            // then returns null.
                             strData[0] = row.Substring(0, row.IndexOf(":"));
                             strData[1] = row.Substring(row.IndexOf(":") + 1);
                         }
@@ -635,9 +639,10 @@ namespace EltaDor.UI.Forms.View
             }
             catch (Exception ex)
             {
-                // Exceptions are swallowed here, so callers get null or a partly filled table
-                // instead of an error.
+                // Exceptions are swallowed here, so callers get null instead of an error or a
+                // partly filled table.
                 ex.Message.ToString();
+                dt = null;
             }
             finally
             {
