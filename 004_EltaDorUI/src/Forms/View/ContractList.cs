@@ -251,8 +251,9 @@ namespace EltaDor.UI.Forms.View
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.HandleError("CreateFilterForm", ex, strMessageString + "8");
             }
         }
         #endregion
