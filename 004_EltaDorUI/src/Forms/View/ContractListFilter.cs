@@ -1190,7 +1190,16 @@ namespace EltaDor.UI.Forms.View
         /// </summary>
         private void invokeLookupService(string exchange, string instrumentType, string instrumentName, string symbol, string startExpiryDate, string endExpiryDate, string contractStartDate, string contractEndDate)
         {
-            ExternalFields[] _fields = LookUpService.GetContractList(exchange, instrumentType, instrumentName, symbol, startExpiryDate, endExpiryDate, contractStartDate, contractEndDate);
+            ExternalFields[] _fields;
+            try
+            {
+                _fields = LookUpService.GetContractList(exchange, instrumentType, instrumentName, symbol, startExpiryDate, endExpiryDate, contractStartDate, contractEndDate);
+            }
+            catch (Exception Ex)
+            {
+                ErrorLogger.HandleError("invokeLookupService", Ex, strMessageString + "13");
+                _fields = null;
+            }
             invokeReturnCall(_fields);
         }
 
@@ -1202,11 +1211,25 @@ namespace EltaDor.UI.Forms.View
         /// </summary>
         private void invokeReturnCall(ExternalFields[] ReturnedElementObjects)
         {
+            if (IsDisposed || !IsHandleCreated)
+            {
+                return;
+            }
             if (InvokeRequired)
             {
                 dinvokeReturnCall _dReturn = new dinvokeReturnCall(invokeReturnCall);
                 object[] args = new object[] { ReturnedElementObjects };
-                this.Invoke(_dReturn, args);
+                try
+                {
+                    this.Invoke(_dReturn, args);
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                }
+                return;
             }
             else
             {
@@ -1227,8 +1250,8 @@ namespace EltaDor.UI.Forms.View
                     this.Close();
                 }
             }
-            // These two lines run after the if/else, so they are reached on both the calling
-            // thread and the UI thread.
+            // These two lines run after the else branch, so they are reached only on the UI
+            // thread.
             this.DialogResult = DialogResult.OK;
             this.UseWaitCursor = false;
         }
