@@ -106,17 +106,17 @@ namespace EltaDor.UI.Forms.View
             // Show runs the Load handler, which builds _myView through InitializeView; the colour
             // and data steps that follow depend on that view already existing.
             this.Show();
-            if (wspTable.ContainsKey("GridBackColor"))
+            if (_myView != null && wspTable.ContainsKey("GridBackColor"))
             {
                 _myView.BackGroundColor = (Color)wspTable["GridBackColor"];
             }
-            if (wspTable.ContainsKey("GridForeColor"))
+            if (_myView != null && wspTable.ContainsKey("GridForeColor"))
             {
                 _myView.ForeGroundColor = (Color)wspTable["GridForeColor"];
             }
             // The saved value is compared as the string "Yes"; SaveWorkspaceDetails always writes
             // "Yes", so a restored window always fetches its data.
-            if (wspTable.ContainsKey("Data") && wspTable["Data"].Equals("Yes"))
+            if (_myView != null && wspTable.ContainsKey("Data") && wspTable["Data"].Equals("Yes"))
             {
                 _myView.GetData();
             }
@@ -222,7 +222,7 @@ namespace EltaDor.UI.Forms.View
         private void DealerClientMapViewForm_Shown(object sender, EventArgs e)
         {
             // Grid rows start at 1 here, so row 1 is the first client.
-            if (_myView.RowCount > 0)
+            if (_myView != null && _myView.RowCount > 0)
                 grdDealerMap.SelectRow(1);
         }
 
