@@ -83,6 +83,7 @@ namespace EltaDor.UI.Forms.View
                 if (((Button)sender).Text == "Ctrl")
                 {
                     _deliveryIntentionView.SubmitOrder();
+                    ((Button)sender).Text = "Delivery Intention";
                 }
                 else
                 {
