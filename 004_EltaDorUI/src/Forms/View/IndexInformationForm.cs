@@ -187,9 +187,10 @@ namespace EltaDor.UI.Forms.View
             _isLoadingFromWorkspace = true;
             this.MdiParent = mainFormInstance;
             this.Show();
-            // The save side writes "CurrentSize", not "Size", so a size saved by
-            // SaveWorkspaceDetails is not picked up by this key.
-            if (wspTable.ContainsKey("Size"))
+            // The save side writes "CurrentSize"; "Size" is still read when that key is absent.
+            if (wspTable.ContainsKey("CurrentSize"))
+                this.Size = (System.Drawing.Size)wspTable["CurrentSize"];
+            else if (wspTable.ContainsKey("Size"))
                 this.Size = (System.Drawing.Size)wspTable["Size"];
             if (wspTable.ContainsKey("CurrentLocation"))
                 this.Location = (System.Drawing.Point)wspTable["CurrentLocation"];
