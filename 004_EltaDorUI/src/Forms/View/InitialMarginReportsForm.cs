@@ -121,8 +121,8 @@ namespace EltaDor.UI.Forms.View
             {
                 string strUrl = "/TradingAPI/Services.ProcessRequest";
                 // The call runs on a thread-pool thread through the delegate's BeginInvoke, so any
-                // failure here is swallowed by the empty catch and the filter controls stay
-                // disabled until a later call reaches BindGrid.
+                // failure here is logged by the catch, which then calls BindGrid with no table so
+                // the filter controls are enabled again.
                 WebRequestProcessor reqProcess = new WebRequestProcessor(strUrl, "POST", strSerialize, "DownloadReport", "Report");
                 Dictionary<string, object> fetchedData = reqProcess.FetchedData;
                 DataTable streamContent = JsonConvert.DeserializeObject<DataTable>(fetchedData["reportTable"].ToString());
@@ -136,7 +136,11 @@ namespace EltaDor.UI.Forms.View
                     BindGrid(null);
                 }
             }
-            catch { }
+            catch (Exception objEx)
+            {
+                ErrorLogger.Errorlog("RefreshClick" + objEx.Message + "  " + strMessageString);
+                BindGrid(null);
+            }
         }
         delegate void CrossThreading(DataTable dt);
         private void BindGrid(DataTable dt)
