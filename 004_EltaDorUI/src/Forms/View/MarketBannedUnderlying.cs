@@ -85,10 +85,14 @@ namespace EltaDor.UI.Forms.View
 
                 Dictionary<string, object> response = reqProcessorOrd.FetchedData;
 
-                // When Data is empty the table from the previous refresh is kept and shown again.
+                // When Data is empty the table is reset so no rows from the previous refresh are shown.
                 if (!string.IsNullOrEmpty(Convert.ToString(response["Data"])))
                 {
                     dtBannedUnderlying = JsonConvert.DeserializeObject<DataTable>(response["Data"].ToString());
+                }
+                else
+                {
+                    dtBannedUnderlying = new DataTable();
                 }
 
                 if (dtBannedUnderlying != null && dtBannedUnderlying.Rows.Count > 0)
@@ -116,8 +120,10 @@ namespace EltaDor.UI.Forms.View
                 // SelectedIndexChanged, which rebinds the grid to the whole table under "ALL".
                 cboExchange.SelectedIndex = 0;
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Market Banned Underlying");
+            }
             // This sits outside the try so the button comes back even when the request or parsing
             // throws.
             btnRefresh.Enabled = true;
