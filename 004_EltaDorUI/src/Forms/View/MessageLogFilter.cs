@@ -111,9 +111,10 @@ namespace EltaDor.UI.Forms.View
             {
                 LoadConstantData();
                 _htTableDate = new Hashtable();
-                // This requires cboScrip to have at least one item. With no scrip rows bound,
-                // setting index 0 throws.
-                cboScrip.SelectedIndex = 0;
+                // Index 0 is selected only when cboScrip has at least one item. With no scrip
+                // rows bound, setting index 0 would throw.
+                if (cboScrip.Items.Count > 0)
+                    cboScrip.SelectedIndex = 0;
                 LoadExchangeList();
                 bIsLoaded = true;
                 ApplyTheam(this.Name, Application.OpenForms);
