@@ -739,11 +739,11 @@ namespace EltaDor.UI.Forms.View
                 // Default step when there is no token or the exchange is not listed below. For
                 // example, 100.00 with Up becomes 100.05.
                 double ntiticksize = 0.05;
-                string Token = Convert.ToString(((Dictionary<int, object>)((TradingObject[])_data)[0].Data)[166]);
-                string Exch = Convert.ToString(((Dictionary<int, object>)((TradingObject[])_data)[0].Data)[164]);
+                string Token = _data != null ? Convert.ToString(((Dictionary<int, object>)((TradingObject[])_data)[0].Data)[166]) : "";
+                string Exch = _data != null ? Convert.ToString(((Dictionary<int, object>)((TradingObject[])_data)[0].Data)[164]) : Convert.ToString(EltaDor.UI.Forms.BulkOrders.BulkOrderUploadForm.Exchg).ToUpper();
                 // The value under key 381 is compared with SPREAD. For spread orders, and for MCX,
                 // negative prices are allowed.
-                string stepdown = Convert.ToString(((Dictionary<int, object>)((TradingObject[])_data)[0].Data)[381]);
+                string stepdown = _data != null ? Convert.ToString(((Dictionary<int, object>)((TradingObject[])_data)[0].Data)[381]) : "";
                
            
 
@@ -765,6 +765,7 @@ namespace EltaDor.UI.Forms.View
                 
                         text = text.Replace("-", "");
                         text = "-" + text;
+                        ((TextBox)sender).Text = text;
                     }
                 }
                 //to check if - key is pressed
@@ -779,7 +780,7 @@ namespace EltaDor.UI.Forms.View
                                 // is also removed from other values, so "12.00" becomes "12". The
                                 // next check is the ".0000" pattern, and it runs before the ".00"
                                 // check so the longer pattern is handled first.
-                                if (text.Contains("0.0000") || text.Contains("0.00"))
+                                if (text.Equals("0.0000") || text.Equals("0.00"))
                                 {
                                     text = "";
                                 }
