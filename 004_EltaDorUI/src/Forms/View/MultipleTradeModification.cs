@@ -268,7 +268,7 @@ namespace EltaDor.UI.Forms.View
         /// </summary>
         public void LoadWorkspaceDetails(System.Collections.Hashtable wspTable, System.Windows.Forms.Form mainFormInstance)
         {
-            _isLoadingFromWorkspace = true;
+            IsLoadIngFromWorkSpace = true;
             this.MdiParent = mainFormInstance;
             // The Hashtable indexer returns null for a missing key, so this line does not throw
             // when ViewName is absent.
@@ -428,7 +428,9 @@ namespace EltaDor.UI.Forms.View
         {
             try
             {
-                _orderEntryView.Clear();
+                // A window restored from a workspace has no entry view to clear.
+                if (_orderEntryView != null)
+                    _orderEntryView.Clear();
                 this.Close();
             }
             catch { }
