@@ -157,8 +157,8 @@ namespace EltaDor.UI.Forms.View
                                          Convert.ToDouble(((DataRow)selectedRows[rowCount])["Net Qty"]) != 0.0 &&
                                          !((DataRow)selectedRows[rowCount])["NetPositionId"].ToString().Equals("999999999"))
                                     {
-                                        DataRow dtNewRow = dtTemp.NewRow();
-                                        dtNewRow = ((DataRow)selectedRows[rowCount]);
+                                        DataRow dtNewRow = ((DataRow)selectedRows[rowCount]).Table.NewRow();
+                                        dtNewRow.ItemArray = ((DataRow)selectedRows[rowCount]).ItemArray;
                                         // Square-off is built from absolute amounts, so a short of
                                         // -50 becomes 50 and its value and lots become positive
                                         // too. The buy or sell side is set later, not by the sign.
@@ -342,6 +342,7 @@ namespace EltaDor.UI.Forms.View
                         columnSelectionForm = new ColumnSelectionForm(((IBaseView)e.View).Name, e.View.ViewColumnProfile);
                         columnSelectionForm.ColumnSelectionFormCaption = "Net Position";
                         columnSelectionForm.ShowDialog();
+                        columnSelectionForm.Dispose();
                         if (e.View.ViewColumnProfile.SortOn != null)
                         {
                             ((VirtualGridDataView)(object)e.View).SortColumn(((VirtualGridDataView)(object)e.View).ViewColumnProfile.SelectedColumnList.IndexOf(((VirtualGridDataView)(object)e.View).ViewColumnProfile.SortOn) + 1);
@@ -661,9 +662,9 @@ namespace EltaDor.UI.Forms.View
                                     }
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
-
+                                ErrorLogger.HandleError(System.Reflection.MethodBase.GetCurrentMethod().Name, ex, strMessageString + 11);
                             }
                         }
                         break;
