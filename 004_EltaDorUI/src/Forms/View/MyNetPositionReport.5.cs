@@ -346,10 +346,8 @@ namespace EltaDor.UI.Forms.View
                                 if (!string.IsNullOrEmpty(umc))
                                 {
 
-                                    // Key is not cleared between exchanges in this branch, so each
-                                    // exchange entry holds the UMCs of all exchanges handled
-                                    // before it. For example, with NSE giving "1,2" and then BSE
-                                    // giving "3", BSE gets "1,2,3".
+                                    // Key is cleared after each exchange in this branch, so each
+                                    // exchange entry holds only its own UMCs.
                                     if (string.IsNullOrEmpty(Key))
                                     {
                                         Key = umc;
@@ -365,6 +363,7 @@ namespace EltaDor.UI.Forms.View
                         // that only for identical strings.
                         dictExchSymbolUMC.Add(Exch + "ScripMaster", null);
                         dictExchSymbolUMC[Exch + "ScripMaster"] = Key;
+                        Key = string.Empty;
                     }
                 }
                 else if (dtExchcoll != null)
