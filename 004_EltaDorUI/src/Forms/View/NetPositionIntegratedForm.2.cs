@@ -176,12 +176,11 @@ namespace EltaDor.UI.Forms.View
                                     if (!string.IsNullOrEmpty(((DataRow)netPosition[i])["Net Qty"].ToString()) && Convert.ToDouble(((DataRow)netPosition[i])["Net Qty"]) != 0
                                         && !((DataRow)netPosition[i])["NetPositionId"].ToString().Equals("999999999"))
                                     {
-                                        DataRow dr = newNetPosition.NewRow();
-                                        // The row built by NewRow is thrown away here: dr points
-                                        // at the selected grid row itself. The absolute values
-                                        // written below therefore change the source row too, not
-                                        // only the copy sent to the order form.
-                                        dr = ((DataRow)netPosition[i]);
+                                        // dr is a detached copy of the selected grid row, so the
+                                        // absolute values written below change only the copy sent
+                                        // to the order form, not the source row.
+                                        DataRow dr = ((DataRow)netPosition[i]).Table.NewRow();
+                                        dr.ItemArray = ((DataRow)netPosition[i]).ItemArray;
 
                                         // Quantity, value and lots are made positive; the sign,
                                         // meaning long or short, is dropped here. For example, a
@@ -703,8 +702,10 @@ namespace EltaDor.UI.Forms.View
                                     }
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                ErrorLogger.HandleError("_myNetPositionIntegratedView_OnUserMenuItemClicked", ex, this.strMessageString + "11");
+                                CommonUtility.ShowMessage("Unable to roll over the selected position.", " EltaDor", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             }
                         }
                         break;
