@@ -34,9 +34,9 @@ namespace EltaDor.UI.Forms.View
         {
             try
             {
-                // Splitting on the bare text "and" also cuts any client code or value that
-                // contains those letters, which shifts every later index.
-                string[] tradesplitupcliet = QueryString.Split(new string[] { "and" }, StringSplitOptions.None);
+                // Clauses are split on " and " with its spaces, so those letters inside a client
+                // code or value do not cut the query.
+                string[] tradesplitupcliet = QueryString.Split(new string[] { " and " }, StringSplitOptions.None);
                 cboClient.Text = tradesplitupcliet[0].Split('=')[1].ToString().Replace("'", "").Trim().ToString();
                 string tradesplitupExchange = tradesplitupcliet[1].Split(new string[] { " in" }, StringSplitOptions.None)[1].ToString().Replace("'", "").Trim();
 
@@ -114,9 +114,9 @@ namespace EltaDor.UI.Forms.View
                 if (PreferencesController.IsOpenNetPositionSelectedScrip && !PreferencesController.IsMyNetPositionOpen && clientcode.Contains("NetPositionType = 'Settlement'"))
                 {
                     string[] Symbol = clientcode.Split(new string[] { "and" }, StringSplitOptions.None);
-                    // The first clause's value must be non-empty. The code then reads Symbol[2],
-                    // so a query with only two "and" parts throws here and is logged.
-                    if (!string.IsNullOrEmpty(Symbol[0].Split('=')[1].Replace("'", "").Trim()) && Symbol.Length > 1)
+                    // The first clause's value must be non-empty and a third "and" part must exist,
+                    // because the code then reads Symbol[2].
+                    if (!string.IsNullOrEmpty(Symbol[0].Split('=')[1].Replace("'", "").Trim()) && Symbol.Length > 2)
                     {
                         // The UMC in the third clause is resolved to a display scrip through the
                         // cached net position table. When no row matches, the first clause's value
@@ -140,7 +140,7 @@ namespace EltaDor.UI.Forms.View
                         cboSecurity.Text = "(ALL)";
                     }
 
-                    if (Symbol.Length > 1)
+                    if (Symbol.Length > 2)
                     {
                         // The grid is filtered by UMC alone, dropping the other clauses. The
                         // combos shown are therefore reset to "(ALL)" below so they match.
@@ -208,7 +208,7 @@ namespace EltaDor.UI.Forms.View
                 if (PreferencesController.IsOpenNetPositionSelectedScrip && !PreferencesController.IsMyNetPositionOpen && SearchString.Contains("NetPositionType = 'Settlement'"))
                 {
                     string[] Symbol = SearchString.Split(new string[] { "and" }, StringSplitOptions.None);
-                    if (!string.IsNullOrEmpty(Symbol[0].Split('=')[1].Replace("'", "").Trim()) && Symbol.Length > 1)
+                    if (!string.IsNullOrEmpty(Symbol[0].Split('=')[1].Replace("'", "").Trim()) && Symbol.Length > 2)
                     {
                         DataTable npDt = EltaDorApplication.ReportDataCache.GetDataTable("NETPOSITIONQUERY");
                         var scrip = npDt.AsEnumerable()
@@ -229,7 +229,7 @@ namespace EltaDor.UI.Forms.View
                         cboSecurity.Text = "(ALL)";
                     }
 
-                    if (Symbol.Length > 1)
+                    if (Symbol.Length > 2)
                     {
                         _myNetPositionIntegratedView.ChangeFilter("DAILYINTEGRATED^ NetPositionType = 'Settlement' and UMC = '" + Symbol[2].Split('=')[1].Replace("'", "").Trim() + "'");
                     }
