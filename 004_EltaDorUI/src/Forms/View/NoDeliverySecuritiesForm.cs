@@ -344,6 +344,7 @@ namespace EltaDor.UI.Forms.View
                 filter.Hide();
                 this.DisplayMessage();
             }
+            filter.Dispose();
         }
         /// <summary>
         ///  Method  to add entries to the grid
