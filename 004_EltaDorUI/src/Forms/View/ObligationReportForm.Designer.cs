@@ -381,7 +381,7 @@ namespace EltaDor.UI.Forms.View
 
                     }
                 }
-                else
+                else if (!item.Name.Equals("SaveinExcel"))
                 {
                     CommonUtility.ShowMessage("Record should have the Correct Exchange...");
                 }
@@ -444,9 +444,10 @@ namespace EltaDor.UI.Forms.View
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
-                //Do Nothing
+                FileLogger.logMessage("ObligationReportForm - ObligationReportForm_Click() " + ex.Message + " : " + ex.StackTrace);
+                CommonUtility.ShowMessage(ex.Message);
             }
 
         }
@@ -483,7 +484,13 @@ namespace EltaDor.UI.Forms.View
                 else
                 {
                     Currentrow = _ObligationReportView.GetSelectedItem() as DataRow;
-                    if (Currentrow["Exchange"].Equals("NSE"))
+                    if (Currentrow == null)
+                    {
+                        ctxtReport.Items["menuNseSell"].Enabled = false;
+                        ctxtReport.Items["menuBseSell"].Enabled = false;
+                        this.ctxtReport.Items["menuMCXSXEQSell"].Enabled = false;
+                    }
+                    else if (Currentrow["Exchange"].Equals("NSE"))
                     {
                         ctxtReport.Items["menuNseSell"].Enabled = true;
                         ctxtReport.Items["menuBseSell"].Enabled = false;
