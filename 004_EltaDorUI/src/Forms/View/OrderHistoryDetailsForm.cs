@@ -705,14 +705,15 @@ namespace EltaDor.UI.Forms.View
                 }
                 statusBarRowCount.Text = grdOrderHistory.RowCount.ToString();
              }
-            catch
+            catch (Exception ex)
              {
+                ErrorLogger.HandleError("FilterChange", ex, strMessageString + "8");
              }
         }
 
         private void ViewRowCount(string FilterCondition)
         {
-            _ordersbookDal = new OrdersBookDAL();
+            using (_ordersbookDal = new OrdersBookDAL())
             if (FilterCondition != null && FilterCondition.Trim().Length != 0)
                 {
                 DataTable result = _ordersbookDal.GetOrdersQty("select count(*) from OrderDetailsQuery where " + FilterCondition);
@@ -773,8 +774,9 @@ namespace EltaDor.UI.Forms.View
                             }
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        ErrorLogger.HandleError("Combo_SelectedIndexChanged", ex, strMessageString + "9");
                     }
                     #endregion
 
@@ -1218,8 +1220,9 @@ namespace EltaDor.UI.Forms.View
                 cboOrderStatus.Items.Add("VTD");
                 cboOrderStatus.SelectedIndex = 0;
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.HandleError("FillCombos", ex, strMessageString + "10");
             }
         }
         private void PopulateInstrumentType(bool fillAll)
