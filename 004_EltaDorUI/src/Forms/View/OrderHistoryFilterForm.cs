@@ -20,7 +20,8 @@ namespace EltaDor.UI.Forms.View
         #region ctor
         /// <summary>
         /// Static, so every instance of this form shares one count. It tracks how many individual
-        /// instrument-type boxes are ticked. Only the switch in chkAll_CheckedChanged changes it.
+        /// instrument-type boxes are ticked. The constructor resets it; otherwise only the switch in
+        /// chkAll_CheckedChanged changes it.
         /// </summary>
         private static int _count = 0;
         /// <summary>
@@ -45,6 +46,7 @@ namespace EltaDor.UI.Forms.View
 
         public OrderHistoryFilterForm()
         {
+            _count = 0;
             InitializeComponent();
         }
         /// <summary>
@@ -168,14 +170,11 @@ namespace EltaDor.UI.Forms.View
                     chkUserRemarks.Enabled = false;
                     chkUserRemarks.Checked = false;
                 }
-                // Turning on remarks clears both the trader id and the remarks text so no stale
-                // value is kept.
+                // While remarks are on, the remarks box and trader id stay editable.
                 if (chkUserRemarks.Checked)
                 {
                     txtRemarks.Enabled = true;
                     txtTraderID.Enabled = true;
-                    txtTraderID.Text = string.Empty;
-                    txtRemarks.Text = string.Empty;
                 }
             }
             catch (Exception ex)
@@ -225,7 +224,7 @@ namespace EltaDor.UI.Forms.View
                 {
                     CommonUtility.ShowMessage("Client Required ", string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
-                else if (!chkAll.Checked)
+                else if (!chkAll.Checked && !chkNSEEq.Checked && !chkNSEFut.Checked && !chkNSEOpt.Checked && !chkBSEEq.Checked && !chkBSEFut.Checked && !chkBSEOpt.Checked && !chkMCXFut.Checked && !chkNCDEXFut.Checked)
                 {
                     CommonUtility.ShowMessage("Instrument Type Required! ", string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
@@ -354,6 +353,7 @@ namespace EltaDor.UI.Forms.View
                     SecurityFieldsDisable();
                     rdbAll.Enabled = false;
                     rdbSecurityContract.Enabled = false;
+                    _instrument = "All  ";
                 }
             }
             else
