@@ -77,6 +77,8 @@ namespace EltaDor.UI.Forms.View
             }
             catch
             {
+                CommonUtility.ShowMessage("Please enter valid Qty Percenatge between 1 to 100! ", string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
             }
 
             return true;
@@ -100,6 +102,7 @@ namespace EltaDor.UI.Forms.View
             string orderCancelmsg = "No Order(s) Found";
             string sqrOffmsg = "No Position To Square Off";
             string bothMsg = "No Order(s) or Position To Square Off";
+            bool keepOpen = false;
             try
             {
                 int sqrOffQty = 0;
@@ -306,15 +309,25 @@ namespace EltaDor.UI.Forms.View
                     }
                     btnOK.Enabled = true;
                 }
+                else
+                {
+                    keepOpen = true;
+                }
             }
             catch
             {
+                keepOpen = true;
+                btnOK.Enabled = true;
+                CommonUtility.ShowMessage("Unable to complete Square Off/Withdraw!", string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
-                // The dialog closes on every path, including after a failed validation or a
-                // warning.
-                this.Close();
+                // The dialog closes unless validation failed or an error occurred, so the input
+                // can be corrected.
+                if (!keepOpen)
+                {
+                    this.Close();
+                }
             }
         }
 
