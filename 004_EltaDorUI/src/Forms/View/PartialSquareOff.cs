@@ -81,7 +81,11 @@ namespace EltaDor.UI.Forms.View
                     return false;
                 }
             }
-            catch { }
+            catch
+            {
+                CommonUtility.ShowMessage("Please enter valid Qty Percenatge between 1 to 100! ", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
 
 
 
@@ -98,6 +102,7 @@ namespace EltaDor.UI.Forms.View
             string messageOrderorDP = "No Order(s) Found";
             string messagenetpossqroff = "No Position To Square Off";
             string messageOrdersDpAndNetPos = "No Order(s) or Position To Square Off";
+            bool isValid = false;
             try
             {
 
@@ -105,7 +110,8 @@ namespace EltaDor.UI.Forms.View
                 int orderBookCount = 0;
                 int lotNetNew = 0;
                 int OrginalLot = 0;
-                if (ValidationOnOk() == true)
+                isValid = ValidationOnOk();
+                if (isValid == true)
                 {
                     // Disabled while rows and orders are gathered, so a second click can't start
                     // another pass.
@@ -293,12 +299,16 @@ namespace EltaDor.UI.Forms.View
                 }
 
             }
-            catch { }
+            catch (Exception ex)
+            {
+                CommonUtility.ShowMessage(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
-                // This runs on every path: after a validation warning, after a "nothing found"
+                // This runs on every path that passed validation: after a "nothing found"
                 // message, and after an exception.
-                this.Close();
+                if (isValid)
+                    this.Close();
             }
 
         }
