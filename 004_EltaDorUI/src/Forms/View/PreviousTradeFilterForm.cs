@@ -1478,6 +1478,7 @@ namespace EltaDor.UI.Forms.View
             catch (Exception ex)
             {
                 EltaDor.Utility.Logging.ErrorLogger.HandleError("PreviousTradeFilterForm_SearchCriteria", ex, strMessageString + "4");
+                throw;
             }
 
         }
@@ -2375,11 +2376,15 @@ namespace EltaDor.UI.Forms.View
         #region Begin code added on 03-12-2010 Pertaining Exchange Code
         private void chkExchangeList_Click(object sender, EventArgs e)
         {
-            // Clicking ALL clears every item, and clicking any other item unchecks ALL at index 0,
-            // so ALL and specific exchanges are not both kept.
+            // Clicking ALL clears every other item, and clicking any other item unchecks ALL at
+            // index 0, so ALL and specific exchanges are not both kept.
+            if (chkExchangeList.SelectedItem == null)
+            {
+                return;
+            }
             if (chkExchangeList.SelectedItem.ToString().Contains("ALL"))
             {
-                for (int counter = 0; counter < chkExchangeList.Items.Count; counter++)
+                for (int counter = 1; counter < chkExchangeList.Items.Count; counter++)
                 {
                     chkExchangeList.SetItemChecked(counter, false);
                 }
@@ -2526,7 +2531,7 @@ namespace EltaDor.UI.Forms.View
                 }
                 else
                 {
-                    if (!chkExchangeList.SelectedItems.Contains("ALL"))
+                    if (!chkExchangeList.CheckedItems.Contains("ALL"))
                     {
                         for (int Counter = 0; Counter < chkExchangeList.CheckedItems.Count; Counter++)
                         {
@@ -2534,8 +2539,9 @@ namespace EltaDor.UI.Forms.View
                             {
                                 // Each checked item is prefixed with ':' so the Contains tests
                                 // below match whole names, for example ":NSE Eq". MCX becomes
-                                // ":MCXFut" so it is not confused with ":MCXSX". Note that
-                                // ":MCXSX" still also matches ":MCXSXEQ" and ":MCXSXFO".
+                                // ":MCXFut" so it is not confused with ":MCXSX". The MCXSX
+                                // test below looks for ":MCXSX:", so ":MCXSXEQ" and ":MCXSXFO"
+                                // do not match it.
                                 strExchangeList = strExchangeList + ":" + chkExchangeList.CheckedItems[Counter].ToString() + "Fut";
                             }
                             else
@@ -2700,7 +2706,7 @@ namespace EltaDor.UI.Forms.View
                         chkNCDEXFut.Checked = false;
                     }
                 }
-                if (strExchangeList.Contains(":MCXSX"))
+                if ((strExchangeList + ":").Contains(":MCXSX:"))
                 {
                     if (!chkMCXSXFut.Checked)
                     {
