@@ -853,8 +853,10 @@ namespace EltaDor.UI.Forms.View
                 //Sending the request
                 _previousTradeView.RefreshReport("TradeLogHistory", nselist);
             }
-            catch
+            catch (Exception ex)
             {
+                IsDownloaded = true;
+                ErrorLogger.HandleError("PreviousTradesForm_DownloadReport", ex, strMessageString + "3");
             }
         }
 
@@ -956,16 +958,16 @@ namespace EltaDor.UI.Forms.View
                 if (_saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     DelSaveToTextFormat method = TextHelperMethod;
-                    // BeginInvoke runs TextHelperMethod on a thread-pool thread. This method
-                    // returns at once, and the dialog is disposed while the file may still be
-                    // being written.
-                    iAsyncResult = method.BeginInvoke(_saveFileDialog.FileName, null, null);
+                    // TextHelperMethod runs on the UI thread, so the file is written before the
+                    // dialog is disposed.
+                    method(_saveFileDialog.FileName);
                 }
                 _saveFileDialog.Dispose();
             }
             catch (Exception ex)
             {
                 String _strMessage = ex.Message.ToString();
+                ErrorLogger.HandleError("PreviousTradesForm_SaveToTextFile", ex, strMessageString + "4");
             }
         }
 
