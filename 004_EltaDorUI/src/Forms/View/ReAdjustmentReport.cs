@@ -135,9 +135,9 @@ namespace EltaDor.UI.Forms.View
         {
             try
             {
-                // A client-wise refresh needs one specific client, so "(ALL)" and blank are
-                // rejected before any download starts.
-                if (this.cboClientCode.Text.Equals("(ALL)") || this.cboClientCode.Text.Equals(""))
+                // A client-wise refresh needs one specific client, so "ALL", "(ALL)" and blank
+                // are rejected before any download starts.
+                if (this.cboClientCode.Text.Equals("(ALL)") || this.cboClientCode.Text.Equals("ALL") || this.cboClientCode.Text.Equals(""))
                 {
                     MessageBox.Show("Please select Client for clientwise refresh.", "EltaDor");
                     return;
@@ -489,7 +489,7 @@ namespace EltaDor.UI.Forms.View
                         {
                             if (!string.IsNullOrEmpty(EltaDorApplication.DealerInfo.ActiveClient))
                             {
-                                cboClientCode.Text = EltaDorApplication.DealerInfo.ActiveClient;
+                                cboClientCode.Text = _clientCode;
                             }
                             else
                             {
