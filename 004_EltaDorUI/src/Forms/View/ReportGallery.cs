@@ -279,8 +279,9 @@ namespace EltaDor.UI.Forms.View
                 //Label for maximize to restore form location and size
                 lblMaximize.Text = "false";
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.Errorlog("ReportGallery : " + ex.Message);
             }
         }
 
@@ -308,13 +309,19 @@ namespace EltaDor.UI.Forms.View
             if ((e.State == DrawItemState.Selected))
             {
                 textBrush = new SolidBrush(Color.White);
-                g.FillRectangle(new SolidBrush(Color.FromArgb(35, 130, 196)), e.Bounds);
+                using (Brush fillBrush = new SolidBrush(Color.FromArgb(35, 130, 196)))
+                {
+                    g.FillRectangle(fillBrush, e.Bounds);
+                }
                 tabFont = new Font("Verdana", 8, FontStyle.Regular, GraphicsUnit.Point);
             }
             else
             {
                 textBrush = new SolidBrush(Color.Black);
-                g.FillRectangle(new SolidBrush(Color.FromArgb(224, 224, 224)), e.Bounds);
+                using (Brush fillBrush = new SolidBrush(Color.FromArgb(224, 224, 224)))
+                {
+                    g.FillRectangle(fillBrush, e.Bounds);
+                }
                 tabFont = new Font("Verdana", 8, FontStyle.Regular, GraphicsUnit.Point);
             }
 
@@ -323,7 +330,10 @@ namespace EltaDor.UI.Forms.View
             sf.LineAlignment = StringAlignment.Center;
             // GetTabRect gives the full tab area, so text is laid out over the whole tab rather
             // than over the possibly inset e.Bounds.
-            g.DrawString(tabPage.Text, tabFont, textBrush, (RectangleF)tabBounds, new StringFormat(sf));
+            g.DrawString(tabPage.Text, tabFont, textBrush, (RectangleF)tabBounds, sf);
+            textBrush.Dispose();
+            tabFont.Dispose();
+            sf.Dispose();
         }
 
         #endregion
