@@ -329,8 +329,19 @@ namespace EltaDor.UI.Forms.View
             // This runs off the UI thread, yet it reads chkGSM.Checked directly. The textbox
             // values were captured on the UI thread when the call began, but the GSM flag is read
             // later, at the moment the lookup runs.
-            ExternalFields[] exfields = LookUpService.GetLookUpValues(exchange, scripCode, symbol, series, marketLot, issuedCapital, securityListInstrumentType, listingDate, bookClosureStartDate, bookClosureEndDate, indexParticipant, isFull, this.chkGSM.Checked);
-            invokeReturnCall(exfields);
+            try
+            {
+                ExternalFields[] exfields = LookUpService.GetLookUpValues(exchange, scripCode, symbol, series, marketLot, issuedCapital, securityListInstrumentType, listingDate, bookClosureStartDate, bookClosureEndDate, indexParticipant, isFull, this.chkGSM.Checked);
+                invokeReturnCall(exfields);
+            }
+            catch (Exception ex)
+            {
+                this.BeginInvoke((MethodInvoker)delegate
+                {
+                    this.UseWaitCursor = false;
+                    ErrorLogger.HandleError("invokeLookupService", ex, this.strMessageString + @"" + "1");
+                });
+            }
         }
         #endregion SecurityInformationData
 
