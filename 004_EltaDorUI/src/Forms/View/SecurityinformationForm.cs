@@ -1355,20 +1355,32 @@ namespace EltaDor.UI.Forms.View
                     this.lblIssuedCapitalValue.Text = strIssueCapital;
                 }
 
-                // The book closure start and end dates and the expiry date are converted without
-                // an empty check, unlike the ND dates above. An empty or unparsable value throws
+                // The book closure start and end dates and the expiry date are shown blank when
+                // empty, like the ND dates above. An unparsable value throws
                 // here, and the exception reaches the caller's catch.
-                DateTime dateBookClosureStartDate = Convert.ToDateTime(scriptLookUpFields.GetFieldValue("BOOKCLSSTARTDATE").ToString());
-                string bookClosureStartDate = dateBookClosureStartDate.ToString("dd/MM/yyyy");
+                string bookClosureStartDate = string.Empty;
+                if (!string.IsNullOrEmpty(scriptLookUpFields.GetFieldValue("BOOKCLSSTARTDATE").ToString()))
+                {
+                    DateTime dateBookClosureStartDate = Convert.ToDateTime(scriptLookUpFields.GetFieldValue("BOOKCLSSTARTDATE").ToString());
+                    bookClosureStartDate = dateBookClosureStartDate.ToString("dd/MM/yyyy");
+                }
                 this.lblBCStartDateValue.Text = bookClosureStartDate;
 
-                DateTime dateBookClosureEndDate = Convert.ToDateTime(scriptLookUpFields.GetFieldValue("BOOKCLSENDDATE").ToString());
-                string bookClosureEndDate = dateBookClosureEndDate.ToString("dd/MM/yyyy");
+                string bookClosureEndDate = string.Empty;
+                if (!string.IsNullOrEmpty(scriptLookUpFields.GetFieldValue("BOOKCLSENDDATE").ToString()))
+                {
+                    DateTime dateBookClosureEndDate = Convert.ToDateTime(scriptLookUpFields.GetFieldValue("BOOKCLSENDDATE").ToString());
+                    bookClosureEndDate = dateBookClosureEndDate.ToString("dd/MM/yyyy");
+                }
 
                 this.lblBCEndDateValue.Text = bookClosureEndDate;
 
-                DateTime dateExpiryDate = Convert.ToDateTime(scriptLookUpFields.GetFieldValue("EXPIRYDATE").ToString());
-                string exDate = dateExpiryDate.ToString("dd/MM/yyyy");
+                string exDate = string.Empty;
+                if (!string.IsNullOrEmpty(scriptLookUpFields.GetFieldValue("EXPIRYDATE").ToString()))
+                {
+                    DateTime dateExpiryDate = Convert.ToDateTime(scriptLookUpFields.GetFieldValue("EXPIRYDATE").ToString());
+                    exDate = dateExpiryDate.ToString("dd/MM/yyyy");
+                }
 
 
                 this.lblExDateValue.Text = exDate;
@@ -1378,9 +1390,16 @@ namespace EltaDor.UI.Forms.View
                 {
                     this.lblInstrumentTypeValue.Text = scriptLookUpFields.GetFieldValue("InstrumentType").ToString();
 
-                    DateTime dateIssueStartDate = Convert.ToDateTime(scriptLookUpFields.GetFieldValue("ISSUESTARTDATE").ToString());
+                    if (!string.IsNullOrEmpty(scriptLookUpFields.GetFieldValue("ISSUESTARTDATE").ToString()))
+                    {
+                        DateTime dateIssueStartDate = Convert.ToDateTime(scriptLookUpFields.GetFieldValue("ISSUESTARTDATE").ToString());
 
-                    this.lblIssueStartDateValue.Text = dateIssueStartDate.ToString("dd/MM/yyyy");
+                        this.lblIssueStartDateValue.Text = dateIssueStartDate.ToString("dd/MM/yyyy");
+                    }
+                    else
+                    {
+                        this.lblIssueStartDateValue.Text = string.Empty;
+                    }
                     this.lblNDFlagValue.Text = string.Empty;
                     this.lblmargin.Text = string.Empty;
                 }
@@ -1469,9 +1488,10 @@ namespace EltaDor.UI.Forms.View
                 this.txtSymbol.Text = scriptLookUpFields.GetFieldValue("ShortName").ToString();
                 this.txtCodeSI.Text = scriptLookUpFields.GetFieldValue("TOKEN").ToString();
                 this.txtSeriesSI.Text = scriptLookUpFields.GetFieldValue("SERIES").ToString();
-                // GROUP is written after SERIES into the same box, so the value shown is always
-                // GROUP.
-                this.txtSeriesSI.Text = scriptLookUpFields.GetFieldValue("GROUP").ToString();
+                // GROUP, when not empty, is written after SERIES into the same box, so the value
+                // shown is GROUP when present.
+                if (scriptLookUpFields.GetFieldValue("GROUP").ToString().Length != 0)
+                    this.txtSeriesSI.Text = scriptLookUpFields.GetFieldValue("GROUP").ToString();
 
                 return true;
 
