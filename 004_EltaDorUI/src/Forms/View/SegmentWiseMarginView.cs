@@ -362,7 +362,7 @@ namespace EltaDor.UI.Forms.View
                 Dictionary<string, object> dctInput = wrp.FetchedData;
 
                 // The response must carry a "reportTable" entry holding a JSON table. A missing
-                // key throws and is swallowed by the catch below.
+                // key throws, and the catch below logs it and tells the user.
                 DataTable dt = (DataTable)JsonConvert.DeserializeObject<DataTable>(dctInput["reportTable"].ToString());
 
                 if (dt != null)
@@ -416,8 +416,8 @@ namespace EltaDor.UI.Forms.View
                             // its right.
                             objTemp.Rows[iRow][iCol] = Convert.ToString(dt.Columns[(iCount * i)] + " :");
                             // Only the first report row is read. An empty report table throws here
-                            // and lands in the empty catch, so the grid keeps what it showed
-                            // before.
+                            // and lands in the catch, which tells the user; the grid keeps what it
+                            // showed before.
                             objTemp.Rows[iRow][iCol + 1] = Convert.ToString(dt.Rows[0][(iCount * i)]);
                         }
 
@@ -515,6 +515,18 @@ namespace EltaDor.UI.Forms.View
                     }
 
                     dgvClientMarginView.DataSource = objTemp;
+                    dgvClientMarginView.Columns[0].Width = 160;
+                    dgvClientMarginView.Columns[1].Width = 120;
+                    dgvClientMarginView.Columns[2].Width = 160;
+                    dgvClientMarginView.Columns[3].Width = 120;
+                    dgvClientMarginView.Columns[4].Width = 160;
+                    dgvClientMarginView.Columns[5].Width = 120;
+                    dgvClientMarginView.Columns[0].DefaultCellStyle.BackColor = System.Drawing.Color.LightBlue;
+                    dgvClientMarginView.Columns[2].DefaultCellStyle.BackColor = System.Drawing.Color.FromArgb(255, 200, 150);//Orange shade color
+                    dgvClientMarginView.Columns[4].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
+                    dgvClientMarginView.Columns[1].DefaultCellStyle.BackColor = System.Drawing.Color.White;
+                    dgvClientMarginView.Columns[3].DefaultCellStyle.BackColor = System.Drawing.Color.White;
+                    dgvClientMarginView.Columns[5].DefaultCellStyle.BackColor = System.Drawing.Color.White;
 
                     if (objTemp.Rows.Count > 0)
                     {
@@ -553,8 +565,10 @@ namespace EltaDor.UI.Forms.View
                 // ':'.
                 this.Text = "Margin Detail for Client : " + txtClientCode.Text + " Segment : " + cboSegmentAccount.Text;
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.Errorlog("btnRefresh_Click " + ex.Message);
+                MessageBox.Show("Margin detail could not be downloaded for the selected client and segment.", "EltaDor");
             }
             // Outside the try, so the button is enabled again even when the request or the layout
             // throws.
