@@ -132,14 +132,21 @@ namespace EltaDor.UI.Forms.View
         {
             // This field is also read by SuspendedColumnProfile_Click. Until this call returns,
             // that handler sees null and opens a market watch with no scrips.
-            _lookUpObjects = EltaDor.Framework.Services.LookUpService.GetLookUpValuesSuspendedScripts();
-            // A null result adds nothing, but the grid is still refreshed below.
-            if (_lookUpObjects != null)
+            try
             {
-                _suspendedSecurityView.AddCompleted(_lookUpObjects);
+                _lookUpObjects = EltaDor.Framework.Services.LookUpService.GetLookUpValuesSuspendedScripts();
+                // A null result adds nothing, but the grid is still refreshed below.
+                if (_lookUpObjects != null)
+                {
+                    _suspendedSecurityView.AddCompleted(_lookUpObjects);
+                }
+                //refresh grid
+                _suspendedSecurityView.RefreshGrid();
             }
-            //refresh grid
-            _suspendedSecurityView.RefreshGrid();
+            catch (Exception exception)
+            {
+                ErrorLogger.HandleError("loadSuspendedScrips", exception, "Forms.View.SuspendedSecuritiesForm.4");
+            }
         }
         /// <summary>
         /// This event is attached to opening event of context menu
