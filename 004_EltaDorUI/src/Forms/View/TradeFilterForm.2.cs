@@ -105,8 +105,8 @@ namespace EltaDor.UI.Forms.View
                 }
 
                 // With the self-order preference set, placed-by is fixed to the dealer's own
-                // client code. This is done before the first-load block, which re-enables the text
-                // box on line 122.
+                // client code. This is done before the first-load block, which enables the text
+                // box only when the preference is not set.
                 if (PreferencesController.PreferredSelfOrderTrade)
                 {
                     this.chkOrderPlacedBy.Checked = true;
@@ -127,7 +127,7 @@ namespace EltaDor.UI.Forms.View
                     // every load would run the numeric check several times per key press.
                     EventArgs();
                     bIsLoaded = true;
-                    txtOrderPlacedBy.Enabled = true;
+                    txtOrderPlacedBy.Enabled = !PreferencesController.PreferredSelfOrderTrade;
                 }
                 ApplyTheam(this.Name, Application.OpenForms);
                 if (!string.IsNullOrEmpty(marketWatchfilter))
@@ -191,7 +191,7 @@ namespace EltaDor.UI.Forms.View
                     {
                         // Names are assumed to be a three-letter prefix plus the instrument-type
                         // key, so "chkNSEFUT" gives "NSEFUT". A check box with a name shorter than
-                        // three characters would throw and end the whole binding silently.
+                        // three characters would throw and end the whole binding.
                         strTradeType = item.Name.ToString().Substring(3);
                         if (((CheckBox)item).Checked == true)
                         {
@@ -276,7 +276,7 @@ namespace EltaDor.UI.Forms.View
                     foreach (DataRow drDate in dtExpiryDate.Rows)
                     {
                         // Parse runs before the duplicate check, so a date text that cannot be
-                        // parsed throws. The empty catch below then leaves the combo half filled.
+                        // parsed throws. The catch below then leaves the combo half filled.
                         DateTime dtExpiry = DateTime.Parse(drDate["ExpiryDate"].ToString());
                         if (!cboExpiry.Items.Contains(drDate["ExpiryDate"].ToString()))
                         {
@@ -299,7 +299,10 @@ namespace EltaDor.UI.Forms.View
                     cboExpiry.SelectedIndex = 0;
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ErrorLogger.HandleError("BindExpiryCombo", ex, strMessageString + "BindExpiryCombo");
+            }
         }
         /// <summary>
         /// Occurs when a key is pressed while the control has focus.
