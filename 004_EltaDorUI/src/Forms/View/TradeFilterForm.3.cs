@@ -263,7 +263,7 @@ namespace EltaDor.UI.Forms.View
                                 cboExpiry.Enabled = true;
                                 txtCode.Enabled = false;
                                 txtSeries.Enabled = false;
-                                cboExpiry.Enabled = false;
+                                txtInstrName.Enabled = false;
                                 cboStrike.Enabled = false;
                                 cboOptType.Enabled = false;
                                 _exchange = "MCX";
@@ -276,7 +276,7 @@ namespace EltaDor.UI.Forms.View
                                 cboExpiry.Enabled = true;
                                 txtCode.Enabled = false;
                                 txtSeries.Enabled = false;
-                                cboExpiry.Enabled = false;
+                                txtInstrName.Enabled = false;
                                 cboStrike.Enabled = false;
                                 cboOptType.Enabled = false;
                                 _exchange = "COMNSE";
@@ -289,7 +289,7 @@ namespace EltaDor.UI.Forms.View
                                 cboExpiry.Enabled = true;
                                 txtCode.Enabled = false;
                                 txtSeries.Enabled = false;
-                                cboExpiry.Enabled = false;
+                                txtInstrName.Enabled = false;
                                 cboStrike.Enabled = false;
                                 cboOptType.Enabled = false;
                                 _exchange = "COMBSE";
