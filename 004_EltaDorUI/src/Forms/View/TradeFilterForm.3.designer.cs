@@ -573,11 +573,11 @@ namespace EltaDor.UI.Forms.View
                         break;
 
                     case "chkSpread":
-                        this._spreadEnabled = true;
+                        this._spreadEnabled = chkSpread.Checked;
                         break;
 
                     case "chkAU":
-                        this._auctionEnabled = true;
+                        this._auctionEnabled = chkAU.Checked;
                         break;
                 }
 
@@ -730,7 +730,8 @@ namespace EltaDor.UI.Forms.View
                     {
                         txtTraderID.Enabled = false;
                     }
-                    txtTraderID.Text = string.Empty;
+                    if (!txtTraderID.Enabled)
+                        txtTraderID.Text = string.Empty;
                 }
 
                 BindExpiryCombo();
