@@ -63,7 +63,7 @@ namespace EltaDor.UI.Forms.View
                 }
 
                 // PRO entries skip this check. Only the literal "CLI" selection needs a client.
-                if (cboProCli.Text.Equals("CLI") && txtClient.Text.Equals(string.Empty))
+                if (cboProCli.Text.Equals("CLI") && txtClient.Text.Equals(string.Empty) && txtSBId.Text.Trim().Equals(String.Empty))
                 {
                     CommonUtility.ShowMessage("Client Required !", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
@@ -204,7 +204,7 @@ namespace EltaDor.UI.Forms.View
                             return false;
                         }
                     }
-                    if (ckhMCXSXFOFut.Checked)
+                    if (chkMCXSXFut.Checked)
                     {
                         if ((txtSymbol.Text.Trim().Equals(string.Empty) || cboExpiry.Text.Trim().Equals(string.Empty)))
                         {
@@ -246,9 +246,10 @@ namespace EltaDor.UI.Forms.View
             }            
             catch (Exception ex)
             {
-                // Any exception raised inside the checks is logged. Control then reaches the
-                // return below, so the method reports true.
+                // Any exception raised inside the checks is logged, and the method reports
+                // false.
                 ErrorLogger.HandleError("TradeFilterForm_Validation", ex, strMessageString + "3");
+                return false;
             }
             return true;
         }
@@ -316,9 +317,8 @@ namespace EltaDor.UI.Forms.View
                 if (!string.IsNullOrEmpty(cboExpiry.Text.Trim()))
                 {
                     string strExpiry = cboExpiry.Text.Trim();
-                    // Convert.ToDateTime throws on text it cannot parse. The empty catch below
-                    // then returns the query as far as it had been built, without the expiry
-                    // clause or any clause after it.
+                    // Convert.ToDateTime throws on text it cannot parse. The catch below
+                    // passes that error on to the caller.
                     DateTime ExpiryDate =
                         Convert.ToDateTime(strExpiry);
 
@@ -380,8 +380,9 @@ namespace EltaDor.UI.Forms.View
             }
             catch
             {
+                throw;
             }
-            // On any failure the partially extended query is returned, not the value passed in.
+            // Any failure is passed on to the caller instead of returning a partial query.
             return filterQuery;
         }
 
