@@ -120,11 +120,11 @@ namespace EltaDor.UI.Forms.View
                 }
                 if (rdbSecurityContract.Checked && txtSymbol.Text.Trim().Length != 0 && chkCDNSEOpt.Checked)
                 {
-                    htFilterValues.Add("CDNSEOPT", txtUserRemarks.Text.ToUpper());
+                    htFilterValues.Add("CDNSEOPT", txtSymbol.Text.ToUpper());
                 }
                 if (rdbSecurityContract.Checked && txtSymbol.Text.Trim().Length != 0 && chkCDNSEFut.Checked)
                 {
-                    htFilterValues.Add("CDNSEFUT", txtUserRemarks.Text.ToUpper());
+                    htFilterValues.Add("CDNSEFUT", txtSymbol.Text.ToUpper());
                 }
                  // QueryBuilder returns a template holding $Name$ placeholders. These are filled
                  // in below, and any placeholder whose field is empty is left in the text as it
@@ -143,12 +143,11 @@ namespace EltaDor.UI.Forms.View
                                     _ExchangeList = "OrderType = 'AU'";
                                 else
                                     _ExchangeList = _ExchangeList + " AND OrderType = 'AU'";
-                                // When instrument checkboxes are ticked, the query built by
-                                // QueryBuilder is replaced outright by the exchange list plus the
-                                // AU condition, so the other collected filters are dropped. The
+                                // When instrument checkboxes are ticked, the exchange list plus the
+                                // AU condition is added to the query built by QueryBuilder. The
                                 // trades view tests OrderType, while the other views test
                                 // MarketSegment.
-                                filterQuery = _ExchangeList;
+                                filterQuery = "(" + filterQuery + ") AND " + _ExchangeList;
                             }
                             else
                             {
@@ -156,9 +155,13 @@ namespace EltaDor.UI.Forms.View
                                     _ExchangeList = "MarketSegment = 'AU'";
                                 else
                                     _ExchangeList = _ExchangeList + " AND MarketSegment = 'AU'";
-                                filterQuery = _ExchangeList;
+                                filterQuery = "(" + filterQuery + ") AND " + _ExchangeList;
                             }
                         }
+                        else if (this.strFormName.ToUpper().Equals("TRADESFORM"))
+                            filterQuery = "(" + filterQuery + ") AND OrderType = 'AU'";
+                        else
+                            filterQuery = "(" + filterQuery + ") AND MarketSegment = 'AU'";
                     }
                     else
                     {
@@ -189,10 +192,13 @@ namespace EltaDor.UI.Forms.View
                             {
                                 _ExchangeList = "(" + _ExchangeList + ") AND (Exchange in('FONSE') AND InstrumentType LIKE 'O%')";
                             }
-                            // As with AU, the built query is replaced rather than extended. If AU
-                            // was also ticked, its condition is lost here because _ExchangeList is
-                            // rebuilt from the instrument list.
-                            filterQuery = _ExchangeList;
+                            // As with AU, the built query is extended, so an AU condition added
+                            // above is kept.
+                            filterQuery = "(" + filterQuery + ") AND " + _ExchangeList;
+                        }
+                        else
+                        {
+                            filterQuery = "(" + filterQuery + ") AND InstrumentName = 'SPREAD'";
                         }
                     }
                     else
@@ -375,12 +381,14 @@ namespace EltaDor.UI.Forms.View
 
                             }
                         }
-                        // Any failure in the scrip lookup is swallowed, leaving $Scrip$ unreplaced
-                        // in filterQuery.
+                        // If the scrip lookup fails, the failure is logged and the typed symbol
+                        // is used as the scrip.
                         filterQuery = filterQuery.Replace("$Scrip$", EscapeQueryValue(Scrip.ToUpper()));
                     }
-                    catch
+                    catch (Exception exScrip)
                     {
+                        ErrorLogger.HandleError("TradeFilterForm_SearchCriteria", exScrip, strMessageString + "5");
+                        filterQuery = filterQuery.Replace("$Scrip$", EscapeQueryValue(txtSymbol.Text.Trim().ToUpper()));
                     }
                 }
             }
@@ -553,10 +561,9 @@ namespace EltaDor.UI.Forms.View
             string tempSeries = txtInstrName.Text.Trim();
             try
             {
-                // Reading _currentCode.Length throws when it is null, and the exception is logged
-                // by the catch. The null checks further down are therefore reached only for
-                // non-null values.
-                if (_instrumentType.Length != 0 && _currentCode.Length != 0)
+                // A lookup is attempted only when an instrument type is set and a code has been
+                // typed.
+                if (_instrumentType.Length != 0 && txtCode.Text.Trim().Length != 0)
                 {
                     if (_instrumentType.StartsWith("F") ||
                         _instrumentType.StartsWith("O"))
