@@ -637,8 +637,9 @@ namespace EltaDor.UI.Forms.View
                     cboProductType.DataSource = productTypeData;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                EltaDor.Utility.Logging.ErrorLogger.HandleError("TradeFilterForm_FillProductType", ex, strMessageString);
             }
         }
 
@@ -694,10 +695,9 @@ namespace EltaDor.UI.Forms.View
             // the UI thread and this method runs again there.
             if (!this.chkExchangeList.InvokeRequired)
             {
-                // SelectedItems holds the highlighted item, not the ticked ones, so this branch
-                // depends on which row was last clicked. Otherwise the ticked segment names are
+                // A ticked "ALL" gives "ALL". Otherwise the ticked segment names are
                 // joined with commas, e.g. "NSE Eq,NSE Fut".
-                if (!chkExchangeList.SelectedItems.Contains("ALL"))
+                if (!chkExchangeList.CheckedItems.Contains("ALL"))
                 {
                     for (int count = 0; count < chkExchangeList.CheckedItems.Count; count++)
                     {
