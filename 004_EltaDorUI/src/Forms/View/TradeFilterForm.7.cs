@@ -33,9 +33,9 @@ namespace EltaDor.UI.Forms.View
                 }
                 else
                 {
-                    // Selecting the "ALL" row replaces whatever else is checked with the single
+                    // Checking the "ALL" row replaces whatever else is checked with the single
                     // key ":ALL". The market checks below then see none of the individual labels.
-                    if (!chkExchangeList.SelectedItems.Contains("ALL"))
+                    if (!chkExchangeList.CheckedItems.Contains("ALL"))
                     {
                         // An empty checked list leaves the key as the empty string. That matches
                         // no label, so every market box below is cleared.
