@@ -1321,9 +1321,9 @@ namespace EltaDor.UI.Forms.View
             if (instType.Equals("E"))
                 cboInstrumentType.Text = "E";
             else if (instType.Equals("F"))
-                cboInstrumentType.SelectedText = "F";
+                cboInstrumentType.Text = "F";
             else if (instType.Equals("O"))
-                cboInstrumentType.SelectedText = "O";
+                cboInstrumentType.Text = "O";
         }
         #endregion
 
@@ -2023,7 +2023,7 @@ namespace EltaDor.UI.Forms.View
                 bCanChangeFilter = true;
 
 
-                SetFormAttributes(cboExchng.SelectedItem.ToString());
+                SetFormAttributes(cboOrderType.Text);
 
 
                 // The active client restriction is appended last, so it applies on top of every
@@ -2132,11 +2132,11 @@ namespace EltaDor.UI.Forms.View
             }
             else
             {
-                // The market-watch filter is split on '='. With at most one '=', the text after it
+                // The market-watch filter is split on '='. With at most two '=', the text after the first
                 // becomes the order-type part. Otherwise the fourth piece is taken as the
                 // security.
                 string[] searchItems = _marketWatchSearch.Split('=');
-                statusBarMessage.Text = searchItems.Length <= 2 ?
+                statusBarMessage.Text = searchItems.Length <= 3 ?
                     "All Orders For All the Securities of Order Type " + searchItems[1] :
                     "All Orders For " + searchItems[3].ToString() + " of Order Type " + status;
             }
@@ -2316,7 +2316,7 @@ namespace EltaDor.UI.Forms.View
                     CommonUtility.ShowMessage("Underlying security not found in scripmaster", "EltaDor", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
-            else if (_tradeFilterForm.DialogResult == DialogResult.Cancel && bIsCancel)
+            else if (_tradeFilterForm.DialogResult == DialogResult.Cancel)
             {
                 _tradeView.ChangeFilter("TradeDetails^" + _searchString);
                 bIsCancel = true;
