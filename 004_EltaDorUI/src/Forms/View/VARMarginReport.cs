@@ -543,7 +543,7 @@ namespace EltaDor.UI.Forms.View
                             for (; i < dgvInitialMargin.Columns.Count; ++i)
                             {
                                 // Cell values are assumed non-null; a null cell throws and the
-                                // empty catch aborts the export without a message.
+                                // catch below aborts the export with a message.
                                 tempopen = dgvInitialMargin.Rows[j].Cells[i].Value.ToString();
                                 if (tempopen.Contains(","))
                                 {
@@ -597,8 +597,9 @@ namespace EltaDor.UI.Forms.View
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("Unable to save the report: " + ex.Message, "EltaDor");
             }
 
         }
