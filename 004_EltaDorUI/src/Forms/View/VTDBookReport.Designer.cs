@@ -139,6 +139,8 @@ namespace EltaDor.UI.Forms.View
             }
             catch
             {
+                ((Dictionary<string, object[]>)EltaDorApplication.TradeController.RptExtenedProp).Remove("VTDBOOK");
+                throw;
             }
         }
 
