@@ -118,9 +118,9 @@ namespace EltaDor.UI.Forms.View
             List<string> result = new List<string>();
             string[] tokens = Regex.Split(input, "http://");
             for (int i = 0; i < tokens.Length; i++)
-                if (i % 2 == 0)
+                if (i > 0)
                 {
-                    Match m = Regex.Match(tokens[i], @"^(?<proto>\w+)://[^/]+?(?<port>:\d+)?/", RegexOptions.Singleline);
+                    Match m = Regex.Match(tokens[i], @"^(?<url>[^/\s:]+(?<port>:\d+)?(?:/\S*)?)", RegexOptions.Singleline);
                     if (m.Success)
                         result.Add(string.Format(@"http://{0}", m.Groups["url"].Value));
                 }
