@@ -134,7 +134,8 @@ namespace EltaDor.TradeAPI.Manager
             _tradeReader = new TradeReader(this, _proxyCredential);
             _tradeObjects = new Queue();
             _tradeObjects = Queue.Synchronized(_tradeObjects);
-
+            _PlacedOrderDictionary = new Dictionary<int, ITradingObject>();
+            _RMSDictionary = new ConcurrentDictionary<int, ITradingObject>();
         }
         #endregion
         #region " PUBLIC METHODS "
@@ -275,7 +276,7 @@ namespace EltaDor.TradeAPI.Manager
                         case TradingType.RMSRequest:
                             if (_tradeReader.IsConnected)
                             {
-                                ThreadPool.QueueUserWorkItem(new WaitCallback(SendRMSRequest), request);
+                                ThreadPool.QueueUserWorkItem(new WaitCallback(SendRMSRequest), new KeyValuePair<int, string>(RMSsequencecounter, request));
                             }
                             break;
                     }
@@ -304,12 +305,13 @@ namespace EltaDor.TradeAPI.Manager
             {
                 try
                 {
-                    string request = System.Convert.ToString(data);
+                    KeyValuePair<int, string> rmsRequest = (KeyValuePair<int, string>)data;
+                    string request = rmsRequest.Value;
 
                     if (string.IsNullOrEmpty(request))
                         return;
 
-                    request = "RMSSEQUENCE=" + RMSsequencecounter.ToString() + "$" + request;
+                    request = "RMSSEQUENCE=" + rmsRequest.Key.ToString() + "$" + request;
 
                     System.Net.IWebProxy webProxy = System.Net.WebRequest.DefaultWebProxy;
                     webProxy.Credentials = CredentialCache.DefaultCredentials;
@@ -376,8 +378,11 @@ namespace EltaDor.TradeAPI.Manager
                     }
                 }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                ErrorLogger.Errorlog("TradeManager-SquareOffPositionFromServer(): " + ex.Message);
+                return ex.Message;
+            }
             return "Success";
         }
         public void GetRMSResponseString(string response)
@@ -457,7 +462,7 @@ namespace EltaDor.TradeAPI.Manager
                         if(_RMSDictionary.Count > 0 && _RMSDictionary.ContainsKey(iSequenceNo))
                         {
                             if (_RMSDictionary.TryRemove(iSequenceNo, out removerequestData))
-                                _tradeResponse.OnRMSResponse(strResponse[3], removerequestData);
+                                _tradeResponse.OnRMSResponse(strResponse[strResponse.Length - 1], removerequestData);
                         }
                     }
                 }
@@ -1082,6 +1087,8 @@ namespace EltaDor.TradeAPI.Manager
                 {
                     TcpClient Socket = new TcpClient(IPAddress, portNumber);
                     NetworkStream networkStream = Socket.GetStream();
+                    networkStream.Close();
+                    Socket.Close();
                     IsTradingServerConnected = false;
                 }
                 catch (SocketException se)
