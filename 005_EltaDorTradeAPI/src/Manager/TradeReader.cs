@@ -254,6 +254,7 @@ namespace EltaDor.TradeAPI.Manager
                             if (!OnReceiveDTSStarted)
                             {
                                 Thread StartReceiving = new Thread(OnReceiveDTS);
+                                StartReceiving.IsBackground = true;
                                 StartReceiving.Start();
                             }
                             Interlocked.Increment(ref _setupReceiveCalledCounter);
@@ -642,8 +643,9 @@ namespace EltaDor.TradeAPI.Manager
                             Thread.Sleep(1);
                         }
                     }
-                    catch
+                    catch (Exception handlerException)
                     {
+                        ErrorLogger.Errorlog("OnReceive packet handling exception: " + handlerException.Message + " " + handlerException.StackTrace);
                     }
                 }
             }
