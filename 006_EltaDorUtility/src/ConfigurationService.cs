@@ -1245,7 +1245,7 @@ namespace EltaDor.Utility
                 {
                     _registerMDepthPacket = true;
                 }
-                else if (registermdepth.ToUpper().Equals("FLASE"))
+                else if (registermdepth.ToUpper().Equals("FALSE"))
                 {
                     _registerMDepthPacket = false;
                 }
@@ -4168,8 +4168,7 @@ namespace EltaDor.Utility
                     ForgotPasswordURL = ForgotPasswordURL.Substring(0, ForgotPasswordURL.IndexOf("/stsb"));
                     CIPServiceURL = ForgotPasswordURL + "/stsb/pages/DownLoadCIPReport.aspx?LoginId=$LoginId$&LoginName=$LoginName$&loginSession=$Session$";
                 }
-                // The scheme is always forced to http, even when the source URL used https.
-                CIPServiceURL = CIPServiceURL.Replace("https:", "http:");
+                // The scheme is kept as given in the source URL.
             }
             catch
             {
