@@ -34,7 +34,7 @@ namespace EltaDor.Utility
         /// <summary>
         /// Valid Number Pattern
         /// </summary>
-        private static readonly string strValidIntegerPattern = @"^([-]|[0-9])[0-9]*$";
+        private static readonly string strValidIntegerPattern = @"^[-]?[0-9]+$";
 
         /// <summary>
         /// Regex Number Pattern
@@ -72,8 +72,8 @@ namespace EltaDor.Utility
 
                 DateTime dtCurDate;
                 string sdDatayORd;
-                // Element 0 is the date and element 1, if present, is the time, so the input must
-                // use a single space between them.
+                // Element 0 is the date and the elements after it, if present, are the time with
+                // its AM/PM marker.
                 string[] sddParts = datetime.Split(' ');
                 // A date with no separator is split up by sysDateFormat, so "12032024" becomes
                 // "12/03/2024" when the culture's short date pattern starts with "ddMMy" or
@@ -119,13 +119,13 @@ namespace EltaDor.Utility
                         {
                             dtCurDate = Convert.ToDateTime(szsplitDate[0] + "/" +
                             System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.
-                            GetMonthName(Convert.ToInt32(szsplitDate[1])) + "/" + szsplitDate[2] + " " + sddParts[1].ToString());
+                            GetMonthName(Convert.ToInt32(szsplitDate[1])) + "/" + szsplitDate[2] + " " + string.Join(" ", sddParts, 1, sddParts.Length - 1));
                         }
                         else
                         {
                             dtCurDate = Convert.ToDateTime(szsplitDate[2] + "/" +
                              System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.
-                             GetMonthName(Convert.ToInt32(szsplitDate[1])) + "/" + szsplitDate[0] + " " + sddParts[1].ToString());
+                             GetMonthName(Convert.ToInt32(szsplitDate[1])) + "/" + szsplitDate[0] + " " + string.Join(" ", sddParts, 1, sddParts.Length - 1));
                         }
                     }
 
@@ -189,7 +189,7 @@ namespace EltaDor.Utility
                 {
                     if (szsplitDate[2].Length == 2)
                     {
-                        dtCurDate = Convert.ToDateTime(szsplitDate[0] + "/" + szsplitDate[1] + "/20" + szsplitDate[2] + " " + sddParts[1].ToString());
+                        dtCurDate = Convert.ToDateTime(szsplitDate[0] + "/" + szsplitDate[1] + "/20" + szsplitDate[2] + " " + string.Join(" ", sddParts, 1, sddParts.Length - 1));
                     }
                     else
                     {
@@ -330,13 +330,13 @@ namespace EltaDor.Utility
                         {
                             dtCurDate = Convert.ToDateTime(szsplitDate[0] + "/" +
                                       System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.
-                                      GetMonthName(Convert.ToInt32(szsplitDate[1])) + "/" + szsplitDate[2] + " " + sddParts[1].ToString());
+                                      GetMonthName(Convert.ToInt32(szsplitDate[1])) + "/" + szsplitDate[2] + " " + string.Join(" ", sddParts, 1, sddParts.Length - 1));
                         }
                         else
                         {
                             dtCurDate = Convert.ToDateTime(szsplitDate[2] + "/" +
                                         System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.
-                                        GetMonthName(Convert.ToInt32(szsplitDate[1])) + "/" + szsplitDate[0] + " " + sddParts[1].ToString());
+                                        GetMonthName(Convert.ToInt32(szsplitDate[1])) + "/" + szsplitDate[0] + " " + string.Join(" ", sddParts, 1, sddParts.Length - 1));
                         }
                     }
                 }
@@ -482,7 +482,7 @@ namespace EltaDor.Utility
                     }
                 }
                 int val = 0;
-                bool monthint = int.TryParse(ddate.Replace("/", ""), out val);
+                bool monthint = int.TryParse(ddate.Split(' ')[0].Replace("/", ""), out val);
                 if (monthint)
                 {
                     // Any time part after a space is discarded, because this method returns a date
@@ -557,7 +557,7 @@ namespace EltaDor.Utility
                     }
                 }
                 int val = 0;
-                bool monthint = int.TryParse(ddate.Replace("/", ""), out val);
+                bool monthint = int.TryParse(ddate.Split(' ')[0].Replace("/", ""), out val);
                 if (monthint)
                 {
                     sddparts = ddate.Split(' ');
