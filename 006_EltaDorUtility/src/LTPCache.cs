@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 
 namespace EltaDor.Utility
 {
@@ -36,6 +37,8 @@ namespace EltaDor.Utility
 		{	
 			ClearLTPTable();
 
+			lock(lockObject)
+			{
 			dtLTPCache = new DataTable("LTPCache");
 
 			dtLTPCache.Columns.Add("ExchangeId",typeof(Int64));
@@ -44,6 +47,7 @@ namespace EltaDor.Utility
 			dtLTPCache.Columns.Add("OfferPrice", typeof(double));
 
 			dtLTPCache.PrimaryKey = new DataColumn[1]{dtLTPCache.Columns["ExchangeId"]};
+			}
 
 			if (ConfigurationService.getTouchLineFeedIntegrated() && dtTouchLineCache == null)
 			{
@@ -613,16 +617,15 @@ namespace EltaDor.Utility
 							// row of the order once a later zero-TTQ row exists.
 							if(dtSliceCache.Rows.Contains(new object[] { FAOrderId, _localLastupdate, 0 }))
 							{
-									// The filters embed DateTime text between # marks, so the row
-									// filter has to be able to parse the current culture's date
-									// format.
-									string filter = "OrderSliceId =" + FAOrderId + " and Time > #" + Time + "# AND TTQ = " + 0;
+									// The filters embed DateTime text between # marks, written in
+									// the invariant date format that the row filter parses.
+									string filter = "OrderSliceId =" + FAOrderId + " and Time > #" + Time.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "# AND TTQ = " + 0;
 									DataView dv = new DataView(dtSliceCache);
 									dv.RowFilter = filter;
 									DataTable dt = dv.ToTable();
 								if(dt != null && dt.Rows.Count > 0)
 									{
-										string whereClause1 = "OrderSliceId = "+ FAOrderId + " AND Time < " + "#"+DateTime.Now+ "#"+ " AND TTQ > 0";
+										string whereClause1 = "OrderSliceId = "+ FAOrderId + " AND Time < " + "#"+DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture)+ "#"+ " AND TTQ > 0";
 										DataRow[] rows1 = dtSliceCache.Select(whereClause1);
 										if(rows1 != null)
 										{
