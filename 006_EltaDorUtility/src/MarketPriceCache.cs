@@ -13,16 +13,19 @@ namespace EltaDor.Utility
         /// </summary>
         public static DataTable GetAdvancingTable()
         {
-            // Discards any existing cache and its rows, so callers holding the old table no longer
-            // receive updates.
-            ClearAdvancingTable();
-            dtAdvancingCache = new DataTable("MarketPriceCache");
-            dtAdvancingCache.Columns.Add(new DataColumn("DFCCode", typeof(string)));
-            dtAdvancingCache.Columns.Add(new DataColumn("MarketPrice", typeof(double)));
-            // The code is the primary key, so each instrument has at most one row.
-            dtAdvancingCache.PrimaryKey = new DataColumn[1] { dtAdvancingCache.Columns["DFCCode"] };
+            lock (lockObject)
+            {
+                // Discards any existing cache and its rows, so callers holding the old table no longer
+                // receive updates.
+                ClearAdvancingTable();
+                dtAdvancingCache = new DataTable("MarketPriceCache");
+                dtAdvancingCache.Columns.Add(new DataColumn("DFCCode", typeof(string)));
+                dtAdvancingCache.Columns.Add(new DataColumn("MarketPrice", typeof(double)));
+                // The code is the primary key, so each instrument has at most one row.
+                dtAdvancingCache.PrimaryKey = new DataColumn[1] { dtAdvancingCache.Columns["DFCCode"] };
 
-            return dtAdvancingCache;
+                return dtAdvancingCache;
+            }
         }
         /// <summary>
         /// Method to clear the uploaded market prices
