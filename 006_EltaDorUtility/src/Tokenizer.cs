@@ -67,12 +67,13 @@ namespace EltaDor.Utility
         #endregion
         #region Public and Internal Methods
         /// <summary>
-        /// This check reads a token through NextToken, so each call moves the position forward by
-        /// one token. MoveNext followed by Current therefore takes two tokens.
+        /// This check reads a token through NextToken and then restores the position, so it does
+        /// not consume a token. MoveNext followed by Current therefore takes one token.
         /// </summary>
         public bool HasMoreTokens()
         {
             bool hasMoreTokens = false;
+            long savedPos = this.currentPos;
             try
             {
                 this.NextToken(out hasMoreTokens);
@@ -81,6 +82,7 @@ namespace EltaDor.Utility
             {
                 return false;
             }
+            this.currentPos = savedPos;
 
             return hasMoreTokens;
 
@@ -139,13 +141,12 @@ namespace EltaDor.Utility
             {
                 string _strTemp=sourceString;
                 int length=0;
-                // Replace removes the whole delimiter string as one sequence, so this counts
-                // correctly only for a single delimiter. "a,b,c" with "," gives 5 - 3 = 2, and the
-                // +1 below makes 3. A source ending in the delimiter gets no +1.
-                length = this.sourceString.Length - _strTemp.Replace(delimiters, "").Length;
+                // Each occurrence of any delimiter character counts once. "a,b,c" with "," gives
+                // 2, and the +1 below makes 3. A source ending in a delimiter gets no +1.
+                length = _strTemp.Split(delimiters.ToCharArray()).Length - 1;
                 if(!string.IsNullOrEmpty(sourceString))
                 {
-                    if (!(sourceString.Substring(sourceString.Length - 1, 1).ToString().Equals(delimiters)))
+                    if (delimiters.IndexOf(sourceString[sourceString.Length - 1]) < 0)
                     {
                         length = length + 1;
                     }
