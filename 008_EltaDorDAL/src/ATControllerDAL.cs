@@ -77,6 +77,7 @@ namespace EltaDor.DAL
             catch (Exception ex)
             {
                 ErrorLogger.Errorlog("(ATControllerDAL)UpdateStatus :" + ex.Message);
+                throw;
             }
         }
         #endregion
