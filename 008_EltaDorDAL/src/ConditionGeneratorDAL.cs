@@ -435,12 +435,12 @@ using EltaDor.Utility.Logging;
         public void DeleteAlert()
         {
             string sqlQry = string.Empty;
-            var currentDate = DateTime.Now.ToString("dd-MM-yyyy");
+            var currentDate = DateTime.Now.ToString("MM'/'dd'/'yyyy");
             if (ConfigurationService.IsDataBaseProviderSqlExpress)
             {
                 // This uses the same day-inequality test as DeleteAlertLog, so rows from any other
                 // day are deleted.
-                sqlQry = "Delete from SecurityAlertColor where  convert(varchar(10), AlertTime, 101) <> convert(varchar(10),'" + currentDate + "', 101) ";
+                sqlQry = "Delete from SecurityAlertColor where  convert(varchar(10), AlertTime, 101) <> '" + currentDate + "' ";
             }
             else if (ConfigurationService.IsDataBaseProviderMySql)
             {
@@ -501,15 +501,15 @@ using EltaDor.Utility.Logging;
         /// <returns></returns>
         public void UpdateData(string sqlQuery)
         {
-            // Any exception from the statement is swallowed, so the caller gets no sign of
-            // failure.
+            // Any exception from the statement is logged and passed on to the caller.
             try
             {
                 _dbHelper.ExecuteNonQuery(sqlQuery, CommandType.Text, ConnectionState.KeepOpen);
             }
-            catch 
+            catch (Exception ex)
             {
-
+                ErrorLogger.Errorlog("UpdateData :" + ex.Message);
+                throw;
             }
         }
 
