@@ -58,7 +58,7 @@ namespace EltaDor.DAL
             if (!string.IsNullOrEmpty(clientName))
             {
                 // The literal text "null" counts as no mapping.
-                abc = _dbHelper.ExecuteScalar(strSql).ToString();
+                abc = Convert.ToString(_dbHelper.ExecuteScalar(strSql));
                 if (!string.IsNullOrEmpty(abc) && (abc != "null"))
                 {
                     string[] PartnershipMappingString = abc.Split(',');
