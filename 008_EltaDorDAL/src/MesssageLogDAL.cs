@@ -52,9 +52,11 @@ namespace EltaDor.DAL
                 }
                 ds = _dbHelper.ExecuteDataSet(sql);
             }
-            catch
-            { }
-            return ds.Tables[0];
+            catch (Exception ex)
+            {
+                ErrorLogger.Errorlog("SelectAdminMessage :: " + ex.Message + " " + ex.StackTrace);
+            }
+            return ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable();
         }
         /// <summary>
         /// Inserts the Log Message in Order and Trade
@@ -153,13 +155,16 @@ namespace EltaDor.DAL
                         exchange = exchange.Split('-')[0];
                     }
                     string[] data = message.Split(new string[] { "] " }, StringSplitOptions.None);
+                    string scrip = data[1].Substring(0, data[1].IndexOf(' '));
                     _dbHelper.AddParameterFP("@MessageType", "MarketIndicator");
                     _dbHelper.AddParameterFP("@Message", message.Replace("Market Indicator$ ", ""));
                     _dbHelper.AddParameterFP("@Exchange", exchange);
-                    _dbHelper.AddParameterFP("@Scrip", data[1].Substring(0, data[1].IndexOf(' ')));
+                    _dbHelper.AddParameterFP("@Scrip", scrip);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    ErrorLogger.Errorlog("InsertMessageLog :: " + ex.Message + " " + ex.StackTrace);
+                    return dataRow;
                 }
 
             }
@@ -223,8 +228,9 @@ namespace EltaDor.DAL
                 }
 
             }
-            catch 
+            catch (Exception ex)
             {
+                ErrorLogger.Errorlog("InsertAdminMessageLog :: " + ex.Message + " " + ex.StackTrace);
             }
 
             return dataRow;
@@ -298,8 +304,9 @@ namespace EltaDor.DAL
                     dataRow = dt.Tables[0].Rows[0];
                 }              
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.Errorlog("InsertMarketAdminMessages :: " + ex.Message + " " + ex.StackTrace);
             }
             return dataRow;
         }
@@ -445,13 +452,15 @@ namespace EltaDor.DAL
             ArrayList Items = new ArrayList();
             try
             {
-                 DbDataReader dbDataReader = _dbHelper.ExecuteReader(sqlQuery, CommandType.Text);
+                 using (DbDataReader dbDataReader = _dbHelper.ExecuteReader(sqlQuery, CommandType.Text))
+                 {
                 while (dbDataReader.Read())
                 {
 
                     Items.Add(dbDataReader["PortfolioName"].ToString());
                 }
                 dbDataReader.Close();
+                 }
                 return Items;
             }
             catch 
@@ -470,8 +479,10 @@ namespace EltaDor.DAL
             {
               _dbHelper.ExecuteNonQuery(sqlQuery, ConnectionState.KeepOpen);
             }
-            catch 
+            catch (Exception ex)
             {
+                ErrorLogger.Errorlog("TruncateTable :: " + ex.Message + " " + ex.StackTrace);
+                throw;
             }
         }
 
