@@ -486,8 +486,10 @@ namespace EltaDor.DAL
                 }
             }
 
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.Errorlog("(NetPositionDAL)GetExchangeWiseRiskValidationDictionary :" + ex.Message);
+                throw;
             }
             return dicRiskValidation;
         }
