@@ -125,9 +125,8 @@ namespace EltaDor.DAL
                     _dbHelper.AddParameter("@TradingAccount", sliceEntity.TradingAccount);
                     _dbHelper.AddParameter("@BuySellType", sliceEntity.BuySellType);
                     _dbHelper.AddParameter("@MatchedInd", sliceEntity.MatchInd);
-                    // ProOrCli is filled from AccRefCode, the same value bound to @AccRefCode
-                    // below, and not from a pro/client field.
-                    _dbHelper.AddParameter("@ProOrCli", sliceEntity.AccRefCode);
+                    // ProOrCli is filled from the entity's pro/client field.
+                    _dbHelper.AddParameter("@ProOrCli", sliceEntity.ProCli);
                     _dbHelper.AddParameter("@SingleFillIndicator", sliceEntity.SingleFillIndicator);
                     _dbHelper.AddParameter("@MarketOrder", string.Empty);
                     _dbHelper.AddParameter("@OrderType", sliceEntity.OrderType);
@@ -423,7 +422,7 @@ namespace EltaDor.DAL
 
         /// <summary>
         /// Returns the next free plan id. The highest id in SliceOrder plus 1, or 1 when the table
-        /// is empty or the read fails. The query runs twice, and two callers can get the same
+        /// is empty. A failed read throws. The query runs twice, and two callers can get the same
         /// value.
         /// </summary>
         public int GetMaxOrderSliceId()
@@ -436,7 +435,7 @@ namespace EltaDor.DAL
             }
             catch
             {
-
+                throw;
             }
             return maxId + 1;
         }
