@@ -77,6 +77,7 @@ namespace EltaDor.DAL
             {
                 SIPId = Convert.ToInt32(r1[0].ToString());
             }
+            r1.Close();
 
             return SIPId;
 
@@ -159,7 +160,7 @@ namespace EltaDor.DAL
                 string sqlQuery = string.Empty;
 
                 DataSet tradeDetails = null;
-                if (!reportName.Contains("SELECT "))
+                if (!reportName.ToUpper().Contains("SELECT "))
                 {
                     sqlQuery = "SELECT * FROM " + reportName;
                 }
@@ -383,7 +384,7 @@ namespace EltaDor.DAL
                     EltaDor.Utility.Logging.ErrorLogger.Errorlog("GetOrdersDetails" + sqlQuery + " :: " + ex.Message);
                 }
 
-                if (tradeDetails != null && tradeDetails.Tables.Count > 0)
+                if (tradeDetails != null && tradeDetails.Tables.Count > 0 && tradeDetails.Tables[0].Rows.Count > 0 && Convert.ToInt32(tradeDetails.Tables[0].Rows[0][0]) > 0)
                 {
                     return true;
                 }
@@ -456,7 +457,7 @@ namespace EltaDor.DAL
             try
             {
               
-                if (reportName == "OrdersBookQuery" && queryString.Contains("Underlying"))
+                if (reportName == "OrdersBookQuery" && queryString != null && queryString.Contains("Underlying"))
                 {
                     queryString = queryString.Replace(" AND Underlying = '1'", "");
                 }
@@ -596,8 +597,9 @@ namespace EltaDor.DAL
             {
                 _dbHelper.ExecuteNonQuery(qry, CommandType.Text);
             }
-            catch
+            catch (Exception ex)
             {
+                ErrorLogger.Errorlog("OrdersBookDAL-ExecuteNonQuery :" + qry + " :: " + ex.Message);
 
 
             }
