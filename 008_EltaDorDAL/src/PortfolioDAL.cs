@@ -30,17 +30,19 @@ namespace EltaDor.DAL
             if (mode == "Added")
             {
                 string INSERTQUERY = "INSERT INTO PortfolioMaster(portfolioName,IsMarketWatchPortfolio)" +
-                                    " VALUES ('" + portfolioName + "'," + saveAsMarketWatch + ")";
+                                    " VALUES (@portfolioName," + saveAsMarketWatch + ")";
                 try
                 {
                     if (isFirst == true)
                     {
+                        _dbHelper.AddParameter("@portfolioName", portfolioName);
                         _dbHelper.ExecuteNonQuery(INSERTQUERY, ConnectionState.KeepOpen);
                     }
 
                     if (saveAsMarketWatch == 2)
                     {
-                        string Query = " Select PortfolioId from PortfolioMaster where PortfolioName='" + portfolioName + "' And IsMarketWatchPortfolio=2";
+                        string Query = " Select PortfolioId from PortfolioMaster where PortfolioName=@portfolioName And IsMarketWatchPortfolio=2";
+                        _dbHelper.AddParameter("@portfolioName", portfolioName);
                         _dsPortFolio = _dbHelper.ExecuteDataSet(Query);
                         portfolioId = Convert.ToInt32(_dsPortFolio.Tables[0].Rows[0][0]);
                     }
@@ -50,6 +52,7 @@ namespace EltaDor.DAL
 
                         if (portfolioId == 0)
                         {
+                            _dbHelper.AddParameter("@portfolioName", portfolioName);
                             _dbHelper.ExecuteNonQuery(INSERTQUERY, ConnectionState.KeepOpen);
                             portfolioId = GetPortFoiloID(portfolioName);
                         }
@@ -780,11 +783,11 @@ namespace EltaDor.DAL
                                 {
                                     if (ConfigurationService.IsDataBaseProviderSqlExpress)
                                     {
-                                        _query = "Select '" + exchangeCode + "' as Exchange, Token as Code,'" + instrumentType + "' as InstrumentType, InstrumentName,ShortName as Symbol,'' as Series, UPPER(replace(convert(varchar,Expirydate,106),' ','')) as ExpiryDate, StrikePrice as StrikePrice, OptionType as OptionType from FONSEScripMaster ";
+                                        _query = "Select '" + exchangeCode + "' as Exchange, Token as Code,'" + instrumentType + "' as InstrumentType, InstrumentName,ShortName as Symbol,'' as Series, UPPER(replace(convert(varchar,Expirydate,106),' ','')) as ExpiryDate, StrikePrice as StrikePrice, OptionType as OptionType from MCXSXFOScripMaster ";
                                     }
                                     else if (ConfigurationService.IsDataBaseProviderMySql)
                                     {
-                                        _query = "Select '" + exchangeCode + "' as Exchange, Token as Code,'" + instrumentType + "' as InstrumentType, InstrumentName,ShortName as Symbol,'' as Series,Upper(DATE_format(Expirydate,'%d%b%Y'))  as ExpiryDate, StrikePrice as StrikePrice, OptionType as OptionType from FONSEScripMaster ";
+                                        _query = "Select '" + exchangeCode + "' as Exchange, Token as Code,'" + instrumentType + "' as InstrumentType, InstrumentName,ShortName as Symbol,'' as Series,Upper(DATE_format(Expirydate,'%d%b%Y'))  as ExpiryDate, StrikePrice as StrikePrice, OptionType as OptionType from MCXSXFOScripMaster ";
                                     }
                                 }
                             }
@@ -807,7 +810,7 @@ namespace EltaDor.DAL
                 case ("NSEL"):
                     {
                         _query = "Select '" + exchangeCode + "' as Exchange, Token as Code,'" + instrumentType + "' as InstrumentType,'" +
-                            instrumentName + "' as InstrumentName, ShortName as Symbol,'" + expiryDate + "' as ExpiryDate, '" + strikeprice + "' as StrikePrice,'" + optionType + "' as OptionType, from NSELScripMaster where ShortName LIKE '" + symbol + "%'";
+                            instrumentName + "' as InstrumentName, ShortName as Symbol,'" + expiryDate + "' as ExpiryDate, '" + strikeprice + "' as StrikePrice,'" + optionType + "' as OptionType from NSELScripMaster ";
                         break;
                     }
                 case ("BSE"):
@@ -1071,19 +1074,23 @@ namespace EltaDor.DAL
 
             if (!instrumentName.Equals(String.Empty))
             {
-                whereClause = addAnd(whereClause) + " InstrumentName LIKE '" + instrumentName + "%'";
+                whereClause = addAnd(whereClause) + " InstrumentName LIKE @instrumentName";
+                _dbHelper.AddParameter("@instrumentName", instrumentName + "%");
             }
             if (!scripCode.Equals(string.Empty))
             {
-                whereClause = addAnd(whereClause) + " Token = " + scripCode;
+                whereClause = addAnd(whereClause) + " Token = @scripCode";
+                _dbHelper.AddParameter("@scripCode", scripCode);
             }
             if (!symbol.Equals(string.Empty))
             {
-                whereClause = addAnd(whereClause) + " ShortName LIKE '" + symbol + "%'";
+                whereClause = addAnd(whereClause) + " ShortName LIKE @symbol";
+                _dbHelper.AddParameter("@symbol", symbol + "%");
             }
             if (!series.Equals(String.Empty) && series != "(ALL)")
             {
-                whereClause = addAnd(whereClause) + " series = '" + series + "'";
+                whereClause = addAnd(whereClause) + " series = @series";
+                _dbHelper.AddParameter("@series", series);
             }
             if (!strikeprice.Equals(0.0))
             {
@@ -1091,7 +1098,8 @@ namespace EltaDor.DAL
             }
             if (!optionType.Equals(String.Empty) && !optionType.Equals("(ALL)"))
             {
-                whereClause = addAnd(whereClause) + " OptionType = '" + optionType + "'";
+                whereClause = addAnd(whereClause) + " OptionType = @optionType";
+                _dbHelper.AddParameter("@optionType", optionType);
             }
             if (!expiryDate.Equals(string.Empty) && !expiryDate.Equals("A"))
             {
@@ -1244,7 +1252,7 @@ namespace EltaDor.DAL
             int rowAffected = _dbHelper.ExecuteNonQuery(query, ConnectionState.KeepOpen);
             query = "DELETE FROM PortFolioDetails" +
                            " WHERE portfolioId = " + portFolioId;
-            rowAffected = _dbHelper.ExecuteNonQuery(query, ConnectionState.KeepOpen);
+            rowAffected += _dbHelper.ExecuteNonQuery(query, ConnectionState.KeepOpen);
 
             if (rowAffected > 0)
             {
@@ -1467,9 +1475,17 @@ namespace EltaDor.DAL
                 else if (!exchangeCode.Equals(string.Empty) || !instrumentType.Equals(string.Empty) || !token.Equals(0))
                 {
                     query = @"INSERT INTO PortfolioDetails(Token,portfolioId,exchangeCode,InstrumentType,InstrumentName,Status,Symbol,ExpiryText,isBlankRow,IsGrid) 
-                            VALUES (" + token + "," + portfolioID + ",'" + exchangeCode + "','" +
-                            instrumentType +
-                            "'" + ",'" + instrumentName + "'," + "'" + mode + "','" + symbol + "','" + expiry + "','" + isBlankRow + "','" + IsGrid + "')";
+                            VALUES (@Token,@portfolioId,@exchangeCode,@InstrumentType,@InstrumentName,@Status,@Symbol,@ExpiryText,@isBlankRow,@IsGrid)";
+                    _dbHelper.AddParameter("@Token", token);
+                    _dbHelper.AddParameter("@portfolioId", portfolioID);
+                    _dbHelper.AddParameter("@exchangeCode", exchangeCode);
+                    _dbHelper.AddParameter("@InstrumentType", instrumentType);
+                    _dbHelper.AddParameter("@InstrumentName", instrumentName);
+                    _dbHelper.AddParameter("@Status", mode);
+                    _dbHelper.AddParameter("@Symbol", symbol);
+                    _dbHelper.AddParameter("@ExpiryText", expiry);
+                    _dbHelper.AddParameter("@isBlankRow", isBlankRow);
+                    _dbHelper.AddParameter("@IsGrid", IsGrid);
                 }
                 else
                 {
@@ -1508,9 +1524,17 @@ namespace EltaDor.DAL
                 else if (!exchangeCode.Equals(string.Empty) || !instrumentType.Equals(string.Empty) || !token.Equals(0))
                 {
                     query = @"INSERT INTO PortfolioDetails(Token,portfolioId,exchangeCode,InstrumentType,InstrumentName,Status,Symbol,ExpiryText,isBlankRow,IsGrid) 
-                            VALUES (" + token + "," + portfolioID + ",'" + exchangeCode + "','" +
-                            instrumentType +
-                            "'" + ",'" + instrumentName + "'," + "'" + mode + "','" + symbol + "','" + expiry + "','" + isBlankRow + "','" + IsGrid + "')";
+                            VALUES (@Token,@portfolioId,@exchangeCode,@InstrumentType,@InstrumentName,@Status,@Symbol,@ExpiryText,@isBlankRow,@IsGrid)";
+                    _dbHelper.AddParameter("@Token", token);
+                    _dbHelper.AddParameter("@portfolioId", portfolioID);
+                    _dbHelper.AddParameter("@exchangeCode", exchangeCode);
+                    _dbHelper.AddParameter("@InstrumentType", instrumentType);
+                    _dbHelper.AddParameter("@InstrumentName", instrumentName);
+                    _dbHelper.AddParameter("@Status", mode);
+                    _dbHelper.AddParameter("@Symbol", symbol);
+                    _dbHelper.AddParameter("@ExpiryText", expiry);
+                    _dbHelper.AddParameter("@isBlankRow", isBlankRow);
+                    _dbHelper.AddParameter("@IsGrid", IsGrid);
                 }
                 else
                 {
@@ -1643,7 +1667,8 @@ namespace EltaDor.DAL
 
         public int GetPortFoiloID(string portfolioName)
         {
-            string query = "select portfolioId from PortfolioMaster where portfolioName = '" + portfolioName + "'";
+            string query = "select portfolioId from PortfolioMaster where portfolioName = @portfolioName";
+            _dbHelper.AddParameter("@portfolioName", portfolioName);
             object result = _dbHelper.ExecuteScalar(query, ConnectionState.KeepOpen);
             if (result != null)
             {
@@ -1723,8 +1748,10 @@ namespace EltaDor.DAL
             {
                 _dbHelper.ExecuteNonQuery(sqlUpdateQuery, CommandType.Text);
             }
-            catch
-            { 
+            catch (Exception ex)
+            {
+                ErrorLogger.Errorlog("UpdateQuery :" + ex.Message + ex.StackTrace);
+                throw;
             }
         }
     }
