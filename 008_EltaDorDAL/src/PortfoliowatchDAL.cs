@@ -69,8 +69,9 @@ namespace EltaDor.DAL
 
             try
             {
-                strSql = "Select Symbol from PortfolioNetworth where UMC = @UMC";
+                strSql = "Select Symbol from PortfolioNetworth where UMC = @UMC And PortfolioTrackerID = @PortfolioTrackerID";
                 _dbHelper.AddParameter("@UMC", umc);
+                _dbHelper.AddParameter("@PortfolioTrackerID", PortfolioID);
                 string lResult;
                 Object objResult;
                 objResult = _dbHelper.ExecuteScalar(strSql, ConnectionState.KeepOpen);
@@ -247,7 +248,7 @@ namespace EltaDor.DAL
                     }
                     else
                     {
-                        _dbHelper.AddParameter("@AvgBuyPrice", buyPrice / BuyQty);
+                        _dbHelper.AddParameter("@AvgBuyPrice", buyPrice);
                     }
                     if (sellQty == 0)
                     {
@@ -255,28 +256,29 @@ namespace EltaDor.DAL
                     }
                     else
                     {
-                        _dbHelper.AddParameter("@AvgSellPrice", SellPrice / sellQty);
+                        _dbHelper.AddParameter("@AvgSellPrice", SellPrice);
                     }
                     _dbHelper.ExecuteNonQuery(Str, ConnectionState.KeepOpen);
                 }
                 else
                 {
-                    Str = "SELECT  Sum(BuyPrice) as totBuyPrice, SUM(BuyQty) As totBuyQty  , Sum (SellPrice) AS totSellPrice, SUM(SellQty) As totSellQty  FROM PortfolioTransaction Where UMC = @UMC";
+                    Str = "SELECT  Sum(BuyPrice) as totBuyPrice, SUM(BuyQty) As totBuyQty  , Sum (SellPrice) AS totSellPrice, SUM(SellQty) As totSellQty  FROM PortfolioTransaction Where UMC = @UMC And PortfolioTrackerID = @PortfolioTrackerID";
                     {
                         _dbHelper.AddParameter("@UMC", umc);
+                        _dbHelper.AddParameter("@PortfolioTrackerID", PortfolioID);
                         DataSet ds;
                         ds = _dbHelper.ExecuteDataSet(Str, ConnectionState.KeepOpen);
                         DataRow dtroRow = ds.Tables[0].Rows[0];
                         int iTotalBuyQty = Convert.ToInt32(dtroRow["totBuyQty"]);
                         int iTotalSellQty = Convert.ToInt32(dtroRow["totSellQty"]);
 
-                        int iTotalBuyPrice = Convert.ToInt32(dtroRow["totBuyPrice"]);
-                        int iTotalSellPrice = Convert.ToInt32(dtroRow["totSellPrice"]);
+                        double iTotalBuyPrice = Convert.ToDouble(dtroRow["totBuyPrice"]);
+                        double iTotalSellPrice = Convert.ToDouble(dtroRow["totSellPrice"]);
 
                         //Update Portfoliowatchnetworth
                         Str = "UPDATE PortfolioNetworth SET BuyQty = BuyQty + @BuyQty, SellQty = SellQty + @SellQty," +
                             "BuyPrice = BuyPrice + @BuyPrice, SellPrice = SellPrice + @SellPrice, " +
-                            "AvgBuyPrice = @AvgBuyPrice, AvgSellPrice =  @AvgSellPrice Where UMC = @UMC";
+                            "AvgBuyPrice = @AvgBuyPrice, AvgSellPrice =  @AvgSellPrice Where UMC = @UMC And PortfolioTrackerID = @PortfolioTrackerID";
 
                         _dbHelper.AddParameter("@BuyQty", BuyQty);
                         _dbHelper.AddParameter("@SellQty", sellQty);
@@ -300,6 +302,7 @@ namespace EltaDor.DAL
                             _dbHelper.AddParameter("@AvgSellPrice", iTotalSellPrice / iTotalSellQty);
                         }
                         _dbHelper.AddParameter("@UMC", umc);
+                        _dbHelper.AddParameter("@PortfolioTrackerID", PortfolioID);
                         _dbHelper.ExecuteNonQuery(Str, ConnectionState.KeepOpen);
 
                     }
@@ -381,6 +384,8 @@ namespace EltaDor.DAL
             PortfolioID = 0;
             try
             {
+                PortfolioID = GetPortfolioID(ClientCode);
+                strGetTransRows.Append(" And PortfolioTrackerID = " + PortfolioID);
                 //Remove the Transaction
                 sqlText = "Delete From PortfolioTransaction Where PortfolioDetailsID = @PortfolioDetailsID";
                 _dbHelper.AddParameter("@PortfolioDetailsID", detailsRow["PortfolioDetailsID"]);
@@ -453,8 +458,8 @@ namespace EltaDor.DAL
 
             int iDBuyQty = Convert.ToInt32(detailsRow["BuyQty"]);
             int iDSellQty = Convert.ToInt32(detailsRow["SellQty"]);
-            int iDBuyPrice = Convert.ToInt32(detailsRow["BuyPrice"]);
-            int iDSellPrice = Convert.ToInt32(detailsRow["SellPrice"]);
+            double iDBuyPrice = Convert.ToDouble(detailsRow["BuyPrice"]);
+            double iDSellPrice = Convert.ToDouble(detailsRow["SellPrice"]);
 
 
             //Get the portfoliowatchtransaction row from the networth table
@@ -529,7 +534,7 @@ namespace EltaDor.DAL
             string sqlText = "";
             try
             {
-                sqlText = "Delete * from PortfolioNetworth WHERE UMC =" + UMC;
+                sqlText = "Delete from PortfolioNetworth WHERE UMC =" + UMC + " And PortfolioTrackerID = " + PortfolioID;
                 _dbHelper.ExecuteNonQuery(sqlText, ConnectionState.KeepOpen);
             }
             catch (Exception ex)
