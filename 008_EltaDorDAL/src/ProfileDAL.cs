@@ -173,8 +173,8 @@ namespace EltaDor.DAL
         }
 
         /// <summary>
-        /// Updates or inserts a row based on a read done first. A row whose Data is null or empty
-        /// counts as missing, so a second row with the same Name and Type is inserted. The method
+        /// Updates or inserts a row based on a read done first. A row is updated whenever it is
+        /// found, even if its Data is empty, and inserted only when none exists. The method
         /// always returns 0, whatever the row counts were.
         /// </summary>
         public int SaveProfile(string profileName, string type, string data, bool IsDefault)
@@ -183,7 +183,7 @@ namespace EltaDor.DAL
             int _status = 0;
 
             dtResult = LoadProfile(profileName, type);
-            if (!String.IsNullOrEmpty(dtResult))
+            if (dtResult != null)
             {
                 UpdateProfile(profileName, type, data, IsDefault);
             }
@@ -286,8 +286,8 @@ namespace EltaDor.DAL
         }
 
         /// <summary>
-        /// Updates the row for this message type only. If no row exists, nothing is inserted, and
-        /// all errors are ignored.
+        /// Updates the row for this message type only. If no row exists, one is inserted, and
+        /// errors pass to the caller.
         /// </summary>
         public void SaveReverseMessageColumn(String profileName, string data)
         {
@@ -298,11 +298,16 @@ namespace EltaDor.DAL
                              ReverseMessageType = @ReverseMessageType";
                 _dbHelper.AddParameter("@ReverseMessageColumn", data);
                 _dbHelper.AddParameter("@ReverseMessageType", profileName);
-                _dbHelper.ExecuteNonQuery(updateCommand, CommandType.Text);
+                if (_dbHelper.ExecuteNonQuery(updateCommand, CommandType.Text) == 0)
+                {
+                    _dbHelper.AddParameter("@ReverseMessageType", profileName);
+                    _dbHelper.AddParameter("@ReverseMessageColumn", data);
+                    _dbHelper.ExecuteNonQuery("INSERT INTO reversemessagecolumnselection (ReverseMessageType, ReverseMessageColumn) VALUES (@ReverseMessageType,@ReverseMessageColumn)", CommandType.Text);
+                }
             }
             catch
             {
-
+                throw;
             }
         }
 
@@ -433,6 +438,7 @@ namespace EltaDor.DAL
             }
             catch
             {
+                throw;
             }
         }
 
@@ -440,13 +446,13 @@ namespace EltaDor.DAL
         {
             try
             {
-                // This overload takes a ConnectionState in place of a CommandType. Any failure is
-                // ignored, so the caller cannot tell whether the insert ran.
+                // This overload takes a ConnectionState in place of a CommandType. Any failure
+                // passes to the caller.
                 _dbHelper.ExecuteNonQuery(sqlQuery, ConnectionState.KeepOpen);
             }
             catch
             {
-
+                throw;
             }
         }
 
