@@ -197,6 +197,8 @@ namespace EltaDor.DAL
                     queryString = "Select Token From COMNSEScripMaster where Token > 0 and ifnull(BanFlag,0)=1";
                 else if (exchange.ToUpper().Equals("COMBSE"))
                     queryString = "Select Token From COMBSEScripMaster where Token > 0 and ifnull(BanFlag,0)=1";
+                else
+                    continue;
                 result = _dbHelper.ExecuteDataSet(queryString, CommandType.Text, ConnectionState.KeepOpen, exchange+"ScripMaster");
                 if (result != null)
                 {
@@ -539,7 +541,7 @@ namespace EltaDor.DAL
                 }
 
             }
-            catch { }
+            catch { throw; }
             return MaxSingleTransactionQuantity;
         }
 
@@ -554,7 +556,7 @@ namespace EltaDor.DAL
             _dbHelper.AddParameter("ScripCode", Convert.ToInt64(scripCode));
             
             int Result = Convert.ToInt16(_dbHelper.ExecuteScalar(queryString, ConnectionState.KeepOpen));
-            if (Result == 0)
+            if (Result > 0)
             {
                 return true;
             }
