@@ -180,9 +180,9 @@ namespace EltaDor.UI.Forms.Orders
                                         if (EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE") && EltaDorApplication.DealerInfo.ExchangeList.Contains("BSE"))
                                         {
                                             string[] list = split[1].Split('|');
-                                            if (!string.IsNullOrEmpty(Convert.ToString(list[3])) && !string.IsNullOrEmpty(Convert.ToString(list[4])))
+                                            if (list.Length > 7 && !string.IsNullOrEmpty(Convert.ToString(list[3])) && !string.IsNullOrEmpty(Convert.ToString(list[4])))
                                                 lbldpr.Text = " [ DPR : " + Convert.ToString(list[4]) + " ~ " + Convert.ToString(list[3]) + " ] Close: " + Convert.ToString(list[7]);
-                                            if (!string.IsNullOrEmpty(Convert.ToString(list[5])) && !string.IsNullOrEmpty(Convert.ToString(list[6])))
+                                            if (list.Length > 6 && !string.IsNullOrEmpty(Convert.ToString(list[5])) && !string.IsNullOrEmpty(Convert.ToString(list[6])))
                                                 lblDayHighLow.Text = "Day High: " + Convert.ToString(list[5]) + " Low: " + Convert.ToString(list[6]);
                                             else
                                                 lblDayHighLow.Text = "";
@@ -208,9 +208,9 @@ namespace EltaDor.UI.Forms.Orders
                                         else if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
                                         {
                                             string[] list = split[1].Split('|');
-                                            if (!string.IsNullOrEmpty(Convert.ToString(list[3])) && !string.IsNullOrEmpty(Convert.ToString(list[4])))
+                                            if (list.Length > 7 && !string.IsNullOrEmpty(Convert.ToString(list[3])) && !string.IsNullOrEmpty(Convert.ToString(list[4])))
                                                 lbldpr.Text = " [ DPR : " + Convert.ToString(list[4]) + " ~ " + Convert.ToString(list[3]) + " ] Close: " + Convert.ToString(list[7]);
-                                            if (!string.IsNullOrEmpty(Convert.ToString(list[5])) && !string.IsNullOrEmpty(Convert.ToString(list[6])))
+                                            if (list.Length > 6 && !string.IsNullOrEmpty(Convert.ToString(list[5])) && !string.IsNullOrEmpty(Convert.ToString(list[6])))
                                                 lblDayHighLow.Text = "Day High: " + Convert.ToString(list[5]) + " Low: " + Convert.ToString(list[6]);
                                             else
                                                 lblDayHighLow.Text = "";
