@@ -521,7 +521,7 @@ namespace EltaDor.UI.Forms.Orders
                                     // showing.
                                     if (string.IsNullOrEmpty(Convert.ToString(split[0].Split('|')[1])) && string.IsNullOrEmpty(Convert.ToString(split[0].Split('|')[2])))
                                     {
-                                        if (split[0].Split('|').Length > 5)
+                                        if (split[0].Split('|').Length > 6)
                                         {
                                             if (string.IsNullOrEmpty(Convert.ToString(split[0].Split('|')[4])))
                                             {
@@ -561,12 +561,12 @@ namespace EltaDor.UI.Forms.Orders
                                     if (split[0].Split('|').Length > 5)
                                     {
                                         string[] split0 = split[0].Split('|');
-                                        if (!string.IsNullOrEmpty(Convert.ToString(split0[3])) && !string.IsNullOrEmpty(Convert.ToString(split0[4])))
+                                        if (split0.Length > 7 && !string.IsNullOrEmpty(Convert.ToString(split0[3])) && !string.IsNullOrEmpty(Convert.ToString(split0[4])))
                                         {
                                             lbldpr.Text = " [ DPR : " + Convert.ToString(split0[4]) + " ~ " + Convert.ToString(split0[3]) + " ] Close: " + Convert.ToString(split0[7]);
                                         }
 
-                                        if (!string.IsNullOrEmpty(Convert.ToString(split0[5])) && !string.IsNullOrEmpty(Convert.ToString(split0[6])))
+                                        if (split0.Length > 6 && !string.IsNullOrEmpty(Convert.ToString(split0[5])) && !string.IsNullOrEmpty(Convert.ToString(split0[6])))
                                         {
                                             lblDayHighLow.Text = "Day High: " + Convert.ToString(split0[5]) + " Low: " + Convert.ToString(split0[6]);
                                         }
@@ -612,12 +612,12 @@ namespace EltaDor.UI.Forms.Orders
                                         if (EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE") && EltaDorApplication.DealerInfo.ExchangeList.Contains("BSE"))
                                         {
                                             string[] split1 = split[1].Split('|');
-                                            if (!string.IsNullOrEmpty(Convert.ToString(split1[3])) && !string.IsNullOrEmpty(Convert.ToString(split1[4])))
+                                            if (split1.Length > 7 && !string.IsNullOrEmpty(Convert.ToString(split1[3])) && !string.IsNullOrEmpty(Convert.ToString(split1[4])))
                                             {
                                                 lbldpr.Text = " [ DPR : " + Convert.ToString(split1[4]) + " ~ " + Convert.ToString(split1[3]) + " ] Close: " + Convert.ToString(split1[7]);
                                             }
 
-                                            if (!string.IsNullOrEmpty(Convert.ToString(split1[5])) && !string.IsNullOrEmpty(Convert.ToString(split1[6])))
+                                            if (split1.Length > 6 && !string.IsNullOrEmpty(Convert.ToString(split1[5])) && !string.IsNullOrEmpty(Convert.ToString(split1[6])))
                                             {
                                                 lblDayHighLow.Text = "Day High: " + Convert.ToString(split1[5]) + " Low: " + Convert.ToString(split1[6]);
                                             }
@@ -647,12 +647,12 @@ namespace EltaDor.UI.Forms.Orders
                                         else if(!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
                                         {
                                             string[] split0 = split[1].Split('|');
-                                            if (!string.IsNullOrEmpty(Convert.ToString(split0[3])) && !string.IsNullOrEmpty(Convert.ToString(split0[4])))
+                                            if (split0.Length > 7 && !string.IsNullOrEmpty(Convert.ToString(split0[3])) && !string.IsNullOrEmpty(Convert.ToString(split0[4])))
                                             {
                                                 lbldpr.Text = " [ DPR : " + Convert.ToString(split0[4]) + " ~ " + Convert.ToString(split0[3]) + " ] Close: " + Convert.ToString(split0[7]);
                                             }
 
-                                            if (!string.IsNullOrEmpty(Convert.ToString(split0[5])) && !string.IsNullOrEmpty(Convert.ToString(split0[6])))
+                                            if (split0.Length > 6 && !string.IsNullOrEmpty(Convert.ToString(split0[5])) && !string.IsNullOrEmpty(Convert.ToString(split0[6])))
                                             {
                                                 lblDayHighLow.Text = "Day High: " + Convert.ToString(split0[5]) + " Low: " + Convert.ToString(split0[6]);
                                             }
@@ -688,7 +688,7 @@ namespace EltaDor.UI.Forms.Orders
                                 // A short second record is one from a ticker with no symbol, so it
                                 // has no band columns. The limit price is still prefilled from the
                                 // record of the exchange being traded.
-                                if (split[1].Split('|').Length < 5)
+                                if (split[1].Split('|').Length <= 5)
                                 {
                                     if (TmExchange.Equals("NSE"))
                                     {
