@@ -190,14 +190,7 @@ namespace EltaDor.UI.Forms.Tools
                                         }
                                         else
                                         {
-                                            // On this branch the value is empty, so
-                                            // Convert.ToInt32 of an empty string throws whenever
-                                            // the condition holds. Only the else path is reached
-                                            // without an exception.
-                                            if (cboEquityTicker.SelectedIndex < 0 && cboEquityTicker.Items.Count > 1)
-                                                cboEquityTicker.SelectedIndex = Convert.ToInt32(dr["PreferenceValue"].ToString());
-                                            else
-                                                cboEquityTicker.SelectedIndex = 0;
+                                            cboEquityTicker.SelectedIndex = 0;
                                         }
                                         break;
                                     case "EquityTickerSpeed":
@@ -217,10 +210,7 @@ namespace EltaDor.UI.Forms.Tools
                                         }
                                         else
                                         {
-                                            if (cboDerivativesTicker.SelectedIndex < 0 && cboDerivativesTicker.Items.Count > 1)
-                                                cboDerivativesTicker.SelectedIndex = Convert.ToInt32(dr["PreferenceValue"].ToString());
-                                            else
-                                                cboDerivativesTicker.SelectedIndex = 0;
+                                            cboDerivativesTicker.SelectedIndex = 0;
                                         }
                                         break;
                                     case "DerivativesTickerSpeed":
@@ -239,10 +229,7 @@ namespace EltaDor.UI.Forms.Tools
                                         }
                                         else
                                         {
-                                            if (cboIntegratedTicker.SelectedIndex < 0 && cboIntegratedTicker.Items.Count > 1)
-                                                cboIntegratedTicker.SelectedIndex = Convert.ToInt32(dr["PreferenceValue"].ToString());
-                                            else
-                                                cboIntegratedTicker.SelectedIndex = 0;
+                                            cboIntegratedTicker.SelectedIndex = 0;
                                         }
                                         break;
                                     case "IntegratedTickerSpeed":
