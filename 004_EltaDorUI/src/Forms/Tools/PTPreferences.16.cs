@@ -209,11 +209,11 @@ namespace EltaDor.UI.Forms.Tools
                         row["IsLiveChatOn"] = this.chkIsLiveChatOn.Checked;
                     }
                     // Symbol trend colour and heat map exclude each other. With trend colour on,
-                    // IsEnableHeatMapOnMW is saved as false, and the source "7" column is left
-                    // unset.
+                    // IsEnableHeatMapOnMW and the source "7" column are saved as false.
                     if (chkSymbolTrendColor.Checked)
                     {
                         row["IsEnableHeatMapOnMW"] =false;
+                        row["IsMPEnableHeatMapOnMW"] = false;
                     }
                     else if (ConfigurationService.getTradingSource().Equals("7"))
                     {
