@@ -310,6 +310,36 @@ namespace EltaDor.Tests
             report.Dispose();
         }
 
+        /// <summary>
+        /// Job 13: the SIP report's grid menu, once opened while no plan is listed, offers a plan's export, portfolio and details
+        /// when the user selects its row and opens it
+        /// </summary>
+        [Fact]
+        public void SipReportMenuOffersAPlansItemsAfterOpeningWithNoPlanListed()
+        {
+            Frequencies();
+            Sip("J2 PLAN", "J2SIPC", "5000", "BSE", "500325");
+            Form report = Open("Orders.SystematicInvestmentPlanReport");
+            VirtualGridDataView sips = Field<VirtualGridDataView>(report, "_sipDataReport");
+            ContextMenuStrip menu = Field<ContextMenuStrip>(report, "cxtSIPReport");
+            report.Activate();
+            Field<Control>(report, "grdSIPReport").Focus();
+            // the grid's menu opened while no plan is listed, then after the plans are listed and the user selects the plan's row
+            menu.Show(report, new System.Drawing.Point(5, 5));
+            Application.DoEvents();
+            menu.Close();
+            Field<Button>(report, "btnRefresh").PerformClick();
+            Assert.True(SpinWait.SpinUntil(() => Rows("SELECT * FROM SIPDetailMaster WHERE ClientCode = 'J2SIPC'", "").Rows.Count == 1, Timeout), "SIPMASTER download");
+            Field<Button>(report, "btnGo").PerformClick();
+            SpinWait.SpinUntil(() => { Application.DoEvents(); return Book(sips).Length == 1; }, Timeout);
+            sips.SetSelectedItem(1, new System.Collections.ArrayList { 1 });
+            menu.Show(report, new System.Drawing.Point(5, 5));
+            Application.DoEvents();
+            menu.Close();
+            Assert.Equal(new[] { true, true, true }, new[] { "ExceltoolStripMenuItem", "ViewPortfolio", "SIPDetails" }.Select(item => menu.Items[item].Enabled));
+            report.Dispose();
+        }
+
         /// <summary>Job 13: a SIP without a name is refused by the SIP window</summary>
         [Fact]
         public void SipWithoutANameIsRefused()
