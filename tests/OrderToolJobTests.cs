@@ -636,6 +636,30 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>Job 43: Restore Defaults on the order tab of the preferences the menu opens puts back the default validity of NSE EQ</summary>
+        [Fact]
+        public void PreferencesOrderTabRestoresTheDefaultValidityOfASegment()
+        {
+            // the settings' paths (the preferences read the workspace folder), as the program reads them at start
+            ConfigurationService.SetConfigurationProperties();
+            string asked = null, validity = null;
+            using (MarketJobTests.WhenShown<EltaDor.UI.Forms.Tools.PTPreferences>(form =>
+            {
+                // the Order page of the window's tree, as the user picks it
+                TreeView tree = (TreeView)MarketJobTests.Find(form, "treeView");
+                tree.SelectedNode = tree.Nodes[1];
+                ((ComboBox)MarketJobTests.Find(form, "cboMarketSegment")).Text = "NSE EQ";
+                ComboBox validities = (ComboBox)MarketJobTests.Find(form, "cboPreValidity");
+                validities.Text = "IOC";
+                asked = Answer(DialogResult.OK, ((Button)MarketJobTests.Find(form, "btnRestoreDefaults_Order")).PerformClick);
+                validity = validities.Text;
+                form.Close();
+            }))
+                MainMenu.Click("mnuPreferences");
+            Assert.Equal("", asked);
+            Assert.Equal("DAY", validity);
+        }
+
         /// <summary>Job 19: the trade book the menu opens lists the day's trades, with the buy and sell totals of its status bar</summary>
         [Fact]
         public void TradeBookListsTheTradesWithTheirTotals()
