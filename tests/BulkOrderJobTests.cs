@@ -356,6 +356,46 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>
+        /// Job 11: a basket row double-clicked in the basket management window and given a weightage that takes the basket
+        /// past 100 is refused by Modify, and the row keeps what it held
+        /// </summary>
+        [Fact]
+        public void BasketRowModifiedPastAHundredIsRefusedAndKept()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token IN (500325, 532540)");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Symbol, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325'), "
+                    + "(532540, 'TCS', 'TCS', 'A', 'TATA CONSULTANCY SERVICES LTD', '532540')");
+            }
+            string orders = Path.GetFullPath("J6BasketOver.csv");
+            File.WriteAllText(orders, "Market Segment,Instrument Name,Code,Symbol,Sr. /Grp.,Expiry Date,Strike Price,Option Type,OrderType,B/S,Quantity,Price,Pro/Cli,Client,Status,Product Type,Delv. Type,Disclosed Quantity,CP Broker,Validity,Type,Trigger Price,Auction No,Good Till Days,Category,ProductType,Scrip Name,Weightage\r\n"
+                + "BSE,,500325,RELIANCE,A,,,,RL,BUY,10,101.50,CLI,J6A,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD,60\r\n"
+                + "BSE,,532540,TCS,A,,,,RL,SELL,4,3500.00,CLI,J6B,Inprocess,DELIVERY,,0,,DAY,RL(Normal),,,,LO,,TATA CONSULTANCY SERVICES LTD,40\r\n");
+            string[][] basketRows = { new[] { "Market Segment", "Code", "Symbol", "Weightage", "B/S" }, new[] { "BSE", "500325", "RELIANCE", "60", "BUY" }, new[] { "BSE", "532540", "TCS", "40", "SELL" } };
+            Directory.CreateDirectory(ConfigurationService.getWorkSpacePath());
+            Form basket = OrderToolJobTests.Open("Tools.BasketManagement");
+            try
+            {
+                PickFile(orders, Field<Button>(basket, "btnLoad").PerformClick);
+                Assert.True(ToolJobTests.Pump(() => Field<EltaDor.CustomControls.VirtualGrid>(basket, "grdBasketManagement").Selections.Ranges.Contains(Syncfusion.Windows.Forms.Grid.GridRangeInfo.Row(1))), "loaded");
+                // the TCS row double-clicked, its weightage raised to 50 (60 + 50 is past 100) and Modify clicked
+                DoubleClick(basket, "grdBasketManagement", 2);
+                Assert.Equal("Modify", Field<Button>(basket, "btnAdd").Text);
+                Field<TextBox>(basket, "txtWeightage").Text = "50";
+                MarketJobTests.Leave(Field<TextBox>(basket, "txtWeightage"));
+                Field<ComboBox>(basket, "cboBuySell").SelectedIndex = 0;
+                Assert.Equal("Total weightage should not be more than 100|", OrderToolJobTests.Answer(DialogResult.OK, Field<Button>(basket, "btnAdd").PerformClick));
+                Assert.Equal(basketRows, MarketTests.Cells(basket, "grdBasketManagement"));
+            }
+            finally
+            {
+                basket.Dispose();
+                File.Delete(orders);
+            }
+        }
+
         /// <summary>The user's double click on a row of a window's grid: its mouse down, click and double click</summary>
         static void DoubleClick(Form form, string gridName, int row)
         {
