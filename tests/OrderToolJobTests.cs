@@ -158,6 +158,36 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Job 21: panic square-off of a client on a basket file from the workspace that holds no scrips squares off nothing:
+        /// it does not hand the client's other positions over
+        /// </summary>
+        [Fact]
+        public void PanicSquareOffOnAnEmptyBasketSquaresOffNothing()
+        {
+            Position("J2PANBK", "J2PANBK2");
+            string file = System.IO.Path.Combine(ConfigurationService.getWorkSpacePath(), "J2EmptyBasket.csv");
+            System.IO.Directory.CreateDirectory(ConfigurationService.getWorkSpacePath());
+            System.IO.File.WriteAllText(file, "Market Segment,Code,Symbol,Weightage\r\n");
+            EltaDor.UI.Forms.Tools.PanicWithdrawalForm form = new EltaDor.UI.Forms.Tools.PanicWithdrawalForm(Commands.SquareOff, "J2PANBK");
+            try
+            {
+                form.Show();
+                Field<CheckBox>(form, "chkBasketSearch").Checked = true;
+                // the basket as the list offers it (the workspace file's name)
+                ComboBox baskets = Field<ComboBox>(form, "cboBasketSearch");
+                baskets.SelectedItem = baskets.Items.Cast<string>().Single(i => i.StartsWith("Basket - ") && i.EndsWith("J2EmptyBasket.csv"));
+                MainForm.Arguments.Clear();
+                Assert.Contains("No scrips found for the selected basket.", Answer(DialogResult.OK, Field<Button>(form, "btnOK").PerformClick));
+                Assert.False(MainForm.Arguments.ContainsKey("OpenOrderFormInstance"), "positions handed over");
+            }
+            finally
+            {
+                form.Dispose();
+                System.IO.File.Delete(file);
+            }
+        }
+
+        /// <summary>
         /// Job 13: the first instalments of two clients' SIPs, due today, are refused by the server for want of funds; the rejected report its
         /// menu opens lists both, and "Rerun" on one of them places it again
         /// </summary>
