@@ -32,7 +32,7 @@ namespace EltaDor.UI.Forms.Tools
                 // Accepts only text that parses as a number, is not blank and is not a lone "." so
                 // that Convert.ToDecimal below is never handed a partial entry the user is still
                 // typing.
-                if ((IsValidNumber(txtInterestRate.Text)) && (!string.IsNullOrEmpty(txtInterestRate.Text.Trim())) && (!txtInterestRate.Text.Equals(".")))
+                if ((IsValidNumber(txtInterestRate.Text.Replace(".", ""))) && (!string.IsNullOrEmpty(txtInterestRate.Text.Trim())) && (!txtInterestRate.Text.Equals(".")))
                 {
                     decimal dEnteredValue = Convert.ToDecimal(txtInterestRate.Text.Trim());
                     // The rate must stay in the range 0 to 100 inclusive; anything outside it is
@@ -76,7 +76,7 @@ namespace EltaDor.UI.Forms.Tools
 
                 // Same rule as the interest rate field: only a complete, non-blank number other
                 // than "." is checked, so partial typing is left alone.
-                if ((IsValidNumber(txtVolatility.Text)) && (!string.IsNullOrEmpty(txtVolatility.Text.Trim())) && (!txtVolatility.Text.Equals(".")))
+                if ((IsValidNumber(txtVolatility.Text.Replace(".", ""))) && (!string.IsNullOrEmpty(txtVolatility.Text.Trim())) && (!txtVolatility.Text.Equals(".")))
                 {
                     decimal dEnteredValue = Convert.ToDecimal(txtVolatility.Text.Trim());
                     // Volatility is held to the range 0 to 100 inclusive; an out-of-range entry
