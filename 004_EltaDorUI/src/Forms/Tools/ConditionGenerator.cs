@@ -338,12 +338,12 @@ namespace EltaDor.UI.Forms.Tools
                     txtFirstIntegerValue.Focus();
                 }
 
-                // A plain row splits into three parts: field, right side and tail. A dot in the
-                // right side marks it as a typed number rather than another field.
+                // A plain row splits into three parts: field, right side and tail. A right side
+                // that parses as a number marks it as a typed number rather than another field.
                 if (strSubstring.Length == 3)
                 {
-
-                    if (strSubstring[1].Contains("."))
+                    decimal dTypedValue;
+                    if (decimal.TryParse(strSubstring[1].Trim(), out dTypedValue))
                     {
                         string strLeftListPane = strSubstring[0].Trim();
                         int iLeftListPaneIndex = lstLeftPane.FindStringExact(strLeftListPane, 0);
@@ -351,8 +351,8 @@ namespace EltaDor.UI.Forms.Tools
 
                         string strOperatorSelectedIndex = ForTheOperator(ConditionValue);
                         // Operator items are stored with two leading spaces, so the prefix is
-                        // needed for FindString to match.
-                        int iOperatorIndex = lstOperator.FindString("  " + strOperatorSelectedIndex, 0);
+                        // needed for FindStringExact to match.
+                        int iOperatorIndex = lstOperator.FindStringExact("  " + strOperatorSelectedIndex, 0);
                         lstOperator.SetSelected(iOperatorIndex, true);
 
                         chkUse.Checked = true;
@@ -378,7 +378,7 @@ namespace EltaDor.UI.Forms.Tools
                         lstLeftPane.SetSelected(iLeftListPaneIndex, true);
 
                         string strOperatorSelectedIndex = ForTheOperator(ConditionValue);
-                        int iOperatorIndex = lstOperator.FindString("  " + strOperatorSelectedIndex, 0);
+                        int iOperatorIndex = lstOperator.FindStringExact("  " + strOperatorSelectedIndex, 0);
                         lstOperator.SetSelected(iOperatorIndex, true);
                         chkUse.Checked = false;
 
@@ -1556,14 +1556,14 @@ namespace EltaDor.UI.Forms.Tools
 
             if (cboConditionName.FindStringExact(cboConditionName.Text) != -1)
             {
-                // Drops the last two characters, which are the final row's joining text and its
-                // '|', then adds '|' and wraps the whole in '$'. For example, "X .|" becomes "$X
-                // |$". Both branches build the same text.
-                strForEvaluate = "$" + strForEvaluate.Substring(0, strForEvaluate.Length - 2) + '|' + '$';
+                // Drops the trailing '|' and the final row's END mark when present, then adds '|'
+                // and wraps the whole in '$'. For example, "X .|" becomes "$X |$". Both branches
+                // build the same text.
+                strForEvaluate = "$" + strForEvaluate.TrimEnd('|').TrimEnd('.') + '|' + '$';
             }
             else
             {
-                strForEvaluate = "$" + strForEvaluate.Substring(0, strForEvaluate.Length - 2) + '|' + '$';
+                strForEvaluate = "$" + strForEvaluate.TrimEnd('|').TrimEnd('.') + '|' + '$';
             }
 
             //Assaigning the customisation Name to Strings respectively then calling to the Dal class by
