@@ -225,6 +225,35 @@ namespace EltaDor.Tests
             }
         }
 
+        // job 23: a condition saved again unchanged from the condition generator the menu opens keeps the formula the tick
+        // watch evaluates
+        [Fact]
+        public void ConditionSavedAgainKeepsItsFormula()
+        {
+            using (ConditionGeneratorDAL conditions = new ConditionGeneratorDAL())
+            {
+                conditions.DeleteCondition("J3 RESAVE");
+                conditions.SaveCondition("J3 RESAVE", "[Last Traded Price > 0]\t.|", "[LTP > 0] .|", "$[{LTP} > 0:1:0] |$");
+            }
+            EltaDor.UI.Forms.Tools.ConditionGenerator generator = MainMenu.Create<EltaDor.UI.Forms.Tools.ConditionGenerator>("mnuConditionGenerator");
+            try
+            {
+                ComboBox name = (ComboBox)Find(generator, "cboConditionName");
+                name.SelectedItem = "J3 RESAVE";
+                Assert.Equal(1, ((ListBox)Find(generator, "lstCondition")).Items.Count);
+                // "Overwrite Previously Stored Condition in J3 RESAVE ?": Yes, then the saved message
+                Assert.Contains("Successfully Saved", OrderToolJobTests.Answer(DialogResult.Yes, ((Button)Find(generator, "btnSaveCondition")).PerformClick));
+                using (ConditionGeneratorDAL conditions = new ConditionGeneratorDAL())
+                    Assert.Equal("$[{LTP} > 0:1:0] |$", conditions.GetCondition("J3 RESAVE").Tables[0].Rows[0]["ConditionKeyForEvaluate"]);
+            }
+            finally
+            {
+                generator.Dispose();
+                using (ConditionGeneratorDAL conditions = new ConditionGeneratorDAL())
+                    conditions.DeleteCondition("J3 RESAVE");
+            }
+        }
+
         /// <summary>The user picks the item of the text in the list</summary>
         internal static void Pick(ListBox list, string text)
         {
