@@ -942,9 +942,9 @@ namespace EltaDor.UI.Forms.BulkOrders
 
         private static string SaveFileName(string title)
         {
-            if (title.IndexOf("-") > 0)
+            if (title.IndexOf("\\") < 0 && title.IndexOf(" - ") > 0)
             {
-                return title.Substring(title.LastIndexOf("-") + 1, title.Length - 1 - title.LastIndexOf("-"));
+                return title.Substring(title.IndexOf(" - ") + 3);
             }
             else
             {
