@@ -861,8 +861,8 @@ namespace EltaDor.UI.Forms.Orders
 
         /// <summary>
         /// Returns the chosen file path, or "" when the user cancels or declines to drop unsaved
-        /// changes. Menu calls ask before the dialog opens; Button and Combo calls ask after the
-        /// file is picked.
+        /// changes. Menu calls ask before the dialog opens; Button, Combo and path strip calls ask
+        /// after the file is picked.
         /// </summary>
         private string OpenDialog(string source)
         {
@@ -897,11 +897,11 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     fileName = "";
                 }
-                // For Button and Combo sources, cancelling the save prompt discards a file the
-                // user has already picked.
+                // For Button, Combo and path strip sources, cancelling the save prompt discards a
+                // file the user has already picked.
                 if (_isChange == true)
                 {
-                    if (source == "Button" || source == "Combo")
+                    if (source == "Button" || source == "Combo" || source == "PathToolStrip")
                     {
                         if (PreferencesController.IsAskToSavePrevBulkOrder == true && this.ShowMessage() == DialogResult.Cancel)
                         {

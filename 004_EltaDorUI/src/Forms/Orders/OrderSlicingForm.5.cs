@@ -354,15 +354,15 @@ namespace EltaDor.UI.Forms.Orders
         }
 
         /// <summary>
-        /// Returns the text after the last "-". If the title has no "-" at an index above 0, it
-        /// returns the text after the last "\". For example, "Bulk Order Upload - a.txt" gives "
-        /// a.txt", and "C:\x\a.txt" gives "a.txt".
+        /// Returns the text after the first " - " of a title that is not a path. Otherwise it
+        /// returns the text after the last "\". For example, "Bulk Order Upload - a.txt" gives
+        /// "a.txt", and "C:\x-y\a.txt" gives "a.txt".
         /// </summary>
         private static string SaveFileName(string title)
         {
-            if (title.IndexOf("-") > 0)
+            if (title.IndexOf("\\") < 0 && title.IndexOf(" - ") > 0)
             {
-                return title.Substring(title.LastIndexOf("-") + 1, title.Length - 1 - title.LastIndexOf("-"));
+                return title.Substring(title.IndexOf(" - ") + 3);
             }
             return title.Substring(title.LastIndexOf("\\") + 1, title.Length - 1 - title.LastIndexOf("\\"));
                                  

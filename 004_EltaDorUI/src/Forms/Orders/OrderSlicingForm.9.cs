@@ -138,11 +138,11 @@ namespace EltaDor.UI.Forms.Orders
 
         /// <summary>
         /// A deletion marks the slice as changed when the row count differs from the one recorded
-        /// at the last load or save.
+        /// at the last load or save. An earlier unsaved change stays marked whatever the count.
         /// </summary>
         private void bulkOrderGridView_OnViewDataDeleted(object sender, VirtualGridDataChangedEventArgs e)
         {
-            _isChange = _rowCount != _bulkOrderGridView.RowCount;
+            _isChange = _isChange || _rowCount != _bulkOrderGridView.RowCount;
         }
 
         private void Button_Click(object sender, EventArgs e)
