@@ -35,6 +35,7 @@ namespace EltaDor.UI.Forms.View
         NetPositionIntegratedForm objNetPositionIntegratedForm = new NetPositionIntegratedForm("1=2", "ClientDashboard");
         MessageLog objMessageLog = new MessageLog("1=2", true);
         DataTable dtClientMarginChartdata = new DataTable();
+        Font chartTitleFont = new Font("Verdana", 8, FontStyle.Bold);
 
         private delegate void RefreshFormCallBack(string reportName, object returnRow);
 
@@ -85,7 +86,7 @@ namespace EltaDor.UI.Forms.View
                 
                 if (!string.IsNullOrEmpty(_clientCode))
                 {
-                    FetchClientDetail();
+                    FetchAllDetail();
                 }
 
                 this.applyLayout("ClientDashBoard");
@@ -113,8 +114,9 @@ namespace EltaDor.UI.Forms.View
                 }
                 #endregion
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ErrorLogger.HandleError(strMessageString + "ClientDashboard_Load", ex, "");
             }
             finally
             {
@@ -221,6 +223,7 @@ namespace EltaDor.UI.Forms.View
                 txtClientCode.Leave -= new EventHandler(txtClientCode_Leave);
                 txtClientCode.KeyDown -= new KeyEventHandler(txtClientCode_KeyDown);
                 pieChart1.GetToolTipText -= new EventHandler<ToolTipEventArgs>(chart1_GetToolTipText);
+                chartTitleFont.Dispose();
             }
             catch (Exception ex)
             {
@@ -625,7 +628,7 @@ namespace EltaDor.UI.Forms.View
                             CashAvailable = CashAvailable - CashUsed;
                             if (Double.IsNaN(CashAvailable) || CashAvailable < 0)
                             {
-                                multiplier = 0;
+                                CashAvailable = 0;
                             }
                             dr["CashAvailable"] = Math.Round(CashAvailable, 2);
                             dr["CashUsed"] = Math.Round(CashUsed, 2);
@@ -785,7 +788,7 @@ namespace EltaDor.UI.Forms.View
                     }
                     pieChart1.Series.Add(series);
 
-                    Title title = new Title(trd + Environment.NewLine, Docking.Top, new Font("Verdana", 8, FontStyle.Bold), Color.Yellow);
+                    Title title = new Title(trd + Environment.NewLine, Docking.Top, chartTitleFont, Color.Yellow);
                     title.DockedToChartArea = chartArea.Name;
                     pieChart1.Titles.Add(title);
                     pieChart1.ChartAreas.Add(chartArea);
