@@ -663,7 +663,7 @@ namespace EltaDor.UI.Forms.View
 
         private void NetPositionIntegratedTitleBar_Click(object sender, EventArgs e)
         {
-            if (((System.Windows.Forms.ToolStripMenuItem)(contextMenuStripIntegratedNetPosition.Items["mnuSquareOffPositionWithOutBulkOrder"])).Checked)
+            if (((System.Windows.Forms.ToolStripMenuItem)(contextMenuStripIntegratedNetPosition.Items["TitleBar"])).Checked)
             {
                 FormBorderStyle = FormBorderStyle.None;
                 ((System.Windows.Forms.ToolStripMenuItem)(contextMenuStripIntegratedNetPosition.Items["TitleBar"])).Checked = false;
