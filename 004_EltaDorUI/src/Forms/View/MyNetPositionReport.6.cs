@@ -680,11 +680,10 @@ namespace EltaDor.UI.Forms.View
 
                             if (!string.IsNullOrEmpty(((DataRow)rowList[i])["Net Qty"].ToString()) && Convert.ToDouble(((DataRow)rowList[i])["Net Qty"]) != 0)
                             {
-                                DataRow datarow = dt.NewRow();
-                                // datarow is replaced by the selected grid row itself, so the
-                                // Math.Abs writes below change the source row's Net Qty, Net Val
-                                // and NetLot. The row created by NewRow is never used.
-                                datarow = (DataRow)rowList[i];
+                                DataRow datarow = ((DataRow)rowList[i]).Table.NewRow();
+                                // datarow is a detached copy of the selected grid row, so the
+                                // Math.Abs writes below change only the copy, not the source row.
+                                datarow.ItemArray = ((DataRow)rowList[i]).ItemArray;
                                 // Quantities are sent as magnitudes, and direction comes from the
                                 // order form. For example, a Net Qty of -50 becomes 50.
                                 // Convert.ToInt32 throws on values outside the int range, and the
