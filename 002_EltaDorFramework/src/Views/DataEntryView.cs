@@ -911,6 +911,7 @@ namespace EltaDor.Framework.Views
 						{
 							TextBoxValue = TextBoxValue.Replace("-", "");
 							TextBoxValue = "-" + TextBoxValue;
+							((TextBox)sender).Text = TextBoxValue;
 						}
 					}
 					
@@ -918,7 +919,7 @@ namespace EltaDor.Framework.Views
 					{  
 						if (!TextBoxValue.StartsWith("-"))
 						{
-							if (TextBoxValue.Contains("0.0000") || TextBoxValue.Contains("0.00"))
+							if (TextBoxValue.Equals("0.0000") || TextBoxValue.Equals("0.00"))
 								TextBoxValue = "";
 							if (TextBoxValue.Contains(".0000"))
 								TextBoxValue = TextBoxValue.Replace(".0000", "");
