@@ -505,6 +505,39 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>
+        /// Job 32: today's bhav copy file that still holds an earlier day's bhav copy (its Date column) is downloaded again, and
+        /// the exchange's day listed in place of the old one
+        /// </summary>
+        [Fact]
+        public void BhavCopyFileOfAnEarlierDayIsDownloadedAgain()
+        {
+            Assert.True(Submit(BuyOrSellType.BUY, "J4C1", "10", "101.5"));
+            Assert.True(Submit(BuyOrSellType.SELL, "J4C2", "4", "100"));
+            Assert.True(SpinWait.SpinUntil(() => Position("J4C1") != null, ReportJobTests.Timeout), "trade");
+            // as EltaDorApplication.InitialiseServices sets it at start
+            EltaDorApplication.ProcessCSVFile = EltaDorApplication.ProcessCSVFile ?? new ProcessCSVFile();
+            // the day's file, written as the download writes it, with yesterday's bhav copy in it
+            System.IO.File.WriteAllText(System.IO.Path.Combine(ConfigurationService.GetBhavCopyFolder(), "BSE_BhavCopy_" + DateTime.Today.ToString("ddMMMyy") + ".csv"),
+                "Exchange,Scrip,Open,High,Low,Close,TotalTradedQuantity,TotalTradedValue,NumberOfTrades,Date" + Environment.NewLine
+                + "BSE,500325,90.00,90.00,90.00,90.00,7,630.00,1," + DateTime.Today.AddDays(-1).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "," + Environment.NewLine);
+            BhavCopyForm bhav = MainMenu.Open<BhavCopyForm>("mnuBhavcopy");
+            try
+            {
+                MarketJobTests.Find(bhav, "cboExchange").Text = "BSE";
+                ((Button)MarketJobTests.Find(bhav, "btnGo")).PerformClick();
+                Assert.True(MainForm.Called("ReportsDownloadCompleted(BhavCopyReport,BSE)"), "downloaded again");
+                // as the main window then refreshes the open bhav copy (ReportsDownloadCompleted)
+                bhav.RefreshForm();
+                string[] day = MarketJobTests.GridView(bhav, "grdBhavCopy").GetData(false).Single();
+                Assert.Equal(new[] { "BSE", "500325", "101.5", "4", "406", "1" }, new[] { day[0], day[1], day[5], day[6], day[7], day[8] });
+            }
+            finally
+            {
+                bhav.Close();
+            }
+        }
+
         /// <summary>The client's settlement position as the net position window reads it</summary>
         static DataRow Position(string client)
         {
