@@ -630,5 +630,40 @@ namespace EltaDor.Tests
                 PreferencesController.IsMyNetPositionOpen = myOpen;
             }
         }
+
+        // Job 20: my net position's Square Off link (lblSquareOff; the bulk order window preferred, as shipped) on CL001's short
+        // RELIANCE position, sold to CL002, hands the main window the position to square off, and the window still shows it short
+        [Fact]
+        public void MyNetPositionSquareOffLinkKeepsTheShortPositionShownShort()
+        {
+            EltaDorApplication.TradeAdaptor = EltaDorApplication.TradeAdaptor ?? new TradeAdaptor();
+            bool myOpen = PreferencesController.IsMyNetPositionOpen;
+            Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "CL002", "5", "2450"));
+            OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'CL002' AND Status = 'ACCEPTED'");
+            Assert.True(OrderBookTests.Submit(BuyOrSellType.SELL, "CL001", "5", "2450"));
+            OrderBookTests.Row("NetPositionQuery", "ClientCode = 'CL001'");
+            // mnuMyNetposition's branch marks my net position open before it makes the window
+            PreferencesController.IsMyNetPositionOpen = true;
+            MyNetPositionReport mine = new MyNetPositionReport();
+            try
+            {
+                IntPtr window = mine.Handle;
+                mine.Show();
+                VirtualGridDataView view = OrderToolJobTests.Field<VirtualGridDataView>(mine, "_myNetPositionIntegratedView");
+                Func<DataRow[]> rows = () => view.GetQuotePacketData().Cast<DataRow>().Where(r => "CL001".Equals(r["ClientCode"]) && Convert.ToDouble(r["Net Qty"]) != 0).ToArray();
+                Assert.True(ToolJobTests.Pump(() => rows().Length == 1 && Convert.ToDouble(rows()[0]["Net Qty"]) == -5), "CL001's short position listed");
+                // the user clicks CL001's row, then the Square Off link
+                for (int row = 1; row <= view.RowCount && !(view.GetSelectedItem() is System.Collections.ArrayList selected && selected.Count == 1 && rows().Contains(selected[0])); row++)
+                    view.SetSelectedItem(row, new System.Collections.ArrayList { row });
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(OrderToolJobTests.Field<Label>(mine, "lblSquareOff"), new object[] { EventArgs.Empty });
+                Assert.True(_mainForm.Calls.Any(c => c.StartsWith("OpenOrderFormInstance(")), "the position handed to the main window");
+                Assert.Equal(-5.0, Convert.ToDouble(rows()[0]["Net Qty"]));
+            }
+            finally
+            {
+                mine.Close();
+                PreferencesController.IsMyNetPositionOpen = myOpen;
+            }
+        }
     }
 }
