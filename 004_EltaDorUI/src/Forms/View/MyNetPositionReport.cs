@@ -26,12 +26,12 @@ namespace EltaDor.UI.Forms.View
             try
             {
 
-                // The query is split on the substring "and", not on a whitespace-bounded word, so
-                // any client code, exchange or segment value containing "and" shifts the pieces.
+                // The query is split on " and " with its spaces, so a client code, exchange or
+                // segment value containing "and" is not cut.
                 // Piece 0 is expected to be "field = 'client'", piece 1 an exchange "in (...)"
                 // list, piece 2 the segment; fewer pieces throw and the empty catch leaves the
                 // combos half set.
-                String[] Symbol = QueryString.Split(new string[] { "and" }, StringSplitOptions.None);
+                String[] Symbol = QueryString.Split(new string[] { " and " }, StringSplitOptions.None);
                 cboClient.Text = Symbol[0].Split('=')[1].ToString().Replace("'", "").Trim();
 
                 // Everything after the first " in" is taken as the exchange list, e.g. " Exchange
@@ -128,7 +128,7 @@ namespace EltaDor.UI.Forms.View
 
                     // Symbol[0] is read before the length check runs, so text without "=" throws
                     // before Symbol.Length is tested; the exception is logged by the catch below.
-                    if (!string.IsNullOrEmpty(Symbol[0].Split('=')[1].Replace("'", "").Trim()) && Symbol.Length > 1)
+                    if (!string.IsNullOrEmpty(Symbol[0].Split('=')[1].Replace("'", "").Trim()) && Symbol.Length > 2)
                     {
                         // The UMC in piece 2 is looked up in the cached net position table so the
                         // security combo can show the scrip name rather than the raw code.
@@ -168,9 +168,9 @@ namespace EltaDor.UI.Forms.View
                         query = "DAILYINTEGRATED^";
                     }
 
-                    if (Symbol.Length > 1)
+                    if (Symbol.Length > 2)
                     {
-                        // When the text has more than one piece, only the UMC from piece 2 is kept
+                        // When the text has more than two pieces, only the UMC from piece 2 is kept
                         // and the rest of the dashboard text is dropped from the filter.
                         _myNetPositionIntegratedView.ChangeFilter(query + " NetPositionType = 'Settlement' and UMC = '" + Symbol[2].Split('=')[1].Replace("'", "").Trim() + "'");
                     }
@@ -768,7 +768,7 @@ namespace EltaDor.UI.Forms.View
                     {
                         if (this.ActiveMdiChildForm.Equals("CombinedNetPositionForm"))
                         {
-                            String[] Symbol = ConfigurationService.NPMarketWatchFilter.Split(new string[] { "and" }, StringSplitOptions.None);
+                            String[] Symbol = ConfigurationService.NPMarketWatchFilter.Split(new string[] { " and " }, StringSplitOptions.None);
                             cboClient.Text = Symbol[0].Split('=')[1].ToString().Replace("'", "").Trim();
 
                             string exch = Symbol[1].Split(new string[] { " in" }, StringSplitOptions.None)[1].ToString().Replace("'", "").Trim();
