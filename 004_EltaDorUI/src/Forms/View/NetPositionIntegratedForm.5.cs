@@ -309,7 +309,7 @@ namespace EltaDor.UI.Forms.View
                     {
                         if (this.ActiveMdiChildForm.Equals("CombinedNetPositionForm"))
                         {
-                            String[] Symbol = ConfigurationService.NPMarketWatchFilter.Split(new string[] { "and" }, StringSplitOptions.None);
+                            String[] Symbol = ConfigurationService.NPMarketWatchFilter.Split(new string[] { " and " }, StringSplitOptions.None);
                             cboClient.Text = Symbol[0].Split('=')[1].ToString().Replace("'", "").Trim();
 
                             string exch = Symbol[1].Split(new string[] { " in" }, StringSplitOptions.None)[1].ToString().Replace("'", "").Trim();
