@@ -480,6 +480,34 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Job 20: Square Off Position on a client's short position hands the buy of the open quantity to the bulk order window
+        /// (TradeAdaptor → the main window's bulk order branch); the net position window still shows the position short
+        /// </summary>
+        [Fact]
+        public void NetPositionSquareOffPositionKeepsTheShortPositionShownShort()
+        {
+            // the second client sold 10 to the first; the seller's position chosen on the filter bar and its row clicked
+            Form np = NetPosition("J2NP7", "J2NP8");
+            try
+            {
+                OrderFormJobTests.Enter(np, "cboClient", "J2NP8");
+                VirtualGridDataView view = Field<VirtualGridDataView>(np, "_myNetPositionIntegratedView");
+                Func<string> shown = () => string.Join(", ", Book(view).Where(r => "J2NP8".Equals(r["ClientCode"]) && "Settlement".Equals(r["NetPositionType"])).Select(r => r["Net Qty"].ToString()));
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return shown() == "-10"; }, Timeout), "the seller's position is " + shown());
+                Assert.True(Enumerable.Range(1, view.RowCount).Any(row => { view.SetSelectedItem(row, new System.Collections.ArrayList { row }); System.Collections.ArrayList selected = view.GetSelectedItem() as System.Collections.ArrayList; return selected != null && selected.Count == 1 && "J2NP8".Equals(((DataRow)selected[0])["ClientCode"]); }), "no row of the net position is J2NP8's");
+                Menu(np, "mnuSquareOffPosition");
+                DataTable handed = ((DataSet)MainForm.Arguments["OpenOrderFormInstance"][3]).Tables["Table1"];
+                Assert.Equal(new[] { "J2NP8 10" }, handed.Rows.Cast<DataRow>().Select(r => r["ClientCode"] + " " + r["Net Qty"]));
+                Application.DoEvents();
+                Assert.Equal("-10", shown());
+            }
+            finally
+            {
+                np.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Job 20: Partial SquareOff at 50% of a client's position hands the half to square off to the bulk order window
         /// (TradeAdaptor → the main window's bulk order branch), whose Submit All places it
         /// </summary>
