@@ -455,6 +455,28 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Job 32: Security Information of an NSE security with no book closure, expiry or group recorded fills the whole form: the
+        /// code box gets the security's code and the series box keeps its series
+        /// </summary>
+        [Fact]
+        public void Job32_SecurityInformationFillsTheCodeAndKeepsTheSeries()
+        {
+            SecurityInformationForm information = MainMenu.Open<SecurityInformationForm>("mnuSecurityInformation");
+            try
+            {
+                MarketJobTests.Find(information, "cboExchSI").Text = "NSE";
+                MarketJobTests.Find(information, "txtSymbol").Text = "J3SCRIPB";
+                MarketJobTests.Find(information, "txtSeriesSI").Text = "EQ";
+                Assert.Null(ToolJobTests.AnswerModal(() => Press(MarketJobTests.Find(information, "txtSeriesSI"), Keys.Tab)));
+                Assert.Equal("993302 J3SCRIPB EQ", string.Join(" ", new[] { "txtCodeSI", "txtSymbol", "txtSeriesSI" }.Select(box => MarketJobTests.Find(information, box).Text)));
+            }
+            finally
+            {
+                information.Close();
+            }
+        }
+
+        /// <summary>
         /// Job 32: Contract Information finds a commodity contract by the symbol and kind typed in its picker, which names
         /// no instrument type
         /// </summary>
