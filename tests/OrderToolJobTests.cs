@@ -533,6 +533,32 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Job 20: Partial SquareOff with the percentage box emptied asks for a valid percentage and stays open for it to be typed;
+        /// nothing is handed to the bulk order window
+        /// </summary>
+        [Fact]
+        public void NetPositionPartialSquareOffAsksAgainForAnEmptyPercentage()
+        {
+            Form np = NetPosition("J2NP9", "J2NP10");
+            Menu(np, "mnuPartialSquareOff");
+            Form partial = Application.OpenForms.OfType<EltaDor.UI.Forms.View.PartialSquareOff>().Single();
+            try
+            {
+                Field<CheckBox>(partial, "chkSqrOff").Checked = true;
+                Field<CheckBox>(partial, "chkQtyPer").Checked = true;
+                Field<TextBox>(partial, "txtQtyPer").Text = "";
+                Assert.Equal("Please enter valid Qty Percenatge between 1 to 100! |", Answer(DialogResult.OK, Field<Button>(partial, "btnOK").PerformClick));
+                Assert.True(!partial.IsDisposed && partial.Visible, "the partial square-off window closed");
+                Assert.False(MainForm.Arguments.ContainsKey("OpenOrderFormInstance"), "an order window was opened");
+            }
+            finally
+            {
+                partial.Dispose();
+                np.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Job 20: Product Conversion of a client's position opens the order window in conversion (TradeAdaptor → the main window's
         /// branch for the row's exchange) with the position; the product chosen there and submitted, the server moves the position to
         /// it, and the net position window shows it under the new product
