@@ -664,12 +664,12 @@ namespace EltaDor.UI.Forms.View
             {
                 if (chkExchangeList.SelectedItem != null)
                 {
-                    // Clicking "ALL" unticks every item, and the click itself then toggles the
-                    // clicked item. Clicking any other item unticks "ALL" at index 0, so "ALL" and
+                    // Clicking "ALL" unticks every other item, leaving "ALL" as the click set
+                    // it. Clicking any other item unticks "ALL" at index 0, so "ALL" and
                     // single segments are never kept ticked together.
                     if (chkExchangeList.SelectedItem.ToString().Contains("ALL"))
                     {
-                        for (int index = 0; index < chkExchangeList.Items.Count; index++)
+                        for (int index = 1; index < chkExchangeList.Items.Count; index++)
                         {
                             chkExchangeList.SetItemChecked(index, false);
                         }
