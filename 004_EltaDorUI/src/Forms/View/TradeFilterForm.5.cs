@@ -395,6 +395,7 @@ namespace EltaDor.UI.Forms.View
             catch (Exception ex)
             {
                 ErrorLogger.HandleError("TradeFilterForm_SearchCriteria", ex, strMessageString + "5");
+                throw;
             }
         }
 
