@@ -609,6 +609,68 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Job 19: the trade book's Filter... asked for an MCX futures contract (MCX Fut, GOLDM, as the filter lists them) offers
+        /// the contract's expiry to choose
+        /// </summary>
+        [Fact]
+        public void TradeBookFilterOffersTheExpiryOfTheMcxContractAsked()
+        {
+            TradesForm trades = new TradesForm();
+            trades.Show();
+            try
+            {
+                ContextMenuStrip menu = OrderToolJobTests.Field<ContextMenuStrip>(trades, "cxtTradeDetails");
+                bool expiryOffered = false;
+                ReportDownloadJobTests.OnDialog<TradeFilterForm>(filter =>
+                {
+                    Func<string, Control> field = name => filter.Controls.Find(name, true)[0];
+                    ((CheckBox)field("chkAll")).Checked = false;
+                    ((CheckBox)field("chkMCXFut")).Checked = true;
+                    ((RadioButton)field("rdbSecurityContract")).Checked = true;
+                    field("txtSymbol").Text = "GOLDM";
+                    typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(field("txtSymbol"), new object[] { EventArgs.Empty });
+                    expiryOffered = field("cboExpiry").Enabled;
+                    ((Button)field("btnCancel")).PerformClick();
+                }, () => menu.Items["menuFilter"].PerformClick());
+                Assert.True(expiryOffered, "the contract's expiry can't be chosen");
+            }
+            finally
+            {
+                trades.Close();
+            }
+        }
+
+        /// <summary>
+        /// Job 19: the trade book's Filter... left with Cancel after All was unticked; asked for again, it opens afresh, All ticked
+        /// </summary>
+        [Fact]
+        public void TradeBookFilterLeftWithCancelOpensAfresh()
+        {
+            TradesForm trades = new TradesForm();
+            trades.Show();
+            try
+            {
+                ContextMenuStrip menu = OrderToolJobTests.Field<ContextMenuStrip>(trades, "cxtTradeDetails");
+                bool allTicked = false;
+                foreach (bool first in new[] { true, false })
+                    ReportDownloadJobTests.OnDialog<TradeFilterForm>(filter =>
+                    {
+                        CheckBox all = (CheckBox)filter.Controls.Find("chkAll", true)[0];
+                        if (first)
+                            all.Checked = false;
+                        else
+                            allTicked = all.Checked;
+                        ((Button)filter.Controls.Find("btnCancel", true)[0]).PerformClick();
+                    }, () => menu.Items["menuFilter"].PerformClick());
+                Assert.True(allTicked, "the filter keeps the choices left with Cancel");
+            }
+            finally
+            {
+                trades.Close();
+            }
+        }
+
+        /// <summary>
         /// Job 19: with the Trade Modify window (mnuTradeModify) open, a trade modified from the trade book is listed in it, from the
         /// server's trade modify message, the window not reopened
         /// </summary>
