@@ -257,13 +257,13 @@ namespace EltaDor.Utility
                         {
                             dtCurDate = Convert.ToDateTime(szsplitDate[1] + "/" +
                                                             System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.
-                                                            GetMonthName(Convert.ToInt32(szsplitDate[0])) + "/" + szsplitDate[2] + " " + sddParts[1].ToString());
+                                                            GetMonthName(Convert.ToInt32(szsplitDate[0])) + "/" + szsplitDate[2] + " " + string.Join(" ", sddParts, 1, sddParts.Length - 1));
                         }
                         else
                         {
                             dtCurDate = Convert.ToDateTime(szsplitDate[2] + "/" +
                                                            System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.
-                                                           GetMonthName(Convert.ToInt32(szsplitDate[1])) + "/" + szsplitDate[0] + " " + sddParts[1].ToString());
+                                                           GetMonthName(Convert.ToInt32(szsplitDate[1])) + "/" + szsplitDate[0] + " " + string.Join(" ", sddParts, 1, sddParts.Length - 1));
                         }
                     }
                 }
@@ -417,13 +417,13 @@ namespace EltaDor.Utility
                         {
                             dtCurDate = Convert.ToDateTime(szsplitDate[1] + "/" +
                                                             System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.
-                                                            GetMonthName(Convert.ToInt32(szsplitDate[0])) + "/" + szsplitDate[2] + " " + sddParts[1].ToString());
+                                                            GetMonthName(Convert.ToInt32(szsplitDate[0])) + "/" + szsplitDate[2] + " " + string.Join(" ", sddParts, 1, sddParts.Length - 1));
                         }
                         else
                         {
                             dtCurDate = Convert.ToDateTime(szsplitDate[2] + "/" +
                                                            System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.
-                                                           GetMonthName(Convert.ToInt32(szsplitDate[1])) + "/" + szsplitDate[0] + " " + sddParts[1].ToString());
+                                                           GetMonthName(Convert.ToInt32(szsplitDate[1])) + "/" + szsplitDate[0] + " " + string.Join(" ", sddParts, 1, sddParts.Length - 1));
                         }
                     }
                 }
