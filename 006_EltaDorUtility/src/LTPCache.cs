@@ -66,6 +66,8 @@ namespace EltaDor.Utility
         {
             ClearUnderlyingTable();
             
+            lock (lockObject)
+            {
             if (dtUnderlyingPriceCache == null)
             {
                 dtUnderlyingPriceCache = new DataTable("UnderlyingPriceCache");
@@ -75,11 +77,14 @@ namespace EltaDor.Utility
 
                 dtUnderlyingPriceCache.PrimaryKey = new DataColumn[1] { dtUnderlyingPriceCache.Columns["Underlying"] };
             }
+            }
         }
 
 
 		public static void GetTouchLineLTPTable()
 		{
+			lock(lockObject)
+			{
 			if (dtTouchLineCache == null)
 			{
 				dtTouchLineCache = new DataTable("TouchLineLTPCache");
@@ -90,6 +95,7 @@ namespace EltaDor.Utility
 				dtTouchLineCache.Columns.Add("OfferPrice", typeof(double));
 
 				dtTouchLineCache.PrimaryKey = new DataColumn[1]{dtTouchLineCache.Columns["ExchangeId"]};
+			}
 			}
 		}
 				
