@@ -109,17 +109,19 @@ namespace EltaDor.DAL
             if (mode == "Added")
             {
                 string INSERTQUERY = "INSERT INTO PortfolioMaster(portfolioName,IsMarketWatchPortfolio)" +
-                                    " VALUES ('" + portfolioName + "'," + saveAsMarketWatch + ")";
+                                    " VALUES (@portfolioName," + saveAsMarketWatch + ")";
                 try
                 {
                     if (isFirst == true)
                     {
+                        _dbHelper.AddParameter("@portfolioName", portfolioName);
                         _dbHelper.ExecuteNonQuery(INSERTQUERY, ConnectionState.KeepOpen);
                     }
 
                     if (saveAsMarketWatch == 2)
                     {
-                        string Query = " Select PortfolioId from PortfolioMaster where PortfolioName='" + portfolioName + "' And IsMarketWatchPortfolio=2";
+                        string Query = " Select PortfolioId from PortfolioMaster where PortfolioName=@portfolioName And IsMarketWatchPortfolio=2";
+                        _dbHelper.AddParameter("@portfolioName", portfolioName);
                         _dsPortFolio = _dbHelper.ExecuteDataSet(Query);
                         portfolioId = Convert.ToInt32(_dsPortFolio.Tables[0].Rows[0][0]);
                     }
@@ -213,7 +215,8 @@ namespace EltaDor.DAL
         }
         public System.Data.DataTable GetStrategyPortFolioDetails(string portfolioName,bool _isSave)
         {
-              string Query = " Select PortfolioId from PortfolioMaster where PortfolioName='" + portfolioName + "' And IsMarketWatchPortfolio=2";
+              string Query = " Select PortfolioId from PortfolioMaster where PortfolioName=@portfolioName And IsMarketWatchPortfolio=2";
+                 _dbHelper.AddParameter("@portfolioName", portfolioName);
                  _dsPortFolio = _dbHelper.ExecuteDataSet(Query);
                  if (_isSave && _dsPortFolio.Tables[0].Rows.Count>0)
                  {
