@@ -799,11 +799,11 @@ namespace EltaDor.DAL
                                 {
                                     if (ConfigurationService.IsDataBaseProviderSqlExpress)
                                     {
-                                        _query = "Select '" + exchangeCode + "' as Exchange, Token as Code,'" + instrumentType + "' as InstrumentType,instrumentName as InstrumentName,ShortName as Symbol,'' as Series, UPPER(replace(convert(varchar,Expirydate,106),' ','')) as ExpiryDate, StrikePrice as StrikePrice, OptionType as OptionType from FONSEScripMaster ";
+                                        _query = "Select '" + exchangeCode + "' as Exchange, Token as Code,'" + instrumentType + "' as InstrumentType,instrumentName as InstrumentName,ShortName as Symbol,'' as Series, UPPER(replace(convert(varchar,Expirydate,106),' ','')) as ExpiryDate, StrikePrice as StrikePrice, OptionType as OptionType from MCXSXFOScripMaster ";
                                     }
                                     else if (ConfigurationService.IsDataBaseProviderMySql)
                                     {
-                                        _query = "Select '" + exchangeCode + "' as Exchange, Token as Code,'" + instrumentType + "' as InstrumentType,instrumentName as InstrumentName,ShortName as Symbol,'' as Series,Upper(DATE_format(Expirydate,'%d%b%Y')) as ExpiryDate, StrikePrice as StrikePrice, OptionType as OptionType from FONSEScripMaster ";
+                                        _query = "Select '" + exchangeCode + "' as Exchange, Token as Code,'" + instrumentType + "' as InstrumentType,instrumentName as InstrumentName,ShortName as Symbol,'' as Series,Upper(DATE_format(Expirydate,'%d%b%Y')) as ExpiryDate, StrikePrice as StrikePrice, OptionType as OptionType from MCXSXFOScripMaster ";
                                     }
                                 }
                             }
