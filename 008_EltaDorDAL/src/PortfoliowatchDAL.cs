@@ -473,24 +473,25 @@ namespace EltaDor.DAL
                     //Check if BuyQty and SellQty Exist
                     if (!String.IsNullOrEmpty(dtroRow["BuyQty"].ToString()) || !String.IsNullOrEmpty(dtroRow["SellQty"].ToString()))
                     {
-                        sqlText = "SELECT  Sum(BuyPrice) as totBuyPrice, SUM(BuyQty) As totBuyQty  , Sum (SellPrice) AS totSellPrice, SUM(SellQty) As totSellQty  FROM PortfolioTransaction Where UMC = ?";
+                        sqlText = "SELECT  Sum(BuyPrice) as totBuyPrice, SUM(BuyQty) As totBuyQty  , Sum (SellPrice) AS totSellPrice, SUM(SellQty) As totSellQty  FROM PortfolioTransaction Where UMC = ? And PortfolioTrackerID = ?";
                         {
                             _dbHelper.AddParameter("UMC", UMC);
+                            _dbHelper.AddParameter("PortfolioTrackerID", PortfolioID);
                             DataSet Ds;
                             Ds = _dbHelper.ExecuteDataSet(sqlText, ConnectionState.KeepOpen);
                             DataRow dtrRow = Ds.Tables[0].Rows[0];
                             int iTotalBuyQty = Convert.ToInt32(dtrRow["totBuyQty"]);
                             int iTotalSellQty = Convert.ToInt32(dtrRow["totSellQty"]);
 
-                            int iTotalBuyPrice = Convert.ToInt32(dtrRow["totBuyPrice"]);
-                            int iTotalSellPrice = Convert.ToInt32(dtrRow["totSellPrice"]);
+                            double iTotalBuyPrice = Convert.ToDouble(dtrRow["totBuyPrice"]);
+                            double iTotalSellPrice = Convert.ToDouble(dtrRow["totSellPrice"]);
 
                             if (iTotalBuyQty != 0 || iTotalSellQty != 0)
                             {
                                 //Update Portfoliowatchnetworth
                                 sqlText = "UPDATE PortfolioNetworth SET BuyQty = BuyQty - ?, SellQty = SellQty - ?," +
                                     "BuyPrice = BuyPrice - ?, SellPrice = SellPrice - ?, " +
-                                    "AvgBuyPrice = ?, AvgSellPrice =  ? Where UMC =  ?";
+                                    "AvgBuyPrice = ?, AvgSellPrice =  ? Where UMC =  ? And PortfolioTrackerID = ?";
                                 _dbHelper.AddParameter("BuyQty", iDBuyQty);
                                 _dbHelper.AddParameter("SellQty", iDSellQty);
                                 _dbHelper.AddParameter("BuyPrice", iDBuyPrice);
@@ -513,6 +514,7 @@ namespace EltaDor.DAL
                                     _dbHelper.AddParameter("AvgSellPrice", iTotalSellPrice / iTotalSellQty);
                                 }
                                 _dbHelper.AddParameter("UMC", UMC);
+                                _dbHelper.AddParameter("PortfolioTrackerID", PortfolioID);
                                 _dbHelper.ExecuteNonQuery(sqlText, ConnectionState.KeepOpen);
                             }
                         }
