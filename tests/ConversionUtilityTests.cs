@@ -20,6 +20,12 @@ namespace EltaDor.Tests
         }
 
         [Fact]
+        public void AnAfternoonTimeWithItsMarkerBecomesADatabaseTimeAfterNoon()
+        {
+            Assert.Equal("2024/03/05 14:07:00", InUsCulture(() => ConversionUtility.SqlDateTimeTypeConvertFromDDMMYYYY("05-03-2024 2:07:00 PM")));
+        }
+
+        [Fact]
         public void MonthFirstDatesBecomeDatabaseDates()
         {
             Assert.Equal("2024/03/05", InUsCulture(() => ConversionUtility.SqlDateTypeConvertFromMMDDYYYY("03/05/2024")));
