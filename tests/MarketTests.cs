@@ -259,6 +259,27 @@ namespace EltaDor.Tests
             second.Dispose();
         }
 
+        // job 22: a name with an apostrophe is a name like any other: the saved watch is listed with its scrip
+        [Fact]
+        public void AWatchSavedUnderANameWithAnApostropheIsListedWithItsScrip()
+        {
+            using (PortfolioDAL portfolios = new PortfolioDAL())
+                portfolios.RemovePortFolio(portfolios.GetPortFoiloID("MKT Ravi's"));
+            ConfigurationService.MarketWatchLimit = 5;
+            MarketWatchForm watch = new MarketWatchForm();
+            watch.AddScrips(new[] { new[] { "NSE", "MKTSCRIPAEQ", "990031", "MKTSCRIPA", "MARKET TEST A LTD" } });
+            Answer("MKT Ravi's");
+            CommonServiceUtility.SavePortFolio(watch.ViewInstance, watch);
+            Assert.Equal("MKT Ravi's Portfolio", watch.Text);
+            using (PortfolioDAL portfolios = new PortfolioDAL())
+            {
+                // as "Open Portfolio/ MarketWatch" lists it, it opens with the watch's scrip
+                System.Data.DataRow listed = portfolios.GetPortFolio().Tables[0].Rows.Cast<System.Data.DataRow>().Single(r => r["portfolioname"].ToString() == "MKT Ravi's");
+                Assert.Equal(new[] { "990031" }, portfolios.GetStrategyPortfolio(Convert.ToInt32(listed["portfolioID"])).Rows.Cast<System.Data.DataRow>().Select(r => r["Token"].ToString()));
+            }
+            watch.Dispose();
+        }
+
         static string[] SavedTokens(string portfolioName)
         {
             using (PortfolioDAL portfolios = new PortfolioDAL())
