@@ -1020,6 +1020,8 @@ namespace EltaDor.DataFeed
 						{
                             tcp = new TcpClient(serverIpAddress, Convert.ToInt32(serverPortNumber));
 							NetworkStream stream = tcp.GetStream();
+							stream.Close();
+							tcp.Close();
 							return true;
 						}
 						catch (System.Net.Sockets.SocketException)  
