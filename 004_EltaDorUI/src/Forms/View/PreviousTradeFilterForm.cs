@@ -1704,7 +1704,7 @@ namespace EltaDor.UI.Forms.View
             symbols = "";
             try
             {
-                if (this._instrumentType.Length != 0 && this._currentCode.Length != 0)
+                if (this._instrumentType.Length != 0 && this.txtCode.Text.Trim().Length != 0)
                 {
                     if (this._instrumentType.StartsWith("F") || this._instrumentType.StartsWith("O"))
                     {
