@@ -1096,9 +1096,9 @@ namespace EltaDor.UI.Forms.View
             {
                 EltaDor.Utility.Logging.ErrorLogger.HandleError("PreviousTradeFilterForm_ValidationApply", ex, strMessageString + "2");
             }
-            // After an exception the error is logged and true is returned, so Apply continues with
-            // SearchCriteria.
-            return true;
+            // After an exception the error is logged and false is returned, so Apply leaves the
+            // dialog open.
+            return false;
         }
         /// <summary>
         /// On click of the Apply Button This method will perform essential operations
