@@ -574,6 +574,7 @@ namespace EltaDor.UI.Forms.View
 
                 else if (_previousTradeFilterForm.DialogResult == DialogResult.Cancel)
                 {
+                    bIsCancel = true;
                     IsDownloaded = true; // This else part happens when the user opens a Previous Trade window and then closes it. This will prevent further download request while the new Previous Trade window shows up.
                 }
 
