@@ -398,7 +398,7 @@ namespace EltaDor.UI.Forms.View
                 }
                 else
                 {
-                    if (!(chkExchangeList.SelectedItems.Contains("ALL")))
+                    if (!(chkExchangeList.CheckedItems.Contains("ALL")))
                     {
                         for (int i = 0; i < chkExchangeList.CheckedItems.Count; i++)
                         {
