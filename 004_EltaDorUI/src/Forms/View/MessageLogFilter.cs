@@ -559,12 +559,12 @@ namespace EltaDor.UI.Forms.View
         {
             try
             {
-                // With CheckOnClick set, clicking "ALL" unchecks every item, while clicking any
+                // With CheckOnClick set, clicking "ALL" unchecks the rest, while clicking any
                 // other item unchecks "ALL" at index 0. If no item is selected, SelectedItem is
                 // null, and the resulting exception is swallowed.
                 if (chkExchangeList.SelectedItem.ToString().Contains("ALL"))
                 {
-                    for (int nCounter = 0; nCounter < chkExchangeList.Items.Count; nCounter++)
+                    for (int nCounter = 1; nCounter < chkExchangeList.Items.Count; nCounter++)
                     {
                         chkExchangeList.SetItemChecked(nCounter, false);
                     }
