@@ -424,9 +424,9 @@ namespace EltaDor.UI.Forms.Tools
                                     break;
 
                                 case "DealerType":
-                                    // Any DealerType row selects the Both option, whatever its
-                                    // stored value.
-                                    this.rdbBoth.Checked = true;
+                                    // The stored DealerType is applied the same way as in the
+                                    // per-segment populate method.
+                                    this.DealerType(Convert.ToString(drOrders["PreferenceValue"]), false, true);
                                     break;
 
                                 case "IsFullParticipant":
