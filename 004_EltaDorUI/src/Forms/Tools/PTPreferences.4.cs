@@ -55,6 +55,8 @@ namespace EltaDor.UI.Forms.Tools
                 _preferencesDAL.SaveMTMCalculation(flagMTMCal);
                 PreferencesController.IsMTMCalculationUsingTouchLine = chkMTMOnlineCalculation.Checked;
                 HandleSave();
+                if (_isSaveFailed)
+                    return;
                 SaveTradingSequence();
                 // The new flag has to be set before ControlExpiryStrategyTentativePriceCalculation
                 // runs, because that method compares it against the value in ConfigurationService.

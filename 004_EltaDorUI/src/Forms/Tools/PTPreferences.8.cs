@@ -863,11 +863,14 @@ namespace EltaDor.UI.Forms.Tools
             return textValue;
         }
 
+        private bool _isSaveFailed;
+
         /// <summary>
         /// Handles the save button.
         /// </summary>
         private void HandleSave()
         {
+            _isSaveFailed = false;
             // Only non-empty tables go into the DataSet, so a section with no rows is not passed
             // to SavePreferences at all.
             DataSet dsPreferences = new DataSet();
@@ -927,6 +930,7 @@ namespace EltaDor.UI.Forms.Tools
             }
             catch (Exception ex)
             {
+                _isSaveFailed = true;
                 CommonUtility.ShowMessage(ex.Message);
             }
         }
