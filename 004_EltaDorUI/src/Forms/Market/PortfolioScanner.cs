@@ -131,12 +131,12 @@ namespace EltaDor.UI.Forms.Market
                     return;
                 }
 
-                // The set name is the text between the first and second hyphen, trimmed, so "NSE -
-                // Midcap" gives "Midcap", and only the part up to the next hyphen is kept. An
+                // The set name is all the text after the first hyphen, trimmed, so "NSE -
+                // Mid-cap" gives "Mid-cap", hyphens in the name included. An
                 // ampersand becomes "%26" because this value is put into a query string by
                 // GetUserSetdata, where a bare "&" would start a new parameter: "NSE - R&D"
                 // becomes "R%26D".
-                string tName = this.cboPortfolioName.Text.Split('-')[1].Trim().Contains("&") ? this.cboPortfolioName.Text.Split('-')[1].Trim().Replace("&", "%26") : this.cboPortfolioName.Text.Split('-')[1].Trim();
+                string tName = this.cboPortfolioName.Text.Split(new char[] { '-' }, 2)[1].Trim().Replace("&", "%26");
                 string alertString = string.Empty;
                 // The alert text registered for this condition comes from PortfolioScanningCache.
                 // If the condition is not cached, alertString stays empty and the empty text is
@@ -160,7 +160,7 @@ namespace EltaDor.UI.Forms.Market
                 {
                     // For a user set, "exchange" receives the set name, the same text as tName but
                     // without the "%26" substitution.
-                    exchange = this.cboPortfolioName.Text.Split('-')[1].Trim();
+                    exchange = this.cboPortfolioName.Text.Split(new char[] { '-' }, 2)[1].Trim();
                 }
 
                 // DayHighLowScan starts scanning without putting any entries into AlertCache.
@@ -1014,13 +1014,13 @@ namespace EltaDor.UI.Forms.Market
                         {
                             if (portfolioname.StartsWith("NSE - "))
                             {
-                                // Uses the set name between the first and second hyphen, with
+                                // Uses the set name after the first hyphen, with
                                 // "&" written as "%26" as at start.
-                                userSetData = this.GetUserSetdata("AddUserTicker", "NSE", portfolioname.Split('-')[1].Trim().Replace("&", "%26"));
+                                userSetData = this.GetUserSetdata("AddUserTicker", "NSE", portfolioname.Split(new char[] { '-' }, 2)[1].Trim().Replace("&", "%26"));
                             }
                             else if (portfolioname.StartsWith("BSE - "))
                             {
-                                userSetData = this.GetUserSetdata("AddUserTicker", "BSE", portfolioname.Split('-')[1].Trim().Replace("&", "%26"));
+                                userSetData = this.GetUserSetdata("AddUserTicker", "BSE", portfolioname.Split(new char[] { '-' }, 2)[1].Trim().Replace("&", "%26"));
                             }
 
                             if (!string.IsNullOrEmpty(userSetData) && userSetData.Contains("#"))
