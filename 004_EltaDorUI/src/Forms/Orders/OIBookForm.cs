@@ -1699,7 +1699,8 @@ namespace EltaDor.UI.Forms.Orders
         {
             try
             {
-                // The button stays disabled until refreshView re-enables it after the download.
+                // The button stays disabled until refreshView re-enables it after the download, or a
+                // failed request re-enables it.
                 btnRefresh.Enabled = false;
                 if (EltaDorApplication.DealerInfo.ClientType.Equals("E"))
                 {
@@ -1763,6 +1764,8 @@ namespace EltaDor.UI.Forms.Orders
             }
             catch(Exception ex)
             {
+                ((Dictionary<string, object[]>)EltaDorApplication.TradeController.RptExtenedProp).Remove(EltaDorApplication.DealerInfo.ClientType.Equals("E") ? "FADealerOIBook" : "FATerminalOIBook");
+                btnRefresh.Enabled = true;
                 ErrorLogger.HandleError("RefreshClick", ex, "FADealerOIBook5");
             }
         }
