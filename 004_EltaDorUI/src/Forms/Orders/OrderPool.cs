@@ -1984,6 +1984,7 @@ namespace EltaDor.UI.Forms.Orders
             }
             catch (Exception ex)
             {
+                EltaDorApplication.TradeController.RptExtenedProp.Remove(this.Text.Equals("Order Pool") ? "FADealerPoolArea" : EltaDorApplication.DealerInfo.ClientType.Equals("E") ? "FADealerOIBook" : "FATerminalOIBook");
                 ErrorLogger.HandleError("RefreshClick", ex, "FADealerOIBook5");
             }
         }
