@@ -238,7 +238,7 @@ namespace  EltaDor.Framework.Services
         /// A field's text for a csv line: text holding a comma, a quote or a newline is wrapped in
         /// quotes, with its quotes doubled.
         /// </summary>
-        private static string CsvField(object field)
+        public static string CsvField(object field)
         {
             string s = field.ToString();
             return s.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0 ? "\"" + s.Replace("\"", "\"\"") + "\"" : s;

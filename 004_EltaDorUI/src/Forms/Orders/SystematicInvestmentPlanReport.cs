@@ -578,7 +578,7 @@ namespace EltaDor.UI.Forms.Orders
                             // still written.
                             if (!Convert.IsDBNull(viewData[i][j]))
                             {
-                                sw.Write(EscapeCsvValue(viewData[i][j].ToString()));
+                                sw.Write(EventLogger.CsvField(viewData[i][j]));
                             }
                             if (j < view.SelectedColumns.Count - 1)
                                 sw.Write(",");
@@ -592,20 +592,6 @@ namespace EltaDor.UI.Forms.Orders
             {
                 MessageBox.Show(ex.Message, "EltaDor");
             }
-        }
-
-        /// <summary>
-        /// Quotes a value for a CSV field when it holds a separator, quote or line break.
-        /// </summary>
-        /// <param name="value">The value.</param>
-        /// <returns>The field text.</returns>
-        private static string EscapeCsvValue(string value)
-        {
-            if (value.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) >= 0)
-            {
-                return "\"" + value.Replace("\"", "\"\"") + "\"";
-            }
-            return value;
         }
         #endregion
 
