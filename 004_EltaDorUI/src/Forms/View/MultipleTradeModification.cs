@@ -27,7 +27,6 @@ namespace EltaDor.UI.Forms.View
     {
         private VirtualGridDataView _tradeView;
         private DataEntryView _orderEntryView;
-        private bool _isLoadingFromWorkspace;
         // Typed Form, not MainForm: Mono (no WPF) cannot load a type with a field of the main window's type.
         private Form _mainForm;
         private string _viewName;
