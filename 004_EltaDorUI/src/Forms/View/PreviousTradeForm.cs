@@ -958,10 +958,9 @@ namespace EltaDor.UI.Forms.View
 
                 if (_saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    DelSaveToTextFormat method = TextHelperMethod;
                     // TextHelperMethod runs on the UI thread, so the file is written before the
                     // dialog is disposed.
-                    method(_saveFileDialog.FileName);
+                    TextHelperMethod(_saveFileDialog.FileName);
                 }
                 _saveFileDialog.Dispose();
             }
@@ -978,9 +977,6 @@ namespace EltaDor.UI.Forms.View
         /// holds one export at a time.
         /// </summary>
         StringBuilder dataText = new StringBuilder();
-
-        private delegate void DelSaveToTextFormat(string fileName);
-        private IAsyncResult iAsyncResult;
 
         /// <summary>
         /// Writes the grid data to the given file as pipe separated text
@@ -1028,7 +1024,6 @@ namespace EltaDor.UI.Forms.View
             // The buffer is emptied after writing so that the next export does not repeat this
             // one's text.
             dataText.Remove(0, dataText.Length);
-            iAsyncResult = null;
         }
 
         #endregion
