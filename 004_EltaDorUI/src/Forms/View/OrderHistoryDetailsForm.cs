@@ -51,7 +51,6 @@ namespace EltaDor.UI.Forms.View
 
         string strMessageString = "Forms.View.OrderHistoryDetailsForm.";        
         private string _FilterOnClientCode = string.Empty;
-        private EltaDor.DAL.OrdersBookDAL _ordersbookDal;
         public string _marketWatchfilter = string.Empty;
         private string _InstrumentType = string.Empty;
         private static bool IsRetainOrderplacebyPanal = false;
@@ -713,7 +712,7 @@ namespace EltaDor.UI.Forms.View
 
         private void ViewRowCount(string FilterCondition)
         {
-            using (_ordersbookDal = new OrdersBookDAL())
+            using (OrdersBookDAL _ordersbookDal = new OrdersBookDAL())
             if (FilterCondition != null && FilterCondition.Trim().Length != 0)
                 {
                 DataTable result = _ordersbookDal.GetOrdersQty("select count(*) from OrderDetailsQuery where " + FilterCondition);
