@@ -127,8 +127,7 @@ namespace EltaDor.UI.Forms.Tools
                 }
                 // Saving must happen before the locking flags below are read, because HandleSave
                 // refreshes PreferencesController from the saved tables.
-                HandleSave();
-                if (_isSaveFailed)
+                if (!HandleSave())
                     return;
                 // IsLockingActivityChanged is set by clicking the auto-lock checkbox, so this
                 // branch runs only when the user toggled that option during this session.
@@ -661,14 +660,11 @@ namespace EltaDor.UI.Forms.Tools
             return textValue;
         }
 
-        private bool _isSaveFailed;
-
         /// <summary>
-        /// Handle Save.
+        /// Handle Save. Returns false when the save failed.
         /// </summary>
-        private void HandleSave()
+        private bool HandleSave()
         {
-            _isSaveFailed = false;
             // Only non-empty tables go into the saved set, so the data layer may receive fewer
             // than four tables.
             DataSet currentDataSet = new DataSet();
@@ -723,9 +719,10 @@ namespace EltaDor.UI.Forms.Tools
             }
             catch (Exception ex)
             {
-                _isSaveFailed = true;
                 CommonUtility.ShowMessage(ex.Message);
+                return false;
             }
+            return true;
         }
 
         /// <summary>
