@@ -54,8 +54,7 @@ namespace EltaDor.UI.Forms.Tools
                 // so a failure later in this method leaves it already saved.
                 _preferencesDAL.SaveMTMCalculation(flagMTMCal);
                 PreferencesController.IsMTMCalculationUsingTouchLine = chkMTMOnlineCalculation.Checked;
-                HandleSave();
-                if (_isSaveFailed)
+                if (!HandleSave())
                     return;
                 SaveTradingSequence();
                 // The new flag has to be set before ControlExpiryStrategyTentativePriceCalculation

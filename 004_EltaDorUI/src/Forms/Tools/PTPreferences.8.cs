@@ -863,14 +863,11 @@ namespace EltaDor.UI.Forms.Tools
             return textValue;
         }
 
-        private bool _isSaveFailed;
-
         /// <summary>
-        /// Handles the save button.
+        /// Handles the save button. Returns false when the save failed.
         /// </summary>
-        private void HandleSave()
+        private bool HandleSave()
         {
-            _isSaveFailed = false;
             // Only non-empty tables go into the DataSet, so a section with no rows is not passed
             // to SavePreferences at all.
             DataSet dsPreferences = new DataSet();
@@ -930,9 +927,10 @@ namespace EltaDor.UI.Forms.Tools
             }
             catch (Exception ex)
             {
-                _isSaveFailed = true;
                 CommonUtility.ShowMessage(ex.Message);
+                return false;
             }
+            return true;
         }
 
         /// <summary>
