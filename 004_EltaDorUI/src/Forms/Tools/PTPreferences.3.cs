@@ -60,13 +60,12 @@ namespace EltaDor.UI.Forms.Tools
                         // Only rows of the selected special event, when its ClientGroupName row holds the
                         // group text, and whose MarketSegment matches the selected segment, are read. When
                         // several rows share a key, the last one wins.
-                        var groupEvents = Permission.Where(c => c["PreferenceKey"].ToString() == "ClientGroupName" && c["EventName"] != DBNull.Value && c["EventName"].ToString() == cboSpecialEvent.Text &&
-                            c["PreferenceValue"].ToString() == cboClientGroupName.Text && c["MarketSegment"].ToString() == cboMarketSegment.Text)
-                            .Select(c => c["EventName"].ToString()).ToList();
+                        bool groupHasEvent = Permission.Any(c => c["PreferenceKey"].ToString() == "ClientGroupName" && c["EventName"] != DBNull.Value && c["EventName"].ToString() == cboSpecialEvent.Text &&
+                            c["PreferenceValue"].ToString() == cboClientGroupName.Text && c["MarketSegment"].ToString() == cboMarketSegment.Text);
                         foreach (DataRow currentDataRow in _eventDetailTable.Rows)
                         {
                             if (currentDataRow != null && currentDataRow["EventName"] != DBNull.Value &&
-                                groupEvents.Contains(currentDataRow["EventName"].ToString()) && currentDataRow["MarketSegment"].ToString() == cboMarketSegment.Text)
+                                groupHasEvent && currentDataRow["EventName"].ToString() == cboSpecialEvent.Text && currentDataRow["MarketSegment"].ToString() == cboMarketSegment.Text)
                             {
                                 switch (currentDataRow["PreferenceKey"].ToString())
                                 {
@@ -96,7 +95,7 @@ namespace EltaDor.UI.Forms.Tools
                         foreach (DataRow currentDataRow in _eventDetailTable.Rows)
                         {
                             if (currentDataRow != null && currentDataRow["EventName"] != DBNull.Value &&
-                                groupEvents.Contains(currentDataRow["EventName"].ToString()) && currentDataRow["MarketSegment"].ToString() == cboMarketSegment.Text)
+                                groupHasEvent && currentDataRow["EventName"].ToString() == cboSpecialEvent.Text && currentDataRow["MarketSegment"].ToString() == cboMarketSegment.Text)
                             {
                                 switch (currentDataRow["PreferenceKey"].ToString())
                                 {
