@@ -482,12 +482,12 @@ namespace EltaDor.Utility
                     }
                 }
                 int val = 0;
-                bool monthint = int.TryParse(ddate.Split(' ')[0].Replace("/", ""), out val);
+                sddparts = ddate.Split(' ');
+                bool monthint = int.TryParse(sddparts[0].Replace("/", ""), out val);
                 if (monthint)
                 {
                     // Any time part after a space is discarded, because this method returns a date
                     // only.
-                    sddparts = ddate.Split(' ');
                     sdaD = sddparts[0].Split('/');
                     // A first part of one or two digits is the day. A longer first part means
                     // year-first, where part 2 is the day. For example, "2024/03/05" becomes
@@ -557,10 +557,10 @@ namespace EltaDor.Utility
                     }
                 }
                 int val = 0;
-                bool monthint = int.TryParse(ddate.Split(' ')[0].Replace("/", ""), out val);
+                sddparts = ddate.Split(' ');
+                bool monthint = int.TryParse(sddparts[0].Replace("/", ""), out val);
                 if (monthint)
                 {
-                    sddparts = ddate.Split(' ');
                     ssMDate = sddparts[0];
                     string[] sdaD = ssMDate.Split('/');
                     // In month-first input, part 0 is the month, so "3/5/2024" becomes
