@@ -494,7 +494,7 @@ namespace EltaDor.Tests
                 VirtualGridDataView view = Field<VirtualGridDataView>(np, "_myNetPositionIntegratedView");
                 Func<string> shown = () => string.Join(", ", Book(view).Where(r => "J2NP8".Equals(r["ClientCode"]) && "Settlement".Equals(r["NetPositionType"])).Select(r => r["Net Qty"].ToString()));
                 Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return shown() == "-10"; }, Timeout), "the seller's position is " + shown());
-                Assert.True(Enumerable.Range(1, view.RowCount).Any(row => { view.SetSelectedItem(row, new System.Collections.ArrayList { row }); System.Collections.ArrayList selected = view.GetSelectedItem() as System.Collections.ArrayList; return selected != null && selected.Count == 1 && "J2NP8".Equals(((DataRow)selected[0])["ClientCode"]); }), "no row of the net position is J2NP8's");
+                Assert.True(SelectClient(view, "J2NP8"), "no row of the net position is J2NP8's");
                 Menu(np, "mnuSquareOffPosition");
                 DataTable handed = ((DataSet)MainForm.Arguments["OpenOrderFormInstance"][3]).Tables["Table1"];
                 Assert.Equal(new[] { "J2NP8 10" }, handed.Rows.Cast<DataRow>().Select(r => r["ClientCode"] + " " + r["Net Qty"]));
@@ -606,15 +606,21 @@ namespace EltaDor.Tests
             OrderFormJobTests.Enter(np, "cboClient", client, "cboPeriodicity", "Expiry");
             VirtualGridDataView view = Field<VirtualGridDataView>(np, "_myNetPositionIntegratedView");
             Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return Book(view).Any(r => client.Equals(r["ClientCode"]) && "Settlement".Equals(r["NetPositionType"])); }, Timeout), "no position of " + client);
+            Assert.True(SelectClient(view, client), "no row of the net position is " + client + "'s");
+            return np;
+        }
+
+        /// <summary>The user clicks the client's row of the net position; false if no row is the client's</summary>
+        static bool SelectClient(VirtualGridDataView view, string client)
+        {
             for (int row = 1; row <= view.RowCount; row++)
             {
                 view.SetSelectedItem(row, new System.Collections.ArrayList { row });
                 System.Collections.ArrayList selected = view.GetSelectedItem() as System.Collections.ArrayList;
                 if (selected != null && selected.Count == 1 && client.Equals(((DataRow)selected[0])["ClientCode"]))
-                    return np;
+                    return true;
             }
-            Assert.True(false, "no row of the net position is " + client + "'s");
-            return np;
+            return false;
         }
 
         /// <summary>The settlement position of the first client, who buys 10 from the second, after the login's download</summary>
