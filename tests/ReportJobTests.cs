@@ -481,28 +481,8 @@ namespace EltaDor.Tests
         [Fact]
         public void BhavCopyListsTheExchangesDownloadedDay()
         {
-            Assert.True(Submit(BuyOrSellType.BUY, "J4C1", "10", "101.5"));
-            Assert.True(Submit(BuyOrSellType.SELL, "J4C2", "4", "100"));
-            Assert.True(SpinWait.SpinUntil(() => Position("J4C1") != null, ReportJobTests.Timeout), "trade");
-            // as EltaDorApplication.InitialiseServices sets it at start
-            EltaDorApplication.ProcessCSVFile = EltaDorApplication.ProcessCSVFile ?? new ProcessCSVFile();
-            System.IO.File.Delete(System.IO.Path.Combine(ConfigurationService.GetBhavCopyFolder(), "BSE_BhavCopy_" + DateTime.Today.ToString("ddMMMyy") + ".csv"));
-            BhavCopyForm bhav = MainMenu.Open<BhavCopyForm>("mnuBhavcopy");
-            try
-            {
-                MarketJobTests.Find(bhav, "cboExchange").Text = "BSE";
-                ((Button)MarketJobTests.Find(bhav, "btnGo")).PerformClick();
-                Assert.True(MainForm.Called("ReportsDownloadCompleted(BhavCopyReport,BSE)"), "downloaded");
-                // as the main window then refreshes the open bhav copy (ReportsDownloadCompleted)
-                bhav.RefreshForm();
-                // the scrip's day: its one trade of 4 at 101.50
-                string[] day = MarketJobTests.GridView(bhav, "grdBhavCopy").GetData(false).Single();
-                Assert.Equal(new[] { "BSE", "500325", "101.5", "4", "406", "1" }, new[] { day[0], day[1], day[5], day[6], day[7], day[8] });
-            }
-            finally
-            {
-                bhav.Close();
-            }
+            // the scrip's day: its one trade of 4 at 101.50
+            Assert.Equal(new[] { "BSE", "500325", "101.5", "4", "406", "1" }, BhavCopyDay(path => System.IO.File.Delete(path), "downloaded"));
         }
 
         /// <summary>
@@ -512,25 +492,34 @@ namespace EltaDor.Tests
         [Fact]
         public void BhavCopyFileOfAnEarlierDayIsDownloadedAgain()
         {
+            // the day's file, written as the download writes it, with yesterday's bhav copy in it
+            Assert.Equal(new[] { "BSE", "500325", "101.5", "4", "406", "1" }, BhavCopyDay(path => System.IO.File.WriteAllText(path,
+                "Exchange,Scrip,Open,High,Low,Close,TotalTradedQuantity,TotalTradedValue,NumberOfTrades,Date" + Environment.NewLine
+                + "BSE,500325,90.00,90.00,90.00,90.00,7,630.00,1," + DateTime.Today.AddDays(-1).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "," + Environment.NewLine),
+                "downloaded again"));
+        }
+
+        /// <summary>
+        /// The day's trade of BSE 500325 (4 at 101.50) made and the day's bhav copy file left as the caller leaves it (given its
+        /// path), the bhav copy window the menu opens downloads BSE's: the scrip's exchange, code, close, volume, value and trades
+        /// as the window then lists them
+        /// </summary>
+        string[] BhavCopyDay(System.Action<string> dayFile, string downloaded)
+        {
             Assert.True(Submit(BuyOrSellType.BUY, "J4C1", "10", "101.5"));
             Assert.True(Submit(BuyOrSellType.SELL, "J4C2", "4", "100"));
             Assert.True(SpinWait.SpinUntil(() => Position("J4C1") != null, ReportJobTests.Timeout), "trade");
-            // as EltaDorApplication.InitialiseServices sets it at start
-            EltaDorApplication.ProcessCSVFile = EltaDorApplication.ProcessCSVFile ?? new ProcessCSVFile();
-            // the day's file, written as the download writes it, with yesterday's bhav copy in it
-            System.IO.File.WriteAllText(System.IO.Path.Combine(ConfigurationService.GetBhavCopyFolder(), "BSE_BhavCopy_" + DateTime.Today.ToString("ddMMMyy") + ".csv"),
-                "Exchange,Scrip,Open,High,Low,Close,TotalTradedQuantity,TotalTradedValue,NumberOfTrades,Date" + Environment.NewLine
-                + "BSE,500325,90.00,90.00,90.00,90.00,7,630.00,1," + DateTime.Today.AddDays(-1).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "," + Environment.NewLine);
+            dayFile(System.IO.Path.Combine(ConfigurationService.GetBhavCopyFolder(), "BSE_BhavCopy_" + DateTime.Today.ToString("ddMMMyy") + ".csv"));
             BhavCopyForm bhav = MainMenu.Open<BhavCopyForm>("mnuBhavcopy");
             try
             {
                 MarketJobTests.Find(bhav, "cboExchange").Text = "BSE";
                 ((Button)MarketJobTests.Find(bhav, "btnGo")).PerformClick();
-                Assert.True(MainForm.Called("ReportsDownloadCompleted(BhavCopyReport,BSE)"), "downloaded again");
+                Assert.True(MainForm.Called("ReportsDownloadCompleted(BhavCopyReport,BSE)"), downloaded);
                 // as the main window then refreshes the open bhav copy (ReportsDownloadCompleted)
                 bhav.RefreshForm();
                 string[] day = MarketJobTests.GridView(bhav, "grdBhavCopy").GetData(false).Single();
-                Assert.Equal(new[] { "BSE", "500325", "101.5", "4", "406", "1" }, new[] { day[0], day[1], day[5], day[6], day[7], day[8] });
+                return new[] { day[0], day[1], day[5], day[6], day[7], day[8] };
             }
             finally
             {
