@@ -308,16 +308,7 @@ namespace EltaDor.Tests
         [Fact]
         public void BasketIsModifiedSavedAndLoadedInBasketManagement()
         {
-            using (DatabaseHelper db = new DatabaseHelper())
-            {
-                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token IN (500325, 532540)");
-                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Symbol, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325'), "
-                    + "(532540, 'TCS', 'TCS', 'A', 'TATA CONSULTANCY SERVICES LTD', '532540')");
-            }
-            string orders = Path.GetFullPath("J6BasketOrders.csv"), file = Path.GetFullPath("J6Basket.csv");
-            File.WriteAllText(orders, "Market Segment,Instrument Name,Code,Symbol,Sr. /Grp.,Expiry Date,Strike Price,Option Type,OrderType,B/S,Quantity,Price,Pro/Cli,Client,Status,Product Type,Delv. Type,Disclosed Quantity,CP Broker,Validity,Type,Trigger Price,Auction No,Good Till Days,Category,ProductType,Scrip Name,Weightage\r\n"
-                + "BSE,,500325,RELIANCE,A,,,,RL,BUY,10,101.50,CLI,J6A,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD,60\r\n"
-                + "BSE,,532540,TCS,A,,,,RL,SELL,4,3500.00,CLI,J6B,Inprocess,DELIVERY,,0,,DAY,RL(Normal),,,,LO,,TATA CONSULTANCY SERVICES LTD,40\r\n");
+            string orders = BasketOrders("J6BasketOrders.csv"), file = Path.GetFullPath("J6Basket.csv");
             string[][] basketRows = { new[] { "Market Segment", "Code", "Symbol", "Weightage", "B/S" }, new[] { "BSE", "500325", "RELIANCE", "60", "BUY" }, new[] { "BSE", "532540", "TCS", "30", "BUY" } };
             string[] columns = { "Code", "B/S", "Quantity", "Price", "Pro/Cli", "Client", "Product Type", "Weightage" };
             string[] held = { "500325 BUY 10 101.50 CLI J6A MARGIN 60", "532540 BUY 4 3500.00 CLI J6B DELIVERY 30" };
@@ -363,16 +354,7 @@ namespace EltaDor.Tests
         [Fact]
         public void BasketRowModifiedPastAHundredIsRefusedAndKept()
         {
-            using (DatabaseHelper db = new DatabaseHelper())
-            {
-                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token IN (500325, 532540)");
-                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Symbol, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325'), "
-                    + "(532540, 'TCS', 'TCS', 'A', 'TATA CONSULTANCY SERVICES LTD', '532540')");
-            }
-            string orders = Path.GetFullPath("J6BasketOver.csv");
-            File.WriteAllText(orders, "Market Segment,Instrument Name,Code,Symbol,Sr. /Grp.,Expiry Date,Strike Price,Option Type,OrderType,B/S,Quantity,Price,Pro/Cli,Client,Status,Product Type,Delv. Type,Disclosed Quantity,CP Broker,Validity,Type,Trigger Price,Auction No,Good Till Days,Category,ProductType,Scrip Name,Weightage\r\n"
-                + "BSE,,500325,RELIANCE,A,,,,RL,BUY,10,101.50,CLI,J6A,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD,60\r\n"
-                + "BSE,,532540,TCS,A,,,,RL,SELL,4,3500.00,CLI,J6B,Inprocess,DELIVERY,,0,,DAY,RL(Normal),,,,LO,,TATA CONSULTANCY SERVICES LTD,40\r\n");
+            string orders = BasketOrders("J6BasketOver.csv");
             string[][] basketRows = { new[] { "Market Segment", "Code", "Symbol", "Weightage", "B/S" }, new[] { "BSE", "500325", "RELIANCE", "60", "BUY" }, new[] { "BSE", "532540", "TCS", "40", "SELL" } };
             Directory.CreateDirectory(ConfigurationService.getWorkSpacePath());
             Form basket = OrderToolJobTests.Open("Tools.BasketManagement");
@@ -394,6 +376,25 @@ namespace EltaDor.Tests
                 basket.Dispose();
                 File.Delete(orders);
             }
+        }
+
+        /// <summary>
+        /// The bulk order file of the basket (its full path): RELIANCE bought at a weightage of 60 for J6A and TCS sold at 40 for
+        /// J6B, both scrips in the BSE scrip master
+        /// </summary>
+        static string BasketOrders(string name)
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token IN (500325, 532540)");
+                db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Symbol, Series, CompanyName, Scrip) VALUES (500325, 'RELIANCE', 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325'), "
+                    + "(532540, 'TCS', 'TCS', 'A', 'TATA CONSULTANCY SERVICES LTD', '532540')");
+            }
+            string orders = Path.GetFullPath(name);
+            File.WriteAllText(orders, "Market Segment,Instrument Name,Code,Symbol,Sr. /Grp.,Expiry Date,Strike Price,Option Type,OrderType,B/S,Quantity,Price,Pro/Cli,Client,Status,Product Type,Delv. Type,Disclosed Quantity,CP Broker,Validity,Type,Trigger Price,Auction No,Good Till Days,Category,ProductType,Scrip Name,Weightage\r\n"
+                + "BSE,,500325,RELIANCE,A,,,,RL,BUY,10,101.50,CLI,J6A,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD,60\r\n"
+                + "BSE,,532540,TCS,A,,,,RL,SELL,4,3500.00,CLI,J6B,Inprocess,DELIVERY,,0,,DAY,RL(Normal),,,,LO,,TATA CONSULTANCY SERVICES LTD,40\r\n");
+            return orders;
         }
 
         /// <summary>The user's double click on a row of a window's grid: its mouse down, click and double click</summary>
