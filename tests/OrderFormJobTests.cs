@@ -265,10 +265,7 @@ namespace EltaDor.Tests
                 db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 990404");
                 db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, ScripCode, TickSize, LotSize) VALUES (990404, 'J4BSEONLY', 'A', 'J4 BSE ONLY LTD', '990404', 'J4BSEONLY', '990404', 5, 1)");
             }
-            System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = OrderToolJobTests.FreePort();
             EltaDor.Stubs.ApiServer.Market market = new EltaDor.Stubs.ApiServer.Market(3, new[] { "BSE.J4BSEONLY" }, null);
             EltaDor.Stubs.ApiServer.ApiServer api = new EltaDor.Stubs.ApiServer.ApiServer(port, market, ConfigurationService.AuthTokenAPIKey, TimeSpan.FromMinutes(15));
             api.Start();
@@ -331,10 +328,7 @@ namespace EltaDor.Tests
             using (DatabaseHelper db = new DatabaseHelper())
                 db.ExecuteNonQuery("UPDATE FONSEScripMaster SET ContractName = 'NIFTY26DECFUT' WHERE Token = 35001");
             // the API server's quotes
-            System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = OrderToolJobTests.FreePort();
             EltaDor.Stubs.ApiServer.Market market = new EltaDor.Stubs.ApiServer.Market(5, new string[0], null);
             EltaDor.Stubs.ApiServer.ApiServer api = new EltaDor.Stubs.ApiServer.ApiServer(port, market, ConfigurationService.AuthTokenAPIKey, TimeSpan.FromMinutes(15));
             api.Start();

@@ -930,7 +930,7 @@ namespace EltaDor.Tests
             Assert.Equal("BSE 500325 BUY LO 3 J2SPEECH", logged["Exchange"] + " " + logged["ScripCode"] + " " + logged["BuySell"] + " " + logged["OrderCategory"] + " " + logged["Quantity"] + " " + logged["ClientCode"]);
         }
 
-        static int FreePort()
+        internal static int FreePort()
         {
             System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             listener.Start();
