@@ -54,17 +54,23 @@ namespace EltaDor.DAL
                 string sqlCommand1 = "select * from " + table + " where " + field + "=@SearchText";
                 _dbHelper.AddParameter("@SearchText", searchText);
                 _drSecurityDetails = _dbHelper.ExecuteReader(sqlCommand1);
-                if (_drSecurityDetails.HasRows)
+                try
                 {
-                    while (_drSecurityDetails.Read())
+                    if (_drSecurityDetails.HasRows)
                     {
-                        DataRow dataRow = dt.NewRow();
-                        dataRow["ScripCode"] = _drSecurityDetails["Token"].ToString();
-                        dataRow["Symbol"] = _drSecurityDetails["ShortName"].ToString();
-                        dataRow["SecuritySeries"] = _drSecurityDetails["Series"].ToString();
-                        dataRow["LongName"] = _drSecurityDetails["CompanyName"].ToString();
-                        dt.Rows.Add(dataRow);
+                        while (_drSecurityDetails.Read())
+                        {
+                            DataRow dataRow = dt.NewRow();
+                            dataRow["ScripCode"] = _drSecurityDetails["Token"].ToString();
+                            dataRow["Symbol"] = _drSecurityDetails["ShortName"].ToString();
+                            dataRow["SecuritySeries"] = _drSecurityDetails["Series"].ToString();
+                            dataRow["LongName"] = _drSecurityDetails["CompanyName"].ToString();
+                            dt.Rows.Add(dataRow);
+                        }
                     }
+                }
+                finally
+                {
                     _drSecurityDetails.Close();
                 }
             }
