@@ -106,7 +106,7 @@ namespace EltaDor.DAL
             }
             catch
             {
-                ret = 0;
+                throw;
             }
             return ret;
         }
@@ -192,7 +192,7 @@ namespace EltaDor.DAL
             }
             catch ( Exception ex )
             {
-                return null;
+                throw;
             }
             
                
@@ -220,7 +220,7 @@ namespace EltaDor.DAL
             }
             catch ( Exception ex )
             {
-                return null;
+                throw;
             }
             
 
@@ -251,7 +251,7 @@ namespace EltaDor.DAL
             }
             catch ( Exception ex )
             {
-                return -1;
+                throw;
             }
             
         }
@@ -272,7 +272,7 @@ namespace EltaDor.DAL
             }
             catch
             {
-                return 0;
+                throw;
             }
         }
         
