@@ -152,7 +152,7 @@ namespace EltaDor.DAL
             }
 
             DataSet ds = new DataSet();
-            string strSQL = "Select * from " + tableName + " where " + field + " = " + keyValue;
+            string strSQL = "Select * from " + tableName + " where " + field + " = '" + EscapeSqlText(keyValue) + "'";
             ds = _dbHelper.ExecuteDataSet(strSQL, CommandType.Text, ConnectionState.KeepOpen, tableName);
 
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
@@ -206,7 +206,7 @@ namespace EltaDor.DAL
                 {
                     if (keyField[i] == "FAOrderID")
                     {
-                        strSQL += keyField[i] + " = " + keyValue[i] + " and ";
+                        strSQL += keyField[i] + " = '" + EscapeSqlText(keyValue[i]) + "' and ";
                     }
                     else if (keyField[i] == "Group")
                     {
@@ -223,6 +223,10 @@ namespace EltaDor.DAL
                             strSQL += keyField[i] + " = '" + EscapeSqlText(keyValue[i]) + "' and ";
                         }
                     }
+                    else
+                    {
+                        strSQL += keyField[i] + " = '" + EscapeSqlText(keyValue[i]) + "' and ";
+                    }
                 }
                 if (strSQL.EndsWith("and "))
                 {
@@ -238,7 +242,7 @@ namespace EltaDor.DAL
             }
             catch
             {
-
+                throw;
             }
 
             return dr;
@@ -420,16 +424,21 @@ namespace EltaDor.DAL
                 string delimiter = "~~"; string CSVFilePath = GetMySqlCSVFilePath(TableName);
 
                 var connection = new MySqlConnection(ConfigurationService.MySqlConnectionString);
-                connection.Open();
-                ExportToCSV(report, CSVFilePath, delimiter, TableName, connection);
-                BulkInsert(TableName, CSVFilePath, delimiter, connection);
-
-                connection.Close();
-                connection.Dispose();
-
-                if (File.Exists(CSVFilePath))
+                try
                 {
-                    File.Delete(CSVFilePath);
+                    connection.Open();
+                    ExportToCSV(report, CSVFilePath, delimiter, TableName, connection);
+                    BulkInsert(TableName, CSVFilePath, delimiter, connection);
+                }
+                finally
+                {
+                    connection.Close();
+                    connection.Dispose();
+
+                    if (File.Exists(CSVFilePath))
+                    {
+                        File.Delete(CSVFilePath);
+                    }
                 }
             }
             return true;
@@ -621,6 +630,7 @@ namespace EltaDor.DAL
             catch (Exception ex)
             {
                 EltaDor.Utility.Logging.ErrorLogger.Errorlog("Report Download write to CSV " + tablename + " :" + ex.Message);
+                throw;
             }
         }
 
@@ -632,6 +642,10 @@ namespace EltaDor.DAL
                 {
                     if (i < table.Columns.Count)
                     {
+                        if (!table.Columns.Contains(columns[i]))
+                        {
+                            table.Columns.Add(columns[i]);
+                        }
                         table.Columns[columns[i]].SetOrdinal(i);
                     }
                 }
@@ -679,7 +693,7 @@ namespace EltaDor.DAL
                 {
                     if (reportName.Equals("Trade"))
                     {
-                        if (("BrokerTranID,AccRefCode,M2MBuyQty,M2MSellQty,M2MBuyPrice,M2MSellPrice,M2MBuySellInd,M2MOpenQty,M2MOpenPrice,BPL,SqauredOffQty").Contains(row[0].ToString().Trim()))
+                        if (("BrokerTranID,AccRefCode,M2MBuyQty,M2MSellQty,M2MBuyPrice,M2MSellPrice,M2MBuySellInd,M2MOpenQty,M2MOpenPrice,BPL,SqauredOffQty").Split(',').Contains(row[0].ToString().Trim()))
                         {
                             i++;
                             continue;
@@ -687,7 +701,7 @@ namespace EltaDor.DAL
                     }
                     else if (reportName.Equals("OrdersBook") || reportName.Equals("OrderHistory"))
                     {
-                        if (("MinQuantity,MatchedInd").Contains(row[0].ToString().Trim()))
+                        if (("MinQuantity,MatchedInd").Split(',').Contains(row[0].ToString().Trim()))
                         {
                             i++;
                             continue;
@@ -762,6 +776,7 @@ namespace EltaDor.DAL
                                         if (expiryText != "")
                                         {
                                             DateTime parsedExpiry = Convert.ToDateTime(expiryText);
+                                            _expirydate = ConversionUtility.SqlDateTimeTypeConvertFromDDMMYYYY(parsedExpiry.ToString("dd/MM/yyyy"));
                                         }
                                         else
                                         {
@@ -1075,7 +1090,7 @@ namespace EltaDor.DAL
                 {
                     if (reportName.Equals("Trade"))
                     {
-                        if (("BrokerTranID,AccRefCode,M2MBuyQty,M2MSellQty,M2MBuyPrice,M2MSellPrice,M2MBuySellInd,M2MOpenQty,M2MOpenPrice,BPL,SqauredOffQty").Contains(row[0].ToString().Trim()))
+                        if (("BrokerTranID,AccRefCode,M2MBuyQty,M2MSellQty,M2MBuyPrice,M2MSellPrice,M2MBuySellInd,M2MOpenQty,M2MOpenPrice,BPL,SqauredOffQty").Split(',').Contains(row[0].ToString().Trim()))
                         {
                             i++;
                             continue;
@@ -1083,7 +1098,7 @@ namespace EltaDor.DAL
                     }
                     else if (reportName.Equals("OrdersBook") || reportName.Equals("OrderHistory"))
                     {
-                        if (("MinQuantity,MatchedInd").Contains(row[0].ToString().Trim()))
+                        if (("MinQuantity,MatchedInd").Split(',').Contains(row[0].ToString().Trim()))
                         {
                             i++;
                             continue;
@@ -1536,7 +1551,7 @@ namespace EltaDor.DAL
             }
             catch
             {
-
+                return false;
             }
 
             return true;
@@ -1557,7 +1572,7 @@ namespace EltaDor.DAL
 
                 if (dr != null)
                 {
-                    _dbHelper.ExecuteNonQuery("Delete from " + reportName + " where FAOrderID =" + faOrderID);
+                    _dbHelper.ExecuteNonQuery("Delete from " + reportName + " where FAOrderID = '" + EscapeSqlText(faOrderID) + "'");
                 }
 
                 return dr;
@@ -1614,7 +1629,7 @@ namespace EltaDor.DAL
                     {
                         if (keyField[i] == "FAOrderID")
                         {
-                            strQuery += keyField[i] + " = " + keyValues[i] + " and ";
+                            strQuery += keyField[i] + " = '" + EscapeSqlText(keyValues[i]) + "' and ";
                         }
                         else if (keyField[i] == "Group")
                         {
@@ -1630,6 +1645,10 @@ namespace EltaDor.DAL
                             {
                                 strQuery += keyField[i] + " = '" + EscapeSqlText(keyValues[i]) + "' and ";
                             }
+                        }
+                        else
+                        {
+                            strQuery += keyField[i] + " = '" + EscapeSqlText(keyValues[i]) + "' and ";
                         }
                     }
                     if (strQuery.EndsWith("and "))
