@@ -120,7 +120,7 @@ namespace EltaDor.DAL
 
                 try
                 {
-                    string KeyStr = tradeEntity.ClientCode + "' AND Scrip = '" + tradeEntity.Scrip + "' AND TradingAccount= '" + tradeEntity.TradingAccount + "' AND Exchange = '" + tradeEntity.Exchange + "' AND NetPositionType = '" + NetPosType + "'";
+                    string KeyStr = EscapeLiteral(tradeEntity.ClientCode) + "' AND Scrip = '" + EscapeLiteral(tradeEntity.Scrip) + "' AND TradingAccount= '" + EscapeLiteral(tradeEntity.TradingAccount) + "' AND Exchange = '" + EscapeLiteral(tradeEntity.Exchange) + "' AND NetPositionType = '" + EscapeLiteral(NetPosType) + "'";
                     tableDelete[0] = GetRow(reportName, KeyStr, _dbHelper);
                     _dbHelper.AddParameter("@ClientCode", tradeEntity.ClientCode);
                     _dbHelper.AddParameter("@Scrip", tradeEntity.Scrip);
@@ -130,7 +130,7 @@ namespace EltaDor.DAL
                     _dbHelper.ExecuteNonQuery(queryDelete, ConnectionState.KeepOpen, false);
                 }
                 catch
-                { }
+                { throw; }
 
                 return tableDelete[0];
             }
@@ -197,7 +197,7 @@ namespace EltaDor.DAL
                     _dbHelper.ExecuteNonQuery(queryDeleteTrade, ConnectionState.KeepOpen, false);
                 }
                 catch
-                { }
+                { throw; }
 
                 return tableTrade[0];
 
@@ -310,17 +310,17 @@ namespace EltaDor.DAL
                     string KeyStr = string.Empty;
                     if (NetPosType.ToUpper().Equals("DAILY"))
                     {
-                        KeyStr = tradeEntity.ClientCode + "' AND Scrip = '" + tradeEntity.Scrip + "' AND TradingAccount= '" + tradeEntity.TradingAccount + "' AND Exchange = '" + tradeEntity.Exchange + "' AND NetPositionType = '" + NetPosType + "'";
+                        KeyStr = EscapeLiteral(tradeEntity.ClientCode) + "' AND Scrip = '" + EscapeLiteral(tradeEntity.Scrip) + "' AND TradingAccount= '" + EscapeLiteral(tradeEntity.TradingAccount) + "' AND Exchange = '" + EscapeLiteral(tradeEntity.Exchange) + "' AND NetPositionType = '" + EscapeLiteral(NetPosType) + "'";
                     }
                     else
                     {
-                        KeyStr = tradeEntity.ClientCode + "' AND Scrip = '" + tradeEntity.Scrip + "' AND TradingAccount= '" + tradeEntity.TradingAccount + "' AND Exchange = '" + tradeEntity.Exchange + "' AND NetPositionType = '" + NetPosType + "'";
+                        KeyStr = EscapeLiteral(tradeEntity.ClientCode) + "' AND Scrip = '" + EscapeLiteral(tradeEntity.Scrip) + "' AND TradingAccount= '" + EscapeLiteral(tradeEntity.TradingAccount) + "' AND Exchange = '" + EscapeLiteral(tradeEntity.Exchange) + "' AND NetPositionType = '" + EscapeLiteral(NetPosType) + "'";
                     }
                     tablePartial[0] = GetRow(reportName, KeyStr, _dbHelper);
                 }
 
                 catch
-                { }
+                { throw; }
                 return tablePartial[0];
 
             }
@@ -373,14 +373,14 @@ namespace EltaDor.DAL
                 {
                     _dbHelper.ExecuteNonQuery(query, ConnectionState.KeepOpen);
 
-                    string KeyStr = tradeEntity.ClientCode + "' AND Scrip = '" + tradeEntity.Scrip + "' AND TradingAccount= '" + tradeEntity.TradingAccount + "' AND Exchange = '" + tradeEntity.Exchange +
-                           "' AND NetPositionType = '" + NetPosType + "'";
+                    string KeyStr = EscapeLiteral(tradeEntity.ClientCode) + "' AND Scrip = '" + EscapeLiteral(tradeEntity.Scrip) + "' AND TradingAccount= '" + EscapeLiteral(tradeEntity.TradingAccount) + "' AND Exchange = '" + EscapeLiteral(tradeEntity.Exchange) +
+                           "' AND NetPositionType = '" + EscapeLiteral(NetPosType) + "'";
 
                     tablePartial[0] = GetRow(reportName, KeyStr, _dbHelper);
                 }
 
                 catch
-                { }
+                { throw; }
                 return tablePartial[0];
 
             }
@@ -406,6 +406,7 @@ namespace EltaDor.DAL
             catch (Exception err)
             {
                 ErrorLogger.Errorlog("(TradesDAL)GetOrderCount :" + err.Message + "::: OREOrderID: " + OREOrderID);
+                throw;
             }
             return count;
         }
@@ -548,6 +549,11 @@ namespace EltaDor.DAL
                 foreach (string str in Indices)
                 {
                     string[] Symbol = str.Split(',');
+                    if (Symbol.Length < 4)
+                    {
+                        ErrorLogger.Errorlog("(TradesDAL)InsertIndicesDetails : entry skipped: " + str);
+                        continue;
+                    }
                     _dbHelper.AddParameter("@Exchange", Symbol[0]);
                     _dbHelper.AddParameter("@Token", Symbol[1]);
                     _dbHelper.AddParameter("@DisplayIndex", Symbol[2].ToUpper());
