@@ -7,6 +7,8 @@ namespace EltaDor.DAL
 {
     public partial class TradesDAL : IDisposable
     {
+        private bool _selfNetPositionRetrying;
+
         /// <summary>
         /// Method to update Self Trader Net Position
         /// </summary>
@@ -107,6 +109,13 @@ namespace EltaDor.DAL
                                 _dbHelper.AddParameter("@BuyQty1", Convert.ToInt32(_BuyQty * Convert.ToDouble(tradesEntity.LotSize)));
                                 _BuyVal = _BuyVal + Convert.ToDouble(tradesEntity.Amount);
                                 _BuyAvg = _BuyVal / _BuyQty / Convert.ToDouble(tradesEntity.ContractSize);
+                            }
+                            else
+                            {
+                                queryString += "BuyQty =@BuyQty, BuyVal =@BuyVal, BuyAvg = @BuyAvg ,";
+                                _dbHelper.AddParameter("@BuyQty", Convert.ToInt32(tradesEntity.M2MBuyQty));
+                                _dbHelper.AddParameter("@BuyVal", Convert.ToDouble(tradesEntity.M2MBuyQty) * Convert.ToDouble(tradesEntity.M2MBuyPrice) * Convert.ToDouble(tradesEntity.ContractSize));
+                                _dbHelper.AddParameter("@BuyAvg", Convert.ToDouble(tradesEntity.M2MBuyPrice));
                             }
                         }
                         else if (tradesEntity.Exchange == "BSE" || tradesEntity.Exchange == "NSE" || tradesEntity.Exchange == "NSEL")
@@ -467,7 +476,7 @@ namespace EltaDor.DAL
 
 
                     // If the insert fails, the exception is logged and the whole method runs
-                    // again. That pass re-reads the table, so a row inserted meanwhile is updated
+                    // again once. That pass re-reads the table, so a row inserted meanwhile is updated
                     // instead of inserted twice.
                     try
                     {
@@ -476,7 +485,19 @@ namespace EltaDor.DAL
                     catch (Exception ex)
                     {
                         ErrorLogger.Errorlog("handled exception and cleaning up the data pointers for recovery " + ex.Message + ":::" + tradesEntity.ExchangeTradeID);
-                        UpdateSelfNetPosition(tradesEntity, NetPositionType);
+                        if (_selfNetPositionRetrying)
+                        {
+                            throw;
+                        }
+                        _selfNetPositionRetrying = true;
+                        try
+                        {
+                            UpdateSelfNetPosition(tradesEntity, NetPositionType);
+                        }
+                        finally
+                        {
+                            _selfNetPositionRetrying = false;
+                        }
                     }
                        
                 }
