@@ -564,9 +564,12 @@ namespace EltaDor.DAL
                             }
                             catch
                             {
-                                // Any failure above, including on the daily branch, falls back to
-                                // the M2M quantity and price without the contract size.
-                                _dbHelper.AddParameterFP("@SellVal", Convert.ToDouble(Convert.ToInt32(tradesEntity.M2MSellQty) * Convert.ToDouble(tradesEntity.M2MSellPrice)));
+                                // Any failure above falls back to the same branch's quantity and
+                                // price without the contract size.
+                                if (NetPositionType.ToUpper() == "DAILY")
+                                    _dbHelper.AddParameterFP("@SellVal", Convert.ToDouble(Convert.ToInt32(tradesEntity.DailySellQty) * Convert.ToDouble(tradesEntity.DailySellPrice)));
+                                else
+                                    _dbHelper.AddParameterFP("@SellVal", Convert.ToDouble(Convert.ToInt32(tradesEntity.M2MSellQty) * Convert.ToDouble(tradesEntity.M2MSellPrice)));
                             }
                         }
                         else
@@ -610,9 +613,12 @@ namespace EltaDor.DAL
                             }
                             catch
                             {
-                                // Any failure above, including on the daily branch, falls back to
-                                // the M2M quantity and price without the contract size.
-                                _dbHelper.AddParameterFP("@BuyVal", Convert.ToDouble(Convert.ToInt32(tradesEntity.M2MBuyQty) * Convert.ToDouble(tradesEntity.M2MBuyPrice)));
+                                // Any failure above falls back to the same branch's quantity and
+                                // price without the contract size.
+                                if (NetPositionType.ToUpper() == "DAILY")
+                                    _dbHelper.AddParameterFP("@BuyVal", Convert.ToDouble(Convert.ToInt32(tradesEntity.DailyBuyQty) * Convert.ToDouble(tradesEntity.DailyBuyPrice)));
+                                else
+                                    _dbHelper.AddParameterFP("@BuyVal", Convert.ToDouble(Convert.ToInt32(tradesEntity.M2MBuyQty) * Convert.ToDouble(tradesEntity.M2MBuyPrice)));
                             }
                         }
                         else
