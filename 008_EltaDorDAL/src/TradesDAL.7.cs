@@ -390,25 +390,29 @@ namespace EltaDor.DAL
                 _dbHelper.AddParameter("@OrderType", tradesEntity.OrderType);
                 _dbHelper.AddParameter("@ErrorCode", tradesEntity.Errorcode);
                 _dbHelper.AddParameter("@Message", tradesEntity.ErrorMessage);
-                _dbHelper.AddParameter("@ExpiryDate", tradesEntity.ExpiryDate);
+                _dbHelper.AddParameter("@ExpiryDate", ConversionUtility.SqlDateTimeTypeConvertFromDDMMYYYY(tradesEntity.ExpiryDate.ToString().Trim()));
                 _dbHelper.AddParameter("@DeliveryType", "");
                 _dbHelper.AddParameter("@WareHouse", "");
                 _dbHelper.AddParameter("@Demat","");
                 _dbHelper.AddParameter("@Scrip", tradesEntity.Scrip);
                 if (tradesEntity.ExerciseType == "1"
-                    || tradesEntity.ExerciseType.ToUpper().Equals("EXERCISE"))
+                    || (tradesEntity.ExerciseType ?? string.Empty).ToUpper().Equals("EXERCISE"))
                 {
                     _dbHelper.AddParameter("@ExerciseType", "Exercise");
                 }
                 else if (tradesEntity.ExerciseType == "0"
-                         || tradesEntity.ExerciseType.ToUpper().Equals("DO NOT EXERCISE"))
+                         || (tradesEntity.ExerciseType ?? string.Empty).ToUpper().Equals("DO NOT EXERCISE"))
                 {
                     _dbHelper.AddParameter("@ExerciseType", "Do Not Exercise");
                 }
                 else if (tradesEntity.ExerciseType == "2"
-                         || tradesEntity.ExerciseType.ToUpper().Equals("DELIVERY"))
+                         || (tradesEntity.ExerciseType ?? string.Empty).ToUpper().Equals("DELIVERY"))
                 {
                     _dbHelper.AddParameter("@ExerciseType", "Delivery");
+                }
+                else
+                {
+                    _dbHelper.AddParameter("@ExerciseType", tradesEntity.ExerciseType ?? string.Empty);
                 }
                 _dbHelper.AddParameter("@InstrumentName", tradesEntity.InstrumentName);
                 _dbHelper.AddParameter("@SymbolScripID", tradesEntity.SymbolScripID);
