@@ -69,8 +69,9 @@ namespace EltaDor.DAL
                 dsScrip = _dbHelper.ExecuteDataSet(Query, CommandType.Text, ConnectionState.KeepOpen, string.Empty);
                 return dsScrip;
             }
-            catch
+            catch (Exception ex)
             {
+                EltaDor.Utility.Logging.ErrorLogger.Errorlog("(TradesDAL)SelectScripSearch :" + ex.Message);
                 return null;
             }
         }
