@@ -365,7 +365,7 @@ namespace EltaDor.DAL
                 else if (String.IsNullOrEmpty(tradesEntity.TriggerPrice) || Convert.ToDouble(tradesEntity.TriggerPrice).Equals(0))
                 {
                     // For example, price "105" with no trigger gives Limit.
-                    if (!tradesEntity.Price.ToUpper().Equals("MARKET") && Convert.ToDouble(tradesEntity.Price) > 0)
+                    if (!string.IsNullOrEmpty(tradesEntity.Price) && !tradesEntity.Price.ToUpper().Equals("MARKET") && Convert.ToDouble(tradesEntity.Price) > 0)
                     {
                         tradesEntity.OrderCategory = "Limit";
                     }
@@ -374,7 +374,7 @@ namespace EltaDor.DAL
                         // For example, price "MARKET" or "0" with no trigger gives Market. A
                         // negative price matches none of these branches, so the category stays
                         // "NORMAL".
-                        if (tradesEntity.Price.ToUpper().Equals("MARKET") || Convert.ToDouble(tradesEntity.Price).Equals(0))
+                        if (string.IsNullOrEmpty(tradesEntity.Price) || tradesEntity.Price.ToUpper().Equals("MARKET") || Convert.ToDouble(tradesEntity.Price).Equals(0))
                         {
                             tradesEntity.OrderCategory = "Market";
                         }
@@ -458,7 +458,7 @@ namespace EltaDor.DAL
                     // segments read ExerciseReport, and commodity segments read DeliveryReport.
                     if (marketSegment.Equals("NSE Derivatives"))
                     {
-                        query = "select OrderPlacedBy,ScripCode,SymbolScripID,StrikePrice,Quantity,BrokerOrderDate,BrokerOrderTime,ClientCode,BrokerTranID,BuySellIndicator,ProClientIndicator from ExerciseReport WHERE Exchange = 'FONSE' AND InstrumentType = 'FUTURES' OR InstrumentType = 'OPTIONS' AND datediff(day, getdate(),convert(datetime,BrokerOrderDate,103))=0";
+                        query = "select OrderPlacedBy,ScripCode,SymbolScripID,StrikePrice,Quantity,BrokerOrderDate,BrokerOrderTime,ClientCode,BrokerTranID,BuySellIndicator,ProClientIndicator from ExerciseReport WHERE Exchange = 'FONSE' AND (InstrumentType = 'FUTURES' OR InstrumentType = 'OPTIONS') AND datediff(day, getdate(),convert(datetime,BrokerOrderDate,103))=0";
                     }
                     else if (marketSegment.Equals("MCX Commodities"))
                     {
@@ -470,14 +470,14 @@ namespace EltaDor.DAL
                     }
                     else if (marketSegment.Equals("BSE Derivatives"))
                     {
-                        query = "select OrderPlacedBy,ScripCode,SymbolScripID,StrikePrice,Quantity,BrokerOrderDate,BrokerOrderTime,ClientCode,BrokerTranID,BuySellIndicator,ProClientIndicator from ExerciseReport WHERE Exchange = 'FOBSE' AND InstrumentType = 'FUTURES' OR InstrumentType = 'OPTIONS' AND datediff(day, getdate(),convert(datetime,BrokerOrderDate,103))=0";
+                        query = "select OrderPlacedBy,ScripCode,SymbolScripID,StrikePrice,Quantity,BrokerOrderDate,BrokerOrderTime,ClientCode,BrokerTranID,BuySellIndicator,ProClientIndicator from ExerciseReport WHERE Exchange = 'FOBSE' AND (InstrumentType = 'FUTURES' OR InstrumentType = 'OPTIONS') AND datediff(day, getdate(),convert(datetime,BrokerOrderDate,103))=0";
                     }
                 }
                 else if (ConfigurationService.IsDataBaseProviderMySql)
                 {
                     if (marketSegment.Equals("NSE Derivatives"))
                     {
-                        query = "select OrderPlacedBy,ScripCode,SymbolScripID,StrikePrice,Quantity,BrokerOrderDate,BrokerOrderTime,ClientCode,BrokerTranID,BuySellIndicator,ProClientIndicator from ExerciseReport WHERE Exchange = 'FONSE' AND InstrumentType = 'FUTURES' OR InstrumentType = 'OPTIONS' AND datediff(now(),BrokerOrderDate)=0";
+                        query = "select OrderPlacedBy,ScripCode,SymbolScripID,StrikePrice,Quantity,BrokerOrderDate,BrokerOrderTime,ClientCode,BrokerTranID,BuySellIndicator,ProClientIndicator from ExerciseReport WHERE Exchange = 'FONSE' AND (InstrumentType = 'FUTURES' OR InstrumentType = 'OPTIONS') AND datediff(now(),BrokerOrderDate)=0";
                     }
                     else if (marketSegment.Equals("MCX Commodities"))
                     {
@@ -489,7 +489,7 @@ namespace EltaDor.DAL
                     }
                     else if (marketSegment.Equals("BSE Derivatives"))
                     {
-                        query = "select OrderPlacedBy,ScripCode,SymbolScripID,StrikePrice,Quantity,BrokerOrderDate,BrokerOrderTime,ClientCode,BrokerTranID,BuySellIndicator,ProClientIndicator from ExerciseReport WHERE Exchange = 'FOBSE' AND InstrumentType = 'FUTURES' OR InstrumentType = 'OPTIONS' AND datediff(now(),BrokerOrderDate)=0";
+                        query = "select OrderPlacedBy,ScripCode,SymbolScripID,StrikePrice,Quantity,BrokerOrderDate,BrokerOrderTime,ClientCode,BrokerTranID,BuySellIndicator,ProClientIndicator from ExerciseReport WHERE Exchange = 'FOBSE' AND (InstrumentType = 'FUTURES' OR InstrumentType = 'OPTIONS') AND datediff(now(),BrokerOrderDate)=0";
                     }
                 }
 
