@@ -64,7 +64,6 @@ namespace EltaDor.Collections
         //-------Constructors--------------------
         //---------------------------------------
         private object _lockAdd = new object();
-        private object _lockRemove = new object();
 
         public TreeMap()
 		{
@@ -105,7 +104,16 @@ namespace EltaDor.Collections
         public TreeMap(Comparator c)
         {
             comparatorField = c;
+            Comparer = c == null ? null : new ComparatorAdapter(c);
             TheTopNode = new TreeMap.TopNode(this, true);
+        }
+
+        [Serializable()]
+        private class ComparatorAdapter : IComparer
+        {
+            private Comparator cmp;
+            internal ComparatorAdapter(Comparator c) { cmp = c; }
+            public int Compare(object x, object y) { return cmp.compare(x, y); }
         }
 
         public TreeMap(IComparer comparer)
@@ -154,6 +162,7 @@ namespace EltaDor.Collections
 		{   
 			Size=0;
 			TheTopNode=new TopNode(this, true);
+			MapCRC++;
 		}
 		//---------------------------------------
 		//-------Get:----------------------------
@@ -296,7 +305,7 @@ namespace EltaDor.Collections
 			for(int i=0;i<theNode.numberOfChildren;i++)
 			{
 				object oValue=theNode.childNodes.GetValue(i);
-                if (oValue != null && oValue.Equals(value))
+                if (oValue != null && oValue.Equals(value) && (Comparer != null ? Comparer.Compare(theNode.keys[i], key) : ((IComparable)theNode.keys[i]).CompareTo(key)) == 0)
                 {
                     Size--;
                     MapCRC++;
@@ -312,7 +321,7 @@ namespace EltaDor.Collections
             bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(_lockRemove, ref lockTaken);
+                System.Threading.Monitor.Enter(_lockAdd, ref lockTaken);
 
                 try
                 {
@@ -330,7 +339,7 @@ namespace EltaDor.Collections
             }
             finally
             {
-                if (lockTaken) System.Threading.Monitor.Exit(_lockRemove);
+                if (lockTaken) System.Threading.Monitor.Exit(_lockAdd);
             }
 		}
 
@@ -890,6 +899,8 @@ namespace EltaDor.Collections
                 {
                     if (parent != null)
                         parent.removeNode(indInParent);
+                    else
+                        isEndNode = true;
                     return ret;
                 }
                 TopNode tn;
@@ -1053,7 +1064,7 @@ namespace EltaDor.Collections
 
             public object Current
             {
-                get { return ValueObject; }
+                get { return Entry; }
             }
 
             public object Key
