@@ -298,7 +298,7 @@ namespace EltaDor.UI.CustomControls
                                 cboSecSymbolBSE_O_OPTIDX.Text = this._lookupObject.GetFieldValue("ShortName").ToString();
                             }
                             double dblStrkPrice = 0;
-                            if (_controlName != null && !_controlName.Equals("cboStrikePrice"))
+                            if (_controlName != null && !_controlName.Equals("cboStrikePriceBSE"))
                             {
                                 if (cboStrikePriceBSE.Items.Count > 0 && IsNumber(this._lookupObject.GetFieldValue("StrikePrice").ToString(), out dblStrkPrice))
                                 {
@@ -347,11 +347,10 @@ namespace EltaDor.UI.CustomControls
                             {
                                 cboTypBSE.Text = this._lookupObject.GetFieldValue("OptionType").ToString();
                             }
-                            else
+                            else if (cboTypBSE.Items.Count > 0)
                             {
-                                // Falls back to the first entry. Index 0 on an empty list throws
-                                // ArgumentOutOfRangeException, so this needs the query above to
-                                // have returned at least one row.
+                                // Falls back to the first entry when the query above returned
+                                // any; an empty list keeps no selection.
                                 cboTypBSE.SelectedIndex = 0;
                             }
                         }
@@ -692,10 +691,10 @@ namespace EltaDor.UI.CustomControls
                                 {
                                     cboTyp.Text = this._lookupObject.GetFieldValue("OptionType").ToString();
                                 }
-                                else
+                                else if (cboTyp.Items.Count > 0)
                                 {
-                                    // The first option type is the fallback; this needs a
-                                    // non-empty list, since index 0 on an empty combo throws.
+                                    // The first option type is the fallback when the list has
+                                    // any; an empty list keeps no selection.
                                     cboTyp.SelectedIndex = 0;
                                 }
                                 break;
@@ -2535,7 +2534,7 @@ namespace EltaDor.UI.CustomControls
                                     }
                                     else
                                     {
-                                        this.cboExpDateChild.Items.Clear();
+                                        this.cboStrikePriceChild.Items.Clear();
                                     }
                                     _isExpiryDatesFilled = false;
                                     _isLoadedFromMarketWatch = false;
@@ -2779,7 +2778,7 @@ namespace EltaDor.UI.CustomControls
                                     }
                                     else
                                     {
-                                        this.cboExpDateChild.Items.Clear();
+                                        this.cboStrikePriceChild.Items.Clear();
                                     }
                                     _isExpiryDatesFilled = false;
                                     _isLoadedFromMarketWatch = false;
@@ -2982,7 +2981,7 @@ namespace EltaDor.UI.CustomControls
                                     }
                                     else
                                     {
-                                        this.cboExpDateChild.Items.Clear();
+                                        this.cboStrikePriceChild.Items.Clear();
                                     }
                                     _isExpiryDatesFilled = false;
                                     _isLoadedFromMarketWatch = false;
@@ -3259,10 +3258,10 @@ namespace EltaDor.UI.CustomControls
                                 {
                                     if (!_isExpiryDatesFilled)
                                     {
-                                        if (_controlName != null && !_controlName.Equals("cboExpDateMCXSX_O"))
+                                        if (_controlName != null && !_controlName.Equals("cboExpDateChild"))
                                         {
-                                            this.cboExpDateMCXSX_O.Items.Add(EltaDor.UI.Utility.DateFormatUtility.ConvertRequiredDateFmt(this._lookupObject.GetFieldValue("EXPIRYDATE").ToString(), "ddMMMyyyy", false));
-                                            this.cboExpDateMCXSX_O.SelectedIndex = 0;
+                                            this.cboExpDateChild.Items.Add(EltaDor.UI.Utility.DateFormatUtility.ConvertRequiredDateFmt(this._lookupObject.GetFieldValue("EXPIRYDATE").ToString(), "ddMMMyyyy", false));
+                                            this.cboExpDateChild.SelectedIndex = 0;
                                         }
                                         _isExpiryDatesFilled = false;
                                         _isLoadedFromMarketWatch = false;
@@ -3287,7 +3286,7 @@ namespace EltaDor.UI.CustomControls
                                     }
                                     else
                                     {
-                                        this.cboExpDateChild.Items.Clear();
+                                        this.cboStrikePriceChild.Items.Clear();
                                     }
                                     _isExpiryDatesFilled = false;
                                     _isLoadedFromMarketWatch = false;
@@ -3299,10 +3298,10 @@ namespace EltaDor.UI.CustomControls
                                         double dblStrikePrice = 0;
                                         if (IsNumber(this._lookupObject.GetFieldValue("STRIKEPRICE").ToString(), out dblStrikePrice))
                                         {
-                                            if (!this.cboStrikePriceChild.Items.Contains(dblStrikePrice.ToString("0.00")) && !_controlName.Equals("cboMCXSX_StrikePrice"))
+                                            if (!this.cboStrikePriceChild.Items.Contains(dblStrikePrice.ToString("0.00")) && !_controlName.Equals("cboStrikePriceChild"))
                                             {
-                                                this.cboMCXSX_StrikePrice.Items.Add(dblStrikePrice.ToString("0.00"));
-                                                this.cboMCXSX_StrikePrice.SelectedIndex = 0;
+                                                this.cboStrikePriceChild.Items.Add(dblStrikePrice.ToString("0.00"));
+                                                this.cboStrikePriceChild.SelectedIndex = 0;
                                             }
                                         }
 
@@ -3448,10 +3447,10 @@ namespace EltaDor.UI.CustomControls
                                 {
                                     if (!_isExpiryDatesFilled)
                                     {
-                                        if (_controlName != null && !_controlName.Equals("cboExpDateCDNSE_O"))
+                                        if (_controlName != null && !_controlName.Equals("cboExpDateChild"))
                                         {
-                                            this.cboExpDateCDNSE_O.Items.Add(EltaDor.UI.Utility.DateFormatUtility.ConvertRequiredDateFmt(this._lookupObject.GetFieldValue("EXPIRYDATE").ToString(), "ddMMMyyyy", false));
-                                            this.cboExpDateCDNSE_O.SelectedIndex = 0;
+                                            this.cboExpDateChild.Items.Add(EltaDor.UI.Utility.DateFormatUtility.ConvertRequiredDateFmt(this._lookupObject.GetFieldValue("EXPIRYDATE").ToString(), "ddMMMyyyy", false));
+                                            this.cboExpDateChild.SelectedIndex = 0;
                                         }
                                         _isExpiryDatesFilled = false;
                                         _isLoadedFromMarketWatch = false;
@@ -3467,7 +3466,7 @@ namespace EltaDor.UI.CustomControls
                                         {
                                             if (IsNumber(strStrikePrice, out dblStrikePrice))
                                             {
-                                                if (!this.cboStrikePriceChild.Items.Contains(dblStrikePrice.ToString("0.00")) && !_controlName.Equals("cboStrikePriceChild"))
+                                                if (!this.cboStrikePriceChild.Items.Contains(dblStrikePrice.ToString("0.0000")) && !_controlName.Equals("cboStrikePriceChild"))
                                                 {
                                                     this.cboStrikePriceChild.Items.Add(dblStrikePrice.ToString("0.0000"));
                                                 }
@@ -3476,7 +3475,7 @@ namespace EltaDor.UI.CustomControls
                                     }
                                     else
                                     {
-                                        this.cboExpDateChild.Items.Clear();
+                                        this.cboStrikePriceChild.Items.Clear();
                                     }
                                     _isExpiryDatesFilled = false;
                                     _isLoadedFromMarketWatch = false;
@@ -3488,10 +3487,10 @@ namespace EltaDor.UI.CustomControls
                                         double dblStrikePrice = 0;
                                         if (IsNumber(this._lookupObject.GetFieldValue("STRIKEPRICE").ToString(), out dblStrikePrice))
                                         {
-                                            if (!this.cboStrikePriceChild.Items.Contains(dblStrikePrice.ToString("0.00")) && !_controlName.Equals("cboCDNSE_StrikePrice"))
+                                            if (!this.cboStrikePriceChild.Items.Contains(dblStrikePrice.ToString("0.0000")) && !_controlName.Equals("cboStrikePriceChild"))
                                             {
-                                                this.cboCDNSE_StrikePrice.Items.Add(dblStrikePrice.ToString("0.0000"));
-                                                this.cboCDNSE_StrikePrice.SelectedIndex = 0;
+                                                this.cboStrikePriceChild.Items.Add(dblStrikePrice.ToString("0.0000"));
+                                                this.cboStrikePriceChild.SelectedIndex = 0;
                                             }
                                         }
 
@@ -3637,10 +3636,10 @@ namespace EltaDor.UI.CustomControls
                                 {
                                     if (!_isExpiryDatesFilled)
                                     {
-                                        if (_controlName != null && !_controlName.Equals("cboExpDateCDBSE_O"))
+                                        if (_controlName != null && !_controlName.Equals("cboExpDateChild"))
                                         {
-                                            this.cboExpDateCDBSE_O.Items.Add(EltaDor.UI.Utility.DateFormatUtility.ConvertRequiredDateFmt(this._lookupObject.GetFieldValue("EXPIRYDATE").ToString(), "ddMMMyyyy", false));
-                                            this.cboExpDateCDBSE_O.SelectedIndex = 0;
+                                            this.cboExpDateChild.Items.Add(EltaDor.UI.Utility.DateFormatUtility.ConvertRequiredDateFmt(this._lookupObject.GetFieldValue("EXPIRYDATE").ToString(), "ddMMMyyyy", false));
+                                            this.cboExpDateChild.SelectedIndex = 0;
                                         }
                                         _isExpiryDatesFilled = false;
                                         _isLoadedFromMarketWatch = false;
@@ -3656,7 +3655,7 @@ namespace EltaDor.UI.CustomControls
                                         {
                                             if (IsNumber(strStrikePrice, out dblStrikePrice))
                                             {
-                                                if (!this.cboStrikePriceChild.Items.Contains(dblStrikePrice.ToString("0.00")) && !_controlName.Equals("cboStrikePriceChild"))
+                                                if (!this.cboStrikePriceChild.Items.Contains(dblStrikePrice.ToString("0.0000")) && !_controlName.Equals("cboStrikePriceChild"))
                                                 {
                                                     this.cboStrikePriceChild.Items.Add(dblStrikePrice.ToString("0.0000"));
                                                 }
@@ -3665,7 +3664,7 @@ namespace EltaDor.UI.CustomControls
                                     }
                                     else
                                     {
-                                        this.cboExpDateChild.Items.Clear();
+                                        this.cboStrikePriceChild.Items.Clear();
                                     }
                                     _isExpiryDatesFilled = false;
                                     _isLoadedFromMarketWatch = false;
@@ -3677,10 +3676,10 @@ namespace EltaDor.UI.CustomControls
                                         double dblStrikePrice = 0;
                                         if (IsNumber(this._lookupObject.GetFieldValue("STRIKEPRICE").ToString(), out dblStrikePrice))
                                         {
-                                            if (!this.cboStrikePriceChild.Items.Contains(dblStrikePrice.ToString("0.00")) && !_controlName.Equals("cboCDBSE_StrikePrice"))
+                                            if (!this.cboStrikePriceChild.Items.Contains(dblStrikePrice.ToString("0.0000")) && !_controlName.Equals("cboStrikePriceChild"))
                                             {
-                                                this.cboCDBSE_StrikePrice.Items.Add(dblStrikePrice.ToString("0.0000"));
-                                                this.cboCDBSE_StrikePrice.SelectedIndex = 0;
+                                                this.cboStrikePriceChild.Items.Add(dblStrikePrice.ToString("0.0000"));
+                                                this.cboStrikePriceChild.SelectedIndex = 0;
                                             }
                                         }
 
