@@ -53,7 +53,7 @@ namespace EltaDor.UI.CustomControls
                         case "BSE":
                             if (_data.instrumentType.Equals("E"))
                             {
-                                _dataBSE = _data;
+                                _dataBSE = _data.Copy();
                             }
                             else if (_data.instrumentType.Equals("F"))
                             {
@@ -129,15 +129,15 @@ namespace EltaDor.UI.CustomControls
                         case "MCXSX":
                             if (_data.instrumentType.Equals("F"))
                             {
-                                _dataCDNSE = _data.Copy();
+                                _dataMCXSX = _data.Copy();
                             }
                             else if (_data.instrumentType.Equals("S"))
                             {
-                                _dataCDNSES = _data.Copy();
+                                _dataMCXSX = _data.Copy();
                             }
                             else if (_data.instrumentType.Equals("O"))
                             {
-                                _dataCDNSEO = _data.Copy();
+                                _dataMCXSX = _data.Copy();
                             }
                             break;
 
@@ -317,11 +317,11 @@ namespace EltaDor.UI.CustomControls
             GetInstrumentType();
             // A FONSE or FOBSE preference opens on futures. This runs after GetInstrumentType, so
             // it overrides whatever instrument type is selected at that point.
-            if ((cboExchange.Text.ToUpper().Equals("NSE")) && (_preferredExchange.ToUpper().Equals("FONSE")))
+            if ((cboExchange.Text.ToUpper().Equals("NSE")) && (_preferredExchange != null) && (_preferredExchange.ToUpper().Equals("FONSE")))
             {
                 cboInsTyp.SelectedItem = "F";
             }
-            else if ((cboExchange.Text.ToUpper().Equals("BSE")) && (_preferredExchange.ToUpper().Equals("FOBSE")))
+            else if ((cboExchange.Text.ToUpper().Equals("BSE")) && (_preferredExchange != null) && (_preferredExchange.ToUpper().Equals("FOBSE")))
             {
                 cboInsTyp.SelectedItem = "F";
             }
