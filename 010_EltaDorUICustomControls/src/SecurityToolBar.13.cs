@@ -101,7 +101,7 @@ namespace EltaDor.UI.CustomControls
                             }
                             if (cboExpDateBSE_O.Text.Trim().Length == 0 || !cboExpDateBSE_O.Text.Equals(DateFormatUtility.ConvertRequiredDateFmt(_lookupObject.GetFieldValue("EXPIRYDATE").ToString(), "ddMMMyyyy", false)))
                                 return true;
-                            if (cboStrikePriceBSE.Text.Trim().Length == 0 || !IsDouble(cboStrikePriceBSE.Text, out strikePrice) || !strikePrice.Equals(_lookupObject.GetFieldValue("STRIKEPRICE").ToString()))
+                            if (cboStrikePriceBSE.Text.Trim().Length == 0 || !IsDouble(cboStrikePriceBSE.Text, out strikePrice) || !strikePrice.Equals(Convert.ToDouble(_lookupObject.GetFieldValue("STRIKEPRICE"))))
                                 return true;
                             if (cboTypBSE.Text.Trim().Length == 0 || !cboTypBSE.Text.Equals(_lookupObject.GetFieldValue("OPTIONTYPE").ToString()))
                                 return true;
@@ -262,7 +262,7 @@ namespace EltaDor.UI.CustomControls
                                 }
                                 if (cboExpDateNSE_O.Text.Trim().Length == 0 || !cboExpDateNSE_O.Text.Equals(DateFormatUtility.ConvertRequiredDateFmt(_lookupObject.GetFieldValue("EXPIRYDATE").ToString(), "ddMMMyyyy", false)))
                                     return true;
-                                if (cboStrikePrice.Text.Trim().Length == 0 || !IsDouble(cboStrikePrice.Text, out strikePrice) || !strikePrice.Equals(Convert.ToDouble(_lookupObject.GetFieldValue("STRIKEPRICE")).ToString("0.00")))
+                                if (cboStrikePrice.Text.Trim().Length == 0 || !IsDouble(cboStrikePrice.Text, out strikePrice) || !strikePrice.Equals(Convert.ToDouble(_lookupObject.GetFieldValue("STRIKEPRICE"))))
                                     return true;
                                 if (cboTyp.Text.Trim().Length == 0 || !cboTyp.Text.Equals(_lookupObject.GetFieldValue("OPTIONTYPE").ToString()))
                                     return true;
@@ -367,7 +367,7 @@ namespace EltaDor.UI.CustomControls
                             }
                             if (cboMCXOptionExpiryDate.Text.Trim().Length == 0 || !cboMCXOptionExpiryDate.Text.Equals(DateFormatUtility.ConvertRequiredDateFmt(_lookupObject.GetFieldValue("EXPIRYDATE").ToString(), "ddMMMyyyy", false)))
                                 return true;
-                            if (cboMCXOptionStrikePrice.Text.Trim().Length == 0 || !IsDouble(cboMCXOptionStrikePrice.Text, out strikePrice) || !strikePrice.Equals(Convert.ToDouble(_lookupObject.GetFieldValue("STRIKEPRICE")).ToString("0.00")))
+                            if (cboMCXOptionStrikePrice.Text.Trim().Length == 0 || !IsDouble(cboMCXOptionStrikePrice.Text, out strikePrice) || !strikePrice.Equals(Convert.ToDouble(_lookupObject.GetFieldValue("STRIKEPRICE"))))
                                 return true;
                             if (cboMCXOptionType.Text.Trim().Length == 0 || !cboMCXOptionType.Text.Equals(_lookupObject.GetFieldValue("OPTIONTYPE").ToString()))
                                 return true;
@@ -465,9 +465,9 @@ namespace EltaDor.UI.CustomControls
                                 }
                                 if (cboInsNameMCXSX_O.Text.Trim().Length == 0 || !cboExpDateMCXSX_O.Text.Equals(DateFormatUtility.ConvertRequiredDateFmt(_lookupObject.GetFieldValue("EXPIRYDATE").ToString(), "ddMMMyyyy", false)))
                                     return true;
-                                if (cboMCXSX_StrikePrice.Text.Trim().Length == 0 || !IsDouble(cboMCXSX_StrikePrice.Text, out strikePrice) || !strikePrice.Equals(_lookupObject.GetFieldValue("STRIKEPRICE").ToString()))
+                                if (cboMCXSX_StrikePrice.Text.Trim().Length == 0 || !IsDouble(cboMCXSX_StrikePrice.Text, out strikePrice) || !strikePrice.Equals(Convert.ToDouble(_lookupObject.GetFieldValue("STRIKEPRICE"))))
                                     return true;
-                                if (cboMCXSXTyp.Text.Trim().Length == 0 || !cboTyp.Text.Equals(_lookupObject.GetFieldValue("OPTIONTYPE").ToString()))
+                                if (cboMCXSXTyp.Text.Trim().Length == 0 || !cboMCXSXTyp.Text.Equals(_lookupObject.GetFieldValue("OPTIONTYPE").ToString()))
                                     return true;
 
                                 break;
@@ -544,9 +544,9 @@ namespace EltaDor.UI.CustomControls
                                 }
                                 if (cboInsNameCDNSE_O.Text.Trim().Length == 0 || !cboExpDateCDNSE_O.Text.Equals(DateFormatUtility.ConvertRequiredDateFmt(_lookupObject.GetFieldValue("EXPIRYDATE").ToString(), "ddMMMyyyy", false)))
                                     return true;
-                                if (cboCDNSE_StrikePrice.Text.Trim().Length == 0 || !IsDouble(cboCDNSE_StrikePrice.Text, out strikePrice) || !strikePrice.Equals(_lookupObject.GetFieldValue("STRIKEPRICE").ToString()))
+                                if (cboCDNSE_StrikePrice.Text.Trim().Length == 0 || !IsDouble(cboCDNSE_StrikePrice.Text, out strikePrice) || !strikePrice.Equals(Convert.ToDouble(_lookupObject.GetFieldValue("STRIKEPRICE"))))
                                     return true;
-                                if (cboCDNSETyp.Text.Trim().Length == 0 || !cboTyp.Text.Equals(_lookupObject.GetFieldValue("OPTIONTYPE").ToString()))
+                                if (cboCDNSETyp.Text.Trim().Length == 0 || !cboCDNSETyp.Text.Equals(_lookupObject.GetFieldValue("OPTIONTYPE").ToString()))
                                     return true;
 
                                 break;
@@ -607,9 +607,9 @@ namespace EltaDor.UI.CustomControls
                                 }
                                 if (cboInsNameCDBSE_O.Text.Trim().Length == 0 || !cboExpDateCDBSE_O.Text.Equals(DateFormatUtility.ConvertRequiredDateFmt(_lookupObject.GetFieldValue("EXPIRYDATE").ToString(), "ddMMMyyyy", false)))
                                     return true;
-                                if (cboCDBSE_StrikePrice.Text.Trim().Length == 0 || !IsDouble(cboCDBSE_StrikePrice.Text, out strikePrice) || !strikePrice.Equals(_lookupObject.GetFieldValue("STRIKEPRICE").ToString()))
+                                if (cboCDBSE_StrikePrice.Text.Trim().Length == 0 || !IsDouble(cboCDBSE_StrikePrice.Text, out strikePrice) || !strikePrice.Equals(Convert.ToDouble(_lookupObject.GetFieldValue("STRIKEPRICE"))))
                                     return true;
-                                if (cboCDBSETyp.Text.Trim().Length == 0 || !cboTyp.Text.Equals(_lookupObject.GetFieldValue("OPTIONTYPE").ToString()))
+                                if (cboCDBSETyp.Text.Trim().Length == 0 || !cboCDBSETyp.Text.Equals(_lookupObject.GetFieldValue("OPTIONTYPE").ToString()))
                                     return true;
 
                                 break;
