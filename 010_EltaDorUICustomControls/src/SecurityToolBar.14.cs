@@ -1067,6 +1067,7 @@ namespace EltaDor.UI.CustomControls
                 // The handler is attached only after the lists are bound and the first display is
                 // chosen. Selection changes made while populating therefore do not reach
                 // cboExchange_SelectedIndexChanged.
+                cboExchange.SelectedIndexChanged -= cboExchange_SelectedIndexChanged;
                 cboExchange.SelectedIndexChanged += cboExchange_SelectedIndexChanged;
 
                 // Runs last, after the combos are bound and the exchange controls are shown.
