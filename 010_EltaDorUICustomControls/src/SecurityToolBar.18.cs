@@ -503,7 +503,10 @@ namespace EltaDor.UI.CustomControls
                             {
                                 ExternalFields objLookUp = null;
                                 objLookUp = LookUpService.GetLookUpValue(cboExchange.Text, InstrumentType, null, null, ((TextBox)sender).Text.Split('-')[0], null, "", null, null, null, null, true);
-                                comboBox.Text = objLookUp.GetFieldValue("SHORTNAME").ToString();
+                                if (objLookUp != null)
+                                {
+                                    comboBox.Text = objLookUp.GetFieldValue("SHORTNAME").ToString();
+                                }
                             }
                             else
                             {
@@ -713,8 +716,9 @@ namespace EltaDor.UI.CustomControls
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
