@@ -26,11 +26,14 @@ namespace EltaDor.UI.CustomControls
         private void cboInsTyp_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             // Only a change made by the user on an enabled, focused combo is acted on. Any other
-            // change, such as one made in code, while the toolbar is cleared, or while disabled,
-            // blanks the instrument type instead.
+            // change, such as one made in code or while disabled, is kept but not acted on. A
+            // change while the toolbar is cleared blanks the instrument type instead.
             if (cboInsTyp.Focused == false || _isToolBarCleared == true || cboInsTyp.Enabled == false)
             {
-                cboInsTyp.Text = string.Empty;
+                if (_isToolBarCleared == true)
+                {
+                    cboInsTyp.Text = string.Empty;
+                }
                 return;
             }
 
