@@ -802,6 +802,7 @@ namespace EltaDor.UI.CustomControls
                     RegisterTextBoxKeyPress();
                     return;
                 }                
+                _preferredExchange = exchangeList[0];
             }
 
             // These equity exchanges open on instrument type "E". The matches are exact and
@@ -967,7 +968,7 @@ namespace EltaDor.UI.CustomControls
                 DisplayControls(cboExchange.Text, "E", true);
                 FillInsName(cboExchange.Text, "E");
             }
-            else if ((cboExchange.Text.Trim().Length > 0) && (!cboExchange.Text.Equals("NCDEX")))
+            else if ((cboExchange.Text.Trim().Length > 0) && (!cboExchange.Text.Equals("NCDEX")) && (!cboExchange.Text.Equals("SLBMN")))
             {
                 DisplayControls(cboExchange.Text, cboInsTyp.Text, true);
             }
