@@ -379,8 +379,10 @@ namespace EltaDor.UI.CustomControls
 					}
 				}
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 		#endregion
 	}
