@@ -337,7 +337,7 @@ namespace EltaDor.UI.CustomControls
                         return true;
                     }
 
-                    if (this.cboInsTyp.Text.Equals("O") && this.cboInsNameMCXSX_F.Text.StartsWith("OP") && this.IsTextBoxSearchMCXSX_O && string.IsNullOrEmpty(this.txtMCXSX_O.Text))
+                    if (this.cboInsTyp.Text.Equals("O") && this.cboInsNameMCXSX_O.Text.StartsWith("OP") && this.IsTextBoxSearchMCXSX_O && string.IsNullOrEmpty(this.txtMCXSX_O.Text))
                     {
                         return true;
                     }
@@ -558,8 +558,9 @@ namespace EltaDor.UI.CustomControls
                 }
 
             }
-            catch
+            catch (Exception e1)
             {
+                ErrorLogger.Errorlog("cboClntID_KeyDown" + e1.StackTrace.ToString());
             }
         }
 
@@ -731,7 +732,7 @@ namespace EltaDor.UI.CustomControls
                     {
                         if (this.cboInsTyp.Text.Equals("F"))
                         {
-                            this.cboExpDateCDNSE_F.Focus();
+                            this.cboExpDateMCXSX_F.Focus();
                         }
                     }
                     else
@@ -872,7 +873,7 @@ namespace EltaDor.UI.CustomControls
         {
             if (e.KeyCode == Keys.Down)
             {
-                if (this.cboExchange.DroppedDown)
+                if (!this.cboExchange.DroppedDown)
                 {
                     ((ComboBox)sender).DroppedDown = true;
 
