@@ -501,6 +501,8 @@ namespace EltaDor.UI.CustomControls
             }
             catch
             {
+                _isFetching = false;
+                _isError = true;
             }
         }
 
