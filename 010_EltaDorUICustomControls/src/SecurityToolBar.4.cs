@@ -229,11 +229,11 @@ namespace EltaDor.UI.CustomControls
                 else
                 {
                     this.cboNCDEXOptionSymbol.Text = string.Empty;
-                    for (int index = this.cboNCDEXOptionSymbol.Items.Count - 1; index >= 0; index--)
+                    for (int index = this.cboNCDEXOptionExpDate.Items.Count - 1; index >= 0; index--)
                     {
-                        this.cboNCDEXOptionSymbol.Items.RemoveAt(index);
+                        this.cboNCDEXOptionExpDate.Items.RemoveAt(index);
                     }
-                    this.cboNCDEXOptionSymbol.Text = string.Empty;
+                    this.cboNCDEXOptionExpDate.Text = string.Empty;
 
                 }
                 this._controlName = "cboNCDEXOptionSymbol";
