@@ -387,6 +387,8 @@ namespace EltaDor.UI.CustomControls
                         cboSecSymbolMCX_COM.Visible = true;
                         cboSecSymbolMCX_FUTCOM.Visible = false;
                         cboSymbolMCX_FUTIDX.Visible = false;
+                        cboSecSymbolMCX_SPREAD.Visible = false;
+                        cboExpDateMCX.Visible = false;
                     }
 
                     break;
