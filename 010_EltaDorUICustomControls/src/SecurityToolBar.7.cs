@@ -477,12 +477,12 @@ namespace EltaDor.UI.CustomControls
                         }
                         else
                         {
-                            if (_isFetching && _controlName != null && _controlName.Equals("cboExpDateMCX") == false)
+                            if (_isFetching && _controlName != null && _controlName.Equals("cboExpDateCOMNSE") == false)
                             {
-                                for (itemCount = cboExpDateMCX.Items.Count - 1; itemCount >= 0; itemCount--)
+                                for (itemCount = cboExpDateCOMNSE.Items.Count - 1; itemCount >= 0; itemCount--)
                                 {
                                     //REMOVE ITEMS FROM ExpDate COMBO
-                                    cboExpDateMCX.Items.RemoveAt(itemCount);
+                                    cboExpDateCOMNSE.Items.RemoveAt(itemCount);
                                 }
                             }
                         }
@@ -851,7 +851,10 @@ namespace EltaDor.UI.CustomControls
                     cboOptionTypeChild.Text = string.Empty;
                 }
 
-                txtInstrumentNameChild.Text = string.Empty;
+                if (_controlName.Equals("txtInstrumentNameChild") == false)
+                {
+                    txtInstrumentNameChild.Text = string.Empty;
+                }
                 // The market type has no edited-field check and is always cleared in this branch.
                 txtMarketTypeChild.Text = string.Empty;
             }
