@@ -463,7 +463,7 @@ namespace EltaDor.UI.CustomControls
                     case "CboMcxsxfoOptionT":
                         {
                             this._data.scripCode = string.Empty;
-                            this._data.isValidScripCode = true;
+                            this._data.isValidScripCode = false;
                             this._data.longName = string.Empty;
                             this._data.isValidLongName = false;
                             this._data.optionType = controlValue;
