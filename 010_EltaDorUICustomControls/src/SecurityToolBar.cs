@@ -258,7 +258,11 @@ namespace EltaDor.UI.CustomControls
                              }
                          }
                      }
-                     catch { }
+                     catch (Exception ex)
+                     {
+                         MessageBox.Show(ex.Message);
+                         return;
+                     }
                 }
             }
 
