@@ -17,6 +17,7 @@ namespace EltaDor.DataFeed.FeedReader {
     using LZ4;
     using System.Net.NetworkInformation;
     using System.Collections.Concurrent;
+    using System.Globalization;
 
     /// <summary>
     /// Represents the TouchLineFeedReader object
@@ -1033,8 +1034,12 @@ namespace EltaDor.DataFeed.FeedReader {
                 {                    
                     IPAddress[] address = Dns.GetHostAddresses(_touchlineIpAddress);                    
 
-                    IP_END_POINT = new IPEndPoint(address[0], _touchlineTcpPort);
-                    socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+                    IP_END_POINT = new IPEndPoint(Array.Find(address, a => a.AddressFamily == AddressFamily.InterNetwork) ?? address[0], _touchlineTcpPort);
+                    if (socket != null)
+                    {
+                        socket.Close();
+                    }
+                    socket = new Socket(IP_END_POINT.AddressFamily, SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
                     socket.SendTimeout = 10000;
                     {
                         TouchLineClientState clientState = new TouchLineClientState(socket);
@@ -1047,7 +1052,7 @@ namespace EltaDor.DataFeed.FeedReader {
                                 int LANConnection = ConfigurationService.IsLANConnection();
                                 if (LANConnection.Equals(1))
                                 {
-                                    if (_touchlineIpAddress.StartsWith("192.") || _touchlineIpAddress.StartsWith("172.") || _touchlineIpAddress.StartsWith("10."))
+                                    if (_touchlineIpAddress.StartsWith("192.168.") || IsPrivate172(_touchlineIpAddress) || _touchlineIpAddress.StartsWith("10."))
                                     {
                                         LANConnection = 1;
                                     }
@@ -1108,9 +1113,16 @@ namespace EltaDor.DataFeed.FeedReader {
                 Thread.Sleep(5000);
                 if (ConfigurationService._isAutoReconnect==true)
                 {
-                    SocketConnect();
+                    ThreadPool.QueueUserWorkItem(delegate { SocketConnect(); });
                 }
             }
+        }
+
+        private static bool IsPrivate172(string host)
+        {
+            string[] parts = host.Split('.');
+            int second;
+            return parts.Length == 4 && parts[0] == "172" && int.TryParse(parts[1], out second) && second >= 16 && second <= 31;
         }
 
         /// <summary>
@@ -1383,8 +1395,8 @@ namespace EltaDor.DataFeed.FeedReader {
         /// <returns></returns>
         protected static short readShort(BinaryReader packetBuffer)
         {
-            short ch1 = (short)packetBuffer.Read();
-            short ch2 = (short)packetBuffer.Read();
+            short ch1 = (short)packetBuffer.ReadByte();
+            short ch2 = (short)packetBuffer.ReadByte();
             short number = (short)((ch2 + (ch1 << 8)) & 0xffff);
 
             return (number);
@@ -1657,7 +1669,7 @@ namespace EltaDor.DataFeed.FeedReader {
                     {
                         for (int i = 0; i < msgLst.Length - 1; i++)
                         {
-                            if (_registeredKeys.Contains(msgLst[i].Split('$')[2]))
+                            if (msgLst[i].Split('$').Length > 2 && _registeredKeys.Contains(msgLst[i].Split('$')[2]))
                             {
                                 this.InterpretPacketAscii(msgLst[i]);
                             }     
@@ -1953,13 +1965,13 @@ namespace EltaDor.DataFeed.FeedReader {
                 // Reading Each Packet in collection
                 for (int packetIndex = 0; packetIndex < totalPacket && packetBuffer != null; ++packetIndex)
                 {
-                    int length = ReadShort((ZInputStream)packetBuffer);
+                    int length = packetBuffer is ZInputStream ? ReadShort((ZInputStream)packetBuffer) : readShort(packetBuffer);
                     if (length > 0)
                     {
                         byte[] packet = new byte[length];
                         for (int index = 0; index < length; ++index)
                         {
-                            packet[index] = (byte)packetBuffer.Read();
+                            packet[index] = packetBuffer is ZInputStream ? (byte)packetBuffer.Read() : packetBuffer.ReadByte();
                         }
                         this.FeedUDPPacketQueue.Enqueue(packet);
                     }
@@ -2682,129 +2694,129 @@ namespace EltaDor.DataFeed.FeedReader {
                     {
                         case 62:
                             exchange = "BSE";
-                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4])) : 0;
-                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5])) : 0;
-                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6])) : 0;
+                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4], CultureInfo.InvariantCulture)) : 0;
+                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5], CultureInfo.InvariantCulture)) : 0;
+                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6], CultureInfo.InvariantCulture)) : 0;
                             break;
                         case 71:
                             exchange = "FOBSE";
-                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4])) : 0;
-                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5])) : 0;
-                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6])) : 0;
+                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4], CultureInfo.InvariantCulture)) : 0;
+                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5], CultureInfo.InvariantCulture)) : 0;
+                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6], CultureInfo.InvariantCulture)) : 0;
                             break;
                         case 64:
                             exchange = "NSE";
-                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4])) : 0;
-                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5])) : 0;
-                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6])) : 0;
+                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4], CultureInfo.InvariantCulture)) : 0;
+                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5], CultureInfo.InvariantCulture)) : 0;
+                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6], CultureInfo.InvariantCulture)) : 0;
                             break;
                         case 70:
                             exchange = "FONSE";
-                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4])) : 0;
-                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5])) : 0;
-                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6])) : 0;
+                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4], CultureInfo.InvariantCulture)) : 0;
+                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5], CultureInfo.InvariantCulture)) : 0;
+                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6], CultureInfo.InvariantCulture)) : 0;
                             break;
                         case 68:
                             exchange = "CDNSE";
-                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4])) : 0;
-                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5])) : 0;
-                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6])) : 0;
+                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4], CultureInfo.InvariantCulture)) : 0;
+                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5], CultureInfo.InvariantCulture)) : 0;
+                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6], CultureInfo.InvariantCulture)) : 0;
                             break;
                         case 66:
                             exchange = "MCX";
-                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4])) : 0;
-                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5])) : 0;
-                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6])) : 0;
+                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4], CultureInfo.InvariantCulture)) : 0;
+                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5], CultureInfo.InvariantCulture)) : 0;
+                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6], CultureInfo.InvariantCulture)) : 0;
                             break;
                         case 67:
                             exchange = "NCDEX";
-                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4])) : 0;
-                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5])) : 0;
-                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6])) : 0;
+                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4], CultureInfo.InvariantCulture)) : 0;
+                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5], CultureInfo.InvariantCulture)) : 0;
+                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6], CultureInfo.InvariantCulture)) : 0;
                             break;
                         case 69:
                             exchange = "MCXSX";
-                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4])) : 0;
-                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5])) : 0;
-                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6])) : 0;
+                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4], CultureInfo.InvariantCulture)) : 0;
+                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5], CultureInfo.InvariantCulture)) : 0;
+                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6], CultureInfo.InvariantCulture)) : 0;
                             break;
                         case 72:
                             exchange = "CDBSE";
-                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4])) : 0;
-                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5])) : 0;
-                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6])) : 0;
+                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4], CultureInfo.InvariantCulture)) : 0;
+                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5], CultureInfo.InvariantCulture)) : 0;
+                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6], CultureInfo.InvariantCulture)) : 0;
                             break;
                         case 65:
                             exchange = "COMNSE";
-                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4])) : 0;
-                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5])) : 0;
-                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6])) : 0;
+                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4], CultureInfo.InvariantCulture)) : 0;
+                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5], CultureInfo.InvariantCulture)) : 0;
+                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6], CultureInfo.InvariantCulture)) : 0;
                             break;
                         case 63:
                             exchange = "COMBSE";
-                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4])) : 0;
-                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5])) : 0;
-                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6])) : 0;
+                            MarketPrice = split.Length > 4 ? ((string.IsNullOrEmpty(split[4].ToString())) ? 0 : Convert.ToDouble(split[4], CultureInfo.InvariantCulture)) : 0;
+                            BidPrice = split.Length > 5 ? ((string.IsNullOrEmpty(split[5].ToString())) ? 0 : Convert.ToDouble(split[5], CultureInfo.InvariantCulture)) : 0;
+                            OfferPrice = split.Length > 6 ? ((string.IsNullOrEmpty(split[6].ToString())) ? 0 : Convert.ToDouble(split[6], CultureInfo.InvariantCulture)) : 0;
                             break;
                         case 1:
                             exchange = "BSE";
-                            MarketPrice = Convert.ToDouble(split[4]);
-                            BidPrice = Convert.ToDouble(split[9]);
-                            OfferPrice = Convert.ToDouble(split[10]);
+                            MarketPrice = Convert.ToDouble(split[4], CultureInfo.InvariantCulture);
+                            BidPrice = Convert.ToDouble(split[9], CultureInfo.InvariantCulture);
+                            OfferPrice = Convert.ToDouble(split[10], CultureInfo.InvariantCulture);
                             break;
                         case 9:
                             exchange = "FOBSE";
-                            MarketPrice = Convert.ToDouble(split[4]);
-                            BidPrice = Convert.ToDouble(split[9]);
-                            OfferPrice = Convert.ToDouble(split[10]);
+                            MarketPrice = Convert.ToDouble(split[4], CultureInfo.InvariantCulture);
+                            BidPrice = Convert.ToDouble(split[9], CultureInfo.InvariantCulture);
+                            OfferPrice = Convert.ToDouble(split[10], CultureInfo.InvariantCulture);
                             break;
                         case 14:
                             exchange = "NSE";
-                            MarketPrice = Convert.ToDouble(split[4]);
-                            BidPrice = Convert.ToDouble(split[9]);
-                            OfferPrice = Convert.ToDouble(split[10]);
+                            MarketPrice = Convert.ToDouble(split[4], CultureInfo.InvariantCulture);
+                            BidPrice = Convert.ToDouble(split[9], CultureInfo.InvariantCulture);
+                            OfferPrice = Convert.ToDouble(split[10], CultureInfo.InvariantCulture);
                             break;
                         case 21:
                             exchange = "FONSE";
-                            MarketPrice = Convert.ToDouble(split[4]);
-                            BidPrice = Convert.ToDouble(split[9]);
-                            OfferPrice = Convert.ToDouble(split[10]);
+                            MarketPrice = Convert.ToDouble(split[4], CultureInfo.InvariantCulture);
+                            BidPrice = Convert.ToDouble(split[9], CultureInfo.InvariantCulture);
+                            OfferPrice = Convert.ToDouble(split[10], CultureInfo.InvariantCulture);
                             break;
                         case 25:
                             exchange = "CDNSE";
-                            MarketPrice = Convert.ToDouble(split[4]);
-                            BidPrice = Convert.ToDouble(split[9]);
-                            OfferPrice = Convert.ToDouble(split[10]);
+                            MarketPrice = Convert.ToDouble(split[4], CultureInfo.InvariantCulture);
+                            BidPrice = Convert.ToDouble(split[9], CultureInfo.InvariantCulture);
+                            OfferPrice = Convert.ToDouble(split[10], CultureInfo.InvariantCulture);
                             break;
                         case 29:
                             exchange = "MCX";
-                            MarketPrice = Convert.ToDouble(split[4]);
-                            BidPrice = Convert.ToDouble(split[9]);
-                            OfferPrice = Convert.ToDouble(split[10]);
+                            MarketPrice = Convert.ToDouble(split[4], CultureInfo.InvariantCulture);
+                            BidPrice = Convert.ToDouble(split[9], CultureInfo.InvariantCulture);
+                            OfferPrice = Convert.ToDouble(split[10], CultureInfo.InvariantCulture);
                             break;
                         case 34:
                             exchange = "NCDEX";
-                            MarketPrice = Convert.ToDouble(split[4]);
-                            BidPrice = Convert.ToDouble(split[9]);
-                            OfferPrice = Convert.ToDouble(split[10]);
+                            MarketPrice = Convert.ToDouble(split[4], CultureInfo.InvariantCulture);
+                            BidPrice = Convert.ToDouble(split[9], CultureInfo.InvariantCulture);
+                            OfferPrice = Convert.ToDouble(split[10], CultureInfo.InvariantCulture);
                             break;
                         case 39:
                             exchange = "MCXSX";
-                            MarketPrice = Convert.ToDouble(split[4]);
-                            BidPrice = Convert.ToDouble(split[9]);
-                            OfferPrice = Convert.ToDouble(split[10]);
+                            MarketPrice = Convert.ToDouble(split[4], CultureInfo.InvariantCulture);
+                            BidPrice = Convert.ToDouble(split[9], CultureInfo.InvariantCulture);
+                            OfferPrice = Convert.ToDouble(split[10], CultureInfo.InvariantCulture);
                             break;
                         case 46:
                             exchange = "CDBSE";
-                            MarketPrice = Convert.ToDouble(split[4]);
-                            BidPrice = Convert.ToDouble(split[9]);
-                            OfferPrice = Convert.ToDouble(split[10]);
+                            MarketPrice = Convert.ToDouble(split[4], CultureInfo.InvariantCulture);
+                            BidPrice = Convert.ToDouble(split[9], CultureInfo.InvariantCulture);
+                            OfferPrice = Convert.ToDouble(split[10], CultureInfo.InvariantCulture);
                             break;
                         case 54:
                             exchange = "COMNSE";
-                            MarketPrice = Convert.ToDouble(split[4]);
-                            BidPrice = Convert.ToDouble(split[9]);
-                            OfferPrice = Convert.ToDouble(split[10]);
+                            MarketPrice = Convert.ToDouble(split[4], CultureInfo.InvariantCulture);
+                            BidPrice = Convert.ToDouble(split[9], CultureInfo.InvariantCulture);
+                            OfferPrice = Convert.ToDouble(split[10], CultureInfo.InvariantCulture);
                             break;
                     }
 
