@@ -243,7 +243,7 @@ namespace EltaDor.DataFeed
 
             if (registeredKeys != null)
             {
-                if (registeredKeys.Count > 0 &&  ! (response.Contains("306^Live on UDP")))
+                if (registeredKeys.Count > 0 &&  ! (response != null && response.Contains("306^Live on UDP")))
                 {
                     StringBuilder sb = new StringBuilder();
                     int keyCount = 0;
@@ -797,7 +797,7 @@ namespace EltaDor.DataFeed
         #region "  Methods exposed Directly "
 		public void setHTTPConnectOn()
 		{
-			httpConnect=false;
+			httpConnect=true;
 		}
 		public void enableProxy(bool sockProxy, string proxyHost, int proxyPort)
 		{
@@ -2263,7 +2263,7 @@ namespace EltaDor.DataFeed
             {
                 foreach (string s in aListKeyBundle)
                 {
-                if (readFeeds.ConnectionFlag && readFeeds != null)
+                if (readFeeds != null && readFeeds.ConnectionFlag)
                 {
                     if (ConfigurationService.IsHistoryPacketFromService && !ConfigurationService.IsApplyScanning)
                     {
@@ -2283,7 +2283,7 @@ namespace EltaDor.DataFeed
                     }
 
                 }
-                else
+                else if (readFeeds != null)
                 {
                     readFeeds.SendHttpCommand(userName, "ADDKEY", s);
                 }
@@ -3344,7 +3344,7 @@ namespace EltaDor.DataFeed
             }
             set
             {
-                isPlainUDP = true;
+                isPlainUDP = value;
             }
         }
 		/// <summary>
@@ -3376,13 +3376,11 @@ namespace EltaDor.DataFeed
 		{
 			get
 			{
-				DateTime dt = DateTime.Now;
-				double mins = TimeZone.CurrentTimeZone.GetUtcOffset(dt).TotalMinutes;
 				if (diagnostics == null || !diagnostics.ConnectTime.HasValue)
 				{
 					return null;
 				}
-				return (dt.ToString("r"));
+				return (diagnostics.ConnectTime.Value.ToString("r"));
 			}
 		}
 		public long TotalConnectTime
@@ -3438,7 +3436,7 @@ namespace EltaDor.DataFeed
 		{
 			get
 			{
-				if (readFeeds.AuthenticateString == null)
+				if (readFeeds == null || readFeeds.AuthenticateString == null)
 				{
 					return new StringBuilder("Not Initiliazed").ToString();
 				}
