@@ -753,7 +753,6 @@ namespace EltaDor.DataFeed {
         }
 
         if((service == FANDOMDEPTH) && (!string.IsNullOrEmpty(sid))) {
-          key = key + FUTURESDELIMITER + sid;
           umcData.Fando = true;
           umcData.SID = sid;
         }
@@ -763,7 +762,7 @@ namespace EltaDor.DataFeed {
         }
 
         MDepthPacket mdepthPacket;
-        if((mdepthPacket = (MDepthPacket)_mdepthTableMap.Get(key)) == null) {
+        if((mdepthPacket = (MDepthPacket)_mdepthTableMap.Get(sourceName + "!" + umcData.ScripCode.ToUpper() + (((service == FANDOMDEPTH) && (!string.IsNullOrEmpty(sid))) ? FUTURESDELIMITER + sid : ""))) == null) {
           addToTable = true;
           mdepthPacket = umcData.MdepthPacket;
           mdepthPacket.SetDimensions(_numberOfFields, records);
@@ -859,7 +858,7 @@ namespace EltaDor.DataFeed {
         }
 
         if(addToTable == true) {
-          if(service == FANDOMDEPTH) {
+          if((service == FANDOMDEPTH) && (!string.IsNullOrEmpty(sid))) {
             // The table key is rebuilt from the record's upper-cased code, so it matches lookups
             // made through getMDepthPacket.
             _mdepthTableMap.Add(sourceName + "!" + umcData.ScripCode.ToUpper() + "~" + sid, mdepthPacket);
