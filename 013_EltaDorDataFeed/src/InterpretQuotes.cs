@@ -977,12 +977,12 @@ namespace EltaDor.DataFeed
                     }
                     else
                     {
-                        // A new instrument is built from source, scripCode, UMCKey and shortName
-                        // left over from the last binary packet, so those identifiers can belong
-                        // to a different instrument.
-                        int num2 = this.source;
+                        // A new instrument is built from the source number and symbol in field 2,
+                        // with UMCKey and shortName taken from the instance fields.
+                        int num2 = int.Parse(strArray[2].Split(new char[] { '!' })[0].Split(new char[] { '.' })[0]);
                         string str = eXCHANGE;
-                        data = new UmcData(num2, str.Split(new char[] { '!' })[0], this.scripCode, this.UMCKey, this.shortName, this.scripCode, this.numberOfFields, str, "", "");
+                        string symbol = str.Split(new char[] { '!' })[1];
+                        data = new UmcData(num2, str.Split(new char[] { '!' })[0], symbol, this.UMCKey, this.shortName, symbol, this.numberOfFields, str, "", "");
                         this.UMCReference.Add(eXCHANGE, data);
                         packet = data.QuotePacket;
                     }
@@ -1307,11 +1307,11 @@ namespace EltaDor.DataFeed
                     {
                         // This key has to match the key built above, or a second packet would not
                         // find the entry and would try to add it again.
-                        this.quoteTable.Add(str + "!" + this.scripCode.ToUpper() + "~" + this.SID, packet);
+                        this.quoteTable.Add(str + "!" + this.scripCode.Trim().ToUpper() + "~" + this.SID, packet);
                     }
                     else
                     {
-                        this.quoteTable.Add(str + "!" + this.scripCode.ToUpper(), packet);
+                        this.quoteTable.Add(str + "!" + this.scripCode.Trim().ToUpper(), packet);
                     }
                 }
                 this.diagnostics.QuotePacketRecvd(this.isFurureScrip);
@@ -2074,9 +2074,9 @@ namespace EltaDor.DataFeed
                         }
                     case 4:
                         num2 = this.Twiddle(this.packetBuffer.ReadInt32());
-                        num2 /= this.floatarr[this.decimalLocator - 1];
                         if (num2 != -128f)
                         {
+                            num2 /= this.floatarr[this.decimalLocator - 1];
                             // Formats with exactly decimalLocator decimals and removes grouping
                             // commas; for example, 1234567 with 2 decimals gives "12345.67".
                             str = string.Format("{0:N" + this.decimalLocator + "}", num2).Replace(",", "");
@@ -2102,9 +2102,9 @@ namespace EltaDor.DataFeed
                     case 8:
                         num3 = -128.0;
                         num3 = this.Twiddle(this.packetBuffer.ReadInt64());
-                        num3 /= this.floatarr[this.decimalLocator - 1];
                         if (num3 != -128.0)
                         {
+                            num3 /= this.floatarr[this.decimalLocator - 1];
                             str = string.Format("{0:N" + this.decimalLocator + "}", num3).Replace(",", "");
                         }
                         else
@@ -2135,9 +2135,9 @@ namespace EltaDor.DataFeed
 
         public short readShort()
         {
-            short num = (short)this.packetBuffer.Read();
-            short num2 = (short)this.packetBuffer.Read();
-            short num3 = (short)(((num2 + (num << 8)) & 0xff)&0xffff);
+            short num = (short)this.packetBuffer.ReadByte();
+            short num2 = (short)this.packetBuffer.ReadByte();
+            short num3 = (short)(((num2 & 0xff) + ((num & 0xff) << 8)) & 0xffff);
             return num3;
         }
 
@@ -2145,7 +2145,7 @@ namespace EltaDor.DataFeed
         {
             int num = this.readShort();
             int num2 = this.readShort();
-            int num3 = ((num2 + (num << 0x10)) & 0xff)&0xffff;
+            int num3 = (num2 & 0xffff) + (num << 0x10);
             return num3;
         }
 
@@ -2153,7 +2153,7 @@ namespace EltaDor.DataFeed
         {
             int num = this.readInt();
             int num2 = this.readInt();
-            long num3 = (num2 + num) & 0xff;
+            long num3 = (num2 & 0xffffffffL) + ((long)num << 0x20);
             return num3;
         }
 
