@@ -1370,7 +1370,7 @@ namespace EltaDor.DataFeed
                     case "AUCTIONLASTTRADETIME": if (AuctionValues == null) return ""; return AuctionValues[StaticModel.AU_LastTradeTime];
                     case "AUCTIONWEIGHTEDAVERAGE": if (AuctionValues == null) return ""; return AuctionValues[StaticModel.AU_WeightedAverage];
                     case "AUCTIONHIGH": if (AuctionValues == null) return ""; return  AuctionValues[StaticModel.AU_HIGH];
-                    case "AUCTIONOLOW": if (AuctionValues == null) return ""; return  AuctionValues[StaticModel.AU_LOW];
+                    case "AUCTIONLOW": case "AUCTIONOLOW": if (AuctionValues == null) return ""; return  AuctionValues[StaticModel.AU_LOW];
                     case "AUCTIONOPEN": if (AuctionValues == null) return ""; return AuctionValues[StaticModel.AU_OPEN];
                     case "AUCTIONCLOSE": if (AuctionValues == null) return ""; return AuctionValues[StaticModel.AU_CLOSE];
                     default:
@@ -1653,7 +1653,7 @@ namespace EltaDor.DataFeed
                 if (opt)
                 {
                     if (currentValues[index] != null &&
-                        (previousValues[index - 1] == null || !previousValues[index - 1].ToUpper().Equals(currentValues[index - 1].ToUpper())))
+                        (previousValues[index] == null || !previousValues[index].ToUpper().Equals(currentValues[index].ToUpper())))
                     {
                         retValue += currentValues[index];
                     }
