@@ -476,7 +476,7 @@ namespace EltaDor.UI.CustomControls
             {
                 if (_parentName.Equals(_mainFormName))
                     return;
-                if (_preferredExchange.Equals(Enums.ExchangeType.NSE.ToString()))
+                if (_preferredExchange != null && _preferredExchange.Equals(Enums.ExchangeType.NSE.ToString()))
                     txtSymbolChild.Focus();
                 else
                     txtSymbolChild.Focus();
