@@ -154,11 +154,11 @@ namespace EltaDor.UI.CustomControls
                     else
                     {
                         cboSymbolCOMNSE_FUTCOM.Text = string.Empty;
-                        for (int j = cboSymbolCOMNSE_FUTCOM.Items.Count - 1; j >= 0; j--)
+                        for (int j = cboExpDateCOMNSE.Items.Count - 1; j >= 0; j--)
                         {
-                            cboSymbolCOMNSE_FUTCOM.Items.RemoveAt(j);
+                            cboExpDateCOMNSE.Items.RemoveAt(j);
                         }
-                        cboSymbolCOMNSE_FUTCOM.Text = string.Empty;
+                        cboExpDateCOMNSE.Text = string.Empty;
                     }
                     _controlName = "cboSymbolCOMNSE_FUTCOM";
                     this.SetStructureData("cboSymbolCOMNSE_FUTCOM", indexSymbol);
@@ -182,11 +182,11 @@ namespace EltaDor.UI.CustomControls
                     else
                     {
                         cboCOMNSEOptionSymbol.Text = string.Empty;
-                        for (int j = cboCOMNSEOptionSymbol.Items.Count - 1; j >= 0; j--)
+                        for (int j = cboCOMNSEOptionExpiryDate.Items.Count - 1; j >= 0; j--)
                         {
-                            cboCOMNSEOptionSymbol.Items.RemoveAt(j);
+                            cboCOMNSEOptionExpiryDate.Items.RemoveAt(j);
                         }
-                        cboCOMNSEOptionSymbol.Text = string.Empty;
+                        cboCOMNSEOptionExpiryDate.Text = string.Empty;
                     }
                     _controlName = "cboCOMNSEOptionSymbol";
                     this.SetStructureData("cboCOMNSEOptionSymbol", indexSymbol);
