@@ -341,9 +341,10 @@ namespace EltaDor.UI.CustomControls
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-                    //do nothing
+                    MessageBox.Show(ex.Message);
+                    return;
                 }
             }
 
