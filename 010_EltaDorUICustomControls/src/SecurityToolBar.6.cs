@@ -329,6 +329,7 @@ namespace EltaDor.UI.CustomControls
                         cboSecSymbolNCDEX_FUTCOM.Visible = false;
                         cboExpDateNCDEX_FUTCOM.Visible = false;
                         cboNCDEXFUTIDXSymbol.Visible = false;
+                        cboSecSymbolNCDEX_SPREAD.Visible = false;
                     }
 
                     break;
