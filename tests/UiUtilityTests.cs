@@ -151,5 +151,29 @@ namespace EltaDor.Tests
                 Assert.Equal("990012", token);
             }
         }
+
+        [Fact]
+        public void DownOnTheClosedExchangeListOfTheSecurityToolbarOpensIt()
+        {
+            EltaDorApplication.DealerInfo = new DealerClass();
+            EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
+
+            using (Form mainForm = new Form { Name = "MainForm" })
+            {
+                SecurityToolBar toolbar = new SecurityToolBar();
+                mainForm.Controls.Add(toolbar);
+                toolbar.PopulateDataSet();
+                mainForm.Show();
+
+                // The user presses Down in the exchange list while it is closed.
+                ComboBox exchanges = (ComboBox)toolbar.Controls.Find("cboExchange", true)[0];
+                exchanges.Focus();
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(exchanges, new object[] { new KeyEventArgs(Keys.Down) });
+
+                bool opened = exchanges.DroppedDown;
+                exchanges.DroppedDown = false;
+                Assert.True(opened);
+            }
+        }
     }
 }
