@@ -48,6 +48,22 @@ namespace EltaDor.Tests
         }
 
         [Fact]
+        public void OrderWithNoPriceAndNoTriggerIsStoredAsAMarketOrder()
+        {
+            Execute("DELETE FROM OrdersBook WHERE ClientCode = 'DBT-MKT'");
+            using (TradesDAL trades = new TradesDAL())
+                trades.CreateOrderEntry(new TradesEntity
+                {
+                    OREOrderID = "700003", BrokerTranID = "1", ExchangeOrderId = "X700003", ClientCode = "DBT-MKT", TradingAccount = "TA1",
+                    Exchange = "NSE", Scrip = "INFY", BuySellIndicator = "B", Quantity = "5", TotalQuantity = "5", OriginalRemainingQty = "5",
+                    Price = "", OrderTerms = "DAY", OrderStatus = "ACCEPTED", OrderCategory = "NORMAL"
+                });
+
+            using (OrdersBookDAL book = new OrdersBookDAL())
+                Assert.Equal("Market", Assert.Single(book.GetOrdersDetails("ORDERSBOOKQUERY", "", "").Select("ClientCode = 'DBT-MKT'"))["OrderCategory"]);
+        }
+
+        [Fact]
         public void TradeEntryFillsTheOrderAndOpensThePosition()
         {
             Execute("DELETE FROM OrdersBook WHERE ClientCode = 'DBT-TRD'");
