@@ -101,8 +101,9 @@ namespace EltaDor.UI.CustomControls
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                 }
             }
         }
