@@ -291,7 +291,7 @@ namespace EltaDor.DAL
             }
             catch
             {
-                return 0;
+                throw;
             }
         }
 
@@ -310,7 +310,7 @@ namespace EltaDor.DAL
             }
             catch
             {
-                return 0;
+                throw;
             }
         }
 
