@@ -164,9 +164,11 @@ namespace EltaDor.DataFeed.FeedReader {
                 _dataArrivedEventAdapter.ConnectSucceeded((string)reply[reply.Count - 1]);
                 return;
             }
-            socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+            IPAddress[] addresses = Dns.GetHostAddresses(_serverIpAddress);
+            IPAddress server = Array.Find(addresses, a => a.AddressFamily == AddressFamily.InterNetwork) ?? addresses[0];
+            socket = new Socket(server.AddressFamily, SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
             socket.SendTimeout = 10000;
-            IAsyncResult connecting = socket.BeginConnect(Dns.GetHostAddresses(_serverIpAddress)[0], _serverTcpPort, null, null);
+            IAsyncResult connecting = socket.BeginConnect(server, _serverTcpPort, null, null);
             if (!connecting.AsyncWaitHandle.WaitOne(_connectTimeOut)) {
                 socket.Close();
                 throw new IOException("Unable to connect Feed Server " + _serverIpAddress + ":" + _serverTcpPort);
