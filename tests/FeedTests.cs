@@ -126,6 +126,29 @@ namespace EltaDor.Tests
             }
         }
 
+        [Fact]
+        public void TouchLinePriceIsReadWithItsDecimalPoint_UnderACommaDecimalCulture()
+        {
+            ConfigurationService.getTradingSource();
+            ConfigurationService.SetServerSettings();
+            ConfigurationService.TouchLinedic["NSE!2885"] = "2885";
+            LTPCache.GetLTPTable();
+            LTPCache.GetTouchLineLTPTable();
+            TouchLineFeedReader reader = new TouchLineFeedReader("127.0.0.1", 0, new FeedReceiver(null), new TreeMap(), null, "DEALER1");
+            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                reader.InterpretPacketAscii("1$64$4.3!2885$10:15:00$1530.25$1530$1531");
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                reader.Disconnect();
+            }
+            Assert.True(SpinWait.SpinUntil(() => TouchLinePrice(12885L) == 1530.25, TimeSpan.FromSeconds(10)));
+        }
+
         private static double TouchLinePrice(long exchangeId)
         {
             try
