@@ -176,7 +176,7 @@ namespace EltaDor.TradeAPI.Manager
                         IsLAN = ConfigurationService.IsLANConnection();
                         if (IsLAN.Equals(1))
                         {
-                            if (_server.StartsWith("192.") || _server.StartsWith("172.") || _server.StartsWith("10."))
+                            if (_server.StartsWith("192.168.") || System.Text.RegularExpressions.Regex.IsMatch(_server, @"^172\.(1[6-9]|2[0-9]|3[01])\.") || _server.StartsWith("10."))
                             {
                                 IsLAN = 1;
                             }
@@ -357,7 +357,7 @@ namespace EltaDor.TradeAPI.Manager
                         IsLAN = ConfigurationService.IsLANConnection();
                         if (IsLAN.Equals(1))
                         {
-                            if (_server.StartsWith("192.") || _server.StartsWith("172.") || _server.StartsWith("10."))
+                            if (_server.StartsWith("192.168.") || System.Text.RegularExpressions.Regex.IsMatch(_server, @"^172\.(1[6-9]|2[0-9]|3[01])\.") || _server.StartsWith("10."))
                             {
                                 IsLAN = 1;
                             }
