@@ -21,6 +21,7 @@ using EltaDor.DataFeed.FeedReader;
 using EltaDor.Utility.Logging;
 using System.IO.Compression;
 using System.Web.Script.Serialization;
+using System.Globalization;
 namespace EltaDor.DataFeed
 {
 	/// <summary>
@@ -1998,7 +1999,7 @@ namespace EltaDor.DataFeed
 
                                 if (!string.IsNullOrEmpty(columns[1]))
                                 {
-                                    Balance = Convert.ToDouble(columns[1]);
+                                    Balance = Convert.ToDouble(columns[1], CultureInfo.InvariantCulture);
                                 }
                                 else
                                 {
@@ -2006,7 +2007,7 @@ namespace EltaDor.DataFeed
                                 }
                                 if (!string.IsNullOrEmpty(columns[2]))
                                 {
-                                    BidPrice = Convert.ToDouble(columns[2]);
+                                    BidPrice = Convert.ToDouble(columns[2], CultureInfo.InvariantCulture);
                                 }
                                 else
                                 {
@@ -2015,7 +2016,7 @@ namespace EltaDor.DataFeed
 
                                 if (!string.IsNullOrEmpty(columns[3]))
                                 {
-                                    OfferPrice = Convert.ToDouble(columns[3]);
+                                    OfferPrice = Convert.ToDouble(columns[3], CultureInfo.InvariantCulture);
                                 }
                                 else
                                 {
@@ -2340,7 +2341,7 @@ namespace EltaDor.DataFeed
 
             foreach (string s in aListKeyBundle)
             {
-                if (touchlinereadFeeds.ConnectionFlag && touchlinereadFeeds != null)
+                if (touchlinereadFeeds != null && touchlinereadFeeds.ConnectionFlag)
                 {
                     if (ConfigurationService.IsHistoryPacketFromService)
                     {
@@ -2360,7 +2361,7 @@ namespace EltaDor.DataFeed
                     }
 
                 }
-                else
+                else if (touchlinereadFeeds != null)
                 {
                     touchlinereadFeeds.SendHttpCommand(userName, "ADDKEY", s);
                 }
