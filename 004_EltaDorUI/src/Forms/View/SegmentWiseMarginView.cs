@@ -66,6 +66,29 @@ namespace EltaDor.UI.Forms.View
         }
 
         /// <summary>
+        /// Sets the widths of the six grid columns and their shading. Load and btnRefresh_Click
+        /// call it after binding, because a rebind recreates the auto-generated columns.
+        /// </summary>
+        private void ApplyColumnLayout()
+        {
+            dgvClientMarginView.Columns[0].Width = 160;
+            dgvClientMarginView.Columns[1].Width = 120;
+            dgvClientMarginView.Columns[2].Width = 160;
+            dgvClientMarginView.Columns[3].Width = 120;
+            dgvClientMarginView.Columns[4].Width = 160;
+            dgvClientMarginView.Columns[5].Width = 120;
+
+            // Name columns 0, 2 and 4 each get their own shade. The value columns next to them
+            // stay white.
+            dgvClientMarginView.Columns[0].DefaultCellStyle.BackColor = System.Drawing.Color.LightBlue;
+            dgvClientMarginView.Columns[2].DefaultCellStyle.BackColor = System.Drawing.Color.FromArgb(255, 200, 150);//Orange shade color
+            dgvClientMarginView.Columns[4].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
+            dgvClientMarginView.Columns[1].DefaultCellStyle.BackColor = System.Drawing.Color.White;
+            dgvClientMarginView.Columns[3].DefaultCellStyle.BackColor = System.Drawing.Color.White;
+            dgvClientMarginView.Columns[5].DefaultCellStyle.BackColor = System.Drawing.Color.White;
+        }
+
+        /// <summary>
         /// Handles the Load event of the MagnifyingViewOfClientMarging control.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
@@ -83,12 +106,7 @@ namespace EltaDor.UI.Forms.View
 
                 // Indexes 0 to 5 assume a table handed in has at least six columns. Fewer columns
                 // throw out of Load.
-                dgvClientMarginView.Columns[0].Width = 160;
-                dgvClientMarginView.Columns[1].Width = 120;
-                dgvClientMarginView.Columns[2].Width = 160;
-                dgvClientMarginView.Columns[3].Width = 120;
-                dgvClientMarginView.Columns[4].Width = 160;
-                dgvClientMarginView.Columns[5].Width = 120;              
+                ApplyColumnLayout();
            
 
                 if (dtclientmargin.Rows.Count > 0)
@@ -112,25 +130,11 @@ namespace EltaDor.UI.Forms.View
                 Dt.Columns.Add("col6", typeof(string));
 
                 dgvClientMarginView.DataSource = Dt;
-                dgvClientMarginView.Columns[0].Width = 160;
-                dgvClientMarginView.Columns[1].Width = 120;
-                dgvClientMarginView.Columns[2].Width = 160;
-                dgvClientMarginView.Columns[3].Width = 120;
-                dgvClientMarginView.Columns[4].Width = 160;
-                dgvClientMarginView.Columns[5].Width = 120;
+                ApplyColumnLayout();
              
 
             }
 
-            // Name columns 0, 2 and 4 each get their own shade. The value columns next to them
-            // stay white.
-            dgvClientMarginView.Columns[0].DefaultCellStyle.BackColor = System.Drawing.Color.LightBlue;
-            dgvClientMarginView.Columns[2].DefaultCellStyle.BackColor = System.Drawing.Color.FromArgb(255, 200, 150);//Orange shade color
-            dgvClientMarginView.Columns[4].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
-            dgvClientMarginView.Columns[1].DefaultCellStyle.BackColor = System.Drawing.Color.White;
-            dgvClientMarginView.Columns[3].DefaultCellStyle.BackColor = System.Drawing.Color.White;
-            dgvClientMarginView.Columns[5].DefaultCellStyle.BackColor = System.Drawing.Color.White;
-            
             FillCombo();
             FillSegmentCombo();
             // Runs after FillCombo and FillSegmentCombo so a client and segment handed in override
@@ -515,18 +519,7 @@ namespace EltaDor.UI.Forms.View
                     }
 
                     dgvClientMarginView.DataSource = objTemp;
-                    dgvClientMarginView.Columns[0].Width = 160;
-                    dgvClientMarginView.Columns[1].Width = 120;
-                    dgvClientMarginView.Columns[2].Width = 160;
-                    dgvClientMarginView.Columns[3].Width = 120;
-                    dgvClientMarginView.Columns[4].Width = 160;
-                    dgvClientMarginView.Columns[5].Width = 120;
-                    dgvClientMarginView.Columns[0].DefaultCellStyle.BackColor = System.Drawing.Color.LightBlue;
-                    dgvClientMarginView.Columns[2].DefaultCellStyle.BackColor = System.Drawing.Color.FromArgb(255, 200, 150);//Orange shade color
-                    dgvClientMarginView.Columns[4].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
-                    dgvClientMarginView.Columns[1].DefaultCellStyle.BackColor = System.Drawing.Color.White;
-                    dgvClientMarginView.Columns[3].DefaultCellStyle.BackColor = System.Drawing.Color.White;
-                    dgvClientMarginView.Columns[5].DefaultCellStyle.BackColor = System.Drawing.Color.White;
+                    ApplyColumnLayout();
 
                     if (objTemp.Rows.Count > 0)
                     {
