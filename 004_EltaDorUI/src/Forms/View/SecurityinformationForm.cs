@@ -1286,6 +1286,16 @@ namespace EltaDor.UI.Forms.View
         }
 
         /// <summary>
+        /// Gives a date field of the lookup result as dd/MM/yyyy, or an empty string when the
+        /// field is empty. An unparsable value throws.
+        /// </summary>
+        private static string LookUpDateText(ExternalFields scriptLookUpFields, string fieldName)
+        {
+            string value = scriptLookUpFields.GetFieldValue(fieldName).ToString();
+            return string.IsNullOrEmpty(value) ? string.Empty : Convert.ToDateTime(value).ToString("dd/MM/yyyy");
+        }
+
+        /// <summary>
         /// Updates the form with Security Information
         /// </summary>
         /// <param name="Exchange">Exchange</param>
@@ -1358,48 +1368,16 @@ namespace EltaDor.UI.Forms.View
                 // The book closure start and end dates and the expiry date are shown blank when
                 // empty, like the ND dates above. An unparsable value throws
                 // here, and the exception reaches the caller's catch.
-                string bookClosureStartDate = string.Empty;
-                if (!string.IsNullOrEmpty(scriptLookUpFields.GetFieldValue("BOOKCLSSTARTDATE").ToString()))
-                {
-                    DateTime dateBookClosureStartDate = Convert.ToDateTime(scriptLookUpFields.GetFieldValue("BOOKCLSSTARTDATE").ToString());
-                    bookClosureStartDate = dateBookClosureStartDate.ToString("dd/MM/yyyy");
-                }
-                this.lblBCStartDateValue.Text = bookClosureStartDate;
-
-                string bookClosureEndDate = string.Empty;
-                if (!string.IsNullOrEmpty(scriptLookUpFields.GetFieldValue("BOOKCLSENDDATE").ToString()))
-                {
-                    DateTime dateBookClosureEndDate = Convert.ToDateTime(scriptLookUpFields.GetFieldValue("BOOKCLSENDDATE").ToString());
-                    bookClosureEndDate = dateBookClosureEndDate.ToString("dd/MM/yyyy");
-                }
-
-                this.lblBCEndDateValue.Text = bookClosureEndDate;
-
-                string exDate = string.Empty;
-                if (!string.IsNullOrEmpty(scriptLookUpFields.GetFieldValue("EXPIRYDATE").ToString()))
-                {
-                    DateTime dateExpiryDate = Convert.ToDateTime(scriptLookUpFields.GetFieldValue("EXPIRYDATE").ToString());
-                    exDate = dateExpiryDate.ToString("dd/MM/yyyy");
-                }
-
-
-                this.lblExDateValue.Text = exDate;
+                this.lblBCStartDateValue.Text = LookUpDateText(scriptLookUpFields, "BOOKCLSSTARTDATE");
+                this.lblBCEndDateValue.Text = LookUpDateText(scriptLookUpFields, "BOOKCLSENDDATE");
+                this.lblExDateValue.Text = LookUpDateText(scriptLookUpFields, "EXPIRYDATE");
                
 
                 if (Exchange.Equals("NSE"))
                 {
                     this.lblInstrumentTypeValue.Text = scriptLookUpFields.GetFieldValue("InstrumentType").ToString();
 
-                    if (!string.IsNullOrEmpty(scriptLookUpFields.GetFieldValue("ISSUESTARTDATE").ToString()))
-                    {
-                        DateTime dateIssueStartDate = Convert.ToDateTime(scriptLookUpFields.GetFieldValue("ISSUESTARTDATE").ToString());
-
-                        this.lblIssueStartDateValue.Text = dateIssueStartDate.ToString("dd/MM/yyyy");
-                    }
-                    else
-                    {
-                        this.lblIssueStartDateValue.Text = string.Empty;
-                    }
+                    this.lblIssueStartDateValue.Text = LookUpDateText(scriptLookUpFields, "ISSUESTARTDATE");
                     this.lblNDFlagValue.Text = string.Empty;
                     this.lblmargin.Text = string.Empty;
                 }
