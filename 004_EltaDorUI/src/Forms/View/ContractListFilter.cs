@@ -1223,9 +1223,7 @@ namespace EltaDor.UI.Forms.View
                 {
                     this.Invoke(_dReturn, args);
                 }
-                catch (ObjectDisposedException)
-                {
-                }
+                // Also covers ObjectDisposedException, which derives from it.
                 catch (InvalidOperationException)
                 {
                 }
