@@ -132,45 +132,25 @@ namespace EltaDor.UI.Forms.View
                  filterQuery = QueryBuilder.BuildQuery(strInstrumentType,htFilterValues, isUnderlyingSecurity, isTrades, isAll);
                 if (chkAU.Checked)
                 {
+                    // The trades view tests OrderType, while the other views test MarketSegment.
+                    string _AUCondition = this.strFormName.ToUpper().Equals("TRADESFORM") ? "OrderType = 'AU'" : "MarketSegment = 'AU'";
                     if (filterQuery != "")
                     {
+                        // When instrument checkboxes are ticked, the exchange list plus the AU
+                        // condition is added to the query built by QueryBuilder.
                         if (strInstrumentType != "")
                         {
                             string _ExchangeList = GetExchangeList(strInstrumentType);
-                            if (this.strFormName.ToUpper().Equals("TRADESFORM"))
-                            {
-                                if (_ExchangeList == "")
-                                    _ExchangeList = "OrderType = 'AU'";
-                                else
-                                    _ExchangeList = _ExchangeList + " AND OrderType = 'AU'";
-                                // When instrument checkboxes are ticked, the exchange list plus the
-                                // AU condition is added to the query built by QueryBuilder. The
-                                // trades view tests OrderType, while the other views test
-                                // MarketSegment.
-                                filterQuery = "(" + filterQuery + ") AND " + _ExchangeList;
-                            }
-                            else
-                            {
-                                if (_ExchangeList == "")
-                                    _ExchangeList = "MarketSegment = 'AU'";
-                                else
-                                    _ExchangeList = _ExchangeList + " AND MarketSegment = 'AU'";
-                                filterQuery = "(" + filterQuery + ") AND " + _ExchangeList;
-                            }
+                            if (_ExchangeList != "")
+                                _AUCondition = _ExchangeList + " AND " + _AUCondition;
                         }
-                        else if (this.strFormName.ToUpper().Equals("TRADESFORM"))
-                            filterQuery = "(" + filterQuery + ") AND OrderType = 'AU'";
-                        else
-                            filterQuery = "(" + filterQuery + ") AND MarketSegment = 'AU'";
+                        filterQuery = "(" + filterQuery + ") AND " + _AUCondition;
                     }
                     else
                     {
-                        // This branch runs only when filterQuery is empty, so the concatenation
-                        // leaves just the bare AU condition.
-                        if (this.strFormName.ToUpper().Equals("TRADESFORM"))
-                            filterQuery = filterQuery + "OrderType = 'AU'";
-                        else
-                            filterQuery = filterQuery + "MarketSegment = 'AU'";
+                        // This branch runs only when filterQuery is empty, so it leaves just the
+                        // bare AU condition.
+                        filterQuery = _AUCondition;
                     }
                 }
                 if (chkSpread.Checked)
