@@ -92,31 +92,8 @@ namespace EltaDor.UI.Forms.Tools
 
                         // This second pass writes the box states back as "1" or "0" to the same
                         // matching rows, so the table mirrors what the form now shows.
-                        foreach (DataRow currentDataRow in _eventDetailTable.Rows)
-                        {
-                            if (currentDataRow != null && currentDataRow["EventName"] != DBNull.Value &&
-                                groupHasEvent && currentDataRow["EventName"].ToString() == cboSpecialEvent.Text && currentDataRow["MarketSegment"].ToString() == cboMarketSegment.Text)
-                            {
-                                switch (currentDataRow["PreferenceKey"].ToString())
-                                {
-                                    case "AllExchangeBeep":
-                                        currentDataRow["PreferenceValue"] = chkSpecialBeep.Checked ? "1" : "0";
-                                        break;
-                                    case "AllExchangePopUp":
-                                        currentDataRow["PreferenceValue"] = chkSpecialAutoClosePopUp.Checked ? "1" : "0";
-                                        break;
-                                    case "AllExchNotificationMessage":
-                                        currentDataRow["PreferenceValue"] = chkSpecialNotification.Checked ? "1" : "0";
-                                        break;
-                                    case "ClientGroupName":
-                                        currentDataRow["PreferenceValue"] = cboClientGroupName.Text;
-                                        break;
-                                    case "UserPermission":
-                                      currentDataRow["PreferenceValue"] = cboOrderPalcedBy.Text;
-                                        break;
-                                }
-                            }
-                        }
+                        if (groupHasEvent)
+                            UpdateSpecialEventCheckedState();
                     }
                 }
                     
