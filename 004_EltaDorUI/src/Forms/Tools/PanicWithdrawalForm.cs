@@ -1440,6 +1440,12 @@ namespace EltaDor.UI.Forms.Tools
             return value == null ? null : value.Replace("'", "''");
         }
 
+        //The basket, portfolio or file name chosen in the basket combo: all the text after the first '-'
+        private string SelectedBasketName()
+        {
+            return cboBasketSearch.Text.Substring(cboBasketSearch.Text.IndexOf('-') + 1).Trim();
+        }
+
 
         /// <summary>
         /// Function to construct Square Off or withdraw query bases on combinations
@@ -2111,8 +2117,7 @@ namespace EltaDor.UI.Forms.Tools
                             if (cboBasketSearch.Items.Contains(cboBasketSearch.Text) && (cboBasketSearch.Text.StartsWith("Research Basket -")))
                             {
                                 delegateBasket objBasket = new delegateBasket(GetBasketDetails);
-                                // The basket name is all the text after the first '-'.
-                                objBasket(cboBasketSearch.Text.Substring(cboBasketSearch.Text.IndexOf('-') + 1).Trim());
+                                objBasket(SelectedBasketName());
                             }
                             if (cboBasketSearch.Items.Contains(cboBasketSearch.Text) && (cboBasketSearch.Text.StartsWith("Portfolio -")))
                             {
@@ -2121,7 +2126,7 @@ namespace EltaDor.UI.Forms.Tools
 
                                 if (PreferencesController.IsServerSidePortfolio)
                                 {
-                                    string bstrTemplatename = cboBasketSearch.Text.Substring(cboBasketSearch.Text.IndexOf('-') + 1).Trim();
+                                    string bstrTemplatename = SelectedBasketName();
 
                                     
                                     // When the preference is off, the template name carries the
@@ -2199,7 +2204,7 @@ namespace EltaDor.UI.Forms.Tools
 
                                     using (PortfolioDAL dalPortfolioChildId = new PortfolioDAL())
                                     {
-                                        iID = dalPortfolioChildId.GetPortFoiloID(cboBasketSearch.Text.Substring(cboBasketSearch.Text.IndexOf('-') + 1).Trim());
+                                        iID = dalPortfolioChildId.GetPortFoiloID(SelectedBasketName());
                                     }
                                     if (iID > 0)
                                     {
@@ -2354,7 +2359,7 @@ namespace EltaDor.UI.Forms.Tools
                 openFileDialog.Filter = _csvFileType;
                 openFileDialog.InitialDirectory = CurrentSettingsPath;
                 openFileDialog.RestoreDirectory = true;
-                filename = CurrentSettingsPath + @"\" + cboBasketSearch.Text.Substring(cboBasketSearch.Text.IndexOf('-') + 1).Trim();
+                filename = CurrentSettingsPath + @"\" + SelectedBasketName();
                 ReadFromCSVFile(filename);
             }
             catch
