@@ -136,7 +136,8 @@ namespace EltaDor.UI.Forms.Market
                 // ampersand becomes "%26" because this value is put into a query string by
                 // GetUserSetdata, where a bare "&" would start a new parameter: "NSE - R&D"
                 // becomes "R%26D".
-                string tName = this.cboPortfolioName.Text.Split(new char[] { '-' }, 2)[1].Trim().Replace("&", "%26");
+                string setName = this.cboPortfolioName.Text.Split(new char[] { '-' }, 2)[1].Trim();
+                string tName = setName.Replace("&", "%26");
                 string alertString = string.Empty;
                 // The alert text registered for this condition comes from PortfolioScanningCache.
                 // If the condition is not cached, alertString stays empty and the empty text is
@@ -160,7 +161,7 @@ namespace EltaDor.UI.Forms.Market
                 {
                     // For a user set, "exchange" receives the set name, the same text as tName but
                     // without the "%26" substitution.
-                    exchange = this.cboPortfolioName.Text.Split(new char[] { '-' }, 2)[1].Trim();
+                    exchange = setName;
                 }
 
                 // DayHighLowScan starts scanning without putting any entries into AlertCache.
