@@ -204,11 +204,7 @@ namespace EltaDor.DAL
                 string strSQL = "Select * from " + tableName + " where ";
                 for (int i = 0; i < keyField.Length; i++)
                 {
-                    if (keyField[i] == "FAOrderID")
-                    {
-                        strSQL += keyField[i] + " = '" + EscapeSqlText(keyValue[i]) + "' and ";
-                    }
-                    else if (keyField[i] == "Group")
+                    if (keyField[i] == "Group")
                     {
                         if (ConfigurationService.IsDataBaseProviderSqlExpress)
                         {
@@ -1627,11 +1623,7 @@ namespace EltaDor.DAL
                     string strQuery = "Delete from " + reportName + " where ";
                     for (int i = 0; i < keyField.Length; i++)
                     {
-                        if (keyField[i] == "FAOrderID")
-                        {
-                            strQuery += keyField[i] + " = '" + EscapeSqlText(keyValues[i]) + "' and ";
-                        }
-                        else if (keyField[i] == "Group")
+                        if (keyField[i] == "Group")
                         {
                             if (ConfigurationService.IsDataBaseProviderSqlExpress)
                             {
