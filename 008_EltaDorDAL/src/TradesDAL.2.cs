@@ -307,15 +307,7 @@ namespace EltaDor.DAL
                 try
                 {
                     _dbHelper.ExecuteNonQuery(query, ConnectionState.KeepOpen);
-                    string KeyStr = string.Empty;
-                    if (NetPosType.ToUpper().Equals("DAILY"))
-                    {
-                        KeyStr = EscapeLiteral(tradeEntity.ClientCode) + "' AND Scrip = '" + EscapeLiteral(tradeEntity.Scrip) + "' AND TradingAccount= '" + EscapeLiteral(tradeEntity.TradingAccount) + "' AND Exchange = '" + EscapeLiteral(tradeEntity.Exchange) + "' AND NetPositionType = '" + EscapeLiteral(NetPosType) + "'";
-                    }
-                    else
-                    {
-                        KeyStr = EscapeLiteral(tradeEntity.ClientCode) + "' AND Scrip = '" + EscapeLiteral(tradeEntity.Scrip) + "' AND TradingAccount= '" + EscapeLiteral(tradeEntity.TradingAccount) + "' AND Exchange = '" + EscapeLiteral(tradeEntity.Exchange) + "' AND NetPositionType = '" + EscapeLiteral(NetPosType) + "'";
-                    }
+                    string KeyStr = EscapeLiteral(tradeEntity.ClientCode) + "' AND Scrip = '" + EscapeLiteral(tradeEntity.Scrip) + "' AND TradingAccount= '" + EscapeLiteral(tradeEntity.TradingAccount) + "' AND Exchange = '" + EscapeLiteral(tradeEntity.Exchange) + "' AND NetPositionType = '" + EscapeLiteral(NetPosType) + "'";
                     tablePartial[0] = GetRow(reportName, KeyStr, _dbHelper);
                 }
 
