@@ -7,12 +7,15 @@ namespace EltaDor.DAL
 {
     public partial class TradesDAL : IDisposable
     {
-        private bool _selfNetPositionRetrying;
-
         /// <summary>
         /// Method to update Self Trader Net Position
         /// </summary>
         public void UpdateSelfNetPosition(TradesEntity tradesEntity , string NetPositionType)
+        {
+            UpdateSelfNetPosition(tradesEntity, NetPositionType, false);
+        }
+
+        private void UpdateSelfNetPosition(TradesEntity tradesEntity , string NetPositionType, bool isRetry)
         {
             int i = 0;
             string str = "";
@@ -485,19 +488,11 @@ namespace EltaDor.DAL
                     catch (Exception ex)
                     {
                         ErrorLogger.Errorlog("handled exception and cleaning up the data pointers for recovery " + ex.Message + ":::" + tradesEntity.ExchangeTradeID);
-                        if (_selfNetPositionRetrying)
+                        if (isRetry)
                         {
                             throw;
                         }
-                        _selfNetPositionRetrying = true;
-                        try
-                        {
-                            UpdateSelfNetPosition(tradesEntity, NetPositionType);
-                        }
-                        finally
-                        {
-                            _selfNetPositionRetrying = false;
-                        }
+                        UpdateSelfNetPosition(tradesEntity, NetPositionType, true);
                     }
                        
                 }
