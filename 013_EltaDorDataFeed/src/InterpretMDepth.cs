@@ -761,8 +761,11 @@ namespace EltaDor.DataFeed {
           umcData.SID = null;
         }
 
+        // The table key is built from the record's upper-cased code, so it matches lookups made
+        // through getMDepthPacket.
+        string tableKey = sourceName + "!" + umcData.ScripCode.ToUpper() + (((service == FANDOMDEPTH) && (!string.IsNullOrEmpty(sid))) ? FUTURESDELIMITER + sid : "");
         MDepthPacket mdepthPacket;
-        if((mdepthPacket = (MDepthPacket)_mdepthTableMap.Get(sourceName + "!" + umcData.ScripCode.ToUpper() + (((service == FANDOMDEPTH) && (!string.IsNullOrEmpty(sid))) ? FUTURESDELIMITER + sid : ""))) == null) {
+        if((mdepthPacket = (MDepthPacket)_mdepthTableMap.Get(tableKey)) == null) {
           addToTable = true;
           mdepthPacket = umcData.MdepthPacket;
           mdepthPacket.SetDimensions(_numberOfFields, records);
@@ -858,14 +861,7 @@ namespace EltaDor.DataFeed {
         }
 
         if(addToTable == true) {
-          if((service == FANDOMDEPTH) && (!string.IsNullOrEmpty(sid))) {
-            // The table key is rebuilt from the record's upper-cased code, so it matches lookups
-            // made through getMDepthPacket.
-            _mdepthTableMap.Add(sourceName + "!" + umcData.ScripCode.ToUpper() + "~" + sid, mdepthPacket);
-          }
-          else {
-            _mdepthTableMap.Add(sourceName + "!" + umcData.ScripCode.ToUpper(), mdepthPacket);
-          }
+          _mdepthTableMap.Add(tableKey, mdepthPacket);
         }
         _diagnosticInfo.MdepthPacketReceived(service == FANDOMDEPTH);
         return umcData;
