@@ -1962,16 +1962,17 @@ namespace EltaDor.DataFeed.FeedReader {
                     Twiddle(packetBuffer.ReadInt64());
                 }
 
+                bool compressed = packetBuffer is ZInputStream;
                 // Reading Each Packet in collection
                 for (int packetIndex = 0; packetIndex < totalPacket && packetBuffer != null; ++packetIndex)
                 {
-                    int length = packetBuffer is ZInputStream ? ReadShort((ZInputStream)packetBuffer) : readShort(packetBuffer);
+                    int length = compressed ? ReadShort((ZInputStream)packetBuffer) : readShort(packetBuffer);
                     if (length > 0)
                     {
                         byte[] packet = new byte[length];
                         for (int index = 0; index < length; ++index)
                         {
-                            packet[index] = packetBuffer is ZInputStream ? (byte)packetBuffer.Read() : packetBuffer.ReadByte();
+                            packet[index] = compressed ? (byte)packetBuffer.Read() : packetBuffer.ReadByte();
                         }
                         this.FeedUDPPacketQueue.Enqueue(packet);
                     }
