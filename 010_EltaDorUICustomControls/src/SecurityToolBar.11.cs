@@ -126,16 +126,9 @@ namespace EltaDor.UI.CustomControls
                             _dataCOMBSE = _data.Copy();
                             break;
 
+                        // MCXSX keeps one slot for its futures, spreads and options.
                         case "MCXSX":
-                            if (_data.instrumentType.Equals("F"))
-                            {
-                                _dataMCXSX = _data.Copy();
-                            }
-                            else if (_data.instrumentType.Equals("S"))
-                            {
-                                _dataMCXSX = _data.Copy();
-                            }
-                            else if (_data.instrumentType.Equals("O"))
+                            if (_data.instrumentType.Equals("F") || _data.instrumentType.Equals("S") || _data.instrumentType.Equals("O"))
                             {
                                 _dataMCXSX = _data.Copy();
                             }
