@@ -476,10 +476,7 @@ namespace EltaDor.UI.CustomControls
             {
                 if (_parentName.Equals(_mainFormName))
                     return;
-                if (_preferredExchange != null && _preferredExchange.Equals(Enums.ExchangeType.NSE.ToString()))
-                    txtSymbolChild.Focus();
-                else
-                    txtSymbolChild.Focus();
+                txtSymbolChild.Focus();
             }
             else if (selectControl != null && selectControl.Equals("First"))
                 cboExchange.Focus();
