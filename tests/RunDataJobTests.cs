@@ -628,7 +628,7 @@ namespace EltaDor.Tests
                     ((CheckBox)field("chkMCXFut")).Checked = true;
                     ((RadioButton)field("rdbSecurityContract")).Checked = true;
                     field("txtSymbol").Text = "GOLDM";
-                    typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(field("txtSymbol"), new object[] { EventArgs.Empty });
+                    MarketJobTests.Leave(field("txtSymbol"));
                     expiryOffered = field("cboExpiry").Enabled;
                     ((Button)field("btnCancel")).PerformClick();
                 }, () => menu.Items["menuFilter"].PerformClick());
