@@ -655,7 +655,7 @@ namespace EltaDor.Tests
                 // the user clicks CL001's row, then the Square Off link
                 for (int row = 1; row <= view.RowCount && !(view.GetSelectedItem() is System.Collections.ArrayList selected && selected.Count == 1 && rows().Contains(selected[0])); row++)
                     view.SetSelectedItem(row, new System.Collections.ArrayList { row });
-                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(OrderToolJobTests.Field<Label>(mine, "lblSquareOff"), new object[] { EventArgs.Empty });
+                ToolJobTests.Click(OrderToolJobTests.Field<Label>(mine, "lblSquareOff"));
                 Assert.True(_mainForm.Calls.Any(c => c.StartsWith("OpenOrderFormInstance(")), "the position handed to the main window");
                 Assert.Equal(-5.0, Convert.ToDouble(rows()[0]["Net Qty"]));
             }

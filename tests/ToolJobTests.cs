@@ -56,7 +56,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>A mouse click on a control: a check box turns over and its Click handlers run</summary>
-        static void Click(Control control)
+        internal static void Click(Control control)
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
         }
