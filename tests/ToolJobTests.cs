@@ -634,7 +634,8 @@ namespace EltaDor.Tests
 
                     // the menu's Tools.LiveChat branch (FormCommands_ClikEvent names MainForm's WPF fields, which Mono cannot load)
                     object menu = NewMainFormController();
-                    EltaDorApplication.MainFormController = (IMainController)menu;
+                    // only the chat reaches the formless controller; a late disconnect of an earlier test's connection is recorded
+                    EltaDorApplication.MainFormController = (IMainController)new ChatForwarder(menu).GetTransparentProxy();
                     LiveChat chat = new LiveChat();
                     menu.GetType().GetField("_livechat", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(menu, chat);
                     chat.Show();
@@ -789,6 +790,26 @@ namespace EltaDor.Tests
             System.Xml.XmlElement item = (System.Xml.XmlElement)menu.SelectSingleNode("//Menuitem[@ID='" + menuId + "']");
             Assert.Equal("FormCommand", item.GetAttribute("Type"));
             return (Form)Activator.CreateInstance(typeof(LiveChat).Assembly.GetType("EltaDor.UI.Forms." + item.GetAttribute("FormType")));
+        }
+
+        /// <summary>The main window's controller as the chat reaches it: DisplayLiveChatMessage goes to the menu's controller, other calls are recorded</summary>
+        class ChatForwarder : FeedServerTests.MainFormRecorder
+        {
+            readonly object _menu;
+
+            public ChatForwarder(object menu)
+            {
+                _menu = menu;
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                if (call.MethodName != "DisplayLiveChatMessage")
+                    return base.Invoke(msg);
+                call.MethodBase.Invoke(_menu, call.InArgs);
+                return new ReturnMessage(null, null, 0, call.LogicalCallContext, call);
+            }
         }
 
         /// <summary>The menu's controller, made as AppStart makes it; it reaches MainForm only through its _mainForm field, left unset</summary>
