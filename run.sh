@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts EltaDor as a user would: MariaDB, the three stand-in servers on the ports that
-# 004_EltaDorUI/App.config names (trading 9101, TSServicePort 9102, feed 9103, touch-line 9104,
+# EltaDor.UI.Forms/App.config names (trading 9101, TSServicePort 9102, feed 9103, touch-line 9104,
 # API 9105), then the program under Xvfb from its own folder (it opens files relative to it).
 # Log in as DEALER1 / secret: stubs/run-data.txt gives the trading stand-in the dealer, two clients and a few scrips
 # of each of the dealer's exchanges and the indices of its IndexMapping (Download Masters brings them), which the API and feed stand-ins price.
@@ -17,4 +17,4 @@ SCRIPS=$(awk -F'|' '/^\[.*ScripMaster\]$/ { x = substr($0, 2, length($0) - 13); 
     /^$/ { x = "" } x == "index" { print $1 "." $2; next } x { print x "." $1 }' stubs/run-data.txt)
 mono stubs/ApiServer/bin/Debug/ApiServer.exe 9105 -apikey YOUR_API_KEY -seed 1 -trading 127.0.0.1:9101 -feed 127.0.0.1:9103 \
     -service http://127.0.0.1:9102 $SCRIPS >$LOG/api.log 2>&1 &
-cd 004_EltaDorUI/bin/Debug && MONO_IOMAP=all xvfb-run -a mono EltaDor.UI.Forms.exe
+cd EltaDor.UI.Forms/bin/Debug && MONO_IOMAP=all xvfb-run -a mono EltaDor.UI.Forms.exe

@@ -248,13 +248,13 @@ namespace EltaDor.Tests
 
         /// <summary>
         /// Job 51: the help file Help › Contents opens (..\..\..\ApplicationData\EltaDor.chm from the program's folder,
-        /// 004_EltaDorUI/bin/Debug), read with a CHM reader (python3-chm): its default page, and each topic the code names
+        /// EltaDor.UI.Forms/bin/Debug), read with a CHM reader (python3-chm): its default page, and each topic the code names
         /// found by its index keyword
         /// </summary>
         [Fact]
         public void HelpFile_OpensItsDefaultPageAndTopics()
         {
-            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "004_EltaDorUI", "bin", "Debug");
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "EltaDor.UI.Forms", "bin", "Debug");
             string help = Path.GetFullPath(Path.Combine(folder, @"..\..\..\ApplicationData\EltaDor.chm".Replace('\\', '/')));
             const string reader = "import re, sys, chm.chm\n"
                 + "f = chm.chm.CHMFile(); f.LoadCHM(sys.argv[1])\n"

@@ -1,4 +1,4 @@
-// Stands in for the trading server that TradeReader and TradeManager (005_EltaDorTradeAPI) talk to:
+// Stands in for the trading server that TradeReader and TradeManager (EltaDor.TradeAPI) talk to:
 // the connect handshake, 0x19 ... 0x1A requests, replies framed as type byte + int32 length, the
 // id^err^length^body envelope with KEY=value$ bodies, login, orders, report downloads and live chat.
 using System;
