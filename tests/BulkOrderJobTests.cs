@@ -23,7 +23,7 @@ using static EltaDor.Utility.Enums;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// Job 10: orders loaded from a csv file into the bulk order window and submitted all at once reach the
+    /// Orders loaded from a csv file into the bulk order window and submitted all at once reach the
     /// trading server stand-in and come back into the order book.
     /// </summary>
     public class BulkOrderJobTests : IDisposable
@@ -82,7 +82,7 @@ namespace EltaDor.Tests
             OrderBookTests.LogOff(_server);
         }
 
-        /// <summary>Job 10: two orders loaded from a csv file into the bulk order window and one added by hand, sent with Submit All, reach the order book; saved, they load back</summary>
+        /// <summary>Two orders loaded from a csv file into the bulk order window and one added by hand, sent with Submit All, reach the order book; saved, they load back</summary>
         [Fact]
         public void LoadedOrdersAreSubmittedAllIntoTheOrderBook()
         {
@@ -103,7 +103,7 @@ namespace EltaDor.Tests
                     + "BSE,,500325,RELIANCE,A,,,,RL,SELL,4,99.00,CLI,J6B,Inprocess,MARGIN,,0,,DAY,RL(Normal),,,,LO,,RELIANCE INDUSTRIES LTD\r\n");
                 // mnuLoad
                 PickFile(file, () => form.LoadData("Menu", string.Empty, "ALL"));
-                // the grid shows the bulk order columns before any profile is saved (issue 24)
+                // the grid shows the bulk order columns before any profile is saved
                 Assert.Equal("BSE 500325 BUY 10 101.50", MarketTests.Row(form, "grdBulkOrder", "Client", "J6A", "Market Segment", "Code", "B/S", "Quantity", "Price"));
                 // a third order typed into the entry fields and added (btnAdd)
                 form.Show();
@@ -134,7 +134,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 11: a research basket's call and the calls of its scrips, broadcast by the feed, list the scrips under the basket, once each, in
+        /// A research basket's call and the calls of its scrips, broadcast by the feed, list the scrips under the basket, once each, in
         /// the Research Basket window, whose Trade Basket hands them for a client to the bulk order window, which places them
         /// </summary>
         [Fact]
@@ -189,7 +189,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 11: a research call on a scrip the security master does not hold, opened from its popup (DisplayPopUpBox), tells
+        /// A research call on a scrip the security master does not hold, opened from its popup (DisplayPopUpBox), tells
         /// the user that its scrip is not found
         /// </summary>
         [Fact]
@@ -204,7 +204,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 11: the basket management and basket trading windows offer the dealer's segments and buy and sell, and a scrip
+        /// The basket management and basket trading windows offer the dealer's segments and buy and sell, and a scrip
         /// code typed on the segment chosen is looked up for its symbol, so Add does not refuse the scrip
         /// </summary>
         [Fact]
@@ -239,7 +239,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 11: two scrips added to the basket trading window at weightages of 60 and 40, saved as a basket file and loaded
+        /// Two scrips added to the basket trading window at weightages of 60 and 40, saved as a basket file and loaded
         /// back into a new window, are bought for a client at the feed's offer prices, each for its share of the basket value
         /// </summary>
         [Fact]
@@ -300,7 +300,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 11: a basket of two scrips with their quantities, prices, clients and products, loaded into the basket management
+        /// A basket of two scrips with their quantities, prices, clients and products, loaded into the basket management
         /// window from a bulk order file with the basket's weightages, shows its columns; one row modified (double-clicked, its
         /// weightage and side changed) keeps what it held; saved with Save Basket, the file holds what the rows hold, and Load
         /// Basket reads it back into a new window
@@ -348,7 +348,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 11: a basket row double-clicked in the basket management window and given a weightage that takes the basket
+        /// A basket row double-clicked in the basket management window and given a weightage that takes the basket
         /// past 100 is refused by Modify, and the row keeps what it held
         /// </summary>
         [Fact]
@@ -407,7 +407,7 @@ namespace EltaDor.Tests
                 typeof(Control).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
         }
 
-        /// <summary>Job 10: the bulk menu's filters (mnuTransmitted, mnuNonTransmitted, mnuBulkAll) show the submitted rows, the rows not submitted and all rows; Copy (mnuCopy) adds a copy of the selected row; Modify from the grid's menu fills the entry fields from a row and saves the change into it; Submit (mnuSubmit) places the selected row</summary>
+        /// <summary>The bulk menu's filters (mnuTransmitted, mnuNonTransmitted, mnuBulkAll) show the submitted rows, the rows not submitted and all rows; Copy (mnuCopy) adds a copy of the selected row; Modify from the grid's menu fills the entry fields from a row and saves the change into it; Submit (mnuSubmit) places the selected row</summary>
         [Fact]
         public void BulkMenuFiltersShowRowsByStatusAndSubmitPlacesTheSelectedRow()
         {
@@ -464,7 +464,7 @@ namespace EltaDor.Tests
             }
         }
 
-        /// <summary>Job 10: a csv file without the client column is refused as invalid and loads no order</summary>
+        /// <summary>A csv file without the client column is refused as invalid and loads no order</summary>
         [Fact]
         public void CsvFileMissingAColumnIsInvalid()
         {

@@ -19,7 +19,7 @@ using static EltaDor.Utility.Enums;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// Job 37: the dealer's client list downloaded from the trading server stand-in into the client map, shown in
+    /// The dealer's client list downloaded from the trading server stand-in into the client map, shown in
     /// Map Client View, a client activated for a dealer of client type A, and a client group made of those clients.
     /// </summary>
     public class ClientMapJobTests : IDisposable

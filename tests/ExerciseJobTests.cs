@@ -22,7 +22,7 @@ using Action = EltaDor.Utility.Enums.Action;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// Derivative exercise (job 14): option exercises entered in the exercise windows as the user does reach the
+    /// Derivative exercise: option exercises entered in the exercise windows as the user does reach the
     /// trading server stand-in, and what it confirms is listed in the exercise book. The dealer has the exercise right
     /// (EXERCISEORDER) the menu items ask for.
     /// </summary>
@@ -84,11 +84,11 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 14: an exercise from the exercise entry and one from the offline exercise entry, each opened from the command its
+        /// An exercise from the exercise entry and one from the offline exercise entry, each opened from the command its
         /// menu item raises, are listed in the exercise book opened from its menu item
         /// </summary>
         [Fact]
-        public void Job14_ExerciseAndOfflineExerciseAreListedInTheExerciseBook()
+        public void ExerciseAndOfflineExerciseAreListedInTheExerciseBook()
         {
             ExBook book = MainMenu.Open<ExBook>("mnuEXBook");
             ExEntry entry = null;
@@ -133,12 +133,12 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 14: a pledge and a release of a demat holding, each in the window OpenOrderFormInstance's PLEDGEORDER or
+        /// A pledge and a release of a demat holding, each in the window OpenOrderFormInstance's PLEDGEORDER or
         /// RELEASEORDER branch creates for it, captioned for its side, sent to the trading server and acknowledged. Nothing raises
         /// those commands, so the holding is handed over as the code builds a DP pledge (delivery in) or return.
         /// </summary>
         [Fact]
-        public void Job14_PledgeAndReleaseOfAHoldingAreSubmitted()
+        public void PledgeAndReleaseOfAHoldingAreSubmitted()
         {
             using (DatabaseHelper db = new DatabaseHelper())
                 // the client's segment accounts, from the margin download

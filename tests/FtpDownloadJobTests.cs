@@ -11,7 +11,7 @@ using Xunit;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// File downloads from the FTP server the settings name (job 36), against an FTP server on this machine (FubarDev.FtpServer) serving a
+    /// File downloads from the FTP server the settings name, against an FTP server on this machine (FubarDev.FtpServer) serving a
     /// folder of its own, on the settings' port, with their user and password
     /// </summary>
     public class FtpDownloadJobTests : IDisposable

@@ -23,7 +23,7 @@ using static EltaDor.Utility.Enums;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// Issue 35: the market windows show the columns of their sources (the column definitions db/schema.sql ships, as
+    /// The market windows show the columns of their sources (the column definitions db/schema.sql ships, as
     /// ColumnMapper loads them at start) with the values the feed stand-in sends, fed as MarketJobTests feeds them.
     /// </summary>
     public class GridColumnJobTests : IClassFixture<ApiServerFixture>, IDisposable
@@ -250,7 +250,7 @@ namespace EltaDor.Tests
     }
 
     /// <summary>
-    /// Issue 35: the trading windows show the columns of their sources with the rows the trading stand-in sent (logged in as the
+    /// The trading windows show the columns of their sources with the rows the trading stand-in sent (logged in as the
     /// user logs in, with the feed connected after, as the program connects it).
     /// </summary>
     public class GridColumnTradeJobTests : IDisposable
@@ -397,7 +397,7 @@ namespace EltaDor.Tests
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// Issues 43 and 49: the net position windows, opened from their menu items after the login (run.sh's data: DEALER1 with CL001
+    /// The net position windows, opened from their menu items after the login (run.sh's data: DEALER1 with CL001
     /// and CL002, the scrips and clients Download Masters brings) with the feed connected in the mode the program ships (the net
     /// positions' prices from the touch-line feed), price the positions held and traded while they are open from the feed, and my
     /// net position lists a client's positions on the filter bar's choices.
@@ -541,7 +541,7 @@ namespace EltaDor.Tests
             }
         }
 
-        // Job 20: Square-Off Order on CL001's GOLDM (MCX) and NIFTY future (FONSE) positions in the integrated window opens the
+        // Square-Off Order on CL001's GOLDM (MCX) and NIFTY future (FONSE) positions in the integrated window opens the
         // commodity / derivative order window selling the position's lots / quantity; submitted against CL002's buy, the order
         // reaches the book on the contract and the position is flat (fails without NetLot a whole number: no window opens for MCX)
         [Fact]
@@ -593,9 +593,9 @@ namespace EltaDor.Tests
             }
         }
 
-        // Issue 57: my net position opened alone (its menu item's branch, no integrated window) prices CL001's RELIANCE bought since
+        // My net position opened alone (its menu item's branch, no integrated window) prices CL001's RELIANCE bought since
         // the login from the feed, CalcM2M from the feed's price, and follows the next price; the trade's product modified from the
-        // trade book (job 19), its rows are the Trade rows: the new product with the quantity, the old one's none
+        // trade book, its rows are the Trade rows: the new product with the quantity, the old one's none
         [Fact]
         public void MyNetPositionOpenedAlonePricesTheTrade_AndFollowsItsProductModify()
         {
@@ -631,7 +631,7 @@ namespace EltaDor.Tests
             }
         }
 
-        // Job 20: my net position's Square Off link (lblSquareOff; the bulk order window preferred, as shipped) on CL001's short
+        // My net position's Square Off link (lblSquareOff; the bulk order window preferred, as shipped) on CL001's short
         // RELIANCE position, sold to CL002, hands the main window the position to square off, and the window still shows it short
         [Fact]
         public void MyNetPositionSquareOffLinkKeepsTheShortPositionShownShort()

@@ -105,7 +105,7 @@ namespace EltaDor.Tests
             Assert.True(PreferencesController.EndTimeAutoLock > DateTime.Now, "the auto-lock counts again from the unlock");
         }
 
-        /// <summary>Job 43: the preferences window's lock time and its default security alert and logout backup ticks are saved and read back</summary>
+        /// <summary>The preferences window's lock time and its default security alert and logout backup ticks are saved and read back</summary>
         [Fact]
         public void Preferences_SavedThroughTheForm_AreReadBackFromTheDatabase()
         {
@@ -173,7 +173,7 @@ namespace EltaDor.Tests
             Assert.Contains("ShortCutNSE=\"" + free.Replace(" [Available]", "") + "\"", File.ReadAllText(ConfigurationService.getMenuItemsInfo()));
         }
 
-        /// <summary>Job 38: the fields chosen for a message type in the Message Column Selection window are kept and shown when it is next opened</summary>
+        /// <summary>The fields chosen for a message type in the Message Column Selection window are kept and shown when it is next opened</summary>
         [Fact]
         public void MessageColumnSelection_KeepsTheFieldsChosenForAMessageType()
         {
@@ -208,7 +208,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 42: MainFormController.saveWorkSpace first reads MainForm's bars (SaveWorkSapceToolStrip), which Mono cannot load:
+        /// MainFormController.saveWorkSpace first reads MainForm's bars (SaveWorkSapceToolStrip), which Mono cannot load:
         /// the workspace of a market watch of two scrips and the message log is written as saveWorkSpace then writes it
         /// (CommonUtility.SaveWorkspace), with the bars' state, and sent and fetched the server-side way (SaveServerSideWorkSpace,
         /// GetWorkSpace) to the trading service stand-in; LoadWorkSpace opens both windows again from either. A file that is not
@@ -280,7 +280,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 43: a colour changed in the Customize window is written to the colour file the next session reads, and a theme
+        /// A colour changed in the Customize window is written to the colour file the next session reads, and a theme
         /// chosen there becomes the default theme
         /// </summary>
         [Fact]
@@ -328,7 +328,7 @@ namespace EltaDor.Tests
             }
         }
 
-        /// <summary>Job 43: the Swap Application window (mnuSwapApplication) opens with the application running chosen, nothing to apply yet</summary>
+        /// <summary>The Swap Application window (mnuSwapApplication) opens with the application running chosen, nothing to apply yet</summary>
         [Fact]
         public void SwapApplication_OpensWithTheRunningApplicationChosen()
         {

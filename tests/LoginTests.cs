@@ -66,7 +66,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 1: a wrong password is refused at once, the right one logs in and the login downloads the day's reports
+        /// A wrong password is refused at once, the right one logs in and the login downloads the day's reports
         /// by itself; then a market watch opens within the limits the login set and an order reaches the order book.
         /// </summary>
         [Fact]
@@ -103,7 +103,7 @@ namespace EltaDor.Tests
             OrderBookTests.Row("OrdersBookQuery", "ClientCode = 'J22C1' AND Status = 'ACCEPTED'");
         }
 
-        /// <summary>Job 1: with today's login log there but empty, the login still downloads the day's reports</summary>
+        /// <summary>With today's login log there but empty, the login still downloads the day's reports</summary>
         [Fact]
         public void LogOn_TodaysLoginLogEmpty_TheReportsStillDownload()
         {
@@ -121,7 +121,7 @@ namespace EltaDor.Tests
             }
         }
 
-        /// <summary>Job 1: the login log is written under the working folder, where the next login reads it, though the program lies elsewhere</summary>
+        /// <summary>The login log is written under the working folder, where the next login reads it, though the program lies elsewhere</summary>
         [Fact]
         public void LoginLog_WrittenUnderTheWorkingFolder()
         {
@@ -169,7 +169,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 3: a wrong old login password is refused (the trading connection shows the server's message) and the
+        /// A wrong old login password is refused (the trading connection shows the server's message) and the
         /// session stays, so the right one then changes it on that session, and the new one logs in; the trading
         /// password is changed in the trade password window and the new one is then accepted
         /// </summary>
@@ -209,7 +209,7 @@ namespace EltaDor.Tests
             Assert.Equal(DialogResult.OK, Wait(LogOn("DEALER1", "fresh")));
         }
 
-        /// <summary>Job 1: after the login a wrong trade password is refused in the trade password window, the right one accepted</summary>
+        /// <summary>After the login a wrong trade password is refused in the trade password window, the right one accepted</summary>
         [Fact]
         public void TradePassword_AWrongOneIsRefused_TheRightOneAccepted()
         {
@@ -222,7 +222,7 @@ namespace EltaDor.Tests
             Assert.Equal(DialogResult.OK, Wait(form));
         }
 
-        /// <summary>Job 1: the one-time password Resend OTP has generated (as the user's text message brings it) is accepted, another refused</summary>
+        /// <summary>The one-time password Resend OTP has generated (as the user's text message brings it) is accepted, another refused</summary>
         [Fact]
         public void Otp_TheOneGeneratedIsAccepted_AnotherRefused()
         {

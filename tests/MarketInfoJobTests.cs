@@ -20,7 +20,7 @@ using Timer = System.Windows.Forms.Timer;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// Market statistics, movement, indices, auctions, charts and security information (jobs 26-28, 30-32), each from the
+    /// Market statistics, movement, indices, auctions, charts and security information, each from the
     /// window its menu item opens (MainMenu), fed by the feed stand-in (logged in as MarketJobTests does, with its J3
     /// scrips and a second NSE scrip) and answered by the API stand-in (ApiServerFixture).
     /// </summary>
@@ -74,11 +74,11 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 31: the Intraday Chart menu asks for the security of its chart, then opens the chart window. (Mono's framework
+        /// The Intraday Chart menu asks for the security of its chart, then opens the chart window. (Mono's framework
         /// chart lacks the chart areas the window lays out, so there it stays empty: ChartControl.bindMainList stops at them.)
         /// </summary>
         [Fact]
-        public void Job31_IntradayChartMenu_AsksForTheSecurity_AndOpensTheChartWindow()
+        public void IntradayChartMenu_AsksForTheSecurity_AndOpensTheChartWindow()
         {
             ChartControl chart = null;
             string asked = null;
@@ -101,11 +101,11 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 31: Scale Break refuses a candle size outside 1 to 10 and keeps the candle size it had. (Under Mono the menu
+        /// Scale Break refuses a candle size outside 1 to 10 and keeps the candle size it had. (Under Mono the menu
         /// item stops at the chart areas before it shows its panel, so the panel is shown as the menu item shows it.)
         /// </summary>
         [Fact]
-        public void Job31_ScaleBreakRefusesACandleSizeOutOfRange_AndKeepsTheOldOne()
+        public void ScaleBreakRefusesACandleSizeOutOfRange_AndKeepsTheOldOne()
         {
             ChartControl chart = null;
             int candleSize = ConfigurationService.CandleSize;
@@ -132,7 +132,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Bulk Orders (job 10), whose window (like ChartControl) has no parameterless constructor, reaches its branch of the
+        /// Bulk Orders, whose window (like ChartControl) has no parameterless constructor, reaches its branch of the
         /// menu handler, which hands it to the order windows (OrderFormInvoke); while the client map downloads, that says to wait
         /// (beyond it, OrderFormInvoke needs the main window)
         /// </summary>
@@ -152,11 +152,11 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 28: Set Index adds an index picked by its trading name to the indices view, and the Nifty data window shows the
+        /// Set Index adds an index picked by its trading name to the indices view, and the Nifty data window shows the
         /// index's percentage change and previous close from the feed
         /// </summary>
         [Fact]
-        public void Job28_SetIndexAddsAnIndexByItsTradingName_AndTheDataWindowShowsItsChange()
+        public void SetIndexAddsAnIndexByItsTradingName_AndTheDataWindowShowsItsChange()
         {
             using (DatabaseHelper db = new DatabaseHelper())
             {
@@ -204,11 +204,11 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 28 (and the StockChartX chart of job 31): the indices view's Graph charts the selected index in a StockChartX
+        /// The indices view's Graph charts the selected index in a StockChartX
         /// window with the day's bars from the chart API
         /// </summary>
         [Fact]
-        public void Job28_IndexGraph_ChartsTheIndexWithItsBars()
+        public void IndexGraph_ChartsTheIndexWithItsBars()
         {
             IndexViewForm indices = new IndexViewForm();
             StockChartXForm chart = null;
@@ -242,12 +242,12 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 26: over the dealer's market watch, Most Active by value ranks its scrips by the day's turnover (the API's
+        /// Over the dealer's market watch, Most Active by value ranks its scrips by the day's turnover (the API's
         /// history packets), 52 Week High / Low lists them at their 52-week high (the feed's static packets), Market Status
         /// shows a segment's status from a broadcast, and Put Call Ratio gives the put and call volumes of an index's expiry
         /// </summary>
         [Fact]
-        public void Job26_MostActiveByValue_52WeekHighLow_MarketStatus_AndPutCallRatio()
+        public void MostActiveByValue_52WeekHighLow_MarketStatus_AndPutCallRatio()
         {
             bool history = PreferencesController.IsHistoryPacketFromService;
             int watchLimit = ConfigurationService.MarketWatchLimit;
@@ -314,7 +314,7 @@ namespace EltaDor.Tests
             }
         }
 
-        /// <summary>Job 26: Put Call Ratio offers a symbol's expiries in date order</summary>
+        /// <summary>Put Call Ratio offers a symbol's expiries in date order</summary>
         [Fact]
         public void PutCallRatioListsTheExpiriesInDateOrder()
         {
@@ -342,7 +342,7 @@ namespace EltaDor.Tests
             }
         }
 
-        /// <summary>Job 26: Most Active refuses a security count of 0</summary>
+        /// <summary>Most Active refuses a security count of 0</summary>
         [Fact]
         public void MostActiveRefusesACountOfNone()
         {
@@ -353,11 +353,11 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 27: the historical market movement of the selected scrip lists its days from the ticker plant's chart data
+        /// The historical market movement of the selected scrip lists its days from the ticker plant's chart data
         /// (an API stand-in where the ServiceIPAddress and ServicePortNumber settings point)
         /// </summary>
         [Fact]
-        public void Job27_HistoricalMarketMovementListsTheSelectedScripsDays()
+        public void HistoricalMarketMovementListsTheSelectedScripsDays()
         {
             // as EltaDorApplication.InitialiseServices sets it at start
             EltaDorApplication.ProcessCSVFile = EltaDorApplication.ProcessCSVFile ?? new ProcessCSVFile();
@@ -391,11 +391,11 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 32: Security Information shows the security of a typed symbol, the Security List and Contract List list those their
+        /// Security Information shows the security of a typed symbol, the Security List and Contract List list those their
         /// filters pick, and Contract Information shows the information the API gives of the security picked in it
         /// </summary>
         [Fact]
-        public void Job32_SecurityInformation_SecurityList_ContractList_AndContractInformation()
+        public void SecurityInformation_SecurityList_ContractList_AndContractInformation()
         {
             // a dealer of NSE (the contract list offers the dealer's exchanges)
             bool nse = EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE");
@@ -455,11 +455,11 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 32: Security Information of an NSE security with no book closure, expiry or group recorded fills the whole form: the
+        /// Security Information of an NSE security with no book closure, expiry or group recorded fills the whole form: the
         /// code box gets the security's code and the series box keeps its series
         /// </summary>
         [Fact]
-        public void Job32_SecurityInformationFillsTheCodeAndKeepsTheSeries()
+        public void SecurityInformationFillsTheCodeAndKeepsTheSeries()
         {
             SecurityInformationForm information = MainMenu.Open<SecurityInformationForm>("mnuSecurityInformation");
             try
@@ -477,11 +477,11 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 32: Contract Information finds a commodity contract by the symbol and kind typed in its picker, which names
+        /// Contract Information finds a commodity contract by the symbol and kind typed in its picker, which names
         /// no instrument type
         /// </summary>
         [Fact]
-        public void Job32_ContractInformationFindsAnMcxContractBySymbolAndKind()
+        public void ContractInformationFindsAnMcxContractBySymbolAndKind()
         {
             using (DatabaseHelper db = new DatabaseHelper())
                 db.ExecuteNonQuery("INSERT INTO MCXScripMaster (Token, ShortName, CompanyName, ContractName, Scrip, Symbol, InstrumentName, ExpiryDate, StrikePrice, OptionType, LotSize) VALUES "
@@ -506,10 +506,10 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 32: a profile made of a security list of 20000 tokens (queried 10000 at a time) holds its securities
+        /// A profile made of a security list of 20000 tokens (queried 10000 at a time) holds its securities
         /// </summary>
         [Fact]
-        public void Job32_ProfileOf20000TokensHoldsItsSecurities()
+        public void ProfileOf20000TokensHoldsItsSecurities()
         {
             string tokens = string.Join(",", Enumerable.Range(970000, 19999)) + ",993302";
             EltaDor.Framework.Trading.ExternalFields[] scrips = LookUpService.PortfolioGetLookUpValue(new System.Collections.Generic.Dictionary<string, string> { { "NSEScripMaster", tokens } });

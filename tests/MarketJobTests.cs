@@ -152,7 +152,7 @@ namespace EltaDor.Tests
 
         static readonly string[] ScripA = { "NSE", "J3SCRIPAEQ", "993301", "J3SCRIPA", "J3 TEST A LTD" }, FutureA = { "NSE", "J3SCRIPA~F:28-JAN-27", "993314", "J3SCRIPA", "J3 TEST A LTD" };
 
-        // job 23: "Add Option Chain" of the options watch the menu opens adds, through its dialog, the underlying's options
+        // "Add Option Chain" of the options watch the menu opens adds, through its dialog, the underlying's options
         // of the expiry, with live quotes
         [Fact]
         public void OptionsWatchAddsTheOptionChainOfAnExpiryThroughItsDialog_WithLiveQuotes()
@@ -184,7 +184,7 @@ namespace EltaDor.Tests
             }
         }
 
-        // job 23: the tick watch the menu opens runs the ticks of the portfolio and the condition picked in its dialogs
+        // The tick watch the menu opens runs the ticks of the portfolio and the condition picked in its dialogs
         [Fact]
         public void TickWatchRunsTheTicksOfThePortfolioAndConditionPicked()
         {
@@ -225,7 +225,7 @@ namespace EltaDor.Tests
             }
         }
 
-        // job 23: a condition saved again unchanged from the condition generator the menu opens keeps the formula the tick
+        // A condition saved again unchanged from the condition generator the menu opens keeps the formula the tick
         // watch evaluates
         [Fact]
         public void ConditionSavedAgainKeepsItsFormula()
@@ -260,7 +260,7 @@ namespace EltaDor.Tests
             list.SelectedIndex = list.Items.Cast<object>().ToList().FindIndex(i => list.GetItemText(i) == text);
         }
 
-        // job 28: an index added to the indices view is saved when it closes and comes back, quoted live, when it opens again
+        // An index added to the indices view is saved when it closes and comes back, quoted live, when it opens again
         [Fact]
         public void IndicesViewKeepsAnAddedIndex_WhichOpensWithLiveQuotes()
         {
@@ -296,7 +296,7 @@ namespace EltaDor.Tests
             }
         }
 
-        // job 29: the derivatives ticker shown runs the live prices of its portfolio's future
+        // The derivatives ticker shown runs the live prices of its portfolio's future
         [Fact]
         public void DerivativesTickerMovesWithTheFeedOfItsFuture()
         {
@@ -323,7 +323,7 @@ namespace EltaDor.Tests
             }
         }
 
-        // job 25: the derivative snap quote the menu opens on the selected future shows the contract and its last traded price
+        // The derivative snap quote the menu opens on the selected future shows the contract and its last traded price
         [Fact]
         public void DerivativeSnapQuoteOpensOnTheSelectedFuture_WithItsLastTradedPrice()
         {
@@ -353,7 +353,7 @@ namespace EltaDor.Tests
             }
         }
 
-        // job 25: the market snapshot the menu opens, on a symbol picked in its security strip, names it and shows its best
+        // The market snapshot the menu opens, on a symbol picked in its security strip, names it and shows its best
         // bid and offer
         [Fact]
         public void MarketSnapshotShowsTheBestBidAndOfferOfTheSymbolPicked()
@@ -385,7 +385,7 @@ namespace EltaDor.Tests
             }
         }
 
-        // job 25: the snap quote of a scrip code typed in shows its symbol and series from the scrip master and gets its quote from the feed
+        // The snap quote of a scrip code typed in shows its symbol and series from the scrip master and gets its quote from the feed
         [Fact]
         public void SnapQuoteOfATypedScripCodeShowsItsSymbolAndGetsItsQuote()
         {
@@ -523,7 +523,7 @@ namespace EltaDor.Tests
             _market.Dispose();
         }
 
-        // job 41: the open interest analysis its menu item (Market.OpenInterestAnalysis) opens shows each strike of an option
+        // The open interest analysis its menu item (Market.OpenInterestAnalysis) opens shows each strike of an option
         // chain with its call and put open interest as the API server holds it
         [Fact]
         public void OpenInterestAnalysisShowsTheChainsOpenInterestByStrike()
@@ -546,7 +546,7 @@ namespace EltaDor.Tests
             }
         }
 
-        // job 27: the equity market movement of the selected scrip lists its movement by interval, from the API server
+        // The equity market movement of the selected scrip lists its movement by interval, from the API server
         [Fact]
         public void MarketMovementListsTheSelectedScripsMovementByInterval()
         {

@@ -65,7 +65,7 @@ namespace EltaDor.Tests
             _feed.Dispose();
         }
 
-        // job 22: a watch the menu opens, with a scrip and its future added, quotes both live; saved and renamed, it
+        // A watch the menu opens, with a scrip and its future added, quotes both live; saved and renamed, it
         // opens again with both
         [Fact]
         public void MarketWatchSavesAndRenamesItsPortfolio_WhichOpensWithLiveQuotes()
@@ -117,7 +117,7 @@ namespace EltaDor.Tests
             }
         }
 
-        // issue 24: before any profile is saved the watch shows its quote columns, and its Column
+        // Before any profile is saved the watch shows its quote columns, and its Column
         // Profile window offers the others to add
         [Fact]
         public void MarketWatchShowsTheQuoteColumnsBeforeAProfileIsSaved_ColumnProfileOffersTheOthers()
@@ -158,7 +158,7 @@ namespace EltaDor.Tests
                 }
                 Assert.Contains("52 Weeks High", lists[0]);
                 Assert.DoesNotContain("LTP", lists[0]);
-                // offered once, though two definitions read its field (issue 35)
+                // offered once, though two definitions read its field
                 Assert.DoesNotContain("% Change", lists[0]);
                 Assert.Equal(columns, lists[1]);
             }
@@ -200,7 +200,7 @@ namespace EltaDor.Tests
             Assert.True(SpinWait.SpinUntil(() => quotes.All(q => FeedServerTests.Traded(q) > 0), FeedServerTests.Timeout), "live quotes");
         }
 
-        // job 22: Portfolio > Create refuses a symbol the scrip master does not have
+        // Portfolio > Create refuses a symbol the scrip master does not have
         [Fact]
         public void PortfolioCreatedFromTheMenuRefusesASymbolNotInTheScripMaster()
         {
@@ -259,7 +259,7 @@ namespace EltaDor.Tests
             second.Dispose();
         }
 
-        // job 22: a name with an apostrophe is a name like any other: the saved watch is listed with its scrip
+        // A name with an apostrophe is a name like any other: the saved watch is listed with its scrip
         [Fact]
         public void AWatchSavedUnderANameWithAnApostropheIsListedWithItsScrip()
         {

@@ -22,7 +22,7 @@ using Xunit;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// The filtered watch (job 23), the heat map (job 28) and the market watch's menu (jobs 22, 31), each from the menu item or
+    /// The filtered watch, the heat map and the market watch's menu, each from the menu item or
     /// menu entry the user clicks, fed by the feed stand-in (logged in as MarketJobTests does, with its J3 scrips and a second
     /// NSE scrip) and answered by the API stand-in (ApiServerFixture).
     /// </summary>
@@ -60,7 +60,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 23: the filtered watch the menu item opens, on the portfolio and the condition "LTP > 700" picked in its dialogs,
+        /// The filtered watch the menu item opens, on the portfolio and the condition "LTP > 700" picked in its dialogs,
         /// shows just the scrips whose latest quote passes, and drops the scrip while its trades are at 600
         /// </summary>
         [Fact]
@@ -115,7 +115,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 23: the tick watch the menu item opens, on the portfolio and the condition "LTP > 0" picked in its dialogs, shows
+        /// The tick watch the menu item opens, on the portfolio and the condition "LTP > 0" picked in its dialogs, shows
         /// each trade of the scrip once: its first three rows are three trades, one after another
         /// </summary>
         [Fact]
@@ -170,7 +170,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 28: the heat map the menu item opens gets, through its "Add From User Set", the scrips of a user set the API
+        /// The heat map the menu item opens gets, through its "Add From User Set", the scrips of a user set the API
         /// server holds, each a tile with the feed's price and % change, blue when it rises and red when it falls
         /// </summary>
         [Fact]
@@ -221,7 +221,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Jobs 22 and 31: on the scrip selected in the market watch the menu item opens, the watch's menu entries Market
+        /// On the scrip selected in the market watch the menu item opens, the watch's menu entries Market
         /// Statistics (its Equity Stock Over View), Graph It and Intraday Chart open their windows for it: the content page of
         /// its symbol, and its basic and advanced intraday charts with the day's bars from the chart API
         /// </summary>
@@ -277,7 +277,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Issue 44, job 24: Mini Market Depth View ticked in the preferences the menu item opens and kept with OK reads ticked
+        /// Mini Market Depth View ticked in the preferences the menu item opens and kept with OK reads ticked
         /// when the preferences open again and when the program reads them afresh, and a row the user selects in a market watch
         /// asks the main window for the mini depth
         /// </summary>

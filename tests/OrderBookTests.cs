@@ -161,7 +161,7 @@ namespace EltaDor.Tests
             Assert.Equal("0", Order("100001", "CANCELLED")["PendingQuantity"].ToString());
         }
 
-        // issue 24: before any profile is saved the order book shows the columns of its report
+        // Before any profile is saved the order book shows the columns of its report
         [Fact]
         public void OrdersBookShowsTheColumnsOfItsReportBeforeAProfileIsSaved()
         {

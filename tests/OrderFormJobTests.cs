@@ -23,7 +23,7 @@ using Action = EltaDor.Utility.Enums.Action;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// The order windows (jobs 4-8; job 9's in RunDataJobTests), opened from the command their menu item raises
+    /// The order windows (the spread window's in RunDataJobTests), opened from the command their menu item raises
     /// (MainFormController.OrderFormInvoke → TradeAdaptor → the main window's branch for it), filled in as the user does (a derivative contract as the
     /// security toolbar gives it), submitted to the trading server stand-in; what it confirms is read back from the
     /// OrdersBook table the order book shows. The main window is a recording stand-in. A closing order window keeps its
@@ -152,7 +152,7 @@ namespace EltaDor.Tests
         }
 
         [Fact]
-        public void Job4_EquityBuyAndSellWindowsPlaceOrders()
+        public void EquityBuyAndSellWindowsPlaceOrders()
         {
             EquityScrip();
             Form buy = Open(Commands.Cmd_NEWORDER_NEW, BuyOrSellType.Buy);
@@ -186,7 +186,7 @@ namespace EltaDor.Tests
         }
 
         [Fact]
-        public void Job4_ClientActivityWindowOpenedAsABuyIsABuyWindow_AndPlacesTheBuy()
+        public void ClientActivityWindowOpenedAsABuyIsABuyWindow_AndPlacesTheBuy()
         {
             EquityScrip();
             // mnuClientActivityOrderForm: OrderFormInvoke sets the main window's switch and raises the equity buy command
@@ -211,9 +211,9 @@ namespace EltaDor.Tests
             }
         }
 
-        /// <summary>Job 4: Shift+Tab in the client activity window's reports on their first page goes round to the last page, as Tab on the last goes round to the first</summary>
+        /// <summary>Shift+Tab in the client activity window's reports on their first page goes round to the last page, as Tab on the last goes round to the first</summary>
         [Fact]
-        public void Job4_ClientActivityWindowShiftTabOnTheFirstReportGoesToTheLast()
+        public void ClientActivityWindowShiftTabOnTheFirstReportGoesToTheLast()
         {
             // mnuClientActivityOrderForm
             MainForm.ClientActivityOrderForm = true;
@@ -233,7 +233,7 @@ namespace EltaDor.Tests
         }
 
         [Fact]
-        public void Job4_AnOrderWithoutQuantityIsRefused_AndNothingIsSent()
+        public void AnOrderWithoutQuantityIsRefused_AndNothingIsSent()
         {
             EquityScrip();
             Form form = Open(Commands.Cmd_NEWORDER_NEW, BuyOrSellType.Buy);
@@ -257,7 +257,7 @@ namespace EltaDor.Tests
         /// server quotes for the BSE scrip, the second of the NSE-then-BSE tickers the windows ask for (the first is the bare NSE slot)
         /// </summary>
         [Fact]
-        public void Job4_ABseOnlyDealersLimitPriceIsTheBseQuotes()
+        public void ABseOnlyDealersLimitPriceIsTheBseQuotes()
         {
             // a scrip of its own: a scrip an earlier test's window still watches gets the watch's offer first
             using (DatabaseHelper db = new DatabaseHelper())
@@ -300,7 +300,7 @@ namespace EltaDor.Tests
         }
 
         [Fact]
-        public void Job5_DerivativeWindowPlacesAFuturesOrder()
+        public void DerivativeWindowPlacesAFuturesOrder()
         {
             Scrip("FONSEScripMaster", "35001", "NIFTY", "FUTIDX", "2026/12/25", 0, "XX", 50);
             Form form = Open(Commands.Cmd_NEWORDER_DERIVATIVE, BuyOrSellType.Buy);
@@ -319,10 +319,10 @@ namespace EltaDor.Tests
             }
         }
 
-        // Job 5: the derivative sell window, a child of the main window as the branch makes it, offers the quote's bid as the
+        // The derivative sell window, a child of the main window as the branch makes it, offers the quote's bid as the
         // price of the limit order, not its offer
         [Fact]
-        public void Job5_DerivativeSellWindowTakesTheBidAsThePrice()
+        public void DerivativeSellWindowTakesTheBidAsThePrice()
         {
             Scrip("FONSEScripMaster", "35001", "NIFTY", "FUTIDX", "2026/12/25", 0, "XX", 50);
             using (DatabaseHelper db = new DatabaseHelper())
@@ -364,7 +364,7 @@ namespace EltaDor.Tests
         }
 
         [Fact]
-        public void Job6_CommodityWindowPlacesAnMcxBuyOfTheLotsTyped_AndRefusesNone()
+        public void CommodityWindowPlacesAnMcxBuyOfTheLotsTyped_AndRefusesNone()
         {
             Scrip("MCXScripMaster", "245001", "GOLDM", "FUTCOM", "2027/02/05", 0, "XX", 1);
             Form form = Open(Commands.Cmd_NEWORDER_COMMODITY, BuyOrSellType.Buy);
@@ -387,7 +387,7 @@ namespace EltaDor.Tests
         }
 
         [Fact]
-        public void Job7_FastEquityAndDerivativeWindowsPlaceOrders()
+        public void FastEquityAndDerivativeWindowsPlaceOrders()
         {
             EquityScrip();
             Scrip("FONSEScripMaster", "35002", "NIFTY", "OPTIDX", "2026/12/25", 24000, "CE", 50);
@@ -418,11 +418,11 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Jobs 4 and 7: the equity, client activity and fast derivative windows, children of the main window as the branch makes
+        /// The equity, client activity and fast derivative windows, children of the main window as the branch makes
         /// them, each activated twice (another window between) with no exception, then place their orders
         /// </summary>
         [Fact]
-        public void Job4_7_OrderWindowsActivatedTwice_StillPlaceTheirOrders()
+        public void OrderWindowsActivatedTwice_StillPlaceTheirOrders()
         {
             EquityScrip();
             Scrip("FONSEScripMaster", "35002", "NIFTY", "OPTIDX", "2026/12/25", 24000, "CE", 50);
@@ -486,7 +486,7 @@ namespace EltaDor.Tests
         }
 
         [Fact]
-        public void Job8_MultiLegOrderFormPlacesBothLegs()
+        public void MultiLegOrderFormPlacesBothLegs()
         {
             Scrip("FONSEScripMaster", "35001", "NIFTY", "FUTIDX", "2026/12/25", 0, "XX", 50);
             Scrip("FONSEScripMaster", "35003", "NIFTY", "FUTIDX", "2027/01/28", 0, "XX", 50);
@@ -513,7 +513,7 @@ namespace EltaDor.Tests
         }
 
         [Fact]
-        public void Job8_CombinedSellAnyOrderSellsTheWatchSelectionAtItsBid()
+        public void CombinedSellAnyOrderSellsTheWatchSelectionAtItsBid()
         {
             EquityScrip();
             // the API server's quotes of the scrip on both exchanges

@@ -21,7 +21,7 @@ using static EltaDor.Utility.Enums;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// Job 15: order instructions entered in the order instruction window (from its menu item, filled in as the user fills
+    /// Order instructions entered in the order instruction window (from its menu item, filled in as the user fills
     /// it, a scrip typed or given from the security toolbar) reach the trading server stand-in and come back, as their
     /// instruction messages, in the OI book and the order pool the dealer has open; one picked from the pool, both list it
     /// Picked, and its OI history lists each of its states. The scrips are those Download Masters brings.

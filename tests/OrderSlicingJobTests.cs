@@ -21,7 +21,7 @@ using static EltaDor.Utility.Enums;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// Order slicing (job 12): an order filled in the slicing window the menu opens is cut into its slices, which Submit All
+    /// Order slicing: an order filled in the slicing window the menu opens is cut into its slices, which Submit All
     /// places on the trading server stand-in.
     /// </summary>
     public class OrderSlicingJobTests : IDisposable
@@ -68,7 +68,7 @@ namespace EltaDor.Tests
             OrderBookTests.LogOff(_server);
         }
 
-        /// <summary>Job 12: an order of 100 sliced manually by 25 into four slices, which Submit All places as four orders of 25</summary>
+        /// <summary>An order of 100 sliced manually by 25 into four slices, which Submit All places as four orders of 25</summary>
         [Fact]
         public void OrderIsSlicedIntoSlicesThatArePlaced()
         {

@@ -88,7 +88,7 @@ namespace EltaDor.Tests
             OrderBookTests.LogOff(_server);
         }
 
-        /// <summary>Job 18: the order history window opened on a client lists each state its order went through: placed, modified, traded, each request in process until confirmed</summary>
+        /// <summary>The order history window opened on a client lists each state its order went through: placed, modified, traded, each request in process until confirmed</summary>
         [Fact]
         public void OrderHistoryListsEachStateOfAnOrder()
         {
@@ -113,7 +113,7 @@ namespace EltaDor.Tests
             form.Dispose();
         }
 
-        /// <summary>Job 21: withdrawal of a client's pending orders hands them to the bulk order window, whose Submit All cancels them</summary>
+        /// <summary>Withdrawal of a client's pending orders hands them to the bulk order window, whose Submit All cancels them</summary>
         [Fact]
         public void PanicWithdrawalHandsTheClientsPendingOrdersOver()
         {
@@ -137,7 +137,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 21: panic square-off of a client's positions hands them to the bulk order window (TradeAdaptor → the main window's bulk
+        /// Panic square-off of a client's positions hands them to the bulk order window (TradeAdaptor → the main window's bulk
         /// order branch), whose Submit All places the client's square-off orders
         /// </summary>
         [Fact]
@@ -158,7 +158,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 21: panic square-off of a client on a basket file from the workspace that holds no scrips squares off nothing:
+        /// Panic square-off of a client on a basket file from the workspace that holds no scrips squares off nothing:
         /// it does not hand the client's other positions over
         /// </summary>
         [Fact]
@@ -188,7 +188,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 13: the first instalments of two clients' SIPs, due today, are refused by the server for want of funds; the rejected report its
+        /// The first instalments of two clients' SIPs, due today, are refused by the server for want of funds; the rejected report its
         /// menu opens lists both, and "Rerun" on one of them places it again
         /// </summary>
         [Fact]
@@ -250,7 +250,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 13: a SIP made in the SIP window, of a frequency the frequency master downloads, is kept by the trading server and
+        /// A SIP made in the SIP window, of a frequency the frequency master downloads, is kept by the trading server and
         /// listed in the SIP report
         /// </summary>
         [Fact]
@@ -272,7 +272,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 13: from the SIP report's grid menu, Modify keeps the plan's scrip, which View Portfolio shows as the server sends it, SIPDetails shows
+        /// From the SIP report's grid menu, Modify keeps the plan's scrip, which View Portfolio shows as the server sends it, SIPDetails shows
         /// the plan's instalment, and Cancel cancels the plan
         /// </summary>
         [Fact]
@@ -341,7 +341,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 13: the SIP report's grid menu, once opened while no plan is listed, offers a plan's export, portfolio and details
+        /// The SIP report's grid menu, once opened while no plan is listed, offers a plan's export, portfolio and details
         /// when the user selects its row and opens it
         /// </summary>
         [Fact]
@@ -370,7 +370,7 @@ namespace EltaDor.Tests
             report.Dispose();
         }
 
-        /// <summary>Job 13: a SIP without a name is refused by the SIP window</summary>
+        /// <summary>A SIP without a name is refused by the SIP window</summary>
         [Fact]
         public void SipWithoutANameIsRefused()
         {
@@ -391,7 +391,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 17: the order book the menu opens lists the clients' orders; from its grid menu an order is modified, one cancelled,
+        /// The order book the menu opens lists the clients' orders; from its grid menu an order is modified, one cancelled,
         /// one given new remarks (through the remarks window the main window opens for it) and the rest cancelled with Cancel All
         /// </summary>
         [Fact]
@@ -458,7 +458,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 20: Square-Off Order on a client's position in the net position window opens the order window (TradeAdaptor → the
+        /// Square-Off Order on a client's position in the net position window opens the order window (TradeAdaptor → the
         /// main window's branch for the row's exchange) with the other side and the open quantity; submitted, the order goes out
         /// </summary>
         [Fact]
@@ -480,7 +480,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 20: Square Off Position on a client's short position hands the buy of the open quantity to the bulk order window
+        /// Square Off Position on a client's short position hands the buy of the open quantity to the bulk order window
         /// (TradeAdaptor → the main window's bulk order branch); the net position window still shows the position short
         /// </summary>
         [Fact]
@@ -508,7 +508,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 20: Partial SquareOff at 50% of a client's position hands the half to square off to the bulk order window
+        /// Partial SquareOff at 50% of a client's position hands the half to square off to the bulk order window
         /// (TradeAdaptor → the main window's bulk order branch), whose Submit All places it
         /// </summary>
         [Fact]
@@ -533,7 +533,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 20: Partial SquareOff with the percentage box emptied asks for a valid percentage and stays open for it to be typed;
+        /// Partial SquareOff with the percentage box emptied asks for a valid percentage and stays open for it to be typed;
         /// nothing is handed to the bulk order window
         /// </summary>
         [Fact]
@@ -559,7 +559,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 20: Product Conversion of a client's position opens the order window in conversion (TradeAdaptor → the main window's
+        /// Product Conversion of a client's position opens the order window in conversion (TradeAdaptor → the main window's
         /// branch for the row's exchange) with the position; the product chosen there and submitted, the server moves the position to
         /// it, and the net position window shows it under the new product
         /// </summary>
@@ -696,7 +696,7 @@ namespace EltaDor.Tests
             }
         }
 
-        /// <summary>Job 43: the validity picked for NSE EQ on the order tab of the preferences the menu opens, applied, is kept for the order windows</summary>
+        /// <summary>The validity picked for NSE EQ on the order tab of the preferences the menu opens, applied, is kept for the order windows</summary>
         [Fact]
         public void PreferencesOrderTabKeepsTheValidityPickedForASegment()
         {
@@ -726,7 +726,7 @@ namespace EltaDor.Tests
             }
         }
 
-        /// <summary>Job 43: Restore Defaults on the order tab of the preferences the menu opens puts back the default validity of NSE EQ</summary>
+        /// <summary>Restore Defaults on the order tab of the preferences the menu opens puts back the default validity of NSE EQ</summary>
         [Fact]
         public void PreferencesOrderTabRestoresTheDefaultValidityOfASegment()
         {
@@ -750,7 +750,7 @@ namespace EltaDor.Tests
             Assert.Equal("DAY", validity);
         }
 
-        /// <summary>Job 19: the trade book the menu opens lists the day's trades, with the buy and sell totals of its status bar</summary>
+        /// <summary>The trade book the menu opens lists the day's trades, with the buy and sell totals of its status bar</summary>
         [Fact]
         public void TradeBookListsTheTradesWithTheirTotals()
         {
@@ -776,7 +776,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 19: once the Trade Modify window's Refresh has brought the server's trade modify log, Modified &amp; Cancelled Trades lists
+        /// Once the Trade Modify window's Refresh has brought the server's trade modify log, Modified &amp; Cancelled Trades lists
         /// the trade it names, and no other
         /// </summary>
         [Fact]
@@ -851,7 +851,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 16: an order sent by another program to the WCF WebHttp host (as logon() starts it with the
+        /// An order sent by another program to the WCF WebHttp host (as logon() starts it with the
         /// exe config's webHttp endpoint) is logged and, placed from the external orders window, opens the order window
         /// filled with it (TradeAdaptor → the main window's branch for its exchange), whose submit places it
         /// </summary>
@@ -906,7 +906,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 16: an order request a speech recognition program sends to the same host (SpeechRecognizationCall) is
+        /// An order request a speech recognition program sends to the same host (SpeechRecognizationCall) is
         /// logged and put to the user for confirmation, as an order sent to AddOrder is
         /// </summary>
         [Fact]

@@ -20,7 +20,7 @@ namespace EltaDor.Tests
             _market.Dispose();
         }
 
-        // job 25: the snap quote's LTP box shows the last traded price the feed sends
+        // The snap quote's LTP box shows the last traded price the feed sends
         [Fact]
         public void SnapQuoteShowsTheLastTradedPriceOfTheFeed()
         {

@@ -21,7 +21,7 @@ using Action = EltaDor.Utility.Enums.Action;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// The information and report windows (jobs 32-38) opened as the menu opens them, over rows of
+    /// The information and report windows opened as the menu opens them, over rows of
     /// their own (client codes and scrips prefixed J4) in MariaDB. The main window is a recording stand-in.
     /// </summary>
     public class ReportJobTests
@@ -266,7 +266,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 36: Downloads›Reports brings back each state of the orders (ClientActivity), the trades (TradeLog) and the holdings
+        /// Downloads›Reports brings back each state of the orders (ClientActivity), the trades (TradeLog) and the holdings
         /// less what was sold (Assets), and the download completes, so the books are free again and the dialog closes
         /// </summary>
         [Fact]
@@ -302,7 +302,7 @@ namespace EltaDor.Tests
             }
         }
 
-        /// <summary>Issue 44, job 34: the report gallery, from its menu item, lists on its DP Holding tab the holdings the login downloaded</summary>
+        /// <summary>The report gallery, from its menu item, lists on its DP Holding tab the holdings the login downloaded</summary>
         [Fact]
         public void ReportGalleryDPHoldingTabListsTheDownloadedHoldings()
         {
@@ -322,7 +322,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 19: Previous Trades opens with its filter; a client's trades asked for there come back from the trading server as the
+        /// Previous Trades opens with its filter; a client's trades asked for there come back from the trading server as the
         /// trade log history file the window then reads (the main window refreshes it once the download has completed)
         /// </summary>
         [Fact]
@@ -357,7 +357,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 33: the client reports after the trading server has them again: the DP holding window once Download Reports has brought
+        /// The client reports after the trading server has them again: the DP holding window once Download Reports has brought
         /// the holdings (the main window refreshes it), the obligation and client margin windows from their own Refresh for the client chosen,
         /// the margin window's Margin Details and Margin Utilization Report for its row
         /// </summary>
@@ -475,7 +475,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 32: the bhav copy of an exchange is downloaded from the trading server (BhavCopyReport) into the day's bhav copy
+        /// The bhav copy of an exchange is downloaded from the trading server (BhavCopyReport) into the day's bhav copy
         /// file and listed
         /// </summary>
         [Fact]
@@ -486,7 +486,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 32: today's bhav copy file that still holds an earlier day's bhav copy (its Date column) is downloaded again, and
+        /// Today's bhav copy file that still holds an earlier day's bhav copy (its Date column) is downloaded again, and
         /// the exchange's day listed in place of the old one
         /// </summary>
         [Fact]

@@ -27,7 +27,7 @@ using static EltaDor.Utility.Enums;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// Issue 36: the trading stand-in started as run.sh starts it, with stubs/run-data.txt, the program's own login as DEALER1
+    /// The trading stand-in started as run.sh starts it, with stubs/run-data.txt, the program's own login as DEALER1
     /// and its Download Masters window: the scrips and clients they bring, an order of a downloaded client modified from the order
     /// book, a trade's product modified from the trade book. No row is written by the tests.
     /// </summary>
@@ -82,7 +82,7 @@ namespace EltaDor.Tests
             }
         }
 
-        /// <summary>Issue 44, job 37: Map Client View, from its menu item, shows its columns and the login's two clients</summary>
+        /// <summary>Map Client View, from its menu item, shows its columns and the login's two clients</summary>
         [Fact]
         public void MapClientViewShowsItsColumnsAndTheDownloadedClients()
         {
@@ -101,7 +101,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Issue 46: the indices view the menu item opens (shown as the main window's showindexForm shows it, MainMenu.Create) lists the data's indices it starts with (NIFTY 50 and SENSEX of IndexMapping),
+        /// The indices view the menu item opens (shown as the main window's showindexForm shows it, MainMenu.Create) lists the data's indices it starts with (NIFTY 50 and SENSEX of IndexMapping),
         /// at the prices of the feed stand-in (run.sh's), which the program logs in to
         /// </summary>
         [Fact]
@@ -154,9 +154,9 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Issue 45: Set Index, opened from the indices view the menu item opens, adds NIFTY BANK (NSE) and SENSEX (BSE), double-clicked
+        /// Set Index, opened from the indices view the menu item opens, adds NIFTY BANK (NSE) and SENSEX (BSE), double-clicked
         /// in its list of the segment's indices, after the user has deleted SENSEX and NIFTY 50 from the view; the view opened again lists
-        /// them. Issue 51: each under the code the feed quotes it by, at the feed's price, before and after the view is opened again
+        /// them, each under the code the feed quotes it by, at the feed's price, before and after the view is opened again
         /// </summary>
         [Fact]
         public void SetIndexAddsNiftyBankAndSensex_WhichTheIndicesViewKeeps()
@@ -232,7 +232,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 17: Bulk Modify Orders' Modify SL Trigger Price opens the window on the book's stop-loss orders with the trigger
+        /// Bulk Modify Orders' Modify SL Trigger Price opens the window on the book's stop-loss orders with the trigger
         /// price only, and the order goes out with the new trigger at its own price; a status view's View menu shows another status
         /// </summary>
         [Fact]
@@ -285,7 +285,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 9: the spread window (mnuSpreadOrder raises Cmd_CREATE_SPREAD) given the data's January NIFTY future offers both NIFTY
+        /// The spread window (mnuSpreadOrder raises Cmd_CREATE_SPREAD) given the data's January NIFTY future offers both NIFTY
         /// expiries for the sell leg; a spread of a lot of it and the February future for CL001 places both legs
         /// </summary>
         [Fact]
@@ -308,7 +308,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 14: CL001's buy of 2 GOLDM in the commodity window, traded against CL002's sell, is the position Derivative Request
+        /// CL001's buy of 2 GOLDM in the commodity window, traded against CL002's sell, is the position Derivative Request
         /// Intimation (mnuDerivativeRequestIntension) finds by the contract's code: its delivery intention is sent and listed ACCEPTED,
         /// and the Delivery Report's Refresh brings it, delivered. The report's Modify Delivery Intention sends it with 1 lot, its Cancel
         /// cancels it; a cancelled one is not modified. One on SILVERM, which CL001 does not hold, is refused and nothing is sent.
@@ -403,7 +403,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 35: the client dashboard's reports (mnuClientDashboard; made as ClientDashboard.LoadReports makes them: its chart needs what Mono's
+        /// The client dashboard's reports (mnuClientDashboard; made as ClientDashboard.LoadReports makes them: its chart needs what Mono's
         /// DataVisualization lacks), narrowed to CL001 as its client box does, show CL001's order, trade, position, downloaded margin and
         /// holding, none of CL002's; CL001's next order shows in its order book as it comes
         /// </summary>
@@ -458,7 +458,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 29: CL001's buy of the data's BSE RELIANCE traded against CL002's sell, and CL001's buy of 2 GOLDM (MCX) in the commodity
+        /// CL001's buy of the data's BSE RELIANCE traded against CL002's sell, and CL001's buy of 2 GOLDM (MCX) in the commodity
         /// window against CL002's sell, the dealer's four trades, show once each in the trades ticker (mnuTickerTrades), as the main
         /// window builds the strip (IntializeTicker: each trade's ScripCode read as a number) and shows it (AddAndShowTicker): the
         /// dealer's trades loaded and drawn, then the portfolio every strip is shown with added
@@ -502,7 +502,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 29: a trade the trades ticker names no scrip for (an auction trade, BSEAU) after a RELIANCE buy: the strip draws the
+        /// A trade the trades ticker names no scrip for (an auction trade, BSEAU) after a RELIANCE buy: the strip draws the
         /// buy alone, not the auction trade under the buy's label
         /// </summary>
         [Fact]
@@ -564,7 +564,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 19: CL001's buy of the data's NIFTY future (FONSE) against CL002's sell; the trade book's Filter... asked for that
+        /// CL001's buy of the data's NIFTY future (FONSE) against CL002's sell; the trade book's Filter... asked for that
         /// contract (NSE Fut, FUTIDX, NIFTY and its expiry, as the filter lists them) keeps both trades
         /// </summary>
         [Fact]
@@ -609,7 +609,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 19: the trade book's Filter... asked for an MCX futures contract (MCX Fut, GOLDM, as the filter lists them) offers
+        /// The trade book's Filter... asked for an MCX futures contract (MCX Fut, GOLDM, as the filter lists them) offers
         /// the contract's expiry to choose
         /// </summary>
         [Fact]
@@ -641,7 +641,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 19: the trade book's Filter... left with Cancel after All was unticked; asked for again, it opens afresh, All ticked
+        /// The trade book's Filter... left with Cancel after All was unticked; asked for again, it opens afresh, All ticked
         /// </summary>
         [Fact]
         public void TradeBookFilterLeftWithCancelOpensAfresh()
@@ -671,7 +671,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 19: with the Trade Modify window (mnuTradeModify) open, a trade modified from the trade book is listed in it, from the
+        /// With the Trade Modify window (mnuTradeModify) open, a trade modified from the trade book is listed in it, from the
         /// server's trade modify message, the window not reopened
         /// </summary>
         [Fact]
@@ -735,7 +735,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 24: the combined market depth (mnuCombinedMarketdepth) of a downloaded symbol on NSE/BSE shows the buy side in its
+        /// The combined market depth (mnuCombinedMarketdepth) of a downloaded symbol on NSE/BSE shows the buy side in its
         /// buy pane and the sell side in its sell pane, each led by the better of the two exchanges' best levels as the feed sent them
         /// </summary>
         [Fact]
@@ -774,7 +774,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 40: after the masters' download the spread arbitrage tracker (mnuSpreadArbitragewatch) lists the scrips the
+        /// After the masters' download the spread arbitrage tracker (mnuSpreadArbitragewatch) lists the scrips the
         /// security toolbar gives it, RELIANCE and TCS (NSE and BSE scrips of one ISIN), with the prices of both exchanges
         /// </summary>
         [Fact]
@@ -804,7 +804,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 8: the tracker's RELIANCE row, chosen and opened with "Open Arbitrage/Grid Order Entry" of its menu, gives the
+        /// The tracker's RELIANCE row, chosen and opened with "Open Arbitrage/Grid Order Entry" of its menu, gives the
         /// arbitrage order window its NSE and BSE legs at the quotes' prices; 1 of each for CL001, submitted, reach the order book
         /// </summary>
         [Fact]
@@ -843,7 +843,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 22: the data's MCX contract GOLDM, picked in the security toolbar, goes into the market watch (the main window's
+        /// The data's MCX contract GOLDM, picked in the security toolbar, goes into the market watch (the main window's
         /// handler hands the active watch the toolbar's scrip), whose Change is the feed's last price less its close
         /// </summary>
         [Fact]

@@ -85,7 +85,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 44: the Online Backup window writes the day's trades and orders of the dealer's exchange to the files it names,
+        /// The Online Backup window writes the day's trades and orders of the dealer's exchange to the files it names,
         /// and the backup on logout (MainFormController.logout's AutoOnlineBackuponlogout) writes them again and finishes by itself
         /// </summary>
         [Fact]
@@ -144,7 +144,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Jobs 38, 39: a security alert made in the window the market watch's Security Alert item opens fires on the scrip's
+        /// A security alert made in the window the market watch's Security Alert item opens fires on the scrip's
         /// next quote; the Alert Log and the Security Alert Log list it, and the next login arms it again
         /// </summary>
         [Fact]
@@ -181,7 +181,7 @@ namespace EltaDor.Tests
                     foreach (AlertLog log in new[] { new AlertLog(), new AlertLog("", "", "", "", "", "", "", "Security Alert") })
                     {
                         log.Show();
-                        // under the columns of the alert log (issue 35)
+                        // under the columns of the alert log
                         Assert.Equal("Security Alert NSE", MarketTests.Row(log, "grdAlertLog", "AlertName", "J32UP", "AlertType", "Exchange"));
                         log.Close();
                     }
@@ -210,7 +210,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 38: in the security alert window, an AND row edited and replaced stays a plain AND in the saved alert's formula
+        /// In the security alert window, an AND row edited and replaced stays a plain AND in the saved alert's formula
         /// </summary>
         [Fact]
         public void SecurityAlert_WithItsAndRowReplaced_SavesTheFormulaAsBuilt()
@@ -240,7 +240,7 @@ namespace EltaDor.Tests
             }
         }
 
-        /// <summary>Job 38: an alert deleted in the security alert window is no longer listed there</summary>
+        /// <summary>An alert deleted in the security alert window is no longer listed there</summary>
         [Fact]
         public void SecurityAlert_DeletedInItsWindow_IsNoLongerListedThere()
         {
@@ -272,7 +272,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 39: a scanner made in the Make/Edit Scanner window, started in the Start Scanning window on the portfolio a market
+        /// A scanner made in the Make/Edit Scanner window, started in the Start Scanning window on the portfolio a market
         /// watch was saved as, fires on a quote of the portfolio's scrip
         /// </summary>
         [Fact]
@@ -325,7 +325,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 39: a scan started on a portfolio whose name begins like a user set's ("NSE - ...") takes the portfolio's
+        /// A scan started on a portfolio whose name begins like a user set's ("NSE - ...") takes the portfolio's
         /// scrips itself (MainFormController.StartPortfolioScanning), so it fires with no market watch open
         /// </summary>
         [Fact]
@@ -382,7 +382,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 39: a second scanner started on the same portfolio fires on the scrip too, and stopping the first scan from the
+        /// A second scanner started on the same portfolio fires on the scrip too, and stopping the first scan from the
         /// scanner's grid menu leaves the second armed
         /// </summary>
         [Fact]
@@ -472,7 +472,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 40: formulas saved in the expression builder become two columns of a strategy made in the strategy maker; an
+        /// Formulas saved in the expression builder become two columns of a strategy made in the strategy maker; an
         /// arbitrage tracker opened on that strategy shows its sections and both columns, and for a scrip mapped between NSE
         /// and BSE their values are worked out from the prices of the two legs
         /// </summary>
@@ -547,7 +547,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 46: the connection status window, opened from its menu ids, shows the feed connected; the Broadcast
+        /// The connection status window, opened from its menu ids, shows the feed connected; the Broadcast
         /// Reconnect window disconnects it and the status bar's feed light goes off; connected again, a window's scrip
         /// takes the feed's prices again. (Its Connect rewrites the exe's config through AppConfig, which finds no entry
         /// assembly in the test's AppDomain, and then calls ConnectToDFC.)
@@ -599,7 +599,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 47: with the preferences as the database ships them, the Live Chat window turns chat on at the trading
+        /// With the preferences as the database ships them, the Live Chat window turns chat on at the trading
         /// server; another dealer who chats appears in the user list, that dealer's message appears in the conversation,
         /// and the reply reaches that dealer
         /// </summary>
@@ -664,7 +664,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 49: the Fund Transfer web link asks for the client, then opens its page inside the terminal with that
+        /// The Fund Transfer web link asks for the client, then opens its page inside the terminal with that
         /// client's code and the session number in the address (appSettings section WebLink)
         /// </summary>
         [Fact]
@@ -706,7 +706,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 51: the Help menu's About item (its FormType, as FormCommands_ClikEvent creates it) shows the product and its
+        /// The Help menu's About item (its FormType, as FormCommands_ClikEvent creates it) shows the product and its
         /// version; Check for Update reads ServerConfig.xml from UpdatedDataURL, served from the update folder of the trading
         /// stand-in's service, and when it says an update is available downloads EltaDor.zip, unpacks it into the
         /// UpdatedDataFolder and tells the user

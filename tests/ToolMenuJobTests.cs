@@ -22,7 +22,7 @@ using Xunit;
 namespace EltaDor.Tests
 {
     /// <summary>
-    /// Jobs 43, 49, 50 and 51 of the Tools, research and Help menus and of the grids' menus, with the shipped settings
+    /// The jobs of the Tools, research and Help menus and of the grids' menus, with the shipped settings
     /// and files. The main menu's own handler of Customize, Column Profile and Contents (UserCommands_ClickEvent) names
     /// MainForm's WPF fields, which Mono refuses; the tests go from what that handler reads and opens.
     /// </summary>
@@ -41,7 +41,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 43: an open market watch's Tag names its grid, so Ctrl+K (mnuColumnProfile) opens the column profile of that
+        /// An open market watch's Tag names its grid, so Ctrl+K (mnuColumnProfile) opens the column profile of that
         /// grid, and a colour the user picks in Customize (mnuCustomize, for the view the Tag names) recolours it
         /// </summary>
         [Fact]
@@ -98,7 +98,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 43: Swap Application (mnuSwapApplication), Market Pulse chosen and applied, sets Source 7 in the program's
+        /// Swap Application (mnuSwapApplication), Market Pulse chosen and applied, sets Source 7 in the program's
         /// config and saves it to the config file of the exe, the one MySQLPort 3312 names
         /// </summary>
         [Fact]
@@ -128,7 +128,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 38: the message log's Filter... opens the message log filter; today's NSE equity messages, as it
+        /// The message log's Filter... opens the message log filter; today's NSE equity messages, as it
         /// starts (all scrips, clients and sides, 01:30 to 23:59:59), keep the NSE message the feed sent, once, and drop the BSE one
         /// </summary>
         [Fact]
@@ -177,7 +177,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 50: "Save in csv format" of the message log's grid writes the file the user names, a message whose client
+        /// "Save in csv format" of the message log's grid writes the file the user names, a message whose client
         /// the log leaves NULL (an exchange message from the feed) with that cell empty
         /// </summary>
         [Fact]
@@ -219,7 +219,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 49: a research content item (Research › Equity › Top Gainers) opens the content page of the item at the
+        /// A research content item (Research › Equity › Top Gainers) opens the content page of the item at the
         /// shipped content address, which the trading service stand-in answers with the report asked for
         /// </summary>
         [Fact]
@@ -247,7 +247,7 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Job 51: the help file Help › Contents opens (..\..\..\ApplicationData\EltaDor.chm from the program's folder,
+        /// The help file Help › Contents opens (..\..\..\ApplicationData\EltaDor.chm from the program's folder,
         /// EltaDor.UI.Forms/bin/Debug), read with a CHM reader (python3-chm): its default page, and each topic the code names
         /// found by its index keyword
         /// </summary>
