@@ -206,28 +206,28 @@ namespace EltaDor.Framework.Controllers
                         rptExtendedProp.Add(msg, new object[] { false, false, "", 0, "" });
                     }
 
-                    using (TradeReportsDAL obj = new TradeReportsDAL())
+                    using (TradeReportsDAL tradeReportsDAL = new TradeReportsDAL())
                     {
-                        obj.TruncateReport("NSEScripMaster", "");
-                        obj.TruncateReport("BSEScripMaster", "");
-                        obj.TruncateReport("FONSEScripMaster", "");
-                        obj.TruncateReport("FOBSEScripMaster", "");
-                        obj.TruncateReport("CDNSEScripMaster", "");
-                        obj.TruncateReport("CDBSEScripMaster", "");
-                        obj.TruncateReport("MCXSXScripMaster", "");
-                        obj.TruncateReport("MCXScripMaster", "");
-                        obj.TruncateReport("NCDEXScripMaster", "");
-                        obj.TruncateReport("OFSNSEScripMaster", "");
-                        obj.TruncateReport("ParticipantMaster");
+                        tradeReportsDAL.TruncateReport("NSEScripMaster", "");
+                        tradeReportsDAL.TruncateReport("BSEScripMaster", "");
+                        tradeReportsDAL.TruncateReport("FONSEScripMaster", "");
+                        tradeReportsDAL.TruncateReport("FOBSEScripMaster", "");
+                        tradeReportsDAL.TruncateReport("CDNSEScripMaster", "");
+                        tradeReportsDAL.TruncateReport("CDBSEScripMaster", "");
+                        tradeReportsDAL.TruncateReport("MCXSXScripMaster", "");
+                        tradeReportsDAL.TruncateReport("MCXScripMaster", "");
+                        tradeReportsDAL.TruncateReport("NCDEXScripMaster", "");
+                        tradeReportsDAL.TruncateReport("OFSNSEScripMaster", "");
+                        tradeReportsDAL.TruncateReport("ParticipantMaster");
                     }
                 }
                 // These tables are emptied before the requests go out, so downloaded rows never
                 // mix with rows from an earlier session.
-                using (TradeReportsDAL obj = new TradeReportsDAL())
+                using (TradeReportsDAL tradeReportsDAL = new TradeReportsDAL())
                 {
-                    obj.TruncateReport("OrderHistory");
-                    obj.TruncateReport("Trade");
-                    obj.TruncateReport("NetPosition");
+                    tradeReportsDAL.TruncateReport("OrderHistory");
+                    tradeReportsDAL.TruncateReport("Trade");
+                    tradeReportsDAL.TruncateReport("NetPosition");
                 }
                 rptExtendedProp.Add("OrderHistory", new object[] { false, false, "", 0, "" });
                 rptExtendedProp.Add("Trade", new object[] { false, false, "", 0, "" });
@@ -580,20 +580,20 @@ namespace EltaDor.Framework.Controllers
                                         // invariant-culture numbers are placed in the SQL text.
                                         string sliceSeqNumber = ToSqlNumber(newOrderTriggered.SliceSeqNumber);
                                         string sliceQuantity = ToSqlNumber(newOrderTriggered.Quantity);
-                                        using (OrderSliceDAL obj = new OrderSliceDAL())
+                                        using (OrderSliceDAL orderSliceDAL = new OrderSliceDAL())
                                         {
                                             // Single quotes in the order id are doubled so they
                                             // stay inside the string literal.
-                                            obj.UpdateTabledata("Update orderslicingdetails set orderid='" + (newOrderTriggered.OREOrderID ?? string.Empty).Replace("'", "''")
+                                            orderSliceDAL.UpdateTabledata("Update orderslicingdetails set orderid='" + (newOrderTriggered.OREOrderID ?? string.Empty).Replace("'", "''")
                                                                                    + "',SliceStatus='Rejected' where OrderSliceId = " + slicingId + " and SliceDetailId = " + sliceSeqNumber);
                                         }
-                                        using (OrderSliceDAL obj = new OrderSliceDAL())
+                                        using (OrderSliceDAL orderSliceDAL = new OrderSliceDAL())
                                         {
                                             // The rejected slice quantity moves out of remaining
                                             // and into both rejected and held. For a quantity of
                                             // 50: RemainingQty 200→150, RejectedQty 0→50,
                                             // SlicingHeldQty 0→50.
-                                            obj.UpdateTabledata("Update sliceorder set RemainingQty= RemainingQty - "
+                                            orderSliceDAL.UpdateTabledata("Update sliceorder set RemainingQty= RemainingQty - "
                                                             + sliceQuantity + ", RejectedQty = RejectedQty + "
                                                             + sliceQuantity + ",SlicingHeldQty = SlicingHeldQty + "
                                                             + sliceQuantity + "  where OrderSliceId = " + slicingId);
@@ -668,12 +668,12 @@ namespace EltaDor.Framework.Controllers
 
                     DataRow dr = null;
 
-                    using (MesssageLogDAL obj = new MesssageLogDAL())
+                    using (MesssageLogDAL messageLogDAL = new MesssageLogDAL())
                     {
                         // newOrderTriggered is null for errors that carry no trade object, and a
                         // log row is still written for them. '*' padding and the "O|" marker are
                         // stripped from the stored text.
-                        dr = obj.InsertOrdersTrades(newOrderTriggered,
+                        dr = messageLogDAL.InsertOrdersTrades(newOrderTriggered,
                                                     "InternalOrderRejection", errMessage.ErrMessage.Trim(new Char[] { '*' }).Replace("O|", ""));
                     }
 
