@@ -84,11 +84,11 @@ namespace EltaDor.Framework.Controllers
                     {
                         indexName = split[0];
                         //we need to match with the reversemessage data
-                        foreach (string s in _indexMappings.Keys)
+                        foreach (string mappedIndexName in _indexMappings.Keys)
                         {
-                            if (_indexMappings[s] == split[0])
+                            if (_indexMappings[mappedIndexName] == split[0])
                             {
-                                indexName = s;
+                                indexName = mappedIndexName;
                                 break;
                             }
                         }
@@ -578,16 +578,16 @@ namespace EltaDor.Framework.Controllers
                 #region code to get the new Functionality access for the Client -- Added on 2-Sep-2014
                 // This runs in finally, so functionality access is loaded even when the login
                 // handling failed.
-                ProfileDAL obj = new ProfileDAL();
+                ProfileDAL profileDAL = new ProfileDAL();
                 try
                 {
-                    ConfigurationService.NewFunctionality = obj.GetNewFunctionality();
+                    ConfigurationService.NewFunctionality = profileDAL.GetNewFunctionality();
                 }
                 finally
                 {
-                    if (obj != null)
+                    if (profileDAL != null)
                     {
-                        obj.Dispose();
+                        profileDAL.Dispose();
                     }
                 }
                 #endregion
