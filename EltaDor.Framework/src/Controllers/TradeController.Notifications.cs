@@ -430,7 +430,7 @@ namespace EltaDor.Framework.Controllers
                         key[3] = dataRow["Scrip"].ToString();
                         key[4] = dataRow["ScripName"].ToString();
                         key[5] = dataRow["Underlying"].ToString();
-                        string[][] arr = { key };
+                        string[][] scrips = { key };
 
                         // A settlement row that was not cached is added to the scrip watch. It
                         // goes to the STATICDC view in cache mode, where the personal net-position
@@ -445,14 +445,14 @@ namespace EltaDor.Framework.Controllers
                             {
                                 if (registeredViews.TryGetValue("STATICDC", out netPositionView))
                                 {
-                                    EltaDorApplication.WatchController.AddNetPostionScrips((EltaDor.Framework.Interfaces.IBaseView)netPositionView[0], arr);
+                                    EltaDorApplication.WatchController.AddNetPostionScrips((EltaDor.Framework.Interfaces.IBaseView)netPositionView[0], scrips);
                                 }
                             }
                             else
                             {
                                 if (registeredViews.TryGetValue("NETPOSITION", out netPositionView))
                                 {
-                                    EltaDorApplication.WatchController.AddNetPostionScrips((EltaDor.Framework.Interfaces.IBaseView)netPositionView[0], arr);
+                                    EltaDorApplication.WatchController.AddNetPostionScrips((EltaDor.Framework.Interfaces.IBaseView)netPositionView[0], scrips);
                                 }
                             }
                         }
@@ -611,7 +611,7 @@ namespace EltaDor.Framework.Controllers
                         key[3] = dataRow["Scrip"].ToString();
                         key[4] = dataRow["ScripName"].ToString();
                         key[5] = dataRow["Underlying"].ToString();
-                        string[][] arr = { key };
+                        string[][] scrips = { key };
                         if (!isUpdated && Equals(mCurrentReportName.ToUpper(), "NETPOSITION"))
                         {
                             if (dataRow["NetpositionType"].ToString().ToUpper().Equals("SETTLEMENT") || dataRow["NetpositionType"].ToString().ToUpper().Equals(""))
@@ -622,12 +622,12 @@ namespace EltaDor.Framework.Controllers
                                 {
                                     if (registeredViews.TryGetValue("STATICDC", out netPositionView))
                                     {
-                                        EltaDorApplication.WatchController.AddNetPostionScrips((EltaDor.Framework.Interfaces.IBaseView)netPositionView[0], arr);
+                                        EltaDorApplication.WatchController.AddNetPostionScrips((EltaDor.Framework.Interfaces.IBaseView)netPositionView[0], scrips);
                                     }
                                 }
                                 else if (registeredViews.TryGetValue("NETPOSITION", out netPositionView))
                                 {
-                                    EltaDorApplication.WatchController.AddNetPostionScrips((EltaDor.Framework.Interfaces.IBaseView)netPositionView[0], arr);
+                                    EltaDorApplication.WatchController.AddNetPostionScrips((EltaDor.Framework.Interfaces.IBaseView)netPositionView[0], scrips);
                                 }
                             }
                         }
