@@ -473,17 +473,17 @@ namespace EltaDor.Framework.Controllers
                                              string url = EltaDor.Utility.ConfigurationService.GetAPIServerDetail() + "/FeedAPI/Services.GetSpecifiedQuote?" + parameters;
 
                                              WebRequestProcessor webRequestProcessor = new WebRequestProcessor(url);
-                                             string response1 = webRequestProcessor.GetResponse();
-                                             var responseReturned1 = serializer.Deserialize<Dictionary<string, string>>(response1);
+                                             string quoteResponse = webRequestProcessor.GetResponse();
+                                             var quoteReply = serializer.Deserialize<Dictionary<string, string>>(quoteResponse);
                                              string Price = string.Empty;
-                                             if (responseReturned1 != null)
+                                             if (quoteReply != null)
                                              {
-                                                 var resultsObj1 = serializer.Deserialize<List<Dictionary<string, string>>>(responseReturned1["data"].ToString());
-                                                 if (resultsObj1 != null)
+                                                 var quotes = serializer.Deserialize<List<Dictionary<string, string>>>(quoteReply["data"].ToString());
+                                                 if (quotes != null)
                                                  {
-                                                     if (resultsObj1.Count > 0)
+                                                     if (quotes.Count > 0)
                                                      {
-                                                         var quote = resultsObj1[0];
+                                                         var quote = quotes[0];
 
                                                          // Only the first quote is used, and an empty LTP
                                                          // keeps the existing price.
