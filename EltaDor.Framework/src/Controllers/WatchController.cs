@@ -612,17 +612,17 @@ namespace EltaDor.Framework.Controllers
 
             if (dictUnderlyingScripIM.ContainsKey(strUnderKey))
             {
-                List<string> tmp = dictUnderlyingScripIM[strUnderKey];
-                if (!tmp.Contains(strKey))
+                List<string> scripKeys = dictUnderlyingScripIM[strUnderKey];
+                if (!scripKeys.Contains(strKey))
                 {
-                    tmp.Add(strKey);
+                    scripKeys.Add(strKey);
                 }
             }
             else
             {
-                List<string> tmp = new List<string>();
-                tmp.Add(strKey);
-                dictUnderlyingScripIM.Add(strUnderKey, tmp);
+                List<string> scripKeys = new List<string>();
+                scripKeys.Add(strKey);
+                dictUnderlyingScripIM.Add(strUnderKey, scripKeys);
             }
         }
 
@@ -707,10 +707,10 @@ namespace EltaDor.Framework.Controllers
                     {
                         if (dictUnderlyingScripIM.ContainsKey(strUnderKey))
                         {
-                            List<string> tmp = dictUnderlyingScripIM[strUnderKey];
-                            if (tmp.Contains(mapKey))
+                            List<string> scripKeys = dictUnderlyingScripIM[strUnderKey];
+                            if (scripKeys.Contains(mapKey))
                             {
-                                tmp.Remove(mapKey);
+                                scripKeys.Remove(mapKey);
                             }
                         }
                     }
@@ -718,10 +718,10 @@ namespace EltaDor.Framework.Controllers
                     {
                         if (dictUnderlyingScripTP.ContainsKey(strUnderKey))
                         {
-                            List<string> tmp = dictUnderlyingScripTP[strUnderKey];
-                            if (tmp.Contains(mapKey))
+                            List<string> scripKeys = dictUnderlyingScripTP[strUnderKey];
+                            if (scripKeys.Contains(mapKey))
                             {
-                                tmp.Remove(mapKey);
+                                scripKeys.Remove(mapKey);
                             }
                         }
                     }
@@ -903,17 +903,17 @@ namespace EltaDor.Framework.Controllers
                 {
                     if (dictUnderlyingScripTP.ContainsKey(strUnderlyingKey))
                     {
-                        List<string> tmp = dictUnderlyingScripTP[strUnderlyingKey];
-                        if (!tmp.Contains(strKey))
+                        List<string> scripKeys = dictUnderlyingScripTP[strUnderlyingKey];
+                        if (!scripKeys.Contains(strKey))
                         {
-                            tmp.Add(strKey);
+                            scripKeys.Add(strKey);
                         }
                     }
                     else
                     {
-                        List<string> tmp = new List<string>();
-                        tmp.Add(strKey);
-                        dictUnderlyingScripTP.Add(strUnderlyingKey, tmp);
+                        List<string> scripKeys = new List<string>();
+                        scripKeys.Add(strKey);
+                        dictUnderlyingScripTP.Add(strUnderlyingKey, scripKeys);
                     }
                 }
                 else
@@ -1037,17 +1037,17 @@ namespace EltaDor.Framework.Controllers
                                 strKey = dictUnderlyingTentativeKey[ft.Split('~')[0]];
                                 if (dictUnderlyingScripTP.ContainsKey(strKey))
                                 {
-                                    List<string> tmp = dictUnderlyingScripTP[strKey];
-                                    if (!tmp.Contains(ft))
+                                    List<string> scripKeys = dictUnderlyingScripTP[strKey];
+                                    if (!scripKeys.Contains(ft))
                                     {
-                                        tmp.Add(ft);
+                                        scripKeys.Add(ft);
                                     }
                                 }
                                 else
                                 {
-                                    List<string> tmp = new List<string>();
-                                    tmp.Add(ft);
-                                    dictUnderlyingScripTP.Add(strKey, tmp);
+                                    List<string> scripKeys = new List<string>();
+                                    scripKeys.Add(ft);
+                                    dictUnderlyingScripTP.Add(strKey, scripKeys);
                                 }
                             }
                         }
@@ -1534,9 +1534,9 @@ namespace EltaDor.Framework.Controllers
                         // The data entry is created before the async load, so further requests
                         // take the first branch. UpdateDataCollection then collects chain packets
                         // into it.
-                        List<V> tmp = new List<V>();
-                        tmp.Add(view);
-                        _derivatesViewCollection.Add(key, tmp);
+                        List<V> viewCollection = new List<V>();
+                        viewCollection.Add(view);
+                        _derivatesViewCollection.Add(key, viewCollection);
                         _derivativesDataCollection.Add(key, new ArrayList());
 
                         DataTable dtDerivativeChainKey = GetDerivateChainScrips(sourceName, scripCode, InstrumentGroup);
@@ -1599,9 +1599,9 @@ namespace EltaDor.Framework.Controllers
                     }
                     else
                     {
-                        List<V> tmp = new List<V>();
-                        tmp.Add(view);
-                        _auctionsViewCollection.Add(sourceName, tmp);
+                        List<V> viewCollection = new List<V>();
+                        viewCollection.Add(view);
+                        _auctionsViewCollection.Add(sourceName, viewCollection);
                         _auctionsDataCollection.Add(sourceName, new ArrayList());
                         // Clear empties the whole map, not just this exchange. Add would throw on
                         // a duplicate key otherwise.
@@ -1658,9 +1658,9 @@ namespace EltaDor.Framework.Controllers
                     }
                     else
                     {
-                        List<V> tmp = new List<V>();
-                        tmp.Add(view);
-                        _ofsViewCollection.Add(sourceName, tmp);
+                        List<V> viewCollection = new List<V>();
+                        viewCollection.Add(view);
+                        _ofsViewCollection.Add(sourceName, viewCollection);
                         _ofsDataCollection.Add(sourceName, new ArrayList());
                         if (_ofsMapKeysCollection.ContainsKey(sourceName))
                         {
@@ -2589,25 +2589,25 @@ namespace EltaDor.Framework.Controllers
             #endregion
 
             #region Common for MarketWatch and NetPosition
-            List<V> views1 = null;
+            List<V> securityViews = null;
             Dictionary<string, List<V>> dictviews = null;
 
             dictviews = this._securityViewCollection;
 
             if (dictviews.ContainsKey(scripKey))
             {
-                views1 = dictviews[scripKey];
+                securityViews = dictviews[scripKey];
             }
 
-            if (views1 == null)
+            if (securityViews == null)
             {
-                views1 = new List<V>();
-                dictviews[scripKey] = views1;
+                securityViews = new List<V>();
+                dictviews[scripKey] = securityViews;
             }
 
-            if (!views1.Contains(regForm))
+            if (!securityViews.Contains(regForm))
             {
-                views1.Add(regForm);
+                securityViews.Add(regForm);
                 return true;
 
             }
@@ -3995,7 +3995,7 @@ namespace EltaDor.Framework.Controllers
                 try
                 {
                     ConcurrentDictionary<string, string> IndividualAlerts = new ConcurrentDictionary<string, string>();
-                    ConcurrentDictionary<string, string> tmpValue1 = new ConcurrentDictionary<string, string>();
+                    ConcurrentDictionary<string, string> allAlerts = new ConcurrentDictionary<string, string>();
                     ConcurrentDictionary<string, string> tmpDefaultAlertValues = new ConcurrentDictionary<string, string>();
 
                     #region"Fill All Alert In one collection"
@@ -4003,9 +4003,9 @@ namespace EltaDor.Framework.Controllers
                     AlertServices.AlertCache.TryGetValue(Qp.MapKey, out IndividualAlerts);
                     if (IndividualAlerts != null)
                     {
-                        // tmpValue1 then points to the cached dictionary itself, so the TryAdd
+                        // allAlerts then points to the cached dictionary itself, so the TryAdd
                         // below writes default alerts into the per-scrip cache.
-                        tmpValue1 = IndividualAlerts;
+                        allAlerts = IndividualAlerts;
                     }
                     if (PreferencesController.IsDefaultSecurityAlert)
                     {
@@ -4014,13 +4014,13 @@ namespace EltaDor.Framework.Controllers
                         {
                             foreach (KeyValuePair<string, string> item in tmpDefaultAlertValues)
                             {
-                                tmpValue1.TryAdd(item.Key, item.Value);
+                                allAlerts.TryAdd(item.Key, item.Value);
                             }
                         }
                     }
                     #endregion
 
-                    if ((tmpValue1 != null) || (tmpDefaultAlertValues != null))
+                    if ((allAlerts != null) || (tmpDefaultAlertValues != null))
                     {
                         using (ConditionGeneratorDAL objConditionGeneratorDAL = new ConditionGeneratorDAL())
                         {
@@ -4031,21 +4031,21 @@ namespace EltaDor.Framework.Controllers
                         }
 
                         Qp.AlertMessage = "";
-                        if ((tmpValue1 != null))
+                        if ((allAlerts != null))
                         {
-                            Monitor.Enter(tmpValue1);
+                            Monitor.Enter(allAlerts);
                             String AlertDetails = string.Empty;
                             string tmpMapKey;
-                            foreach (KeyValuePair<string, string> item in tmpValue1)
+                            foreach (KeyValuePair<string, string> item in allAlerts)
                             {
                                 string originalString = item.Value.ToString();
                                 string[] splitstring2 = originalString.Split('~');
 
                                 bool alertSecrityFlag = false;
-                                string str = originalString.Substring(originalString.LastIndexOf('~')).Replace('~', ' ').Trim();
+                                string alertStatus = originalString.Substring(originalString.LastIndexOf('~')).Replace('~', ' ').Trim();
 
-                                string str1 = ExpressionEvaluator.TickParseEquation(splitstring2[2].ToString(), Qp).ToUpper().ToString();
-                                if ((Qp.LookUpObject != null) && str1.Equals("TRUE"))
+                                string conditionResult = ExpressionEvaluator.TickParseEquation(splitstring2[2].ToString(), Qp).ToUpper().ToString();
+                                if ((Qp.LookUpObject != null) && conditionResult.Equals("TRUE"))
                                 {
                                     #region"Active Deafault Colors"
                                     try
@@ -4136,7 +4136,7 @@ namespace EltaDor.Framework.Controllers
                                     else // Its User defined Security alert
                                     {
                                         //Apply logic of Beep Sound
-                                        if (colorFlag.ToUpper().Equals("ENABLE BEEP SOUND") && str.Equals("IsActive"))
+                                        if (colorFlag.ToUpper().Equals("ENABLE BEEP SOUND") && alertStatus.Equals("IsActive"))
                                         {
                                             // Any queued count gives a single beep; the beep
                                             // thread drains the queue.
@@ -4160,7 +4160,7 @@ namespace EltaDor.Framework.Controllers
                                             message = originalString.Split('~')[0] + " triggered";
                                         }
                                         //Write Alert Log and show the broadcast message
-                                        if (!(string.IsNullOrEmpty(message)) && str.Equals("IsActive") && tmpDefaultAlertValues != null)
+                                        if (!(string.IsNullOrEmpty(message)) && alertStatus.Equals("IsActive") && tmpDefaultAlertValues != null)
                                         {
                                             // The alert is rewritten to "IsDeactive" so it fires
                                             // once until it is re-armed.
@@ -4209,7 +4209,7 @@ namespace EltaDor.Framework.Controllers
                                 }
                             }
 
-                            Monitor.Exit(tmpValue1);
+                            Monitor.Exit(allAlerts);
                         }
                     }
                 }
@@ -4228,9 +4228,9 @@ namespace EltaDor.Framework.Controllers
             try
             {
                 DataSet dsQueryLog = null;
-                using (ConditionGeneratorDAL obj = new ConditionGeneratorDAL())
+                using (ConditionGeneratorDAL conditionGeneratorDAL = new ConditionGeneratorDAL())
                 {
-                    dsQueryLog = obj.InsertIntoAlertLog(exchange, scrip, AlertType, "Market Indicator", "", scrip, "", "", "", "", "", "MarketIndicator", Msg);
+                    dsQueryLog = conditionGeneratorDAL.InsertIntoAlertLog(exchange, scrip, AlertType, "Market Indicator", "", scrip, "", "", "", "", "", "MarketIndicator", Msg);
                 }
                 if (dsQueryLog != null && dsQueryLog.Tables.Count > 0)
                 {
