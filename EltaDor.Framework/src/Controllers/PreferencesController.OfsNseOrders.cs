@@ -156,7 +156,7 @@ namespace EltaDor.Framework.Controllers
 
                     if (dataRow["ValueAlert"] != DBNull.Value)
                     {
-                        _valueAlert_ForOFSNSE =(double) Convert.ToDouble(dataRow["ValueAlert"]);
+                        _valueAlert_ForOFSNSE =Convert.ToDouble(dataRow["ValueAlert"]);
                     }
 
                     if (dataRow["TheoreticalAlertPercentage"] != DBNull.Value)
@@ -374,7 +374,7 @@ namespace EltaDor.Framework.Controllers
                                     _priceAlertPercentage_ForOFSNSE = Convert.ToInt32(dataRow["PreferenceValue"]);
                                     break;
                                 case "ValueAlert":
-                                    _valueAlert_ForOFSNSE = (double)Convert.ToDouble(dataRow["PreferenceValue"]);
+                                    _valueAlert_ForOFSNSE = Convert.ToDouble(dataRow["PreferenceValue"]);
                                     break;
                                 case "TheoreticalAlertPercentage":
                                     _theoreticalAlertPercentage_ForOFSNSE = Convert.ToInt32(dataRow["PreferenceValue"]);
