@@ -48,7 +48,7 @@ namespace EltaDor.Framework.Controllers
             }
             DataSet ds = new DataSet();
             ds.Tables.Add(table);
-            OnReportResponse((object)ds);
+            OnReportResponse(ds);
         }
 
         public void OnReportResponse(object reportData)
