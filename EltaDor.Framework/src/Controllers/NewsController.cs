@@ -182,8 +182,7 @@ namespace EltaDor.Framework.Controllers
         #endregion
         private String GetScripCode(string exchange,string instrumentType, string securityName)
         {
-            string profileValue = LookUpService.GetProfileValue(exchange, instrumentType, securityName);
-            return profileValue;
+            return LookUpService.GetProfileValue(exchange, instrumentType, securityName);
         }
     }
 }
