@@ -4362,8 +4362,7 @@ namespace EltaDor.Framework.Controllers
         {
             try
             {
-                int ndx = _securityDataKeysCollection.IndexOf(scripKey);
-                return ndx;
+                return _securityDataKeysCollection.IndexOf(scripKey);
             }
             catch
             {
