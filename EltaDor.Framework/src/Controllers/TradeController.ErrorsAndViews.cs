@@ -732,24 +732,24 @@ namespace EltaDor.Framework.Controllers
         public ArrayList GetRegisteredView(string reportName)
         {
             reportName = reportName.ToUpper();
-            ArrayList arrList = new ArrayList();
+            ArrayList viewsCopy = new ArrayList();
 
             lock (_lockRemoveView)
             {
                 if (registeredViews.ContainsKey(reportName))
                 {
-                    ArrayList arrListTemp = new ArrayList();
+                    ArrayList attachedViews = new ArrayList();
 
-                    registeredViews.TryGetValue(reportName, out arrListTemp);
+                    registeredViews.TryGetValue(reportName, out attachedViews);
 
-                    for (int i = 0; i < arrListTemp.Count; i++)
+                    for (int i = 0; i < attachedViews.Count; i++)
                     {
-                        ITradeMessageView attachedView = (ITradeMessageView)arrListTemp[i];
-                        arrList.Add(attachedView);
+                        ITradeMessageView attachedView = (ITradeMessageView)attachedViews[i];
+                        viewsCopy.Add(attachedView);
                     }
                 }
             }
-            return arrList;
+            return viewsCopy;
         }
 
         /// <summary>
