@@ -702,7 +702,7 @@ namespace EltaDor.Framework.Controllers
         /// </summary>
         public void AddView(string reportName, ITradeMessageView viewControl)
         {
-            ArrayList arrList;
+            ArrayList views;
 
             try
             {
@@ -711,9 +711,9 @@ namespace EltaDor.Framework.Controllers
                 {
                     if (!registeredViews.ContainsKey(reportName))
                     {
-                        arrList = new ArrayList();
-                        arrList.Add(viewControl);
-                        registeredViews.TryAdd(reportName, arrList);
+                        views = new ArrayList();
+                        views.Add(viewControl);
+                        registeredViews.TryAdd(reportName, views);
                     }
                     else if (!reportName.Equals("STATICDC"))
                     {
@@ -759,7 +759,7 @@ namespace EltaDor.Framework.Controllers
         /// </summary>
         public void RemoveView(ITradeMessageView viewControl)
         {
-            ArrayList arrList;
+            ArrayList removedViews;
             ArrayList arrNames;
 
             try
@@ -789,15 +789,15 @@ namespace EltaDor.Framework.Controllers
                             // listening.
                             if (registeredViews[reportName].Count == 0)
                             {
-                                arrList = new ArrayList();
-                                registeredViews.TryRemove(reportName, out arrList);
+                                removedViews = new ArrayList();
+                                registeredViews.TryRemove(reportName, out removedViews);
                             }
                         }
                     }
                     else
                     {
-                        arrList = new ArrayList();
-                        registeredViews.TryRemove("MARKETPICTURE", out arrList);
+                        removedViews = new ArrayList();
+                        registeredViews.TryRemove("MARKETPICTURE", out removedViews);
                     }
                 }
             }
