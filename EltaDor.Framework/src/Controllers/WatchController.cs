@@ -1929,38 +1929,38 @@ namespace EltaDor.Framework.Controllers
                                                     // AlertLogId is a placeholder value. The row is
                                                     // built from an empty schema copy (filter "1=2")
                                                     // cached in dtAlertLog.
-                                                    DataRow nr = dtAlertLog.NewRow();
-                                                    nr["AlertLogId"] = "1";
+                                                    DataRow alertLogRow = dtAlertLog.NewRow();
+                                                    alertLogRow["AlertLogId"] = "1";
                                                     if (((QuotePacket)pkt).SourceName.Equals("NSE") && ((QuotePacket)pkt).ScripCode.Contains("~"))
                                                     {
-                                                        nr["Exchange"] = "FONSE";
+                                                        alertLogRow["Exchange"] = "FONSE";
                                                     }
                                                     else if (((QuotePacket)pkt).SourceName.Equals("BSE") && ((QuotePacket)pkt).ScripCode.Contains("~"))
                                                     {
-                                                        nr["Exchange"] = "FOBSE";
+                                                        alertLogRow["Exchange"] = "FOBSE";
                                                     }
                                                     else
                                                     {
-                                                        nr["Exchange"] = ((QuotePacket)pkt).SourceName;
+                                                        alertLogRow["Exchange"] = ((QuotePacket)pkt).SourceName;
                                                     }
-                                                    nr["Scrip"] = ((QuotePacket)pkt).ScripCode;
-                                                    nr["AlertType"] = AlertLogType;
-                                                    nr["AlertSubType"] = "Market Indicator";
-                                                    nr["Code"] = ((QuotePacket)pkt).Umc;
-                                                    nr["Symbol"] = ((QuotePacket)pkt).ShortName;
-                                                    nr["Series"] = ((QuotePacket)pkt).Series;
-                                                    nr["ExpiryDate"] = expiryDateF;
-                                                    nr["StrikePrice"] = strikePriceF;
-                                                    nr["OptionType"] = optionalTypeF;
-                                                    nr["AlertTime"] = DateTime.Now.ToString("HH:mm:ss");
-                                                    nr["AlertCondition"] = "";
-                                                    nr["AlertName"] = "MarketIndicator";
-                                                    nr["Message"] = message;
-                                                    nr["AlertDate"] = DateTime.Now.ToString("yyyy-MM-dd");
+                                                    alertLogRow["Scrip"] = ((QuotePacket)pkt).ScripCode;
+                                                    alertLogRow["AlertType"] = AlertLogType;
+                                                    alertLogRow["AlertSubType"] = "Market Indicator";
+                                                    alertLogRow["Code"] = ((QuotePacket)pkt).Umc;
+                                                    alertLogRow["Symbol"] = ((QuotePacket)pkt).ShortName;
+                                                    alertLogRow["Series"] = ((QuotePacket)pkt).Series;
+                                                    alertLogRow["ExpiryDate"] = expiryDateF;
+                                                    alertLogRow["StrikePrice"] = strikePriceF;
+                                                    alertLogRow["OptionType"] = optionalTypeF;
+                                                    alertLogRow["AlertTime"] = DateTime.Now.ToString("HH:mm:ss");
+                                                    alertLogRow["AlertCondition"] = "";
+                                                    alertLogRow["AlertName"] = "MarketIndicator";
+                                                    alertLogRow["Message"] = message;
+                                                    alertLogRow["AlertDate"] = DateTime.Now.ToString("yyyy-MM-dd");
 
-                                                    if (nr != null)
+                                                    if (alertLogRow != null)
                                                     {
-                                                        EltaDorApplication.ReportDataCache.InsertUpdateRow("ALERTLOG", nr, UpdateType.RowInsert);
+                                                        EltaDorApplication.ReportDataCache.InsertUpdateRow("ALERTLOG", alertLogRow, UpdateType.RowInsert);
                                                         ConfigurationService.isRefreshAlertLog = true;
                                                     }
                                                 }
@@ -4313,38 +4313,38 @@ namespace EltaDor.Framework.Controllers
                             dtAlertLog=  EltaDorApplication.ReportDataCache.GetFilteredDataTable("ALERTLOG", "1=2");
                         }
 
-                        DataRow nr = dtAlertLog.NewRow();
-                        nr["AlertLogId"] = "1";
+                        DataRow alertLogRow = dtAlertLog.NewRow();
+                        alertLogRow["AlertLogId"] = "1";
                         if (qpkt.SourceName.Equals("NSE") && qpkt.ScripCode.Contains("~"))
                         {
-                            nr["Exchange"] = "FONSE";
+                            alertLogRow["Exchange"] = "FONSE";
                         }
                         else if (qpkt.SourceName.Equals("BSE") && qpkt.ScripCode.Contains("~"))
                         {
-                            nr["Exchange"] = "FOBSE";
+                            alertLogRow["Exchange"] = "FOBSE";
                         }
                         else
                         {
-                            nr["Exchange"] = qpkt.SourceName;
+                            alertLogRow["Exchange"] = qpkt.SourceName;
                         }
-                        nr["Scrip"] = qpkt.ScripCode;
-                        nr["AlertType"] = alertType;
-                        nr["AlertSubType"] = alertSubType;
-                        nr["Code"] = qpkt.Umc;
-                        nr["Symbol"] = qpkt.ShortName;
-                        nr["Series"] = qpkt.Series;
-                        nr["ExpiryDate"] = expiryDate;
-                        nr["StrikePrice"] = strikePrice;
-                        nr["OptionType"] = optionalType;
-                        nr["AlertTime"] = DateTime.Now.ToString("HH:mm:ss");
-                        nr["AlertCondition"] = alertCondition;
-                        nr["AlertName"] = alertname;
-                        nr["Message"] = message;
-                        nr["AlertDate"] = DateTime.Now.ToString("yyyy-MM-dd");
+                        alertLogRow["Scrip"] = qpkt.ScripCode;
+                        alertLogRow["AlertType"] = alertType;
+                        alertLogRow["AlertSubType"] = alertSubType;
+                        alertLogRow["Code"] = qpkt.Umc;
+                        alertLogRow["Symbol"] = qpkt.ShortName;
+                        alertLogRow["Series"] = qpkt.Series;
+                        alertLogRow["ExpiryDate"] = expiryDate;
+                        alertLogRow["StrikePrice"] = strikePrice;
+                        alertLogRow["OptionType"] = optionalType;
+                        alertLogRow["AlertTime"] = DateTime.Now.ToString("HH:mm:ss");
+                        alertLogRow["AlertCondition"] = alertCondition;
+                        alertLogRow["AlertName"] = alertname;
+                        alertLogRow["Message"] = message;
+                        alertLogRow["AlertDate"] = DateTime.Now.ToString("yyyy-MM-dd");
 
-                        if (nr != null)
+                        if (alertLogRow != null)
                         {
-                            EltaDorApplication.ReportDataCache.InsertUpdateRow("ALERTLOG", nr, UpdateType.RowInsert);
+                            EltaDorApplication.ReportDataCache.InsertUpdateRow("ALERTLOG", alertLogRow, UpdateType.RowInsert);
                             ConfigurationService.isRefreshAlertLog = true;
                         }
                 }
