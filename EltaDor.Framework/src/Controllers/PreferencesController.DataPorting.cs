@@ -20,23 +20,23 @@ namespace EltaDor.Framework.Controllers
         {
             try
             {
-                DataSet objpraefrences = new DataSet();
-                using (PreferencesDAL objprefernces = new PreferencesDAL())
+                DataSet preferencesData = new DataSet();
+                using (PreferencesDAL preferencesDAL = new PreferencesDAL())
                 {
-                    objpraefrences = objprefernces.GetPreferencesData();
+                    preferencesData = preferencesDAL.GetPreferencesData();
                     // Tables are named by position, so the order of result sets from
                     // GetPreferencesData must stay general, other, order, event, workspace. Fewer
                     // than five tables throws here, and that is logged below.
-                    objpraefrences.Tables[0].TableName = "generalpreferences";
-                    objpraefrences.Tables[1].TableName = "OtherPreferences";
-                    objpraefrences.Tables[2].TableName = "OrderPreferences";
-                    objpraefrences.Tables[3].TableName = "eventpreferences";
-                    objpraefrences.Tables[4].TableName = "workspacepreferences";
+                    preferencesData.Tables[0].TableName = "generalpreferences";
+                    preferencesData.Tables[1].TableName = "OtherPreferences";
+                    preferencesData.Tables[2].TableName = "OrderPreferences";
+                    preferencesData.Tables[3].TableName = "eventpreferences";
+                    preferencesData.Tables[4].TableName = "workspacepreferences";
                 }
 
-                if (objpraefrences != null && objpraefrences.Tables.Count > 0)
+                if (preferencesData != null && preferencesData.Tables.Count > 0)
                 {
-                    foreach (DataTable dt in objpraefrences.Tables)
+                    foreach (DataTable dt in preferencesData.Tables)
                     {
                         if (dt.Rows.Count > 0)
                         {
