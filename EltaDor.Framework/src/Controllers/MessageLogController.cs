@@ -57,7 +57,7 @@ namespace EltaDor.Framework.Controllers
 
                   // With no colon, IndexOf gives -1 and the whole first field is kept as the time.
                   int indx = messages[0].IndexOf(":");
-                  string tm = messages[0].Substring(indx + 1);
+                  string messageTime = messages[0].Substring(indx + 1);
                   if (fileName.Contains("Intraday"))
                   {
                       if (messages.Length >= 2)
