@@ -106,14 +106,14 @@ namespace EltaDor.Framework.Controllers
 
             tradesEntity.Source = tradingObj.GetValue("Source").ToString();
             tradesEntity.Scrip = tradingObj.GetValue("Scrip").ToString();
-            tradesEntity.SymbolScripID = tradingObj.GetValue(167).ToString();
-            tradesEntity.InstrumentName = tradingObj.GetValue(381).ToString();
-            tradesEntity.ScripCode = tradingObj.GetValue(166).ToString();
-            tradesEntity.Series = tradingObj.GetValue(168).ToString();
-            tradesEntity.ExpiryDate = tradingObj.GetValue(383).ToString();
-            tradesEntity.StrikePrice = tradingObj.GetValue(384).ToString();
-            tradesEntity.OptionType = tradingObj.GetValue(385).ToString();
-            tradesEntity.ScripName = Convert.ToString(tradingObj.GetValue(726));
+            tradesEntity.SymbolScripID = tradingObj.GetValue(TradingObject.COLUMNDEFID_SYMBOL).ToString();
+            tradesEntity.InstrumentName = tradingObj.GetValue(TradingObject.COLUMNDEFID_INSTRUMENTNAME).ToString();
+            tradesEntity.ScripCode = tradingObj.GetValue(TradingObject.COLUMNDEFID_CODE).ToString();
+            tradesEntity.Series = tradingObj.GetValue(TradingObject.COLUMNDEFID_SERIES).ToString();
+            tradesEntity.ExpiryDate = tradingObj.GetValue(TradingObject.COLUMNDEFID_EXPIRYDATE).ToString();
+            tradesEntity.StrikePrice = tradingObj.GetValue(TradingObject.COLUMNDEFID_STRIKEPRICE).ToString();
+            tradesEntity.OptionType = tradingObj.GetValue(TradingObject.COLUMNDEFID_OPTIONTYPE).ToString();
+            tradesEntity.ScripName = Convert.ToString(tradingObj.GetValue(TradingObject.COLUMNDEFID_SCRIPNAME));
             tradesEntity.Quantity = tradingObj.GetValue("Quantity").ToString();
             // Total and original remaining quantity start equal to the placed quantity, since
             // nothing has been filled when the record is built.
@@ -172,7 +172,7 @@ namespace EltaDor.Framework.Controllers
             // then keeps the part before '@'. For "ID=12345@X\0" this gives "12345". A response
             // with no '=' leaves the id empty.
             tradesEntity.OREOrderID = responseString.Contains("=") ? responseString.Split('=')[1].TrimEnd('\0').Trim().Split('@')[0] : "";
-            tradesEntity.ProtPer = tradingObj.GetValue(171).ToString();
+            tradesEntity.ProtPer = tradingObj.GetValue(TradingObject.COLUMNDEFID_PROTECTIONPERCENTAGE).ToString();
             tradesEntity.RemainingQty = tradingObj.GetValue(169).ToString();
             // The AMO/bulk indicator takes priority over the OrderType field for the category.
             // Only AMO and VTD override it.
@@ -213,34 +213,34 @@ namespace EltaDor.Framework.Controllers
             }
             tradesEntity.OrderDate = DateTime.Now.ToString("dd/MM/yyyy");
             tradesEntity.OrderTime = DateTime.Now.ToString("HH:mm:ss");
-            tradesEntity.ExerciseType = tradingObj.GetValue(630).ToString();
+            tradesEntity.ExerciseType = tradingObj.GetValue(TradingObject.COLUMNDEFID_TRADE_EXERCISETYPE).ToString();
             // This overwrites the strike price read from field 384 earlier, so the named
             // StrikePrice value is the one that stays.
             tradesEntity.StrikePrice = tradingObj.GetValue("StrikePrice").ToString();
-            tradesEntity.ClientName = tradingObj.GetValue(2004).ToString();
+            tradesEntity.ClientName = tradingObj.GetValue(TradingObject.COLUMNDEFID_CLIENTNAME).ToString();
             tradesEntity.CommonCode = tradingObj.GetValue(662).ToString();
-            tradesEntity.BookType = tradingObj.GetValue(1569).ToString();
+            tradesEntity.BookType = tradingObj.GetValue(TradingObject.COLUMNDEFID_TRADE_BOOKTYPE).ToString();
             // to store last modified date.
             tradesEntity.LastModifiedDate = Convert.ToDateTime(DateTime.Now).ToString("MM-dd-yyyy hh:mm:ss tt");
-            tradesEntity.InstrumentName = tradingObj.GetValue(381).ToString();
+            tradesEntity.InstrumentName = tradingObj.GetValue(TradingObject.COLUMNDEFID_INSTRUMENTNAME).ToString();
             //to store order exercise id in exchange
-            if (tradingObj.GetValue(632).ToString().Equals("CONFIRM") || tradingObj.GetValue(632).ToString().Equals("DELETE"))
+            if (tradingObj.GetValue(TradingObject.COLUMNDEFID_TRADE_ACTION).ToString().Equals("CONFIRM") || tradingObj.GetValue(TradingObject.COLUMNDEFID_TRADE_ACTION).ToString().Equals("DELETE"))
             {
-                tradesEntity.OREOrderID = tradingObj.GetValue(629).ToString();
+                tradesEntity.OREOrderID = tradingObj.GetValue(TradingObject.COLUMNDEFID_TRADE_OREORDERID).ToString();
             }
             tradesEntity.TradeType = tradingObj.GetValue(619).ToString();
 
             // A non-empty field 1749 marks a slice order. The slice type, schedule and created
             // times are then copied, and the status starts as Submitted.
-            if (!String.IsNullOrEmpty(Convert.ToString(tradingObj.GetValue(1749))))
+            if (!String.IsNullOrEmpty(Convert.ToString(tradingObj.GetValue(TradingObject.COLUMNDEFID_SLICE_TYPE))))
             {
 
                 tradesEntity.SliceIdentifier = "SLICEORDER";
                 tradesEntity.SliceSeqNumber = Convert.ToString(tradingObj.GetValue(3174));
                 tradesEntity.SliceStatus = "Submitted";
-                tradesEntity.SliceType = Convert.ToString(tradingObj.GetValue(1749));
-                tradesEntity.SliceScheduledTime = Convert.ToString(tradingObj.GetValue(1750));
-                tradesEntity.SliceCreatedTime = Convert.ToString(tradingObj.GetValue(1751));
+                tradesEntity.SliceType = Convert.ToString(tradingObj.GetValue(TradingObject.COLUMNDEFID_SLICE_TYPE));
+                tradesEntity.SliceScheduledTime = Convert.ToString(tradingObj.GetValue(TradingObject.COLUMNDEFID_SLICE_SCHEDULEDTIME));
+                tradesEntity.SliceCreatedTime = Convert.ToString(tradingObj.GetValue(TradingObject.COLUMNDEFID_SLICE_CREATEDTIME));
             }
             //Setting flag to false for removing the record which was getting stuck.
             tradesEntity.InprocessOrderModifyCancel = false;
@@ -260,7 +260,7 @@ namespace EltaDor.Framework.Controllers
             {
                 // Only the first row goes to the exercise report, so callers must put the exercise
                 // row at index 0.
-                if (rows != null && tradingObject != null && tradingObject.GetValue(626).ToString().ToUpper() == "EXERCISE")
+                if (rows != null && tradingObject != null && tradingObject.GetValue(TradingObject.COLUMNDEFID_TRADE_ORDERTYPE).ToString().ToUpper() == "EXERCISE")
                 {
                     SendAsyncNotification("EXERCISEREPORT", updateType, rows[0]);
                 }
