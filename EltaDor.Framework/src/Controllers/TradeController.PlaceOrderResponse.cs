@@ -182,7 +182,7 @@ namespace EltaDor.Framework.Controllers
                                     // The slice id comes from key 2000. Only an id already present
                                     // in the dictionary is reset to 0 and queued for further slice
                                     // processing.
-                                    OrderSliceId_AccToOREOrder = System.Convert.ToInt32(objTrade.GetValue(2000).ToString());
+                                    OrderSliceId_AccToOREOrder = System.Convert.ToInt32(objTrade.GetValue(TradingObject.COLUMNDEFID_TRADE_SLICEID).ToString());
                                     tradesEntity.HeldQty = objTrade.GetValue(169).ToString();
                                     if (EltaDorApplication._DealerSliceOrderDictionary.ContainsKey(OrderSliceId_AccToOREOrder))
                                     {
@@ -373,9 +373,9 @@ namespace EltaDor.Framework.Controllers
                                     // and key 10003 is true. It is tied to the first reverse leg's
                                     // order id, and a non-numeric id makes Convert.ToInt32 throw
                                     // into the outer catch.
-                                    if (EltaDor.Utility.ConfigurationService.AdvancingStopLoss && Convert.ToBoolean(objTrade.GetValue(10003)))
+                                    if (EltaDor.Utility.ConfigurationService.AdvancingStopLoss && Convert.ToBoolean(objTrade.GetValue(TradingObject.COLUMNDEFID_isTrailingStopLoss)))
                                     {
-                                        EltaDorApplication.ReportDataCache.CreateTrailingStopLoss(tradesEntity.Exchange, objTrade.GetValue(2002).ToString(), tradesEntity.BuySellIndicator, objTrade.GetValue(10004).ToString(), objTrade.GetValue(10005).ToString(), objTrade.GetValue(10006).ToString(), objTrade.GetValue(166).ToString(), Convert.ToInt32(tradesEntity.OREOrderID));
+                                        EltaDorApplication.ReportDataCache.CreateTrailingStopLoss(tradesEntity.Exchange, objTrade.GetValue(TradingObject.DFCSCRIPCODE).ToString(), tradesEntity.BuySellIndicator, objTrade.GetValue(TradingObject.COLUMNDEFID_FirstOrderPrice).ToString(), objTrade.GetValue(TradingObject.COLUMNDEFID_OnLTPChange).ToString(), objTrade.GetValue(TradingObject.COLUMNDEFID_TriggerModify).ToString(), objTrade.GetValue(166).ToString(), Convert.ToInt32(tradesEntity.OREOrderID));
                                     }
 
                                     if (!string.IsNullOrEmpty(forwardOrderid) && !string.IsNullOrEmpty(reverseOrderid2))
@@ -517,7 +517,7 @@ namespace EltaDor.Framework.Controllers
                                     }
                                     #endregion Adding properties
 
-                                    if ((objTrade.GetValue(626)).ToString().ToUpper() == "EXERCISE")
+                                    if ((objTrade.GetValue(TradingObject.COLUMNDEFID_TRADE_ORDERTYPE)).ToString().ToUpper() == "EXERCISE")
                                     {
                                         updatedValue = new object[2] { objTradesDal.CreateExerciseEntry(tradesEntity), null };
                                     }
@@ -554,7 +554,7 @@ namespace EltaDor.Framework.Controllers
                                     if (tradesEntity.Exchange.Equals("NCDEX") && EltaDor.Utility.ConfigurationService.IsQty_ForNCDEX)
                                     {
                                         sTradingQty = objTrade.GetValue(868).ToString();
-                                        TradesEntity.NCDEXLotSize = objTrade.GetValue(869).ToString();
+                                        TradesEntity.NCDEXLotSize = objTrade.GetValue(TradingObject.COLUMNDEFID_LOTSIZE).ToString();
                                     }
                                     if (tradesEntity.OrderPlacedBy == EltaDorApplication.DealerInfo.ClientCode)
                                     {
@@ -644,7 +644,7 @@ namespace EltaDor.Framework.Controllers
                                         // Key 1063 holds the slice id. A non-numeric value throws
                                         // and is swallowed, so slice tables are updated only for a
                                         // positive id.
-                                        int OrderSliceId = System.Convert.ToInt32(objTrade.GetValue(1063).ToString());
+                                        int OrderSliceId = System.Convert.ToInt32(objTrade.GetValue(TradingObject.COLUMNDEFID_TRADE_SLICEORDERID).ToString());
                                         if (!string.IsNullOrEmpty(OrderSliceId.ToString()) && OrderSliceId > 0)
                                         {
                                             using (OrderSliceDAL objOSlice = new OrderSliceDAL())
@@ -692,17 +692,17 @@ namespace EltaDor.Framework.Controllers
                                 tradesEntity.Price = objTrade.GetValue("Price").ToString();
                                 tradesEntity.BuySellIndicator = objTrade.GetValue("buysellindicator").ToString();
                                 tradesEntity.Quantity = objTrade.GetValue("Quantity").ToString();
-                                tradesEntity.DisclosedQuantity = objTrade.GetValue(176).ToString();
-                                tradesEntity.TriggerPrice = objTrade.GetValue(181).ToString();
-                                tradesEntity.OrderTerms = objTrade.GetValue(183).ToString();
+                                tradesEntity.DisclosedQuantity = objTrade.GetValue(TradingObject.COLUMNDEFID_TRADE_DISCLOSEQTY).ToString();
+                                tradesEntity.TriggerPrice = objTrade.GetValue(TradingObject.COLUMNDEFID_TRADE_TRIGPRICE).ToString();
+                                tradesEntity.OrderTerms = objTrade.GetValue(TradingObject.COLUMNDEFID_TRADE_ORDERTERMS).ToString();
                                 tradesEntity.OREOrderID = objTrade.GetValue("OREOrderId").ToString();
                                 // AMO takes precedence over VTD (key 916). Any other status is
                                 // treated as INPROCESS.
-                                if (objTrade.GetValue(631).ToString() == "AMO")
+                                if (objTrade.GetValue(TradingObject.COLUMNDEFID_TRADE_AMOBULKINDICATOR).ToString() == "AMO")
                                 {
-                                    tradesEntity.OrderStatus = objTrade.GetValue(631).ToString();
+                                    tradesEntity.OrderStatus = objTrade.GetValue(TradingObject.COLUMNDEFID_TRADE_AMOBULKINDICATOR).ToString();
                                 }
-                                else if (objTrade.GetValue(916).ToString() == "VTD")
+                                else if (objTrade.GetValue(TradingObject.COLUMNDEFID_TYPE).ToString() == "VTD")
                                 {
                                     tradesEntity.OrderStatus = "VTD";
                                 }
@@ -716,7 +716,7 @@ namespace EltaDor.Framework.Controllers
                                 tradesEntity.TermValidity = objTrade.GetValue("Termvalidity").ToString();
                                 // Key 10008 equal to "TRUE" (case-insensitive) marks a modify or
                                 // cancel of an in-process order.
-                                if (!string.IsNullOrEmpty(Convert.ToString(objTrade.GetValue(10008))) && objTrade.GetValue(10008).ToString().ToUpper().Equals("TRUE"))
+                                if (!string.IsNullOrEmpty(Convert.ToString(objTrade.GetValue(TradingObject.COLUMNDEFID_INPROCESSORDERMODIFYCANCEL))) && objTrade.GetValue(TradingObject.COLUMNDEFID_INPROCESSORDERMODIFYCANCEL).ToString().ToUpper().Equals("TRUE"))
                                 {
                                     tradesEntity.InprocessOrderModifyCancel = true;
                                 }
@@ -732,7 +732,7 @@ namespace EltaDor.Framework.Controllers
 
                                 // Exercise orders are updated directly through the DAL. All others
                                 // are queued for the order book worker.
-                                if ((objTrade.GetValue(626)).ToString().ToUpper() == "EXERCISE")
+                                if ((objTrade.GetValue(TradingObject.COLUMNDEFID_TRADE_ORDERTYPE)).ToString().ToUpper() == "EXERCISE")
                                 {
                                     updatedValue = new object[2] { objTradesDal.UpdateModifyCancelExcerciseOrderStatus(tradesEntity), null };
                                 }
@@ -778,16 +778,16 @@ namespace EltaDor.Framework.Controllers
                                 // A cancelled AMO order is recorded with type AMO and status
                                 // CANCELLED. VTD is detected from key 183 here, not key 916 as in
                                 // the modify branch.
-                                if (objTrade.GetValue(631).ToString() == "AMO")
+                                if (objTrade.GetValue(TradingObject.COLUMNDEFID_TRADE_AMOBULKINDICATOR).ToString() == "AMO")
                                 {
                                     tradesEntity.OrderType = "AMO";
                                     tradesEntity.OrderStatus = "CANCELLED";
                                 }
-                                else if (objTrade.GetValue(183).ToString() == "VTD")
+                                else if (objTrade.GetValue(TradingObject.COLUMNDEFID_TRADE_ORDERTERMS).ToString() == "VTD")
                                 {
                                     tradesEntity.OrderType = "CANCEL";
                                     tradesEntity.OrderTerms = "VTD";
-                                    if (objTrade.GetValue(916).ToString() == "VTD")
+                                    if (objTrade.GetValue(TradingObject.COLUMNDEFID_TYPE).ToString() == "VTD")
                                     {
                                         tradesEntity.OrderStatus = "VTD";
                                     }
@@ -805,7 +805,7 @@ namespace EltaDor.Framework.Controllers
                                 tradesEntity.OrderTerms = objTrade.GetValue("Orderterms").ToString();
                                 tradesEntity.OrderPlacedBy = objTrade.GetValue("OrderPlacedBy").ToString();
 
-                                if (!string.IsNullOrEmpty(Convert.ToString(objTrade.GetValue(10008))) && objTrade.GetValue(10008).ToString().ToUpper().Equals("TRUE"))
+                                if (!string.IsNullOrEmpty(Convert.ToString(objTrade.GetValue(TradingObject.COLUMNDEFID_INPROCESSORDERMODIFYCANCEL))) && objTrade.GetValue(TradingObject.COLUMNDEFID_INPROCESSORDERMODIFYCANCEL).ToString().ToUpper().Equals("TRUE"))
                                 {
                                     tradesEntity.InprocessOrderModifyCancel = true;
                                 }
@@ -819,7 +819,7 @@ namespace EltaDor.Framework.Controllers
                                 else
                                     strPopUpMessages = tradesEntity.ErrorMessage;
 
-                                if ((objTrade.GetValue(626)).ToString().ToUpper() == "EXERCISE")
+                                if ((objTrade.GetValue(TradingObject.COLUMNDEFID_TRADE_ORDERTYPE)).ToString().ToUpper() == "EXERCISE")
                                 {
                                     updatedValue = new object[2] { objTradesDal.UpdateModifyCancelExcerciseOrderStatus(tradesEntity), null };
                                 }
