@@ -687,7 +687,7 @@ namespace EltaDor.Framework.Controllers
                        
                         if (type.Equals("ALERTLEVEL"))
                         {
-                            displayMessage = "M2M Alert Message: M2M Violation has reached Alert Level: " + selfTrackerObj.GetValue(4029)
+                            displayMessage = "M2M Alert Message: M2M Violation has reached Alert Level: " + selfTrackerObj.GetValue(RMSObjects.COLUMNDEFID_RMS_ALERTLEVEL)
                                 + " (Alert %: " + selfTrackerObj.GetValue((int)EltaDor.Framework.Trading.RMSField.AlertLevel) + ") for Client: "
                                 + selfTrackerObj.GetValue((int)RMSField.ClientCode) + ", Segment: " + selfTrackerObj.GetValue((int)RMSField.Segment) + "";
                         }
