@@ -58,7 +58,7 @@ namespace EltaDor.Framework.Controllers
         /// only when a row with its PreferenceKey is present, so an absent key leaves the earlier
         /// value in place rather than setting it to false.
         /// </summary>
-        static void PopulateNSEEQEventPreferences(DataTable _eventPreferencesDetailTable)
+        static void PopulateNSEEQEventPreferences(DataTable eventPreferencesTable)
         {
             // A failing conversion aborts the rest of this method. Events handled before the
             // failure keep their new values and later events keep their old ones, with no error
@@ -67,7 +67,7 @@ namespace EltaDor.Framework.Controllers
             {
                 // One view is reused for every event; each new RowFilter replaces the previous
                 // one, and ToTable copies the matching rows into a fresh table for the loop.
-                DataView _EventsPreferencsView = new DataView(_eventPreferencesDetailTable);
+                DataView _EventsPreferencsView = new DataView(eventPreferencesTable);
                 // The filter matches the segment and event text exactly, so a stored value with
                 // other spelling or spacing yields no rows and the flags stay unchanged.
                 _EventsPreferencsView.RowFilter = "MarketSegment = 'NSE EQ' and EventName='Order Error'";
@@ -307,13 +307,13 @@ namespace EltaDor.Framework.Controllers
         /// The same rules apply: only keys that are present change a flag, a value above zero means
         /// on, and the first failure stops the remaining events.
         /// </summary>
-        static void PopulateNSEFOEventPreferences(DataTable _eventPreferencesDetailTable)
+        static void PopulateNSEFOEventPreferences(DataTable eventPreferencesTable)
         {
             // Exceptions are logged and not rethrown here too, so after a failure the NSE FO flags
             // may be only partly updated.
             try
             {
-                DataView _EventsPreferencsView = new DataView(_eventPreferencesDetailTable);
+                DataView _EventsPreferencsView = new DataView(eventPreferencesTable);
                 // The segment text 'NSE FO' has to match the stored MarketSegment exactly; any
                 // other form loads nothing for this segment.
                 _EventsPreferencsView.RowFilter = "MarketSegment = 'NSE FO' and EventName='Order Error'";
