@@ -15,7 +15,7 @@ namespace EltaDor.Framework.Controllers
        /// must have MarketSegment, EventName, PreferenceKey and PreferenceValue columns, or the
        /// filter and lookups throw and are caught and logged by the catch.
        /// </summary>
-       private static void PopulateBSEEventPreferences(DataTable _eventPreferencesDetailTable)
+       private static void PopulateBSEEventPreferences(DataTable eventPreferencesTable)
         {
             // The catch logs any failure, so flags set before it keep their new values
             // and every flag after it keeps its prior value. One bad row, such as a
@@ -26,7 +26,7 @@ namespace EltaDor.Framework.Controllers
                 // One view over the caller's table serves every event in turn. Each new RowFilter
                 // replaces the previous one, and ToTable copies the matching rows before the
                 // filter changes again.
-                DataView dvBSEEventPref = new DataView(_eventPreferencesDetailTable);
+                DataView dvBSEEventPref = new DataView(eventPreferencesTable);
                 // Segment and event names are matched as exact string literals in the filter
                 // expression. The segment must be 'BSE' exactly, so rows tagged 'BSE FO' do not
                 // match here and are read by PopulateBSEFOEventPreferences.
@@ -276,13 +276,13 @@ namespace EltaDor.Framework.Controllers
        /// parsing rules and failure handling. A change to the key spellings or the parsing in one
        /// method must be made in the other too.
        /// </summary>
-       private static void PopulateBSEFOEventPreferences(DataTable _eventPreferencesDetailTable)
+       private static void PopulateBSEFOEventPreferences(DataTable eventPreferencesTable)
        {
            // As in the cash method, any exception ends loading for the rest of this segment
            // and is written to the error log. Flags already set stay set.
            try
            {
-               DataView dvBSEEventPref = new DataView(_eventPreferencesDetailTable);
+               DataView dvBSEEventPref = new DataView(eventPreferencesTable);
                // The space inside 'BSE FO' is part of the match. Stored segment names must use
                // exactly that text.
                dvBSEEventPref.RowFilter = "MarketSegment = 'BSE FO' and EventName='Order Error'";
