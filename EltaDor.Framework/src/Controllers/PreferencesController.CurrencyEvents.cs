@@ -6,14 +6,14 @@ namespace EltaDor.Framework.Controllers
     public static partial class PreferencesController
     {
         /// <summary>
-        /// This is method will populated all the event preferences according CDNSE and PopulateCDNSEEventPreferences() with _eventPreferencesDetailTable
+        /// This is method will populated all the event preferences according CDNSE and PopulateCDNSEEventPreferences() with eventPreferencesTable
         /// and all the values will be Populated in to bool variables of the PreferencesController class
         /// </summary>
-        private static void PopulateCDNSEEventPreferences(DataTable _eventPreferencesDetailTable)
+        private static void PopulateCDNSEEventPreferences(DataTable eventPreferencesTable)
         {
             //Here, we are taking Each and Every Event detail according to the its Market Segment and populating 
             //the data in to respective boolean variables of this class
-            //Here _eventPreferencesDetailTable contains the ALL THE EVENT PREFERENCE DETAILS WHICH WE NEED TO POPULATE ACCORDING TO THE CDNSE STANDARDS
+            //Here eventPreferencesTable contains the ALL THE EVENT PREFERENCE DETAILS WHICH WE NEED TO POPULATE ACCORDING TO THE CDNSE STANDARDS
             try
             {
                 // Any exception inside this try, such as a missing MarketSegment, EventName,
@@ -21,7 +21,7 @@ namespace EltaDor.Framework.Controllers
                 // ends the whole method and is logged. Every event after the failing row keeps whatever
                 // value its fields already held. Keep the six event blocks in this order if the
                 // earliest ones matter most.
-                DataView view = new DataView(_eventPreferencesDetailTable);
+                DataView view = new DataView(eventPreferencesTable);
                 // RowFilter string comparisons follow the table's CaseSensitive setting, which is
                 // off by default, so 'cdnse' rows also match. The event names must still match the
                 // stored text word for word.
@@ -238,11 +238,11 @@ namespace EltaDor.Framework.Controllers
         /// <summary>
         /// This is method will populated all the CDBSE event preferences and all the values will be Populated in to bool variables of the PreferencesController class
         /// </summary>
-        private static void PopulateCDBSEEventPreferences(DataTable _eventPreferencesDetailTable)
+        private static void PopulateCDBSEEventPreferences(DataTable eventPreferencesTable)
         {
             //Here, we are taking Each and Every Event detail according to the its Market Segment and populating 
             //the data in to respective boolean variables of this class
-            //Here _eventPreferencesDetailTable contains the ALL THE EVENT PREFERENCE DETAILS WHICH WE NEED TO POPULATE ACCORDING TO THE CDBSE STANDARDS
+            //Here eventPreferencesTable contains the ALL THE EVENT PREFERENCE DETAILS WHICH WE NEED TO POPULATE ACCORDING TO THE CDBSE STANDARDS
             try
             {
                 // This method mirrors the CDNSE method, with the segment literal changed to
@@ -250,7 +250,7 @@ namespace EltaDor.Framework.Controllers
                 // each filters out only its own segment, so a table holding both segments can be
                 // passed to each. Any exception here is also logged,
                 // and the remaining CDBSE events keep their prior values.
-                DataView view = new DataView(_eventPreferencesDetailTable);
+                DataView view = new DataView(eventPreferencesTable);
                 // Rows belonging to CDNSE or any other segment are excluded by this filter, so
                 // CDBSE flags never take a CDNSE value even when the event names are identical.
                 view.RowFilter = "MarketSegment = 'CDBSE' and EventName='Order Error'";
