@@ -15,7 +15,7 @@ namespace EltaDor.Framework.Controllers
         /// nothing is set. A flag whose key has no row keeps the value it held before the call, so
         /// this only overwrites and never resets.
         /// </summary>
-        private static void PopulateMCXSXEventPreferences(DataTable _eventPreferencesDetailTable)
+        private static void PopulateMCXSXEventPreferences(DataTable eventPreferencesTable)
         {
             // The catch logs and then swallows every failure, and because all six events share this one
             // try block, one bad row stops the rest. If the Trade Confirmation rows fail to
@@ -25,7 +25,7 @@ namespace EltaDor.Framework.Controllers
             {
                 // One view is reused for every event; each new RowFilter replaces the previous one
                 // rather than narrowing it.
-                DataView dvEventPreferences = new DataView(_eventPreferencesDetailTable);
+                DataView dvEventPreferences = new DataView(eventPreferencesTable);
                 // The filter compares strings exactly as stored, so 'MCXSX' and 'MCX' are separate
                 // segments here. An event name with different spelling or extra spaces matches no
                 // rows and leaves that event's flags unchanged.
@@ -230,14 +230,14 @@ namespace EltaDor.Framework.Controllers
         /// the later events in this method. A failure here does not affect the MCXSX flags, since
         /// each segment has its own try block.
         /// </summary>
-        private static void PopulateMCXEventPreferences(DataTable _eventPreferencesDetailTable)
+        private static void PopulateMCXEventPreferences(DataTable eventPreferencesTable)
         {
             // Any exception is logged and then discarded, so a malformed preference shows up only
             // as alerts that keep their previous setting.
             try
             {
 
-                DataView dvEventPreferences = new DataView(_eventPreferencesDetailTable);
+                DataView dvEventPreferences = new DataView(eventPreferencesTable);
                 // 'MCX' does not match 'MCXSX' because the comparison is for equality, not a
                 // prefix match.
                 dvEventPreferences.RowFilter = "MarketSegment = 'MCX' and EventName='Order Error'";
