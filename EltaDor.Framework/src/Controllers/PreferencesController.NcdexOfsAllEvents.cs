@@ -15,11 +15,11 @@ namespace EltaDor.Framework.Controllers
         /// row leaves its flag as it was, so values from an earlier load carry over. Any exception
         /// is logged and not rethrown, which also skips every event type after the failing one.
         /// </summary>
-        private static void PopulateNCDEXEventPreferences(DataTable _eventPreferencesDetailTable)
+        private static void PopulateNCDEXEventPreferences(DataTable eventPreferencesTable)
         {
             try
             {
-                DataView dvNCDEXEvents = new DataView(_eventPreferencesDetailTable);
+                DataView dvNCDEXEvents = new DataView(eventPreferencesTable);
                 dvNCDEXEvents.RowFilter = "MarketSegment = 'NCDEX' and EventName='Order Error'";
 
                 // ToTable copies the filtered rows, so reusing the view with a new RowFilter below
@@ -214,11 +214,11 @@ namespace EltaDor.Framework.Controllers
         /// no OnEvent_MessageBoxShow case, so rows with that key are ignored. IsNotificationMessage
         /// maps to the taskbar notification flag.
         /// </summary>
-        private static void PopulateAllEventPreferences(DataTable _eventPreferencesDetailTable)
+        private static void PopulateAllEventPreferences(DataTable eventPreferencesTable)
         {
             try
             {
-                DataView dvAllEvents = new DataView(_eventPreferencesDetailTable);
+                DataView dvAllEvents = new DataView(eventPreferencesTable);
                 // 'All' is a separate MarketSegment value from 'All Exchange', which is read in
                 // PopulateALLExchEventPreferences. One filter does not pick up the other's rows.
                 dvAllEvents.RowFilter = "MarketSegment = 'All' and EventName='Surveillance Alert'";
@@ -307,12 +307,12 @@ namespace EltaDor.Framework.Controllers
         /// OFSNSE event names in the table are not read. Failure handling is the same as for NCDEX:
         /// the first exception is logged and ends the remaining blocks.
         /// </summary>
-        private static void PopulateOFSNSEEventPreferences(DataTable _eventPreferencesDetailTable)
+        private static void PopulateOFSNSEEventPreferences(DataTable eventPreferencesTable)
         {
 
             try
             {
-                DataView dvOFSNSEEvents = new DataView(_eventPreferencesDetailTable);
+                DataView dvOFSNSEEvents = new DataView(eventPreferencesTable);
                 dvOFSNSEEvents.RowFilter = "MarketSegment = 'OFSNSE' and EventName='Order Error'";
 
                 DataTable dtOFSNSEEvents = dvOFSNSEEvents.ToTable();
@@ -408,11 +408,11 @@ namespace EltaDor.Framework.Controllers
         /// are processed second, their beep, pop-up, notification, group name and user values win
         /// whenever both events store the same key.
         /// </summary>
-        private static void PopulateALLExchEventPreferences(DataTable _eventPreferencesDetailTable)
+        private static void PopulateALLExchEventPreferences(DataTable eventPreferencesTable)
         {
             try
             {
-                DataView dvAllExchEvents = new DataView(_eventPreferencesDetailTable);
+                DataView dvAllExchEvents = new DataView(eventPreferencesTable);
                 // Only this block fills ConfigurationService.OrderGroupClient. The Trade
                 // Confirmation block below fills TradeGroupClient, even though both share one
                 // group-name field.
