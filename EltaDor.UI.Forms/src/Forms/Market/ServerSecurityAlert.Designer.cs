@@ -654,7 +654,7 @@ namespace EltaDor.UI.Forms.Market
         private System.Windows.Forms.GroupBox groupBox3;
         private System.Windows.Forms.GroupBox groupBox2;
 
-        private int flag;
+        private int replaceMode;
         private string MapKey = string.Empty;
         private ScripSearch objScripSearch;
         private string ColorHex = string.Empty;

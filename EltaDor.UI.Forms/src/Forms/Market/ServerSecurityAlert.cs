@@ -534,12 +534,12 @@ namespace EltaDor.UI.Forms.Market
         /// <summary>
         /// Visibility Check for Controls in Left Pane based on Selection Changed of Left pane Combo
         /// </summary>
-        /// <param name="obj"></param>
-        private void ControlsVisible(ConditionField obj)
+        /// <param name="field"></param>
+        private void ControlsVisible(ConditionField field)
         {
             // Fields in these two categories are compared only against a typed value, so Use Value
             // is forced on and locked.
-            if (obj.Category.Equals("sixthCategory") || obj.Category.Equals("seventhCategory"))
+            if (field.Category.Equals("sixthCategory") || field.Category.Equals("seventhCategory"))
             {
                 chkUse.Checked = true;
                 chkUse.Enabled = false;
@@ -871,7 +871,7 @@ namespace EltaDor.UI.Forms.Market
                     {
                         // In replace mode the connective of the edited line is kept by reading it
                         // back from the selected list text.
-                        if (this.flag == 1)
+                        if (this.replaceMode == 1)
                         {
                           string  valToSet = this.ForTheReplaceValue(this.lstCondition.SelectedItem.ToString());
                           operatorText = valToSet;
@@ -969,7 +969,7 @@ namespace EltaDor.UI.Forms.Market
                     Contain = " " + operatorText + " ";
                 }
 
-                if (this.flag == 1)
+                if (this.replaceMode == 1)
                 {
                     // In replace mode the new clause is inserted at the edited position, which
                     // pushes the old clause to position+1. It is then removed there so the list
@@ -1072,7 +1072,7 @@ namespace EltaDor.UI.Forms.Market
                     lvalue = operatortext;
                 }
                 string klvalueExp;
-                if (this.flag == 1 )
+                if (this.replaceMode == 1 )
                 {
                     if (krvalue.Contains("BETWEEN"))
                     {
@@ -1338,7 +1338,7 @@ namespace EltaDor.UI.Forms.Market
                     string conditioncheck = string.Empty;
                     string Scrip = string.Empty;
                     string AlertMessage = string.Empty;
-                    int temp = cboACName.SelectedIndex;
+                    int selectedAlertIndex = cboACName.SelectedIndex;
                     Mapkey = this.GetMapkey();
                     string[] sample = colDef.Split('#');
                     try
@@ -1368,12 +1368,12 @@ namespace EltaDor.UI.Forms.Market
                         }
 
                         string tempChkboxvalue;
-                        foreach (string str in _arrKeyCondition)
+                        foreach (string keyCondition in _arrKeyCondition)
                         {
                             // Spaces are dropped and the '@' and '&' connectives are widened. "[F
                             // >= 10] &" becomes "[F>=10]&&" here, then "(F>=10)&&" once brackets
                             // are swapped below.
-                            tempChkboxvalue = str.Replace(" ", "");
+                            tempChkboxvalue = keyCondition.Replace(" ", "");
                             tempChkboxvalue = tempChkboxvalue.Replace("@", "||");
                             tempChkboxvalue = tempChkboxvalue.Replace("&&", "&").Replace("&", "&&");
                             conditioncheck += tempChkboxvalue;
@@ -1457,8 +1457,8 @@ namespace EltaDor.UI.Forms.Market
                                 JavaScriptSerializer js = new JavaScriptSerializer();
                                 string json = js.Serialize(dicRequest);
                                 string url_sfx = "/FeedAPI/Services.ProcessRequest"; //Service for Alert - SaveAlert
-                                WebRequestProcessor obj = new WebRequestProcessor(url_sfx, "POST", json, "SaveAlertEx", "Alert");
-                                Dictionary<string, object> jsonData = obj.FetchedData;
+                                WebRequestProcessor webRequestProcessor = new WebRequestProcessor(url_sfx, "POST", json, "SaveAlertEx", "Alert");
+                                Dictionary<string, object> jsonData = webRequestProcessor.FetchedData;
                                
                                 object responseData;
                                 // AlertMessage stays empty unless the response carries "data" and
@@ -1491,7 +1491,7 @@ namespace EltaDor.UI.Forms.Market
                         if (cboACName.Items.Count > 0)
                         {
                             // Restores the previously selected alert after the combo is reloaded.
-                            cboACName.SelectedIndex = temp;
+                            cboACName.SelectedIndex = selectedAlertIndex;
                         }
                     }
                 }
@@ -1589,14 +1589,14 @@ namespace EltaDor.UI.Forms.Market
                     if (this.lstCondition.SelectedIndex > -1)
                     {
                         int position = this.lstCondition.SelectedIndex;
-                        // flag 1 switches ConditionBuild and its helpers into replace mode and
+                        // replaceMode 1 switches ConditionBuild and its helpers into replace mode and
                         // must be reset to 0 afterwards, or later adds would overwrite lines.
-                        this.flag = 1;
+                        this.replaceMode = 1;
                         this.ConditionBuild(string.Empty, position);
                         this.btnReplace.Visible = false;
                         this.btnEdit.Visible = true;
                         this.EvaluateAndDisplay();
-                        this.flag = 0;
+                        this.replaceMode = 0;
                     }
                     else
                     {
@@ -1673,16 +1673,16 @@ namespace EltaDor.UI.Forms.Market
         {
             try
             {
-                int temp = 0;
+                int keyFound = 0;
                 foreach (string _key in key)
                 {
                     // Picks the first stored key containing "clientcode_alertname_". If none
                     // matches, the incoming name is returned unchanged and the lookup in SetValue
                     // fails silently.
-                    if (_key.Contains(txtClientSearch.Text.Split('-')[0] + "_" + accountName + "_") && temp == 0)
+                    if (_key.Contains(txtClientSearch.Text.Split('-')[0] + "_" + accountName + "_") && keyFound == 0)
                     {
                         _keyName = _key;
-                        temp = 1;
+                        keyFound = 1;
                     }
                 }
                 return _keyName;
@@ -1911,10 +1911,10 @@ namespace EltaDor.UI.Forms.Market
                 JavaScriptSerializer js = new JavaScriptSerializer();
                 string json = js.Serialize(dicRequest);
                 string url_sfx = "/FeedAPI/Services.ProcessRequest";
-                WebRequestProcessor obj = new WebRequestProcessor(url_sfx, "POST", json, "LoadAlertsEx", "Alert");
-                Dictionary<string, object> jsonData = obj.FetchedData;
+                WebRequestProcessor webRequestProcessor = new WebRequestProcessor(url_sfx, "POST", json, "LoadAlertsEx", "Alert");
+                Dictionary<string, object> jsonData = webRequestProcessor.FetchedData;
 
-                StringBuilder str = new StringBuilder();
+                StringBuilder alertRows = new StringBuilder();
                 string returnStatus = string.Empty;
                 object responseData;
                 if (jsonData != null && jsonData.TryGetValue("data", out responseData))
@@ -1938,16 +1938,16 @@ namespace EltaDor.UI.Forms.Market
                                         // and the "Message" entry ends the row with '\n'. Field
                                         // positions therefore follow the order of the keys in each
                                         // returned dictionary.
-                                        str.Append(value.Value + "^");
+                                        alertRows.Append(value.Value + "^");
                                     }
                                     else
                                     {
-                                        str.Append(value.Value + "\n");
+                                        alertRows.Append(value.Value + "\n");
                                     }
                                 }
                             }
 
-                            connectionspot = str.ToString();
+                            connectionspot = alertRows.ToString();
                         }
                     }
                 }
