@@ -907,12 +907,11 @@ namespace EltaDor.UI.Forms.Market
 					"."
 				};
 				string[] splits = condition.Split(seperatorTobeSplit, StringSplitOptions.RemoveEmptyEntries);
-				string[] array = splits;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < splits.Length; i++)
 				{
 					for (int j = 0; j < andorDot.Length; j++)
 					{
-						if (array[i].Trim().Equals(andorDot[j].Trim()))
+						if (splits[i].Trim().Equals(andorDot[j].Trim()))
 						{
 							returnValue = andorDot[j].ToString();
 							break;
