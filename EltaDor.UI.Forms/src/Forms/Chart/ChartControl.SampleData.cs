@@ -110,13 +110,13 @@ namespace EltaDor.UI.Forms.Chart
         /// <summary>
         /// Parses with the current culture. Null, empty or unparsable text yields 0.
         /// </summary>
-        private double ConvertDouble(string str)
+        private double ConvertDouble(string text)
         {
             try
             {
-                if (!String.IsNullOrEmpty(str) && str.Length > 0)
+                if (!String.IsNullOrEmpty(text) && text.Length > 0)
                 {
-                    return Convert.ToDouble(str);
+                    return Convert.ToDouble(text);
                 }
                 else
                     return 0;
