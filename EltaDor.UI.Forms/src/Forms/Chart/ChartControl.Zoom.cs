@@ -704,9 +704,9 @@ namespace EltaDor.UI.Forms.Chart
                             string[] arrLstIndicator = lstIndicator.Split('$');
 
 
-                            foreach (string s1 in arrLstIndicator)
+                            foreach (string indicatorEntry in arrLstIndicator)
                             {
-                                string[] arrInd = s1.Split(',');
+                                string[] arrInd = indicatorEntry.Split(',');
                                 if (arrInd.Length > 1)
                                 {                                    
                                     Color clr = Color.FromArgb(Convert.ToInt32(arrInd[3]));                                    
@@ -766,16 +766,16 @@ namespace EltaDor.UI.Forms.Chart
             {
             }
 
-            public TempIndicator(string str, Color clr, string period)
+            public TempIndicator(string indicatorName, Color clr, string period)
             {
-                this.IndicatorName = str;
+                this.IndicatorName = indicatorName;
                 this.objColor = clr;
                 this.Period = period;
             }
 
-            public TempIndicator(string str, Color clr, string period, string standrad)
+            public TempIndicator(string indicatorName, Color clr, string period, string standrad)
             {
-                this.IndicatorName = str;
+                this.IndicatorName = indicatorName;
                 this.objColor = clr;
                 this.Period = period;
                 this.Standrad = standrad;
