@@ -197,9 +197,9 @@ namespace EltaDor.UI.Forms.Chart
 
                     // Same minute truncation for the bar kept in the sub lists. This one is
                     // applied in every mode, including Tick.
-                    DateTime dt1 = getDateTimeObject(dtArray[0]);
-                    dt1 = Convert.ToDateTime(dt1.ToString("dd/MMM/yyyy hh:mm tt", CultureInfo.InvariantCulture));
-                    bar.Date = dt1;
+                    DateTime barDate = getDateTimeObject(dtArray[0]);
+                    barDate = Convert.ToDateTime(barDate.ToString("dd/MMM/yyyy hh:mm tt", CultureInfo.InvariantCulture));
+                    bar.Date = barDate;
                     bar.HighPrice = ConvertDouble(dtArray[0].Split(',')[2]);
                     bar.ClosePrice = ConvertDouble(dtArray[0].Split(',')[4]);
                     bar.LowPrice = ConvertDouble(dtArray[0].Split(',')[3]);
@@ -251,10 +251,10 @@ namespace EltaDor.UI.Forms.Chart
                         // TempIndicator are re-added.
                         for (int i = 2; i < chart1.Series.Count; i++)
                         {
-                            TempIndicator obj = (TempIndicator)chart1.Series[i].Tag;
-                            if (obj != null)
+                            TempIndicator indicator = (TempIndicator)chart1.Series[i].Tag;
+                            if (indicator != null)
                             {
-                                AddIndicator(obj.IndicatorName.ToString(), obj.Period, obj.objColor, obj.Standrad, 0);
+                                AddIndicator(indicator.IndicatorName.ToString(), indicator.Period, indicator.objColor, indicator.Standrad, 0);
                             }
                         }
                     }
@@ -264,10 +264,10 @@ namespace EltaDor.UI.Forms.Chart
                         // index 1.
                         for (int i = 1; i < chart1.Series.Count; i++)
                         {
-                            TempIndicator obj = (TempIndicator)chart1.Series[i].Tag;
-                            if (obj != null)
+                            TempIndicator indicator = (TempIndicator)chart1.Series[i].Tag;
+                            if (indicator != null)
                             {
-                                AddIndicator(obj.IndicatorName.ToString(), obj.Period, obj.objColor, obj.Standrad, 0);
+                                AddIndicator(indicator.IndicatorName.ToString(), indicator.Period, indicator.objColor, indicator.Standrad, 0);
 
                             }
                         }
@@ -524,7 +524,7 @@ namespace EltaDor.UI.Forms.Chart
                                     try
                                     {
                                         bar = tempBar.Value;
-                                        DateTime dt1 = bar.Date;
+                                        DateTime barDate = bar.Date;
                                         int Mins = bar.Date.Minute;
                                         int mm = 0;
                                         if (_chartType == "D")
@@ -534,11 +534,11 @@ namespace EltaDor.UI.Forms.Chart
                                         if (cboPriceStyle.Text == "Kagi")
                                         {
                                             DataPointCollection dtc = chart1.Series["Price"].Points;
-                                            dtc.AddXY(dt1, bar.ClosePrice);
+                                            dtc.AddXY(barDate, bar.ClosePrice);
                                             if (chart1.Series.Contains(chart1.Series.FindByName("Volume")))
                                             {
                                                 DataPointCollection dtvol = chart1.Series["Volume"].Points;
-                                                dtvol.AddXY(dt1, bar.Volume);
+                                                dtvol.AddXY(barDate, bar.Volume);
                                             }
 
                                         }
@@ -546,11 +546,11 @@ namespace EltaDor.UI.Forms.Chart
                                         {
 
                                             DataPointCollection dtc2 = chart1.Series["Price"].Points;
-                                            dtc2.AddXY(dt1, bar.HighPrice);
+                                            dtc2.AddXY(barDate, bar.HighPrice);
                                             if (chart1.Series.Contains(chart1.Series.FindByName("Volume")))
                                             {
                                                 DataPointCollection dtvol1 = chart1.Series["Volume"].Points;
-                                                dtvol1.AddXY(dt1, bar.Volume);
+                                                dtvol1.AddXY(barDate, bar.Volume);
                                             }
                                             // Candlestick and stock series take four Y values in
                                             // the order high, low, open, close. AddXY supplies Y0
@@ -1120,7 +1120,7 @@ namespace EltaDor.UI.Forms.Chart
                         if (barList != null && barList.Count >= 1)
                         {
                             int classIndex = 0;
-                            DateTime dt1 = DateTime.Now.Date;
+                            DateTime barDate = DateTime.Now.Date;
                             #region Compare chart lines
                             try
                             {
@@ -1157,7 +1157,7 @@ namespace EltaDor.UI.Forms.Chart
                                     try
                                     {
                                         bar = tempBar.Value;
-                                        dt1 = bar.Date;
+                                        barDate = bar.Date;
                                         int Mins = bar.Date.Minute;
                                         int mm = 0;
                                         if (_chartType == "D")
@@ -1169,17 +1169,17 @@ namespace EltaDor.UI.Forms.Chart
                                             if (chart1.Series.Contains(chart1.Series.FindByName(strCompareChart)))
                                             {
                                                 DataPointCollection dtc = chart1.Series[strCompareChart].Points;
-                                                dtc.AddXY(dt1, bar.ClosePrice);
+                                                dtc.AddXY(barDate, bar.ClosePrice);
                                             }
                                         }
                                         else
                                         {
                                             DataPointCollection dtc = chart1.Series["Price"].Points;
-                                            dtc.AddXY(dt1, bar.ClosePrice);
+                                            dtc.AddXY(barDate, bar.ClosePrice);
                                             if (chart1.Series.Contains(chart1.Series.FindByName("Volume")))
                                             {
                                                 DataPointCollection dtcvol = chart1.Series["Volume"].Points;
-                                                dtcvol.AddXY(dt1, bar.Volume);
+                                                dtcvol.AddXY(barDate, bar.Volume);
                                             }
                                         }
                                         if (bar.OpenPrice > bar.ClosePrice)
@@ -1216,7 +1216,7 @@ namespace EltaDor.UI.Forms.Chart
                                         if (isCompareChart)
                                         {
                                             DataPointCollection dtc = chart1.Series["Price"].Points;
-                                            dtc.AddXY(dt1, bar.ClosePrice);
+                                            dtc.AddXY(barDate, bar.ClosePrice);
                                             chart1.Series["Price"].Points[classIndex].BackSecondaryColor = Color.Red;
                                         }
                                     }
@@ -1257,14 +1257,14 @@ namespace EltaDor.UI.Forms.Chart
                     {
                         if (chart1.Series[i].Tag != null)
                         {
-                            TempIndicator obj = ((TempIndicator)(chart1.Series[i].Tag));
-                            if (obj.Period != "" && Convert.ToInt16(obj.Period) > countBar)
+                            TempIndicator indicator = ((TempIndicator)(chart1.Series[i].Tag));
+                            if (indicator.Period != "" && Convert.ToInt16(indicator.Period) > countBar)
                             {
                                 blnRemoveBuffer = true;
                             }
                             else
                             {
-                                AddIndicator(obj.IndicatorName.ToString(), obj.Period, obj.objColor, obj.Standrad, 0);
+                                AddIndicator(indicator.IndicatorName.ToString(), indicator.Period, indicator.objColor, indicator.Standrad, 0);
                             }
                         }
                     }
