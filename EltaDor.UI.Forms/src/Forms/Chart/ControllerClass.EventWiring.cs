@@ -242,20 +242,20 @@ namespace EltaDor.UI.Forms.Chart
                 xyCorr = Math.Round(subtact / Math.Sqrt(sqrtX * sqrtY), 4);
                 // Series 0 names are of the form symbol.field; the part before the first dot is
                 // kept and the I[ ] wrapper is removed for display.
-                string s1 = _stockChartControl.get_SeriesName(0).Split('.')[0];
-                s1=s1.Replace("I[", "");
-                s1=s1.Replace("]", "");
-                string s2 = _stockChartControl.get_SeriesName(1).Split('.')[0];
+                string primaryName = _stockChartControl.get_SeriesName(0).Split('.')[0];
+                primaryName=primaryName.Replace("I[", "");
+                primaryName=primaryName.Replace("]", "");
+                string comparisonName = _stockChartControl.get_SeriesName(1).Split('.')[0];
                 string strScripDetails = "";
                 // With no second series name there is nothing to compare against, so the
                 // correlation is reported as 0.
-                if (string.IsNullOrEmpty(s2))
+                if (string.IsNullOrEmpty(comparisonName))
                     {
                         xyCorr = 0;
                     }
                 // Pipe-separated fields in this order: primary name, comparison name, correlation,
                 // primary deviation, comparison deviation.
-                strScripDetails = s1 + "|" + s2 + "|" + xyCorr + "|" + sqtx.ToString() + "|" + sqty.ToString();
+                strScripDetails = primaryName + "|" + comparisonName + "|" + xyCorr + "|" + sqtx.ToString() + "|" + sqty.ToString();
 
                 string ScripCode = _stockChartControl.get_SeriesName(0).Split('.')[0];
                 
