@@ -35,10 +35,10 @@ namespace EltaDor.UI.Forms.Chart
                 string saveArrangementFileName = fileName.Replace(".scf", ".obj");
                 string datFile = fileName.Replace(".scf", ".dat");
                
-                string s4=null;
+                string datContents=null;
                 using (var sr = new StreamReader(datFile))
                 {
-                    s4 = sr.ReadToEnd();
+                    datContents = sr.ReadToEnd();
                     sr.Close(); sr.Dispose();
                 }
 
@@ -47,7 +47,7 @@ namespace EltaDor.UI.Forms.Chart
                 // colour and fore colour, all joined by '#'. That puts the scrip fields at
                 // words[2] to words[10] and the symbol at words[11]. If the file holds fewer than
                 // twelve parts, the indexing throws and the outer catch shows the load error.
-                string[] words = s4.Split('#');
+                string[] words = datContents.Split('#');
 
                 ScripDetails _scripDetails = new ScripDetails();
                 _scripDetails.Exchange = words[2];
@@ -560,12 +560,12 @@ namespace EltaDor.UI.Forms.Chart
                             {
                                 object[] oobj;
                                 oobj = (object[])arr[k];
-                                int a2, a3, einterval;
-                                a2 = (Convert.ToInt32(horizontalLinePixes.ToString().Split('.')[0]));
-                                a3 = Convert.ToInt32(oobj[1].ToString().Split('.')[0]);
-                                einterval = a2 - a3;
+                                int clickedValue, lineValue, einterval;
+                                clickedValue = (Convert.ToInt32(horizontalLinePixes.ToString().Split('.')[0]));
+                                lineValue = Convert.ToInt32(oobj[1].ToString().Split('.')[0]);
+                                einterval = clickedValue - lineValue;
                                 if(einterval<0)einterval*=-1;
-                                if (a3 == a2 || einterval <= 5)
+                                if (lineValue == clickedValue || einterval <= 5)
                                 {
                                     _stockChartControl.RemoveHorizontalLine(Convert.ToInt32(oobj[0]), Convert.ToDouble(oobj[1]));
                                     _stockChartControl.Update();
