@@ -705,13 +705,13 @@ namespace EltaDor.UI.Forms.Chart
         private TimeSpan ConvertToTimeSpan(string _time)
         {
             TimeSpan timeSpn = new TimeSpan();
-            string str = _stockChartXForm.cboIn.Text.Trim();
+            string intervalUnit = _stockChartXForm.cboIn.Text.Trim();
 
             int timeduration = 0;
 
             if (!string.IsNullOrEmpty(_time))
             {
-                switch (str)
+                switch (intervalUnit)
                 {
                     // Tick has no span of its own, so its count is read as minutes, the same as
                     // Min.
