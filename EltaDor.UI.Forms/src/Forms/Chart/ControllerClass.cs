@@ -290,17 +290,17 @@ namespace EltaDor.UI.Forms.Chart
                     {
                         // Indicator property 2 is the value shown in the label. For the three
                         // indicators named below, property 3 is read instead.
-                        int flag1 = _stockChartControl.get_IndPropInt((_stockChartControl.get_SeriesName(i)), 2);
+                        int indicatorValue = _stockChartControl.get_IndPropInt((_stockChartControl.get_SeriesName(i)), 2);
                         String SeriesName = _stockChartControl.get_SeriesName(i);
                         if (SeriesName.Contains("Ease Of Movement") || SeriesName.Contains("Chaikin Money Flow") || SeriesName.Contains("Money Flow Index"))
-                            flag1 = _stockChartControl.get_IndPropInt((_stockChartControl.get_SeriesName(i)), 3);
+                            indicatorValue = _stockChartControl.get_IndPropInt((_stockChartControl.get_SeriesName(i)), 3);
 
                         // Only series with a non-zero value update the label. Each match
                         // overwrites the previous one, so the last matching series in index order
                         // wins and becomes LastIndicatorApplied.
-                        if (flag1 != 0)
+                        if (indicatorValue != 0)
                         {
-                            _stockChartXForm.lblindicatorDetails.Text = _stockChartControl.get_SeriesName(i) + " : " + flag1.ToString();
+                            _stockChartXForm.lblindicatorDetails.Text = _stockChartControl.get_SeriesName(i) + " : " + indicatorValue.ToString();
                             colorChart = _stockChartControl.get_SeriesColor(_stockChartControl.get_SeriesName(i));
                             // get_SeriesColor returns an OLE colour, which is converted here so it
                             // can be used as the label background.
@@ -312,15 +312,15 @@ namespace EltaDor.UI.Forms.Chart
                 }
                 else
                 {
-                    int flag1;
-                    flag1 = _stockChartControl.get_IndPropInt(_stockChartView.LastIndicatorApplied, 2);
+                    int indicatorValue;
+                    indicatorValue = _stockChartControl.get_IndPropInt(_stockChartView.LastIndicatorApplied, 2);
                     if (_stockChartView.LastIndicatorApplied.Contains("Ease Of Movement") || _stockChartView.LastIndicatorApplied.Contains("Chaikin Money Flow") || _stockChartView.LastIndicatorApplied.Contains("Money Flow Index"))
-                        flag1 = _stockChartControl.get_IndPropInt(_stockChartView.LastIndicatorApplied, 3);
+                        indicatorValue = _stockChartControl.get_IndPropInt(_stockChartView.LastIndicatorApplied, 3);
 
 
-                    if (flag1 != 0)
+                    if (indicatorValue != 0)
                     {
-                        _stockChartXForm.lblindicatorDetails.Text = _stockChartView.LastIndicatorApplied + " : " + flag1.ToString();
+                        _stockChartXForm.lblindicatorDetails.Text = _stockChartView.LastIndicatorApplied + " : " + indicatorValue.ToString();
                         colorChart = _stockChartControl.get_SeriesColor(_stockChartView.LastIndicatorApplied);
                         System.Drawing.Color indBackColor = ColorTranslator.FromOle(colorChart);
                         _stockChartXForm.lblindicatorDetails.BackColor = indBackColor;
@@ -336,15 +336,15 @@ namespace EltaDor.UI.Forms.Chart
                     {
                         for (short i = 0; i < _stockChartControl.SeriesCount; i++)
                         {
-                            flag1 = _stockChartControl.get_IndPropInt((_stockChartControl.get_SeriesName(i)), 2);
+                            indicatorValue = _stockChartControl.get_IndPropInt((_stockChartControl.get_SeriesName(i)), 2);
                             String SeriesName = _stockChartControl.get_SeriesName(i);
                             if (SeriesName.Contains("Ease Of Movement") || SeriesName.Contains("Chaikin Money Flow") || SeriesName.Contains("Money Flow Index"))
-                                flag1 = _stockChartControl.get_IndPropInt((_stockChartControl.get_SeriesName(i)), 3);
+                                indicatorValue = _stockChartControl.get_IndPropInt((_stockChartControl.get_SeriesName(i)), 3);
 
 
-                            if (flag1 != 0)
+                            if (indicatorValue != 0)
                             {
-                                _stockChartXForm.lblindicatorDetails.Text = _stockChartControl.get_SeriesName(i) + " : " + flag1.ToString();
+                                _stockChartXForm.lblindicatorDetails.Text = _stockChartControl.get_SeriesName(i) + " : " + indicatorValue.ToString();
                                 colorChart = _stockChartControl.get_SeriesColor(_stockChartControl.get_SeriesName(i));
                                 System.Drawing.Color indBackColor = ColorTranslator.FromOle(colorChart);
                                 _stockChartXForm.lblindicatorDetails.BackColor = indBackColor;
