@@ -368,10 +368,10 @@ namespace EltaDor.UI.Forms.Market
             {
                 try
                 {
-                    // The flag is true for a full clear. On NSE or BSE it turns false when a
+                    // clearSymbol is true for a full clear. On NSE or BSE it turns false when a
                     // symbol is present and the type really changed between EQUITY, FUTURES and
                     // OPTIONS. The symbol is then kept and re-resolved under the new type.
-                    bool flag = true;
+                    bool clearSymbol = true;
                     _longName = "";
                     if (cboExchangeCI.Text.Equals("NSE") || cboExchangeCI.Text.Equals("BSE"))
                     {
@@ -380,16 +380,16 @@ namespace EltaDor.UI.Forms.Market
                             // InstName holds the previous type. It must be set after this
                             // comparison; a null previous type counts as a change.
                             if (!string.IsNullOrEmpty(txtSymbolCI.Text) && !string.Equals(InstName, cboInstrTypeCI.Text))
-                                flag = false;
+                                clearSymbol = false;
                         }
                     }
 
                     InstName = cboInstrTypeCI.Text;
-                    ClearFields(enumControlName.InstrumentType, flag);
+                    ClearFields(enumControlName.InstrumentType, clearSymbol);
                     EnableDisableOnInstrumentTypeChange();
                     // Only a change the user made, with the combo focused, re-resolves. A change
                     // made by code just clears.
-                    if (cboInstrTypeCI.Focused && flag==false)
+                    if (cboInstrTypeCI.Focused && clearSymbol==false)
                     {
                         SelectionChangeControl = "cboInstrTypeCI";
                         Thread.Sleep(1);
@@ -430,7 +430,7 @@ namespace EltaDor.UI.Forms.Market
                 try
                 {
                     string isin = txtISINNo.Text;
-                    bool flag = true;
+                    bool clearSymbol = true;
                     _longName = "";
                     if (cboExchangeCI.Text.Equals("NSE") || cboExchangeCI.Text.Equals("BSE"))
                     {
@@ -438,14 +438,14 @@ namespace EltaDor.UI.Forms.Market
                         // fields and re-resolves by ISIN, captured before ClearFields runs.
                         // Otherwise everything is cleared.
                         if (!string.IsNullOrEmpty(txtSymbolCI.Text) && !_Exchange.Equals(cboExchangeCI.Text) && cboInstrTypeCI.Text.Equals("EQUITY"))
-                            flag = false;
+                            clearSymbol = false;
                     }
 
-                    ClearFields(enumControlName.Exchange, flag);
+                    ClearFields(enumControlName.Exchange, clearSymbol);
                     EnableDisableOnExchangeChange();
                     EnableDisableOnInstrumentTypeChange();
                     InstName = cboInstrTypeCI.Text;
-                    if (flag == false)
+                    if (clearSymbol == false)
                     {
                         Thread.Sleep(1);
                         SecurityInformationDataSingleInstance(cboExchangeCI.Text, cboInstrTypeCI.Text, null, isin, null, null, null, null, null, null, false);
