@@ -382,17 +382,17 @@ namespace EltaDor.UI.Forms.Market
 
                 if (cboStrikePriceCI.Items.Count > 0)
                 {
-                    double num;
+                    double strikePrice;
                     // A strike that is not numeric leaves nothing selected. A numeric strike that
                     // isn't listed falls back to the first item.
-                    if (IsNumber(ElementObject_StrikePrice, out num))
+                    if (IsNumber(ElementObject_StrikePrice, out strikePrice))
                     {
                         int index = 0;
 
                         if (Exchange.Equals("CDNSE") || Exchange.Equals("CDBSE") || Exchange.Equals("MCXSX"))
-                            index = cboStrikePriceCI.Items.IndexOf(num.ToString("0.0000"));
+                            index = cboStrikePriceCI.Items.IndexOf(strikePrice.ToString("0.0000"));
                         else
-                            index = cboStrikePriceCI.Items.IndexOf(num.ToString("0.00"));
+                            index = cboStrikePriceCI.Items.IndexOf(strikePrice.ToString("0.00"));
 
                         if (index > -1)
                         {
