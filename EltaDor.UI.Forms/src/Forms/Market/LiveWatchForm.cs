@@ -1989,29 +1989,29 @@ namespace EltaDor.UI.Forms.Market
                 // under "Data", and the loader skips a null "Data".
                 keymap = new string[data.Count][];
                 int rowCount = 0;
-                foreach (object obj in data)
+                foreach (object row in data)
                 {
-                    string[] keymap1 = new string[5];
-                    if (obj is IPacket)
+                    string[] rowKeymap = new string[5];
+                    if (row is IPacket)
                     {
-                        keymap1[0] = ((IPacket)obj).SourceName;
-                        keymap1[1] = ((IPacket)obj).ScripCode;
-                        keymap1[2] = ((IPacket)obj).Umc;
-                        keymap1[3] = ((IPacket)obj).ShortName;
-                        keymap1[4] = ((IPacket)obj).LongName;
+                        rowKeymap[0] = ((IPacket)row).SourceName;
+                        rowKeymap[1] = ((IPacket)row).ScripCode;
+                        rowKeymap[2] = ((IPacket)row).Umc;
+                        rowKeymap[3] = ((IPacket)row).ShortName;
+                        rowKeymap[4] = ((IPacket)row).LongName;
                     }
                     else
                     {
                         // A non-packet row is saved with "BlankRow" in slot 0, because the loader
                         // checks only slot 0. The "-1" placeholders in the other slots are never
                         // read back.
-                        keymap1[0] = "BlankRow";
-                        keymap1[1] = "-1";
-                        keymap1[2] = "-1";
-                        keymap1[3] = "-1";
-                        keymap1[4] = "-1";
+                        rowKeymap[0] = "BlankRow";
+                        rowKeymap[1] = "-1";
+                        rowKeymap[2] = "-1";
+                        rowKeymap[3] = "-1";
+                        rowKeymap[4] = "-1";
                     }
-                    keymap[rowCount] = keymap1;
+                    keymap[rowCount] = rowKeymap;
                     rowCount++;
                 }
             }
