@@ -231,13 +231,13 @@ namespace EltaDor.UI.Forms.Market
             return dt;
         }
 
-        private double ConvertDouble(string str)
+        private double ConvertDouble(string text)
         {
             try
             {
-                if (!string.IsNullOrEmpty(str) && str.Length > 0)
+                if (!string.IsNullOrEmpty(text) && text.Length > 0)
                 {
-                    return System.Convert.ToDouble(str);
+                    return System.Convert.ToDouble(text);
                 }
                 else
                 {
