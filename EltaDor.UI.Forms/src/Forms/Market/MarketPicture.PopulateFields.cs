@@ -715,19 +715,19 @@ namespace EltaDor.UI.Forms.Market
                     {
                         foreach (string ExpiryDate in DistinctExpiryDate)
                         {
-                            string temp = DateFormatUtility.ConvertRequiredDateFmt(ExpiryDate, "ddMMMyyyy", false);
+                            string displayDate = DateFormatUtility.ConvertRequiredDateFmt(ExpiryDate, "ddMMMyyyy", false);
                             // Only futures, options and spread names get expiry entries. For any
                             // other name the list stays empty.
                             if (InstrumentName.Contains("FUT") || InstrumentName.Contains("OPT") || InstrumentName.Contains("SPR"))
                             {
                                 // Different raw values can format to the same display date. Only
                                 // the first of them is kept.
-                                if (!cboExpiryDateCI.Items.Contains(temp))
+                                if (!cboExpiryDateCI.Items.Contains(displayDate))
                                 {
-                                    cboExpiryDateCI.Items.Add(temp);
+                                    cboExpiryDateCI.Items.Add(displayDate);
                                     if (!_hashTableDate.Contains(ExpiryDate))
                                     {
-                                        _hashTableDate.Add(temp, ExpiryDate);
+                                        _hashTableDate.Add(displayDate, ExpiryDate);
                                     }
                                 }
                             }
