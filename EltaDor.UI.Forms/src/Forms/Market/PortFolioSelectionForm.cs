@@ -388,12 +388,12 @@ namespace EltaDor.UI.Forms.Market
                 // The request is identified by the dealer's client code, source and session
                 // number. A null DealerInfo would throw here, and that exception is caught by the
                 // caller.
-                Dictionary<string, string> dictionary = new Dictionary<string, string>();
-                dictionary.Add("UserId", EltaDorApplication.DealerInfo.ClientCode);
-                dictionary.Add("Source", EltaDorApplication.DealerInfo.Source);
-                dictionary.Add("SessionNo", EltaDorApplication.DealerInfo.SessionNo);
+                Dictionary<string, string> parameters = new Dictionary<string, string>();
+                parameters.Add("UserId", EltaDorApplication.DealerInfo.ClientCode);
+                parameters.Add("Source", EltaDorApplication.DealerInfo.Source);
+                parameters.Add("SessionNo", EltaDorApplication.DealerInfo.SessionNo);
                 var jsonObject = new JavaScriptSerializer();
-                var jsonSerializer = jsonObject.Serialize(dictionary);
+                var jsonSerializer = jsonObject.Serialize(parameters);
                 String ServiceName = "/FeedAPI/Services.ProcessRequest";
                 WebRequestProcessor webRequestProcessor = new WebRequestProcessor(ServiceName, "POST", jsonSerializer, "ListMWatches", "Mwatch");
                 Dictionary<string, object> keyValues = webRequestProcessor.FetchedData;
@@ -584,16 +584,16 @@ namespace EltaDor.UI.Forms.Market
                         {
                             mwatchName = lstPortfolioName.Text + "^ExpiryDateWiseMWatch=1";
                         }
-                        Dictionary<string, string> dictionary = new Dictionary<string, string>();
-                        dictionary.Add("UserId", EltaDorApplication.DealerInfo.ClientCode);
-                        dictionary.Add("Source", EltaDorApplication.DealerInfo.Source);
-                        dictionary.Add("SessionNo", EltaDorApplication.DealerInfo.SessionNo);
-                        dictionary.Add("TemplateName", mwatchName);
-                        dictionary.Add("Columns", string.Empty);
-                        dictionary.Add("compressed", "false");
-                        dictionary.Add("withFeed", string.Empty);
+                        Dictionary<string, string> parameters = new Dictionary<string, string>();
+                        parameters.Add("UserId", EltaDorApplication.DealerInfo.ClientCode);
+                        parameters.Add("Source", EltaDorApplication.DealerInfo.Source);
+                        parameters.Add("SessionNo", EltaDorApplication.DealerInfo.SessionNo);
+                        parameters.Add("TemplateName", mwatchName);
+                        parameters.Add("Columns", string.Empty);
+                        parameters.Add("compressed", "false");
+                        parameters.Add("withFeed", string.Empty);
                         var jsonObject = new JavaScriptSerializer();
-                        var jsonSerializer = jsonObject.Serialize(dictionary);
+                        var jsonSerializer = jsonObject.Serialize(parameters);
                         String ServiceName = "/FeedAPI/Services.ProcessRequest";
                         WebRequestProcessor webRequestProcessor = new WebRequestProcessor(ServiceName, "POST", jsonSerializer, "LoadMWatch", "Mwatch");
                         Dictionary<string, object> keyValues = webRequestProcessor.FetchedData;
