@@ -220,11 +220,11 @@ namespace EltaDor.UI.Forms.Market
                                             string exch = string.Empty;
                                             string tckr = string.Empty;
                                             List<Dictionary<string, string>> tickerlist = jsonserialize.Deserialize<List<Dictionary<string, string>>>(templatesFetchedData["TickerList"].ToString());
-                                            foreach (var dr in tickerlist)
+                                            foreach (var tickerEntry in tickerlist)
                                             {
                                                 exch = string.Empty;
                                                 tckr = string.Empty;
-                                                if (dr.TryGetValue("exchange", out exch) && !string.IsNullOrEmpty(exch))
+                                                if (tickerEntry.TryGetValue("exchange", out exch) && !string.IsNullOrEmpty(exch))
                                                 {
                                                     // tickerList is built as "EXCH.TICKER" entries
                                                     // joined by "^". For example, rows {NSE, INFY} and
@@ -242,7 +242,7 @@ namespace EltaDor.UI.Forms.Market
                                                     }
                                                 }
 
-                                                if (dr.TryGetValue("ticker", out tckr) && !string.IsNullOrEmpty(tckr))
+                                                if (tickerEntry.TryGetValue("ticker", out tckr) && !string.IsNullOrEmpty(tckr))
                                                 {
                                                     tickerList = tickerList + tckr;
                                                 }
@@ -374,11 +374,11 @@ namespace EltaDor.UI.Forms.Market
                                             string exch = string.Empty;
                                             string tckr = string.Empty;
                                             List<Dictionary<string, string>> tickerlist = jsonserialize.Deserialize<List<Dictionary<string, string>>>(templatesFetchedData["TickerList"].ToString());
-                                            foreach (var dr in tickerlist)
+                                            foreach (var tickerEntry in tickerlist)
                                             {
                                                 exch = string.Empty;
                                                 tckr = string.Empty;
-                                                if (dr.TryGetValue("exchange", out exch) && !string.IsNullOrEmpty(exch))
+                                                if (tickerEntry.TryGetValue("exchange", out exch) && !string.IsNullOrEmpty(exch))
                                                 {
                                                     if (string.IsNullOrEmpty(tickerList))
                                                     {
@@ -390,7 +390,7 @@ namespace EltaDor.UI.Forms.Market
                                                     }
                                                 }
 
-                                                if (dr.TryGetValue("ticker", out tckr) && !string.IsNullOrEmpty(tckr))
+                                                if (tickerEntry.TryGetValue("ticker", out tckr) && !string.IsNullOrEmpty(tckr))
                                                 {
                                                     tickerList = tickerList + tckr;
                                                 }
@@ -670,7 +670,7 @@ namespace EltaDor.UI.Forms.Market
                                     string marketWatchName = string.Empty;
                                     string systemtag = string.Empty;
                                     List<Dictionary<string, string>> templateList = jsonserialize.Deserialize<List<Dictionary<string, string>>>(objdata.ToString());
-                                    foreach (var dr in templateList)
+                                    foreach (var templateEntry in templateList)
                                     {
                                         templateName = string.Empty;
                                         marketWatchName = string.Empty;
@@ -683,17 +683,17 @@ namespace EltaDor.UI.Forms.Market
                                             templates += "^";
                                         }
 
-                                        if (dr.TryGetValue("Template_Name", out templateName) && !string.IsNullOrEmpty(templateName))
+                                        if (templateEntry.TryGetValue("Template_Name", out templateName) && !string.IsNullOrEmpty(templateName))
                                         {
                                             templates = templates + templateName + ",";
                                         }
 
-                                        if (dr.TryGetValue("Default_marketWatch", out marketWatchName) && !string.IsNullOrEmpty(marketWatchName))
+                                        if (templateEntry.TryGetValue("Default_marketWatch", out marketWatchName) && !string.IsNullOrEmpty(marketWatchName))
                                         {
                                             templates = templates + marketWatchName + ",";
                                         }
 
-                                        if (dr.TryGetValue("SystemTag", out systemtag) && !string.IsNullOrEmpty(systemtag))
+                                        if (templateEntry.TryGetValue("SystemTag", out systemtag) && !string.IsNullOrEmpty(systemtag))
                                         {
                                             templates = templates + systemtag;
                                         }
@@ -965,11 +965,11 @@ namespace EltaDor.UI.Forms.Market
                                             string exch = string.Empty;
                                             string tckr = string.Empty;
                                             List<Dictionary<string, string>> tickerlist = jsonserialize.Deserialize<List<Dictionary<string, string>>>(templatesFetchedData["TickerList"].ToString());
-                                            foreach (var dr1 in tickerlist)
+                                            foreach (var tickerEntry in tickerlist)
                                             {
                                                 exch = string.Empty;
                                                 tckr = string.Empty;
-                                                if (dr1.TryGetValue("exchange", out exch) && !string.IsNullOrEmpty(exch))
+                                                if (tickerEntry.TryGetValue("exchange", out exch) && !string.IsNullOrEmpty(exch))
                                                 {
                                                     if (string.IsNullOrEmpty(tickerList))
                                                     {
@@ -981,7 +981,7 @@ namespace EltaDor.UI.Forms.Market
                                                     }
                                                 }
 
-                                                if (dr1.TryGetValue("ticker", out tckr) && !string.IsNullOrEmpty(tckr))
+                                                if (tickerEntry.TryGetValue("ticker", out tckr) && !string.IsNullOrEmpty(tckr))
                                                 {
                                                     tickerList = tickerList + tckr;
                                                 }
