@@ -240,14 +240,14 @@ namespace EltaDor.UI.Forms.Market
                     // "All Expiry" is always item 0 whenever at least one expiry exists.
                     cboExpiry.Items.Add("All Expiry");
                     string strExpiry;
-                    foreach (string str in lstExpiry)
+                    foreach (string expiryDate in lstExpiry)
                     {
-                        if (!str.Equals("All Expiry"))
+                        if (!expiryDate.Equals("All Expiry"))
                         {
                             // Dates come back as dd/MM/yyyy, whatever the culture's date order,
                             // and are shown as dd-MMM-yyyy. Duplicates left after reformatting are
                             // dropped.
-                            strExpiry = DateTime.ParseExact(str, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("dd-MMM-yyyy").ToUpper();
+                            strExpiry = DateTime.ParseExact(expiryDate, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).ToString("dd-MMM-yyyy").ToUpper();
                             if (!cboExpiry.Items.Contains(strExpiry))
                             {
                                 cboExpiry.Items.Add(strExpiry);
@@ -443,16 +443,16 @@ namespace EltaDor.UI.Forms.Market
 
                     // Line breaks were already turned into spaces above, so in practice only '#'
                     // separates the header and the rows.
-                    string[] strArray1 = UrlData.Split(new char[] { '\n', '#' });
+                    string[] records = UrlData.Split(new char[] { '\n', '#' });
 
-                    string[] strArray2;
+                    string[] fields;
 
-                    string[] strHeaders = strArray1[0].Split(new char[] { ',' });
+                    string[] strHeaders = records[0].Split(new char[] { ',' });
                     int nHeaderLength = strHeaders.Length;
 
-                    if (!strArray1.Equals(string.Empty) && strArray1.Length > 0)
+                    if (!records.Equals(string.Empty) && records.Length > 0)
                     {
-                        if (strArray1.Length > 3)
+                        if (records.Length > 3)
                         {
                             for (int nIndex = 0; nIndex < nHeaderLength; nIndex++)
                             {
@@ -484,36 +484,36 @@ namespace EltaDor.UI.Forms.Market
                             }
                         }
 
-                        if (!strArray1.Equals(string.Empty) && strArray1.Length > 0)
+                        if (!records.Equals(string.Empty) && records.Length > 0)
                         {
                             string strcolumnname = string.Empty;
 
                             // The last segment is never read as a row, so the data must end with
                             // '#'. For example, "H#A#B#" splits into "H", "A", "B" and "", and
                             // only A and B are read.
-                            for (int nIndex = 1; nIndex < strArray1.Length - 1; nIndex++)
+                            for (int nIndex = 1; nIndex < records.Length - 1; nIndex++)
                             {
-                                strArray2 = strArray1[nIndex].Split(new char[] { ',' });
+                                fields = records[nIndex].Split(new char[] { ',' });
 
                                 // A row whose field count differs from the header count is skipped
                                 // without notice.
-                                if (strArray2.Length == nHeaderLength)
+                                if (fields.Length == nHeaderLength)
                                 {
                                     DataRow newRow = dtPutCallRatio.NewRow();
 
-                                    for (int i = 0; i < strArray2.Length; i++)
+                                    for (int i = 0; i < fields.Length; i++)
                                     {
                                         strcolumnname = dtPutCallRatio.Columns[i].ToString();
                                         if (strcolumnname.Equals("Symbol") || strcolumnname.Equals("ExpiryDate"))
                                         {
-                                            newRow[i] = strArray2[i];
+                                            newRow[i] = fields[i];
                                         }
                                         else
                                         {
                                             // Numbers are parsed with the current culture. A
                                             // non-numeric field throws before AddCompleted runs,
                                             // so the grid keeps its previous rows.
-                                            newRow[i] = Convert.ToDouble(strArray2[i]);
+                                            newRow[i] = Convert.ToDouble(fields[i]);
                                         }
                                     }
 
