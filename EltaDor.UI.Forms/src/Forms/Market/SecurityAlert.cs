@@ -32,7 +32,7 @@ namespace EltaDor.UI.Forms.Market
         /// Set to 1 only while btnReplace_Click runs ConditionBuild, so the new condition replaces
         /// the selected row in place instead of being inserted. Everywhere else it is 0.
         /// </summary>
-        private int flag = 0;     
+        private int replaceMode = 0;     
         /// <summary>
         /// Exchange and scrip key of the security. It selects this security's entries in
         /// AlertServices.AlertCache and is sent along with every save and delete. It is split on
@@ -582,8 +582,8 @@ namespace EltaDor.UI.Forms.Market
             {
                 if (ConditionNameCountEvaluate(this.cboACName.Text.Trim().Length))
                 {
-                    ConditionField obj = (ConditionField)lstLeftPane.SelectedItem;
-                    List<ConditionField> res = this.FindItem(obj.Category, obj.DisplayText);
+                    ConditionField field = (ConditionField)lstLeftPane.SelectedItem;
+                    List<ConditionField> res = this.FindItem(field.Category, field.DisplayText);
                     lstRelatedValues.DataSource = res;
                     if (lstCondition.Items.Count > 0)
                     {
@@ -595,7 +595,7 @@ namespace EltaDor.UI.Forms.Market
                             btnOr.Enabled = false;
                         }
                     }
-                    this.ControlsVisible(obj);                    
+                    this.ControlsVisible(field);                    
                 }
             }
             catch (Exception ex)
@@ -620,9 +620,9 @@ namespace EltaDor.UI.Forms.Market
         /// Fields of "sixthCategory" and "seventhCategory" can only be compared with a typed
         /// number, so "Use Value" is forced on and locked for them.
         /// </summary>
-        private void ControlsVisible(ConditionField obj)
+        private void ControlsVisible(ConditionField field)
         {
-            if (obj.Category.Equals("sixthCategory") || obj.Category.Equals("seventhCategory"))            
+            if (field.Category.Equals("sixthCategory") || field.Category.Equals("seventhCategory"))            
             {
                 chkUse.Checked = true;
                 chkUse.Enabled = false;
@@ -928,7 +928,7 @@ namespace EltaDor.UI.Forms.Market
 
                 // When replacing, the selected row's joiner, if any, is found again and reused. A
                 // comparison row yields an empty result, so it stays a comparison.
-                if (flag == 1)
+                if (replaceMode == 1)
                 {
                     string result = ForTheReplaceValue(lstCondition.SelectedItem.ToString());
                     operatorText = result;
@@ -999,7 +999,7 @@ namespace EltaDor.UI.Forms.Market
                 displayText = " " + operatorText + " ";
             }
 
-            if (flag == 1)
+            if (replaceMode == 1)
             {
                 lstCondition.Items.Insert(position, displayText);
                 lstCondition.SelectedIndex = position;
@@ -1092,7 +1092,7 @@ namespace EltaDor.UI.Forms.Market
                 ForEvaluate = operatortext;
             }
 
-            if (flag == 1)
+            if (replaceMode == 1)
             {
                 if (krvalue.Contains("BETWEEN"))
                 {
@@ -1581,9 +1581,9 @@ namespace EltaDor.UI.Forms.Market
         }
 
         /// <summary>
-        /// Replaces the selected row with the current field, operator and value. flag stays 1 for
+        /// Replaces the selected row with the current field, operator and value. replaceMode stays 1 for
         /// the whole build, so the pane and the parallel lists insert and then remove at that
-        /// index. If the build throws, flag is reset to 0 in the catch.
+        /// index. If the build throws, replaceMode is reset to 0 in the catch.
         /// </summary>
         private void btnReplace_Click(object sender, EventArgs e)
         {
@@ -1596,13 +1596,13 @@ namespace EltaDor.UI.Forms.Market
                     if (lstCondition.SelectedIndex > -1)
                     {
                         int selectedIndex = lstCondition.SelectedIndex;
-                        flag = 1;
+                        replaceMode = 1;
                         ConditionBuild("", selectedIndex);
                         btnReplace.Visible = false;
                         btnEdit.Visible = true;
                         btnDelete.Visible = true;
                         EvaluateAndDisplay();
-                        flag = 0;
+                        replaceMode = 0;
                     }
                     else
                     {
@@ -1614,7 +1614,7 @@ namespace EltaDor.UI.Forms.Market
             }
             catch (Exception ex)
             {
-                flag = 0;
+                replaceMode = 0;
                 FileLogger.logMessage("btnReplace_Click " + ex.Message + " : " + ex.StackTrace);
             }
         }
