@@ -622,22 +622,22 @@ namespace EltaDor.UI.Forms.Market
             {
                 // Everything up to and including the first space is dropped before parsing, so "x
                 // 10:15:30" becomes "10:15:30".
-                string temp = dateTime.Remove(0, dateTime.IndexOf(" ", 0) + 1);
-                DateTime date = Convert.ToDateTime(temp);
+                string time = dateTime.Remove(0, dateTime.IndexOf(" ", 0) + 1);
+                DateTime date = Convert.ToDateTime(time);
                 string timeFormat = PreferencesController.TimeFormat;
                 if (timeFormat.Equals("12"))
                 {
-                    temp = date.ToString("hh:mm:ss tt");
+                    time = date.ToString("hh:mm:ss tt");
                 }
                 else
                 {
-                    temp = date.ToString("HH:mm:ss");
+                    time = date.ToString("HH:mm:ss");
                 }
                 // The caption is written only when no Invoke is needed; calls from another thread
                 // leave the caption unchanged.
                 if (!(InvokeRequired) || IsDisposed)
                 {
-                    this.Text = "Top Gainers and Losers [Filter] - " + cboExchange.Text + " " + "- Last Update Time " + temp;
+                    this.Text = "Top Gainers and Losers [Filter] - " + cboExchange.Text + " " + "- Last Update Time " + time;
                 }
             }
             catch
