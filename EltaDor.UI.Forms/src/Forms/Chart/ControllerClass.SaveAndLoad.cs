@@ -264,15 +264,15 @@ namespace EltaDor.UI.Forms.Chart
                         {
                             // The field order here must match the words[2] to words[10] order read
                             // back in OpenSavedChard.
-                            string Exchange = ((object)lookValues.GetFieldValue("Exchange")).ToString();
-                            string Symbol = ((object)lookValues.GetFieldValue("Symbol")).ToString();
-                            string Series = ((object)lookValues.GetFieldValue("Series")).ToString();
-                            string shortName = ((object)lookValues.GetFieldValue("ShortName")).ToString();
-                            string ExpDate = ((object)lookValues.GetFieldValue("ExpiryDate")).ToString();
-                            string InstType = ((object)lookValues.GetFieldValue("InstrumentGroup")).ToString();
-                            string LognName = ((object)lookValues.GetFieldValue("SCRIPNAME")).ToString();
-                            string umc = ((object)lookValues.GetFieldValue("Token")).ToString();
-                            string scrip = ((object)lookValues.GetFieldValue("DFCSCRIPCODE")).ToString();
+                            string Exchange = lookValues.GetFieldValue("Exchange").ToString();
+                            string Symbol = lookValues.GetFieldValue("Symbol").ToString();
+                            string Series = lookValues.GetFieldValue("Series").ToString();
+                            string shortName = lookValues.GetFieldValue("ShortName").ToString();
+                            string ExpDate = lookValues.GetFieldValue("ExpiryDate").ToString();
+                            string InstType = lookValues.GetFieldValue("InstrumentGroup").ToString();
+                            string LognName = lookValues.GetFieldValue("SCRIPNAME").ToString();
+                            string umc = lookValues.GetFieldValue("Token").ToString();
+                            string scrip = lookValues.GetFieldValue("DFCSCRIPCODE").ToString();
                             data = Exchange + "#" + Symbol + "#" + Series + "#" + shortName + "#" + ExpDate + "#";
                             data = data + InstType + "#" + LognName + "#" + umc + "#" + scrip;
                         }
@@ -284,15 +284,15 @@ namespace EltaDor.UI.Forms.Chart
 
                         if (lookValues != null)
                         {
-                            string Exchange1 = ((object)lookValues.GetFieldValue("Exchange")).ToString();
-                            string Symbol1 = ((object)lookValues.GetFieldValue("Symbol")).ToString();
-                            string Series1 = ((object)lookValues.GetFieldValue("Series")).ToString();
-                            string shortName1 = ((object)lookValues.GetFieldValue("ShortName")).ToString();
-                            string ExpDate1 = ((object)lookValues.GetFieldValue("ExpiryDate")).ToString();
-                            string InstType1 = ((object)lookValues.GetFieldValue("InstrumentGroup")).ToString();
-                            string LognName1 = ((object)lookValues.GetFieldValue("SCRIPNAME")).ToString();
-                            string umc1 = ((object)lookValues.GetFieldValue("Token")).ToString();
-                            string scrip1 = ((object)lookValues.GetFieldValue("DFCSCRIPCODE")).ToString();
+                            string Exchange1 = lookValues.GetFieldValue("Exchange").ToString();
+                            string Symbol1 = lookValues.GetFieldValue("Symbol").ToString();
+                            string Series1 = lookValues.GetFieldValue("Series").ToString();
+                            string shortName1 = lookValues.GetFieldValue("ShortName").ToString();
+                            string ExpDate1 = lookValues.GetFieldValue("ExpiryDate").ToString();
+                            string InstType1 = lookValues.GetFieldValue("InstrumentGroup").ToString();
+                            string LognName1 = lookValues.GetFieldValue("SCRIPNAME").ToString();
+                            string umc1 = lookValues.GetFieldValue("Token").ToString();
+                            string scrip1 = lookValues.GetFieldValue("DFCSCRIPCODE").ToString();
                             data = Exchange1 + "#" + Symbol1 + "#" + Series1 + "#" + shortName1 + "#" + ExpDate1 + "#";
                             data = data + InstType1 + "#" + LognName1 + "#" + umc1 + "#" + scrip1;
                         }
@@ -743,15 +743,15 @@ namespace EltaDor.UI.Forms.Chart
                     if (lookValues != null)
                     {
                         ScripDetails _scripDetails = new ScripDetails();
-                        _scripDetails.Exchange = ((object)lookValues.GetFieldValue("Exchange")).ToString();
-                        _scripDetails.ScriptSymbol = ((object)lookValues.GetFieldValue("Symbol")).ToString();
-                        _scripDetails.Series = ((object)lookValues.GetFieldValue("Series")).ToString();
-                        _scripDetails.ShortName = ((object)lookValues.GetFieldValue("ShortName")).ToString();
-                        _scripDetails.ExpiryDate = ((object)lookValues.GetFieldValue("ExpiryDate")).ToString();
-                        _scripDetails.InstrumentType = ((object)lookValues.GetFieldValue("InstrumentGroup")).ToString();
-                        _scripDetails.LongName = ((object)lookValues.GetFieldValue("SCRIPNAME")).ToString();
-                        _scripDetails.Umc = ((object)lookValues.GetFieldValue("Token")).ToString();
-                        _scripDetails.ScripCode = ((object)lookValues.GetFieldValue("DFCSCRIPCODE")).ToString();
+                        _scripDetails.Exchange = lookValues.GetFieldValue("Exchange").ToString();
+                        _scripDetails.ScriptSymbol = lookValues.GetFieldValue("Symbol").ToString();
+                        _scripDetails.Series = lookValues.GetFieldValue("Series").ToString();
+                        _scripDetails.ShortName = lookValues.GetFieldValue("ShortName").ToString();
+                        _scripDetails.ExpiryDate = lookValues.GetFieldValue("ExpiryDate").ToString();
+                        _scripDetails.InstrumentType = lookValues.GetFieldValue("InstrumentGroup").ToString();
+                        _scripDetails.LongName = lookValues.GetFieldValue("SCRIPNAME").ToString();
+                        _scripDetails.Umc = lookValues.GetFieldValue("Token").ToString();
+                        _scripDetails.ScripCode = lookValues.GetFieldValue("DFCSCRIPCODE").ToString();
 
 
                         
