@@ -1051,8 +1051,7 @@ namespace EltaDor.UI.Forms.Chart
             string[] IDs = data.Split(new Char[] { '[', ']', ' ' }, StringSplitOptions.RemoveEmptyEntries);
             if (IDs.Length > 2)
             {
-                string instru = IDs[2].ToString();
-                return instru;
+                return IDs[2].ToString();
             }
             return null;
         }
