@@ -135,8 +135,7 @@ namespace EltaDor.UI.Forms.Chart
         {
             try
             {
-                double val = (CValue - openPrice) * 100 / openPrice;
-                return val;
+                return (CValue - openPrice) * 100 / openPrice;
             }
             catch
             {
