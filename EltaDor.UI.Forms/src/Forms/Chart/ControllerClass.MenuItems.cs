@@ -456,11 +456,11 @@ namespace EltaDor.UI.Forms.Chart
             maxPeriod = 0;
             for (short i = 0; i < _stockChartControl.SeriesCount; i++)
             {
-                int period = _stockChartControl.get_IndPropInt(_stockChartControl.get_SeriesName((int)i),((short)StockChartIndicatorPropertyType.ipPeriod));
+                int period = _stockChartControl.get_IndPropInt(_stockChartControl.get_SeriesName(i),((short)StockChartIndicatorPropertyType.ipPeriod));
                 // These three indicators keep their period in pPeriodDiv instead of ipPeriod.
-                if (_stockChartControl.get_SeriesName((int)i).Contains("Ease Of Movement") || _stockChartControl.get_SeriesName((int)i).Contains("Chaikin Money Flow") || _stockChartControl.get_SeriesName((int)i).Contains("Money Flow Index"))
+                if (_stockChartControl.get_SeriesName(i).Contains("Ease Of Movement") || _stockChartControl.get_SeriesName(i).Contains("Chaikin Money Flow") || _stockChartControl.get_SeriesName(i).Contains("Money Flow Index"))
                 {
-                    period = _stockChartControl.get_IndPropInt(_stockChartControl.get_SeriesName((int)i), ((short)StockChartIndicatorPropertyType.pPeriodDiv));
+                    period = _stockChartControl.get_IndPropInt(_stockChartControl.get_SeriesName(i), ((short)StockChartIndicatorPropertyType.pPeriodDiv));
                 }
 
                 if (maxPeriod < period)
@@ -472,7 +472,7 @@ namespace EltaDor.UI.Forms.Chart
                 // kept.
                 if (period != 0)
                 {
-                    alList.Add(_stockChartControl.get_SeriesName((int)i));
+                    alList.Add(_stockChartControl.get_SeriesName(i));
                 }
             }
             // Names are collected first and removed afterwards, because removing a series inside
@@ -491,16 +491,16 @@ namespace EltaDor.UI.Forms.Chart
             StringBuilder indicatorName = new StringBuilder();
             for (short i = 0; i < _stockChartControl.SeriesCount; i++)
             {
-                int period = _stockChartControl.get_IndPropInt(_stockChartControl.get_SeriesName((int)i), ((short)StockChartIndicatorPropertyType.ipPeriod));
-                if (_stockChartControl.get_SeriesName((int)i).Contains("Ease Of Movement") || _stockChartControl.get_SeriesName((int)i).Contains("Chaikin Money Flow") || _stockChartControl.get_SeriesName((int)i).Contains("Money Flow Index"))
+                int period = _stockChartControl.get_IndPropInt(_stockChartControl.get_SeriesName(i), ((short)StockChartIndicatorPropertyType.ipPeriod));
+                if (_stockChartControl.get_SeriesName(i).Contains("Ease Of Movement") || _stockChartControl.get_SeriesName(i).Contains("Chaikin Money Flow") || _stockChartControl.get_SeriesName(i).Contains("Money Flow Index"))
                 {
-                    period = _stockChartControl.get_IndPropInt(_stockChartControl.get_SeriesName((int)i), ((short)StockChartIndicatorPropertyType.pPeriodDiv));
+                    period = _stockChartControl.get_IndPropInt(_stockChartControl.get_SeriesName(i), ((short)StockChartIndicatorPropertyType.pPeriodDiv));
                 }
 
                 if (period != 0)
                 {
                     // Each entry is written as "name#period@", for example "RSI#14@".
-                    indicatorName.Append(_stockChartControl.get_SeriesName((int)i) + "#" + (period.ToString()) + "@");
+                    indicatorName.Append(_stockChartControl.get_SeriesName(i) + "#" + (period.ToString()) + "@");
                 }
             }
 
