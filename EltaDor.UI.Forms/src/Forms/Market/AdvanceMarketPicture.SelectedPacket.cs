@@ -45,11 +45,11 @@ namespace EltaDor.UI.Forms.Market
                     cboExchangeCI.DataSource = ListService.GetListValue(ListType.AuctionExchange.ToString());
                     if (_fromAuctionWatch.Contains("NSE Auction"))
                     {
-                        cboExchangeCI.SelectedItem = (object)"NSEAU";
+                        cboExchangeCI.SelectedItem = "NSEAU";
                     }
                     else
                     {
-                        cboExchangeCI.SelectedItem = (object)"BSEAU";
+                        cboExchangeCI.SelectedItem = "BSEAU";
                     }
                 }
                 else
@@ -386,7 +386,7 @@ namespace EltaDor.UI.Forms.Market
                                     cboExchangeCI.DataSource = ListService.GetListValue(ListType.AuctionExchange.ToString());
                                     if (_fromAuctionWatch.Contains("NSE Auction"))
                                     {
-                                        cboExchangeCI.SelectedItem = (object)"NSEAU";
+                                        cboExchangeCI.SelectedItem = "NSEAU";
                                         // _fromAuctionWatch is rewritten so later loads and the
                                         // initial branch at the top of this method pick the same
                                         // auction exchange again.
@@ -394,7 +394,7 @@ namespace EltaDor.UI.Forms.Market
                                     }
                                     else
                                     {
-                                        cboExchangeCI.SelectedItem = (object)"BSEAU";
+                                        cboExchangeCI.SelectedItem = "BSEAU";
                                         _fromAuctionWatch = "BSE Auction Watch";
                                     }
                                     _formName = "Market Picture ( Best Five for Auction Market) - ";
