@@ -2770,7 +2770,7 @@ namespace EltaDor.UI.Forms.Market
             }
             if (wspTable.ContainsKey("ChartType"))
             {
-                this._chartType = (string)wspTable["ChartType"].ToString();
+                this._chartType = wspTable["ChartType"].ToString();
             }
             if (wspTable.ContainsKey("IsAdvanceChart"))
             {
