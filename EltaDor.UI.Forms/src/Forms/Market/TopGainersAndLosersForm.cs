@@ -780,11 +780,11 @@ namespace EltaDor.UI.Forms.Market
                                 // Each looked-up scrip becomes a five-field row in the order
                                 // exchange, code, token, short name, company name, the layout
                                 // passed to AddScrips.
-                                string exch = ((object)rowSCD.GetFieldValue("EXCHANGE")).ToString();
-                                string code = ((object)rowSCD.GetFieldValue("DFCSCRIPCODE")).ToString();
-                                string token = ((object)rowSCD.GetFieldValue("TOKEN")).ToString();
-                                string shortname = ((object)rowSCD.GetFieldValue("SHORTNAME")).ToString();
-                                string companyname = ((object)rowSCD.GetFieldValue("COMPANYNAME")).ToString();
+                                string exch = rowSCD.GetFieldValue("EXCHANGE").ToString();
+                                string code = rowSCD.GetFieldValue("DFCSCRIPCODE").ToString();
+                                string token = rowSCD.GetFieldValue("TOKEN").ToString();
+                                string shortname = rowSCD.GetFieldValue("SHORTNAME").ToString();
+                                string companyname = rowSCD.GetFieldValue("COMPANYNAME").ToString();
 
                                 screnFields[counter] = new string[5];
                                 screnFields[counter][0] = exch;
