@@ -528,21 +528,21 @@ namespace EltaDor.UI.Forms.Chart
                     // The annotation picked here is matched by the rule in SelectedAnnotation, not
                     // by the hit-test result, so it can differ from the annotation actually under
                     // the mouse.
-                    Annotation target2 = SelectedAnnotation(e.X,e.Y);
-                    if (target2 != null)
+                    Annotation pickedAnnotation = SelectedAnnotation(e.X,e.Y);
+                    if (pickedAnnotation != null)
                     {
-                        if (target2.Tag == (object)"PolylineAnnotation")
+                        if (pickedAnnotation.Tag == (object)"PolylineAnnotation")
                         {
 
                             // A new line annotation copies the size and position of the picked
                             // annotation. It is assigned to ChannelLineAnnotation but not added to
                             // the chart here.
                             ChannelLineAnnotation = new LineAnnotation();
-                            ChannelLineAnnotation.Height = target2.Height;
-                            ChannelLineAnnotation.Width = target2.Width;
-                            ChannelLineAnnotation.Bottom = target2.Bottom;
-                            ChannelLineAnnotation.X = target2.X;
-                            ChannelLineAnnotation.Y = target2.Y;
+                            ChannelLineAnnotation.Height = pickedAnnotation.Height;
+                            ChannelLineAnnotation.Width = pickedAnnotation.Width;
+                            ChannelLineAnnotation.Bottom = pickedAnnotation.Bottom;
+                            ChannelLineAnnotation.X = pickedAnnotation.X;
+                            ChannelLineAnnotation.Y = pickedAnnotation.Y;
                         }
                     }
                 }
