@@ -558,18 +558,18 @@ namespace EltaDor.UI.Forms.Chart
                             arr = new ArrayList(arHorizontalLine);
                             for (int k = 0; k < arr.Count; k++)
                             {
-                                object[] oobj;
-                                oobj = (object[])arr[k];
+                                object[] storedLine;
+                                storedLine = (object[])arr[k];
                                 int clickedValue, lineValue, einterval;
                                 clickedValue = (Convert.ToInt32(horizontalLinePixes.ToString().Split('.')[0]));
-                                lineValue = Convert.ToInt32(oobj[1].ToString().Split('.')[0]);
+                                lineValue = Convert.ToInt32(storedLine[1].ToString().Split('.')[0]);
                                 einterval = clickedValue - lineValue;
                                 if(einterval<0)einterval*=-1;
                                 if (lineValue == clickedValue || einterval <= 5)
                                 {
-                                    _stockChartControl.RemoveHorizontalLine(Convert.ToInt32(oobj[0]), Convert.ToDouble(oobj[1]));
+                                    _stockChartControl.RemoveHorizontalLine(Convert.ToInt32(storedLine[0]), Convert.ToDouble(storedLine[1]));
                                     _stockChartControl.Update();
-                                    arHorizontalLine.Remove(oobj);
+                                    arHorizontalLine.Remove(storedLine);
                                 }
                             }
                         }
