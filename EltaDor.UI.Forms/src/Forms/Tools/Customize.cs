@@ -472,8 +472,8 @@ namespace EltaDor.UI.Forms.Tools
         private void Customize_Load(object sender, EventArgs e)
         {
             int count = 0;
-            int temp = 0;
-            string str = "";
+            int viewFound = 0;
+            string viewDisplayName = "";
             #region try
             try
             {
@@ -488,12 +488,12 @@ namespace EltaDor.UI.Forms.Tools
                     {
                         if ((_viewName != null) && (viewColorElement.GetAttribute("id").Equals(_viewName)))
                         {
-                            temp = 1;
+                            viewFound = 1;
                         }
                         this.lstSelectViewColorCustomize.Items.Add(new ListItem(viewColorElement.GetAttribute("name"), viewColorElement.GetAttribute("id")));
                         if (viewColorElement.GetAttribute("id").Equals(_viewName))
                         {
-                            str = viewColorElement.GetAttribute("name");
+                            viewDisplayName = viewColorElement.GetAttribute("name");
                         }
                     }
                     if (count > 0)
@@ -504,14 +504,14 @@ namespace EltaDor.UI.Forms.Tools
                     // change when it sorts, so the item to select is then found again by its
                     // display name.
                     this.lstSelectViewColorCustomize.Sorted = true;
-                    count = this.lstSelectViewColorCustomize.FindString(str);
+                    count = this.lstSelectViewColorCustomize.FindString(viewDisplayName);
                     if ((this._viewName != null) && (this._viewName.Length > 0))
                     {
-                        if (temp == 1)
+                        if (viewFound == 1)
                         {
                             this.lstSelectViewColorCustomize.SelectedIndex = count;
                         }
-                        else if (temp == 0)
+                        else if (viewFound == 0)
                         {
                             this.lstSelectViewColorCustomize.SelectedIndex = 0;
                         }
@@ -620,7 +620,7 @@ namespace EltaDor.UI.Forms.Tools
         /// <param name="e">EventArgs</param>
         private void lstSelectViewColorCustomize_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int temp = 0;
+            int viewFound = 0;
             #region try
             try
             {
@@ -640,14 +640,14 @@ namespace EltaDor.UI.Forms.Tools
                         for (int j = 0; j < viewElement.ChildNodes.Count; j++)
                         {
                             lstSelectAttributeColorCustomize.Items.Add((viewElement.ChildNodes[j]).Attributes["name"].Value);
-                            temp = 1;
+                            viewFound = 1;
                             if (viewElement.ChildNodes[j].Attributes["name"].Value.Equals("View"))
                             {
                                 viewAttributeFound = 1;
                             }
                         }
                     }
-                    if (temp == 1)
+                    if (viewFound == 1)
                     {
                         break;
                     }
@@ -671,7 +671,7 @@ namespace EltaDor.UI.Forms.Tools
         /// <param name="e">EventArgs</param>
         private void lstSelectAttributeColorCustomize_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int temp = 0;
+            int viewFound = 0;
             // This is cleared so that a later change of view selects the first attribute, unless
             // the reset handler sets it again.
             indexReset = 0;
@@ -688,7 +688,7 @@ namespace EltaDor.UI.Forms.Tools
                         {
                             try
                             {
-                                temp = 1;
+                                viewFound = 1;
                                 if (((XmlElement)viewElement.ChildNodes[j]).Attributes["name"].Value.Equals(selectedAttrName))
                                 {
                                     if (cboSelectColorForColorCustomize.Items.Count > 0)
@@ -723,7 +723,7 @@ namespace EltaDor.UI.Forms.Tools
                             }
                         }
                     }
-                    if (temp == 1)
+                    if (viewFound == 1)
                     {
                         break;
                     }
@@ -956,8 +956,8 @@ namespace EltaDor.UI.Forms.Tools
             try
             {
                 int count = 0;
-                int temp = 0;
-                string str = "";
+                int viewFound = 0;
+                string viewDisplayName = "";
                 // The layout list is filled only the first time the tab is entered, so later
                 // visits keep the current selection.
                 if (this.lstSelectViewCustomize.Items.Count <= 0)
@@ -966,12 +966,12 @@ namespace EltaDor.UI.Forms.Tools
                     {
                         if ((this._viewName != null) && (viewLayoutElement.GetAttribute("id").Equals(this._viewName)))
                         {
-                            temp = 1;
+                            viewFound = 1;
                         }
                         this.lstSelectViewCustomize.Items.Add(new ListItem(viewLayoutElement.GetAttribute("name"), viewLayoutElement.GetAttribute("id")));
                         if (viewLayoutElement.GetAttribute("id").Equals(this._viewName))
                         {
-                            str = viewLayoutElement.GetAttribute("name");
+                            viewDisplayName = viewLayoutElement.GetAttribute("name");
                         }
                     }
                     if (count > 0)
@@ -979,14 +979,14 @@ namespace EltaDor.UI.Forms.Tools
                         this.lstSelectViewCustomize.SelectedIndex = (count - 1);
                     }
                     this.lstSelectViewCustomize.Sorted = true;
-                    count = this.lstSelectViewCustomize.FindString(str);
+                    count = this.lstSelectViewCustomize.FindString(viewDisplayName);
                     if ((this._viewName != null) && (this._viewName.Length > 0))
                     {
-                        if (temp == 1)
+                        if (viewFound == 1)
                         {
                             this.lstSelectViewCustomize.SelectedIndex = count;
                         }
-                        else if (temp == 0)
+                        else if (viewFound == 0)
                         {
                             this.lstSelectViewCustomize.SelectedIndex = 0;
                         }
@@ -1019,8 +1019,8 @@ namespace EltaDor.UI.Forms.Tools
                 selectedLayoutViewId = ((ListItem)this.lstSelectViewCustomize.Items[this.lstSelectViewCustomize.SelectedIndex]).Value;
                 // A pending in-memory layout change for this view takes precedence over the XML.
                 // The XML is read only when GetLayoutFromTable returns 0.
-                int temp1 = GetLayoutFromTable();
-                if (temp1 == 0)
+                int pendingLayoutFound = GetLayoutFromTable();
+                if (pendingLayoutFound == 0)
                 {
                     foreach (XmlElement viewElement in viewLayoutElements)
                     {
@@ -1471,8 +1471,8 @@ namespace EltaDor.UI.Forms.Tools
         private void tabFontCustomize_Enter(object sender, EventArgs e)
         {
             int count = 0;
-            int temp = 0;
-            string str = "";
+            int viewFound = 0;
+            string viewDisplayName = "";
             #region try
             try
             {
@@ -1483,12 +1483,12 @@ namespace EltaDor.UI.Forms.Tools
                     {
                         if ((this._viewName != null) && (viewFontElement.GetAttribute("id").Equals(this._viewName)))
                         {
-                            temp = 1;
+                            viewFound = 1;
                         }
                         this.lstSelectViewFontCustomize.Items.Add(new ListItem(viewFontElement.GetAttribute("name"), viewFontElement.GetAttribute("id")));
                         if (viewFontElement.GetAttribute("id").Equals(this._viewName))
                         {
-                            str = viewFontElement.GetAttribute("name");
+                            viewDisplayName = viewFontElement.GetAttribute("name");
                         }
                     }
                     if (count > 0)
@@ -1496,14 +1496,14 @@ namespace EltaDor.UI.Forms.Tools
                         this.lstSelectViewFontCustomize.SelectedIndex = (count - 1);
                     }
                     this.lstSelectViewFontCustomize.Sorted = true;
-                    count = this.lstSelectViewFontCustomize.FindString(str);
+                    count = this.lstSelectViewFontCustomize.FindString(viewDisplayName);
                     if ((this._viewName != null) && (this._viewName.Length > 0))
                     {
-                        if (temp == 1)
+                        if (viewFound == 1)
                         {
                             this.lstSelectViewFontCustomize.SelectedIndex = count;
                         }
-                        else if (temp == 0)
+                        else if (viewFound == 0)
                         {
                             this.lstSelectViewFontCustomize.SelectedIndex = 0;
                         }
@@ -1537,8 +1537,8 @@ namespace EltaDor.UI.Forms.Tools
                 string fontAttstyle;
                 // A pending in-memory font change for this view takes precedence over the XML. The
                 // XML is read only when GetFontFromTable returns 0.
-                int temp = GetFontFromTable();
-                if (temp == 0)
+                int pendingFontFound = GetFontFromTable();
+                if (pendingFontFound == 0)
                 {
                     foreach (XmlElement viewElement in viewFontElements)
                     {
@@ -1782,12 +1782,12 @@ namespace EltaDor.UI.Forms.Tools
                     {
                         foreach (CustomizeDO customizeDO in customizeDOList)
                         {
-                            foreach (string str in customizeDO.ViewCustomizeDetails.Keys)
+                            foreach (string detailKey in customizeDO.ViewCustomizeDetails.Keys)
                             {
                                 // Keys have the form "attribute,prop" and are split at the first
                                 // comma only. For example, "View,Background" gives "View" and
                                 // "Background".
-                                string[] key = str.Split(split, 2);
+                                string[] key = detailKey.Split(split, 2);
                                 if (customizeDO.ViewName.Equals(selectedColorViewId) && key[0].Equals("View"))
                                 {
                                     if (key[1].Equals(EltaDor.UI.Forms.Constant.APPLY_PROP_BACKGROUND))
@@ -2333,9 +2333,9 @@ namespace EltaDor.UI.Forms.Tools
                 }
                 foreach (CustomizeDO customizeDO in customizeDOList)
                 {
-                    foreach (string str in customizeDO.ViewCustomizeDetails.Keys)
+                    foreach (string detailKey in customizeDO.ViewCustomizeDetails.Keys)
                     {
-                        string[] key = str.Split(split, 2);
+                        string[] key = detailKey.Split(split, 2);
                         // Only pending entries for this view and attribute override the colours
                         // read from the XML.
                         if (customizeDO.ViewName.Equals(selectedColorViewId) && key[0].Equals(selectedAttrName))
@@ -2590,17 +2590,17 @@ namespace EltaDor.UI.Forms.Tools
         /// <returns></returns>
         private int GetLayoutFromTable()
         {
-            int flag = 0;
+            int found = 0;
             char[] split = new char[] { '~' };
             string prop = null;
             string[] tokens;
 
             foreach (CustomizeDO customizeDO in customizeDOList)
             {
-                foreach (string str in customizeDO.ViewCustomizeDetails.Keys)
+                foreach (string detailKey in customizeDO.ViewCustomizeDetails.Keys)
                 {
                     // Keys have the form "viewId~Layout" and are split at the first tilde.
-                    tokens = str.Split(split, 2);
+                    tokens = detailKey.Split(split, 2);
                     if (customizeDO.ViewName.Equals(selectedLayoutViewId) && tokens[0].Equals(selectedLayoutViewId) && tokens[1].Equals(Constant.VIEW_ATTRIBUTE_LAYOUT))
                     {
                         prop = customizeDO.ViewCustomizeDetails[tokens[0] + "~" + tokens[1]].ToString();
@@ -2669,30 +2669,30 @@ namespace EltaDor.UI.Forms.Tools
                         {
                             chkLabelsOnCustomize.Enabled = false;
                         }
-                        flag = 1;
+                        found = 1;
                         break;
                     }
                 }
             }
 
-            return flag;
+            return found;
         }
 
         #endregion
         #region customize event Font
         private int GetFontFromTable()
         {
-            int flag = 0;
+            int found = 0;
             char[] split = new char[] { '~' };
             string prop = null;
             string[] tokens;
 
             foreach (CustomizeDO customizeDO in customizeDOList)
             {
-                foreach (string str in customizeDO.ViewCustomizeDetails.Keys)
+                foreach (string detailKey in customizeDO.ViewCustomizeDetails.Keys)
                 {
                     // Keys have the form "viewId~Font".
-                    tokens = str.Split(split, 2);
+                    tokens = detailKey.Split(split, 2);
                     if (customizeDO.ViewName.Equals(selectedFontViewId) && tokens[0].Equals(selectedFontViewId) && tokens[1].Equals(EltaDor.UI.Forms.Constant.VIEW_ATTRIBUTE_FONT))
                     {
                         prop = customizeDO.ViewCustomizeDetails[tokens[0] + "~" + tokens[1]].ToString();
@@ -2732,12 +2732,12 @@ namespace EltaDor.UI.Forms.Tools
                         }
                         fontSize = words[2];
                         this.txtFontCustomize.Text = fontSize + "pt. " + fontName;
-                        flag = 1;
+                        found = 1;
                     }
                 }
             }
 
-            return flag;
+            return found;
         }
         /// <summary>
         /// Get the color values from xml
