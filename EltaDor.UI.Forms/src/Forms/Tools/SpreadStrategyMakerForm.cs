@@ -2152,15 +2152,15 @@ namespace EltaDor.UI.Forms.Tools
                             cboOptionCall1.Text = dataRow["BuyOrSell"].ToString();
                             cboExpiryOptionCall1.SelectedIndex = Convert.ToInt32(dataRow["ExpiryTime"]);
                             //Split the sign from the strike price offset
-                            string str = dataRow["StrikePrice"].ToString();
+                            string strikePrice = dataRow["StrikePrice"].ToString();
                             // StrikePrice is stored as a one-character sign followed by the
                             // offset. For example, "-12" puts "-" on the toggle button and "12" in
                             // the offset combo. A value shorter than one character would throw
                             // here.
-                            string str1 = str.Substring(0, 1);
-                            string str2 = str.Substring(1);
-                            btnOptionCall1.Text = str1;
-                            cboAtMoneyOptionCall1.Text = str2;
+                            string sign = strikePrice.Substring(0, 1);
+                            string offset = strikePrice.Substring(1);
+                            btnOptionCall1.Text = sign;
+                            cboAtMoneyOptionCall1.Text = offset;
                         }
                         if (Convert.ToInt32(dataRow["SectionID"]) == 6)
                         {
@@ -2168,35 +2168,35 @@ namespace EltaDor.UI.Forms.Tools
                             cboOptionPut1.Text = dataRow["BuyOrSell"].ToString();
                             cboExpiryOptionPut1.SelectedIndex = Convert.ToInt32(dataRow["ExpiryTime"]);
                             //Split the sign from the strike price offset
-                            string str = dataRow["StrikePrice"].ToString();
-                            string str1 = str.Substring(0, 1);
-                            string str2 = str.Substring(1);
-                            btnOptionPut1.Text = str1;
-                            cboAtMoneyOptionPut1.Text = str2;
+                            string strikePrice = dataRow["StrikePrice"].ToString();
+                            string sign = strikePrice.Substring(0, 1);
+                            string offset = strikePrice.Substring(1);
+                            btnOptionPut1.Text = sign;
+                            cboAtMoneyOptionPut1.Text = offset;
                         }
                         if (Convert.ToInt32(dataRow["SectionID"]) == 7)
                         {
                             chkOptionCall2.Checked = true;
                             cboOptionCall2.Text = dataRow["BuyOrSell"].ToString();
-                            string str = dataRow["StrikePrice"].ToString();
+                            string strikePrice = dataRow["StrikePrice"].ToString();
                             cboExpiryOptionCall2.SelectedIndex = Convert.ToInt32(dataRow["ExpiryTime"]);
                             //Split the sign from the strike price offset
-                            string str1 = str.Substring(0, 1);
-                            string str2 = str.Substring(1);
-                            btnOptionCall2.Text = str1;
-                            cboAtMoneyOptionCall2.Text = str2;
+                            string sign = strikePrice.Substring(0, 1);
+                            string offset = strikePrice.Substring(1);
+                            btnOptionCall2.Text = sign;
+                            cboAtMoneyOptionCall2.Text = offset;
                         }
                         if (Convert.ToInt32(dataRow["SectionID"]) == 8)
                         {
                             chkOptionPut2.Checked = true;
                             cboOptionPut2.Text = dataRow["BuyOrSell"].ToString();
-                            string str1 = dataRow["StrikePrice"].ToString();
+                            string strikePrice = dataRow["StrikePrice"].ToString();
                             cboExpiryOptionPut2.SelectedIndex = Convert.ToInt32(dataRow["ExpiryTime"]);
                             //Split the sign from the strike price offset
-                            string str = str1.Substring(0, 1);
-                            string str2 = str1.Substring(1);
-                            btnOptionPut2.Text = str;
-                            cboAtMoneyOptionPut2.Text = str2;
+                            string sign = strikePrice.Substring(0, 1);
+                            string offset = strikePrice.Substring(1);
+                            btnOptionPut2.Text = sign;
+                            cboAtMoneyOptionPut2.Text = offset;
                         }
                     }
                 }
@@ -2305,7 +2305,7 @@ namespace EltaDor.UI.Forms.Tools
             #endregion
             #region Strategy Section Insert Queries
             string[] strSection;
-            char[] ch = new char[] { '~' };
+            char[] separator = new char[] { '~' };
             string strExpTime = null;
             string strAtMoney = null;
             string strBuySell = null;
@@ -2316,7 +2316,7 @@ namespace EltaDor.UI.Forms.Tools
                 // Each value is "sectionId~buySell~...~type", split on '~'. Equity legs give 3
                 // fields, for example "1~B~NSEEQUITIES". Futures give 4, for example
                 // "3~S~0~FUTURE1". Options give 5, for example "5~S~1~+3~OPTIONCALL1".
-                strSection = htSection[key].ToString().Split(ch);//splitting with the delimiter.
+                strSection = htSection[key].ToString().Split(separator);//splitting with the delimiter.
                 // Field 0 is the checkbox Tag (1 to 8), which is the SectionID that
                 // GetStrategySectionValues matches on when reloading.
                 intSectionVal = Convert.ToInt32(strSection[0]);
