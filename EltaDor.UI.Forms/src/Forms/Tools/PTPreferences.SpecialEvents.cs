@@ -636,8 +636,8 @@ namespace EltaDor.UI.Forms.Tools
                     // "12.345" reverts to the last stored rate.
                     if (txtInterestRate.Text.Contains("."))
                     {
-                        string str1 = txtInterestRate.Text.Split('.')[1];
-                        if (str1.Length > 2)
+                        string afterDelimiter = txtInterestRate.Text.Split('.')[1];
+                        if (afterDelimiter.Length > 2)
                         {
                             txtInterestRate.Text = _oldInterestRate.ToString();
                         }
