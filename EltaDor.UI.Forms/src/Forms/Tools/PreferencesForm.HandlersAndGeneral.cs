@@ -49,11 +49,11 @@ namespace EltaDor.UI.Forms.Tools
                     // the typed value or the restored one.
                     if (txtInterestRate.Text.Contains("."))
                     {
-                        string[] strArray = txtInterestRate.Text.Split('.');
-                        string strArray1 = strArray[1];
+                        string[] parts = txtInterestRate.Text.Split('.');
+                        string afterDelimiter = parts[1];
                         // More than two decimal places is rejected: "12.345" is replaced with the
                         // previous value while "12.34" is kept.
-                        if (strArray1.Length > 2)
+                        if (afterDelimiter.Length > 2)
                             txtInterestRate.Text = _oldInterestRate.ToString();
                     }
                 }
@@ -88,11 +88,11 @@ namespace EltaDor.UI.Forms.Tools
                     }
                     if (txtVolatility.Text.Contains("."))
                     {
-                        string[] strArray = txtVolatility.Text.Split('.');
-                        string strArray1 = strArray[1];
+                        string[] parts = txtVolatility.Text.Split('.');
+                        string afterDelimiter = parts[1];
                         // Allows at most two digits after the decimal point; "7.125" reverts,
                         // "7.12" stays.
-                        if (strArray1.Length > 2)
+                        if (afterDelimiter.Length > 2)
                         {
                             txtVolatility.Text = _oldVolatilityValue.ToString();
                         }
