@@ -452,8 +452,8 @@ namespace EltaDor.UI.Forms.Tools
                     // The account array is cloned before it is handed to
                     // GetListFormTradingAccountList, so the list is built from a copy rather than
                     // the shared array.
-                    IList list = GetListFormTradingAccountList(exchange.ToUpper(), EltaDorApplication.DealerInfo.TradingAccountExchangeList[exchange.ToUpper() + "#EQUITY"].Clone() as string[]);
-                    cboMargin.DataSource = list;
+                    IList marginList = GetListFormTradingAccountList(exchange.ToUpper(), EltaDorApplication.DealerInfo.TradingAccountExchangeList[exchange.ToUpper() + "#EQUITY"].Clone() as string[]);
+                    cboMargin.DataSource = marginList;
                 }
 
                 // Runs after cboMargin gets its new list, so order preferences are filled against
