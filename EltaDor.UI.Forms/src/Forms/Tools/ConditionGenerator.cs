@@ -43,7 +43,7 @@ namespace EltaDor.UI.Forms.Tools
         /// AddToConditionPane and GenerateKeyCondition overwrite the row at the position instead of
         /// inserting a new one.
         /// </summary>
-        int flag = 0;//flag is used for Replace Operation
+        int replaceInProgress = 0;//used for Replace Operation
         /// <summary>
         /// Set to 1 when Save finds no condition rows. The delete button reads it to tell a name
         /// that was typed but never saved from a stored name it cannot find.
@@ -731,14 +731,14 @@ namespace EltaDor.UI.Forms.Tools
                         // The index is captured before ConditionBuild, because the insert and
                         // remove inside it change the selection.
                         int vSindex = lstCondition.SelectedIndex;
-                        flag = 1;
+                        replaceInProgress = 1;
                         ConditionBuild("", vSindex);
                         btnReplace.Visible = false;
                         btnCancel.Visible = false;
                         btnEdit.Visible = true;
                         btnDelete.Visible = true;
                         EvaluateAndDisplay();
-                        flag = 0;
+                        replaceInProgress = 0;
                     }
                     else
                     {
@@ -1042,11 +1042,11 @@ namespace EltaDor.UI.Forms.Tools
         /// <summary>
         /// This method is called when the check Use Value is checked
         /// </summary>
-        /// <param name="obj"></param>
-        private void ControlsVisible(ConditionField obj)
+        /// <param name="conditionField"></param>
+        private void ControlsVisible(ConditionField conditionField)
         {
 
-            if (obj.Category.Equals("sixthCategory") || obj.Category.Equals("seventhCategory"))
+            if (conditionField.Category.Equals("sixthCategory") || conditionField.Category.Equals("seventhCategory"))
             {
                 chkUse.Checked = true;
                 chkUse.Enabled = false;
@@ -1340,7 +1340,7 @@ namespace EltaDor.UI.Forms.Tools
                 rvalueKeys = moperatorDisplay;
                 moperatorKeys = string.Empty;
             }
-            if (flag == 1)//Checks for Replacement Operation
+            if (replaceInProgress == 1)//Checks for Replacement Operation
             {
                 // On Replace the row keeps its existing joining word, whatever button text was
                 // passed in.
@@ -1363,7 +1363,7 @@ namespace EltaDor.UI.Forms.Tools
             // text has a space after the tab, while the stored text in _arrCondition has none.
             string strConditionPane = "[" + lvalue + " " + moperator + " " + rvalue + "]" + "\t " + operatorText;
 
-            if (flag == 1)
+            if (replaceInProgress == 1)
             {
 
                 // Inserts the new text at the position and then removes the old row, which has
@@ -1438,7 +1438,7 @@ namespace EltaDor.UI.Forms.Tools
             }
             // A range becomes two tests joined by '&', e.g. "[{k} >= 10:1:0] & [{k} <=20:1:0] @".
             KeyEvaluate = "[{" + klvalue + "}" + " >= " + Convert.ToDecimal(firstInt.ToString()).ToString() + ":1:0]" + " & " + "[{" + klvalue + "}" + " <=" + Convert.ToDecimal(secondInt.ToString()).ToString() + ":1:0] " + operatortext;
-            if (flag == 1)
+            if (replaceInProgress == 1)
             {
                 if (krvalue.Contains("BETWEEN"))
                 {
