@@ -575,9 +575,9 @@ namespace EltaDor.UI.Forms.Tools
                 // C:\ws\main.wsp the result is main.wsp, and for a missing file it is "".
                 if (System.IO.File.Exists(txtDefaultWorkspace.Text.Trim()))
                 {
-                    string[] s;
-                    s = txtDefaultWorkspace.Text.Trim().Split(Path.DirectorySeparatorChar);
-                    return s[s.Length - 1];
+                    string[] pathParts;
+                    pathParts = txtDefaultWorkspace.Text.Trim().Split(Path.DirectorySeparatorChar);
+                    return pathParts[pathParts.Length - 1];
                 }
                 return "";
             }
@@ -1102,12 +1102,12 @@ namespace EltaDor.UI.Forms.Tools
         {
             // Each entry is expected as "name,type"; the result holds only the name part, one item
             // per input entry.
-            ArrayList list = new ArrayList();
+            ArrayList accountNames = new ArrayList();
             if (!string.IsNullOrEmpty(exchange) && orderFields != null && orderFields.Length > 0)
             {
                 for (int i = 0; i < orderFields.Length; i++)
                 {
-                    string s = "";
+                    string accountName = "";
                     switch (exchange)
                     {
                         // For these exchanges only entries whose type starts with "MAR" are kept.
@@ -1125,29 +1125,29 @@ namespace EltaDor.UI.Forms.Tools
                                 {
                                     continue;
                                 }
-                                s = orderFields[i].Split(',')[0];
+                                accountName = orderFields[i].Split(',')[0];
                             }
                             break;
                         case "NSE":
                         case "BSE":
                             if (!string.IsNullOrEmpty(orderFields[i]))
                             {
-                                s = orderFields[i].Split(',')[0];
+                                accountName = orderFields[i].Split(',')[0];
                             }
                             break;
                         default:
                             if (!string.IsNullOrEmpty(orderFields[i]))
                             {
-                                s = orderFields[i].Split(',')[0];
+                                accountName = orderFields[i].Split(',')[0];
                             }
                             break;
                     }
                     // An empty entry still adds "", so positions line up with the input except for
                     // entries skipped above.
-                    list.Add(s);
+                    accountNames.Add(accountName);
                 }
             }
-            return list;
+            return accountNames;
         }
 
         /// <summary>
