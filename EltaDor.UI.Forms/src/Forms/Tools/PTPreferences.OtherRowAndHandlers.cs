@@ -581,11 +581,11 @@ namespace EltaDor.UI.Forms.Tools
                 {
                     lstDeliveryType.DataSource = null;
 
-                    foreach (object obj in lstAvailableDeliveryType.SelectedItems)
+                    foreach (object deliveryType in lstAvailableDeliveryType.SelectedItems)
                     {
-                        if (!_selectedDelList.Contains(obj))
+                        if (!_selectedDelList.Contains(deliveryType))
                         {
-                            _selectedDelList.Add(obj);
+                            _selectedDelList.Add(deliveryType);
                         }
                     }
                     lstDeliveryType.DataSource = _selectedDelList;
@@ -614,12 +614,12 @@ namespace EltaDor.UI.Forms.Tools
                 defaultDelSegments.Add("BENEFICIARY");
                 if (lstDeliveryType.SelectedItems != null)
                 {
-                    foreach (object obj in lstDeliveryType.SelectedItems)
+                    foreach (object deliveryType in lstDeliveryType.SelectedItems)
                     {
-                        String str = Convert.ToString(obj);
-                        if (!defaultDelSegments.Contains(str))
+                        String deliveryTypeName = Convert.ToString(deliveryType);
+                        if (!defaultDelSegments.Contains(deliveryTypeName))
                         {
-                            _selectedDelList.Remove(obj);
+                            _selectedDelList.Remove(deliveryType);
                         }
                     }
                     lstDeliveryType.DataSource = null;
