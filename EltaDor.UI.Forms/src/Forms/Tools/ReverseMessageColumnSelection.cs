@@ -90,11 +90,11 @@ namespace EltaDor.UI.Forms.Tools
                 {
                     // Chosen fields go to the end of the selected list. A field already present is
                     // skipped, so no field appears twice.
-                    foreach (string str in this.lstAvailableColumnsMktWatColSel.SelectedItems)
+                    foreach (string columnName in this.lstAvailableColumnsMktWatColSel.SelectedItems)
                     {
-                        if (!this.lstSelectedColumnsMktWatColSel.Items.Contains(str))
+                        if (!this.lstSelectedColumnsMktWatColSel.Items.Contains(columnName))
                         {
-                            this.lstSelectedColumnsMktWatColSel.Items.Add(str);
+                            this.lstSelectedColumnsMktWatColSel.Items.Add(columnName);
                         }
                     }
                 }
