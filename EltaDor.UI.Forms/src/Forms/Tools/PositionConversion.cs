@@ -135,8 +135,8 @@ namespace EltaDor.UI.Forms.Tools
             // cloned so the filter below works on a copy of the dealer's array.
             if (EltaDorApplication.DealerInfo.TradingAccountExchangeList.ContainsKey(dr["Exchange"].ToString().ToUpper() + "#EQUITY"))
             {
-                IList list = this.GetListFormTradingAccountList(dr["Exchange"].ToString().ToUpper(), EltaDorApplication.DealerInfo.TradingAccountExchangeList[dr["Exchange"].ToString().ToUpper() + "#EQUITY"].Clone() as string[]) as IList;
-                int index = list.IndexOf(dr["TradingAccount"].ToString().ToUpper());
+                IList tradingAccounts = this.GetListFormTradingAccountList(dr["Exchange"].ToString().ToUpper(), EltaDorApplication.DealerInfo.TradingAccountExchangeList[dr["Exchange"].ToString().ToUpper() + "#EQUITY"].Clone() as string[]) as IList;
+                int index = tradingAccounts.IndexOf(dr["TradingAccount"].ToString().ToUpper());
             }
 
             // Equals compares the boxed column value with the string, so only the exact upper-case
