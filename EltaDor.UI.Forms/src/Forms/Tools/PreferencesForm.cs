@@ -1080,10 +1080,10 @@ namespace EltaDor.UI.Forms.Tools
                 // empty text is excluded, so Convert.ToDecimal here sees a plain number.
                 if (IsValidNumber(txtDividend.Text.Replace(".", "")) && !(string.IsNullOrEmpty(txtDividend.Text.Trim())) && (!txtDividend.Text.Equals(".")))
                 {
-                    decimal d = Convert.ToDecimal(txtDividend.Text.Trim());
+                    decimal dividend = Convert.ToDecimal(txtDividend.Text.Trim());
                     // Values outside 0 to 100 revert to the text saved by the last keypress. For
                     // example, "15" becoming "150" reverts to "15".
-                    if (!(d >= 0 && d <= 100))
+                    if (!(dividend >= 0 && dividend <= 100))
                     {
                         txtDividend.Text = _oldDividendValue.ToString();
                     }
