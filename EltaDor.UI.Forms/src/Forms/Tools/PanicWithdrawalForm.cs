@@ -2100,8 +2100,8 @@ namespace EltaDor.UI.Forms.Tools
             dsBulk = null;
             try
             {
-                int sq = 0;
-                int wd = 0;
+                int squareOffCount = 0;
+                int withdrawCount = 0;
                 //Calling the validation Method for ok Button
                 if (this.ValidationOnOk())
                 {
@@ -2265,8 +2265,8 @@ namespace EltaDor.UI.Forms.Tools
                         // Orders go in first, so on their own they become dsBulk. Square-off rows
                         // are then added to the same set.
                         ds = ordersBookDAL.GetFilteredProcessOrder("OrdersBookQuery", ConstructQuery(_withDraw));
-                        wd = ds.Tables[0].Rows.Count;
-                        if (wd > 0)
+                        withdrawCount = ds.Tables[0].Rows.Count;
+                        if (withdrawCount > 0)
                         {
                             if (dsBulk == null)
                             {
@@ -2286,10 +2286,10 @@ namespace EltaDor.UI.Forms.Tools
                             Basketfilter = Basketfilter.Replace("Code in (", "UMC in (");
                         }
 
-                        this.DoSquareOff(null, false, sq);
+                        this.DoSquareOff(null, false, squareOffCount);
 
                         if (dsBulk != null && dsBulk.Tables["Table1"] != null)
-                            sq = dsBulk.Tables["Table1"].Rows.Count;
+                            squareOffCount = dsBulk.Tables["Table1"].Rows.Count;
                         cmd = Commands.SquareOff;
                     }
                     // When both boxes are checked, the combined command overrides the single ones
@@ -2307,7 +2307,7 @@ namespace EltaDor.UI.Forms.Tools
                         }
                     }
                     btnOK.Enabled = true;
-                    if ((sq == 0) && (wd == 0))
+                    if ((squareOffCount == 0) && (withdrawCount == 0))
                     {
                         if (this.chkSqrOff.Checked && this.chkWithdraw.Checked)
                         {
