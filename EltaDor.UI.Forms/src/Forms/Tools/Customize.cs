@@ -2306,7 +2306,7 @@ namespace EltaDor.UI.Forms.Tools
 
         private void GetColorFromList()
         {
-            string colorValue1 = cboSelectColorForColorCustomize.SelectedItem.ToString();
+            string colorProp = cboSelectColorForColorCustomize.SelectedItem.ToString();
             char[] split = new char[] { ',' };
             if (customizeDOList.Count > 0)
             {
@@ -2321,7 +2321,7 @@ namespace EltaDor.UI.Forms.Tools
                 }
                 else if (viewAttributeFound == 0)
                 {
-                    if (colorValue1.Equals(EltaDor.UI.Forms.Constant.APPLY_PROP_BACKGROUND))
+                    if (colorProp.Equals(EltaDor.UI.Forms.Constant.APPLY_PROP_BACKGROUND))
                     {
                         GetAttColorFromXml("GetBack");
                     }
@@ -2359,7 +2359,7 @@ namespace EltaDor.UI.Forms.Tools
                 {
                     GetAttColorFromXml("GetBoth");
                 }
-                else if (colorValue1.Equals(EltaDor.UI.Forms.Constant.APPLY_PROP_BACKGROUND))
+                else if (colorProp.Equals(EltaDor.UI.Forms.Constant.APPLY_PROP_BACKGROUND))
                 {
                     GetAttColorFromXml("GetBack");
                 }
