@@ -135,7 +135,7 @@ namespace EltaDor.UI.Forms.Tools
             // cloned so the filter below works on a copy of the dealer's array.
             if (EltaDorApplication.DealerInfo.TradingAccountExchangeList.ContainsKey(dr["Exchange"].ToString().ToUpper() + "#EQUITY"))
             {
-                IList tradingAccounts = this.GetListFormTradingAccountList(dr["Exchange"].ToString().ToUpper(), EltaDorApplication.DealerInfo.TradingAccountExchangeList[dr["Exchange"].ToString().ToUpper() + "#EQUITY"].Clone() as string[]) as IList;
+                IList tradingAccounts = this.GetListFormTradingAccountList(dr["Exchange"].ToString().ToUpper(), EltaDorApplication.DealerInfo.TradingAccountExchangeList[dr["Exchange"].ToString().ToUpper() + "#EQUITY"].Clone() as string[]);
                 int index = tradingAccounts.IndexOf(dr["TradingAccount"].ToString().ToUpper());
             }
 
