@@ -576,8 +576,7 @@ namespace EltaDor.UI.Forms.Tools
         /// </summary>
         public Hashtable SaveWorkspaceDetails()
         {
-            Hashtable _tblConvert = new Hashtable();
-            return _tblConvert;
+            return new Hashtable();
         }
 
         public void LoadWorkspaceDetails(Hashtable wspTable, Form mainFormInstance)
