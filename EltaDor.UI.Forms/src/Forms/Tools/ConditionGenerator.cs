@@ -1226,7 +1226,7 @@ namespace EltaDor.UI.Forms.Tools
             string lvalueKeys = lSelectedItem.Key;
             string rvalueKeys;
             string moperatorKeys = lstOperator.SelectedItem.ToString().TrimStart(null);
-            double firstDouble, secoundDouble, useValueData;
+            double lowerBound, upperBound, useValueData;
 
 
             // The right side is decided in this order: a selected related field, then a checked
@@ -1293,7 +1293,7 @@ namespace EltaDor.UI.Forms.Tools
             {
                 if (txtFirstIntegerValue.Text.Trim().Length == 0)
                 {
-                    firstDouble = 0.0;
+                    lowerBound = 0.0;
                     // Refreshes any open SelectConditionForm with the name still in the combo, so
                     // the list there reloads after this dialog closes.
                     txtFirstIntegerValue.Text = string.Empty;
@@ -1302,41 +1302,41 @@ namespace EltaDor.UI.Forms.Tools
                 {
                     if (IsNotChar(txtFirstIntegerValue.Text.ToString()))
                     {
-                        firstDouble = Convert.ToDouble(txtFirstIntegerValue.Text);
+                        lowerBound = Convert.ToDouble(txtFirstIntegerValue.Text);
                     }
                     else
-                    { firstDouble = 0.0; }
+                    { lowerBound = 0.0; }
                 }
                 else
                 {
-                    firstDouble = 0.0;
+                    lowerBound = 0.0;
                     txtFirstIntegerValue.Text = string.Empty;
                 }
 
                 if (txtSecondIntegerValue.Text.Trim().Length == 0)
                 {
-                    secoundDouble = 0.0;
+                    upperBound = 0.0;
                     txtSecondIntegerValue.Text = string.Empty;
                 }
                 else if (!(txtSecondIntegerValue.Text.Trim().Equals(".")))
                 {
                     if (IsNotChar(txtSecondIntegerValue.Text.ToString()))
                     {
-                        secoundDouble = Convert.ToDouble(txtSecondIntegerValue.Text);
+                        upperBound = Convert.ToDouble(txtSecondIntegerValue.Text);
                     }
                     else
-                    { secoundDouble = 0.0; }
+                    { upperBound = 0.0; }
                 }
 
                 else
                 {
-                    secoundDouble = 0.0;
+                    upperBound = 0.0;
                     txtSecondIntegerValue.Text = string.Empty;
                 }
 
                 // Gives for example "BETWEEN (10 & 20)". The operator key is emptied because the
                 // range text carries its own operator.
-                moperatorDisplay = "BETWEEN (" + Convert.ToDecimal(firstDouble.ToString()).ToString() + " & " + Convert.ToDecimal(secoundDouble.ToString()).ToString() + ")";
+                moperatorDisplay = "BETWEEN (" + Convert.ToDecimal(lowerBound.ToString()).ToString() + " & " + Convert.ToDecimal(upperBound.ToString()).ToString() + ")";
                 rvalueKeys = moperatorDisplay;
                 moperatorKeys = string.Empty;
             }
@@ -1391,7 +1391,7 @@ namespace EltaDor.UI.Forms.Tools
         private void GenerateKeyCondition(string klvalue, string moperator, string krvalue, string operatortext, int position)
         {
             int vSindex = position;
-            double firstInt, secondInt;
+            double lowerBound, upperBound;
             string KeyEvaluate;
             string Formula;
             switch (operatortext)
@@ -1406,38 +1406,38 @@ namespace EltaDor.UI.Forms.Tools
             }
             if (txtFirstIntegerValue.Text.Trim().Length == 0)
             {
-                firstInt = 0.0;
+                lowerBound = 0.0;
 
             }
             else if (IsNotChar(txtFirstIntegerValue.Text.ToString()))
             {
-                firstInt = Convert.ToDouble(txtFirstIntegerValue.Text);
+                lowerBound = Convert.ToDouble(txtFirstIntegerValue.Text);
 
             }
 
             else
             {
-                firstInt = 0.0;
+                lowerBound = 0.0;
             }
 
             if (txtSecondIntegerValue.Text.Trim().Length == 0)
             {
-                secondInt = 0.0;
+                upperBound = 0.0;
 
 
             }
             else if (IsNotChar(txtSecondIntegerValue.Text.ToString()))
             {
-                secondInt = Convert.ToDouble(txtSecondIntegerValue.Text);
+                upperBound = Convert.ToDouble(txtSecondIntegerValue.Text);
 
             }
 
             else
             {
-                secondInt = 0.0;
+                upperBound = 0.0;
             }
             // A range becomes two tests joined by '&', e.g. "[{k} >= 10:1:0] & [{k} <=20:1:0] @".
-            KeyEvaluate = "[{" + klvalue + "}" + " >= " + Convert.ToDecimal(firstInt.ToString()).ToString() + ":1:0]" + " & " + "[{" + klvalue + "}" + " <=" + Convert.ToDecimal(secondInt.ToString()).ToString() + ":1:0] " + operatortext;
+            KeyEvaluate = "[{" + klvalue + "}" + " >= " + Convert.ToDecimal(lowerBound.ToString()).ToString() + ":1:0]" + " & " + "[{" + klvalue + "}" + " <=" + Convert.ToDecimal(upperBound.ToString()).ToString() + ":1:0] " + operatortext;
             if (replaceInProgress == 1)
             {
                 if (krvalue.Contains("BETWEEN"))
