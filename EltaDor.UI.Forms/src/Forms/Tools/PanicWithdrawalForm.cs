@@ -2190,12 +2190,12 @@ namespace EltaDor.UI.Forms.Tools
                                     }
                                     // The token string is cut at the first '|'. Only the part
                                     // before it is used.
-                                    string[] valarr = bstrBSEToken.Split('|');
-                                    string[] val = valarr[0].Split('^');
+                                    string[] tokenParts = bstrBSEToken.Split('|');
+                                    string[] portfolioEntries = tokenParts[0].Split('^');
 
                                     using (PortfolioDAL portfolio = new PortfolioDAL())
                                     {
-                                        dtMwatch = portfolio.GetServerPortfolioDetails(val, EltaDorApplication.DealerInfo.ExchangeNameList, PreferencesController.IsExpiryScripMonthWiseInPortfolio);
+                                        dtMwatch = portfolio.GetServerPortfolioDetails(portfolioEntries, EltaDorApplication.DealerInfo.ExchangeNameList, PreferencesController.IsExpiryScripMonthWiseInPortfolio);
                                     }
                                }
                                 else
@@ -2803,7 +2803,7 @@ namespace EltaDor.UI.Forms.Tools
         {
             try
             {
-                ArrayList tmpList = new ArrayList();
+                ArrayList portfolioNames = new ArrayList();
                 cboBasketSearch.Items.Clear();
                 if (PreferencesController.IsServerSidePortfolio)
                 {
@@ -2862,30 +2862,30 @@ namespace EltaDor.UI.Forms.Tools
                             ErrorLogger.Errorlog("SetMarketStatusLoginTime " + exc + exc.StackTrace);
                         }
                     }
-                    var valarr = bstrBSEToken.Split('^');
+                    var portfolioEntries = bstrBSEToken.Split('^');
                     // The list is walked backwards, so user portfolios appear in reverse of the
                     // service order.
-                    for (int ml = valarr.Length - 1; ml >= 0; ml--)
+                    for (int entryIndex = portfolioEntries.Length - 1; entryIndex >= 0; entryIndex--)
                     {
-                        if (!string.IsNullOrEmpty(Convert.ToString(valarr[ml])) && valarr[ml].Split(',').Length > 2 && !string.IsNullOrEmpty(valarr[ml].Split(',')[2]))
+                        if (!string.IsNullOrEmpty(Convert.ToString(portfolioEntries[entryIndex])) && portfolioEntries[entryIndex].Split(',').Length > 2 && !string.IsNullOrEmpty(portfolioEntries[entryIndex].Split(',')[2]))
                         {
-                            if (!tmpList.Contains(valarr[ml].Split(',')[0]))
+                            if (!portfolioNames.Contains(portfolioEntries[entryIndex].Split(',')[0]))
                             {
                                 // Each entry is "name,default,systemTag". Tag 0 means a user
                                 // portfolio; tag 1 means a system one, kept separately in upper
                                 // case. An entry with fewer than three fields or no tag is left out.
-                                if (Convert.ToInt32(valarr[ml].Split(',')[2]) == 0)
+                                if (Convert.ToInt32(portfolioEntries[entryIndex].Split(',')[2]) == 0)
                                 {
-                                    tmpList.Add(valarr[ml].Split(',')[0]);
+                                    portfolioNames.Add(portfolioEntries[entryIndex].Split(',')[0]);
                                 }
                             }
-                            if (!tmpList.Contains(valarr[ml].Split(',')[0]))
+                            if (!portfolioNames.Contains(portfolioEntries[entryIndex].Split(',')[0]))
                             {
-                                if (Convert.ToInt32(valarr[ml].Split(',')[2]) == 1)
+                                if (Convert.ToInt32(portfolioEntries[entryIndex].Split(',')[2]) == 1)
                                 {
-                                    if (!systemportfolio.Contains(valarr[ml].Split(',')[0].ToUpper().Trim()))
+                                    if (!systemportfolio.Contains(portfolioEntries[entryIndex].Split(',')[0].ToUpper().Trim()))
                                     {
-                                        systemportfolio.Add(valarr[ml].Split(',')[0].ToUpper().Trim());
+                                        systemportfolio.Add(portfolioEntries[entryIndex].Split(',')[0].ToUpper().Trim());
                                     }
                                 }
                             }
@@ -2898,23 +2898,23 @@ namespace EltaDor.UI.Forms.Tools
 
                     // The asterisk line separates user portfolios from system portfolios, but only
                     // when both kinds exist.
-                    if (systemportfolio.Count > 0 && tmpList.Count > 0)
+                    if (systemportfolio.Count > 0 && portfolioNames.Count > 0)
                     {
-                        tmpList.Add("*************************");
+                        portfolioNames.Add("*************************");
 
                     }
 
                     foreach (string sys in systemportfolio)
                     {
-                        tmpList.Add(sys);
+                        portfolioNames.Add(sys);
                     }
 
 
 
 
-                    if (tmpList.Count > 0)
+                    if (portfolioNames.Count > 0)
                     {
-                        foreach (string model in tmpList)
+                        foreach (string model in portfolioNames)
                         {
                             cboBasketSearch.Items.Add("Portfolio - " + model);
                         }
