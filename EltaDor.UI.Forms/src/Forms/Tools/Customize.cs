@@ -828,22 +828,22 @@ namespace EltaDor.UI.Forms.Tools
                     CustomizeUserInterface.RestoreColors(selectedColorViewId, restoreColorFlag);
 
                     int index = 0;
-                    bool ret = false;
+                    bool colorKeysOnly = false;
                     for (index = 0; index < customizeDOList.Count; index++)
                     {
                         CustomizeDO customizeDO = (CustomizeDO)customizeDOList[index];
-                        ret = true;
+                        colorKeysOnly = true;
                         foreach (string attributes in customizeDO.ViewCustomizeDetails.Keys)
                         {
                             // Entries holding layout or font keys are kept. Only entries with
                             // colour keys alone are dropped by the reset.
                             if (attributes.ToUpper().Contains(PROP_GRIDTYPE_LAYOUT) || attributes.ToUpper().Contains(PROP_GRIDTYPE_FONT))
                             {
-                                ret = false;
+                                colorKeysOnly = false;
                                 break;
                             }
                         }
-                        if (ret == true)
+                        if (colorKeysOnly == true)
                         {
                             customizeDOList.Remove(customizeDO);
                             index--;
