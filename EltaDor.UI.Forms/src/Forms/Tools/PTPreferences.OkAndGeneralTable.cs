@@ -205,10 +205,10 @@ namespace EltaDor.UI.Forms.Tools
         {
             // Any failure partway through is passed on to the caller. Rows saved before the
             // failure stay saved.
-            ArrayList tempArrayDeliveryCheck = null;
+            ArrayList remainingDeliveryTypes = null;
             // This is the same list object as _availableDelList, not a copy, so the Remove
             // calls below also take the listed types out of that field.
-            tempArrayDeliveryCheck = _availableDelList;
+            remainingDeliveryTypes = _availableDelList;
             // Each type in the list is saved with its position counting from 1, so the first
             // item gets sequence 1, the second gets 2, and so on.
             for (int i = 0; i < lstDeliveryType.Items.Count; i++)
@@ -217,14 +217,14 @@ namespace EltaDor.UI.Forms.Tools
                 // Removing by string leaves behind only the available types the user did not
                 // place in the list. If a name appears more than once in the list, only its
                 // first occurrence is removed on each pass.
-                tempArrayDeliveryCheck.Remove(Convert.ToString(lstDeliveryType.Items[i]));
+                remainingDeliveryTypes.Remove(Convert.ToString(lstDeliveryType.Items[i]));
             }
             // Types that were not placed in the list are saved with sequence 0. For example,
             // with available types A, B and C and a list holding C then A, the saves are C=1,
             // A=2 and B=0.
-            for (int i = 0; i < tempArrayDeliveryCheck.Count; i++)
+            for (int i = 0; i < remainingDeliveryTypes.Count; i++)
             {
-                _preferencesDAL.SaveTradingACPreferences(0, Convert.ToString(tempArrayDeliveryCheck[i]));
+                _preferencesDAL.SaveTradingACPreferences(0, Convert.ToString(remainingDeliveryTypes[i]));
             }
         }
 
