@@ -867,8 +867,8 @@ namespace EltaDor.Framework
 
                         // The reply is a '^'-separated list. A trailing '^' yields an empty last
                         // element, which is counted and forwarded like any other.
-                        string[] vStr = auctionData.Split('^');
-                        ArrayList Strs = new ArrayList();
+                        string[] records = auctionData.Split('^');
+                        ArrayList chunks = new ArrayList();
 
                         // Records are sent in chunks of at most 50, each prefixed with its own
                         // count. For example, 120 records give "50^...", "50^..." and "20^...".
@@ -877,13 +877,13 @@ namespace EltaDor.Framework
                         bool exit;
                         do
                         {
-                            string str = "";
+                            string chunk = "";
                             exit = false;
 
                             // This is the number of records not yet chunked. When it is not above
                             // 50, this is the final chunk. If the total is an exact multiple of
                             // 50, the last chunk is "0^".
-                            int iter = vStr.Length - Strs.Count * size;
+                            int iter = records.Length - chunks.Count * size;
 
                             if (iter > size)
                                 iter = size;
@@ -892,18 +892,18 @@ namespace EltaDor.Framework
 
                             for (int j = 0; j < iter; j++)
                             {
-                                int idx = j + Strs.Count * size;
-                                str = str + vStr[idx] + "^";
+                                int idx = j + chunks.Count * size;
+                                chunk = chunk + records[idx] + "^";
                             }
 
-                            str = (iter) + "^" + str;
+                            chunk = (iter) + "^" + chunk;
 
-                            Strs.Add(str);
+                            chunks.Add(chunk);
 
 
                         } while (!exit);
 
-                        foreach (string record in Strs)
+                        foreach (string record in chunks)
                         {
                             SymbolNames.Add(record);
                         }
@@ -967,18 +967,18 @@ namespace EltaDor.Framework
                             return;
                         }
 
-                        string[] vStr = auctionData.Split('^');
-                        ArrayList Strs = new ArrayList();
+                        string[] records = auctionData.Split('^');
+                        ArrayList chunks = new ArrayList();
 
                         int size = 50;
 
                         bool exit;
                         do
                         {
-                            string str = "";
+                            string chunk = "";
                             exit = false;
 
-                            int iter = vStr.Length - Strs.Count * size;
+                            int iter = records.Length - chunks.Count * size;
 
                             if (iter > size)
                                 iter = size;
@@ -987,13 +987,13 @@ namespace EltaDor.Framework
 
                             for (int j = 0; j < iter; j++)
                             {
-                                int idx = j + Strs.Count * size;
-                                str = str + vStr[idx] + "^";
+                                int idx = j + chunks.Count * size;
+                                chunk = chunk + records[idx] + "^";
                             }
 
-                            str = (iter) + "^" + str;
+                            chunk = (iter) + "^" + chunk;
 
-                            Strs.Add(str);
+                            chunks.Add(chunk);
 
 
                         } while (!exit);
@@ -1007,7 +1007,7 @@ namespace EltaDor.Framework
                         else if (Exchage.Equals("BSE"))
                             TableName = "BseScripmaster";
 
-                        foreach (string record in Strs)
+                        foreach (string record in chunks)
                         {
                             string scripNames = string.Empty;
                             // The leading count written above is dropped, leaving only the records
