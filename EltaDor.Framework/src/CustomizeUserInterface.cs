@@ -456,7 +456,7 @@ namespace EltaDor.Framework
             // Resets every attribute of one colour view to default="Y" and copies each Default
             // value over its UserDefined value.
             XmlNodeList NodeList;
-            int flag = 0;
+            int viewReset = 0;
 
             // To check for the temporary file
 
@@ -480,7 +480,7 @@ namespace EltaDor.Framework
                 {
                     for (int nodeCount = 0; nodeCount < xElement.ChildNodes.Count; nodeCount++)
                     {
-                        flag = 1;
+                        viewReset = 1;
                         // Only attributes still in user mode are changed. Element 0 and element 1
                         // of each attribute are colour pairs laid out as Default, then
                         // UserDefined.
@@ -500,9 +500,9 @@ namespace EltaDor.Framework
                         }
                     }
                 }
-                // The flag is set once the matching view has children, and the loop ends after
+                // viewReset is set once the matching view has children, and the loop ends after
                 // that view.
-                if (flag == 1)
+                if (viewReset == 1)
                 {
                     break;
                 }
@@ -546,7 +546,7 @@ namespace EltaDor.Framework
         public static void RestoreFalseSaveColor(ArrayList finalCustomizeDOList)
         {
             // The colours are saved to disk only when at least one node was updated.
-            int flag = CustomizeUserInterface.WriteToColorXmlFile(finalCustomizeDOList);
+            int colorWritten = CustomizeUserInterface.WriteToColorXmlFile(finalCustomizeDOList);
             
             if (CustomizeUserInterface.writeColorTrue == 1)
             {
@@ -1752,10 +1752,10 @@ namespace EltaDor.Framework
             // Expects "red,green,blue", for example "51,102,153". An empty string gives
             // Color.Empty. A value with only one or two parts throws IndexOutOfRangeException, and
             // values outside 0..255 throw in Color.FromArgb.
-            string[] temp = color.Split(tempSplitChar);
-            if (temp != null && temp.Length > 0 && temp[0].Trim().Length > 0)
+            string[] rgbParts = color.Split(tempSplitChar);
+            if (rgbParts != null && rgbParts.Length > 0 && rgbParts[0].Trim().Length > 0)
             {
-                return Color.FromArgb(Convert.ToInt32(temp[0]), Convert.ToInt32(temp[1]), Convert.ToInt32(temp[2]));
+                return Color.FromArgb(Convert.ToInt32(rgbParts[0]), Convert.ToInt32(rgbParts[1]), Convert.ToInt32(rgbParts[2]));
             }
             else
             {
