@@ -191,7 +191,7 @@ namespace EltaDor.Framework.Trading
 
 		private Dictionary<string, int> FillColumnDefinitionKeyIdMapping()
 		{
-			Dictionary<string, int> dictionary = new Dictionary<string, int>();
+			Dictionary<string, int> columnKeyIdMapping = new Dictionary<string, int>();
 			try
 			{
 				for (int i = 0; i < EltaDorApplication.ColumnDefinitions.Count; i++)
@@ -199,13 +199,13 @@ namespace EltaDor.Framework.Trading
 					ColumnDefinition columnDefinition = EltaDorApplication.ColumnDefinitions[i] as ColumnDefinition;
 					if (columnDefinition != null && columnDefinition.Source == "TO")
 					{
-						dictionary.Add(columnDefinition.Key.ToString(), columnDefinition.ID);
+						columnKeyIdMapping.Add(columnDefinition.Key.ToString(), columnDefinition.ID);
 					}
 				}
 			}
 			catch
 			{ }
-			return dictionary;
+			return columnKeyIdMapping;
 		}
 
 	
