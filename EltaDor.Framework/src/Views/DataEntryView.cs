@@ -1164,11 +1164,11 @@ namespace EltaDor.Framework.Views
 			BindCombobox(comboBox, ListServiceKey);
 		}
 
-		public void SetHandler(bool flag)
+		public void SetHandler(bool addHandlers)
 		{
 			if (!_disposed)
 			{
-				if (flag)
+				if (addHandlers)
 				{
 					if (_columnDefinitionControlsMap != null)
 					{
