@@ -1085,14 +1085,14 @@ namespace EltaDor.Framework.Views
                 // A value like "-.50" splits to "-" and "50", and ".50" splits to "" and "50"; the
                 // two checks below turn these into "-0" and "0" so Convert.ToInt32 can parse the
                 // whole part.
-                string[] str = changeValue.Split('.');
-                if (str[0].Equals(string.Empty))
+                string[] changeParts = changeValue.Split('.');
+                if (changeParts[0].Equals(string.Empty))
                 {
-                    str[0] = "0";
+                    changeParts[0] = "0";
                 }
-                if (str[0].Equals("-"))
+                if (changeParts[0].Equals("-"))
                 {
-                    str[0] = "-0";
+                    changeParts[0] = "-0";
 
                 }
                 // Only the exact strings "0.00" and "0" count as unchanged; "0.0" or "-0.00" fall
@@ -1107,11 +1107,11 @@ namespace EltaDor.Framework.Views
                     string color = "";
                     int changePercent;
                     // Heat-map shade comes from the whole-percent part of "%Change" only; e.g.
-                    // "-3.42" gives str[0] "-3", so shade 3 of the negative list, and "12.5" caps
+                    // "-3.42" gives changeParts[0] "-3", so shade 3 of the negative list, and "12.5" caps
                     // at shade 9 of the positive list.
                     if (Math.Sign(Convert.ToDouble(changeValue)).ToString() == "-1")
                     {
-                        changePercent = Convert.ToInt32(str[0]);
+                        changePercent = Convert.ToInt32(changeParts[0]);
                         // Any loss of 10% or more shares the last, darkest red entry.
                         if (changePercent < -9)
                         {
@@ -1126,7 +1126,7 @@ namespace EltaDor.Framework.Views
                     }
                     else
                     {
-                        changePercent = Convert.ToInt32(str[0]);
+                        changePercent = Convert.ToInt32(changeParts[0]);
                         // Any gain of 10% or more shares the last blue entry.
                         if (changePercent > 9)
                         {
@@ -1192,14 +1192,14 @@ namespace EltaDor.Framework.Views
                 {
                     changeValue = "0.00";
                 }
-                string[] str = changeValue.Split('.');
-                if (str[0].Equals(string.Empty))
+                string[] changeParts = changeValue.Split('.');
+                if (changeParts[0].Equals(string.Empty))
                 {
-                    str[0] = "0";
+                    changeParts[0] = "0";
                 }
-                if (str[0].Equals("-"))
+                if (changeParts[0].Equals("-"))
                 {
-                    str[0] = "-0";
+                    changeParts[0] = "-0";
 
                 }
                 if (changeValue.Equals("0.00") || changeValue.Equals("0"))
@@ -1215,7 +1215,7 @@ namespace EltaDor.Framework.Views
                     // the whole-percent part, capped at 9.
                     if (Math.Sign(Convert.ToDouble(changeValue)).ToString() == "-1")
                     {
-                        changePercent = Convert.ToInt32(str[0]);
+                        changePercent = Convert.ToInt32(changeParts[0]);
                         if (changePercent < -9)
                         {
                             color = lstColorsOC1[9].ToString();
@@ -1227,7 +1227,7 @@ namespace EltaDor.Framework.Views
                     }
                     else
                     {
-                        changePercent = Convert.ToInt32(str[0]);
+                        changePercent = Convert.ToInt32(changeParts[0]);
                         if (changePercent > 9)
                         {
                             color = lstColorsOC[9].ToString();
