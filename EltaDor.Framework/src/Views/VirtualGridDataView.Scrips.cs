@@ -197,10 +197,9 @@ namespace EltaDor.Framework.Views
                         }
                         else if (Name.Equals("DP Holding Report") || Name.Equals("Asset Report"))
                         {
-                            object obj = _listData.GetSelectedItems();
                             // These views return the selected item itself as a DataRow, not a
                             // list. A result of another type throws an invalid cast here.
-                            DataRow dr = (DataRow)obj;
+                            DataRow dr = (DataRow)_listData.GetSelectedItems();
                             EltaDorApplication.DPHSelectedRow = dr;
                             EltaDorApplication.OBLSelectedRow = null;
                             EltaDorApplication.SelectedRow = null;
@@ -247,8 +246,7 @@ namespace EltaDor.Framework.Views
                         }
                         else if (Name.Equals("Obligation"))
                         {
-                            object obj = _listData.GetSelectedItems();
-                            DataRow dr = (DataRow)obj;
+                            DataRow dr = (DataRow)_listData.GetSelectedItems();
                             EltaDorApplication.OBLSelectedRow = dr;
                             EltaDorApplication.DPHSelectedRow = null;
                             EltaDorApplication.SelectedRow = null;
@@ -256,8 +254,7 @@ namespace EltaDor.Framework.Views
                         }
                         else if (Name.Equals("AlertLog"))
                         {
-                            object obj = _listData.GetSelectedItems();
-                            DataRow dr = (DataRow)obj;
+                            DataRow dr = (DataRow)_listData.GetSelectedItems();
                             EltaDorApplication.OBLSelectedRow = null;
                             EltaDorApplication.DPHSelectedRow = null;
                             EltaDorApplication.SelectedRow = null;
@@ -291,8 +288,7 @@ namespace EltaDor.Framework.Views
 						{
 							// Names in the list with no branch of their own, such as Order History
 							// and PutCallRatio, also read the selection as a single DataRow.
-							object obj = _listData.GetSelectedItems();
-							DataRow dr = (DataRow)obj;
+							DataRow dr = (DataRow)_listData.GetSelectedItems();
 							EltaDorApplication.SelectedRow = dr;
 							EltaDorApplication.DPHSelectedRow = null;
 							EltaDorApplication.OBLSelectedRow = null;
