@@ -326,8 +326,7 @@ namespace EltaDor.Framework.Views
                     // After these reports are sorted, the selected row is published again, because
                     // the selection can point to a different row once the order changes.
                     this._listData.SortData(key, columnIndex, isAsending, coulumnType);
-                    object obj2 = this._listData.GetSelectedItems();
-                    DataRow selectedData = (DataRow)obj2;
+                    DataRow selectedData = (DataRow)this._listData.GetSelectedItems();
                     EltaDorApplication.DPHSelectedRow = selectedData;
                 }
                 else
