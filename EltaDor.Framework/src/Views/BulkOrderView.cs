@@ -577,21 +577,21 @@ namespace EltaDor.Framework.Views
                 {
                     try
                     {
-                        string temp = "Completed";
+                        string slicingStatus = "Completed";
                         using (OrderSliceDAL orderslice = new OrderSliceDAL())
                         {
                             if ((this._qtySlicing - totalSlicing * QtyPerSlicing).Equals(0))
                             {
-                                orderslice.UpdateTabledata("Update sliceorder set SlicingStatus= '" + temp + "', Completed = " + 1 + " where OrderSliceId = " + Convert.ToInt32(trow["OrderSliceId"].ToString()));
+                                orderslice.UpdateTabledata("Update sliceorder set SlicingStatus= '" + slicingStatus + "', Completed = " + 1 + " where OrderSliceId = " + Convert.ToInt32(trow["OrderSliceId"].ToString()));
                             }
                             else
                             {
                                 if (Status.ToUpper().Equals("END"))
-                                    temp = "Partial Complete";
+                                    slicingStatus = "Partial Complete";
                                 else
-                                    temp = "Stoped";
+                                    slicingStatus = "Stoped";
 
-                                orderslice.UpdateTabledata("Update sliceorder set SlicingStatus= '" + temp + "', Completed = " + 0 + " where OrderSliceId = " + Convert.ToInt32(trow["OrderSliceId"].ToString()));
+                                orderslice.UpdateTabledata("Update sliceorder set SlicingStatus= '" + slicingStatus + "', Completed = " + 0 + " where OrderSliceId = " + Convert.ToInt32(trow["OrderSliceId"].ToString()));
                             }
                         }
                     }
@@ -838,21 +838,21 @@ namespace EltaDor.Framework.Views
                 {
                     try
                     {
-                        string temp = "Completed";
+                        string slicingStatus = "Completed";
                         using (OrderSliceDAL orderslice = new OrderSliceDAL())
                         {
                             if ((this._qtySlicing - totalSlicing * QtyPerSlicing).Equals(0))
                             {
-                                orderslice.UpdateTabledata("Update sliceorder set SlicingStatus= '" + temp + "', Completed = " + 1 + " where OrderSliceId = " + Convert.ToInt32(trow["OrderSliceId"].ToString()));
+                                orderslice.UpdateTabledata("Update sliceorder set SlicingStatus= '" + slicingStatus + "', Completed = " + 1 + " where OrderSliceId = " + Convert.ToInt32(trow["OrderSliceId"].ToString()));
                             }
                             else
                             {
                                 if (Status.ToUpper().Equals("END"))
-                                    temp = "Partial Complete";
+                                    slicingStatus = "Partial Complete";
                                 else
-                                    temp = "Stoped";
+                                    slicingStatus = "Stoped";
 
-                                orderslice.UpdateTabledata("Update sliceorder set SlicingStatus= '" + temp + "', Completed = " + 0 + " where OrderSliceId = " + Convert.ToInt32(trow["OrderSliceId"].ToString()));
+                                orderslice.UpdateTabledata("Update sliceorder set SlicingStatus= '" + slicingStatus + "', Completed = " + 0 + " where OrderSliceId = " + Convert.ToInt32(trow["OrderSliceId"].ToString()));
                             }
                         }
                     }
@@ -867,20 +867,20 @@ namespace EltaDor.Framework.Views
             ArrayList collection = GetQuotePacketData();
             if (collection != null)
             {
-                foreach (TradingObject temp in collection)
+                foreach (TradingObject bulkOrder in collection)
                 {
-                    if (temp.GetValue(822).ToString().ToUpper().Equals("SUBMITTED") && temp.GetValue(2003).ToString().ToUpper().Equals("SUBMITTED"))
+                    if (bulkOrder.GetValue(822).ToString().ToUpper().Equals("SUBMITTED") && bulkOrder.GetValue(2003).ToString().ToUpper().Equals("SUBMITTED"))
                     {
                         EltaDorApplication.MainFormController.SetBroadcastMessage("Orders already submitted to exchange.");
                     }
                     else
                     {
-                        if (temp.GetValue(822).ToString().Equals(_statusInprocess) && temp.GetValue(2003).ToString().Equals(_statusInprocess))
+                        if (bulkOrder.GetValue(822).ToString().Equals(_statusInprocess) && bulkOrder.GetValue(2003).ToString().Equals(_statusInprocess))
                         {
-                            if (RunRulesSuccessFully(temp))
+                            if (RunRulesSuccessFully(bulkOrder))
                             {
-                                EltaDorApplication.TradeController.PlaceOrder(temp, this);
-                                temp.SetValue(2003, "Submitted");
+                                EltaDorApplication.TradeController.PlaceOrder(bulkOrder, this);
+                                bulkOrder.SetValue(2003, "Submitted");
                             }
                         }
                         UpdateView(UpdateType.RowUpdate);
@@ -898,24 +898,24 @@ namespace EltaDor.Framework.Views
         {
             if (selectedTradeObj != null)
             {
-                foreach (TradingObject temp in selectedTradeObj)
+                foreach (TradingObject bulkOrder in selectedTradeObj)
                 {
-                    if (temp.GetValue(822).ToString().ToUpper().Equals("SUBMITTED") && temp.GetValue(2003).ToString().ToUpper().Equals("SUBMITTED"))
+                    if (bulkOrder.GetValue(822).ToString().ToUpper().Equals("SUBMITTED") && bulkOrder.GetValue(2003).ToString().ToUpper().Equals("SUBMITTED"))
                     {
                         EltaDorApplication.MainFormController.SetBroadcastMessage("Orders already submitted to exchange.");
                     }
                     else
                     {
-                        if (temp.GetValue(822).ToString().Equals(_statusInprocess) && temp.GetValue(2003).ToString().Equals(_statusInprocess))
+                        if (bulkOrder.GetValue(822).ToString().Equals(_statusInprocess) && bulkOrder.GetValue(2003).ToString().Equals(_statusInprocess))
                         {
-                            if (RunRulesSuccessFully(temp))
+                            if (RunRulesSuccessFully(bulkOrder))
                             {
-                                EltaDorApplication.TradeController.PlaceOrder(temp, this);
-                                temp.SetValue(2003, "Submitted");
-                                temp.SetValue(822, "Submitted");
+                                EltaDorApplication.TradeController.PlaceOrder(bulkOrder, this);
+                                bulkOrder.SetValue(2003, "Submitted");
+                                bulkOrder.SetValue(822, "Submitted");
                                 if (FormName.StartsWith("Bulk"))
                                 {
-                                    EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", temp.GetValue(3174).ToString(), "Status", "Submitted", "BulkOrder");
+                                    EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", bulkOrder.GetValue(3174).ToString(), "Status", "Submitted", "BulkOrder");
                                 }
                             }
                         }
@@ -971,18 +971,18 @@ namespace EltaDor.Framework.Views
             ArrayList collection = (ArrayList)GetSelectedItem();
             if (collection != null)
             {
-                foreach (TradingObject temp in collection)
+                foreach (TradingObject bulkOrder in collection)
                 {
-                    if (temp.GetValue(822).ToString().ToUpper().Equals("SUBMITTED") && temp.GetValue(2003).ToString().ToUpper().Equals("SUBMITTED"))
+                    if (bulkOrder.GetValue(822).ToString().ToUpper().Equals("SUBMITTED") && bulkOrder.GetValue(2003).ToString().ToUpper().Equals("SUBMITTED"))
                     {
                         EltaDorApplication.MainFormController.SetBroadcastMessage("Selected order already submitted to exchange.");
                     }
-                    if (temp.GetValue(822).ToString().Equals(_statusInprocess) && temp.GetValue(2003).ToString().Equals(_statusInprocess))
+                    if (bulkOrder.GetValue(822).ToString().Equals(_statusInprocess) && bulkOrder.GetValue(2003).ToString().Equals(_statusInprocess))
                     {
-                        if (RunRulesSuccessFully(temp))
+                        if (RunRulesSuccessFully(bulkOrder))
                         {
-                            EltaDorApplication.TradeController.PlaceOrder(temp.Clone() as TradingObject, this);
-                            temp.SetValue(2003, "Submitted");
+                            EltaDorApplication.TradeController.PlaceOrder(bulkOrder.Clone() as TradingObject, this);
+                            bulkOrder.SetValue(2003, "Submitted");
                         }
                     }
                     UpdateView(UpdateType.RowUpdate);
@@ -1062,10 +1062,10 @@ namespace EltaDor.Framework.Views
             ArrayList collection = (ArrayList)GetSelectedItem();
             if (collection != null)
             {
-                foreach (TradingObject temp in collection)
+                foreach (TradingObject bulkOrder in collection)
                 {
-                    temp.SetValue(822, _statusInprocess);
-                    AddCompleted(temp.Clone());
+                    bulkOrder.SetValue(822, _statusInprocess);
+                    AddCompleted(bulkOrder.Clone());
                 }
             }
         }
@@ -2098,10 +2098,10 @@ namespace EltaDor.Framework.Views
                 collection = (ArrayList)GetSelectedItem();
             }
 
-            foreach (TradingObject temp in collection)
+            foreach (TradingObject bulkOrder in collection)
             {
-                string exchange = temp.GetValue(164).ToString();
-                string token = temp.GetValue(2002).ToString();
+                string exchange = bulkOrder.GetValue(164).ToString();
+                string token = bulkOrder.GetValue(2002).ToString();
                 string price = String.Empty;
 
                 if (exchange == ExchangeList.BFO.ToString())
@@ -2113,7 +2113,7 @@ namespace EltaDor.Framework.Views
                     source == TOUCHLINE.PERCENTAGEweigtedlower.ToString()
                     )
                 {
-                    if (temp.GetValue(322).ToString().StartsWith("S"))
+                    if (bulkOrder.GetValue(322).ToString().StartsWith("S"))
                     {
                         price = PRICE.OFFER.ToString();
                     }
@@ -2124,7 +2124,7 @@ namespace EltaDor.Framework.Views
                 }
                 else
                 {
-                    if (temp.GetValue(322).ToString().StartsWith("S"))
+                    if (bulkOrder.GetValue(322).ToString().StartsWith("S"))
                     {
                         price = PRICE.BID.ToString();
                     }
@@ -2136,12 +2136,12 @@ namespace EltaDor.Framework.Views
 
                 if (String.IsNullOrEmpty(token))
                 {
-                    LookUpService.GetLookUpValue(exchange, temp.GetValue(166).ToString(), temp.GetValue(167).ToString(), temp.GetValue(168).ToString(), true);
-                    token = temp.GetValue(2002).ToString();
+                    LookUpService.GetLookUpValue(exchange, bulkOrder.GetValue(166).ToString(), bulkOrder.GetValue(167).ToString(), bulkOrder.GetValue(168).ToString(), true);
+                    token = bulkOrder.GetValue(2002).ToString();
                 }
 
 
-                QuotePacket objQuotePacket = EltaDorApplication.WatchController.GetQuotePacket(temp, exchange, token, temp.GetValue(166).ToString(), temp.GetValue(167).ToString(), temp.GetValue(726).ToString());
+                QuotePacket objQuotePacket = EltaDorApplication.WatchController.GetQuotePacket(bulkOrder, exchange, token, bulkOrder.GetValue(166).ToString(), bulkOrder.GetValue(167).ToString(), bulkOrder.GetValue(726).ToString());
                 String marketPrice = "0.00";
                 String marketPrice1 = "0.00";
                 if (objQuotePacket != null)
@@ -2164,7 +2164,7 @@ namespace EltaDor.Framework.Views
                         marketPrice = objQuotePacket.getFieldValue(price);
                     }
                 }
-                double dvalue = DoCalculateTouchLine(Convert.ToDouble(marketPrice), Convert.ToDouble(marketPrice1), source, temp.GetValue(322).ToString(), value);
+                double dvalue = DoCalculateTouchLine(Convert.ToDouble(marketPrice), Convert.ToDouble(marketPrice1), source, bulkOrder.GetValue(322).ToString(), value);
                 try
                 {
                     if (source.Equals(TOUCHLINE.PERCENTAGELASTLOWER.ToString()) ||
@@ -2173,7 +2173,7 @@ namespace EltaDor.Framework.Views
                     {
                         if (Convert.ToInt32(dvalue.ToString().Split('.')[1]) > 0)
                         {
-                            dvalue = TouchlinePricewithTickSize(dvalue, Convert.ToInt32(temp.GetValue(166).ToString()), temp.GetValue(164).ToString());
+                            dvalue = TouchlinePricewithTickSize(dvalue, Convert.ToInt32(bulkOrder.GetValue(166).ToString()), bulkOrder.GetValue(164).ToString());
                         }
                     }
                 }
@@ -2181,7 +2181,7 @@ namespace EltaDor.Framework.Views
                 {
 
                 }
-                temp.SetValue(170, dvalue);
+                bulkOrder.SetValue(170, dvalue);
             }
             RefreshGrid();
         }
@@ -2189,10 +2189,10 @@ namespace EltaDor.Framework.Views
         {
             try
             {
-                foreach (TradingObject temp in selectedTradeObj)
+                foreach (TradingObject bulkOrder in selectedTradeObj)
                 {
-                    string exchange = temp.GetValue(164).ToString();
-                    string token = temp.GetValue(2002).ToString();
+                    string exchange = bulkOrder.GetValue(164).ToString();
+                    string token = bulkOrder.GetValue(2002).ToString();
                     string price = String.Empty;
                     double dvalue = 0;
 
@@ -2212,7 +2212,7 @@ namespace EltaDor.Framework.Views
                        source == TOUCHLINE.PERCENTAGELASTHIGHER.ToString()
                        )
                         {
-                            if (temp.GetValue(322).ToString().StartsWith("S"))
+                            if (bulkOrder.GetValue(322).ToString().StartsWith("S"))
                             {
                                 price = PRICE.OFFER.ToString();
                             }
@@ -2223,7 +2223,7 @@ namespace EltaDor.Framework.Views
                         }
                         else
                         {
-                            if (temp.GetValue(322).ToString().StartsWith("S"))
+                            if (bulkOrder.GetValue(322).ToString().StartsWith("S"))
                             {
                                 price = PRICE.BID.ToString();
                             }
@@ -2235,11 +2235,11 @@ namespace EltaDor.Framework.Views
 
                         if (String.IsNullOrEmpty(token))
                         {
-                            LookUpService.GetLookUpValue(exchange, temp.GetValue(166).ToString(), temp.GetValue(167).ToString(), temp.GetValue(168).ToString(), true);
-                            token = temp.GetValue(2002).ToString();
+                            LookUpService.GetLookUpValue(exchange, bulkOrder.GetValue(166).ToString(), bulkOrder.GetValue(167).ToString(), bulkOrder.GetValue(168).ToString(), true);
+                            token = bulkOrder.GetValue(2002).ToString();
                         }
                         
-                        QuotePacket objQuotePacket = EltaDorApplication.WatchController.GetQuotePacket(temp, exchange, token, temp.GetValue(166).ToString(), temp.GetValue(167).ToString(), temp.GetValue(726).ToString());
+                        QuotePacket objQuotePacket = EltaDorApplication.WatchController.GetQuotePacket(bulkOrder, exchange, token, bulkOrder.GetValue(166).ToString(), bulkOrder.GetValue(167).ToString(), bulkOrder.GetValue(726).ToString());
                         string marketPrice = "0.00";
                         string marketPrice1 = "0.00";
                         if (objQuotePacket != null)
@@ -2309,14 +2309,14 @@ namespace EltaDor.Framework.Views
                                 }
                             }
                         }
-                        dvalue = DoCalculateTouchLine(Convert.ToDouble(marketPrice), Convert.ToDouble(marketPrice1), source, temp.GetValue(322).ToString(), value);
+                        dvalue = DoCalculateTouchLine(Convert.ToDouble(marketPrice), Convert.ToDouble(marketPrice1), source, bulkOrder.GetValue(322).ToString(), value);
                         try
                         {
                             if (source.Equals(TOUCHLINE.PERCENTAGELASTLOWER.ToString()) ||
                                 source.Equals(TOUCHLINE.PERCENTAGEweigtedlower.ToString()) ||
                                 source.Equals(TOUCHLINE.PERCENTAGELASTHIGHER.ToString()))
                             {
-                                dvalue = TouchlinePricewithTickSize(dvalue, Convert.ToInt32(temp.GetValue(166).ToString()), temp.GetValue(164).ToString());
+                                dvalue = TouchlinePricewithTickSize(dvalue, Convert.ToInt32(bulkOrder.GetValue(166).ToString()), bulkOrder.GetValue(164).ToString());
                             }
                         }
                         catch { }
@@ -2324,51 +2324,51 @@ namespace EltaDor.Framework.Views
 
                     if (source.Equals(TOUCHLINE.PERCENTAGESTOP.ToString()))
                     {
-                        if (!temp.GetValue(899).ToString().ToUpper().Equals("SL"))
+                        if (!bulkOrder.GetValue(899).ToString().ToUpper().Equals("SL"))
                         {
-                            temp.SetKeyValues(621, "1");
+                            bulkOrder.SetKeyValues(621, "1");
                             if (!exchange.Equals("MCX") && !exchange.Equals("MCXSX") && !exchange.Equals("NCDEX"))
                             {
-                                temp.SetKeyValues(899, "MO");
+                                bulkOrder.SetKeyValues(899, "MO");
                             }
                         }
                     }
                     else if (source.Equals(TOUCHLINE.PERCENTAGEMARKETPRICE.ToString()))
                     {
-                        if (!temp.GetValue(899).ToString().ToUpper().Equals("SL"))
+                        if (!bulkOrder.GetValue(899).ToString().ToUpper().Equals("SL"))
                         {
-                            temp.SetKeyValues(621, "0");
+                            bulkOrder.SetKeyValues(621, "0");
                             if (!exchange.Equals("MCX") && !exchange.Equals("MCXSX") && !exchange.Equals("NCDEX"))
                             {
-                                temp.SetKeyValues(899, "LO");
+                                bulkOrder.SetKeyValues(899, "LO");
                             }
                         }
                     }
 
-                    temp.SetValue(170, dvalue);
-                    EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", temp.GetValue(3174).ToString(), "Price", dvalue.ToString("0.00"), "BulkOrder");
+                    bulkOrder.SetValue(170, dvalue);
+                    EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", bulkOrder.GetValue(3174).ToString(), "Price", dvalue.ToString("0.00"), "BulkOrder");
 
-                    if (!(dvalue > 0) || (temp.GetValue(165).ToString().ToUpper().Equals("BULKORDER") && !temp.GetValue(381).ToString().ToString().ToUpper().Equals("SPREAD") && dvalue.ToString().StartsWith("-")))
+                    if (!(dvalue > 0) || (bulkOrder.GetValue(165).ToString().ToUpper().Equals("BULKORDER") && !bulkOrder.GetValue(381).ToString().ToString().ToUpper().Equals("SPREAD") && dvalue.ToString().StartsWith("-")))
                     {
-                        if (!exchange.Equals("MCX") && !exchange.Equals("MCXSX") && !exchange.Equals("NCDEX") && temp.GetValue(899).ToString().ToUpper().Equals("LO"))
+                        if (!exchange.Equals("MCX") && !exchange.Equals("MCXSX") && !exchange.Equals("NCDEX") && bulkOrder.GetValue(899).ToString().ToUpper().Equals("LO"))
                         {
-                            temp.SetKeyValues(899, "MO");
-                            EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", temp.GetValue(3174).ToString(), "Category", temp.GetValue(899).ToString(), "BulkOrder");
+                            bulkOrder.SetKeyValues(899, "MO");
+                            EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", bulkOrder.GetValue(3174).ToString(), "Category", bulkOrder.GetValue(899).ToString(), "BulkOrder");
                         }
                     }
 
                     if (dvalue > 0)
                     {
-                        if (!temp.GetValue(381).ToString().ToString().ToUpper().Equals("SPREAD"))
+                        if (!bulkOrder.GetValue(381).ToString().ToString().ToUpper().Equals("SPREAD"))
                         {
-                            if (temp.GetValue(899).ToString().ToUpper().Equals("MO"))
+                            if (bulkOrder.GetValue(899).ToString().ToUpper().Equals("MO"))
                             {
                                 if (!exchange.Equals("MCX") && !exchange.Equals("MCXSX") && !exchange.Equals("NCDEX"))
                                 {
-                                    if (temp.GetValue(899).ToString().ToUpper().Equals("MO"))
+                                    if (bulkOrder.GetValue(899).ToString().ToUpper().Equals("MO"))
                                     {
-                                        temp.SetKeyValues(899, "LO");
-                                        EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", temp.GetValue(3174).ToString(), "Category", temp.GetValue(899).ToString(), "BulkOrder");
+                                        bulkOrder.SetKeyValues(899, "LO");
+                                        EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", bulkOrder.GetValue(3174).ToString(), "Category", bulkOrder.GetValue(899).ToString(), "BulkOrder");
                                     }
                                 }
                             }
@@ -2377,7 +2377,7 @@ namespace EltaDor.Framework.Views
 
                     if (source.Equals(TOUCHLINE.PERCENTAGESTOP.ToString()) || source.Equals(TOUCHLINE.PERCENTAGEMARKETPRICE.ToString()))
                     {
-                        EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", temp.GetValue(3174).ToString(), "Category", temp.GetValue(899).ToString(), "BulkOrder");
+                        EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", bulkOrder.GetValue(3174).ToString(), "Category", bulkOrder.GetValue(899).ToString(), "BulkOrder");
                     }
                     UpdateView(UpdateType.RowUpdate);
                 }
@@ -2473,13 +2473,13 @@ namespace EltaDor.Framework.Views
                     }
                     else
                     {
-                        foreach (TradingObject temp in collection)
+                        foreach (TradingObject bulkOrder in collection)
                         {
                             if ((Name.Equals(Commands.MODIFYBULKORDER.ToString()) || Name.ToUpper().Equals(Commands.MODIFY.ToString()) || Name.ToUpper().Equals(Commands.PLACE.ToString()) || Name.ToUpper().Equals(Commands.SLICING.ToString())))
                             {
                                 return true;
                             }
-                            else if ((Name.Equals(Commands.DELETEBULKORDER.ToString()) || Name.Equals(Commands.RESETBULKORDER.ToString()) || Name.Equals(Commands.SUBMITBULKORDER.ToString())) && temp.GetValue(2003).ToString() == _statusInprocess)
+                            else if ((Name.Equals(Commands.DELETEBULKORDER.ToString()) || Name.Equals(Commands.RESETBULKORDER.ToString()) || Name.Equals(Commands.SUBMITBULKORDER.ToString())) && bulkOrder.GetValue(2003).ToString() == _statusInprocess)
                             {
                                 return true;
                             }
@@ -2488,13 +2488,13 @@ namespace EltaDor.Framework.Views
                 }
                 else
                 {
-                    foreach (TradingObject temp in collection)
+                    foreach (TradingObject bulkOrder in collection)
                     {
                         if ((Name.Equals(Commands.MODIFYBULKORDER.ToString()) || Name.ToUpper().Equals(Commands.MODIFY.ToString()) || Name.ToUpper().Equals(Commands.PLACE.ToString()) || Name.ToUpper().Equals(Commands.SLICING.ToString())))
                         {
                             return true;
                         }
-                        else if ((Name.Equals(Commands.DELETEBULKORDER.ToString()) || Name.Equals(Commands.RESETBULKORDER.ToString()) || Name.Equals(Commands.SUBMITBULKORDER.ToString())) && temp.GetValue(2003).ToString() == _statusInprocess)
+                        else if ((Name.Equals(Commands.DELETEBULKORDER.ToString()) || Name.Equals(Commands.RESETBULKORDER.ToString()) || Name.Equals(Commands.SUBMITBULKORDER.ToString())) && bulkOrder.GetValue(2003).ToString() == _statusInprocess)
                         {
                             return true;
                         }
@@ -3928,22 +3928,22 @@ namespace EltaDor.Framework.Views
         /// <returns></returns>
         public bool UpdateSlicedTime(string orderSliceId, string columnName, string value)
         {
-            bool temp = false;
+            bool updated = false;
             using (OrderSliceDAL orderSlice = new OrderSliceDAL())
             {
-                temp = orderSlice.UpdatSliceStartTime("OrderSliceID", orderSliceId, columnName, value);
+                updated = orderSlice.UpdatSliceStartTime("OrderSliceID", orderSliceId, columnName, value);
             }
-            return temp;
+            return updated;
         }
         #region ::POV::
         public bool UpdateSliceDetail(string ConditionColumn, string orderSliceId, string columnName, string value)
         {
-            bool temp = false;
+            bool updated = false;
             using (OrderSliceDAL orderSlice = new OrderSliceDAL())
             {
-                temp = orderSlice.UpdatSliceStartTime(ConditionColumn, orderSliceId, columnName, value);
+                updated = orderSlice.UpdatSliceStartTime(ConditionColumn, orderSliceId, columnName, value);
             }
-            return temp;
+            return updated;
         }
 
         /// <summary>
@@ -4464,21 +4464,21 @@ namespace EltaDor.Framework.Views
                 {
                     try
                     {
-                        string temp = "Completed";
+                        string slicingStatus = "Completed";
                         using (OrderSliceDAL orderslice = new OrderSliceDAL())
                         {
                             if ((this._qtySlicing - ProcessedOrdQty).Equals(0))
                             {
-                                orderslice.UpdateTabledata("Update sliceorder set SlicingStatus= '" + temp + "', Completed = " + 1 + " where OrderSliceId = " + Convert.ToInt32(trow["OrderSliceId"].ToString()));
+                                orderslice.UpdateTabledata("Update sliceorder set SlicingStatus= '" + slicingStatus + "', Completed = " + 1 + " where OrderSliceId = " + Convert.ToInt32(trow["OrderSliceId"].ToString()));
                             }
                             else
                             {
                                 if (Status.ToUpper().Equals("END"))
-                                    temp = "Partial Complete";
+                                    slicingStatus = "Partial Complete";
                                 else
-                                    temp = "Stoped";
+                                    slicingStatus = "Stoped";
 
-                                orderslice.UpdateTabledata("Update sliceorder set SlicingStatus= '" + temp + "', Completed = " + 0 + " where OrderSliceId = " + Convert.ToInt32(trow["OrderSliceId"].ToString()));
+                                orderslice.UpdateTabledata("Update sliceorder set SlicingStatus= '" + slicingStatus + "', Completed = " + 0 + " where OrderSliceId = " + Convert.ToInt32(trow["OrderSliceId"].ToString()));
                             }
                         }
                     }
