@@ -1870,8 +1870,7 @@ namespace EltaDor.Framework.Views
                         else
                         {
                             ProcessTimeStart = ProcessTimeStart.AddSeconds(TimeInterval);
-                            Dictionary<int, long> temp = new Dictionary<int, long>(dicpacket);
-                            FeedpacketQueue.Enqueue(temp);
+                            FeedpacketQueue.Enqueue(new Dictionary<int, long>(dicpacket));
                             dicpacket.Clear();
 
                             if (!string.IsNullOrEmpty(_quotePacket.getFieldValue("LTQ")))
@@ -3185,8 +3184,7 @@ namespace EltaDor.Framework.Views
                 }
                 if (bulkOrderTable != null && bulkOrderTable.Rows.Count > 0)
                 {
-                    bool temp = ProcessNewFileStructure(bulkOrderTable);
-                    return temp;
+                    return ProcessNewFileStructure(bulkOrderTable);
                 }
                 else
                 {
@@ -3270,8 +3268,7 @@ namespace EltaDor.Framework.Views
 
                 if (bulkOrderTable != null && bulkOrderTable.Rows.Count > 0)
                 {
-                    bool temp = ProcessOrderSlicingStructure(bulkOrderTable);
-                    return temp;
+                    return ProcessOrderSlicingStructure(bulkOrderTable);
                 }
                 return true;
 
