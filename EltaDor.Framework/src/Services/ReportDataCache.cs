@@ -243,7 +243,7 @@ namespace EltaDor.Framework.Services
         /// </summary>
         private void ReportsPolling()
         {
-            bool flag;
+            bool lockTaken;
             object objLock = null;
 
             while (true)
@@ -252,13 +252,13 @@ namespace EltaDor.Framework.Services
                 // delay has passed.
                 Thread.Sleep(ConfigurationService.GetDownloadDelayTime());
 
-                flag = false;
+                lockTaken = false;
 
                 try
                 {
-                    // The lock is taken through the flag overload so that the finally block
+                    // The lock is taken through the lockTaken overload so that the finally block
                     // releases it only if it was actually acquired.
-                    Monitor.Enter(objLock = LockRegisterdView, ref flag);
+                    Monitor.Enter(objLock = LockRegisterdView, ref lockTaken);
 
                     if (registeredViews.Count > 0)
                     {
@@ -285,7 +285,7 @@ namespace EltaDor.Framework.Services
                 }
                 finally
                 {
-                    if (flag)
+                    if (lockTaken)
                     {
                         Monitor.Exit(objLock);
                     }
@@ -303,12 +303,12 @@ namespace EltaDor.Framework.Services
             object objLock = null;
             ArrayList ReportViews;
             ITradeMessageView viewControl_new = null;
-            bool flag = false;
+            bool lockTaken = false;
 
             try
             {
 
-                Monitor.Enter(objLock = LockRegisterdView, ref flag);
+                Monitor.Enter(objLock = LockRegisterdView, ref lockTaken);
 
                 // Any margin query text containing "FROM CLIENTMARGIN" is registered under the
                 // plain table name. This lets it share a key with the report mapper entry.
@@ -358,7 +358,7 @@ namespace EltaDor.Framework.Services
             }
             finally
             {
-                if (flag)
+                if (lockTaken)
                 {
                     Monitor.Exit(objLock);
                 }
@@ -374,12 +374,12 @@ namespace EltaDor.Framework.Services
         {
             ArrayList viewKeys;
             ArrayList removeViews;
-            bool flag = false;
+            bool lockTaken = false;
             object objLock = null;
 
             try
             {
-                Monitor.Enter(objLock = LockRegisterdView, ref flag);
+                Monitor.Enter(objLock = LockRegisterdView, ref lockTaken);
 
                 viewKeys = new ArrayList();
 
@@ -517,7 +517,7 @@ namespace EltaDor.Framework.Services
             }
             finally
             {
-                if (flag)
+                if (lockTaken)
                 {
                     Monitor.Exit(objLock);
                 }
