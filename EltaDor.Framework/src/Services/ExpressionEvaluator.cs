@@ -426,16 +426,16 @@ namespace EltaDor.Framework.Services
                 else
                 {
                     char[] delim = { '#' };
-                    string[] strArr = null;
-                    strArr = StrippedExpression.Split(delim);
+                    string[] functionParts = null;
+                    functionParts = StrippedExpression.Split(delim);
                     // Without a '#' the marker has no argument part. Nothing is resolved and the
                     // marker is replaced by an empty result.
-                    if (strArr.Length > 1)
+                    if (functionParts.Length > 1)
                     {
-                        switch (strArr[0])
+                        switch (functionParts[0])
                         {
                             case "CND":
-                                double tempvalue1 = double.Parse(ExpressionEvaluator.EvaluateExpression(strArr[1], obj));
+                                double tempvalue1 = double.Parse(ExpressionEvaluator.EvaluateExpression(functionParts[1], obj));
                                 // -1 is the error value from CalculateValues. It, infinity and NaN
                                 // all give "0" rather than a distribution value.
                                 if (tempvalue1 != -1.0 && !double.IsInfinity(tempvalue1) && !double.IsNaN(tempvalue1))
@@ -454,7 +454,7 @@ namespace EltaDor.Framework.Services
                                 }
                                 break;
                             case "ND":
-                                double tempvalue = double.Parse(ExpressionEvaluator.EvaluateExpression(strArr[1], obj));
+                                double tempvalue = double.Parse(ExpressionEvaluator.EvaluateExpression(functionParts[1], obj));
                                 if (tempvalue != -1.0 && !double.IsInfinity(tempvalue) && !double.IsNaN(tempvalue))
                                 {
                                     if (tempvalue.ToString().Contains("E"))
@@ -657,9 +657,9 @@ namespace EltaDor.Framework.Services
             if (i < 0) return s;         // No 'E'
             // G17 sometimes prints without an exponent where R does not. When it does, that text
             // is used as it is.
-            string temp = d.ToString("G17", CultureInfo.InvariantCulture);
-            if(!temp.Contains("E"))
-            return temp.Replace(",", "");
+            string g17Text = d.ToString("G17", CultureInfo.InvariantCulture);
+            if(!g17Text.Contains("E"))
+            return g17Text.Replace(",", "");
 
             //-------- Either the ending 'E' must go, or the decimal-point is somewhere else:
             string mantissa = s.Substring(0, i);
@@ -713,15 +713,15 @@ namespace EltaDor.Framework.Services
                 else
                 {
                     char[] delim = { '#' };
-                    string[] strArr = null;
-                    strArr = StrippedExpression.Split(delim);
+                    string[] functionParts = null;
+                    functionParts = StrippedExpression.Split(delim);
 
-                    if (strArr.Length > 1)
+                    if (functionParts.Length > 1)
                     {
-                        switch (strArr[0])
+                        switch (functionParts[0])
                         {
                             case "CND":
-                               double tempvalue1 = double.Parse(ExpressionEvaluator.EvaluateExpression(strArr[1], obj));
+                               double tempvalue1 = double.Parse(ExpressionEvaluator.EvaluateExpression(functionParts[1], obj));
                                 if (tempvalue1 != -1.0 && !double.IsInfinity(tempvalue1) && !double.IsNaN(tempvalue1))
                                 {
                                     if(tempvalue1.ToString().Contains("E"))
@@ -735,7 +735,7 @@ namespace EltaDor.Framework.Services
                                 }
                                 break;
                             case "ND":
-                                double tempvalue = double.Parse(ExpressionEvaluator.EvaluateExpression(strArr[1], obj));
+                                double tempvalue = double.Parse(ExpressionEvaluator.EvaluateExpression(functionParts[1], obj));
                                 if (tempvalue != -1.0 && !double.IsInfinity(tempvalue) && !double.IsNaN(tempvalue))
                                 {
                                     if(tempvalue.ToString().Contains("E"))
@@ -884,15 +884,15 @@ namespace EltaDor.Framework.Services
             StripedExp = StartExp.Replace("SSUB$", "").Replace("ESUB$", "");
 
             char[] delim = { '#' };
-            string[] strArr = null;
-            strArr = StripedExp.Split(delim);
+            string[] functionParts = null;
+            functionParts = StripedExp.Split(delim);
 
-            if (strArr.Length > 0)
+            if (functionParts.Length > 0)
             {
-                switch (strArr[0])
+                switch (functionParts[0])
                 {
                     case "Log":
-                        double val = Math.Log(double.Parse(EvaluateExpression(strArr[1], qp)));
+                        double val = Math.Log(double.Parse(EvaluateExpression(functionParts[1], qp)));
                         // Log of 0 is -Infinity, so a zero argument makes the whole remaining
                         // sub-expression "0".
                         if (Double.IsInfinity(val))
@@ -905,11 +905,11 @@ namespace EltaDor.Framework.Services
                             break;
                         }
                     case "Sqrt":
-                        double res =Math.Sqrt(double.Parse(EvaluateExpression(strArr[1], qp)));
+                        double res =Math.Sqrt(double.Parse(EvaluateExpression(functionParts[1], qp)));
                         result = res.ToString();
                         break;
                     case "Exp":
-                        result = Math.Exp(double.Parse(EvaluateExpression(strArr[1], qp))).ToString();
+                        result = Math.Exp(double.Parse(EvaluateExpression(functionParts[1], qp))).ToString();
                         break;
                     
                 }
@@ -2372,12 +2372,12 @@ namespace EltaDor.Framework.Services
             }
             else if (dataItem is BasketTradingDataItem)
             {
-                object temp = ((BasketTradingDataItem)dataItem).GetFieldValue(propertyName, null, false);
-                if (temp == null)
+                object fieldValue = ((BasketTradingDataItem)dataItem).GetFieldValue(propertyName, null, false);
+                if (fieldValue == null)
                 {
-                    temp = "";
+                    fieldValue = "";
                 }
-                value = temp.ToString();
+                value = fieldValue.ToString();
             }
             if ((value != "") && (value != null))
             {
