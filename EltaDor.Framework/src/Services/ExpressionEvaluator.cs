@@ -420,8 +420,7 @@ namespace EltaDor.Framework.Services
                 // evaluation.
                 if (StrippedExpression == "0")
                 {
-                    double temp = double.Parse(StrippedExpression);
-                    return temp.ToString("0.0000");
+                    return double.Parse(StrippedExpression).ToString("0.0000");
                 }
                 else
                 {
@@ -707,8 +706,7 @@ namespace EltaDor.Framework.Services
 
                 if (StrippedExpression == "0")
                 {
-                    double temp = double.Parse(StrippedExpression);
-                    return temp.ToString("0.0000");
+                    return double.Parse(StrippedExpression).ToString("0.0000");
                 }
                 else
                 {
