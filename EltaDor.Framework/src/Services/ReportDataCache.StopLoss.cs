@@ -88,26 +88,26 @@ namespace EltaDor.Framework.Services
                     dr["IsUpdatedLTP"] = 0;
 
                     string[][] keyFields = new string[1][];
-                    string[] str = new string[5];
+                    string[] feedKey = new string[5];
                     if (Exchange.Equals("FONSE"))
                     {
-                        str[0] = "NSE"; 
+                        feedKey[0] = "NSE"; 
                     }
                     else if (Exchange.Equals("FOBSE"))
                     {
-                        str[0] = "BSE" ;
+                        feedKey[0] = "BSE" ;
                     }
                     else
                     {
-                        str[0] = Exchange ;
+                        feedKey[0] = Exchange ;
                     }
 
-                    str[1] = dfc.ToUpper();
-                    str[2] = umc;
-                    str[3] = "";
-                    str[4] = "";
+                    feedKey[1] = dfc.ToUpper();
+                    feedKey[2] = umc;
+                    feedKey[3] = "";
+                    feedKey[4] = "";
 
-                    keyFields[0] = str;
+                    keyFields[0] = feedKey;
 
                     // The feed key holds exchange, upper-cased code and UMC. The last two fields
                     // are left empty.
@@ -187,27 +187,27 @@ namespace EltaDor.Framework.Services
                 int rowcount = 0;
                 foreach (DataRow dr in dtScrip.Rows)
                 {
-                    string[] str = new string[6];
+                    string[] feedKey = new string[6];
                     if (dr["Exchange"].ToString().Equals("FONSE"))
                     {
-                        str[0] = "NSE";
+                        feedKey[0] = "NSE";
                     }
                     else if (dr["Exchange"].ToString().Equals("FOBSE"))
                     {
-                        str[0] = "BSE";
+                        feedKey[0] = "BSE";
                     }
                     else
                     {
-                        str[0] = dr["Exchange"].ToString();
+                        feedKey[0] = dr["Exchange"].ToString();
                     }
 
-                    str[1] = dr["DFCScripCode"].ToString().ToUpper();
-                    str[2] = dr["UMC"].ToString();
-                    str[3] = dr["Scrip"].ToString();
-                    str[4] = dr["ScripName"].ToString();
-                    str[5] = dr["Underlying"].ToString();
+                    feedKey[1] = dr["DFCScripCode"].ToString().ToUpper();
+                    feedKey[2] = dr["UMC"].ToString();
+                    feedKey[3] = dr["Scrip"].ToString();
+                    feedKey[4] = dr["ScripName"].ToString();
+                    feedKey[5] = dr["Underlying"].ToString();
 
-                    keyFields[rowcount] = str;
+                    keyFields[rowcount] = feedKey;
                     rowcount++;
                 }
 
@@ -653,28 +653,28 @@ namespace EltaDor.Framework.Services
                     foreach (DataRow row in dtTrailingStopLoss.Rows)
                     {
                         string[][] keyFields = new string[1][];
-                        string[] str = new string[5];
+                        string[] feedKey = new string[5];
                         if (row["Exchange"].ToString().Equals("FONSE"))
                         {
-                            str[0] = "NSE";
+                            feedKey[0] = "NSE";
                         }
                         else if (row["Exchange"].ToString().Equals("FOBSE"))
                         {
-                            str[0] = "BSE";
+                            feedKey[0] = "BSE";
                         }
                         else
                         {
-                            str[0] = row["Exchange"].ToString();
+                            feedKey[0] = row["Exchange"].ToString();
                         }
 
                         // Takes the code after '!' in the stored "Exchange!code" form. A DFC
                         // without '!' throws here, and the error is logged.
-                        str[1] = row["DFC"].ToString().Split('!')[1].ToUpper();
-                        str[2] = row["UMC"].ToString();
-                        str[3] = "";
-                        str[4] = "";
+                        feedKey[1] = row["DFC"].ToString().Split('!')[1].ToUpper();
+                        feedKey[2] = row["UMC"].ToString();
+                        feedKey[3] = "";
+                        feedKey[4] = "";
 
-                        keyFields[0] = str;
+                        keyFields[0] = feedKey;
 
                         // Subscribes the price feed for each loaded rule, one scrip per call, so
                         // prices start arriving for the loop.
