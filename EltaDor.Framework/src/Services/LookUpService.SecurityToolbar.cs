@@ -665,7 +665,7 @@ namespace EltaDor.Framework.Services
         /// </summary>
         public static List<string> GetSecurityToolBarDistinctValues(string exchange, string instrumentType, string fieldName, string symbol, string expiryDate, int noOfValues)
         {
-            List<string> list = null;
+            List<string> distinctValues = null;
             string sSearchQry = string.Empty;
             string tableName = string.Empty;
             bool isCommdityPresent = false;
@@ -993,19 +993,19 @@ namespace EltaDor.Framework.Services
                 rows = LookupTable(tableName, "DISTINCT " + fieldName, sSearchQry, null);
             }
 
-            if (list == null || list.Count == 0)
+            if (distinctValues == null || distinctValues.Count == 0)
             {
                 if (isCommdityPresent)
                 {
-                    list = new List<string>();
+                    distinctValues = new List<string>();
                 }
             }
 
             if (rows != null && rows.Length > 0)
             {
-                if (list == null)
+                if (distinctValues == null)
                 {
-                    list = new List<string>();
+                    distinctValues = new List<string>();
                 }
                 int i = 1;
 
@@ -1016,12 +1016,12 @@ namespace EltaDor.Framework.Services
                         break;
                     }
 
-                    list.Add(dRow[fieldName].ToString());
+                    distinctValues.Add(dRow[fieldName].ToString());
                     i++;
                 }
             }
 
-            return list;
+            return distinctValues;
         }
 
         /// <summary>
