@@ -119,8 +119,7 @@ namespace EltaDor.Framework.Services
                     // still finds the ShortName column or alias.
                     if (columns.ToLower().Contains("distinct"))
                     { columns = columns.ToLower().Replace("distinct",""); }
-                    string[] array = scripMasterRows.AsEnumerable().Select<DataRow, string>(x => x.Field<string>(columns.Trim())).ToArray<string>();
-                    AutoCompleteFinal.AddRange(array);
+                    AutoCompleteFinal.AddRange(scripMasterRows.AsEnumerable().Select<DataRow, string>(x => x.Field<string>(columns.Trim())).ToArray<string>());
                 }
 
                 // When smart search on symbol is off, a second list leads with the company name,
@@ -154,8 +153,7 @@ namespace EltaDor.Framework.Services
                     // time.
                     if (PreferencesController.IsSmartSearchOnSymbol == false && scripMasterRows != null && scripMasterRows.Rows.Count>0)
                     {
-                        string[] array = scripMasterRows.AsEnumerable().Select<DataRow, string>(x => x.Field<string>("CompanyName")).ToArray<string>();
-                        AutoCompleteFinal.AddRange(array);
+                        AutoCompleteFinal.AddRange(scripMasterRows.AsEnumerable().Select<DataRow, string>(x => x.Field<string>("CompanyName")).ToArray<string>());
                     }
                 }
                 // This adds short names traded on both exchanges, limited to NSE series EQ with
@@ -169,8 +167,7 @@ namespace EltaDor.Framework.Services
                     {
                         if (columns.ToLower().Contains("distinct"))
                         { columns = columns.ToLower().Replace("distinct", ""); }
-                        string[] array = scripMasterRows.AsEnumerable().Select<DataRow, string>(x => x.Field<string>(columns.Trim())).ToArray<string>();
-                        AutoCompleteFinal.AddRange(array);
+                        AutoCompleteFinal.AddRange(scripMasterRows.AsEnumerable().Select<DataRow, string>(x => x.Field<string>(columns.Trim())).ToArray<string>());
                     }
                 }
                 
