@@ -13,11 +13,11 @@ namespace EltaDor.Framework
         }
         private RuleResult CheckLength(TradingObject tradeObject, int columnDefinitionID)
         {
-           object obj=tradeObject.GetValue(columnDefinitionID);
+           object fieldValue=tradeObject.GetValue(columnDefinitionID);
            RuleResult rule = new RuleResult();
            // Null passes, and so does an empty string; a non-string value would throw on the cast.
            // Five characters pass and six fail.
-           if (obj != null && ((string)obj).Length > 5)
+           if (fieldValue != null && ((string)fieldValue).Length > 5)
            {
                rule.Valid = false;
                rule.ErrorMessage = "Value Greater than its length.";
