@@ -169,15 +169,15 @@ namespace EltaDor.Framework.Trading
             // Returns null, not an empty list, when there is no data.
             if (this._data == null || _data.Count == 0)
                 return null;
-            ArrayList arr = new ArrayList();
+            ArrayList nonBlankRows = new ArrayList();
             int i = 0;
             foreach (object obj in _data)
             {
                 if (IsBlankRow(i) == false)
-                    arr.Add(obj);
+                    nonBlankRows.Add(obj);
                 i++;
             }
-            return arr;
+            return nonBlankRows;
         }
 
         public ArrayList GetData()
@@ -185,14 +185,14 @@ namespace EltaDor.Framework.Trading
             if (this._data == null || _data.Count == 0)
                 return null;
             int i = 0;
-            ArrayList arr = new ArrayList();
+            ArrayList nonBlankRows = new ArrayList();
             foreach (object obj in _data)
             {
                 if (IsBlankRow(i) == false)
-                    arr.Add(obj);
+                    nonBlankRows.Add(obj);
                 i++;
             }
-            return arr;
+            return nonBlankRows;
         }
 
         public ArrayList GetPortfolioData()
