@@ -199,26 +199,26 @@ namespace EltaDor.Framework.Services
 																{
 																	if (!string.IsNullOrEmpty(strSLTPResultvalue) && strSLTPResultvalue.StartsWith("4.1!"))
 																	{
-																		string[] strstr = strSLTPResultvalue.Replace("4.1!", "").Split('|');
+																		string[] scripAndLtp = strSLTPResultvalue.Replace("4.1!", "").Split('|');
 																		
 																		// Only positive prices are cached, so a zero or
 																		// empty LTP never replaces a report price. A
 																		// non-numeric LTP makes Convert.ToDecimal throw, and
 																		// the catch that swallows errors ends this pass.
-																		if (!string.IsNullOrEmpty(strstr[1]) && Convert.ToDecimal(strstr[1]) > 0)
+																		if (!string.IsNullOrEmpty(scripAndLtp[1]) && Convert.ToDecimal(scripAndLtp[1]) > 0)
 																		{
 																			// Scrip is the primary key, so a ticker returned
 																			// twice keeps only its last price. The old row is
 																			// deleted and a new one added, rather than adding a
 																			// duplicate that would violate the key.
-																			DataRow mnrow = LTPCacheTable.Rows.Find(strstr[0]);
+																			DataRow mnrow = LTPCacheTable.Rows.Find(scripAndLtp[0]);
 																			
 																			if (mnrow == null)
 																			{
 																				DataRow newrow = LTPCacheTable.NewRow();
 																				newrow["Exchange"] = "NSE";
-																				newrow["Scrip"] = strstr[0];
-																				newrow["LastTradePrice"] = strstr[1];
+																				newrow["Scrip"] = scripAndLtp[0];
+																				newrow["LastTradePrice"] = scripAndLtp[1];
 																				LTPCacheTable.Rows.Add(newrow);
 																			}
 																			else
@@ -227,8 +227,8 @@ namespace EltaDor.Framework.Services
 																				
 																				DataRow newrow1 = LTPCacheTable.NewRow();
 																				newrow1["Exchange"] = "NSE";
-																				newrow1["Scrip"] = strstr[0];
-																				newrow1["LastTradePrice"] = strstr[1];
+																				newrow1["Scrip"] = scripAndLtp[0];
+																				newrow1["LastTradePrice"] = scripAndLtp[1];
 																				LTPCacheTable.Rows.Add(newrow1);
 																			}
 																			
@@ -341,18 +341,18 @@ namespace EltaDor.Framework.Services
 																{
 																	if (!string.IsNullOrEmpty(strSLTPResultvalue) && strSLTPResultvalue.StartsWith("1.1!"))
 																	{
-																		string[] strstr = strSLTPResultvalue.Replace("1.1!", "").Split('|');
+																		string[] scripAndLtp = strSLTPResultvalue.Replace("1.1!", "").Split('|');
 																		
-																		if (!string.IsNullOrEmpty(strstr[1]) && Convert.ToDecimal(strstr[1]) > 0)
+																		if (!string.IsNullOrEmpty(scripAndLtp[1]) && Convert.ToDecimal(scripAndLtp[1]) > 0)
 																		{
-																			DataRow mnrow = LTPCacheTable.Rows.Find(strstr[0]);
+																			DataRow mnrow = LTPCacheTable.Rows.Find(scripAndLtp[0]);
 																			
 																			if (mnrow == null)
 																			{
 																				DataRow newrow = LTPCacheTable.NewRow();
 																				newrow["Exchange"] = "BSE";
-																				newrow["Scrip"] = strstr[0];
-																				newrow["LastTradePrice"] = strstr[1];
+																				newrow["Scrip"] = scripAndLtp[0];
+																				newrow["LastTradePrice"] = scripAndLtp[1];
 																				LTPCacheTable.Rows.Add(newrow);
 																			}
 																			else
@@ -361,8 +361,8 @@ namespace EltaDor.Framework.Services
 																				
 																				DataRow newrow = LTPCacheTable.NewRow();
 																				newrow["Exchange"] = "BSE";
-																				newrow["Scrip"] = strstr[0];
-																				newrow["LastTradePrice"] = strstr[1];
+																				newrow["Scrip"] = scripAndLtp[0];
+																				newrow["LastTradePrice"] = scripAndLtp[1];
 																				LTPCacheTable.Rows.Add(newrow);
 																			}
 																			
