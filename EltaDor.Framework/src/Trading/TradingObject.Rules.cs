@@ -137,8 +137,8 @@ namespace EltaDor.Framework.Trading
                     return COLUMNDEFID_TRADE_TOTALQTY + "~Total Qty Required !";
                 }
 
-                object val2 = int.Parse(_data[COLUMNDEFID_TRADE_TOTALQTY].ToString());
-                int volume = int.Parse(val2.ToString());
+                object totalQtyValue = int.Parse(_data[COLUMNDEFID_TRADE_TOTALQTY].ToString());
+                int volume = int.Parse(totalQtyValue.ToString());
                 if (volume.Equals(0))
                 {
                     return COLUMNDEFID_TRADE_TOTALQTY + "~Total Qty Required !";
