@@ -694,26 +694,26 @@ namespace EltaDor.Framework.Views
         /// Splitting on single spaces keeps empty pieces, so runs of spaces survive. For example,
         /// "hello  WORLD" becomes "Hello  World".
         /// </summary>
-        public static string CamelCaps(string strString)
+        public static string CamelCaps(string text)
         {
-            string strTemp = string.Empty;
+            string result = string.Empty;
 
             char[] splitter ={' '};
-            string[] tempString = strString.Split(splitter);
+            string[] words = text.Split(splitter);
 
-            for (int i = 0; i < tempString.Length; i++)
+            for (int i = 0; i < words.Length; i++)
             {
-                if (tempString[i].Length > 0)
+                if (words[i].Length > 0)
                 {
-                    strTemp = strTemp + tempString[i].ToString().Substring(0, 1).ToUpper() + tempString[i].ToString().Substring(1).ToLower();
+                    result = result + words[i].ToString().Substring(0, 1).ToUpper() + words[i].ToString().Substring(1).ToLower();
                 }
-                if (i < tempString.Length - 1)
+                if (i < words.Length - 1)
                 {
-                    strTemp += " ";
+                    result += " ";
                 }
             }
 
-            return strTemp;
+            return result;
         }
 
         public void AddCompletedBatch(QuotePacket[] qP)
