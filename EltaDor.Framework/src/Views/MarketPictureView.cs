@@ -564,7 +564,7 @@ namespace EltaDor.Framework.Views
                         if (cd != null  && (!cd.Key.ToUpper().Equals("MTMPOS") && !cd.Key.ToUpper().Equals("GAINLOSS") && !cd.Key.ToUpper().Equals("CALCM2M") && !cd.Key.ToUpper().Equals("VALUEINLACS") && !cd.Key.ToUpper().Equals("QUANTITY") && !cd.Key.ToUpper().Equals("52WEEKSLOW") && !cd.Key.ToUpper().Equals("52WEEKSHIGH")))
                         {
                             string dpString = string.Empty;
-                            string value1 = string.Empty;
+                            string fieldValue = string.Empty;
 
                             if (cd.Calculate)
                             {
@@ -624,15 +624,15 @@ namespace EltaDor.Framework.Views
                                         dpString += ".00";
 
                                 }
-                                else if (cd.Key != null && cd.Key.Equals("TTV") && value1 != null && (value1.Length == 0 || value1.Equals("0")))
+                                else if (cd.Key != null && cd.Key.Equals("TTV") && fieldValue != null && (fieldValue.Length == 0 || fieldValue.Equals("0")))
                                 {
                                     double ttvValue = 0;
                                     if (!string.IsNullOrEmpty(_quotePacket.getFieldValue("AUCTIONTTQ")))
                                     {
                                         if (_quotePacket.getFieldValue("AUCTIONTTQ").Contains("L"))
                                         {
-                                            string s1 = _quotePacket.getFieldValue("AUCTIONTTQ");
-                                            ttvValue = (ISLong(_quotePacket.getFieldValue("AUCTIONWEIGHTEDAVERAGE")) ? Convert.ToDouble(_quotePacket.getFieldValue("AUCTIONWEIGHTEDAVERAGE")) : 0) * (ISLong(_quotePacket.getFieldValue("AUCTIONTTQ")) ? Convert.ToDouble(s1) : 0);
+                                            string ttqText = _quotePacket.getFieldValue("AUCTIONTTQ");
+                                            ttvValue = (ISLong(_quotePacket.getFieldValue("AUCTIONWEIGHTEDAVERAGE")) ? Convert.ToDouble(_quotePacket.getFieldValue("AUCTIONWEIGHTEDAVERAGE")) : 0) * (ISLong(_quotePacket.getFieldValue("AUCTIONTTQ")) ? Convert.ToDouble(ttqText) : 0);
                                         }
                                         else
                                         {
@@ -644,8 +644,8 @@ namespace EltaDor.Framework.Views
                                     if (exchange == "CDNSE" || exchange.Equals("CDBSE"))
                                         continue;
 
-                                    value1 = ttvValue.ToString("0.00");
-                                    dpString = value1;
+                                    fieldValue = ttvValue.ToString("0.00");
+                                    dpString = fieldValue;
                                 }
                                 else if (cd.ColumnType == ColumnType.Number && cd.Key != null && cd.Key.Equals("TTQ"))
                                 {  
@@ -682,13 +682,13 @@ namespace EltaDor.Framework.Views
                                             {
                                                 if (ConfigurationService.IsAsciiFeedStructure)
                                                 {
-                                                    value1 = _quotePacket.getFieldValue("AUCTIONLASTTRADETIME").ToString();
+                                                    fieldValue = _quotePacket.getFieldValue("AUCTIONLASTTRADETIME").ToString();
                                                 }
                                                 else
                                                 {
                                                     IFormatProvider formatProvider = new CultureInfo("fr-FR", true);
                                                     DateTime dt = DateTime.Parse(_quotePacket.getFieldValue("AUCTIONLASTTRADETIME").ToString(), formatProvider, DateTimeStyles.NoCurrentDateDefault);
-                                                    value1 = dt.ToString("hh:mm:ss tt dd/MMM/yy");
+                                                    fieldValue = dt.ToString("hh:mm:ss tt dd/MMM/yy");
                                                 }
                                             }
                                             break;
@@ -699,41 +699,41 @@ namespace EltaDor.Framework.Views
                                                 {
                                                     IFormatProvider formatProvider = new CultureInfo("fr-FR", true);
                                                     DateTime dt = DateTime.Parse(_quotePacket.getFieldValue("AUCTIONLASTTRADETIME").ToString(), formatProvider, DateTimeStyles.NoCurrentDateDefault);
-                                                    value1 = dt.ToString("hh:mm:ss tt dd/MMM/yy");
+                                                    fieldValue = dt.ToString("hh:mm:ss tt dd/MMM/yy");
                                                 }
-                                                else { value1 = ""; }
+                                                else { fieldValue = ""; }
                                             }
                                             break;
                                         case "WEIGHTEDAVERAGE":
                                             if (!string.IsNullOrEmpty(_quotePacket.getFieldValue("AUCTIONWEIGHTEDAVERAGE")))
-                                                value1 = _quotePacket.getFieldValue("AUCTIONWEIGHTEDAVERAGE").ToString();
+                                                fieldValue = _quotePacket.getFieldValue("AUCTIONWEIGHTEDAVERAGE").ToString();
                                             break;
                                         case "TOTALBUYQTY":
                                             if (!string.IsNullOrEmpty(_quotePacket.getFieldValue("AUCTIONTOTALBUYQTY")))
-                                                value1 = _quotePacket.getFieldValue("AUCTIONTOTALBUYQTY").ToString();
+                                                fieldValue = _quotePacket.getFieldValue("AUCTIONTOTALBUYQTY").ToString();
                                             break;
                                         case "TOTALSELLQTY":
                                             if (!string.IsNullOrEmpty(_quotePacket.getFieldValue("AUCTIONTOTALSELLQTY")))
-                                                value1 = _quotePacket.getFieldValue("AUCTIONTOTALSELLQTY").ToString();
+                                                fieldValue = _quotePacket.getFieldValue("AUCTIONTOTALSELLQTY").ToString();
                                             break;
                                         case "DATE":
-                                            value1 = _quotePacket.DateStamp;
+                                            fieldValue = _quotePacket.DateStamp;
                                             break;
                                         case "OPEN":
                                             if (!string.IsNullOrEmpty(_quotePacket.getFieldValue("AUCTIONOPEN")))
-                                                value1 = _quotePacket.getFieldValue("AUCTIONOPEN").ToString();
+                                                fieldValue = _quotePacket.getFieldValue("AUCTIONOPEN").ToString();
                                             break;
                                         case "HIGH":
                                             if (!string.IsNullOrEmpty(_quotePacket.getFieldValue("AUCTIONHIGH")))
-                                                value1 = _quotePacket.getFieldValue("AUCTIONHIGH").ToString();
+                                                fieldValue = _quotePacket.getFieldValue("AUCTIONHIGH").ToString();
                                             break;
                                         case "LOW":
                                             if (!string.IsNullOrEmpty(_quotePacket.getFieldValue("AUCTIONLOW")))
-                                                value1 = _quotePacket.getFieldValue("AUCTIONLOW").ToString();
+                                                fieldValue = _quotePacket.getFieldValue("AUCTIONLOW").ToString();
                                             break;
                                         case "CLOSE":
                                             if (!string.IsNullOrEmpty(_quotePacket.getFieldValue("AUCTIONCLOSE")))
-                                                value1 = _quotePacket.getFieldValue("AUCTIONCLOSE").ToString();
+                                                fieldValue = _quotePacket.getFieldValue("AUCTIONCLOSE").ToString();
                                             break;
                                         case "NETCHANGE": 
                                             try
@@ -760,7 +760,7 @@ namespace EltaDor.Framework.Views
 
                                                 double dblVal = (dbLTP - dbClose);
 
-                                                value1 = dblVal.ToString("0.00");
+                                                fieldValue = dblVal.ToString("0.00");
                                             }
                                             catch { }
                                             break;
@@ -793,7 +793,7 @@ namespace EltaDor.Framework.Views
                                                 if (dbLTP > 0 && dbClose > 0)
                                                 {
                                                     netChangepValue = ((dbLTP - dbClose) / dbClose) * 100;
-                                                    value1 = netChangepValue.ToString("0.00");
+                                                    fieldValue = netChangepValue.ToString("0.00");
                                                 }
                                             }
                                             catch { }
@@ -809,39 +809,39 @@ namespace EltaDor.Framework.Views
                                                     case "N":
                                                         if (_quotePacket.PacketType.Equals("AU"))
                                                         {
-                                                            value1 = "A-Auction";
+                                                            fieldValue = "A-Auction";
                                                         }
                                                         else
                                                         {
-                                                            value1 = "N-RegularLot";
+                                                            fieldValue = "N-RegularLot";
                                                         }
                                                         break;
                                                     case "S":
-                                                        value1 = "S-Spot";
+                                                        fieldValue = "S-Spot";
                                                         break;
                                                     case "A":
-                                                        value1 = "A-Auction";
+                                                        fieldValue = "A-Auction";
                                                         break;
                                                     case "O":
-                                                        value1 = "O-OddLot";
+                                                        fieldValue = "O-OddLot";
                                                         break;
                                                     case "G":
-                                                        value1 = "G-2CallAuction";
+                                                        fieldValue = "G-2CallAuction";
                                                         break;
                                                     case "C":
-                                                        value1 = "C-1CallAuction";
+                                                        fieldValue = "C-1CallAuction";
                                                         break;
                                                     case "D":
-                                                        value1 = "D-RETDEBT";
+                                                        fieldValue = "D-RETDEBT";
                                                         break;
                                                     default:
                                                         if (_quotePacket.PacketType.Equals("AU"))
                                                         {
-                                                            value1 = "A-Auction";
+                                                            fieldValue = "A-Auction";
                                                         }
                                                         else
                                                         {
-                                                            value1 = "";
+                                                            fieldValue = "";
                                                         }
                                                         break;
                                                 }
@@ -853,33 +853,33 @@ namespace EltaDor.Framework.Views
                                                     case "N":
                                                         if (_quotePacket.PacketType.Equals("AU"))
                                                         {
-                                                            value1 = "A-Auction";
+                                                            fieldValue = "A-Auction";
                                                         }
                                                         else
                                                         {
-                                                            value1 = "N-RegularLot";
+                                                            fieldValue = "N-RegularLot";
                                                         }
                                                         break;
                                                     case "S":
-                                                        value1 = "S-Spot";
+                                                        fieldValue = "S-Spot";
                                                         break;
                                                     case "A":
-                                                        value1 = "A-Auction";
+                                                        fieldValue = "A-Auction";
                                                         break;
                                                     case "O":
-                                                        value1 = "O-OddLot";
+                                                        fieldValue = "O-OddLot";
                                                         break;
                                                     case "G":
-                                                        value1 = "G-RETDEBT";
+                                                        fieldValue = "G-RETDEBT";
                                                         break;
                                                     default:
                                                         if (_quotePacket.PacketType.Equals("AU"))
                                                         {
-                                                            value1 = "A-Auction";
+                                                            fieldValue = "A-Auction";
                                                         }
                                                         else
                                                         {
-                                                            value1 = "";
+                                                            fieldValue = "";
                                                         }
                                                         break;
                                                 }
@@ -891,25 +891,25 @@ namespace EltaDor.Framework.Views
                                 }
                             }
 
-                            value1 = value1 ?? "";
-                            value1 = value1.Trim();
+                            fieldValue = fieldValue ?? "";
+                            fieldValue = fieldValue.Trim();
                             switch (cd.ColumnType)
                             {
                                 case ColumnType.Number:
                                     if (!cd.Key.Equals("OPENINTEREST"))
                                     {
-                                        if (value1 != null && ISDouble(value1))
+                                        if (fieldValue != null && ISDouble(fieldValue))
                                         {
                                             if (exchange == "CDNSE" || exchange == "MCXSX" || exchange.Equals("CDBSE"))
                                             {
                                                 if (cd.Key != "%CHANGE" && cd.Key != "MTMPOS" && cd.Key != "GAINLOSS" && cd.Key != "VALUEINLACS")
                                                 {
-                                                    double dblValue = System.Convert.ToDouble(value1);
+                                                    double dblValue = System.Convert.ToDouble(fieldValue);
                                                     dpString = dblValue.ToString("0.0000");
                                                 }
                                                 else
                                                 {
-                                                    double dblValue = System.Convert.ToDouble(value1);
+                                                    double dblValue = System.Convert.ToDouble(fieldValue);
                                                     dpString = dblValue.ToString("0.00");
                                                 }
                                                 if (IsColorChange)
@@ -919,7 +919,7 @@ namespace EltaDor.Framework.Views
                                             }
                                             else
                                             {
-                                                double dblValue = System.Convert.ToDouble(value1);
+                                                double dblValue = System.Convert.ToDouble(fieldValue);
                                                 dpString = dblValue.ToString("0.00");
                                                 if (IsColorChange)
                                                 {
@@ -932,9 +932,9 @@ namespace EltaDor.Framework.Views
                                             // Unlike BindData, empty Number values in auction mode
                                             // show "0.00", or "0.0000" for the currency segments,
                                             // rather than blank.
-                                            if (value1 != null && ((exchange == "CDNSE" || exchange.Equals("CDBSE")) && !value1.Equals(string.Empty)))
+                                            if (fieldValue != null && ((exchange == "CDNSE" || exchange.Equals("CDBSE")) && !fieldValue.Equals(string.Empty)))
                                             {                                                
-                                                double dblValue = System.Convert.ToDouble(value1);                                               
+                                                double dblValue = System.Convert.ToDouble(fieldValue);                                               
                                                 dpString = dblValue.ToString("0.00");
                                                 if (IsColorChange)
                                                 {
@@ -942,9 +942,9 @@ namespace EltaDor.Framework.Views
                                                 }
                                             }
 
-                                            else if (!string.IsNullOrEmpty(value1) && (exchange == "CDNSE" || exchange == "MCXSX" || exchange.Equals("CDBSE")))
+                                            else if (!string.IsNullOrEmpty(fieldValue) && (exchange == "CDNSE" || exchange == "MCXSX" || exchange.Equals("CDBSE")))
                                           {
-                                              dpString = System.Convert.ToDouble(value1).ToString("0.0000");
+                                              dpString = System.Convert.ToDouble(fieldValue).ToString("0.0000");
                                               if (IsColorChange)
                                               {
                                                   dpString += "*";
@@ -981,18 +981,18 @@ namespace EltaDor.Framework.Views
                                     }
                                     else
                                     {
-                                        dpString = value1;
+                                        dpString = fieldValue;
                                     }
                                     break;
                                 case ColumnType.String:
-                                    dpString = value1;
+                                    dpString = fieldValue;
                                     break;
                                 case ColumnType.Integer:
-                                    dpString = value1;
+                                    dpString = fieldValue;
                                     break;
                                 case ColumnType.Date:
                                     DateTime dateTime;
-                                    if (value1 != null && !string.IsNullOrEmpty(value1) && IsValidDate(value1, out dateTime))
+                                    if (fieldValue != null && !string.IsNullOrEmpty(fieldValue) && IsValidDate(fieldValue, out dateTime))
                                     {
                                         dpString = dateTime.ToString("HH:mm:ss");
                                     }
@@ -1005,12 +1005,12 @@ namespace EltaDor.Framework.Views
                                 case ColumnType.DateWithDayextAndyearMonthAndTimeAMPM:
                                     //Here CR- Change to display time in AM-PM format.
 
-                                    if (!value1.Contains("AM") && !value1.Contains("PM"))
+                                    if (!fieldValue.Contains("AM") && !fieldValue.Contains("PM"))
                                     {
-                                        if (!string.IsNullOrEmpty(value1) && IsValidDate(value1, out dateTime))
+                                        if (!string.IsNullOrEmpty(fieldValue) && IsValidDate(fieldValue, out dateTime))
                                         {
                                             //DateTime CR Requirement
-                                            DateTime temp = Convert.ToDateTime(ConversionUtility.ConvertDateTimeTypeFromDDMMYYYY(value1));
+                                            DateTime temp = Convert.ToDateTime(ConversionUtility.ConvertDateTimeTypeFromDDMMYYYY(fieldValue));
                                             dpString = temp.ToString("hh:mm:ss tt dd/MMM/yyyy");
                                         }
                                         else
@@ -1021,19 +1021,19 @@ namespace EltaDor.Framework.Views
                                     }
                                     else
                                     {
-                                        dpString = value1;
+                                        dpString = fieldValue;
                                     }
                                     break;
                                 case ColumnType.DateWithDayextAndyearMonthAndTime:
-                                    if (!string.IsNullOrEmpty(value1) && IsValidDate(value1, out dateTime))
+                                    if (!string.IsNullOrEmpty(fieldValue) && IsValidDate(fieldValue, out dateTime))
                                     {
                                         //DateTime CR Requirement
-                                        DateTime temp = Convert.ToDateTime(ConversionUtility.ConvertDateTimeTypeFromDDMMYYYY(value1));
+                                        DateTime temp = Convert.ToDateTime(ConversionUtility.ConvertDateTimeTypeFromDDMMYYYY(fieldValue));
                                         dpString = temp.ToString("hh:mm:ss tt dd/MMM/yyyy");
                                     }
                                     else
                                     {
-                                        dpString = value1;
+                                        dpString = fieldValue;
                                     }
                                     break;
                                 case ColumnType.Custom:
@@ -1176,7 +1176,7 @@ namespace EltaDor.Framework.Views
                         if (cd != null)
                         {
                             string dpString = string.Empty;
-                            string value1 = string.Empty;
+                            string fieldValue = string.Empty;
 
                             if (cd.Calculate)
                             {
@@ -1262,20 +1262,20 @@ namespace EltaDor.Framework.Views
                                     }
 
                                 }
-                                else if (cd.ColumnType == ColumnType.Number && cd.Key != null && cd.Key.Equals("TTV") && value1 != null && (value1.Length == 0 || value1.Equals("0")))
+                                else if (cd.ColumnType == ColumnType.Number && cd.Key != null && cd.Key.Equals("TTV") && fieldValue != null && (fieldValue.Length == 0 || fieldValue.Equals("0")))
                                 {
                                     double ttvValue = 0;
                                     if (!string.IsNullOrEmpty(_quotePacket.getFieldValue("TTQ")))
                                     {
                                         if (_quotePacket.getFieldValue("TTQ").Contains("L"))
                                         {
-                                            string s1 = _quotePacket.getFieldValue("TTQ");
+                                            string ttqText = _quotePacket.getFieldValue("TTQ");
                                             // Only the first 'L' is removed from TTQ before
                                             // multiplying. ISLong is still checked against the
                                             // original string, which it accepts only when the 'L'
                                             // is trailing.
-                                            s1 = _quotePacket.getFieldValue("TTQ").Remove(Convert.ToInt32(_quotePacket.getFieldValue("TTQ").IndexOf("L")), 1);
-                                            ttvValue = (ISLong(_quotePacket.getFieldValue("WeightedAverage")) ? Convert.ToDouble(_quotePacket.getFieldValue("WeightedAverage")) : 0) * (ISLong(_quotePacket.getFieldValue("TTQ")) ? Convert.ToDouble(s1) : 0);
+                                            ttqText = _quotePacket.getFieldValue("TTQ").Remove(Convert.ToInt32(_quotePacket.getFieldValue("TTQ").IndexOf("L")), 1);
+                                            ttvValue = (ISLong(_quotePacket.getFieldValue("WeightedAverage")) ? Convert.ToDouble(_quotePacket.getFieldValue("WeightedAverage")) : 0) * (ISLong(_quotePacket.getFieldValue("TTQ")) ? Convert.ToDouble(ttqText) : 0);
                                         }
                                         else if (exchange == "MCX" || exchange == "NCDEX" || exchange.Equals("MCXSX") || exchange.Equals("CDNSE") || exchange.Equals("CDBSE"))
                                         {
@@ -1310,14 +1310,14 @@ namespace EltaDor.Framework.Views
                                     // other exchange shows 2.
                                     if (exchange == "CDNSE" || exchange.Equals("CDBSE"))
                                     {
-                                        value1 = ttvValue.ToString("0.0000");
-                                        dpString = value1;
+                                        fieldValue = ttvValue.ToString("0.0000");
+                                        dpString = fieldValue;
                                     }
 
                                     else
                                     {
-                                        value1 = ttvValue.ToString("0.00");
-                                        dpString = value1;
+                                        fieldValue = ttvValue.ToString("0.00");
+                                        dpString = fieldValue;
                                     }
                                 }
                                 else if (cd.ColumnType == ColumnType.Integer && cd.Key != null && cd.Key.Equals("TTQ"))
@@ -1356,11 +1356,11 @@ namespace EltaDor.Framework.Views
                                                 // throws and ends the bind.
                                                 int volumeInLots = Convert.ToInt32(_quotePacket.getFieldValue("TTQ")) / Convert.ToInt32(_quotePacket.getFieldValue("LOTSIZE"));
 
-                                                value1 = volumeInLots.ToString();
+                                                fieldValue = volumeInLots.ToString();
                                             }
                                             else
                                             {
-                                                value1 = "";
+                                                fieldValue = "";
                                             }
                                             break;
                                         case "VALUEINLACS":
@@ -1370,42 +1370,42 @@ namespace EltaDor.Framework.Views
                                             {
                                                 if (exchange.ToUpper().ToString().Equals("NSEAU") || exchange.ToUpper().ToString().Equals("BSEAU"))
                                                 {
-                                                    value1 = "";
+                                                    fieldValue = "";
                                                 }
                                                 else if (exchange == "CDNSE" || exchange.Equals("CDBSE"))
                                                 {
-                                                    value1 = _netPositionValues.valueInLacs.ToString("0.0000");
+                                                    fieldValue = _netPositionValues.valueInLacs.ToString("0.0000");
                                                 }
                                                 else
                                                 {
-                                                    value1 = _netPositionValues.valueInLacs.ToString("0.00");
+                                                    fieldValue = _netPositionValues.valueInLacs.ToString("0.00");
                                                 }
                                             }
                                             break;
                                         case "QUANTITY":
                                             if (exchange.ToUpper().ToString().Equals("NSEAU") || exchange.ToUpper().ToString().Equals("BSEAU"))
                                             {
-                                                value1 = "";
+                                                fieldValue = "";
                                             }
                                             else
                                             {
-                                                value1 = _netPositionValues.quantity.ToString();
+                                                fieldValue = _netPositionValues.quantity.ToString();
                                             }
                                             break;
                                         case "GAINLOSS":
                                             if (exchange.ToUpper().ToString().Equals("NSEAU") || exchange.ToUpper().ToString().Equals("BSEAU"))
                                             {
-                                                value1 = "";
+                                                fieldValue = "";
                                             }
                                             else
                                             {
                                                 if (exchange == "CDNSE" || exchange == "MCXSX" || exchange.Equals("CDBSE"))
                                                 {
-                                                    value1 = _netPositionValues.gainLoss.ToString("0.0000");
+                                                    fieldValue = _netPositionValues.gainLoss.ToString("0.0000");
                                                 }
                                                 else 
                                                 {
-                                                    value1 = _netPositionValues.gainLoss.ToString("0.00");
+                                                    fieldValue = _netPositionValues.gainLoss.ToString("0.00");
                                                 } 
                                             }
                                             break;
@@ -1413,42 +1413,42 @@ namespace EltaDor.Framework.Views
                                         case "CALCM2M":
                                             if (exchange == "CDNSE" || exchange == "MCXSX" || exchange.Equals("CDBSE"))
                                             {
-                                                value1 = _netPositionValues.CalcM2M.ToString("0.0000");
+                                                fieldValue = _netPositionValues.CalcM2M.ToString("0.0000");
                                             }
                                             else
                                             {
-                                                value1 = _netPositionValues.CalcM2M.ToString("0.00");
+                                                fieldValue = _netPositionValues.CalcM2M.ToString("0.00");
                                             }
                                             break;
                                         
                                         case "BPL":
                                             if (exchange == "CDNSE" || exchange == "MCXSX" || exchange.Equals("CDBSE"))
                                             {
-                                                value1 = _netPositionValues.BPL.ToString("0.0000");
+                                                fieldValue = _netPositionValues.BPL.ToString("0.0000");
                                             }
                                             else
                                             {
-                                                value1 = _netPositionValues.BPL.ToString("0.00");
+                                                fieldValue = _netPositionValues.BPL.ToString("0.00");
                                             }
                                             break;
                                             
                                         case "MTMPOS":
                                             if (exchange.ToUpper().ToString().Equals("NSEAU") || exchange.ToUpper().ToString().Equals("BSEAU"))
                                             {
-                                                value1 = "";
+                                                fieldValue = "";
                                             }
                                             else
                                             {
                                                 if (exchange == "CDNSE" || exchange == "MCXSX" || exchange.Equals("CDBSE"))
                                                 {
 
-                                                    value1 = _netPositionValues.MTMPos.ToString("0.0000");
+                                                    fieldValue = _netPositionValues.MTMPos.ToString("0.0000");
                                                     
                                                 }
                                                 else 
                                                 {
 
-                                                    value1 = _netPositionValues.MTMPos.ToString("0.00");
+                                                    fieldValue = _netPositionValues.MTMPos.ToString("0.00");
                                                     
                                                 }
                                                 
@@ -1458,13 +1458,13 @@ namespace EltaDor.Framework.Views
                                         case "52WEEKSHIGH":
                                             if (exchange.ToUpper().Equals("NSEAU") || exchange.ToUpper().Equals("BSEAU"))
                                             {
-                                                value1 = "";
+                                                fieldValue = "";
                                             }
 
 
                                             else if (string.IsNullOrEmpty(_quotePacket.getFieldValue("HIGH")))
                                             {
-                                                value1 = _quotePacket.getFieldValue(cd.Key);
+                                                fieldValue = _quotePacket.getFieldValue(cd.Key);
                                             }
 
 
@@ -1490,12 +1490,12 @@ namespace EltaDor.Framework.Views
                                                 // missing and never triggers the flag.
                                                 if (HighValue > Week52HighValue && Week52HighValue > 0)
                                                 {
-                                                    value1 = _quotePacket.getFieldValue("HIGH");
+                                                    fieldValue = _quotePacket.getFieldValue("HIGH");
                                                     IsColorChange = true;
                                                 }
                                                 else
                                                 {
-                                                    value1 = _quotePacket.getFieldValue(cd.Key);
+                                                    fieldValue = _quotePacket.getFieldValue(cd.Key);
                                                 }
 
 
@@ -1504,11 +1504,11 @@ namespace EltaDor.Framework.Views
                                         case "52WEEKSLOW":
                                             if (exchange.ToUpper().Equals("NSEAU") || exchange.ToUpper().Equals("BSEAU"))
                                             {
-                                                value1 = "";
+                                                fieldValue = "";
                                             }
                                             else if (string.IsNullOrEmpty(_quotePacket.getFieldValue("Low")))
                                             {
-                                                value1 = _quotePacket.getFieldValue(cd.Key);
+                                                fieldValue = _quotePacket.getFieldValue(cd.Key);
                                             }
                                             else
                                             {
@@ -1529,30 +1529,30 @@ namespace EltaDor.Framework.Views
                                                 // while the 52-week high branch reads "HIGH".
                                                 if (LowValue <= Week52LowValue && Week52LowValue > 0 && LowValue > 0)
                                                 {
-                                                    value1 = _quotePacket.getFieldValue("Low");
+                                                    fieldValue = _quotePacket.getFieldValue("Low");
                                                     IsColorChange = true;
                                                 }
                                                 else
                                                 {
-                                                    value1 = _quotePacket.getFieldValue(cd.Key);
+                                                    fieldValue = _quotePacket.getFieldValue(cd.Key);
                                                 }
                                             }
                                             break;
                                         case "CHANGEINOI":
                                             if (string.IsNullOrEmpty(_quotePacket.getFieldValue(cd.Key)))
                                             {
-                                                value1 = "";
+                                                fieldValue = "";
                                             }
                                             else
                                             {
-                                                value1 = _quotePacket.getFieldValue(cd.Key);
+                                                fieldValue = _quotePacket.getFieldValue(cd.Key);
 
                                             }
                                             break;
                                         case "OPENINTEREST":
                                             if (string.IsNullOrEmpty(_quotePacket.getFieldValue(cd.Key)))
                                             {
-                                                value1 = "";
+                                                fieldValue = "";
                                             }
                                             else
                                             {
@@ -1561,7 +1561,7 @@ namespace EltaDor.Framework.Views
                                                 // formatting below.
                                                 double openInterest = System.Convert.ToDouble(Convert.ToString(_quotePacket.getFieldValue(cd.Key)));
                                                 long l = System.Convert.ToInt64(openInterest);
-                                                value1 = l.ToString();
+                                                fieldValue = l.ToString();
                                             }
                                             break;
                                         case "LASTTRADETIME":
@@ -1577,24 +1577,24 @@ namespace EltaDor.Framework.Views
                                                 // it is shown unparsed.
                                                 if (ConfigurationService.IsAsciiFeedStructure)
                                                 {
-                                                    value1 = _quotePacket.getFieldValue("LastTradeTime").ToString();
+                                                    fieldValue = _quotePacket.getFieldValue("LastTradeTime").ToString();
                                                 }
                                                 else
                                                 {
                                                     IFormatProvider formatProvider = new CultureInfo("fr-FR", true);
                                                     DateTime dt = DateTime.Parse(_quotePacket.getFieldValue("LastTradeTime").ToString(), formatProvider, DateTimeStyles.NoCurrentDateDefault);
-                                                    value1 = dt.ToString("hh:mm:ss tt dd/MMM/yy");
+                                                    fieldValue = dt.ToString("hh:mm:ss tt dd/MMM/yy");
                                                 }
                                             }
                                             else if (_quotePacket.getPreviousValue(43) != "" && _quotePacket.getPreviousValue(43) != null && (!_quotePacket.getPreviousValue(43).Contains("01/01/1980 00:00:00")))
                                             {
                                                 IFormatProvider formatProvider = new CultureInfo("fr-FR", true);
                                                 DateTime dt = DateTime.Parse(_quotePacket.getPreviousValue(43).ToString(), formatProvider, DateTimeStyles.NoCurrentDateDefault);
-                                                value1 = dt.ToString("hh:mm:ss tt dd/MMM/yy");
+                                                fieldValue = dt.ToString("hh:mm:ss tt dd/MMM/yy");
                                             }
                                             else
                                             {
-                                                value1 = "";
+                                                fieldValue = "";
                                             }
                                             break;
                                         case "CHANGE":
@@ -1604,29 +1604,29 @@ namespace EltaDor.Framework.Views
                                                 {
                                                     IFormatProvider formatProvider = new CultureInfo("fr-FR", true);
                                                     DateTime dt = DateTime.Parse(_quotePacket.getFieldValue("LastTradeTime").ToString(), formatProvider, DateTimeStyles.NoCurrentDateDefault);
-                                                    value1 = dt.ToString("hh:mm:ss tt dd/MMM/yy");
+                                                    fieldValue = dt.ToString("hh:mm:ss tt dd/MMM/yy");
                                                 }
-                                                else { value1 = ""; }
+                                                else { fieldValue = ""; }
                                             }
                                             break;
                                         case "BUYQTY":
                                             if (exchange.ToUpper().ToString().Equals("NSEAU") || exchange.ToUpper().ToString().Equals("BSEAU"))
                                             {
-                                                value1 = "";
+                                                fieldValue = "";
                                             }
                                             else
                                             {
-                                                value1 = _netPositionValues.BuyQty.ToString();
+                                                fieldValue = _netPositionValues.BuyQty.ToString();
                                             }
                                             break;
                                         case "SELLQTY":
                                             if (exchange.ToUpper().ToString().Equals("NSEAU") || exchange.ToUpper().ToString().Equals("BSEAU"))
                                             {
-                                                value1 = "";
+                                                fieldValue = "";
                                             }
                                             else
                                             {
-                                                value1 = _netPositionValues.SellQty.ToString();
+                                                fieldValue = _netPositionValues.SellQty.ToString();
                                             }
                                             break;
                                         case "MARKETTYPE":
@@ -1635,40 +1635,40 @@ namespace EltaDor.Framework.Views
                                             switch (_quotePacket.getFieldValue(cd.Key).ToUpper())
                                             {
                                                 case "N":
-                                                    value1 = "N-RegularLot";
+                                                    fieldValue = "N-RegularLot";
                                                     break;
                                                 case "S":
-                                                    value1 = "S-Spot";
+                                                    fieldValue = "S-Spot";
                                                     break;
                                                 case "A":
-                                                    value1 = "A-Auction";
+                                                    fieldValue = "A-Auction";
                                                     break;
                                                 case "O":
-                                                    value1 = "O-OddLot";
+                                                    fieldValue = "O-OddLot";
                                                     break;
                                                 case "G":
-                                                    value1 = "G-2CallAuction";
+                                                    fieldValue = "G-2CallAuction";
                                                     break;
                                                 case "C":
-                                                    value1 = "C-1CallAuction";
+                                                    fieldValue = "C-1CallAuction";
                                                     break;
                                                 case "D":
-                                                    value1 = "D-RETDEBT";
+                                                    fieldValue = "D-RETDEBT";
                                                     break;
                                                 default:
-                                                    value1 = "";
+                                                    fieldValue = "";
                                                     break;
                                             }
                                             
                                             break;
                                         default:
-                                            value1 = _quotePacket.getFieldValue(cd.Key);
+                                            fieldValue = _quotePacket.getFieldValue(cd.Key);
                                             break;
                                     }
                                 }
 
-                                value1 = value1 ?? "";
-                                value1 = value1.Trim();
+                                fieldValue = fieldValue ?? "";
+                                fieldValue = fieldValue.Trim();
                                 switch (cd.ColumnType)
                                 {
                                     case ColumnType.Number:
@@ -1678,18 +1678,18 @@ namespace EltaDor.Framework.Views
                                             // with 4 decimals, except the percentage and position
                                             // figures, which keep 2. The "*" marks a new 52-week
                                             // extreme.
-                                            if (value1 != null && ISDouble(value1))
+                                            if (fieldValue != null && ISDouble(fieldValue))
                                             {
                                                 if (exchange == "CDNSE" || exchange == "MCXSX" || exchange.Equals("CDBSE"))
                                                 {
                                                     if (cd.Key != "%CHANGE" && cd.Key != "MTMPOS" && cd.Key != "GAINLOSS" && cd.Key != "VALUEINLACS")
                                                     {
-                                                        double dblValue = System.Convert.ToDouble(value1);
+                                                        double dblValue = System.Convert.ToDouble(fieldValue);
                                                         dpString = dblValue.ToString("0.0000");
                                                     }
                                                     else
                                                     {
-                                                        double dblValue = System.Convert.ToDouble(value1);
+                                                        double dblValue = System.Convert.ToDouble(fieldValue);
                                                         dpString = dblValue.ToString("0.00");
                                                     }
                                                     if (IsColorChange)
@@ -1699,7 +1699,7 @@ namespace EltaDor.Framework.Views
                                                 }
                                                 else
                                                 {
-                                                    double dblValue = System.Convert.ToDouble(value1);
+                                                    double dblValue = System.Convert.ToDouble(fieldValue);
                                                     dpString = dblValue.ToString("0.00");
                                                     if (IsColorChange)
                                                     {
@@ -1713,18 +1713,18 @@ namespace EltaDor.Framework.Views
                                                 // A non-empty value that failed ISDouble is converted
                                                 // again here, and if it throws, the empty catch stops
                                                 // binding the remaining fields.
-                                                if (value1 != null && ((exchange == "CDNSE" || exchange.Equals("CDBSE")) && !value1.Equals(string.Empty)))
+                                                if (fieldValue != null && ((exchange == "CDNSE" || exchange.Equals("CDBSE")) && !fieldValue.Equals(string.Empty)))
                                                 {
-                                                    double dblValue = System.Convert.ToDouble(value1);
+                                                    double dblValue = System.Convert.ToDouble(fieldValue);
                                                     dpString = dblValue.ToString("0.00");
                                                     if (IsColorChange)
                                                     {
                                                         dpString += "*";
                                                     }
                                                 }
-                                                else if (!string.IsNullOrEmpty(value1) && (exchange == "CDNSE" || exchange == "MCXSX" || exchange.Equals("CDBSE")))
+                                                else if (!string.IsNullOrEmpty(fieldValue) && (exchange == "CDNSE" || exchange == "MCXSX" || exchange.Equals("CDBSE")))
                                                 {
-                                                    double dblValue = System.Convert.ToDouble(value1);
+                                                    double dblValue = System.Convert.ToDouble(fieldValue);
                                                     dpString = dblValue.ToString("0.0000");
                                                     if (IsColorChange)
                                                     {
@@ -1765,18 +1765,18 @@ namespace EltaDor.Framework.Views
                                         }
                                         else
                                         {
-                                            dpString = value1;
+                                            dpString = fieldValue;
                                         }
                                         break;
                                     case ColumnType.String:
-                                        dpString = value1;
+                                        dpString = fieldValue;
                                         break;
                                     case ColumnType.Integer:
-                                        dpString = value1;
+                                        dpString = fieldValue;
                                         break;
                                     case ColumnType.Date:
                                         DateTime dateTime;
-                                        if (value1 != null && !string.IsNullOrEmpty(value1) && IsValidDate(value1, out dateTime))
+                                        if (fieldValue != null && !string.IsNullOrEmpty(fieldValue) && IsValidDate(fieldValue, out dateTime))
                                         {
                                             dpString = dateTime.ToString("HH:mm:ss");
                                         }
@@ -1789,9 +1789,9 @@ namespace EltaDor.Framework.Views
                                     case ColumnType.DateWithDayextAndyearMonthAndTimeAMPM:
                                         //Here CR- Change to display time in AM-PM format.
 
-                                        if (!value1.Contains("AM") && !value1.Contains("PM"))
+                                        if (!fieldValue.Contains("AM") && !fieldValue.Contains("PM"))
                                         {
-                                            if (!string.IsNullOrEmpty(value1) && IsValidDate(value1, out dateTime))
+                                            if (!string.IsNullOrEmpty(fieldValue) && IsValidDate(fieldValue, out dateTime))
                                             {
                                                 // The depth window shows only the time. The picture
                                                 // window uses a compact date with no separators, and
@@ -1799,19 +1799,19 @@ namespace EltaDor.Framework.Views
                                                 if (_name.Equals("MARKETDEPTH"))
                                                 {
                                                     //DateTime CR Requirement
-                                                    DateTime temp = Convert.ToDateTime(ConversionUtility.ConvertDateTimeTypeFromDDMMYYYY(value1));
+                                                    DateTime temp = Convert.ToDateTime(ConversionUtility.ConvertDateTimeTypeFromDDMMYYYY(fieldValue));
                                                     dpString = temp.ToString("hh:mm:ss tt");
                                                 }
                                                 else if (_name.Equals("MARKETPICTURE"))
                                                 {
                                                     //DateTime CR Requirement
-                                                    DateTime temp = Convert.ToDateTime(ConversionUtility.ConvertDateTimeTypeFromDDMMYYYY(value1));
+                                                    DateTime temp = Convert.ToDateTime(ConversionUtility.ConvertDateTimeTypeFromDDMMYYYY(fieldValue));
                                                     dpString = temp.ToString("hh:mm:ss tt ddMMMyyyy");
                                                 }
                                                 else
                                                 {
                                                     //DateTime CR Requirement
-                                                    DateTime temp = Convert.ToDateTime(ConversionUtility.ConvertDateTimeTypeFromDDMMYYYY(value1));
+                                                    DateTime temp = Convert.ToDateTime(ConversionUtility.ConvertDateTimeTypeFromDDMMYYYY(fieldValue));
                                                     dpString = temp.ToString("hh:mm:ss tt dd/MMM/yyyy");
                                                 }
                                             }
@@ -1823,28 +1823,28 @@ namespace EltaDor.Framework.Views
                                         }
                                         else
                                         {
-                                            dpString = value1;
+                                            dpString = fieldValue;
                                         }
                                         break;
                                     case ColumnType.DateWithDayextAndyearMonthAndTime:
-                                        if (!string.IsNullOrEmpty(value1) && IsValidDate(value1, out dateTime))
+                                        if (!string.IsNullOrEmpty(fieldValue) && IsValidDate(fieldValue, out dateTime))
                                         {
                                             if (_name.Equals("MARKETDEPTH"))
                                             {
                                                 //DateTime CR Requirement
-                                                DateTime temp = Convert.ToDateTime(ConversionUtility.ConvertDateTimeTypeFromDDMMYYYY(value1));
+                                                DateTime temp = Convert.ToDateTime(ConversionUtility.ConvertDateTimeTypeFromDDMMYYYY(fieldValue));
                                                 dpString = temp.ToString("hh:mm:ss tt");
                                             }
                                             else
                                             {
                                                 //DateTime CR Requirement
-                                                DateTime temp = Convert.ToDateTime(ConversionUtility.ConvertDateTimeTypeFromDDMMYYYY(value1));
+                                                DateTime temp = Convert.ToDateTime(ConversionUtility.ConvertDateTimeTypeFromDDMMYYYY(fieldValue));
                                                 dpString = temp.ToString("hh:mm:ss tt dd/MMM/yyyy");
                                             }
                                         }
                                         else
                                         {
-                                            dpString = value1;
+                                            dpString = fieldValue;
                                         }
                                         break;
                                     case ColumnType.Custom:
