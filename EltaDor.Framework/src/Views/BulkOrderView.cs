@@ -2794,45 +2794,45 @@ namespace EltaDor.Framework.Views
                             {
                                 foreach (DataRow dr in ordersBookQuery.Rows)
                                 {
-                                    DataRow dr1 = bulkOrderTable.NewRow();
-                                    dr1["Market Segment"] = dr["Exchange"];
-                                    dr1["Instrument Name"] = dr["InstrumentName"];
-                                    dr1["Code"] = dr["Code"];
-                                    dr1["Symbol"] = dr["Symbol"];
-                                    dr1["Sr. /Grp."] = dr["Series"];
-                                    dr1["Expiry Date"] = dr["ExpiryDate"];
-                                    dr1["Strike Price"] = dr["StrikePrice"];
-                                    dr1["Option Type"] = dr["OptionType"];
-                                    dr1["OrderType"] = dr["MarketSegment"];
+                                    DataRow bulkOrderRow = bulkOrderTable.NewRow();
+                                    bulkOrderRow["Market Segment"] = dr["Exchange"];
+                                    bulkOrderRow["Instrument Name"] = dr["InstrumentName"];
+                                    bulkOrderRow["Code"] = dr["Code"];
+                                    bulkOrderRow["Symbol"] = dr["Symbol"];
+                                    bulkOrderRow["Sr. /Grp."] = dr["Series"];
+                                    bulkOrderRow["Expiry Date"] = dr["ExpiryDate"];
+                                    bulkOrderRow["Strike Price"] = dr["StrikePrice"];
+                                    bulkOrderRow["Option Type"] = dr["OptionType"];
+                                    bulkOrderRow["OrderType"] = dr["MarketSegment"];
                                     if (dr["BS"].ToString().Equals("B"))
                                     {
-                                        dr1["B/S"] = "BUY";
+                                        bulkOrderRow["B/S"] = "BUY";
                                     }
                                     else if (dr["BS"].ToString().Equals("S"))
                                     {
-                                        dr1["B/S"] = "SELL";
+                                        bulkOrderRow["B/S"] = "SELL";
                                     }
-                                    dr1["Quantity"] = dr["Quantity"];
-                                    dr1["Price"] = 0;
-                                    dr1["Pro/Cli"] = "";
-                                    dr1["Client"] = dr["ClientCode"];
-                                    dr1["Status"] = _statusInprocess;
-                                    dr1["Reason/Message"] = "";
-                                    dr1["Product Type"] = dr["ProductType"];
-                                    dr1["Delv. Type"] = dr["DeliveryFlag"];
-                                    dr1["Disclosed Quantity"] = dr["DisclosedQuantity"];
-                                    dr1["CP Broker"] = dr["CPBrokerId"].ToString().Trim();
-                                    dr1["Validity"] = dr["OrderTerms"];
-                                    dr1["Type"] = "DELETE";
-                                    dr1["Trigger Price"] = dr["TriggerPrice"];
-                                    dr1["Auction No"] = dr["AuctionNo"];
-                                    dr1["Good Till Days"] = dr["GoodTillDaysOrDates"];
-                                    dr1["Category"] = "MO";
-                                    dr1["ProductType"] = dr["OrderID"];
-                                    dr1["Scrip Name"] = dr["ScripName"];
-                                    dr1["User Remarks"] = "";
-                                    dr1["Reason/Message"] = "";
-                                    bulkOrderTable.Rows.Add(dr1);
+                                    bulkOrderRow["Quantity"] = dr["Quantity"];
+                                    bulkOrderRow["Price"] = 0;
+                                    bulkOrderRow["Pro/Cli"] = "";
+                                    bulkOrderRow["Client"] = dr["ClientCode"];
+                                    bulkOrderRow["Status"] = _statusInprocess;
+                                    bulkOrderRow["Reason/Message"] = "";
+                                    bulkOrderRow["Product Type"] = dr["ProductType"];
+                                    bulkOrderRow["Delv. Type"] = dr["DeliveryFlag"];
+                                    bulkOrderRow["Disclosed Quantity"] = dr["DisclosedQuantity"];
+                                    bulkOrderRow["CP Broker"] = dr["CPBrokerId"].ToString().Trim();
+                                    bulkOrderRow["Validity"] = dr["OrderTerms"];
+                                    bulkOrderRow["Type"] = "DELETE";
+                                    bulkOrderRow["Trigger Price"] = dr["TriggerPrice"];
+                                    bulkOrderRow["Auction No"] = dr["AuctionNo"];
+                                    bulkOrderRow["Good Till Days"] = dr["GoodTillDaysOrDates"];
+                                    bulkOrderRow["Category"] = "MO";
+                                    bulkOrderRow["ProductType"] = dr["OrderID"];
+                                    bulkOrderRow["Scrip Name"] = dr["ScripName"];
+                                    bulkOrderRow["User Remarks"] = "";
+                                    bulkOrderRow["Reason/Message"] = "";
+                                    bulkOrderTable.Rows.Add(bulkOrderRow);
                                 }
                             }
                             else if (ordersBookQuery.TableName.Equals("ResearchBasket"))
@@ -2842,16 +2842,16 @@ namespace EltaDor.Framework.Views
                                     if (dr["Pro/Cli"].ToString().ToUpper().Equals("GRP"))
                                     {
 
-                                        DataTable dt1 = new DataTable();
+                                        DataTable groupClients = new DataTable();
                                         using (MapClientDAL mapClientIDal = new MapClientDAL())
                                         {
-                                            dt1 = mapClientIDal.GetClients("select clientcode,PercentageQty from clientgroupmap where groupname = '" + EscapeSqlValue(dr["ClientCode"].ToString()) + "'");
+                                            groupClients = mapClientIDal.GetClients("select clientcode,PercentageQty from clientgroupmap where groupname = '" + EscapeSqlValue(dr["ClientCode"].ToString()) + "'");
                                         }
-                                        if (dt1 != null && dt1.Rows.Count > 0)
+                                        if (groupClients != null && groupClients.Rows.Count > 0)
                                         {
                                             int Res = 0;
 
-                                            foreach (DataRow mapdr in dt1.Rows)
+                                            foreach (DataRow mapdr in groupClients.Rows)
                                             {
                                                 try
                                                 {
@@ -2861,83 +2861,83 @@ namespace EltaDor.Framework.Views
                                                 {
 
                                                 }
-                                                DataRow dr1 = bulkOrderTable.NewRow();
-                                                dr1["Market Segment"] = dr["Exchange"];
-                                                dr1["Instrument Name"] = dr["InstrumentName"];
+                                                DataRow bulkOrderRow = bulkOrderTable.NewRow();
+                                                bulkOrderRow["Market Segment"] = dr["Exchange"];
+                                                bulkOrderRow["Instrument Name"] = dr["InstrumentName"];
 
-                                                dr1["Code"] = dr["UMC"];
-                                                dr1["Symbol"] = dr["Symbol"];
-                                                dr1["Sr. /Grp."] = dr["Series"];
-                                                dr1["Strike Price"] = "";
-                                                dr1["Option Type"] = "";
-                                                dr1["B/S"] = "BUY";
-                                                dr1["Quantity"] = Res.ToString();
-                                                dr1["Price"] = dr["LTP"];
-                                                dr1["Client"] = mapdr["ClientCode"].ToString().Trim();
-                                                dr1["Status"] = _statusInprocess;
-                                                dr1["Reason/Message"] = "";
+                                                bulkOrderRow["Code"] = dr["UMC"];
+                                                bulkOrderRow["Symbol"] = dr["Symbol"];
+                                                bulkOrderRow["Sr. /Grp."] = dr["Series"];
+                                                bulkOrderRow["Strike Price"] = "";
+                                                bulkOrderRow["Option Type"] = "";
+                                                bulkOrderRow["B/S"] = "BUY";
+                                                bulkOrderRow["Quantity"] = Res.ToString();
+                                                bulkOrderRow["Price"] = dr["LTP"];
+                                                bulkOrderRow["Client"] = mapdr["ClientCode"].ToString().Trim();
+                                                bulkOrderRow["Status"] = _statusInprocess;
+                                                bulkOrderRow["Reason/Message"] = "";
                                                 
-                                                dr1["Product Type"] = dr["TradingAccount"];
-                                                dr1["Disclosed Quantity"] = 0;
-                                                dr1["CP Broker"] = "";
-                                                dr1["Validity"] = "DAY";
-                                                dr1["Trigger Price"] = 0;
-                                                dr1["Auction No"] = "";
-                                                dr1["Good Till Days"] = 0;
+                                                bulkOrderRow["Product Type"] = dr["TradingAccount"];
+                                                bulkOrderRow["Disclosed Quantity"] = 0;
+                                                bulkOrderRow["CP Broker"] = "";
+                                                bulkOrderRow["Validity"] = "DAY";
+                                                bulkOrderRow["Trigger Price"] = 0;
+                                                bulkOrderRow["Auction No"] = "";
+                                                bulkOrderRow["Good Till Days"] = 0;
                                                 if (Convert.ToDouble(dr["LTP"]) > 0)
                                                 {
-                                                    dr1["Category"] = "LO";
+                                                    bulkOrderRow["Category"] = "LO";
                                                 }
                                                 else
                                                 {
-                                                    dr1["Category"] = "MO";
+                                                    bulkOrderRow["Category"] = "MO";
                                                 }
-                                                dr1["ProductType"] = "CASH";
-                                                dr1["Scrip Name"] = "";
-                                                dr1["User Remarks"] = dr["UserRemarks"];
-                                                dr1["Reason/Message"] = "";
+                                                bulkOrderRow["ProductType"] = "CASH";
+                                                bulkOrderRow["Scrip Name"] = "";
+                                                bulkOrderRow["User Remarks"] = dr["UserRemarks"];
+                                                bulkOrderRow["Reason/Message"] = "";
 
-                                                bulkOrderTable.Rows.Add(dr1);
+                                                bulkOrderTable.Rows.Add(bulkOrderRow);
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        DataRow dr1 = bulkOrderTable.NewRow();
-                                        dr1["Market Segment"] = dr["Exchange"];
-                                        dr1["Instrument Name"] = dr["InstrumentName"];
-                                        dr1["Code"] = dr["UMC"];
-                                        dr1["Symbol"] = dr["Symbol"];
-                                        dr1["Sr. /Grp."] = dr["Series"];
-                                        dr1["Strike Price"] = "";
-                                        dr1["Option Type"] = "";
-                                        dr1["B/S"] = "BUY";
-                                        dr1["Quantity"] = dr["Quantity"];
-                                        dr1["Price"] = dr["LTP"];
-                                        dr1["Pro/Cli"] = dr["Pro/Cli"];
-                                        dr1["Client"] = dr["ClientCode"];
-                                        dr1["Status"] = _statusInprocess;
-                                        dr1["Reason/Message"] = "";
-                                        dr1["Product Type"] = dr["TradingAccount"];
-                                        dr1["Disclosed Quantity"] = 0;
-                                        dr1["CP Broker"] = "";
-                                        dr1["Validity"] = "DAY";
-                                        dr1["Trigger Price"] = 0;
-                                        dr1["Auction No"] = "";
-                                        dr1["Good Till Days"] = 0;
+                                        DataRow bulkOrderRow = bulkOrderTable.NewRow();
+                                        bulkOrderRow["Market Segment"] = dr["Exchange"];
+                                        bulkOrderRow["Instrument Name"] = dr["InstrumentName"];
+                                        bulkOrderRow["Code"] = dr["UMC"];
+                                        bulkOrderRow["Symbol"] = dr["Symbol"];
+                                        bulkOrderRow["Sr. /Grp."] = dr["Series"];
+                                        bulkOrderRow["Strike Price"] = "";
+                                        bulkOrderRow["Option Type"] = "";
+                                        bulkOrderRow["B/S"] = "BUY";
+                                        bulkOrderRow["Quantity"] = dr["Quantity"];
+                                        bulkOrderRow["Price"] = dr["LTP"];
+                                        bulkOrderRow["Pro/Cli"] = dr["Pro/Cli"];
+                                        bulkOrderRow["Client"] = dr["ClientCode"];
+                                        bulkOrderRow["Status"] = _statusInprocess;
+                                        bulkOrderRow["Reason/Message"] = "";
+                                        bulkOrderRow["Product Type"] = dr["TradingAccount"];
+                                        bulkOrderRow["Disclosed Quantity"] = 0;
+                                        bulkOrderRow["CP Broker"] = "";
+                                        bulkOrderRow["Validity"] = "DAY";
+                                        bulkOrderRow["Trigger Price"] = 0;
+                                        bulkOrderRow["Auction No"] = "";
+                                        bulkOrderRow["Good Till Days"] = 0;
                                         if (Convert.ToDouble(dr["LTP"]) > 0)
                                         {
-                                            dr1["Category"] = "LO";
+                                            bulkOrderRow["Category"] = "LO";
                                         }
                                         else
                                         {
-                                            dr1["Category"] = "MO";
+                                            bulkOrderRow["Category"] = "MO";
                                         }
-                                        dr1["ProductType"] = "CASH";
-                                        dr1["Scrip Name"] = "";
-                                        dr1["User Remarks"] = dr["UserRemarks"];
-                                        dr1["Reason/Message"] = "";
-                                        bulkOrderTable.Rows.Add(dr1);
+                                        bulkOrderRow["ProductType"] = "CASH";
+                                        bulkOrderRow["Scrip Name"] = "";
+                                        bulkOrderRow["User Remarks"] = dr["UserRemarks"];
+                                        bulkOrderRow["Reason/Message"] = "";
+                                        bulkOrderTable.Rows.Add(bulkOrderRow);
                                     }
                                 }
                             }
@@ -2945,49 +2945,49 @@ namespace EltaDor.Framework.Views
                             {
                                 foreach (DataRow dr in ordersBookQuery.Rows)
                                 {
-                                    DataRow dr1 = bulkOrderTable.NewRow();
+                                    DataRow bulkOrderRow = bulkOrderTable.NewRow();
                                     string market = string.Empty;
                                     market = dr["MarketPriceOf"].ToString();
-                                    dr1["Market Segment"] = market;
-                                    dr1["Instrument Name"] = dr["InstrumentName"];
-                                    dr1["Code"] = "";
-                                    dr1["Symbol"] = dr["ScripId"];
-                                    dr1["Sr. /Grp."] = "";
-                                    dr1["Strike Price"] = dr["StrikePrice"];
-                                    dr1["Option Type"] = dr["OptionType"];
+                                    bulkOrderRow["Market Segment"] = market;
+                                    bulkOrderRow["Instrument Name"] = dr["InstrumentName"];
+                                    bulkOrderRow["Code"] = "";
+                                    bulkOrderRow["Symbol"] = dr["ScripId"];
+                                    bulkOrderRow["Sr. /Grp."] = "";
+                                    bulkOrderRow["Strike Price"] = dr["StrikePrice"];
+                                    bulkOrderRow["Option Type"] = dr["OptionType"];
                                     if (dr["OpenPosition"].ToString().Equals("B"))
                                     {
-                                        dr1["B/S"] = "SELL";
+                                        bulkOrderRow["B/S"] = "SELL";
                                     }
                                     else if (dr["OpenPosition"].ToString().Equals("S"))
                                     {
-                                        dr1["B/S"] = "BUY";
+                                        bulkOrderRow["B/S"] = "BUY";
                                     }
 
                                     if (market.ToUpper() != ExchangeList.MCX.ToString() && market.ToUpper() != ExchangeList.NCDEX.ToString() && !market.ToUpper().Equals(ExchangeList.MCXSX.ToString()))
                                     {
-                                        dr1["Quantity"] = dr["Net Qty"];
+                                        bulkOrderRow["Quantity"] = dr["Net Qty"];
                                     }
                                     else
                                     {
-                                        dr1["Quantity"] = dr["NetLot"];
+                                        bulkOrderRow["Quantity"] = dr["NetLot"];
                                     }
-                                    dr1["Price"] = 0;
-                                    dr1["Pro/Cli"] = "";
-                                    dr1["Client"] = dr["ClientCode"];
-                                    dr1["Status"] = _statusInprocess;
-                                    dr1["Reason/Message"] = "";
-                                    dr1["Product Type"] = dr["TradingAccount"];
+                                    bulkOrderRow["Price"] = 0;
+                                    bulkOrderRow["Pro/Cli"] = "";
+                                    bulkOrderRow["Client"] = dr["ClientCode"];
+                                    bulkOrderRow["Status"] = _statusInprocess;
+                                    bulkOrderRow["Reason/Message"] = "";
+                                    bulkOrderRow["Product Type"] = dr["TradingAccount"];
                                     string delType = dr["TradeType"].ToString();
-                                    if (delType.Equals("DEL") && dr1["B/S"].ToString().Equals("SELL"))
+                                    if (delType.Equals("DEL") && bulkOrderRow["B/S"].ToString().Equals("SELL"))
                                     {
                                         if (ConfigurationService.AutoAsset)
                                         {
-                                            dr1["Delv. Type"] = "AUTO";
+                                            bulkOrderRow["Delv. Type"] = "AUTO";
                                         }
                                         else
                                         {
-                                            dr1["Delv. Type"] = "DP FREE STOCK";
+                                            bulkOrderRow["Delv. Type"] = "DP FREE STOCK";
                                         }
                                     }
                                     else
@@ -3012,15 +3012,15 @@ namespace EltaDor.Framework.Views
                                         {
                                             delType = "DELIVERY";
                                         }
-                                        dr1["Delv. Type"] = delType;
+                                        bulkOrderRow["Delv. Type"] = delType;
                                     }
-                                    dr1["Disclosed Quantity"] = 0;
-                                    dr1["CP Broker"] = "";
-                                    dr1["Validity"] = "DAY";
-                                    dr1["Trigger Price"] = 0;
-                                    dr1["Auction No"] = "";
-                                    dr1["Good Till Days"] = 0;
-                                    dr1["Category"] = "MO";
+                                    bulkOrderRow["Disclosed Quantity"] = 0;
+                                    bulkOrderRow["CP Broker"] = "";
+                                    bulkOrderRow["Validity"] = "DAY";
+                                    bulkOrderRow["Trigger Price"] = 0;
+                                    bulkOrderRow["Auction No"] = "";
+                                    bulkOrderRow["Good Till Days"] = 0;
+                                    bulkOrderRow["Category"] = "MO";
 
                                     string symbol = string.Empty;
                                     if (market.Equals("NSE") && (!dr["DFCScripCode"].ToString().Contains("~")))
@@ -3055,72 +3055,72 @@ namespace EltaDor.Framework.Views
                                     }
                                     if (symbol.Contains("~F"))
                                     {
-                                        dr1["ProductType"] = "FUTURE";
+                                        bulkOrderRow["ProductType"] = "FUTURE";
                                     }
                                     else if (symbol.Contains("~O"))
                                     {
-                                        dr1["ProductType"] = "OPTION";
+                                        bulkOrderRow["ProductType"] = "OPTION";
                                     }
                                     else if (symbol.Contains("~S"))
                                     {
-                                        dr1["ProductType"] = "SPREAD";
+                                        bulkOrderRow["ProductType"] = "SPREAD";
                                     }
                                     else
                                     {
-                                        dr1["ProductType"] = "CASH";
+                                        bulkOrderRow["ProductType"] = "CASH";
                                     }
 
-                                    dr1["Scrip Name"] = dr["ScripName"];
-                                    dr1["User Remarks"] = "";
-                                    dr1["Reason/Message"] = "";
-                                    bulkOrderTable.Rows.Add(dr1);
+                                    bulkOrderRow["Scrip Name"] = dr["ScripName"];
+                                    bulkOrderRow["User Remarks"] = "";
+                                    bulkOrderRow["Reason/Message"] = "";
+                                    bulkOrderTable.Rows.Add(bulkOrderRow);
                                 }
                             }
                             else
                             {
                                 foreach (DataRow dr in ordersBookQuery.Rows)
                                 {
-                                    DataRow dr1 = bulkOrderTable.NewRow();
-                                    dr1["Market Segment"] = dr["Exchange"];
-                                    dr1["Instrument Name"] = dr["InstrumentName"];
-                                    dr1["Code"] = dr["UMC"];
-                                    dr1["Symbol"] = dr["Symbol"];
-                                    dr1["Sr. /Grp."] = dr["Series"];
-                                    dr1["Strike Price"] = dr["StrikePrice"];
-                                    dr1["Option Type"] = dr["OptionType"];
+                                    DataRow bulkOrderRow = bulkOrderTable.NewRow();
+                                    bulkOrderRow["Market Segment"] = dr["Exchange"];
+                                    bulkOrderRow["Instrument Name"] = dr["InstrumentName"];
+                                    bulkOrderRow["Code"] = dr["UMC"];
+                                    bulkOrderRow["Symbol"] = dr["Symbol"];
+                                    bulkOrderRow["Sr. /Grp."] = dr["Series"];
+                                    bulkOrderRow["Strike Price"] = dr["StrikePrice"];
+                                    bulkOrderRow["Option Type"] = dr["OptionType"];
                                     if (dr["OpenPosition"].ToString().Equals("B"))
                                     {
-                                        dr1["B/S"] = "SELL";
+                                        bulkOrderRow["B/S"] = "SELL";
                                     }
                                     else if (dr["OpenPosition"].ToString().Equals("S"))
                                     {
-                                        dr1["B/S"] = "BUY";
+                                        bulkOrderRow["B/S"] = "BUY";
                                     }
 
                                     if (dr["Exchange"].ToString().Trim().ToUpper() != ExchangeList.MCX.ToString() && dr["Exchange"].ToString().Trim().ToUpper() != ExchangeList.NCDEX.ToString() && !dr["Exchange"].ToString().Trim().ToUpper().Equals(ExchangeList.MCXSX.ToString()))
                                     {
-                                        dr1["Quantity"] = dr["Net Qty"];
+                                        bulkOrderRow["Quantity"] = dr["Net Qty"];
                                     }
                                     else
                                     {
-                                        dr1["Quantity"] = dr["NetLot"];
+                                        bulkOrderRow["Quantity"] = dr["NetLot"];
                                     }
-                                    dr1["Price"] = 0;
-                                    dr1["Pro/Cli"] = "";
-                                    dr1["Client"] = dr["ClientCode"];
-                                    dr1["Status"] = _statusInprocess;
-                                    dr1["Reason/Message"] = "";
-                                    dr1["Product Type"] = dr["TradingAccount"];
+                                    bulkOrderRow["Price"] = 0;
+                                    bulkOrderRow["Pro/Cli"] = "";
+                                    bulkOrderRow["Client"] = dr["ClientCode"];
+                                    bulkOrderRow["Status"] = _statusInprocess;
+                                    bulkOrderRow["Reason/Message"] = "";
+                                    bulkOrderRow["Product Type"] = dr["TradingAccount"];
                                     string delType = dr["TradeType"].ToString();
-                                    if (delType.Equals("DEL") && dr1["B/S"].ToString().Equals("SELL"))
+                                    if (delType.Equals("DEL") && bulkOrderRow["B/S"].ToString().Equals("SELL"))
                                     {
                                         if (ConfigurationService.AutoAsset)
                                         {
-                                            dr1["Delv. Type"] = "AUTO";
+                                            bulkOrderRow["Delv. Type"] = "AUTO";
                                         }
                                         else
                                         {
-                                            dr1["Delv. Type"] = "DP FREE STOCK";
+                                            bulkOrderRow["Delv. Type"] = "DP FREE STOCK";
                                         }
                                     }
                                     else
@@ -3145,38 +3145,38 @@ namespace EltaDor.Framework.Views
                                         {
                                             delType = "DELIVERY";
                                         }
-                                        dr1["Delv. Type"] = delType;
+                                        bulkOrderRow["Delv. Type"] = delType;
                                     }
-                                    dr1["Disclosed Quantity"] = 0;
-                                    dr1["CP Broker"] = "";
-                                    dr1["Validity"] = "DAY";
-                                    dr1["Trigger Price"] = 0;
-                                    dr1["Auction No"] = "";
-                                    dr1["Good Till Days"] = 0;
-                                    dr1["Category"] = "MO";
+                                    bulkOrderRow["Disclosed Quantity"] = 0;
+                                    bulkOrderRow["CP Broker"] = "";
+                                    bulkOrderRow["Validity"] = "DAY";
+                                    bulkOrderRow["Trigger Price"] = 0;
+                                    bulkOrderRow["Auction No"] = "";
+                                    bulkOrderRow["Good Till Days"] = 0;
+                                    bulkOrderRow["Category"] = "MO";
 
                                     string symbol = dr["DFCScripCode"].ToString().ToUpper();
                                     if (symbol.Contains("~F"))
                                     {
-                                        dr1["ProductType"] = "FUTURE";
+                                        bulkOrderRow["ProductType"] = "FUTURE";
                                     }
                                     else if (symbol.Contains("~O"))
                                     {
-                                        dr1["ProductType"] = "OPTION";
+                                        bulkOrderRow["ProductType"] = "OPTION";
                                     }
                                     else if (symbol.Contains("~S"))
                                     {
-                                        dr1["ProductType"] = "SPREAD";
+                                        bulkOrderRow["ProductType"] = "SPREAD";
                                     }
                                     else
                                     {
-                                        dr1["ProductType"] = "CASH";
+                                        bulkOrderRow["ProductType"] = "CASH";
                                     }
 
-                                    dr1["Scrip Name"] = dr["ScripName"];
-                                    dr1["User Remarks"] = "";
-                                    dr1["Reason/Message"] = "";
-                                    bulkOrderTable.Rows.Add(dr1);
+                                    bulkOrderRow["Scrip Name"] = dr["ScripName"];
+                                    bulkOrderRow["User Remarks"] = "";
+                                    bulkOrderRow["Reason/Message"] = "";
+                                    bulkOrderTable.Rows.Add(bulkOrderRow);
                                 }
                             }
                         }
