@@ -1518,10 +1518,10 @@ namespace EltaDor.Framework.Views
 										{
 											string shortNameFilter = value.ToString().Replace("'", "''");
 											DataTable dt = _UD.GetTableFromDB("*", "NSEScripMaster", "Where ShortName LIKE '" + shortNameFilter + "%'", null);
-											DataTable dt1 = _UD.GetTableFromDB("TOP 1 *", "NSEScripMaster", "Where ShortName LIKE '" + shortNameFilter + "%'", null);
-											if (dt.Rows.Count > 0 && dt1.Rows.Count > 0)
+											DataTable firstMatch = _UD.GetTableFromDB("TOP 1 *", "NSEScripMaster", "Where ShortName LIKE '" + shortNameFilter + "%'", null);
+											if (dt.Rows.Count > 0 && firstMatch.Rows.Count > 0)
 											{
-												int equityRowCount = dt.Select("ShortName= '" + dt1.Rows[0]["ShortName"].ToString() + "'AND Series='EQ'").Length;
+												int equityRowCount = dt.Select("ShortName= '" + firstMatch.Rows[0]["ShortName"].ToString() + "'AND Series='EQ'").Length;
 												if (equityRowCount > 0)
 												{
 													value = value + "-EQ";
