@@ -434,18 +434,18 @@ namespace EltaDor.Framework.Services
                         switch (functionParts[0])
                         {
                             case "CND":
-                                double tempvalue1 = double.Parse(ExpressionEvaluator.EvaluateExpression(functionParts[1], obj));
+                                double cndArgument = double.Parse(ExpressionEvaluator.EvaluateExpression(functionParts[1], obj));
                                 // -1 is the error value from CalculateValues. It, infinity and NaN
                                 // all give "0" rather than a distribution value.
-                                if (tempvalue1 != -1.0 && !double.IsInfinity(tempvalue1) && !double.IsNaN(tempvalue1))
+                                if (cndArgument != -1.0 && !double.IsInfinity(cndArgument) && !double.IsNaN(cndArgument))
                                 {
                                     // Scientific notation in the argument routes the result
                                     // through DoubleToString so that later parsing sees plain
                                     // digits.
-                                    if(tempvalue1.ToString().Contains("E"))
-                                        result = DoubleToString(ExpressionEvaluator.CND(tempvalue1)); 
+                                    if(cndArgument.ToString().Contains("E"))
+                                        result = DoubleToString(ExpressionEvaluator.CND(cndArgument)); 
                                     else
-                                    result = ExpressionEvaluator.CND(tempvalue1).ToString();
+                                    result = ExpressionEvaluator.CND(cndArgument).ToString();
                                 }
                                 else
                                 {
@@ -453,13 +453,13 @@ namespace EltaDor.Framework.Services
                                 }
                                 break;
                             case "ND":
-                                double tempvalue = double.Parse(ExpressionEvaluator.EvaluateExpression(functionParts[1], obj));
-                                if (tempvalue != -1.0 && !double.IsInfinity(tempvalue) && !double.IsNaN(tempvalue))
+                                double ndArgument = double.Parse(ExpressionEvaluator.EvaluateExpression(functionParts[1], obj));
+                                if (ndArgument != -1.0 && !double.IsInfinity(ndArgument) && !double.IsNaN(ndArgument))
                                 {
-                                    if (tempvalue.ToString().Contains("E"))
-                                        result = DoubleToString(ExpressionEvaluator.ND(tempvalue));
+                                    if (ndArgument.ToString().Contains("E"))
+                                        result = DoubleToString(ExpressionEvaluator.ND(ndArgument));
                                     else
-                                    result = ExpressionEvaluator.ND(tempvalue).ToString(); 
+                                    result = ExpressionEvaluator.ND(ndArgument).ToString(); 
                                 }
                                 else
                                 {
@@ -719,13 +719,13 @@ namespace EltaDor.Framework.Services
                         switch (functionParts[0])
                         {
                             case "CND":
-                               double tempvalue1 = double.Parse(ExpressionEvaluator.EvaluateExpression(functionParts[1], obj));
-                                if (tempvalue1 != -1.0 && !double.IsInfinity(tempvalue1) && !double.IsNaN(tempvalue1))
+                               double cndArgument = double.Parse(ExpressionEvaluator.EvaluateExpression(functionParts[1], obj));
+                                if (cndArgument != -1.0 && !double.IsInfinity(cndArgument) && !double.IsNaN(cndArgument))
                                 {
-                                    if(tempvalue1.ToString().Contains("E"))
-                                        result=DoubleToString(ExpressionEvaluator.CND(tempvalue1));
+                                    if(cndArgument.ToString().Contains("E"))
+                                        result=DoubleToString(ExpressionEvaluator.CND(cndArgument));
                                     else
-                                    result = ExpressionEvaluator.CND(tempvalue1).ToString();
+                                    result = ExpressionEvaluator.CND(cndArgument).ToString();
                                 }
                                 else
                                 {
@@ -733,13 +733,13 @@ namespace EltaDor.Framework.Services
                                 }
                                 break;
                             case "ND":
-                                double tempvalue = double.Parse(ExpressionEvaluator.EvaluateExpression(functionParts[1], obj));
-                                if (tempvalue != -1.0 && !double.IsInfinity(tempvalue) && !double.IsNaN(tempvalue))
+                                double ndArgument = double.Parse(ExpressionEvaluator.EvaluateExpression(functionParts[1], obj));
+                                if (ndArgument != -1.0 && !double.IsInfinity(ndArgument) && !double.IsNaN(ndArgument))
                                 {
-                                    if(tempvalue.ToString().Contains("E"))
-                                        result=DoubleToString(ExpressionEvaluator.ND(tempvalue));
+                                    if(ndArgument.ToString().Contains("E"))
+                                        result=DoubleToString(ExpressionEvaluator.ND(ndArgument));
                                     else
-                                    result = ExpressionEvaluator.ND(tempvalue).ToString();
+                                    result = ExpressionEvaluator.ND(ndArgument).ToString();
                                 }
                                 else
                                 {
