@@ -630,8 +630,7 @@ namespace EltaDor.Framework.Services
                 expression = ExpressionEvaluator.ParseEquation(expression,obj);
                 if (expression.Contains("E+"))
                 {
-                    double tempdouble = double.Parse(expression);
-                    expression = tempdouble.ToString("0.0000");
+                    expression = double.Parse(expression).ToString("0.0000");
                 }
                 else
                 {
@@ -855,8 +854,7 @@ namespace EltaDor.Framework.Services
                 expression = ExpressionEvaluator.ParseEquation(expression, obj);
                 if (expression.Contains("E+"))
                 {
-                    double tempdouble = double.Parse(expression);
-                    expression = tempdouble.ToString("0.0000");
+                    expression = double.Parse(expression).ToString("0.0000");
                 }
                 else
                 {
