@@ -65,7 +65,7 @@ namespace EltaDor.Framework.Trading
             {
                 // The view row is mapped through _dataView to the packet row, so a sorted view
                 // still reads the right packet row.
-                if ((object)_data != null && _dataView != null && _dataView.Count > rowIndex)
+                if (_data != null && _dataView != null && _dataView.Count > rowIndex)
                 {
                     return _data.GetCellValue((int)_dataView[rowIndex], columnIndex);
                 }
