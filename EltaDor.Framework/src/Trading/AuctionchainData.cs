@@ -283,7 +283,7 @@ namespace EltaDor.Framework.Trading
                 {
                     lock (_filteredData)
                     {
-                        _filteredData.Add(((QuotePacket)(object)packet).Clone());
+                        _filteredData.Add(((QuotePacket)packet).Clone());
                         // The refresh counter is only recorded on the unfiltered path, so while a
                         // filter is set the counter count and _filteredData count drift apart and
                         // the replacement step below is skipped.
@@ -294,7 +294,7 @@ namespace EltaDor.Framework.Trading
                 {
                     lock (_filteredData)
                     {
-                        _filteredData.Add(((QuotePacket)(object)packet).Clone());
+                        _filteredData.Add(((QuotePacket)packet).Clone());
                     }
                 }
             }
@@ -322,11 +322,11 @@ namespace EltaDor.Framework.Trading
                         // Count would equal Add anyway.
                         if (index < this._filteredData.Count)
                         {
-                            this._filteredData.Insert(index, ((QuotePacket)(object)packet).Clone());
+                            this._filteredData.Insert(index, ((QuotePacket)packet).Clone());
                         }
                         else
                         {
-                            this._filteredData.Add(((QuotePacket)(object)packet).Clone());
+                            this._filteredData.Add(((QuotePacket)packet).Clone());
                         }
                     }
                 }
