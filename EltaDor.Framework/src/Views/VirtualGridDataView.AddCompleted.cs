@@ -829,7 +829,7 @@ namespace EltaDor.Framework.Views
                     }
                     if (onLastUpDatedTime != null)
                     {
-                        onLastUpDatedTime((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), "QP"));
+                        onLastUpDatedTime(this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), "QP"));
                     }
                     return;
                 }
@@ -863,7 +863,7 @@ namespace EltaDor.Framework.Views
                 _grid.RefreshGrid();
                 if (onLastUpDatedTime != null)
                 {
-                    onLastUpDatedTime((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), _dataSourceType));
+                    onLastUpDatedTime(this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), _dataSourceType));
                 }
             }
         }
@@ -913,7 +913,7 @@ namespace EltaDor.Framework.Views
                     _grid.RefreshGrid(row, false, false);
                     if (onLastUpDatedTime != null)
                     {
-                        onLastUpDatedTime((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), "QP"));
+                        onLastUpDatedTime(this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), "QP"));
                     }
                     return;
                 }
@@ -935,7 +935,7 @@ namespace EltaDor.Framework.Views
                 _grid.RefreshGrid();
                 if (onLastUpDatedTime != null)
                 {
-                    onLastUpDatedTime((object)this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), _dataSourceType));
+                    onLastUpDatedTime(this, new LastUpdatedTimeEventArgs(exchange, DateTime.Now.ToString(), _dataSourceType));
                 }
             }
         }
