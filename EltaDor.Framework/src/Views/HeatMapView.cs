@@ -76,7 +76,7 @@ namespace EltaDor.Framework.Views
             {
                 // Integer division drops a partial last row, so one row is added when the count is
                 // not a multiple of five; 12 packets give 3 rows, 10 give 2.
-                if ((double)(_data.Count / 5d) == _data.Count / 5)
+                if ((_data.Count / 5d) == _data.Count / 5)
                 {
                     return _data.Count / 5;
                 }
