@@ -87,7 +87,7 @@ namespace EltaDor.Framework.Trading
                     if (isCalculated == true)
                         val = ExpressionEvaluator.ParseEquation(fieldKey, packet);
                     else
-                        val = (string)packet.getFieldValue(fieldKey);
+                        val = packet.getFieldValue(fieldKey);
                     return val;
                 }
             }
