@@ -2347,7 +2347,7 @@ namespace EltaDor.Framework.Views
                     bulkOrder.SetValue(170, dvalue);
                     EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", bulkOrder.GetValue(3174).ToString(), "Price", dvalue.ToString("0.00"), "BulkOrder");
 
-                    if (!(dvalue > 0) || (bulkOrder.GetValue(165).ToString().ToUpper().Equals("BULKORDER") && !bulkOrder.GetValue(381).ToString().ToString().ToUpper().Equals("SPREAD") && dvalue.ToString().StartsWith("-")))
+                    if (!(dvalue > 0) || (bulkOrder.GetValue(165).ToString().ToUpper().Equals("BULKORDER") && !bulkOrder.GetValue(381).ToString().ToUpper().Equals("SPREAD") && dvalue.ToString().StartsWith("-")))
                     {
                         if (!exchange.Equals("MCX") && !exchange.Equals("MCXSX") && !exchange.Equals("NCDEX") && bulkOrder.GetValue(899).ToString().ToUpper().Equals("LO"))
                         {
@@ -2358,7 +2358,7 @@ namespace EltaDor.Framework.Views
 
                     if (dvalue > 0)
                     {
-                        if (!bulkOrder.GetValue(381).ToString().ToString().ToUpper().Equals("SPREAD"))
+                        if (!bulkOrder.GetValue(381).ToString().ToUpper().Equals("SPREAD"))
                         {
                             if (bulkOrder.GetValue(899).ToString().ToUpper().Equals("MO"))
                             {
