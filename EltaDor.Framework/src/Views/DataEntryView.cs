@@ -637,7 +637,7 @@ namespace EltaDor.Framework.Views
                             quoteExchange = "NSE";
                         else if (quoteExchange.Equals("FOBSE"))
                             quoteExchange = "BSE";
-                        QuotePacket quotePacket = EltaDorApplication.WatchController.GetQuotePacket(null, quoteExchange, _tradingObject.GetValue((int)DataFieldConstants.ScripCode).ToString().ToString(), "", "", "");
+                        QuotePacket quotePacket = EltaDorApplication.WatchController.GetQuotePacket(null, quoteExchange, _tradingObject.GetValue((int)DataFieldConstants.ScripCode).ToString(), "", "", "");
                         if (quotePacket != null)
                         {
                             liveLTP = string.IsNullOrEmpty(quotePacket.getFieldValue("LTP")) ? 0 : Convert.ToDecimal(quotePacket.getFieldValue("LTP"));
