@@ -447,10 +447,10 @@ namespace EltaDor.Framework.Views
                                 OrderDictionary.TryGetValue(Convert.ToInt32(row["SequenceNo"]), out oriTObj);
                                 if (oriTObj == null)
                                     continue;
-                                var tbljobgjob = (TradingObject)oriTObj.Clone();
-                                tbljobgjob.SetValue(3174, Convert.ToString(row["SequenceNo"]));
-                                tbljobgjob.SetValue(1800, "SLICEORDER");
-                                orginalSeqNo = tbljobgjob.GetValue(3174).ToString();
+                                var sliceOrder = (TradingObject)oriTObj.Clone();
+                                sliceOrder.SetValue(3174, Convert.ToString(row["SequenceNo"]));
+                                sliceOrder.SetValue(1800, "SLICEORDER");
+                                orginalSeqNo = sliceOrder.GetValue(3174).ToString();
 
 
                                 if (!EltaDorApplication.DicProcessRunningSlice.ContainsKey(Convert.ToInt32(trow["OrderSliceId"].ToString())))
@@ -474,21 +474,21 @@ namespace EltaDor.Framework.Views
                                     break;
                                 }
 
-                                if (Convert.ToInt32(tbljobgjob.GetValue(169).ToString()) > 0)
+                                if (Convert.ToInt32(sliceOrder.GetValue(169).ToString()) > 0)
                                 {
-                                    tbljobgjob.SetValue(1749, "Manual");
+                                    sliceOrder.SetValue(1749, "Manual");
                                     if (curr.ToUpper() != "DEALER_SLICING")
                                     {
-                                        tbljobgjob.SetValue(624, "Slicing_Manual");
+                                        sliceOrder.SetValue(624, "Slicing_Manual");
                                     }
                                     Thread.Sleep(1);
-                                    tbljobgjob.SetValue(184, string.IsNullOrEmpty(this.UserRemarks) ? "OrderSlicing_" + SliceName : this.UserRemarks);
-                                    tbljobgjob.SetKeyValues(1063, Convert.ToString(OrderSliceId));
-                                    var datRow = AddCompleted_DataRow(tbljobgjob);
+                                    sliceOrder.SetValue(184, string.IsNullOrEmpty(this.UserRemarks) ? "OrderSlicing_" + SliceName : this.UserRemarks);
+                                    sliceOrder.SetKeyValues(1063, Convert.ToString(OrderSliceId));
+                                    var datRow = AddCompleted_DataRow(sliceOrder);
                                     datRow["OrderSliceID"] = OrderSliceId;
                                     EltaDorApplication.ReportDataCache.InsertUpdateRow("ORDERSLICING", datRow, UpdateType.RowInsert);
 
-                                    EltaDorApplication.TradeController.PlaceOrder(tbljobgjob, this);
+                                    EltaDorApplication.TradeController.PlaceOrder(sliceOrder, this);
                                     EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", orginalSeqNo.ToString(), "SliceStatus", "Submitted", "ORDERSLICING");
                                     Interlocked.Increment(ref totalSlicing);
                                     ChangeFilter("OrderSliceId=" + this._sliceEntry.OrderSliceID);
@@ -702,14 +702,14 @@ namespace EltaDor.Framework.Views
                         if (oriTObj == null)
                             continue;
 
-                        var tbljobgjob = (TradingObject)oriTObj.Clone();
+                        var sliceOrder = (TradingObject)oriTObj.Clone();
 
-                        tbljobgjob.IsSlicing = true;
-                        tbljobgjob.SetValue(3174, Convert.ToString(dr["SequenceNo"]));
-                        tbljobgjob.SetValue(1800, "SLICEORDER");
-                        tbljobgjob.SetValue(1750, Convert.ToString(dr["SLICESCHEDULEDTIME"]));
+                        sliceOrder.IsSlicing = true;
+                        sliceOrder.SetValue(3174, Convert.ToString(dr["SequenceNo"]));
+                        sliceOrder.SetValue(1800, "SLICEORDER");
+                        sliceOrder.SetValue(1750, Convert.ToString(dr["SLICESCHEDULEDTIME"]));
 
-                        int totalOpenQuantity = Convert.ToInt32(tbljobgjob.GetValue(169).ToString());
+                        int totalOpenQuantity = Convert.ToInt32(sliceOrder.GetValue(169).ToString());
                         if (totalOpenQuantity > 0)
                         {
                             if (TimeInterval > 0)
@@ -754,24 +754,24 @@ namespace EltaDor.Framework.Views
 
                             if (string.IsNullOrEmpty(orginalSeqNo))
                             {
-                                orginalSeqNo = tbljobgjob.GetValue(3174).ToString();
+                                orginalSeqNo = sliceOrder.GetValue(3174).ToString();
                             }
                             else
                             {
-                                if (!(Convert.ToInt32(orginalSeqNo).Equals(Convert.ToInt32(tbljobgjob.GetValue(3174).ToString()))))
+                                if (!(Convert.ToInt32(orginalSeqNo).Equals(Convert.ToInt32(sliceOrder.GetValue(3174).ToString()))))
                                 {
-                                    orginalSeqNo = tbljobgjob.GetValue(3174).ToString();
+                                    orginalSeqNo = sliceOrder.GetValue(3174).ToString();
                                 }
                             }
 
                             if (curr.ToUpper() != "DEALER_SLICING")
                             {
-                                tbljobgjob.SetValue(624, "Slicing_Timer");
+                                sliceOrder.SetValue(624, "Slicing_Timer");
                             }
-                            tbljobgjob.SetValue(1749, "Timer");
-                            tbljobgjob.SetValue(184, string.IsNullOrEmpty(this.UserRemarks) ? "OrderSlicing_" + SliceName : this.UserRemarks);
-                            tbljobgjob.SetKeyValues(1063, Convert.ToString(trow["OrderSliceId"]));
-                            EltaDorApplication.TradeController.PlaceOrder(tbljobgjob, this);
+                            sliceOrder.SetValue(1749, "Timer");
+                            sliceOrder.SetValue(184, string.IsNullOrEmpty(this.UserRemarks) ? "OrderSlicing_" + SliceName : this.UserRemarks);
+                            sliceOrder.SetKeyValues(1063, Convert.ToString(trow["OrderSliceId"]));
+                            EltaDorApplication.TradeController.PlaceOrder(sliceOrder, this);
                             EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", orginalSeqNo.ToString(), "SliceStatus", "Submitted", "ORDERSLICING");
 
                             Interlocked.Increment(ref totalSlicing);
@@ -4112,10 +4112,10 @@ namespace EltaDor.Framework.Views
                         }
                         if (oriTObj != null)
                         {
-                            TradingObject tbljobgjob = oriTObj.Clone() as TradingObject;
+                            TradingObject sliceOrder = oriTObj.Clone() as TradingObject;
                             int waitTime = 0;
                             futrSliceTime = Convert.ToString(dr["SequenceNo"]);
-                            tbljobgjob.IsSlicing = true;
+                            sliceOrder.IsSlicing = true;
                             while (endTime >= DateTime.Now)
                             {
 
@@ -4187,7 +4187,7 @@ namespace EltaDor.Framework.Views
                                     }
                                     if (packetVolume > 0)
                                     {
-                                        LotSize = Convert.ToInt32(tbljobgjob.GetValue(869));
+                                        LotSize = Convert.ToInt32(sliceOrder.GetValue(869));
                                         if (LotSize > 0)
                                         {
                                             calcFutrQty = Percentage * 0.01 * packetVolume;
@@ -4246,11 +4246,11 @@ namespace EltaDor.Framework.Views
 
                                     if (string.IsNullOrEmpty(originalSeqno))
                                     {
-                                        originalSeqno = tbljobgjob.GetValue(3174).ToString();
+                                        originalSeqno = sliceOrder.GetValue(3174).ToString();
                                     }
                                     if (routeQty == 0)
                                     {
-                                        routeQty = string.IsNullOrEmpty(tbljobgjob.GetValue(176).ToString()) ? 0 : Convert.ToInt32(tbljobgjob.GetValue(176).ToString());
+                                        routeQty = string.IsNullOrEmpty(sliceOrder.GetValue(176).ToString()) ? 0 : Convert.ToInt32(sliceOrder.GetValue(176).ToString());
                                     }
                                     int futrOrdQty = 0;
 
@@ -4272,24 +4272,24 @@ namespace EltaDor.Framework.Views
                                     }
                                     this.SetNewSlicedPrice();
                                     EltaDorApplication.ReportDataCache.RemoveRow("ORDERSLICING", "SequenceNo", Convert.ToString(orderSliceid) + " AND SliceStatus = 'Inprocess'");
-                                    tbljobgjob.SetValue(169, futrQty);
+                                    sliceOrder.SetValue(169, futrQty);
                                     if (futrOrdQty > 0)
                                     {
-                                        tbljobgjob.SetValue(176, futrOrdQty);
+                                        sliceOrder.SetValue(176, futrOrdQty);
                                     }
                                     else
                                     {
-                                        tbljobgjob.SetValue(176, 0);
+                                        sliceOrder.SetValue(176, 0);
                                     }
                                     if (futrQty > 0)
                                     {
-                                        tbljobgjob.SetValue(627, EltaDorApplication.DealerInfo.ClientCode);
+                                        sliceOrder.SetValue(627, EltaDorApplication.DealerInfo.ClientCode);
                                         if (curr.ToUpper() != "DEALER_SLICING")
                                         {
-                                            tbljobgjob.SetValue(624, "Slicing_POV");
+                                            sliceOrder.SetValue(624, "Slicing_POV");
                                         }
                                         TradingObject BSEOBJ;
-                                        BSEOBJ = (TradingObject)tbljobgjob.Clone();
+                                        BSEOBJ = (TradingObject)sliceOrder.Clone();
                                         DataRow drow = AddCompleted_DataRow(BSEOBJ);
                                         if (!string.IsNullOrEmpty(futrSliceTime))
                                         {
@@ -4307,21 +4307,21 @@ namespace EltaDor.Framework.Views
                                             drow["SlicingQuantity"] = futrQty;
                                             drow["OrderSliceID"] = this.OrderSliceId;
 
-                                            tbljobgjob.SetValue(3174, sequence);
-                                            tbljobgjob.SetValue(1800, "SLICEORDER");
-                                            tbljobgjob.SetValue(1749, "POV");
-                                            tbljobgjob.SetValue(1750, Convert.ToString(drow["SLICESCHEDULEDTIME"]));
+                                            sliceOrder.SetValue(3174, sequence);
+                                            sliceOrder.SetValue(1800, "SLICEORDER");
+                                            sliceOrder.SetValue(1749, "POV");
+                                            sliceOrder.SetValue(1750, Convert.ToString(drow["SLICESCHEDULEDTIME"]));
 
-                                            tbljobgjob.SetValue(184, string.IsNullOrEmpty(this.UserRemarks) ? "OrderSlicing_" + SliceName : this.UserRemarks);
-                                            tbljobgjob.SetKeyValues(1063, Convert.ToString(orderSliceId));
+                                            sliceOrder.SetValue(184, string.IsNullOrEmpty(this.UserRemarks) ? "OrderSlicing_" + SliceName : this.UserRemarks);
+                                            sliceOrder.SetKeyValues(1063, Convert.ToString(orderSliceId));
 
                                         }
                                         try
                                         {
                                             using (OrderSliceDAL dalOrderSlice = new OrderSliceDAL())
                                             {
-                                                drow["ProductType"] = tbljobgjob.GetValue(177).ToString();
-                                                dalOrderSlice.InsertOrderSlicingDetails(drow, OrderSliceId, tbljobgjob.GetValue(662).ToString());
+                                                drow["ProductType"] = sliceOrder.GetValue(177).ToString();
+                                                dalOrderSlice.InsertOrderSlicingDetails(drow, OrderSliceId, sliceOrder.GetValue(662).ToString());
                                             }
 
                                         }
@@ -4329,7 +4329,7 @@ namespace EltaDor.Framework.Views
                                         {
                                         }
 
-                                        EltaDorApplication.TradeController.PlaceOrder(tbljobgjob, this);
+                                        EltaDorApplication.TradeController.PlaceOrder(sliceOrder, this);
 
                                         drow["SliceStatus"] = "Submitted";
                                         EltaDorApplication.ReportDataCache.InsertUpdateRow("ORDERSLICING", drow, UpdateType.RowInsert);
