@@ -448,9 +448,9 @@ namespace EltaDor.Framework.Views
                                 if (oriTObj == null)
                                     continue;
                                 var sliceOrder = (TradingObject)oriTObj.Clone();
-                                sliceOrder.SetValue(3174, Convert.ToString(row["SequenceNo"]));
-                                sliceOrder.SetValue(1800, "SLICEORDER");
-                                orginalSeqNo = sliceOrder.GetValue(3174).ToString();
+                                sliceOrder.SetValue(TradingObject.COLUMNDEFID_BULK_SEQUENCENO, Convert.ToString(row["SequenceNo"]));
+                                sliceOrder.SetValue(TradingObject.COLUMNDEFID_SLICE_IDENTIFIER, "SLICEORDER");
+                                orginalSeqNo = sliceOrder.GetValue(TradingObject.COLUMNDEFID_BULK_SEQUENCENO).ToString();
 
 
                                 if (!EltaDorApplication.DicProcessRunningSlice.ContainsKey(Convert.ToInt32(trow["OrderSliceId"].ToString())))
@@ -474,16 +474,16 @@ namespace EltaDor.Framework.Views
                                     break;
                                 }
 
-                                if (Convert.ToInt32(sliceOrder.GetValue(169).ToString()) > 0)
+                                if (Convert.ToInt32(sliceOrder.GetValue(TradingObject.COLUMNDEFID_TRADE_TOTALQTY).ToString()) > 0)
                                 {
-                                    sliceOrder.SetValue(1749, "Manual");
+                                    sliceOrder.SetValue(TradingObject.COLUMNDEFID_SLICE_TYPE, "Manual");
                                     if (curr.ToUpper() != "DEALER_SLICING")
                                     {
                                         sliceOrder.SetValue(624, "Slicing_Manual");
                                     }
                                     Thread.Sleep(1);
-                                    sliceOrder.SetValue(184, string.IsNullOrEmpty(this.UserRemarks) ? "OrderSlicing_" + SliceName : this.UserRemarks);
-                                    sliceOrder.SetKeyValues(1063, Convert.ToString(OrderSliceId));
+                                    sliceOrder.SetValue(TradingObject.COLUMNDEFID_TRADE_USERREMARK, string.IsNullOrEmpty(this.UserRemarks) ? "OrderSlicing_" + SliceName : this.UserRemarks);
+                                    sliceOrder.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_SLICEORDERID, Convert.ToString(OrderSliceId));
                                     var datRow = AddCompleted_DataRow(sliceOrder);
                                     datRow["OrderSliceID"] = OrderSliceId;
                                     EltaDorApplication.ReportDataCache.InsertUpdateRow("ORDERSLICING", datRow, UpdateType.RowInsert);
@@ -705,11 +705,11 @@ namespace EltaDor.Framework.Views
                         var sliceOrder = (TradingObject)oriTObj.Clone();
 
                         sliceOrder.IsSlicing = true;
-                        sliceOrder.SetValue(3174, Convert.ToString(dr["SequenceNo"]));
-                        sliceOrder.SetValue(1800, "SLICEORDER");
-                        sliceOrder.SetValue(1750, Convert.ToString(dr["SLICESCHEDULEDTIME"]));
+                        sliceOrder.SetValue(TradingObject.COLUMNDEFID_BULK_SEQUENCENO, Convert.ToString(dr["SequenceNo"]));
+                        sliceOrder.SetValue(TradingObject.COLUMNDEFID_SLICE_IDENTIFIER, "SLICEORDER");
+                        sliceOrder.SetValue(TradingObject.COLUMNDEFID_SLICE_SCHEDULEDTIME, Convert.ToString(dr["SLICESCHEDULEDTIME"]));
 
-                        int totalOpenQuantity = Convert.ToInt32(sliceOrder.GetValue(169).ToString());
+                        int totalOpenQuantity = Convert.ToInt32(sliceOrder.GetValue(TradingObject.COLUMNDEFID_TRADE_TOTALQTY).ToString());
                         if (totalOpenQuantity > 0)
                         {
                             if (TimeInterval > 0)
@@ -754,13 +754,13 @@ namespace EltaDor.Framework.Views
 
                             if (string.IsNullOrEmpty(orginalSeqNo))
                             {
-                                orginalSeqNo = sliceOrder.GetValue(3174).ToString();
+                                orginalSeqNo = sliceOrder.GetValue(TradingObject.COLUMNDEFID_BULK_SEQUENCENO).ToString();
                             }
                             else
                             {
-                                if (!(Convert.ToInt32(orginalSeqNo).Equals(Convert.ToInt32(sliceOrder.GetValue(3174).ToString()))))
+                                if (!(Convert.ToInt32(orginalSeqNo).Equals(Convert.ToInt32(sliceOrder.GetValue(TradingObject.COLUMNDEFID_BULK_SEQUENCENO).ToString()))))
                                 {
-                                    orginalSeqNo = sliceOrder.GetValue(3174).ToString();
+                                    orginalSeqNo = sliceOrder.GetValue(TradingObject.COLUMNDEFID_BULK_SEQUENCENO).ToString();
                                 }
                             }
 
@@ -768,9 +768,9 @@ namespace EltaDor.Framework.Views
                             {
                                 sliceOrder.SetValue(624, "Slicing_Timer");
                             }
-                            sliceOrder.SetValue(1749, "Timer");
-                            sliceOrder.SetValue(184, string.IsNullOrEmpty(this.UserRemarks) ? "OrderSlicing_" + SliceName : this.UserRemarks);
-                            sliceOrder.SetKeyValues(1063, Convert.ToString(trow["OrderSliceId"]));
+                            sliceOrder.SetValue(TradingObject.COLUMNDEFID_SLICE_TYPE, "Timer");
+                            sliceOrder.SetValue(TradingObject.COLUMNDEFID_TRADE_USERREMARK, string.IsNullOrEmpty(this.UserRemarks) ? "OrderSlicing_" + SliceName : this.UserRemarks);
+                            sliceOrder.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_SLICEORDERID, Convert.ToString(trow["OrderSliceId"]));
                             EltaDorApplication.TradeController.PlaceOrder(sliceOrder, this);
                             EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", orginalSeqNo.ToString(), "SliceStatus", "Submitted", "ORDERSLICING");
 
@@ -869,18 +869,18 @@ namespace EltaDor.Framework.Views
             {
                 foreach (TradingObject bulkOrder in collection)
                 {
-                    if (bulkOrder.GetValue(822).ToString().ToUpper().Equals("SUBMITTED") && bulkOrder.GetValue(2003).ToString().ToUpper().Equals("SUBMITTED"))
+                    if (bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_STATUS).ToString().ToUpper().Equals("SUBMITTED") && bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_STATUSFLAG).ToString().ToUpper().Equals("SUBMITTED"))
                     {
                         EltaDorApplication.MainFormController.SetBroadcastMessage("Orders already submitted to exchange.");
                     }
                     else
                     {
-                        if (bulkOrder.GetValue(822).ToString().Equals(_statusInprocess) && bulkOrder.GetValue(2003).ToString().Equals(_statusInprocess))
+                        if (bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_STATUS).ToString().Equals(_statusInprocess) && bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_STATUSFLAG).ToString().Equals(_statusInprocess))
                         {
                             if (RunRulesSuccessFully(bulkOrder))
                             {
                                 EltaDorApplication.TradeController.PlaceOrder(bulkOrder, this);
-                                bulkOrder.SetValue(2003, "Submitted");
+                                bulkOrder.SetValue(TradingObject.COLUMNDEFID_BULK_STATUSFLAG, "Submitted");
                             }
                         }
                         UpdateView(UpdateType.RowUpdate);
@@ -900,22 +900,22 @@ namespace EltaDor.Framework.Views
             {
                 foreach (TradingObject bulkOrder in selectedTradeObj)
                 {
-                    if (bulkOrder.GetValue(822).ToString().ToUpper().Equals("SUBMITTED") && bulkOrder.GetValue(2003).ToString().ToUpper().Equals("SUBMITTED"))
+                    if (bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_STATUS).ToString().ToUpper().Equals("SUBMITTED") && bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_STATUSFLAG).ToString().ToUpper().Equals("SUBMITTED"))
                     {
                         EltaDorApplication.MainFormController.SetBroadcastMessage("Orders already submitted to exchange.");
                     }
                     else
                     {
-                        if (bulkOrder.GetValue(822).ToString().Equals(_statusInprocess) && bulkOrder.GetValue(2003).ToString().Equals(_statusInprocess))
+                        if (bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_STATUS).ToString().Equals(_statusInprocess) && bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_STATUSFLAG).ToString().Equals(_statusInprocess))
                         {
                             if (RunRulesSuccessFully(bulkOrder))
                             {
                                 EltaDorApplication.TradeController.PlaceOrder(bulkOrder, this);
-                                bulkOrder.SetValue(2003, "Submitted");
-                                bulkOrder.SetValue(822, "Submitted");
+                                bulkOrder.SetValue(TradingObject.COLUMNDEFID_BULK_STATUSFLAG, "Submitted");
+                                bulkOrder.SetValue(TradingObject.COLUMNDEFID_BULK_STATUS, "Submitted");
                                 if (FormName.StartsWith("Bulk"))
                                 {
-                                    EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", bulkOrder.GetValue(3174).ToString(), "Status", "Submitted", "BulkOrder");
+                                    EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_SEQUENCENO).ToString(), "Status", "Submitted", "BulkOrder");
                                 }
                             }
                         }
@@ -941,11 +941,11 @@ namespace EltaDor.Framework.Views
             {
                 try
                 {
-                    if (obj.GetValue(822).ToString().ToUpper().Equals("SUBMITTED") && obj.GetValue(2003).ToString().ToUpper().Equals("SUBMITTED"))
+                    if (obj.GetValue(TradingObject.COLUMNDEFID_BULK_STATUS).ToString().ToUpper().Equals("SUBMITTED") && obj.GetValue(TradingObject.COLUMNDEFID_BULK_STATUSFLAG).ToString().ToUpper().Equals("SUBMITTED"))
                     {
                         EltaDorApplication.MainFormController.SetBroadcastMessage("Selected order already submitted to exchange.");
                     }
-                    if (obj.GetValue(822).ToString().Equals(_statusInprocess) && obj.GetValue(2003).ToString().Equals(_statusInprocess) && !RunRulesSuccessFully(obj))
+                    if (obj.GetValue(TradingObject.COLUMNDEFID_BULK_STATUS).ToString().Equals(_statusInprocess) && obj.GetValue(TradingObject.COLUMNDEFID_BULK_STATUSFLAG).ToString().Equals(_statusInprocess) && !RunRulesSuccessFully(obj))
                     {
                         UpdateView(UpdateType.RowUpdate);
                     }
@@ -973,16 +973,16 @@ namespace EltaDor.Framework.Views
             {
                 foreach (TradingObject bulkOrder in collection)
                 {
-                    if (bulkOrder.GetValue(822).ToString().ToUpper().Equals("SUBMITTED") && bulkOrder.GetValue(2003).ToString().ToUpper().Equals("SUBMITTED"))
+                    if (bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_STATUS).ToString().ToUpper().Equals("SUBMITTED") && bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_STATUSFLAG).ToString().ToUpper().Equals("SUBMITTED"))
                     {
                         EltaDorApplication.MainFormController.SetBroadcastMessage("Selected order already submitted to exchange.");
                     }
-                    if (bulkOrder.GetValue(822).ToString().Equals(_statusInprocess) && bulkOrder.GetValue(2003).ToString().Equals(_statusInprocess))
+                    if (bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_STATUS).ToString().Equals(_statusInprocess) && bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_STATUSFLAG).ToString().Equals(_statusInprocess))
                     {
                         if (RunRulesSuccessFully(bulkOrder))
                         {
                             EltaDorApplication.TradeController.PlaceOrder(bulkOrder.Clone() as TradingObject, this);
-                            bulkOrder.SetValue(2003, "Submitted");
+                            bulkOrder.SetValue(TradingObject.COLUMNDEFID_BULK_STATUSFLAG, "Submitted");
                         }
                     }
                     UpdateView(UpdateType.RowUpdate);
@@ -1064,7 +1064,7 @@ namespace EltaDor.Framework.Views
             {
                 foreach (TradingObject bulkOrder in collection)
                 {
-                    bulkOrder.SetValue(822, _statusInprocess);
+                    bulkOrder.SetValue(TradingObject.COLUMNDEFID_BULK_STATUS, _statusInprocess);
                     AddCompleted(bulkOrder.Clone());
                 }
             }
@@ -1311,12 +1311,12 @@ namespace EltaDor.Framework.Views
                             }
 
                             TradingObject _tradObject = _dataEntryView.OrderTradingObject.Clone() as TradingObject;
-                            if (!string.IsNullOrEmpty(Convert.ToString(_tradObject.GetValue(165))) && _tradObject.GetValue(165).ToString() == "DEALERSLICING")
-                                _tradObject.SetValue(632, EltaDor.Utility.Enums.Action.BUY.ToString());
+                            if (!string.IsNullOrEmpty(Convert.ToString(_tradObject.GetValue(TradingObject.COLUMNDEFID_ORDERTYPE))) && _tradObject.GetValue(TradingObject.COLUMNDEFID_ORDERTYPE).ToString() == "DEALERSLICING")
+                                _tradObject.SetValue(TradingObject.COLUMNDEFID_TRADE_ACTION, EltaDor.Utility.Enums.Action.BUY.ToString());
 
-                            _tradObject.SetValue(2001, "");//When Slicing is Done to the Processed Order
-                            _tradObject.SetValue(169, QtyPerSlicing);
-                            _tradObject.SetValue(1748, _statusInprocess);
+                            _tradObject.SetValue(TradingObject.COLUMNDEFID_SLICE_Process, "");//When Slicing is Done to the Processed Order
+                            _tradObject.SetValue(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, QtyPerSlicing);
+                            _tradObject.SetValue(TradingObject.COLUMNDEFID_SLICE_STATUS, _statusInprocess);
 
 
                             if (!string.IsNullOrEmpty(orderSliceid) && Convert.ToInt32(orderSliceid) > 0)
@@ -1358,7 +1358,7 @@ namespace EltaDor.Framework.Views
                                 drow["SliceType"] = Convert.ToString(SliceType);
                             }
                             drow["SlicingQuantity"] = Convert.ToString(this.QtySlicing);
-                            drow["ProductType"] = Convert.ToString(_tradObject.GetValue(177));
+                            drow["ProductType"] = Convert.ToString(_tradObject.GetValue(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT));
                             drow["OrderSliceId"] = _sliceEntry.OrderSliceID;
                             DataTable dtRows = EltaDorApplication.ReportDataCache.GetDataTable("ORDERSLICING");
                             var sequence = 0;
@@ -1370,7 +1370,7 @@ namespace EltaDor.Framework.Views
 
                             var progressvalue = 0;
 
-                            Scrip = _tradObject.GetValue(662).ToString();
+                            Scrip = _tradObject.GetValue(TradingObject.COLUMNDEFID_TRADE_SCRIP).ToString();
                             if (!SliceType.Equals("POV"))
                             {
                                 DateTime sliceScheduletime = StartTime;
@@ -1503,7 +1503,7 @@ namespace EltaDor.Framework.Views
                 if (collection.Count > 0)
                 {
                     _modifiedTradeObj = collection[0] as TradingObject;
-                    if (_modifiedTradeObj != null && _modifiedTradeObj.GetValue(822).ToString().Equals(_statusInprocess))
+                    if (_modifiedTradeObj != null && _modifiedTradeObj.GetValue(TradingObject.COLUMNDEFID_BULK_STATUS).ToString().Equals(_statusInprocess))
                     {
                         _dataEntryView.SetValue(_modifiedTradeObj.Clone() as TradingObject);
                     }
@@ -1520,9 +1520,9 @@ namespace EltaDor.Framework.Views
                 DataRow selectedRow = GetSelectedBulkOrder();
                 foreach (ColumnDefinition cd in AvailableColumns)
                     _modifiedTradeObj.Data[cd.ID] = selectedRow[cd.DisplayText];
-                if (_modifiedTradeObj != null && _modifiedTradeObj.GetValue(822).ToString().Equals(_statusInprocess))
+                if (_modifiedTradeObj != null && _modifiedTradeObj.GetValue(TradingObject.COLUMNDEFID_BULK_STATUS).ToString().Equals(_statusInprocess))
                 {
-                    _modifiedTradeObj.SetValue(632, "MODIFYORDER");
+                    _modifiedTradeObj.SetValue(TradingObject.COLUMNDEFID_TRADE_ACTION, "MODIFYORDER");
                     _dataEntryView.SetValue(_modifiedTradeObj.Clone() as TradingObject);
                 }
             }
@@ -1554,7 +1554,7 @@ namespace EltaDor.Framework.Views
             int index = -1;
             if (_modifiedTradeObj != null)
             {
-                if (_modifiedTradeObj.GetValue(822).ToString().Equals(_statusInprocess))
+                if (_modifiedTradeObj.GetValue(TradingObject.COLUMNDEFID_BULK_STATUS).ToString().Equals(_statusInprocess))
                 {
                     string ret = _dataEntryView.OrderTradingObject.RunRules();
                     string[] tobj = ret.Split('~');
@@ -1605,7 +1605,7 @@ namespace EltaDor.Framework.Views
             int index = -1;
             if (_modifiedTradeObj != null)
             {
-                if (_modifiedTradeObj.GetValue(822).ToString().Equals(_statusInprocess))
+                if (_modifiedTradeObj.GetValue(TradingObject.COLUMNDEFID_BULK_STATUS).ToString().Equals(_statusInprocess))
                 {
                     string ret = _dataEntryView.OrderTradingObject.RunRules();
                     string[] tobj = ret.Split('~');
@@ -2099,8 +2099,8 @@ namespace EltaDor.Framework.Views
 
             foreach (TradingObject bulkOrder in collection)
             {
-                string exchange = bulkOrder.GetValue(164).ToString();
-                string token = bulkOrder.GetValue(2002).ToString();
+                string exchange = bulkOrder.GetValue(TradingObject.COLUMNDEFID_TRADE_EXCHANGE).ToString();
+                string token = bulkOrder.GetValue(TradingObject.DFCSCRIPCODE).ToString();
                 string price = String.Empty;
 
                 if (exchange == ExchangeList.BFO.ToString())
@@ -2112,7 +2112,7 @@ namespace EltaDor.Framework.Views
                     source == TOUCHLINE.PERCENTAGEweigtedlower.ToString()
                     )
                 {
-                    if (bulkOrder.GetValue(322).ToString().StartsWith("S"))
+                    if (bulkOrder.GetValue(TradingObject.COLUMNDEFID_TRADE_BUYORSELL).ToString().StartsWith("S"))
                     {
                         price = PRICE.OFFER.ToString();
                     }
@@ -2123,7 +2123,7 @@ namespace EltaDor.Framework.Views
                 }
                 else
                 {
-                    if (bulkOrder.GetValue(322).ToString().StartsWith("S"))
+                    if (bulkOrder.GetValue(TradingObject.COLUMNDEFID_TRADE_BUYORSELL).ToString().StartsWith("S"))
                     {
                         price = PRICE.BID.ToString();
                     }
@@ -2135,12 +2135,12 @@ namespace EltaDor.Framework.Views
 
                 if (String.IsNullOrEmpty(token))
                 {
-                    LookUpService.GetLookUpValue(exchange, bulkOrder.GetValue(166).ToString(), bulkOrder.GetValue(167).ToString(), bulkOrder.GetValue(168).ToString(), true);
-                    token = bulkOrder.GetValue(2002).ToString();
+                    LookUpService.GetLookUpValue(exchange, bulkOrder.GetValue(TradingObject.COLUMNDEFID_CODE).ToString(), bulkOrder.GetValue(TradingObject.COLUMNDEFID_SYMBOL).ToString(), bulkOrder.GetValue(TradingObject.COLUMNDEFID_SERIES).ToString(), true);
+                    token = bulkOrder.GetValue(TradingObject.DFCSCRIPCODE).ToString();
                 }
 
 
-                QuotePacket objQuotePacket = EltaDorApplication.WatchController.GetQuotePacket(bulkOrder, exchange, token, bulkOrder.GetValue(166).ToString(), bulkOrder.GetValue(167).ToString(), bulkOrder.GetValue(726).ToString());
+                QuotePacket objQuotePacket = EltaDorApplication.WatchController.GetQuotePacket(bulkOrder, exchange, token, bulkOrder.GetValue(TradingObject.COLUMNDEFID_CODE).ToString(), bulkOrder.GetValue(TradingObject.COLUMNDEFID_SYMBOL).ToString(), bulkOrder.GetValue(TradingObject.COLUMNDEFID_SCRIPNAME).ToString());
                 String marketPrice = "0.00";
                 String marketPrice1 = "0.00";
                 if (objQuotePacket != null)
@@ -2163,7 +2163,7 @@ namespace EltaDor.Framework.Views
                         marketPrice = objQuotePacket.getFieldValue(price);
                     }
                 }
-                double dvalue = DoCalculateTouchLine(Convert.ToDouble(marketPrice), Convert.ToDouble(marketPrice1), source, bulkOrder.GetValue(322).ToString(), value);
+                double dvalue = DoCalculateTouchLine(Convert.ToDouble(marketPrice), Convert.ToDouble(marketPrice1), source, bulkOrder.GetValue(TradingObject.COLUMNDEFID_TRADE_BUYORSELL).ToString(), value);
                 try
                 {
                     if (source.Equals(TOUCHLINE.PERCENTAGELASTLOWER.ToString()) ||
@@ -2172,7 +2172,7 @@ namespace EltaDor.Framework.Views
                     {
                         if (Convert.ToInt32(dvalue.ToString().Split('.')[1]) > 0)
                         {
-                            dvalue = TouchlinePricewithTickSize(dvalue, Convert.ToInt32(bulkOrder.GetValue(166).ToString()), bulkOrder.GetValue(164).ToString());
+                            dvalue = TouchlinePricewithTickSize(dvalue, Convert.ToInt32(bulkOrder.GetValue(TradingObject.COLUMNDEFID_CODE).ToString()), bulkOrder.GetValue(TradingObject.COLUMNDEFID_TRADE_EXCHANGE).ToString());
                         }
                     }
                 }
@@ -2180,7 +2180,7 @@ namespace EltaDor.Framework.Views
                 {
 
                 }
-                bulkOrder.SetValue(170, dvalue);
+                bulkOrder.SetValue(TradingObject.COLUMNDEFID_TRADE_PRICE, dvalue);
             }
             RefreshGrid();
         }
@@ -2190,8 +2190,8 @@ namespace EltaDor.Framework.Views
             {
                 foreach (TradingObject bulkOrder in selectedTradeObj)
                 {
-                    string exchange = bulkOrder.GetValue(164).ToString();
-                    string token = bulkOrder.GetValue(2002).ToString();
+                    string exchange = bulkOrder.GetValue(TradingObject.COLUMNDEFID_TRADE_EXCHANGE).ToString();
+                    string token = bulkOrder.GetValue(TradingObject.DFCSCRIPCODE).ToString();
                     string price = String.Empty;
                     double dvalue = 0;
 
@@ -2211,7 +2211,7 @@ namespace EltaDor.Framework.Views
                        source == TOUCHLINE.PERCENTAGELASTHIGHER.ToString()
                        )
                         {
-                            if (bulkOrder.GetValue(322).ToString().StartsWith("S"))
+                            if (bulkOrder.GetValue(TradingObject.COLUMNDEFID_TRADE_BUYORSELL).ToString().StartsWith("S"))
                             {
                                 price = PRICE.OFFER.ToString();
                             }
@@ -2222,7 +2222,7 @@ namespace EltaDor.Framework.Views
                         }
                         else
                         {
-                            if (bulkOrder.GetValue(322).ToString().StartsWith("S"))
+                            if (bulkOrder.GetValue(TradingObject.COLUMNDEFID_TRADE_BUYORSELL).ToString().StartsWith("S"))
                             {
                                 price = PRICE.BID.ToString();
                             }
@@ -2234,11 +2234,11 @@ namespace EltaDor.Framework.Views
 
                         if (String.IsNullOrEmpty(token))
                         {
-                            LookUpService.GetLookUpValue(exchange, bulkOrder.GetValue(166).ToString(), bulkOrder.GetValue(167).ToString(), bulkOrder.GetValue(168).ToString(), true);
-                            token = bulkOrder.GetValue(2002).ToString();
+                            LookUpService.GetLookUpValue(exchange, bulkOrder.GetValue(TradingObject.COLUMNDEFID_CODE).ToString(), bulkOrder.GetValue(TradingObject.COLUMNDEFID_SYMBOL).ToString(), bulkOrder.GetValue(TradingObject.COLUMNDEFID_SERIES).ToString(), true);
+                            token = bulkOrder.GetValue(TradingObject.DFCSCRIPCODE).ToString();
                         }
                         
-                        QuotePacket objQuotePacket = EltaDorApplication.WatchController.GetQuotePacket(bulkOrder, exchange, token, bulkOrder.GetValue(166).ToString(), bulkOrder.GetValue(167).ToString(), bulkOrder.GetValue(726).ToString());
+                        QuotePacket objQuotePacket = EltaDorApplication.WatchController.GetQuotePacket(bulkOrder, exchange, token, bulkOrder.GetValue(TradingObject.COLUMNDEFID_CODE).ToString(), bulkOrder.GetValue(TradingObject.COLUMNDEFID_SYMBOL).ToString(), bulkOrder.GetValue(TradingObject.COLUMNDEFID_SCRIPNAME).ToString());
                         string marketPrice = "0.00";
                         string marketPrice1 = "0.00";
                         if (objQuotePacket != null)
@@ -2308,14 +2308,14 @@ namespace EltaDor.Framework.Views
                                 }
                             }
                         }
-                        dvalue = DoCalculateTouchLine(Convert.ToDouble(marketPrice), Convert.ToDouble(marketPrice1), source, bulkOrder.GetValue(322).ToString(), value);
+                        dvalue = DoCalculateTouchLine(Convert.ToDouble(marketPrice), Convert.ToDouble(marketPrice1), source, bulkOrder.GetValue(TradingObject.COLUMNDEFID_TRADE_BUYORSELL).ToString(), value);
                         try
                         {
                             if (source.Equals(TOUCHLINE.PERCENTAGELASTLOWER.ToString()) ||
                                 source.Equals(TOUCHLINE.PERCENTAGEweigtedlower.ToString()) ||
                                 source.Equals(TOUCHLINE.PERCENTAGELASTHIGHER.ToString()))
                             {
-                                dvalue = TouchlinePricewithTickSize(dvalue, Convert.ToInt32(bulkOrder.GetValue(166).ToString()), bulkOrder.GetValue(164).ToString());
+                                dvalue = TouchlinePricewithTickSize(dvalue, Convert.ToInt32(bulkOrder.GetValue(TradingObject.COLUMNDEFID_CODE).ToString()), bulkOrder.GetValue(TradingObject.COLUMNDEFID_TRADE_EXCHANGE).ToString());
                             }
                         }
                         catch { }
@@ -2323,51 +2323,51 @@ namespace EltaDor.Framework.Views
 
                     if (source.Equals(TOUCHLINE.PERCENTAGESTOP.ToString()))
                     {
-                        if (!bulkOrder.GetValue(899).ToString().ToUpper().Equals("SL"))
+                        if (!bulkOrder.GetValue(TradingObject.COLUMNDEFID_ORDERCATEGORY).ToString().ToUpper().Equals("SL"))
                         {
-                            bulkOrder.SetKeyValues(621, "1");
+                            bulkOrder.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_MARKET, "1");
                             if (!exchange.Equals("MCX") && !exchange.Equals("MCXSX") && !exchange.Equals("NCDEX"))
                             {
-                                bulkOrder.SetKeyValues(899, "MO");
+                                bulkOrder.SetKeyValues(TradingObject.COLUMNDEFID_ORDERCATEGORY, "MO");
                             }
                         }
                     }
                     else if (source.Equals(TOUCHLINE.PERCENTAGEMARKETPRICE.ToString()))
                     {
-                        if (!bulkOrder.GetValue(899).ToString().ToUpper().Equals("SL"))
+                        if (!bulkOrder.GetValue(TradingObject.COLUMNDEFID_ORDERCATEGORY).ToString().ToUpper().Equals("SL"))
                         {
-                            bulkOrder.SetKeyValues(621, "0");
+                            bulkOrder.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_MARKET, "0");
                             if (!exchange.Equals("MCX") && !exchange.Equals("MCXSX") && !exchange.Equals("NCDEX"))
                             {
-                                bulkOrder.SetKeyValues(899, "LO");
+                                bulkOrder.SetKeyValues(TradingObject.COLUMNDEFID_ORDERCATEGORY, "LO");
                             }
                         }
                     }
 
-                    bulkOrder.SetValue(170, dvalue);
-                    EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", bulkOrder.GetValue(3174).ToString(), "Price", dvalue.ToString("0.00"), "BulkOrder");
+                    bulkOrder.SetValue(TradingObject.COLUMNDEFID_TRADE_PRICE, dvalue);
+                    EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_SEQUENCENO).ToString(), "Price", dvalue.ToString("0.00"), "BulkOrder");
 
-                    if (!(dvalue > 0) || (bulkOrder.GetValue(165).ToString().ToUpper().Equals("BULKORDER") && !bulkOrder.GetValue(381).ToString().ToUpper().Equals("SPREAD") && dvalue.ToString().StartsWith("-")))
+                    if (!(dvalue > 0) || (bulkOrder.GetValue(TradingObject.COLUMNDEFID_ORDERTYPE).ToString().ToUpper().Equals("BULKORDER") && !bulkOrder.GetValue(TradingObject.COLUMNDEFID_INSTRUMENTNAME).ToString().ToUpper().Equals("SPREAD") && dvalue.ToString().StartsWith("-")))
                     {
-                        if (!exchange.Equals("MCX") && !exchange.Equals("MCXSX") && !exchange.Equals("NCDEX") && bulkOrder.GetValue(899).ToString().ToUpper().Equals("LO"))
+                        if (!exchange.Equals("MCX") && !exchange.Equals("MCXSX") && !exchange.Equals("NCDEX") && bulkOrder.GetValue(TradingObject.COLUMNDEFID_ORDERCATEGORY).ToString().ToUpper().Equals("LO"))
                         {
-                            bulkOrder.SetKeyValues(899, "MO");
-                            EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", bulkOrder.GetValue(3174).ToString(), "Category", bulkOrder.GetValue(899).ToString(), "BulkOrder");
+                            bulkOrder.SetKeyValues(TradingObject.COLUMNDEFID_ORDERCATEGORY, "MO");
+                            EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_SEQUENCENO).ToString(), "Category", bulkOrder.GetValue(TradingObject.COLUMNDEFID_ORDERCATEGORY).ToString(), "BulkOrder");
                         }
                     }
 
                     if (dvalue > 0)
                     {
-                        if (!bulkOrder.GetValue(381).ToString().ToUpper().Equals("SPREAD"))
+                        if (!bulkOrder.GetValue(TradingObject.COLUMNDEFID_INSTRUMENTNAME).ToString().ToUpper().Equals("SPREAD"))
                         {
-                            if (bulkOrder.GetValue(899).ToString().ToUpper().Equals("MO"))
+                            if (bulkOrder.GetValue(TradingObject.COLUMNDEFID_ORDERCATEGORY).ToString().ToUpper().Equals("MO"))
                             {
                                 if (!exchange.Equals("MCX") && !exchange.Equals("MCXSX") && !exchange.Equals("NCDEX"))
                                 {
-                                    if (bulkOrder.GetValue(899).ToString().ToUpper().Equals("MO"))
+                                    if (bulkOrder.GetValue(TradingObject.COLUMNDEFID_ORDERCATEGORY).ToString().ToUpper().Equals("MO"))
                                     {
-                                        bulkOrder.SetKeyValues(899, "LO");
-                                        EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", bulkOrder.GetValue(3174).ToString(), "Category", bulkOrder.GetValue(899).ToString(), "BulkOrder");
+                                        bulkOrder.SetKeyValues(TradingObject.COLUMNDEFID_ORDERCATEGORY, "LO");
+                                        EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_SEQUENCENO).ToString(), "Category", bulkOrder.GetValue(TradingObject.COLUMNDEFID_ORDERCATEGORY).ToString(), "BulkOrder");
                                     }
                                 }
                             }
@@ -2376,7 +2376,7 @@ namespace EltaDor.Framework.Views
 
                     if (source.Equals(TOUCHLINE.PERCENTAGESTOP.ToString()) || source.Equals(TOUCHLINE.PERCENTAGEMARKETPRICE.ToString()))
                     {
-                        EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", bulkOrder.GetValue(3174).ToString(), "Category", bulkOrder.GetValue(899).ToString(), "BulkOrder");
+                        EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_SEQUENCENO).ToString(), "Category", bulkOrder.GetValue(TradingObject.COLUMNDEFID_ORDERCATEGORY).ToString(), "BulkOrder");
                     }
                     UpdateView(UpdateType.RowUpdate);
                 }
@@ -2478,7 +2478,7 @@ namespace EltaDor.Framework.Views
                             {
                                 return true;
                             }
-                            else if ((Name.Equals(Commands.DELETEBULKORDER.ToString()) || Name.Equals(Commands.RESETBULKORDER.ToString()) || Name.Equals(Commands.SUBMITBULKORDER.ToString())) && bulkOrder.GetValue(2003).ToString() == _statusInprocess)
+                            else if ((Name.Equals(Commands.DELETEBULKORDER.ToString()) || Name.Equals(Commands.RESETBULKORDER.ToString()) || Name.Equals(Commands.SUBMITBULKORDER.ToString())) && bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_STATUSFLAG).ToString() == _statusInprocess)
                             {
                                 return true;
                             }
@@ -2493,7 +2493,7 @@ namespace EltaDor.Framework.Views
                         {
                             return true;
                         }
-                        else if ((Name.Equals(Commands.DELETEBULKORDER.ToString()) || Name.Equals(Commands.RESETBULKORDER.ToString()) || Name.Equals(Commands.SUBMITBULKORDER.ToString())) && bulkOrder.GetValue(2003).ToString() == _statusInprocess)
+                        else if ((Name.Equals(Commands.DELETEBULKORDER.ToString()) || Name.Equals(Commands.RESETBULKORDER.ToString()) || Name.Equals(Commands.SUBMITBULKORDER.ToString())) && bulkOrder.GetValue(TradingObject.COLUMNDEFID_BULK_STATUSFLAG).ToString() == _statusInprocess)
                         {
                             return true;
                         }
@@ -2546,7 +2546,7 @@ namespace EltaDor.Framework.Views
             if (data != null)
             {
                 TradingObject tobj = (TradingObject)(data);
-                if (tobj.GetValue(662).ToString() != "")
+                if (tobj.GetValue(TradingObject.COLUMNDEFID_TRADE_SCRIP).ToString() != "")
                 {
                     AddCompleted(tobj);
                 }
@@ -2567,7 +2567,7 @@ namespace EltaDor.Framework.Views
                 }
                 foreach (TradingObject tobj in (data as TradingObject[]))
                 {
-                    if (tobj.GetValue(662).ToString() != "")
+                    if (tobj.GetValue(TradingObject.COLUMNDEFID_TRADE_SCRIP).ToString() != "")
                     {
                         AddCompleted(tobj);
                     }
@@ -2615,7 +2615,7 @@ namespace EltaDor.Framework.Views
                             Application.DoEvents();
                             TradingObject tradingobject = new TradingObject(CommandContextSender.TRADEENTRYVIEW, EltaDor.Utility.Enums.Action.BUY, BuyOrSellType.BUY, TradeOrderType.RETAIL, dr);
                             tradingobject.SetValue(7008, "");
-                            if (tradingobject.GetValue(662).ToString() != "")
+                            if (tradingobject.GetValue(TradingObject.COLUMNDEFID_TRADE_SCRIP).ToString() != "")
                             {
                                 if (FormName.StartsWith("Bulk"))
                                 {
@@ -3532,7 +3532,7 @@ namespace EltaDor.Framework.Views
 
             if (TradeEntryView.OrderTradingObject != null)
             {
-                TradeEntryView.OrderTradingObject.SetValue(169, totalQty);
+                TradeEntryView.OrderTradingObject.SetValue(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, totalQty);
                 string ret = TradeEntryView.OrderTradingObject.RunRules();
                 string[] tobj = ret.Split('~');
                 if (string.IsNullOrEmpty(ret) && IsSlicing && QtySlicing > 0)
@@ -3641,7 +3641,7 @@ namespace EltaDor.Framework.Views
 
                 if (FormName.StartsWith("Bulk"))
                 {
-                    string SeqNO = obj.GetValue(3174).ToString();
+                    string SeqNO = obj.GetValue(TradingObject.COLUMNDEFID_BULK_SEQUENCENO).ToString();
                     EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", SeqNO, "Status", "Invalid", "BulkOrder");
                     EltaDorApplication.ReportDataCache.UpdateCacheTable("SequenceNO", SeqNO, "Reason/Message", tobj[1], "BulkOrder");
                 }
@@ -4187,7 +4187,7 @@ namespace EltaDor.Framework.Views
                                     }
                                     if (packetVolume > 0)
                                     {
-                                        LotSize = Convert.ToInt32(sliceOrder.GetValue(869));
+                                        LotSize = Convert.ToInt32(sliceOrder.GetValue(TradingObject.COLUMNDEFID_LOTSIZE));
                                         if (LotSize > 0)
                                         {
                                             calcFutrQty = Percentage * 0.01 * packetVolume;
@@ -4246,11 +4246,11 @@ namespace EltaDor.Framework.Views
 
                                     if (string.IsNullOrEmpty(originalSeqno))
                                     {
-                                        originalSeqno = sliceOrder.GetValue(3174).ToString();
+                                        originalSeqno = sliceOrder.GetValue(TradingObject.COLUMNDEFID_BULK_SEQUENCENO).ToString();
                                     }
                                     if (routeQty == 0)
                                     {
-                                        routeQty = string.IsNullOrEmpty(sliceOrder.GetValue(176).ToString()) ? 0 : Convert.ToInt32(sliceOrder.GetValue(176).ToString());
+                                        routeQty = string.IsNullOrEmpty(sliceOrder.GetValue(TradingObject.COLUMNDEFID_TRADE_DISCLOSEQTY).ToString()) ? 0 : Convert.ToInt32(sliceOrder.GetValue(TradingObject.COLUMNDEFID_TRADE_DISCLOSEQTY).ToString());
                                     }
                                     int futrOrdQty = 0;
 
@@ -4272,18 +4272,18 @@ namespace EltaDor.Framework.Views
                                     }
                                     this.SetNewSlicedPrice();
                                     EltaDorApplication.ReportDataCache.RemoveRow("ORDERSLICING", "SequenceNo", Convert.ToString(orderSliceid) + " AND SliceStatus = 'Inprocess'");
-                                    sliceOrder.SetValue(169, futrQty);
+                                    sliceOrder.SetValue(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, futrQty);
                                     if (futrOrdQty > 0)
                                     {
-                                        sliceOrder.SetValue(176, futrOrdQty);
+                                        sliceOrder.SetValue(TradingObject.COLUMNDEFID_TRADE_DISCLOSEQTY, futrOrdQty);
                                     }
                                     else
                                     {
-                                        sliceOrder.SetValue(176, 0);
+                                        sliceOrder.SetValue(TradingObject.COLUMNDEFID_TRADE_DISCLOSEQTY, 0);
                                     }
                                     if (futrQty > 0)
                                     {
-                                        sliceOrder.SetValue(627, EltaDorApplication.DealerInfo.ClientCode);
+                                        sliceOrder.SetValue(TradingObject.COLUMNDEFID_TRADE_ORDERPLACEDBY, EltaDorApplication.DealerInfo.ClientCode);
                                         if (curr.ToUpper() != "DEALER_SLICING")
                                         {
                                             sliceOrder.SetValue(624, "Slicing_POV");
@@ -4307,21 +4307,21 @@ namespace EltaDor.Framework.Views
                                             drow["SlicingQuantity"] = futrQty;
                                             drow["OrderSliceID"] = this.OrderSliceId;
 
-                                            sliceOrder.SetValue(3174, sequence);
-                                            sliceOrder.SetValue(1800, "SLICEORDER");
-                                            sliceOrder.SetValue(1749, "POV");
-                                            sliceOrder.SetValue(1750, Convert.ToString(drow["SLICESCHEDULEDTIME"]));
+                                            sliceOrder.SetValue(TradingObject.COLUMNDEFID_BULK_SEQUENCENO, sequence);
+                                            sliceOrder.SetValue(TradingObject.COLUMNDEFID_SLICE_IDENTIFIER, "SLICEORDER");
+                                            sliceOrder.SetValue(TradingObject.COLUMNDEFID_SLICE_TYPE, "POV");
+                                            sliceOrder.SetValue(TradingObject.COLUMNDEFID_SLICE_SCHEDULEDTIME, Convert.ToString(drow["SLICESCHEDULEDTIME"]));
 
-                                            sliceOrder.SetValue(184, string.IsNullOrEmpty(this.UserRemarks) ? "OrderSlicing_" + SliceName : this.UserRemarks);
-                                            sliceOrder.SetKeyValues(1063, Convert.ToString(orderSliceId));
+                                            sliceOrder.SetValue(TradingObject.COLUMNDEFID_TRADE_USERREMARK, string.IsNullOrEmpty(this.UserRemarks) ? "OrderSlicing_" + SliceName : this.UserRemarks);
+                                            sliceOrder.SetKeyValues(TradingObject.COLUMNDEFID_TRADE_SLICEORDERID, Convert.ToString(orderSliceId));
 
                                         }
                                         try
                                         {
                                             using (OrderSliceDAL dalOrderSlice = new OrderSliceDAL())
                                             {
-                                                drow["ProductType"] = sliceOrder.GetValue(177).ToString();
-                                                dalOrderSlice.InsertOrderSlicingDetails(drow, OrderSliceId, sliceOrder.GetValue(662).ToString());
+                                                drow["ProductType"] = sliceOrder.GetValue(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT).ToString();
+                                                dalOrderSlice.InsertOrderSlicingDetails(drow, OrderSliceId, sliceOrder.GetValue(TradingObject.COLUMNDEFID_TRADE_SCRIP).ToString());
                                             }
 
                                         }
