@@ -45,13 +45,13 @@ namespace EltaDor.Framework.Views
                         ArrayList availableColumns = AvailableColumns;
                         DataRow dataRowValues = orderSlicingDT.NewRow();
                         // If the order is modified then update its row in the OrderSlicing table.
-                        if (dataSource.GetValue(632).ToString().ToUpper() == "MODIFYORDER")
+                        if (dataSource.GetValue(TradingObject.COLUMNDEFID_TRADE_ACTION).ToString().ToUpper() == "MODIFYORDER")
                         {
                             // An order whose either status field is "SUBMITTED" or "REJECTED" is
                             // not rewritten. The null return here cannot be told apart from the
                             // null returned on failure.
-                            if (dataSource.GetValue(822).ToString().ToUpper() == "SUBMITTED" || dataSource.GetValue(822).ToString().ToUpper() == "REJECTED" ||
-                                dataSource.GetValue(2003).ToString().ToUpper() == "SUBMITTED" || dataSource.GetValue(2003).ToString().ToUpper() == "REJECTED")
+                            if (dataSource.GetValue(TradingObject.COLUMNDEFID_BULK_STATUS).ToString().ToUpper() == "SUBMITTED" || dataSource.GetValue(TradingObject.COLUMNDEFID_BULK_STATUS).ToString().ToUpper() == "REJECTED" ||
+                                dataSource.GetValue(TradingObject.COLUMNDEFID_BULK_STATUSFLAG).ToString().ToUpper() == "SUBMITTED" || dataSource.GetValue(TradingObject.COLUMNDEFID_BULK_STATUSFLAG).ToString().ToUpper() == "REJECTED")
                             {
                                 return null;
 
@@ -63,7 +63,7 @@ namespace EltaDor.Framework.Views
                                     // The caller's order object is switched back to "ADDORDER"
                                     // before the row is built, so a later pass over the same
                                     // object takes the add path instead of the modify path.
-                                    dataSource.SetValue(632, "ADDORDER");
+                                    dataSource.SetValue(TradingObject.COLUMNDEFID_TRADE_ACTION, "ADDORDER");
                                     foreach (DataColumn dc in orderSlicingDT.Columns)
                                     {
                                         object sync = new object();
@@ -97,7 +97,7 @@ namespace EltaDor.Framework.Views
 
                                         if (dc.ColumnName.ToString().ToUpper() == "SEQUENCENO")
                                         {
-                                            dataRowValues[dc] = dataSource.GetValue(3174).ToString();
+                                            dataRowValues[dc] = dataSource.GetValue(TradingObject.COLUMNDEFID_BULK_SEQUENCENO).ToString();
 
                                         }
                                         if (dc.ColumnName.ToString().ToUpper() == "ISCHECKED")
@@ -171,7 +171,7 @@ namespace EltaDor.Framework.Views
                                     }
                                     if (dc.ColumnName.ToString().ToUpper() == "MARGIN/DELIVERY")
                                     {
-                                        dataRowValues[dc] = dataSource.GetValue(177).ToString();
+                                        dataRowValues[dc] = dataSource.GetValue(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT).ToString();
                                     }
                                 }
                             }
@@ -208,10 +208,10 @@ namespace EltaDor.Framework.Views
                         ArrayList availableColumns = AvailableColumns;
                         DataRow dataRowValues = bulkOrderDT.NewRow();
                         // If the order is modified then update its row in the BulkOrder table.
-                        if (dataSource.GetValue(632).ToString().ToUpper() == "MODIFYORDER")
+                        if (dataSource.GetValue(TradingObject.COLUMNDEFID_TRADE_ACTION).ToString().ToUpper() == "MODIFYORDER")
                         {
-                            if (dataSource.GetValue(822).ToString().ToUpper() == "SUBMITTED" || dataSource.GetValue(822).ToString().ToUpper() == "REJECTED" ||
-                                dataSource.GetValue(2003).ToString().ToUpper() == "SUBMITTED" || dataSource.GetValue(2003).ToString().ToUpper() == "REJECTED")
+                            if (dataSource.GetValue(TradingObject.COLUMNDEFID_BULK_STATUS).ToString().ToUpper() == "SUBMITTED" || dataSource.GetValue(TradingObject.COLUMNDEFID_BULK_STATUS).ToString().ToUpper() == "REJECTED" ||
+                                dataSource.GetValue(TradingObject.COLUMNDEFID_BULK_STATUSFLAG).ToString().ToUpper() == "SUBMITTED" || dataSource.GetValue(TradingObject.COLUMNDEFID_BULK_STATUSFLAG).ToString().ToUpper() == "REJECTED")
                             {
                                 return null;
 
@@ -219,7 +219,7 @@ namespace EltaDor.Framework.Views
 
                             if (bulkOrderDT != null)
                             {
-                                dataSource.SetValue(632, "ADDORDER");
+                                dataSource.SetValue(TradingObject.COLUMNDEFID_TRADE_ACTION, "ADDORDER");
                                 foreach (DataColumn dc in bulkOrderDT.Columns)
                                 {
                                     foreach (ColumnDefinition cd in availableColumns)
@@ -242,7 +242,7 @@ namespace EltaDor.Framework.Views
                                     }
                                     if (dc.ColumnName.ToString().ToUpper() == "SEQUENCENO")
                                     {
-                                        dataRowValues[dc] = dataSource.GetValue(3174).ToString();
+                                        dataRowValues[dc] = dataSource.GetValue(TradingObject.COLUMNDEFID_BULK_SEQUENCENO).ToString();
 
                                     }
                                     if (dc.ColumnName.ToString().ToUpper() == "ISCHECKED")
@@ -324,7 +324,7 @@ namespace EltaDor.Framework.Views
                                     }
                                     if (dc.ColumnName.ToString().ToUpper() == "MARGIN/DELIVERY")
                                     {
-                                        dataRowValues[dc] = dataSource.GetValue(177).ToString();
+                                        dataRowValues[dc] = dataSource.GetValue(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT).ToString();
                                     }
 
                                 }
@@ -410,12 +410,12 @@ namespace EltaDor.Framework.Views
                         }
                         if (dc.ColumnName.ToString().ToUpper() == "PRODUCT TYPE")
                         {
-                            dataRowValues[dc] = dataSource.GetValue(177).ToString();
+                            dataRowValues[dc] = dataSource.GetValue(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT).ToString();
 
                         }
                         if (dc.ColumnName.ToString().ToUpper() == "TYPE")
                         {
-                            dataRowValues[dc] = dataSource.GetValue(632).ToString();
+                            dataRowValues[dc] = dataSource.GetValue(TradingObject.COLUMNDEFID_TRADE_ACTION).ToString();
 
                         }
                     }
