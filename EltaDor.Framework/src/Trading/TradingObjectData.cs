@@ -319,7 +319,7 @@ namespace EltaDor.Framework.Trading
                         if (filterExpression.Equals("ALL"))
                             _dataView.Add(trdObj);
                         else
-                            if (trdObj.GetValue(822).Equals(filterExpression))
+                            if (trdObj.GetValue(TradingObject.COLUMNDEFID_BULK_STATUS).Equals(filterExpression))
                                 _dataView.Add(trdObj);
                     }
                 }
