@@ -322,7 +322,7 @@ namespace EltaDor.Framework.Trading
                 // For bulk quick entry, series and expiry are kept as typed, with null normalised
                 // to "". MCX keeps its series even when it is null. Other senders clear both
                 // fields.
-                case 5003:
+                case INITIALIZEVALUE:
                     {
                         if (_sender.Equals(CommandContextSender.BULK_QUICK))
                         {
@@ -359,7 +359,7 @@ namespace EltaDor.Framework.Trading
 
                         break;
                     }
-                case 5001:
+                case ADDSCRIP:
                     {
 
                         break;
