@@ -821,7 +821,7 @@ namespace EltaDor.Framework.Trading
 
                     if (!_data[COLUMNDEFID_ORDERCATEGORY].ToString().Equals("MO") &&
                         !_data[COLUMNDEFID_ORDERCATEGORY].ToString().Equals("SL-M") &&
-                        !_data[619].ToString().Equals("MPT") &&
+                        !_data[COLUMNDEFID_TRADE_DELIVERYFLAG].ToString().Equals("MPT") &&
                         !_data[COLUMNDEFID_TRADE_EXCHANGE].ToString().Trim().Equals("NSE") &&
                         !_data[COLUMNDEFID_TRADE_EXCHANGE].ToString().Trim().Equals("BSE"))
                     {
