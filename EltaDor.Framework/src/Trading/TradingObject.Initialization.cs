@@ -119,7 +119,7 @@ namespace EltaDor.Framework.Trading
             _data[COLUMNDEFID_TRADE_TERMVALIDITY] = "";
             _data[COLUMNDEFID_TRADE_MARKETSEGMENT] = "";
             _data[COLUMNDEFID_TRADE_CURRENCY] = "";
-            _data[619] = "";
+            _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = "";
             _data[COLUMNDEFID_TRADE_EXERCISETYPE] = "";
             _data[COLUMNDEFID_TRADE_EXCHANGEORDERID] = "";
             _data[COLUMNDEFID_TRADE_OREORDERID] = "";
@@ -772,7 +772,7 @@ namespace EltaDor.Framework.Trading
                         {
                             _data[COLUMNDEFID_ORDERCATEGORY] = "SL";
                         }
-                        if (_action.Equals(Utility.Enums.Action.MODIFY) && _data[619].Equals("MPT"))
+                        if (_action.Equals(Utility.Enums.Action.MODIFY) && _data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("MPT"))
                         {
                             SetValue(COLUMNDEFID_ORDERCATEGORY, dataRow["MarketOrders"].ToString().Trim().ToUpper());
                         }
@@ -1455,7 +1455,7 @@ namespace EltaDor.Framework.Trading
                                 // The MPT check reads the delivery flag slot that the reset at the
                                 // top of this method set to "". It holds "MPT" only if a call made
                                 // after the reset has set it.
-                                if (_action.Equals(Action.MODIFY) && _data[619].Equals("MPT"))
+                                if (_action.Equals(Action.MODIFY) && _data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("MPT"))
                                 {
                                     SetValue(COLUMNDEFID_ORDERCATEGORY, dataRow["MarketOrders"].ToString().Trim().ToUpper());
                                 }
@@ -2658,16 +2658,16 @@ namespace EltaDor.Framework.Trading
                                     {
                                         try
                                         {
-                                            _data[619] = ((ListItem)_deliveryType[_deliveryType.IndexOf(dataRow["Delivery Type"].ToString())]).Value;
+                                            _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = ((ListItem)_deliveryType[_deliveryType.IndexOf(dataRow["Delivery Type"].ToString())]).Value;
                                         }
                                         catch (Exception)
                                         {
-                                            _data[619] = string.Empty;
+                                            _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = string.Empty;
                                         }
                                     }
                                     else
                                     {
-                                        _data[619] = GetDeliveryFlag(dataRow["TradingAccount"].ToString());
+                                        _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = GetDeliveryFlag(dataRow["TradingAccount"].ToString());
                                     }
 
                                     SetValue(COLUMNDEFID_TRADE_TOTALQTY, dataRow["TotalQty"].ToString());
