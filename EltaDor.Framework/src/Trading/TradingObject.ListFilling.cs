@@ -381,13 +381,13 @@ namespace EltaDor.Framework.Trading
                     _deliveryType = new ArrayList();
                     if (GetDeliveryFlag(tradingAccountValue).Equals("MPT"))
                         _deliveryType.Add("MARGIN PLUS");
-                    else if (_data[619].Equals("DEL"))
+                    else if (_data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("DEL"))
                         _deliveryType.Add("DELIVERY");
-                    else if (_data[619].Equals("MAR"))
+                    else if (_data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("MAR"))
                         _deliveryType.Add("MARGIN");
-                    else if (_data[619].Equals("MTF"))
+                    else if (_data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("MTF"))
                         _deliveryType.Add("MARGIN FUNDING");
-                    else if (_data[619].Equals("OBL"))
+                    else if (_data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("OBL"))
                         _deliveryType.Add("OBLIGATION");
                     // The account value is always added after the product label here, so both the
                     // existing and the new trading account can be chosen.
@@ -408,19 +408,19 @@ namespace EltaDor.Framework.Trading
                     _deliveryType = new ArrayList();
                     if (GetDeliveryFlag(tradingAccountValue).Equals("MPT"))
                         _deliveryType.Add("MARGIN PLUS");
-                    else if (_data[619].Equals("DEL"))
+                    else if (_data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("DEL"))
                         _deliveryType.Add("DELIVERY");
-                    else if (_data[619].Equals("MAR"))
+                    else if (_data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("MAR"))
                         _deliveryType.Add("MARGIN");
-                    else if (_data[619].Equals("MTF"))
+                    else if (_data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("MTF"))
                         _deliveryType.Add("MARGIN FUNDING");
-                    else if (_data[619].Equals("MFS"))
+                    else if (_data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("MFS"))
                         _deliveryType.Add("STOCK MARKING");
-                    else if (_data[619].Equals("OBL"))
+                    else if (_data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("OBL"))
                         _deliveryType.Add("OBLIGATION");
-                    else if (_data[619].Equals("SIP"))
+                    else if (_data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("SIP"))
                         _deliveryType.Add("SIP");
-                    else if (!string.IsNullOrEmpty(_data[619].ToString()))
+                    else if (!string.IsNullOrEmpty(_data[COLUMNDEFID_TRADE_DELIVERYFLAG].ToString()))
                         _deliveryType.Add(tradingAccountValue);
                 }
             }
