@@ -93,10 +93,10 @@ namespace EltaDor.Framework.Trading
                 _data[COLUMNDEFID_TYPE] = ordertype;
                 if (ordertype.Equals("RL(Normal)") || ordertype.Equals("AU(Auction)"))
                 {
-                    // The value in _data[619] equal to "MPT" switches the order type to
+                    // The value in _data[COLUMNDEFID_TRADE_DELIVERYFLAG] equal to "MPT" switches the order type to
                     // MARGINPLUS. The same test recurs when price, account and delivery type are
                     // rebuilt.
-                    if (_data[619].Equals("MPT"))
+                    if (_data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("MPT"))
                     {
                         _data[COLUMNDEFID_TRADE_ORDERTYPE] = "MARGINPLUS";
                         _data[COLUMNDEFID_TRADE_AMOBULKINDICATOR] = string.Empty;
@@ -125,7 +125,7 @@ namespace EltaDor.Framework.Trading
                 else if (ordertype.ToUpper().Equals("AMO"))
                 {
                     _data[COLUMNDEFID_TRADE_AMOBULKINDICATOR] = "AMO";
-                    if (_data[619].Equals("MPT"))
+                    if (_data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("MPT"))
                     {
                         _data[COLUMNDEFID_TRADE_ORDERTYPE] = "MARGINPLUS";
                     }
@@ -138,7 +138,7 @@ namespace EltaDor.Framework.Trading
                 else if (ordertype.ToUpper().Equals("VTD"))
                 {
                     _data[COLUMNDEFID_TRADE_AMOBULKINDICATOR] = "VTD";
-                    if (_data[619].Equals("MPT"))
+                    if (_data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("MPT"))
                     {
                         _data[COLUMNDEFID_TRADE_ORDERTYPE] = "MARGINPLUS";
                     }
@@ -1345,7 +1345,7 @@ namespace EltaDor.Framework.Trading
                     try
                     {
                         // MO orders price at zero outside MCX, NCDEX and ACE. On those exchanges
-                        // the value in _data[619] equal to "MPT" zeroes the price instead, and
+                        // the value in _data[COLUMNDEFID_TRADE_DELIVERYFLAG] equal to "MPT" zeroes the price instead, and
                         // spreads are forced to LO.
                         if (!(exchange1 == "MCX") && !(exchange1 == "NCDEX") && !(exchange1 == "ACE"))
                         {
@@ -1364,7 +1364,7 @@ namespace EltaDor.Framework.Trading
                             {
                                 _data[COLUMNDEFID_ORDERCATEGORY] = "LO";
                             }
-                            if (_data[619].Equals("MPT"))
+                            if (_data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("MPT"))
                             {
                                 result = Convert.ToDouble(0);
                             }
@@ -1585,7 +1585,7 @@ namespace EltaDor.Framework.Trading
                 }
                 // New margin-plus orders clear the price. They are forced to LO except on the
                 // commodity exchanges.
-                if (_data[619].ToString().Equals("MPT") && this._action.ToString().Equals("ADDORDER"))
+                if (_data[COLUMNDEFID_TRADE_DELIVERYFLAG].ToString().Equals("MPT") && this._action.ToString().Equals("ADDORDER"))
                 {
                     if(!_data[COLUMNDEFID_TRADE_EXCHANGE].ToString().Equals("MCX") && !_data[COLUMNDEFID_TRADE_EXCHANGE].ToString().Equals("NCDEX") && !_data[COLUMNDEFID_TRADE_EXCHANGE].ToString().Equals("COMNSE")&&!_data[COLUMNDEFID_TRADE_EXCHANGE].ToString().Equals("COMBSE"))
                         _data[COLUMNDEFID_ORDERCATEGORY] = "LO";
@@ -1595,27 +1595,27 @@ namespace EltaDor.Framework.Trading
 
                 if (ConfigurationService.AutoAsset)
                 {
-                    // With auto asset on, a bulk sell from a DEL account sets _data[619] to AUTO.
+                    // With auto asset on, a bulk sell from a DEL account sets _data[COLUMNDEFID_TRADE_DELIVERYFLAG] to AUTO.
                     // All other cases take the delivery flag of the chosen account.
                     if (buyOrSell.Equals("SELL") || buyOrSell.Equals("S"))
                     {
                         if (_data[COLUMNDEFID_ORDERTYPE].ToString().Equals("BULKORDER") && GetDeliveryFlag(_data[COLUMNDEFID_TRADE_TRADINGACCOUNT].ToString()).Equals("DEL"))
                         {
-                            _data[619] = "AUTO";
+                            _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = "AUTO";
                         }
                         else
                         {
-                            _data[619] = GetDeliveryFlag(tradingAccount);
+                            _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = GetDeliveryFlag(tradingAccount);
                         }
                     }
                     else
                     {
-                        _data[619] = GetDeliveryFlag(tradingAccount);
+                        _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = GetDeliveryFlag(tradingAccount);
                     }
                 }
                 else
                 {
-                    _data[619] = GetDeliveryFlag(tradingAccount);
+                    _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = GetDeliveryFlag(tradingAccount);
                 }
 
 
@@ -1688,7 +1688,7 @@ namespace EltaDor.Framework.Trading
                     }
                     // Margin-plus allows only DAY validity. NCDEX and FONSE spreads allow only DAY
                     // and IOC, with DAY as the default.
-                    if(_data[619].ToString().Equals("MPT"))
+                    if(_data[COLUMNDEFID_TRADE_DELIVERYFLAG].ToString().Equals("MPT"))
                     {
                         _productTypeList = new string[] { "DAY" };
                         _data[COLUMNDEFID_TRADE_ORDERTERMS] = _productTypeList[0];
@@ -1756,7 +1756,7 @@ namespace EltaDor.Framework.Trading
                             }
                             _data[COLUMNDEFID_TRADE_TRADINGACCOUNT] = ((string)takenaccount[0]);
                             _data[COLUMNDEFID_DELIVERYTYPE] = "MFS";
-                            _data[619] = "MFS";
+                            _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = "MFS";
                             GetDeliVeryTypeList(buyOrSell, takenaccount[0].ToString());
                         }
                         else if (deliveryFlag.Equals("MFS"))
@@ -1768,7 +1768,7 @@ namespace EltaDor.Framework.Trading
                             }
                             _data[COLUMNDEFID_TRADE_TRADINGACCOUNT] = ((string)takenaccount[0]);
                             _data[COLUMNDEFID_DELIVERYTYPE] = "MTF";
-                            _data[619] = "MTF";
+                            _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = "MTF";
                             GetDeliVeryTypeList(buyOrSell, takenaccount[0].ToString());
                         }
                         if (takenaccount.Count > 0)
@@ -1793,11 +1793,11 @@ namespace EltaDor.Framework.Trading
                     {
                         try
                         {
-                            _data[619] = ((ListItem)_deliveryType[_deliveryType.IndexOf(deliveryType)]).Value;
+                            _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = ((ListItem)_deliveryType[_deliveryType.IndexOf(deliveryType)]).Value;
                         }
                         catch (Exception)
                         {
-                            _data[619] = string.Empty;
+                            _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = string.Empty;
                         }
                         
                     }
@@ -1811,11 +1811,11 @@ namespace EltaDor.Framework.Trading
                     {
                         try
                         {
-                            _data[619] = ((ListItem)_deliveryType[_deliveryType.IndexOf(deliveryType)]).Value;
+                            _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = ((ListItem)_deliveryType[_deliveryType.IndexOf(deliveryType)]).Value;
                         }
                         catch (Exception)
                         {
-                            _data[619] = string.Empty;
+                            _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = string.Empty;
                         }
                     }
                 }
@@ -1829,19 +1829,19 @@ namespace EltaDor.Framework.Trading
                     {
                         if (deliveryType.ToUpper().Equals("DP FREE STOCK"))
                         {
-                            _data[619] = "DPF";
+                            _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = "DPF";
                         }
                         else if (deliveryType.ToUpper().Equals("DP HOLDING"))
                         {
-                            _data[619] = "DPH";
+                            _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = "DPH";
                         }
                         else if (deliveryType.ToUpper().Equals("BENEFICIARY"))
                         {
-                            _data[619] = "BEN";
+                            _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = "BEN";
                         }
                         else if (deliveryType.ToUpper().Equals("MTF"))
                         {
-                            _data[619] = "MTF";
+                            _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = "MTF";
                         }
                     }
 
@@ -1849,7 +1849,7 @@ namespace EltaDor.Framework.Trading
                 // New margin-plus orders become MARGINPLUS, with a zero price on MCX and NCDEX.
                 // The AMO indicator is kept only for AMO. Leaving margin-plus reverts the order to
                 // NORMAL and clears the trigger.
-                if (_data[619].Equals("MPT") && this._action.ToString().Equals("ADDORDER"))
+                if (_data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("MPT") && this._action.ToString().Equals("ADDORDER"))
                 {
                     _data[COLUMNDEFID_TRADE_ORDERTYPE] = "MARGINPLUS";
                     if (_data[COLUMNDEFID_TRADE_EXCHANGE].ToString().Equals("MCX") || _data[COLUMNDEFID_TRADE_EXCHANGE].ToString().Equals("NCDEX"))
@@ -1865,7 +1865,7 @@ namespace EltaDor.Framework.Trading
                         _data[COLUMNDEFID_TRADE_AMOBULKINDICATOR] = string.Empty;
                     }
                 }
-                else if (_data[COLUMNDEFID_TRADE_ORDERTYPE].Equals("MARGINPLUS") && !_data[619].Equals("MPT"))
+                else if (_data[COLUMNDEFID_TRADE_ORDERTYPE].Equals("MARGINPLUS") && !_data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("MPT"))
                 {
                     _data[COLUMNDEFID_TRADE_ORDERTYPE] = "NORMAL";
                     _data[COLUMNDEFID_TRADE_TRIGPRICE]="";
