@@ -44,13 +44,13 @@ namespace EltaDor.Framework.Trading
                     return COLUMNDEFID_INSTRUMENTNAME + "~Trading in SPOT not allowed!";
                 }
                 // An "MPT" order needs a profit price, but only when _mpLoPrice is set.
-                if (string.IsNullOrEmpty(_data[COLUMNDEFID_TRADE_PRICE_MPLO].ToString()) && _data[619].ToString() == "MPT" && _mpLoPrice)
+                if (string.IsNullOrEmpty(_data[COLUMNDEFID_TRADE_PRICE_MPLO].ToString()) && _data[COLUMNDEFID_TRADE_DELIVERYFLAG].ToString() == "MPT" && _mpLoPrice)
                 {
                     return COLUMNDEFID_TRADE_PRICE_MPLO + "~ Please enter the Profit Price";
                 }
                 // The spread rules come first so that spread orders report against the category or
                 // instrument column before the generic field checks run.
-                if (_data[COLUMNDEFID_INSTRUMENTNAME].ToString().ToUpper().Equals("SPREAD") && _data[619].ToString() == "MPT")
+                if (_data[COLUMNDEFID_INSTRUMENTNAME].ToString().ToUpper().Equals("SPREAD") && _data[COLUMNDEFID_TRADE_DELIVERYFLAG].ToString() == "MPT")
                 {
                     return COLUMNDEFID_ORDERCATEGORY + "~No Spread orders would be allowed in SL Benefit product.";
                 }
@@ -172,7 +172,7 @@ namespace EltaDor.Framework.Trading
                     {
                         return COLUMNDEFID_TRADE_CLIENTCODE + "~Client Does not Exist!";
                     }
-                    if (string.IsNullOrEmpty(_data[619].ToString()))
+                    if (string.IsNullOrEmpty(_data[COLUMNDEFID_TRADE_DELIVERYFLAG].ToString()))
                     {
                         return 619 + "~Invalid Trading Account/Product Type";
                     }
@@ -472,7 +472,7 @@ namespace EltaDor.Framework.Trading
                 // confirmed.
                 if (_data[COLUMNDEFID_TRADE_AMOBULKINDICATOR].ToString() == "AMO")
                 {
-                    if (_data[619].ToString().Equals("MPT"))
+                    if (_data[COLUMNDEFID_TRADE_DELIVERYFLAG].ToString().Equals("MPT"))
                     {
                         return COLUMNDEFID_TRADE_CLIENTCODE + "~No AMO orders would be allowed in SL Benefit product.";
                     }
