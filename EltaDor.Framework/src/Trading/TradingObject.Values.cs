@@ -85,7 +85,7 @@ namespace EltaDor.Framework.Trading
                             _data[COLUMNDEFID_TRADE_TRADINGACCOUNT] = "";
 
                             
-                            _data[619] = "";
+                            _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = "";
                             _data[COLUMNDEFID_DELIVERYTYPE] = "";
                             _data[7008] = "Invalid Trading account/Product Type!";
                         }
@@ -203,11 +203,11 @@ namespace EltaDor.Framework.Trading
                                 // Contains has to match an element of _deliveryType, and that
                                 // element is cast to ListItem. If the cast or the lookup fails,
                                 // 619 is cleared rather than left stale.
-                                _data[619] = ((ListItem)_deliveryType[_deliveryType.IndexOf(deliveryType)]).Value;
+                                _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = ((ListItem)_deliveryType[_deliveryType.IndexOf(deliveryType)]).Value;
                             }
                             catch (Exception)
                             {
-                                _data[619] = string.Empty;
+                                _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = string.Empty;
                             }
                         }
                         else
@@ -219,7 +219,7 @@ namespace EltaDor.Framework.Trading
                             {
                                 _deliveryType = new ArrayList();
                                 _deliveryType.Add(value.ToString());
-                                _data[619] = GetDeliveryFlag(_data[COLUMNDEFID_TRADE_TRADINGACCOUNT].ToString());
+                                _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = GetDeliveryFlag(_data[COLUMNDEFID_TRADE_TRADINGACCOUNT].ToString());
                             }
                         }
 
@@ -243,27 +243,27 @@ namespace EltaDor.Framework.Trading
 
                                 if (deliveryType.ToUpper().Equals("DP FREE STOCK"))
                                 {
-                                    _data[619] = "DPF";
+                                    _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = "DPF";
 
                                 } 
                                 else if (deliveryType.ToUpper().Equals("DP HOLDING"))
                                 {
-                                    _data[619] = "DPH";
+                                    _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = "DPH";
                                 }
                                 else if (deliveryType.ToUpper().Equals("BENEFICIARY"))
                                 {
-                                    _data[619] = "BEN";
+                                    _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = "BEN";
                                 }
                                 else if (deliveryType.ToUpper().Equals("MTF"))
                                 {
-                                    _data[619] = "MTF";
+                                    _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = "MTF";
                                 }
                             }
                         }
                         
                         // A 619 value of MPT on a new order switches the order to MARGINPLUS and
                         // copies an AMO order type into the AMO/bulk indicator.
-                        if (_data[619].Equals("MPT")
+                        if (_data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("MPT")
                                 && _action.ToString().Equals("ADDORDER"))
                         {
                             _data[COLUMNDEFID_TRADE_ORDERTYPE] = "MARGINPLUS";
@@ -279,7 +279,7 @@ namespace EltaDor.Framework.Trading
                             }
                         }
                         else if (_data[COLUMNDEFID_TRADE_ORDERTYPE].Equals("MARGINPLUS")
-                                && !_data[619].Equals("MPT"))
+                                && !_data[COLUMNDEFID_TRADE_DELIVERYFLAG].Equals("MPT"))
                         {
 
                             _data[COLUMNDEFID_TRADE_ORDERTYPE] = "NORMAL";
@@ -318,7 +318,7 @@ namespace EltaDor.Framework.Trading
                         if (_data[COLUMNDEFID_TRADE_BUYSELLINDICATOR].ToString() == "B")
                         {
 
-                            _data[619] = GetDeliveryFlag(_data[COLUMNDEFID_TRADE_TRADINGACCOUNT].ToString());
+                            _data[COLUMNDEFID_TRADE_DELIVERYFLAG] = GetDeliveryFlag(_data[COLUMNDEFID_TRADE_TRADINGACCOUNT].ToString());
                         }
 
                     }
