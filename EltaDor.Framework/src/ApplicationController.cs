@@ -467,8 +467,7 @@ namespace EltaDor.Framework
         {
             if (EltaDorApplication.DataFeed != null)
             {
-                QuotePacket quotePacket = EltaDorApplication.DataFeed.getQuotePacket(DFCScripCode);
-                return quotePacket;
+                return EltaDorApplication.DataFeed.getQuotePacket(DFCScripCode);
             }
             return null;
         }
@@ -486,8 +485,7 @@ namespace EltaDor.Framework
         {
             if (EltaDorApplication.DataFeed != null)
             {
-                MDepthPacket mDepthPacket = EltaDorApplication.DataFeed.getMDepthPacket(DFCScripCode);
-                return mDepthPacket;
+                return EltaDorApplication.DataFeed.getMDepthPacket(DFCScripCode);
             }
             return null;
         }
