@@ -860,8 +860,7 @@ namespace EltaDor.Framework.Services
         /// </summary>
         private object[] GetFormatString(string key, object value)
         {
-            object[] formatString = new object[4] { key, _valueDelimeter, value, _fieldDelimeter };
-            return formatString;
+            return new object[4] { key, _valueDelimeter, value, _fieldDelimeter };
         }
 
         /// <summary>
