@@ -230,8 +230,7 @@ namespace EltaDor.Framework.Services
                 {
                     // Rounds to 4 decimals and parses the result back through the current culture.
                     string interimFV = Math.Round(fv, 4).ToString();
-                    double interimCalc = Convert.ToDouble(interimFV);
-                    return interimCalc;
+                    return Convert.ToDouble(interimFV);
                 }
             }
         #endregion
@@ -812,8 +811,7 @@ namespace EltaDor.Framework.Services
                             case "LastUpdateTime":
                                 // Built from the local clock at evaluation time, not from the
                                 // quote.
-                                string lastUpdatetime = DateTime.Now.ToString("HH:mm:ss: dd/MM/yyyy");
-                                return lastUpdatetime;
+                                return DateTime.Now.ToString("HH:mm:ss: dd/MM/yyyy");
 
                             case "ShortName":
                                 if (tempexpression.Equals(obj.ScripCode))
@@ -3394,8 +3392,7 @@ namespace EltaDor.Framework.Services
         {
            try
            {
-           double result=1.0 / Math.Sqrt(2*Math.PI)*CalculateExponential(-0.5*x*x);
-           return result;
+           return 1.0 / Math.Sqrt(2*Math.PI)*CalculateExponential(-0.5*x*x);
            }
            catch(Exception e)
            {
