@@ -196,20 +196,17 @@ namespace EltaDor.Framework.Services
             //BOOK CHANGED FIELD VALUES COMPARE
             if (x is ExternalFields && y is ExternalFields)
             {
-                int compareResult = Compare((ExternalFields)x, (ExternalFields)y);
-                return compareResult;
+                return Compare((ExternalFields)x, (ExternalFields)y);
             }
             //ORDERBOOK VALUES
             else if (x is TradingObject && y is TradingObject)
             {
-                int compareResult = Compare((TradingObject)x, (TradingObject)y);
-                return compareResult;
+                return Compare((TradingObject)x, (TradingObject)y);
             }
             //BASKET TRADING VALUES
             else if (x is BasketTradingDataItem && y is BasketTradingDataItem)
             {
-                int compareResult = Compare((BasketTradingDataItem)x, (BasketTradingDataItem)y);
-                return compareResult;
+                return Compare((BasketTradingDataItem)x, (BasketTradingDataItem)y);
             }
             return -1;
         }
