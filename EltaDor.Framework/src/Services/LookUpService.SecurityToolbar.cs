@@ -452,8 +452,7 @@ namespace EltaDor.Framework.Services
                 ExternalFields[] fieldArray = LookUpService.GetObjectArray(exchange, instrumentType, sSearchQry, true, false, true, true, fields);
                 if (fieldArray != null && fieldArray.Length > 0)
                 {
-                    ExternalFields returnfields = fieldArray[0];
-                    return returnfields;
+                    return fieldArray[0];
                 }
             }
             return null;
@@ -653,8 +652,7 @@ namespace EltaDor.Framework.Services
                 ExternalFields[] fieldArray = LookUpService.GetObjectArray(exchange, instrumentType, sSearchQry, true, false, true, true, fields);
                 if (fieldArray != null && fieldArray.Length > 0)
                 {
-                    ExternalFields returnfields = fieldArray[0];
-                    return returnfields;
+                    return fieldArray[0];
                 }
             }
             return null;
