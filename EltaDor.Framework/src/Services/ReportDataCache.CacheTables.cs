@@ -506,8 +506,7 @@ namespace EltaDor.Framework.Services
         /// </summary>
         public bool UpdateBulkOrderCacheTable(string Exchange, string Scrip, string BS, String Price, string reportname)
         {
-            bool Flag = false;
-            return Flag;
+            return false;
         }
         /// <summary>
         /// Method help find out primaryKey
