@@ -248,8 +248,7 @@ namespace EltaDor.Framework.Trading
                     // Turns the one-based grid row into a zero-based view index; a rowIndex of 0
                     // gives -1, which throws, and the catch returns null.
                     _selectedRowIndex = rowIndex - 1;
-                    DataRow dRow = _data.DefaultView[_selectedRowIndex].Row;
-                    return dRow;
+                    return _data.DefaultView[_selectedRowIndex].Row;
                 }
                 else
                     return null;
