@@ -507,8 +507,7 @@ namespace EltaDor.Framework.Trading
 
 			//cast return object to return type and return it
 			memoryStream.Seek(0, SeekOrigin.Begin);
-			RMSObjects dupObject = (RMSObjects)binaryFormatter.Deserialize(memoryStream);
-			return dupObject;
+			return (RMSObjects)binaryFormatter.Deserialize(memoryStream);
 		}
 
 		#endregion
