@@ -3482,8 +3482,7 @@ namespace EltaDor.Framework.Views
                     bulkTable.Columns.Remove("ContractSize");
                 }
 
-                bool i = ProcessNewFileStructure(bulkTable);
-                return i;
+                return ProcessNewFileStructure(bulkTable);
             }
             catch
             {
