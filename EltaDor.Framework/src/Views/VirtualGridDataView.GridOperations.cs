@@ -29,8 +29,7 @@ namespace EltaDor.Framework.Views
         private DialogResult ShowMessage(string message)
         {
             string caption = "EltaDor";
-            DialogResult result = MessageBox.Show(message, caption, MessageBoxButtons.OK);
-            return result;
+            return MessageBox.Show(message, caption, MessageBoxButtons.OK);
         }
 
         /// <summary>
