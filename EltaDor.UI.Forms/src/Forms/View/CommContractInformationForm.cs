@@ -158,48 +158,48 @@ namespace EltaDor.UI.Forms.View
 
         private void SetCaption(string exchange, string InstrumentType, string InstrumentName, string ISINNo, string Symbol, string Series, string ExpiryDate, string StrikePrice, string OptionType)
         {
-            string str = "Security/Contract Information FOR ";
+            string captionPrefix = "Security/Contract Information FOR ";
             // Every listed exchange uses the same caption format. For an exchange not listed here,
             // the caption is left unchanged.
             if (exchange.Equals("NSE"))
             {
-                this.Text = str + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
+                this.Text = captionPrefix + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
             }
             else if (exchange.Equals("MCX"))
             {
-                this.Text = str + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
+                this.Text = captionPrefix + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
             }
             else if (exchange.Equals("NCDEX"))
             {
-                this.Text = str + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
+                this.Text = captionPrefix + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
             }
             else if (exchange.Equals("BSE"))
             {
-                this.Text = str + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
+                this.Text = captionPrefix + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
             }
             else if (exchange.Equals("MCXSX"))
             {
-                this.Text = str + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
+                this.Text = captionPrefix + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
             }
             else if (exchange.Equals("CDNSE"))
             {
-                this.Text = str + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
+                this.Text = captionPrefix + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
             }
             else if (exchange.Equals("CDBSE"))
             {
-                this.Text = str + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
+                this.Text = captionPrefix + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
             }
             else if (exchange.Equals("ACE"))
             {
-                this.Text = str + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
+                this.Text = captionPrefix + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
             }        
             else if (exchange.Equals("MCXSXEQ"))
             {
-                this.Text = str + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
+                this.Text = captionPrefix + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
             }
             else if (exchange.Equals("COMNSE"))
             {
-                this.Text = str + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
+                this.Text = captionPrefix + exchange + " " + InstrumentType + " " + InstrumentName + " " + Symbol + " " + ExpiryDate + " " + StrikePrice + " " + OptionType;
             }
 
         }
