@@ -432,18 +432,18 @@ namespace EltaDor.UI.Forms.View
                 // Only "B" counts as a buy. Any other value, including an empty one, is treated as
                 // "Sell", so the key is always "Buy" or "Sell".
                 string bs = row["BS"].ToString().Trim().Equals("B") ? "Buy" : "Sell";
-                string str = string.Empty;
+                string colorKey = string.Empty;
                 string[] strRGB;
                 char[] charSepComma = { ',' };
                 if (!bs.Equals(string.Empty))
                 {
-                    str = bs;
+                    colorKey = bs;
                 }
                 XmlNode n = null;
                 object[] colorTransactionStock = null;
-                if (this.colorCollection.TryGetValue(str, out colorTransactionStock) == false)
+                if (this.colorCollection.TryGetValue(colorKey, out colorTransactionStock) == false)
                 {
-                    n = xmlNode.SelectSingleNode("Attribute[@name = '" + str + "']");
+                    n = xmlNode.SelectSingleNode("Attribute[@name = '" + colorKey + "']");
                     // When the side has no colour entry, the row gets white on black and nothing
                     // is cached. The XML lookup is then repeated for every such row.
                     if (n == null)
@@ -473,7 +473,7 @@ namespace EltaDor.UI.Forms.View
                     // Index 0 holds the back colour and index 1 the fore colour. The else branch
                     // below reads them in that order.
                     colorTransactionStock = new object[2] { e.RowBackColor, e.RowForeColor };
-                    this.colorCollection.Add(str, colorTransactionStock);
+                    this.colorCollection.Add(colorKey, colorTransactionStock);
                 }
                 else
                 {
