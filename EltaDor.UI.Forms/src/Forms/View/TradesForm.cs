@@ -1526,10 +1526,10 @@ namespace EltaDor.UI.Forms.View
                     // Takes the client code from the text after "ClientCode". It is read from the
                     // first quote up to one character before the first ')'. For example,
                     // "ClientCode = 'A1')" gives start 14 and end 16, which yields "A1".
-                    string str = queryString.Substring(queryString.IndexOf("ClientCode"));
-                    int currentPos = str.IndexOf("'") + 1;
-                    int lastPos = str.IndexOf(')') - 1;
-                    cboClientCode.Text = str.Substring(currentPos, lastPos - currentPos);
+                    string clientCodeText = queryString.Substring(queryString.IndexOf("ClientCode"));
+                    int currentPos = clientCodeText.IndexOf("'") + 1;
+                    int lastPos = clientCodeText.IndexOf(')') - 1;
+                    cboClientCode.Text = clientCodeText.Substring(currentPos, lastPos - currentPos);
                     txtOrderPlacedBy.Text = _tradeFilterForm.GetOrderPlacedByValue();
                 }
                 else
@@ -2239,12 +2239,12 @@ namespace EltaDor.UI.Forms.View
             string Val = number.Split('.')[1].ToString();
             try
             {
-                string num1 = number.Split('.')[1].ToString();
+                string fraction = number.Split('.')[1].ToString();
                 // Walks the fraction from its last digit and stops at the first non-zero digit.
                 // Each zero passed removes one character from Val.
-                for (int i = num1.Length - 1; i >= 0; i--)
+                for (int i = fraction.Length - 1; i >= 0; i--)
                 {
-                    if (!int.Parse(num1[i].ToString()).Equals(0))
+                    if (!int.Parse(fraction[i].ToString()).Equals(0))
                     { break; }
                     Val = Val.Substring(0, Val.Length - 1);
                 } 
