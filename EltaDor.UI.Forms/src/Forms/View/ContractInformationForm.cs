@@ -2059,17 +2059,17 @@ namespace EltaDor.UI.Forms.View
             lblMaxSizeValue.Text = string.Empty;
             // Items are removed from the last index down, so the indexes still to be removed do
             // not shift.
-            for (int i1 = cboExpiryDateCI.Items.Count - 1; i1 >= 0; i1--)
+            for (int i = cboExpiryDateCI.Items.Count - 1; i >= 0; i--)
             {
-                cboExpiryDateCI.Items.RemoveAt(i1);
+                cboExpiryDateCI.Items.RemoveAt(i);
             }
-            for (int i2 = cboStrikePriceCI.Items.Count - 1; i2 >= 0; i2--)
+            for (int i = cboStrikePriceCI.Items.Count - 1; i >= 0; i--)
             {
-                cboStrikePriceCI.Items.RemoveAt(i2);
+                cboStrikePriceCI.Items.RemoveAt(i);
             }
-            for (int i3 = cboOptTypeCI.Items.Count - 1; i3 >= 0; i3--)
+            for (int i = cboOptTypeCI.Items.Count - 1; i >= 0; i--)
             {
-                cboOptTypeCI.Items.RemoveAt(i3);
+                cboOptTypeCI.Items.RemoveAt(i);
             }
             cboExpiryDateCI.Text = string.Empty;
             cboStrikePriceCI.Text = string.Empty;
