@@ -1091,113 +1091,113 @@ namespace EltaDor.UI.Forms.View
         {
             try
             {
-                DataTable table1 = new DataTable();
-                DataTable table2 = new DataTable();
+                DataTable clientTable = new DataTable();
+                DataTable marginTable = new DataTable();
                 DataRow drTemp = null;
                 int intRows = 0;
-                table2.Columns.Add("col1");
-                table2.Columns.Add("col2");
-                table2.Columns.Add("col3");
-                table2.Columns.Add("col4");
-                table2.Columns.Add("col5");
+                marginTable.Columns.Add("col1");
+                marginTable.Columns.Add("col2");
+                marginTable.Columns.Add("col3");
+                marginTable.Columns.Add("col4");
+                marginTable.Columns.Add("col5");
 
                 DataRow drClient = _ClientMarginReportView.GetSelectedItem() as DataRow;
                 if (drClient != null)
                 {
-                    table1 = drClient.Table.Clone();
-                    table1.Rows.Add(drClient.ItemArray);
-                    table1.Columns.Remove("ClientName");
+                    clientTable = drClient.Table.Clone();
+                    clientTable.Rows.Add(drClient.ItemArray);
+                    clientTable.Columns.Remove("ClientName");
                     ClientName = string.Empty;
 
-                    if ((table1.Columns.Count % 5) != 0)
+                    if ((clientTable.Columns.Count % 5) != 0)
                     {
-                        intRows = (table1.Columns.Count / 5) + 1;
+                        intRows = (clientTable.Columns.Count / 5) + 1;
                     }
                     else
                     {
-                        intRows = (table1.Columns.Count / 5);
+                        intRows = (clientTable.Columns.Count / 5);
                     }
                     for (int cRow = 0; cRow < (2 * intRows); cRow++)
                     {
 
-                        drTemp = table2.NewRow();
-                        table2.Rows.Add(drTemp);
+                        drTemp = marginTable.NewRow();
+                        marginTable.Rows.Add(drTemp);
                     }
                     int tableRow = 0;
 
                     for (int i = 0; i < intRows; i++)
                     {
                         tableRow = i * 2;
-                        if (table1.Columns.Count > (5 * i))
+                        if (clientTable.Columns.Count > (5 * i))
                         {
-                            if (table1.Columns[0 + (5 * i)].ToString().ToUpper().Equals("IPOCASH"))
+                            if (clientTable.Columns[0 + (5 * i)].ToString().ToUpper().Equals("IPOCASH"))
                             {
-                                table2.Rows[tableRow][0] = "MF Used Cash :"; ;
+                                marginTable.Rows[tableRow][0] = "MF Used Cash :"; ;
                             }
                             else
                             {
-                                table2.Rows[tableRow][0] = Convert.ToString(table1.Columns[0 + (5 * i)] + " :");
+                                marginTable.Rows[tableRow][0] = Convert.ToString(clientTable.Columns[0 + (5 * i)] + " :");
                             }
-                            table2.Rows[tableRow + 1][0] = Convert.ToString(table1.Rows[0][0 + (5 * i)]);
+                            marginTable.Rows[tableRow + 1][0] = Convert.ToString(clientTable.Rows[0][0 + (5 * i)]);
 
                         }
-                        if (table1.Columns.Count > (1 + (5 * i)))
+                        if (clientTable.Columns.Count > (1 + (5 * i)))
                         {
-                            if (table1.Columns[1 + (5 * i)].ToString().ToUpper().Equals("IPOCASH"))
+                            if (clientTable.Columns[1 + (5 * i)].ToString().ToUpper().Equals("IPOCASH"))
                             {
-                                table2.Rows[tableRow][1] = "MF Used Cash :"; ;
+                                marginTable.Rows[tableRow][1] = "MF Used Cash :"; ;
                             }
                             else
                             {
-                                table2.Rows[tableRow][1] = Convert.ToString(table1.Columns[1 + (5 * i)] + " :");
+                                marginTable.Rows[tableRow][1] = Convert.ToString(clientTable.Columns[1 + (5 * i)] + " :");
                             }
-                            table2.Rows[tableRow + 1][1] = Convert.ToString(table1.Rows[0][1 + (5 * i)]);
+                            marginTable.Rows[tableRow + 1][1] = Convert.ToString(clientTable.Rows[0][1 + (5 * i)]);
 
                         }
-                        if (table1.Columns.Count > (2 + (5 * i)))
+                        if (clientTable.Columns.Count > (2 + (5 * i)))
                         {
-                            if (table1.Columns[2 + (5 * i)].ToString().ToUpper().Equals("IPOCASH"))
+                            if (clientTable.Columns[2 + (5 * i)].ToString().ToUpper().Equals("IPOCASH"))
                             {
-                                table2.Rows[tableRow][2] = "MF Used Cash :"; ;
+                                marginTable.Rows[tableRow][2] = "MF Used Cash :"; ;
                             }
                             else
                             {
-                                table2.Rows[tableRow][2] = Convert.ToString(table1.Columns[2 + (5 * i)] + " :");
+                                marginTable.Rows[tableRow][2] = Convert.ToString(clientTable.Columns[2 + (5 * i)] + " :");
                             }
-                            table2.Rows[tableRow + 1][2] = Convert.ToString(table1.Rows[0][2 + (5 * i)]);
+                            marginTable.Rows[tableRow + 1][2] = Convert.ToString(clientTable.Rows[0][2 + (5 * i)]);
 
                         }
-                        if (table1.Columns.Count > (3 + (5 * i)))
+                        if (clientTable.Columns.Count > (3 + (5 * i)))
                         {
-                            if (table1.Columns[3 + (5 * i)].ToString().ToUpper().Equals("IPOCASH"))
+                            if (clientTable.Columns[3 + (5 * i)].ToString().ToUpper().Equals("IPOCASH"))
                             {
-                                table2.Rows[tableRow][3] = "MF Used Cash :"; ;
+                                marginTable.Rows[tableRow][3] = "MF Used Cash :"; ;
                             }
                             else
                             {
-                                table2.Rows[tableRow][3] = Convert.ToString(table1.Columns[3 + (5 * i)] + " :");
+                                marginTable.Rows[tableRow][3] = Convert.ToString(clientTable.Columns[3 + (5 * i)] + " :");
                             }
-                            table2.Rows[tableRow + 1][3] = Convert.ToString(table1.Rows[0][3 + (5 * i)]);
+                            marginTable.Rows[tableRow + 1][3] = Convert.ToString(clientTable.Rows[0][3 + (5 * i)]);
 
                         }
-                        if (table1.Columns.Count > (4 + (5 * i)))
+                        if (clientTable.Columns.Count > (4 + (5 * i)))
                         {
-                            if (table1.Columns[4 + (5 * i)].ToString().ToUpper().Equals("IPOCASH"))
+                            if (clientTable.Columns[4 + (5 * i)].ToString().ToUpper().Equals("IPOCASH"))
                             {
-                                table2.Rows[tableRow][4] = "MF Used Cash :"; ;
+                                marginTable.Rows[tableRow][4] = "MF Used Cash :"; ;
                             }
                             else
                             {
-                                table2.Rows[tableRow][4] = Convert.ToString(table1.Columns[4 + (5 * i)] + " :");
+                                marginTable.Rows[tableRow][4] = Convert.ToString(clientTable.Columns[4 + (5 * i)] + " :");
                             }
-                            table2.Rows[tableRow + 1][4] = Convert.ToString(table1.Rows[0][4 + (5 * i)]);
+                            marginTable.Rows[tableRow + 1][4] = Convert.ToString(clientTable.Rows[0][4 + (5 * i)]);
 
                         }
 
                     }
                     ClientName = "Margin View for Client: " + Convert.ToString(drClient["ClientCode"]) + " Segment: " + Convert.ToString(drClient["SegmentAccount"]);
 
-                    EltaDorApplication.MainFormController.OpenMarginDetailForm(table2, ClientName);
+                    EltaDorApplication.MainFormController.OpenMarginDetailForm(marginTable, ClientName);
                 }
             }
             catch
