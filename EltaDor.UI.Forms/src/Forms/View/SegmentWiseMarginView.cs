@@ -60,9 +60,9 @@ namespace EltaDor.UI.Forms.View
             // The caption must hold at least two ':' separators or this throws out of the
             // constructor. With "Margin Detail for Client : C1 Segment : NSE", part 1 gives the
             // client code "C1" and part 2 the segment " NSE", with its leading space kept.
-            string[] temp = ClientName.Split(':');
-            _Segment = temp[2].ToString();
-            _ClientCode = temp[1].ToString().Replace(@" Segment", "").Trim();
+            string[] captionParts = ClientName.Split(':');
+            _Segment = captionParts[2].ToString();
+            _ClientCode = captionParts[1].ToString().Replace(@" Segment", "").Trim();
         }
 
         /// <summary>
@@ -246,9 +246,9 @@ namespace EltaDor.UI.Forms.View
        
         private void FillSegmentCombo()
         {
-            using (OrdersBookDAL obj = new OrdersBookDAL())
+            using (OrdersBookDAL ordersBookDAL = new OrdersBookDAL())
             {
-                DataTable dtdata = obj.GetOrdersDetails("select DISTINCT SegmentAccount from ClientMargin order by SegmentAccount", "", "");
+                DataTable dtdata = ordersBookDAL.GetOrdersDetails("select DISTINCT SegmentAccount from ClientMargin order by SegmentAccount", "", "");
 
                 // Cleared first so repeated fills do not duplicate entries. An empty result leaves
                 // no selection, and the refresh then refuses the empty segment.
