@@ -465,18 +465,18 @@ namespace EltaDor.UI.Forms.View
     {
         try
         {
-            string str = QueryGenerator(cboExchange.Text.ToString(), cboMktSegment.Text.ToString(), cboClient.Text.ToString(),cboClientType.Text.ToString(), "", "", "");
+            string query = QueryGenerator(cboExchange.Text.ToString(), cboMktSegment.Text.ToString(), cboClient.Text.ToString(),cboClientType.Text.ToString(), "", "", "");
             DataSet dsScripInfo = new DataSet();
 
             using (NetPositionDAL objDal = new NetPositionDAL())
             {
                 if (PreferencesController.IsMyNetPositionOpen)
                 {
-                    dsScripInfo = objDal.GetSecuritiesListSelf(str);
+                    dsScripInfo = objDal.GetSecuritiesListSelf(query);
                 }
                 else
                 {
-                    dsScripInfo = objDal.GetSecuritiesList(str);
+                    dsScripInfo = objDal.GetSecuritiesList(query);
                 }
                 
                 if (dsScripInfo != null && dsScripInfo.Tables[0].Rows.Count > 0)
