@@ -83,7 +83,7 @@ namespace EltaDor.UI.Forms.View
                         else
                         {
                             TreeNode[] nd = null;
-                            string str = string.Empty;
+                            string nodevalue = string.Empty;
                             // Tree children are rebuilt only when TvRefresh is set; otherwise the
                             // existing Scrip Wise nodes stay as they are.
                             if (TvRefresh)
@@ -104,13 +104,13 @@ namespace EltaDor.UI.Forms.View
                                 }
                                 if (TvRefresh)
                                 {
-                                    str = dataset.Tables[0].Rows[i][0].ToString();
+                                    nodevalue = dataset.Tables[0].Rows[i][0].ToString();
                                     // nd[0] is used without a length check, so a missing
                                     // "ScripWise" root throws once TvRefresh is set. Duplicate or
                                     // empty scrips get no node.
-                                    if (str != "" && nd[0].Nodes.Find("ScripWise" + str, true).Length == 0)
+                                    if (nodevalue != "" && nd[0].Nodes.Find("ScripWise" + nodevalue, true).Length == 0)
                                     {
-                                        nd[0].Nodes.Add("ScripWise" + str, str, str);
+                                        nd[0].Nodes.Add("ScripWise" + nodevalue, nodevalue, nodevalue);
                                         nd[0].Tag = "ScripWise";
                                     }
                                 }
@@ -194,7 +194,7 @@ namespace EltaDor.UI.Forms.View
                         else
                         {
                             TreeNode[] nd = null;
-                            string str = string.Empty;
+                            string nodevalue = string.Empty;
                             if (TvRefresh)
                             {
                                 nd = this.tvNetPosition.Nodes.Find("ProductWise", true);
@@ -212,10 +212,10 @@ namespace EltaDor.UI.Forms.View
                                     // Column 0 of the product result supplies the node key and
                                     // text, and "TradingAccount" supplies the combo item; both
                                     // come from the same row.
-                                    str = dataset.Tables[0].Rows[i][0].ToString();
-                                    if (str != "" && nd[0].Nodes.Find("ProductWise" + str, true).Length == 0)
+                                    nodevalue = dataset.Tables[0].Rows[i][0].ToString();
+                                    if (nodevalue != "" && nd[0].Nodes.Find("ProductWise" + nodevalue, true).Length == 0)
                                     {
-                                        nd[0].Nodes.Add("ProductWise" + str, str, str);
+                                        nd[0].Nodes.Add("ProductWise" + nodevalue, nodevalue, nodevalue);
                                         nd[0].Tag = "ProductWise";
                                     }
                                 }
