@@ -170,7 +170,7 @@ namespace EltaDor.UI.Forms.View
                         else
                         {
                             TreeNode[] nodeScrip = null;
-                            string test = string.Empty;
+                            string nodevalue = string.Empty;
                             // The Scrip Wise tree branch is only rebuilt when TvRefresh is set.
                             // Otherwise only the combo is refilled and the tree keeps its nodes.
                             if (TvRefresh == true)
@@ -190,11 +190,11 @@ namespace EltaDor.UI.Forms.View
                                 {
                                     // Tree nodes use column 0 of the result while the combo uses
                                     // the "Scrip" column. Blank values get no node.
-                                    test = dsgetdata.Tables[0].Rows[index][0].ToString();
+                                    nodevalue = dsgetdata.Tables[0].Rows[index][0].ToString();
 
-                                    if (test != "" && nodeScrip[0].Nodes.Find("ScripWise" + test, true).Length == 0)
+                                    if (nodevalue != "" && nodeScrip[0].Nodes.Find("ScripWise" + nodevalue, true).Length == 0)
                                     {
-                                        nodeScrip[0].Nodes.Add("ScripWise" + test, test, test);
+                                        nodeScrip[0].Nodes.Add("ScripWise" + nodevalue, nodevalue, nodevalue);
                                         nodeScrip[0].Tag = "ScripWise";
                                     }
                                 }
@@ -283,7 +283,7 @@ namespace EltaDor.UI.Forms.View
                         else
                         {
                             TreeNode[] nodeproduct = null;
-                            string test = string.Empty;
+                            string nodevalue = string.Empty;
                             if (TvRefresh == true)
                             {
                                 nodeproduct = tvNetPosition.Nodes.Find("ProductWise", true);
@@ -299,11 +299,11 @@ namespace EltaDor.UI.Forms.View
                                 {
                                     // Product tree nodes take column 0 of the product result,
                                     // keyed "ProductWise" plus the value.
-                                    test = dsgetdata.Tables[0].Rows[i][0].ToString();
+                                    nodevalue = dsgetdata.Tables[0].Rows[i][0].ToString();
 
-                                    if (test != "" && nodeproduct[0].Nodes.Find("ProductWise" + test, true).Length == 0)
+                                    if (nodevalue != "" && nodeproduct[0].Nodes.Find("ProductWise" + nodevalue, true).Length == 0)
                                     {
-                                        nodeproduct[0].Nodes.Add("ProductWise" + test, test, test);
+                                        nodeproduct[0].Nodes.Add("ProductWise" + nodevalue, nodevalue, nodevalue);
                                         nodeproduct[0].Tag = "ProductWise";
                                     }
                                 }
@@ -531,7 +531,7 @@ namespace EltaDor.UI.Forms.View
                 {
                     if (objExternalFields != null && objExternalFields.Length > 0)
                     {
-                        string[][] str = new string[objExternalFields.Length][];
+                        string[][] data = new string[objExternalFields.Length][];
 
                         int i = 0;
                         foreach (ExternalFields field in objExternalFields)
@@ -543,17 +543,17 @@ namespace EltaDor.UI.Forms.View
                             string Companyname = ((object)field.GetFieldValue("COMPANYNAME")).ToString();
                             // Each row holds five fields in a fixed order: exchange, scrip code,
                             // token, short name and company name. AddScrips receives this layout.
-                            str[i] = new string[5];
-                            str[i][0] = Exchange;
-                            str[i][1] = ScripCode;
-                            str[i][2] = token;
-                            str[i][3] = ShortName;
-                            str[i][4] = Companyname;
+                            data[i] = new string[5];
+                            data[i][0] = Exchange;
+                            data[i][1] = ScripCode;
+                            data[i][2] = token;
+                            data[i][3] = ShortName;
+                            data[i][4] = Companyname;
                             i++;
                         }
-                        if (str.Length > 0)
+                        if (data.Length > 0)
                         {
-                            MarketWatchform.ViewInstance.AddScrips(str);
+                            MarketWatchform.ViewInstance.AddScrips(data);
                         }
                     }
                 }
@@ -707,7 +707,7 @@ namespace EltaDor.UI.Forms.View
                     tvNetPosition.Nodes.Add("ProductWise", "Product Wise", null);
                     _isHeaderCreated = true;
                 }
-                string test = "";
+                string nodevalue = "";
 
                 // The tree uses the filter overload that reads the combo boxes directly, without
                 // client, security, product or expiry.
@@ -789,10 +789,10 @@ namespace EltaDor.UI.Forms.View
                                     // Child nodes use column 0 of each result. Blank values are
                                     // skipped and keys are prefixed with the branch name, so
                                     // branches do not collide.
-                                    test = dsgetdata.Tables[0].Rows[index][0].ToString();
-                                    if (test != "" && node[0].Nodes.Find("ClientWise" + test, true).Length == 0)
+                                    nodevalue = dsgetdata.Tables[0].Rows[index][0].ToString();
+                                    if (nodevalue != "" && node[0].Nodes.Find("ClientWise" + nodevalue, true).Length == 0)
                                     {
-                                        node[0].Nodes.Add("ClientWise" + test, test, null);//add the child nodes to appropriate node
+                                        node[0].Nodes.Add("ClientWise" + nodevalue, nodevalue, null);//add the child nodes to appropriate node
                                         node[0].Tag = "ClientWise";
                                     }
                                 }
@@ -818,11 +818,11 @@ namespace EltaDor.UI.Forms.View
                         {
                             for (int index = 0; index < dsgetdata.Tables[0].Rows.Count; index++)
                             {
-                                test = dsgetdata.Tables[0].Rows[index][0].ToString();
+                                nodevalue = dsgetdata.Tables[0].Rows[index][0].ToString();
 
-                                if (test != "" && node[0].Nodes.Find("ScripWise" + test, true).Length == 0)
+                                if (nodevalue != "" && node[0].Nodes.Find("ScripWise" + nodevalue, true).Length == 0)
                                 {
-                                    node[0].Nodes.Add("ScripWise" + test, test, test);//add the child nodes to appropriate node
+                                    node[0].Nodes.Add("ScripWise" + nodevalue, nodevalue, nodevalue);//add the child nodes to appropriate node
                                     node[0].Tag = "ScripWise";
                                 }
                             }
@@ -847,10 +847,10 @@ namespace EltaDor.UI.Forms.View
                         {
                             for (int index = 0; index < dsgetdata.Tables[0].Rows.Count; index++)
                             {
-                                test = dsgetdata.Tables[0].Rows[index][0].ToString();
-                                if (test != "" && node[0].Nodes.Find("ProductWise" + test, true).Length == 0)
+                                nodevalue = dsgetdata.Tables[0].Rows[index][0].ToString();
+                                if (nodevalue != "" && node[0].Nodes.Find("ProductWise" + nodevalue, true).Length == 0)
                                 {
-                                    node[0].Nodes.Add("ProductWise" + test, test, test);//add the child nodes to appropriate node
+                                    node[0].Nodes.Add("ProductWise" + nodevalue, nodevalue, nodevalue);//add the child nodes to appropriate node
                                     node[0].Tag = "ProductWise";
                                 }
                             }
