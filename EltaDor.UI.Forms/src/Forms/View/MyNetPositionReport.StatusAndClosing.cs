@@ -832,10 +832,10 @@ namespace EltaDor.UI.Forms.View
                                         clientautoclst.Add(tempStr);
                                         // The typed text is saved before the add and restored
                                         // afterwards, because re-sorting the items can change it.
-                                        string temp = cboClient.Text;
+                                        string typedText = cboClient.Text;
                                         cboClient.Items.Add(tempStr);
                                         cboClient.Sorted = true;
-                                        cboClient.Text = temp;
+                                        cboClient.Text = typedText;
                                         if (splitContainer1.SplitterDistance != 0)
                                         {
                                             TreeNode[] NLParentNode = tvNetPosition.Nodes.Find("ClientWise", true);
