@@ -53,7 +53,6 @@ namespace EltaDor.UI.Forms.View
             try
             {
                 string url = string.Empty;
-                string str = string.Empty;
                 Regex linkParser = new Regex(@"\b(?:https?://|www\.)\S+\b", RegexOptions.Compiled | RegexOptions.IgnoreCase);
                 string ucsript = "<script>";
                 StringBuilder body = new StringBuilder();
