@@ -412,7 +412,7 @@ namespace EltaDor.UI.Forms.View
                     using (Stream receiveStream = response.GetResponseStream())
                     {
                         var readStream = new StreamReader(receiveStream);
-                        var result0 = (readStream.ReadToEnd());
+                        var responseText = (readStream.ReadToEnd());
                         readStream.Close();
                         return;
                     }
