@@ -1025,22 +1025,22 @@ namespace EltaDor.UI.Forms.View
                         if (dt.Rows[0]["ClientCode"].ToString().ToUpper().Equals(txtClientCode.Text.ToUpper().Trim()))
                         {
 
-                            DataRow dr2 = dt.Rows[0];
-                            string cc = dr2["ClientCode"].ToString();
-                            string sa = dr2["SegmentAccount"].ToString();
+                            DataRow receivedRow = dt.Rows[0];
+                            string cc = receivedRow["ClientCode"].ToString();
+                            string sa = receivedRow["SegmentAccount"].ToString();
 
                             foreach (DataRow drCl in dtClientMarginChartdata.Rows)
                             {
                                 if (drCl["SegmentAccount"].ToString().ToUpper().Equals(sa.ToUpper()))
                                 {
-                                    drCl["CashDeposited"] = dr2["CashDeposited"].ToString();
-                                    drCl["CashUsed"] = dr2["CashUsed"].ToString();
-                                    drCl["GrossAllocatedExposure"] = dr2["GrossAllocatedExposure"].ToString();
-                                    drCl["GrossUsedExposure"] = dr2["GrossUsedExposure"].ToString();
-                                    drCl["NetAllocatedExposure"] = dr2["NetAllocatedExposure"].ToString();
-                                    drCl["NetUsedExposure"] = dr2["NetUsedExposure"].ToString();
-                                    drCl["M2M"] = dr2["M2M"].ToString();
-                                    drCl["BPL"] = dr2["BPL"].ToString();
+                                    drCl["CashDeposited"] = receivedRow["CashDeposited"].ToString();
+                                    drCl["CashUsed"] = receivedRow["CashUsed"].ToString();
+                                    drCl["GrossAllocatedExposure"] = receivedRow["GrossAllocatedExposure"].ToString();
+                                    drCl["GrossUsedExposure"] = receivedRow["GrossUsedExposure"].ToString();
+                                    drCl["NetAllocatedExposure"] = receivedRow["NetAllocatedExposure"].ToString();
+                                    drCl["NetUsedExposure"] = receivedRow["NetUsedExposure"].ToString();
+                                    drCl["M2M"] = receivedRow["M2M"].ToString();
+                                    drCl["BPL"] = receivedRow["BPL"].ToString();
                                 }
                             }
 
