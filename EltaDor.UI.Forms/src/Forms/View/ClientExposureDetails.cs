@@ -321,11 +321,11 @@ namespace EltaDor.UI.Forms.View
                 // If the response has no "reportTable" entry, the indexer throws. The empty catch
                 // then leaves the grid and the title unchanged, and the statements after the try
                 // still re-enable the button.
-                DataTable dt2 =  JsonConvert.DeserializeObject<DataTable>(DataFetched["reportTable"].ToString());
+                DataTable reportTable =  JsonConvert.DeserializeObject<DataTable>(DataFetched["reportTable"].ToString());
 
-                if (dt2 != null && dt2.Rows.Count > 0)
+                if (reportTable != null && reportTable.Rows.Count > 0)
                 {
-                    this.dgvClientMarginView.DataSource = dt2;
+                    this.dgvClientMarginView.DataSource = reportTable;
                 }
                 else
                 {
