@@ -59,10 +59,10 @@ namespace EltaDor.UI.Forms.View
 
                 // The icon sits two folders above the assembly. When the file is missing, the form
                 // keeps no icon.
-                String path1 = directory + "\\..\\..\\Images\\IconIndex.ico";
-                if (System.IO.File.Exists(path1))
+                String iconPath = directory + "\\..\\..\\Images\\IconIndex.ico";
+                if (System.IO.File.Exists(iconPath))
                 {
-                    this.Icon = new System.Drawing.Icon(path1);
+                    this.Icon = new System.Drawing.Icon(iconPath);
                 }
                  
                 // The window is placed 250 pixels left of the right edge of the primary screen's
@@ -107,11 +107,11 @@ namespace EltaDor.UI.Forms.View
 
             if (dr.Length == 0)
             {
-                System.Data.DataRow dr1 = _tblIndexes.NewRow();
-                dr1["Token"] = token;
-                dr1["Exchange"] = exchangeName;
-                dr1["DisplayIndex"] = shortName;
-                _tblIndexes.Rows.Add(dr1);                
+                System.Data.DataRow indexRow = _tblIndexes.NewRow();
+                indexRow["Token"] = token;
+                indexRow["Exchange"] = exchangeName;
+                indexRow["DisplayIndex"] = shortName;
+                _tblIndexes.Rows.Add(indexRow);                
             }
 
             setParam = "Insert";
