@@ -405,21 +405,21 @@ namespace EltaDor.UI.Forms.View
 
                     case "mnuCreateProfile":
                         new OrdersBookDAL();
-                        MarketWatchForm mForm1;
-                        mForm1 = new MarketWatchForm();
-                        mForm1._CreateProfileCall = true;
+                        MarketWatchForm marketWatchForm;
+                        marketWatchForm = new MarketWatchForm();
+                        marketWatchForm._CreateProfileCall = true;
 
-                        mForm1.ShowMe(this.MdiParent);
-                        mForm1.Text = "Trades";
-                        mForm1.ViewInstance.IsSelectLastRow = false;
-                        mForm1.ViewInstance.AvailableColumns =
-                           mForm1.ViewInstance.AvailableColumns;
+                        marketWatchForm.ShowMe(this.MdiParent);
+                        marketWatchForm.Text = "Trades";
+                        marketWatchForm.ViewInstance.IsSelectLastRow = false;
+                        marketWatchForm.ViewInstance.AvailableColumns =
+                           marketWatchForm.ViewInstance.AvailableColumns;
 
                         //Clear Existing data from Collection
-                        mForm1.ViewInstance.ClearData();
+                        marketWatchForm.ViewInstance.ClearData();
 
-                        DataTable dtbl2 = EltaDorApplication.ReportDataCache.GetProfileData("TradeDetails", _searchString);
-                        mForm1.ViewInstance.AddScrips(CommonUtility.returnMapKeyArray(dtbl2, ""));
+                        DataTable tradeDetails = EltaDorApplication.ReportDataCache.GetProfileData("TradeDetails", _searchString);
+                        marketWatchForm.ViewInstance.AddScrips(CommonUtility.returnMapKeyArray(tradeDetails, ""));
                         break;
                 }
             }
