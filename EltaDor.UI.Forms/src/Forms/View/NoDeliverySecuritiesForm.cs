@@ -459,7 +459,7 @@ namespace EltaDor.UI.Forms.View
                     // The market watch is told not to select its last row while the scrips are
                     // being added.
                     marketWatchForm.ViewInstance.IsSelectLastRow = false;
-                    string[] tmp;
+                    string[] scripFields;
                     string NSEToken = string.Empty;
                     string NSEFOToken = string.Empty;
                     string BSEToken = string.Empty;
@@ -533,13 +533,13 @@ namespace EltaDor.UI.Forms.View
                         // Each scrip is passed as five strings in a fixed order: exchange, DFC
                         // scrip code, token, short name, company name. AddScrips reads them by
                         // position.
-                        tmp = new string[5];
-                        tmp[0] = portfolioScripExternal.GetFieldValue("EXCHANGE").ToString();
-                        tmp[1] = portfolioScripExternal.GetFieldValue("DFCSCRIPCODE").ToString();
-                        tmp[2] = portfolioScripExternal.GetFieldValue("TOKEN").ToString();
-                        tmp[3] = portfolioScripExternal.GetFieldValue("SHORTNAME").ToString();
-                        tmp[4] = portfolioScripExternal.GetFieldValue("COMPANYNAME").ToString();
-                        portfolioScrips[index] = tmp;
+                        scripFields = new string[5];
+                        scripFields[0] = portfolioScripExternal.GetFieldValue("EXCHANGE").ToString();
+                        scripFields[1] = portfolioScripExternal.GetFieldValue("DFCSCRIPCODE").ToString();
+                        scripFields[2] = portfolioScripExternal.GetFieldValue("TOKEN").ToString();
+                        scripFields[3] = portfolioScripExternal.GetFieldValue("SHORTNAME").ToString();
+                        scripFields[4] = portfolioScripExternal.GetFieldValue("COMPANYNAME").ToString();
+                        portfolioScrips[index] = scripFields;
                         index++;
                     }                    
                     marketWatchForm.ViewInstance.AddScrips(portfolioScrips);
