@@ -520,8 +520,8 @@ namespace EltaDor.UI.Forms.View
             if (cboInstrumentType.Text.Contains("+"))
             {
                 char[] charSeps = { '+' };
-                string strTemp = cboInstrumentType.Text.Trim();
-                string[] sArrayInst = strTemp.Split(charSeps, StringSplitOptions.RemoveEmptyEntries);
+                string instrumentTypes = cboInstrumentType.Text.Trim();
+                string[] sArrayInst = instrumentTypes.Split(charSeps, StringSplitOptions.RemoveEmptyEntries);
                 _InstrumentTypeFirst = sArrayInst[0];
                 _InstrumentTypeSecond = sArrayInst[1];
             }
