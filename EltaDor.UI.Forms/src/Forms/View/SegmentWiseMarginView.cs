@@ -372,15 +372,15 @@ namespace EltaDor.UI.Forms.View
                 if (dt != null)
                 {
 
-                    DataTable objTemp = new DataTable();
+                    DataTable marginTable = new DataTable();
                     DataRow objRow = null;
                     int rows = 0;
-                    objTemp.Columns.Add("col1");
-                    objTemp.Columns.Add("col2");
-                    objTemp.Columns.Add("col3");
-                    objTemp.Columns.Add("col4");
-                    objTemp.Columns.Add("col5");
-                    objTemp.Columns.Add("col6");
+                    marginTable.Columns.Add("col1");
+                    marginTable.Columns.Add("col2");
+                    marginTable.Columns.Add("col3");
+                    marginTable.Columns.Add("col4");
+                    marginTable.Columns.Add("col5");
+                    marginTable.Columns.Add("col6");
 
                     //Columns.Count % 6 => remaining column count for another block.
 
@@ -398,13 +398,13 @@ namespace EltaDor.UI.Forms.View
                     // leave the grid and window size as they were.
                     for (int i = 0; i < 2 * rows; i++)
                     {
-                        objRow = objTemp.NewRow();
-                        objTemp.Rows.Add(objRow);
+                        objRow = marginTable.NewRow();
+                        marginTable.Rows.Add(objRow);
                     }
                     //to get count of rows for temp table
                     int iRow = 0;
                     int iCol = 0;
-                    int iCount = objTemp.Rows.Count;
+                    int iCount = marginTable.Rows.Count;
                     //for loops to traverse through columns
                     for (int i = 0; i < 3; i++)
                     {
@@ -418,114 +418,114 @@ namespace EltaDor.UI.Forms.View
                         {
                             // The name cell gets " :" appended, and its value goes in the cell to
                             // its right.
-                            objTemp.Rows[iRow][iCol] = Convert.ToString(dt.Columns[(iCount * i)] + " :");
+                            marginTable.Rows[iRow][iCol] = Convert.ToString(dt.Columns[(iCount * i)] + " :");
                             // Only the first report row is read. An empty report table throws here
                             // and lands in the catch, which tells the user; the grid keeps what it
                             // showed before.
-                            objTemp.Rows[iRow][iCol + 1] = Convert.ToString(dt.Rows[0][(iCount * i)]);
+                            marginTable.Rows[iRow][iCol + 1] = Convert.ToString(dt.Rows[0][(iCount * i)]);
                         }
 
                         if (dt.Columns.Count > (1 + iCount * i) && iCount > (iRow + 1))
                         {
-                            objTemp.Rows[iRow + 1][iCol] = Convert.ToString(dt.Columns[1 + (iCount * i)] + " :");
+                            marginTable.Rows[iRow + 1][iCol] = Convert.ToString(dt.Columns[1 + (iCount * i)] + " :");
 
-                            objTemp.Rows[iRow + 1][iCol + 1] = Convert.ToString(dt.Rows[0][1 + (iCount * i)]);
+                            marginTable.Rows[iRow + 1][iCol + 1] = Convert.ToString(dt.Rows[0][1 + (iCount * i)]);
                         }
 
                         if (dt.Columns.Count > (2 + iCount * i) && iCount > (iRow + 2))
                         {
-                            objTemp.Rows[iRow + 2][iCol] = Convert.ToString(dt.Columns[2 + (iCount * i)] + " :");
+                            marginTable.Rows[iRow + 2][iCol] = Convert.ToString(dt.Columns[2 + (iCount * i)] + " :");
 
-                            objTemp.Rows[iRow + 2][iCol + 1] = Convert.ToString(dt.Rows[0][2 + (iCount * i)]);
+                            marginTable.Rows[iRow + 2][iCol + 1] = Convert.ToString(dt.Rows[0][2 + (iCount * i)]);
                         }
 
                         if (dt.Columns.Count > (3 + iCount * i) && iCount > (iRow + 3))
                         {
-                            objTemp.Rows[iRow + 3][iCol] = Convert.ToString(dt.Columns[3 + (iCount * i)] + " :");
+                            marginTable.Rows[iRow + 3][iCol] = Convert.ToString(dt.Columns[3 + (iCount * i)] + " :");
 
-                            objTemp.Rows[iRow + 3][iCol + 1] = Convert.ToString(dt.Rows[0][3 + (iCount * i)]);
+                            marginTable.Rows[iRow + 3][iCol + 1] = Convert.ToString(dt.Rows[0][3 + (iCount * i)]);
                         }
 
                         if (dt.Columns.Count > (4 + iCount * i) && iCount > (iRow + 4))
                         {
-                            objTemp.Rows[iRow + 4][iCol] = Convert.ToString(dt.Columns[4 + (iCount * i)] + " :");
+                            marginTable.Rows[iRow + 4][iCol] = Convert.ToString(dt.Columns[4 + (iCount * i)] + " :");
 
-                            objTemp.Rows[iRow + 4][iCol + 1] = Convert.ToString(dt.Rows[0][4 + (iCount * i)]);
+                            marginTable.Rows[iRow + 4][iCol + 1] = Convert.ToString(dt.Rows[0][4 + (iCount * i)]);
                         }
 
                         if (dt.Columns.Count > (5 + iCount * i) && iCount > (iRow + 5))
                         {
-                            objTemp.Rows[iRow + 5][iCol] = Convert.ToString(dt.Columns[5 + (iCount * i)] + " :");
+                            marginTable.Rows[iRow + 5][iCol] = Convert.ToString(dt.Columns[5 + (iCount * i)] + " :");
 
-                            objTemp.Rows[iRow + 5][iCol + 1] = Convert.ToString(dt.Rows[0][5 + (iCount * i)]);
+                            marginTable.Rows[iRow + 5][iCol + 1] = Convert.ToString(dt.Rows[0][5 + (iCount * i)]);
                         }
 
                         if (dt.Columns.Count > (6 + iCount * i) && iCount > (iRow + 6))
                         {
-                            objTemp.Rows[iRow + 6][iCol] = Convert.ToString(dt.Columns[6 + (iCount * i)] + " :");
+                            marginTable.Rows[iRow + 6][iCol] = Convert.ToString(dt.Columns[6 + (iCount * i)] + " :");
 
-                            objTemp.Rows[iRow + 6][iCol + 1] = Convert.ToString(dt.Rows[0][6 + (iCount * i)]);
+                            marginTable.Rows[iRow + 6][iCol + 1] = Convert.ToString(dt.Rows[0][6 + (iCount * i)]);
                         }
 
                         if (dt.Columns.Count > (7 + iCount * i) && iCount > (iRow + 7))
                         {
-                            objTemp.Rows[iRow + 7][iCol] = Convert.ToString(dt.Columns[7 + (iCount * i)] + " :");
+                            marginTable.Rows[iRow + 7][iCol] = Convert.ToString(dt.Columns[7 + (iCount * i)] + " :");
 
-                            objTemp.Rows[iRow + 7][iCol + 1] = Convert.ToString(dt.Rows[0][7 + (iCount * i)]);
+                            marginTable.Rows[iRow + 7][iCol + 1] = Convert.ToString(dt.Rows[0][7 + (iCount * i)]);
                         }
 
                         if (dt.Columns.Count > (8 + iCount * i) && iCount > (iRow + 8))
                         {
-                            objTemp.Rows[iRow + 8][iCol] = Convert.ToString(dt.Columns[8 + (iCount * i)] + " :");
+                            marginTable.Rows[iRow + 8][iCol] = Convert.ToString(dt.Columns[8 + (iCount * i)] + " :");
 
-                            objTemp.Rows[iRow + 8][iCol + 1] = Convert.ToString(dt.Rows[0][8 + (iCount * i)]);
+                            marginTable.Rows[iRow + 8][iCol + 1] = Convert.ToString(dt.Rows[0][8 + (iCount * i)]);
                         }
 
                         if (dt.Columns.Count > (9 + iCount * i) && iCount > (iRow + 9))
                         {
-                            objTemp.Rows[iRow + 9][iCol] = Convert.ToString(dt.Columns[9 + (iCount * i)] + " :");
+                            marginTable.Rows[iRow + 9][iCol] = Convert.ToString(dt.Columns[9 + (iCount * i)] + " :");
 
-                            objTemp.Rows[iRow + 9][iCol + 1] = Convert.ToString(dt.Rows[0][9 + (iCount * i)]);
+                            marginTable.Rows[iRow + 9][iCol + 1] = Convert.ToString(dt.Rows[0][9 + (iCount * i)]);
                         }
 
                         if (dt.Columns.Count > (10 + iCount * i) && iCount > (iRow + 10))
                         {
-                            objTemp.Rows[iRow + 10][iCol] = Convert.ToString(dt.Columns[10 + (iCount * i)] + " :");
+                            marginTable.Rows[iRow + 10][iCol] = Convert.ToString(dt.Columns[10 + (iCount * i)] + " :");
 
-                            objTemp.Rows[iRow + 10][iCol + 1] = Convert.ToString(dt.Rows[0][10 + (iCount * i)]);
+                            marginTable.Rows[iRow + 10][iCol + 1] = Convert.ToString(dt.Rows[0][10 + (iCount * i)]);
                         }
 
                         if (dt.Columns.Count > (11 + iCount * i) && iCount > (iRow + 11))
                         {
-                            objTemp.Rows[iRow + 11][iCol] = Convert.ToString(dt.Columns[11 + (iCount * i)] + " :");
+                            marginTable.Rows[iRow + 11][iCol] = Convert.ToString(dt.Columns[11 + (iCount * i)] + " :");
 
-                            objTemp.Rows[iRow + 11][iCol + 1] = Convert.ToString(dt.Rows[0][11 + (iCount * i)]);
+                            marginTable.Rows[iRow + 11][iCol + 1] = Convert.ToString(dt.Rows[0][11 + (iCount * i)]);
                         }
 
                         if (dt.Columns.Count > (12 + iCount * i) && iCount > (iRow + 12))
                         {
-                            objTemp.Rows[iRow + 12][iCol] = Convert.ToString(dt.Columns[12 + (iCount * i)] + " :");
+                            marginTable.Rows[iRow + 12][iCol] = Convert.ToString(dt.Columns[12 + (iCount * i)] + " :");
 
-                            objTemp.Rows[iRow + 12][iCol + 1] = Convert.ToString(dt.Rows[0][12 + (iCount * i)]);
+                            marginTable.Rows[iRow + 12][iCol + 1] = Convert.ToString(dt.Rows[0][12 + (iCount * i)]);
                         }
 
                         if (dt.Columns.Count > (13 + iCount * i) && iCount > (iRow + 13))
                         {
-                            objTemp.Rows[iRow + 13][iCol] = Convert.ToString(dt.Columns[13 + (iCount * i)] + " :");
+                            marginTable.Rows[iRow + 13][iCol] = Convert.ToString(dt.Columns[13 + (iCount * i)] + " :");
 
-                            objTemp.Rows[iRow + 13][iCol + 1] = Convert.ToString(dt.Rows[0][13 + (iCount * i)]);
+                            marginTable.Rows[iRow + 13][iCol + 1] = Convert.ToString(dt.Rows[0][13 + (iCount * i)]);
                         }
 
                     }
 
-                    dgvClientMarginView.DataSource = objTemp;
+                    dgvClientMarginView.DataSource = marginTable;
                     ApplyColumnLayout();
 
-                    if (objTemp.Rows.Count > 0)
+                    if (marginTable.Rows.Count > 0)
                     {
 
-                        dgvClientMarginView.Height = objTemp.Rows.Count * 23;
-                        int iNewHeight = (objTemp.Rows.Count * 23) + 15 + 26;
+                        dgvClientMarginView.Height = marginTable.Rows.Count * 23;
+                        int iNewHeight = (marginTable.Rows.Count * 23) + 15 + 26;
 
                         this.Size = new System.Drawing.Size(857, iNewHeight);
                     }
