@@ -362,17 +362,17 @@ namespace EltaDor.UI.Forms.View
                 else
                 {
                     IsDownload = false;
-                    string line1;
+                    string headerAndFirstRow;
                     System.IO.StreamReader reader;
                     try
                     {
                         using (reader = new System.IO.StreamReader(files[0].FullName))
                         {
-                            line1 = reader.ReadLine();
+                            headerAndFirstRow = reader.ReadLine();
                             // Only the header line and the first data line are read. That is
                             // enough to pull the date column without parsing the whole file.
-                            line1 = line1 + "\r\n" + reader.ReadLine();
-                            DataTable data = EltaDorApplication.ProcessCSVFile.ParseCSVFile(line1, "\r\n", ",", true);
+                            headerAndFirstRow = headerAndFirstRow + "\r\n" + reader.ReadLine();
+                            DataTable data = EltaDorApplication.ProcessCSVFile.ParseCSVFile(headerAndFirstRow, "\r\n", ",", true);
                             string Date = "";
                             // The date is taken from "Bhav Copy Date" when present, otherwise from
                             // "Date". If neither column exists, Date stays empty and the
@@ -390,7 +390,7 @@ namespace EltaDor.UI.Forms.View
                             var dtfi = new System.Globalization.CultureInfo("en-GB");
                             DateTime dtime = Convert.ToDateTime(Date, dtfi);
                             int isCurdt = DateTime.Compare(DateTime.Today, dtime);
-                            if (isCurdt != 0 || string.IsNullOrEmpty(line1))
+                            if (isCurdt != 0 || string.IsNullOrEmpty(headerAndFirstRow))
                             {
                                 IsDownload = true;
                             }
