@@ -527,7 +527,7 @@ namespace EltaDor.UI.Forms.View
                 if (e.ClickedItem.Text .Equals("Save in csv format"))
                 {
                     System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                    string tempopen = string.Empty;
+                    string cellText = string.Empty;
                     if (dgvInitialMargin != null && dgvInitialMargin.Rows.Count > 0)
                     {
                         int nooforders = dgvInitialMargin.Rows.Count;
@@ -544,15 +544,15 @@ namespace EltaDor.UI.Forms.View
                             {
                                 // Cell values are assumed non-null; a null cell throws and the
                                 // catch below aborts the export with a message.
-                                tempopen = dgvInitialMargin.Rows[j].Cells[i].Value.ToString();
-                                if (tempopen.Contains(","))
+                                cellText = dgvInitialMargin.Rows[j].Cells[i].Value.ToString();
+                                if (cellText.Contains(","))
                                 {
                                     // Commas inside values are replaced by spaces instead of
                                     // quoting, so each line keeps one field per column; every line
                                     // also ends with a trailing comma.
-                                    tempopen = tempopen.Replace(",", " ");
+                                    cellText = cellText.Replace(",", " ");
                                 }
-                                sb.Append(tempopen + ",");
+                                sb.Append(cellText + ",");
                             }
                             sb.AppendLine();
                         }
