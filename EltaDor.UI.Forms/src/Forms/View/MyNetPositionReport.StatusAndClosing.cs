@@ -808,18 +808,18 @@ namespace EltaDor.UI.Forms.View
                 }
                 try
                 {
-                    string tempItem = string.Empty;
+                    string record = string.Empty;
                     // Takes one queued item per data change. Items have the form
                     // "exchange|client"; an item without '|' throws and is dropped by the catch.
                     if (ConfigurationService.NetPositionQueue.Count > 0)
                     {
-                        ConfigurationService.NetPositionQueue.TryDequeue(out tempItem);
-                        if (!string.IsNullOrEmpty(tempItem))
+                        ConfigurationService.NetPositionQueue.TryDequeue(out record);
+                        if (!string.IsNullOrEmpty(record))
                         {
-                            string tempStr = tempItem.Trim();
-                            string recdExchange = tempStr.Split('|')[0];
-                            tempStr = tempStr.Split('|')[1];
-                            if (!cboClient.Items.Contains(tempStr))
+                            string client = record.Trim();
+                            string recdExchange = client.Split('|')[0];
+                            client = client.Split('|')[1];
+                            if (!cboClient.Items.Contains(client))
                             {
                                 if (cboExchange.Text.Equals(recdExchange) || cboExchange.Text.Equals("(ALL)"))
                                 {
@@ -829,19 +829,19 @@ namespace EltaDor.UI.Forms.View
                                     // they pass for any segment.
                                     if ((cboMktSegment.Text.Equals("(ALL)")) || ((cboMktSegment.Text.Equals("Equities")) && (recdExchange.Equals("NSE") || recdExchange.Equals("BSE"))) || ((cboMktSegment.Text.Equals("Futures")) && (recdExchange.Equals("FONSE") || recdExchange.Equals("FOBSE") || recdExchange.Equals("CDBSE") || recdExchange.Equals("CDNSE") || recdExchange.Equals("NCDEX") || recdExchange.Equals("MCX") || recdExchange.Equals("MCXSX"))) || ((cboMktSegment.Text.Equals("Options")) && (recdExchange.Equals("FONSE") || recdExchange.Equals("FOBSE") || recdExchange.Equals("CDBSE") || recdExchange.Equals("CDNSE") || recdExchange.Equals("MCXSX"))) || ((cboMktSegment.Text.Equals("E+F")) && (recdExchange.Equals("NSE") || recdExchange.Equals("BSE"))) || recdExchange.Equals("FONSE") || recdExchange.Equals("FOBSE") || recdExchange.Equals("CDBSE") || recdExchange.Equals("CDNSE") || recdExchange.Equals("NCDEX") || recdExchange.Equals("MCX") || recdExchange.Equals("MCXSX") || ((cboMktSegment.Text.Equals("F+O")) && (recdExchange.Equals("FONSE") || recdExchange.Equals("FOBSE") || recdExchange.Equals("CDBSE") || recdExchange.Equals("CDNSE") || recdExchange.Equals("NCDEX") || recdExchange.Equals("MCX") || recdExchange.Equals("MCXSX"))) || ((cboMktSegment.Text.Equals("E+O")) && (recdExchange.Equals("FONSE") || recdExchange.Equals("FOBSE") || recdExchange.Equals("CDBSE") || recdExchange.Equals("CDNSE") || recdExchange.Equals("MCXSX") || recdExchange.Equals("NSE") || recdExchange.Equals("BSE"))))
                                     {
-                                        clientautoclst.Add(tempStr);
+                                        clientautoclst.Add(client);
                                         // The typed text is saved before the add and restored
                                         // afterwards, because re-sorting the items can change it.
-                                        string typedText = cboClient.Text;
-                                        cboClient.Items.Add(tempStr);
+                                        string currentText = cboClient.Text;
+                                        cboClient.Items.Add(client);
                                         cboClient.Sorted = true;
-                                        cboClient.Text = typedText;
+                                        cboClient.Text = currentText;
                                         if (splitContainer1.SplitterDistance != 0)
                                         {
                                             TreeNode[] NLParentNode = tvNetPosition.Nodes.Find("ClientWise", true);
-                                            if (NLParentNode.Length > 0 && NLParentNode[0].Nodes.Find("ClientWise" + tempStr, true).Length == 0)
+                                            if (NLParentNode.Length > 0 && NLParentNode[0].Nodes.Find("ClientWise" + client, true).Length == 0)
                                             {
-                                                NLParentNode[0].Nodes.Add("ClientWise" + tempStr, tempStr);
+                                                NLParentNode[0].Nodes.Add("ClientWise" + client, client);
                                                 NLParentNode[0].Tag = "ClientWise";
                                             }
                                         }
