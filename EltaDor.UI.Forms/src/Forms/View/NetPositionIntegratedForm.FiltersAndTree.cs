@@ -51,16 +51,16 @@ namespace EltaDor.UI.Forms.View
                             if (ConfigurationService.NetPositionQueue.TryDequeue(out record))
                                 if (!string.IsNullOrEmpty(record))
                                 {
-                                    string recordExchange = record.Trim();
+                                    string client = record.Trim();
                                     // Field 0 is the exchange and field 1 is the client code. A
                                     // record without '|' throws here, and the surrounding catch
                                     // discards it.
-                                    string Exchange = recordExchange.Split(new char[] { '|' }).ElementAt(0);
-                                    recordExchange = recordExchange.Split(new char[] { '|' }).ElementAt(1);
+                                    string Exchange = client.Split(new char[] { '|' }).ElementAt(0);
+                                    client = client.Split(new char[] { '|' }).ElementAt(1);
 
                                     // A client already in the list is skipped, so the same client
                                     // arriving on several exchanges is listed once.
-                                    if (!cboClient.Items.Contains(recordExchange))
+                                    if (!cboClient.Items.Contains(client))
                                     {
                                         // The client is only listed if its exchange matches the
                                         // current exchange filter, or the filter is "(ALL)".
@@ -74,13 +74,13 @@ namespace EltaDor.UI.Forms.View
                                             // exchanges with no segment check at all.
                                             if (cboMktSegment.Text.Equals("(ALL)") || (cboMktSegment.Text.Equals("Equities") && (Exchange.Equals("NSE") || Exchange.Equals("BSE"))) || (cboMktSegment.Text.Equals("Futures") && (Exchange.Equals("FONSE") || Exchange.Equals("FOBSE") || Exchange.Equals("CDBSE") || Exchange.Equals("CDNSE") || Exchange.Equals("NCDEX") || Exchange.Equals("MCX") || Exchange.Equals("MCXSX"))) || (cboMktSegment.Text.Equals("Options") && (Exchange.Equals("FONSE") || Exchange.Equals("FOBSE") || Exchange.Equals("CDBSE") || Exchange.Equals("CDNSE") || Exchange.Equals("MCXSX"))) || (cboMktSegment.Text.Equals("E+F") && (Exchange.Equals("NSE") || Exchange.Equals("BSE"))) || (Exchange.Equals("FONSE") || Exchange.Equals("FOBSE") || Exchange.Equals("CDBSE") || Exchange.Equals("CDNSE") || Exchange.Equals("NCDEX") || Exchange.Equals("MCX") || Exchange.Equals("MCXSX")) || (cboMktSegment.Text.Equals("F+O") && (Exchange.Equals("FONSE") || Exchange.Equals("FOBSE") || Exchange.Equals("CDBSE") || Exchange.Equals("CDNSE") || Exchange.Equals("NCDEX") || Exchange.Equals("MCX") || Exchange.Equals("MCXSX"))) || (cboMktSegment.Text.Equals("E+O") && (Exchange.Equals("FONSE") || Exchange.Equals("FOBSE") || Exchange.Equals("CDBSE") || Exchange.Equals("CDNSE") || Exchange.Equals("MCXSX") || Exchange.Equals("NSE") || Exchange.Equals("BSE"))))
                                             {
-                                                clientautoclst.Add(recordExchange);
+                                                clientautoclst.Add(client);
                                                 // The typed text is saved before the list changes
                                                 // and put back afterwards, so that adding and
                                                 // re-sorting items does not replace what the user
                                                 // has in the client box.
                                                 string currentText = cboClient.Text;
-                                                cboClient.Items.Add(recordExchange);
+                                                cboClient.Items.Add(client);
                                                 cboClient.Sorted = true;
 						                        cboClient.Text = currentText;
 
@@ -93,9 +93,9 @@ namespace EltaDor.UI.Forms.View
                                                     // Child keys are "ClientWise" plus the client code,
                                                     // so the Find call stops the same client being added
                                                     // twice.
-                                                    if (nodeClient.Length > 0 && nodeClient[0].Nodes.Find("ClientWise" + recordExchange, true).Length == 0)
+                                                    if (nodeClient.Length > 0 && nodeClient[0].Nodes.Find("ClientWise" + client, true).Length == 0)
                                                     {
-                                                        nodeClient[0].Nodes.Add("ClientWise" + recordExchange, recordExchange, null);
+                                                        nodeClient[0].Nodes.Add("ClientWise" + client, client, null);
                                                         nodeClient[0].Tag = "ClientWise";
                                                     }
                                                 }
