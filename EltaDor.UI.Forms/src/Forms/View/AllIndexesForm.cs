@@ -166,7 +166,7 @@ namespace EltaDor.UI.Forms.View
                                 // An open form named SetIndexForm whose exchange matches the
                                 // selection counts as already open, so no second window is created
                                 // for that segment.
-                                SetIndexForm objHM = (SetIndexForm)(object)newForm;
+                                SetIndexForm objHM = (SetIndexForm)newForm;
                                 // Both sides are trimmed, and the new window stores the trimmed
                                 // text, so the comparison matches what was stored.
                                 if (objHM.ExchangeName.Trim() == cboSegment.Text.Trim())
@@ -190,7 +190,7 @@ namespace EltaDor.UI.Forms.View
                                 if (name == "MainForm")
                                 {
                                     SetIndexForm objHM = new SetIndexForm();
-                                    MainForm objMForm = (MainForm)(object)newForm;
+                                    MainForm objMForm = (MainForm)newForm;
                                     objHM.ExchangeName = cboSegment.Text.Trim();
                                     objHM.TopMost = false;
                                     objHM.MdiParent = objMForm;
@@ -271,7 +271,7 @@ namespace EltaDor.UI.Forms.View
                     // the collection decides the position.
                     if (name == "IndexViewForm")
                     {
-                        IndexViewForm objIVF = (IndexViewForm)(object)newForm;
+                        IndexViewForm objIVF = (IndexViewForm)newForm;
                         // Places the dialog 2 pixels right of LeftVal and 20 pixels below the
                         // view's top edge, e.g. LeftVal 300 and Top 100 give Left 302, Top 120.
                         this.Left = objIVF.LeftVal + 2;
