@@ -345,17 +345,17 @@ namespace EltaDor.UI.Forms.View
                         columnSelectionForm.Dispose();
                         if (e.View.ViewColumnProfile.SortOn != null)
                         {
-                            ((VirtualGridDataView)(object)e.View).SortColumn(((VirtualGridDataView)(object)e.View).ViewColumnProfile.SelectedColumnList.IndexOf(((VirtualGridDataView)(object)e.View).ViewColumnProfile.SortOn) + 1);
+                            ((VirtualGridDataView)e.View).SortColumn(((VirtualGridDataView)e.View).ViewColumnProfile.SelectedColumnList.IndexOf(((VirtualGridDataView)e.View).ViewColumnProfile.SortOn) + 1);
                         }
                         else
                         {
-                            ((VirtualGridDataView)(object)e.View).RefreshGrid();
+                            ((VirtualGridDataView)e.View).RefreshGrid();
                         }
                         if (e.View.ViewColumnProfile.FreezeTill != null)
                         {
-                            ((VirtualGridDataView)(object)e.View).CanMoveColumn = false;
+                            ((VirtualGridDataView)e.View).CanMoveColumn = false;
                         }
-                        ((VirtualGridDataView)(object)e.View).RefreshGrid();
+                        ((VirtualGridDataView)e.View).RefreshGrid();
                         break;
                     case "mnuSaveAll":
                         StringBuilder exportData = new StringBuilder();
