@@ -536,11 +536,11 @@ namespace EltaDor.UI.Forms.View
                         int i = 0;
                         foreach (ExternalFields field in objExternalFields)
                         {
-                            string Exchange = ((object)field.GetFieldValue("EXCHANGE")).ToString();
-                            string ScripCode = ((object)field.GetFieldValue("DFCSCRIPCODE")).ToString();
-                            string token = ((object)field.GetFieldValue("TOKEN")).ToString();
-                            string ShortName = ((object)field.GetFieldValue("SHORTNAME")).ToString();
-                            string Companyname = ((object)field.GetFieldValue("COMPANYNAME")).ToString();
+                            string Exchange = field.GetFieldValue("EXCHANGE").ToString();
+                            string ScripCode = field.GetFieldValue("DFCSCRIPCODE").ToString();
+                            string token = field.GetFieldValue("TOKEN").ToString();
+                            string ShortName = field.GetFieldValue("SHORTNAME").ToString();
+                            string Companyname = field.GetFieldValue("COMPANYNAME").ToString();
                             // Each row holds five fields in a fixed order: exchange, scrip code,
                             // token, short name and company name. AddScrips receives this layout.
                             data[i] = new string[5];
@@ -569,7 +569,7 @@ namespace EltaDor.UI.Forms.View
         /// </summary>
         public DataRow GetSelectedPacket()
         {
-            return (DataRow)(object)_myNetPositionIntegratedView.GetSelectedItem();
+            return (DataRow)_myNetPositionIntegratedView.GetSelectedItem();
 
         }
         #endregion End
