@@ -740,7 +740,7 @@ namespace EltaDor.UI.Forms.View
 
 
 
-                    DataPoint pointAvailable = series.Points.Add((double)(CashAvailablePer));
+                    DataPoint pointAvailable = series.Points.Add(CashAvailablePer);
                     pointAvailable.AxisLabel = CashAvailablePer.ToString() + "%";
                     pointAvailable.Tag = CashAvailable.ToString("0.00");
                     pointAvailable.LegendText = "Available Exposure";
@@ -754,7 +754,7 @@ namespace EltaDor.UI.Forms.View
                     }
 
 
-                    DataPoint pointUsed = series.Points.Add((double)(CashUsedPer));
+                    DataPoint pointUsed = series.Points.Add(CashUsedPer);
                     pointUsed.AxisLabel = CashUsedPer.ToString() + "%";
                     pointUsed.Tag = CashUsed.ToString("0.00");
                     pointUsed.LegendText = "Used Exposure";
@@ -765,7 +765,7 @@ namespace EltaDor.UI.Forms.View
                         pointUsed["PieLabelStyle"] = "Disabled";
                     }
 
-                    DataPoint pointBPLLossPer = series.Points.Add((double)(BPLLossPer));
+                    DataPoint pointBPLLossPer = series.Points.Add(BPLLossPer);
                     pointBPLLossPer.AxisLabel = BPLLossPer.ToString() + "%";
                     pointBPLLossPer.Tag = BPLLoss.ToString("0.00");
                     pointBPLLossPer.LegendText = "BPL Loss";
@@ -776,7 +776,7 @@ namespace EltaDor.UI.Forms.View
                         pointBPLLossPer["PieLabelStyle"] = "Disabled";
                     }
 
-                    DataPoint pointM2M = series.Points.Add((double)(M2MLossPer));
+                    DataPoint pointM2M = series.Points.Add(M2MLossPer);
                     pointM2M.AxisLabel = M2MLossPer.ToString() + "%";
                     pointM2M.Tag = M2MLoss.ToString("0.00");
                     pointM2M.LegendText = "M2M Loss";
@@ -814,7 +814,7 @@ namespace EltaDor.UI.Forms.View
         /// </summary>
         private void ResizeChartArea()
         {
-            int noofit = (int)pieChart1.ChartAreas.Count;
+            int noofit = pieChart1.ChartAreas.Count;
             int inc = 0;
             for (int i = 0; i < noofit; i++)
             {
