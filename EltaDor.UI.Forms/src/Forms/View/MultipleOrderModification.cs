@@ -769,7 +769,7 @@ namespace EltaDor.UI.Forms.View
                     }
                 }
                 //to check if - key is pressed
-                int ascii = (int)e.KeyValue;
+                int ascii = e.KeyValue;
                 // Key codes 189 and 109 are the main-keyboard and numeric-keypad minus keys.
                 if (ascii.Equals(189) || e.KeyValue.Equals(109))
                 {
