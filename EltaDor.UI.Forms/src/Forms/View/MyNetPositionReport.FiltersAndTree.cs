@@ -386,16 +386,16 @@ namespace EltaDor.UI.Forms.View
                                 {
                                     // Casting to int truncates any UMC above int.MaxValue, and
                                     // such values or values ≤ 0 are then left out of Key.
-                                    int strID = (int)umc;
-                                    if (strID > 0)
+                                    int umcId = (int)umc;
+                                    if (umcId > 0)
                                     {
                                         if (string.IsNullOrEmpty(Key))
                                         {
-                                            Key = strID.ToString();
+                                            Key = umcId.ToString();
                                         }
                                         else
                                         {
-                                            Key = Key + "," + strID.ToString();
+                                            Key = Key + "," + umcId.ToString();
                                         }
                                     }
                                 }
