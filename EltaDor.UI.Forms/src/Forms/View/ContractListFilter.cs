@@ -1261,8 +1261,7 @@ namespace EltaDor.UI.Forms.View
         /// </summary>
         public Hashtable SaveWorkspaceDetails()
         {
-            Hashtable _formInfo = null;
-            return _formInfo;
+            return null;
         }
 
         public void LoadWorkspaceDetails(Hashtable wspTable, Form mainFormInstance)
