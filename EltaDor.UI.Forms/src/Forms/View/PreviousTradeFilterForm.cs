@@ -2264,8 +2264,7 @@ namespace EltaDor.UI.Forms.View
 
         public Hashtable SaveWorkspaceDetails()
         {
-            Hashtable tableWsp = null;
-            return tableWsp;
+            return null;
         }
 
         public void LoadWorkspaceDetails(Hashtable wspTable, Form mainFormInstance)
