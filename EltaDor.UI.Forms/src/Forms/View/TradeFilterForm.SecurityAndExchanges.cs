@@ -446,9 +446,7 @@ namespace EltaDor.UI.Forms.View
         /// <returns></returns>
         public System.Collections.Hashtable SaveWorkspaceDetails()
         {
-            Hashtable wsTable = null;
-
-            return wsTable;
+            return null;
         }
 
         /// <summary>
