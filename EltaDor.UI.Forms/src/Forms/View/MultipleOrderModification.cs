@@ -469,8 +469,7 @@ namespace EltaDor.UI.Forms.View
         {
             // Saves nothing, so a restored workspace only ever gets the keys LoadWorkspaceDetails
             // checks for when another source provides them.
-            Hashtable wspTable = new Hashtable();
-            return wspTable;
+            return new Hashtable();
         }
 
         /// <summary>
