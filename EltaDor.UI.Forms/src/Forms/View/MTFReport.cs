@@ -411,16 +411,14 @@ namespace EltaDor.UI.Forms.View
 
                     for (int i = 0; i < dtClientCode.Rows.Count; i++)
                     {
-                        int j = cboClientCode.Items.Add(dtClientCode.Rows[i][0]);
-                        j.ToString();
+                        cboClientCode.Items.Add(dtClientCode.Rows[i][0]);
                     }
                 }
 
                 DataTable dtNseCode = _orderDAL.GetOrdersDetails("(SELECT DISTINCT NSECode FROM MTFPosition)", "", "");
                 for (int i = 0; i < dtNseCode.Rows.Count; i++)
                 {
-                    int j = cboNseCode.Items.Add(dtNseCode.Rows[i][0]);
-                    j.ToString();
+                    cboNseCode.Items.Add(dtNseCode.Rows[i][0]);
                 }
 
                 DataTable dtBseCode = _orderDAL.GetOrdersDetails("(SELECT DISTINCT BSECode FROM MTFPosition)", "", "");
