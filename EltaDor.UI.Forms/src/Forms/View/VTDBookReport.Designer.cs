@@ -224,8 +224,7 @@ namespace EltaDor.UI.Forms.View
                             cboClientCode.DisplayMember = "ClientCode";
                             for (int iPosition = 0; iPosition < dt.Rows.Count; iPosition++)
                             {
-                                int m = cboClientCode.Items.Add(dt.Rows[iPosition][0]);
-                                m.ToString();
+                                cboClientCode.Items.Add(dt.Rows[iPosition][0]);
                             }
                             if (!string.IsNullOrEmpty(EltaDorApplication.DealerInfo.ActiveClient))
                             {
@@ -250,8 +249,7 @@ namespace EltaDor.UI.Forms.View
                         cboClientCode.DisplayMember = "ClientCode";
                         for (int iPosition = 0; iPosition < dt.Rows.Count; iPosition++)
                         {
-                            int m = cboClientCode.Items.Add(dt.Rows[iPosition][0]);
-                            m.ToString();
+                            cboClientCode.Items.Add(dt.Rows[iPosition][0]);
                         }
                         if (cboClientCode.Items.Count > 0)
                         {
@@ -281,8 +279,7 @@ namespace EltaDor.UI.Forms.View
                     cboExchange.DisplayMember = "Exchange";
                     for (int iPosition = 0; iPosition < dtComboDetails.Rows.Count; iPosition++)
                     {
-                        int m = cboExchange.Items.Add(dtComboDetails.Rows[iPosition][0]);
-                        m.ToString();
+                        cboExchange.Items.Add(dtComboDetails.Rows[iPosition][0]);
                     }
                 }
                 cboExchange.SelectedIndex = 0;
