@@ -253,8 +253,7 @@ namespace EltaDor.UI.Forms.View
 
                             for (int iLoop = 0; iLoop < dt.Rows.Count; iLoop++)
                             {
-                                int index = this.cboClientCode.Items.Add(dt.Rows[iLoop][0]);
-                                String value = index.ToString();
+                                this.cboClientCode.Items.Add(dt.Rows[iLoop][0]);
                             }
 
                             if (!string.IsNullOrEmpty(EltaDorApplication.DealerInfo.ActiveClient))
@@ -287,8 +286,7 @@ namespace EltaDor.UI.Forms.View
                         for (int iLoop = 0; iLoop < dt.Rows.Count; iLoop++)
                         {
 
-                            int index = this.cboClientCode.Items.Add(dt.Rows[iLoop][0]);
-                            String value = index.ToString();
+                            this.cboClientCode.Items.Add(dt.Rows[iLoop][0]);
                         }
 
                         if (cboClientCode.Items.Count > 0)
