@@ -129,8 +129,7 @@ namespace EltaDor.UI.Forms.View
                         {
                             DataRow dr = dtNetPosition.NewRow();
                             dr = (DataRow)SelectedRows[counter];
-                            int x = dtNetPosition.Rows.Count;
-                            if (x.Equals(0))
+                            if (dtNetPosition.Rows.Count.Equals(0))
                             {
                                 // The schema is cloned from the first kept row's table. Rows are
                                 // then added as value arrays, so the edits below change these
@@ -163,8 +162,7 @@ namespace EltaDor.UI.Forms.View
                                 // The first non-empty result becomes the order table, and later
                                 // results are appended row by row. This relies on every query
                                 // returning the same columns.
-                                int y = dsOrderDetails.Tables.Count;
-                                if (y.Equals(0) && dtOrder.Rows.Count > 0)
+                                if (dsOrderDetails.Tables.Count.Equals(0) && dtOrder.Rows.Count > 0)
                                 {
                                     dsOrderDetails.Tables.Add(dtOrder.Copy());
                                 }
