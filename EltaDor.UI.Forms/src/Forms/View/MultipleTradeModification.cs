@@ -72,7 +72,7 @@ namespace EltaDor.UI.Forms.View
 
                 // Only the first trading object in the array is read. Its order number becomes a
                 // filter string, so the grid lists only the trades of that one exchange order.
-                strFilter = "ExchangeOrderNumber = '" + (Convert.ToString((((TradingObject[])data)[0].Data[628]))) + "'";
+                strFilter = "ExchangeOrderNumber = '" + (Convert.ToString((((TradingObject[])data)[0].Data[TradingObject.COLUMNDEFID_TRADE_EXCHANGEORDERID]))) + "'";
                 txtExistingClientCode.Text = Convert.ToString((((TradingObject[])data)[0].Data[2004])).ToUpper();
                 txtNewClientCode.Focus();
                 OrderEntryType = orderEntryType;
