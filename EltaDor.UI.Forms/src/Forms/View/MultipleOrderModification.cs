@@ -189,18 +189,18 @@ namespace EltaDor.UI.Forms.View
                     // filter and tradeOrderType. If it matches none of the three values, no filter
                     // is attached and tradeOrderType keeps its default, which is later passed to
                     // every DataEntryView.
-                    if (Convert.ToString(((TradingObject[])_data)[0].Data[165]) == "EQUITYORDER")
+                    if (Convert.ToString(((TradingObject[])_data)[0].Data[TradingObject.COLUMNDEFID_ORDERTYPE]) == "EQUITYORDER")
                     {
                         this.txtPrice.KeyPress += new System.Windows.Forms.KeyPressEventHandler(CommonUtility.PriceTextBox_KeyPress);
                         this.txtTriggerPrice.KeyPress += new System.Windows.Forms.KeyPressEventHandler(CommonUtility.PriceTextBox_KeyPress);
                         this.tradeOrderType = TradeOrderType.EquityOrder;
                     }
-                    else if (Convert.ToString(((TradingObject[])_data)[0].Data[165]) == "DERIVATIVEORDER")
+                    else if (Convert.ToString(((TradingObject[])_data)[0].Data[TradingObject.COLUMNDEFID_ORDERTYPE]) == "DERIVATIVEORDER")
                     {
                         // Within derivative orders, the currency-style exchanges MCXSX, CDNSE and
                         // CDBSE get the DerPrice filter. All other derivative exchanges get the
                         // shared EQAndDer filter.
-                        string Exch = Convert.ToString(((TradingObject[])_data)[0].Data[164]);
+                        string Exch = Convert.ToString(((TradingObject[])_data)[0].Data[TradingObject.COLUMNDEFID_TRADE_EXCHANGE]);
                         if (Exch.Equals(Exchange.MCXSX.ToString()) || Exch.Equals(Exchange.CDNSE.ToString()) || Exch.Equals(Exchange.CDBSE.ToString()))
                         {
                             this.txtPrice.KeyPress += new System.Windows.Forms.KeyPressEventHandler(CommonUtility.DerPriceTextBox_KeyPress);
@@ -213,7 +213,7 @@ namespace EltaDor.UI.Forms.View
                         }
                         this.tradeOrderType = TradeOrderType.DerivativeOrder;
                     }
-                    else if (Convert.ToString(((TradingObject[])_data)[0].Data[165]) == "COMMODITYORDER")
+                    else if (Convert.ToString(((TradingObject[])_data)[0].Data[TradingObject.COLUMNDEFID_ORDERTYPE]) == "COMMODITYORDER")
                     {
                         this.txtPrice.KeyPress += new System.Windows.Forms.KeyPressEventHandler(CommonUtility.CommPriceTextBox_KeyPress);
                         this.txtTriggerPrice.KeyPress += new System.Windows.Forms.KeyPressEventHandler(CommonUtility.CommPriceTextBox_KeyPress);
@@ -262,7 +262,7 @@ namespace EltaDor.UI.Forms.View
                     // The caption comes from keys 164, 167 and 322 of the first order's data. Key
                     // 322 is read with ToString(), so a null value throws here and the exception
                     // is logged by the catch below.
-                    this.Text = "Bulk Modify [" + Convert.ToString(((TradingObject[])_data)[0].Data[164]) + ",Symbol=" + Convert.ToString(((TradingObject[])_data)[0].Data[167]) + ",B/S=" + ((TradingObject[])_data)[0].Data[322].ToString() + "]";
+                    this.Text = "Bulk Modify [" + Convert.ToString(((TradingObject[])_data)[0].Data[TradingObject.COLUMNDEFID_TRADE_EXCHANGE]) + ",Symbol=" + Convert.ToString(((TradingObject[])_data)[0].Data[TradingObject.COLUMNDEFID_SYMBOL]) + ",B/S=" + ((TradingObject[])_data)[0].Data[TradingObject.COLUMNDEFID_TRADE_BUYORSELL].ToString() + "]";
                 }
                 else
                 {
@@ -739,10 +739,10 @@ namespace EltaDor.UI.Forms.View
                 // example, 100.00 with Up becomes 100.05.
                 double ntiticksize = 0.05;
                 string Token = _data != null ? Convert.ToString(((TradingObject[])_data)[0].Data[166]) : "";
-                string Exch = _data != null ? Convert.ToString(((TradingObject[])_data)[0].Data[164]) : Convert.ToString(EltaDor.UI.Forms.BulkOrders.BulkOrderUploadForm.Exchg).ToUpper();
+                string Exch = _data != null ? Convert.ToString(((TradingObject[])_data)[0].Data[TradingObject.COLUMNDEFID_TRADE_EXCHANGE]) : Convert.ToString(EltaDor.UI.Forms.BulkOrders.BulkOrderUploadForm.Exchg).ToUpper();
                 // The value under key 381 is compared with SPREAD. For spread orders, and for MCX,
                 // negative prices are allowed.
-                string stepdown = _data != null ? Convert.ToString(((TradingObject[])_data)[0].Data[381]) : "";
+                string stepdown = _data != null ? Convert.ToString(((TradingObject[])_data)[0].Data[TradingObject.COLUMNDEFID_INSTRUMENTNAME]) : "";
                
            
 
@@ -768,9 +768,9 @@ namespace EltaDor.UI.Forms.View
                     }
                 }
                 //to check if - key is pressed
-                int ascii = e.KeyValue;
-                // Key codes 189 and 109 are the main-keyboard and numeric-keypad minus keys.
-                if (ascii.Equals(189) || e.KeyValue.Equals(109))
+                int keyValue = e.KeyValue;
+                // Keys.OemMinus and Keys.Subtract are the main-keyboard and numeric-keypad minus keys.
+                if (keyValue.Equals((int)Keys.OemMinus) || e.KeyValue.Equals((int)Keys.Subtract))
                 {
                             if (!text.StartsWith("-"))
                             {
