@@ -742,14 +742,14 @@ namespace EltaDor.UI.Forms.View
                 string Exch = _data != null ? Convert.ToString(((TradingObject[])_data)[0].Data[TradingObject.COLUMNDEFID_TRADE_EXCHANGE]) : Convert.ToString(EltaDor.UI.Forms.BulkOrders.BulkOrderUploadForm.Exchg).ToUpper();
                 // The value under key 381 is compared with SPREAD. For spread orders, and for MCX,
                 // negative prices are allowed.
-                string stepdown = _data != null ? Convert.ToString(((TradingObject[])_data)[0].Data[TradingObject.COLUMNDEFID_INSTRUMENTNAME]) : "";
+                string instrumentName = _data != null ? Convert.ToString(((TradingObject[])_data)[0].Data[TradingObject.COLUMNDEFID_INSTRUMENTNAME]) : "";
                
            
 
                 #region
                 // The case-insensitive check here lets minus handling run for spread and MCX only.
                 // The Down-key branch below compares the same value case-sensitively.
-                if (stepdown.ToUpper().Equals(InitOfferCalculationType.SPREAD.ToString()) || Exch.ToUpper().Equals("MCX"))
+                if (instrumentName.ToUpper().Equals(InitOfferCalculationType.SPREAD.ToString()) || Exch.ToUpper().Equals("MCX"))
                 {
             //Declare string variable and set it with respective textbox data
                 string text = ((TextBox)sender).Text;
@@ -884,7 +884,7 @@ namespace EltaDor.UI.Forms.View
                             //decreased value is stored in decVal
                             double decVal = Convert.ToDouble(value) - ntiticksize;
                             //If Option is Spread Selected
-                            if (stepdown.Equals(InitOfferCalculationType.SPREAD.ToString()) || Exch.ToString().Equals(Exchange.MCX.ToString()))
+                            if (instrumentName.Equals(InitOfferCalculationType.SPREAD.ToString()) || Exch.ToString().Equals(Exchange.MCX.ToString()))
                             {
                                 // Spread and MCX prices can go down to -999999. Below that, the
                                 // value stays where it is.
