@@ -405,22 +405,22 @@ namespace EltaDor.UI.Forms.View
                 string strGetUMC = string.Empty;
                 DataTable dtGetUMC = new DataTable();
 
-                string strDisp = string.Empty;
+                string cacheTableName = string.Empty;
                 if (PreferencesController.IsMyNetPositionOpen)
                 {
-                    strDisp = "SELFNETPOSITIONQUERY";
+                    cacheTableName = "SELFNETPOSITIONQUERY";
                 }
                 else
                 {
-                    strDisp = "NETPOSITIONQUERY";
+                    cacheTableName = "NETPOSITIONQUERY";
                 }
 
-                string StrDisp1 = QueryGenerator(cboExchange.Text.ToString(), cboMktSegment.Text.ToString(), cboClient.Text.ToString(), cboClientType.Text.ToString(), "", "", cboExpiryDate.Text.ToString());
+                string query = QueryGenerator(cboExchange.Text.ToString(), cboMktSegment.Text.ToString(), cboClient.Text.ToString(), cboClientType.Text.ToString(), "", "", cboExpiryDate.Text.ToString());
 
                 // The cached net-position table is filtered with the current exchange, segment,
                 // client, client type and expiry. Only its distinct Exchange values are used from
                 // here on.
-                dtGetUMC = EltaDor.Framework.EltaDorApplication.ReportDataCache.GetFilteredDataTable(strDisp, StrDisp1);
+                dtGetUMC = EltaDor.Framework.EltaDorApplication.ReportDataCache.GetFilteredDataTable(cacheTableName, query);
                 List<string> lstExchange = dtGetUMC.AsEnumerable().Select(row => row.Field<string>("Exchange")).Distinct().ToList();
                 Dictionary<string, string> tableName = new Dictionary<string, string>();
                 if (cboExchange.Text != "(ALL)")
@@ -429,9 +429,9 @@ namespace EltaDor.UI.Forms.View
                     // For example, rows with UMC "101", "205" and "101" give "101,205".
                     foreach (string s in lstExchange)
                     {
-                        string StrDisp2 = QueryGenerator(s, cboMktSegment.Text.ToString(), cboClient.Text.ToString(), cboClientType.Text.ToString(), "", "", cboExpiryDate.Text.ToString());
+                        string exchangeQuery = QueryGenerator(s, cboMktSegment.Text.ToString(), cboClient.Text.ToString(), cboClientType.Text.ToString(), "", "", cboExpiryDate.Text.ToString());
 
-                        DataTable dtGetUMCAll = EltaDor.Framework.EltaDorApplication.ReportDataCache.GetFilteredDataTable(strDisp, StrDisp2);
+                        DataTable dtGetUMCAll = EltaDor.Framework.EltaDorApplication.ReportDataCache.GetFilteredDataTable(cacheTableName, exchangeQuery);
                         List<string> lstUMC = dtGetUMCAll.AsEnumerable().Select(row => row.Field<string>("Umc")).Distinct().ToList();
 
                         if (lstUMC != null)
@@ -467,9 +467,9 @@ namespace EltaDor.UI.Forms.View
                             // With "(ALL)" the generator gets no exchange, and the exchange clause
                             // is put in front by hand with single quotes doubled. This keeps each
                             // exchange's UMCs in a separate entry.
-                            string StrDisp2 = QueryGenerator("", cboMktSegment.Text.ToString(), cboClient.Text.ToString(), cboClientType.Text.ToString(), "", "", cboExpiryDate.Text.ToString());
-                            StrDisp2 = "Exchange = '" + (s ?? string.Empty).Replace("'", "''") + "' And " + StrDisp2;
-                            DataTable deirvativedata = EltaDor.Framework.EltaDorApplication.ReportDataCache.GetFilteredDataTable(strDisp, StrDisp2);
+                            string exchangeQuery = QueryGenerator("", cboMktSegment.Text.ToString(), cboClient.Text.ToString(), cboClientType.Text.ToString(), "", "", cboExpiryDate.Text.ToString());
+                            exchangeQuery = "Exchange = '" + (s ?? string.Empty).Replace("'", "''") + "' And " + exchangeQuery;
+                            DataTable deirvativedata = EltaDor.Framework.EltaDorApplication.ReportDataCache.GetFilteredDataTable(cacheTableName, exchangeQuery);
                             if (PreferencesController.IsMyNetPositionOpen)
                             {
                                 // The self table stores UMC as a long, while the general table
@@ -977,25 +977,25 @@ namespace EltaDor.UI.Forms.View
                         if (TreeHeaderNode.Equals("Periodicity"))
                             tvNetPosition.SelectedNode = tvNetPosition.Nodes[1];    //ScripWise
 
-                    string StrDisp = "";
+                    string filterString = "";
                     // The combos are narrowed to the selection before the filter is read from
                     // them, so this call must come first.
                     FilterComboBox();
-                    StrDisp = QueryGenerator(cboExchange.Text.ToString(), cboMktSegment.Text.ToString(), cboClient.Text.ToString(), cboClientType.Text.ToString(), cboSecurity.Text.ToString(), cboTradingAccount.Text.ToString(), cboExpiryDate.Text.ToString());
+                    filterString = QueryGenerator(cboExchange.Text.ToString(), cboMktSegment.Text.ToString(), cboClient.Text.ToString(), cboClientType.Text.ToString(), cboSecurity.Text.ToString(), cboTradingAccount.Text.ToString(), cboExpiryDate.Text.ToString());
 
 
                     if (PreferencesController.IsMyNetPositionOpen)
                     {
                         // The filter is sent as "query name^condition". The name picks the self or
                         // general cached table.
-                        StrDisp = "SELFNETPOSITIONQUERY^" + StrDisp;
+                        filterString = "SELFNETPOSITIONQUERY^" + filterString;
                     }
                     else
                     {
-                        StrDisp = "NETPOSITIONQUERY^" + StrDisp;
+                        filterString = "NETPOSITIONQUERY^" + filterString;
                     }
 
-                    _myNetPositionIntegratedView.ChangeFilter(StrDisp);
+                    _myNetPositionIntegratedView.ChangeFilter(filterString);
 
                 }
                
