@@ -314,16 +314,16 @@ namespace EltaDor.UI.Forms.View
                 Dictionary<string, string> dictExchSymbolUMC = new Dictionary<string, string>();
 
                 string query = QueryGenerator(this.cboExchange.Text.ToString(), this.cboMktSegment.Text.ToString(), this.cboClient.Text.ToString(), this.cboClientType.Text.ToString(), "", "", this.cboExpiryDate.Text.ToString());
-                string Key1 = string.Empty;
+                string cacheTableName = string.Empty;
                 if (PreferencesController.IsMyNetPositionOpen)
                 {
-                    Key1 = "SELFNETPOSITIONQUERY";
+                    cacheTableName = "SELFNETPOSITIONQUERY";
                 }
                 else
                 {
-                    Key1 = "NETPOSITIONQUERY";
+                    cacheTableName = "NETPOSITIONQUERY";
                 }
-                resultDatatable = EltaDor.Framework.EltaDorApplication.ReportDataCache.GetFilteredDataTable(Key1, query);
+                resultDatatable = EltaDor.Framework.EltaDorApplication.ReportDataCache.GetFilteredDataTable(cacheTableName, query);
 
                 // Field<string>("Exchange") throws if a row holds a value of another type; a null
                 // exchange becomes a null entry in the list.
@@ -336,7 +336,7 @@ namespace EltaDor.UI.Forms.View
                     foreach (string Exch in dtExchcoll)
                     {
                         query = QueryGenerator(Exch, this.cboMktSegment.Text.ToString(), this.cboClient.Text.ToString(), this.cboClientType.Text.ToString(), "", "", this.cboExpiryDate.Text.ToString());
-                        resultDatatableMaster = EltaDor.Framework.EltaDorApplication.ReportDataCache.GetFilteredDataTable(Key1, query);
+                        resultDatatableMaster = EltaDor.Framework.EltaDorApplication.ReportDataCache.GetFilteredDataTable(cacheTableName, query);
 
                         List<string> UmccollListForexch = resultDatatableMaster.AsEnumerable().Select(row => row.Field<string>("Umc")).Distinct().ToList();
                         if (UmccollListForexch != null)
@@ -374,7 +374,7 @@ namespace EltaDor.UI.Forms.View
                         // Quotes are doubled so an exchange name that contains an apostrophe
                         // cannot break the filter expression.
                         query = "Exchange = '" + (Exch ?? string.Empty).Replace("'", "''") + "' And " + query;
-                        resultDatatableMaster = EltaDor.Framework.EltaDorApplication.ReportDataCache.GetFilteredDataTable(Key1, query);
+                        resultDatatableMaster = EltaDor.Framework.EltaDorApplication.ReportDataCache.GetFilteredDataTable(cacheTableName, query);
                         if (PreferencesController.IsMyNetPositionOpen)
                         {
                             // The self view reads UMC as long, while the other view reads it as
