@@ -61,16 +61,16 @@ namespace EltaDor.UI.Forms.View
                             if (EltaDor.Framework.Controllers.PreferencesController.IsSqrOffPositionwithoutBulkOrder)
                             {
 
-                                string strSquareOff1Caption = string.Empty;
+                                string squareOffCaption = string.Empty;
                                 // Trading source "7" changes the dialog caption, and for a single
                                 // row it also leaves the client code out of the prompt.
                                 if (ConfigurationService.getTradingSource().Equals("7"))
                                 {
-                                    strSquareOff1Caption = "MarketPulse";
+                                    squareOffCaption = "MarketPulse";
                                 }
                                 else
                                 {
-                                    strSquareOff1Caption = "EltaDor";
+                                    squareOffCaption = "EltaDor";
                                 }
                                 string strMessageBox = string.Empty;
                                 System.Windows.Forms.DialogResult dlgResult;
@@ -92,7 +92,7 @@ namespace EltaDor.UI.Forms.View
                                     strMessageBox = "Do you want to SquareOff Position with Pending cancellation for selected NetPosition rows...?";
                                 }
                                 dlgResult = System.Windows.Forms.MessageBox.Show(strMessageBox
-                                                               , strSquareOff1Caption
+                                                               , squareOffCaption
                                                                , System.Windows.Forms.MessageBoxButtons.YesNo
                                                                , System.Windows.Forms.MessageBoxIcon.Question,
                                                                 System.Windows.Forms.MessageBoxDefaultButton.Button1);
