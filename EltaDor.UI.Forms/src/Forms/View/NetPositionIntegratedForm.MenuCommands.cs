@@ -68,17 +68,17 @@ namespace EltaDor.UI.Forms.View
                             // accepted orders are sent to the square-off order form for review.
                             if (PreferencesController.IsSqrOffPositionwithoutBulkOrder)
                             {
-                                string strCaption1 = string.Empty;
+                                string squareOffCaption = string.Empty;
                                 // Trading source "7" selects the MarketPulse caption and leaves
                                 // ClientCode out of the single-row prompt; every other source
                                 // shows the EltaDor caption and includes ClientCode.
                                 if (ConfigurationService.getTradingSource().Equals("7"))
                                 {
-                                    strCaption1 = "MarketPulse";
+                                    squareOffCaption = "MarketPulse";
                                 }
                                 else
                                 {
-                                    strCaption1 = "EltaDor";
+                                    squareOffCaption = "EltaDor";
                                 }
                                 string confirmationMessage = string.Empty;
                                 if (netPosition.Count == 1)
@@ -96,7 +96,7 @@ namespace EltaDor.UI.Forms.View
                                 {
                                     confirmationMessage = "Do you want to SquareOff Position with Pending cancellation for selected NetPosition rows...?";
                                 }
-                                DialogResult confirmationResult = MessageBox.Show(confirmationMessage, strCaption1, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+                                DialogResult confirmationResult = MessageBox.Show(confirmationMessage, squareOffCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                                 if (confirmationResult.Equals(DialogResult.Yes))
                                 {
                                     //Calling the SquareOffFromServer() method in thread
