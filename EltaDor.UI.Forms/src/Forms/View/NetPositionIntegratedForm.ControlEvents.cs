@@ -611,7 +611,7 @@ namespace EltaDor.UI.Forms.View
                     {
                         DataSet myDataSet = new DataSet();
                         DataTable dt = new DataTable();
-                        DataTable dtOrder1 = new DataTable();
+                        DataTable dtOrder = new DataTable();
                         string Query = string.Empty;
                         string whereclause4OrderforSQ1 = string.Empty;
                         // Each selected row does two separate jobs: it collects the accepted
@@ -630,18 +630,18 @@ namespace EltaDor.UI.Forms.View
                                 Query = "SELECT * FROM OrdersBookQuery Where Status = 'ACCEPTED' AND " + whereclause4OrderforSQ1 + "";
                                 using (OrdersBookDAL objOBDAL = new OrdersBookDAL())
                                 {
-                                    dtOrder1 = objOBDAL.GetDatatable(Query);
+                                    dtOrder = objOBDAL.GetDatatable(Query);
                                 }
                                 // The first non-empty result is copied in as the dataset's only
                                 // table. Later results are appended row by row into that table, so
                                 // all accepted orders for the selection end up together.
-                                if (myDataSet.Tables.Count.Equals(0) && dtOrder1.Rows.Count > 0)
+                                if (myDataSet.Tables.Count.Equals(0) && dtOrder.Rows.Count > 0)
                                 {
-                                    myDataSet.Tables.Add(dtOrder1.Copy());
+                                    myDataSet.Tables.Add(dtOrder.Copy());
                                 }
-                                else if (myDataSet.Tables.Count.Equals(1) && dtOrder1.Rows.Count > 0)
+                                else if (myDataSet.Tables.Count.Equals(1) && dtOrder.Rows.Count > 0)
                                 {
-                                    foreach (DataRow orderrow in dtOrder1.Rows)
+                                    foreach (DataRow orderrow in dtOrder.Rows)
                                     {
                                         myDataSet.Tables[0].Rows.Add(orderrow.ItemArray);
                                     }
