@@ -976,26 +976,26 @@ namespace EltaDor.UI.Forms.View
                         }
                         if (csv.Length > 0)
                         {
-                            string filePath1 = EltaDor.Utility.ConfigurationService.getSaveOrders();
-                            SaveFileDialog fileDialog1 = new SaveFileDialog();
+                            string filePath = EltaDor.Utility.ConfigurationService.getSaveOrders();
+                            SaveFileDialog fileDialog = new SaveFileDialog();
 
-                            fileDialog1.Filter = "Trades Report(*.csv)|*.csv";
+                            fileDialog.Filter = "Trades Report(*.csv)|*.csv";
 
-                            fileDialog1.InitialDirectory = filePath1;
-                            fileDialog1.RestoreDirectory = true;
-                            if (fileDialog1.ShowDialog() == DialogResult.OK)
+                            fileDialog.InitialDirectory = filePath;
+                            fileDialog.RestoreDirectory = true;
+                            if (fileDialog.ShowDialog() == DialogResult.OK)
                             {
-                                string fileName1 = fileDialog1.FileName;
-                                if (fileName1 != "")
+                                string fileName = fileDialog.FileName;
+                                if (fileName != "")
                                 {
-                                    using (StreamWriter sw = new StreamWriter(fileName1))
+                                    using (StreamWriter sw = new StreamWriter(fileName))
                                     {
                                         sw.Write(csv);
                                         sw.Close();
                                     }
                                 }
                             }
-                            fileDialog1.Dispose();
+                            fileDialog.Dispose();
                         }
                         break;
                     case "mnuSave":
@@ -1036,26 +1036,26 @@ namespace EltaDor.UI.Forms.View
                         }
                         if (csvSelected.Length > 0)
                         {
-                            string filePath1Selected = EltaDor.Utility.ConfigurationService.getSaveOrders();
-                            SaveFileDialog fileDialog1Selected = new SaveFileDialog();
+                            string filePathSelected = EltaDor.Utility.ConfigurationService.getSaveOrders();
+                            SaveFileDialog fileDialogSelected = new SaveFileDialog();
 
-                            fileDialog1Selected.Filter = "Trades Report(*.csv)|*.csv";
+                            fileDialogSelected.Filter = "Trades Report(*.csv)|*.csv";
 
-                            fileDialog1Selected.InitialDirectory = filePath1Selected;
-                            fileDialog1Selected.RestoreDirectory = true;
-                            if (fileDialog1Selected.ShowDialog() == DialogResult.OK)
+                            fileDialogSelected.InitialDirectory = filePathSelected;
+                            fileDialogSelected.RestoreDirectory = true;
+                            if (fileDialogSelected.ShowDialog() == DialogResult.OK)
                             {
-                                string fileName1 = fileDialog1Selected.FileName;
-                                if (fileName1 != "")
+                                string fileName = fileDialogSelected.FileName;
+                                if (fileName != "")
                                 {
-                                    using (StreamWriter sw = new StreamWriter(fileName1))
+                                    using (StreamWriter sw = new StreamWriter(fileName))
                                     {
                                         sw.Write(csvSelected);
                                         sw.Close();
                                     }
                                 }
                             }
-                            fileDialog1Selected.Dispose();
+                            fileDialogSelected.Dispose();
                         }
                         break;
                     case "mnuOpenOutSide":
@@ -1583,7 +1583,7 @@ namespace EltaDor.UI.Forms.View
             {
                 string CompleteScrip = Scrip;
                 string queryString = string.Empty;
-                string queryString1 = string.Empty;
+                string lookupExchange = string.Empty;
                 string InstrumentType = string.Empty;
                 cboExchng.Text = Exch;
                 // A scrip containing '~' is looked up again in the trades under the exchange's FO
@@ -1594,17 +1594,17 @@ namespace EltaDor.UI.Forms.View
                     string Query = string.Empty;
                     if (Exch.Equals("NSE"))
                     {
-                        queryString1 = "FONSE";
+                        lookupExchange = "FONSE";
                     }
                     else if (Exch.Equals("BSE"))
                     {
-                        queryString1 = "FOBSE";
+                        lookupExchange = "FOBSE";
                     }
                     else
                     {
-                        queryString1 = Exch;
+                        lookupExchange = Exch;
                     }
-                    Query = "Select Scrip From tradedetails where Exchange = '" + EscapeSqlValue(queryString1) + "' and Code = '" + EscapeSqlValue(Umc) + "'";
+                    Query = "Select Scrip From tradedetails where Exchange = '" + EscapeSqlValue(lookupExchange) + "' and Code = '" + EscapeSqlValue(Umc) + "'";
                     using (TradesDAL trade = new TradesDAL())
                     {
                         Scrip = trade.GetScripFromOrderTrade(Query);
@@ -1617,7 +1617,7 @@ namespace EltaDor.UI.Forms.View
                 else
                 {
                     cboInstrumentType.Text = "E";
-                    queryString1 = Exch;
+                    lookupExchange = Exch;
                 }
                 if (!string.IsNullOrEmpty(Scrip))
                 {
@@ -1627,7 +1627,7 @@ namespace EltaDor.UI.Forms.View
                 {
                     cboSymbol.Text = CompleteScrip;
                 }
-                queryString = "Exchange = '" + EscapeSqlValue(queryString1) + "' and Scrip = '" + EscapeSqlValue(Scrip) + "' and Code = '" + EscapeSqlValue(Umc) + "'";
+                queryString = "Exchange = '" + EscapeSqlValue(lookupExchange) + "' and Scrip = '" + EscapeSqlValue(Scrip) + "' and Code = '" + EscapeSqlValue(Umc) + "'";
                 _tradeView.ChangeFilter("TradeDetails^" + queryString);
                 statusBarMessage.Text = "All Orders For '" + Scrip + "' of Order Type " + cboOrderType.Text;
                 _searchString = queryString;
