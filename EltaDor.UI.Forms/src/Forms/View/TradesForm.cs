@@ -939,36 +939,35 @@ namespace EltaDor.UI.Forms.View
                         break;
                     case "mnuSaveAll":
                         StringBuilder csv = new StringBuilder();
-                        string s = string.Empty;
+                        string cellText = string.Empty;
                         if (_tradeView != null)
                         {
                             if (_tradeView.RowCount > 0)
                             {
-                                // Despite the names, iCols is the number of data rows and iRows
-                                // indexes columns. Data rows are read from positions 1 to RowCount
+                                // Data rows are read from positions 1 to RowCount
                                 // of the array returned by GetFullData.
-                                int iCols = _tradeView.RowCount;
-                                int iRows = 0;
-                                for (iRows = 0; iRows < _tradeView.SelectedColumns.Count; iRows++)
+                                int rowCount = _tradeView.RowCount;
+                                int columnIndex = 0;
+                                for (columnIndex = 0; columnIndex < _tradeView.SelectedColumns.Count; columnIndex++)
                                 {
-                                    csv.Append(_tradeView.SelectedColumns[iRows] + ",");
+                                    csv.Append(_tradeView.SelectedColumns[columnIndex] + ",");
                                 }
                                 csv.AppendLine();
                                 string[][] strGrid = _tradeView.GetFullData(false);
-                                for (int rws = 1; rws <= iCols; rws++)
+                                for (int rws = 1; rws <= rowCount; rws++)
                                 {
 
-                                    for (iRows = 0; iRows < _tradeView.SelectedColumns.Count; iRows++)
+                                    for (columnIndex = 0; columnIndex < _tradeView.SelectedColumns.Count; columnIndex++)
                                     {
 
-                                        s = strGrid[rws][iRows];
+                                        cellText = strGrid[rws][columnIndex];
                                         // Commas inside a value become spaces, so the unquoted CSV
                                         // keeps one field per column.
-                                        if (s.Contains(","))
+                                        if (cellText.Contains(","))
                                         {
-                                            s = s.Replace(",", " ");
+                                            cellText = cellText.Replace(",", " ");
                                         }
-                                        csv.Append(s + ",");
+                                        csv.Append(cellText + ",");
                                     }
                                     csv.AppendLine();
                                 }
@@ -1000,16 +999,16 @@ namespace EltaDor.UI.Forms.View
                         break;
                     case "mnuSave":
                         StringBuilder csvSelected = new StringBuilder();
-                        string sSelected = string.Empty;
+                        string selectedCellText = string.Empty;
                         if (_tradeView != null)
                         {
                             if (_tradeView.RowCount > 0)
                             {
-                                int iCols = _tradeView.RowCount;
-                                int iRows = 0;
-                                for (iRows = 0; iRows < _tradeView.SelectedColumns.Count; iRows++)
+                                int rowCount = _tradeView.RowCount;
+                                int columnIndex = 0;
+                                for (columnIndex = 0; columnIndex < _tradeView.SelectedColumns.Count; columnIndex++)
                                 {
-                                    csvSelected.Append(_tradeView.SelectedColumns[iRows] + ",");
+                                    csvSelected.Append(_tradeView.SelectedColumns[columnIndex] + ",");
                                 }
                                 csvSelected.AppendLine();
                                 string[][] strGrid = _tradeView.GetFullData(false);
@@ -1018,17 +1017,17 @@ namespace EltaDor.UI.Forms.View
                                 for (int rws = 0; rws < _lsitOfRowsSelected.Count; rws++)
                                 {
 
-                                    for (iRows = 0; iRows < _tradeView.SelectedColumns.Count; iRows++)
+                                    for (columnIndex = 0; columnIndex < _tradeView.SelectedColumns.Count; columnIndex++)
                                     {
 
                                         // Selected row indexes are used directly as positions in
                                         // the array returned by GetFullData.
-                                        sSelected = strGrid[Convert.ToInt32(_lsitOfRowsSelected[rws])][iRows];
-                                        if (sSelected.Contains(","))
+                                        selectedCellText = strGrid[Convert.ToInt32(_lsitOfRowsSelected[rws])][columnIndex];
+                                        if (selectedCellText.Contains(","))
                                         {
-                                            sSelected = sSelected.Replace(",", " ");
+                                            selectedCellText = selectedCellText.Replace(",", " ");
                                         }
-                                        csvSelected.Append(sSelected + ",");
+                                        csvSelected.Append(selectedCellText + ",");
                                     }
                                     csvSelected.AppendLine();
                                 }
