@@ -1012,9 +1012,9 @@ namespace EltaDor.UI.Forms.View
                                 }
                                 csvSelected.AppendLine();
                                 string[][] strGrid = _tradeView.GetFullData(false);
-                                ArrayList _lsitOfRowsSelected = _tradeView.GetSelectedItemIndexes();
+                                ArrayList selectedRowIndexes = _tradeView.GetSelectedItemIndexes();
 
-                                for (int rws = 0; rws < _lsitOfRowsSelected.Count; rws++)
+                                for (int rws = 0; rws < selectedRowIndexes.Count; rws++)
                                 {
 
                                     for (columnIndex = 0; columnIndex < _tradeView.SelectedColumns.Count; columnIndex++)
@@ -1022,7 +1022,7 @@ namespace EltaDor.UI.Forms.View
 
                                         // Selected row indexes are used directly as positions in
                                         // the array returned by GetFullData.
-                                        selectedCellText = strGrid[Convert.ToInt32(_lsitOfRowsSelected[rws])][columnIndex];
+                                        selectedCellText = strGrid[Convert.ToInt32(selectedRowIndexes[rws])][columnIndex];
                                         if (selectedCellText.Contains(","))
                                         {
                                             selectedCellText = selectedCellText.Replace(",", " ");
