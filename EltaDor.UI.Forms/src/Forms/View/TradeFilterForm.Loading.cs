@@ -125,7 +125,7 @@ namespace EltaDor.UI.Forms.View
                     this.cboProductType.SelectedIndex = 0;
                     // Handlers are attached only once, guarded by bIsLoaded. Attaching them on
                     // every load would run the numeric check several times per key press.
-                    EventArgs();
+                    AttachNumericKeyPressHandlers();
                     bIsLoaded = true;
                     txtOrderPlacedBy.Enabled = !PreferencesController.PreferredSelfOrderTrade;
                 }
@@ -318,7 +318,7 @@ namespace EltaDor.UI.Forms.View
         /// <summary>
         /// Attaches the numeric-only key press handlers to the code and trader id boxes.
         /// </summary>
-        private void EventArgs()
+        private void AttachNumericKeyPressHandlers()
         {
             txtCode.KeyPress += new KeyPressEventHandler(CommonUtility.numericTextBox_KeyPress);
             txtTraderID.KeyPress += new KeyPressEventHandler(CommonUtility.numericTextBox_KeyPress);
