@@ -55,7 +55,7 @@ namespace EltaDor.UI.Forms.View
         }
         #endregion
         #region directly written Code
-        private void EventArgs()
+        private void AttachNumericKeyPressHandlers()
         {
             // Code and order number accept only numeric keystrokes. The query later relies on the
             // code being digits.
@@ -1551,7 +1551,7 @@ namespace EltaDor.UI.Forms.View
                 {
                     this.LoadConstantData();
                     this.chkAll.Checked = true;
-                    EventArgs();
+                    AttachNumericKeyPressHandlers();
                     bIsLoaded = true;
                 }
                 // C and M client types are fixed to their own client code. The box stays editable
