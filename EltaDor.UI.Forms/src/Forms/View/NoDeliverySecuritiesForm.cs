@@ -43,8 +43,8 @@ namespace EltaDor.UI.Forms.View
         private ExternalFields[] ReturnedElementObjects;           
         public bool _isLoadingFromWorkspace;           
         private string strMessageString = "Forms.View.NoDeliverSecuritiesForm.";           
-        private DateTime DT1 = DateTime.Now;            
-        private DateTime DT2 = DateTime.Now;           
+        private DateTime _fromDateTime = DateTime.Now;            
+        private DateTime _endDateTime = DateTime.Now;           
         private string StartDate;           
         private string EndDate;
         public bool _noDelvSecFiltered;
@@ -66,12 +66,12 @@ namespace EltaDor.UI.Forms.View
         {
             get
             {
-                return DT1;
+                return _fromDateTime;
             }
 
             set
             {
-                DT1 = value;
+                _fromDateTime = value;
             }
         }
         /// <summary>
@@ -81,12 +81,12 @@ namespace EltaDor.UI.Forms.View
         {
             get
             {
-                return DT2;
+                return _endDateTime;
             }
 
             set
             {
-                DT2 = value;
+                _endDateTime = value;
             }
         }
         #endregion
@@ -332,8 +332,8 @@ namespace EltaDor.UI.Forms.View
             NoDeliverySecurityFilter filter = new NoDeliverySecurityFilter(this);
             // The dialog opens on the range used last time. Both dates start as the moment the
             // form was created.
-            filter.dateTimePickerEnd.Value = DT2;
-            filter.dateTimePickerFrom.Value = DT1;
+            filter.dateTimePickerEnd.Value = _endDateTime;
+            filter.dateTimePickerFrom.Value = _fromDateTime;
             ////popup the filter dialog 
             filter.ShowDialog(this.ParentForm);
             filter.Focus();
@@ -387,15 +387,15 @@ namespace EltaDor.UI.Forms.View
         /// The date string and the DateTime are stored together so the next filter dialog reopens
         /// on the same range.
         /// </summary>
-        internal void FilterStartDate(string startDate, DateTime dt1)
+        internal void FilterStartDate(string startDate, DateTime fromDateTime)
         {
             this.StartDate = startDate;
-            DT1 = dt1;
+            _fromDateTime = fromDateTime;
         }
-        internal void FilterEndDate(string endDate, DateTime dt2)
+        internal void FilterEndDate(string endDate, DateTime endDateTime)
         {
             this.EndDate = endDate;
-            DT2 = dt2;
+            _endDateTime = endDateTime;
         }
 
         private void ctxtMenuNoDeliverySecurity_Opening(object sender, CancelEventArgs e)
