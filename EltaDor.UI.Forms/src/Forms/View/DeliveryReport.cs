@@ -289,7 +289,7 @@ namespace EltaDor.UI.Forms.View
                 cxtDeliveryReport.Items["mnuCancelDelInt"].Visible = false;
 
                 //Logic to display Modify and Cancel option in Right-Click
-                VirtualGridDataView _virtualGridDataView = (VirtualGridDataView)this.grdDeliveryReport.DataSource;
+                VirtualGridDataView _virtualGridDataView = this.grdDeliveryReport.DataSource;
 
                 if (_virtualGridDataView != null)
                 {
