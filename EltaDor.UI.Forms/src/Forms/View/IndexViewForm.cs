@@ -579,7 +579,7 @@ namespace EltaDor.UI.Forms.View
                     {
                         if (formName == form.Name)
                         {
-                            Form frmWindow = (Form)form;
+                            Form frmWindow = form;
                             frmWindow.Close();
                             // Closing a form changes OpenForms during the foreach, so the loop
                             // must stop right after the first match.
