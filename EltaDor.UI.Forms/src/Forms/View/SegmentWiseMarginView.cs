@@ -367,7 +367,7 @@ namespace EltaDor.UI.Forms.View
 
                 // The response must carry a "reportTable" entry holding a JSON table. A missing
                 // key throws, and the catch below logs it and tells the user.
-                DataTable dt = (DataTable)JsonConvert.DeserializeObject<DataTable>(dctInput["reportTable"].ToString());
+                DataTable dt = JsonConvert.DeserializeObject<DataTable>(dctInput["reportTable"].ToString());
 
                 if (dt != null)
                 {
