@@ -646,16 +646,16 @@ namespace EltaDor.UI.Forms.View
                             }
                             // The instrument-type names collected here are not passed to the
                             // trades view. Only the history views receive strOrderStatus.
-                            foreach (Control label in pnlInstrumentType.Controls)
+                            foreach (Control control in pnlInstrumentType.Controls)
                             {
-                                if (label is CheckBox)
+                                if (control is CheckBox)
                                 {
                                     // The first three characters of each checkbox name are dropped
                                     // to leave the type name, so names shorter than three
                                     // characters would throw. An '&' in a name is turned into a
                                     // space.
-                                    strInstructionType = label.Name.ToString().Substring(3);
-                                    if (((CheckBox)label).Checked)
+                                    strInstructionType = control.Name.ToString().Substring(3);
+                                    if (((CheckBox)control).Checked)
                                     {
                                         // Names are space-separated with a trailing space, which
                                         // the Trim at the call removes.
@@ -684,12 +684,12 @@ namespace EltaDor.UI.Forms.View
                                 filterQuery = GetSearchString(filterQuery);
                             }
 
-                            foreach (Control label in pnlInstrumentType.Controls)
+                            foreach (Control control in pnlInstrumentType.Controls)
                             {
-                                if (label is CheckBox)
+                                if (control is CheckBox)
                                 {
-                                    strInstructionType = label.Name.ToString().Substring(3);
-                                    if (((CheckBox)label).Checked)
+                                    strInstructionType = control.Name.ToString().Substring(3);
+                                    if (((CheckBox)control).Checked)
                                     {
                                         strOrderStatus = strOrderStatus + strInstructionType.Replace('&', ' ') + " ";
                                     }
@@ -708,12 +708,12 @@ namespace EltaDor.UI.Forms.View
                             {
                                 filterQuery = GetSearchString(filterQuery);
                             }
-                            foreach (Control label in pnlInstrumentType.Controls)
+                            foreach (Control control in pnlInstrumentType.Controls)
                             {
-                                if (label is CheckBox)
+                                if (control is CheckBox)
                                 {
-                                    strInstructionType = label.Name.ToString().Substring(3);
-                                    if (((CheckBox)label).Checked)
+                                    strInstructionType = control.Name.ToString().Substring(3);
+                                    if (((CheckBox)control).Checked)
                                     {
                                         strOrderStatus = strOrderStatus + strInstructionType.Replace('&', ' ') + " ";
                                     }
