@@ -273,10 +273,10 @@ namespace EltaDor.UI.Forms.View
                             selectedRows = this._myNetPositionIntegratedView.GetSelectedItem() as ArrayList;
                             if (selectedRows.Count <= 0)
                                 break;
-                            var selectedRow1 = (DataRow)selectedRows[0];
-                            if (selectedRow1 == null)
+                            var selectedRow = (DataRow)selectedRows[0];
+                            if (selectedRow == null)
                                 break;
-                            var qty = Convert.ToDouble(selectedRow1["Net Qty"]);
+                            var qty = Convert.ToDouble(selectedRow["Net Qty"]);
                             if (qty == 0)
                                 break;
                             // Conversion keeps the side of the position, so a long row is sent as
@@ -286,14 +286,14 @@ namespace EltaDor.UI.Forms.View
                                 EltaDorApplication.TradeAdaptor.ProcessCommand(
                                     new TradingCommandContext(CommandContextSender.NetPositionIntegratedView,
                                                               Commands.NET_POSITION_CONVERSION, BuyOrSellType.BUY,
-                                                              selectedRow1));
+                                                              selectedRow));
                             }
                             else
                             {
                                 EltaDorApplication.TradeAdaptor.ProcessCommand(
                                     new TradingCommandContext(CommandContextSender.NetPositionIntegratedView,
                                                               Commands.NET_POSITION_CONVERSION, BuyOrSellType.SELL,
-                                                              selectedRow1));
+                                                              selectedRow));
                             }
                             break;
                         }
