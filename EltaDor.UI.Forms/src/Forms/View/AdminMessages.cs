@@ -412,7 +412,7 @@ namespace EltaDor.UI.Forms.View
                     using (Stream receiveStream = response.GetResponseStream())
                     {
                         var readStream = new StreamReader(receiveStream);
-                        var responseText = (readStream.ReadToEnd());
+                        readStream.ReadToEnd();
                         readStream.Close();
                         return;
                     }
