@@ -126,11 +126,11 @@ namespace EltaDor.UI.Forms.Orders
                                         // limit, 2 is the fallback used when field 1 is zero or
                                         // below, 4 and 3 are shown as the DPR range "4 ~ 3", 5 and
                                         // 6 are the day high and low, and 7 is the close.
-                                        string[] list = split[0].Split('|');
-                                        if (list.Length > 7 && !string.IsNullOrEmpty(Convert.ToString(list[3])) && !string.IsNullOrEmpty(Convert.ToString(list[4])))
-                                            lbldpr.Text = " [ DPR : " + Convert.ToString(list[4]) + " ~ " + Convert.ToString(list[3]) + " ] Close: " + Convert.ToString(list[7]);
-                                        if (list.Length > 6 && !string.IsNullOrEmpty(Convert.ToString(list[5])) && !string.IsNullOrEmpty(Convert.ToString(list[6])))
-                                            lblDayHighLow.Text = "Day High: " + Convert.ToString(list[5]) + " Low: " + Convert.ToString(list[6]);
+                                        string[] quoteFields = split[0].Split('|');
+                                        if (quoteFields.Length > 7 && !string.IsNullOrEmpty(Convert.ToString(quoteFields[3])) && !string.IsNullOrEmpty(Convert.ToString(quoteFields[4])))
+                                            lbldpr.Text = " [ DPR : " + Convert.ToString(quoteFields[4]) + " ~ " + Convert.ToString(quoteFields[3]) + " ] Close: " + Convert.ToString(quoteFields[7]);
+                                        if (quoteFields.Length > 6 && !string.IsNullOrEmpty(Convert.ToString(quoteFields[5])) && !string.IsNullOrEmpty(Convert.ToString(quoteFields[6])))
+                                            lblDayHighLow.Text = "Day High: " + Convert.ToString(quoteFields[5]) + " Low: " + Convert.ToString(quoteFields[6]);
                                         else
                                             lblDayHighLow.Text = "";
                                         // The price is filled in only for LO orders being added.
@@ -141,8 +141,8 @@ namespace EltaDor.UI.Forms.Orders
                                             // A non-positive price in field 1 is replaced by field
                                             // 2 before use. A blank field 1 is left as it is, and
                                             // "0.0" is written below.
-                                            if (!string.IsNullOrEmpty(Convert.ToString(list[1])) && Convert.ToDouble(list[1]) <= 0)
-                                                list[1] = list[2];
+                                            if (!string.IsNullOrEmpty(Convert.ToString(quoteFields[1])) && Convert.ToDouble(quoteFields[1]) <= 0)
+                                                quoteFields[1] = quoteFields[2];
                                             // The price is never overwritten while the user has
                                             // the cursor in the price box.
                                             if (!txtPrice.Focused)
@@ -152,12 +152,12 @@ namespace EltaDor.UI.Forms.Orders
                                                 if (!string.IsNullOrEmpty(txtPrice.Text) && !txtPrice.Text.Equals("0.00") && !txtPrice.Text.Equals("0") && !txtPrice.Text.Equals("0.0") && !_pricechange) ;
                                                 else
                                                 {
-                                                    txtPrice.Text = (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1]);
-                                                    _orderEntryView.SetkeyValuetradingObject(170, String.Format("{0:F2}", Convert.ToDouble(string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1])));
+                                                    txtPrice.Text = (string.IsNullOrEmpty(Convert.ToString(quoteFields[1])) ? "0.0" : quoteFields[1]);
+                                                    _orderEntryView.SetkeyValuetradingObject(170, String.Format("{0:F2}", Convert.ToDouble(string.IsNullOrEmpty(Convert.ToString(quoteFields[1])) ? "0.0" : quoteFields[1])));
                                                     // This value depends only on whether a price was
                                                     // present. It is "1" when field 1 is blank and "0"
                                                     // otherwise.
-                                                    _orderEntryView.SetkeyValuetradingObject(621, (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "1" : "0"));
+                                                    _orderEntryView.SetkeyValuetradingObject(621, (string.IsNullOrEmpty(Convert.ToString(quoteFields[1])) ? "1" : "0"));
                                                     // After a requested refresh, focus moves on to
                                                     // quantity, and the flag is reset so later ticks do
                                                     // not overwrite the price again.
@@ -179,24 +179,24 @@ namespace EltaDor.UI.Forms.Orders
                                         // dealer also trades NSE.
                                         if (EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE") && EltaDorApplication.DealerInfo.ExchangeList.Contains("BSE"))
                                         {
-                                            string[] list = split[1].Split('|');
-                                            if (list.Length > 7 && !string.IsNullOrEmpty(Convert.ToString(list[3])) && !string.IsNullOrEmpty(Convert.ToString(list[4])))
-                                                lbldpr.Text = " [ DPR : " + Convert.ToString(list[4]) + " ~ " + Convert.ToString(list[3]) + " ] Close: " + Convert.ToString(list[7]);
-                                            if (list.Length > 6 && !string.IsNullOrEmpty(Convert.ToString(list[5])) && !string.IsNullOrEmpty(Convert.ToString(list[6])))
-                                                lblDayHighLow.Text = "Day High: " + Convert.ToString(list[5]) + " Low: " + Convert.ToString(list[6]);
+                                            string[] quoteFields = split[1].Split('|');
+                                            if (quoteFields.Length > 7 && !string.IsNullOrEmpty(Convert.ToString(quoteFields[3])) && !string.IsNullOrEmpty(Convert.ToString(quoteFields[4])))
+                                                lbldpr.Text = " [ DPR : " + Convert.ToString(quoteFields[4]) + " ~ " + Convert.ToString(quoteFields[3]) + " ] Close: " + Convert.ToString(quoteFields[7]);
+                                            if (quoteFields.Length > 6 && !string.IsNullOrEmpty(Convert.ToString(quoteFields[5])) && !string.IsNullOrEmpty(Convert.ToString(quoteFields[6])))
+                                                lblDayHighLow.Text = "Day High: " + Convert.ToString(quoteFields[5]) + " Low: " + Convert.ToString(quoteFields[6]);
                                             else
                                                 lblDayHighLow.Text = "";
                                             if (cboCategory.Text.Equals("LO") && Action.Equals("ADDORDER"))
                                             {
-                                                if (!string.IsNullOrEmpty(Convert.ToString(list[1])) && Convert.ToDouble(list[1]) <= 0)
-                                                    list[1] = list[2];
+                                                if (!string.IsNullOrEmpty(Convert.ToString(quoteFields[1])) && Convert.ToDouble(quoteFields[1]) <= 0)
+                                                    quoteFields[1] = quoteFields[2];
                                                 if (!txtPrice.Focused)
                                                 {
                                                     if (string.IsNullOrEmpty(txtPrice.Text) || txtPrice.Text.Equals("0.00") || txtPrice.Text.Equals("0") || txtPrice.Text.Equals("0.0") || _pricechange)
                                                     {
-                                                        txtPrice.Text = (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1]);
-                                                        _orderEntryView.SetkeyValuetradingObject(170, String.Format("{0:F2}", Convert.ToDouble(string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1])));
-                                                        _orderEntryView.SetkeyValuetradingObject(621, (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "1" : "0"));
+                                                        txtPrice.Text = (string.IsNullOrEmpty(Convert.ToString(quoteFields[1])) ? "0.0" : quoteFields[1]);
+                                                        _orderEntryView.SetkeyValuetradingObject(170, String.Format("{0:F2}", Convert.ToDouble(string.IsNullOrEmpty(Convert.ToString(quoteFields[1])) ? "0.0" : quoteFields[1])));
+                                                        _orderEntryView.SetkeyValuetradingObject(621, (string.IsNullOrEmpty(Convert.ToString(quoteFields[1])) ? "1" : "0"));
                                                         if (_pricechange)
                                                             txtTotalQty.Focus();
                                                         _pricechange = false;
@@ -207,24 +207,24 @@ namespace EltaDor.UI.Forms.Orders
                                         }
                                         else if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
                                         {
-                                            string[] list = split[1].Split('|');
-                                            if (list.Length > 7 && !string.IsNullOrEmpty(Convert.ToString(list[3])) && !string.IsNullOrEmpty(Convert.ToString(list[4])))
-                                                lbldpr.Text = " [ DPR : " + Convert.ToString(list[4]) + " ~ " + Convert.ToString(list[3]) + " ] Close: " + Convert.ToString(list[7]);
-                                            if (list.Length > 6 && !string.IsNullOrEmpty(Convert.ToString(list[5])) && !string.IsNullOrEmpty(Convert.ToString(list[6])))
-                                                lblDayHighLow.Text = "Day High: " + Convert.ToString(list[5]) + " Low: " + Convert.ToString(list[6]);
+                                            string[] quoteFields = split[1].Split('|');
+                                            if (quoteFields.Length > 7 && !string.IsNullOrEmpty(Convert.ToString(quoteFields[3])) && !string.IsNullOrEmpty(Convert.ToString(quoteFields[4])))
+                                                lbldpr.Text = " [ DPR : " + Convert.ToString(quoteFields[4]) + " ~ " + Convert.ToString(quoteFields[3]) + " ] Close: " + Convert.ToString(quoteFields[7]);
+                                            if (quoteFields.Length > 6 && !string.IsNullOrEmpty(Convert.ToString(quoteFields[5])) && !string.IsNullOrEmpty(Convert.ToString(quoteFields[6])))
+                                                lblDayHighLow.Text = "Day High: " + Convert.ToString(quoteFields[5]) + " Low: " + Convert.ToString(quoteFields[6]);
                                             else
                                                 lblDayHighLow.Text = "";
                                             if (cboCategory.Text.Equals("LO") && Action.Equals("ADDORDER"))
                                             {
-                                                if (!string.IsNullOrEmpty(Convert.ToString(list[1])) && Convert.ToDouble(list[1]) <= 0)
-                                                    list[1] = list[2];
+                                                if (!string.IsNullOrEmpty(Convert.ToString(quoteFields[1])) && Convert.ToDouble(quoteFields[1]) <= 0)
+                                                    quoteFields[1] = quoteFields[2];
                                                 if (!txtPrice.Focused)
                                                 {
                                                     if (string.IsNullOrEmpty(txtPrice.Text) || txtPrice.Text.Equals("0.00") || txtPrice.Text.Equals("0") || txtPrice.Text.Equals("0.0") || _pricechange)
                                                     {
-                                                        txtPrice.Text = (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1]);
-                                                        _orderEntryView.SetkeyValuetradingObject(170, String.Format("{0:F2}", Convert.ToDouble(string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1])));
-                                                        _orderEntryView.SetkeyValuetradingObject(621, (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "1" : "0"));
+                                                        txtPrice.Text = (string.IsNullOrEmpty(Convert.ToString(quoteFields[1])) ? "0.0" : quoteFields[1]);
+                                                        _orderEntryView.SetkeyValuetradingObject(170, String.Format("{0:F2}", Convert.ToDouble(string.IsNullOrEmpty(Convert.ToString(quoteFields[1])) ? "0.0" : quoteFields[1])));
+                                                        _orderEntryView.SetkeyValuetradingObject(621, (string.IsNullOrEmpty(Convert.ToString(quoteFields[1])) ? "1" : "0"));
                                                         if (_pricechange)
                                                             txtTotalQty.Focus();
                                                         _pricechange = false;
@@ -240,23 +240,23 @@ namespace EltaDor.UI.Forms.Orders
                                 // exchange. The band labels are left untouched.
                                 if (split[1].Split('|').Length <= 5)
                                 {
-                                    string[] list;
+                                    string[] quoteFields;
 
                                     if (TmExchange.Equals("NSE"))
-                                        list = split[0].Split('|');
+                                        quoteFields = split[0].Split('|');
                                     else
-                                        list = split[1].Split('|');
+                                        quoteFields = split[1].Split('|');
                                     if (cboCategory.Text.Equals("LO") && Action.Equals("ADDORDER"))
                                     {
-                                        if (!string.IsNullOrEmpty(Convert.ToString(list[1])) && Convert.ToDouble(list[1]) <= 0)
-                                            list[1] = list[2];
+                                        if (!string.IsNullOrEmpty(Convert.ToString(quoteFields[1])) && Convert.ToDouble(quoteFields[1]) <= 0)
+                                            quoteFields[1] = quoteFields[2];
                                         if (!txtPrice.Focused)
                                         {
                                             if (string.IsNullOrEmpty(txtPrice.Text) || txtPrice.Text.Equals("0.00") || txtPrice.Text.Equals("0") || txtPrice.Text.Equals("0.0") || _pricechange)
                                             {
-                                                txtPrice.Text = (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1]);
-                                                _orderEntryView.SetkeyValuetradingObject(170, String.Format("{0:F2}", Convert.ToDouble(string.IsNullOrEmpty(Convert.ToString(list[1])) ? "0.0" : list[1])));
-                                                _orderEntryView.SetkeyValuetradingObject(621, (string.IsNullOrEmpty(Convert.ToString(list[1])) ? "1" : "0"));
+                                                txtPrice.Text = (string.IsNullOrEmpty(Convert.ToString(quoteFields[1])) ? "0.0" : quoteFields[1]);
+                                                _orderEntryView.SetkeyValuetradingObject(170, String.Format("{0:F2}", Convert.ToDouble(string.IsNullOrEmpty(Convert.ToString(quoteFields[1])) ? "0.0" : quoteFields[1])));
+                                                _orderEntryView.SetkeyValuetradingObject(621, (string.IsNullOrEmpty(Convert.ToString(quoteFields[1])) ? "1" : "0"));
                                                 if (_pricechange)
                                                     txtTotalQty.Focus();
                                                 _pricechange = false;
@@ -400,23 +400,23 @@ namespace EltaDor.UI.Forms.Orders
 
         public bool openClientMap(object sender, EventArgs e, bool isCtrlCaptionRequired)
         {
-            string str = string.Empty;
+            string selectedClient = string.Empty;
             // The client text is used only when no caption is required or the client box has
             // focus. Otherwise an empty string is looked up.
             if (isCtrlCaptionRequired == false || txtClient.Focused == true)
             {
-                str = txtClient.Text.ToString();
+                selectedClient = txtClient.Text.ToString();
             }
             // A lone apostrophe is looked up as a double quote.
-            if (str.Equals("'"))
+            if (selectedClient.Equals("'"))
             {
-                str = "\"";
+                selectedClient = "\"";
             }
             using (MapClientDAL mapClientDAL = new MapClientDAL())
             {
                 // sender must be a Button, or the cast throws. On an unknown client, focus goes
                 // back to that button and false is returned.
-                if (mapClientDAL.IsClientIdPresent(str) == false)
+                if (mapClientDAL.IsClientIdPresent(selectedClient) == false)
                 {
                     ((Button)sender).Focus();
                     return false;
