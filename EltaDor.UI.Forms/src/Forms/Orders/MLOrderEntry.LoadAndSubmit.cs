@@ -397,7 +397,7 @@ namespace EltaDor.UI.Forms.Orders
             {
                 if (_orderEntryView.GetValue((int)ColumnNames.ModState).Equals("CONFIRMINSTRUCTION") || _orderEntryView.GetValue((int)ColumnNames.ModState).Equals("CONFIRM"))
                 {
-                    bool flag = false;
+                    bool modifyRejected = false;
                     foreach (DictionaryEntry entry in CheckBoxValues)
                     {
                         if (entry.Key.Equals(cboValidity))
@@ -407,7 +407,7 @@ namespace EltaDor.UI.Forms.Orders
                                 if (cboValidity.Text.Equals("GTC"))
                                 {
                                     CommonUtility.ShowMessage("Cannot modify GTD Order to GTC.");
-                                    flag = true;
+                                    modifyRejected = true;
                                     break;
                                 }
                             }
@@ -416,7 +416,7 @@ namespace EltaDor.UI.Forms.Orders
                                 if (cboValidity.Text.Equals("GTD"))
                                 {
                                     CommonUtility.ShowMessage("Cannot modify GTC Order to GTD.");
-                                    flag = true;
+                                    modifyRejected = true;
                                     break;
                                 }
                             }
@@ -430,7 +430,7 @@ namespace EltaDor.UI.Forms.Orders
                                     if (cboCategory.Text.Equals("SL"))
                                     {
                                         CommonUtility.ShowMessage("Cannot modify Market Order to Stop Loss Order. Modify request rejected");
-                                        flag = true;
+                                        modifyRejected = true;
                                         break;
                                     }
                                 }
@@ -442,7 +442,7 @@ namespace EltaDor.UI.Forms.Orders
                                     if (cboDerCategory.Text.Equals("SL"))
                                     {
                                         CommonUtility.ShowMessage("Cannot modify Market Order to Stop Loss Order. Modify request rejected");
-                                        flag = true;
+                                        modifyRejected = true;
                                         break;
                                     }
                                 }
@@ -458,13 +458,13 @@ namespace EltaDor.UI.Forms.Orders
                                     if (validity.Equals("GTC"))
                                     {
                                         CommonUtility.ShowMessage("Cannot modify DAY Order to GTC.");
-                                        flag = true;
+                                        modifyRejected = true;
                                         break;
                                     }
                                     else if (validity.Equals("GTD"))
                                     {
                                         CommonUtility.ShowMessage("Cannot modify DAY Order to GTD.");
-                                        flag = true;
+                                        modifyRejected = true;
                                         break;
                                     }
                                 }
@@ -473,13 +473,13 @@ namespace EltaDor.UI.Forms.Orders
                                     if (validity.Equals("GTC"))
                                     {
                                         CommonUtility.ShowMessage("Cannot modify IOC Order to GTC.");
-                                        flag = true;
+                                        modifyRejected = true;
                                         break;
                                     }
                                     if (validity.Equals("GTD"))
                                     {
                                         CommonUtility.ShowMessage("Cannot modify IOC Order to GTD.");
-                                        flag = true;
+                                        modifyRejected = true;
                                         break;
                                     }
                                 }
@@ -495,7 +495,7 @@ namespace EltaDor.UI.Forms.Orders
                                     if (cboValidity.Text.Equals("GTC"))
                                     {
                                         CommonUtility.ShowMessage("Cannot modify GTD Order to GTC.");
-                                        flag = true;
+                                        modifyRejected = true;
                                         break;
                                     }
                                 }
@@ -504,14 +504,14 @@ namespace EltaDor.UI.Forms.Orders
                                     if (cboValidity.Text.Equals("GTD"))
                                     {
                                         CommonUtility.ShowMessage("Cannot modify GTC Order to GTD.");
-                                        flag = true;
+                                        modifyRejected = true;
                                         break;
                                     }
                                 }
                             }
                         }
                     }
-                    if (flag)
+                    if (modifyRejected)
                     {
                         return;
                     }
