@@ -595,22 +595,22 @@ namespace EltaDor.UI.Forms.Orders
                                 // and INTRADAY picks the first that contains "MAR".
                                 if (ConfigurationService.arrResearchCall[6].ToString().Equals("CARRYFORWARD"))
                                 {
-                                    foreach (string str in tradingAccountArray)
+                                    foreach (string accountEntry in tradingAccountArray)
                                     {
-                                        if (str.ToUpper().Contains("DEL"))
+                                        if (accountEntry.ToUpper().Contains("DEL"))
                                         {
-                                            cboTradingAccountL1.Text = str.Split(',')[0];
+                                            cboTradingAccountL1.Text = accountEntry.Split(',')[0];
                                             break;
                                         }
                                     }
                                 }
                                 if (ConfigurationService.arrResearchCall[6].ToString().Equals("INTRADAY"))
                                 {
-                                    foreach (string str in tradingAccountArray)
+                                    foreach (string accountEntry in tradingAccountArray)
                                     {
-                                        if (str.ToUpper().Contains("MAR"))
+                                        if (accountEntry.ToUpper().Contains("MAR"))
                                         {
-                                            cboTradingAccountL1.Text = str.Split(',')[0];
+                                            cboTradingAccountL1.Text = accountEntry.Split(',')[0];
                                             break;
                                         }
                                     }
@@ -621,9 +621,9 @@ namespace EltaDor.UI.Forms.Orders
                         {
                             if (PreferencesController.MultiLegDefaultProductType.Equals("CARRYFORWARD"))
                             {
-                                foreach (string str in tradingAccountArray)
+                                foreach (string accountEntry in tradingAccountArray)
                                 {
-                                    if (str.ToUpper().Contains("DEL"))
+                                    if (accountEntry.ToUpper().Contains("DEL"))
                                     {
                                         // From the net-position screen, leg 1 takes the account of
                                         // the first position row instead of the matched entry.
@@ -633,7 +633,7 @@ namespace EltaDor.UI.Forms.Orders
                                         }
                                         else
                                         {
-                                            cboTradingAccountL1.Text = str.Split(',')[0];
+                                            cboTradingAccountL1.Text = accountEntry.Split(',')[0];
                                         }
                                         break;
                                     }
@@ -641,9 +641,9 @@ namespace EltaDor.UI.Forms.Orders
                             }
                             if (PreferencesController.MultiLegDefaultProductType.Equals("INTRADAY"))
                             {
-                                foreach (string str in tradingAccountArray)
+                                foreach (string accountEntry in tradingAccountArray)
                                 {
-                                    if (str.ToUpper().Contains("MAR"))
+                                    if (accountEntry.ToUpper().Contains("MAR"))
                                     {
                                         if (ActiveForm.Equals("NETPOSITIONINTEGRATEDFORM"))
                                         {
@@ -651,7 +651,7 @@ namespace EltaDor.UI.Forms.Orders
                                         }
                                         else
                                         {
-                                            cboTradingAccountL1.Text = str.Split(',')[0];
+                                            cboTradingAccountL1.Text = accountEntry.Split(',')[0];
                                         }
                                         break;
                                     }
@@ -676,22 +676,22 @@ namespace EltaDor.UI.Forms.Orders
                             {
                                 if (ConfigurationService.arrResearchCall[6].ToString().Equals("CARRYFORWARD"))
                                 {
-                                    foreach (string str in tradingAccountArray2)
+                                    foreach (string accountEntry in tradingAccountArray2)
                                     {
-                                        if (str.ToUpper().Contains("DEL"))
+                                        if (accountEntry.ToUpper().Contains("DEL"))
                                         {
-                                            cboTradingAccountL2.Text = str.Split(',')[0];
+                                            cboTradingAccountL2.Text = accountEntry.Split(',')[0];
                                             break;
                                         }
                                     }
                                 }
                                 if (ConfigurationService.arrResearchCall[6].ToString().Equals("INTRADAY"))
                                 {
-                                    foreach (string str in tradingAccountArray2)
+                                    foreach (string accountEntry in tradingAccountArray2)
                                     {
-                                        if (str.ToUpper().Contains("MAR"))
+                                        if (accountEntry.ToUpper().Contains("MAR"))
                                         {
-                                            cboTradingAccountL2.Text = str.Split(',')[0];
+                                            cboTradingAccountL2.Text = accountEntry.Split(',')[0];
                                             break;
                                         }
                                     }
@@ -702,9 +702,9 @@ namespace EltaDor.UI.Forms.Orders
                         {
                             if (PreferencesController.MultiLegDefaultProductType.Equals("CARRYFORWARD"))
                             {
-                                foreach (string str in tradingAccountArray2)
+                                foreach (string accountEntry in tradingAccountArray2)
                                 {
-                                    if (str.ToUpper().Contains("DEL"))
+                                    if (accountEntry.ToUpper().Contains("DEL"))
                                     {
                                         // In the net-position case these leg-2 branches set leg
                                         // 1's account, not leg 2's.
@@ -714,7 +714,7 @@ namespace EltaDor.UI.Forms.Orders
                                         }
                                         else
                                         {
-                                            cboTradingAccountL2.Text = str.Split(',')[0];
+                                            cboTradingAccountL2.Text = accountEntry.Split(',')[0];
                                         }
                                         break;
                                     }
@@ -722,9 +722,9 @@ namespace EltaDor.UI.Forms.Orders
                             }
                             if (PreferencesController.MultiLegDefaultProductType.Equals("INTRADAY"))
                             {
-                                foreach (string str in tradingAccountArray2)
+                                foreach (string accountEntry in tradingAccountArray2)
                                 {
-                                    if (str.ToUpper().Contains("MAR"))
+                                    if (accountEntry.ToUpper().Contains("MAR"))
                                     {
                                         if (ActiveForm.Equals("NETPOSITIONINTEGRATEDFORM"))
                                         {
@@ -732,7 +732,7 @@ namespace EltaDor.UI.Forms.Orders
                                         }
                                         else
                                         {
-                                            cboTradingAccountL2.Text = str.Split(',')[0];
+                                            cboTradingAccountL2.Text = accountEntry.Split(',')[0];
                                         }
                                         break;
                                     }
@@ -756,22 +756,22 @@ namespace EltaDor.UI.Forms.Orders
                             {
                                 if (ConfigurationService.arrResearchCall[6].ToString().Equals("CARRYFORWARD"))
                                 {
-                                    foreach (string str in tradingAccountArray3)
+                                    foreach (string accountEntry in tradingAccountArray3)
                                     {
-                                        if (str.ToUpper().Contains("DEL"))
+                                        if (accountEntry.ToUpper().Contains("DEL"))
                                         {
-                                            cboTradingAccountL3.Text = str.Split(',')[0];
+                                            cboTradingAccountL3.Text = accountEntry.Split(',')[0];
                                             break;
                                         }
                                     }
                                 }
                                 if (ConfigurationService.arrResearchCall[6].ToString().Equals("INTRADAY"))
                                 {
-                                    foreach (string str in tradingAccountArray3)
+                                    foreach (string accountEntry in tradingAccountArray3)
                                     {
-                                        if (str.ToUpper().Contains("MAR"))
+                                        if (accountEntry.ToUpper().Contains("MAR"))
                                         {
-                                            cboTradingAccountL3.Text = str.Split(',')[0];
+                                            cboTradingAccountL3.Text = accountEntry.Split(',')[0];
                                             break;
                                         }
                                     }
@@ -782,22 +782,22 @@ namespace EltaDor.UI.Forms.Orders
                         {
                             if (PreferencesController.MultiLegDefaultProductType.Equals("CARRYFORWARD"))
                             {
-                                foreach (string str in tradingAccountArray3)
+                                foreach (string accountEntry in tradingAccountArray3)
                                 {
-                                    if (str.ToUpper().Contains("DEL"))
+                                    if (accountEntry.ToUpper().Contains("DEL"))
                                     {
-                                        cboTradingAccountL3.Text = str.Split(',')[0];
+                                        cboTradingAccountL3.Text = accountEntry.Split(',')[0];
                                         break;
                                     }
                                 }
                             }
                             if (PreferencesController.MultiLegDefaultProductType.Equals("INTRADAY"))
                             {
-                                foreach (string str in tradingAccountArray3)
+                                foreach (string accountEntry in tradingAccountArray3)
                                 {
-                                    if (str.ToUpper().Contains("MAR"))
+                                    if (accountEntry.ToUpper().Contains("MAR"))
                                     {
-                                        cboTradingAccountL3.Text = str.Split(',')[0];
+                                        cboTradingAccountL3.Text = accountEntry.Split(',')[0];
                                         break;
                                     }
                                 }
