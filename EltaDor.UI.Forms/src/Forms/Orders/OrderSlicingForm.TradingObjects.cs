@@ -415,7 +415,7 @@ namespace EltaDor.UI.Forms.Orders
                 _bulkOrderGridView.dictionaryAllUploadedData.Clear();
 
                 int sequenceNo = 0;
-                bool flag = false;
+                bool isValid = false;
 
                 if (dt != null && dt.Rows.Count > 0)
                 {
@@ -434,10 +434,10 @@ namespace EltaDor.UI.Forms.Orders
                                 // SetValue writes into the single shared OrderTradingObject. That
                                 // is why a Clone is stored below: without it, every dictionary
                                 // entry would point at the same object, which holds the last row.
-                                flag = SetValue(dr);
-                                _bulkOrderGridView.ValidateRecord(_bulkOrderDataEntryView.OrderTradingObject, sequenceNo, flag);
+                                isValid = SetValue(dr);
+                                _bulkOrderGridView.ValidateRecord(_bulkOrderDataEntryView.OrderTradingObject, sequenceNo, isValid);
 
-                                if (flag)
+                                if (isValid)
                                 {
                                     // A duplicate SequenceNO makes Dictionary.Add throw. The inner
                                     // catch then marks that row "Invalid Data", and the first
@@ -508,12 +508,12 @@ namespace EltaDor.UI.Forms.Orders
                     }
                 
 
-                    bool flag = false;
+                    bool isValid = false;
                     // The record counts as valid only when the scrip can be resolved from Exchange
                     // plus Code.
-                    flag = _bulkOrderDataEntryView.setScripDetails_Code(_bulkOrderDataEntryView.OrderTradingObject, dr["Exchange"].ToString(), dr["Code"].ToString());  
+                    isValid = _bulkOrderDataEntryView.setScripDetails_Code(_bulkOrderDataEntryView.OrderTradingObject, dr["Exchange"].ToString(), dr["Code"].ToString());  
                         
-                    return flag;
+                    return isValid;
                 }
                 catch (Exception)
                 {
@@ -632,15 +632,15 @@ namespace EltaDor.UI.Forms.Orders
 
 
 
-                        double tmp = 0;
+                        double lotCount = 0;
                         if (_totalSliceQty > 0)
                         {
                             // The total is rounded down to whole lots. Example: a total of 1030
                             // with a lot of 50 gives 20.6, so the total becomes 20 × 50 = 1000.
-                            tmp = Convert.ToDouble(txtTotalQty.Text) / marketLotQty;
-                            if ((tmp % 1) != 0)
+                            lotCount = Convert.ToDouble(txtTotalQty.Text) / marketLotQty;
+                            if ((lotCount % 1) != 0)
                             {
-                                _totalSliceQty = Convert.ToInt32(Math.Floor(tmp)) * marketLotQty;
+                                _totalSliceQty = Convert.ToInt32(Math.Floor(lotCount)) * marketLotQty;
                             }
                         }
                         else
@@ -746,13 +746,13 @@ namespace EltaDor.UI.Forms.Orders
 
                         if (marketLotQty > 0)
                         {
-                            double tmp = 0;
+                            double lotCount = 0;
                             if (_totalSliceQty > 0)
                             {
-                                tmp = Convert.ToDouble(txtTotalQty.Text) / marketLotQty;
-                                if ((tmp % 1) != 0)
+                                lotCount = Convert.ToDouble(txtTotalQty.Text) / marketLotQty;
+                                if ((lotCount % 1) != 0)
                                 {
-                                    _totalSliceQty = Convert.ToInt32(Math.Floor(tmp)) * marketLotQty;
+                                    _totalSliceQty = Convert.ToInt32(Math.Floor(lotCount)) * marketLotQty;
                                 }
                             }
                             else
