@@ -548,8 +548,8 @@ namespace EltaDor.UI.Forms.Orders
                 // shortfall is therefore confirmed once per order, not again on the final send.
                 if (EltaDorApplication.DealerInfo.IsMarginComputation)
                 {
-                    string temp = "";
-                    temp = _orderEntryView.GetValue(184).ToString();
+                    string userRemarks = "";
+                    userRemarks = _orderEntryView.GetValue(184).ToString();
                     if (!((System.Windows.Forms.Button)sender).Text.Equals("Ctrl"))
                     {
                         try
@@ -630,14 +630,14 @@ namespace EltaDor.UI.Forms.Orders
                                         return;
                                     }
                                     // The shortfall text is appended to the remarks the user
-                                    // typed, which were saved in temp before the request. A later
-                                    // submit without a shortfall restores temp alone.
-                                    _orderEntryView.SetkeyValuetradingObject(184, temp.Trim() + " " + marginParts[6]);
+                                    // typed, which were saved in userRemarks before the request. A later
+                                    // submit without a shortfall restores userRemarks alone.
+                                    _orderEntryView.SetkeyValuetradingObject(184, userRemarks.Trim() + " " + marginParts[6]);
                                     EltaDorApplication.MainFormController.SetBroadcastMessage("Margin Shortfall Accepted: " + marginParts[6]);
                                 }
                                 else
                                 {
-                                    _orderEntryView.SetkeyValuetradingObject(184, temp.Trim());
+                                    _orderEntryView.SetkeyValuetradingObject(184, userRemarks.Trim());
                                     toolStripOrderStatusLabel.ForeColor = System.Drawing.Color.Black;
                                     toolStripOrderStatusLabel.Text = _orderEntryView.GetValue(323).ToString();
                                 }
@@ -2983,7 +2983,7 @@ namespace EltaDor.UI.Forms.Orders
 
                     _prevsymbol = symbolToSearch;
                     string exch = string.Empty, inst = string.Empty, scripcode = string.Empty;
-                    string exp = null, str = null, opt = null;
+                    string exp = null, strike = null, opt = null;
 
                     // Only the F&O segments map to an exchange name. Other segments pass an empty
                     // exchange to the lookup.
@@ -3011,13 +3011,13 @@ namespace EltaDor.UI.Forms.Orders
                     }
                     if (!string.IsNullOrEmpty(cboDerOrderStrikePrice.Text))
                     {
-                        str = cboDerOrderStrikePrice.Text;
+                        strike = cboDerOrderStrikePrice.Text;
                     }
                     if (!string.IsNullOrEmpty(cboDerOrderOptionType.Text))
                     {
                         opt = cboDerOrderOptionType.Text;
                     }
-                    Framework.Trading.ExternalFields scripDetails = LookUpService.GetLookUpValue(exch, inst, null, symbolToSearch, null, null, scripcode, exp, str, opt, true);
+                    Framework.Trading.ExternalFields scripDetails = LookUpService.GetLookUpValue(exch, inst, null, symbolToSearch, null, null, scripcode, exp, strike, opt, true);
                     
                     string token = scripDetails.GetFieldValue("TOKEN").ToString();
 
@@ -3071,7 +3071,7 @@ namespace EltaDor.UI.Forms.Orders
                 else if (callFrom.Equals("ExpiryDate") || (callFrom.Equals("StrikePrice")) || (callFrom.Equals("OptionType")))
                 {
                     string exch = string.Empty, inst = string.Empty, scripcode = string.Empty;
-                    string exp = null, str = null, opt = null;
+                    string exp = null, strike = null, opt = null;
 
                     string symbolToSearch = txtDerOrderSymbol.Text;
                     if (cboDerOrderExchange.Text.Equals("FONSE"))
@@ -3096,13 +3096,13 @@ namespace EltaDor.UI.Forms.Orders
                     }
                     if (!string.IsNullOrEmpty(cboDerOrderStrikePrice.Text))
                     {
-                        str = cboDerOrderStrikePrice.Text;
+                        strike = cboDerOrderStrikePrice.Text;
                     }
                     if (!string.IsNullOrEmpty(cboDerOrderOptionType.Text))
                     {
                         opt = cboDerOrderOptionType.Text;
                     }
-                    Framework.Trading.ExternalFields scripDetails = LookUpService.GetLookUpValue(exch, inst, null, symbolToSearch, null, null, scripcode, exp, str, opt, true);
+                    Framework.Trading.ExternalFields scripDetails = LookUpService.GetLookUpValue(exch, inst, null, symbolToSearch, null, null, scripcode, exp, strike, opt, true);
                     
                     string token = scripDetails.GetFieldValue("TOKEN").ToString();
 
