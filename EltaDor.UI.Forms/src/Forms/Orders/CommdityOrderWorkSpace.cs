@@ -1224,42 +1224,42 @@ namespace EltaDor.UI.Forms.Orders
         {
             if (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up)
             {
-                string ss = ((TextBox)sender).Text;
+                string lotText = ((TextBox)sender).Text;
 
-                if (TradingObject.IsNumeric(ss))
+                if (TradingObject.IsNumeric(lotText))
                 {
-                    double num;
-                    if (!string.IsNullOrEmpty(ss))
+                    double lotCount;
+                    if (!string.IsNullOrEmpty(lotText))
                     {
                         // int.Parse throws on text like "1.5". This handler has no catch of its
                         // own.
-                        num = int.Parse(ss);
+                        lotCount = int.Parse(lotText);
                     }
                     else
                     {
-                        num = 0;
+                        lotCount = 0;
                     }
 
                     if (e.KeyCode == Keys.Up)
                     {
-                        num = num + 1;
-                        ((TextBox)sender).Text = num.ToString();
+                        lotCount = lotCount + 1;
+                        ((TextBox)sender).Text = lotCount.ToString();
                         e.Handled = true;
                     }
                     else if (e.KeyCode == Keys.Down)
                     {
-                        if (num > 0)
+                        if (lotCount > 0)
                         {
-                            num = num - 1;
+                            lotCount = lotCount - 1;
                         }
 
-                        ((TextBox)sender).Text = num.ToString();
+                        ((TextBox)sender).Text = lotCount.ToString();
                         e.Handled = true;
                     }
 
                     if (sender == this.txtComOrderTotalLot)
                     {
-                        this.SetTotalQtyOnLotChange(Convert.ToInt32(num));
+                        this.SetTotalQtyOnLotChange(Convert.ToInt32(lotCount));
                     }
                 }
             }
