@@ -178,10 +178,10 @@ namespace EltaDor.UI.Forms.Orders
                 // false, and later user changes to the expiry combo are then ignored.
                 _expiryDateIndexChange1 = false;
                 cboExpiryDate1.Items.Clear();
-                List<string> arrInstrumentType = null;
+                List<string> lstExpiryDates = null;
                 if (!string.IsNullOrEmpty(InstrumentType.ToString()) && !InstrumentType.ToString().Equals("E"))
                 {
-                    arrInstrumentType = LookUpService.GetSecurityToolBarDistinctValues(Exchange, InstrumentType.ToString(), "ExpiryDate", txtSymbol1.Text, null, -1);
+                    lstExpiryDates = LookUpService.GetSecurityToolBarDistinctValues(Exchange, InstrumentType.ToString(), "ExpiryDate", txtSymbol1.Text, null, -1);
                 }
 
                 if (InstrumentName != null)
@@ -190,25 +190,25 @@ namespace EltaDor.UI.Forms.Orders
                     // value. PopulateStrikePrice1 indexes it with the selected combo text, so it
                     // must be refilled in step with the combo items.
                     _hashTableDate1.Clear();
-                    if (arrInstrumentType != null)
+                    if (lstExpiryDates != null)
                     {
 
-                        foreach (string str in arrInstrumentType)
+                        foreach (string rawDate in lstExpiryDates)
                         {
                             // Different raw values that format to the same day collapse into one
                             // combo entry, and only the first raw value is kept for it.
-                            string str_conv_date = DateFormatUtility.ConvertRequiredDateFmt(str, "ddMMMyyyy", false);
+                            string displayDate = DateFormatUtility.ConvertRequiredDateFmt(rawDate, "ddMMMyyyy", false);
 
                             // Only instrument names containing FUT, OPT or SPR get expiry entries.
                             // Any other name leaves the combo empty.
                             if ((InstrumentName.Contains("FUT") || InstrumentName.Contains("OPT") || InstrumentName.Contains("SPR")))
                             {
-                                if (!cboExpiryDate1.Items.Contains(str_conv_date))
+                                if (!cboExpiryDate1.Items.Contains(displayDate))
                                 {
-                                    cboExpiryDate1.Items.Add(str_conv_date);
-                                    if (!_hashTableDate1.Contains(str))
+                                    cboExpiryDate1.Items.Add(displayDate);
+                                    if (!_hashTableDate1.Contains(rawDate))
                                     {
-                                        _hashTableDate1.Add(str_conv_date, str);
+                                        _hashTableDate1.Add(displayDate, rawDate);
                                     }
                                 }
                             }
@@ -280,9 +280,9 @@ namespace EltaDor.UI.Forms.Orders
                 // null, the ToString call throws, and the empty catch leaves the strike combo
                 // empty.
                 arrStrikePrice = LookUpService.GetDistictValues(Exchange, InstrumentType.ToString(), "StrikePrice", txtSymbol1.Text, _hashTableDate1[cboExpiryDate1.Text.Trim().ToString()].ToString());
-                foreach (string str in arrStrikePrice)
+                foreach (string strike in arrStrikePrice)
                 {
-                    strKPrice = Convert.ToDouble(str);
+                    strKPrice = Convert.ToDouble(strike);
                     // Currency exchanges CDNSE, CDBSE and MCXSX show strikes to four decimals; all
                     // others show two. For example, a strike of 82.5 appears as 82.5000 there and
                     // as 82.50 elsewhere.
@@ -362,9 +362,9 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     return;
                 }
-                foreach (string str in arrOptionType)
+                foreach (string optionType in arrOptionType)
                 {
-                    cboOptType1.Items.Add(str);
+                    cboOptType1.Items.Add(optionType);
                 }
                 // IndexOf returns -1 when the saved option type is absent or null, which leaves
                 // the combo with no selection.
