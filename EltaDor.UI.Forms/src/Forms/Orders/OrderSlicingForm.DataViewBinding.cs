@@ -271,18 +271,18 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     for (int ord = 0; ord < orderFields.Length; ord++)
                     {
-                        string[] obj = orderFields[ord].Split(new Char[] { ',' });
-                        if (obj.Length == 2)
+                        string[] accountAndFlag = orderFields[ord].Split(new Char[] { ',' });
+                        if (accountAndFlag.Length == 2)
                         {
                             // For the exchanges listed here, only accounts whose flag starts with
                             // "MAR" are offered.
-                            if ((exchange.Equals("FOBSE") || exchange.Equals("FONSE") || exchange.Equals("MCX") || exchange.Equals("NCDEX") || exchange.Equals("CDNSE") || exchange.Equals("CDBSE") || exchange.Equals("MCXSX")) && !(obj[1].StartsWith("MAR")))
+                            if ((exchange.Equals("FOBSE") || exchange.Equals("FONSE") || exchange.Equals("MCX") || exchange.Equals("NCDEX") || exchange.Equals("CDNSE") || exchange.Equals("CDBSE") || exchange.Equals("MCXSX")) && !(accountAndFlag[1].StartsWith("MAR")))
                             {
                                 continue;
                             }
 
                             // Accounts flagged "SIP" are never offered.
-                            if (!(obj[1].Equals("SIP")))
+                            if (!(accountAndFlag[1].Equals("SIP")))
                             {
                                 if (tradAccExchange != null)
                                 {
@@ -294,15 +294,15 @@ namespace EltaDor.UI.Forms.Orders
                                             // not, Substring throws and the outer catch returns
                                             // whatever accounts were collected so far. Contains
                                             // keeps the list free of duplicates.
-                                            if (!dsTradingAccount.Contains(obj[0].ToUpper()) && obj[0].Trim().ToUpper().Equals(tradAccExchange[trdAccnt].Substring(0, tradAccExchange[trdAccnt].IndexOf(",")).Trim().ToUpper()))
+                                            if (!dsTradingAccount.Contains(accountAndFlag[0].ToUpper()) && accountAndFlag[0].Trim().ToUpper().Equals(tradAccExchange[trdAccnt].Substring(0, tradAccExchange[trdAccnt].IndexOf(",")).Trim().ToUpper()))
                                             {
-                                                dsTradingAccount.Add(obj[0].ToUpper());
+                                                dsTradingAccount.Add(accountAndFlag[0].ToUpper());
                                             }
                                             // The flag is written once per non-empty exchange
                                             // entry, even when the account does not match. So the
                                             // dictionary can hold accounts that are not in the
                                             // returned list, and the last entry seen wins.
-                                            tradingAccountAndDeliveryFlagDictionary[obj[0].ToUpper()] = obj[1].ToUpper();
+                                            tradingAccountAndDeliveryFlagDictionary[accountAndFlag[0].ToUpper()] = accountAndFlag[1].ToUpper();
                                         }
                                     }
                                 }
