@@ -577,7 +577,7 @@ namespace EltaDor.UI.Forms.Orders
                                 CommonUtility.ShowMessage("An Order process of FAOrder Id : " + orderID + " is already running.", "EltaDor", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
                             }
-                            bool flag = false;
+                            bool slicingValidated = false;
 
                             if (((System.Windows.Forms.Control)(sender)).Text.Contains("Re-Submit"))
                             {
@@ -620,7 +620,7 @@ namespace EltaDor.UI.Forms.Orders
                                     btnAdd.Enabled = false;
                                     btnStop.Visible = true;
                                     btnStop.Enabled = true;
-                                    flag = true;
+                                    slicingValidated = true;
                                 }
                                 else
                                 {
@@ -641,16 +641,16 @@ namespace EltaDor.UI.Forms.Orders
                                     MessageBox.Show(message, "OrderSlicing", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     return;
                                 }
-                                flag = true;
+                                slicingValidated = true;
                             }
                             else
                             {
-                                flag = false;
+                                slicingValidated = false;
                                 return;
                             }
 
-                            // Only reached with flag set, since every unset path returns earlier.
-                            if (!flag)
+                            // Only reached with slicingValidated set, since every unset path returns earlier.
+                            if (!slicingValidated)
                             {
                                 if (!ValidateSlicing(orderID))
                                 {
@@ -877,8 +877,8 @@ namespace EltaDor.UI.Forms.Orders
                     case "Apply":
                     case "Apply To All":
                         // "Apply To All" passes true and "Apply" passes false.
-                        bool flag1 = ((System.Windows.Forms.Control)(sender)).Text.Replace("&", "").Equals("Apply To All") ? true : false;
-                        CalculateTouchLine(flag1);
+                        bool isApplyAll = ((System.Windows.Forms.Control)(sender)).Text.Replace("&", "").Equals("Apply To All") ? true : false;
+                        CalculateTouchLine(isApplyAll);
                         break;
 
                     case "CSV":
