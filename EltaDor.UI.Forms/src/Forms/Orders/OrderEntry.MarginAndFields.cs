@@ -105,8 +105,8 @@ namespace EltaDor.UI.Forms.Orders
                     var opserializer = new JavaScriptSerializer();
                     string urlto = opserializer.Serialize(dictobj);
                     string url = @"/TradingAPI/Services.ProcessRequest";
-                    var obj = new WebRequestProcessor(url, "POST", urlto, "GetMarginComputation", "Order");
-                    var dictFetchedData = obj.FetchedData;
+                    var webProcessor = new WebRequestProcessor(url, "POST", urlto, "GetMarginComputation", "Order");
+                    var dictFetchedData = webProcessor.FetchedData;
                     // With no fetched data, urldata stays empty: the button path then shows
                     // nothing, and the display path clears the label.
                     if (dictFetchedData != null)
@@ -632,8 +632,8 @@ namespace EltaDor.UI.Forms.Orders
                                 {
                                     if (txtSymbol.Text.Contains("-"))
                                     {
-                                        string[] array = txtSymbol.Text.Split('-');
-                                        if (array.Length > 2)
+                                        string[] symbolParts = txtSymbol.Text.Split('-');
+                                        if (symbolParts.Length > 2)
                                         {
                                             en = SecuritiesDAL.GetIndexToken("Select concat(ifnull(ISINCode,''),'|',ShortName) from " + cboExchange.Text.Trim() + "ScripMaster Where companyname = '" + SqlEscape(txtSymbol.Text.Split('-')[2].ToString()) + "' and Series ='" + SqlEscape(_TmSer) + "' ");
                                         }
@@ -651,8 +651,8 @@ namespace EltaDor.UI.Forms.Orders
                                 {
                                     if (txtSymbol.Text.Contains("-"))
                                     {
-                                        string[] array = txtSymbol.Text.Split('-');
-                                        if (array.Length > 2)
+                                        string[] symbolParts = txtSymbol.Text.Split('-');
+                                        if (symbolParts.Length > 2)
                                         {
                                             en = SecuritiesDAL.GetIndexToken("Select concat(ifnull(ISINCode,''),'|',ShortName) from " + cboExchange.Text.Trim() + "ScripMaster Where companyname = '" + SqlEscape(txtSymbol.Text.Split('-')[2].ToString()) + "' ");
                                         }
