@@ -547,8 +547,7 @@ namespace EltaDor.UI.Forms.Orders
                     fromMarketWatch = true;
                     if (PreferencesController.IsSmartSauda)
                     {
-                        int tmp = PreferencesController.MultiLegNo;
-                        if (tmp.Equals(2))
+                        if (PreferencesController.MultiLegNo.Equals(2))
                             cboLeg.SelectedIndex = 0;
                         else
                             cboLeg.SelectedIndex = 1;
@@ -563,8 +562,7 @@ namespace EltaDor.UI.Forms.Orders
                     }
                     else
                     {
-                        int tmp = PreferencesController.MultiLegNo;
-                        if (tmp.Equals(2))
+                        if (PreferencesController.MultiLegNo.Equals(2))
                             cboLeg.SelectedIndex = 0;
                         else
                             cboLeg.SelectedIndex = 1;
@@ -574,8 +572,7 @@ namespace EltaDor.UI.Forms.Orders
                 else
                 {
                     fromMarketWatch = false;
-                    int tmp = PreferencesController.MultiLegNo;
-                    if (tmp.Equals(2))
+                    if (PreferencesController.MultiLegNo.Equals(2))
                         cboLeg.SelectedIndex = 0;
                     else
                         cboLeg.SelectedIndex = 1;
