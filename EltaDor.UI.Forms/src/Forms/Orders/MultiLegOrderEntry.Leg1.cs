@@ -992,8 +992,8 @@ namespace EltaDor.UI.Forms.Orders
                         InstrumentName = "";
                     }
                 }
-                bool flag = PopulateBasicInfo1(Exchange, InstrumentType, ScripCode, Symbol, InstrumentName, Series, ExpiryDate, StrikePrice, OptionType, OnLoad);
-                if (flag == true)
+                bool blnInfoAvl = PopulateBasicInfo1(Exchange, InstrumentType, ScripCode, Symbol, InstrumentName, Series, ExpiryDate, StrikePrice, OptionType, OnLoad);
+                if (blnInfoAvl == true)
                 {
                     // From a broadcast message, expiries load for any non-empty instrument type.
                     // Otherwise the equity type "E" is skipped.
