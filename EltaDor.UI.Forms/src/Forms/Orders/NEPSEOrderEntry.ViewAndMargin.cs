@@ -681,15 +681,15 @@ namespace EltaDor.UI.Forms.Orders
                 // the catch.
                 string buySell = BuySellCaption.Substring(0, 1);
                 string deliveryType = _orderEntryView.GetValue(619).ToString();
-                int flag = 0;
+                int AddModifyFlag = 0;
                 // The service flag is 0 for adding an order, 1 for confirming and 2 for every
                 // other action.
                 if ((_action.ToString().ToUpper().Equals("ADDORDER")))
-                    flag = 0;
+                    AddModifyFlag = 0;
                 else if ((_action.ToString().ToUpper().Equals("CONFIRM")))
-                    flag = 1;
+                    AddModifyFlag = 1;
                 else
-                    flag = 2;
+                    AddModifyFlag = 2;
                 // The service URL is a template whose $Name$ placeholders are replaced textually.
                 // Only the scrip is URL-encoded; blank trigger price and order id are sent as "0".
                 string url = ConfigurationService.MarginComputation();
@@ -704,7 +704,7 @@ namespace EltaDor.UI.Forms.Orders
                 url = url.Replace("$TriggerPrice$", string.IsNullOrEmpty(trigprice) ? "0" : trigprice);
                 url = url.Replace("$ProductType$", productType);
                 url = url.Replace("$OrderId$", (string.IsNullOrEmpty(_orderid) ? "0" : _orderid));
-                url = url.Replace("$AddModifyFlag$", Convert.ToString(flag));
+                url = url.Replace("$AddModifyFlag$", Convert.ToString(AddModifyFlag));
                 url = url.Replace("$DeliveryFlag$", deliveryType);
                 string urldata = ReadDataURL(url);
                 // Button-triggered requests show the result in a message box and return focus to
