@@ -679,13 +679,13 @@ namespace EltaDor.UI.Forms.Orders
             // Any parse failure returns default(DateTime) instead of throwing.
             return dt;
         }
-        private double ConvertDouble(string str)
+        private double ConvertDouble(string value)
         {
             try
             {
-                if (!string.IsNullOrEmpty(str) && str.Length > 0)
+                if (!string.IsNullOrEmpty(value) && value.Length > 0)
                 {
-                    return Convert.ToDouble(str);
+                    return Convert.ToDouble(value);
                 }
                 else
                     return 0;
