@@ -22,8 +22,8 @@ using global::System.Windows.Forms;
             {
                 if (!string.IsNullOrEmpty(this.txtPrice.Text))
                 {
-                    double num = Convert.ToDouble(this.txtPrice.Text);
-                    if (num.Equals(0.0) && !this.cboCategory.Text.Equals("MO"))
+                    double price = Convert.ToDouble(this.txtPrice.Text);
+                    if (price.Equals(0.0) && !this.cboCategory.Text.Equals("MO"))
                     {
                         this._bulkOrderDataEntryView.SetkeyValuetradingObject(899, "MO");
                     }
