@@ -1157,18 +1157,18 @@ namespace EltaDor.UI.Forms.Orders
         {
             try
             {
-                int var;
+                int lotCount;
                 if (string.IsNullOrEmpty(txtComOrderTotalLot.Text))
                 {
-                    var = 0;
+                    lotCount = 0;
                 }
                 else
                 {
-                    var = Convert.ToInt32(txtComOrderTotalLot.Text);
+                    lotCount = Convert.ToInt32(txtComOrderTotalLot.Text);
                 }
                 if (((TextBox)sender).Name.Equals(txtComOrderTotalLot.Name))
                 {
-                    SetTotalQtyOnLotChange(var);
+                    SetTotalQtyOnLotChange(lotCount);
 
                 }
             }
@@ -1309,14 +1309,14 @@ namespace EltaDor.UI.Forms.Orders
         {
             try
             {
-            int var;
+            int totalWeight;
             if (string.IsNullOrEmpty(txtComOrderTotalWt.Text))
             {
-                var = 0;
+                totalWeight = 0;
             }
             else
             {
-                var = Convert.ToInt32(txtComOrderTotalWt.Text);
+                totalWeight = Convert.ToInt32(txtComOrderTotalWt.Text);
             }
             // Lots are derived from weight only in NCDEX quantity mode. In other modes the lot box
             // drives the weight instead, through SetTotalQtyOnLotChange.
@@ -1330,9 +1330,9 @@ namespace EltaDor.UI.Forms.Orders
                     // Same weight-to-lots conversion as the arrow-key path, so typing and stepping
                     // agree. Example: 37 / 10 = 3. A lot size of 0 throws here and is swallowed by
                     // the catch.
-                    _orderEntryView.SetkeyValuetradingObject(DataEntryColumns.DISCLOSEDLOT, Convert.ToString(var / qtyperlot));
+                    _orderEntryView.SetkeyValuetradingObject(DataEntryColumns.DISCLOSEDLOT, Convert.ToString(totalWeight / qtyperlot));
                     this.txtComOrderTotalLot.Text = _orderEntryView.GetValue(DataEntryColumns.DISCLOSEDLOT).ToString();
-                    _orderEntryView.SetkeyValuetradingObject(DataEntryColumns.TOTALWEIGHT, Convert.ToString(var));
+                    _orderEntryView.SetkeyValuetradingObject(DataEntryColumns.TOTALWEIGHT, Convert.ToString(totalWeight));
                 }
 
             }
