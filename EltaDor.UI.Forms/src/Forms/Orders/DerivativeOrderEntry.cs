@@ -2015,15 +2015,15 @@ namespace EltaDor.UI.Forms.Orders
                 if (OrderEntryType.Equals(OrderEntryType.Derivatives) && (txtDerOrderInstrumentName.Text.Equals("SPREAD")))
                 {
                     this.Text += txtDerOrderSymbol.Text.Trim();
-                    string[] s = txtDerOrderSymbol.Text.Trim().Split('~', ':', '-');
+                    string[] symbolParts = txtDerOrderSymbol.Text.Trim().Split('~', ':', '-');
 
                     if (_orderEntryView.BuyOrSell.Equals(BuyOrSellType.Sell))
                     {
-                      this.Text = "Derivatives Spread Order Entry [ Symbol : " + s[0] + " (  Near Month Buy : " + s[2] + ", Far Month Sell : " + s[3] + " ) ]";
+                      this.Text = "Derivatives Spread Order Entry [ Symbol : " + symbolParts[0] + " (  Near Month Buy : " + symbolParts[2] + ", Far Month Sell : " + symbolParts[3] + " ) ]";
                     }
                     else
                     {
-                       this.Text = "Derivatives Spread Order Entry [ Symbol : " + s[0] + " ( Near Month Sell : " + s[2] + ", Far Month Buy : " + s[3] + " ) ]";
+                       this.Text = "Derivatives Spread Order Entry [ Symbol : " + symbolParts[0] + " ( Near Month Sell : " + symbolParts[2] + ", Far Month Buy : " + symbolParts[3] + " ) ]";
                     }
                 }
                 else if (OrderEntryType.Equals(OrderEntryType.OrderEntry))
