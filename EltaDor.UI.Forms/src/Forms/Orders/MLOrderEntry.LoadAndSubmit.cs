@@ -98,7 +98,7 @@ namespace EltaDor.UI.Forms.Orders
 
             }
 
-            string s1 = Convert.ToString(((TradingObject)((object[])data)[0]).GetValue((int)ColumnNames.IsAnyOrder));
+            string isAnyOrder = Convert.ToString(((TradingObject)((object[])data)[0]).GetValue((int)ColumnNames.IsAnyOrder));
 
             if (_action.Equals(ActionType.ViewWithCheck))
             {
@@ -154,7 +154,7 @@ namespace EltaDor.UI.Forms.Orders
                 rbnUnsolicited.Checked = !rbnSolicited.Checked;
                 rbnUnSolicitedDer.Checked = !rbnSolicitedDer.Checked;
 
-                if (s1.ToUpper().Equals("TRUE"))
+                if (isAnyOrder.ToUpper().Equals("TRUE"))
                 {
                     cboExchange.Items.Add("ANY");
                     cboExchange.SelectedItem = ((TradingObject)((object[])data)[0]).GetValue((int)ColumnNames.Exchange).ToString();
