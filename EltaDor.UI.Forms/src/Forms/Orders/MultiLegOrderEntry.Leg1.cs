@@ -358,7 +358,7 @@ namespace EltaDor.UI.Forms.Orders
                 string price = ((TextBox)sender).Text;
                 if (TradingObject.IsNumericOrDouble(price))
                 {
-                    double p;
+                    double priceValue;
                     double tickSize1 = 1.0;
                     string exch = cboExchangeL1.Text.ToUpper();
                     string instrumentName1 = "";
@@ -388,34 +388,34 @@ namespace EltaDor.UI.Forms.Orders
                     // thousands separators and a currency symbol.
                     if (!String.IsNullOrEmpty(price) && !price.Equals("."))
                     {
-                        p = double.Parse(price, System.Globalization.NumberStyles.Currency);
+                        priceValue = double.Parse(price, System.Globalization.NumberStyles.Currency);
                     }
                     else
                     {
-                        p = 0;
+                        priceValue = 0;
                     }
                     //increment/decrement price accordingly to tickSize1
                     if (e.KeyCode == Keys.Up)
                     {
                         // Up only adds the tick while the result stays at or below 999999.9999. At
                         // the cap the value is unchanged but still reformatted.
-                        if (p + tickSize1 <= 999999.9999)
+                        if (priceValue + tickSize1 <= 999999.9999)
                         {
-                            p += tickSize1;
+                            priceValue += tickSize1;
                         }
                         // The currency exchanges and MCXSX show four decimals, and all others show
                         // two. Example: with a tick of 0.05, 100.05 becomes "100.10".
                         if (exch.ToString().Equals("CDNSE") || exch.ToString().Equals("CDBSE"))
                         {
-                            ((System.Windows.Forms.TextBox)sender).Text = p.ToString("F4");
+                            ((System.Windows.Forms.TextBox)sender).Text = priceValue.ToString("F4");
                         }
                         else if (exch.ToString().Equals("MCXSX"))
                         {
-                            ((System.Windows.Forms.TextBox)sender).Text = p.ToString("F4");
+                            ((System.Windows.Forms.TextBox)sender).Text = priceValue.ToString("F4");
                         }
                         else
                         {
-                            ((System.Windows.Forms.TextBox)sender).Text = p.ToString("F2");
+                            ((System.Windows.Forms.TextBox)sender).Text = priceValue.ToString("F2");
                         }
 
                         // Marking the key as handled stops the arrow key from also moving the
@@ -424,40 +424,40 @@ namespace EltaDor.UI.Forms.Orders
                     }
                     else if (e.KeyCode == Keys.Down)
                     {
-                        double pr = p - tickSize1;
+                        double loweredPrice = priceValue - tickSize1;
                         // SPREAD instruments and MCX may go negative, down to -999999. Every other
                         // price stops at zero. Example: with a tick of 0.05, 0.03 goes down to 0,
                         // which shows as "0.00".
                         if (instrumentName1.Equals("SPREAD") || exch.ToString().Equals("MCX"))
                         {
-                            if (pr >= -999999)
+                            if (loweredPrice >= -999999)
                             {
-                                p = pr;
+                                priceValue = loweredPrice;
                             }
                         }
                         else
                         {
-                            if (pr >= 0)
+                            if (loweredPrice >= 0)
                             {
-                                p = pr;
+                                priceValue = loweredPrice;
                             }
                             else
                             {
-                                p = 0;
+                                priceValue = 0;
                             }
                         }
 
                         if (exch.ToString().Equals("CDNSE") || exch.ToString().Equals("CDBSE"))
                         {
-                            ((System.Windows.Forms.TextBox)sender).Text = p.ToString("F4");
+                            ((System.Windows.Forms.TextBox)sender).Text = priceValue.ToString("F4");
                         }
                         else if (exch.ToString().Equals("MCXSX"))
                         {
-                            ((System.Windows.Forms.TextBox)sender).Text = p.ToString("F4");
+                            ((System.Windows.Forms.TextBox)sender).Text = priceValue.ToString("F4");
                         }
                         else
                         {
-                            ((System.Windows.Forms.TextBox)sender).Text = p.ToString("F2");
+                            ((System.Windows.Forms.TextBox)sender).Text = priceValue.ToString("F2");
                         }
                         e.Handled = true;
 
@@ -495,41 +495,41 @@ namespace EltaDor.UI.Forms.Orders
                 string quantity = ((System.Windows.Forms.TextBox)sender).Text;
                 if (TradingObject.IsNumeric(quantity))
                 {
-                    int p;
+                    int quantityValue;
                     if (!String.IsNullOrEmpty(quantity))
                     {
                         // IsNumeric has already accepted the text, so an empty box is the only
                         // case mapped to zero here.
-                        p = int.Parse(quantity);
+                        quantityValue = int.Parse(quantity);
                     }
                     else
                     {
-                        p = 0;
+                        quantityValue = 0;
                     }
                     if (e.KeyCode == Keys.Up)
                     {
                         // Quantity is capped at 99999999. Beyond that, Up leaves the value
                         // unchanged.
-                        if (p + lotSize <= 99999999)
+                        if (quantityValue + lotSize <= 99999999)
                         {
-                            p += lotSize;
+                            quantityValue += lotSize;
                         }
-                        ((System.Windows.Forms.TextBox)sender).Text = p.ToString();
+                        ((System.Windows.Forms.TextBox)sender).Text = quantityValue.ToString();
                         e.Handled = true;
                     }
                     else if (e.KeyCode == Keys.Down)
                     {
                         // Down never goes below one lot. With a lot of 50: 120 goes to 70, 100
                         // goes to 50, and 30 is raised to 50.
-                        if (p - lotSize > lotSize)
+                        if (quantityValue - lotSize > lotSize)
                         {
-                            p -= lotSize;
+                            quantityValue -= lotSize;
                         }
                         else
                         {
-                            p = lotSize;
+                            quantityValue = lotSize;
                         }
-                        ((System.Windows.Forms.TextBox)sender).Text = p.ToString();
+                        ((System.Windows.Forms.TextBox)sender).Text = quantityValue.ToString();
                         e.Handled = true;
                     }
                 }
@@ -771,20 +771,20 @@ namespace EltaDor.UI.Forms.Orders
         {
             if (!cboStrikePrice1.Text.Trim().Equals(_CurrentStrikePrice1))
             {
-                double val;
+                double lStrikePrice;
                 // The typed value is matched against the combo items in the same text format they
                 // use. Four decimals are used for CDNSE, CDBSE and MCXSX. Example: 72.5 becomes
                 // "72.5000" there and "72.50" elsewhere.
-                if (cboStrikePrice1.Items.Count > 0 && IsNumber(cboStrikePrice1.Text.Trim(), out val))
+                if (cboStrikePrice1.Items.Count > 0 && IsNumber(cboStrikePrice1.Text.Trim(), out lStrikePrice))
                 {
                     int index = 0;
                     if (cboExchangeL1.Text.Equals("CDNSE") || cboExchangeL1.Text.Equals("CDBSE") || cboExchangeL1.Text.Equals("MCXSX"))
                     {
-                        index = cboStrikePrice1.Items.IndexOf(val.ToString("0.0000"));
+                        index = cboStrikePrice1.Items.IndexOf(lStrikePrice.ToString("0.0000"));
                     }
                     else
                     {
-                        index = cboStrikePrice1.Items.IndexOf(val.ToString("0.00"));
+                        index = cboStrikePrice1.Items.IndexOf(lStrikePrice.ToString("0.00"));
                     }
 
                     if (index > -1)
