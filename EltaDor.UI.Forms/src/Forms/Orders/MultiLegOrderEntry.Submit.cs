@@ -134,11 +134,11 @@ namespace EltaDor.UI.Forms.Orders
             TradingObject tradingObj = null;
             // "LO", "RL", "Inprocess" and "NORMAL" are passed as the order category, order type,
             // status and type for every leg. SetTradingObject may change the category to "MO".
-            bool flg = SetTradingObject(Exchange, M_ClientType, txtClientCode.Text, TraddingAccount, Validity
+            bool legUsable = SetTradingObject(Exchange, M_ClientType, txtClientCode.Text, TraddingAccount, Validity
                                     , "LO", "RL", "Inprocess", "NORMAL", txtUserRemarks.Text
                                     , BuySell, InstrumentName, Code, Symbol, SeriesGroup
                                     , ExpiryDate, StrikePrice, OptionType, Qty, Price, SequenceNo, trigerPrice);
-            if (flg)
+            if (legUsable)
             {
                 string ruleMgs = _OrderDataEntryView.OrderTradingObject.RunRules();
                 // The rule result is a '~'-separated string whose second part is the text shown to
@@ -240,18 +240,18 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     _OrderDataEntryView.SetValue((int)OrderField.IsMarketOrder, "0");
                 }
-                string exd = "";
+                string expiry = "";
                 // An empty expiry, as for equity, is passed on as "". A filled one is changed to
                 // dd/MMM/yyyy, for example "25/Jan/2024" style, before the scrip lookup.
                 if (!ExpiryDate.Equals(""))
                 {
-                    exd = string.Format("{0:dd/MMM/yyyy}", Convert.ToDateTime(ExpiryDate));
+                    expiry = string.Format("{0:dd/MMM/yyyy}", Convert.ToDateTime(ExpiryDate));
                 }
                 _OrderDataEntryView.SetValue((int)OrderField.UserRemarks, UserRemarks);
 
                 // The scrip lookup runs last, after every order field is set, and its result
                 // decides whether the leg is usable.
-                return _OrderDataEntryView.setScripDetails(_OrderDataEntryView.OrderTradingObject, Code, InstrumentName, Symbol, exd, StrikePrice, OptionType, SeriesGroup);
+                return _OrderDataEntryView.setScripDetails(_OrderDataEntryView.OrderTradingObject, Code, InstrumentName, Symbol, expiry, StrikePrice, OptionType, SeriesGroup);
             }
             catch (Exception)
             {
