@@ -1625,17 +1625,17 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 else
                 {
-                    string[] tikDet = tickDetails.Split('|');
-                    if (tikDet.Length >= 7)
+                    string[] tickFields = tickDetails.Split('|');
+                    if (tickFields.Length >= 7)
                     {
-                        if (!string.IsNullOrEmpty(Convert.ToString(tikDet[2])) && !string.IsNullOrEmpty(Convert.ToString(tikDet[3])))
+                        if (!string.IsNullOrEmpty(Convert.ToString(tickFields[2])) && !string.IsNullOrEmpty(Convert.ToString(tickFields[3])))
                         {
-                            this.lbldpr.Text = " [ DPR : " + Convert.ToString(tikDet[3]) + " ~ " + Convert.ToString(tikDet[2]) + " ]";
+                            this.lbldpr.Text = " [ DPR : " + Convert.ToString(tickFields[3]) + " ~ " + Convert.ToString(tickFields[2]) + " ]";
                         }
 
-                        if (!string.IsNullOrEmpty(Convert.ToString(tikDet[4])) && !string.IsNullOrEmpty(Convert.ToString(tikDet[5])))
+                        if (!string.IsNullOrEmpty(Convert.ToString(tickFields[4])) && !string.IsNullOrEmpty(Convert.ToString(tickFields[5])))
                         {
-                            this.lblDayHighLow.Text = "Day High: " + Convert.ToString(tikDet[4]) + " Low: " + Convert.ToString(tikDet[5]);
+                            this.lblDayHighLow.Text = "Day High: " + Convert.ToString(tickFields[4]) + " Low: " + Convert.ToString(tickFields[5]);
                         }
                         else
                         {
