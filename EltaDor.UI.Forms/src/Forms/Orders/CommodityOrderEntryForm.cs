@@ -1699,16 +1699,16 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 else
                 {
-                    string[] strArr = tickDetails.Split(new Char[] { '|' });
-                    if (strArr.Length >= 7)
+                    string[] tickFields = tickDetails.Split(new Char[] { '|' });
+                    if (tickFields.Length >= 7)
                     {
-                        if (!string.IsNullOrEmpty(Convert.ToString(strArr[2])) && !string.IsNullOrEmpty(Convert.ToString(strArr[3])))
+                        if (!string.IsNullOrEmpty(Convert.ToString(tickFields[2])) && !string.IsNullOrEmpty(Convert.ToString(tickFields[3])))
                         {
-                            this.lbldpr.Text = " [ DPR : " + Convert.ToString(strArr[3]) + " ~ " + Convert.ToString(strArr[2]) + " ]";
+                            this.lbldpr.Text = " [ DPR : " + Convert.ToString(tickFields[3]) + " ~ " + Convert.ToString(tickFields[2]) + " ]";
                         }
-                        if (!string.IsNullOrEmpty(Convert.ToString(strArr[4])) && !string.IsNullOrEmpty(Convert.ToString(strArr[5])))
+                        if (!string.IsNullOrEmpty(Convert.ToString(tickFields[4])) && !string.IsNullOrEmpty(Convert.ToString(tickFields[5])))
                         {
-                            this.lblDayHighLow.Text = "Day High: " + Convert.ToString(strArr[4]) + " Low: " + Convert.ToString(strArr[5]);
+                            this.lblDayHighLow.Text = "Day High: " + Convert.ToString(tickFields[4]) + " Low: " + Convert.ToString(tickFields[5]);
                         }
                         else
                         { this.lblDayHighLow.Text = ""; }
