@@ -2210,19 +2210,19 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 else
                 {
-                    string[] tickDetail = tickDetails.Split('|');
+                    string[] tickFields = tickDetails.Split('|');
                     // Fields 2 and 3 are the upper and lower limits, 4 and 5 are high and low, and
                     // 6 is close. Fewer than seven fields leaves both labels unchanged.
-                    if (tickDetail.Length >= 7)
+                    if (tickFields.Length >= 7)
                     {
-                        if (!string.IsNullOrEmpty(Convert.ToString(tickDetail[2])) && !string.IsNullOrEmpty(Convert.ToString(tickDetail[3])))
+                        if (!string.IsNullOrEmpty(Convert.ToString(tickFields[2])) && !string.IsNullOrEmpty(Convert.ToString(tickFields[3])))
                         {
-                            lbldpr.Text = " [ DPR : " + Convert.ToString(tickDetail[3]) + " ~ " + Convert.ToString(tickDetail[2]) + " ] Close: " + Convert.ToString(tickDetail[6]);
+                            lbldpr.Text = " [ DPR : " + Convert.ToString(tickFields[3]) + " ~ " + Convert.ToString(tickFields[2]) + " ] Close: " + Convert.ToString(tickFields[6]);
 
                         }
-                        if (!string.IsNullOrEmpty(Convert.ToString(tickDetail[4])) && !string.IsNullOrEmpty(Convert.ToString(tickDetail[5])))
+                        if (!string.IsNullOrEmpty(Convert.ToString(tickFields[4])) && !string.IsNullOrEmpty(Convert.ToString(tickFields[5])))
                         {
-                            lblDayHighLow.Text = "Day High: " + Convert.ToString(tickDetail[4]) + " Low: " + Convert.ToString(tickDetail[5]);
+                            lblDayHighLow.Text = "Day High: " + Convert.ToString(tickFields[4]) + " Low: " + Convert.ToString(tickFields[5]);
 
                         }
                         else
