@@ -2089,13 +2089,13 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 else
                 {
-                    string[] ticksplit = tickDetails.Split('|');
-                    if (ticksplit.Length >= 7)
+                    string[] tickFields = tickDetails.Split('|');
+                    if (tickFields.Length >= 7)
                     {
-                        if (!string.IsNullOrEmpty(Convert.ToString(ticksplit[2])) && !string.IsNullOrEmpty(Convert.ToString(ticksplit[3])))
-                            lbldpr.Text = " [ DPR : " + Convert.ToString(ticksplit[3]) + " ~ " + Convert.ToString(ticksplit[2]) + " ] Close: " + Convert.ToString(ticksplit[6]);
-                        if (!string.IsNullOrEmpty(Convert.ToString(ticksplit[4])) && !string.IsNullOrEmpty(Convert.ToString(ticksplit[5])))
-                            lblDayHighLow.Text = "Day High: " + Convert.ToString(ticksplit[4]) + " Low: " + Convert.ToString(ticksplit[5]);
+                        if (!string.IsNullOrEmpty(Convert.ToString(tickFields[2])) && !string.IsNullOrEmpty(Convert.ToString(tickFields[3])))
+                            lbldpr.Text = " [ DPR : " + Convert.ToString(tickFields[3]) + " ~ " + Convert.ToString(tickFields[2]) + " ] Close: " + Convert.ToString(tickFields[6]);
+                        if (!string.IsNullOrEmpty(Convert.ToString(tickFields[4])) && !string.IsNullOrEmpty(Convert.ToString(tickFields[5])))
+                            lblDayHighLow.Text = "Day High: " + Convert.ToString(tickFields[4]) + " Low: " + Convert.ToString(tickFields[5]);
                         else
                             lblDayHighLow.Text = "";
                     }
