@@ -50,25 +50,25 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 else
                 {
-                    string[] tmDetails = tickDetails.Split('|');
+                    string[] tickFields = tickDetails.Split('|');
 
                     // Fields 2 to 6 are read, so fewer than seven fields leaves both labels
                     // unchanged.
-                    if (tmDetails.Length >= 7)
+                    if (tickFields.Length >= 7)
                     {
 
-                        if (!string.IsNullOrEmpty(Convert.ToString(tmDetails[2])) && !string.IsNullOrEmpty(Convert.ToString(tmDetails[3])))
+                        if (!string.IsNullOrEmpty(Convert.ToString(tickFields[2])) && !string.IsNullOrEmpty(Convert.ToString(tickFields[3])))
                         {
                             // Field 3 is shown first and field 2 second in the band, with field 6
                             // as the close.
-                            lbldpr.Text = " [ DPR : " + Convert.ToString(tmDetails[3]) + " ~ " + Convert.ToString(tmDetails[2]) + " ] Close: " + Convert.ToString(tmDetails[6]);
+                            lbldpr.Text = " [ DPR : " + Convert.ToString(tickFields[3]) + " ~ " + Convert.ToString(tickFields[2]) + " ] Close: " + Convert.ToString(tickFields[6]);
                            
                         }
                         // Missing high or low clears the label, so an old value is not left
                         // showing for a new stock.
-                        if (!string.IsNullOrEmpty(Convert.ToString(tmDetails[4])) && !string.IsNullOrEmpty(Convert.ToString(tmDetails[5])))
+                        if (!string.IsNullOrEmpty(Convert.ToString(tickFields[4])) && !string.IsNullOrEmpty(Convert.ToString(tickFields[5])))
                         {
-                            lblDayHighLow.Text = "Day High: " + Convert.ToString(tmDetails[4]) +" Low: "+ Convert.ToString(tmDetails[5]);
+                            lblDayHighLow.Text = "Day High: " + Convert.ToString(tickFields[4]) +" Low: "+ Convert.ToString(tickFields[5]);
                         }
                         else
                         {
