@@ -45,18 +45,18 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 else
                 {
-                    string[] Split;
-                    Split = tickDetails.Split('|');
-                    if (Split.Length >= 7)
+                    string[] tickFields;
+                    tickFields = tickDetails.Split('|');
+                    if (tickFields.Length >= 7)
                     {
-                        if(!string.IsNullOrEmpty(Convert.ToString(Split[2])) && !string.IsNullOrEmpty(Convert.ToString(Split[3])))
+                        if(!string.IsNullOrEmpty(Convert.ToString(tickFields[2])) && !string.IsNullOrEmpty(Convert.ToString(tickFields[3])))
                         {
-                            lbldpr.Text = " [ DPR : " + Convert.ToString(Split[3]) + " ~ " + Convert.ToString(Split[2]) + " ] Close: " + Convert.ToString(Split[6]);
+                            lbldpr.Text = " [ DPR : " + Convert.ToString(tickFields[3]) + " ~ " + Convert.ToString(tickFields[2]) + " ] Close: " + Convert.ToString(tickFields[6]);
                         }
 
-                        if (!string.IsNullOrEmpty(Convert.ToString(Split[4])) && !string.IsNullOrEmpty(Convert.ToString(Split[5])))
+                        if (!string.IsNullOrEmpty(Convert.ToString(tickFields[4])) && !string.IsNullOrEmpty(Convert.ToString(tickFields[5])))
                         {
-                            lblDayHighLow.Text = "Day High: " + Convert.ToString(Split[4]) + " Low: " + Convert.ToString(Split[5]);
+                            lblDayHighLow.Text = "Day High: " + Convert.ToString(tickFields[4]) + " Low: " + Convert.ToString(tickFields[5]);
                         }
                         else
                         {
