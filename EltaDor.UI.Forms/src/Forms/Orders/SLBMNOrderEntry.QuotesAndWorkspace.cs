@@ -331,17 +331,17 @@ namespace EltaDor.UI.Forms.Orders
                     // tickDetails must hold at least 7 pipe-separated fields. Field 3 is shown as
                     // the lower and field 2 as the upper price band, then 6 as the close and 4 and
                     // 5 as the day high and low.
-                    string[] tickVals = tickDetails.Split('|');
-                    if (tickVals.Length >= 7)
+                    string[] tickFields = tickDetails.Split('|');
+                    if (tickFields.Length >= 7)
                     {
-                        if ((!string.IsNullOrEmpty(Convert.ToString(tickVals[2])) && !string.IsNullOrEmpty(Convert.ToString(tickVals[3]))))
+                        if ((!string.IsNullOrEmpty(Convert.ToString(tickFields[2])) && !string.IsNullOrEmpty(Convert.ToString(tickFields[3]))))
                         {
-                            lbldpr.Text = " [ DPR : " + Convert.ToString(tickVals[3]) + " ~ " + Convert.ToString(tickVals[2]) + " ] Close: " + Convert.ToString(tickVals[6]);
+                            lbldpr.Text = " [ DPR : " + Convert.ToString(tickFields[3]) + " ~ " + Convert.ToString(tickFields[2]) + " ] Close: " + Convert.ToString(tickFields[6]);
                         }
 
-                        if ((!string.IsNullOrEmpty(Convert.ToString(tickVals[4])) && !string.IsNullOrEmpty(Convert.ToString(tickVals[5]))))
+                        if ((!string.IsNullOrEmpty(Convert.ToString(tickFields[4])) && !string.IsNullOrEmpty(Convert.ToString(tickFields[5]))))
                         {
-                            lblDayHighLow.Text = "Day High: " + Convert.ToString(tickVals[4]) + " Low: " + Convert.ToString(tickVals[5]);
+                            lblDayHighLow.Text = "Day High: " + Convert.ToString(tickFields[4]) + " Low: " + Convert.ToString(tickFields[5]);
                         }
                         else
                         {
