@@ -375,8 +375,8 @@ namespace EltaDor.UI.Forms.Orders
                         // row's exchange.
                         foreach (DataRow dr in drs)
                         {
-                            var dr1 = dr.ItemArray;
-                            if (Convert.ToInt32(dr1[2]) > 0)
+                            var rowValues = dr.ItemArray;
+                            if (Convert.ToInt32(rowValues[2]) > 0)
                             {
                                 // This is what is still unfilled. Once it reaches zero, the loop
                                 // stops.
@@ -387,13 +387,13 @@ namespace EltaDor.UI.Forms.Orders
                                 }
                                 if (string.IsNullOrEmpty(Ex1))
                                 {
-                                    Ex1 = dr1[0].ToString();
+                                    Ex1 = rowValues[0].ToString();
                                     // A row adds its whole quantity or just the remainder,
                                     // whichever is smaller. For example, remainder 150 and row 400
                                     // add 150.
-                                    if (availCal > Convert.ToInt32(dr1[2]))
+                                    if (availCal > Convert.ToInt32(rowValues[2]))
                                     {
-                                        Ex1Qty += Convert.ToInt32(dr1[2]);
+                                        Ex1Qty += Convert.ToInt32(rowValues[2]);
                                     }
                                     else
                                     {
@@ -401,15 +401,15 @@ namespace EltaDor.UI.Forms.Orders
                                     }
                                     if (Exch1Price.Equals("0.0"))
                                     {
-                                        Exch1Price = dr1[1].ToString();
+                                        Exch1Price = rowValues[1].ToString();
                                     }
                                 }
-                                else if (Ex1.Equals(dr1[0].ToString()))
+                                else if (Ex1.Equals(rowValues[0].ToString()))
                                 {
 
-                                    if (availCal > Convert.ToInt32(dr1[2]))
+                                    if (availCal > Convert.ToInt32(rowValues[2]))
                                     {
-                                        Ex1Qty += Convert.ToInt32(dr1[2]);
+                                        Ex1Qty += Convert.ToInt32(rowValues[2]);
                                     }
                                     else
                                     {
@@ -417,15 +417,15 @@ namespace EltaDor.UI.Forms.Orders
                                     }
                                     if (Exch1Price.Equals("0.0"))
                                     {
-                                        Exch1Price = dr1[1].ToString();
+                                        Exch1Price = rowValues[1].ToString();
                                     }
                                 }
-                                else if (!Ex1.Equals(dr1[0].ToString()))
+                                else if (!Ex1.Equals(rowValues[0].ToString()))
                                 {
-                                    Ex2 = dr1[0].ToString();
-                                    if (availCal > Convert.ToInt32(dr1[2]))
+                                    Ex2 = rowValues[0].ToString();
+                                    if (availCal > Convert.ToInt32(rowValues[2]))
                                     {
-                                        Ex2Qty += Convert.ToInt32(dr1[2]);
+                                        Ex2Qty += Convert.ToInt32(rowValues[2]);
                                     }
                                     else
                                     {
@@ -433,7 +433,7 @@ namespace EltaDor.UI.Forms.Orders
                                     }
                                     if (Exch2Price.Equals("0.0"))
                                     {
-                                        Exch2Price = dr1[1].ToString();
+                                        Exch2Price = rowValues[1].ToString();
                                     }
                                 }
                             }
