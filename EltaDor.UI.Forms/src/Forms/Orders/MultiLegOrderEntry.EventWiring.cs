@@ -321,10 +321,10 @@ namespace EltaDor.UI.Forms.Orders
       using (OrdersBookDAL objOrderbookDAL = new OrdersBookDAL())
       {
 
-        DataTable dt1 = objOrderbookDAL.GetInstrumentName(cboExchangeL1.Text.Trim());
+        DataTable instrumentNames = objOrderbookDAL.GetInstrumentName(cboExchangeL1.Text.Trim());
         // Leg 1 binds to a copy of its table, so it has its own data source and currency manager.
         // Legs 2 and 3 bind to the returned tables directly.
-        cboInstrumentName1.DataSource = dt1.Copy();
+        cboInstrumentName1.DataSource = instrumentNames.Copy();
         cboInstrumentName1.DisplayMember = "InstrumentName";
         cboInstrumentName1.ValueMember = "InstrumentName";
         // Setting the index here raises SelectedIndexChanged, so if AddEvents has already run, the
