@@ -305,10 +305,10 @@ namespace EltaDor.UI.Forms.Orders
                     string orderNo = Model[e.RowIndex, keyColIndex].Text;
                     if (orderNo != null)
                     {
-                        object val = CheckBoxValues[orderNo];
-                        if (val != null)
+                        object checkBoxValue = CheckBoxValues[orderNo];
+                        if (checkBoxValue != null)
                         {
-                            e.Style.CellValue = val;
+                            e.Style.CellValue = checkBoxValue;
                         }
                     }
                 }
