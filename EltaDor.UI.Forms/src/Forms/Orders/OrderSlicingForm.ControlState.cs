@@ -109,16 +109,16 @@ namespace EltaDor.UI.Forms.Orders
             {
                 string strHeldQty = "";
                 string strSlicedQty = "0";
-                string strHeldQty1 = "0";
+                string strRejectedQty = "0";
                 // The slice id and the first two ref strings are passed in a different order than
                 // in the second SlicingHeldQty call below.
-                this._bulkOrderGridView.SlicingHeldQty(FAOrderID, out strHeldQty, out strSlicedQty, out strHeldQty1);
+                this._bulkOrderGridView.SlicingHeldQty(FAOrderID, out strHeldQty, out strSlicedQty, out strRejectedQty);
 
                 // Convert.ToInt32 returns 0 for a null string but throws on an empty or
                 // non-numeric one.
-                if (Convert.ToInt32(strHeldQty1) > 0)
+                if (Convert.ToInt32(strRejectedQty) > 0)
                 {
-                    strSlicedQty = Convert.ToString(Convert.ToInt32(Convert.ToInt32(strSlicedQty) + Convert.ToInt32(strHeldQty1)));
+                    strSlicedQty = Convert.ToString(Convert.ToInt32(Convert.ToInt32(strSlicedQty) + Convert.ToInt32(strRejectedQty)));
                     this._bulkOrderGridView.RemainingHeldQty = Convert.ToInt32(strSlicedQty);
                 }
             }
@@ -133,8 +133,8 @@ namespace EltaDor.UI.Forms.Orders
             {
                 string strHeldQty = "";
                 string strSlicedQty = "0";
-                string strHeldQty1 = "0";
-                this._bulkOrderGridView.SlicingHeldQty(Convert.ToString(this._bulkOrderGridView.OrderSliceId), out strSlicedQty, out strHeldQty, out strHeldQty1);
+                string strRejectedQty = "0";
+                this._bulkOrderGridView.SlicingHeldQty(Convert.ToString(this._bulkOrderGridView.OrderSliceId), out strSlicedQty, out strHeldQty, out strRejectedQty);
                 // If no held quantity comes back, the starting quantity is used as the slicable
                 // amount.
                 if (string.IsNullOrEmpty(strHeldQty))
