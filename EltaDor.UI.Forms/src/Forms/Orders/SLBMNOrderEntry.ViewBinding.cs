@@ -346,7 +346,7 @@ namespace EltaDor.UI.Forms.Orders
                                 // entries are compared as "<product type>,DEL", so a sell on a
                                 // delivery-capable product type goes to the delivery type box, and
                                 // any other sell goes to validity.
-                                string[] strarray = null;// Filtered list of 
+                                string[] accountEntries = null;// Filtered list of 
                                 //ProductTypes for EQ/NFO/CDS
                                 if (_buyOrSell.Equals(BuyOrSellType.Sell))
                                 {
@@ -355,8 +355,8 @@ namespace EltaDor.UI.Forms.Orders
                                     // it was.
                                     if (EltaDorApplication.DealerInfo.TradingAccountExchangeList[cboExchange.Text + "#EQUITY"].Length > 0)
                                     {
-                                        strarray = EltaDorApplication.DealerInfo.TradingAccountExchangeList[cboExchange.Text + "#EQUITY"];
-                                        if (strarray.Any(x => x == cboProductType.Text + ",DEL"))
+                                        accountEntries = EltaDorApplication.DealerInfo.TradingAccountExchangeList[cboExchange.Text + "#EQUITY"];
+                                        if (accountEntries.Any(x => x == cboProductType.Text + ",DEL"))
                                         {
                                             cboDelvType.Focus();
                                         }
