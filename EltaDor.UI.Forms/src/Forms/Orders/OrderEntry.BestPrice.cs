@@ -43,8 +43,8 @@ namespace EltaDor.UI.Forms.Orders
                 // UI thread.
                 if (this.InvokeRequired)
                 {
-                    GetServerUrlDetails SetUrl = new GetServerUrlDetails(SetUrlDetail);
-                    this.BeginInvoke(SetUrl, new object[] { split, nseprice, bseprice });
+                    GetServerUrlDetails del = new GetServerUrlDetails(SetUrlDetail);
+                    this.BeginInvoke(del, new object[] { split, nseprice, bseprice });
                 }
                 else
                 {
