@@ -40,8 +40,8 @@ namespace EltaDor.UI.Forms.Orders
             {
                 if (this.InvokeRequired)
                 {
-                    delMarginAnalysisDisplay Ssd = new delMarginAnalysisDisplay(SetDPROHLC);
-                    this.Invoke(Ssd, tickDetails);
+                    delMarginAnalysisDisplay del = new delMarginAnalysisDisplay(SetDPROHLC);
+                    this.Invoke(del, tickDetails);
                 }
                 else
                 {
@@ -480,8 +480,8 @@ namespace EltaDor.UI.Forms.Orders
             {
                 if (this.InvokeRequired)
                 {
-                    GetServerUrlDetails Ssd = new GetServerUrlDetails(SetUrlDetail);
-                    this.BeginInvoke(Ssd, split, nseprice, bseprice);
+                    GetServerUrlDetails del = new GetServerUrlDetails(SetUrlDetail);
+                    this.BeginInvoke(del, split, nseprice, bseprice);
                 }
                 else
                 {
