@@ -1905,8 +1905,8 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     if (this.InvokeRequired)
                     {
-                        delMarginAnalysisDisplay MarginAnalBuy = new delMarginAnalysisDisplay(MarginAnalysisDisplay);
-                        this.Invoke(MarginAnalBuy, new object[] { urldata });
+                        delMarginAnalysisDisplay del = new delMarginAnalysisDisplay(MarginAnalysisDisplay);
+                        this.Invoke(del, new object[] { urldata });
                     }
                     else
                     {
@@ -2795,8 +2795,8 @@ namespace EltaDor.UI.Forms.Orders
             {
                 if (this.InvokeRequired)
                 {
-                    delMarginAnalysisDisplay MarginAnalBuy = new delMarginAnalysisDisplay(SetDPROHLC);
-                    this.Invoke(MarginAnalBuy, new object[] { scripCode });
+                    delMarginAnalysisDisplay del = new delMarginAnalysisDisplay(SetDPROHLC);
+                    this.Invoke(del, new object[] { scripCode });
                 }
                 else
                 {
@@ -3000,8 +3000,8 @@ namespace EltaDor.UI.Forms.Orders
             {
                 if (this.InvokeRequired)
                 {
-                    SetapiValue MarginAnalBuy = new SetapiValue(GetOrderValue);
-                    this.Invoke(MarginAnalBuy);
+                    SetapiValue del = new SetapiValue(GetOrderValue);
+                    this.Invoke(del);
                 }
                 else
                 {
