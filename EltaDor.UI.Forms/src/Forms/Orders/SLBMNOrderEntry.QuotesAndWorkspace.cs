@@ -323,8 +323,8 @@ namespace EltaDor.UI.Forms.Orders
                 // before any label is touched.
                 if (this.InvokeRequired)
                 {
-                    delMarginAnalysisDisplay davgDispls = new delMarginAnalysisDisplay(SetDPROHLC);
-                    this.Invoke(davgDispls, new object[] { tickDetails });
+                    delMarginAnalysisDisplay del = new delMarginAnalysisDisplay(SetDPROHLC);
+                    this.Invoke(del, new object[] { tickDetails });
                 }
                 else
                 {
