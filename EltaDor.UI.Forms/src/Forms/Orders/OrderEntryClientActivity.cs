@@ -215,7 +215,7 @@ namespace EltaDor.UI.Forms.Orders
             // _orderEntryType is still its default here because OrderEntryType is only assigned
             // further down, so the font is taken from the entry type passed in.
             this.applyFont(orderEntryType.ToString());
-            if (buyOrSell.Equals((object)BuyOrSellType.Sell))
+            if (buyOrSell.Equals(BuyOrSellType.Sell))
             {
                 isSell = true;
                 this._buyOrSell = BuyOrSellType.Sell;
@@ -433,14 +433,14 @@ namespace EltaDor.UI.Forms.Orders
             this.txtSymbol.PreviewKeyDown += new PreviewKeyDownEventHandler(this.txtSymbol_PreviewKeyDown);
             if (this.cboExchange.Text.ToUpper().Trim().Equals("OFSNSE") || this.cboExchange.Text.ToUpper().Trim().Equals("OFSBSE"))
             {
-                if (this._buyOrSell.Equals((object)BuyOrSellType.Buy) && !this._orderEntryView.GetValue(168).ToString().ToUpper().Trim().Equals("IS"))
+                if (this._buyOrSell.Equals(BuyOrSellType.Buy) && !this._orderEntryView.GetValue(168).ToString().ToUpper().Trim().Equals("IS"))
                     this.chkCutOffAllowed.Visible = true;
             }
             if (PreferencesController.IsSmartSearchOn)
             {
                 if (!PreferencesController.IsStopAutoSuggestionForClientSearch && TradingObject._senderform != null && !TradingObject._senderform.ToString().Equals("DPH"))
                     this.LoadAutoCompleteForClient();
-                if (this._data != null && ((TradingObject[])this._data)[0].GetValue(323).ToString().Equals("New Order") && this._action.Equals((object)EltaDor.Utility.Enums.Action.New))
+                if (this._data != null && ((TradingObject[])this._data)[0].GetValue(323).ToString().Equals("New Order") && this._action.Equals(EltaDor.Utility.Enums.Action.New))
                     this._orderEntryView.SetAutoCompleteForSymbol(167, this.cboExchange.Text.Trim(), this.txtInstName.Text.Trim());
             }
             if (PreferencesController.IsMarginAnalysis && (ConfigurationService.getTradingSource().Equals("7") || EltaDorApplication.DealerInfo.ClientType.Equals("A") && !string.IsNullOrEmpty(EltaDorApplication.DealerInfo.ActiveClient)))
@@ -645,7 +645,7 @@ namespace EltaDor.UI.Forms.Orders
         /// </summary>
         private void txtSymbol_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (!e.KeyCode.Equals((object)Keys.Escape))
+            if (!e.KeyCode.Equals(Keys.Escape))
                 return;
             this.Close();
         }
@@ -711,14 +711,14 @@ namespace EltaDor.UI.Forms.Orders
                 // preference applies and the two-step Ctrl confirmation is always used.
                 if (this.cboExchange.Visible)
                     orderExchange = this.cboExchange.Text;
-                if (orderExchange.Equals(((object)ExchangeList.NSE).ToString()))
+                if (orderExchange.Equals(ExchangeList.NSE.ToString()))
                     usectrl = PreferencesController.IsCtrlCaptionRequired_ForNSEEQ;
-                else if (orderExchange.Equals(((object)ExchangeList.BSE).ToString()))
+                else if (orderExchange.Equals(ExchangeList.BSE.ToString()))
                     usectrl = PreferencesController.IsCtrlCaptionRequired_ForBSEEQ;
                 // The trailing stop-loss flag is only sent when its check box is shown, and an
                 // empty LTP change is sent as "0", so the view never gets a blank value.
-                this._orderEntryView.SetKeyValues(10003, (object)(this.chkTrailingSL.Visible ? this.chkTrailingSL.Checked : false));
-                this._orderEntryView.SetKeyValues(10005, (object)(string.IsNullOrEmpty(this.txtLTPChange.Text) ? "0" : this.txtLTPChange.Text));
+                this._orderEntryView.SetKeyValues(10003, this.chkTrailingSL.Visible ? this.chkTrailingSL.Checked : false);
+                this._orderEntryView.SetKeyValues(10005, string.IsNullOrEmpty(this.txtLTPChange.Text) ? "0" : this.txtLTPChange.Text);
                 if (usectrl)
                 {
                     // Two-step submit: the first click validates and relabels the button "Ctrl";
