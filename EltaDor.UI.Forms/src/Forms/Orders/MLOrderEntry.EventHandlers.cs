@@ -59,7 +59,7 @@ namespace EltaDor.UI.Forms.Orders
                 }
                 // The sum check runs only for "ANY" segment orders and only when both ratios are
                 // non-zero, so a 0/100 split passes here and is handled by the split below.
-                if (((object)_orderEntryView.GetValue(ColumnMapping.Convert(TableName.PENDINGORDER, PendingOrder.MarketSegmentcd))).ToString().Equals("ANY") && !txtBSERatio.Text.Equals("0") && !txtNSERatio.Text.Equals("0") && Convert.ToInt32(txtNSERatio.Text) + Convert.ToInt32(txtBSERatio.Text) != 100)
+                if (_orderEntryView.GetValue(ColumnMapping.Convert(TableName.PENDINGORDER, PendingOrder.MarketSegmentcd)).ToString().Equals("ANY") && !txtBSERatio.Text.Equals("0") && !txtNSERatio.Text.Equals("0") && Convert.ToInt32(txtNSERatio.Text) + Convert.ToInt32(txtBSERatio.Text) != 100)
                 {
                     CommonUtility.ShowMessage("(BSE+NSE) Ratio is always == 100");
                     return false;
@@ -119,11 +119,11 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     // An empty multiple order id sends the flow to the scanner branch below, which
                     // records only the worked and solicited flags and the ratios.
-                    if (!string.IsNullOrEmpty(((object)_orderEntryView.GetValue(ColumnMapping.Convert(TableName.PORTFOLIO, Portfolio.MultipleOrderId))).ToString()))
+                    if (!string.IsNullOrEmpty(_orderEntryView.GetValue(ColumnMapping.Convert(TableName.PORTFOLIO, Portfolio.MultipleOrderId)).ToString()))
                     {
                         // Equity and derivative orders read the same order handling fields from
                         // different sets of controls, picked by channel name.
-                        if (((object)_orderEntryView.GetValue(ColumnMapping.Convert(TableName.CHANNEL, Channel.ChannelName))).ToString().ToUpper().Equals("EQUITYORDER"))
+                        if (_orderEntryView.GetValue(ColumnMapping.Convert(TableName.CHANNEL, Channel.ChannelName)).ToString().ToUpper().Equals("EQUITYORDER"))
                         {
                             _orderEntryView.SetValue(ColumnMapping.Convert(TableName.PORTFOLIO, Portfolio.IsWorkedOrder), chkWorkedEqt.Checked);
                             _orderEntryView.SetValue(ColumnMapping.Convert(TableName.PORTFOLIO, Portfolio.IsOrderSolicited), rbnSolicited.Checked);
@@ -135,7 +135,7 @@ namespace EltaDor.UI.Forms.Orders
                             _orderEntryView.SetValue(ColumnMapping.Convert(TableName.PENDINGORDER, PendingOrder.IsOrderRead), (cboOrderRead.Text.Contains("Yes") == true) ? true : false);
                             _orderEntryView.SetValue(ColumnMapping.Convert(TableName.PENDINGORDER, PendingOrder.SendToExchange), rbnSendToExchangeEqt.Checked);
                         }
-                        else if (((object)_orderEntryView.GetValue(ColumnMapping.Convert(TableName.CHANNEL, Channel.ChannelName))).ToString().ToUpper().Equals("DERIVATIVEORDER") || ((object)_orderEntryView.GetValue(ColumnMapping.Convert(TableName.CHANNEL, Channel.ChannelName))).ToString().ToUpper().Equals("SPREADORDER"))
+                        else if (_orderEntryView.GetValue(ColumnMapping.Convert(TableName.CHANNEL, Channel.ChannelName)).ToString().ToUpper().Equals("DERIVATIVEORDER") || _orderEntryView.GetValue(ColumnMapping.Convert(TableName.CHANNEL, Channel.ChannelName)).ToString().ToUpper().Equals("SPREADORDER"))
                         {
                             _orderEntryView.SetValue(ColumnMapping.Convert(TableName.PORTFOLIO, Portfolio.IsWorkedOrder), chkWorkedDer.Checked);
                             _orderEntryView.SetValue(ColumnMapping.Convert(TableName.PORTFOLIO, Portfolio.IsOrderSolicited), rbnSolicitedDer.Checked);
@@ -148,7 +148,7 @@ namespace EltaDor.UI.Forms.Orders
 
                         // For "ANY" segment orders sent to the exchange, the ratios are stored as
                         // typed text, not the computed quantities.
-                        if (rbnSendToExchangeEqt.Checked && ((object)_orderEntryView.GetValue(ColumnMapping.Convert(TableName.PENDINGORDER, PendingOrder.MarketSegmentcd))).ToString().ToUpper().Equals("ANY"))
+                        if (rbnSendToExchangeEqt.Checked && _orderEntryView.GetValue(ColumnMapping.Convert(TableName.PENDINGORDER, PendingOrder.MarketSegmentcd)).ToString().ToUpper().Equals("ANY"))
                         {
                             _orderEntryView.SetValue(ColumnMapping.Convert(TableName.PENDINGORDER, PendingOrder.SendToExchange), rbnSendToExchangeEqt.Checked);
                             _orderEntryView.SetValue(ColumnMapping.Convert(TableName.PENDINGORDER, PendingOrder.BSERatio), txtBSERatio.Text);
@@ -159,7 +159,7 @@ namespace EltaDor.UI.Forms.Orders
                     {
                         _orderEntryView.SetValue(ColumnMapping.Convert(TableName.PORTFOLIO, Portfolio.IsWorkedOrder), rbnWorkedOrder.Checked);
                         _orderEntryView.SetValue(ColumnMapping.Convert(TableName.PORTFOLIO, Portfolio.IsOrderSolicited), rbnSolicited.Checked);
-                        if (rbnSendToExchangeEqt.Checked && ((object)_orderEntryView.GetValue(ColumnMapping.Convert(TableName.PENDINGORDER, PendingOrder.MarketSegmentcd))).ToString().ToUpper().Equals("ANY"))
+                        if (rbnSendToExchangeEqt.Checked && _orderEntryView.GetValue(ColumnMapping.Convert(TableName.PENDINGORDER, PendingOrder.MarketSegmentcd)).ToString().ToUpper().Equals("ANY"))
                         {
                             _orderEntryView.SetValue(ColumnMapping.Convert(TableName.PENDINGORDER, PendingOrder.SendToExchange), rbnSendToExchangeEqt.Checked);
                             _orderEntryView.SetValue(ColumnMapping.Convert(TableName.PENDINGORDER, PendingOrder.BSERatio), txtBSERatio.Text);
@@ -624,7 +624,7 @@ namespace EltaDor.UI.Forms.Orders
                         // for non-spread ones.
                         if (ctrlObj.Text.Equals("ContractType"))
                         {
-                            if (((object)_orderEntryView.GetValue(ColumnMapping.Convert(TableName.Instrument, Instrument.InstrumentType))).ToString().Contains("SPREAD"))
+                            if (_orderEntryView.GetValue(ColumnMapping.Convert(TableName.Instrument, Instrument.InstrumentType)).ToString().Contains("SPREAD"))
                             {
                                 ctrlObj.Visible = true;
                             }
@@ -635,7 +635,7 @@ namespace EltaDor.UI.Forms.Orders
                         }
                         if (ctrlObj.Text.Equals("Instr. Name"))
                         {
-                            if (((object)_orderEntryView.GetValue(ColumnMapping.Convert(TableName.Instrument, Instrument.InstrumentType))).ToString().Contains("SPREAD"))
+                            if (_orderEntryView.GetValue(ColumnMapping.Convert(TableName.Instrument, Instrument.InstrumentType)).ToString().Contains("SPREAD"))
                             {
                                 ctrlObj.Visible = false;
                             }
@@ -692,7 +692,7 @@ namespace EltaDor.UI.Forms.Orders
             {
                 // The shared static flags are set on every minus key, so spread handling follows
                 // the instrument last seen by any form.
-                if (((object)_orderEntryView.GetValue(ColumnMapping.Convert(TableName.Instrument, Instrument.InstrumentType))).ToString().Equals("SPREAD"))
+                if (_orderEntryView.GetValue(ColumnMapping.Convert(TableName.Instrument, Instrument.InstrumentType)).ToString().Equals("SPREAD"))
                 {
                     CommonUtility.isAllowNegative = true;
                     CommonUtility.isSpread = true;
@@ -709,7 +709,7 @@ namespace EltaDor.UI.Forms.Orders
                     _orderEntryView.SetValue(ColumnMapping.Convert(TableName.Command, Command.Transaction), "SELL");
                     e.SuppressKeyPress = true;
                 }
-                if (((object)_orderEntryView.GetValue(ColumnMapping.Convert(TableName.Instrument, Instrument.InstrumentType))).ToString().Equals("SPREAD"))
+                if (_orderEntryView.GetValue(ColumnMapping.Convert(TableName.Instrument, Instrument.InstrumentType)).ToString().Equals("SPREAD"))
                 {
                     // For spreads minus sets SELL only when the price box lacks focus, so a
                     // negative spread price can still be typed.
@@ -759,7 +759,7 @@ namespace EltaDor.UI.Forms.Orders
             // shared spread flags.
             if (e.KeyCode == System.Windows.Forms.Keys.Subtract && _action.Equals(EltaDor.Utility.Enums.Action.Cancel))//Dt:27/08/08
             {
-                if (((object)_orderEntryView.GetValue(ColumnMapping.Convert(TableName.Instrument, Instrument.InstrumentType))).ToString().Equals("SPREAD"))
+                if (_orderEntryView.GetValue(ColumnMapping.Convert(TableName.Instrument, Instrument.InstrumentType)).ToString().Equals("SPREAD"))
                 {
                     CommonUtility.isAllowNegative = true;
                     CommonUtility.isSpread = true;
