@@ -2248,7 +2248,7 @@ namespace EltaDor.UI.Forms.Orders
                     keyvalue = string.Empty;
                     // A sell order reads the bid price and a buy order reads the offer price, so
                     // the price field can be filled with the price the order would meet.
-                    if (((string)_buyOrSell.ToString()).Equals("SELL"))
+                    if (_buyOrSell.ToString().Equals("SELL"))
                     {
                         keyvalue = "BidPrice,ltp";
                     }
@@ -2324,17 +2324,17 @@ namespace EltaDor.UI.Forms.Orders
                         {
                             if (string.IsNullOrEmpty(txtDerOrderPrice.Text) || txtDerOrderPrice.Text.Equals("0.00") || txtDerOrderPrice.Text.Equals("0") || txtDerOrderPrice.Text.Equals("0.0000"))
                             {
-                                txtDerOrderPrice.Text = ((string)_buyOrSell.ToString()).Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString();
+                                txtDerOrderPrice.Text = _buyOrSell.ToString().Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString();
                                 // Currency segments (CDNSE, MCXSX, CDBSE) keep four decimals and
                                 // other segments keep two. For example, 74.1234 is stored as 74.12
                                 // for FONSE and as 74.1234 for CDNSE.
                                 if ((!(tickDetails["exchange"] == "CDNSE")) && (!(tickDetails["exchange"] == "MCXSX")) && (!(tickDetails["exchange"] == "CDBSE")))
                                 {
-                                    _orderEntryView.SetkeyValuetradingObject(170, string.Format("{0:F2}", Convert.ToDouble(((string)_buyOrSell.ToString()).Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString())));
+                                    _orderEntryView.SetkeyValuetradingObject(170, string.Format("{0:F2}", Convert.ToDouble(_buyOrSell.ToString().Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString())));
                                 }
                                 else
                                 {
-                                    _orderEntryView.SetkeyValuetradingObject(170, string.Format("{0:F4}", Convert.ToDouble(((string)_buyOrSell.ToString()).Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString())));
+                                    _orderEntryView.SetkeyValuetradingObject(170, string.Format("{0:F4}", Convert.ToDouble(_buyOrSell.ToString().Equals("SELL") ? tickDetails["BidPrice"].ToString() : tickDetails["OfferPrice"].ToString())));
                                 }
                             }
                         }
