@@ -2016,7 +2016,7 @@ namespace EltaDor.UI.Forms.Orders
                     {
                         foreach (Delegate d in kp.GetInvocationList())
                         {
-                            KeyPressEventHandler evt = (KeyPressEventHandler)(object)d;
+                            KeyPressEventHandler evt = (KeyPressEventHandler)d;
                             this.txtComOrderPrice.KeyPress -= evt;
                         }
                     }
