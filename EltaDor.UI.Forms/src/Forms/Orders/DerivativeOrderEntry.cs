@@ -1545,12 +1545,12 @@ namespace EltaDor.UI.Forms.Orders
                 // once.
                 if (kp != null)
                 {
-                    foreach (Delegate s in this.kp.GetInvocationList())
+                    foreach (Delegate d in this.kp.GetInvocationList())
                     {
-                        KeyPressEventHandler f1 = (KeyPressEventHandler)s;
+                        KeyPressEventHandler h = (KeyPressEventHandler)d;
 
-                        txtDerOrderPrice.KeyPress -= f1;
-                        txtDerOrderTrigPrice.KeyPress -= f1;
+                        txtDerOrderPrice.KeyPress -= h;
+                        txtDerOrderTrigPrice.KeyPress -= h;
                     }
                 }
 
@@ -1590,12 +1590,12 @@ namespace EltaDor.UI.Forms.Orders
                 this.txtDerOrderTotalQty.KeyPress += new KeyPressEventHandler(CommonUtility.numericTextBox_KeyPress);
                 if (kp != null)
                 {
-                    foreach (Delegate s in this.kp.GetInvocationList())
+                    foreach (Delegate d in this.kp.GetInvocationList())
                     {
-                        KeyPressEventHandler f1 = (KeyPressEventHandler)s;
+                        KeyPressEventHandler h = (KeyPressEventHandler)d;
 
-                        txtDerOrderPrice.KeyPress -= f1;
-                        txtDerOrderTrigPrice.KeyPress -= f1;
+                        txtDerOrderPrice.KeyPress -= h;
+                        txtDerOrderTrigPrice.KeyPress -= h;
                     }
                 }
 
@@ -2705,12 +2705,12 @@ namespace EltaDor.UI.Forms.Orders
 
                     if (kp != null)
                     {
-                        foreach (Delegate s in this.kp.GetInvocationList())
+                        foreach (Delegate d in this.kp.GetInvocationList())
                         {
-                            KeyPressEventHandler f1 = (KeyPressEventHandler)s;
+                            KeyPressEventHandler h = (KeyPressEventHandler)d;
 
-                            txtDerOrderPrice.KeyPress -= f1;
-                            txtDerOrderTrigPrice.KeyPress -= f1;
+                            txtDerOrderPrice.KeyPress -= h;
+                            txtDerOrderTrigPrice.KeyPress -= h;
                         }
                     }
 
