@@ -274,15 +274,15 @@ namespace EltaDor.UI.Forms.Orders
                             // 23 is the length of "[ Available Balance :  " (including its two
                             // trailing spaces). The amount runs from there up to ", Order".
                             int startIndex1 = toolStripOrderStatusLabel.Text.IndexOf("[ Available Balance :  ") + 23;
-                            string value1 = toolStripOrderStatusLabel.Text.Substring(startIndex1, toolStripOrderStatusLabel.Text.IndexOf(", Order") - startIndex1);
-                            toolStripOrderStatusLabel.Select(startIndex1, value1.Length);
+                            string availableBalance = toolStripOrderStatusLabel.Text.Substring(startIndex1, toolStripOrderStatusLabel.Text.IndexOf(", Order") - startIndex1);
+                            toolStripOrderStatusLabel.Select(startIndex1, availableBalance.Length);
                             // Amounts above zero are coloured blue and amounts below zero red.
                             // Zero keeps the default colour.
-                            if (Convert.ToDouble(value1) > 0)
+                            if (Convert.ToDouble(availableBalance) > 0)
                             {
                                 toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(000, 000, 200);
                             }
-                            else if (Convert.ToDouble(value1) < 0)
+                            else if (Convert.ToDouble(availableBalance) < 0)
                             {
                                 toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(200, 000, 000);
                             }
@@ -291,13 +291,13 @@ namespace EltaDor.UI.Forms.Orders
                             // 17 is the length of ", Order Margin : ". The amount ends where ",
                             // Tentative Balance" begins.
                             int startIndex2 = toolStripOrderStatusLabel.Text.IndexOf(", Order Margin : ") + 17;
-                            string value2 = toolStripOrderStatusLabel.Text.Substring(startIndex2, toolStripOrderStatusLabel.Text.IndexOf(", Tentative Balance") - startIndex2);
-                            toolStripOrderStatusLabel.Select(startIndex2, value2.Length);
-                            if (Convert.ToDouble(value2) > 0)
+                            string orderMargin = toolStripOrderStatusLabel.Text.Substring(startIndex2, toolStripOrderStatusLabel.Text.IndexOf(", Tentative Balance") - startIndex2);
+                            toolStripOrderStatusLabel.Select(startIndex2, orderMargin.Length);
+                            if (Convert.ToDouble(orderMargin) > 0)
                             {
                                 toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(000, 000, 200);
                             }
-                            else if (Convert.ToDouble(value2) < 0)
+                            else if (Convert.ToDouble(orderMargin) < 0)
                             {
                                 toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(200, 000, 000);
                             }
@@ -305,8 +305,8 @@ namespace EltaDor.UI.Forms.Orders
                             // 22 is the length of ", Tentative Balance : ". The amount runs up to
                             // the last two characters of the label.
                             int startIndex3 = toolStripOrderStatusLabel.Text.IndexOf(", Tentative Balance : ") + 22;
-                            string value3 = toolStripOrderStatusLabel.Text.Substring(startIndex3, toolStripOrderStatusLabel.Text.Length - 2 - startIndex3);
-                            if (Convert.ToDouble(value3) < 0)
+                            string tentativeBalance = toolStripOrderStatusLabel.Text.Substring(startIndex3, toolStripOrderStatusLabel.Text.Length - 2 - startIndex3);
+                            if (Convert.ToDouble(tentativeBalance) < 0)
                             {
                                 // A negative tentative balance is relabelled as a shortfall. ",
                                 // Insufficient Fund : " is also 22 characters long, so the start
@@ -315,12 +315,12 @@ namespace EltaDor.UI.Forms.Orders
                                 toolStripOrderStatusLabel.SelectedText = ", Insufficient Fund : ";
                                 startIndex3 = toolStripOrderStatusLabel.Text.IndexOf(", Insufficient Fund : ") + 22;
                             }
-                            toolStripOrderStatusLabel.Select(startIndex3, value3.Length);
-                            if (Convert.ToDouble(value3) > 0)
+                            toolStripOrderStatusLabel.Select(startIndex3, tentativeBalance.Length);
+                            if (Convert.ToDouble(tentativeBalance) > 0)
                             {
                                 toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(000, 000, 200);
                             }
-                            else if (Convert.ToDouble(value3) < 0)
+                            else if (Convert.ToDouble(tentativeBalance) < 0)
                             {
                                 toolStripOrderStatusLabel.SelectionColor = Color.FromArgb(200, 000, 000);
                             }
