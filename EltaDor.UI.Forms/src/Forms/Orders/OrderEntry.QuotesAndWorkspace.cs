@@ -351,14 +351,14 @@ namespace EltaDor.UI.Forms.Orders
                             Dictionary<string, string> dict2 = serializer.Deserialize<Dictionary<string, string>>(result);
                             if (dict2 != null)
                             {
-                                var data1 = serializer.Deserialize<List<Dictionary<string, string>>>(dict2["data"].ToString());
+                                var quotes = serializer.Deserialize<List<Dictionary<string, string>>>(dict2["data"].ToString());
                                 // The two entries are read by position as "key:value" pairs joined
                                 // by ", ", so column order in the request decides meaning: after a
                                 // leading entry, index 2 is the bid or offer price and index 3 is
                                 // the last traded price. Example: "a:x, OfferPrice:101.5,
                                 // ltp:101.2" split on ',' gives index 2 = " ltp:101.2", so the
                                 // column order and the response's key order must stay in step.
-                                string[] words = new string[] { string.Join(", ", data1[0].Select(kvp => kvp.Key + ":" + kvp.Value)), string.Join(", ", data1[1].Select(kvp => kvp.Key + ":" + kvp.Value)) };
+                                string[] words = new string[] { string.Join(", ", quotes[0].Select(kvp => kvp.Key + ":" + kvp.Value)), string.Join(", ", quotes[1].Select(kvp => kvp.Key + ":" + kvp.Value)) };
                                 if (words.Length >= 2)
                                 {
                                     if (PreferencesController.OrderFormNSEBSEltpElseTouchline == false)
