@@ -674,15 +674,15 @@ namespace EltaDor.UI.Forms.Orders
                                     // itself a JSON string holding a list of quote dictionaries,
                                     // so it is deserialized twice. A missing "data" key throws and
                                     // is logged below.
-                                    var res = serializer.Deserialize<List<Dictionary<string, string>>>(valuesresdate["data"].ToString());
+                                    var quotes = serializer.Deserialize<List<Dictionary<string, string>>>(valuesresdate["data"].ToString());
                                     // Each quote row is flattened to one "Key:Value, Key:Value"
                                     // string so the fields below can be picked by position. A
                                     // reply with fewer than two rows fails here and is caught and
                                     // logged by the handler below.
-                                    resraw = new[] { string.Join(", ", res[0].Select(kvp => kvp.Key + ":" + kvp.Value)), string.Join(", ", res[1].Select(kvp => kvp.Key + ":" + kvp.Value)) };
+                                    resraw = new[] { string.Join(", ", quotes[0].Select(kvp => kvp.Key + ":" + kvp.Value)), string.Join(", ", quotes[1].Select(kvp => kvp.Key + ":" + kvp.Value)) };
                                     // SetUrlDetail reads '|'-separated records whose field 0 is the
                                     // "EXCHANGE.TICKER" key, so the first two values are joined by '.'.
-                                    respipe = new[] { res[0].Values.First() + "." + string.Join("|", res[0].Values.Skip(1)), res[1].Values.First() + "." + string.Join("|", res[1].Values.Skip(1)) };
+                                    respipe = new[] { quotes[0].Values.First() + "." + string.Join("|", quotes[0].Values.Skip(1)), quotes[1].Values.First() + "." + string.Join("|", quotes[1].Values.Skip(1)) };
                                 }
 
                                 if (resraw.Length >= 2)
