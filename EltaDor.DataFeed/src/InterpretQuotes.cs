@@ -238,7 +238,7 @@ namespace EltaDor.DataFeed
         /// </summary>
         public bool addSources(string sources)
         {
-            int num = 0;
+            int addedCount = 0;
             try
             {
                 if ((((sources == null) || (sources.Length <= 0)) || (this.sourceReference == null)) || (this.revSourceReference == null))
@@ -248,13 +248,13 @@ namespace EltaDor.DataFeed
                 Tokenizer tokenizer = new Tokenizer(sources, ",");
                 while (tokenizer.HasMoreTokens())
                 {
-                    string str = tokenizer.NextToken();
-                    string str2 = tokenizer.NextToken();
-                    this.sourceReference.Add(str.ToUpper().Trim(), str2.Trim());
-                    this.revSourceReference.Add(str2.Trim(), str.ToUpper().Trim());
-                    num++;
+                    string name = tokenizer.NextToken();
+                    string number = tokenizer.NextToken();
+                    this.sourceReference.Add(name.ToUpper().Trim(), number.Trim());
+                    this.revSourceReference.Add(number.Trim(), name.ToUpper().Trim());
+                    addedCount++;
                 }
-                this.numberOfSources += num;
+                this.numberOfSources += addedCount;
             }
             catch
             {
@@ -298,33 +298,33 @@ namespace EltaDor.DataFeed
         /// </summary>
         public bool addPacket(string sourceName, int packetType, string packetString)
         {
-            int num;
-            int num2;
+            int fieldIndex;
+            int position;
             if ((((sourceName == null) || (packetString == null)) || ((sourceName.Length <= 0) || (packetString.Length <= 0))) || (this.packetReference == null))
             {
                 return false;
             }
             sourceName = sourceName.ToUpper().Trim();
-            string str = (string)this.sourceReference.Get(sourceName);
-            if (str == null)
+            string sourceNumber = (string)this.sourceReference.Get(sourceName);
+            if (sourceNumber == null)
             {
                 return false;
             }
-            string key = str + "." + packetType;
+            string key = sourceNumber + "." + packetType;
             try
             {
                 Tokenizer tokenizer = new Tokenizer(packetString, ",");
                 int count = tokenizer.Count;
-                int[] numArray = new int[count + 1];
-                numArray[0] = count;
-                for (num2 = 1; tokenizer.HasMoreTokens(); num2++)
+                int[] fieldIndices = new int[count + 1];
+                fieldIndices[0] = count;
+                for (position = 1; tokenizer.HasMoreTokens(); position++)
                 {
                     // A field name missing from fieldReference makes the unboxing cast throw,
                     // which rejects the whole packet definition.
-                    num = (int)fieldReference.Get(tokenizer.NextToken().ToUpper().Trim());
-                    numArray[num2] = num;
+                    fieldIndex = (int)fieldReference.Get(tokenizer.NextToken().ToUpper().Trim());
+                    fieldIndices[position] = fieldIndex;
                 }
-                this.packetReference.Add(key, numArray);
+                this.packetReference.Add(key, fieldIndices);
             }
             catch
             {
@@ -346,11 +346,11 @@ namespace EltaDor.DataFeed
             {
                 string scripCode;
                 int[] lastPacketArray;
-                string str3 = null;
-                string data;
+                string sid = null;
+                string packetTypeText;
                 string symbol;
                 string umcKey;
-                UmcData data2;
+                UmcData umcData;
                 QuotePacket quotePacket;
                 bool addNewKey = false;
                 // These are cleared first so that a rejected packet does not leave the previous
@@ -360,7 +360,7 @@ namespace EltaDor.DataFeed
                 this.lastPacketArray = null;
                 try
                 {
-                    int num2;
+                    int position;
                     if (packet == null)
                     {
                         return null;
@@ -375,17 +375,17 @@ namespace EltaDor.DataFeed
                     {
                         scripCode = new StringBuilder("").ToString();
                     }
-                    data = packet.NextToken();
-                    this.lastPacketType = data;
-                    if (!data.ToUpper().Equals(FeedReader.FeedReader.PACKETDELIMITER.ToUpper()))
+                    packetTypeText = packet.NextToken();
+                    this.lastPacketType = packetTypeText;
+                    if (!packetTypeText.ToUpper().Equals(FeedReader.FeedReader.PACKETDELIMITER.ToUpper()))
                     {
                         packet.NextToken();
                     }
                     else
                     {
-                        data = new StringBuilder("").ToString();
+                        packetTypeText = new StringBuilder("").ToString();
                     }
-                    string key = scripCode + "." + data;
+                    string key = scripCode + "." + packetTypeText;
                     if ((lastPacketArray = (int[])this.packetReference.Get(key)) == null)
                     {
                         this.diagnostics.BadPacketReceived();
@@ -394,14 +394,14 @@ namespace EltaDor.DataFeed
                     // This is published before the field parsing, so it still holds the layout
                     // after a later token error makes the method return null.
                     this.lastPacketArray = lastPacketArray;
-                    string str2 = packet.NextToken();
-                    if (!str2.ToUpper().Equals(FeedReader.FeedReader.PACKETDELIMITER.ToUpper()))
+                    string dateText = packet.NextToken();
+                    if (!dateText.ToUpper().Equals(FeedReader.FeedReader.PACKETDELIMITER.ToUpper()))
                     {
                         packet.NextToken();
                     }
                     else
                     {
-                        str2 = new StringBuilder("").ToString();
+                        dateText = new StringBuilder("").ToString();
                     }
                     symbol = packet.NextToken();
                     if (!symbol.ToUpper().Equals(FeedReader.FeedReader.PACKETDELIMITER.ToUpper()))
@@ -415,23 +415,23 @@ namespace EltaDor.DataFeed
                     symbol = symbol.ToUpper();
                     if (Futures)
                     {
-                        str3 = packet.NextToken().ToUpper();
-                        if (!str3.ToUpper().Equals(FeedReader.FeedReader.PACKETDELIMITER.ToUpper()))
+                        sid = packet.NextToken().ToUpper();
+                        if (!sid.ToUpper().Equals(FeedReader.FeedReader.PACKETDELIMITER.ToUpper()))
                         {
                             packet.NextToken();
                         }
                         else
                         {
-                            str3 = new StringBuilder("").ToString();
+                            sid = new StringBuilder("").ToString();
                         }
                     }
                     string sourceName = (string)this.revSourceReference.Get(scripCode);
                     umcKey = sourceName + "!" + symbol;
-                    if (Futures && (str3 != string.Empty))
+                    if (Futures && (sid != string.Empty))
                     {
-                        umcKey = umcKey + FuturesDelimiter + str3;
+                        umcKey = umcKey + FuturesDelimiter + sid;
                     }
-                    if ((data2 = (UmcData)this.UMCReference.Get(umcKey)) == null)
+                    if ((umcData = (UmcData)this.UMCReference.Get(umcKey)) == null)
                     {
                         if (this.addAllKeys)
                         {
@@ -448,8 +448,8 @@ namespace EltaDor.DataFeed
                             }
                             // The source number comes from the first token; a value that is not
                             // numeric throws here and the packet is counted as bad.
-                            data2 = new UmcData(int.Parse(scripCode), sourceName, symbol, symbol, shortName, symbol, this.numberOfFields, umcKey, "", "");
-                            this.UMCReference.Add(umcKey, data2);
+                            umcData = new UmcData(int.Parse(scripCode), sourceName, symbol, symbol, shortName, symbol, this.numberOfFields, umcKey, "", "");
+                            this.UMCReference.Add(umcKey, umcData);
                         }
                         else
                         {
@@ -457,21 +457,21 @@ namespace EltaDor.DataFeed
                             return null;
                         }
                     }
-                    if ((Futures && !string.IsNullOrEmpty(str3)) && (str3 != string.Empty))
+                    if ((Futures && !string.IsNullOrEmpty(sid)) && (sid != string.Empty))
                     {
-                        data2.Fando = true;
-                        data2.SID = str3;
+                        umcData.Fando = true;
+                        umcData.SID = sid;
                     }
                     else
                     {
-                        data2.Fando = false;
-                        data2.SID = null;
+                        umcData.Fando = false;
+                        umcData.SID = null;
                     }
                     quotePacket = (QuotePacket)this.quoteTable.Get(umcKey);
                     if (quotePacket == null)
                     {
                         addNewKey = true;
-                        quotePacket = data2.QuotePacket;
+                        quotePacket = umcData.QuotePacket;
                         quotePacket.setFieldValue("ScripCode", symbol);
                     }
                     else
@@ -482,27 +482,27 @@ namespace EltaDor.DataFeed
                         {
                             return null;
                         }
-                        data2.QuotePacket = quotePacket;
+                        umcData.QuotePacket = quotePacket;
                     }
                     quotePacket.IsFromFeed = true;
-                    quotePacket.setTimeStamp("Date", str2);
+                    quotePacket.setTimeStamp("Date", dateText);
 
-                    for (num2 = 0; (num2 < lastPacketArray[0]) && packet.HasMoreTokens(); num2++)
+                    for (position = 0; (position < lastPacketArray[0]) && packet.HasMoreTokens(); position++)
                     {
-                        string str7 = packet.NextToken();
+                        string value = packet.NextToken();
                         // A delimiter, or a value that is the last token, is treated as empty, and
                         // empty values leave the existing field value unchanged.
-                        if (!str7.ToUpper().Equals(FeedReader.FeedReader.PACKETDELIMITER.ToUpper()) && packet.HasMoreTokens())
+                        if (!value.ToUpper().Equals(FeedReader.FeedReader.PACKETDELIMITER.ToUpper()) && packet.HasMoreTokens())
                         {
                             packet.NextToken();
                         }
                         else
                         {
-                            str7 = new StringBuilder("").ToString();
+                            value = new StringBuilder("").ToString();
                         }
-                        if ((str7 != null) && (str7.Length > 0))
+                        if ((value != null) && (value.Length > 0))
                         {
-                            quotePacket.setFieldValue(lastPacketArray[num2 + 1], str7);
+                            quotePacket.setFieldValue(lastPacketArray[position + 1], value);
                         }
                     }
 
@@ -527,15 +527,15 @@ namespace EltaDor.DataFeed
                         {
                             scripCode = new StringBuilder("0").ToString();
                         }
-                        long num3 = long.Parse(scripCode);
+                        long sequenceNumber = long.Parse(scripCode);
                         // long.MaxValue marks that no sequence number has been seen yet, so the
                         // first packet does not report a gap. After that, a jump from 10 to 14
                         // reports 3 lost packets.
                         if (quotePacket.SequenceNumber != long.MaxValue)
                         {
-                            this.diagnostics.LostPackets(num3 - (quotePacket.SequenceNumber + 1L));
+                            this.diagnostics.LostPackets(sequenceNumber - (quotePacket.SequenceNumber + 1L));
                         }
-                        quotePacket.SequenceNumber = num3;
+                        quotePacket.SequenceNumber = sequenceNumber;
                     }
                 }
                 catch
@@ -559,7 +559,7 @@ namespace EltaDor.DataFeed
                         }
                     }
                     this.diagnostics.QuotePacketRecvd(Futures);
-                    return data2;
+                    return umcData;
                 }
                 catch
                 {
@@ -577,17 +577,17 @@ namespace EltaDor.DataFeed
             UmcData data;
             if (Exch.Equals("NSEAU"))
             {
-                int num = 0x1d;
+                int sourceNo = 0x1d;
                 // The source number is 29 for NSEAU and 31 otherwise, which matches the NSEAU and
                 // BSEAU entries in getExchange.
-                string[] strArray = mapKey.Split(new char[] { '!' });
-                data = new UmcData(num, strArray[0], scripCode, UMCKey, mapKey.Split(new char[] { '!' })[1], scripCode, 0x1c, mapKey, "", "");
+                string[] mapKeyParts = mapKey.Split(new char[] { '!' });
+                data = new UmcData(sourceNo, mapKeyParts[0], scripCode, UMCKey, mapKey.Split(new char[] { '!' })[1], scripCode, 0x1c, mapKey, "", "");
             }
             else
             {
-                int num2 = 0x1f;
-                string[] strArray2 = mapKey.Split(new char[] { '!' });
-                data = new UmcData(num2, strArray2[0], scripCode, UMCKey, mapKey.Split(new char[] { '!' })[1], scripCode, 0x1c, mapKey, "", "");
+                int sourceNo = 0x1f;
+                string[] mapKeyParts = mapKey.Split(new char[] { '!' });
+                data = new UmcData(sourceNo, mapKeyParts[0], scripCode, UMCKey, mapKey.Split(new char[] { '!' })[1], scripCode, 0x1c, mapKey, "", "");
             }
             this.UMCReference.Add(mapKey, data);
         }
@@ -601,15 +601,15 @@ namespace EltaDor.DataFeed
             UmcData data;
             if (Exch.Equals("OFSNSE"))
             {
-                int num = 0x1d;
-                string[] strArray = mapKey.Split(new char[] { '!' });
-                data = new UmcData(num, strArray[0], scripCode, UMCKey, mapKey.Split(new char[] { '!' })[1], scripCode, 0x15, mapKey, "", "");
+                int sourceNo = 0x1d;
+                string[] mapKeyParts = mapKey.Split(new char[] { '!' });
+                data = new UmcData(sourceNo, mapKeyParts[0], scripCode, UMCKey, mapKey.Split(new char[] { '!' })[1], scripCode, 0x15, mapKey, "", "");
             }
             else
             {
-                int num2 = 0x1f;
-                string[] strArray2 = mapKey.Split(new char[] { '!' });
-                data = new UmcData(num2, strArray2[0], scripCode, UMCKey, mapKey.Split(new char[] { '!' })[1], scripCode, 0x15, mapKey, "", "");
+                int sourceNo = 0x1f;
+                string[] mapKeyParts = mapKey.Split(new char[] { '!' });
+                data = new UmcData(sourceNo, mapKeyParts[0], scripCode, UMCKey, mapKey.Split(new char[] { '!' })[1], scripCode, 0x15, mapKey, "", "");
             }
             this.UMCReference.Add(mapKey, data);
         }
@@ -626,14 +626,14 @@ namespace EltaDor.DataFeed
             UmcData data = (UmcData)this.UMCReference.Get(key);
             if (data != null)
             {
-                QuotePacket obj2 = null;
-                obj2 = data.QuotePacket;
-                if (obj2 != null)
+                QuotePacket quotePacket = null;
+                quotePacket = data.QuotePacket;
+                if (quotePacket != null)
                 {
-                    obj2.setHistoryFieldValue(tmp);
+                    quotePacket.setHistoryFieldValue(tmp);
                     if (((QuotePacket)this.quoteTable.Get(key)) == null)
                     {
-                        this.quoteTable.Add(key, obj2);
+                        this.quoteTable.Add(key, quotePacket);
                     }
                 }
             }
@@ -648,146 +648,146 @@ namespace EltaDor.DataFeed
         public UmcData interpretDepthPacketHistoryAscii(string tmp)
         {
             UmcData data = null;
-            string[] strArray = tmp.Split(new char[] { '$' });
-            switch (int.Parse(strArray[1]))
+            string[] fields = tmp.Split(new char[] { '$' });
+            switch (int.Parse(fields[1]))
             {
                 case 2:
                 case 10:
-                    data = (UmcData)this.UMCReference.Get("BSE!" + strArray[2].Split(new char[] { '!' })[1]);
+                    data = (UmcData)this.UMCReference.Get("BSE!" + fields[2].Split(new char[] { '!' })[1]);
                     break;
 
                 case 8:
                     {
-                        string str = "BSEAU!" + strArray[2].Split(new char[] { '!' })[1];
-                        data = (UmcData)this.UMCReference.Get(str);
+                        string key = "BSEAU!" + fields[2].Split(new char[] { '!' })[1];
+                        data = (UmcData)this.UMCReference.Get(key);
                         break;
                     }
                 case 15:
                 case 0x16:
                     {
-                        string str2 = "NSE!" + strArray[2].Split(new char[] { '!' })[1];
-                        data = (UmcData)this.UMCReference.Get(str2);
+                        string key = "NSE!" + fields[2].Split(new char[] { '!' })[1];
+                        data = (UmcData)this.UMCReference.Get(key);
                         break;
                     }
                 case 0x1a:
                     {
-                        string str3 = "CDNSE!" + strArray[2].Split(new char[] { '!' })[1];
-                        data = (UmcData)this.UMCReference.Get(str3);
+                        string key = "CDNSE!" + fields[2].Split(new char[] { '!' })[1];
+                        data = (UmcData)this.UMCReference.Get(key);
                         break;
                     }
                 case 20:
                     {
-                        string str4 = "NSEAU!" + strArray[2].Split(new char[] { '!' })[1];
-                        data = (UmcData)this.UMCReference.Get(str4);
+                        string key = "NSEAU!" + fields[2].Split(new char[] { '!' })[1];
+                        data = (UmcData)this.UMCReference.Get(key);
                         break;
                     }
                 case 0x1e:
                     {
-                        string str5 = "MCX!" + strArray[2].Split(new char[] { '!' })[1];
-                        data = (UmcData)this.UMCReference.Get(str5);
+                        string key = "MCX!" + fields[2].Split(new char[] { '!' })[1];
+                        data = (UmcData)this.UMCReference.Get(key);
                         break;
                     }
                 case 0x23:
                     {
-                        string str6 = "NCDEX!" + strArray[2].Split(new char[] { '!' })[1];
-                        data = (UmcData)this.UMCReference.Get(str6);
+                        string key = "NCDEX!" + fields[2].Split(new char[] { '!' })[1];
+                        data = (UmcData)this.UMCReference.Get(key);
                         break;
                     }
                 case 40:
                     {
-                        string str7 = "MCXSX!" + strArray[2].Split(new char[] { '!' })[1];
-                        data = (UmcData)this.UMCReference.Get(str7);
+                        string key = "MCXSX!" + fields[2].Split(new char[] { '!' })[1];
+                        data = (UmcData)this.UMCReference.Get(key);
                         break;
                     }
                 case 0x2d:
                     {
-                        string str8 = strArray[2].Split(new char[] { '!' })[0];
+                        string str8 = fields[2].Split(new char[] { '!' })[0];
                         if (str8.Split(new char[] { '.' })[0].Equals("4"))
                         {
-                            data = (UmcData)this.UMCReference.Get("NSE!" + strArray[2].Split(new char[] { '!' })[1]);
+                            data = (UmcData)this.UMCReference.Get("NSE!" + fields[2].Split(new char[] { '!' })[1]);
                             break;
                         }
-                        string str9 = strArray[2].Split(new char[] { '!' })[0];
+                        string str9 = fields[2].Split(new char[] { '!' })[0];
                         if (str9.Split(new char[] { '.' })[0].Equals("13"))
                         {
-                            data = (UmcData)this.UMCReference.Get("CDNSE!" + strArray[2].Split(new char[] { '!' })[1]);
+                            data = (UmcData)this.UMCReference.Get("CDNSE!" + fields[2].Split(new char[] { '!' })[1]);
                             break;
                         }
-                        string str10 = strArray[2].Split(new char[] { '!' })[0];
+                        string str10 = fields[2].Split(new char[] { '!' })[0];
                         if (str10.Split(new char[] { '.' })[0].Equals("1"))
                         {
-                            data = (UmcData)this.UMCReference.Get("BSE!" + strArray[2].Split(new char[] { '!' })[1]);
+                            data = (UmcData)this.UMCReference.Get("BSE!" + fields[2].Split(new char[] { '!' })[1]);
                             break;
                         }
-                        string str11 = strArray[2].Split(new char[] { '!' })[0];
+                        string str11 = fields[2].Split(new char[] { '!' })[0];
                         if (str11.Split(new char[] { '.' })[0].Equals("7"))
                         {
-                            data = (UmcData)this.UMCReference.Get("MCX!" + strArray[2].Split(new char[] { '!' })[1]);
+                            data = (UmcData)this.UMCReference.Get("MCX!" + fields[2].Split(new char[] { '!' })[1]);
                             break;
                         }
-                        string str12 = strArray[2].Split(new char[] { '!' })[0];
+                        string str12 = fields[2].Split(new char[] { '!' })[0];
                         if (str12.Split(new char[] { '.' })[0].Equals("8"))
                         {
-                            data = (UmcData)this.UMCReference.Get("NCDEX!" + strArray[2].Split(new char[] { '!' })[1]);
+                            data = (UmcData)this.UMCReference.Get("NCDEX!" + fields[2].Split(new char[] { '!' })[1]);
                             break;
                         }
-                        string str13 = strArray[2].Split(new char[] { '!' })[0];
+                        string str13 = fields[2].Split(new char[] { '!' })[0];
                         if (str13.Split(new char[] { '.' })[0].Equals("14"))
                         {
-                            data = (UmcData)this.UMCReference.Get("MCXSX!" + strArray[2].Split(new char[] { '!' })[1]);
+                            data = (UmcData)this.UMCReference.Get("MCXSX!" + fields[2].Split(new char[] { '!' })[1]);
                             break;
                         }
-                        string str14 = strArray[2].Split(new char[] { '!' })[0];
+                        string str14 = fields[2].Split(new char[] { '!' })[0];
                         if (str14.Split(new char[] { '.' })[0].Equals("17"))
                         {
-                            data = (UmcData)this.UMCReference.Get("CDBSE!" + strArray[2].Split(new char[] { '!' })[1]);
+                            data = (UmcData)this.UMCReference.Get("CDBSE!" + fields[2].Split(new char[] { '!' })[1]);
                             break;
                         }
-                        string str15 = strArray[2].Split(new char[] { '!' })[0];
+                        string str15 = fields[2].Split(new char[] { '!' })[0];
                         if (str15.Split(new char[] { '.' })[0].Equals("5"))
                         {
-                            data = (UmcData)this.UMCReference.Get("COMNSE!" + strArray[2].Split(new char[] { '!' })[1]);
+                            data = (UmcData)this.UMCReference.Get("COMNSE!" + fields[2].Split(new char[] { '!' })[1]);
                             break;
                         }
-                        string str16 = strArray[2].Split(new char[] { '!' })[0];
+                        string str16 = fields[2].Split(new char[] { '!' })[0];
                         if (str16.Split(new char[] { '.' })[0].Equals("2"))
                         {
-                            data = (UmcData)this.UMCReference.Get("COMBSE!" + strArray[2].Split(new char[] { '!' })[1]);
+                            data = (UmcData)this.UMCReference.Get("COMBSE!" + fields[2].Split(new char[] { '!' })[1]);
                         }
                         break;
                     }
                 case 0x2f:
                     {
-                        string str17 = "CDBSE!" + strArray[2].Split(new char[] { '!' })[1];
-                        data = (UmcData)this.UMCReference.Get(str17);
+                        string key = "CDBSE!" + fields[2].Split(new char[] { '!' })[1];
+                        data = (UmcData)this.UMCReference.Get(key);
                         break;
                     }
                 case 0x35:
                     {
-                        string str18 = "OFSNSE!" + strArray[2].Split(new char[] { '!' })[1];
-                        data = (UmcData)this.UMCReference.Get(str18);
+                        string key = "OFSNSE!" + fields[2].Split(new char[] { '!' })[1];
+                        data = (UmcData)this.UMCReference.Get(key);
                         break;
                     }
                 case 0x37:
                     {
-                        string str19 = "COMNSE!" + strArray[2].Split(new char[] { '!' })[1];
-                        data = (UmcData)this.UMCReference.Get(str19);
+                        string key = "COMNSE!" + fields[2].Split(new char[] { '!' })[1];
+                        data = (UmcData)this.UMCReference.Get(key);
                         break;
                     }
                 case 0x3b:
                     {
-                        string str21 = "COMNSE!" + strArray[2].Split(new char[] { '!' })[1];
-                        data = (UmcData)this.UMCReference.Get(str21);
+                        string key = "COMNSE!" + fields[2].Split(new char[] { '!' })[1];
+                        data = (UmcData)this.UMCReference.Get(key);
                         break;
                     }
             }
             if (data != null)
             {
-                QuotePacket obj2 = null;
-                obj2 = data.QuotePacket;
-                if (obj2 != null)
+                QuotePacket quotePacket = null;
+                quotePacket = data.QuotePacket;
+                if (quotePacket != null)
                 {
-                    obj2.SetDepthHistoryFieldValues(tmp);
+                    quotePacket.SetDepthHistoryFieldValues(tmp);
                 }
             }
             return data;
@@ -804,14 +804,14 @@ namespace EltaDor.DataFeed
             UmcData data = (UmcData)this.UMCReference.Get(key);
             if (data != null)
             {
-                QuotePacket obj2 = null;
-                obj2 = data.QuotePacket;
-                if (obj2 != null)
+                QuotePacket quotePacket = null;
+                quotePacket = data.QuotePacket;
+                if (quotePacket != null)
                 {
-                    obj2.setTouchLineHistoryFieldValue(tmp);
+                    quotePacket.setTouchLineHistoryFieldValue(tmp);
                     if (((QuotePacket)this.quoteTable.Get(key)) == null)
                     {
-                        this.quoteTable.Add(key, obj2);
+                        this.quoteTable.Add(key, quotePacket);
                     }
                 }
             }
@@ -826,16 +826,16 @@ namespace EltaDor.DataFeed
         {
             lock (this.objLockBinaryQuote)
             {
-                string eXCHANGE;
+                string umcKey;
                 UmcData data;
                 QuotePacket packet;
                 try
                 {
-                    eXCHANGE = null;
+                    umcKey = null;
                     packet = null;
                     FeedData = FeedData.Replace('$', '^');
-                    string[] strArray = FeedData.Split(new char[] { '^' });
-                    switch (int.Parse(strArray[1]))
+                    string[] fields = FeedData.Split(new char[] { '^' });
+                    switch (int.Parse(fields[1]))
                     {
                         case 1:
                         case 3:
@@ -846,11 +846,11 @@ namespace EltaDor.DataFeed
                         case 11:
                         case 12:
                         case 13:
-                            eXCHANGE = "BSE!" + strArray[2].Split(new char[] { '!' })[1];
+                            umcKey = "BSE!" + fields[2].Split(new char[] { '!' })[1];
                             break;
 
                         case 7:
-                            eXCHANGE = "BSEAU!" + strArray[2].Split(new char[] { '!' })[1];
+                            umcKey = "BSEAU!" + fields[2].Split(new char[] { '!' })[1];
                             break;
 
                         case 14:
@@ -860,55 +860,55 @@ namespace EltaDor.DataFeed
                         case 21:
                         case 23:
                         case 24:
-                            eXCHANGE = "NSE!" + strArray[2].Split(new char[] { '!' })[1];
+                            umcKey = "NSE!" + fields[2].Split(new char[] { '!' })[1];
                             break;
 
                         case 19:
                         case 20:
-                            eXCHANGE = "NSEAU!" + strArray[2].Split(new char[] { '!' })[1];
+                            umcKey = "NSEAU!" + fields[2].Split(new char[] { '!' })[1];
                             break;
 
                         case 25:
                         case 27:
                         case 28:
                         case 51:
-                            eXCHANGE = "CDNSE!" + strArray[2].Split(new char[] { '!' })[1];
+                            umcKey = "CDNSE!" + fields[2].Split(new char[] { '!' })[1];
                             break;
 
                         case 29:
                         case 31:
                         case 32:
                         case 33:
-                            eXCHANGE = "MCX!" + strArray[2].Split(new char[] { '!' })[1];
+                            umcKey = "MCX!" + fields[2].Split(new char[] { '!' })[1];
                             break;
 
                         case 34:
                         case 36:
                         case 37:
                         case 38:
-                            eXCHANGE = "NCDEX!" + strArray[2].Split(new char[] { '!' })[1];
+                            umcKey = "NCDEX!" + fields[2].Split(new char[] { '!' })[1];
                             break;
 
                         case 39:
                         case 41:
                         case 42:
                         case 43:
-                            eXCHANGE = "MCXSX!" + strArray[2].Split(new char[] { '!' })[1];
+                            umcKey = "MCXSX!" + fields[2].Split(new char[] { '!' })[1];
                             break;
 
                         case 46:
                         case 48:
                         case 49:
                         case 50:
-                            eXCHANGE = "CDBSE!" + strArray[2].Split(new char[] { '!' })[1];
+                            umcKey = "CDBSE!" + fields[2].Split(new char[] { '!' })[1];
                             break;
 
                         case 52:
-                            eXCHANGE = "OFSNSE!" + strArray[2].Split(new char[] { '!' })[1];
+                            umcKey = "OFSNSE!" + fields[2].Split(new char[] { '!' })[1];
                             break;
 
                         case 54:
-                            eXCHANGE = "COMNSE!" + strArray[2].Split(new char[] { '!' })[1];
+                            umcKey = "COMNSE!" + fields[2].Split(new char[] { '!' })[1];
                             break;
 
                         // These kinds carry no fixed exchange, so the prefix comes from the source
@@ -916,7 +916,7 @@ namespace EltaDor.DataFeed
                         case 44:
                         case 73:
                             {
-                                string sourceNo = strArray[2].Split(new char[] { '!' })[0].Split(new char[] { '.' })[0];
+                                string sourceNo = fields[2].Split(new char[] { '!' })[0].Split(new char[] { '.' })[0];
                                 string prefix = null;
                                 if (sourceNo.Equals("4"))
                                 {
@@ -956,14 +956,14 @@ namespace EltaDor.DataFeed
                                 }
                                 if (prefix != null)
                                 {
-                                    eXCHANGE = prefix + strArray[2].Split(new char[] { '!' })[1];
+                                    umcKey = prefix + fields[2].Split(new char[] { '!' })[1];
                                 }
                                 break;
                             }
                     }
                     // The packet is counted before the lookup, so a packet whose instrument is
                     // then created on the fly still counts as received.
-                    if (!string.IsNullOrEmpty(eXCHANGE))
+                    if (!string.IsNullOrEmpty(umcKey))
                     {
                         this.diagnostics.QuotePacketRecvd(true);
                     }
@@ -971,7 +971,7 @@ namespace EltaDor.DataFeed
                     {
                         return null;
                     }
-                    if ((data = (UmcData)this.UMCReference.Get(eXCHANGE)) != null)
+                    if ((data = (UmcData)this.UMCReference.Get(umcKey)) != null)
                     {
                         packet = data.QuotePacket;
                     }
@@ -979,19 +979,19 @@ namespace EltaDor.DataFeed
                     {
                         // A new instrument is built from the source number and symbol in field 2,
                         // with UMCKey and shortName taken from the instance fields.
-                        int num2 = int.Parse(strArray[2].Split(new char[] { '!' })[0].Split(new char[] { '.' })[0]);
-                        string str = eXCHANGE;
-                        string symbol = str.Split(new char[] { '!' })[1];
-                        data = new UmcData(num2, str.Split(new char[] { '!' })[0], symbol, this.UMCKey, this.shortName, symbol, this.numberOfFields, str, "", "");
-                        this.UMCReference.Add(eXCHANGE, data);
+                        int sourceNo = int.Parse(fields[2].Split(new char[] { '!' })[0].Split(new char[] { '.' })[0]);
+                        string key = umcKey;
+                        string symbol = key.Split(new char[] { '!' })[1];
+                        data = new UmcData(sourceNo, key.Split(new char[] { '!' })[0], symbol, this.UMCKey, this.shortName, symbol, this.numberOfFields, key, "", "");
+                        this.UMCReference.Add(umcKey, data);
                         packet = data.QuotePacket;
                     }
                     if (packet != null)
                     {
                         packet.setAllFieldValue(FeedData);
-                        if (this.quoteTable.Get(eXCHANGE) == null)
+                        if (this.quoteTable.Get(umcKey) == null)
                         {
-                            this.quoteTable.Add(eXCHANGE, packet);
+                            this.quoteTable.Add(umcKey, packet);
                         }
                     }
                     return data;
@@ -1015,29 +1015,29 @@ namespace EltaDor.DataFeed
             {
                 try
                 {
-                    string aDatetime;
+                    string packetKey;
                     int[] lastPacketArray;
-                    Dictionary<string, string> dictionary = new Dictionary<string, string>();
+                    Dictionary<string, string> pairs = new Dictionary<string, string>();
                     char[] chArray = new[] { '^' };
-                    string[] strArray = packet.Split(chArray);
-                    for (int i = 0; i < (strArray.Length - 1); i++)
+                    string[] segments = packet.Split(chArray);
+                    for (int i = 0; i < (segments.Length - 1); i++)
                     {
                         // A segment without '=' throws, and a repeated key throws, and either one
                         // makes the method return null.
-                        dictionary.Add(strArray[i].Split(new[] { '=' })[0], strArray[i].Split(new[] { '=' })[1]);
+                        pairs.Add(segments[i].Split(new[] { '=' })[0], segments[i].Split(new[] { '=' })[1]);
                     }
                     this.lastSourceNo = null;
                     this.lastPacketType = null;
                     this.lastPacketArray = null;
                     string key;
-                    dictionary.TryGetValue("Tickers", out key);
-                    string[] textArray2 = key.Split(new[] { '.' });
-                    key = textArray2[0];
+                    pairs.TryGetValue("Tickers", out key);
+                    string[] tickerParts = key.Split(new[] { '.' });
+                    key = tickerParts[0];
                     this.lastSourceNo = key;
-                    this.lastPacketType = textArray2[1].Split(new[] { '!' })[0];
-                    string str2 = this.lastPacketType;
-                    aDatetime = key + "." + str2;
-                    if ((lastPacketArray = (int[])this.packetReference.Get(aDatetime)) == null)
+                    this.lastPacketType = tickerParts[1].Split(new[] { '!' })[0];
+                    string packetTypeText = this.lastPacketType;
+                    packetKey = key + "." + packetTypeText;
+                    if ((lastPacketArray = (int[])this.packetReference.Get(packetKey)) == null)
                     {
                         this.diagnostics.BadPacketReceived();
                         return null;
@@ -1060,7 +1060,7 @@ namespace EltaDor.DataFeed
         /// </summary>
         public UmcData mdepthArrived(MemoryStream binaryMDepth, int service)
         {
-            string eXCHANGE = null;
+            string exchange = null;
             this.packetBuffer = new BinaryReader(binaryMDepth);
             try
             {
@@ -1088,8 +1088,8 @@ namespace EltaDor.DataFeed
                 {
                     this.SID = this.readSID().ToUpper();
                 }
-                eXCHANGE = this.getExchange(this.source, service, this.packetType);
-                object[][] structure = this.structureMap[eXCHANGE];
+                exchange = this.getExchange(this.source, service, this.packetType);
+                object[][] structure = this.structureMap[exchange];
                 return this.mDepth.interpretBinaryPacket(binaryMDepth, structure, service, this.source, this.packetType, this.date, this.SID, this.scripCode, this);
             }
             catch
@@ -1107,8 +1107,8 @@ namespace EltaDor.DataFeed
         {
             lock (this.objLockBinaryQuote)
             {
-                string eXCHANGE;
-                string str2;
+                string exchange;
+                string registeredKey;
                 this.packetBuffer = new BinaryReader(binary);
                 try
                 {
@@ -1116,7 +1116,7 @@ namespace EltaDor.DataFeed
                     this.packetType = this.packetBuffer.ReadByte();
                     this.date = getDate(this.Twiddle(this.packetBuffer.ReadInt64()));
                     this.scripCode = this.readChars();
-                    eXCHANGE = null;
+                    exchange = null;
                     if (this.source == 0x20)
                     {
                         this.decimalLocator = this.packetBuffer.ReadByte();
@@ -1138,27 +1138,27 @@ namespace EltaDor.DataFeed
                         // The instrument code is read as a signed byte; a negative or out-of-range
                         // value makes the array index throw, and the packet is dropped.
                         this.calcStruct[0][3] = this.instrument[int.Parse(this.getValue(1))];
-                        string str = this.getExpiryDate(int.Parse(this.getValue(3)));
-                        this.calcStruct[2][3] = str;
+                        string expiryDate = this.getExpiryDate(int.Parse(this.getValue(3)));
+                        this.calcStruct[2][3] = expiryDate;
                     }
-                    eXCHANGE = this.getExchange(this.source, service, this.packetType);
+                    exchange = this.getExchange(this.source, service, this.packetType);
                     // Over UDP and multicast every packet arrives whether or not it was requested,
                     // so only keys in registeredKeys, such as "4.1!SYMBOL~SID", are processed.
                     if (ConfigurationService.DfcServiceProtocol.ToUpper().Equals("UDP") || ConfigurationService.DfcServiceProtocol.ToUpper().Equals("MULTICAST"))
                     {
-                        str2 = this.source + "." + QUOTEQUALIFIER + "!" + this.scripCode.Trim().ToUpper();
+                        registeredKey = this.source + "." + QUOTEQUALIFIER + "!" + this.scripCode.Trim().ToUpper();
                         if (this.SID != null)
                         {
-                            str2 = str2 + FuturesDelimiter + this.SID;
+                            registeredKey = registeredKey + FuturesDelimiter + this.SID;
                         }
-                        if (!this.registeredKeys.Contains(str2))
+                        if (!this.registeredKeys.Contains(registeredKey))
                         {
                             return null;
                         }
                     }
-                    if (this.interpretQuotePacket(eXCHANGE))
+                    if (this.interpretQuotePacket(exchange))
                     {
-                        return this.updateQuoteTable(eXCHANGE);
+                        return this.updateQuoteTable(exchange);
                     }
                     return null;
                 }
@@ -1218,13 +1218,13 @@ namespace EltaDor.DataFeed
         /// Uses the per-packet fields from BinaryQuoteArrived. The table key gets "~SID" only for
         /// futures packets, even though the UMC key gets it whenever SID is set.
         /// </summary>
-        public UmcData updateQuoteTable(string excahnge)
+        public UmcData updateQuoteTable(string exchange)
         {
             UmcData data = null;
             QuotePacket packet = null;
-            bool flag = false;
-            string str = (string)this.revSourceReference.Get(this.source + "");
-            string key = str + "!" + this.scripCode.Trim().ToUpper();
+            bool isNewKey = false;
+            string sourceName = (string)this.revSourceReference.Get(this.source + "");
+            string key = sourceName + "!" + this.scripCode.Trim().ToUpper();
             this.mapKey = key;
             if (this.SID != null)
             {
@@ -1234,7 +1234,7 @@ namespace EltaDor.DataFeed
             {
                 if ((data = (UmcData)this.UMCReference.Get(this.mapKey)) == null)
                 {
-                    data = new UmcData(this.source, str, this.scripCode, this.UMCKey, this.shortName, this.scripCode, this.numberOfFields, this.mapKey, "", "");
+                    data = new UmcData(this.source, sourceName, this.scripCode, this.UMCKey, this.shortName, this.scripCode, this.numberOfFields, this.mapKey, "", "");
                     this.UMCReference.Add(this.mapKey, data);
                 }
                 if (this.isFurureScrip && (this.SID != null))
@@ -1250,24 +1250,24 @@ namespace EltaDor.DataFeed
                 }
                 if ((packet = (QuotePacket)this.quoteTable.Get(key)) == null)
                 {
-                    flag = true;
+                    isNewKey = true;
                     packet = data.QuotePacket;
                     packet.setFieldValue("ScripCode", this.scripCode);
                 }
                 packet.setTimeStamp("Date", this.date);
                 // For touchline packets the header date is also written to field 43 (0x2b).
-                if (excahnge.Equals("BSETOUCHLINE") || excahnge.Equals("FOBSETOUCHLINE"))
+                if (exchange.Equals("BSETOUCHLINE") || exchange.Equals("FOBSETOUCHLINE"))
                 {
                     packet.setFieldValue(0x2b, this.date);
                 }
                 data.QuotePacket = packet;
                 object[][] structMap = null;
-                structMap = (object[][])this.structureMap[excahnge];
-                foreach (object[] objArray2 in structMap)
+                structMap = (object[][])this.structureMap[exchange];
+                foreach (object[] row in structMap)
                 {
-                    if (!string.IsNullOrEmpty(objArray2[3].ToString()))
+                    if (!string.IsNullOrEmpty(row[3].ToString()))
                     {
-                        packet.setFieldValue((int)objArray2[2], objArray2[3].ToString());
+                        packet.setFieldValue((int)row[2], row[3].ToString());
                     }
                 }
                 // An empty last trade time, or the 1980 placeholder, is replaced by the previous
@@ -1283,35 +1283,35 @@ namespace EltaDor.DataFeed
                 // The calculated fields are worked out before the futures descriptors are written,
                 // so they see this packet's market values, not its instrument fields.
                 packet.setCalculatedFieldValues();
-                foreach (object[] objArray3 in this.calcStruct)
+                foreach (object[] calcRow in this.calcStruct)
                 {
                     if (this.isFurureScrip)
                     {
-                        if (((string)objArray3[0]).ToUpper().Equals("INSTRUMENT"))
+                        if (((string)calcRow[0]).ToUpper().Equals("INSTRUMENT"))
                         {
-                            packet.setFieldValue((int)objArray3[2], (string)objArray3[3]);
+                            packet.setFieldValue((int)calcRow[2], (string)calcRow[3]);
                         }
-                        if (((string)objArray3[0]).ToUpper().Equals("OPTIONTYPE"))
+                        if (((string)calcRow[0]).ToUpper().Equals("OPTIONTYPE"))
                         {
-                            packet.setFieldValue((int)objArray3[2], (string)objArray3[3]);
+                            packet.setFieldValue((int)calcRow[2], (string)calcRow[3]);
                         }
-                        if (((string)objArray3[0]).ToUpper().Equals("EXPIRYDATE"))
+                        if (((string)calcRow[0]).ToUpper().Equals("EXPIRYDATE"))
                         {
-                            packet.setFieldValue((int)objArray3[2], (string)objArray3[3]);
+                            packet.setFieldValue((int)calcRow[2], (string)calcRow[3]);
                         }
                     }
                 }
-                if (flag)
+                if (isNewKey)
                 {
                     if (this.isFurureScrip)
                     {
                         // This key has to match the key built above, or a second packet would not
                         // find the entry and would try to add it again.
-                        this.quoteTable.Add(str + "!" + this.scripCode.Trim().ToUpper() + "~" + this.SID, packet);
+                        this.quoteTable.Add(sourceName + "!" + this.scripCode.Trim().ToUpper() + "~" + this.SID, packet);
                     }
                     else
                     {
-                        this.quoteTable.Add(str + "!" + this.scripCode.Trim().ToUpper(), packet);
+                        this.quoteTable.Add(sourceName + "!" + this.scripCode.Trim().ToUpper(), packet);
                     }
                 }
                 this.diagnostics.QuotePacketRecvd(this.isFurureScrip);
@@ -1332,47 +1332,47 @@ namespace EltaDor.DataFeed
         {
             this.mDepth = mIDepth;
             this.structureMap = fullStructure;
-            int num = -1;
+            int fieldIndex = -1;
             if ((fieldReference != null) && (this.structureMap != null))
             {
                 foreach (string structKey in this.structureMap.Keys)
                 {
                     if (this.structureMap.ContainsKey(structKey))
                     {
-                        object[][] objArray2 = this.structureMap[structKey];
-                        if (objArray2 != null)
+                        object[][] structure = this.structureMap[structKey];
+                        if (structure != null)
                         {
                             int index;
                             if (structKey.EndsWith("MD"))
                             {
-                                for (index = 0; index < objArray2.Length; index++)
+                                for (index = 0; index < structure.Length; index++)
                                 {
-                                    object num3 = this.mDepth.getFieldIndex(objArray2[index][0].ToString().ToUpper());
-                                    if (num3 != null)
+                                    object foundIndex = this.mDepth.getFieldIndex(structure[index][0].ToString().ToUpper());
+                                    if (foundIndex != null)
                                     {
-                                        num = (int)num3;
+                                        fieldIndex = (int)foundIndex;
                                     }
                                     else
                                     {
-                                        num = 0;
+                                        fieldIndex = 0;
                                     }
-                                    objArray2[index][2] = (num != 0) ? num : -1;
+                                    structure[index][2] = (fieldIndex != 0) ? fieldIndex : -1;
                                 }
                             }
                             else
                             {
-                                for (index = 0; index < objArray2.Length; index++)
+                                for (index = 0; index < structure.Length; index++)
                                 {
-                                    object obj2 = fieldReference.Get(((string)objArray2[index][0]).ToUpper());
-                                    if (obj2 != null)
+                                    object foundIndex = fieldReference.Get(((string)structure[index][0]).ToUpper());
+                                    if (foundIndex != null)
                                     {
-                                        num = (int)obj2;
+                                        fieldIndex = (int)foundIndex;
                                     }
                                     else
                                     {
-                                        num = 0;
+                                        fieldIndex = 0;
                                     }
-                                    objArray2[index][2] = (num != 0) ? num : -1;
+                                    structure[index][2] = (fieldIndex != 0) ? fieldIndex : -1;
                                 }
                             }
                         }
@@ -1383,8 +1383,8 @@ namespace EltaDor.DataFeed
             {
                 // The calcStruct names must be present in fieldReference; if one is missing, the
                 // cast from null throws out of this method.
-                num = (int)fieldReference.Get(((string)calc[0]).ToUpper());
-                calc[2] = (num != 0) ? num : -1;
+                fieldIndex = (int)fieldReference.Get(((string)calc[0]).ToUpper());
+                calc[2] = (fieldIndex != 0) ? fieldIndex : -1;
             }
         }
 
@@ -1880,33 +1880,33 @@ namespace EltaDor.DataFeed
         public string readSID()
         {
             string suffix = "";
-            string str2 = "";
+            string sid = "";
             suffix = this.fANDo[this.packetBuffer.ReadByte()];
-            byte num = this.packetBuffer.ReadByte();
-            if ((num & 0x80) != 0)
+            byte expiry = this.packetBuffer.ReadByte();
+            if ((expiry & 0x80) != 0)
             {
-                num = (byte)((num & 0xff) << 1);
-                num = (byte)((num & 0xff) >> 1);
-                str2 = suffix + ":" + num + "-Wek";
+                expiry = (byte)((expiry & 0xff) << 1);
+                expiry = (byte)((expiry & 0xff) >> 1);
+                sid = suffix + ":" + expiry + "-Wek";
             }
             else
             {
-                num = (byte)((num & 0xff) << 1);
-                num = (byte)((num & 0xff) >> 1);
-                str2 = suffix + ":" + num + "-Mon";
+                expiry = (byte)((expiry & 0xff) << 1);
+                expiry = (byte)((expiry & 0xff) >> 1);
+                sid = suffix + ":" + expiry + "-Mon";
             }
             // A future has no option type, so the option-type descriptor is set to "XX".
             if (suffix.ToUpper().Equals("F"))
             {
                 this.calcStruct[1][3] = "XX";
-                return str2;
+                return sid;
             }
             if (suffix.ToUpper().Equals("O"))
             {
                 suffix = this.optionTypes[this.packetBuffer.ReadByte()];
                 this.calcStruct[1][3] = suffix;
-                str2 = str2 + ":" + suffix + ":" + float.Parse(this.getValue(4));
-                return str2;
+                sid = sid + ":" + suffix + ":" + float.Parse(this.getValue(4));
+                return sid;
             }
             // A kind byte of 0 yields null; the caller then calls ToUpper on it, which throws and
             // drops the packet.
@@ -1915,11 +1915,11 @@ namespace EltaDor.DataFeed
 
         private object[][] getExchangeWiseStructure(string Exchange)
         {
-            object[][] objArray = null;
+            object[][] structure = null;
             switch (Exchange)
             {
                 case "INDICES":
-                    objArray = new[] { 
+                    structure = new[] { 
                         new object[] { "High", 4, -1, "" }, 
                         new object[] { "Low", 4, -1, "" }, 
                         new object[] { "Open", 4, -1, "" }, 
@@ -1929,7 +1929,7 @@ namespace EltaDor.DataFeed
                     break;
 
                 case "NSE":
-                    objArray = new[] { 
+                    structure = new[] { 
                         new object[] { "BidPrice", 4, -1, "" }, 
                         new object[] { "BidQty", 3, -1, "" }, 
                         new object[] { "OfferPrice", 4, -1, "" }, 
@@ -1949,7 +1949,7 @@ namespace EltaDor.DataFeed
                     };
                     break;
             }
-            return objArray;
+            return structure;
         }
 
         /// <summary>
@@ -1960,52 +1960,52 @@ namespace EltaDor.DataFeed
         private bool interpretQuotePacket(string exchange)
         {
             this.ValidateVal = true;
-            object[][] objArray = null;
-            string str2 = "";
-            objArray = structureMap[exchange];
-            bool flag;
+            object[][] structure = null;
+            string ltp = "";
+            structure = structureMap[exchange];
+            bool isValid;
             if ((exchange != null) && (this.packetBuffer != null))
             {
                 try
                 {
-                    foreach (object[] objArray2 in objArray)
+                    foreach (object[] row in structure)
                     {
                         try
                         {
-                            if (((string)objArray2[0]).ToUpper().Equals("LTP"))
+                            if (((string)row[0]).ToUpper().Equals("LTP"))
                             {
-                                str2 = this.getValue((int)objArray2[1]);
+                                ltp = this.getValue((int)row[1]);
                                 // An LTP of zero or less is stored as empty, because a blank LTP
                                 // is never copied into the quote.
-                                if (!string.IsNullOrEmpty(str2) && (float.Parse(str2) <= 0f))
+                                if (!string.IsNullOrEmpty(ltp) && (float.Parse(ltp) <= 0f))
                                 {
-                                    str2 = string.Empty;
+                                    ltp = string.Empty;
                                 }
-                                objArray2[3] = str2;
+                                row[3] = ltp;
                             }
                             else
                             {
-                                objArray2[3] = this.getValue((int)objArray2[1]);
+                                row[3] = this.getValue((int)row[1]);
                             }
                         }
                         catch
                         {
                             this.ValidateVal = false;
-                            this.getValue((int)objArray2[1]);
+                            this.getValue((int)row[1]);
                         }
                     }
-                    flag = this.ValidateVal;
+                    isValid = this.ValidateVal;
                 }
                 catch
                 {
-                    flag = false;
+                    isValid = false;
                 }
             }
             else
             {
                 return false;
             }
-            return flag;
+            return isValid;
         }
 
         /// <summary>
@@ -2014,13 +2014,13 @@ namespace EltaDor.DataFeed
         /// </summary>
         public string getValue(int dType)
         {
-            long num;
-            float num2;
-            double num3;
-            string str;
+            long longValue;
+            float floatValue;
+            double doubleValue;
+            string value;
             try
             {
-                num = -128L;
+                longValue = -128L;
 
                 if (this.packetBuffer.PeekChar() == -1)
                 {
@@ -2029,26 +2029,26 @@ namespace EltaDor.DataFeed
                 switch (dType)
                 {
                     case 1:
-                        num = this.packetBuffer.ReadSByte();
-                        if (num != -128L)
+                        longValue = this.packetBuffer.ReadSByte();
+                        if (longValue != -128L)
                         {
-                            str = string.Concat(new object[] { num });
+                            value = string.Concat(new object[] { longValue });
                         }
                         else
                         {
-                            str = "";
+                            value = "";
                         }
                         break;
 
                     case 2:
-                        num = this.Twiddle(this.packetBuffer.ReadInt16());
-                        if (num != -128L)
+                        longValue = this.Twiddle(this.packetBuffer.ReadInt16());
+                        if (longValue != -128L)
                         {
-                            str = string.Concat(new object[] { num });
+                            value = string.Concat(new object[] { longValue });
                         }
                         else
                         {
-                            str = "";
+                            value = "";
                         }
                         break;
 
@@ -2058,103 +2058,103 @@ namespace EltaDor.DataFeed
                             // without reading, so a short trailing field does not throw.
                             if ((this.packetBuffer.BaseStream.Position + 1L) >= this.packetBuffer.BaseStream.Length)
                             {
-                                str = "";
+                                value = "";
                                 break;
                             }
-                            num = this.Twiddle(this.packetBuffer.ReadInt32());
-                            if (num != -128L)
+                            longValue = this.Twiddle(this.packetBuffer.ReadInt32());
+                            if (longValue != -128L)
                             {
-                                str = string.Concat(new object[] { num });
+                                value = string.Concat(new object[] { longValue });
                             }
                             else
                             {
-                                str = "";
+                                value = "";
                             }
                             break;
                         }
                     case 4:
-                        num2 = this.Twiddle(this.packetBuffer.ReadInt32());
-                        if (num2 != -128f)
+                        floatValue = this.Twiddle(this.packetBuffer.ReadInt32());
+                        if (floatValue != -128f)
                         {
-                            num2 /= this.floatarr[this.decimalLocator - 1];
+                            floatValue /= this.floatarr[this.decimalLocator - 1];
                             // Formats with exactly decimalLocator decimals and removes grouping
                             // commas; for example, 1234567 with 2 decimals gives "12345.67".
-                            str = string.Format("{0:N" + this.decimalLocator + "}", num2).Replace(",", "");
+                            value = string.Format("{0:N" + this.decimalLocator + "}", floatValue).Replace(",", "");
                         }
                         else
                         {
-                            str = "";
+                            value = "";
                         }
                         break;
 
                     case 7:
-                        num = this.Twiddle(this.packetBuffer.ReadInt64());
-                        if (num != -128L)
+                        longValue = this.Twiddle(this.packetBuffer.ReadInt64());
+                        if (longValue != -128L)
                         {
-                            str = Convert.ToString(num);
+                            value = Convert.ToString(longValue);
                         }
                         else
                         {
-                            str = "";
+                            value = "";
                         }
                         break;
 
                     case 8:
-                        num3 = -128.0;
-                        num3 = this.Twiddle(this.packetBuffer.ReadInt64());
-                        if (num3 != -128.0)
+                        doubleValue = -128.0;
+                        doubleValue = this.Twiddle(this.packetBuffer.ReadInt64());
+                        if (doubleValue != -128.0)
                         {
-                            num3 /= this.floatarr[this.decimalLocator - 1];
-                            str = string.Format("{0:N" + this.decimalLocator + "}", num3).Replace(",", "");
+                            doubleValue /= this.floatarr[this.decimalLocator - 1];
+                            value = string.Format("{0:N" + this.decimalLocator + "}", doubleValue).Replace(",", "");
                         }
                         else
                         {
-                            str = "";
+                            value = "";
                         }
                         break;
 
                     case 10:
-                        str = this.readChars();
+                        value = this.readChars();
                         break;
 
                     case 11:
-                        str = this.getDate(this.Twiddle(this.packetBuffer.ReadInt64()));
+                        value = this.getDate(this.Twiddle(this.packetBuffer.ReadInt64()));
                         break;
 
                     default:
-                        str = null;
+                        value = null;
                         break;
                 }
             }
             catch
             {
-                str = string.Empty;
+                value = string.Empty;
             }
-            return str;
+            return value;
         }
 
         public short readShort()
         {
-            short num = (short)this.packetBuffer.ReadByte();
-            short num2 = (short)this.packetBuffer.ReadByte();
-            short num3 = (short)(((num2 & 0xff) + ((num & 0xff) << 8)) & 0xffff);
-            return num3;
+            short high = (short)this.packetBuffer.ReadByte();
+            short low = (short)this.packetBuffer.ReadByte();
+            short result = (short)(((low & 0xff) + ((high & 0xff) << 8)) & 0xffff);
+            return result;
         }
 
         public int readInt()
         {
-            int num = this.readShort();
-            int num2 = this.readShort();
-            int num3 = (num2 & 0xffff) + (num << 0x10);
-            return num3;
+            int high = this.readShort();
+            int low = this.readShort();
+            int result = (low & 0xffff) + (high << 0x10);
+            return result;
         }
 
         public long readLong()
         {
-            int num = this.readInt();
-            int num2 = this.readInt();
-            long num3 = (num2 & 0xffffffffL) + ((long)num << 0x20);
-            return num3;
+            int high = this.readInt();
+            int low = this.readInt();
+            long result = (low & 0xffffffffL) + ((long)high << 0x20);
+            return result;
         }
 
         /// <summary>
@@ -2163,17 +2163,17 @@ namespace EltaDor.DataFeed
         /// </summary>
         private string getDate(long date)
         {
-            int num3 = (int)(date % 100L);
+            int seconds = (int)(date % 100L);
             date /= 100L;
-            int num4 = (int)(date % 100L);
+            int minutes = (int)(date % 100L);
             date /= 100L;
-            int num2 = (int)(date % 100L);
+            int hours = (int)(date % 100L);
             date /= 100L;
-            int num = (int)(date % 100L);
+            int day = (int)(date % 100L);
             date /= 100L;
-            int num5 = (int)(date % 100L);
+            int month = (int)(date % 100L);
             date /= 100L;
-            return num.ToString("00") + "/" + num5.ToString("00") + "/" + ((int)date).ToString("0000") + " " + num2.ToString("00") + ":" + num4.ToString("00") + ":" + num3.ToString("00");
+            return day.ToString("00") + "/" + month.ToString("00") + "/" + ((int)date).ToString("0000") + " " + hours.ToString("00") + ":" + minutes.ToString("00") + ":" + seconds.ToString("00");
         }
 
         /// <summary>
@@ -2185,17 +2185,17 @@ namespace EltaDor.DataFeed
             try
             {
                 char[] chArray;
-                string str = "";
-                int num = this.packetBuffer.ReadByte();
-                if (num != 0xff)
+                string emptyText = "";
+                int length = this.packetBuffer.ReadByte();
+                if (length != 0xff)
                 {
-                    if (num < 1)
+                    if (length < 1)
                     {
-                        return str;
+                        return emptyText;
                     }
-                    chArray = new char[num];
+                    chArray = new char[length];
                     int index = 0;
-                    while (index < num)
+                    while (index < length)
                     {
                         if (this.packetBuffer.PeekChar() == -1)
                         {
@@ -2207,7 +2207,7 @@ namespace EltaDor.DataFeed
                         }
                         index++;
                     }
-                    return new string(chArray, 0, num);
+                    return new string(chArray, 0, length);
                 }
                 return "";
             }
@@ -2228,7 +2228,7 @@ namespace EltaDor.DataFeed
             {
                 string sourceNo;
                 string symbol;
-                string str4 = null;
+                string sid = null;
                 string umc;
                 string timeStamp;
                 string value;
@@ -2270,16 +2270,16 @@ namespace EltaDor.DataFeed
                     // packet. For any other source an empty SID rejects the packet.
                     if (Futures)
                     {
-                        str4 = packet.NextToken().ToUpper();
-                        if (!str4.ToUpper().Equals(FeedReader.FeedReader.PACKETDELIMITER.ToUpper()))
+                        sid = packet.NextToken().ToUpper();
+                        if (!sid.ToUpper().Equals(FeedReader.FeedReader.PACKETDELIMITER.ToUpper()))
                         {
                             packet.NextToken();
                         }
                         else if (sourceNo.Equals("7"))
                         {
-                            if (str4.ToUpper().Equals(FeedReader.FeedReader.PACKETDELIMITER.ToUpper()))
+                            if (sid.ToUpper().Equals(FeedReader.FeedReader.PACKETDELIMITER.ToUpper()))
                             {
-                                str4 = null;
+                                sid = null;
                                 Futures = false;
                             }
                         }
@@ -2309,9 +2309,9 @@ namespace EltaDor.DataFeed
                     }
                     string sourceName = (string)this.revSourceReference.Get(sourceNo);
                     umcKey = sourceName + "!" + umc;
-                    if (str4 != null)
+                    if (sid != null)
                     {
-                        umcKey = umcKey + FuturesDelimiter + str4;
+                        umcKey = umcKey + FuturesDelimiter + sid;
                     }
                     if ((data = (UmcData)this.UMCReference.Get(umcKey)) == null)
                     {
@@ -2326,10 +2326,10 @@ namespace EltaDor.DataFeed
                         data = new UmcData(int.Parse(sourceNo), sourceName, umc, "", shortName, symbol, this.numberOfFields, umcKey, "", "");
                         this.UMCReference.Add(umcKey, data);
                     }
-                    if (Futures && (str4 != null))
+                    if (Futures && (sid != null))
                     {
                         data.Fando = true;
-                        data.SID = str4;
+                        data.SID = sid;
                     }
                     else
                     {
@@ -2363,8 +2363,8 @@ namespace EltaDor.DataFeed
                     {
                         return null;
                     }
-                    int num2 = int.Parse(value);
-                    for (int filedCount = 0; filedCount < num2; filedCount++)
+                    int fieldCount = int.Parse(value);
+                    for (int filedCount = 0; filedCount < fieldCount; filedCount++)
                     {
                         value = packet.NextToken();
                         if (!string.IsNullOrEmpty(value) && !value.ToUpper().Equals(FeedReader.FeedReader.PACKETDELIMITER.ToUpper()))
@@ -2376,7 +2376,7 @@ namespace EltaDor.DataFeed
 
                     // Packets with fewer than 65 fields copy open, high, low and close into fields
                     // 62 to 65.
-                    if (num2 < 0x41)
+                    if (fieldCount < 0x41)
                     {
                         quotePacket.setFieldValue(0x3e, quotePacket.getFieldValue("Open"));
                         quotePacket.setFieldValue(0x3f, quotePacket.getFieldValue("High"));
@@ -2570,7 +2570,7 @@ namespace EltaDor.DataFeed
         {
             lock (this.objLockGetFieldName)
             {
-                string str4;
+                string sourceNumber;
                 if (((UMC == null) || (fldName == null)) || fldName.StartsWith("."))
                 {
                     return null;
@@ -2584,11 +2584,11 @@ namespace EltaDor.DataFeed
                     {
                         return null;
                     }
-                    if ((str4 = (string)this.sourceReference.Get(sourceName)) == null)
+                    if ((sourceNumber = (string)this.sourceReference.Get(sourceName)) == null)
                     {
                         return null;
                     }
-                    string strKey = str4 + "!" + UMC;
+                    string strKey = sourceNumber + "!" + UMC;
                     QuotePacket quotePacket;
                     if ((quotePacket = (QuotePacket)this.quoteTable.Get(strKey.ToUpper())) == null)
                     {
@@ -2639,18 +2639,18 @@ namespace EltaDor.DataFeed
                 int index = key.IndexOf("!");
                 if (index != -1)
                 {
-                    string str = key.Substring(0, index);
-                    string str2 = key.Substring(index + 1);
-                    index = str.IndexOf(".");
+                    string sourcePart = key.Substring(0, index);
+                    string symbol = key.Substring(index + 1);
+                    index = sourcePart.IndexOf(".");
                     if (index != -1)
                     {
-                        if (!str.EndsWith("1"))
+                        if (!sourcePart.EndsWith("1"))
                         {
                             return;
                         }
-                        str = str.Substring(0, index);
+                        sourcePart = sourcePart.Substring(0, index);
                     }
-                    key = str + "!" + str2;
+                    key = sourcePart + "!" + symbol;
                     QuotePacket packet = null;
                     if ((packet = (QuotePacket)this.quoteTable.Get(key.ToUpper())) != null)
                     {
@@ -2664,18 +2664,18 @@ namespace EltaDor.DataFeed
         {
             lock (this.objLockSpreadContracts)
             {
-                string num;
+                string sourceNumber;
                 try
                 {
                     if ((UMC == null) || (source == null))
                     {
                         return null;
                     }
-                    if ((num = (string)this.sourceReference.Get(source.ToUpper().Trim())) == null)
+                    if ((sourceNumber = (string)this.sourceReference.Get(source.ToUpper().Trim())) == null)
                     {
                         return null;
                     }
-                    return this.getSpreadContractsListUsingSID(int.Parse(num), UMC);
+                    return this.getSpreadContractsListUsingSID(int.Parse(sourceNumber), UMC);
                 }
                 catch
                 {
@@ -2693,38 +2693,38 @@ namespace EltaDor.DataFeed
         {
             lock (this.objLockSpreadContract)
             {
-                string num;
-                IEnumerator enumerator;
-                string num1;
-                string str;
+                string prefix;
+                IEnumerator keyEnumerator;
+                string keyList;
+                string quoteKey;
                 try
                 {
                     if (contractName == null)
                     {
                         return null;
                     }
-                    num = sourceNum + "!" + contractName.ToUpper().Trim();
-                    enumerator = this.quoteTable.Keys.GetEnumerator() as IEnumerator;
-                    if (enumerator == null)
+                    prefix = sourceNum + "!" + contractName.ToUpper().Trim();
+                    keyEnumerator = this.quoteTable.Keys.GetEnumerator() as IEnumerator;
+                    if (keyEnumerator == null)
                     {
                         return null;
                     }
-                    num1 = "";
-                    while (enumerator.MoveNext())
+                    keyList = "";
+                    while (keyEnumerator.MoveNext())
                     {
-                        str = (string)enumerator.Current;
+                        quoteKey = (string)keyEnumerator.Current;
                         try
                         {
-                            if (num.ToUpper().Equals(str.Substring(0, num.Length).ToUpper()) && (str.IndexOf("/") != -1))
+                            if (prefix.ToUpper().Equals(quoteKey.Substring(0, prefix.Length).ToUpper()) && (quoteKey.IndexOf("/") != -1))
                             {
-                                num1 = num1 + str + ",";
+                                keyList = keyList + quoteKey + ",";
                             }
                         }
                         catch
                         {
                         }
                     }
-                    return num1;
+                    return keyList;
                 }
                 catch
                 {
@@ -2737,10 +2737,10 @@ namespace EltaDor.DataFeed
         {
             lock (this.objLockTickersList)
             {
-                string num;
-                IEnumerator enumerator;
-                string num1;
-                string str;
+                string prefix;
+                IEnumerator keyEnumerator;
+                string keyList;
+                string quoteKey;
                 TreeMap treeMap;
                 try
                 {
@@ -2749,38 +2749,38 @@ namespace EltaDor.DataFeed
                     {
                         return null;
                     }
-                    if ((num = (string)this.sourceReference.Get(source.ToUpper().Trim())) == null)
+                    if ((prefix = (string)this.sourceReference.Get(source.ToUpper().Trim())) == null)
                     {
                         return null;
                     }
                     // The trailing "~" limits matches to futures and options under this UMC, and
                     // keys containing "/" are excluded, so spreads are not listed.
-                    num = num + "!" + UMC.ToUpper().Trim() + "~";
+                    prefix = prefix + "!" + UMC.ToUpper().Trim() + "~";
                     if (treeMap == null)
                     {
                         return null;
                     }
-                    enumerator = treeMap.Keys.GetEnumerator() as IEnumerator;
-                    if (enumerator == null)
+                    keyEnumerator = treeMap.Keys.GetEnumerator() as IEnumerator;
+                    if (keyEnumerator == null)
                     {
                         return null;
                     }
-                    num1 = "";
-                    while (enumerator.MoveNext())
+                    keyList = "";
+                    while (keyEnumerator.MoveNext())
                     {
-                        str = (string)enumerator.Current;
+                        quoteKey = (string)keyEnumerator.Current;
                         try
                         {
-                            if (num.ToUpper().Equals(str.Substring(0, num.Length).ToUpper()) && (str.IndexOf("/") == -1))
+                            if (prefix.ToUpper().Equals(quoteKey.Substring(0, prefix.Length).ToUpper()) && (quoteKey.IndexOf("/") == -1))
                             {
-                                num1 = num1 + str + ",";
+                                keyList = keyList + quoteKey + ",";
                             }
                         }
                         catch
                         {
                         }
                     }
-                    return num1;
+                    return keyList;
                 }
                 catch
                 {
@@ -2793,10 +2793,10 @@ namespace EltaDor.DataFeed
         {
             lock (this.objLockTickersListSID)
             {
-                string num;
-                IEnumerator enumerator;
-                string num1;
-                string str;
+                string prefix;
+                IEnumerator keyEnumerator;
+                string keyList;
+                string quoteKey;
                 TreeMap treeMap;
                 try
                 {
@@ -2805,32 +2805,32 @@ namespace EltaDor.DataFeed
                     {
                         return null;
                     }
-                    num = sourceNum + "!" + UMC.ToUpper().Trim() + "~";
+                    prefix = sourceNum + "!" + UMC.ToUpper().Trim() + "~";
                     if (treeMap == null)
                     {
                         return null;
                     }
-                    enumerator = treeMap.Keys.GetEnumerator() as IEnumerator;
-                    if (enumerator == null)
+                    keyEnumerator = treeMap.Keys.GetEnumerator() as IEnumerator;
+                    if (keyEnumerator == null)
                     {
                         return null;
                     }
-                    num1 = "";
-                    while (enumerator.MoveNext())
+                    keyList = "";
+                    while (keyEnumerator.MoveNext())
                     {
-                        str = (string)enumerator.Current;
+                        quoteKey = (string)keyEnumerator.Current;
                         try
                         {
-                            if (num.ToUpper().Equals(str.Substring(0, num.Length).ToUpper()) && (str.IndexOf("/") == -1))
+                            if (prefix.ToUpper().Equals(quoteKey.Substring(0, prefix.Length).ToUpper()) && (quoteKey.IndexOf("/") == -1))
                             {
-                                num1 = num1 + str + ",";
+                                keyList = keyList + quoteKey + ",";
                             }
                         }
                         catch
                         {
                         }
                     }
-                    return num1;
+                    return keyList;
                 }
                 catch
                 {
