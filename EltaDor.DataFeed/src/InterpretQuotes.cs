@@ -1035,8 +1035,7 @@ namespace EltaDor.DataFeed
                     key = tickerParts[0];
                     this.lastSourceNo = key;
                     this.lastPacketType = tickerParts[1].Split(new[] { '!' })[0];
-                    string packetTypeText = this.lastPacketType;
-                    packetKey = key + "." + packetTypeText;
+                    packetKey = key + "." + this.lastPacketType;
                     if ((lastPacketArray = (int[])this.packetReference.Get(packetKey)) == null)
                     {
                         this.diagnostics.BadPacketReceived();
@@ -1138,8 +1137,7 @@ namespace EltaDor.DataFeed
                         // The instrument code is read as a signed byte; a negative or out-of-range
                         // value makes the array index throw, and the packet is dropped.
                         this.calcStruct[0][3] = this.instrument[int.Parse(this.getValue(1))];
-                        string expiryDate = this.getExpiryDate(int.Parse(this.getValue(3)));
-                        this.calcStruct[2][3] = expiryDate;
+                        this.calcStruct[2][3] = this.getExpiryDate(int.Parse(this.getValue(3)));
                     }
                     exchange = this.getExchange(this.source, service, this.packetType);
                     // Over UDP and multicast every packet arrives whether or not it was requested,
@@ -1262,7 +1260,7 @@ namespace EltaDor.DataFeed
                 }
                 data.QuotePacket = packet;
                 object[][] structMap = null;
-                structMap = (object[][])this.structureMap[exchange];
+                structMap = this.structureMap[exchange];
                 foreach (object[] row in structMap)
                 {
                     if (!string.IsNullOrEmpty(row[3].ToString()))
@@ -2137,24 +2135,21 @@ namespace EltaDor.DataFeed
         {
             short high = (short)this.packetBuffer.ReadByte();
             short low = (short)this.packetBuffer.ReadByte();
-            short result = (short)(((low & 0xff) + ((high & 0xff) << 8)) & 0xffff);
-            return result;
+            return (short)(((low & 0xff) + ((high & 0xff) << 8)) & 0xffff);
         }
 
         public int readInt()
         {
             int high = this.readShort();
             int low = this.readShort();
-            int result = (low & 0xffff) + (high << 0x10);
-            return result;
+            return (low & 0xffff) + (high << 0x10);
         }
 
         public long readLong()
         {
             int high = this.readInt();
             int low = this.readInt();
-            long result = (low & 0xffffffffL) + ((long)high << 0x20);
-            return result;
+            return (low & 0xffffffffL) + ((long)high << 0x20);
         }
 
         /// <summary>
