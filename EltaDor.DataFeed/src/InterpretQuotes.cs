@@ -2153,8 +2153,8 @@ namespace EltaDor.DataFeed
         }
 
         /// <summary>
-        /// The long is yyyyMMddHHmmss. For example, 20240315093000 gives "03/15/2024 09:30:00",
-        /// which is month/day/year.
+        /// The long is yyyyMMddHHmmss. For example, 20240315093000 gives "15/03/2024 09:30:00",
+        /// which is day/month/year.
         /// </summary>
         private string getDate(long date)
         {
