@@ -19,7 +19,7 @@ namespace EltaDor.UI.CustomControls
             // A null value leaves _data unchanged, whichever control sent it.
             if (controlValue != null)
             {
-                string text2 = string.Empty;
+                string previousExpiry = string.Empty;
                 string text3 = controlName;
                 // Every branch except the option-type one clears isValidData, and the symbol
                 // branch clears it only when the symbol changes. An unmatched controlName leaves
@@ -330,13 +330,13 @@ namespace EltaDor.UI.CustomControls
                     case "cboNCDEXOptionExpDate":
                     case "cboExpDateCOMNSE":
                         {
-                            // text2 holds the previously stored expiry, reformatted as ddMMMyyyy
+                            // previousExpiry holds the previously stored expiry, reformatted as ddMMMyyyy
                             // so it can be compared with the picked text. With no stored expiry it
                             // stays empty, so any non-empty pick counts as a change.
-                            text2 = string.Empty;
+                            previousExpiry = string.Empty;
                             if (this._data.expiryDate != null)
                             {
-                                text2 = DateFormatUtility.ConvertRequiredDateFmt(this._data.expiryDate, "ddMMMyyyy", false);
+                                previousExpiry = DateFormatUtility.ConvertRequiredDateFmt(this._data.expiryDate, "ddMMMyyyy", false);
                             }
                             // The stored expiry changes only when the picked text is a key in
                             // _dateCollection; otherwise the previous expiry value stays, yet the
@@ -353,7 +353,7 @@ namespace EltaDor.UI.CustomControls
                             // The option type is invalidated only when the picked expiry differs
                             // from the previous one. Its value is kept, so re-picking the same
                             // date leaves the option type valid.
-                            if (!controlValue.Equals(text2))
+                            if (!controlValue.Equals(previousExpiry))
                             {
                                 this._data.isValidOptionType = false;
                             }
