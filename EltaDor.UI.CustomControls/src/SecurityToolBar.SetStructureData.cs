@@ -20,11 +20,10 @@ namespace EltaDor.UI.CustomControls
             if (controlValue != null)
             {
                 string previousExpiry = string.Empty;
-                string text3 = controlName;
                 // Every branch except the option-type one clears isValidData, and the symbol
                 // branch clears it only when the symbol changes. An unmatched controlName leaves
                 // _data untouched.
-                switch (text3)
+                switch (controlName)
                 {
                     // A new exchange clears symbol, scrip code and long name. Instrument type,
                     // series, expiry, strike and option type keep their values.
