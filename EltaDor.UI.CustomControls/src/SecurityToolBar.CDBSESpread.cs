@@ -19,7 +19,7 @@ namespace EltaDor.UI.CustomControls
             }
             else
             {
-                string str1 = string.Empty;
+                string firstSymbol = string.Empty;
                 if (!this._isLookUpObjectChanged)
                     this._isLookUpObjectChanged = true;
                 this._controlName = ((Control)sender).Name;
@@ -31,13 +31,13 @@ namespace EltaDor.UI.CustomControls
                     this.cboSecSymbolCDBSE_S_USDCUR.SelectedItem = this.cboSecSymbolCDBSE_S_USDCUR.Items[0];
                     // Captured before the reload below replaces DataSource and clears Text, so the
                     // recorded symbol is the first item of the list shown before the reload.
-                    str1 = Convert.ToString(this.cboSecSymbolCDBSE_S_USDCUR.SelectedValue);
+                    firstSymbol = Convert.ToString(this.cboSecSymbolCDBSE_S_USDCUR.SelectedValue);
                 }
                 else
                     this.cboSecSymbolCDBSE_S_USDCUR.Text = string.Empty;
 
-                string str2 = Convert.ToString(this.cboExchange.SelectedItem);
-                if (!string.IsNullOrEmpty(str2) && str2.Equals("CDBSE") && Convert.ToString(this.cboInsTyp.SelectedItem).Equals("S"))
+                string selectedExchange = Convert.ToString(this.cboExchange.SelectedItem);
+                if (!string.IsNullOrEmpty(selectedExchange) && selectedExchange.Equals("CDBSE") && Convert.ToString(this.cboInsTyp.SelectedItem).Equals("S"))
                 {
                     // Any failure here leaves the current list in place, and the symbol is still
                     // recorded and data fetched.
@@ -61,7 +61,7 @@ namespace EltaDor.UI.CustomControls
                 }
                 // The symbol entry is recorded under the symbol combo's name, not the sender's.
                 this._controlName = "cboSecSymbolCDBSE_S_USDCUR";
-                this.SetStructureData("cboSecSymbolCDBSE_S_USDCUR", str1);
+                this.SetStructureData("cboSecSymbolCDBSE_S_USDCUR", firstSymbol);
                 this._data.instrumentType = this.cboInsTyp.Text.ToUpper();
                 this._data.isValidData = true;
                 this.FetchData(null, false);
