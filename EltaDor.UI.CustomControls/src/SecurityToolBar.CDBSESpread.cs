@@ -50,7 +50,7 @@ namespace EltaDor.UI.CustomControls
                             List<string> dataSource = securityMasterDal.GetDataSource("DISTINCT ShortName", "CDBSEScripMaster", "WHERE InstrumentName='" + Convert.ToString(this.cboInsNameCDBSE_S.SelectedValue).Replace("'", "''") + "' ORDER BY ShortName ASC");
                             if (dataSource != null)
                             {
-                                this.cboSecSymbolCDBSE_S_USDCUR.DataSource = (object)dataSource;
+                                this.cboSecSymbolCDBSE_S_USDCUR.DataSource = dataSource;
                                 this.cboSecSymbolCDBSE_S_USDCUR.Text = string.Empty;
                             }
                         }
