@@ -81,11 +81,9 @@ namespace EltaDor.UI.CustomControls
 				listNames[29] = "COMNSE-FUTURE";
 				listNames[30] = "COMNSE-OPTION";
 				listNames[31] = "COMNSE-COM";
-				string[] array2 = listNames;
-				string[] array3 = array2;
 				// Each name needs both an entry in the array and a matching branch below. A name
 				// with no branch is looked up and then ignored.
-				foreach (string listName in array3)
+				foreach (string listName in listNames)
 				{
 					AutoCompleteStringCollection autoCompleteStringCollection = null;
                     // The casts throw if the master is not a Dictionary<string, object> or if the
