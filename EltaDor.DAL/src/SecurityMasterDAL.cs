@@ -34,37 +34,37 @@ namespace EltaDor.DAL
             {
                 if (conditionString != null && conditionString.Trim().Length > 0 && conditionString.Contains(" Split "))
                 {
-                    string[] str = conditionString.Split(new string[] { " Split " }, StringSplitOptions.None);
-                    string[] str1 = str[1].Split(new string[] { " EndSplit " }, StringSplitOptions.None);
+                    string[] splitParts = conditionString.Split(new string[] { " Split " }, StringSplitOptions.None);
+                    string[] endSplitParts = splitParts[1].Split(new string[] { " EndSplit " }, StringSplitOptions.None);
                     if (tableName != null && tableName.Trim().Length > 0)
                     {
-                        if (tableName.Equals("NSEScripMaster") && !str[0].ToString().Contains("Token"))
+                        if (tableName.Equals("NSEScripMaster") && !splitParts[0].ToString().Contains("Token"))
                         {
-                            if (!str[0].ToString().Contains("Series"))
+                            if (!splitParts[0].ToString().Contains("Series"))
                             {
-                                if (!string.IsNullOrEmpty(str[0].ToString()))
+                                if (!string.IsNullOrEmpty(splitParts[0].ToString()))
                                     queryString = "SELECT " + fields + " FROM " + tableName +
-                                                  str[0].ToString() + " " + str1[1].ToString() + " and Series = 'EQ' " +
+                                                  splitParts[0].ToString() + " " + endSplitParts[1].ToString() + " and Series = 'EQ' " +
                                                   "Union all SELECT " + fields + " FROM " + tableName +
-                                                  " Where " + str1[0].ToString() + " " +
-                                                  str1[1].ToString() + " and Series = 'EQ'";
+                                                  " Where " + endSplitParts[0].ToString() + " " +
+                                                  endSplitParts[1].ToString() + " and Series = 'EQ'";
                             }
                             else
                             {
                                 queryString = "SELECT " + fields + " FROM " + tableName +
-                                             str[0].ToString() + " " + str1[1].ToString() + " " +
+                                             splitParts[0].ToString() + " " + endSplitParts[1].ToString() + " " +
                                              "Union all SELECT " + fields + " FROM " + tableName +
-                                             " Where " + str1[0].ToString() + " " +
-                                             str1[1].ToString();
+                                             " Where " + endSplitParts[0].ToString() + " " +
+                                             endSplitParts[1].ToString();
                             }
                         }
                         else
                         {
                             queryString = "SELECT " + fields + " FROM " + tableName +
-                                            str[0].ToString() + " " + str1[1].ToString() + " " +
+                                            splitParts[0].ToString() + " " + endSplitParts[1].ToString() + " " +
                                              "Union all SELECT " + fields + " FROM " + tableName +
-                                            " Where " + str1[0].ToString() + " " +
-                                            str1[1].ToString();
+                                            " Where " + endSplitParts[0].ToString() + " " +
+                                            endSplitParts[1].ToString();
                         }
                     }
                     if (tableName.Equals("NSEScripMaster"))
