@@ -52,32 +52,32 @@ namespace EltaDor.DAL
         /// </summary>
         public Dictionary<string, ArrayList> GetPartCodes(string clientName)
         {
-            string abc = string.Empty;
-            Dictionary<string, ArrayList> hashTable = new Dictionary<string, ArrayList>() ;
+            string mappingText = string.Empty;
+            Dictionary<string, ArrayList> partCodes = new Dictionary<string, ArrayList>() ;
             string strSql = "Select Custodianname from DealerClientMap where ClientId= '" + EscapeSqlLiteral(clientName) + "'";
             if (!string.IsNullOrEmpty(clientName))
             {
                 // The literal text "null" counts as no mapping.
-                abc = Convert.ToString(_dbHelper.ExecuteScalar(strSql));
-                if (!string.IsNullOrEmpty(abc) && (abc != "null"))
+                mappingText = Convert.ToString(_dbHelper.ExecuteScalar(strSql));
+                if (!string.IsNullOrEmpty(mappingText) && (mappingText != "null"))
                 {
-                    string[] PartnershipMappingString = abc.Split(',');
-                    for (int i = 0; i < PartnershipMappingString.Length; i++)
+                    string[] mappingEntries = mappingText.Split(',');
+                    for (int i = 0; i < mappingEntries.Length; i++)
                     {
-                            ArrayList list = new ArrayList();
-                            string[] temp = PartnershipMappingString[i].Split('|');
-                            string[] temp2 = temp[2].Split('^');
-                            foreach (string item in temp2)
+                            ArrayList codeList = new ArrayList();
+                            string[] fields = mappingEntries[i].Split('|');
+                            string[] codes = fields[2].Split('^');
+                            foreach (string code in codes)
                             {
-                                list.Add(item);
+                                codeList.Add(code);
                             }
                             // A repeated partner code throws ArgumentException; an entry with
                             // fewer than three fields throws IndexOutOfRangeException.
-                            hashTable.Add(temp[0], list);
+                            partCodes.Add(fields[0], codeList);
                     }
                 }
             }
-            return hashTable;
+            return partCodes;
         }
 
         private static string EscapeSqlLiteral(string value)
