@@ -285,20 +285,20 @@ namespace EltaDor.DAL
                         // Splitting on "||EXCH#" leaves each piece starting with an account of
                         // that exchange. The text before the first match is a piece too, and it is
                         // filtered out below because it still holds "#".
-                        string[] temp = TradingAccountList.Split(new string[] { "||" + exchange + "#" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] accountEntries = TradingAccountList.Split(new string[] { "||" + exchange + "#" }, StringSplitOptions.RemoveEmptyEntries);
                         TradingAccountList = "";
-                        if (temp != null)
+                        if (accountEntries != null)
                         {
-                            for (int i = 0; i < temp.Length; i++)
+                            for (int i = 0; i < accountEntries.Length; i++)
                             {
                                 //Multiple TA
-                                if (!string.IsNullOrEmpty(temp[i]))
+                                if (!string.IsNullOrEmpty(accountEntries[i]))
                                 {
-                                    if (temp[i].Contains("||"))
+                                    if (accountEntries[i].Contains("||"))
                                     {
                                         // Only the part before the next "||" belongs to this
                                         // exchange; the rest is another exchange's entry.
-                                        string strValue = temp[i].Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries)[0].ToString();
+                                        string strValue = accountEntries[i].Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries)[0].ToString();
                                         // A piece still holding "#" is the text before the first
                                         // matching entry, or an entry of another exchange, and it
                                         // is skipped.
@@ -319,11 +319,11 @@ namespace EltaDor.DAL
                                     {
                                         if (string.IsNullOrEmpty(TradingAccountList))
                                         {
-                                            TradingAccountList = temp[i];
+                                            TradingAccountList = accountEntries[i];
                                         }
                                         else
                                         {
-                                            TradingAccountList = TradingAccountList + "||" + temp[i];
+                                            TradingAccountList = TradingAccountList + "||" + accountEntries[i];
                                         }
                                     }
                                 }
@@ -358,18 +358,18 @@ namespace EltaDor.DAL
                     TradingAccountList = "||" + TradingAccountList;
                     if (TradingAccountList.Contains("||" + exchange + "#"))
                     {
-                        string[] temp = TradingAccountList.Split(new string[] { "||" + exchange + "#" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] accountEntries = TradingAccountList.Split(new string[] { "||" + exchange + "#" }, StringSplitOptions.RemoveEmptyEntries);
                         TradingAccountList = "";
-                        if (temp != null)
+                        if (accountEntries != null)
                         {
-                            for (int i = 0; i < temp.Length; i++)
+                            for (int i = 0; i < accountEntries.Length; i++)
                             {
                                 //Multiple TA
-                                if (!string.IsNullOrEmpty(temp[i]))
+                                if (!string.IsNullOrEmpty(accountEntries[i]))
                                 {
-                                    if (temp[i].Contains("||"))
+                                    if (accountEntries[i].Contains("||"))
                                     {
-                                        string strValue = temp[i].Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries)[0].ToString();
+                                        string strValue = accountEntries[i].Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries)[0].ToString();
                                         if (!strValue.Contains("#"))
                                         {
                                             if (string.IsNullOrEmpty(TradingAccountList))
@@ -395,17 +395,17 @@ namespace EltaDor.DAL
                                         if (string.IsNullOrEmpty(TradingAccountList))
                                         {
                                             //Multileg orders must not allow secondary client
-                                            if (!temp[i].Split(',')[1].Equals("MPT"))
+                                            if (!accountEntries[i].Split(',')[1].Equals("MPT"))
                                             {
-                                                TradingAccountList = temp[i];
+                                                TradingAccountList = accountEntries[i];
                                             }
                                         }
                                         else
                                         {
                                             //Multileg orders must not allow secondary client
-                                            if (!temp[i].Split(',')[1].Equals("MPT"))
+                                            if (!accountEntries[i].Split(',')[1].Equals("MPT"))
                                             {
-                                                TradingAccountList = TradingAccountList + "||" + temp[i];
+                                                TradingAccountList = TradingAccountList + "||" + accountEntries[i];
                                             }
                                         }
                                     }
@@ -453,17 +453,17 @@ namespace EltaDor.DAL
                         TradingAccount = "";
                         if (TradingAccountList.Contains("||" + exch + "#"))
                         {
-                            string[] temp = TradingAccountList.Split(new string[] { "||" + exch + "#" }, StringSplitOptions.RemoveEmptyEntries);
-                            if (temp != null)
+                            string[] accountEntries = TradingAccountList.Split(new string[] { "||" + exch + "#" }, StringSplitOptions.RemoveEmptyEntries);
+                            if (accountEntries != null)
                             {
-                                for (int i = 0; i < temp.Length; i++)
+                                for (int i = 0; i < accountEntries.Length; i++)
                                 {
                                     //Multiple TA
-                                    if (!string.IsNullOrEmpty(temp[i]))
+                                    if (!string.IsNullOrEmpty(accountEntries[i]))
                                     {
-                                        if (temp[i].Contains("||"))
+                                        if (accountEntries[i].Contains("||"))
                                         {
-                                            string strValue = temp[i].Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries)[0].ToString();
+                                            string strValue = accountEntries[i].Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries)[0].ToString();
                                             if (!strValue.Contains("#"))
                                             {
                                                 // An account without a comma makes Split(',')[1]
@@ -481,9 +481,9 @@ namespace EltaDor.DAL
                                         }
                                         else
                                         {
-                                            if (temp[i].Split(',')[1].Equals("MAR"))
+                                            if (accountEntries[i].Split(',')[1].Equals("MAR"))
                                             {
-                                                TradingAccount = temp[i].Split(',')[0];
+                                                TradingAccount = accountEntries[i].Split(',')[0];
                                                 if (TradingAccData.ContainsKey(TradingAccount))
                                                 { TradingAccData[TradingAccount] = TradingAccData[TradingAccount] + 1; }
                                                 else
