@@ -18,7 +18,7 @@ namespace EltaDor.DAL
         private void UpdateSelfNetPosition(TradesEntity tradesEntity , string NetPositionType, bool isRetry)
         {
             int i = 0;
-            string str = "";
+            string series = "";
             string OptionType = "";
             System.Data.Common.DbDataReader _IDataReader = null;
             try
@@ -28,11 +28,11 @@ namespace EltaDor.DAL
                 // used only on insert.
                 if (tradesEntity.InstrumentType.StartsWith("F") || tradesEntity.InstrumentType.StartsWith("O"))
                 {
-                    str = Convert.ToDateTime(tradesEntity.ExpiryDate).ToString("ddMMMyyyy").ToUpper();
+                    series = Convert.ToDateTime(tradesEntity.ExpiryDate).ToString("ddMMMyyyy").ToUpper();
                 }
                 else
                 {
-                    str = tradesEntity.Series;
+                    series = tradesEntity.Series;
                 }
                 // OptionType stays empty unless the instrument type starts with "O".
                 if (tradesEntity.InstrumentType.StartsWith("O"))
@@ -447,7 +447,7 @@ namespace EltaDor.DAL
                     _dbHelper.AddParameter("@ScripName", tradesEntity.ScripName);
                     _dbHelper.AddParameter("@OptionType", OptionType);
                     _dbHelper.AddParameter("@MarketPrice", tradesEntity.Price);
-                    _dbHelper.AddParameter("@Series", str);
+                    _dbHelper.AddParameter("@Series", series);
                     _dbHelper.AddParameter("@UMC", tradesEntity.UMC);
                     _dbHelper.AddParameter("@StrikePrice", (string.IsNullOrEmpty(tradesEntity.StrikePrice)? 0 : Convert.ToDouble(tradesEntity.StrikePrice)));
                     // Only BSE and NSE take both averages from the M2M figures. Other exchanges
