@@ -496,33 +496,33 @@ namespace EltaDor.DAL
                 string strQuery = @"SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,Token,symbol,ExpiryText,isBlankRow from PortFolioDetails where 1 = 2";
                 _dsPortFolioDetails = _dbHelper.ExecuteDataSet(strQuery, CommandType.Text);
 
-                foreach (string str in data)
+                foreach (string scripKey in data)
                 {
                     DataRow newrow1;
-                    if (string.IsNullOrEmpty(str))
+                    if (string.IsNullOrEmpty(scripKey))
                     {
                         //For PreOpen/Close Few Scrips are Blank
                         newrow1 = _dsPortFolioDetails.Tables[0].NewRow();
                         newrow1["isBlankRow"] = "TRUE";
                         _dsPortFolioDetails.Tables[0].Rows.Add(newrow1);
                     }
-                    else if (!string.IsNullOrEmpty(str) && str.Contains("."))
+                    else if (!string.IsNullOrEmpty(scripKey) && scripKey.Contains("."))
                     {
-                        if (string.IsNullOrEmpty(str.Split('.')[1].Trim()))
+                        if (string.IsNullOrEmpty(scripKey.Split('.')[1].Trim()))
                         {
                             newrow1 = _dsPortFolioDetails.Tables[0].NewRow();
                             newrow1["isBlankRow"] = "TRUE";
                             _dsPortFolioDetails.Tables[0].Rows.Add(newrow1);
                         }
-                        else if (str.Contains("."))
+                        else if (scripKey.Contains("."))
                         {
                             string ScripQuery = string.Empty;
                             string tablename = string.Empty;
                             string exchagechk = string.Empty;
 
 
-                            tablename = str.Substring(0, str.IndexOf('.'));
-                            exchagechk = str.Substring(tablename.Length + 1);
+                            tablename = scripKey.Substring(0, scripKey.IndexOf('.'));
+                            exchagechk = scripKey.Substring(tablename.Length + 1);
                             if (tablename.Trim().ToUpper().Equals("NSE") || tablename.Trim().ToUpper().Equals("BSE"))
                             {
                                 if (tablename.Trim().ToUpper().Equals("NSE") && (exchagechk.Trim().Contains("~F") || exchagechk.Trim().Contains("~O") || exchagechk.Trim().Contains("~S")))
