@@ -538,18 +538,18 @@ namespace EltaDor.DAL
             try
             {
                 string query = "Insert Into IndexMapping (Exchange,Token,DisplayIndex,TradingIndex) values(@Exchange,@Token,@DisplayIndex,@TradingIndex)";
-                foreach (string str in Indices)
+                foreach (string indexEntry in Indices)
                 {
-                    string[] Symbol = str.Split(',');
-                    if (Symbol.Length < 4)
+                    string[] fields = indexEntry.Split(',');
+                    if (fields.Length < 4)
                     {
-                        ErrorLogger.Errorlog("(TradesDAL)InsertIndicesDetails : entry skipped: " + str);
+                        ErrorLogger.Errorlog("(TradesDAL)InsertIndicesDetails : entry skipped: " + indexEntry);
                         continue;
                     }
-                    _dbHelper.AddParameter("@Exchange", Symbol[0]);
-                    _dbHelper.AddParameter("@Token", Symbol[1]);
-                    _dbHelper.AddParameter("@DisplayIndex", Symbol[2].ToUpper());
-                    _dbHelper.AddParameter("@TradingIndex", Symbol[3]);
+                    _dbHelper.AddParameter("@Exchange", fields[0]);
+                    _dbHelper.AddParameter("@Token", fields[1]);
+                    _dbHelper.AddParameter("@DisplayIndex", fields[2].ToUpper());
+                    _dbHelper.AddParameter("@TradingIndex", fields[3]);
                     _dbHelper.ExecuteNonQuery(query, ConnectionState.KeepOpen);
 
                 }           
