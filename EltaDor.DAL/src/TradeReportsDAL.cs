@@ -442,76 +442,76 @@ namespace EltaDor.DAL
 
         private void ChangeDateFormatDt(ref DataTable report)
         {
-            List<string> datetypes = new List<string>();
+            List<string> dateColumns = new List<string>();
             foreach (DataColumn dCol in report.Columns)
             {
                 if (dCol.DataType.Name.ToString() == "DateTime")
                 {
-                    datetypes.Add(dCol.ColumnName);
+                    dateColumns.Add(dCol.ColumnName);
                 }
             }
-            if (datetypes.Count != 0)
+            if (dateColumns.Count != 0)
             {
-                foreach (String str in datetypes)
+                foreach (String columnName in dateColumns)
                 {
-                    report.Columns.Add("T_" + str, typeof(string));
+                    report.Columns.Add("T_" + columnName, typeof(string));
                 }
                 foreach (DataRow row in report.Rows)
                 {
-                    foreach (String str in datetypes)
+                    foreach (String columnName in dateColumns)
                     {
-                        if (row[str] == null || row[str].ToString() == "")
+                        if (row[columnName] == null || row[columnName].ToString() == "")
                         {
-                            row["T_" + str] = "0001/01/01";
+                            row["T_" + columnName] = "0001/01/01";
                         }
                         else
                         {
-                            row["T_" + str] = string.Format("{0:yyyy/MM/dd HH:mm:ss}", row[str]);
+                            row["T_" + columnName] = string.Format("{0:yyyy/MM/dd HH:mm:ss}", row[columnName]);
                         }
                     }
                 }
-                foreach (String str in datetypes)
+                foreach (String columnName in dateColumns)
                 {
-                    report.Columns.Remove(str);
-                    report.Columns["T_" + str].ColumnName = str;
+                    report.Columns.Remove(columnName);
+                    report.Columns["T_" + columnName].ColumnName = columnName;
                 }
             }
         }
 
         private void ChangeDateFormatDtPreference(ref DataTable report)
         {
-            List<string> datetypes = new List<string>();
+            List<string> dateColumns = new List<string>();
             foreach (DataColumn dCol in report.Columns)
             {
                 if (dCol.DataType.Name.ToString() == "DateTime")
                 {
-                    datetypes.Add(dCol.ColumnName);
+                    dateColumns.Add(dCol.ColumnName);
                 }
             }
-            if (datetypes.Count != 0)
+            if (dateColumns.Count != 0)
             {
-                foreach (String str in datetypes)
+                foreach (String columnName in dateColumns)
                 {
-                    report.Columns.Add("T_" + str, typeof(string));
+                    report.Columns.Add("T_" + columnName, typeof(string));
                 }
                 foreach (DataRow row in report.Rows)
                 {
-                    foreach (String str in datetypes)
+                    foreach (String columnName in dateColumns)
                     {
-                        if (row[str] == null || row[str].ToString() == "")
+                        if (row[columnName] == null || row[columnName].ToString() == "")
                         {
-                            row["T_" + str] = "0001/01/01";
+                            row["T_" + columnName] = "0001/01/01";
                         }
                         else
                         {
-                            row["T_" + str] = string.Format("{0:yyyy/MM/dd HH:mm:ss}", row[str]);
+                            row["T_" + columnName] = string.Format("{0:yyyy/MM/dd HH:mm:ss}", row[columnName]);
                         }
                     }
                 }
-                foreach (String str in datetypes)
+                foreach (String columnName in dateColumns)
                 {
-                    report.Columns.Remove(str);
-                    report.Columns["T_" + str].ColumnName = str;
+                    report.Columns.Remove(columnName);
+                    report.Columns["T_" + columnName].ColumnName = columnName;
                 }
             }
         }
