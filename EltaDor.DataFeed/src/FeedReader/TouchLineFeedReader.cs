@@ -1476,9 +1476,9 @@ namespace EltaDor.DataFeed.FeedReader {
                                 if (packet[k] == _packetFieldsDelimitChar)
                                 {
                                     char[] chars = System.Text.Encoding.UTF8.GetChars(packet);
-                                    int tmp = k + 1;
-                                    k = tmp;
-                                    recPacket = new string(chars, tmp, packet.Length - k);
+                                    int fieldStart = k + 1;
+                                    k = fieldStart;
+                                    recPacket = new string(chars, fieldStart, packet.Length - k);
                                     packet = new byte[recPacket.Length + 1];
                                     Array.Copy(System.Text.Encoding.UTF8.GetBytes(recPacket), 0, packet, 0, recPacket.Length);
                                     break;
@@ -1863,9 +1863,9 @@ namespace EltaDor.DataFeed.FeedReader {
                                                     continue;
                                                 }
                                                 sbyte BinaryPacket = (sbyte)((byte)bPacket[0]);
-                                                int tmp = ((int)((byte)bPacket[1]));
-                                                int tmp1 = ((int)((byte)bPacket[2]));
-                                                int DataSize = ((tmp1 + (tmp << 8)) & 0xffff);
+                                                int sizeHigh = ((int)((byte)bPacket[1]));
+                                                int sizeLow = ((int)((byte)bPacket[2]));
+                                                int DataSize = ((sizeLow + (sizeHigh << 8)) & 0xffff);
                                                 if (DataSize > bPacket.Length - 3)
                                                 {
                                                     ErrorLogger.Errorlog("DO Processing(Binary Packet) data size " + DataSize + " exceeds packet length " + bPacket.Length);
@@ -2027,10 +2027,10 @@ namespace EltaDor.DataFeed.FeedReader {
                 int bIndex = 0;
 
                 MemoryStream packetBuffer = new MemoryStream(packet);
-                string tmp = readChars(packetBuffer, 25);
+                string header = readChars(packetBuffer, 25);
 
                 // Client not using jfd header incase of Multicast. So return raw data;
-                if (tmp.IndexOf(packetDelimiter) == -1)
+                if (header.IndexOf(packetDelimiter) == -1)
                 {
                     packetBuffer = new MemoryStream(packet);
                     packetBuffer.ReadByte();
@@ -2038,18 +2038,18 @@ namespace EltaDor.DataFeed.FeedReader {
                     readChars(packetBuffer, -1);
                     readChars(packetBuffer, -1);
 
-                    int temp = packetBuffer.ReadByte();
-                    int temp1 = packetBuffer.ReadByte();
-                    int temp2 = packetBuffer.ReadByte();
-                    int DataSize = ((temp2 + (temp1 << 8)) & 0xffff);
+                    int firstByte = packetBuffer.ReadByte();
+                    int sizeHigh = packetBuffer.ReadByte();
+                    int sizeLow = packetBuffer.ReadByte();
+                    int DataSize = ((sizeLow + (sizeHigh << 8)) & 0xffff);
                     byte[] tempbuffer = new byte[DataSize + 1];
-                    tempbuffer[0] = (byte)temp;
+                    tempbuffer[0] = (byte)firstByte;
                     packetBuffer.Read(tempbuffer, 1, DataSize);
 
                     return tempbuffer;
                 }
 
-                string toClientID = tmp.Split('^')[2].ToUpper().ToString();
+                string toClientID = header.Split('^')[2].ToUpper().ToString();
                 if (!toClientID.Equals(this.UserName) && !toClientID.Equals("*"))
                 {
                     return null;
