@@ -1863,8 +1863,8 @@ namespace EltaDor.DataFeed.FeedReader {
                                                     continue;
                                                 }
                                                 sbyte BinaryPacket = (sbyte)((byte)bPacket[0]);
-                                                int sizeHigh = ((int)((byte)bPacket[1]));
-                                                int sizeLow = ((int)((byte)bPacket[2]));
+                                                int sizeHigh = bPacket[1];
+                                                int sizeLow = bPacket[2];
                                                 int DataSize = ((sizeLow + (sizeHigh << 8)) & 0xffff);
                                                 if (DataSize > bPacket.Length - 3)
                                                 {
