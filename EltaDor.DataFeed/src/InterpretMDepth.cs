@@ -716,7 +716,7 @@ namespace EltaDor.DataFeed {
         int records = 0;
         _lastSourceNo = string.Concat(source);
         _lastPacketType = string.Concat(pType);
-        object[] obj = null;
+        object[] fieldRow = null;
         string sourceName = (string)_revSourceReferenceMap.Get(string.Concat(source));
         string key = sourceName + "!" + scripCode;
 
@@ -737,9 +737,9 @@ namespace EltaDor.DataFeed {
         }
 
         if(structure != null) {
-          obj = structure[0];
+          fieldRow = structure[0];
           try {
-            records = Int32.Parse(iQuotes.getValue((int)obj[1]));
+            records = Int32.Parse(iQuotes.getValue((int)fieldRow[1]));
           }
           catch {
             _diagnosticInfo.BadPacketReceived();
@@ -784,9 +784,9 @@ namespace EltaDor.DataFeed {
           // Entry 0 describes the record count, so fields start at entry 1.
           for(int counter1 = 1; counter1 < structure.Length; counter1++) {
             try {
-              obj = structure[counter1];
+              fieldRow = structure[counter1];
 
-              key = iQuotes.getValue((int)obj[1]);
+              key = iQuotes.getValue((int)fieldRow[1]);
               // Changes done for CMD....
               try {
                 if(ConfigurationService.IsCMD && ConfigurationService.CMDSymbol.ToUpper().Equals(mdepthPacket.ShortName.ToUpper())) {
@@ -794,19 +794,19 @@ namespace EltaDor.DataFeed {
                   // from row 0 while BSE, MCXSX and NCDEX are offset by five rows, so both groups
                   // fit in one table; flag fields are skipped.
                   if(Convert.ToString(mdepthPacket.MapKey.Split('!')[0]).Equals("NSE") || Convert.ToString(mdepthPacket.MapKey.Split('!')[0]).Equals("CDNSE") || Convert.ToString(mdepthPacket.MapKey.Split('!')[0]).Equals("MCX")) {
-                    if(Convert.ToString(obj[0]).ToUpper().Contains("BUY") == true && Convert.ToString(obj[0]).ToUpper().Equals("BUYFLAG") == false) {
-                      mdepthPacket.SetFieldValueWithBuyTable(counter, Convert.ToString(obj[0]), key);
+                    if(Convert.ToString(fieldRow[0]).ToUpper().Contains("BUY") == true && Convert.ToString(fieldRow[0]).ToUpper().Equals("BUYFLAG") == false) {
+                      mdepthPacket.SetFieldValueWithBuyTable(counter, Convert.ToString(fieldRow[0]), key);
                     }
-                    else if(Convert.ToString(obj[0]).ToUpper().Contains("SELL") == true && Convert.ToString(obj[0]).ToUpper().Equals("SELLFLAG") == false) {
-                      mdepthPacket.SetFieldValueWithSellTable(counter, Convert.ToString(obj[0]), key);
+                    else if(Convert.ToString(fieldRow[0]).ToUpper().Contains("SELL") == true && Convert.ToString(fieldRow[0]).ToUpper().Equals("SELLFLAG") == false) {
+                      mdepthPacket.SetFieldValueWithSellTable(counter, Convert.ToString(fieldRow[0]), key);
                     }
                   }
                   else if(Convert.ToString(mdepthPacket.MapKey.Split('!')[0]).Equals("BSE") || Convert.ToString(mdepthPacket.MapKey.Split('!')[0]).Equals("MCXSX") || Convert.ToString(mdepthPacket.MapKey.Split('!')[0]).Equals("NCDEX")) {
-                    if(Convert.ToString(obj[0]).ToUpper().Contains("BUY") == true && Convert.ToString(obj[0]).ToUpper().Equals("BUYFLAG") == false) {
-                      mdepthPacket.SetFieldValueWithBuyTable(counter + 5, Convert.ToString(obj[0]), key);
+                    if(Convert.ToString(fieldRow[0]).ToUpper().Contains("BUY") == true && Convert.ToString(fieldRow[0]).ToUpper().Equals("BUYFLAG") == false) {
+                      mdepthPacket.SetFieldValueWithBuyTable(counter + 5, Convert.ToString(fieldRow[0]), key);
                     }
-                    else if(Convert.ToString(obj[0]).ToUpper().Contains("SELL") == true && Convert.ToString(obj[0]).ToUpper().Equals("SELLFLAG") == false) {
-                      mdepthPacket.SetFieldValueWithSellTable(counter + 5, Convert.ToString(obj[0]), key);
+                    else if(Convert.ToString(fieldRow[0]).ToUpper().Contains("SELL") == true && Convert.ToString(fieldRow[0]).ToUpper().Equals("SELLFLAG") == false) {
+                      mdepthPacket.SetFieldValueWithSellTable(counter + 5, Convert.ToString(fieldRow[0]), key);
                     }
                   }
                 }
@@ -815,7 +815,7 @@ namespace EltaDor.DataFeed {
                 // Do Nothing...
               }
               // Changes done for CMD end....
-              mdepthPacket.SetFieldValue(counter, (int)obj[2], key);
+              mdepthPacket.SetFieldValue(counter, (int)fieldRow[2], key);
             }
             catch {
               // A field that cannot be read abandons the packet without counting it, and a new
@@ -909,11 +909,11 @@ namespace EltaDor.DataFeed {
       if(fieldReference == null) {
         return -1;
       }
-      object obj = fieldReference.Get(fldName.ToUpper());
-      if(obj == null) {
+      object fieldIndex = fieldReference.Get(fldName.ToUpper());
+      if(fieldIndex == null) {
         return -1;
       }
-      return (int)obj;
+      return (int)fieldIndex;
     }
 
     public void deleteFromMdepth(string key) {
