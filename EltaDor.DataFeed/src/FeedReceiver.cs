@@ -2146,16 +2146,16 @@ namespace EltaDor.DataFeed
                     byte[] buffer = new byte[4096];
                     using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream())
                     {
-                        int num;
+                        int bytesRead;
                         do
                         {
-                            num = stream.Read(buffer, 0, 4096);
-                            if (num > 0)
+                            bytesRead = stream.Read(buffer, 0, 4096);
+                            if (bytesRead > 0)
                             {
-                                memoryStream.Write(buffer, 0, num);
+                                memoryStream.Write(buffer, 0, bytesRead);
                             }
                         }
-                        while (num > 0);
+                        while (bytesRead > 0);
                         return memoryStream.ToArray();
                     }
                 }
