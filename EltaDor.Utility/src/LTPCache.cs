@@ -223,7 +223,7 @@ namespace EltaDor.Utility
 		/// market price, leaves the old row untouched. Does nothing until GetLTPTable has built the
 		/// table. Any exception is swallowed, so a bad update is silently dropped.
 		/// </summary>
-		public static void UpdateLTPCache(string UMCCodeIn, double MarketPriceIn, string ExchangeIn, bool flagIn, double BidPriceIn, double OfferPriceIn)
+		public static void UpdateLTPCache(string UMCCodeIn, double MarketPriceIn, string ExchangeIn, bool isFutOptFeedIn, double BidPriceIn, double OfferPriceIn)
 		{
 			try
 			{
@@ -232,7 +232,7 @@ namespace EltaDor.Utility
 					double MarketPrice = 0;
 					string UmcCode = "";
 					string Exchange = "";
-					bool flag = false;
+					bool isFutOptFeed = false;
 					double BidPrice = 0;
 					double OfferPrice = 0;
 
@@ -244,12 +244,12 @@ namespace EltaDor.Utility
 					MarketPrice = MarketPriceIn;
 					UmcCode = UMCCodeIn;
 					Exchange = ExchangeIn;
-					flag = flagIn;
+					isFutOptFeed = isFutOptFeedIn;
 					BidPrice = BidPriceIn;
 					OfferPrice = OfferPriceIn;
 
 					//if getting LTP for FO, change the Exchange to FONSE/FOBSE
-					if (flag == true)//This is to check if the getting LTP from FO feed
+					if (isFutOptFeed == true)//This is to check if the getting LTP from FO feed
 					{
 						switch (Exchange)
 						{
@@ -368,7 +368,7 @@ namespace EltaDor.Utility
 		/// Keeps the full touchline per instrument and copies it into the LTP cache. The copy
 		/// follows the same rule: it is written only when the market price is new or missing.
 		/// </summary>
-		public static void UpdateTouchLineCache(string UMCCodeIn, double MarketPriceIn, string ExchangeIn, bool flagIn, double BidPriceIn, double OfferPriceIn)
+		public static void UpdateTouchLineCache(string UMCCodeIn, double MarketPriceIn, string ExchangeIn, bool isFutOptFeedIn, double BidPriceIn, double OfferPriceIn)
 		{
 			try
 			{
@@ -377,7 +377,7 @@ namespace EltaDor.Utility
 					double MarketPrice = 0;
 					string UmcCode = "";
 					string Exchange = "";
-					bool flag = false;
+					bool isFutOptFeed = false;
 					double BidPrice = 0;
 					double OfferPrice = 0;
 
@@ -390,12 +390,12 @@ namespace EltaDor.Utility
 					MarketPrice = MarketPriceIn;
 					UmcCode = UMCCodeIn;
 					Exchange = ExchangeIn;
-					flag = flagIn;
+					isFutOptFeed = isFutOptFeedIn;
 					BidPrice = BidPriceIn;
 					OfferPrice = OfferPriceIn;
 
 					//if getting LTP for FO, change the Exchange to FONSE/FOBSE
-					if (flag == true)//This is to check if the getting LTP from FO feed
+					if (isFutOptFeed == true)//This is to check if the getting LTP from FO feed
 					{
 						switch (Exchange)
 						{
