@@ -52,7 +52,7 @@ namespace EltaDor.Utility
         /// <summary>
         /// Method to update the market price cache
         /// </summary>
-        public static void UpdateLTPCache(double MarketPriceIn, string dfccode,bool flagIn)
+        public static void UpdateLTPCache(double MarketPriceIn, string dfccode,bool isFutOptExchangeIn)
         {
 
             try
@@ -67,7 +67,7 @@ namespace EltaDor.Utility
                     // The prefix before "!" is the exchange, e.g. "NSE!123" gives "NSE"; a null
                     // code throws and is swallowed.
                     exchange = dfccode.Split('!')[0].ToString();
-                    isFutOptExchange = flagIn;
+                    isFutOptExchange = isFutOptExchangeIn;
 
                     // Updates are ignored until GetAdvancingTable has created the cache.
                     if (dtAdvancingCache == null)
