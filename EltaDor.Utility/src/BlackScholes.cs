@@ -486,32 +486,32 @@ namespace EltaDor.Utility
                                        double ir, double b,
                                        double callOptionPrice)
         {
-            double temp = 500.0;
+            double volatility = 500.0;
             double AboveVol = 500.0;
             double BelowVol = 0.0;
-            double temp_iv = 0.0;
+            double modelPrice = 0.0;
             double diff = Math.Abs(BelowVol - AboveVol);
             do
             {
                 // If the market value is above the price at 500, the lower bound moves to 500, the
                 // bracket collapses to zero width, and 500 is returned.
-                temp_iv = this.GBlackScholesImplied(CallPutFlag, spot, strike, days, ir, b, temp);
+                modelPrice = this.GBlackScholesImplied(CallPutFlag, spot, strike, days, ir, b, volatility);
 
-                if (temp_iv > callOptionPrice)
+                if (modelPrice > callOptionPrice)
                 {
-                    AboveVol = temp;
-                    temp = (BelowVol + AboveVol) / 2.0;
+                    AboveVol = volatility;
+                    volatility = (BelowVol + AboveVol) / 2.0;
                 }
                 else
                 {
-                    BelowVol = temp;
-                    temp = (BelowVol + AboveVol) / 2.0;
+                    BelowVol = volatility;
+                    volatility = (BelowVol + AboveVol) / 2.0;
                 }
 
                 diff = Math.Abs(BelowVol - AboveVol);
             }
             while (diff >= 0.001);
-            return temp;
+            return volatility;
         }
 
         /// <summary>
