@@ -949,13 +949,13 @@ namespace EltaDor.UI.CustomControls
             {
                 if (!this._isExpiryDatesFilled)
                 {
-                    List<string> tempList = this.FetchMultipleValues("ExpiryDate", this.cboInsTyp.Text, this.txtSymbolChild.Text, null, -1);
+                    List<string> expiryDates = this.FetchMultipleValues("ExpiryDate", this.cboInsTyp.Text, this.txtSymbolChild.Text, null, -1);
 
-                    if (tempList != null)
+                    if (expiryDates != null)
                     {
                         string dateCollectionKey;
 
-                        foreach (string s in tempList)
+                        foreach (string s in expiryDates)
                         {
                             // The list shows dates in ddMMMyyyy form. _dateCollection maps each
                             // shown text back to the raw value. Raw values that format to the same
@@ -1006,13 +1006,13 @@ namespace EltaDor.UI.CustomControls
                 if (!this._isStrikePricesFilled)
                 {
                     // Strikes are limited to the expiry currently held in the lookup object.
-                    List<string> tempList = this.FetchMultipleValues("StrikePrice", this.cboInsTyp.Text, this.txtSymbolChild.Text, this._lookupObject.GetFieldValue("EXPIRYDATE").ToString(), -1);
+                    List<string> strikePrices = this.FetchMultipleValues("StrikePrice", this.cboInsTyp.Text, this.txtSymbolChild.Text, this._lookupObject.GetFieldValue("EXPIRYDATE").ToString(), -1);
 
-                    if (tempList != null)
+                    if (strikePrices != null)
                     {
                         double strikePrice;
 
-                        foreach (string s in tempList)
+                        foreach (string s in strikePrices)
                         {
                             // Non-numeric entries are skipped. Values are normalised to two
                             // decimals, so "100" and "100.0" both become a single "100.00".
