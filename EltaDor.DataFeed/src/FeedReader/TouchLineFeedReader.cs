@@ -2092,7 +2092,7 @@ namespace EltaDor.DataFeed.FeedReader {
         {
             try
             {
-                string tempStr = "";
+                string emptyText = "";
                 char[] readChar = null;
                 int length = 0;
                 if (readLen <= 0)
@@ -2100,7 +2100,7 @@ namespace EltaDor.DataFeed.FeedReader {
                     length = ((int)packetBuffer.ReadByte());
                     if (length < 1)
                     {
-                        return tempStr;
+                        return emptyText;
                     }
                 }
                 else
