@@ -2097,7 +2097,7 @@ namespace EltaDor.DataFeed.FeedReader {
                 int length = 0;
                 if (readLen <= 0)
                 {
-                    length = ((int)packetBuffer.ReadByte());
+                    length = packetBuffer.ReadByte();
                     if (length < 1)
                     {
                         return emptyText;
@@ -2105,7 +2105,7 @@ namespace EltaDor.DataFeed.FeedReader {
                 }
                 else
                 {
-                    length = (int)readLen;
+                    length = readLen;
                 }
 
                 readChar = new char[length];
