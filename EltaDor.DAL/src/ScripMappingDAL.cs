@@ -240,8 +240,8 @@ namespace EltaDor.DAL
             try
             {
                 dtScripMasterConfig = new System.Data.DataTable();
-                DataColumn cEXCHANGE = new DataColumn("Exchange", typeof(string));
-                dtScripMasterConfig.Columns.Add(cEXCHANGE);
+                DataColumn exchangeColumn = new DataColumn("Exchange", typeof(string));
+                dtScripMasterConfig.Columns.Add(exchangeColumn);
                 dtScripMasterConfig.Rows.Add("NSE");
                 dtScripMasterConfig.Rows.Add("BSE");
                 dtScripMasterConfig.Rows.Add("CDNSE");
