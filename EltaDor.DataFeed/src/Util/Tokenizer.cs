@@ -39,9 +39,9 @@ namespace EltaDor.DataFeed.Util
         /// </summary>
         public string NextToken()
         {
-            string str = this.tokens[this.nextToken];
+            string token = this.tokens[this.nextToken];
             this.nextToken++;
-            return str;
+            return token;
         }
 
         public bool HasMoreTokens()
