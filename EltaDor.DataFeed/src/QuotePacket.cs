@@ -147,31 +147,31 @@ namespace EltaDor.DataFeed
                 // from one consistent pass over the array.
                 lock (this)
                 {
-                    StringBuilder str = new StringBuilder();
+                    StringBuilder packetText = new StringBuilder();
 
                     // Layout is ScripCode^DateStamp^v1^v2^...^vn^, with a delimiter after every
                     // value. Unlike ToString it has no field-count token.
-                    str.Append(ScripCode + PACKETDELIMITER + DateStamp + PACKETDELIMITER);
+                    packetText.Append(ScripCode + PACKETDELIMITER + DateStamp + PACKETDELIMITER);
                     // This branch choice must match the constructor, or the loop below runs over a
                     // null array.
                     if (EltaDor.Utility.ConfigurationService.IsAsciiFeedStructure == true)
                         if (sourceName.Equals("NSEAU") || sourceName.Equals("BSEAU"))
                         {
                             for (int i = 0; i < AuctionValues.Length; i++)
-                                str.Append((AuctionValues[i] == null ? "" : AuctionValues[i]) + PACKETDELIMITER);
+                                packetText.Append((AuctionValues[i] == null ? "" : AuctionValues[i]) + PACKETDELIMITER);
                         }
                         else
                         {
                             for (int i = 0; i < currentValues.Length; i++)
-                                str.Append((currentValues[i] == null ? "" : currentValues[i]) + PACKETDELIMITER);
+                                packetText.Append((currentValues[i] == null ? "" : currentValues[i]) + PACKETDELIMITER);
                         }
                     else
                     {
                         for (int i = 0; i < currentValues.Length; i++)
-                            str.Append((currentValues[i] == null ? "" : currentValues[i]) + PACKETDELIMITER);
+                            packetText.Append((currentValues[i] == null ? "" : currentValues[i]) + PACKETDELIMITER);
                     }
 
-                    return str.ToString();
+                    return packetText.ToString();
                 }
             }
         }
@@ -1587,30 +1587,30 @@ namespace EltaDor.DataFeed
         /// <returns>String.</returns>
         public override string ToString()
         {
-            StringBuilder str = new StringBuilder();
+            StringBuilder packetText = new StringBuilder();
             if (EltaDor.Utility.ConfigurationService.IsAsciiFeedStructure == true)
                 if (sourceName.Equals("NSEAU") || sourceName.Equals("BSEAU"))
                 {
-                    str.Append(ScripCode + PACKETDELIMITER + DateStamp + PACKETDELIMITER + AuctionValues.Length + PACKETDELIMITER);
+                    packetText.Append(ScripCode + PACKETDELIMITER + DateStamp + PACKETDELIMITER + AuctionValues.Length + PACKETDELIMITER);
                 
                     for (int i = 0; i < AuctionValues.Length; i++)
-                        str.Append((AuctionValues[i] == null ? "" : AuctionValues[i]) + PACKETDELIMITER);
+                        packetText.Append((AuctionValues[i] == null ? "" : AuctionValues[i]) + PACKETDELIMITER);
                 }
                 else
                 {
-                    str.Append(ScripCode + PACKETDELIMITER + DateStamp + PACKETDELIMITER + currentValues.Length + PACKETDELIMITER);
+                    packetText.Append(ScripCode + PACKETDELIMITER + DateStamp + PACKETDELIMITER + currentValues.Length + PACKETDELIMITER);
 
                     for (int i = 0; i < currentValues.Length; i++)
-                        str.Append((currentValues[i] == null ? "" : currentValues[i]) + PACKETDELIMITER);
+                        packetText.Append((currentValues[i] == null ? "" : currentValues[i]) + PACKETDELIMITER);
                 }
             else
             {
-                str.Append(ScripCode + PACKETDELIMITER + DateStamp + PACKETDELIMITER + currentValues.Length + PACKETDELIMITER);
+                packetText.Append(ScripCode + PACKETDELIMITER + DateStamp + PACKETDELIMITER + currentValues.Length + PACKETDELIMITER);
 
                 for (int i = 0; i < currentValues.Length; i++)
-                    str.Append((currentValues[i] == null ? "" : currentValues[i]) + PACKETDELIMITER);
+                    packetText.Append((currentValues[i] == null ? "" : currentValues[i]) + PACKETDELIMITER);
             }
-            return str.ToString();
+            return packetText.ToString();
         }
 
         /// <summary>
