@@ -505,9 +505,9 @@ namespace EltaDor.TradeAPI.Manager
                             if (state.Data.Length == intPacketSize)
                             {
                                 state.firstByte = state.Data.ToArray()[0];
-                                Byte[] temp = new byte[4];
-                                Buffer.BlockCopy(state.Data.GetBuffer(), 1, temp, 0, 4);
-                                state.DataSize = BitConverter.ToInt32(temp, 0);
+                                Byte[] sizeBytes = new byte[4];
+                                Buffer.BlockCopy(state.Data.GetBuffer(), 1, sizeBytes, 0, 4);
+                                state.DataSize = BitConverter.ToInt32(sizeBytes, 0);
                                 state.DataSizeReceived = true;
                                 state.Data.Position = 0;
                                 state.Data.SetLength(0);
