@@ -1083,7 +1083,7 @@ namespace EltaDor.DataFeed
                     this.decimalLocator = 2;
                 }
                 // Only service 12, the F&O depth service, carries a SID block after the header.
-                if (service == 12)
+                if (service == FANDOMDEPTH)
                 {
                     this.SID = this.readSID().ToUpper();
                 }
@@ -1130,7 +1130,7 @@ namespace EltaDor.DataFeed
                     }
                     this.isFurureScrip = false;
                     this.SID = null;
-                    if (service == 11)
+                    if (service == FANDOQUOTE)
                     {
                         this.SID = this.readSID().ToUpper();
                         this.isFurureScrip = true;
@@ -2026,7 +2026,7 @@ namespace EltaDor.DataFeed
                 }
                 switch (dType)
                 {
-                    case 1:
+                    case BYTE:
                         longValue = this.packetBuffer.ReadSByte();
                         if (longValue != -128L)
                         {
@@ -2038,7 +2038,7 @@ namespace EltaDor.DataFeed
                         }
                         break;
 
-                    case 2:
+                    case SHORT:
                         longValue = this.Twiddle(this.packetBuffer.ReadInt16());
                         if (longValue != -128L)
                         {
@@ -2050,7 +2050,7 @@ namespace EltaDor.DataFeed
                         }
                         break;
 
-                    case 3:
+                    case INT:
                         {
                             // An int that would run past the end of the stream returns empty
                             // without reading, so a short trailing field does not throw.
@@ -2070,7 +2070,7 @@ namespace EltaDor.DataFeed
                             }
                             break;
                         }
-                    case 4:
+                    case FLOAT:
                         floatValue = this.Twiddle(this.packetBuffer.ReadInt32());
                         if (floatValue != -128f)
                         {
@@ -2085,7 +2085,7 @@ namespace EltaDor.DataFeed
                         }
                         break;
 
-                    case 7:
+                    case LONG:
                         longValue = this.Twiddle(this.packetBuffer.ReadInt64());
                         if (longValue != -128L)
                         {
@@ -2097,7 +2097,7 @@ namespace EltaDor.DataFeed
                         }
                         break;
 
-                    case 8:
+                    case DOUBLE:
                         doubleValue = -128.0;
                         doubleValue = this.Twiddle(this.packetBuffer.ReadInt64());
                         if (doubleValue != -128.0)
@@ -2111,11 +2111,11 @@ namespace EltaDor.DataFeed
                         }
                         break;
 
-                    case 10:
+                    case CHAR:
                         value = this.readChars();
                         break;
 
-                    case 11:
+                    case DATE:
                         value = this.getDate(this.Twiddle(this.packetBuffer.ReadInt64()));
                         break;
 
