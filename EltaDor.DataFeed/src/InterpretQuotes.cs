@@ -1136,8 +1136,8 @@ namespace EltaDor.DataFeed
                         this.isFurureScrip = true;
                         // The instrument code is read as a signed byte; a negative or out-of-range
                         // value makes the array index throw, and the packet is dropped.
-                        this.calcStruct[0][3] = this.instrument[int.Parse(this.getValue(1))];
-                        this.calcStruct[2][3] = this.getExpiryDate(int.Parse(this.getValue(3)));
+                        this.calcStruct[0][FLDVALUE] = this.instrument[int.Parse(this.getValue(BYTE))];
+                        this.calcStruct[2][FLDVALUE] = this.getExpiryDate(int.Parse(this.getValue(INT)));
                     }
                     exchange = this.getExchange(this.source, service, this.packetType);
                     // Over UDP and multicast every packet arrives whether or not it was requested,
@@ -1263,9 +1263,9 @@ namespace EltaDor.DataFeed
                 structMap = this.structureMap[exchange];
                 foreach (object[] row in structMap)
                 {
-                    if (!string.IsNullOrEmpty(row[3].ToString()))
+                    if (!string.IsNullOrEmpty(row[FLDVALUE].ToString()))
                     {
-                        packet.setFieldValue((int)row[2], row[3].ToString());
+                        packet.setFieldValue((int)row[FLDREFNO], row[FLDVALUE].ToString());
                     }
                 }
                 // An empty last trade time, or the 1980 placeholder, is replaced by the previous
@@ -1285,17 +1285,17 @@ namespace EltaDor.DataFeed
                 {
                     if (this.isFurureScrip)
                     {
-                        if (((string)calcRow[0]).ToUpper().Equals("INSTRUMENT"))
+                        if (((string)calcRow[FLDNAME]).ToUpper().Equals("INSTRUMENT"))
                         {
-                            packet.setFieldValue((int)calcRow[2], (string)calcRow[3]);
+                            packet.setFieldValue((int)calcRow[FLDREFNO], (string)calcRow[FLDVALUE]);
                         }
-                        if (((string)calcRow[0]).ToUpper().Equals("OPTIONTYPE"))
+                        if (((string)calcRow[FLDNAME]).ToUpper().Equals("OPTIONTYPE"))
                         {
-                            packet.setFieldValue((int)calcRow[2], (string)calcRow[3]);
+                            packet.setFieldValue((int)calcRow[FLDREFNO], (string)calcRow[FLDVALUE]);
                         }
-                        if (((string)calcRow[0]).ToUpper().Equals("EXPIRYDATE"))
+                        if (((string)calcRow[FLDNAME]).ToUpper().Equals("EXPIRYDATE"))
                         {
-                            packet.setFieldValue((int)calcRow[2], (string)calcRow[3]);
+                            packet.setFieldValue((int)calcRow[FLDREFNO], (string)calcRow[FLDVALUE]);
                         }
                     }
                 }
@@ -1345,7 +1345,7 @@ namespace EltaDor.DataFeed
                             {
                                 for (index = 0; index < structure.Length; index++)
                                 {
-                                    object foundIndex = this.mDepth.getFieldIndex(structure[index][0].ToString().ToUpper());
+                                    object foundIndex = this.mDepth.getFieldIndex(structure[index][FLDNAME].ToString().ToUpper());
                                     if (foundIndex != null)
                                     {
                                         fieldIndex = (int)foundIndex;
@@ -1354,14 +1354,14 @@ namespace EltaDor.DataFeed
                                     {
                                         fieldIndex = 0;
                                     }
-                                    structure[index][2] = (fieldIndex != 0) ? fieldIndex : -1;
+                                    structure[index][FLDREFNO] = (fieldIndex != 0) ? fieldIndex : -1;
                                 }
                             }
                             else
                             {
                                 for (index = 0; index < structure.Length; index++)
                                 {
-                                    object foundIndex = fieldReference.Get(((string)structure[index][0]).ToUpper());
+                                    object foundIndex = fieldReference.Get(((string)structure[index][FLDNAME]).ToUpper());
                                     if (foundIndex != null)
                                     {
                                         fieldIndex = (int)foundIndex;
@@ -1370,7 +1370,7 @@ namespace EltaDor.DataFeed
                                     {
                                         fieldIndex = 0;
                                     }
-                                    structure[index][2] = (fieldIndex != 0) ? fieldIndex : -1;
+                                    structure[index][FLDREFNO] = (fieldIndex != 0) ? fieldIndex : -1;
                                 }
                             }
                         }
@@ -1896,14 +1896,14 @@ namespace EltaDor.DataFeed
             // A future has no option type, so the option-type descriptor is set to "XX".
             if (suffix.ToUpper().Equals("F"))
             {
-                this.calcStruct[1][3] = "XX";
+                this.calcStruct[1][FLDVALUE] = "XX";
                 return sid;
             }
             if (suffix.ToUpper().Equals("O"))
             {
                 suffix = this.optionTypes[this.packetBuffer.ReadByte()];
-                this.calcStruct[1][3] = suffix;
-                sid = sid + ":" + suffix + ":" + float.Parse(this.getValue(4));
+                this.calcStruct[1][FLDVALUE] = suffix;
+                sid = sid + ":" + suffix + ":" + float.Parse(this.getValue(FLOAT));
                 return sid;
             }
             // A kind byte of 0 yields null; the caller then calls ToUpper on it, which throws and
@@ -1970,26 +1970,26 @@ namespace EltaDor.DataFeed
                     {
                         try
                         {
-                            if (((string)row[0]).ToUpper().Equals("LTP"))
+                            if (((string)row[FLDNAME]).ToUpper().Equals("LTP"))
                             {
-                                ltp = this.getValue((int)row[1]);
+                                ltp = this.getValue((int)row[FLDDATATYPE]);
                                 // An LTP of zero or less is stored as empty, because a blank LTP
                                 // is never copied into the quote.
                                 if (!string.IsNullOrEmpty(ltp) && (float.Parse(ltp) <= 0f))
                                 {
                                     ltp = string.Empty;
                                 }
-                                row[3] = ltp;
+                                row[FLDVALUE] = ltp;
                             }
                             else
                             {
-                                row[3] = this.getValue((int)row[1]);
+                                row[FLDVALUE] = this.getValue((int)row[FLDDATATYPE]);
                             }
                         }
                         catch
                         {
                             this.ValidateVal = false;
-                            this.getValue((int)row[1]);
+                            this.getValue((int)row[FLDDATATYPE]);
                         }
                     }
                     isValid = this.ValidateVal;
