@@ -273,16 +273,16 @@ namespace EltaDor.Utility
 						if (row==null)
 						{
 							//single feed
-							DataRow row1 = dtLTPCache.NewRow();
-							row1[0] = keyValue[0];				
-							row1[1] = MarketPrice;
+							DataRow newRow = dtLTPCache.NewRow();
+							newRow[0] = keyValue[0];				
+							newRow[1] = MarketPrice;
 							// A zero bid or offer is not stored and the column stays DBNull, so
 							// readers must allow for null bid and offer.
 							if (BidPrice != 0)
-								row1[2] = BidPrice;
+								newRow[2] = BidPrice;
 							if (OfferPrice != 0)
-								row1[3] = OfferPrice;
-							dtLTPCache.Rows.Add(row1);
+								newRow[3] = OfferPrice;
+							dtLTPCache.Rows.Add(newRow);
 						}
 						else if (row[1] == DBNull.Value || Convert.ToDouble(row[1]) != MarketPrice)
 						{
@@ -290,16 +290,16 @@ namespace EltaDor.Utility
 							// added since the last snapshot is removed outright by Delete, and the
 							// fresh row is what the next GetUpdatedLTPCache picks up.
 							row.Delete();
-							DataRow row1 = dtLTPCache.NewRow();
-							row1[0] = keyValue[0];	
+							DataRow newRow = dtLTPCache.NewRow();
+							newRow[0] = keyValue[0];	
 			
-							row1[1] = MarketPrice;
+							newRow[1] = MarketPrice;
 							if (BidPrice != 0)
-								row1[2] = BidPrice;
+								newRow[2] = BidPrice;
 							if (OfferPrice != 0)
-								row1[3] = OfferPrice;
+								newRow[3] = OfferPrice;
 
-							dtLTPCache.Rows.Add(row1);
+							dtLTPCache.Rows.Add(newRow);
 						}
 					}
 					catch{}
@@ -342,18 +342,18 @@ namespace EltaDor.Utility
                             if (row == null)
                             {
                                 //single feed
-                                DataRow row1 = dtUnderlyingPriceCache.NewRow();
-                                row1[0] = Underlying;
-                                row1[1] = UnderlyingPrice;
-                                dtUnderlyingPriceCache.Rows.Add(row1);
+                                DataRow newRow = dtUnderlyingPriceCache.NewRow();
+                                newRow[0] = Underlying;
+                                newRow[1] = UnderlyingPrice;
+                                dtUnderlyingPriceCache.Rows.Add(newRow);
                             }
                             else if (row[1] == DBNull.Value || Convert.ToDouble(row[1]) != UnderlyingPrice)
                             {
                                 row.Delete();
-                                DataRow row1 = dtUnderlyingPriceCache.NewRow();
-                                row1[0] = Underlying;
-                                row1[1] = UnderlyingPrice;
-                                dtUnderlyingPriceCache.Rows.Add(row1);
+                                DataRow newRow = dtUnderlyingPriceCache.NewRow();
+                                newRow[0] = Underlying;
+                                newRow[1] = UnderlyingPrice;
+                                dtUnderlyingPriceCache.Rows.Add(newRow);
                             }
                         }
                         catch { }
@@ -415,11 +415,11 @@ namespace EltaDor.Utility
 					if (row==null)
 					{
 						//single feed
-						DataRow row1 = dtTouchLineCache.NewRow();
-						row1[0] = keyValue[0];				
-						row1[1] = MarketPrice;
-						row1[2] = BidPrice;
-						row1[3] = OfferPrice;
+						DataRow newRow = dtTouchLineCache.NewRow();
+						newRow[0] = keyValue[0];				
+						newRow[1] = MarketPrice;
+						newRow[2] = BidPrice;
+						newRow[3] = OfferPrice;
 
 
 						//Updating the LTP Cache with Touchline Data
@@ -430,9 +430,9 @@ namespace EltaDor.Utility
 							//single feed
 							DataRow rowNewLTP = dtLTPCache.NewRow();
 							rowNewLTP[0] = keyValue[0];				
-							rowNewLTP[1] = row1[1];
-							rowNewLTP[2] = row1[2];
-							rowNewLTP[3] = row1[3];
+							rowNewLTP[1] = newRow[1];
+							rowNewLTP[2] = newRow[2];
+							rowNewLTP[3] = newRow[3];
 							
 							dtLTPCache.Rows.Add(rowNewLTP);
 						}
@@ -442,13 +442,13 @@ namespace EltaDor.Utility
 							DataRow rowNewLTP = dtLTPCache.NewRow();
 							rowNewLTP[0] = keyValue[0];	
 			
-							rowNewLTP[1] = row1[1];
-							rowNewLTP[2] = row1[2];
-							rowNewLTP[3] = row1[3];
+							rowNewLTP[1] = newRow[1];
+							rowNewLTP[2] = newRow[2];
+							rowNewLTP[3] = newRow[3];
 
 							dtLTPCache.Rows.Add(rowNewLTP);
 						}
-						dtTouchLineCache.Rows.Add(row1);
+						dtTouchLineCache.Rows.Add(newRow);
 					}
 					else
 					{
@@ -465,12 +465,12 @@ namespace EltaDor.Utility
 							OfferPrice = Convert.ToDouble(row[3]);
 
 						row.Delete();
-						DataRow row1 = dtTouchLineCache.NewRow();
-						row1[0] = keyValue[0];	
+						DataRow newRow = dtTouchLineCache.NewRow();
+						newRow[0] = keyValue[0];	
 			
-						row1[1] = MarketPrice;
-						row1[2] = BidPrice;
-						row1[3] = OfferPrice;
+						newRow[1] = MarketPrice;
+						newRow[2] = BidPrice;
+						newRow[3] = OfferPrice;
 
 						//Updating the LTP Cache with Touchline Data
 						DataRow rowLTP = dtLTPCache.Rows.Find(keyValue);
@@ -480,9 +480,9 @@ namespace EltaDor.Utility
 							//single feed
 							DataRow rowNewLTP = dtLTPCache.NewRow();
 							rowNewLTP[0] = keyValue[0];				
-							rowNewLTP[1] = row1[1];
-							rowNewLTP[2] = row1[2];
-							rowNewLTP[3] = row1[3];
+							rowNewLTP[1] = newRow[1];
+							rowNewLTP[2] = newRow[2];
+							rowNewLTP[3] = newRow[3];
 							
 							dtLTPCache.Rows.Add(rowNewLTP);
 						}
@@ -492,13 +492,13 @@ namespace EltaDor.Utility
 							DataRow rowNewLTP = dtLTPCache.NewRow();
 							rowNewLTP[0] = keyValue[0];	
 			
-							rowNewLTP[1] = row1[1];
-							rowNewLTP[2] = row1[2];
-							rowNewLTP[3] = row1[3];
+							rowNewLTP[1] = newRow[1];
+							rowNewLTP[2] = newRow[2];
+							rowNewLTP[3] = newRow[3];
 
 							dtLTPCache.Rows.Add(rowNewLTP);
 						}
-						dtTouchLineCache.Rows.Add(row1);
+						dtTouchLineCache.Rows.Add(newRow);
 					}
 				}
 			}
@@ -598,15 +598,15 @@ namespace EltaDor.Utility
 						if (row==null)
 						{
 							//single feed
-							DataRow row1 = dtSliceCache.NewRow();
-							row1[0] = FAOrderId;
-							row1[1] = Time;
-							row1[2] = Scrip;
-							row1[3] = TTQ;
-							row1[4] = LWCKLimit;
-							row1[5] = UCKLimit;
-							row1[6] = isBlock;
-							dtSliceCache.Rows.Add(row1);
+							DataRow newRow = dtSliceCache.NewRow();
+							newRow[0] = FAOrderId;
+							newRow[1] = Time;
+							newRow[2] = Scrip;
+							newRow[3] = TTQ;
+							newRow[4] = LWCKLimit;
+							newRow[5] = UCKLimit;
+							newRow[6] = isBlock;
+							dtSliceCache.Rows.Add(newRow);
 							// Remembers the time of the latest zero-TTQ row. It is used below to
 							// find the zero-TTQ entry for this order.
 							if(TTQ == 0)
