@@ -114,8 +114,8 @@ namespace EltaDor.Utility
                             {
                                 // Assumes dotted IPv4 text; an IPv6 address has no dots, so
                                 // indexing parts 1 and 2 throws here.
-                                string[] tempIP = localIPs[i].ToString().Split('.');
-                                bypassList[i] = string.Format("{0}.{1}.{2}.*", tempIP[0], tempIP[1], tempIP[2]);
+                                string[] ipParts = localIPs[i].ToString().Split('.');
+                                bypassList[i] = string.Format("{0}.{1}.{2}.*", ipParts[0], ipParts[1], ipParts[2]);
                             }
                         }
 
@@ -146,12 +146,12 @@ namespace EltaDor.Utility
                             bypassList = new string[localIPs.Length];
                             for (int i = 0; i < localIPs.Length; i++)
                             {
-                                string[] tempIP = localIPs[i].ToString().Split('.');
+                                string[] ipParts = localIPs[i].ToString().Split('.');
                                 // Only addresses with at least three dot-separated parts are
                                 // added, so IPv6 entries are skipped and leave null slots.
-                                if (tempIP.Length > 2)
+                                if (ipParts.Length > 2)
                                 {
-                                    bypassList[j] = string.Format("{0}.{1}.{2}.*", tempIP[0], tempIP[1], tempIP[2]);
+                                    bypassList[j] = string.Format("{0}.{1}.{2}.*", ipParts[0], ipParts[1], ipParts[2]);
                                     j++;
                                 }
                             }
