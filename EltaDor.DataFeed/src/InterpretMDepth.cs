@@ -128,7 +128,7 @@ namespace EltaDor.DataFeed {
         return false;
       }
       sourceName = sourceName.ToUpper();
-      object tempObject;
+      object foundPosition;
 
       string sourceNo;
       if((sourceNo = (string)_sourceReferenceMap.Get(sourceName)) == null) {
@@ -150,10 +150,10 @@ namespace EltaDor.DataFeed {
         int position;
         while(tokens.HasMoreTokens() == true) {
           fieldName = tokens.NextToken().Trim().ToUpper();
-          if((tempObject = fieldReference.Get(fieldName)) == null) {
+          if((foundPosition = fieldReference.Get(fieldName)) == null) {
             return false;
           }
-          position = (int)tempObject;
+          position = (int)foundPosition;
           fieldPositions[counter++] = position;
         }
         _packetReferenceMap.Add(hashKey, fieldPositions);
