@@ -643,16 +643,16 @@ namespace EltaDor.DataFeed
      
 		public void NewsArrived(Tokenizer st, int sNumber)
 		{
-			NewsPacket tmpNews = new NewsPacket(diagnostics, NUMBEROFNEWSFIELD);
-			if (tmpNews.InterpretNews(st, sNumber) == null) 
+			NewsPacket newsPacket = new NewsPacket(diagnostics, NUMBEROFNEWSFIELD);
+			if (newsPacket.InterpretNews(st, sNumber) == null) 
 			{
 				diagnostics.BadPacketReceived();
 				return;
 			}
-			lastNewsRecvd = tmpNews;
+			lastNewsRecvd = newsPacket;
 			if (eventInterface != null)
 			{
-				eventInterface.OnNewsArrived(tmpNews);
+				eventInterface.OnNewsArrived(newsPacket);
 			}
 		}
      
@@ -1849,19 +1849,19 @@ namespace EltaDor.DataFeed
                     wc.Proxy = proxy;
 
                     String output = wc.DownloadString(url);
-                    Dictionary<string, string> tmpCollections = sz.Deserialize<Dictionary<string, string>>(output);
+                    Dictionary<string, string> responseFields = sz.Deserialize<Dictionary<string, string>>(output);
                     string strData = string.Empty;
                     int ErrorCode;
-                    if (tmpCollections != null)
+                    if (responseFields != null)
                     {
                         try
                         {
-                            if (tmpCollections["data"] != null)
+                            if (responseFields["data"] != null)
                             {
-                                ErrorCode = Convert.ToInt32(tmpCollections["ErrorCode"].ToString());
+                                ErrorCode = Convert.ToInt32(responseFields["ErrorCode"].ToString());
                                 if (ErrorCode.Equals(0))
                                 {
-                                    strData = tmpCollections["data"].ToString();
+                                    strData = responseFields["data"].ToString();
                                 }
                             }
                         }
@@ -1921,8 +1921,8 @@ namespace EltaDor.DataFeed
 
                     string output = wc.DownloadString(url);
                     Byte[] bytes = Convert.FromBase64String(output);
-                    var tmpArray = Decompress(bytes);
-                    string resultCompress = ASCIIEncoding.ASCII.GetString(tmpArray);
+                    var decompressed = Decompress(bytes);
+                    string resultCompress = ASCIIEncoding.ASCII.GetString(decompressed);
 
                     String[] res = resultCompress.Split('\n');
                     double Balance = 0;
