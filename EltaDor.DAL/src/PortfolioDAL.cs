@@ -498,21 +498,21 @@ namespace EltaDor.DAL
 
                 foreach (string scripKey in data)
                 {
-                    DataRow newrow1;
+                    DataRow blankRow;
                     if (string.IsNullOrEmpty(scripKey))
                     {
                         //For PreOpen/Close Few Scrips are Blank
-                        newrow1 = _dsPortFolioDetails.Tables[0].NewRow();
-                        newrow1["isBlankRow"] = "TRUE";
-                        _dsPortFolioDetails.Tables[0].Rows.Add(newrow1);
+                        blankRow = _dsPortFolioDetails.Tables[0].NewRow();
+                        blankRow["isBlankRow"] = "TRUE";
+                        _dsPortFolioDetails.Tables[0].Rows.Add(blankRow);
                     }
                     else if (!string.IsNullOrEmpty(scripKey) && scripKey.Contains("."))
                     {
                         if (string.IsNullOrEmpty(scripKey.Split('.')[1].Trim()))
                         {
-                            newrow1 = _dsPortFolioDetails.Tables[0].NewRow();
-                            newrow1["isBlankRow"] = "TRUE";
-                            _dsPortFolioDetails.Tables[0].Rows.Add(newrow1);
+                            blankRow = _dsPortFolioDetails.Tables[0].NewRow();
+                            blankRow["isBlankRow"] = "TRUE";
+                            _dsPortFolioDetails.Tables[0].Rows.Add(blankRow);
                         }
                         else if (scripKey.Contains("."))
                         {
