@@ -457,15 +457,15 @@ namespace EltaDor.TradeAPI.Manager
             {
                 if (_connectionFlag == true)
                 {
-                    SocketError tmpErrorCheck;
-                    int count = handler.EndReceive(ar, out tmpErrorCheck);
-                    if (tmpErrorCheck != SocketError.Success)
+                    SocketError socketError;
+                    int count = handler.EndReceive(ar, out socketError);
+                    if (socketError != SocketError.Success)
                     {
                         _connectionFlag = false;
                         ConfigurationService.IsTradingConnected = false;
                         state.serverSocket.Shutdown(SocketShutdown.Both);
                         state.serverSocket.Close();
-                        throw new Exception(tmpErrorCheck.ToString());
+                        throw new Exception(socketError.ToString());
                     }
                     else if (count <= 0)
                     {
@@ -473,7 +473,7 @@ namespace EltaDor.TradeAPI.Manager
                         ConfigurationService.IsTradingConnected = false;
                         state.serverSocket.Shutdown(SocketShutdown.Both);
                         state.serverSocket.Close();
-                        throw new Exception(tmpErrorCheck.ToString());
+                        throw new Exception(socketError.ToString());
                     }
 
                     while (count > 0)
