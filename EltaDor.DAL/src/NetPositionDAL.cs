@@ -714,8 +714,8 @@ namespace EltaDor.DAL
         /// <param name="dt"></param>
         public DataTable SplittingByMRV(DataTable dt, bool isM2MSquareOff)
         {
-            DataTable tempTable = null;
-            tempTable = dt.Clone();
+            DataTable splitRows = null;
+            splitRows = dt.Clone();
             if (dt != null && dt.Rows.Count > 0)
             {
                 //Get ExchangeWiseRisk validation  
@@ -791,7 +791,7 @@ namespace EltaDor.DAL
                     if (dicSingleOrderQty.Equals(decimal.Zero) && SingleTransactionQty.Equals(decimal.Zero))
                     {
                         //Is should not be impact
-                        tempTable.ImportRow(ipRow);
+                        splitRows.ImportRow(ipRow);
                         continue;
                     }
 
@@ -842,12 +842,12 @@ namespace EltaDor.DAL
                             TotalQty = 0;
                         }
 
-                        tempTable.ImportRow(ipRow);
+                        splitRows.ImportRow(ipRow);
                     }
                 }
             }
 
-            return tempTable;
+            return splitRows;
         }
         
 
