@@ -1871,13 +1871,13 @@ namespace EltaDor.DataFeed.FeedReader {
                                                     ErrorLogger.Errorlog("DO Processing(Binary Packet) data size " + DataSize + " exceeds packet length " + bPacket.Length);
                                                     continue;
                                                 }
-                                                byte[] tempBuffer = new byte[DataSize + 1];
-                                                tempBuffer[0] = (byte)BinaryPacket;
-                                                Array.Copy(bPacket, 3, tempBuffer, 1, DataSize);
+                                                byte[] payload = new byte[DataSize + 1];
+                                                payload[0] = (byte)BinaryPacket;
+                                                Array.Copy(bPacket, 3, payload, 1, DataSize);
 
 
-                                                bPacket = tempBuffer;
-                                                tempBuffer = null;
+                                                bPacket = payload;
+                                                payload = null;
                                             }
                                             catch (Exception ex)
                                             {
