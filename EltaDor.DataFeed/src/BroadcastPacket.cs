@@ -99,17 +99,17 @@ namespace EltaDor.DataFeed
 		{
 			get
 			{
-				string re = this._broadCastData[0] + " ";
+				string optimized = this._broadCastData[0] + " ";
 				for (int i = 1; i < this._broadCastData.Length; i++)
 				{
-					re += this._broadCastData[i];
+					optimized += this._broadCastData[i];
 					if (i < this._broadCastData.Length - 1)
-						re += "~";
+						optimized += "~";
 
 				}
 
-				re += "^";
-				return re;
+				optimized += "^";
+				return optimized;
 			}
 		}
 		#endregion
