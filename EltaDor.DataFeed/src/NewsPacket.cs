@@ -137,10 +137,10 @@ namespace EltaDor.DataFeed
         {
             get
             {
-                string re = _newsId + "^" + _headline + "^" + string.Join("~", _columns) + "^";
+                string optimized = _newsId + "^" + _headline + "^" + string.Join("~", _columns) + "^";
                 foreach (string[] row in _rows)
-                    re += string.Join("~", row) + "^";
-                return re;
+                    optimized += string.Join("~", row) + "^";
+                return optimized;
             }
         }
 
