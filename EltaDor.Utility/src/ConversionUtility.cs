@@ -140,8 +140,7 @@ namespace EltaDor.Utility
                 sdDatayORd = null;
                 // The "/" in the custom format is output as the current culture's date separator.
                 // For example, 5 March 2024 at 14:07 formats as "05/Mar/2024 2:07:00 PM".
-                string ss = string.Format("{0:dd/MMM/yyyy h:mm:ss tt}", dtCurDate).Replace(@"\", "/");
-                return ss;
+                return string.Format("{0:dd/MMM/yyyy h:mm:ss tt}", dtCurDate).Replace(@"\", "/");
             }
             catch (Exception ex)
             {
@@ -199,8 +198,7 @@ namespace EltaDor.Utility
 
                 sddParts = null;
                 szsplitDate = null;
-                string ss = string.Format("{0:dd/MMM/yyyy h:mm:ss tt}", dtCurDate).Replace(@"\", "/");
-                return ss;
+                return string.Format("{0:dd/MMM/yyyy h:mm:ss tt}", dtCurDate).Replace(@"\", "/");
             }
             catch (Exception ex)
             {
@@ -274,8 +272,7 @@ namespace EltaDor.Utility
 
                 sddParts = null;
                 ssMDate = null;
-                string ss = string.Format("{0:dd/MMM/yyyy h:mm:ss tt}", dtCurDate).Replace(@"\", "/");
-                return ss;
+                return string.Format("{0:dd/MMM/yyyy h:mm:ss tt}", dtCurDate).Replace(@"\", "/");
             }
             catch (Exception ex)
             {
