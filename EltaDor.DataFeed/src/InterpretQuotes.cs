@@ -89,7 +89,7 @@ namespace EltaDor.DataFeed
         private int[] lastPacketArray;
         private int source;
         private int packetType;
-        private bool isFurureScrip;
+        private bool isFutureScrip;
         private string mapKey = "";
         private string scripCode = "";
         private string date = "";
@@ -1128,12 +1128,12 @@ namespace EltaDor.DataFeed
                     {
                         this.decimalLocator = 2;
                     }
-                    this.isFurureScrip = false;
+                    this.isFutureScrip = false;
                     this.SID = null;
                     if (service == FANDOQUOTE)
                     {
                         this.SID = this.readSID().ToUpper();
-                        this.isFurureScrip = true;
+                        this.isFutureScrip = true;
                         // The instrument code is read as a signed byte; a negative or out-of-range
                         // value makes the array index throw, and the packet is dropped.
                         this.calcStruct[0][FLDVALUE] = this.instrument[int.Parse(this.getValue(BYTE))];
@@ -1163,7 +1163,7 @@ namespace EltaDor.DataFeed
                 catch
                 {
                     this.diagnostics.BadPacketReceived();
-                    this.isFurureScrip = false;
+                    this.isFutureScrip = false;
                     return null;
                 }
             }
@@ -1235,7 +1235,7 @@ namespace EltaDor.DataFeed
                     data = new UmcData(this.source, sourceName, this.scripCode, this.UMCKey, this.shortName, this.scripCode, this.numberOfFields, this.mapKey, "", "");
                     this.UMCReference.Add(this.mapKey, data);
                 }
-                if (this.isFurureScrip && (this.SID != null))
+                if (this.isFutureScrip && (this.SID != null))
                 {
                     key = key + "~" + this.SID;
                     data.Fando = true;
@@ -1283,7 +1283,7 @@ namespace EltaDor.DataFeed
                 packet.setCalculatedFieldValues();
                 foreach (object[] calcRow in this.calcStruct)
                 {
-                    if (this.isFurureScrip)
+                    if (this.isFutureScrip)
                     {
                         if (((string)calcRow[FLDNAME]).ToUpper().Equals("INSTRUMENT"))
                         {
@@ -1301,7 +1301,7 @@ namespace EltaDor.DataFeed
                 }
                 if (isNewKey)
                 {
-                    if (this.isFurureScrip)
+                    if (this.isFutureScrip)
                     {
                         // This key has to match the key built above, or a second packet would not
                         // find the entry and would try to add it again.
@@ -1312,8 +1312,8 @@ namespace EltaDor.DataFeed
                         this.quoteTable.Add(sourceName + "!" + this.scripCode.Trim().ToUpper(), packet);
                     }
                 }
-                this.diagnostics.QuotePacketRecvd(this.isFurureScrip);
-                this.isFurureScrip = false;
+                this.diagnostics.QuotePacketRecvd(this.isFutureScrip);
+                this.isFutureScrip = false;
             }
             catch
             {
