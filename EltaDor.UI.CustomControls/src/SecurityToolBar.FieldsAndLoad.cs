@@ -897,7 +897,7 @@ namespace EltaDor.UI.CustomControls
 
             // Runs before _data.exchange is compared, so the comparison sees whatever this call
             // leaves in _data.
-            GetPreserveredData();
+            GetPreservedData();
 
             // Structure data is rewritten only when no exchange is recorded or the recorded one
             // differs from the new selection.

@@ -37,7 +37,7 @@ namespace EltaDor.UI.CustomControls
                 return;
             }
 
-            GetPreserveredData();
+            GetPreservedData();
             SetStructureData("cboInsTyp", cboInsTyp.Text);
 
             DisplayControls(cboExchange.Text, cboInsTyp.Text, true);

@@ -16,7 +16,7 @@ namespace EltaDor.UI.CustomControls
         #region RebindStructureData
         /// <summary>
         /// Copies the chosen security's fields from _lookupObject into _data, then saves it in a
-        /// slot kept for each exchange and instrument type, so GetPreserveredData can bring it back
+        /// slot kept for each exchange and instrument type, so GetPreservedData can bring it back
         /// when the user switches back. Nothing happens when no security is chosen.
         /// </summary>
         private void RebindStructureData()
@@ -322,7 +322,7 @@ namespace EltaDor.UI.CustomControls
         }
         #endregion
 
-        #region GetPreserveredData
+        #region GetPreservedData
         
         /// <summary>
         /// Restores the security last remembered by RebindStructureData for the exchange and
@@ -330,7 +330,7 @@ namespace EltaDor.UI.CustomControls
         /// type and symbol are all non-empty; otherwise _data becomes a fresh ToolBarData.
         /// Exchanges or instrument types not matched below leave _data unchanged.
         /// </summary>
-        private void GetPreserveredData()
+        private void GetPreservedData()
         {
             switch (cboExchange.Text)
             {
