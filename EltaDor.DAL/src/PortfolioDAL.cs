@@ -251,18 +251,18 @@ namespace EltaDor.DAL
                 Exchangelist = Exchangelist.Replace("'NSE',", "");
             }
 
-            string query1 = string.Empty;
+            string portfolioQuery = string.Empty;
             if (Exchangelist.Equals("'NSE'"))
             {
                 //No Null Check for symbol in Query as it may contain Value.
-                query1 = "select * from (SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,PortFolioDetails.Token,PortFolioDetails.symbol,ExpiryText,isBlankRow,SequenceId from PortFolioDetails left outer join NSEScripmaster N ON PortFolioDetails.token=N.Token where portfolioId = " + portfolioID + " and ifnull(ExchangeCode,'') in ('NSE','') and ifnull(N.MarketType,'') <> 'A') a Order by SequenceId";
+                portfolioQuery = "select * from (SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,PortFolioDetails.Token,PortFolioDetails.symbol,ExpiryText,isBlankRow,SequenceId from PortFolioDetails left outer join NSEScripmaster N ON PortFolioDetails.token=N.Token where portfolioId = " + portfolioID + " and ifnull(ExchangeCode,'') in ('NSE','') and ifnull(N.MarketType,'') <> 'A') a Order by SequenceId";
             }
             else
             {
-                query1 = "select * from (SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,Token,symbol,ExpiryText,isBlankRow,SequenceId from PortFolioDetails where portfolioId = " + portfolioID + " and ifnull(ExchangeCode,'') in (" + Exchangelist + ",'') union all SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,PortFolioDetails.Token,PortFolioDetails.symbol,ExpiryText,isBlankRow,SequenceId from PortFolioDetails left outer join NSEScripmaster N ON PortFolioDetails.token=N.Token where portfolioId = " + portfolioID + " and ifnull(ExchangeCode,'') in ('NSE','') and ifnull(N.MarketType,'') <> 'A') a Order by SequenceId";
+                portfolioQuery = "select * from (SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,Token,symbol,ExpiryText,isBlankRow,SequenceId from PortFolioDetails where portfolioId = " + portfolioID + " and ifnull(ExchangeCode,'') in (" + Exchangelist + ",'') union all SELECT ExchangeCode,InstrumentType as InstrumentType,InstrumentName as InstrumentName,PortFolioDetails.Token,PortFolioDetails.symbol,ExpiryText,isBlankRow,SequenceId from PortFolioDetails left outer join NSEScripmaster N ON PortFolioDetails.token=N.Token where portfolioId = " + portfolioID + " and ifnull(ExchangeCode,'') in ('NSE','') and ifnull(N.MarketType,'') <> 'A') a Order by SequenceId";
             }
 
-            _dsPortFolioDetails = _dbHelper.ExecuteDataSet(query1, CommandType.Text);
+            _dsPortFolioDetails = _dbHelper.ExecuteDataSet(portfolioQuery, CommandType.Text);
 
             if (MaintainExpiryScripPortfolio == true)
             {
@@ -391,7 +391,7 @@ namespace EltaDor.DAL
                 }
             }
            
-            string query1 = string.Empty;
+            string tokenQuery = string.Empty;
 
             _dsPortFolioDetails = _dbHelper.ExecuteDataSet(query, CommandType.Text);
 
@@ -407,14 +407,14 @@ namespace EltaDor.DAL
                             {
                                 if (string.IsNullOrEmpty(row.ItemArray[5].ToString().Trim()))
                                 {
-                                    query1 = "Select token from " + row.ItemArray[0] + "ScripMaster" + "  where Token = '" + row.ItemArray[3] + "'";
+                                    tokenQuery = "Select token from " + row.ItemArray[0] + "ScripMaster" + "  where Token = '" + row.ItemArray[3] + "'";
                                 }
                                 else
                                 {
-                                    query1 = "Select token from " + row.ItemArray[0] + "ScripMaster" + "  where ContractName = '" + row.ItemArray[5] + "'";
+                                    tokenQuery = "Select token from " + row.ItemArray[0] + "ScripMaster" + "  where ContractName = '" + row.ItemArray[5] + "'";
                                 }
 
-                                object ExResult = _dbHelper.ExecuteScalar(query1, CommandType.Text);
+                                object ExResult = _dbHelper.ExecuteScalar(tokenQuery, CommandType.Text);
                                 if (ExResult != null)
                                 {
                                     row["Token"] = Convert.ToInt32(ExResult);
@@ -449,13 +449,13 @@ namespace EltaDor.DAL
                                 {
                                     if (string.IsNullOrEmpty(row.ItemArray[5].ToString().Trim()))
                                     {
-                                        query1 = "Select token from " + row.ItemArray[0] + "ScripMaster" + "  where Token = '" + row.ItemArray[3] + "'";
+                                        tokenQuery = "Select token from " + row.ItemArray[0] + "ScripMaster" + "  where Token = '" + row.ItemArray[3] + "'";
                                     }
                                     else
                                     {
-                                        query1 = "Select token from " + row.ItemArray[0] + "ScripMaster" + "  where ContractName = '" + row.ItemArray[5] + "'";
+                                        tokenQuery = "Select token from " + row.ItemArray[0] + "ScripMaster" + "  where ContractName = '" + row.ItemArray[5] + "'";
                                     }
-                                    object ExResult = _dbHelper.ExecuteScalar(query1, CommandType.Text);
+                                    object ExResult = _dbHelper.ExecuteScalar(tokenQuery, CommandType.Text);
                                     if (ExResult != null)
                                     {
                                         row["Token"] = Convert.ToInt32(ExResult);
