@@ -1867,8 +1867,8 @@ namespace EltaDor.DataFeed
                         }
                         catch { }
                     }
-                    string[] result1 = strData.Split('\n');
-                    foreach (string s in result1)
+                    string[] lines = strData.Split('\n');
+                    foreach (string s in lines)
                     {
                         if (!string.IsNullOrEmpty(s))
                         {
