@@ -9,7 +9,7 @@ using EltaDor.UI.Forms.View;
 namespace EltaDor.UI.Controllers
 {
     /// <summary>
-    /// Menus of the forms the router in ContextMenuMapper.8.cs sends here. Each list holds the
+    /// Menus of the forms the router in ContextMenuMapper.Dispatch.cs sends here. Each list holds the
     /// entries its form's click and opening handlers look up by name, then the grid entries the
     /// view and the common service handle themselves.
     /// </summary>
