@@ -536,9 +536,9 @@ namespace EltaDor.UI.Controllers
                         }
                     }
 
-                    DataTable table = frmPortFolioSelection.SelectedSecurities;
+                    DataTable selectedSecurities = frmPortFolioSelection.SelectedSecurities;
                     DataTable tblSorted = null;
-                    if (table != null && table.Rows.Count > 0)
+                    if (selectedSecurities != null && selectedSecurities.Rows.Count > 0)
                     {
                         DataRow[] dr1 = null;
 
@@ -575,28 +575,28 @@ namespace EltaDor.UI.Controllers
                                 strExpCodeConditionDF = "InstrumentType = 'FUTURES' AND InstrumentName ='FUTCUR'";
                             }
 
-                            dr1 = table.Select(("ExchangeCode in (" + EltaDorApplication.DealerInfo.ExchangeSearchList + ") OR isBlankRow ='TRUE'"));
+                            dr1 = selectedSecurities.Select(("ExchangeCode in (" + EltaDorApplication.DealerInfo.ExchangeSearchList + ") OR isBlankRow ='TRUE'"));
 
                             if (dr1.Length > 0)
                             {
                                 if (BoolstrExpCodeConditionDF == true)
                                 {
-                                    dr1 = table.Select("ExchangeCode in (" + EltaDorApplication.DealerInfo.ExchangeSearchList + ") AND " + strExpCodeConditionDF + "OR isBlankRow ='TRUE'");
+                                    dr1 = selectedSecurities.Select("ExchangeCode in (" + EltaDorApplication.DealerInfo.ExchangeSearchList + ") AND " + strExpCodeConditionDF + "OR isBlankRow ='TRUE'");
                                     if (dr1.Length == 0)
                                     {
-                                        dr1 = table.Select("ExchangeCode in (" + EltaDorApplication.DealerInfo.ExchangeSearchList + ") OR isBlankRow ='TRUE'");
+                                        dr1 = selectedSecurities.Select("ExchangeCode in (" + EltaDorApplication.DealerInfo.ExchangeSearchList + ") OR isBlankRow ='TRUE'");
                                     }
                                 }
                             }
-                            if (dr1.Length.Equals(table.Rows.Count))
+                            if (dr1.Length.Equals(selectedSecurities.Rows.Count))
                             {
                                 tblSorted = new DataTable();
-                                tblSorted = table.Copy();
+                                tblSorted = selectedSecurities.Copy();
                             }
                             else
                             {
                                 tblSorted = new DataTable();
-                                tblSorted = table.Clone();
+                                tblSorted = selectedSecurities.Clone();
                                 foreach (DataRow dr2 in dr1)
                                 {
                                     tblSorted.ImportRow(dr2);
@@ -606,7 +606,7 @@ namespace EltaDor.UI.Controllers
                         ////******GREEK WATCH********////
                         else if (portfolioView.Name.Equals("Greeks Watch") || portfolioView.Name.Equals("Options Watch"))
                         {
-                            dr1 = table.Select("InstrumentType = 'OPTIONS' Or InstrumentType = 'OPTION'");
+                            dr1 = selectedSecurities.Select("InstrumentType = 'OPTIONS' Or InstrumentType = 'OPTION'");
                             ((OptionsWatch)callingForm)._isPortfolioChanged = false;
 
                             if (dr1 == null || dr1.Length == 0)
@@ -617,7 +617,7 @@ namespace EltaDor.UI.Controllers
                             {
                                 greeksWatchInstruments++;
                                 tblSorted = new DataTable();
-                                tblSorted = table.Clone();
+                                tblSorted = selectedSecurities.Clone();
                                 foreach (DataRow drOption in dr1)
                                 {
                                     tblSorted.ImportRow(drOption);
@@ -626,10 +626,10 @@ namespace EltaDor.UI.Controllers
                         }
                         else if (portfolioView.Name.ToUpper().Equals("BASKETTRADING"))
                         {
-                            dr1 = table.Select("ExchangeCode <> 'NSE'");
+                            dr1 = selectedSecurities.Select("ExchangeCode <> 'NSE'");
                             if (dr1 == null || dr1.Length == 0)
                             {
-                                dr1 = table.Select("InstrumentType = 'OPTIONS' OR InstrumentType ='FUTURES'");
+                                dr1 = selectedSecurities.Select("InstrumentType = 'OPTIONS' OR InstrumentType ='FUTURES'");
                                 if (dr1.Length > 0)
                                 {
                                     frmPortFolioSelection.Dispose();
@@ -638,7 +638,7 @@ namespace EltaDor.UI.Controllers
                                 }
                                 else
                                 {
-                                    dr1 = table.Select();
+                                    dr1 = selectedSecurities.Select();
                                     ((BasketTradingForm)callingForm).Text = "Basket Trading - " + strPortfolioName + " - " + ((BasketTradingForm)callingForm).BuySell;
                                 }
                             }
@@ -652,7 +652,7 @@ namespace EltaDor.UI.Controllers
                         }
                         else
                         {
-                            dr1 = table.Select();
+                            dr1 = selectedSecurities.Select();
                         }
 
                         ////Need to send Datatable to UI to UpdateRows
@@ -667,13 +667,13 @@ namespace EltaDor.UI.Controllers
 
                             if (tblSorted != null)
                             {
-                                table = tblSorted;
+                                selectedSecurities = tblSorted;
                             }
 
-                            string[][] strArray = CommonUtility.returnMapKeyArray(table, null);
-                            if (strArray != null && strArray.Length > 0)
+                            string[][] scripKeys = CommonUtility.returnMapKeyArray(selectedSecurities, null);
+                            if (scripKeys != null && scripKeys.Length > 0)
                             {
-                                portfolioView.AddScrips(strArray);
+                                portfolioView.AddScrips(scripKeys);
                             }
                         }
                     }
@@ -989,18 +989,18 @@ namespace EltaDor.UI.Controllers
         {
             string camelCase = string.Empty;
             char[] delimiter = new char[] { ' ' };
-            string[] strArray = strString.Split(delimiter);
+            string[] words = strString.Split(delimiter);
 
-            for (int i = 0; i < strArray.Length; i++)
+            for (int i = 0; i < words.Length; i++)
             {
-                if (strArray[i].Length == 0)
+                if (words[i].Length == 0)
                 {
                     continue;
                 }
 
                 camelCase +=
-                    strArray[i].ToString().Substring(0, 1).ToUpper() +
-                    strArray[i].ToString().Substring(1).ToLower();
+                    words[i].ToString().Substring(0, 1).ToUpper() +
+                    words[i].ToString().Substring(1).ToLower();
             }
 
             return camelCase;
