@@ -743,7 +743,7 @@ namespace EltaDor.UI.Controllers
                         }
 
                         DataTable tblTradeData = new DataTable();
-                        bool flag = false;
+                        bool tableAlreadyAdded = false;
 
                         if (this._scripTable == null)
                             this.CreateScripTable();
@@ -754,7 +754,7 @@ namespace EltaDor.UI.Controllers
                         if (this._GraphData.Tables.Contains(ScripName.Trim().ToUpper()))
                         {
                             tblTradeData = this._GraphData.Tables[ScripName.ToUpper()];
-                            flag = true;
+                            tableAlreadyAdded = true;
                         }
                         else
                         {
@@ -822,7 +822,7 @@ namespace EltaDor.UI.Controllers
                             }
                         }
 
-                        if (!flag)
+                        if (!tableAlreadyAdded)
                         {
                             this._GraphData.Tables.Add(tblTradeData);
                             this._isScripModified = true;
