@@ -2053,11 +2053,11 @@ namespace EltaDor.UI.Controllers
                                         // Tag without '^' takes the branch below. Only an
                                         // OptionsWatch supplies a selected packet, so any other
                                         // window gets a calculator without one.
-                                        string[] str = activeform.Tag.ToString().Split(chars);
+                                        string[] tagParts = activeform.Tag.ToString().Split(chars);
 
-                                        if (str.Length > 1)
+                                        if (tagParts.Length > 1)
                                         {
-                                            Control[] ctl = activeform.Controls.Find(str[1], true);
+                                            Control[] ctl = activeform.Controls.Find(tagParts[1], true);
                                             grdVirtualGrid = (VirtualGrid)ctl[0];
                                             if (grdVirtualGrid != null)
                                             {
