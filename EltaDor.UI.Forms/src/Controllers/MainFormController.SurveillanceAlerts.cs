@@ -304,8 +304,8 @@ namespace EltaDor.UI.Controllers
                 // "ABC"; a word without '!' is used whole.
                 msg = msg.Replace("  ", " ");
                 msg = msg.Replace(" ", ",");
-                string[] str1 = msg.Split(',');
-                msg = str1[7].ToString();
+                string[] words = msg.Split(',');
+                msg = words[7].ToString();
                 if (msg.Contains("!"))
                 {
                     scrip = msg.Split('!')[1];
