@@ -427,8 +427,8 @@ namespace EltaDor.UI.Controllers
                         // ToolStripItem.ToString returns the item's Text, so Caption is the menu
                         // text with its '&' mnemonic markers removed.
                         Caption = sender.ToString();
-                        string str = string.Empty;
-                        str = "";
+                        string filterCondition = string.Empty;
+                        filterCondition = "";
                         if (Caption.Contains("&"))
                         {
                             Caption = Caption.Replace("&", "");
@@ -438,7 +438,7 @@ namespace EltaDor.UI.Controllers
                         // status.
                         if (menuname == "mnuAll")
                         {
-                            order = new Forms.Orders.OrdersBookForm(str);
+                            order = new Forms.Orders.OrdersBookForm(filterCondition);
                             // At most three order books are allowed. When the limit is reached,
                             // the newly created form is never shown, and the return also skips the
                             // toolbar refresh at the end.
@@ -454,20 +454,20 @@ namespace EltaDor.UI.Controllers
                         }
                         else
                         {
-                            str = sender.ToString().ToUpper();
-                            if (str.Contains("&"))
+                            filterCondition = sender.ToString().ToUpper();
+                            if (filterCondition.Contains("&"))
                             {
-                                str = str.Replace("&", "");
+                                filterCondition = filterCondition.Replace("&", "");
                             }
                             // The status filter is the upper-cased menu text without '&'. For
                             // example, "&Traded" becomes "Status ='TRADED'".
-                            str = "Status ='" + str + "'";
+                            filterCondition = "Status ='" + filterCondition + "'";
                             Caption = sender.ToString();
                             if (Caption.Contains("&"))
                             {
                                 Caption = Caption.Replace("&", "");
                             }
-                            order = new Forms.Orders.OrdersBookForm(str);
+                            order = new Forms.Orders.OrdersBookForm(filterCondition);
                             if (order.OBCount >= 3)
                             {
                                 MessageBox.Show(" Already 3 Order Book open in UI. \n Please Close one of the Order Book Window.", "EltaDor");
