@@ -406,10 +406,10 @@ namespace EltaDor.UI.Controllers
                     if (PreferencesController.SaveServerSideWorkSpace)
                     {
                         // A failed server fetch (logged by GetWorkSpace) lists no server entry.
-                        ArrayList list;
-                        try { list = GetWorkSpace(); }
-                        catch { list = new ArrayList(); }
-                        if (list.Count > 0)
+                        ArrayList serverWorkspaces;
+                        try { serverWorkspaces = GetWorkSpace(); }
+                        catch { serverWorkspaces = new ArrayList(); }
+                        if (serverWorkspaces.Count > 0)
                         {
                             string DefaultWorkSpaceServerName = string.Empty;
                             if (string.IsNullOrEmpty(PreferencesController.DefaultWorkSpace))
@@ -564,7 +564,7 @@ namespace EltaDor.UI.Controllers
                 string dir = ConfigurationService.WorkSpacePath;
                 DirectoryInfo theFolder = new DirectoryInfo(dir);
 
-                string str;
+                string fileName;
 
                 OpenFileDialog browse = new OpenFileDialog();
                 browse.FileName = "*.wks";
@@ -585,10 +585,10 @@ namespace EltaDor.UI.Controllers
 
                 if (browse.ShowDialog() == DialogResult.OK)
                 {
-                    str = browse.FileName;
+                    fileName = browse.FileName;
                     browse.Dispose();
                     Dictionary<string, bool> objtoolstrip = null;
-                    ArrayList list = CommonUtility.LoadDefaultWorkspace(str, _mainForm);
+                    ArrayList list = CommonUtility.LoadDefaultWorkspace(fileName, _mainForm);
                     objtoolstrip = LoadWorkSpace(list);
                     // With saved tool-strip state, the window is reset and the state is replayed.
                     // Without it, only the reset runs.
