@@ -262,9 +262,9 @@ namespace EltaDor.UI.Forms.Base
                     // warning.
                     if (sKey.GetValue("sCountry") == null) //For windows 10 registry
                     {
-                        string str = RegionInfo.CurrentRegion.DisplayName;
+                        string regionName = RegionInfo.CurrentRegion.DisplayName;
 
-                        if (str != "United States" && str != "India")
+                        if (regionName != "United States" && regionName != "India")
                         {
                             if (ConfigurationService.getTradingSource().Equals("7"))
                             {
