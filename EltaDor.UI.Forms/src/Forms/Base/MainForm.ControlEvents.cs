@@ -532,7 +532,7 @@ namespace EltaDor.UI.Forms.Base
                     if (ConfigurationService.getTradingSource().Trim().Equals("7") || (EltaDorApplication.DealerInfo.ClientType.Equals("A") && (!string.IsNullOrEmpty(EltaDorApplication.DealerInfo.ActiveClient))))
                     {
                         string message = string.Empty;
-                        string temp = " ";
+                        string marginSummary = " ";
                         this.ToolTipOnTickerInt.RemoveAll();
                         this.ToolTipOnTickerInt.UseFading = true;
                         this.ToolTipOnTickerInt.UseAnimation = true;
@@ -563,25 +563,25 @@ namespace EltaDor.UI.Forms.Base
                                     {
                                         if (rwcnt.Equals(dt.Rows.Count))
                                         {
-                                            if (!(temp.Contains(":")))
+                                            if (!(marginSummary.Contains(":")))
                                             {
-                                                temp = temp + dr["SegmentAccount"].ToString() + " [ Margin Deposited : " + dr["MarginDeposited"].ToString() + " & Margin Used : " + dr["MarginUsed"].ToString() + " ]";
+                                                marginSummary = marginSummary + dr["SegmentAccount"].ToString() + " [ Margin Deposited : " + dr["MarginDeposited"].ToString() + " & Margin Used : " + dr["MarginUsed"].ToString() + " ]";
                                             }
                                             else
                                             {
-                                                temp = temp + " , " + dr["SegmentAccount"].ToString() + " [ Margin Deposited : " + dr["MarginDeposited"].ToString() + " & Margin Used : " + dr["MarginUsed"].ToString() + " ]";
+                                                marginSummary = marginSummary + " , " + dr["SegmentAccount"].ToString() + " [ Margin Deposited : " + dr["MarginDeposited"].ToString() + " & Margin Used : " + dr["MarginUsed"].ToString() + " ]";
                                             }
                                         }
                                         else
                                         {
                                             if (rwcnt > 1)
-                                                temp = temp + " , " + dr["SegmentAccount"].ToString() + " [ Margin Deposited : " + dr["MarginDeposited"].ToString() + " & Margin Used : " + dr["MarginUsed"].ToString() + " ]";
+                                                marginSummary = marginSummary + " , " + dr["SegmentAccount"].ToString() + " [ Margin Deposited : " + dr["MarginDeposited"].ToString() + " & Margin Used : " + dr["MarginUsed"].ToString() + " ]";
                                             else
-                                                temp = dr["SegmentAccount"].ToString() + " [ Margin Deposited : " + dr["MarginDeposited"].ToString() + " & Margin Used : " + dr["MarginUsed"].ToString() + " ]";
+                                                marginSummary = dr["SegmentAccount"].ToString() + " [ Margin Deposited : " + dr["MarginDeposited"].ToString() + " & Margin Used : " + dr["MarginUsed"].ToString() + " ]";
                                         }
                                         rwcnt++;
                                     }
-                                    message = temp;
+                                    message = marginSummary;
                                 }
                             }
 
