@@ -601,9 +601,9 @@ namespace EltaDor.UI.Forms.Base
             // auto-lock preference, even though this method is called repeatedly.
             if (PreferencesController.IsAutoLockWorkstation == true)
             {
-                bool flag;
-                flag = PreferencesController.IsDynamicLocking;
-                if (flag.Equals(true))
+                bool isDynamicLocking;
+                isDynamicLocking = PreferencesController.IsDynamicLocking;
+                if (isDynamicLocking.Equals(true))
                 {
                     try
                     {
