@@ -217,7 +217,7 @@ namespace EltaDor.UI.Forms.Base
         /// <summary>
         /// Signature for passing the voice trading on/off state across threads.
         /// </summary>
-        private delegate void CallVoiceTrading(bool flag);
+        private delegate void CallVoiceTrading(bool isOn);
         /// <summary>
         /// Static Windows Forms timer, so a single instance is shared by all MainForm instances.
         /// Its Tick event is raised on the UI thread.
