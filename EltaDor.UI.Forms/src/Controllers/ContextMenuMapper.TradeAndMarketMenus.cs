@@ -28,23 +28,23 @@ namespace EltaDor.UI.Controllers
             // mnuItem is a shared member reassigned for every entry. IsUserMenu and
             // IsCommonService must be set after an entry is constructed and before mnuItem is
             // reassigned, or the flag lands on the wrong entry.
-            ArrayList aList = new ArrayList();
+            ArrayList alMenus = new ArrayList();
 
 
             mnuItem = new MenuItemDescription("Column Profile...", "mnuColumnProfile", "Item"); mnuItem.IsCommonService = true;
             mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Save Column Profile", "mnuSaveColProfile", "Item");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Filter...", "menuFilter", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("-", "", "Separator");
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             // The backup entry and its trailing separator are added or skipped together. When
             // online backup is off, this keeps an extra separator out of the list between the
@@ -52,23 +52,23 @@ namespace EltaDor.UI.Controllers
             if (ConfigurationService.IsOnlineBackup())
             {
                 mnuItem = new MenuItemDescription("OnLine Backup", "mnuOnlineBackup", "Item"); mnuItem.IsUserMenu = true;
-                aList.Add(mnuItem);
+                alMenus.Add(mnuItem);
 
                 mnuItem = new MenuItemDescription("-", "", "Separator");
-                aList.Add(mnuItem);
+                alMenus.Add(mnuItem);
             }
 
             mnuItem = new MenuItemDescription("Convert to text format", "mnuConvertToText", "Item");
             mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("-", "", "Separator");
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Create Profile", "mnuCreateProfile", "Item");
             mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator");
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             // Toggle entries carry the kind "Toggle" rather than "Item". The name string for
             // TitleBar, StatusBar and Grid differs between overloads ("TitleBar" here,
@@ -76,67 +76,67 @@ namespace EltaDor.UI.Controllers
             // overload.
             mnuItem = new MenuItemDescription("TitleBar", "TitleBar", "Toggle");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("StatusBar", "StatusBar", "Toggle");
 
             mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             // Only the data-size entry carries a keyboard shortcut (F12). The header-size and
             // system-default variants are reachable from the menu alone.
             mnuItem = new MenuItemDescription("Size To Fit (By Data Size)", "mnuSizeToFit", "Item", Shortcut.F12);
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Size To Fit (By Header Size)", "SizeToFitColumn", "Item"); mnuItem.IsCommonService = true;
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Size To Fit (System Default)", "SizeToFitDefault", "Item"); mnuItem.IsCommonService = true;
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Filter Bar", "mnuFilterBar", "Item");
 
-            mnuItem.IsUserMenu = true; aList.Add(mnuItem);
+            mnuItem.IsUserMenu = true; alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("-", "", "Separator");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("Copy", "mnuCopy", "Item");
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Customize...", "Customize", "Item"); mnuItem.IsUserMenu = true;
             mnuItem.IsCommonService = true;
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator");
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Modify", "mnuModify", "Item"); mnuItem.IsUserMenu = true; ;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Cancel", "mnuCancel", "Item"); mnuItem.IsUserMenu = true; ;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Unfreeze", "mnuUnFreeze", "Item"); 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Group By", "mnuGroupBy", "Item"); 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Refresh", "mnuRefresh", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Grid", "Grid", "Toggle");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
 
@@ -147,12 +147,12 @@ namespace EltaDor.UI.Controllers
 
             mnuItem = new MenuItemDescription("Save in csv format", "mnuSave", "Item"); mnuItem.IsUserMenu = true;
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             // form.Name is passed with the list, so two forms of this type that share a Name
             // receive the same arguments here.
-            CreateSubMenus(aList, view, form.Name);
+            CreateSubMenus(alMenus, view, form.Name);
 
 
         }
@@ -164,19 +164,19 @@ namespace EltaDor.UI.Controllers
         /// </summary>
         private void GetMenus(ModifiedCancelledTradesForm form, IBaseView view)
         {
-            ArrayList aList = new ArrayList();
+            ArrayList alMenus = new ArrayList();
 
 
             mnuItem = new MenuItemDescription("Column Profile...", "mnuColumnProfile", "Item"); mnuItem.IsCommonService = true;
             mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Save Column Profile", "mnuSaveColProfile", "Item");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator");
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             
 
@@ -185,72 +185,72 @@ namespace EltaDor.UI.Controllers
             if (ConfigurationService.IsOnlineBackup())
             {
                 mnuItem = new MenuItemDescription("OnLine Backup", "mnuOnlineBackup", "Item"); mnuItem.IsUserMenu = true;
-                aList.Add(mnuItem);
+                alMenus.Add(mnuItem);
 
                 mnuItem = new MenuItemDescription("-", "", "Separator");
-                aList.Add(mnuItem);
+                alMenus.Add(mnuItem);
             }
             mnuItem = new MenuItemDescription("Convert to text format", "mnuConvertToText", "Item");
             mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("-", "", "Separator");
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Create Profile", "mnuCreateProfile", "Item");
             mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator");
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("TitleBar", "TitleBar", "Toggle");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("StatusBar", "StatusBar", "Toggle");
 
             mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("Size To Fit (By Data Size)", "mnuSizeToFit", "Item", Shortcut.F12);
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("Filter Bar", "mnuFilterBar", "Item");
 
-            mnuItem.IsUserMenu = true; aList.Add(mnuItem);
+            mnuItem.IsUserMenu = true; alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("Customize...", "Customize", "Item"); mnuItem.IsUserMenu = true;
             mnuItem.IsCommonService = true;
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("-", "", "Separator");
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Modify", "mnuModify", "Item"); mnuItem.IsUserMenu = true; ;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Cancel", "mnuCancel", "Item"); mnuItem.IsUserMenu = true; ;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Unfreeze", "mnuUnFreeze", "Item"); 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Group By", "mnuGroupBy", "Item"); 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Refresh", "mnuRefresh", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Grid", "Grid", "Toggle");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
            
 
 
 
-            CreateSubMenus(aList, view, form.Name);
+            CreateSubMenus(alMenus, view, form.Name);
 
         }
 
@@ -261,118 +261,118 @@ namespace EltaDor.UI.Controllers
         /// </summary>
         private void GetMenus(OrderHistoryDetailsForm form, IBaseView view)
         {
-            ArrayList aList = new ArrayList();
+            ArrayList alMenus = new ArrayList();
 
           
-            CreateFreezeUnFreezeMenu(aList);
+            CreateFreezeUnFreezeMenu(alMenus);
 
            
 
           
 
             mnuItem = new MenuItemDescription("", "Separator1", "Separator");
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Filter...", "mnuFilter", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             // FilterBar is a Toggle here and bound to Ctrl+F. In the trade reports it is a plain
             // Item with no shortcut.
             mnuItem = new MenuItemDescription("FilterBar", "mnuFilterBar", "Toggle", Shortcut.CtrlF); mnuItem.IsUserMenu = true;
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
 
             mnuItem = new MenuItemDescription("Column Profile...", "mnuColumnProfile", "Item"); mnuItem.IsUserMenu = true;
             mnuItem.IsCommonService = true;
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Save Column Profile", "mnuSaveColumnProfile", "Item");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
           
 
             mnuItem = new MenuItemDescription("Size To Fit (By Data Size)", "mnuSizeToFit", "Item", Shortcut.F12);
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("Size To Fit (By Header Size)", "SizeToFitColumn", "Item"); mnuItem.IsCommonService = true;
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Size To Fit (System Default)", "SizeToFitDefault", "Item"); mnuItem.IsCommonService = true;
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Customize...", "mnuCustomize", "Item"); mnuItem.IsUserMenu = true;
             mnuItem.IsCommonService = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
 
             mnuItem = new MenuItemDescription("Unfreeze", "mnuUnFreeze", "Item"); 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Reason", "mnuReason", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Refresh", "mnuRefresh", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             // The Copy entry is named "mnu5" here rather than "mnuCopy", so anything keyed on the
             // name must use "mnu5" for this form.
             mnuItem = new MenuItemDescription("Copy", "mnu5", "Item");
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("TitleBar", "mnuTitleBar", "Toggle");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("StatusBar", "mnuStatusBar", "Toggle");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Grid", "mnuGrid", "Toggle");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             
 
             mnuItem = new MenuItemDescription("Save", "mnuSave", "Item"); mnuItem.IsUserMenu = true;
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("PrintReport", "mnuPrint", "Item"); mnuItem.IsUserMenu = true;
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
            
 
-            CreateSubMenus(aList, view, form.Name);
+            CreateSubMenus(alMenus, view, form.Name);
 
         }
 
@@ -382,97 +382,97 @@ namespace EltaDor.UI.Controllers
         /// </summary>
         private void GetMenus(TradeModifyReport form, IBaseView view)
         {
-            ArrayList aList = new ArrayList();
+            ArrayList alMenus = new ArrayList();
 
             mnuItem = new MenuItemDescription("Filter...", "mnuFilter", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
 
             mnuItem = new MenuItemDescription("Column Profile...", "mnuColumnProfile", "Item"); mnuItem.IsUserMenu = true;
             mnuItem.IsCommonService = true;
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Save Column Profile", "mnuSaveColumnProfile", "Item");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("Size To Fit (By Data Size)", "mnuSizeToFit", "Item", Shortcut.F12);
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("Size To Fit (By Header Size)", "SizeToFitColumn", "Item"); mnuItem.IsCommonService = true;
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Size To Fit (System Default)", "SizeToFitDefault", "Item"); mnuItem.IsCommonService = true;
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Customize...", "mnuCustomize", "Item"); mnuItem.IsUserMenu = true;
             mnuItem.IsCommonService = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
 
             mnuItem = new MenuItemDescription("Unfreeze", "mnuUnFreeze", "Item");
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Reason", "mnuReason", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Refresh", "mnuRefresh", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Copy", "mnu5", "Item");
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("TitleBar", "mnuTitleBar", "Toggle");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("StatusBar", "mnuStatusBar", "Toggle");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Grid", "mnuGrid", "Toggle");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("Save", "mnuSave", "Item"); mnuItem.IsUserMenu = true;
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("PrintReport", "mnuPrint", "Item"); mnuItem.IsUserMenu = true;
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
-            CreateSubMenus(aList, view, form.Name);
+            CreateSubMenus(alMenus, view, form.Name);
 
         }
 
@@ -483,56 +483,56 @@ namespace EltaDor.UI.Controllers
         /// </summary>
         private void GetMenus(AdvanceMarketPicture form, IBaseView view)
         {
-            ArrayList aList = new ArrayList();
+            ArrayList alMenus = new ArrayList();
 
             // Detach and Attach are both declared with Ctrl+2.
             mnuItem = new MenuItemDescription("Detach MarketPicture Outside", "mnuOpenOutSide", "Item", Shortcut.Ctrl2); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Attach MarketPicture Inside", "mnuOpenInSide", "Item", Shortcut.Ctrl2); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("On top of All windows", "mnuAboveAll", "Toggle"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("Size To Fit", "SizeToFit", "Item", Shortcut.F12); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             // The lookup keys "mnuPlaceBuyOrders", "mnuPlaceSellOrders" and
             // "mnuFastOrderEntryEquity" must match the keys stored in htShortcutKeys exactly. Only
             // the label text depends on them; the entry names stay fixed.
             mnuItem = new MenuItemDescription("Buy Order (" + ConfigurationService.htShortcutKeys["mnuPlaceBuyOrders"] + ")", "mnuBuyOrder", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Sell Order (" + ConfigurationService.htShortcutKeys["mnuPlaceSellOrders"] + ")", "mnuSellOrder", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             // The fast entry is named "mnuFastBuyOrder" although its label does not say buy.
             // Handlers must use this name.
             mnuItem = new MenuItemDescription("Fast Order Entry (" + ConfigurationService.htShortcutKeys["mnuFastOrderEntryEquity"] + ")", "mnuFastBuyOrder", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             // Both analysis entries are Toggles, so each carries its own on/off state separately
             // from the other.
             mnuItem = new MenuItemDescription("Reports-Chart-Market Analysis Panel", "mnuDisplayTrendInd", "Toggle"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Enable Market Analysis", "mnuMarketAnalysis", "Toggle"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("TitleBar", "mnuTitleBar", "Toggle");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
-            CreateSubMenus(aList, view, form.Name);
+            CreateSubMenus(alMenus, view, form.Name);
 
         }
 
@@ -542,41 +542,41 @@ namespace EltaDor.UI.Controllers
         /// </summary>
         private void GetMenus(MarketPicture form, IBaseView view)
         {
-            ArrayList aList = new ArrayList();
+            ArrayList alMenus = new ArrayList();
 
             mnuItem = new MenuItemDescription("Detach MarketPicture Outside", "mnuOpenOutSide", "Item", Shortcut.Ctrl2); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Attach MarketPicture Inside", "mnuOpenInSide", "Item", Shortcut.Ctrl2); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("On top of All windows", "mnuAboveAll", "Toggle"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Buy Order (" + ConfigurationService.htShortcutKeys["mnuPlaceBuyOrders"] + ")", "mnuBuyOrder", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Sell Order (" + ConfigurationService.htShortcutKeys["mnuPlaceSellOrders"] + ")", "mnuSellOrder", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Fast Order Entry (" + ConfigurationService.htShortcutKeys["mnuFastOrderEntryEquity"] + ")", "mnuFastBuyOrder", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
 
             mnuItem = new MenuItemDescription("Customize...", "mnuCustomize", "Item"); mnuItem.IsUserMenu = true;
             mnuItem.IsCommonService = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Size To Fit", "SizeToFit", "Item", Shortcut.F12); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("TitleBar", "mnuTitleBar", "Toggle");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
-            CreateSubMenus(aList, view, form.Name);
+            CreateSubMenus(alMenus, view, form.Name);
 
         }
 
@@ -586,49 +586,49 @@ namespace EltaDor.UI.Controllers
         /// </summary>
         private void GetMenus(MainForm form, IBaseView view)
         {
-            ArrayList aList = new ArrayList();
+            ArrayList alMenus = new ArrayList();
 
 
             mnuItem = new MenuItemDescription("Undock Mini Market Picture", "mnuMiniMDepthUndock", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             // The label "Dock Left" is fixed text, while the entry name "mnuDockLocation" is
             // generic.
             mnuItem = new MenuItemDescription("Dock Left", "mnuDockLocation", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Size To Fit", "SizeToFit", "Item", Shortcut.F12); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
-            mnuItem = new MenuItemDescription("Buy Order (F1)", "mnuBuyOrder", "Item"); mnuItem.IsUserMenu = true; aList.Add(mnuItem);
-            mnuItem = new MenuItemDescription("Sell Order (F2)", "mnuSellOrder", "Item"); mnuItem.IsUserMenu = true; aList.Add(mnuItem);
+            mnuItem = new MenuItemDescription("Buy Order (F1)", "mnuBuyOrder", "Item"); mnuItem.IsUserMenu = true; alMenus.Add(mnuItem);
+            mnuItem = new MenuItemDescription("Sell Order (F2)", "mnuSellOrder", "Item"); mnuItem.IsUserMenu = true; alMenus.Add(mnuItem);
 
-            CreateSubMenus(aList, view, form.Name);
+            CreateSubMenus(alMenus, view, form.Name);
         }
         /// <summary>
         /// This Dock entry pairs with the Undock entry offered on MainForm.
         /// </summary>
         private void GetMenus(MarketDepth form, IBaseView view)
         {
-            ArrayList aList = new ArrayList();
+            ArrayList alMenus = new ArrayList();
 
 
             mnuItem = new MenuItemDescription("Dock Mini Market Picture", "mnuMiniMDepthDock", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Size To Fit", "SizeToFit", "Item", Shortcut.F12); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             // Labels take their key text from htShortcutKeys when the menu is built, as in the
             // market picture menus.
-            mnuItem = new MenuItemDescription("Buy Order (" + ConfigurationService.htShortcutKeys["mnuPlaceBuyOrders"] + ")", "mnuBuyOrder", "Item"); mnuItem.IsUserMenu = true; aList.Add(mnuItem);
-            mnuItem = new MenuItemDescription("Sell Order (" + ConfigurationService.htShortcutKeys["mnuPlaceSellOrders"] + ")", "mnuSellOrder", "Item"); mnuItem.IsUserMenu = true; aList.Add(mnuItem);
+            mnuItem = new MenuItemDescription("Buy Order (" + ConfigurationService.htShortcutKeys["mnuPlaceBuyOrders"] + ")", "mnuBuyOrder", "Item"); mnuItem.IsUserMenu = true; alMenus.Add(mnuItem);
+            mnuItem = new MenuItemDescription("Sell Order (" + ConfigurationService.htShortcutKeys["mnuPlaceSellOrders"] + ")", "mnuSellOrder", "Item"); mnuItem.IsUserMenu = true; alMenus.Add(mnuItem);
 
-            CreateSubMenus(aList, view, form.Name);
+            CreateSubMenus(alMenus, view, form.Name);
         }
 
         /// <summary>
@@ -638,45 +638,45 @@ namespace EltaDor.UI.Controllers
         /// </summary>
         private void GetMenus(TopGainersAndLosersForm form, IBaseView view)
         {
-            ArrayList aList = new ArrayList();
+            ArrayList alMenus = new ArrayList();
 
             mnuItem = new MenuItemDescription("Column Profile...", "mnuColumnProfile", "Item"); mnuItem.IsUserMenu = true;
             mnuItem.IsCommonService = true;
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Save Column Profile", "mnuSaveColumnProfile", "Item");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
             // The name "mnuCreateProfile" is reused here under a different label. Code keyed on
             // that name receives this entry as well as the report "Create Profile" entries.
             mnuItem = new MenuItemDescription("Open Market Watch with Top Gainers/Losers Portfolio", "mnuCreateProfile", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
-            mnuItem = new MenuItemDescription("Size To Fit (By Data Size)", "SizeToFit", "Item", Shortcut.F12); mnuItem.IsCommonService = true; aList.Add(mnuItem); ;
-            mnuItem = new MenuItemDescription("Size To Fit (By Header Size)", "SizeToFitColumn", "Item"); mnuItem.IsCommonService = true; aList.Add(mnuItem); ;
+            mnuItem = new MenuItemDescription("Size To Fit (By Data Size)", "SizeToFit", "Item", Shortcut.F12); mnuItem.IsCommonService = true; alMenus.Add(mnuItem); ;
+            mnuItem = new MenuItemDescription("Size To Fit (By Header Size)", "SizeToFitColumn", "Item"); mnuItem.IsCommonService = true; alMenus.Add(mnuItem); ;
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("TitleBar", "mnuTitleBar", "Toggle");
 
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("Customize...", "mnuCustomize", "Item"); mnuItem.IsUserMenu = true;
             mnuItem.IsCommonService = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
-            CreateSubMenus(aList, view, form.Name);
+            CreateSubMenus(alMenus, view, form.Name);
         }
 
         /// <summary>
@@ -685,24 +685,24 @@ namespace EltaDor.UI.Controllers
         /// </summary>
         private void GetMenus(Day52WeekHighLow form, IBaseView view)
         {
-            ArrayList aList = new ArrayList();
+            ArrayList alMenus = new ArrayList();
 
 
             // The name "mnuOpenMWatch" is not the one used by the similar Top Gainers entry
             // ("mnuCreateProfile"), so the two are matched separately.
             mnuItem = new MenuItemDescription("Open Market Watch with 52 Week High/Low Portfolio", "mnuOpenMWatch", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
 
 
 
-            mnuItem = new MenuItemDescription("Size To Fit (By Data Size)", "SizeToFit", "Item", Shortcut.F12); mnuItem.IsCommonService = true; aList.Add(mnuItem); ;
-            mnuItem = new MenuItemDescription("Size To Fit (By Header Size)", "SizeToFitColumn", "Item"); mnuItem.IsCommonService = true; aList.Add(mnuItem); ;
+            mnuItem = new MenuItemDescription("Size To Fit (By Data Size)", "SizeToFit", "Item", Shortcut.F12); mnuItem.IsCommonService = true; alMenus.Add(mnuItem); ;
+            mnuItem = new MenuItemDescription("Size To Fit (By Header Size)", "SizeToFitColumn", "Item"); mnuItem.IsCommonService = true; alMenus.Add(mnuItem); ;
 
-            CreateSubMenus(aList, view, form.Name);
+            CreateSubMenus(alMenus, view, form.Name);
         }
 
         /// <summary>
@@ -710,30 +710,30 @@ namespace EltaDor.UI.Controllers
         /// </summary>
         private void GetMenus(MostActiveSecuritiesForm form, IBaseView view)
         {
-            ArrayList aList = new ArrayList();
+            ArrayList alMenus = new ArrayList();
 
             mnuItem = new MenuItemDescription("Column Profile...", "mnuColumnProfile", "Item"); mnuItem.IsUserMenu = true;
             mnuItem.IsCommonService = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Save Column Profile", "mnuSaveColumnProfile", "Item");
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Open Market Watch with Most Active Securities Portfolio", "mnuCreateProfile", "Item"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
-            mnuItem = new MenuItemDescription("Size To Fit (By Data Size)", "SizeToFit", "Item", Shortcut.F12); mnuItem.IsCommonService = true; aList.Add(mnuItem);
-            mnuItem = new MenuItemDescription("Size To Fit (By Header Size)", "SizeToFitColumn", "Item"); mnuItem.IsCommonService = true; aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
+            mnuItem = new MenuItemDescription("Size To Fit (By Data Size)", "SizeToFit", "Item", Shortcut.F12); mnuItem.IsCommonService = true; alMenus.Add(mnuItem);
+            mnuItem = new MenuItemDescription("Size To Fit (By Header Size)", "SizeToFitColumn", "Item"); mnuItem.IsCommonService = true; alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("-", "", "Separator"); mnuItem.IsUserMenu = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("TitleBar", "mnuTitleBar", "Toggle");
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
             mnuItem = new MenuItemDescription("Customize...", "mnuCustomize", "Item"); mnuItem.IsUserMenu = true;
             mnuItem.IsCommonService = true;
-            aList.Add(mnuItem);
+            alMenus.Add(mnuItem);
 
-            CreateSubMenus(aList, view, form.Name);
+            CreateSubMenus(alMenus, view, form.Name);
         }
        
         
@@ -745,20 +745,20 @@ namespace EltaDor.UI.Controllers
         /// </summary>
         private void GetOrderInstructionMenus(Form form, IBaseView view)
         {
-            ArrayList aList = new ArrayList();
+            ArrayList alMenus = new ArrayList();
             foreach (string[] entry in new string[][] { new[] { "Pick", "mnuPick" }, new[] { "Pick Selected", "mnuPickSelected" },
                 new[] { "Unpick", "mnuUnpick" }, new[] { "Accept", "mnuAccepted" }, new[] { "Modify", "mnuModify" }, new[] { "Slice", "mnuSlice" },
                 new[] { "Reject", "mnuRejected" }, new[] { "Cancel", "mnuCancel" }, new[] { "Cancel All", "mnuCancelAll" },
                 new[] { "Order Book", "mnuOrderBook" }, new[] { "Underlying Orders", "mnuUnderlyingOrder" }, new[] { "Trade Book", "mnuTradeBook" },
                 new[] { "OI History", "mnuOIHistory" }, new[] { "Adhoc Request", "mnuAdhocRequest" }, new[] { "Suitability Check", "mnuSuitabilityCheck" } })
-                AddMenu(aList, entry[0], entry[1], "Item", true, false);
-            AddMenu(aList, "-", "", "Separator", true, false);
-            AddMenu(aList, "FilterBar", "mnuFilterBar", "Toggle", true, false, Shortcut.CtrlF);
-            AddMenu(aList, "Size To Fit", "SizeToFit", "Item", true, false, Shortcut.F12);
-            AddMenu(aList, "TitleBar", "TitleBar", "Toggle", true, false);
-            AddMenu(aList, "Grid", "Grid", "Toggle", false, false);
+                AddMenu(alMenus, entry[0], entry[1], "Item", true, false);
+            AddMenu(alMenus, "-", "", "Separator", true, false);
+            AddMenu(alMenus, "FilterBar", "mnuFilterBar", "Toggle", true, false, Shortcut.CtrlF);
+            AddMenu(alMenus, "Size To Fit", "SizeToFit", "Item", true, false, Shortcut.F12);
+            AddMenu(alMenus, "TitleBar", "TitleBar", "Toggle", true, false);
+            AddMenu(alMenus, "Grid", "Grid", "Toggle", false, false);
 
-            CreateSubMenus(aList, view, form.Name);
+            CreateSubMenus(alMenus, view, form.Name);
         }
     }
   
