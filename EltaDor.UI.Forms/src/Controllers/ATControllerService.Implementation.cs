@@ -44,34 +44,34 @@ namespace EltaDor.UI.Controllers {
 
                 AddHeaders(MethodBase.GetCurrentMethod().Name);
 
-                string[] strVal = param.Split('^');
+                string[] orderFields = param.Split('^');
 
                 string errorMsg = IsValidToAddOrder(param);
 
                 if (!string.IsNullOrEmpty(errorMsg))
                 {
 
-                    DataTable logs1 = InsertOrderLogRemarksOnly(errorMsg + " :" + param);
-                    DataRow logRow1 = null;
-                    if (logs1 != null && logs1.Rows.Count > 0)
+                    DataTable rejectionLogs = InsertOrderLogRemarksOnly(errorMsg + " :" + param);
+                    DataRow rejectionLogRow = null;
+                    if (rejectionLogs != null && rejectionLogs.Rows.Count > 0)
                     {
-                        logRow1 = logs1.Rows[0];
-                        EltaDorApplication.MainFormController.OpenExternalOrderForm(logRow1);
+                        rejectionLogRow = rejectionLogs.Rows[0];
+                        EltaDorApplication.MainFormController.OpenExternalOrderForm(rejectionLogRow);
                     }
                     return "ERROR: " + errorMsg;
 
                 }
                 string OrderCategory = string.Empty;
 
-                string Exchange = strVal[0].Trim().ToUpper();
-                string ScripCode = strVal[1].Trim();
-                string BuySell = strVal[2].Trim().ToUpper(); ;
-                double Price = Convert.ToDouble(strVal[3]);
-                double TriggerPrice = Convert.ToDouble(strVal[4]);
-                int Quantity = Convert.ToInt32(strVal[5]);
-                string ClientCode = strVal[6].Trim();
-                string TradingAccount = strVal[7].Trim();
-                string Validity = strVal[8].Trim();
+                string Exchange = orderFields[0].Trim().ToUpper();
+                string ScripCode = orderFields[1].Trim();
+                string BuySell = orderFields[2].Trim().ToUpper(); ;
+                double Price = Convert.ToDouble(orderFields[3]);
+                double TriggerPrice = Convert.ToDouble(orderFields[4]);
+                int Quantity = Convert.ToInt32(orderFields[5]);
+                string ClientCode = orderFields[6].Trim();
+                string TradingAccount = orderFields[7].Trim();
+                string Validity = orderFields[8].Trim();
 
                 if (TriggerPrice > 0)
                 {
@@ -137,34 +137,34 @@ namespace EltaDor.UI.Controllers {
 
                 AddHeaders(MethodBase.GetCurrentMethod().Name);
 
-                string[] strVal = param.Split('^');
+                string[] orderFields = param.Split('^');
 
                 string errorMsg = IsValidToAddOrder(param);
 
                 if (!string.IsNullOrEmpty(errorMsg))
                 {
 
-                    DataTable logs1 = InsertOrderLogRemarksOnly(errorMsg + " :" + param);
-                    DataRow logRow1 = null;
-                    if (logs1 != null && logs1.Rows.Count > 0)
+                    DataTable rejectionLogs = InsertOrderLogRemarksOnly(errorMsg + " :" + param);
+                    DataRow rejectionLogRow = null;
+                    if (rejectionLogs != null && rejectionLogs.Rows.Count > 0)
                     {
-                        logRow1 = logs1.Rows[0];
-                        EltaDorApplication.MainFormController.OpenExternalOrderForm(logRow1);
+                        rejectionLogRow = rejectionLogs.Rows[0];
+                        EltaDorApplication.MainFormController.OpenExternalOrderForm(rejectionLogRow);
                     }
                     return "ERROR: " + errorMsg;
 
                 }
                 string OrderCategory = string.Empty;
 
-                string Exchange = strVal[0].Trim().ToUpper();
-                string ScripCode = strVal[1].Trim();
-                string BuySell = strVal[2].Trim().ToUpper(); ;
-                double Price = Convert.ToDouble(strVal[3]);
-                double TriggerPrice = Convert.ToDouble(strVal[4]);
-                int Quantity = Convert.ToInt32(strVal[5]);
-                string ClientCode = strVal[6].Trim();
-                string TradingAccount = strVal[7].Trim();
-                string Validity = strVal[8].Trim();
+                string Exchange = orderFields[0].Trim().ToUpper();
+                string ScripCode = orderFields[1].Trim();
+                string BuySell = orderFields[2].Trim().ToUpper(); ;
+                double Price = Convert.ToDouble(orderFields[3]);
+                double TriggerPrice = Convert.ToDouble(orderFields[4]);
+                int Quantity = Convert.ToInt32(orderFields[5]);
+                string ClientCode = orderFields[6].Trim();
+                string TradingAccount = orderFields[7].Trim();
+                string Validity = orderFields[8].Trim();
 
                 if (TriggerPrice > 0)
                 {
@@ -224,22 +224,22 @@ namespace EltaDor.UI.Controllers {
         /// <returns>string</returns>
         private string IsValidToAddOrder(string param)
         {
-            string[] strVal = param.Split('^');
+            string[] orderFields = param.Split('^');
 
-            if (!strVal.Length.Equals(9))
+            if (!orderFields.Length.Equals(9))
             {
                 return "Invalid Parameter";
             }
 
-            string Exchange = strVal[0].Trim().ToUpper();
-            string ScripCode = strVal[1].Trim();
-            string BuySell = strVal[2].Trim().ToUpper();;
-            double Price = Convert.ToDouble(strVal[3]);
-            double TriggerPrice = Convert.ToDouble(strVal[4]);
-            int Quantity = Convert.ToInt32(strVal[5]);
-            string ClientCode = strVal[6].Trim();
-            string TradingAccount = strVal[7].Trim();
-            string Validity = strVal[8].Trim();
+            string Exchange = orderFields[0].Trim().ToUpper();
+            string ScripCode = orderFields[1].Trim();
+            string BuySell = orderFields[2].Trim().ToUpper();;
+            double Price = Convert.ToDouble(orderFields[3]);
+            double TriggerPrice = Convert.ToDouble(orderFields[4]);
+            int Quantity = Convert.ToInt32(orderFields[5]);
+            string ClientCode = orderFields[6].Trim();
+            string TradingAccount = orderFields[7].Trim();
+            string Validity = orderFields[8].Trim();
 
             if (!Exchange.Equals("NSE") && !Exchange.Equals("BSE") && !Exchange.Equals("FONSE") && !Exchange.Equals("FOBSE") && !Exchange.Equals("CDNSE") && !Exchange.Equals("CDBSE") && !Exchange.Equals("MCX") && !Exchange.Equals("MCSX") && !Exchange.Equals("NCDEX"))
             {
