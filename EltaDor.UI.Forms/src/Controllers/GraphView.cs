@@ -303,14 +303,14 @@ namespace EltaDor.UI.Controllers
                         Hashtable hash = this.GetClosestChartPoints(e.Point);
 
                         // Tool Tip content
-                        string s =
+                        string toolTipText =
                             "Time         = " + point.DateX.ToString("r") +
                             "\nValue              = " + point.YValues[0];
                         foreach (DictionaryEntry de in hash)
                         {
-                            s = s + "\n" + de.Key + " = " + de.Value;
+                            toolTipText = toolTipText + "\n" + de.Key + " = " + de.Value;
                         }
-                        e.Region.ToolTip = s;
+                        e.Region.ToolTip = toolTipText;
                     }
                 }
                 finally
@@ -781,25 +781,25 @@ namespace EltaDor.UI.Controllers
 
                         if (tblTradeData != null)
                         {
-                            DataRow r = tblTradeData.NewRow();
+                            DataRow newRow = tblTradeData.NewRow();
                             if (!string.IsNullOrEmpty(qp.getFieldValue("LTQ")))
                             {
-                                r["LTQ"] = qp.getFieldValue("LTQ");
+                                newRow["LTQ"] = qp.getFieldValue("LTQ");
                             }
                             else
                             {
-                                r["LTQ"] = "0";
+                                newRow["LTQ"] = "0";
                             }
                             if (!string.IsNullOrEmpty(qp.getFieldValue("LTP")))
                             {
-                                r["Price"] = qp.getFieldValue("LTP");
+                                newRow["Price"] = qp.getFieldValue("LTP");
                             }
                             if (!string.IsNullOrEmpty(qp.DateStamp))
                             {
                                 DateTime currentDate = DateTime.ParseExact(qp.DateStamp, "HH:mm:ss dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None);
                                 currentDate = Convert.ToDateTime(currentDate.Hour + ":" + currentDate.Minute + ":" + currentDate.Second);
                                 DateTime futureDate = currentDate.AddMinutes(3);
-                                r["TimeVal"] = currentDate;
+                                newRow["TimeVal"] = currentDate;
 
                                 if (_PreviousMaxTime < futureDate)
                                 {
@@ -818,7 +818,7 @@ namespace EltaDor.UI.Controllers
                             }
                             if (!string.IsNullOrEmpty(qp.getFieldValue("LTP")))
                             {
-                                tblTradeData.Rows.Add(r);
+                                tblTradeData.Rows.Add(newRow);
                             }
                         }
 
@@ -2171,19 +2171,19 @@ namespace EltaDor.UI.Controllers
                 }
                 foreach (string scrip in _scripname)
                 {
-                    string[] split = scrip.Split(new char[] { ' ' });
+                    string[] scripParts = scrip.Split(new char[] { ' ' });
                     if (!this._graphItForm.IsScrip)
                     {
                         indexScripCode = string.Empty;
-                        for (int i = 2; i < split.Length; i++)
+                        for (int i = 2; i < scripParts.Length; i++)
                         {
-                            indexScripCode = indexScripCode + split[i] + " ";
+                            indexScripCode = indexScripCode + scripParts[i] + " ";
                         }
-                        this.AddScrip(split[0], indexScripCode.Trim() + " OHLC", split[1], "", "");
+                        this.AddScrip(scripParts[0], indexScripCode.Trim() + " OHLC", scripParts[1], "", "");
                     }
                     else
                     {
-                        this.AddScrip(split[0], split[2] + " OHLC", split[1], "", "");
+                        this.AddScrip(scripParts[0], scripParts[2] + " OHLC", scripParts[1], "", "");
                     }
                 }
                 this._isOhlcChecked = true;
@@ -2194,12 +2194,12 @@ namespace EltaDor.UI.Controllers
                 this._removedScrips = new ArrayList();
                 foreach (DataRow row in this._scripTable.Rows)
                 {
-                    string st = row[0].ToString();
+                    string scripName = row[0].ToString();
 
-                    if (st.Contains("OHLC"))
+                    if (scripName.Contains("OHLC"))
                     {
-                        _graphPrts.RemovePlotArea(st);
-                        this._removedScrips.Add(st);
+                        _graphPrts.RemovePlotArea(scripName);
+                        this._removedScrips.Add(scripName);
                     }
                 }
                     this.UpdateScripTable();
