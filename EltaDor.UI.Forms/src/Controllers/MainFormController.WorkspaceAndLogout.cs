@@ -310,12 +310,12 @@ namespace EltaDor.UI.Controllers
 
                 String response = WorkSpaceReqProc.GetResponse(isSecured);
 
-                var myObject2 = _objScriptSerializer.Deserialize<Dictionary<string, string>>(response);
-                if (myObject2 != null && !string.IsNullOrEmpty(myObject2["WorkSpace"]))
+                var responseFields = _objScriptSerializer.Deserialize<Dictionary<string, string>>(response);
+                if (responseFields != null && !string.IsNullOrEmpty(responseFields["WorkSpace"]))
                 {
-                    byte[] noidaNormalView = Convert.FromBase64String(myObject2["WorkSpace"]);
-                    byte[] defompressd = TradeHelper.Decompress(noidaNormalView);
-                    using (MemoryStream memoryStream = new MemoryStream(defompressd, 0, defompressd.Length))
+                    byte[] compressedWorkspace = Convert.FromBase64String(responseFields["WorkSpace"]);
+                    byte[] decompressed = TradeHelper.Decompress(compressedWorkspace);
+                    using (MemoryStream memoryStream = new MemoryStream(decompressed, 0, decompressed.Length))
                     {
 
                         BinaryFormatter bFormatter = new BinaryFormatter();
@@ -358,13 +358,13 @@ namespace EltaDor.UI.Controllers
 
                 String response = WorkSpaceReqProc.GetResponse();
 
-                var myObject2 = _objScriptSerializer.Deserialize<Dictionary<string, string>>(response);
-                if (!string.IsNullOrEmpty(myObject2["WorkSpace"]))
+                var responseFields = _objScriptSerializer.Deserialize<Dictionary<string, string>>(response);
+                if (!string.IsNullOrEmpty(responseFields["WorkSpace"]))
                 {
-                    byte[] noidaNormalView = Convert.FromBase64String(myObject2["WorkSpace"]);
-                    byte[] defompressd = TradeHelper.Decompress(noidaNormalView);
+                    byte[] compressedWorkspace = Convert.FromBase64String(responseFields["WorkSpace"]);
+                    byte[] decompressed = TradeHelper.Decompress(compressedWorkspace);
 
-                    using (MemoryStream memoryStream = new MemoryStream(defompressd, 0, defompressd.Length))
+                    using (MemoryStream memoryStream = new MemoryStream(decompressed, 0, decompressed.Length))
                     {
 
                         BinaryFormatter bFormatter = new BinaryFormatter();
