@@ -743,7 +743,7 @@ namespace EltaDor.UI.Controllers
                     Directory.CreateDirectory(theFolder.FullName);
                 }
 
-                string s;
+                string fileName;
                 FileInfo fileinfo = new FileInfo(theFolder.FullName);
                 // At logout the default workspace is written without a dialog, named from the
                 // preference or from the trading-source default.
@@ -801,10 +801,10 @@ namespace EltaDor.UI.Controllers
                     browse.RestoreDirectory = true;
                     if (browse.ShowDialog() == DialogResult.OK)
                     {
-                        s = browse.FileName;
+                        fileName = browse.FileName;
                         browse.Dispose();
                         SaveWorkSapceToolStrip();
-                        CommonUtility.SaveWorkspace(s, _mainForm, ShowtoolStrip);
+                        CommonUtility.SaveWorkspace(fileName, _mainForm, ShowtoolStrip);
                     }
                 }
             }
