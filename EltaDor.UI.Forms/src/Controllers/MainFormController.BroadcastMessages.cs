@@ -473,9 +473,9 @@ namespace EltaDor.UI.Controllers
                         msgTimeStamp = System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
                     }
 
-                    string sMessage1 = msgTimeStamp + " " + broadcastPacket.Message;
+                    string stampedMessage = msgTimeStamp + " " + broadcastPacket.Message;
 
-                    int iindex = 0;
+                    int messagesIndex = 0;
                     // " Messages" is searched for only within the first 18 characters, so it must
                     // start at index 9 or earlier. For "MCX Messages$..." it is found at 3 and the
                     // category becomes "MCX Messages". A message of 17 characters or fewer keeps
@@ -483,25 +483,25 @@ namespace EltaDor.UI.Controllers
                     // category.
                     if (broadcastPacket.Message.Length > 17)
                     {
-                        iindex = broadcastPacket.Message.IndexOf(" Messages", 0, 18);
+                        messagesIndex = broadcastPacket.Message.IndexOf(" Messages", 0, 18);
                     }
 
                     // Packets of unassigned exchanges are kept off the screen only; they have
                     // already been logged above.
-                    if (iindex != -1)
+                    if (messagesIndex != -1)
                     {
-                        string strMsgCat = broadcastPacket.Message.Substring(0, Math.Min(iindex + 9, broadcastPacket.Message.Length));
+                        string strMsgCat = broadcastPacket.Message.Substring(0, Math.Min(messagesIndex + 9, broadcastPacket.Message.Length));
                         if (ListService.GetListValue("UNASSIGNEDEXCHANGELIST").Contains(strMsgCat))
                             return;
                     }
-                    SetBroadcastMessage(sMessage1);
+                    SetBroadcastMessage(stampedMessage);
 
                     // Only the market status broadcast flashes a box, and only while the
                     // preference is on.
                     if (broadcastPacket.Message.Contains("Market Messages$ Broadcast Message [1]") &&
                         PreferencesController.OnMarketStatuseAlertFlashMessage)
                     {
-                        MessageBoxEx.Show(sMessage1, "EltaDor", 1000);
+                        MessageBoxEx.Show(stampedMessage, "EltaDor", 1000);
                     }
                 }
                 catch
