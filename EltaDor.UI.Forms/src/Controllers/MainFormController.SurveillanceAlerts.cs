@@ -180,11 +180,11 @@ namespace EltaDor.UI.Controllers
                 // Only the flashed copy loses the exchange prefix inside the bracket, e.g.
                 // "(NSE!ABC)" becomes "(ABC)"; the popup above keeps the full text. Security
                 // alerts ignore the alert preferences.
-                string msg1 = message.Replace("(NSE!", "(").Replace("(BSE!", "(")
+                string flashMessage = message.Replace("(NSE!", "(").Replace("(BSE!", "(")
                          .Replace("(MCX!", "(").Replace("(NCDEX!", "(")
                          .Replace("(CDNSE!", "(").Replace("(CDBSE!", "(").Replace("(MCXSX!", "(");
 
-                FlashOrderTradeMSG(msg1);
+                FlashOrderTradeMSG(flashMessage);
             }
             else if (message.Contains("Scrip Alert$"))
             {
@@ -519,18 +519,18 @@ namespace EltaDor.UI.Controllers
             }
             else if (sMessage.Contains("Research Basket Call "))
             {
-                string sMessage1 = sMessage.Split(new string[] { "] : " }, StringSplitOptions.RemoveEmptyEntries)[1];
-                string sMessage2 = sMessage1;
-                sMessage1 += ", Do You want to open Research Basket . . . ?";
-                DialogResult objdSelectAllDataFromRemoteLocationMSG = CommonUtility.ShowMessage(sMessage1, "", MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2);
-                if (objdSelectAllDataFromRemoteLocationMSG == DialogResult.Yes)
+                string prompt = sMessage.Split(new string[] { "] : " }, StringSplitOptions.RemoveEmptyEntries)[1];
+                string basketCall = prompt;
+                prompt += ", Do You want to open Research Basket . . . ?";
+                DialogResult openBasketAnswer = CommonUtility.ShowMessage(prompt, "", MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2);
+                if (openBasketAnswer == DialogResult.Yes)
                 {
                     // Takes the text between the last '(' and the final character, which expects
                     // the message to end in ')'. "Basket X (Id:ABC)" yields "Id:ABC", and the part
                     // after its first ':' is opened.
-                    sMessage2 = sMessage2.Substring
-                        (sMessage2.LastIndexOf('(') + 1, sMessage2.Length - (sMessage2.LastIndexOf('(') + 1) - 1).Trim();
-                    OpenResearchBasketRpt(sMessage2.Split(':')[1].ToString());
+                    basketCall = basketCall.Substring
+                        (basketCall.LastIndexOf('(') + 1, basketCall.Length - (basketCall.LastIndexOf('(') + 1) - 1).Trim();
+                    OpenResearchBasketRpt(basketCall.Split(':')[1].ToString());
                 }
             }
             else if (sMessage.Contains("Research Call"))
