@@ -1141,18 +1141,18 @@ namespace EltaDor.UI.Controllers
                 using (PortfolioDAL portfolioAccess = new PortfolioDAL())
                 {
                     string fileName;
-                    DataSet ds = portfolioAccess.GetAllPortFolio();
-                    if (ds != null && ds.Tables[0].Rows.Count > 0)
+                    DataSet portfolioData = portfolioAccess.GetAllPortFolio();
+                    if (portfolioData != null && portfolioData.Tables[0].Rows.Count > 0)
                     {
                         fileName = ConfigurationService.GetPortFolioMaster();
-                        SaveToTextFile(ds, fileName);
+                        SaveToTextFile(portfolioData, fileName);
                     }
 
-                    ds = portfolioAccess.GetAllPortFolioDetails();
-                    if (ds != null && ds.Tables[0].Rows.Count > 0)
+                    portfolioData = portfolioAccess.GetAllPortFolioDetails();
+                    if (portfolioData != null && portfolioData.Tables[0].Rows.Count > 0)
                     {
                         fileName = ConfigurationService.GetPortFolioDetails();
-                        SaveToTextFile(ds, fileName);
+                        SaveToTextFile(portfolioData, fileName);
                     }
                 }
             }
@@ -1276,15 +1276,15 @@ namespace EltaDor.UI.Controllers
         /// </summary>
         public static void ReadPortFolioInFile()
         {
-            string fileName = ConfigurationService.GetPortFolioMaster();
-            string fileName1 = ConfigurationService.GetPortFolioDetails();
-            if (!File.Exists(fileName) || !File.Exists(fileName1))
+            string masterFileName = ConfigurationService.GetPortFolioMaster();
+            string detailsFileName = ConfigurationService.GetPortFolioDetails();
+            if (!File.Exists(masterFileName) || !File.Exists(detailsFileName))
             {
                 Thread.Sleep(1);
                 return;
             }
 
-            FileStream fsStream = new FileStream(fileName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+            FileStream fsStream = new FileStream(masterFileName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
 
             DataSet dsPortfolio = null;
             DataSet PortfolioDetail = null;
@@ -1303,10 +1303,10 @@ namespace EltaDor.UI.Controllers
                         return;
                     }
 
-                    if (File.Exists(fileName1))
+                    if (File.Exists(detailsFileName))
                     {
                         fsStream.Close();
-                        fsStream = new FileStream(fileName1, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+                        fsStream = new FileStream(detailsFileName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
                         PortfolioDetail = ReadDataSet(fsStream);
                     }
 
