@@ -132,18 +132,18 @@ namespace EltaDor.UI.Forms.Base
                         i = 1024;
                     }
                     byte[] tempBytes = new byte[i];
-                    int s = 0;
+                    int copiedCount = 0;
                     for (int j = 0; j < i; j++)
                     {
                         if (Message[j] != STARTOFPACKET && Message[j] != ENDOFPACKET)
                         {
-                            tempBytes[s] = Message[j];
-                            s++;
+                            tempBytes[copiedCount] = Message[j];
+                            copiedCount++;
                         }
 
                     }
                     ASCIIEncoding encoder = new ASCIIEncoding();
-                    message = encoder.GetString(tempBytes, 0, s).Trim();
+                    message = encoder.GetString(tempBytes, 0, copiedCount).Trim();
                     if (EltaDorApplication.TradeController.RptExtenedProp.Count > 0)
                     {
                         MessageBoxEx.Show("Not able to active Client: " + message + ", due to Report download is under process...", "EltaDor",
