@@ -136,12 +136,12 @@ namespace EltaDor.UI.Forms.Base
        {
            try
            {
-               int d = Environment.OSVersion.Version.Major;
+               int majorVersion = Environment.OSVersion.Version.Major;
                // Major and minor are joined into a decimal such as 6.1 or 6.2 and compared
                // numerically, so every version above 6.1 counts as true here, not only 10.0; the
                // parse follows the current culture's decimal separator, and a failure falls to the
                // catch and yields false.
-               double windowsVersion = Convert.ToDouble(d.ToString() + "." + Environment.OSVersion.Version.Minor.ToString());
+               double windowsVersion = Convert.ToDouble(majorVersion.ToString() + "." + Environment.OSVersion.Version.Minor.ToString());
                if (windowsVersion > 6.1)
                {
                    // The flag is set as a side effect and never reset here, so it only ever goes
@@ -598,7 +598,7 @@ namespace EltaDor.UI.Forms.Base
         public void OpenMDepthForDifferentScrip()
         {
             string key = "";
-            string key2 = "";
+            string selectedUmc = "";
             try
             {
 
@@ -613,12 +613,12 @@ namespace EltaDor.UI.Forms.Base
 
                     if (instType == "I" || instType == "F" || instType == "O" || instType == "E" || instType == "S" || instType == "ST" || instType == "C")
                     {
-                        key2 = Convert.ToString(ApplicationController.SelectedPacketQuickMdepth.Umc);
+                        selectedUmc = Convert.ToString(ApplicationController.SelectedPacketQuickMdepth.Umc);
                     }
                 }
-                // key is always empty, so this reloads whenever key2 is not empty, meaning a
+                // key is always empty, so this reloads whenever selectedUmc is not empty, meaning a
                 // selected packet with one of the listed types and a non-empty UMC.
-                if (!key.Equals(key2))
+                if (!key.Equals(selectedUmc))
                 {
 
                     this.SecurityUserControl_Load(false);
