@@ -658,7 +658,7 @@ namespace EltaDor.UI.Controllers
                 // each block assigns them before use, so the blocks can run in any combination.
                 DirectoryInfo directoryInfo;
                 FileInfo fileInfo = null;
-                bool CheckFi;
+                bool folderExists;
 
                 if (this._onlineBackupForm.chkTrade.Checked)
                 {
@@ -671,9 +671,9 @@ namespace EltaDor.UI.Controllers
                     // A true result means txtTrade already holds a full path, for example one
                     // chosen in the save dialog, so it is used as it is, with ".txt" added only
                     // when missing.
-                    CheckFi = this.IsFolderExists(this._onlineBackupForm.txtTrade.Text.Trim());
+                    folderExists = this.IsFolderExists(this._onlineBackupForm.txtTrade.Text.Trim());
 
-                    if (CheckFi)
+                    if (folderExists)
                     {
                         if (!this._onlineBackupForm.txtTrade.Text.Contains(".txt"))
                         {
@@ -723,9 +723,9 @@ namespace EltaDor.UI.Controllers
                         Directory.CreateDirectory(directoryInfo.FullName);
                     }
 
-                    CheckFi = this.IsFolderExists(this._onlineBackupForm.txtOrder.Text.Trim());
+                    folderExists = this.IsFolderExists(this._onlineBackupForm.txtOrder.Text.Trim());
 
-                    if (CheckFi)
+                    if (folderExists)
                     {
                         if (!this._onlineBackupForm.txtOrder.Text.Contains(".txt"))
                         {
@@ -766,9 +766,9 @@ namespace EltaDor.UI.Controllers
                         Directory.CreateDirectory(directoryInfo.FullName);
                     }
 
-                    CheckFi = this.IsFolderExists(this._onlineBackupForm.txtSpread.Text.Trim());
+                    folderExists = this.IsFolderExists(this._onlineBackupForm.txtSpread.Text.Trim());
 
-                    if (CheckFi)
+                    if (folderExists)
                     {
                         if (!this._onlineBackupForm.txtSpread.Text.Contains(".txt"))
                         {
@@ -824,9 +824,9 @@ namespace EltaDor.UI.Controllers
                 }
 
                 FileInfo fileInfo = null;
-                bool CheckFi = this.IsFolderExists(this._onlineBackupForm.txtOrder.Text.Trim());
+                bool folderExists = this.IsFolderExists(this._onlineBackupForm.txtOrder.Text.Trim());
 
-                if (CheckFi)
+                if (folderExists)
                 {
                     if (!this._onlineBackupForm.txtOrder.Text.Contains(".txt"))
                     {
@@ -889,9 +889,9 @@ namespace EltaDor.UI.Controllers
                 }
 
                 FileInfo fileInfo = null;
-                bool CheckFi = this.IsFolderExists(this._onlineBackupForm.txtTrade.Text.Trim());
+                bool folderExists = this.IsFolderExists(this._onlineBackupForm.txtTrade.Text.Trim());
 
-                if (CheckFi)
+                if (folderExists)
                 {
                     if (!this._onlineBackupForm.txtTrade.Text.Contains(".txt"))
                     {
@@ -946,9 +946,9 @@ namespace EltaDor.UI.Controllers
                 }
 
                 FileInfo fileInfo = null;
-                bool CheckFi = this.IsFolderExists(this._onlineBackupForm.txtSpread.Text.Trim());
+                bool folderExists = this.IsFolderExists(this._onlineBackupForm.txtSpread.Text.Trim());
 
-                if (CheckFi)
+                if (folderExists)
                 {
                     if (!this._onlineBackupForm.txtSpread.Text.Contains(".txt"))
                     {
@@ -1082,8 +1082,8 @@ namespace EltaDor.UI.Controllers
                 }
 
                 FileInfo fileInfo;
-                bool CheckFi = this.IsFolderExists(this._onlineBackupForm.txtTrade.Text.Trim());
-                if (CheckFi)
+                bool folderExists = this.IsFolderExists(this._onlineBackupForm.txtTrade.Text.Trim());
+                if (folderExists)
                 {
                     fileInfo = new FileInfo(this._onlineBackupForm.txtTrade.Text + ".txt");
                 }
@@ -1333,8 +1333,8 @@ namespace EltaDor.UI.Controllers
                 }
 
                 FileInfo fileInfo;
-                bool CheckFi = this.IsFolderExists(this._onlineBackupForm.txtOrder.Text.Trim());
-                if (CheckFi)
+                bool folderExists = this.IsFolderExists(this._onlineBackupForm.txtOrder.Text.Trim());
+                if (folderExists)
                 {
                     fileInfo = new FileInfo(this._onlineBackupForm.txtOrder.Text + ".txt");
                 }
@@ -1409,8 +1409,8 @@ namespace EltaDor.UI.Controllers
                 }
 
                 FileInfo fileInfo;
-                bool CheckFi = this.IsFolderExists(this._onlineBackupForm.txtClientCode.Text.Trim());
-                if (CheckFi)
+                bool folderExists = this.IsFolderExists(this._onlineBackupForm.txtClientCode.Text.Trim());
+                if (folderExists)
                 {
                     fileInfo = new FileInfo(this._onlineBackupForm.txtClientCode.Text + ".txt");
                 }
@@ -1469,8 +1469,8 @@ namespace EltaDor.UI.Controllers
                 }
 
                 FileInfo fileInfo;
-                bool CheckFi = this.IsFolderExists(this._onlineBackupForm.txtClientCode.Text.Trim());
-                if (CheckFi)
+                bool folderExists = this.IsFolderExists(this._onlineBackupForm.txtClientCode.Text.Trim());
+                if (folderExists)
                 {
                     fileInfo = new FileInfo(this._onlineBackupForm.txtClientCode.Text + ".txt");
                 }
