@@ -388,7 +388,7 @@ namespace EltaDor.UI.Forms.Base
                 int tickerSpeed = 5;
                 int portfolioId = 0;
                 SelectSegment segmentDialog;
-                DataTable dTemp;
+                DataTable portfolioDetails;
                 DataTable tickerTrade;
                 string trdFilter;
                 // Items are cleared before both showing and hiding, so a ticker that is shown
@@ -465,11 +465,11 @@ namespace EltaDor.UI.Forms.Base
                             tickerTrades.MouseHover += new EventHandler(tickerTrades_MouseHover);
                             segmentDialog = new SelectSegment();
                             ticker.ClearTickerItems();
-                            dTemp = new DataTable();
+                            portfolioDetails = new DataTable();
                             trdFilter = string.Empty;
                            using (TradesDAL objTradeDal = new TradesDAL())
                             {
-                                dTemp = objTradeDal.getTableSchema("PortFolioDetails");
+                                portfolioDetails = objTradeDal.getTableSchema("PortFolioDetails");
                             }
                             // OrderPlacedBy = ClientCode
                             trdFilter = String.Format(" OrderPlacedBy='{0}'", (EltaDorApplication.DealerInfo.ClientCode ?? string.Empty).Replace("'", "''"));
@@ -495,9 +495,9 @@ namespace EltaDor.UI.Forms.Base
                                     int crntscripCode = Convert.ToInt32(objRow["ScripCode"]);
                                     string symbol = objRow["SymbolScripID"] as string;
                                     string sInstrumentType = objRow["InstrumentType"].ToString();
-                                    if (dTemp != null)
+                                    if (portfolioDetails != null)
                                     {
-                                        DataRow drRow = dTemp.NewRow();
+                                        DataRow drRow = portfolioDetails.NewRow();
                                         // Every trade row is added under portfolio 1 with status
                                         // "Added", whatever its source. If the schema table is
                                         // null, no rows are built and null is passed to
@@ -508,11 +508,11 @@ namespace EltaDor.UI.Forms.Base
                                         drRow["InstrumentType"] = sInstrumentType;
                                         drRow["Status"] = "Added";
                                         drRow["Symbol"] = symbol;
-                                        dTemp.Rows.Add(drRow);
+                                        portfolioDetails.Rows.Add(drRow);
                                     }
                                 }
                             }
-                            ticker.ViewTicker.LoadPortPolioDetails(dTemp);
+                            ticker.ViewTicker.LoadPortPolioDetails(portfolioDetails);
                             TickerTrade = String.Format("{0}{1}", segmentDialog._selectedSegment.ToString(), segmentDialog.checkedListBoxSegment.Text.Split(' ')[0]);
                         }
                         else
