@@ -295,14 +295,14 @@ namespace EltaDor.UI.Forms.BulkOrders
 
         public Hashtable SaveWorkspaceDetails()
         {
-            Hashtable hashTable = new Hashtable();
-            hashTable.Add("CurrentSize", this.Size);
-            hashTable.Add("TitleBar", this.FormBorderStyle);
-            hashTable.Add("Grid", _basketTradeGridView.ShowGrid);
-            hashTable.Add("Text", this.Text);
-            hashTable.Add("ViewName", _basketTradeGridView.Name);
-            hashTable.Add("SelectedColumns", _basketTradeGridView.SelectedColumns);
-            return hashTable;
+            Hashtable workspaceDetails = new Hashtable();
+            workspaceDetails.Add("CurrentSize", this.Size);
+            workspaceDetails.Add("TitleBar", this.FormBorderStyle);
+            workspaceDetails.Add("Grid", _basketTradeGridView.ShowGrid);
+            workspaceDetails.Add("Text", this.Text);
+            workspaceDetails.Add("ViewName", _basketTradeGridView.Name);
+            workspaceDetails.Add("SelectedColumns", _basketTradeGridView.SelectedColumns);
+            return workspaceDetails;
         }
 
         public void LoadWorkspaceDetails(Hashtable wspTable, Form mainFormInstance)
@@ -627,16 +627,16 @@ namespace EltaDor.UI.Forms.BulkOrders
         }
         private void Modify(bool isModify)
         {
-            ArrayList arrayList;
+            ArrayList basketItems;
 
             int iWeightage = 0;
             if (isModify)
             {
-                arrayList = (ArrayList)_basketTradeGridView.GetSelectedItem();
+                basketItems = (ArrayList)_basketTradeGridView.GetSelectedItem();
             }
             else
             {
-                arrayList = _basketTradeGridView.GetQuotePacketData();
+                basketItems = _basketTradeGridView.GetQuotePacketData();
             }
             if (string.IsNullOrEmpty(txtWeightage.Text))
             {
@@ -683,9 +683,9 @@ namespace EltaDor.UI.Forms.BulkOrders
             
             if (isModify)
             {
-                if (arrayList.Count > 0)
+                if (basketItems.Count > 0)
                 {
-                    BasketTradingDataItem item = arrayList[0] as BasketTradingDataItem;
+                    BasketTradingDataItem item = basketItems[0] as BasketTradingDataItem;
                     int selectedrow = Convert.ToInt32(_basketTradeGridView.GetSelectedItemIndexes().ToArray()[0].ToString());
                     if (item != null)
                     {
@@ -709,9 +709,9 @@ namespace EltaDor.UI.Forms.BulkOrders
             }
             if (rdbLimitPrice.Checked && !string.IsNullOrEmpty(txtLimitPrice.Text))
             {
-                if (arrayList.Count > 0)
+                if (basketItems.Count > 0)
                 {
-                    BasketTradingDataItem item = arrayList[0] as BasketTradingDataItem;
+                    BasketTradingDataItem item = basketItems[0] as BasketTradingDataItem;
                     if (item != null)
                     {
                         item.LimitPriceValue = Convert.ToDouble(txtLimitPrice.Text);
@@ -722,10 +722,10 @@ namespace EltaDor.UI.Forms.BulkOrders
             }
             else if (rdbPerOfCounterTouchline.Checked && !string.IsNullOrEmpty(txtCounterTouchLine.Text))
             {
-                if (arrayList != null)
+                if (basketItems != null)
                 {
                     double iCounterTouchLinePer = 0;
-                    foreach (BasketTradingDataItem basketTradingDataItem in arrayList)
+                    foreach (BasketTradingDataItem basketTradingDataItem in basketItems)
                     {
                         if (!txtCounterTouchLine.Text.Equals("."))
                         {
@@ -742,9 +742,9 @@ namespace EltaDor.UI.Forms.BulkOrders
             }
             else if (rdbCounterTouchLine.Checked)
             {
-                if (arrayList != null)
+                if (basketItems != null)
                 {
-                    foreach (BasketTradingDataItem basketTradingDataItem in arrayList)
+                    foreach (BasketTradingDataItem basketTradingDataItem in basketItems)
                     {
                         basketTradingDataItem.PercentCounterTouchLineValue = 0;
                         basketTradingDataItem.LimitPriceValue = 0;
