@@ -543,7 +543,7 @@ namespace EltaDor.UI.Forms.File
             string sDataCenterUrl;
             WebRequestProcessor oWebRequestProcessor;
             Dictionary<string, object> oData;
-            string[] dictionaryArray;
+            string[] dataParts;
             JavaScriptSerializer DecodeData;
             Dictionary<string, string> dictData;
             JavaScriptSerializer DecodeData1;
@@ -579,14 +579,14 @@ namespace EltaDor.UI.Forms.File
                         // in element 0 and the second in element 1. If the service returns only
                         // one object, element 1 does not exist and the index below throws, which
                         // lands in the catch block and returns null.
-                        dictionaryArray = oData["data"].ToString().Split(new string[] { "],[" }, StringSplitOptions.None);
+                        dataParts = oData["data"].ToString().Split(new string[] { "],[" }, StringSplitOptions.None);
 
                         DecodeData = new JavaScriptSerializer();
                         // Stripping the leading "[[" leaves a bare JSON object for the first part.
                         // Values must all be strings, because the target type is
                         // Dictionary<string, string>; a nested object or array in the payload
                         // makes deserialization throw.
-                        dictData = DecodeData.Deserialize<Dictionary<string, string>>(dictionaryArray[0].Replace("[[", ""));
+                        dictData = DecodeData.Deserialize<Dictionary<string, string>>(dataParts[0].Replace("[[", ""));
                         foreach (string key in dictData.Keys)
                         {
                             // Keys from the first object win: a key repeated in the second object
@@ -602,7 +602,7 @@ namespace EltaDor.UI.Forms.File
                         // The trailing marker removed here is "]]", so this only yields a bare
                         // object when the payload ends in exactly that text; any other ending
                         // leaves stray brackets and deserialization throws.
-                        dictData1 = DecodeData1.Deserialize<Dictionary<string, string>>(dictionaryArray[1].Replace("]]", ""));
+                        dictData1 = DecodeData1.Deserialize<Dictionary<string, string>>(dataParts[1].Replace("]]", ""));
                         foreach (string key in dictData1.Keys)
                         {
                             if (!gatheredDictionary.ContainsKey(key))
