@@ -76,13 +76,13 @@ namespace EltaDor.UI.Controllers
 
                                 // Each row is laid out as exchange, display name, token, scrip
                                 // name, and an empty fifth field.
-                                string[] m = {StrPortrow[iStrLength].Split('^')[2].Split('!')[0].ToString(),
+                                string[] rowFilter = {StrPortrow[iStrLength].Split('^')[2].Split('!')[0].ToString(),
                                                       StrPortrow[iStrLength].Split('^')[1].ToString(),
                                                       tokenNumber.ToString(),
                                                       scripName,
                                                       ""
                                                      };
-                                StrPortrowFilters[iPortCount] = m;
+                                StrPortrowFilters[iPortCount] = rowFilter;
 
                                 iPortCount = iPortCount + 1;
                             }
@@ -160,13 +160,13 @@ namespace EltaDor.UI.Controllers
                                     tokenNumber = dbid2.GetStringValue(tokenNumberqry);
                                 }
 
-                                string[] m = {ExchangeName,
+                                string[] rowFilter = {ExchangeName,
                                                       txtrows.Split('.')[1].ToString(),
                                                       tokenNumber.ToString(),
                                                       scripName,
                                                       ""
                                                      };
-                                StrPortrowFilters[iPortCount] = m;
+                                StrPortrowFilters[iPortCount] = rowFilter;
 
                                 iPortCount = iPortCount + 1;
                             }
