@@ -428,8 +428,8 @@ namespace EltaDor.UI.Controllers
             // Errors raised while starting it are ignored.
             try
             {
-                DisplayPopUpMessage By = new DisplayPopUpMessage(DisplayPopUpMessageBoxAutoClose);
-                By.BeginInvoke(message, null, null);
+                DisplayPopUpMessage display = new DisplayPopUpMessage(DisplayPopUpMessageBoxAutoClose);
+                display.BeginInvoke(message, null, null);
             }
             catch
             {
@@ -444,8 +444,8 @@ namespace EltaDor.UI.Controllers
         {
             try
             {
-                NotifyIconMessage By = new NotifyIconMessage(DisplayNotifyIcon);
-                By.BeginInvoke(label, message, null, null);
+                NotifyIconMessage display = new NotifyIconMessage(DisplayNotifyIcon);
+                display.BeginInvoke(label, message, null, null);
             }
             catch
             {
@@ -517,8 +517,8 @@ namespace EltaDor.UI.Controllers
         /// </summary>
         private void ShowPopUpMessage(string message)
         {
-            DisplayPopUpMessage By = new DisplayPopUpMessage(DisplayPopUpMessageBox);
-            By.BeginInvoke(message, null, null);
+            DisplayPopUpMessage display = new DisplayPopUpMessage(DisplayPopUpMessageBox);
+            display.BeginInvoke(message, null, null);
         }
 
         //Displays the message to User as a MessageBox
