@@ -762,7 +762,7 @@ namespace EltaDor.UI.Controllers
         /// in black, non-negative margins in blue and negative ones in red. It then copies the
         /// plain text to AvlMargin.
         /// </summary>
-        public void LoadMarginTicker(string val)
+        public void LoadMarginTicker(string marginTicker)
         {
             try
             {
@@ -771,7 +771,7 @@ namespace EltaDor.UI.Controllers
                 if (_mainForm.rchAvailableMargin.InvokeRequired)
                 {
                     DisplayPopUpMessage d = new DisplayPopUpMessage(LoadMarginTicker);
-                    _mainForm.rchAvailableMargin.BeginInvoke(d, new object[] { val });
+                    _mainForm.rchAvailableMargin.BeginInvoke(d, new object[] { marginTicker });
                 }
                 else
                 {
