@@ -416,19 +416,19 @@ namespace EltaDor.UI.Controllers
                         // Concatenating false yields "False" in the query string. SessionNo and
                         // Source come from the logged-in dealer and the configuration.
                         string strQS = "Exchange=" + _scripDetails.Exchange + "&Scrip=" + HttpUtility.UrlEncode(scripname) + "&Duration=" + ConfigurationService.TimeIntervalMktMovement + "&excludeLastGroup=" + false + "&SessionNo=" + EltaDor.Framework.EltaDorApplication.DealerInfo.SessionNo + "&Source=" + ConfigurationService.getTradingSource();
-                        JavaScriptSerializer deserProgram = new JavaScriptSerializer();
+                        JavaScriptSerializer serializer = new JavaScriptSerializer();
                         string apiUrl = ConfigurationService.GetAPIServerDetail() + "/FeedAPI/Services.GetMarketMovementData?" + strQS;
                         WebRequestProcessor apiProcessor = new WebRequestProcessor(apiUrl);
                         string apiResponse = apiProcessor.GetResponse();
                         // The response must be a flat JSON object of string values whose "data"
                         // entry holds a serialized table. A missing "data" key throws and is
                         // swallowed, leaving the empty table.
-                        Dictionary<string, string> oProgramMenu = deserProgram.Deserialize<Dictionary<string, string>>(apiResponse);
+                        Dictionary<string, string> responseFields = serializer.Deserialize<Dictionary<string, string>>(apiResponse);
 
-                        if (oProgramMenu != null)
+                        if (responseFields != null)
                         {
                             //Create Datatable from JSON datatable..
-                            _tableURLData = JsonConvert.DeserializeObject<DataTable>(oProgramMenu["data"].ToString());
+                            _tableURLData = JsonConvert.DeserializeObject<DataTable>(responseFields["data"].ToString());
                         }
                     }
                     else
@@ -446,31 +446,31 @@ namespace EltaDor.UI.Controllers
 
                         WebRequestProcessor apiProcessor = new WebRequestProcessor(apiUrl);
                         string oAPIResponse = apiProcessor.GetResponse();
-                        JavaScriptSerializer oDeserProgramAPI = new JavaScriptSerializer();
-                        Dictionary<string, object> oProgramMenuAPI = oDeserProgramAPI.DeserializeObject(oAPIResponse) as Dictionary<string, object>;
+                        JavaScriptSerializer serializer = new JavaScriptSerializer();
+                        Dictionary<string, object> responseFields = serializer.DeserializeObject(oAPIResponse) as Dictionary<string, object>;
 
                         string strHeader = "PriceDate,OpenPrice,HighPrice,LowPrice,CurrentPrice,Volume\n";
 
                         StringBuilder sbCSVData = new StringBuilder();
                         sbCSVData.Append(strHeader);
 
-                        if (oProgramMenuAPI != null)
+                        if (responseFields != null)
                         {
-                            if (oProgramMenuAPI["data"] != null)
+                            if (responseFields["data"] != null)
                             {
                                 // A missing or non-numeric ErrorCode throws into the catch; any
                                 // value other than 0 leaves the empty table.
-                                int iErrorCode = Convert.ToInt32(oProgramMenuAPI["ErrorCode"].ToString());
+                                int iErrorCode = Convert.ToInt32(responseFields["ErrorCode"].ToString());
                                 if (iErrorCode.Equals(0))
                                 {
                                     // The data list is serialized and read back so each bar
                                     // becomes a string dictionary the CSV loop can use.
-                                    string strObjForNCDEX = oDeserProgramAPI.Serialize(oProgramMenuAPI["data"]);
-                                    List<Dictionary<string, string>> oProgramMenu = oDeserProgramAPI.Deserialize<List<Dictionary<string, string>>>(strObjForNCDEX);
+                                    string dataJson = serializer.Serialize(responseFields["data"]);
+                                    List<Dictionary<string, string>> bars = serializer.Deserialize<List<Dictionary<string, string>>>(dataJson);
 
-                                    if (oProgramMenu != null)
+                                    if (bars != null)
                                     {
-                                        foreach (Dictionary<string, string> values in oProgramMenu)
+                                        foreach (Dictionary<string, string> values in bars)
                                         {
                                             foreach (KeyValuePair<string, string> val in values)
                                             {
