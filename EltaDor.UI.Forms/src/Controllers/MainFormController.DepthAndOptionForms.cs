@@ -429,26 +429,26 @@ namespace EltaDor.UI.Controllers
                 // of its rows is selected; otherwise the stored filter is used unchanged.
                 if (_mainForm.ActiveMdiChild is CombinedNetPositionForm)
                 {
-                    DataRow drtemp = _combinednetPositionForm.grdCombinedNetPosition.DataSource.GetSelectedItem() as DataRow;
-                    if (drtemp != null)
+                    DataRow selectedPosition = _combinednetPositionForm.grdCombinedNetPosition.DataSource.GetSelectedItem() as DataRow;
+                    if (selectedPosition != null)
                     {
                         string strExchangelist = string.Empty;
                         // Each market segment maps to its own exchange list. An unknown segment
                         // leaves the list empty, which produces an "in" clause with nothing after
                         // it.
-                        if (drtemp["MarketSegment"].ToString().Equals("Equity"))
+                        if (selectedPosition["MarketSegment"].ToString().Equals("Equity"))
                         {
                             strExchangelist = "('NSE','BSE')";
                         }
-                        else if (drtemp["MarketSegment"].ToString().Equals("Derivative"))
+                        else if (selectedPosition["MarketSegment"].ToString().Equals("Derivative"))
                         {
                             strExchangelist = "('FONSE','FOBSE')";
                         }
-                        else if (drtemp["MarketSegment"].ToString().Equals("Currency"))
+                        else if (selectedPosition["MarketSegment"].ToString().Equals("Currency"))
                         {
                             strExchangelist = "('CDNSE','CDBSE','MCXSX')";
                         }
-                        else if (drtemp["MarketSegment"].ToString().Equals("Commodity"))
+                        else if (selectedPosition["MarketSegment"].ToString().Equals("Commodity"))
                         {
                             strExchangelist = "('MCX','NCDEX')";
                         }
@@ -458,13 +458,13 @@ namespace EltaDor.UI.Controllers
                         // Equity is filtered on the 'Equities' instrument type, and every other
                         // segment on futures and options, all limited to the preferred
                         // periodicity.
-                        if (drtemp["MarketSegment"].ToString().Equals("Equity"))
+                        if (selectedPosition["MarketSegment"].ToString().Equals("Equity"))
                         {
-                            ConfigurationService.NPMarketWatchFilter = "CLIENTCODE = '" + drtemp["ClientCode"].ToString() + "' and Exchange in " + strExchangelist + " and " + ("InstrumentType = 'Equities'").ToString() + " and NetPositionType = '" + strPeriodicity + "'"; 
+                            ConfigurationService.NPMarketWatchFilter = "CLIENTCODE = '" + selectedPosition["ClientCode"].ToString() + "' and Exchange in " + strExchangelist + " and " + ("InstrumentType = 'Equities'").ToString() + " and NetPositionType = '" + strPeriodicity + "'"; 
                         }
                         else
                         {
-                            ConfigurationService.NPMarketWatchFilter = "ClientCode = '" + drtemp["ClientCode"].ToString() + "' and Exchange in " + strExchangelist + " and InstrumentType in('Futures','Options')  and NetPositionType = '" + strPeriodicity + "'"; 
+                            ConfigurationService.NPMarketWatchFilter = "ClientCode = '" + selectedPosition["ClientCode"].ToString() + "' and Exchange in " + strExchangelist + " and InstrumentType in('Futures','Options')  and NetPositionType = '" + strPeriodicity + "'"; 
                         }
                     }
                 }
