@@ -449,7 +449,7 @@ namespace EltaDor.UI.Controllers
                             try
                             {
                                 long cntNet = 0;
-                                long cntAssert = 0;
+                                long cntAsset = 0;
                                 using (SecuritiesDAL securitiesDAL = new SecuritiesDAL())
                                 {
                                     // The integrated ticker is switched on only when there are
@@ -458,12 +458,12 @@ namespace EltaDor.UI.Controllers
                                     // and from DP holdings otherwise.
                                     cntNet = securitiesDAL.GetCount("select Count(*) from NetpositionQuery where NetpositionType = 'Settlement' and `Net qty` <> 0");
                                     if (ConfigurationService.AutoAsset)
-                                        cntAssert = securitiesDAL.GetCount("select Count(*) from Assetreport where AvailableQty > 0");
+                                        cntAsset = securitiesDAL.GetCount("select Count(*) from Assetreport where AvailableQty > 0");
                                     else
-                                        cntAssert = securitiesDAL.GetCount("select Count(*) from DPHoldingReport where AvailableQty > 0");
+                                        cntAsset = securitiesDAL.GetCount("select Count(*) from DPHoldingReport where AvailableQty > 0");
                                 }
 
-                                if (cntNet > 0 || cntAssert > 0)
+                                if (cntNet > 0 || cntAsset > 0)
                                 {
                                     MenuPerformClick("mnuTickerIntegrated");
                                     _mainForm.lblIntegrated.Text = "Ticker:";
