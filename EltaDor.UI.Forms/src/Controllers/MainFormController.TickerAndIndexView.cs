@@ -459,25 +459,25 @@ namespace EltaDor.UI.Controllers
                         Dictionary<string, bool> fillDownload = null;
                         // Create Saved Report logic
                         ArrayList data = new ArrayList();
-                        ArrayList rWS;
+                        ArrayList reportWorkspaces;
                         // The same source rule applies as in showindexForm: both server-side
                         // preferences must be on to use GetWorkSpace.
                         if (PreferencesController.SaveServerSideWorkSpace && PreferencesController.SaveServerSideAllPortfolioOfWorkSpace)
-                            rWS = GetWorkSpace();
+                            reportWorkspaces = GetWorkSpace();
                         else
-                            rWS = CommonUtility.LoadDefaultReportWorkspace(sWSPath, _mainForm);
+                            reportWorkspaces = CommonUtility.LoadDefaultReportWorkspace(sWSPath, _mainForm);
 
-                        if (rWS.Count > 0)
+                        if (reportWorkspaces.Count > 0)
                         {
-                            for (int i = 0; i < rWS.Count; i++)
+                            for (int i = 0; i < reportWorkspaces.Count; i++)
                             {
-                                WorkspaceDetails wsDetails = (WorkspaceDetails)rWS[i];
+                                WorkspaceDetails wsDetails = (WorkspaceDetails)reportWorkspaces[i];
                                 // Entries without a WorkspaceTable are skipped, as are market
                                 // watch and market picture entries.
                                 if (wsDetails.WorkspaceTable != null)
                                 {
                                     if ((!wsDetails.FormType.Equals("MarketWatchForm")) && (!wsDetails.FormType.Equals("MarketPicture")))
-                                        data.Add(rWS[i]);
+                                        data.Add(reportWorkspaces[i]);
                                     else
                                         continue;
                                 }
