@@ -1746,8 +1746,8 @@ namespace EltaDor.UI.Controllers
 
                                 double oldMinPrice = minPrice;
 
-                                minPrice = minPrice <= rangeStale ? 0 : (Math.Floor(((double)minPrice / rangeStale)) * rangeStale);
-                                maxPrice = ((Math.Floor(((double)maxPrice / rangeStale)) + 1) * rangeStale);
+                                minPrice = minPrice <= rangeStale ? 0 : (Math.Floor((minPrice / rangeStale)) * rangeStale);
+                                maxPrice = ((Math.Floor((maxPrice / rangeStale)) + 1) * rangeStale);
 
                                 newrange = newrange == 0 ? (maxPrice - minPrice) / 2 : newrange;
                                 newrange = newrange > minPrice ? Math.Abs(newrange - minPrice) : newrange;
