@@ -51,7 +51,7 @@ namespace EltaDor.UI.Forms.File
                  oPARAMETERS.Add("OTPassword", OTPPassword.Trim());
                  oJavaScriptSerializer = new JavaScriptSerializer();
                  sSerializeparam = oJavaScriptSerializer.Serialize(oPARAMETERS);
-                 sDataCenterUrl = (string)"/TradingAPI/Services.ProcessRequest";
+                 sDataCenterUrl = "/TradingAPI/Services.ProcessRequest";
                  oWebRequestProcessor = new WebRequestProcessor(sDataCenterUrl, "POST", sSerializeparam, "ValidateOTP", "OTP");
                  oData = oWebRequestProcessor.FetchedData;
                  if (oData != null)
@@ -113,7 +113,7 @@ namespace EltaDor.UI.Forms.File
                  oPARAMETERS.Add("GenerateFlag", GenerateFlag);
                  oJavaScriptSerializer = new JavaScriptSerializer();
                  sSerializeparam = oJavaScriptSerializer.Serialize(oPARAMETERS);
-                 sDataCenterUrl = (string)"/TradingAPI/Services.ProcessRequest";
+                 sDataCenterUrl = "/TradingAPI/Services.ProcessRequest";
                  oWebRequestProcessor = new WebRequestProcessor(sDataCenterUrl, "POST", sSerializeparam, "GenerateOTP", "OTP");
                  oData = oWebRequestProcessor.FetchedData;
                  if (oData != null)
@@ -162,7 +162,7 @@ namespace EltaDor.UI.Forms.File
                  oPARAMETERS.Add("LoginId", ClientCode.Trim());
                  oJavaScriptSerializer = new JavaScriptSerializer();
                  sSerializeparam = oJavaScriptSerializer.Serialize(oPARAMETERS);
-                 sDataCenterUrl = (string)"/TradingAPI/Services.ProcessRequest";
+                 sDataCenterUrl = "/TradingAPI/Services.ProcessRequest";
                  oWebRequestProcessor = new WebRequestProcessor(sDataCenterUrl, "POST", sSerializeparam, "ValidateClientAcceptedTerms", "ClientAcceptedTerms");
                  oData = oWebRequestProcessor.FetchedData;
                  if (oData != null)
@@ -209,7 +209,7 @@ namespace EltaDor.UI.Forms.File
                  oPARAMETERS.Add("ReportName", "OTPQuestion");
                  oJavaScriptSerializer = new JavaScriptSerializer();
                  sSerializeparam = oJavaScriptSerializer.Serialize(oPARAMETERS);
-                 sDataCenterUrl = (string)"/TradingAPI/Services.ProcessRequest";
+                 sDataCenterUrl = "/TradingAPI/Services.ProcessRequest";
                  oWebRequestProcessor = new WebRequestProcessor(sDataCenterUrl, "POST", sSerializeparam, "DownloadReport", "Report");
                  oData = oWebRequestProcessor.FetchedData;
                  questionColl = new List<KeyValuePair<string, string>>();
@@ -277,7 +277,7 @@ namespace EltaDor.UI.Forms.File
                      oPARAMETERS.Add("AnswerList", AnswerList);
                      oJavaScriptSerializer = new JavaScriptSerializer();
                      sSerializeparam = oJavaScriptSerializer.Serialize(oPARAMETERS);
-                     sDataCenterUrl = (string)"/TradingAPI/Services.ProcessRequest";
+                     sDataCenterUrl = "/TradingAPI/Services.ProcessRequest";
                      oWebRequestProcessor = new WebRequestProcessor(sDataCenterUrl, "POST", sSerializeparam, "ValidateOTPAnswer", "OTP");
                      oData = oWebRequestProcessor.FetchedData;
                      if (oData != null)
@@ -326,7 +326,7 @@ namespace EltaDor.UI.Forms.File
                      oPARAMETERS.Add("AccountType", AccountType);
                      oJavaScriptSerializer = new JavaScriptSerializer();
                      sSerializeparam = oJavaScriptSerializer.Serialize(oPARAMETERS);
-                     sDataCenterUrl = (string)"/TradingAPI/Services.ProcessRequest";
+                     sDataCenterUrl = "/TradingAPI/Services.ProcessRequest";
                      oWebRequestProcessor = new WebRequestProcessor(sDataCenterUrl, "POST", sSerializeparam, "UpdateClientAcceptedTerms", "ClientAcceptedTerms");
                      oData = oWebRequestProcessor.FetchedData;
                      if (oData != null)
@@ -374,7 +374,7 @@ namespace EltaDor.UI.Forms.File
                  oPARAMETERS.Add("SessionNo", SessionNo);
                  oJavaScriptSerializer = new JavaScriptSerializer();
                  sSerializeparam = oJavaScriptSerializer.Serialize(oPARAMETERS);
-                 sDataCenterUrl = (string)"/TradingAPI/Services.ProcessRequest";
+                 sDataCenterUrl = "/TradingAPI/Services.ProcessRequest";
                  oWebRequestProcessor = new WebRequestProcessor(sDataCenterUrl, "POST", sSerializeparam, "DownloadReport", "Report");
                  oData = oWebRequestProcessor.FetchedData;
                  questionColl = new List<string>();
@@ -439,7 +439,7 @@ namespace EltaDor.UI.Forms.File
                  oPARAMETERS.Add("SessionNo", SessionNo);
                  oJavaScriptSerializer = new JavaScriptSerializer();
                  sSerializeparam = oJavaScriptSerializer.Serialize(oPARAMETERS);
-                 sDataCenterUrl = (string)"/TradingAPI/Services.ProcessRequest";
+                 sDataCenterUrl = "/TradingAPI/Services.ProcessRequest";
                  oWebRequestProcessor = new WebRequestProcessor(sDataCenterUrl, "POST", sSerializeparam, "DownloadReport", "Report");
                  oData = oWebRequestProcessor.FetchedData;
                  questionColl = new List<string>();
@@ -566,7 +566,7 @@ namespace EltaDor.UI.Forms.File
                 sSerializeparam = oJavaScriptSerializer.Serialize(parameters);
                 // This call goes to the feed service path, unlike the other calls here, which use
                 // the trading service path.
-                sDataCenterUrl = (string)"/FeedAPI/Services.ProcessRequest";
+                sDataCenterUrl = "/FeedAPI/Services.ProcessRequest";
                
                 oWebRequestProcessor = new WebRequestProcessor(sDataCenterUrl, "POST", sSerializeparam, "GetUserProperties", "Others");
                 oData = oWebRequestProcessor.FetchedData;
