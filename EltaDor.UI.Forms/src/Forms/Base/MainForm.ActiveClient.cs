@@ -499,8 +499,7 @@ namespace EltaDor.UI.Forms.Base
             // Copies the ARGB channels from the WinForms colour into a WPF colour, keeping the
             // alpha channel.
             System.Windows.Media.Color selColor = System.Windows.Media.Color.FromArgb(col.A, col.R, col.G, col.B);
-            SolidColorBrush brush = new SolidColorBrush(selColor);
-            return brush;
+            return new SolidColorBrush(selColor);
         }
    
         #endregion
