@@ -828,8 +828,7 @@ namespace EltaDor.UI.Forms.Base
             _program.Append(new Choices(programs));
 
 
-            Grammar _grammar = new Grammar(new Choices(_program, _actions));
-            return _grammar;
+            return new Grammar(new Choices(_program, _actions));
         }
         #endregion
     }
