@@ -37,8 +37,7 @@ namespace EltaDor.UI.Forms.Base
 	    #region InitializeComponent1
 	    /// <summary>
 	    /// Sets up the ribbon strips and their drop-down items, loading images from MainForm's
-	    /// resources by "&lt;name&gt;.Image" key. Several widths reuse WM_NCPAINT and
-	    /// WM_NCCALCSIZE, so changing those constants also resizes these items.
+	    /// resources by "&lt;name&gt;.Image" key.
 	    /// </summary>
 	    private void InitializeComponentPart2()
 	    {
@@ -122,7 +121,7 @@ namespace EltaDor.UI.Forms.Base
 			// 
 			this.blackThemeToolStripMenuItem.Image = ((Image)(resources.GetObject("blackThemeToolStripMenuItem.Image")));
 			this.blackThemeToolStripMenuItem.Name = "blackThemeToolStripMenuItem";
-			this.blackThemeToolStripMenuItem.Size = new System.Drawing.Size(WM_NCPAINT,22);
+			this.blackThemeToolStripMenuItem.Size = new System.Drawing.Size(133,22);
 			this.blackThemeToolStripMenuItem.Text = "Dark Gray";
 			this.blackThemeToolStripMenuItem.Click += new EventHandler(this.ThemeColorChange_Click);
 			// 
@@ -130,7 +129,7 @@ namespace EltaDor.UI.Forms.Base
 			// 
 			this.silverThemeToolStripMenuItem.Image = ((Image)(resources.GetObject("silverThemeToolStripMenuItem.Image")));
 			this.silverThemeToolStripMenuItem.Name = "silverThemeToolStripMenuItem";
-			this.silverThemeToolStripMenuItem.Size = new System.Drawing.Size(WM_NCPAINT,22);
+			this.silverThemeToolStripMenuItem.Size = new System.Drawing.Size(133,22);
 			this.silverThemeToolStripMenuItem.Text = "Misty Silver";
 			this.silverThemeToolStripMenuItem.Click += new EventHandler(this.ThemeColorChange_Click);
 			// 
@@ -138,14 +137,14 @@ namespace EltaDor.UI.Forms.Base
 			// 
 			this.blueThemeToolStripMenuItem.Image = ((Image)(resources.GetObject("blueThemeToolStripMenuItem.Image")));
 			this.blueThemeToolStripMenuItem.Name = "blueThemeToolStripMenuItem";
-			this.blueThemeToolStripMenuItem.Size = new System.Drawing.Size(WM_NCPAINT,22);
+			this.blueThemeToolStripMenuItem.Size = new System.Drawing.Size(133,22);
 			this.blueThemeToolStripMenuItem.Text = "Blue";
 			this.blueThemeToolStripMenuItem.Click += new EventHandler(this.ThemeColorChange_Click);
 			// 
 			// noneToolStripMenuItem
 			// 
 			this.noneToolStripMenuItem.Name = "noneToolStripMenuItem";
-			this.noneToolStripMenuItem.Size = new System.Drawing.Size(WM_NCPAINT,22);
+			this.noneToolStripMenuItem.Size = new System.Drawing.Size(133,22);
 			this.noneToolStripMenuItem.Text = "None";
 			this.noneToolStripMenuItem.Click += new EventHandler(this.ThemeColorChange_Click);
 			// 
@@ -287,7 +286,7 @@ namespace EltaDor.UI.Forms.Base
 			this.tsSquareOff.Margin = new Padding(0);
 			this.tsSquareOff.Name = "tsSquareOff";
 			this.tsSquareOff.Padding = new Padding(0);
-			this.tsSquareOff.Size = new Size(WM_NCCALCSIZE,0);
+			this.tsSquareOff.Size = new Size(131,0);
 			this.tsSquareOff.TabIndex = 9;
 			this.tsSquareOff.Text = "Square Off";
 			// 
@@ -512,35 +511,35 @@ namespace EltaDor.UI.Forms.Base
 			// 
 			this.tsddbEquityTicker.CheckOnClick = true;
 			this.tsddbEquityTicker.Name = "tsddbEquityTicker";
-			this.tsddbEquityTicker.Size = new System.Drawing.Size(WM_NCPAINT,22);
+			this.tsddbEquityTicker.Size = new System.Drawing.Size(133,22);
 			this.tsddbEquityTicker.Text = "Equity";
 			// 
 			// tsddbDerivativeTicker
 			// 
 			this.tsddbDerivativeTicker.CheckOnClick = true;
 			this.tsddbDerivativeTicker.Name = "tsddbDerivativeTicker";
-			this.tsddbDerivativeTicker.Size = new System.Drawing.Size(WM_NCPAINT,22);
+			this.tsddbDerivativeTicker.Size = new System.Drawing.Size(133,22);
 			this.tsddbDerivativeTicker.Text = "Derivative";
 			// 
 			// tsddbIntegratedTicker
 			// 
 			this.tsddbIntegratedTicker.CheckOnClick = true;
 			this.tsddbIntegratedTicker.Name = "tsddbIntegratedTicker";
-			this.tsddbIntegratedTicker.Size = new System.Drawing.Size(WM_NCPAINT,22);
+			this.tsddbIntegratedTicker.Size = new System.Drawing.Size(133,22);
 			this.tsddbIntegratedTicker.Text = "Integrated";
 			// 
 			// tsddbSpotTicker
 			// 
 			this.tsddbSpotTicker.CheckOnClick = true;
 			this.tsddbSpotTicker.Name = "tsddbSpotTicker";
-			this.tsddbSpotTicker.Size = new System.Drawing.Size(WM_NCPAINT,22);
+			this.tsddbSpotTicker.Size = new System.Drawing.Size(133,22);
 			this.tsddbSpotTicker.Text = "Spot";
 			// 
 			// tsddbTradeTicker
 			// 
 			this.tsddbTradeTicker.CheckOnClick = true;
 			this.tsddbTradeTicker.Name = "tsddbTradeTicker";
-			this.tsddbTradeTicker.Size = new System.Drawing.Size(WM_NCPAINT,22);
+			this.tsddbTradeTicker.Size = new System.Drawing.Size(133,22);
 			this.tsddbTradeTicker.Text = "Trades";
 			// 
 			// tsddBtnMarketMovement
@@ -600,7 +599,7 @@ namespace EltaDor.UI.Forms.Base
 			this.tsBtnMostActiveSecurities.Image = ((Image)(resources.GetObject("tsBtnMostActiveSecurities.Image")));
 			this.tsBtnMostActiveSecurities.ImageTransparentColor = Color.Magenta;
 			this.tsBtnMostActiveSecurities.Name = "tsBtnMostActiveSecurities";
-			this.tsBtnMostActiveSecurities.Size = new Size(WM_NCCALCSIZE,0);
+			this.tsBtnMostActiveSecurities.Size = new Size(131,0);
 			this.tsBtnMostActiveSecurities.Text = "Most Active Securities";
 			this.tsBtnMostActiveSecurities.TextImageRelation = TextImageRelation.ImageAboveText;
 			// 
