@@ -538,7 +538,7 @@ namespace EltaDor.UI.Forms.Base
                 // base handling.
                 if (mdiClient != null) //Sometimes it gives error when try to close the window so handle with try catch
                 {
-                    ShowScrollBar(mdiClient.Handle, 3, 0);
+                    ShowScrollBar(mdiClient.Handle, SB_BOTH, 0);
                 }
                 base.WndProc(ref m);
 
