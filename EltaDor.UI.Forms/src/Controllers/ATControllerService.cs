@@ -45,7 +45,7 @@ namespace EltaDor.UI.Controllers
 
     public delegate void SetPrograssBarMaximumValue(int maxValue);
 
-    public delegate void dlOpenChartForm(Form objFrm, QuotePacket objQp, string str, bool bln);
+    public delegate void dlOpenChartForm(Form form, QuotePacket qp, string chartType, bool isAdvance);
 
     public delegate void splashFormClose(Thread workerThread);
 }
