@@ -588,8 +588,8 @@ namespace EltaDor.UI.Controllers
                     fileName = browse.FileName;
                     browse.Dispose();
                     Dictionary<string, bool> objtoolstrip = null;
-                    ArrayList list = CommonUtility.LoadDefaultWorkspace(fileName, _mainForm);
-                    objtoolstrip = LoadWorkSpace(list);
+                    ArrayList workspaceList = CommonUtility.LoadDefaultWorkspace(fileName, _mainForm);
+                    objtoolstrip = LoadWorkSpace(workspaceList);
                     // With saved tool-strip state, the window is reset and the state is replayed.
                     // Without it, only the reset runs.
                     if (objtoolstrip != null && objtoolstrip.Count > 0)
