@@ -220,18 +220,18 @@ namespace EltaDor.UI.Forms.BulkOrders
                 // that follow from them), its scrip is looked up by exchange and code as
                 // OrderSlicingForm does, and the view submits the order and marks the row Submitted.
                 string[] columns = { "B/S", "Quantity", "Price", "Trigger Price", "Pro/Cli", "Client", "Product Type", "Category" };
-                int[] ids = { 322, 169, 170, 181, 172, 174, 177, 899 };
+                int[] ids = { Framework.Trading.TradingObject.COLUMNDEFID_TRADE_BUYORSELL, Framework.Trading.TradingObject.COLUMNDEFID_TRADE_TOTALQTY, Framework.Trading.TradingObject.COLUMNDEFID_TRADE_PRICE, Framework.Trading.TradingObject.COLUMNDEFID_TRADE_TRIGPRICE, Framework.Trading.TradingObject.COLUMNDEFID_PROCLI, Framework.Trading.TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, Framework.Trading.TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, Framework.Trading.TradingObject.COLUMNDEFID_ORDERCATEGORY };
                 foreach (System.Data.DataRow dr in rows)
                 {
-                    _bulkOrderDataEntryView.OrderTradingObject.SetValue(164, dr["Market Segment"]);
-                    _bulkOrderDataEntryView.OrderTradingObject.SetValue(916, dr["Type"]);
+                    _bulkOrderDataEntryView.OrderTradingObject.SetValue(Framework.Trading.TradingObject.COLUMNDEFID_TRADE_EXCHANGE, dr["Market Segment"]);
+                    _bulkOrderDataEntryView.OrderTradingObject.SetValue(Framework.Trading.TradingObject.COLUMNDEFID_TYPE, dr["Type"]);
                     for (int i = 0; i < ids.Length; i++)
                         _bulkOrderDataEntryView.SetValue(ids[i], dr[columns[i]]);
                     _bulkOrderDataEntryView.setScripDetails_Code(_bulkOrderDataEntryView.OrderTradingObject, dr["Market Segment"].ToString(), dr["Code"].ToString());
                     // a row handed over to be cancelled (Type DELETE, the panic withdrawal's) cancels the order whose id its ProductType holds
                     bool cancel = dr["Type"].ToString() == "DELETE";
-                    _bulkOrderDataEntryView.OrderTradingObject.SetValue(632, cancel ? "DELETE" : "ADDORDER");
-                    _bulkOrderDataEntryView.OrderTradingObject.SetValue(629, cancel ? dr["ProductType"] : "");
+                    _bulkOrderDataEntryView.OrderTradingObject.SetValue(Framework.Trading.TradingObject.COLUMNDEFID_TRADE_ACTION, cancel ? "DELETE" : "ADDORDER");
+                    _bulkOrderDataEntryView.OrderTradingObject.SetValue(Framework.Trading.TradingObject.COLUMNDEFID_TRADE_OREORDERID, cancel ? dr["ProductType"] : "");
                     _bulkOrderGridView.Submit(_bulkOrderDataEntryView.OrderTradingObject, dr["Status"].ToString(), Convert.ToInt32(dr["SequenceNO"]));
                 }
                 // the grid shows the rows' new status
@@ -248,8 +248,8 @@ namespace EltaDor.UI.Forms.BulkOrders
                 Framework.Trading.TradingObject copy = (Framework.Trading.TradingObject)_bulkOrderDataEntryView.OrderTradingObject.Clone();
                 foreach (ColumnDefinition cd in _bulkOrderGridView.AvailableColumns)
                     copy.Data[cd.ID] = dr[cd.DisplayText];
-                copy.SetValue(822, "Inprocess");
-                copy.SetValue(632, "ADDORDER");
+                copy.SetValue(Framework.Trading.TradingObject.COLUMNDEFID_BULK_STATUS, "Inprocess");
+                copy.SetValue(Framework.Trading.TradingObject.COLUMNDEFID_TRADE_ACTION, "ADDORDER");
                 _bulkOrderGridView.AddCompleted(copy);
             }
             _isChange = true;
@@ -280,12 +280,12 @@ namespace EltaDor.UI.Forms.BulkOrders
         {
             _bulkOrderGridView.GetModifyTradingObjectBulkOrder(_bulkOrderDataEntryView.OrderTradingObject);
             // with its row's sequence number, by which AddCompleted updates the row
-            _bulkOrderDataEntryView.OrderTradingObject.SetValue(3174, _bulkOrderGridView.GetSelectedBulkOrder()["SequenceNO"]);
-            Exchg = Convert.ToString(_bulkOrderDataEntryView.OrderTradingObject.GetValue(164));
-            Scrip = Convert.ToString(_bulkOrderDataEntryView.OrderTradingObject.GetValue(167));
-            BuySellData = Convert.ToString(_bulkOrderDataEntryView.OrderTradingObject.GetValue(322));
+            _bulkOrderDataEntryView.OrderTradingObject.SetValue(Framework.Trading.TradingObject.COLUMNDEFID_BULK_SEQUENCENO, _bulkOrderGridView.GetSelectedBulkOrder()["SequenceNO"]);
+            Exchg = Convert.ToString(_bulkOrderDataEntryView.OrderTradingObject.GetValue(Framework.Trading.TradingObject.COLUMNDEFID_TRADE_EXCHANGE));
+            Scrip = Convert.ToString(_bulkOrderDataEntryView.OrderTradingObject.GetValue(Framework.Trading.TradingObject.COLUMNDEFID_SYMBOL));
+            BuySellData = Convert.ToString(_bulkOrderDataEntryView.OrderTradingObject.GetValue(Framework.Trading.TradingObject.COLUMNDEFID_TRADE_BUYORSELL));
             // its scrip is looked up by exchange and code, as SubmitRows does
-            _bulkOrderDataEntryView.setScripDetails_Code(_bulkOrderDataEntryView.OrderTradingObject, Exchg, Convert.ToString(_bulkOrderDataEntryView.OrderTradingObject.GetValue(166)));
+            _bulkOrderDataEntryView.setScripDetails_Code(_bulkOrderDataEntryView.OrderTradingObject, Exchg, Convert.ToString(_bulkOrderDataEntryView.OrderTradingObject.GetValue(Framework.Trading.TradingObject.COLUMNDEFID_CODE)));
             btnAdd.Text = "Modify";
         }
 
