@@ -46,17 +46,17 @@ namespace EltaDor.UI.Forms.EX
                 return;
             }
             // Field keys as bound in DerivativeOrderEntry.
-            _exEntryView.SetControls(323, toolStripStatusLabel);
-            _exEntryView.SetControls(164, cboExchange, "EXCHANGE");
-            _exEntryView.SetControls(381, txtInstrumentName);
-            _exEntryView.SetControls(167, txtSymbol);
-            _exEntryView.SetControls(383, cboExpiryDate, "EXPIRYDATE");
-            _exEntryView.SetControls(384, cboStrikePrice, "STRIKEPRICE");
-            _exEntryView.SetControls(385, cboOptionType, "OPTIONTYPE");
-            _exEntryView.SetControls(169, txtQuantity);
-            _exEntryView.SetControls(172, cboProCli, "PROCLI");
-            _exEntryView.SetControls(174, txtClient);
-            _exEntryView.SetControls(177, cboTradingAccount, "TRADINGACCOUNTS");
+            _exEntryView.SetControls(TradingObject.COLUMNDEFID_ORDERSTATUS, toolStripStatusLabel);
+            _exEntryView.SetControls(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, cboExchange, "EXCHANGE");
+            _exEntryView.SetControls(TradingObject.COLUMNDEFID_INSTRUMENTNAME, txtInstrumentName);
+            _exEntryView.SetControls(TradingObject.COLUMNDEFID_SYMBOL, txtSymbol);
+            _exEntryView.SetControls(TradingObject.COLUMNDEFID_EXPIRYDATE, cboExpiryDate, "EXPIRYDATE");
+            _exEntryView.SetControls(TradingObject.COLUMNDEFID_STRIKEPRICE, cboStrikePrice, "STRIKEPRICE");
+            _exEntryView.SetControls(TradingObject.COLUMNDEFID_OPTIONTYPE, cboOptionType, "OPTIONTYPE");
+            _exEntryView.SetControls(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, txtQuantity);
+            _exEntryView.SetControls(TradingObject.COLUMNDEFID_PROCLI, cboProCli, "PROCLI");
+            _exEntryView.SetControls(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, txtClient);
+            _exEntryView.SetControls(TradingObject.COLUMNDEFID_TRADE_TRADINGACCOUNT, cboTradingAccount, "TRADINGACCOUNTS");
             _exEntryView.SetControls(TradingObject.COLUMNDEFID_TRADE_EXERCISETYPE, cboExType, "EXTYPE");
             _exEntryView.Refresh();
             txtQuantity.KeyPress += CommonUtility.numericTextBox_KeyPress;
