@@ -42,15 +42,15 @@ namespace EltaDor.UI.Forms.EX
             grdExercise.DataSource = _exerciseGridView;
             _exerciseEntryView = _exerciseGridView.TradeEntryView;
             // Field keys as bound in DerivativeOrderEntry.
-            _exerciseEntryView.SetControls(164, cboExchange, "EXCHANGE");
-            _exerciseEntryView.SetControls(381, txtInstrumentName);
-            _exerciseEntryView.SetControls(167, txtSymbol);
-            _exerciseEntryView.SetControls(383, cboExpiryDate, "EXPIRYDATE");
-            _exerciseEntryView.SetControls(384, cboStrikePrice, "STRIKEPRICE");
-            _exerciseEntryView.SetControls(385, cboOptionType, "OPTIONTYPE");
-            _exerciseEntryView.SetControls(169, txtQuantity);
-            _exerciseEntryView.SetControls(172, cboProCli, "PROCLI");
-            _exerciseEntryView.SetControls(174, txtClient);
+            _exerciseEntryView.SetControls(TradingObject.COLUMNDEFID_TRADE_EXCHANGE, cboExchange, "EXCHANGE");
+            _exerciseEntryView.SetControls(TradingObject.COLUMNDEFID_INSTRUMENTNAME, txtInstrumentName);
+            _exerciseEntryView.SetControls(TradingObject.COLUMNDEFID_SYMBOL, txtSymbol);
+            _exerciseEntryView.SetControls(TradingObject.COLUMNDEFID_EXPIRYDATE, cboExpiryDate, "EXPIRYDATE");
+            _exerciseEntryView.SetControls(TradingObject.COLUMNDEFID_STRIKEPRICE, cboStrikePrice, "STRIKEPRICE");
+            _exerciseEntryView.SetControls(TradingObject.COLUMNDEFID_OPTIONTYPE, cboOptionType, "OPTIONTYPE");
+            _exerciseEntryView.SetControls(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, txtQuantity);
+            _exerciseEntryView.SetControls(TradingObject.COLUMNDEFID_PROCLI, cboProCli, "PROCLI");
+            _exerciseEntryView.SetControls(TradingObject.COLUMNDEFID_TRADE_CLIENTCODE, txtClient);
             _exerciseEntryView.SetControls(TradingObject.COLUMNDEFID_TRADE_EXERCISETYPE, cboExType, "EXTYPE");
             _exerciseEntryView.Refresh();
             txtQuantity.KeyPress += CommonUtility.numericTextBox_KeyPress;
