@@ -188,8 +188,8 @@ namespace EltaDor.UI.Controllers
             {
                 Dictionary<string, bool> data = null;
 
-                ArrayList _datas = GetWorkSpace();
-                if (_datas.Count > 0)
+                ArrayList workspaceList = GetWorkSpace();
+                if (workspaceList.Count > 0)
                 {
                     foreach (Form frm in _mainForm.MdiChildren)
                     {
@@ -204,7 +204,7 @@ namespace EltaDor.UI.Controllers
                         }
                     }
                 }
-                data = LoadWorkSpace(_datas);
+                data = LoadWorkSpace(workspaceList);
 
                 if (data != null && data.Count >0)
                 {
@@ -289,7 +289,7 @@ namespace EltaDor.UI.Controllers
         /// <returns></returns>
         private ArrayList GetWorkSpace()
         {
-            ArrayList _datas = new ArrayList();
+            ArrayList workspaceList = new ArrayList();
             try
             {
                 bool isSecured = false;
@@ -321,7 +321,7 @@ namespace EltaDor.UI.Controllers
                         BinaryFormatter bFormatter = new BinaryFormatter();
                         object obj = bFormatter.Deserialize(memoryStream);// obj is the object which you want to deserialize
 
-                        _datas = (ArrayList)obj;
+                        workspaceList = (ArrayList)obj;
 
                     }
                 }
@@ -331,7 +331,7 @@ namespace EltaDor.UI.Controllers
                 EltaDor.Utility.Logging.ErrorLogger.HandleError("GetWorkSpace : ", ex, "");
                 throw;
             }
-            return _datas;
+            return workspaceList;
         }
 
         /// <summary>
