@@ -132,8 +132,8 @@ namespace EltaDor.UI.Controllers
                         // The workspace to load is identified by the clicked item's display text,
                         // not its Name. This is why these four names skip the menuItemDetails
                         // lookup above.
-                        ArrayList arrSaveWatch = Utility.CommonUtility.LoadDefaultWorkspace(((ToolStripMenuItem)sender).Text, _mainForm);
-                        dict = LoadWorkSpace(arrSaveWatch);
+                        ArrayList workspaceList = Utility.CommonUtility.LoadDefaultWorkspace(((ToolStripMenuItem)sender).Text, _mainForm);
+                        dict = LoadWorkSpace(workspaceList);
                         // A null or empty result means nothing was restored. IsWorkSpaceReload is
                         // set only when there is something to apply, and it is set before
                         // WorkSpaceForToolStripMenu runs.
