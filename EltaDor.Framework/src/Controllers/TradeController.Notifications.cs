@@ -855,7 +855,7 @@ namespace EltaDor.Framework.Controllers
         /// </summary>
         /// <param name="clientCode">The client code to be mapped</param>
         /// <returns>Retuns the Client Type</returns>
-        protected string GetColumnType(string clientCode)
+        protected string GetClientType(string clientCode)
         {
             // BrokerClientID can hold several broker codes separated by '^'. Trading source "7" is
             // always SELF before any code is compared. A broker code gives PRO, the dealer's own

@@ -199,7 +199,7 @@ namespace EltaDor.Framework.Trading
 
                     if (string.IsNullOrEmpty(clientType))
                     {
-                        clientType = GetColumnType(clientCode);
+                        clientType = GetClientType(clientCode);
                     }
                     //In F&O  BROKERCLIENT is the dealer pro account, hence client account type "PRO" will map to "DEALER"
                     if (clientType.ToUpper().Equals("PRO") || clientType.ToUpper().Equals("DEALER"))
@@ -310,7 +310,7 @@ namespace EltaDor.Framework.Trading
         /// </summary>
         /// <param name="clientCode">The client code.</param>
         /// <returns></returns>
-        private string GetColumnType(string clientCode)
+        private string GetClientType(string clientCode)
         {
             // BrokerClientID can hold several codes split by '^'; a match with any of them is PRO.
             if (EltaDorApplication.DealerInfo.BrokerClientID.Contains("^"))
