@@ -401,7 +401,7 @@ namespace EltaDor.UI.Forms.View
                         objRow = marginTable.NewRow();
                         marginTable.Rows.Add(objRow);
                     }
-                    //to get count of rows for temp table
+                    //to get count of rows for marginTable
                     int iRow = 0;
                     int iCol = 0;
                     int iCount = marginTable.Rows.Count;
