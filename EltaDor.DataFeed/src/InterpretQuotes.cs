@@ -1381,8 +1381,8 @@ namespace EltaDor.DataFeed
             {
                 // The calcStruct names must be present in fieldReference; if one is missing, the
                 // cast from null throws out of this method.
-                fieldIndex = (int)fieldReference.Get(((string)calc[0]).ToUpper());
-                calc[2] = (fieldIndex != 0) ? fieldIndex : -1;
+                fieldIndex = (int)fieldReference.Get(((string)calc[FLDNAME]).ToUpper());
+                calc[FLDREFNO] = (fieldIndex != 0) ? fieldIndex : -1;
             }
         }
 
