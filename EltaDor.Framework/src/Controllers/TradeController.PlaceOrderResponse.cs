@@ -375,7 +375,7 @@ namespace EltaDor.Framework.Controllers
                                     // into the outer catch.
                                     if (EltaDor.Utility.ConfigurationService.AdvancingStopLoss && Convert.ToBoolean(objTrade.GetValue(TradingObject.COLUMNDEFID_isTrailingStopLoss)))
                                     {
-                                        EltaDorApplication.ReportDataCache.CreateTrailingStopLoss(tradesEntity.Exchange, objTrade.GetValue(TradingObject.DFCSCRIPCODE).ToString(), tradesEntity.BuySellIndicator, objTrade.GetValue(TradingObject.COLUMNDEFID_FirstOrderPrice).ToString(), objTrade.GetValue(TradingObject.COLUMNDEFID_OnLTPChange).ToString(), objTrade.GetValue(TradingObject.COLUMNDEFID_TriggerModify).ToString(), objTrade.GetValue(166).ToString(), Convert.ToInt32(tradesEntity.OREOrderID));
+                                        EltaDorApplication.ReportDataCache.CreateTrailingStopLoss(tradesEntity.Exchange, objTrade.GetValue(TradingObject.DFCSCRIPCODE).ToString(), tradesEntity.BuySellIndicator, objTrade.GetValue(TradingObject.COLUMNDEFID_FirstOrderPrice).ToString(), objTrade.GetValue(TradingObject.COLUMNDEFID_OnLTPChange).ToString(), objTrade.GetValue(TradingObject.COLUMNDEFID_TriggerModify).ToString(), objTrade.GetValue(TradingObject.COLUMNDEFID_CODE).ToString(), Convert.ToInt32(tradesEntity.OREOrderID));
                                     }
 
                                     if (!string.IsNullOrEmpty(forwardOrderid) && !string.IsNullOrEmpty(reverseOrderid2))
