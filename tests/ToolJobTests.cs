@@ -140,7 +140,12 @@ namespace EltaDor.Tests
 
         static bool Holds(string file, string text)
         {
-            return File.Exists(file) && File.ReadAllText(file).Contains(text);
+            // read as a viewer reads a file the program may be writing: sharing writes, since a plain read
+            // (File.ReadAllText shares only reading) fails the program's write of the backup file it overlaps
+            if (!File.Exists(file))
+                return false;
+            using (StreamReader reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
+                return reader.ReadToEnd().Contains(text);
         }
 
         /// <summary>
