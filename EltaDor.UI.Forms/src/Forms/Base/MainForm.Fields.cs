@@ -55,15 +55,6 @@ namespace EltaDor.UI.Forms.Base
         /// vertical scroll bar in one call.
         /// </summary>
         private const int SB_BOTH = 3;
-        /// <summary>
-        /// Win32 message id sent when the size of the non-client area (title bar and borders) has
-        /// to be worked out.
-        /// </summary>
-        private const int WM_NCCALCSIZE = 0x0083;
-        /// <summary>
-        /// Win32 message id sent when the non-client area has to be painted.
-        /// </summary>
-        private const int WM_NCPAINT = 0x0085;
 
         #endregion
 
