@@ -392,6 +392,8 @@ namespace EltaDor.Framework.Trading
             if (info.GetBoolean("isData") == true)
             {
                 BinaryFormatter formatter = new BinaryFormatter();
+                // a reader that limits the types of its stream passes its binder as the context; Clone passes none
+                formatter.Binder = context.Context as SerializationBinder;
                 MemoryStream serializedData = info.GetValue("_data", typeof(MemoryStream)) as MemoryStream;
                 if (serializedData != null)
                 {
@@ -453,6 +455,7 @@ namespace EltaDor.Framework.Trading
             if (info.GetBoolean("istradingAccountAndDeliveryFlagDictionary") == true)
             {
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = context.Context as SerializationBinder;
                 MemoryStream serializedData = info.GetValue("_tradingAccountAndDeliveryFlagDictionary", typeof(MemoryStream)) as MemoryStream;
                 if (serializedData != null)
                 {

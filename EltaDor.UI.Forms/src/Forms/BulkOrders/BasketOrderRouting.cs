@@ -900,6 +900,9 @@ namespace EltaDor.UI.Forms.BulkOrders
 
                     //Binary Formatter
                     BinaryFormatter soapFormatter = new BinaryFormatter();
+                    soapFormatter.Binder = new KnownTypesBinder(typeof(ArrayList), typeof(TradingObject), typeof(ListItem), typeof(MemoryStream), typeof(Hashtable));
+                    // the binder also reads the streams a TradingObject holds inside (TradingObject(SerializationInfo, StreamingContext))
+                    soapFormatter.Context = new System.Runtime.Serialization.StreamingContext(System.Runtime.Serialization.StreamingContextStates.All, soapFormatter.Binder);
                        ArrayList arrResult = (ArrayList)soapFormatter.Deserialize(objFs);
                        int iRowCnt = 0;
                         mapkeys = null;
