@@ -7,9 +7,12 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using EltaDor.DataFeed;
+using EltaDor.Framework;
 using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Interfaces;
+using EltaDor.Framework.Services;
 using EltaDor.Framework.Views;
+using EltaDor.Utility;
 
 namespace EltaDor.UI.Utility
 {
@@ -18,6 +21,13 @@ namespace EltaDor.UI.Utility
     /// </summary>
     public static partial class CommonUtility
     {
+        /// <summary>
+        /// Admits only what SaveWorkspace writes (the list of WorkspaceDetails, their window tables, column
+        /// profiles, quotes, lookups, points, sizes, colours, the ticker DataTable) when a workspace is read back.
+        /// </summary>
+        public static readonly KnownTypesBinder WorkspaceBinder = new KnownTypesBinder(typeof(ArrayList), typeof(WorkspaceDetails), typeof(Hashtable), typeof(DataTable), typeof(Version),
+            typeof(System.Drawing.Point), typeof(System.Drawing.Size), typeof(System.Drawing.Color), typeof(ColumnProfile), typeof(ColumnDefinition), typeof(QuotePacket), typeof(EltaDor.Framework.Trading.ExternalFields));
+
         /// <summary>
         /// Writes every open window that can save itself (IWorkspace) to the workspace file, one
         /// WorkspaceDetails each, and a last entry without a table that holds the tool-strip state.
@@ -67,7 +77,7 @@ namespace EltaDor.UI.Utility
             {
                 try
                 {
-                    return (ArrayList)new BinaryFormatter().Deserialize(stream);
+                    return (ArrayList)new BinaryFormatter { Binder = WorkspaceBinder }.Deserialize(stream);
                 }
                 catch (Exception ex) when (ex is SerializationException || ex is InvalidCastException)
                 {

@@ -319,8 +319,7 @@ namespace EltaDor.UI.Controllers
                     {
 
                         BinaryFormatter bFormatter = new BinaryFormatter();
-                        bFormatter.Binder = new KnownTypesBinder(typeof(ArrayList), typeof(WorkspaceDetails), typeof(Hashtable), typeof(DataTable), typeof(Version),
-                            typeof(Point), typeof(Size), typeof(Color), typeof(ColumnProfile), typeof(ColumnDefinition), typeof(QuotePacket), typeof(EltaDor.Framework.Trading.ExternalFields));
+                        bFormatter.Binder = CommonUtility.WorkspaceBinder;
                         object obj = bFormatter.Deserialize(memoryStream);// obj is the object which you want to deserialize
 
                         workspaceList = (ArrayList)obj;
