@@ -30,6 +30,9 @@ namespace EltaDor.Framework.Services
                         {
                             foreach (KeyValuePair<string, string> portfolioSearchString in portfolioSearchStrings)
                             {
+                                // The key is the scrip master the query reads: only those FillExternalObjects maps.
+                                if (ExternalFields.GetColumnMappingKeysCollection(portfolioSearchString.Key, true) == null)
+                                    continue;
                                 string[] strtoken;
                                 int idataRowsCount,iTemp ,iCounter,iValue,i;
                                 string strdataToken;
@@ -52,7 +55,7 @@ namespace EltaDor.Framework.Services
                                             for (i = 0; i < iCounter; i++)
                                             {
                                                 iValue = i + (idataRowsCount - iTemp);
-                                                strdataToken = strdataToken + strtoken[iValue] + ",";
+                                                strdataToken = strdataToken + "@Value" + iValue + ",";
                                             }
                                             if (strdataToken.Length > 0)
                                                 if (strdataToken[strdataToken.Length - 1].ToString().Equals(","))
@@ -61,14 +64,14 @@ namespace EltaDor.Framework.Services
                                             if (ConfigurationService.IsDataBaseProviderMySql)
                                             {
                                                 strdataToken = "Select * from " + portfolioSearchString.Key + " where Token in (" +
-                                                            strdataToken + ")  ORDER BY FIELD(`Token`, " + portfolioSearchString.Value + ")";
+                                                            strdataToken + ")  ORDER BY FIELD(`Token`, " + strdataToken + ")";
                                             }
                                             else
                                             {
                                                 strdataToken = "Select * from " + portfolioSearchString.Key + " where Token in (" +
                                                            strdataToken + ")";
                                             }
-                                            finaldataTable.Merge(securityMasterDAL.GetTableFromViewforWatchportfolio(strdataToken));
+                                            finaldataTable.Merge(GetTableForValues(strdataToken, strtoken, idataRowsCount - iTemp, iCounter));
 
                                         }
                                         if (finaldataTable != null)
@@ -80,19 +83,20 @@ namespace EltaDor.Framework.Services
                                     else
                                     {
                                         string strWatchlistSearchString = string.Empty;
+                                        strdataToken = string.Join(",", strtoken.Select((token, index) => "@Value" + index));
                                         if (ConfigurationService.IsDataBaseProviderMySql)
                                         {
                                             strWatchlistSearchString = "select * from " + portfolioSearchString.Key +
-                                                                       " where Token in (" + portfolioSearchString.Value +
+                                                                       " where Token in (" + strdataToken +
                                                                        ") ORDER BY FIELD(`Token`, " +
-                                                                       portfolioSearchString.Value + ")";
+                                                                       strdataToken + ")";
                                         }
                                         else
                                         {
                                             strWatchlistSearchString = "select * from " + portfolioSearchString.Key +
-                                                                   " where Token in (" + portfolioSearchString.Value + ")";
+                                                                   " where Token in (" + strdataToken + ")";
                                         }
-                                        DataTable dataTable = securityMasterDAL.GetTableFromViewforWatchportfolio( strWatchlistSearchString);
+                                        DataTable dataTable = GetTableForValues(strWatchlistSearchString, strtoken, 0, idataRowsCount);
                                         if (dataTable != null)
                                         {
                                             arrayListDataRows.Add(dataTable.Select());
@@ -287,6 +291,21 @@ namespace EltaDor.Framework.Services
                     }
                 }
                 return null;
+        }
+
+        /// <summary>
+        /// Runs a scrip master query whose list is written as @Value0, @Value1, ... by the list's
+        /// positions; the values from first on, count of them, go as parameters, trimmed of blanks
+        /// and of the quotes a list of names carries.
+        /// </summary>
+        private static DataTable GetTableForValues(string queryString, string[] values, int first, int count)
+        {
+            using (DatabaseHelper dbHelper = new DatabaseHelper())
+            {
+                for (int i = first; i < first + count; i++)
+                    dbHelper.AddParameter("@Value" + i, values[i].Trim().Trim('\''));
+                return dbHelper.ExecuteDataTable(queryString);
+            }
         }
 
         private static string GetScripCode(string exchange, string instrumentType, string  instrumentName, string symbol, string series, string expiryDate, string strikePrice, string optionType, string expmon)
