@@ -159,6 +159,9 @@ namespace EltaDor.Framework.Services
                         {
                             foreach (KeyValuePair<string, string> portfolioSearchString in portfolioSearchStrings)
                             {
+                                // The key is the scrip master the query reads: only those FillExternalObjects maps.
+                                if (ExternalFields.GetColumnMappingKeysCollection(portfolioSearchString.Key, true) == null)
+                                    continue;
                                  string[] strtoken;
                                 int iRowscount,iTemp ,iCounter,iValue,i;
                                 string strdataToken;
@@ -181,7 +184,7 @@ namespace EltaDor.Framework.Services
                                             for (i = 0; i < iCounter; i++)
                                             {
                                                 iValue = i + (iRowscount - iTemp);
-                                                strdataToken = strdataToken + strtoken[iValue] + ',';
+                                                strdataToken = strdataToken + "@Value" + iValue + ',';
                                             }
                                             if (strdataToken.Length > 0)
                                                 if (strdataToken[strdataToken.Length - 1].ToString().Equals(","))
@@ -194,13 +197,13 @@ namespace EltaDor.Framework.Services
 
                                                     strdataToken = "Select * from " + portfolioSearchString.Key + " where Scrip in (" +
                                                       strdataToken + ")  ORDER BY FIELD(`Scrip`, " 
-                                                      + portfolioSearchString.Value + ")";
+                                                      + strdataToken + ")";
                                                 }
                                                 else
                                                 {
                                                     strdataToken = "Select * from " + portfolioSearchString.Key + " where ShortName in (" +
                                                             strdataToken + ")  ORDER BY FIELD(`ShortName`, " 
-                                                            + portfolioSearchString.Value + ")";
+                                                            + strdataToken + ")";
                                                 }
                                             }
                                             else
@@ -208,7 +211,7 @@ namespace EltaDor.Framework.Services
                                                 strdataToken = "Select * from " + portfolioSearchString.Key + " where ShortName in (" +
                                                         strdataToken + ")";
                                             }
-                                            finaldataTable.Merge(securityMasterDAL.GetTableFromViewforWatchportfolio( strdataToken));
+                                            finaldataTable.Merge(GetTableForValues(strdataToken, strtoken, iRowscount - iTemp, iCounter));
 
                                         }
                                         if (finaldataTable != null)
@@ -220,30 +223,31 @@ namespace EltaDor.Framework.Services
                                     else
                                     {
                                         string strWatchlistSearchString = string.Empty;
+                                        strdataToken = string.Join(",", strtoken.Select((token, index) => "@Value" + index));
                                         if (ConfigurationService.IsDataBaseProviderMySql)
                                         {
                                             if (portfolioSearchString.Key.Equals("NSEScripMaster"))
                                             {
                                                 strWatchlistSearchString = "Select * from " + portfolioSearchString.Key +
-                                                                  " where Scrip in (" + portfolioSearchString.Value +
+                                                                  " where Scrip in (" + strdataToken +
                                                                     ")  ORDER BY FIELD(`Scrip`, "
-                                                                  + portfolioSearchString.Value + ")";
+                                                                  + strdataToken + ")";
                                             }
                                             else
                                             {
                                                 strWatchlistSearchString = "select * from " + portfolioSearchString.Key +
-                                                        " where shortname in (" + portfolioSearchString.Value +
-                                                        ") ORDER BY FIELD(`shortname`, " + portfolioSearchString.Value +
+                                                        " where shortname in (" + strdataToken +
+                                                        ") ORDER BY FIELD(`shortname`, " + strdataToken +
                                                         ")";
                                             }
                                         }
                                         else
                                         {
                                             strWatchlistSearchString = "select * from " + portfolioSearchString.Key +
-                                                                   " where shortname in (" + portfolioSearchString.Value +
+                                                                   " where shortname in (" + strdataToken +
                                                                    ")"; 
                                         }
-                                        DataTable dataTable = securityMasterDAL.GetTableFromViewforWatchportfolio(strWatchlistSearchString);
+                                        DataTable dataTable = GetTableForValues(strWatchlistSearchString, strtoken, 0, iRowscount);
                                         if (dataTable != null)
                                         {
                                             arrayListDataRows.Add(dataTable.Select());
