@@ -138,6 +138,33 @@ namespace EltaDor.Tests
                 }
         }
 
+        /// <summary>The Online Backup window's backup of a day without trades (an empty report) ends the download as any report download ends</summary>
+        [Fact]
+        public void OnlineBackup_OfADayWithoutTrades_CompletesTheDownload()
+        {
+            using (Server trading = new Server(0, new[] { "J32BKE:pw ClientType=D TradingAccountExchangeList=BSE#EQUITY|MARGIN,MAR ExchangeTermsList=BSE^DAY~IOC" }))
+                try
+                {
+                    FeedServerTests.MainFormRecorder mainForm = new FeedServerTests.MainFormRecorder();
+                    TradeController controller = FeedServerTests.NewController();
+                    FeedServerTests.Use(controller);
+                    OrderBookTests.LogIn(trading, (IMainController)mainForm.GetTransparentProxy(), controller, new ReportDataCache(), "J32BKE");
+                    OnlineBackupForm form = new OnlineBackupForm();
+                    form.Show();
+                    Click(Field<CheckBox>(form, "chkTrade"));
+                    MarketTests.Answer(DialogResult.Yes);
+                    Field<Button>(form, "btnGenerateFile").PerformClick();
+                    Assert.True(Pump(() => mainForm.Calls.Contains("SetBroadcastMessage(Report DownLoad Completed ...)")), "download completed");
+                    form.Close();
+                }
+                finally
+                {
+                    ConfigurationService.IsNoDownload = false;
+                    ConfigurationService.IsOnlineBackUpCompleted = false;
+                    ConfigurationService.OnlineBackUpSettings();
+                }
+        }
+
         static bool Holds(string file, string text)
         {
             // read as a viewer reads a file the program may be writing: sharing writes, since a plain read

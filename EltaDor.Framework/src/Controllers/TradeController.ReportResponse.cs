@@ -673,8 +673,10 @@ namespace EltaDor.Framework.Controllers
                             }
                         }
                     }
+                #endregion
+            }
                     // Everything below runs once, when the last pending report of the batch
-                    // completes.
+                    // completes. An online backup, which cleared the pending reports, completes here too.
                     if (rptExtendedProp.Keys.Count == 0)
                     {                        
                         // reportList may already be null here when the active-client branch above
@@ -1104,9 +1106,6 @@ namespace EltaDor.Framework.Controllers
                         reportList = null;
                         EltaDor.Utility.ConfigurationService.Inmemoryloaded = true;
                     }
-                #endregion
-
-            }
         }
 
         /// <summary>
