@@ -174,9 +174,9 @@ namespace EltaDor.Framework.Controllers
                                     return;
                                 }
 
-                                // This check runs on the freshly created entity, before
-                                // CreateOrderObject fills it.
-                                if (tradesEntity.Currency.ToUpper().Trim().Equals("DEALER_SLICING"))
+                                // The order's own currency field marks a dealer slicing order:
+                                // the entity is filled from it only later, by CreateOrderObject.
+                                if (Convert.ToString(objTrade.GetValue("Currency")).ToUpper().Trim().Equals("DEALER_SLICING"))
                                 {
                                     int OrderSliceId_AccToOREOrder = 0;
                                     // The slice id comes from key 2000. Only an id already present
