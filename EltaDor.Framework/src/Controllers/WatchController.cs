@@ -2164,9 +2164,9 @@ namespace EltaDor.Framework.Controllers
                             if (_derivativesDataCollection.Count > 0)
                             {
                                 ArrayList packets = _derivativesDataCollection[dcKey];
-                                // The list holds packets, but the lookup uses the string key, so
-                                // it always returns -1 and every tick is added again. With add
-                                // true, views are not refreshed.
+                                // The list holds packets, and a QuotePacket equals a string that
+                                // is its map key, so a packet already in the chain is found here
+                                // and its views refreshed. A new packet is added, not refreshed.
                                 ndx = packets.IndexOf(key);
                                 if (ndx == -1)
                                 {
