@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 using EltaDor.DataFeed;
 using EltaDor.DataFeed.Util;
@@ -857,7 +858,7 @@ namespace EltaDor.Framework.Trading
                             {
                                 bool isCompareValue = false;
 
-                                foreach (QuotePacket quote in _data)
+                                foreach (QuotePacket quote in _data.OfType<QuotePacket>())
                                 {
                                     // Each pair overwrites the match flag, so only the last
                                     // recognised pair decides whether a row is kept, and unknown
@@ -948,7 +949,7 @@ namespace EltaDor.Framework.Trading
                             lock (_data)
                             {
 
-                                foreach (QuotePacket quote in _data)
+                                foreach (QuotePacket quote in _data.OfType<QuotePacket>())
                                 {
 
                                     if (ExpressionEvaluator.ParseEquation(this._filterExpression, quote).ToUpper().Equals("TRUE"))
