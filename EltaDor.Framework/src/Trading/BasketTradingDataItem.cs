@@ -305,8 +305,9 @@ namespace EltaDor.Framework.Trading
                                 }
 
                                 // The offset price is snapped down to a valid tick and then
-                                // formatted to two decimals.
-                                actualPrice = PriceTick(_qp.SourceName, _qp.ShortName, actualPrice);                                
+                                // formatted to two decimals. The tick is looked up by the scrip's
+                                // token (its Umc), as the scrip master keys it.
+                                actualPrice = PriceTick(_qp.SourceName, _qp.Umc, actualPrice);                                
 
                                 actualPrice = Convert.ToDouble(String.Format("{0:F2}", actualPrice));
                             }
