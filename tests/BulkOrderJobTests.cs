@@ -300,6 +300,57 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Two MCX contracts in the basket trading window, one with a tick of 0.5 and one of 5, priced at 0.7% over the
+        /// feed's offer (% of counter touch line, Modify All), get prices on their ticks
+        /// </summary>
+        [Fact]
+        public void BasketPricedAtAPercentageOfTheTouchLineKeepsToTheContractsTicks()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM MCXScripMaster WHERE Token IN (245190, 245191)");
+                db.ExecuteNonQuery("INSERT INTO MCXScripMaster (Token, ShortName, Symbol, Scrip, ScripCode, InstrumentName, ExpiryDate, StrikePrice, OptionType, LotSize, TickSize, Series, CompanyName, UMC) VALUES "
+                    + "(245190, 'J6SILVER', 'J6SILVER', '245190', '245190', 'FUTCOM', '2027/02/05', 0, 'XX', 1, 0.5, '', 'J6SILVER', '245190'), "
+                    + "(245191, 'J6JEERA', 'J6JEERA', '245191', '245191', 'FUTCOM', '2027/02/05', 0, 'XX', 1, 5, '', 'J6JEERA', '245191')");
+            }
+            EltaDorApplication.DealerInfo.ExchangeList.Add("MCX");
+            FeedServer.FeedServer feed = new FeedServer.FeedServer(new System.Collections.Generic.Dictionary<string, string> { { "J6DEALER", "pw" } }, new FeedServer.Market(7, null), 50, false);
+            Form basket = OrderToolJobTests.Open("Tools.BasketTradingForm");
+            try
+            {
+                feed.Start(0, int.Parse(ConfigurationService.TouchLinePortNumber));
+                EltaDorApplication.ConnectToDFC("J6DEALER", "pw", "127.0.0.1", feed.BroadcastPort.ToString());
+                ComboBox segment = Field<ComboBox>(basket, "cboMarketSegment");
+                segment.SelectedIndex = segment.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf("MCX");
+                foreach (string code in new[] { "245190", "245191" })
+                {
+                    Field<TextBox>(basket, "txtCode").Text = code;
+                    MarketJobTests.Leave(Field<TextBox>(basket, "txtCode"));
+                    Field<TextBox>(basket, "txtWtg").Text = "50";
+                    Assert.Equal("", OrderToolJobTests.Answer(DialogResult.OK, Field<Button>(basket, "btnAdd").PerformClick));
+                }
+                Field<TextBox>(basket, "txtValue").Text = "100000";
+                ToolJobTests.Click(Field<RadioButton>(basket, "rdbPerOfCounterTouchline"));
+                Field<TextBox>(basket, "txtCounterTouchLine").Text = "0.7";
+                Field<TextBox>(basket, "txtWeightage").Text = "50";
+                Assert.Equal("", OrderToolJobTests.Answer(DialogResult.OK, Field<Button>(basket, "btnModifyAll").PerformClick));
+                VirtualGridDataView view = Field<VirtualGridDataView>(basket, "_basketTradeGridView");
+                Func<EltaDor.Framework.Trading.BasketTradingDataItem, double> price = i => Convert.ToDouble(i.GetFieldValue("ACTUALPRICE", null, false));
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); Field<Button>(basket, "btnRefresh").PerformClick();
+                    return view.GetQuotePacketData().Count == 2 && view.GetQuotePacketData().Cast<EltaDor.Framework.Trading.BasketTradingDataItem>().All(i => price(i) > 0); }, Timeout), "prices");
+                EltaDor.Framework.Trading.BasketTradingDataItem[] items = view.GetQuotePacketData().Cast<EltaDor.Framework.Trading.BasketTradingDataItem>().ToArray();
+                Assert.True(items.All(i => price(i) % (i.Quote.Umc == "245190" ? 0.5 : 5) == 0), string.Join(", ", items.Select(i => i.Quote.Umc + " " + price(i))));
+            }
+            finally
+            {
+                basket.Dispose();
+                EltaDorApplication.DealerInfo.ExchangeList.Remove("MCX");
+                EltaDorApplication.DataFeed.disconnect();
+                feed.Dispose();
+            }
+        }
+
+        /// <summary>
         /// A basket of two scrips with their quantities, prices, clients and products, loaded into the basket management
         /// window from a bulk order file with the basket's weightages, shows its columns; one row modified (double-clicked, its
         /// weightage and side changed) keeps what it held; saved with Save Basket, the file holds what the rows hold, and Load

@@ -417,13 +417,18 @@ namespace EltaDor.Framework.Trading
                         string[] prevSlride = Convert.ToString(tickSize).Split('.');
                         // Pads both fractions to the same width so they compare in the same units.
                         // For example, a tick of 0.05 and a price of 102.37 give 37 % 5 = 2, so
-                        // the result is 102.35. A price of 102.3 is padded to 30 and stays 102.30.
+                        // the result is 102.35. A price of 102.3 is padded to 30 and stays 102.30,
+                        // and a tick of 0.5 is padded to 50, so 102.37 gives 102.00.
                         fraction = fraction.PadRight(prevSlride[1].Length, '0');
+                        prevSlride[1] = prevSlride[1].PadRight(fraction.Length, '0');
                         value = Convert.ToInt32(fraction) % Convert.ToInt32(prevSlride[1]);
                     }
                     else
                     {
-                        value = Convert.ToInt32(fraction) % Convert.ToInt32(tickSize);
+                        // A whole tick takes off the whole fraction and snaps the units down to
+                        // the tick: with a tick of 5, 102.37 gives 100.00.
+                        value = Convert.ToInt32(fraction);
+                        springValue[0] = Convert.ToString(Convert.ToInt64(springValue[0]) - Convert.ToInt64(springValue[0]) % Convert.ToInt64(tickSize));
                     }
                     
                     pricePaise = Convert.ToInt32(fraction) - value;
