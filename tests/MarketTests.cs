@@ -332,6 +332,80 @@ namespace EltaDor.Tests
             MarketTests.MapContextMenus();
         }
 
+        // Ticker moved off the first place in the Column Profile: "Open Market Watch with Top Gainers/Losers
+        // Portfolio" still opens a watch of the listed scrips
+        [Fact]
+        public void TopGainersOpenMarketWatch_TakesTheTickersWhereverTheTickerColumnStands()
+        {
+            if (!EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE"))
+                EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
+            string preferredExchange = PreferencesController.PreferredExchange;
+            PreferencesController.PreferredExchange = "NSE";
+            // the login reply's market watch limit
+            ConfigurationService.MarketWatchLimit = 5;
+            DealerClass dealer = EltaDorApplication.DealerInfo;
+            TopGainersAndLosersForm form = new TopGainersAndLosersForm();
+            FeedServerTests feed = null;
+            MarketWatchForm watch = null;
+            try
+            {
+                form.Show();
+                VirtualGridDataView gainers = (VirtualGridDataView)((EltaDor.CustomControls.VirtualGrid)form.Controls.Find("grdTopGainersTgl", true).Single()).DataSource;
+                string[][] shown = gainers.GetData(true);
+                int ticker = Array.FindIndex(shown[0], c => c.Equals("Ticker", StringComparison.OrdinalIgnoreCase));
+                // the watch keys an NSE scrip by its short name and series
+                string[] tickers = shown.Skip(1).Select(row => "NSE!" + row[ticker] + "EQ").ToArray();
+                Assert.NotEmpty(tickers);
+                // the listed scrips in the scrip master, under the stand-in's tickers
+                using (DatabaseHelper db = new DatabaseHelper())
+                    for (int row = 1; row < shown.Length; row++)
+                    {
+                        db.AddParameter("@token", 990140 + row);
+                        db.AddParameter("@ticker", shown[row][ticker]);
+                        db.ExecuteNonQuery("INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, MarketType) VALUES (@token, @ticker, 'EQ', @ticker, @ticker, @ticker, 'N')");
+                    }
+                // the feed the watch quotes from, logged in as MarketTests has it
+                feed = new FeedServerTests();
+                feed.LogIn("secret");
+                using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    timer.Tick += delegate
+                    {
+                        Form profile = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Name == "ColumnSelectionForm");
+                        if (profile == null)
+                            return;
+                        timer.Stop();
+                        ListBox selected = profile.Controls.OfType<ListBox>().ElementAt(1);
+                        selected.SelectedIndex = selected.Items.Cast<object>().ToList().FindIndex(c => c.ToString().Equals("Ticker", StringComparison.OrdinalIgnoreCase));
+                        profile.Controls.OfType<Button>().Single(b => b.Text == "Down").PerformClick();
+                        profile.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                    };
+                    timer.Start();
+                    gainers.InvokeColumnProfile();
+                }
+                Assert.NotEqual("Ticker", gainers.GetData(true)[0][0]);
+
+                gainers.ContextMenu.Items.Find("mnuCreateProfile", true).Single().PerformClick();
+                watch = Application.OpenForms.OfType<MarketWatchForm>().SingleOrDefault(f => f.Text == "Top Gainers and Losers  - Gainers");
+                Assert.True(watch != null, "no watch among " + string.Join(" / ", Application.OpenForms.Cast<Form>().Select(f => f.Text)));
+                Assert.Equal(tickers, (watch.ViewInstance.GetQuotePacketData() ?? new System.Collections.ArrayList()).Cast<QuotePacket>().Select(q => q.MapKey));
+            }
+            finally
+            {
+                if (watch != null)
+                {
+                    watch.Tag = "FORCECLOSE";
+                    watch.Close();
+                }
+                form.Close();
+                feed?.Dispose();
+                using (DatabaseHelper db = new DatabaseHelper())
+                    db.ExecuteNonQuery("DELETE FROM NSEScripMaster WHERE Token BETWEEN 990141 AND 990199");
+                EltaDorApplication.DealerInfo = dealer;
+                PreferencesController.PreferredExchange = preferredExchange;
+            }
+        }
+
         [Fact]
         public void TopGainersFormListsTheNseGainersLargestChangeFirst()
         {

@@ -674,17 +674,16 @@ namespace EltaDor.UI.Forms.Market
                         }
                     }
 
-                    // Rows are included when their ticker cell is non-empty, but the value quoted
-                    // into the list is column 0, not the ticker column itself. If no ticker header
-                    // is found, tickerIndex is -1, the indexing throws, and the outer catch ends
-                    // the method silently.
+                    // Rows with a non-empty ticker cell are quoted into the list. If no ticker
+                    // header is found, tickerIndex is -1, the indexing throws, and the outer catch
+                    // ends the method silently.
                     for (int i = 1; i <= data.Length - 1; i++)
                     {
                         if (data[i][tickerIndex] != null)
                         {
                             if (data[i][tickerIndex].Length > 0)
                             {
-                                tickerVal = tickerVal + "'" + data[i][0] + "',";
+                                tickerVal = tickerVal + "'" + data[i][tickerIndex] + "',";
                             }
                         }
                     }
