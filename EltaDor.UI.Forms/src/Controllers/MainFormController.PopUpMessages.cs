@@ -78,6 +78,13 @@ namespace EltaDor.UI.Controllers
                 isAdminMessage = true;
             }
 
+            // Underscores are removed before the pipe is looked for, so the split point below is
+            // taken in the shortened text.
+            if (storedMessage.Contains(" _"))
+            {
+                storedMessage = storedMessage.Replace("_", "");
+            }
+
             // The pipe position splits the Tag (the header up to and including the first '|') from
             // the Content (the text after it). For example, in "B|buy 10" the value 1 becomes 2,
             // so the Tag is "B|" and the Content is "buy 10".
@@ -94,14 +101,6 @@ namespace EltaDor.UI.Controllers
                     // message is handled as if it had no pipe.
                     nFirstPipeIndex++;
                 }
-
-            // This index was taken before the underscores are removed. Removing underscores that
-            // come before the pipe shifts the split point by one character for each underscore
-            // removed.
-            if (storedMessage.Contains(" _"))
-            {
-                storedMessage = storedMessage.Replace("_", "");
-            }
 
             tmpMsg.Content = storedMessage.Substring(nFirstPipeIndex).TrimStart();
             if (nFirstPipeIndex > 0)
