@@ -351,13 +351,13 @@ namespace EltaDor.UI.Forms.Orders
                     DataRow[] drs;
                     if (_viewName.Equals("COMBINEDBESTBUY"))
                     {
-                        // Rows are walked from the highest rate down. Columns are 0 = exchange, 1
-                        // = rate, 2 = quantity.
+                        // Bids are walked from the highest rate down, offers (below) from the
+                        // lowest up. Columns are 0 = exchange, 1 = rate, 2 = quantity.
                         drs = BestBuyTable.Select("", "BestBuyRate desc");
                     }
                     else
                     {
-                        drs = BestSellTable.Select("", "BestSellRate desc");
+                        drs = BestSellTable.Select("", "BestSellRate");
                     }
                     if (drs != null && drs.Length > 0)
                     {
