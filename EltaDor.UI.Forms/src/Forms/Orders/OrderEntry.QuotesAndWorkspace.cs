@@ -100,9 +100,13 @@ namespace EltaDor.UI.Forms.Orders
                 WebRequestProcessor webProcessor = new WebRequestProcessor(requestUrl);
                 string result = webProcessor.GetResponse();
                 Dictionary<string, string> dict2 = serializer.Deserialize<Dictionary<string, string>>(result);
-                if (!string.IsNullOrEmpty(result))
+                if (dict2 != null)
                 {
-                    SetDPROHLC(result);
+                    // The response's "data" is a JSON list of quotes. The first quote's columns,
+                    // in the order asked, follow exchange and symbol as the '|' fields
+                    // SetDPROHLC reads.
+                    Dictionary<string, string> quote = serializer.Deserialize<List<Dictionary<string, string>>>(dict2["data"])[0];
+                    SetDPROHLC(exchange + "|" + txtSymbol.Text + "|" + string.Join("|", COLUMNS.Split(',').Select(column => quote[column])));
                 }
             }
             catch { }
