@@ -116,17 +116,25 @@ namespace EltaDor.UI.Forms.Tools
 							// _currentMarketSegment still names the segment being left, because it
 							// is only updated at the end of this method, so the screen's edits are
 							// saved under the old segment before the new one is shown.
-							if (currentRow != null && currentRow["MarketSegmentName"] != DBNull.Value && currentRow["MarketSegmentName"].ToString().Equals(_currentMarketSegment))
+							if (currentRow != null && currentRow["MarketSegment"] != DBNull.Value && currentRow["MarketSegment"].ToString().Equals(_currentMarketSegment))
 							{
-								this.UpdateOrderTableCurrentRow1(currentRow);
+								// Each row holds one key of the segment; UpdateOrderTableCurrentRow
+								// sets the rows of the table it is given, so a one-row copy takes the
+								// screen's value and hands it back.
+								System.Data.DataTable keyTable = _orderDetailTable.Clone();
+								keyTable.ImportRow(currentRow);
+								this.UpdateOrderTableCurrentRow(keyTable);
+								currentRow["PreferenceValue"] = keyTable.Rows[0]["PreferenceValue"];
 							}
 							else
 							{
 								// MTM online calculation and auto-fill login id for PRO are copied
-								// onto every other segment's row, so these two settings behave as
-								// global rather than per segment.
-								currentRow["IsMTMOnlineCalculation"] = this.chkMTMOnlineCalculation.Checked.ToString();
-								currentRow["IsAutoLoginIdForPro"] = this.chkAutoFillLoginIdForPRO.Checked.ToString();
+								// onto every other segment's rows of those keys, so these two
+								// settings behave as global rather than per segment.
+								if (currentRow["PreferenceKey"].ToString().Equals("IsMTMOnlineCalculation"))
+									currentRow["PreferenceValue"] = this.chkMTMOnlineCalculation.Checked ? "1" : "0";
+								else if (currentRow["PreferenceKey"].ToString().Equals("IsAutoLoginIdForPro"))
+									currentRow["PreferenceValue"] = this.chkAutoFillLoginIdForPRO.Checked ? "1" : "0";
 							}
 						}
 					}
