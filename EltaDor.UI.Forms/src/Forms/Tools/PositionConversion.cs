@@ -549,6 +549,8 @@ namespace EltaDor.UI.Forms.Tools
                     {
                         this.tradeObject.SetValue(TradingAccountKey, "DELIVERY");
                     }
+                    // The quantity box is left open for editing, so the order takes its quantity.
+                    this.tradeObject.SetValue(TradingObject.COLUMNDEFID_TRADE_TOTALQTY, this.txtQuantity.Text.Trim());
                     // The form is hidden rather than closed after placing the order, and
                     // DialogResult is set first so a modal caller sees OK.
                     EltaDorApplication.TradeController.PlaceOrder(this.tradeObject, null);                    
