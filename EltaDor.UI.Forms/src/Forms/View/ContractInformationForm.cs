@@ -1845,7 +1845,8 @@ namespace EltaDor.UI.Forms.View
                 {
                     lblExpMultiplierValue.Text = "0.00";
                 }
-                DateTime expiryDate = Convert.ToDateTime(result.GetFieldValue("EXPIRYDATE").ToString());
+                // A blank expiry, as an equity record has, is not converted.
+                DateTime expiryDate = result.GetFieldValue("EXPIRYDATE").ToString().Trim().Length > 0 ? Convert.ToDateTime(result.GetFieldValue("EXPIRYDATE").ToString()) : DateTime.MinValue;
                 lblExDateValue.Text = "--";
                 lblIpDateValue.Text = string.Empty;
                 // The interest-payment date is optional. It is parsed and shown as dd/MM/yyyy only
