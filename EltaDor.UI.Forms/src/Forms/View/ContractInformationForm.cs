@@ -1177,7 +1177,10 @@ namespace EltaDor.UI.Forms.View
                 {
                     ClearFields();
                 }
-                _currentSymbol = txtSymbolCI.Text.Trim();
+                // Cached on Tab only: any other key is seen here before it changes the text, so
+                // caching then would make PreviewKeyDown skip the lookup of an edited symbol.
+                if (e.KeyCode == Keys.Tab)
+                    _currentSymbol = txtSymbolCI.Text.Trim();
             }
             catch (System.Exception ex)
             {

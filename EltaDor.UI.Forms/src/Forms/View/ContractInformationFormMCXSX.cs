@@ -394,8 +394,10 @@ namespace EltaDor.UI.Forms.View
                     {
                         ClearFields();
                     }
+                    // Cached on Tab only: any other key is seen here before it changes the text,
+                    // so caching then would make PreviewKeyDown skip the lookup of an edited symbol.
+                    _currentSymbol = txtSymbolCI.Text.Trim();
                 }
-                _currentSymbol = txtSymbolCI.Text.Trim();
             }
             catch (Exception ex)
             {
