@@ -356,6 +356,18 @@ namespace EltaDor.DAL
             }
         }
 
+        /// <summary>
+        /// Runs a scrip master query whose list is written as @Value0, @Value1, ... by the list's
+        /// positions; the values from first on, count of them, go as parameters, trimmed of blanks
+        /// and of the quotes a list of names carries.
+        /// </summary>
+        public DataTable GetTableFromViewforWatchportfolio(string queryString, string[] values, int first, int count)
+        {
+            for (int i = first; i < first + count; i++)
+                _dbHelper.AddParameter("@Value" + i, values[i].Trim().Trim('\''));
+            return GetTableFromViewforWatchportfolio(queryString);
+        }
+
         public DataTable GetTableFromViewforWatchportfolio(string queryString)
         {
             try

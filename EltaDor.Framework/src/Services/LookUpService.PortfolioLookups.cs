@@ -71,7 +71,7 @@ namespace EltaDor.Framework.Services
                                                 strdataToken = "Select * from " + portfolioSearchString.Key + " where Token in (" +
                                                            strdataToken + ")";
                                             }
-                                            finaldataTable.Merge(GetTableForValues(strdataToken, strtoken, idataRowsCount - iTemp, iCounter));
+                                            finaldataTable.Merge(securityMasterDAL.GetTableFromViewforWatchportfolio(strdataToken, strtoken, idataRowsCount - iTemp, iCounter));
 
                                         }
                                         if (finaldataTable != null)
@@ -96,7 +96,7 @@ namespace EltaDor.Framework.Services
                                             strWatchlistSearchString = "select * from " + portfolioSearchString.Key +
                                                                    " where Token in (" + strdataToken + ")";
                                         }
-                                        DataTable dataTable = GetTableForValues(strWatchlistSearchString, strtoken, 0, idataRowsCount);
+                                        DataTable dataTable = securityMasterDAL.GetTableFromViewforWatchportfolio(strWatchlistSearchString, strtoken, 0, idataRowsCount);
                                         if (dataTable != null)
                                         {
                                             arrayListDataRows.Add(dataTable.Select());
@@ -211,7 +211,7 @@ namespace EltaDor.Framework.Services
                                                 strdataToken = "Select * from " + portfolioSearchString.Key + " where ShortName in (" +
                                                         strdataToken + ")";
                                             }
-                                            finaldataTable.Merge(GetTableForValues(strdataToken, strtoken, iRowscount - iTemp, iCounter));
+                                            finaldataTable.Merge(securityMasterDAL.GetTableFromViewforWatchportfolio(strdataToken, strtoken, iRowscount - iTemp, iCounter));
 
                                         }
                                         if (finaldataTable != null)
@@ -247,7 +247,7 @@ namespace EltaDor.Framework.Services
                                                                    " where shortname in (" + strdataToken +
                                                                    ")"; 
                                         }
-                                        DataTable dataTable = GetTableForValues(strWatchlistSearchString, strtoken, 0, iRowscount);
+                                        DataTable dataTable = securityMasterDAL.GetTableFromViewforWatchportfolio(strWatchlistSearchString, strtoken, 0, iRowscount);
                                         if (dataTable != null)
                                         {
                                             arrayListDataRows.Add(dataTable.Select());
@@ -295,21 +295,6 @@ namespace EltaDor.Framework.Services
                     }
                 }
                 return null;
-        }
-
-        /// <summary>
-        /// Runs a scrip master query whose list is written as @Value0, @Value1, ... by the list's
-        /// positions; the values from first on, count of them, go as parameters, trimmed of blanks
-        /// and of the quotes a list of names carries.
-        /// </summary>
-        private static DataTable GetTableForValues(string queryString, string[] values, int first, int count)
-        {
-            using (DatabaseHelper dbHelper = new DatabaseHelper())
-            {
-                for (int i = first; i < first + count; i++)
-                    dbHelper.AddParameter("@Value" + i, values[i].Trim().Trim('\''));
-                return dbHelper.ExecuteDataTable(queryString);
-            }
         }
 
         private static string GetScripCode(string exchange, string instrumentType, string  instrumentName, string symbol, string series, string expiryDate, string strikePrice, string optionType, string expmon)
