@@ -1669,13 +1669,13 @@ SELECT m.ExchangeTradeID, m.ExchangeOrderNo, m.BrokerTranId, m.Exchange, m.`Grou
   m.OldClientCode, m.OriginalClientCode, m.TradingAccount, m.TradeType, m.TradeModifyPlacedBy, m.TradeModifyTime, m.TradeLogId
 FROM TradeModifyLog m;
 
--- The key the price cache gives a contract's prices (LTPCache.GetExchangeId: the exchange's number, then the UMC), the
--- ExchangeId of the net position views
+-- The key the price cache gives a contract's prices (LTPCache.GetExchangeId: the exchange's number, COMNSE's and COMBSE's
+-- with a minus sign, then the UMC), the ExchangeId of the net position views
 DELIMITER $$
 DROP FUNCTION IF EXISTS PriceCacheKey $$
 CREATE FUNCTION PriceCacheKey(P_Exchange VARCHAR(20), P_UMC VARCHAR(50)) RETURNS BIGINT DETERMINISTIC
 RETURN CAST(CONCAT(CASE P_Exchange WHEN 'NSE' THEN 1 WHEN 'BSE' THEN 2 WHEN 'FONSE' THEN 3 WHEN 'FOBSE' THEN 4 WHEN 'CDBSE' THEN 5
-  WHEN 'CDNSE' THEN 6 WHEN 'MCX' THEN 7 WHEN 'MCXSX' THEN 8 WHEN 'NCDEX' THEN 9 WHEN 'COMNSE' THEN 10 WHEN 'COMBSE' THEN 11 END, P_UMC) AS SIGNED) $$
+  WHEN 'CDNSE' THEN 6 WHEN 'MCX' THEN 7 WHEN 'MCXSX' THEN 8 WHEN 'NCDEX' THEN 9 WHEN 'COMNSE' THEN -10 WHEN 'COMBSE' THEN -11 END, P_UMC) AS SIGNED) $$
 DELIMITER ;
 
 -- A derivative or commodity contract as the feed quotes it: its token (the UMC), the code the program subscribes it by

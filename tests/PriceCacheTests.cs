@@ -26,6 +26,13 @@ namespace EltaDor.Tests
             Assert.Equal(System.DBNull.Value, cash["OfferPrice"]);
             Assert.Equal(250.0, changes.Select("ExchangeId = 342")[0]["MarketPrice"]);
             Assert.Equal(0, LTPCache.GetUpdatedLTPCache().Rows.Count);
+
+            // an NSE scrip and a COMBSE contract whose exchange number and code make the same digits keep their own prices
+            LTPCache.UpdateLTPCache("1594", 1500, "NSE", false, 0, 0);
+            LTPCache.UpdateLTPCache("594", 4200, "COMBSE", false, 0, 0);
+            changes = LTPCache.GetUpdatedLTPCache();
+            Assert.Equal(1500.0, changes.Select("ExchangeId = 11594")[0]["MarketPrice"]);
+            Assert.Equal(2, changes.Rows.Count);
         }
 
         [Fact]

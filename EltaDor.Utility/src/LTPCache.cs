@@ -160,7 +160,9 @@ namespace EltaDor.Utility
 		
 		/// <summary>
 		/// Builds the key by putting an exchange digit string in front of the UMC code and parsing
-		/// the result, e.g. NSE with "500325" gives 1500325 and FOBSE with "42" gives 442. An
+		/// the result, e.g. NSE with "500325" gives 1500325 and FOBSE with "42" gives 442. COMNSE
+		/// and COMBSE put their number with a minus sign in front (COMBSE with "594" gives -11594),
+		/// as a 10 or 11 would read as NSE's 1 in front of a code starting with 0 or 1. An
 		/// unknown exchange returns 0. So does a code that is non-numeric or that overflows Int64,
 		/// because the parse failure is caught.
 		/// </summary>
@@ -201,10 +203,10 @@ namespace EltaDor.Utility
 						ExchangeId = Convert.ToInt64("9" + UMCCode);
 						break;
 					case "COMNSE":
-						ExchangeId = Convert.ToInt64("10" + UMCCode);
+						ExchangeId = Convert.ToInt64("-10" + UMCCode);
 						break;
 					case "COMBSE":
-						ExchangeId = Convert.ToInt64("11" + UMCCode);
+						ExchangeId = Convert.ToInt64("-11" + UMCCode);
 						break;
 
 				}
