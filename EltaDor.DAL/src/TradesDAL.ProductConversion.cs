@@ -16,8 +16,8 @@ namespace EltaDor.DAL
         /// Records the net position touched by a product-type conversion. If a matching row exists
         /// it is updated; otherwise a new row is inserted through a stored procedure.
         /// NetPositionType is compared case-insensitively against "DAILY", and any other value
-        /// takes the expiry-wise (M2M) branches. Returns true only when the insert path was taken,
-        /// even if the insert itself failed and was logged.
+        /// takes the expiry-wise (M2M) branches. Returns true only when the insert path was taken
+        /// and the insert succeeded.
         /// </summary>
         public bool UpdateNetPositionForProductConversion(TradesEntity tradesEntity, string NetPositionType)
         {
@@ -719,14 +719,16 @@ namespace EltaDor.DAL
                     }
                     _dbHelper.AddParameterFP("@ISINCode", tradesEntity.ISINCode);
 
-                    // A failed insert is only logged, with the exchange trade id. The method still
-                    // returns true, and the caller gets no exception.
+                    // A failed insert is logged, with the exchange trade id when the connection
+                    // cannot be opened. The method then returns false, and the caller gets no
+                    // exception.
                     try
                     {
-                        _dbHelper.ExecuteNonQuery("usp_Trade_InsertNetPosition", CommandType.StoredProcedure, ConnectionState.KeepOpen);
+                        isNew = _dbHelper.ExecuteNonQuery("usp_Trade_InsertNetPosition", CommandType.StoredProcedure, ConnectionState.KeepOpen) > 0;
                     }
                     catch (Exception ex)
                     {
+                        isNew = false;
                         ErrorLogger.Errorlog("handled exception and cleaning up the data pointers for recovery " + ex.Message + ":::" + tradesEntity.ExchangeTradeID);
                     }
                 }
