@@ -591,15 +591,6 @@ namespace EltaDor.UI.Forms.Tools
                 }
                 if (lstAssignedClient.Items.Count > 0)
                 {
-                    // All existing rows for the group are deleted before the insert, so a save
-                    // replaces the group's mapping instead of adding to it.
-                    sqlQuery = "Delete from ClientGroupMap where GroupName = '" + EscapeSql(cbogroupname.Text.Trim()) + "'";
-
-                    using (MapClientDAL objMapClientDAL = new MapClientDAL())
-                    {
-                        objMapClientDAL.InsertDeleteClientGroup(sqlQuery);
-                    }
-
                     foreach (object item in lstAssignedClient.Items)
                     {
                         // Each item must read "[Qty%:N] Code (Name)". For example, "[Qty%:50] X1
@@ -632,6 +623,11 @@ namespace EltaDor.UI.Forms.Tools
                         sqlQuery = "Insert Into ClientGroupMap(GroupName,ClientCode,ClientName,PercentageQty) Values " + sqlQueryInserts;
                         using (MapClientDAL objMapClientDAL = new MapClientDAL())
                         {
+                            // All existing rows for the group are deleted before the insert, so a save
+                            // replaces the group's mapping instead of adding to it. The delete waits
+                            // until every assigned item has been read, so an item that cannot be read
+                            // leaves the saved mapping as it was.
+                            objMapClientDAL.InsertDeleteClientGroup("Delete from ClientGroupMap where GroupName = '" + EscapeSql(cbogroupname.Text.Trim()) + "'");
                             objMapClientDAL.InsertDeleteClientGroup(sqlQuery);
                         }
 
