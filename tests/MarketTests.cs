@@ -280,6 +280,45 @@ namespace EltaDor.Tests
             watch.Dispose();
         }
 
+        // A row dragged out of one watch over another: that watch takes nothing from the drag, and the drag goes on
+        // as far as its own watch, where the row can still be dropped
+        [Fact]
+        public void ARowDraggedOverAnotherWatchIsNotTakenThere_TheDragGoesOnToItsOwnWatch()
+        {
+            ConfigurationService.MarketWatchLimit = 5;
+            MarketWatchForm first = new MarketWatchForm(), second = new MarketWatchForm();
+            try
+            {
+                first.ShowMe(null);
+                second.ShowMe(null);
+                first.AddScrips(new[] { new[] { "NSE", "MKTSCRIPAEQ", "990031", "MKTSCRIPA", "MARKET TEST A LTD" }, new[] { "NSE", "MKTSCRIPBEQ", "990032", "MKTSCRIPB", "MARKET TEST B LTD" } });
+                second.AddScrips(new[] { new[] { "NSE", "MKTSCRIPBEQ", "990032", "MKTSCRIPB", "MARKET TEST B LTD" } });
+                EltaDor.CustomControls.VirtualGrid from = (EltaDor.CustomControls.VirtualGrid)first.Controls.Find("grdMarketWatch", true).Single();
+                EltaDor.CustomControls.VirtualGrid over = (EltaDor.CustomControls.VirtualGrid)second.Controls.Find("grdMarketWatch", true).Single();
+                System.Reflection.MethodInfo enter = typeof(Control).GetMethod("OnDragEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                System.Reflection.MethodInfo drop = typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                from.CurrentCell.MoveTo(1, 1);
+                // the drag of the first watch's first row starts over its own grid, then enters the other watch's grid and is let go there
+                DataObject data = new DataObject();
+                enter.Invoke(from, new object[] { new DragEventArgs(data, 1, 0, 0, DragDropEffects.Move, DragDropEffects.None) });
+                DragEventArgs overSecond = new DragEventArgs(data, 1, 0, 0, DragDropEffects.Move, DragDropEffects.None);
+                enter.Invoke(over, new object[] { overSecond });
+                Assert.Equal(DragDropEffects.None, overSecond.Effect);
+                drop.Invoke(over, new object[] { overSecond });
+                Assert.Equal(new[] { "NSE!MKTSCRIPBEQ" }, second.ViewInstance.GetQuotePacketData().Cast<QuotePacket>().Select(q => q.MapKey));
+                // back over its own watch the row is the drag's again
+                DragEventArgs back = new DragEventArgs(data, 1, 0, 0, DragDropEffects.Move, DragDropEffects.None);
+                enter.Invoke(from, new object[] { back });
+                Assert.Equal(DragDropEffects.Move, back.Effect);
+            }
+            finally
+            {
+                first.Tag = second.Tag = "FORCECLOSE";
+                first.Close();
+                second.Close();
+            }
+        }
+
         static string[] SavedTokens(string portfolioName)
         {
             using (PortfolioDAL portfolios = new PortfolioDAL())

@@ -561,7 +561,7 @@ namespace EltaDor.CustomControls
             {
                 if (data[1] != _dataSource)
                 {
-                    e.Data.SetData(null);
+                    e.Data.SetData(typeof(object[]), null);
                     return;
                 }
             }
