@@ -153,6 +153,43 @@ namespace EltaDor.Tests
         }
 
         [Fact]
+        public void ACdbseSpotInstrumentPickedInTheSecurityToolbarFetchesTheFirstSymbolOfItsOwnList()
+        {
+            ConfigurationService.SetDataBaseProviderAndConnectionString();
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM CDBSEScripMaster WHERE ShortName LIKE 'UITCD%'");
+                db.ExecuteNonQuery("INSERT INTO CDBSEScripMaster (Token, ShortName, Scrip, Symbol, InstrumentName) VALUES " +
+                    "(990021, 'UITCDUSD', 'UITCDUSD', 'UITCDUSD', 'UNDCUR'), (990022, 'UITCDGSEC', 'UITCDGSEC', 'UITCDGSEC', 'UNDIRC')");
+            }
+            EltaDorApplication.DealerInfo = new DealerClass();
+            EltaDorApplication.DealerInfo.ExchangeList.Add("CDBSE");
+
+            using (Form mainForm = new Form { Name = "MainForm" })
+            {
+                SecurityToolBar toolbar = new SecurityToolBar();
+                mainForm.Controls.Add(toolbar);
+                toolbar.PopulateDataSet();
+                mainForm.Show();
+                string token = null;
+                toolbar.FetchValues += (exchange, scripCode, umc, shortName, longName) => token = umc;
+
+                // The user picks CDBSE, its spot instrument type and then UNDIRC, whose list differs from the UNDCUR list shown first,
+                // then presses Enter.
+                ComboBox box = null;
+                foreach (string[] pick in new[] { new[] { "cboExchange", "CDBSE" }, new[] { "cboInsTyp", "S" }, new[] { "cboInsNameCDBSE_S", "UNDIRC" } })
+                {
+                    box = (ComboBox)toolbar.Controls.Find(pick[0], true)[0];
+                    box.Focus();
+                    box.SelectedIndex = box.FindStringExact(pick[1]);
+                }
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+
+                Assert.Equal("990022", token);
+            }
+        }
+
+        [Fact]
         public void DownOnTheClosedExchangeListOfTheSecurityToolbarOpensIt()
         {
             EltaDorApplication.DealerInfo = new DealerClass();

@@ -29,8 +29,8 @@ namespace EltaDor.UI.CustomControls
                 if (this.cboSecSymbolCDBSE_S_USDCUR.Items.Count > 0)
                 {
                     this.cboSecSymbolCDBSE_S_USDCUR.SelectedItem = this.cboSecSymbolCDBSE_S_USDCUR.Items[0];
-                    // Captured before the reload below replaces DataSource and clears Text, so the
-                    // recorded symbol is the first item of the list shown before the reload.
+                    // The reload below replaces this with the first symbol of the new instrument's
+                    // list.
                     firstSymbol = Convert.ToString(this.cboSecSymbolCDBSE_S_USDCUR.SelectedValue);
                 }
                 else
@@ -52,6 +52,7 @@ namespace EltaDor.UI.CustomControls
                             {
                                 this.cboSecSymbolCDBSE_S_USDCUR.DataSource = dataSource;
                                 this.cboSecSymbolCDBSE_S_USDCUR.Text = string.Empty;
+                                firstSymbol = dataSource.Count > 0 ? dataSource[0] : string.Empty;
                             }
                         }
                     }
