@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using EltaDor.DAL;
 using EltaDor.Framework;
+using EltaDor.Framework.Controllers;
 using EltaDor.Framework.Services;
 using EltaDor.UI.CustomControls;
 using EltaDor.UI.Utility;
@@ -186,6 +187,50 @@ namespace EltaDor.Tests
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
 
                 Assert.Equal("990022", token);
+            }
+        }
+
+        [Fact]
+        public void TheCommodityNseComSymbolSwitchedBackToItsListStaysAListWhenComIsPickedAgain()
+        {
+            bool smartSearch = PreferencesController.IsSmartSearchOn;
+            PreferencesController.IsSmartSearchOn = true;
+            EltaDorApplication.DealerInfo = new DealerClass();
+            EltaDorApplication.DealerInfo.SetResponseString("ClientCode=UIT-CL$");
+            EltaDorApplication.DealerInfo.ExchangeList.Add("COMNSE");
+            try
+            {
+                using (Form mainForm = new Form { Name = "MainForm" })
+                {
+                    SecurityToolBar toolbar = new SecurityToolBar();
+                    mainForm.Controls.Add(toolbar);
+                    toolbar.PopulateDataSet();
+                    mainForm.Show();
+                    ComboBox names = (ComboBox)toolbar.Controls.Find("cboInsNameCOMNSE", true)[0];
+                    Control box = toolbar.Controls.Find("txtSymbolCOMNSE_COM", true)[0], list = toolbar.Controls.Find("cboSymbolCOMNSE_COM", true)[0];
+                    Button search = (Button)toolbar.Controls.Find("btnCOMNSESearchFUTCOM", true)[0];
+                    foreach (string[] pick in new[] { new[] { "cboExchange", "COMNSE" }, new[] { "cboInsNameCOMNSE", "COM" } })
+                    {
+                        ComboBox combo = (ComboBox)toolbar.Controls.Find(pick[0], true)[0];
+                        combo.Focus();
+                        combo.SelectedIndex = combo.FindStringExact(pick[1]);
+                    }
+
+                    // The search button switches the COM symbol entry from its search box to its list.
+                    Assert.True(box.Visible, "the search box first");
+                    search.PerformClick();
+                    Assert.True(list.Visible && !box.Visible, "the list after the click");
+
+                    // FUTURE, then COM again: the COM symbol is entered in the list the user left it in.
+                    names.Focus();
+                    names.SelectedIndex = names.FindStringExact("FUTURE");
+                    names.SelectedIndex = names.FindStringExact("COM");
+                    Assert.True(list.Visible && !box.Visible, "the list the user chose");
+                }
+            }
+            finally
+            {
+                PreferencesController.IsSmartSearchOn = smartSearch;
             }
         }
 

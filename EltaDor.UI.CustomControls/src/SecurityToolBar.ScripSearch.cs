@@ -573,7 +573,7 @@ namespace EltaDor.UI.CustomControls
                         }
                         else if (((cboInsNameCOMNSE.Text.Equals(String.Empty)) || (cboInsNameCOMNSE.Text.Equals("COM"))) && cboSymbolCOMNSE_COM.Visible)
                         {
-                            IsTextBoxSearchMCXCOMSymbol = true;
+                            IsTextBoxSearchCOMNSECOMSymbol = true;
                             txtSymbolCOMNSE_COM.Visible = true;
                             cboSymbolCOMNSE_COM.Visible = false;
                             txtSymbolCOMNSE_COM.Focus();
@@ -581,7 +581,7 @@ namespace EltaDor.UI.CustomControls
                         }
                         else if (((cboInsNameCOMNSE.Text.Equals(string.Empty)) || (cboInsNameCOMNSE.Text.Equals("COM"))) && txtSymbolCOMNSE_COM.Visible)
                         {
-                            IsTextBoxSearchMCXCOMSymbol = false;
+                            IsTextBoxSearchCOMNSECOMSymbol = false;
                             txtSymbolCOMNSE_COM.Visible = false;
                             cboSymbolCOMNSE_COM.Visible = true;
                             cboSymbolCOMNSE_COM.Focus();
