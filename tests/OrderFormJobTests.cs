@@ -468,6 +468,55 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>
+        /// The leverage disclosure of the member whose users are shown it (trading source 7): a new order in the equity
+        /// window, a child of the main window, for a client whose one product is margin trading funded (its flag MTF) asks it
+        /// when the user comes back to the window; answered Yes, it is not asked again the next time, and the order is placed
+        /// </summary>
+        [Fact]
+        public void MtfDisclosureAnsweredYes_IsNotAskedAgainOnTheNextActivation()
+        {
+            EquityScrip();
+            using (DatabaseHelper db = new DatabaseHelper())
+                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J1C3', 'J1 CLIENT THREE', 'CLI', 'BSE#MARGIN,MTF')");
+            // the member's settings (appSettings Source and MemberId), which ConfigurationService keeps once read
+            System.Reflection.FieldInfo source = typeof(ConfigurationService).GetField("_source", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            System.Reflection.FieldInfo member = typeof(ConfigurationService).GetField("_memberId", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object sourceWas = source.GetValue(null), memberWas = member.GetValue(null);
+            Form main = new Form { IsMdiContainer = true };
+            Form other = new Form { MdiParent = main };
+            MainForm.MdiParent = main;
+            try
+            {
+                source.SetValue(null, "7");
+                member.SetValue(null, ConfigurationService.Company_MELVATOR);
+                main.Show();
+                other.Show();
+                Form equity = Open(Commands.Cmd_NEWORDER_NEW, BuyOrSellType.Buy);
+                Enter(equity, "txtCode", "500325", "txtClient", "J1C3", "txtTotalQty", "10", "txtPrice", "101.5");
+                Assert.Equal("MARGIN", ((Control)Find(equity, "cboProductType")).Text);
+                System.Action back = () =>
+                {
+                    other.Activate();
+                    Application.DoEvents();
+                    equity.Activate();
+                    Application.DoEvents();
+                };
+                Assert.Contains("The risk of using leverage financing", Answer(back));
+                Assert.Equal("", Answer(back));
+                Answer(() => Submit(equity, "btnSubmit"));
+                Assert.Equal("BSE RELIANCE B 10", Accepted("J1C3"));
+                equity.Close();
+            }
+            finally
+            {
+                source.SetValue(null, sourceWas);
+                member.SetValue(null, memberWas);
+                MainForm.MdiParent = null;
+                main.Close();
+            }
+        }
+
         /// <summary>The window opened, then activated twice as the user does: another window of the main window, then it again</summary>
         static Form ActivatedTwice(Func<Form> open, Form other)
         {

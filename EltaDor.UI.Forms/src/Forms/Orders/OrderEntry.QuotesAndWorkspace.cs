@@ -167,6 +167,11 @@ namespace EltaDor.UI.Forms.Orders
                 _orderEntryView.SetHandler(false);
         }
 
+        /// <summary>
+        /// The order data whose leverage disclosure was answered Yes, so that it is not asked again.
+        /// </summary>
+        private object _mtfDisclosureAcceptedData;
+
         private void OrderEntry_Activated(object sender, EventArgs e)
         {
             ConfigurationService.isCloseForm = false;
@@ -184,9 +189,9 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     // The leverage disclosure is shown only for trading source "7", the configured
                     // member, a new order whose order-data fields match the checked values, and an
-                    // empty field 5004; any cast or lookup failure is swallowed and skips the
-                    // dialog.
-                    if (ConfigurationService.getTradingSource().Equals("7") && ConfigurationService.GetMemberId().Equals(ConfigurationService.Company_MELVATOR) && ((string)((Dictionary<int, object>)((TradingObject[])_data)[0].Data)[619]).Equals("MTF") && ((string)((Dictionary<int, object>)((TradingObject[])_data)[0].Data)[632]).Equals(EltaDor.Utility.Enums.Action.ADDORDER.ToString()) && string.IsNullOrEmpty(((Dictionary<int, object>)((TradingObject[])_data)[0].Data)[5004].ToString()))
+                    // empty field 5004, until it is answered Yes for that order's data; any cast or
+                    // lookup failure is swallowed and skips the dialog.
+                    if (ConfigurationService.getTradingSource().Equals("7") && ConfigurationService.GetMemberId().Equals(ConfigurationService.Company_MELVATOR) && ((string)((Dictionary<int, object>)((TradingObject[])_data)[0].Data)[619]).Equals("MTF") && ((string)((Dictionary<int, object>)((TradingObject[])_data)[0].Data)[632]).Equals(EltaDor.Utility.Enums.Action.ADDORDER.ToString()) && string.IsNullOrEmpty(((Dictionary<int, object>)((TradingObject[])_data)[0].Data)[5004].ToString()) && _data != _mtfDisclosureAcceptedData)
                     {
                         DialogResult dialogMTFbox = MessageBox.Show("The risk of using leverage financing to purchase investments is in addition to the inherent risk associated with such investments. If you have used leverage, a relatively small movement in market or prices will have a significantly larger impact on the investment and your returns. This may work for you as well as against you.\n\n I have read and understood the above disclosure. \n\n\n                                               Yes, Procced for MTF       No, Cancel for MTF",
                                                                             @"Market Pulse: MTF Note",
@@ -194,10 +199,14 @@ namespace EltaDor.UI.Forms.Orders
                                                                             MessageBoxIcon.Asterisk);
 
                         // Declining the disclosure clears the entry form so the leveraged order is
-                        // not placed.
+                        // not placed; accepting it is kept for this order's data.
                         if (dialogMTFbox.Equals(DialogResult.No))
                         {
                             _orderEntryView.Clear();
+                        }
+                        else
+                        {
+                            _mtfDisclosureAcceptedData = _data;
                         }
                     }
                     // The combined price panel is hidden for the OFSNSE exchange.
