@@ -20,7 +20,8 @@ namespace EltaDor.UI.Forms.Orders
     {
         /// <summary>
         /// One handler serves every button on the form and branches on the caption text. Any
-        /// exception ends the handler with no message, leaving controls as they were at that point.
+        /// exception ends the handler with its message shown and btnAdd enabled again, leaving
+        /// the other controls as they were at that point.
         /// </summary>
         private void Button_Click(object sender, EventArgs e)
         {
@@ -659,8 +660,10 @@ namespace EltaDor.UI.Forms.Orders
                         break;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                btnAdd.Enabled = true;
+                CommonUtility.ShowMessage(ex.Message);
             }
         }
 
