@@ -17,7 +17,7 @@ namespace EltaDor.Framework.Controllers
     {
         #region private variables
 
-        private ArrayList _categoryDataCollection = new ArrayList();
+        private Dictionary<string, IPacket> _categoryDataCollection = new Dictionary<string, IPacket>();
         private Dictionary<IView, string> _viewCategoryCollection = new Dictionary<IView, string>();
         private Dictionary<string, IView> _categoryViewCollection = new Dictionary<string, IView>();
         private Dictionary<string, string> _scripCodeCollection;
@@ -32,7 +32,6 @@ namespace EltaDor.Framework.Controllers
         {
             lock (this)
             {
-                int index;
                 if (category != null)
                 {
                     _viewCategoryCollection.Add(registerView, category);
@@ -47,11 +46,9 @@ namespace EltaDor.Framework.Controllers
 
                     // If data for the category has already arrived, the new view is filled
                     // straight away.
-                    index = _categoryDataCollection.IndexOf(category);
-
-                    if (index != -1)
+                    if (_categoryDataCollection.ContainsKey(category))
                     {
-                        UpdateView((IPacket)_categoryDataCollection[index], category);
+                        UpdateView(_categoryDataCollection[category], category);
                     }
                 }
             }
@@ -81,20 +78,18 @@ namespace EltaDor.Framework.Controllers
             {
                 string category = ((NewsPacket)newsPacket).Headline;
 
-                int index = _categoryDataCollection.IndexOf(category);
-
                 IPacket udpateData = newsPacket;
 
                 // Packets without a Umc are dropped: they are not stored and not sent to any view.
                 if (!string.IsNullOrEmpty(udpateData.Umc))
                 {
-                    if (index == -1)
+                    if (!_categoryDataCollection.ContainsKey(category))
                     {
-                        _categoryDataCollection.Add(udpateData);
+                        _categoryDataCollection.Add(category, udpateData);
                     }
                     else
                     {                   
-                        _categoryDataCollection[index] = udpateData;                
+                        _categoryDataCollection[category] = udpateData;                
                     }
 
                     int columnCount = ((NewsPacket)newsPacket).ColumnCount - 1;
