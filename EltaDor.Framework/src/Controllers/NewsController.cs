@@ -115,9 +115,9 @@ namespace EltaDor.Framework.Controllers
 
                             if (securityNameColumn >= 0)
                             {
-                                for (int row = 1; row < ((NewsPacket)newsPacket).RowCount - 1; row++)
+                                for (int row = 0; row < ((NewsPacket)newsPacket).RowCount; row++)
                                 {
-                                    string secName = ((NewsPacket)newsPacket).GetCellValue(row - 1, securityNameColumn).ToString();
+                                    string secName = ((NewsPacket)newsPacket).GetCellValue(row, securityNameColumn).ToString();
                                     string profileValue;
 
                                     // Codes are cached by security name, so each name is looked up
