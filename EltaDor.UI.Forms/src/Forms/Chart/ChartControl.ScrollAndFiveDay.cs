@@ -900,7 +900,7 @@ namespace EltaDor.UI.Forms.Chart
 
                 }
 
-                string parameter = "Exchange=" + exchangeval + "&Scrip=" + HttpUtility.UrlEncode(_quotePacket.ScripCode) + "&Days=" + days;
+                string parameter = exchangeval + "&Scrip=" + HttpUtility.UrlEncode(_quotePacket.ScripCode) + "&Days=" + days;
                 string daywiseURL = string.Empty;
                 JavaScriptSerializer json = new JavaScriptSerializer();
                 if (days > 5)
