@@ -574,14 +574,12 @@ namespace EltaDor.UI.Forms.Market
                                         {
                                             Dt1.ImportRow(dr);
                                         }
-                                        // dminlot and _close are declared outside the loop, so a
-                                        // row with an empty or unparsable LTP or Close keeps the
-                                        // previous row's value instead of falling back to zero.
-                                        float dminlot = 0f;
-                                        float _close = 0f;
                                         foreach (DataRow rw in Dt1.Rows)
                                         {
-
+                                            // Each row starts with neither price, so one left
+                                            // empty or unparsable is not taken from the row before.
+                                            float dminlot = float.NaN;
+                                            float _close = float.NaN;
                                             try
                                             {
                                                 if (!string.IsNullOrEmpty(rw["LTP"].ToString()))
@@ -601,10 +599,11 @@ namespace EltaDor.UI.Forms.Market
 
                                             // Percent change is (LTP - Close) / Close * 100,
                                             // formatted to two decimals. For example, LTP 110 and
-                                            // Close 100 give "10.00". When Close is 0 the float
-                                            // division gives Infinity or NaN rather than throwing,
-                                            // and that text is written to the cell.
-                                            rw["%Change"] = ((dminlot - _close) / _close * 100f).ToString("0.00");
+                                            // Close 100 give "10.00". A row without both prices,
+                                            // or with a Close of 0, keeps the %Change the server
+                                            // sent.
+                                            if (!float.IsNaN(dminlot) && !float.IsNaN(_close) && _close != 0)
+                                                rw["%Change"] = ((dminlot - _close) / _close * 100f).ToString("0.00");
                                         }
                                         this._grdGainerLoser.AvailableColumns.Clear();
                                         this._grdGainerLoser.SelectedColumns.Clear();
