@@ -300,21 +300,26 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// Two MCX contracts in the basket trading window, one with a tick of 0.5 and one of 5, priced at 0.7% over the
-        /// feed's offer (% of counter touch line, Modify All), get prices on their ticks
+        /// Three MCX contracts in the basket trading window, one with a tick of 0.5 and two of 5 (one offered at 1000, so its
+        /// price comes to a whole 1007), priced at 0.7% over the feed's offer (% of counter touch line, Modify All), get prices
+        /// on their ticks
         /// </summary>
         [Fact]
         public void BasketPricedAtAPercentageOfTheTouchLineKeepsToTheContractsTicks()
         {
             using (DatabaseHelper db = new DatabaseHelper())
             {
-                db.ExecuteNonQuery("DELETE FROM MCXScripMaster WHERE Token IN (245190, 245191)");
+                db.ExecuteNonQuery("DELETE FROM MCXScripMaster WHERE Token IN (245190, 245191, 245192)");
                 db.ExecuteNonQuery("INSERT INTO MCXScripMaster (Token, ShortName, Symbol, Scrip, ScripCode, InstrumentName, ExpiryDate, StrikePrice, OptionType, LotSize, TickSize, Series, CompanyName, UMC) VALUES "
                     + "(245190, 'J6SILVER', 'J6SILVER', '245190', '245190', 'FUTCOM', '2027/02/05', 0, 'XX', 1, 0.5, '', 'J6SILVER', '245190'), "
-                    + "(245191, 'J6JEERA', 'J6JEERA', '245191', '245191', 'FUTCOM', '2027/02/05', 0, 'XX', 1, 5, '', 'J6JEERA', '245191')");
+                    + "(245191, 'J6JEERA', 'J6JEERA', '245191', '245191', 'FUTCOM', '2027/02/05', 0, 'XX', 1, 5, '', 'J6JEERA', '245191'), "
+                    + "(245192, 'J6GUAR', 'J6GUAR', '245192', '245192', 'FUTCOM', '2027/02/05', 0, 'XX', 1, 5, '', 'J6GUAR', '245192')");
             }
             EltaDorApplication.DealerInfo.ExchangeList.Add("MCX");
-            FeedServer.FeedServer feed = new FeedServer.FeedServer(new System.Collections.Generic.Dictionary<string, string> { { "J6DEALER", "pw" } }, new FeedServer.Market(7, null), 50, false);
+            // the feed's tick file: J6GUAR trades at 999.95, so it is offered at 1000
+            string ticks = Path.Combine(Path.GetTempPath(), "J6Ticks.txt");
+            File.WriteAllLines(ticks, new[] { "J6GUAR,999.95" });
+            FeedServer.FeedServer feed = new FeedServer.FeedServer(new System.Collections.Generic.Dictionary<string, string> { { "J6DEALER", "pw" } }, new FeedServer.Market(7, ticks), 50, false);
             Form basket = OrderToolJobTests.Open("Tools.BasketTradingForm");
             try
             {
@@ -322,28 +327,30 @@ namespace EltaDor.Tests
                 EltaDorApplication.ConnectToDFC("J6DEALER", "pw", "127.0.0.1", feed.BroadcastPort.ToString());
                 ComboBox segment = Field<ComboBox>(basket, "cboMarketSegment");
                 segment.SelectedIndex = segment.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf("MCX");
-                foreach (string code in new[] { "245190", "245191" })
+                foreach (string code in new[] { "245190", "245191", "245192" })
                 {
                     Field<TextBox>(basket, "txtCode").Text = code;
                     MarketJobTests.Leave(Field<TextBox>(basket, "txtCode"));
-                    Field<TextBox>(basket, "txtWtg").Text = "50";
+                    Field<TextBox>(basket, "txtWtg").Text = "30";
                     Assert.Equal("", OrderToolJobTests.Answer(DialogResult.OK, Field<Button>(basket, "btnAdd").PerformClick));
                 }
                 Field<TextBox>(basket, "txtValue").Text = "100000";
                 ToolJobTests.Click(Field<RadioButton>(basket, "rdbPerOfCounterTouchline"));
                 Field<TextBox>(basket, "txtCounterTouchLine").Text = "0.7";
-                Field<TextBox>(basket, "txtWeightage").Text = "50";
+                Field<TextBox>(basket, "txtWeightage").Text = "30";
                 Assert.Equal("", OrderToolJobTests.Answer(DialogResult.OK, Field<Button>(basket, "btnModifyAll").PerformClick));
                 VirtualGridDataView view = Field<VirtualGridDataView>(basket, "_basketTradeGridView");
                 Func<EltaDor.Framework.Trading.BasketTradingDataItem, double> price = i => Convert.ToDouble(i.GetFieldValue("ACTUALPRICE", null, false));
                 Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); Field<Button>(basket, "btnRefresh").PerformClick();
-                    return view.GetQuotePacketData().Count == 2 && view.GetQuotePacketData().Cast<EltaDor.Framework.Trading.BasketTradingDataItem>().All(i => price(i) > 0); }, Timeout), "prices");
+                    return view.GetQuotePacketData().Count == 3 && view.GetQuotePacketData().Cast<EltaDor.Framework.Trading.BasketTradingDataItem>().All(i => price(i) > 0); }, Timeout), "prices");
                 EltaDor.Framework.Trading.BasketTradingDataItem[] items = view.GetQuotePacketData().Cast<EltaDor.Framework.Trading.BasketTradingDataItem>().ToArray();
                 Assert.True(items.All(i => price(i) % (i.Quote.Umc == "245190" ? 0.5 : 5) == 0), string.Join(", ", items.Select(i => i.Quote.Umc + " " + price(i))));
+                Assert.Equal(1005d, price(items.Single(i => i.Quote.Umc == "245192")));
             }
             finally
             {
                 basket.Dispose();
+                File.Delete(ticks);
                 EltaDorApplication.DealerInfo.ExchangeList.Remove("MCX");
                 EltaDorApplication.DataFeed.disconnect();
                 feed.Dispose();

@@ -433,6 +433,12 @@ namespace EltaDor.Framework.Trading
                     
                     pricePaise = Convert.ToInt32(fraction) - value;
                 }
+                else if (!Convert.ToString(tickSize).Contains("."))
+                {
+                    // A whole price on a whole tick has its units snapped down to the tick as
+                    // well: with a tick of 5, 1007 gives 1005.
+                    springValue[0] = Convert.ToString(Convert.ToInt64(springValue[0]) - Convert.ToInt64(springValue[0]) % Convert.ToInt64(tickSize));
+                }
 
                 // PadLeft keeps leading zeros, so a fraction of 05 does not turn into .5.
                 string retValue = springValue[0] + "." + Convert.ToString(pricePaise).PadLeft(fraction.Length, '0');
