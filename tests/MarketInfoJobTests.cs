@@ -204,6 +204,42 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
+        /// Set Index's OK pressed again with the segment unchanged keeps its grid of the segment's indices fed: the
+        /// index stays subscribed at the feed, its quote moving
+        /// </summary>
+        [Fact]
+        public void SetIndexOkPressedAgainOnTheSameSegment_KeepsItsIndicesQuoted()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM IndexMapping WHERE Token = 993322");
+                db.ExecuteNonQuery("INSERT INTO IndexMapping (Exchange, Token, DisplayIndex, TradingIndex) VALUES ('NSE', 993322, 'NIFTY 50', 'NIFTY')");
+            }
+            SetIndexForm setIndex = new SetIndexForm { TopMost = true };
+            FrameworkTests.DefineOrderColumns();
+            try
+            {
+                setIndex.Show();
+                MarketJobTests.Find(setIndex, "cboSegment").Text = "NSE";
+                ((Button)MarketJobTests.Find(setIndex, "btnOK")).PerformClick();
+                ((Button)MarketJobTests.Find(setIndex, "btnOK")).PerformClick();
+                Assert.Contains("NIFTY 50", MarketJobTests.GridView(setIndex, "_gridIndexView").GetQuotePacketData().Cast<QuotePacket>().Select(q => q.ShortName));
+                // the feed's quote of it, which the grid's view subscribed
+                QuotePacket nifty = null;
+                Assert.True(SpinWait.SpinUntil(() => (nifty = EltaDorApplication.DataFeed.getQuotePacket("NSE", "NIFTY")) != null && FeedServerTests.Traded(nifty) > 0, FeedServerTests.Timeout), "index quoted");
+                long before = FeedServerTests.Traded(nifty);
+                // (a history packet from the service may have brought the day's volume first)
+                Assert.True(SpinWait.SpinUntil(() => FeedServerTests.Traded(nifty) != before, FeedServerTests.Timeout), "the quote moves");
+            }
+            finally
+            {
+                setIndex.Close();
+                using (DatabaseHelper db = new DatabaseHelper())
+                    db.ExecuteNonQuery("DELETE FROM IndexMapping WHERE Token = 993322");
+            }
+        }
+
+        /// <summary>
         /// The indices view's Graph charts the selected index in a StockChartX
         /// window with the day's bars from the chart API
         /// </summary>

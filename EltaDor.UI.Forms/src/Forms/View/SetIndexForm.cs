@@ -119,7 +119,7 @@ namespace EltaDor.UI.Forms.View
         {
             try
             {                
-                if (_indexMasterView != null)
+                if (_indexMasterView != null && ExchangeName.Trim() != cboSegment.Text.Trim())
                 {
                     _indexMasterView.CloseView();
                 }
