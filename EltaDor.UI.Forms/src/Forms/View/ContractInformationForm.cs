@@ -1958,9 +1958,8 @@ namespace EltaDor.UI.Forms.View
                 // Strikes and option types are loaded only for option instruments.
                 if (InstrumentName.Contains("OPT"))
                 {
-                    // Strike prices are fetched for the first listed expiry, which is not
-                    // necessarily the selected one.
-                    List<string> strikePrices = LookUpService.GetDistictValues(Exchange, InstrumentType.ToString(), "StrikePrice", txtSymbolCI.Text, _hashTableDate[cboExpiryDateCI.Items[0].ToString()].ToString());
+                    // Strike prices are fetched for the selected expiry.
+                    List<string> strikePrices = LookUpService.GetDistictValues(Exchange, InstrumentType.ToString(), "StrikePrice", txtSymbolCI.Text, _hashTableDate[cboExpiryDateCI.Text.Trim()].ToString());
                     List<string> optionType = LookUpService.GetDistictValues(Exchange, InstrumentType.ToString(), "OptionType", txtSymbolCI.Text, null);
                     foreach (string strikeprices in strikePrices)
                     {
