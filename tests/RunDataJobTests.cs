@@ -29,7 +29,7 @@ namespace EltaDor.Tests
     /// <summary>
     /// The trading stand-in started as run.sh starts it, with stubs/run-data.txt, the program's own login as DEALER1
     /// and its Download Masters window: the scrips and clients they bring, an order of a downloaded client modified from the order
-    /// book, a trade's product modified from the trade book. No row is written by the tests.
+    /// book, a trade's product modified from the trade book. No row is written by the tests but a COMNSE trade, which the data's dealer cannot make.
     /// </summary>
     public class RunDataJobTests : IDisposable
     {
@@ -637,6 +637,39 @@ namespace EltaDor.Tests
             finally
             {
                 trades.Close();
+            }
+        }
+
+        /// <summary>
+        /// The trade book's Filter... with only COMNSE ticked (All unticked) offers the expiry of the COMNSE future traded
+        /// </summary>
+        [Fact]
+        public void TradeBookFilterOffersTheExpiryOfTheComnseTradeTicked()
+        {
+            // the day's COMNSE trade, as the trade download leaves it (the data's dealer trades on no COMNSE)
+            ReportJobTests.Db("INSERT INTO Trade (ExchangeTradeID, Exchange, BuySellIndicator, Scrip, InstrumentType, InstrumentName, ExpiryDate, Quantity, Price, ClientCode) "
+                + "VALUES ('J50COM1', 'COMNSE', 'B', 'GOLD27FEBFUT', 'FUTCOM', 'FUTCOM', '2027/02/25', 1, 100, 'CL009')");
+            TradesForm trades = new TradesForm();
+            trades.Show();
+            try
+            {
+                ContextMenuStrip menu = OrderToolJobTests.Field<ContextMenuStrip>(trades, "cxtTradeDetails");
+                string[] expiries = null;
+                ReportDownloadJobTests.OnDialog<TradeFilterForm>(filter =>
+                {
+                    Func<string, Control> field = name => filter.Controls.Find(name, true)[0];
+                    // the user clicks All off, then COMNSE on
+                    ToolJobTests.Click(field("chkAll"));
+                    ToolJobTests.Click(field("chkCOMNSE"));
+                    expiries = ((ComboBox)field("cboExpiry")).Items.Cast<object>().Select(item => item.ToString()).ToArray();
+                    ((Button)field("btnCancel")).PerformClick();
+                }, () => menu.Items["menuFilter"].PerformClick());
+                Assert.Contains("2027/02/25", expiries);
+            }
+            finally
+            {
+                trades.Close();
+                ReportJobTests.Db("DELETE FROM Trade WHERE ExchangeTradeID = 'J50COM1'");
             }
         }
 

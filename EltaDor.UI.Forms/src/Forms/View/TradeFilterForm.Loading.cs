@@ -197,10 +197,9 @@ namespace EltaDor.UI.Forms.View
                         {
                             if (!strTradeType.Equals("NSEEQ") && !strTradeType.Equals("BSEEQ"))
                             {
-                                // For "COMNSE" no exchange is worked out here, so the value left
-                                // from the previous ticked box is appended again. If it is the
-                                // first box, an empty name '' is appended.
-                                if (!strTradeType.Equals("COMNSE"))
+                                // "COMNSE", "COMBSE" and "ACE" carry no Fut or Opt ending: each
+                                // names its exchange whole.
+                                if (!strTradeType.StartsWith("COM") && !strTradeType.Equals("ACE"))
                                 {
                                     if (strTradeType.ToUpper().Equals("NSEFUT") || strTradeType.ToUpper().Equals("NSEOPT"))
                                     {
@@ -216,6 +215,10 @@ namespace EltaDor.UI.Forms.View
                                         // get the exchange name. For example "MCXFUT" gives "MCX".
                                         strExchange = strTradeType.Substring(0, strTradeType.Length - 3);
                                     }
+                                }
+                                else
+                                {
+                                    strExchange = strTradeType;
                                 }
                                 // The exchanges are joined as a quoted, comma-separated list, such
                                 // as 'FONSE','FOBSE', for the IN clause below. Equity exchanges
