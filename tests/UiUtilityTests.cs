@@ -131,26 +131,8 @@ namespace EltaDor.Tests
                 db.ExecuteNonQuery("INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol) VALUES " +
                     "(990011, 'UITSCRIP', 'EQ', 'UI TEST SCRIP LTD', 'UITSCRIPEQ', 'UITSCRIP'), (990012, 'UITSCRIPB', 'EQ', 'UI TEST SCRIP B LTD', 'UITSCRIPBEQ', 'UITSCRIPB')");
             }
-            EltaDorApplication.DealerInfo = new DealerClass();
-            EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
-
-            using (Form mainForm = new Form { Name = "MainForm" })
-            {
-                SecurityToolBar toolbar = new SecurityToolBar();
-                mainForm.Controls.Add(toolbar);
-                toolbar.PopulateDataSet();
-                mainForm.Show();
-                string token = null;
-                toolbar.FetchValues += (exchange, scripCode, umc, shortName, longName) => token = umc;
-
-                // The user picks the symbol in the NSE equity list the toolbar filled from the scrip master, then presses Enter.
-                ComboBox symbols = (ComboBox)toolbar.Controls["cboSecSymbolNSE_E"];
-                symbols.Focus();
-                symbols.SelectedIndex = symbols.FindStringExact("UITSCRIPB");
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(symbols, new object[] { new KeyEventArgs(Keys.Enter) });
-
-                Assert.Equal("990012", token);
-            }
+            // The user picks the symbol in the NSE equity list the toolbar filled from the scrip master, then presses Enter.
+            Assert.Equal("990012", TokenFetched("NSE", new[] { "cboSecSymbolNSE_E", "UITSCRIPB" }));
         }
 
         [Fact]
@@ -163,31 +145,43 @@ namespace EltaDor.Tests
                 db.ExecuteNonQuery("INSERT INTO CDBSEScripMaster (Token, ShortName, Scrip, Symbol, InstrumentName) VALUES " +
                     "(990021, 'UITCDUSD', 'UITCDUSD', 'UITCDUSD', 'UNDCUR'), (990022, 'UITCDGSEC', 'UITCDGSEC', 'UITCDGSEC', 'UNDIRC')");
             }
+            // The user picks CDBSE, its spot instrument type and then UNDIRC, whose list differs from the UNDCUR list shown first,
+            // then presses Enter.
+            Assert.Equal("990022", TokenFetched("CDBSE", new[] { "cboExchange", "CDBSE" }, new[] { "cboInsTyp", "S" }, new[] { "cboInsNameCDBSE_S", "UNDIRC" }));
+        }
+
+        /// <summary>The token the security toolbar of a dealer of the exchange fetches when the user picks each list's item in turn,
+        /// then presses Enter in the last</summary>
+        static string TokenFetched(string exchange, params string[][] picks)
+        {
             EltaDorApplication.DealerInfo = new DealerClass();
-            EltaDorApplication.DealerInfo.ExchangeList.Add("CDBSE");
+            EltaDorApplication.DealerInfo.ExchangeList.Add(exchange);
 
             using (Form mainForm = new Form { Name = "MainForm" })
             {
-                SecurityToolBar toolbar = new SecurityToolBar();
-                mainForm.Controls.Add(toolbar);
-                toolbar.PopulateDataSet();
-                mainForm.Show();
+                SecurityToolBar toolbar = ShownToolbar(mainForm);
                 string token = null;
-                toolbar.FetchValues += (exchange, scripCode, umc, shortName, longName) => token = umc;
-
-                // The user picks CDBSE, its spot instrument type and then UNDIRC, whose list differs from the UNDCUR list shown first,
-                // then presses Enter.
+                toolbar.FetchValues += (fetchedExchange, scripCode, umc, shortName, longName) => token = umc;
                 ComboBox box = null;
-                foreach (string[] pick in new[] { new[] { "cboExchange", "CDBSE" }, new[] { "cboInsTyp", "S" }, new[] { "cboInsNameCDBSE_S", "UNDIRC" } })
+                foreach (string[] pick in picks)
                 {
                     box = (ComboBox)toolbar.Controls.Find(pick[0], true)[0];
                     box.Focus();
                     box.SelectedIndex = box.FindStringExact(pick[1]);
                 }
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
-
-                Assert.Equal("990022", token);
+                return token;
             }
+        }
+
+        /// <summary>The security toolbar on the main window, its lists filled for the dealer's exchanges, shown</summary>
+        static SecurityToolBar ShownToolbar(Form mainForm)
+        {
+            SecurityToolBar toolbar = new SecurityToolBar();
+            mainForm.Controls.Add(toolbar);
+            toolbar.PopulateDataSet();
+            mainForm.Show();
+            return toolbar;
         }
 
         [Fact]
@@ -202,10 +196,7 @@ namespace EltaDor.Tests
             {
                 using (Form mainForm = new Form { Name = "MainForm" })
                 {
-                    SecurityToolBar toolbar = new SecurityToolBar();
-                    mainForm.Controls.Add(toolbar);
-                    toolbar.PopulateDataSet();
-                    mainForm.Show();
+                    SecurityToolBar toolbar = ShownToolbar(mainForm);
                     ComboBox names = (ComboBox)toolbar.Controls.Find("cboInsNameCOMNSE", true)[0];
                     Control box = toolbar.Controls.Find("txtSymbolCOMNSE_COM", true)[0], list = toolbar.Controls.Find("cboSymbolCOMNSE_COM", true)[0];
                     Button search = (Button)toolbar.Controls.Find("btnCOMNSESearchFUTCOM", true)[0];
@@ -242,10 +233,7 @@ namespace EltaDor.Tests
 
             using (Form mainForm = new Form { Name = "MainForm" })
             {
-                SecurityToolBar toolbar = new SecurityToolBar();
-                mainForm.Controls.Add(toolbar);
-                toolbar.PopulateDataSet();
-                mainForm.Show();
+                SecurityToolBar toolbar = ShownToolbar(mainForm);
 
                 // The user presses Down in the exchange list while it is closed.
                 ComboBox exchanges = (ComboBox)toolbar.Controls.Find("cboExchange", true)[0];
