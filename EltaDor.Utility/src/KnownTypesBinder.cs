@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Runtime.Serialization;
 
 namespace EltaDor.Utility
@@ -15,6 +16,13 @@ namespace EltaDor.Utility
     {
         #region private Data members
         private readonly Type[] knownTypes;
+        #endregion
+
+        #region Public Data members
+        /// <summary>
+        /// Admits a DataTable, as the program's reports and order files hold it (with the Version of its remoting format)
+        /// </summary>
+        public static readonly KnownTypesBinder DataTableBinder = new KnownTypesBinder(typeof(DataTable), typeof(Version));
         #endregion
 
         #region Constructors

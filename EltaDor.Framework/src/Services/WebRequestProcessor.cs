@@ -895,7 +895,7 @@ namespace EltaDor.Framework.Services
 
                     System.IO.MemoryStream ms = new System.IO.MemoryStream(output);
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                    bf.Binder = new KnownTypesBinder(typeof(DataTable), typeof(Version));
+                    bf.Binder = KnownTypesBinder.DataTableBinder;
                     ms.Position = 0;
                     if (ReturnType == "dataset")
                     {

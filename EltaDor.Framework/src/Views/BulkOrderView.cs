@@ -1985,7 +1985,7 @@ namespace EltaDor.Framework.Views
             try
             {
                 BinaryFormatter binaryFormatter = new BinaryFormatter();
-                binaryFormatter.Binder = new KnownTypesBinder(typeof(DataTable), typeof(Version));
+                binaryFormatter.Binder = KnownTypesBinder.DataTableBinder;
                 DataTable orderCollection = (DataTable)binaryFormatter.Deserialize(filestream);
                 DataTable tempOrderCollection = orderCollection.Clone();
                 if (exchange.Equals("ALL"))

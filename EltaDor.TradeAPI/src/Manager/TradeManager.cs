@@ -1312,7 +1312,7 @@ namespace EltaDor.TradeAPI.Manager
                     byte[] bytes = EltaDor.TradeAPI.Util.TradeHelper.Decompress(btArray);
                     System.IO.MemoryStream stream = new System.IO.MemoryStream(bytes);
                     BinaryFormatter bf = new BinaryFormatter();
-                    bf.Binder = new KnownTypesBinder(typeof(DataTable), typeof(Version));
+                    bf.Binder = KnownTypesBinder.DataTableBinder;
                     stream.Position = 0;
                     if (ReturnType == "string")
                     {
