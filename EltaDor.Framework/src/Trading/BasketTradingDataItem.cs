@@ -409,6 +409,13 @@ namespace EltaDor.Framework.Trading
                 string[] springValue = Convert.ToString(price).Split('.');
                 string fraction = string.Empty;
 
+                // A whole tick snaps the units down to the tick, with or without a fraction: with a
+                // tick of 5, 1007 and 102.37 give 1005 and 100.00.
+                if (!Convert.ToString(tickSize).Contains("."))
+                {
+                    springValue[0] = Convert.ToString(Convert.ToInt64(springValue[0]) - Convert.ToInt64(springValue[0]) % Convert.ToInt64(tickSize));
+                }
+
                 if (springValue.Length > 1)
                 {
                     fraction = springValue[1];
@@ -425,19 +432,11 @@ namespace EltaDor.Framework.Trading
                     }
                     else
                     {
-                        // A whole tick takes off the whole fraction and snaps the units down to
-                        // the tick: with a tick of 5, 102.37 gives 100.00.
+                        // A whole tick takes off the whole fraction; the units are snapped above.
                         value = Convert.ToInt32(fraction);
-                        springValue[0] = Convert.ToString(Convert.ToInt64(springValue[0]) - Convert.ToInt64(springValue[0]) % Convert.ToInt64(tickSize));
                     }
                     
                     pricePaise = Convert.ToInt32(fraction) - value;
-                }
-                else if (!Convert.ToString(tickSize).Contains("."))
-                {
-                    // A whole price on a whole tick has its units snapped down to the tick as
-                    // well: with a tick of 5, 1007 gives 1005.
-                    springValue[0] = Convert.ToString(Convert.ToInt64(springValue[0]) - Convert.ToInt64(springValue[0]) % Convert.ToInt64(tickSize));
                 }
 
                 // PadLeft keeps leading zeros, so a fraction of 05 does not turn into .5.
