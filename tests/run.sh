@@ -10,7 +10,8 @@ export MONO_IOMAP=all
 export HOME="$(mktemp -d)"
 status=0
 rm -f tests/results.xml tests/bin/Debug/stuck.txt
-timeout 900 xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none -verbose -xml tests/results.xml 2>&1 | tee tests/run.log || status=$?
+# -k: a Mono that crashed in native code can hang in its crash reporter, deaf to the TERM, and hold the log open
+timeout -k 30 900 xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none -verbose -xml tests/results.xml 2>&1 | tee tests/run.log || status=$?
 python3 - <<'PY'
 import os, re, xml.etree.ElementTree as ET
 # a test the watchdog found stuck (tests/TestRun.cs), and the threads' own frames in the last dump Mono wrote
