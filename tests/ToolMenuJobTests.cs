@@ -161,6 +161,8 @@ namespace EltaDor.Tests
                     exchanges.SetItemChecked(0, false);
                     exchanges.SetItemChecked(exchanges.Items.IndexOf("NSE Eq"), true);
                     exchanges.SelectedItem = "NSE Eq";
+                    // from midnight: the window's own From (01:30) leaves out what a run soon after midnight logged
+                    ((DateTimePicker)filter.Controls.Find("dateTimePickerFrom", true).Single()).Value = DateTime.Today;
                     ((Button)filter.Controls.Find("btnApply", true).Single()).PerformClick();
                 }))
                     view.ContextMenu.Items.Find("mnuFilter", true).Single().PerformClick();
