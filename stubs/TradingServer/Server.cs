@@ -339,11 +339,15 @@ namespace EltaDor.Stubs.TradingServer
         private void Chat(Session session, Dictionary<string, string> fields)
         {
             Session[] chatting;
+            bool chatOn = Get(fields, "Action").Equals("ChatOn", StringComparison.OrdinalIgnoreCase);
+            // read and joined under one lock: two users coming in at once each find the other, not neither
             lock (_sessions)
-                chatting = _sessions.Where(s => s.Chatting && s.User != null).ToArray();
-            if (Get(fields, "Action").Equals("ChatOn", StringComparison.OrdinalIgnoreCase))
             {
-                session.Chatting = true;
+                chatting = _sessions.Where(s => s.Chatting && s.User != null).ToArray();
+                session.Chatting |= chatOn;
+            }
+            if (chatOn)
+            {
                 foreach (Session other in chatting.Where(s => !s.User.Equals(session.User, StringComparison.OrdinalIgnoreCase)))
                 {
                     other.Send("2010^0^RequestedBy=" + session.User + "^Action=AddUser");
