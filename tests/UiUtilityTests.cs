@@ -162,16 +162,23 @@ namespace EltaDor.Tests
                 SecurityToolBar toolbar = ShownToolbar(mainForm);
                 string token = null;
                 toolbar.FetchValues += (fetchedExchange, scripCode, umc, shortName, longName) => token = umc;
-                ComboBox box = null;
-                foreach (string[] pick in picks)
-                {
-                    box = (ComboBox)toolbar.Controls.Find(pick[0], true)[0];
-                    box.Focus();
-                    box.SelectedIndex = box.FindStringExact(pick[1]);
-                }
+                ComboBox box = Picked(toolbar, picks);
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
                 return token;
             }
+        }
+
+        /// <summary>The toolbar's lists picked in turn, as the user focuses each and picks its item; the last of them</summary>
+        static ComboBox Picked(SecurityToolBar toolbar, params string[][] picks)
+        {
+            ComboBox box = null;
+            foreach (string[] pick in picks)
+            {
+                box = (ComboBox)toolbar.Controls.Find(pick[0], true)[0];
+                box.Focus();
+                box.SelectedIndex = box.FindStringExact(pick[1]);
+            }
+            return box;
         }
 
         /// <summary>The security toolbar on the main window, its lists filled for the dealer's exchanges, shown</summary>
@@ -197,15 +204,9 @@ namespace EltaDor.Tests
                 using (Form mainForm = new Form { Name = "MainForm" })
                 {
                     SecurityToolBar toolbar = ShownToolbar(mainForm);
-                    ComboBox names = (ComboBox)toolbar.Controls.Find("cboInsNameCOMNSE", true)[0];
                     Control box = toolbar.Controls.Find("txtSymbolCOMNSE_COM", true)[0], list = toolbar.Controls.Find("cboSymbolCOMNSE_COM", true)[0];
                     Button search = (Button)toolbar.Controls.Find("btnCOMNSESearchFUTCOM", true)[0];
-                    foreach (string[] pick in new[] { new[] { "cboExchange", "COMNSE" }, new[] { "cboInsNameCOMNSE", "COM" } })
-                    {
-                        ComboBox combo = (ComboBox)toolbar.Controls.Find(pick[0], true)[0];
-                        combo.Focus();
-                        combo.SelectedIndex = combo.FindStringExact(pick[1]);
-                    }
+                    Picked(toolbar, new[] { "cboExchange", "COMNSE" }, new[] { "cboInsNameCOMNSE", "COM" });
 
                     // The search button switches the COM symbol entry from its search box to its list.
                     Assert.True(box.Visible, "the search box first");
@@ -213,9 +214,7 @@ namespace EltaDor.Tests
                     Assert.True(list.Visible && !box.Visible, "the list after the click");
 
                     // FUTURE, then COM again: the COM symbol is entered in the list the user left it in.
-                    names.Focus();
-                    names.SelectedIndex = names.FindStringExact("FUTURE");
-                    names.SelectedIndex = names.FindStringExact("COM");
+                    Picked(toolbar, new[] { "cboInsNameCOMNSE", "FUTURE" }, new[] { "cboInsNameCOMNSE", "COM" });
                     Assert.True(list.Visible && !box.Visible, "the list the user chose");
                 }
             }
