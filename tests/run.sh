@@ -9,9 +9,9 @@ export MONO_IOMAP=all
 # a new user does (a last folder an earlier run left, gone since, makes every file dialog refuse Open: "does not exist")
 export HOME="$(mktemp -d)"
 status=0
-rm -f tests/results.xml tests/bin/Debug/stuck.txt
+rm -f tests/results.xml tests/xvfb.log tests/bin/Debug/stuck.txt
 # -k: a Mono that crashed in native code can hang in its crash reporter, deaf to the TERM, and hold the log open
-timeout -k 30 900 xvfb-run -a mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none -verbose -xml tests/results.xml 2>&1 | tee tests/run.log || status=$?
+timeout -k 30 900 xvfb-run -a -e tests/xvfb.log mono "$RUNNER" tests/bin/Debug/EltaDor.Tests.dll -noshadow -parallel none -verbose -xml tests/results.xml 2>&1 | tee tests/run.log || status=$?
 python3 - <<'PY'
 import os, re, xml.etree.ElementTree as ET
 # a test the watchdog found stuck (tests/TestRun.cs), and the threads' own frames in the last dump Mono wrote
@@ -23,6 +23,9 @@ if os.path.exists("tests/bin/Debug/stuck.txt"):
         for lines in sorted(threads, key=lambda t: "UI thread" in t[0]):
             print("\n".join([re.sub(r" \[0x.*", "", l) for l in lines[:3] + [l for l in lines[3:] if " EltaDor." in l][:8]]))
 if not os.path.exists("tests/results.xml"):
+    # what Xvfb printed, for a runner that could not open its display
+    if os.path.exists("tests/xvfb.log"):
+        print(open("tests/xvfb.log", errors="replace").read())
     print("no tests/results.xml: the runner did not end")
 else:
     a = ET.parse("tests/results.xml").getroot().find("assembly")
