@@ -225,6 +225,48 @@ namespace EltaDor.Tests
         }
 
         [Fact]
+        public void TheCdbseSpreadSymbolSwitchedToItsListLeavesTheFuturesSearchBoxAndStaysAList()
+        {
+            ConfigurationService.SetDataBaseProviderAndConnectionString();
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.ExecuteNonQuery("DELETE FROM CDBSEScripMaster WHERE ShortName LIKE 'UITSP%'");
+                db.ExecuteNonQuery("INSERT INTO CDBSEScripMaster (Token, ShortName, Scrip, Symbol, InstrumentName) VALUES " +
+                    "(990031, 'UITSPFUT', 'UITSPFUT', 'UITSPFUT', 'FUTCUR'), (990032, 'UITSPSPR', 'UITSPSPR', 'UITSPSPR', 'SPREAD')");
+            }
+            bool smartSearch = PreferencesController.IsSmartSearchOn;
+            PreferencesController.IsSmartSearchOn = true;
+            EltaDorApplication.DealerInfo = new DealerClass();
+            EltaDorApplication.DealerInfo.SetResponseString("ClientCode=UIT-CL$");
+            EltaDorApplication.DealerInfo.ExchangeList.Add("CDBSE");
+            try
+            {
+                using (Form mainForm = new Form { Name = "MainForm" })
+                {
+                    SecurityToolBar toolbar = ShownToolbar(mainForm);
+                    Control box = toolbar.Controls.Find("txtCDBSESpread", true)[0], list = toolbar.Controls.Find("cboSecSymbolCDBSE_F_SPREAD", true)[0];
+                    Control futuresBox = toolbar.Controls.Find("txtCDBSE_F", true)[0];
+                    Picked(toolbar, new[] { "cboExchange", "CDBSE" }, new[] { "cboInsTyp", "F" }, new[] { "cboInsNameCDBSE_F", "SPREAD" });
+
+                    // The search button switches the spread symbol entry from its search box to its list.
+                    Assert.True(box.Visible, "the search box first");
+                    ((Button)toolbar.Controls.Find("btnCDBSEFutSpread", true)[0]).PerformClick();
+                    Assert.True(list.Visible && !box.Visible, "the list after the click");
+
+                    // FUTCUR keeps its own search box; SPREAD again is entered in the list the user left it in.
+                    Picked(toolbar, new[] { "cboInsNameCDBSE_F", "FUTCUR" });
+                    Assert.True(futuresBox.Visible, "the futures search box");
+                    Picked(toolbar, new[] { "cboInsNameCDBSE_F", "SPREAD" });
+                    Assert.True(list.Visible && !box.Visible, "the list the user chose");
+                }
+            }
+            finally
+            {
+                PreferencesController.IsSmartSearchOn = smartSearch;
+            }
+        }
+
+        [Fact]
         public void DownOnTheClosedExchangeListOfTheSecurityToolbarOpensIt()
         {
             EltaDorApplication.DealerInfo = new DealerClass();

@@ -972,14 +972,14 @@ namespace EltaDor.UI.CustomControls
                         {
                             cboSecSymbolCDBSE_F_SPREAD.Visible = true;
                             txtCDBSESpread.Visible = false;
-                            IsTextBoxSearchCDBSE_F = false;
+                            IsTextBoxSearchCDBSESpread = false;
                             cboSecSymbolCDBSE_F_SPREAD.Focus();
                         }
                         else if (((cboInsNameCDBSE_F.Text.Trim().Equals(string.Empty)) || (cboInsNameCDBSE_F.Text.Trim().Equals("SPREAD"))) && cboSecSymbolCDBSE_F_SPREAD.Visible)
                         {
                             cboSecSymbolCDBSE_F_SPREAD.Visible = false;
                             txtCDBSESpread.Visible = true;
-                            IsTextBoxSearchCDBSE_F = true;
+                            IsTextBoxSearchCDBSESpread = true;
                             txtCDBSESpread.Focus();
                             txtCDBSESpread.Clear();
                         }
