@@ -47,5 +47,18 @@ namespace EltaDor.Tests
             Assert.Equal(-0.0043, option.CalculateTheta('p'));
             Assert.Equal(-0.0037, option.CalculateRho('c'));
         }
+
+        [Fact]
+        public void ActualMarketValueIsThePriceOfTheOption()
+        {
+            BlackScholes option = new BlackScholes(42, 40, 0.5, 0.2, 0.1, 0, 0, false);
+            Assert.Equal(4.7594, option.CalculateActualMarketValue('c'));
+            Assert.Equal(0.8086, option.CalculateActualMarketValue('p'));
+            // S 100, K 95, r 10%, dividend yield 5%, vol 20%, half a year: put 2.4648.
+            Assert.Equal(2.4648, new BlackScholes(100, 95, 0.5, 0.2, 0.1, 0.05, 0, false).CalculateActualMarketValue('p'));
+            BlackScholes commodity = new BlackScholes(20, 20, 4.0 / 12, 0.25, 0.09, 0, 0, true);
+            Assert.Equal(1.1166, commodity.CalculateActualMarketValue('c'));
+            Assert.Equal(1.1166, commodity.CalculateActualMarketValue('p'));
+        }
     }
 }

@@ -537,31 +537,31 @@ namespace EltaDor.Utility
                     if (CallPutFlag == 'c')
                     {
                         //call 
-                        exponentialVal = this.spotPrice * Math.Exp(-this.dividend * this.noOfDays) * ND(d1) - d1 * Math.Exp(-this.interestRate * this.noOfDays) * ND(d2);
+                        exponentialVal = this.spotPrice * Math.Exp(-this.interestRate * this.noOfDays) * CND(d1) - this.strikePrice * Math.Exp(-this.interestRate * this.noOfDays) * CND(d2);
                     }
                     else
                     {
                         //put
-                        exponentialVal = d1 * Math.Exp(-this.interestRate * this.noOfDays) * ND(-d2) - this.spotPrice *
-                                                           Math.Exp(-this.dividend * this.noOfDays) * ND(-d1);
+                        exponentialVal = this.strikePrice * Math.Exp(-this.interestRate * this.noOfDays) * CND(-d2) - this.spotPrice *
+                                                           Math.Exp(-this.interestRate * this.noOfDays) * CND(-d1);
                     }
                 }
                 else
                 {
-                    d1 = (Math.Log(this.spotPrice / this.strikePrice) + (this.interestRate + this.volatility * this.volatility / 2.0) * this.noOfDays)
+                    d1 = (Math.Log(this.spotPrice / this.strikePrice) + (this.interestRate - this.dividend + this.volatility * this.volatility / 2.0) * this.noOfDays)
                                                                     / (this.volatility * Math.Sqrt(this.noOfDays));
                     d2 = d1 - this.volatility * Math.Sqrt(this.noOfDays);
 
                     if (CallPutFlag == 'c')
                     {
                         //call 
-                        exponentialVal = this.spotPrice * Math.Exp(-this.dividend * this.noOfDays) * this.ND(d1) - d1 * Math.Exp(-this.interestRate * this.noOfDays) * this.ND(d2);
+                        exponentialVal = this.spotPrice * Math.Exp(-this.dividend * this.noOfDays) * this.CND(d1) - this.strikePrice * Math.Exp(-this.interestRate * this.noOfDays) * this.CND(d2);
                     }
                     else
                     {
                         //put
-                        exponentialVal = d1 * Math.Exp(-this.interestRate * this.noOfDays) * this.ND(-d2) - this.spotPrice * Math.Exp(-this.dividend * this.noOfDays)
-                                         * this.ND(-d1);
+                        exponentialVal = this.strikePrice * Math.Exp(-this.interestRate * this.noOfDays) * this.CND(-d2) - this.spotPrice * Math.Exp(-this.dividend * this.noOfDays)
+                                         * this.CND(-d1);
                     }
                 }
                 if (Double.IsNaN(exponentialVal) || double.IsNaN(exponentialVal))
@@ -575,11 +575,11 @@ namespace EltaDor.Utility
                     if (exponentialVal.ToString().Contains("E"))
                     {
                         exponentialValString = exponentialVal.ToString().Substring(0, exponentialVal.ToString().LastIndexOf("E"));
-                        return Math.Round(Convert.ToDouble(exponentialValString) * 100.0) / 10000.0;
+                        return Math.Round(Convert.ToDouble(exponentialValString) * 10000.0) / 10000.0;
                     }
                     else
                     {
-                        return Math.Round(exponentialVal * 100.0) / 10000.0;
+                        return Math.Round(exponentialVal * 10000.0) / 10000.0;
                     }
                 }
             }
