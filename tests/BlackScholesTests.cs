@@ -59,6 +59,8 @@ namespace EltaDor.Tests
             BlackScholes commodity = new BlackScholes(20, 20, 4.0 / 12, 0.25, 0.09, 0, 0, true);
             Assert.Equal(1.1166, commodity.CalculateActualMarketValue('c'));
             Assert.Equal(1.1166, commodity.CalculateActualMarketValue('p'));
+            // A call 20% out of the money a week from expiry is worth next to nothing (its price prints in exponent notation).
+            Assert.Equal(0.0, new BlackScholes(100, 120, 7 / 365.0, 0.15, 0.06, 0, 0, false).CalculateActualMarketValue('c'), 4);
         }
     }
 }

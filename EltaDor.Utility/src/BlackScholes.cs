@@ -574,7 +574,7 @@ namespace EltaDor.Utility
                     string exponentialValString;
                     if (exponentialVal.ToString().Contains("E"))
                     {
-                        exponentialValString = exponentialVal.ToString().Substring(0, exponentialVal.ToString().LastIndexOf("E"));
+                        exponentialValString = exponentialVal.ToString();
                         return Math.Round(Convert.ToDouble(exponentialValString) * 10000.0) / 10000.0;
                     }
                     else
