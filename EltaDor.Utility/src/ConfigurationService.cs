@@ -1687,10 +1687,10 @@ namespace EltaDor.Utility
 
                 if (IsSecondryConfiguration())
                 {
-                    // The secondary configuration reads the "SSL" key and the primary reads
-                    // "SSL2". Either key missing makes ToLower throw, and the outer catch returns
+                    // The secondary configuration reads the "SSL2" key and the primary reads
+                    // "SSL". Either key missing makes ToLower throw, and the outer catch returns
                     // "".
-                    if (ConfigurationManager.AppSettings["SSL"].ToLower() == "true")
+                    if (ConfigurationManager.AppSettings["SSL2"].ToLower() == "true")
                         ConfigurationService.Protocol = "https";
                     if (ConfigurationManager.AppSettings["TradingServerIPAddress2"] != null && ConfigurationManager.AppSettings["TSServicePort2"] != null)
                     {
@@ -1723,7 +1723,7 @@ namespace EltaDor.Utility
                 }
                 else
                 {
-                    if (ConfigurationManager.AppSettings["SSL2"].ToLower() == "true")
+                    if (ConfigurationManager.AppSettings["SSL"].ToLower() == "true")
                         ConfigurationService.Protocol = "https";
                     if (ConfigurationManager.AppSettings["TradingServerIPAddress"] != null && ConfigurationManager.AppSettings["TSServicePort"] != null)
                     {
