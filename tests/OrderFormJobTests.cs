@@ -561,6 +561,27 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>A client of the multi-leg window with an account of the leg's exchange given without its type still gets its other accounts listed</summary>
+        [Fact]
+        public void MultiLegOrderFormListsTheClientsAccounts_WhenOneHasNoType()
+        {
+            using (DatabaseHelper db = new DatabaseHelper())
+                db.ExecuteNonQuery("INSERT INTO DealerClientMap (ClientID, ClientName, ClientType, TAList) VALUES ('J1C4', 'J1 CLIENT FOUR', 'CLI', 'FONSE#MARGIN,MAR||FONSE#DELIVERY')");
+            // as the menu's Orders.MultiLegOrderEntry branch opens it (FormCommands_ClikEvent, mnuPlaceMultiLegOrder)
+            MultiLegOrderEntry form = new MultiLegOrderEntry();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                Enter(form, "cboExchangeL1", "FONSE", "txtClientCode", "J1C4");
+                Assert.Equal(new[] { "MARGIN" }, ((ComboBox)Find(form, "cboTradingAccountL1")).Items.Cast<object>().Select(i => i.ToString()));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
         [Fact]
         public void CombinedSellAnyOrderSellsTheWatchSelectionAtItsBid()
         {

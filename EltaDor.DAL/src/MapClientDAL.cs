@@ -345,8 +345,7 @@ namespace EltaDor.DAL
 
         /// <summary>
         /// Same selection as GetClientTradingAccountList, but it also drops accounts whose type
-        /// after the first comma is "MPT". An account given without a comma makes Split(',')[1]
-        /// throw IndexOutOfRangeException, and nothing here catches it.
+        /// after the first comma is "MPT". An account given without a comma has no type and is kept.
         /// </summary>
         public string GetClientTradingAccountListMultiLegOrder(string TradingAccountList, string exchange)
         {
@@ -375,7 +374,7 @@ namespace EltaDor.DAL
                                             if (string.IsNullOrEmpty(TradingAccountList))
                                             {
                                                 //Multileg orders must not allow secondary client
-                                                if (!strValue.Split(',')[1].Equals("MPT"))
+                                                if (strValue.Split(',').Length < 2 || !strValue.Split(',')[1].Equals("MPT"))
                                                 {
                                                     TradingAccountList = strValue;
                                                 }
@@ -383,7 +382,7 @@ namespace EltaDor.DAL
                                             else
                                             {
                                                 //Multileg orders must not allow secondary client
-                                                if (!strValue.Split(',')[1].Equals("MPT"))
+                                                if (strValue.Split(',').Length < 2 || !strValue.Split(',')[1].Equals("MPT"))
                                                 {
                                                     TradingAccountList = TradingAccountList + "||" + strValue;
                                                 }
@@ -395,7 +394,7 @@ namespace EltaDor.DAL
                                         if (string.IsNullOrEmpty(TradingAccountList))
                                         {
                                             //Multileg orders must not allow secondary client
-                                            if (!accountEntries[i].Split(',')[1].Equals("MPT"))
+                                            if (accountEntries[i].Split(',').Length < 2 || !accountEntries[i].Split(',')[1].Equals("MPT"))
                                             {
                                                 TradingAccountList = accountEntries[i];
                                             }
@@ -403,7 +402,7 @@ namespace EltaDor.DAL
                                         else
                                         {
                                             //Multileg orders must not allow secondary client
-                                            if (!accountEntries[i].Split(',')[1].Equals("MPT"))
+                                            if (accountEntries[i].Split(',').Length < 2 || !accountEntries[i].Split(',')[1].Equals("MPT"))
                                             {
                                                 TradingAccountList = TradingAccountList + "||" + accountEntries[i];
                                             }
