@@ -465,9 +465,9 @@ namespace EltaDor.DAL
                                             string strValue = accountEntries[i].Split(new string[] { "||" }, StringSplitOptions.RemoveEmptyEntries)[0].ToString();
                                             if (!strValue.Contains("#"))
                                             {
-                                                // An account without a comma makes Split(',')[1]
-                                                // throw, and no catch is in place.
-                                                if (strValue.Split(',')[1].Equals("MAR"))
+                                                // An account without a comma has no type, so it
+                                                // is not counted.
+                                                if (strValue.Split(',').Length > 1 && strValue.Split(',')[1].Equals("MAR"))
                                                 {
                                                     TradingAccount = strValue.Split(',')[0];
                                                     if (TradingAccData.ContainsKey(TradingAccount))
@@ -480,7 +480,7 @@ namespace EltaDor.DAL
                                         }
                                         else
                                         {
-                                            if (accountEntries[i].Split(',')[1].Equals("MAR"))
+                                            if (accountEntries[i].Split(',').Length > 1 && accountEntries[i].Split(',')[1].Equals("MAR"))
                                             {
                                                 TradingAccount = accountEntries[i].Split(',')[0];
                                                 if (TradingAccData.ContainsKey(TradingAccount))
