@@ -462,6 +462,7 @@ namespace EltaDor.DAL
           // through the break.
           while (true)
           {
+              bool locked = false;
               try
               {
                   if (sourceName != null && sourceName.Trim().Length > 0)
@@ -478,6 +479,7 @@ namespace EltaDor.DAL
               {
                   if (ex.Message.Contains("database is locked"))
                   {
+                      locked = true;
                       continue;
                   }
                   //Logger Mechanism: Log error messages specific to this function.
@@ -485,9 +487,10 @@ namespace EltaDor.DAL
               }
               finally
               {
-                  // Runs on every attempt, including retried ones, so a retry runs with an empty
-                  // parameter collection and may close the connection between attempts.
-                  _objCommand.Parameters.Clear();
+                  // Runs on every attempt. The parameters are kept for a retry, and the
+                  // connection may be closed between attempts.
+                  if (!locked)
+                      _objCommand.Parameters.Clear();
                   if (connectionstate == ConnectionState.CloseOnExit)
                   {
                       if (_objConnection.State == System.Data.ConnectionState.Open)
@@ -521,6 +524,7 @@ namespace EltaDor.DAL
           DataSet ds = new DataSet();
           while (true)
           {
+              bool locked = false;
               try
               {
                   if (sourceName != null && sourceName.Trim().Length > 0)
@@ -535,10 +539,11 @@ namespace EltaDor.DAL
               }
               catch (Exception ex)
               {
-                  // Same immediate and unlimited retry rule as ExecuteDataTable, with parameters
-                  // cleared before each retry.
+                  // Same immediate and unlimited retry rule as ExecuteDataTable, with the
+                  // parameters kept for the retry.
                   if (ex.Message.Contains("database is locked"))
                   {
+                      locked = true;
                       continue;
                   }
                   //Logger Mechanism: Log error messages specific to this function.
@@ -547,7 +552,8 @@ namespace EltaDor.DAL
               }
               finally
               {
-                  _objCommand.Parameters.Clear();
+                  if (!locked)
+                      _objCommand.Parameters.Clear();
                   if (connectionstate == ConnectionState.CloseOnExit)
                   {
                       if (_objConnection.State == System.Data.ConnectionState.Open)
