@@ -204,6 +204,14 @@ namespace EltaDor.Tests
                     Condition(form, "J32UP", "0");
                     Assert.Contains("J32UP_J32ALERTEQ: File Successfully Saved", AnswerModal(Field<Button>(form, "btnSaveCondition").PerformClick));
                     Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.ReportDataCache.GetFilteredDataTable("ALERTLOG", "AlertName = 'J32UP'")?.Rows.Count > 0, Timeout), "fired");
+                    // a stored alert of fewer parts fails on the next quotes; the scrip's alerts are not left locked, where another
+                    // feed thread's quote would wait for them forever
+                    ConcurrentDictionary<string, string> alerts = AlertServices.AlertCache["NSE!J32ALERTEQ"];
+                    alerts["J32SHORT_J32ALERTEQ"] = "J32SHORT~IsActive";
+                    for (long traded = FeedServerTests.Traded(packet), i = 0; i < 2; i++, traded = FeedServerTests.Traded(packet))
+                        Assert.True(SpinWait.SpinUntil(() => FeedServerTests.Traded(packet) > traded, Timeout), "quoted");
+                    Assert.True(Monitor.TryEnter(alerts, 2000), "alerts left locked");
+                    Monitor.Exit(alerts);
 
                     // the Alert Log item's window, and the Security Alert Log item's (FormCommands_ClikEvent passes the alert type);
                     // their menu shows the order and market picture keys, which the main window loads from the menu XML

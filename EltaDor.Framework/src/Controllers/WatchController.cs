@@ -4034,6 +4034,8 @@ namespace EltaDor.Framework.Controllers
                         if ((allAlerts != null))
                         {
                             Monitor.Enter(allAlerts);
+                            try
+                            {
                             String AlertDetails = string.Empty;
                             string tmpMapKey;
                             foreach (KeyValuePair<string, string> item in allAlerts)
@@ -4209,7 +4211,11 @@ namespace EltaDor.Framework.Controllers
                                 }
                             }
 
-                            Monitor.Exit(allAlerts);
+                            }
+                            finally
+                            {
+                                Monitor.Exit(allAlerts);
+                            }
                         }
                     }
                 }
