@@ -66,6 +66,8 @@ namespace EltaDor.Tests
         [Fact]
         public void FilteredWatchShowsJustTheScripsThatPass_AndDropsOneThatStopsPassing()
         {
+            // the columns the watch shows, as ColumnMapper loads them at start
+            FrameworkTests.DefineOrderColumns();
             MarketJobTests.Portfolio("J3 Filter", "993301", "EQUITIES", "993314", "F");
             // as the condition builder saves it
             using (ConditionGeneratorDAL conditions = new ConditionGeneratorDAL())
@@ -100,6 +102,14 @@ namespace EltaDor.Tests
                     return shown.SequenceEqual(passing) && passing.Contains(scrip.MapKey) == above;
                 };
                 Assert.True(SpinWait.SpinUntil(() => shownAsQuoted(true), FeedServerTests.Timeout), "shown while at 800");
+                // the user selects the row and picks Paste with nothing cut: no empty row is pasted for the grid to paint
+                EltaDor.CustomControls.VirtualGrid grid = (EltaDor.CustomControls.VirtualGrid)MarketJobTests.Find(watch, "_grdTickWatch");
+                grid.CurrentCell.MoveTo(1, 1);
+                Assert.NotNull(watch.ViewInstance.GetSelectedItem());
+                grid.ContextMenuStrip.Items["Paste"].PerformClick();
+                ArrayList pasted = watch.ViewInstance.GetQuotePacketData();
+                lock (pasted)
+                    Assert.DoesNotContain(null, pasted.Cast<object>());
                 Assert.True(SpinWait.SpinUntil(() => shownAsQuoted(false), FeedServerTests.Timeout), "dropped at 600");
             }
             finally

@@ -387,6 +387,8 @@ namespace EltaDor.Framework.Trading
 		public bool PasteCutItem()
 		{
 			bool returnValue = false;
+			if(_cutPacket==null)
+				return returnValue;
 			int selectedindex=_filteredData.IndexOf(_selectedPacket);
 
 			if(selectedindex>=0)
