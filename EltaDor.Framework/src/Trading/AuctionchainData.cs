@@ -288,7 +288,7 @@ namespace EltaDor.Framework.Trading
                         // The refresh counter is only recorded on the unfiltered path, so while a
                         // filter is set the counter count and _filteredData count drift apart and
                         // the replacement step below is skipped.
-                        _filteredDataRefreshCount.Add(packet.MapKey, 0);
+                        _filteredDataRefreshCount[packet.MapKey] = 0;
                     }
                 }
                 else if (this._filterExpression != null && this._filterExpression.Length > 0 && ExpressionEvaluator.ParseEquation(this._filterExpression, packet).ToUpper().Equals("TRUE"))
@@ -366,8 +366,13 @@ namespace EltaDor.Framework.Trading
             {
                 _data.Clear();
                 _dataKeys.Clear();
+                lock (_filteredData)
+                {
+                    _filteredData.Clear();
+                    _filteredDataRefreshCount.Clear();
+                }
                 // The selection is reset because a cleared store has no row for the old index to
-                // point to.
+                // point to. The filtered list and the refresh counts are cleared as well.
                 _selectedRowIndex = -1;
             }
         }
