@@ -970,9 +970,20 @@ namespace EltaDor.Framework.Trading
             }
             else
             {
-                // With no filter the filtered list becomes the same object as _data, so later adds
-                // and removes on either are seen in both and clones are no longer kept apart.
-                _filteredData = _data;
+                // With no filter the stored expression is dropped and the filtered list is filled
+                // again with clones of every packet, so it stays a list of its own.
+                this._filterExpression = null;
+                lock (_filteredData)
+                {
+                    _filteredData.Clear();
+                    lock (_data)
+                    {
+                        foreach (QuotePacket quote in _data.OfType<QuotePacket>())
+                        {
+                            _filteredData.Add(quote.Clone());
+                        }
+                    }
+                }
             }
         }
 
