@@ -198,7 +198,7 @@ namespace EltaDor.Framework.Services
                                         {
                                             
                                             // Scrip must contain '!'; without it, index 1 throws
-                                            // and the outer empty catch skips the whole pass. Rows
+                                            // and the outer catch skips the whole pass. Rows
                                             // with an empty part after '!' are left out of the
                                             // request.
                                             if (!string.IsNullOrEmpty(rIn["Scrip"].ToString().Split('!')[1].ToString()))
@@ -229,7 +229,7 @@ namespace EltaDor.Framework.Services
                                                         // The quote list arrives as a JSON string inside the
                                                         // "data" field, so it is deserialized a second time.
                                                         // A reply without "data" throws KeyNotFoundException
-                                                        // and ends this pass through the outer empty catch.
+                                                        // and ends this pass through the outer catch.
                                                         List<Dictionary<string, string>> apiItems = javaScriptSerializer.Deserialize<List<Dictionary<string, string>>>(Items["data"].ToString());
                                                         if (apiItems != null && apiItems.Count > 0)
                                                         {
@@ -321,7 +321,7 @@ namespace EltaDor.Framework.Services
                                                             // For segment "4.1" non-derivative tickers, the last
                                                             // two characters are cut before matching. A ticker
                                                             // shorter than two characters throws here, and the
-                                                            // outer empty catch drops the rest of this pass.
+                                                            // outer catch drops the rest of this pass.
                                                             words[1] = Item[0].Substring(0, Item[0].Length - 2);
                                                         }
                                                         else
@@ -516,8 +516,11 @@ namespace EltaDor.Framework.Services
                                 dtExchLTP = null;
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            ErrorLogger.Errorlog("UpdateCombinedNetPosition (" + TableName + ") :::" + ex.Message);
+                            System.Threading.Thread.Sleep(1000);
+                            continue;
                         }
                     }
                     else
