@@ -55,20 +55,25 @@ namespace EltaDor.Framework.Controllers
         }
 
         /// <summary>
-        /// An unregistered view leads to removal of the "" key, which is harmless when no category
-        /// has that name.
+        /// The category stays with a later view that replaced this one for it.
         /// </summary>
         public void RemoveView(IView unRegisterView)
         {
-            string unRegisterCategory = "";
-
-            if (_viewCategoryCollection.ContainsKey(unRegisterView))
+            lock (this)
             {
-                unRegisterCategory = _viewCategoryCollection[unRegisterView];
-            }
+                string unRegisterCategory = "";
 
-            _categoryViewCollection.Remove(unRegisterCategory);
-            _viewCategoryCollection.Remove(unRegisterView);
+                if (_viewCategoryCollection.ContainsKey(unRegisterView))
+                {
+                    unRegisterCategory = _viewCategoryCollection[unRegisterView];
+                }
+
+                if (_categoryViewCollection.ContainsKey(unRegisterCategory) && _categoryViewCollection[unRegisterCategory] == unRegisterView)
+                {
+                    _categoryViewCollection.Remove(unRegisterCategory);
+                }
+                _viewCategoryCollection.Remove(unRegisterView);
+            }
         }
 
 
