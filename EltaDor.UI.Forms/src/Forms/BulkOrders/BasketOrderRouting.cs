@@ -838,6 +838,9 @@ namespace EltaDor.UI.Forms.BulkOrders
                         LookupTypes[] fields = { LookupTypes.EXCHANGE, LookupTypes.INSTRUMENTNAME, LookupTypes.SCRIPCODE, LookupTypes.SCRIPNAME, LookupTypes.EXPIRYDATE, LookupTypes.WEIGHTAGE, LookupTypes.BUYSELLTYPE };
                         foreach (string[] scrip in mapkeys)
                         {
+                            // a buy or sell file holds only the scrips of that side
+                            if (!string.IsNullOrEmpty(BuyorSell) && !BuyorSell.Equals(scrip[6]))
+                                continue;
                             Framework.Trading.TradingObject eachTo = new Framework.Trading.TradingObject(CommandContextSender.STANDARD, Action.ADDORDER, BuyOrSellType.BUY, TradeOrderType.BASKETORDER, null);
                             for (int i = 0; i < fields.Length; i++)
                                 eachTo.SetKeyValues((int)fields[i], scrip[i]);
