@@ -585,13 +585,19 @@ namespace EltaDor.Tests
         [Fact]
         public void CombinedSellAnyOrderSellsTheWatchSelectionAtItsBid()
         {
-            EquityScrip();
+            EquityScrip(true);
+            // a dealer of both exchanges
+            bool nse = EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE");
+            if (!nse)
+                EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
             // the API server's quotes of the scrip on both exchanges
             System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             free.Start();
             int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
             EltaDor.Stubs.ApiServer.Market market = new EltaDor.Stubs.ApiServer.Market(3, new[] { "BSE.RELIANCE", "NSE.RELIANCEEQ" }, null);
+            // this exchange bidding more than the other
+            market.Get("BSE.RELIANCE").AddTick(DateTime.Now, market.Get("NSE.RELIANCEEQ").Ltp + 10, 1);
             EltaDor.Stubs.ApiServer.ApiServer api = new EltaDor.Stubs.ApiServer.ApiServer(port, market, ConfigurationService.AuthTokenAPIKey, TimeSpan.FromMinutes(15));
             api.Start();
             string apiServer = ConfigurationService.APIServerDetail;
@@ -623,6 +629,11 @@ namespace EltaDor.Tests
                 Enter(form, "txtGrabQty", "150");
                 Click(form, "btnGrabQty");
                 Assert.Equal("100 + 50", ((Control)Find(form, "txtTotalQty1")).Text + " + " + ((Control)Find(form, "txtTotalQty2")).Text);
+                // the other exchange now bidding more: the share is sold there
+                market.Get("NSE.RELIANCEEQ").AddTick(DateTime.Now, market.Get("BSE.RELIANCE").Ltp + 10, 200);
+                Enter(form, "txtGrabQty", "1");
+                Click(form, "btnGrabQty");
+                Assert.Equal("NSE " + market.Get("NSE.RELIANCEEQ").Field("BidPrice"), ((Control)Find(form, "cboExchangeL1")).Text + " " + ((Control)Find(form, "txtPrice1")).Text);
             }
             finally
             {
@@ -631,6 +642,63 @@ namespace EltaDor.Tests
                 EltaDorApplication.ApplicationController.SelectedPacket = selected;
                 ConfigurationService.APIServerDetail = apiServer;
                 api.Dispose();
+                using (DatabaseHelper db = new DatabaseHelper())
+                    db.ExecuteNonQuery("DELETE FROM NSEScripMaster WHERE Token = 2885");
+                if (!nse)
+                    EltaDorApplication.DealerInfo.ExchangeList.Remove("NSE");
+            }
+        }
+
+        /// <summary>
+        /// mnuCombinedBuyAnyOrder's window for a BSE equity offered lower on NSE than on BSE: 300 shares are bought on NSE at
+        /// its offer as far as it offers (100), the other 200 on BSE
+        /// </summary>
+        [Fact]
+        public void CombinedBuyAnyOrderBuysOnTheExchangeOfferingLower()
+        {
+            EquityScrip(true);
+            // a dealer of both exchanges
+            bool nse = EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE");
+            if (!nse)
+                EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
+            System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            EltaDor.Stubs.ApiServer.Market market = new EltaDor.Stubs.ApiServer.Market(3, new[] { "BSE.RELIANCE", "NSE.RELIANCEEQ" }, null);
+            EltaDor.Stubs.ApiServer.ApiServer api = new EltaDor.Stubs.ApiServer.ApiServer(port, market, ConfigurationService.AuthTokenAPIKey, TimeSpan.FromMinutes(15));
+            api.Start();
+            string apiServer = ConfigurationService.APIServerDetail;
+            ConfigurationService.APIServerDetail = "http://127.0.0.1:" + port;
+            IPacket selected = EltaDorApplication.ApplicationController.SelectedPacket;
+            QuotePacket selection = new QuotePacket(40, "500325", "RELIANCE", "RELIANCE INDUSTRIES LTD", "BSE", "500325", "BSE!500325", "", "");
+            selection.LookUpObject = LookUpService.GetLookUpValue("BSE", "500325", null, null, false);
+            EltaDorApplication.ApplicationController.SelectedPacket = selection;
+            Form main = new Form { IsMdiContainer = true };
+            MultiLegOrderEntry form = new MultiLegOrderEntry("COMBINEDANYORDER", "BSE", "BUY") { MdiParent = main };
+            try
+            {
+                main.Show();
+                form.Show();
+                Application.DoEvents();
+                market.Get("NSE.RELIANCEEQ").AddTick(DateTime.Now, market.Get("NSE.RELIANCEEQ").Ltp, 100);
+                market.Get("BSE.RELIANCE").AddTick(DateTime.Now, market.Get("NSE.RELIANCEEQ").Ltp + 10, 300);
+                Enter(form, "txtGrabQty", "300");
+                Click(form, "btnGrabQty");
+                Assert.Equal("NSE " + market.Get("NSE.RELIANCEEQ").Field("OfferPrice") + " 100 + BSE 200", ((Control)Find(form, "cboExchangeL1")).Text + " " + ((Control)Find(form, "txtPrice1")).Text + " "
+                    + ((Control)Find(form, "txtTotalQty1")).Text + " + " + ((Control)Find(form, "cboExchangeL2")).Text + " " + ((Control)Find(form, "txtTotalQty2")).Text);
+            }
+            finally
+            {
+                form.Close();
+                main.Close();
+                EltaDorApplication.ApplicationController.SelectedPacket = selected;
+                ConfigurationService.APIServerDetail = apiServer;
+                api.Dispose();
+                using (DatabaseHelper db = new DatabaseHelper())
+                    db.ExecuteNonQuery("DELETE FROM NSEScripMaster WHERE Token = 2885");
+                if (!nse)
+                    EltaDorApplication.DealerInfo.ExchangeList.Remove("NSE");
             }
         }
 
@@ -667,12 +735,16 @@ namespace EltaDor.Tests
                 "no confirmation '" + text + "' in " + string.Join(" / ", MainForm.Calls.Where(c => c.StartsWith("SetBroadcastMessage("))));
         }
 
-        static void EquityScrip()
+        static void EquityScrip(bool onNse = false)
         {
             using (DatabaseHelper db = new DatabaseHelper())
             {
                 db.ExecuteNonQuery("DELETE FROM BSEScripMaster WHERE Token = 500325");
                 db.ExecuteNonQuery("INSERT INTO BSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, ScripCode, TickSize, LotSize) VALUES (500325, 'RELIANCE', 'A', 'RELIANCE INDUSTRIES LTD', '500325', 'RELIANCE', '500325', 5, 1)");
+                // with onNse its NSE listing too, which the test removes when done
+                db.ExecuteNonQuery("DELETE FROM NSEScripMaster WHERE Token = 2885");
+                if (onNse)
+                    db.ExecuteNonQuery("INSERT INTO NSEScripMaster (Token, ShortName, Series, CompanyName, Scrip, Symbol, MarketType, TickSize, LotSize) VALUES (2885, 'RELIANCE', 'EQ', 'RELIANCE INDUSTRIES LTD', 'RELIANCEEQ', 'RELIANCE', 'N', 0.05, 1)");
             }
         }
 

@@ -147,9 +147,10 @@ namespace EltaDor.UI.Forms.Orders
                         }
                     }
                 }
-                // In every branch the first exchange's quote is used when it is non-empty and
-                // lacks "NO TICKERS SPECIFIED". Otherwise the second exchange's quote is used. If
-                // neither qualifies, the exchange, qty and price stay empty.
+                // The quote of the exchange with the better price (the lower for a buy, the higher
+                // for a sell) is used when it is non-empty and lacks "NO TICKERS SPECIFIED".
+                // Otherwise the other exchange's quote is used. If neither qualifies, the
+                // exchange, qty and price stay empty.
                 if (_buyOrSell.Equals(BuyOrSellType.B.ToString()))
                 {
                     if (price1 <= price2 && price1 > 0)
@@ -169,17 +170,17 @@ namespace EltaDor.UI.Forms.Orders
                     }
                     else if (price2 > 0 || string.IsNullOrEmpty(response))
                     {
-                        if (!string.IsNullOrEmpty(response) && !response.ToUpper().Contains("NO TICKERS SPECIFIED"))
-                        {
-                            bestrate = response.Split('|')[0];
-                            Qty = response.Split('|')[3];
-                            Price = response.Split('|')[4];
-                        }
-                        else if (!string.IsNullOrEmpty(response1) && !response1.ToUpper().Contains("NO TICKERS SPECIFIED"))
+                        if (!string.IsNullOrEmpty(response1) && !response1.ToUpper().Contains("NO TICKERS SPECIFIED"))
                         {
                             bestrate = response1.Split('|')[0];
                             Qty = response1.Split('|')[3];
                             Price = response1.Split('|')[4];
+                        }
+                        else if (!string.IsNullOrEmpty(response) && !response.ToUpper().Contains("NO TICKERS SPECIFIED"))
+                        {
+                            bestrate = response.Split('|')[0];
+                            Qty = response.Split('|')[3];
+                            Price = response.Split('|')[4];
                         }
                     }
                     else
@@ -215,25 +216,26 @@ namespace EltaDor.UI.Forms.Orders
                             Price = response1.Split('|')[4];
                         }
                     }
-                    else if (!string.IsNullOrEmpty(response) && !response.ToUpper().Contains("NO TICKERS SPECIFIED"))
-                    {
-                        bestrate = response.Split('|')[0];
-                        Qty = response.Split('|')[3];
-                        Price = response.Split('|')[4];
-                    }
                     else if (!string.IsNullOrEmpty(response1) && !response1.ToUpper().Contains("NO TICKERS SPECIFIED"))
                     {
                         bestrate = response1.Split('|')[0];
                         Qty = response1.Split('|')[3];
                         Price = response1.Split('|')[4];
                     }
+                    else if (!string.IsNullOrEmpty(response) && !response.ToUpper().Contains("NO TICKERS SPECIFIED"))
+                    {
+                        bestrate = response.Split('|')[0];
+                        Qty = response.Split('|')[3];
+                        Price = response.Split('|')[4];
+                    }
                 }
-                // The other exchange's qty, price and ticker are always appended from response1,
-                // even when response1 itself was picked above. Callers read them at indices 3, 4
-                // and 5.
+                // The other exchange's qty, price and ticker are appended from the quote not picked
+                // above, or from response1 when the first exchange gave no quote. Callers read them
+                // at indices 3, 4 and 5.
                 if (!string.IsNullOrEmpty(response1))
                 {
-                    bestrate = bestrate + "|" + Qty + "|" + Price + "|" + response1.Split('|')[3] + "|" + response1.Split('|')[4] + "|" + response1.Split('|')[1];
+                    string other = bestrate.Equals(response1.Split('|')[0]) && response.Split('|').Length > 4 ? response : response1;
+                    bestrate = bestrate + "|" + Qty + "|" + Price + "|" + other.Split('|')[3] + "|" + other.Split('|')[4] + "|" + other.Split('|')[1];
                 }
                 else
                 {
