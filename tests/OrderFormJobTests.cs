@@ -650,8 +650,8 @@ namespace EltaDor.Tests
         }
 
         /// <summary>
-        /// mnuCombinedBuyAnyOrder's window for a BSE equity offered lower on NSE than on BSE: 300 shares are bought on NSE at
-        /// its offer as far as it offers (100), the other 200 on BSE
+        /// mnuCombinedBuyAnyOrder's window for a BSE equity: quoted on BSE alone, a share is bought there; offered lower on NSE
+        /// than on BSE, 300 shares are bought on NSE at its offer as far as it offers (100), the other 200 on BSE
         /// </summary>
         [Fact]
         public void CombinedBuyAnyOrderBuysOnTheExchangeOfferingLower()
@@ -665,7 +665,9 @@ namespace EltaDor.Tests
             free.Start();
             int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            EltaDor.Stubs.ApiServer.Market market = new EltaDor.Stubs.ApiServer.Market(3, new[] { "BSE.RELIANCE", "NSE.RELIANCEEQ" }, null);
+            // the scrip quoted on BSE alone, then offered lower on NSE
+            EltaDor.Stubs.ApiServer.Market market = new EltaDor.Stubs.ApiServer.Market(3, new string[0], new[] { "BSE.RELIANCE 2382.50 300", "NSE.RELIANCEEQ 2372.50 100" });
+            market.Step();
             EltaDor.Stubs.ApiServer.ApiServer api = new EltaDor.Stubs.ApiServer.ApiServer(port, market, ConfigurationService.AuthTokenAPIKey, TimeSpan.FromMinutes(15));
             api.Start();
             string apiServer = ConfigurationService.APIServerDetail;
@@ -681,8 +683,10 @@ namespace EltaDor.Tests
                 main.Show();
                 form.Show();
                 Application.DoEvents();
-                market.Get("NSE.RELIANCEEQ").AddTick(DateTime.Now, market.Get("NSE.RELIANCEEQ").Ltp, 100);
-                market.Get("BSE.RELIANCE").AddTick(DateTime.Now, market.Get("NSE.RELIANCEEQ").Ltp + 10, 300);
+                Enter(form, "txtGrabQty", "1");
+                Assert.Equal("", Answer(() => Click(form, "btnGrabQty")));
+                Assert.Equal("BSE " + market.Get("BSE.RELIANCE").Field("OfferPrice"), ((Control)Find(form, "cboExchangeL1")).Text + " " + ((Control)Find(form, "txtPrice1")).Text);
+                market.Step();
                 Enter(form, "txtGrabQty", "300");
                 Click(form, "btnGrabQty");
                 Assert.Equal("NSE " + market.Get("NSE.RELIANCEEQ").Field("OfferPrice") + " 100 + BSE 200", ((Control)Find(form, "cboExchangeL1")).Text + " " + ((Control)Find(form, "txtPrice1")).Text + " "

@@ -33,8 +33,8 @@ namespace EltaDor.UI.Forms.Orders
         private string GetUrlDetails(string _buyOrSell, string Scrip, string Exch)
         {
             // Returns "exchange|qty|price" for the chosen quote, followed by
-            // "|otherQty|otherPrice|otherTicker" from the other exchange when that second call
-            // gave a reply. An exception leaves it as far as it got, which is empty if the failure
+            // "|otherQty|otherPrice|otherTicker" from the other exchange when both calls gave a
+            // quote. An exception leaves it as far as it got, which is empty if the failure
             // came before the choice.
             string bestrate = string.Empty;
             string Qty = string.Empty;
@@ -229,12 +229,11 @@ namespace EltaDor.UI.Forms.Orders
                         Price = response.Split('|')[4];
                     }
                 }
-                // The other exchange's qty, price and ticker are appended from the quote not picked
-                // above, or from response1 when the first exchange gave no quote. Callers read them
-                // at indices 3, 4 and 5.
-                if (!string.IsNullOrEmpty(response1))
+                // When both exchanges gave a quote, the other exchange's qty, price and ticker are
+                // appended from the quote not picked above. Callers read them at indices 3, 4 and 5.
+                if (response.Split('|').Length > 4 && response1.Split('|').Length > 4)
                 {
-                    string other = bestrate.Equals(response1.Split('|')[0]) && response.Split('|').Length > 4 ? response : response1;
+                    string other = bestrate.Equals(response1.Split('|')[0]) ? response : response1;
                     bestrate = bestrate + "|" + Qty + "|" + Price + "|" + other.Split('|')[3] + "|" + other.Split('|')[4] + "|" + other.Split('|')[1];
                 }
                 else
