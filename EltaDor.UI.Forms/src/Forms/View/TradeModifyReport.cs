@@ -413,7 +413,7 @@ namespace EltaDor.UI.Forms.View
                     {
                         if (searchstr.Contains("'BSE'") && searchstr.Contains("'FOBSE'"))
                         {
-                            exc += "BSE + ";
+                            exc += "BSE + FOBSE + ";
                         }
                         else if (searchstr.Contains("'BSE'"))
                         {
@@ -434,7 +434,7 @@ namespace EltaDor.UI.Forms.View
                     {
                         if (searchstr.Contains("'NSE'") && searchstr.Contains("'FONSE'"))
                         {
-                            exc += "NSE + ";
+                            exc += "NSE + FONSE + ";
                         }
                         else if (searchstr.Contains("'NSE'"))
                         {
