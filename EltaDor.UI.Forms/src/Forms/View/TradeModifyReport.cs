@@ -93,6 +93,7 @@ namespace EltaDor.UI.Forms.View
             _orderHistoryDetails.onRowColorChange += new RowColorChange(_orderHistoryDetails_onRowColorChange);
             _orderHistoryDetails.OnViewDataChanged += new ViewDataChanged(View_OnViewDataChanged);
             applyLayout(_orderHistoryDetails.Name);
+            _orderHistoryDetails.OnUserMenuItemClicked += new EltaDorContextMenuItemClickHandler(_orderHistoryDetails_OnUserMenuItemClicked);
             xmlNode = getFormNode("Orders Book", BaseForm.CustomizeType.enumColor);
         }
         private void View_OnViewDataChanged(object sender, VirtualGridDataChangedEventArgs e)
