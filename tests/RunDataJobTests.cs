@@ -312,6 +312,7 @@ namespace EltaDor.Tests
         /// Intimation (mnuDerivativeRequestIntension) finds by the contract's code: its delivery intention is sent and listed ACCEPTED,
         /// and the Delivery Report's Refresh brings it, delivered. The report's Modify Delivery Intention sends it with 1 lot, its Cancel
         /// cancels it; a cancelled one is not modified. One on SILVERM, which CL001 does not hold, is refused and nothing is sent.
+        /// A user of trading source 7 whose client is CL001 finds that client in the report's locked box.
         /// </summary>
         [Fact]
         public void DeliveryIntentionOfAnMcxBuyIsSentAndInTheDeliveryReport_ModifiedAndCancelledFromIt_OneWithNoPositionIsRefused()
@@ -394,6 +395,24 @@ namespace EltaDor.Tests
                 Assert.Null(opened("mnuModifyDelInt"));
                 Assert.Equal("Only Delivered Intention Order can be modified or cancelled\n", asked);
                 Assert.Equal(opening, MainForm.Calls.Count(c => c.StartsWith("OpenOrderFormInstance(")));
+                // a user of trading source 7 (as its login sets it), whose own client is CL001 (its login reply's ClientCode): the
+                // report's box, locked, holds that client for its Go
+                FieldInfo clientCode = typeof(DealerClass).GetField("_clientCode", BindingFlags.Instance | BindingFlags.NonPublic);
+                string source = EltaDorApplication.DealerInfo.Source, own = EltaDorApplication.DealerInfo.ClientCode;
+                EltaDorApplication.DealerInfo.Source = "7";
+                clientCode.SetValue(EltaDorApplication.DealerInfo, "CL001");
+                try
+                {
+                    report.Close();
+                    report = MainMenu.Open<DeliveryReport>("mnuDeliveryReport");
+                    Control box = MarketJobTests.Find(report, "cboClientCode");
+                    Assert.Equal("CL001 False", box.Text + " " + box.Enabled);
+                }
+                finally
+                {
+                    EltaDorApplication.DealerInfo.Source = source;
+                    clientCode.SetValue(EltaDorApplication.DealerInfo, own);
+                }
             }
             finally
             {

@@ -488,6 +488,7 @@ namespace EltaDor.UI.Forms.View
             if ("7" == EltaDorApplication.DealerInfo.Source)
             {
                 this.cboClientCode.Items.Insert(0, new ListItem(EltaDorApplication.DealerInfo.ClientCode, EltaDorApplication.DealerInfo.ClientCode));
+                this.cboClientCode.SelectedIndex = 0;
                 cboClientCode.Enabled = false;
             }
             else
