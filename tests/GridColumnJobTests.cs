@@ -362,6 +362,42 @@ namespace EltaDor.Tests
             }
         }
 
+        // a member of a trading source other than 6 and 7 (0), the tree pane shown: the client box of the integrated and my net position
+        // windows (made as in the test above) offers each client with a position, not only the first the query returns
+        [Fact]
+        public void NetPositionWindowsOfAnotherTradingSourceOfferEachClient_TheTreeShown()
+        {
+            Assert.True(OrderBookTests.Submit(BuyOrSellType.BUY, "J35C1", "10", "101.5"));
+            Assert.True(OrderBookTests.Submit(BuyOrSellType.SELL, "J35C2", "4", "100"));
+            OrderBookTests.Row("NetPositionQuery", "ClientCode = 'J35C2'");
+            // the member's setting (appSettings Source), which ConfigurationService keeps once read
+            System.Reflection.FieldInfo source = typeof(ConfigurationService).GetField("_source", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object sourceWas = source.GetValue(null);
+            bool myOpen = PreferencesController.IsMyNetPositionOpen, treeShown = PreferencesController.IsdisplayTreeViewInNP;
+            NetPositionIntegratedForm integrated = new NetPositionIntegratedForm();
+            MyNetPositionReport mine = new MyNetPositionReport();
+            try
+            {
+                source.SetValue(null, "0");
+                PreferencesController.IsdisplayTreeViewInNP = true;
+                IntPtr window = integrated.Handle;
+                integrated.Show();
+                PreferencesController.IsMyNetPositionOpen = true;
+                window = mine.Handle;
+                mine.Show();
+                foreach (Form np in new Form[] { integrated, mine })
+                    Assert.Equal(new[] { "J35C1", "J35C2" }, OrderToolJobTests.Field<ComboBox>(np, "cboClient").Items.Cast<object>().Select(c => c.ToString()).Where(c => c.StartsWith("J35C")).ToArray());
+            }
+            finally
+            {
+                mine.Close();
+                integrated.Close();
+                source.SetValue(null, sourceWas);
+                PreferencesController.IsMyNetPositionOpen = myOpen;
+                PreferencesController.IsdisplayTreeViewInNP = treeShown;
+            }
+        }
+
         // the obligation and re-adjustment reports their menu items open, refreshed for a client from the trading server and shown,
         // list the client's rows under their tables' columns
         [Fact]

@@ -1721,7 +1721,7 @@ namespace EltaDor.UI.Forms.View
                     {
                         // With the tree pane collapsed, only the combo is filled. For trading
                         // sources "6" and "7" with multi-level clients, the ClientWise tree nodes
-                        // are rebuilt as well. Otherwise only the first client is added.
+                        // are rebuilt as well. Otherwise only the combo is filled.
                         if (splitContainer1.SplitterDistance == 0)
                         {
                             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
@@ -1753,7 +1753,10 @@ namespace EltaDor.UI.Forms.View
                         }
                         else
                         {
-                            cboClient.Items.Add(ds.Tables[0].Rows[0]["ClientCode"].ToString());
+                            for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
+                            {
+                                cboClient.Items.Add(ds.Tables[0].Rows[i]["ClientCode"].ToString());
+                            }
                         }
                     }
                     // For source "7" without multi-level clients, the combo is locked to the
