@@ -398,6 +398,42 @@ namespace EltaDor.Tests
             }
         }
 
+        // the integrated and my net position windows opened with the tree pane shown and the filter bar hidden: the tree hidden and
+        // shown again by their Hide / Show Tree View links leaves the grid's pane as high as it was
+        [Fact]
+        public void NetPositionWindowsKeepTheirHeightWhenTheTreeIsShownAgain_TheFilterBarHidden()
+        {
+            bool myOpen = PreferencesController.IsMyNetPositionOpen, treeShown = PreferencesController.IsdisplayTreeViewInNP;
+            NetPositionIntegratedForm integrated = new NetPositionIntegratedForm();
+            MyNetPositionReport mine = new MyNetPositionReport();
+            try
+            {
+                PreferencesController.IsdisplayTreeViewInNP = true;
+                IntPtr window = integrated.Handle;
+                integrated.Show();
+                PreferencesController.IsMyNetPositionOpen = true;
+                window = mine.Handle;
+                mine.Show();
+                foreach (Form np in new Form[] { integrated, mine })
+                {
+                    SplitContainer pane = OrderToolJobTests.Field<SplitContainer>(np, "splitContainer1");
+                    Label tree = OrderToolJobTests.Field<Label>(np, "lblTreeView");
+                    Assert.Equal("Show FilterBar Hide Tree View", OrderToolJobTests.Field<Label>(np, "lblFilterBar").Text + " " + tree.Text);
+                    int height = pane.Height;
+                    ToolJobTests.Click(tree);
+                    ToolJobTests.Click(tree);
+                    Assert.Equal("Hide Tree View " + height, tree.Text + " " + pane.Height);
+                }
+            }
+            finally
+            {
+                mine.Close();
+                integrated.Close();
+                PreferencesController.IsMyNetPositionOpen = myOpen;
+                PreferencesController.IsdisplayTreeViewInNP = treeShown;
+            }
+        }
+
         // the obligation and re-adjustment reports their menu items open, refreshed for a client from the trading server and shown,
         // list the client's rows under their tables' columns
         [Fact]

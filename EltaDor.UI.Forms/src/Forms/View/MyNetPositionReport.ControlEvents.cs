@@ -431,8 +431,8 @@ namespace EltaDor.UI.Forms.View
                     if (lblTreeView.Text.Equals("Show Tree View"))
                     {
                         // Reopening the tree restores the width saved when it was hidden, and also
-                        // hides the filter bar. This assumes the bar was showing, because the
-                        // height grows by 44 here without checking.
+                        // hides the filter bar. The height grows by 44 only when the bar was
+                        // showing (Y offset 44).
                         splitContainer1.SplitterDistance = _TreeViewWindowLength;
                         tvNetPosition.TabStop = true;
                         grdNetPositionIntegrated.TabStop = false;
@@ -444,8 +444,9 @@ namespace EltaDor.UI.Forms.View
                         this.panel1.Visible = false;
                         this.panel2.Visible = false;
                         this.panel3.Visible = false;
+                        if (!splitContainer1.Location.Y.Equals(0))
+                            splitContainer1.Size = new Size(splitContainer1.Width, splitContainer1.Height + 44);
                         splitContainer1.Location = new Point(0, 0);
-                        splitContainer1.Size = new Size(splitContainer1.Width, splitContainer1.Height + 44);
                         lblFilterBar.Text = "Show FilterBar";
                     }
                     else

@@ -493,8 +493,8 @@ namespace EltaDor.UI.Forms.View
 
                     case "mnudisplaytreeview":
                         // Showing the tree restores the splitter width saved when it was last
-                        // hidden. Hiding the filter panels frees 44 pixels, which are given to the
-                        // split container.
+                        // hidden. Hiding the filter panels, if shown, frees 44 pixels, which are given
+                        // to the split container.
                         splitContainer1.SplitterDistance = _TreeViewWindowLength;
                         tvNetPosition.TabStop = true;
                         grdNetPositionIntegrated.TabStop = false;
@@ -505,8 +505,9 @@ namespace EltaDor.UI.Forms.View
                         this.panel1.Visible = false;
                         this.panel2.Visible = false;
                         this.panel3.Visible = false;
+                        if (!this.splitContainer1.Location.Y.Equals(0))
+                            this.splitContainer1.Size = new System.Drawing.Size(this.splitContainer1.Width, this.splitContainer1.Height + 44);
                         this.splitContainer1.Location = new System.Drawing.Point(0, 0);
-                        this.splitContainer1.Size = new System.Drawing.Size(this.splitContainer1.Width, this.splitContainer1.Height + 44);
                         this.lblFilterBar.Text = "Show FilterBar";
                         break;
                     case "mnuHidetreeview":

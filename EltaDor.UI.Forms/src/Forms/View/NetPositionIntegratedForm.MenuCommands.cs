@@ -522,7 +522,7 @@ namespace EltaDor.UI.Forms.View
                     case "mnudisplaytreeview":
                         // The splitter goes back to the width saved when the tree was last hidden.
                         // Showing the tree also hides the filter bar panels and moves the split
-                        // container up, growing it by 44 pixels to take their space.
+                        // container up, growing it by 44 pixels to take their space if they were shown.
                         splitContainer1.SplitterDistance = _TreeViewWindowLength;
                         tvNetPosition.TabStop = true;
                         grdNetPositionIntegrated.TabStop = false;
@@ -533,8 +533,9 @@ namespace EltaDor.UI.Forms.View
                         panel1.Visible = false;
                         panel2.Visible = false;
                         panel3.Visible = false;
+                        if (!splitContainer1.Location.Y.Equals(0))
+                            splitContainer1.Size = new Size(splitContainer1.Width, splitContainer1.Height + 44);
                         splitContainer1.Location = new Point(0, 0);
-                        splitContainer1.Size = new Size(splitContainer1.Width, splitContainer1.Height + 44);
                         lblFilterBar.Text = "Show FilterBar";
                         break;
                     case "mnuHidetreeview":
