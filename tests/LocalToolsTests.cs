@@ -105,7 +105,7 @@ namespace EltaDor.Tests
             Assert.True(PreferencesController.EndTimeAutoLock > DateTime.Now, "the auto-lock counts again from the unlock");
         }
 
-        /// <summary>The preferences window's lock time and its default security alert and logout backup ticks are saved and read back</summary>
+        /// <summary>The preferences window's lock time, its default security alert and logout backup ticks, and its in-memory orders and trades tick (beside an unticked last login id) are saved and read back</summary>
         [Fact]
         public void Preferences_SavedThroughTheForm_AreReadBackFromTheDatabase()
         {
@@ -122,6 +122,10 @@ namespace EltaDor.Tests
             Field<TextBox>(form, "txtMinutes").Text = minutes.ToString();
             Field<CheckBox>(form, "chkDefaultSecurityAlert").Checked = true;
             Field<CheckBox>(form, "chkAutoOnlineBackup").Checked = true;
+            // in-memory orders and trades can be ticked once net positions load
+            Field<CheckBox>(form, "chkLoadNetPosition").Checked = true;
+            Field<CheckBox>(form, "chkInMemoryOrderTrade").Checked = true;
+            Field<CheckBox>(form, "chkLoginwithlastloginid").Checked = false;
             Field<Button>(form, "btnOK").PerformClick();
             Assert.False(form.Visible);
             PreferencesController.IsAutoLockWorkstation = PreferencesController.IsDefaultSecurityAlert = PreferencesController.IsAutoOnlineBackUponlogout = false;
@@ -132,12 +136,15 @@ namespace EltaDor.Tests
                 Assert.True(PreferencesController.IsAutoLockWorkstation);
                 Assert.Equal(minutes, PreferencesController.LockWorkStationTimeInMinute);
                 Assert.True(PreferencesController.IsDefaultSecurityAlert && PreferencesController.IsAutoOnlineBackUponlogout);
+                // as the trading login reads it
+                using (PreferencesDAL preferences = new PreferencesDAL())
+                    Assert.True(preferences.GetValue("select preferenceValue from preferencessetting where preferenceType='OtherPreferences' and preferenceKey='InMemoryOrderAndTrade'"), "in-memory orders and trades");
             }
             finally
             {
-                // the default alerts would fire on every other test's quotes
+                // the default alerts would fire on every other test's quotes; net positions and in-memory books as shipped
                 using (DatabaseHelper db = new DatabaseHelper())
-                    db.ExecuteNonQuery("UPDATE PreferencesSetting SET PreferenceValue = '0' WHERE PreferenceKey IN ('IsDefaultSecurityAlert', 'IsAutoOnlineBackUponlogout')");
+                    db.ExecuteNonQuery("UPDATE PreferencesSetting SET PreferenceValue = '0' WHERE PreferenceKey IN ('IsDefaultSecurityAlert', 'IsAutoOnlineBackUponlogout', 'IsLoadNetPosition', 'InMemoryOrderAndTrade')");
                 PreferencesController.IsDefaultSecurityAlert = PreferencesController.IsAutoOnlineBackUponlogout = false;
             }
         }

@@ -272,9 +272,7 @@ namespace EltaDor.UI.Forms.Tools
                     row["IsCancelOrderOnKeyDown"] = this.chkCancelOrderOnKeyDown.Checked;
                     row["EnableCombineMDepth"] = this.chkEnableCombineMDepth.Checked;
                     row["IsTrendIndicatorInAdvanceMP"] = this.chkDisplayChartInAdvanceMP.Checked;
-                    // InMemoryOrderAndTrade is filled from the last-login-id checkbox, the same
-                    // control used for LoginwithLastLoginId.
-                    row["InMemoryOrderAndTrade"] = chkLoginwithlastloginid.Checked ;
+                    row["InMemoryOrderAndTrade"] = chkInMemoryOrderTrade.Checked ;
                     if (ConfigurationService.getTradingSource().Equals("7"))
                     {
                         row["MPPopupRequiredOnReconnectforDownload"] = this.chkPopupRequiredOnReconnectfordownload.Checked;

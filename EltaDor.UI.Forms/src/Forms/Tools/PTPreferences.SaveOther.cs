@@ -581,10 +581,7 @@ namespace EltaDor.UI.Forms.Tools
                                     }
                                 case "InMemoryOrderAndTrade":
                                     {
-                                        // This key is fed from the last-login checkbox, the same
-                                        // control as LoginwithLastLoginId, so both keys always get
-                                        // the same value.
-                                        drPreferenceData["PreferenceValue"] = chkLoginwithlastloginid.Checked ? "1" : "0";
+                                        drPreferenceData["PreferenceValue"] = chkInMemoryOrderTrade.Checked ? "1" : "0";
                                         break;
                                     }
                                 case "MPPopupRequiredOnReconnectforDownload":
