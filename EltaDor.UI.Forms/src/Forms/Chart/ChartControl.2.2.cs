@@ -112,7 +112,7 @@ namespace EltaDor.UI.Forms.Chart
                     // minute all get the same X value.
                     if (cboIn.Text != "Tick")
                     {
-                        dtDateTimeForChart = Convert.ToDateTime(dtDateTimeForChart.ToString("dd/MMM/yyyy hh:mm tt", CultureInfo.InvariantCulture));
+                        dtDateTimeForChart = Convert.ToDateTime(dtDateTimeForChart.ToString("dd/MMM/yyyy hh:mm tt", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                     }
 
 
@@ -204,7 +204,7 @@ namespace EltaDor.UI.Forms.Chart
                     // The BarData kept for indicators is always minute-truncated, even in Tick
                     // mode. So its Date can differ from the X value just plotted.
                     dtDateTimeForChart = getDateTimeObject(saDataList[0]);
-                    dtDateTimeForChart = Convert.ToDateTime(dtDateTimeForChart.ToString("dd/MMM/yyyy hh:mm tt", CultureInfo.InvariantCulture));
+                    dtDateTimeForChart = Convert.ToDateTime(dtDateTimeForChart.ToString("dd/MMM/yyyy hh:mm tt", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                     bar.Date = dtDateTimeForChart;
                     bar.HighPrice = ConvertDouble(saDataList[0].Split(',')[2]);
                     bar.ClosePrice = ConvertDouble(saDataList[0].Split(',')[4]);

@@ -776,7 +776,7 @@ namespace EltaDor.UI.Forms.Chart
                     {
                         // Daily bars are matched on the hovered date with the time of day dropped,
                         // so a daily bar's Date must be at midnight to be found.
-                        DateTime MovingEODDateTime = Convert.ToDateTime(DateTime.FromOADate(Convert.ToDouble(chart1.ChartAreas[0].AxisX.PixelPositionToValue(e.Location.X))).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture));
+                        DateTime MovingEODDateTime = Convert.ToDateTime(DateTime.FromOADate(Convert.ToDouble(chart1.ChartAreas[0].AxisX.PixelPositionToValue(e.Location.X))).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                         
                         var objBarData = listFilterDataForCandleSub.SingleOrDefault(x => x.Date.Equals(MovingEODDateTime));
                         if (objBarData.HighPrice > 0)

@@ -111,7 +111,7 @@ namespace EltaDor.UI.Forms.Chart
                         // Formatting to minutes and parsing back drops the seconds, so 10:15:42
                         // becomes 10:15 and the live point sits on a minute boundary. Tick mode
                         // keeps the full time stamp.
-                        dtDate = Convert.ToDateTime(dtDate.ToString("dd/MMM/yyyy hh:mm tt", CultureInfo.InvariantCulture));
+                        dtDate = Convert.ToDateTime(dtDate.ToString("dd/MMM/yyyy hh:mm tt", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                     }
 
                     if (cboChartType.Text == "Line")
@@ -198,7 +198,7 @@ namespace EltaDor.UI.Forms.Chart
                     // Same minute truncation for the bar kept in the sub lists. This one is
                     // applied in every mode, including Tick.
                     DateTime barDate = getDateTimeObject(dtArray[0]);
-                    barDate = Convert.ToDateTime(barDate.ToString("dd/MMM/yyyy hh:mm tt", CultureInfo.InvariantCulture));
+                    barDate = Convert.ToDateTime(barDate.ToString("dd/MMM/yyyy hh:mm tt", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                     bar.Date = barDate;
                     bar.HighPrice = ConvertDouble(dtArray[0].Split(',')[2]);
                     bar.ClosePrice = ConvertDouble(dtArray[0].Split(',')[4]);
