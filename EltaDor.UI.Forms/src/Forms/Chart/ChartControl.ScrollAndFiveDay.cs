@@ -865,7 +865,7 @@ namespace EltaDor.UI.Forms.Chart
         {
             try
             {
-                string exchangeval = string.Empty;
+                string exchangeval = string.Empty, strScrip = string.Empty;
                 listFilterDataForCandleMain.Clear();
                 listFilterDataForLineMain.Clear();
                 listFilterDataForCandleSub.Clear();
@@ -890,17 +890,17 @@ namespace EltaDor.UI.Forms.Chart
                 fiveDayChartTodayKeyDate = DateTime.Now;
                 if (_quotePacket != null)
                 {
-                    string strScrip = "Scrip=" + HttpUtility.UrlEncode(_quotePacket.ScripCode);
+                    strScrip = "Scrip=" + HttpUtility.UrlEncode(_quotePacket.ScripCode);
                     exchangeval = "Exchange=" + _quotePacket.SourceName;
                 }
                 else if (scripDetails != null)
                 {
-                    string strScrip = "Scrip=" + HttpUtility.UrlEncode(scripDetails.ScripCode);
+                    strScrip = "Scrip=" + HttpUtility.UrlEncode(scripDetails.ScripCode);
                     exchangeval = "Exchange=" + scripDetails.Exchange;
 
                 }
 
-                string parameter = exchangeval + "&Scrip=" + HttpUtility.UrlEncode(_quotePacket.ScripCode) + "&Days=" + days;
+                string parameter = exchangeval + "&" + strScrip + "&Days=" + days;
                 string daywiseURL = string.Empty;
                 JavaScriptSerializer json = new JavaScriptSerializer();
                 if (days > 5)
@@ -1017,7 +1017,7 @@ namespace EltaDor.UI.Forms.Chart
                     RemoveGap(false);
                     blnRuntimeUpdate = false;
                     hashRequest.Clear();
-                    GetScripData(MainquotePacket.SourceName, Mainscrip, _chartType, 0);
+                    GetScripData(_scripdetailExchange, Mainscrip, _chartType, 0);
                     blnRuntimeUpdate = true;
                 }
             }
