@@ -916,41 +916,50 @@ namespace EltaDor.UI.Forms.View
                 IPacket marketWatchDO = null;
                 string strUmc;
                 string strToken = this.txtInstrNameCI.Text.Trim();
-                // Uses the parent window's active child, so this form must be opened as an MDI
-                // child. The prefill happens only when that child is a market watch with a row
-                // selected.
-                Form activeChildForm = this.MdiParent.ActiveMdiChild;
-                if (activeChildForm != null && activeChildForm is MarketWatchForm)
+                // A failing prefill is logged; the handler, the lookups and the settings below are
+                // still applied.
+                try
                 {
-                    marketWatchDO = ((MarketWatchForm)activeChildForm).GetSelectedPacket();
-                }
-                if (marketWatchDO != null)
-                {
-                    strUmc = marketWatchDO.Umc;
-                    this._instrument = LookUpService.GetInstrumentType(marketWatchDO.SourceName, strUmc);
-                    // Only futures and options are prefilled; any other instrument leaves the form
-                    // at its defaults.
-                    if (this._instrument == "F" || this._instrument == "O")
+                    // Uses the parent window's active child, so this form must be opened as an MDI
+                    // child. The prefill happens only when that child is a market watch with a row
+                    // selected.
+                    Form activeChildForm = this.MdiParent.ActiveMdiChild;
+                    if (activeChildForm != null && activeChildForm is MarketWatchForm)
                     {
-                        cboExchangeCI.Text = marketWatchDO.SourceName;
-                        txtCodeCI.Text = marketWatchDO.Umc;
-                        txtSymbolCI.Text = marketWatchDO.ShortName;
-                        lblSecurityNameValue.Text = marketWatchDO.LongName;
-                        string _inst = LookUpService.GetInstrumentType(marketWatchDO.SourceName, marketWatchDO.Umc);
-                        if (this._instrument == "F") //Future
-                        {
-                            cboInstrTypeCI.Text = "FUTURES";
-                        }
-                        else //Option
-                        {
-                            cboInstrTypeCI.Text = "OPTIONS";
-                            cboStrikePriceCI.Enabled = true;
-                            cboOptTypeCI.Enabled = true;
-                        }
-                        // The first letter of the looked-up type is passed as the instrument type.
-                        // The expiry, strike and option values are still empty at this point.
-                        SecurityInformationDataSingleInstance(cboExchangeCI.Text, _inst.Substring(0, 1), txtCodeCI.Text, txtSymbolCI.Text, strToken, cboExpiryDateCI.Text, cboStrikePriceCI.Text, cboOptTypeCI.Text, true);
+                        marketWatchDO = ((MarketWatchForm)activeChildForm).GetSelectedPacket();
                     }
+                    if (marketWatchDO != null)
+                    {
+                        strUmc = marketWatchDO.Umc;
+                        this._instrument = LookUpService.GetInstrumentType(marketWatchDO.SourceName, strUmc);
+                        // Only futures and options are prefilled; any other instrument leaves the form
+                        // at its defaults.
+                        if (this._instrument == "F" || this._instrument == "O")
+                        {
+                            cboExchangeCI.Text = marketWatchDO.SourceName;
+                            txtCodeCI.Text = marketWatchDO.Umc;
+                            txtSymbolCI.Text = marketWatchDO.ShortName;
+                            lblSecurityNameValue.Text = marketWatchDO.LongName;
+                            string _inst = LookUpService.GetInstrumentType(marketWatchDO.SourceName, marketWatchDO.Umc);
+                            if (this._instrument == "F") //Future
+                            {
+                                cboInstrTypeCI.Text = "FUTURES";
+                            }
+                            else //Option
+                            {
+                                cboInstrTypeCI.Text = "OPTIONS";
+                                cboStrikePriceCI.Enabled = true;
+                                cboOptTypeCI.Enabled = true;
+                            }
+                            // The first letter of the looked-up type is passed as the instrument type.
+                            // The expiry, strike and option values are still empty at this point.
+                            SecurityInformationDataSingleInstance(cboExchangeCI.Text, _inst.Substring(0, 1), txtCodeCI.Text, txtSymbolCI.Text, strToken, cboExpiryDateCI.Text, cboStrikePriceCI.Text, cboOptTypeCI.Text, true);
+                        }
+                    }
+                }
+                catch (System.Exception ex)
+                {
+                    FileLogger.logMessage("ContractInformationForm_Load " + ex.Message + " : " + ex.StackTrace);
                 }
                 _expiryDateIndexChange = true;
                 _optionTypeIndexChange = true;
