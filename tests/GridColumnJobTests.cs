@@ -363,7 +363,7 @@ namespace EltaDor.Tests
         }
 
         // a member of a trading source other than 6 and 7 (0), the tree pane shown: the client box of the integrated and my net position
-        // windows (made as in the test above) offers each client with a position, not only the first the query returns
+        // windows offers each client with a position, not only the first the query returns
         [Fact]
         public void NetPositionWindowsOfAnotherTradingSourceOfferEachClient_TheTreeShown()
         {
@@ -373,28 +373,15 @@ namespace EltaDor.Tests
             // the member's setting (appSettings Source), which ConfigurationService keeps once read
             System.Reflection.FieldInfo source = typeof(ConfigurationService).GetField("_source", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
             object sourceWas = source.GetValue(null);
-            bool myOpen = PreferencesController.IsMyNetPositionOpen, treeShown = PreferencesController.IsdisplayTreeViewInNP;
-            NetPositionIntegratedForm integrated = new NetPositionIntegratedForm();
-            MyNetPositionReport mine = new MyNetPositionReport();
             try
             {
                 source.SetValue(null, "0");
-                PreferencesController.IsdisplayTreeViewInNP = true;
-                IntPtr window = integrated.Handle;
-                integrated.Show();
-                PreferencesController.IsMyNetPositionOpen = true;
-                window = mine.Handle;
-                mine.Show();
-                foreach (Form np in new Form[] { integrated, mine })
-                    Assert.Equal(new[] { "J35C1", "J35C2" }, OrderToolJobTests.Field<ComboBox>(np, "cboClient").Items.Cast<object>().Select(c => c.ToString()).Where(c => c.StartsWith("J35C")).ToArray());
+                NetPositionWindowsTheTreeShown(np =>
+                    Assert.Equal(new[] { "J35C1", "J35C2" }, OrderToolJobTests.Field<ComboBox>(np, "cboClient").Items.Cast<object>().Select(c => c.ToString()).Where(c => c.StartsWith("J35C")).ToArray()));
             }
             finally
             {
-                mine.Close();
-                integrated.Close();
                 source.SetValue(null, sourceWas);
-                PreferencesController.IsMyNetPositionOpen = myOpen;
-                PreferencesController.IsdisplayTreeViewInNP = treeShown;
             }
         }
 
@@ -403,27 +390,37 @@ namespace EltaDor.Tests
         [Fact]
         public void NetPositionWindowsKeepTheirHeightWhenTheTreeIsShownAgain_TheFilterBarHidden()
         {
+            NetPositionWindowsTheTreeShown(np =>
+            {
+                SplitContainer pane = OrderToolJobTests.Field<SplitContainer>(np, "splitContainer1");
+                Label tree = OrderToolJobTests.Field<Label>(np, "lblTreeView");
+                Assert.Equal("Show FilterBar Hide Tree View", OrderToolJobTests.Field<Label>(np, "lblFilterBar").Text + " " + tree.Text);
+                int height = pane.Height;
+                ToolJobTests.Click(tree);
+                ToolJobTests.Click(tree);
+                Assert.Equal("Hide Tree View " + height, tree.Text + " " + pane.Height);
+            });
+        }
+
+        /// <summary>
+        /// The integrated and my net position windows, made as in the trade book test above, opened with the tree pane shown (the
+        /// preference), each handed on in turn
+        /// </summary>
+        static void NetPositionWindowsTheTreeShown(Action<Form> each)
+        {
             bool myOpen = PreferencesController.IsMyNetPositionOpen, treeShown = PreferencesController.IsdisplayTreeViewInNP;
+            PreferencesController.IsdisplayTreeViewInNP = true;
             NetPositionIntegratedForm integrated = new NetPositionIntegratedForm();
             MyNetPositionReport mine = new MyNetPositionReport();
             try
             {
-                PreferencesController.IsdisplayTreeViewInNP = true;
                 IntPtr window = integrated.Handle;
                 integrated.Show();
                 PreferencesController.IsMyNetPositionOpen = true;
                 window = mine.Handle;
                 mine.Show();
                 foreach (Form np in new Form[] { integrated, mine })
-                {
-                    SplitContainer pane = OrderToolJobTests.Field<SplitContainer>(np, "splitContainer1");
-                    Label tree = OrderToolJobTests.Field<Label>(np, "lblTreeView");
-                    Assert.Equal("Show FilterBar Hide Tree View", OrderToolJobTests.Field<Label>(np, "lblFilterBar").Text + " " + tree.Text);
-                    int height = pane.Height;
-                    ToolJobTests.Click(tree);
-                    ToolJobTests.Click(tree);
-                    Assert.Equal("Hide Tree View " + height, tree.Text + " " + pane.Height);
-                }
+                    each(np);
             }
             finally
             {

@@ -585,36 +585,13 @@ namespace EltaDor.Tests
         [Fact]
         public void CombinedSellAnyOrderSellsTheWatchSelectionAtItsBid()
         {
-            EquityScrip(true);
-            // a dealer of both exchanges
-            bool nse = EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE");
-            if (!nse)
-                EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
             // the API server's quotes of the scrip on both exchanges
-            System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
             EltaDor.Stubs.ApiServer.Market market = new EltaDor.Stubs.ApiServer.Market(3, new[] { "BSE.RELIANCE", "NSE.RELIANCEEQ" }, null);
             // this exchange bidding more than the other
             market.Get("BSE.RELIANCE").AddTick(DateTime.Now, market.Get("NSE.RELIANCEEQ").Ltp + 10, 1);
-            EltaDor.Stubs.ApiServer.ApiServer api = new EltaDor.Stubs.ApiServer.ApiServer(port, market, ConfigurationService.AuthTokenAPIKey, TimeSpan.FromMinutes(15));
-            api.Start();
-            string apiServer = ConfigurationService.APIServerDetail;
-            ConfigurationService.APIServerDetail = "http://127.0.0.1:" + port;
-            // the market watch row the user selected, with its scrip-master lookup as the watch attaches it
-            IPacket selected = EltaDorApplication.ApplicationController.SelectedPacket;
-            QuotePacket selection = new QuotePacket(40, "500325", "RELIANCE", "RELIANCE INDUSTRIES LTD", "BSE", "500325", "BSE!500325", "", "");
-            selection.LookUpObject = LookUpService.GetLookUpValue("BSE", "500325", null, null, false);
-            EltaDorApplication.ApplicationController.SelectedPacket = selection;
             // as the menu's Orders.MultiLegOrderEntry branch opens it for mnuCombinedSellAnyOrder with a BSE equity selected, in the main window
-            Form main = new Form { IsMdiContainer = true };
-            MultiLegOrderEntry form = new MultiLegOrderEntry("COMBINEDANYORDER", "BSE", "SELL") { MdiParent = main };
-            try
+            CombinedAnyOrder("SELL", market, form =>
             {
-                main.Show();
-                form.Show();
-                Application.DoEvents();
                 // one share: the best bid covers it, no other exchange needed
                 Enter(form, "txtGrabQty", "1");
                 Click(form, "btnGrabQty");
@@ -634,19 +611,7 @@ namespace EltaDor.Tests
                 Enter(form, "txtGrabQty", "1");
                 Click(form, "btnGrabQty");
                 Assert.Equal("NSE " + market.Get("NSE.RELIANCEEQ").Field("BidPrice"), ((Control)Find(form, "cboExchangeL1")).Text + " " + ((Control)Find(form, "txtPrice1")).Text);
-            }
-            finally
-            {
-                form.Close();
-                main.Close();
-                EltaDorApplication.ApplicationController.SelectedPacket = selected;
-                ConfigurationService.APIServerDetail = apiServer;
-                api.Dispose();
-                using (DatabaseHelper db = new DatabaseHelper())
-                    db.ExecuteNonQuery("DELETE FROM NSEScripMaster WHERE Token = 2885");
-                if (!nse)
-                    EltaDorApplication.DealerInfo.ExchangeList.Remove("NSE");
-            }
+            });
         }
 
         /// <summary>
@@ -656,33 +621,11 @@ namespace EltaDor.Tests
         [Fact]
         public void CombinedBuyAnyOrderBuysOnTheExchangeOfferingLower()
         {
-            EquityScrip(true);
-            // a dealer of both exchanges
-            bool nse = EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE");
-            if (!nse)
-                EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
-            System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
             // the scrip quoted on BSE alone, then offered lower on NSE
             EltaDor.Stubs.ApiServer.Market market = new EltaDor.Stubs.ApiServer.Market(3, new string[0], new[] { "BSE.RELIANCE 2382.50 300", "NSE.RELIANCEEQ 2372.50 100" });
             market.Step();
-            EltaDor.Stubs.ApiServer.ApiServer api = new EltaDor.Stubs.ApiServer.ApiServer(port, market, ConfigurationService.AuthTokenAPIKey, TimeSpan.FromMinutes(15));
-            api.Start();
-            string apiServer = ConfigurationService.APIServerDetail;
-            ConfigurationService.APIServerDetail = "http://127.0.0.1:" + port;
-            IPacket selected = EltaDorApplication.ApplicationController.SelectedPacket;
-            QuotePacket selection = new QuotePacket(40, "500325", "RELIANCE", "RELIANCE INDUSTRIES LTD", "BSE", "500325", "BSE!500325", "", "");
-            selection.LookUpObject = LookUpService.GetLookUpValue("BSE", "500325", null, null, false);
-            EltaDorApplication.ApplicationController.SelectedPacket = selection;
-            Form main = new Form { IsMdiContainer = true };
-            MultiLegOrderEntry form = new MultiLegOrderEntry("COMBINEDANYORDER", "BSE", "BUY") { MdiParent = main };
-            try
+            CombinedAnyOrder("BUY", market, form =>
             {
-                main.Show();
-                form.Show();
-                Application.DoEvents();
                 Enter(form, "txtGrabQty", "1");
                 Assert.Equal("", Answer(() => Click(form, "btnGrabQty")));
                 Assert.Equal("BSE " + market.Get("BSE.RELIANCE").Field("OfferPrice"), ((Control)Find(form, "cboExchangeL1")).Text + " " + ((Control)Find(form, "txtPrice1")).Text);
@@ -691,6 +634,40 @@ namespace EltaDor.Tests
                 Click(form, "btnGrabQty");
                 Assert.Equal("NSE " + market.Get("NSE.RELIANCEEQ").Field("OfferPrice") + " 100 + BSE 200", ((Control)Find(form, "cboExchangeL1")).Text + " " + ((Control)Find(form, "txtPrice1")).Text + " "
                     + ((Control)Find(form, "txtTotalQty1")).Text + " + " + ((Control)Find(form, "cboExchangeL2")).Text + " " + ((Control)Find(form, "txtTotalQty2")).Text);
+            });
+        }
+
+        /// <summary>
+        /// The combined any order window of a side for the BSE equity selected in the market watch, shown in the main window, for a
+        /// dealer of both exchanges, with the API server quoting the market
+        /// </summary>
+        static void CombinedAnyOrder(string side, EltaDor.Stubs.ApiServer.Market market, Action<MultiLegOrderEntry> steps)
+        {
+            EquityScrip(true);
+            bool nse = EltaDorApplication.DealerInfo.ExchangeList.Contains("NSE");
+            if (!nse)
+                EltaDorApplication.DealerInfo.ExchangeList.Add("NSE");
+            System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            EltaDor.Stubs.ApiServer.ApiServer api = new EltaDor.Stubs.ApiServer.ApiServer(port, market, ConfigurationService.AuthTokenAPIKey, TimeSpan.FromMinutes(15));
+            api.Start();
+            string apiServer = ConfigurationService.APIServerDetail;
+            ConfigurationService.APIServerDetail = "http://127.0.0.1:" + port;
+            // the market watch row the user selected, with its scrip-master lookup as the watch attaches it
+            IPacket selected = EltaDorApplication.ApplicationController.SelectedPacket;
+            QuotePacket selection = new QuotePacket(40, "500325", "RELIANCE", "RELIANCE INDUSTRIES LTD", "BSE", "500325", "BSE!500325", "", "");
+            selection.LookUpObject = LookUpService.GetLookUpValue("BSE", "500325", null, null, false);
+            EltaDorApplication.ApplicationController.SelectedPacket = selection;
+            Form main = new Form { IsMdiContainer = true };
+            MultiLegOrderEntry form = new MultiLegOrderEntry("COMBINEDANYORDER", "BSE", side) { MdiParent = main };
+            try
+            {
+                main.Show();
+                form.Show();
+                Application.DoEvents();
+                steps(form);
             }
             finally
             {

@@ -194,34 +194,21 @@ namespace EltaDor.Tests
         [Fact]
         public void TheCommodityNseComSymbolSwitchedBackToItsListStaysAListWhenComIsPickedAgain()
         {
-            bool smartSearch = PreferencesController.IsSmartSearchOn;
-            PreferencesController.IsSmartSearchOn = true;
-            EltaDorApplication.DealerInfo = new DealerClass();
-            EltaDorApplication.DealerInfo.SetResponseString("ClientCode=UIT-CL$");
-            EltaDorApplication.DealerInfo.ExchangeList.Add("COMNSE");
-            try
+            SmartSearchToolbar("COMNSE", toolbar =>
             {
-                using (Form mainForm = new Form { Name = "MainForm" })
-                {
-                    SecurityToolBar toolbar = ShownToolbar(mainForm);
-                    Control box = toolbar.Controls.Find("txtSymbolCOMNSE_COM", true)[0], list = toolbar.Controls.Find("cboSymbolCOMNSE_COM", true)[0];
-                    Button search = (Button)toolbar.Controls.Find("btnCOMNSESearchFUTCOM", true)[0];
-                    Picked(toolbar, new[] { "cboExchange", "COMNSE" }, new[] { "cboInsNameCOMNSE", "COM" });
+                Control box = toolbar.Controls.Find("txtSymbolCOMNSE_COM", true)[0], list = toolbar.Controls.Find("cboSymbolCOMNSE_COM", true)[0];
+                Button search = (Button)toolbar.Controls.Find("btnCOMNSESearchFUTCOM", true)[0];
+                Picked(toolbar, new[] { "cboExchange", "COMNSE" }, new[] { "cboInsNameCOMNSE", "COM" });
 
-                    // The search button switches the COM symbol entry from its search box to its list.
-                    Assert.True(box.Visible, "the search box first");
-                    search.PerformClick();
-                    Assert.True(list.Visible && !box.Visible, "the list after the click");
+                // The search button switches the COM symbol entry from its search box to its list.
+                Assert.True(box.Visible, "the search box first");
+                search.PerformClick();
+                Assert.True(list.Visible && !box.Visible, "the list after the click");
 
-                    // FUTURE, then COM again: the COM symbol is entered in the list the user left it in.
-                    Picked(toolbar, new[] { "cboInsNameCOMNSE", "FUTURE" }, new[] { "cboInsNameCOMNSE", "COM" });
-                    Assert.True(list.Visible && !box.Visible, "the list the user chose");
-                }
-            }
-            finally
-            {
-                PreferencesController.IsSmartSearchOn = smartSearch;
-            }
+                // FUTURE, then COM again: the COM symbol is entered in the list the user left it in.
+                Picked(toolbar, new[] { "cboInsNameCOMNSE", "FUTURE" }, new[] { "cboInsNameCOMNSE", "COM" });
+                Assert.True(list.Visible && !box.Visible, "the list the user chose");
+            });
         }
 
         [Fact]
@@ -234,31 +221,37 @@ namespace EltaDor.Tests
                 db.ExecuteNonQuery("INSERT INTO CDBSEScripMaster (Token, ShortName, Scrip, Symbol, InstrumentName) VALUES " +
                     "(990031, 'UITSPFUT', 'UITSPFUT', 'UITSPFUT', 'FUTCUR'), (990032, 'UITSPSPR', 'UITSPSPR', 'UITSPSPR', 'SPREAD')");
             }
+            SmartSearchToolbar("CDBSE", toolbar =>
+            {
+                Control box = toolbar.Controls.Find("txtCDBSESpread", true)[0], list = toolbar.Controls.Find("cboSecSymbolCDBSE_F_SPREAD", true)[0];
+                Control futuresBox = toolbar.Controls.Find("txtCDBSE_F", true)[0];
+                Picked(toolbar, new[] { "cboExchange", "CDBSE" }, new[] { "cboInsTyp", "F" }, new[] { "cboInsNameCDBSE_F", "SPREAD" });
+
+                // The search button switches the spread symbol entry from its search box to its list.
+                Assert.True(box.Visible, "the search box first");
+                ((Button)toolbar.Controls.Find("btnCDBSEFutSpread", true)[0]).PerformClick();
+                Assert.True(list.Visible && !box.Visible, "the list after the click");
+
+                // FUTCUR keeps its own search box; SPREAD again is entered in the list the user left it in.
+                Picked(toolbar, new[] { "cboInsNameCDBSE_F", "FUTCUR" });
+                Assert.True(futuresBox.Visible, "the futures search box");
+                Picked(toolbar, new[] { "cboInsNameCDBSE_F", "SPREAD" });
+                Assert.True(list.Visible && !box.Visible, "the list the user chose");
+            });
+        }
+
+        /// <summary>The security toolbar shown on the main window for a dealer of the exchange, with the smart search preference on</summary>
+        static void SmartSearchToolbar(string exchange, Action<SecurityToolBar> steps)
+        {
             bool smartSearch = PreferencesController.IsSmartSearchOn;
             PreferencesController.IsSmartSearchOn = true;
             EltaDorApplication.DealerInfo = new DealerClass();
             EltaDorApplication.DealerInfo.SetResponseString("ClientCode=UIT-CL$");
-            EltaDorApplication.DealerInfo.ExchangeList.Add("CDBSE");
+            EltaDorApplication.DealerInfo.ExchangeList.Add(exchange);
             try
             {
                 using (Form mainForm = new Form { Name = "MainForm" })
-                {
-                    SecurityToolBar toolbar = ShownToolbar(mainForm);
-                    Control box = toolbar.Controls.Find("txtCDBSESpread", true)[0], list = toolbar.Controls.Find("cboSecSymbolCDBSE_F_SPREAD", true)[0];
-                    Control futuresBox = toolbar.Controls.Find("txtCDBSE_F", true)[0];
-                    Picked(toolbar, new[] { "cboExchange", "CDBSE" }, new[] { "cboInsTyp", "F" }, new[] { "cboInsNameCDBSE_F", "SPREAD" });
-
-                    // The search button switches the spread symbol entry from its search box to its list.
-                    Assert.True(box.Visible, "the search box first");
-                    ((Button)toolbar.Controls.Find("btnCDBSEFutSpread", true)[0]).PerformClick();
-                    Assert.True(list.Visible && !box.Visible, "the list after the click");
-
-                    // FUTCUR keeps its own search box; SPREAD again is entered in the list the user left it in.
-                    Picked(toolbar, new[] { "cboInsNameCDBSE_F", "FUTCUR" });
-                    Assert.True(futuresBox.Visible, "the futures search box");
-                    Picked(toolbar, new[] { "cboInsNameCDBSE_F", "SPREAD" });
-                    Assert.True(list.Visible && !box.Visible, "the list the user chose");
-                }
+                    steps(ShownToolbar(mainForm));
             }
             finally
             {
