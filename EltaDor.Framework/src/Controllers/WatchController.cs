@@ -3062,12 +3062,6 @@ namespace EltaDor.Framework.Controllers
                                 }
                             }
                             packets.Clear();
-                            // Closing a derivative chain also clears all auction and OFS packet
-                            // data for every exchange.
-                            _auctionMapKeysCollection.Clear();
-                            _auctionsDataCollection.Clear();
-                            _ofsMapKeysCollection.Clear();
-                            _ofsDataCollection.Clear();
                             _derivativesDataCollection.Remove(sourceName);
                             _derivatesViewCollection.Remove(sourceName);
                         }
@@ -3110,10 +3104,6 @@ namespace EltaDor.Framework.Controllers
                             }
                         }
                         packets.Clear();
-                        _auctionMapKeysCollection.Clear();
-                        _auctionsDataCollection.Clear();
-                        _ofsMapKeysCollection.Clear();
-                        _ofsDataCollection.Clear();
                         _derivativesDataCollection.Remove(sourceName);
                         _derivatesViewCollection.Remove(sourceName);
                     }
