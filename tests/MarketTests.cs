@@ -103,9 +103,15 @@ namespace EltaDor.Tests
                     Assert.Contains("MKT Renamed", portfolios.GetPortFolio().Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r["portfolioname"].ToString()));
                     PreferencesController.PortfolioID = portfolios.GetPortFoiloID("MKT Renamed");
                 }
+                // its first scrip has since left the scrip master, and the scrip was added again at the end
+                using (DatabaseHelper db = new DatabaseHelper())
+                {
+                    db.ExecuteNonQuery("UPDATE PortfolioDetails SET Token = 990039 WHERE Token = 990031 AND PortfolioId = " + PreferencesController.PortfolioID);
+                    db.ExecuteNonQuery("INSERT INTO PortfolioDetails (PortfolioId, Token, ExchangeCode, InstrumentType, Status, Symbol, isBlankRow) SELECT PortfolioId, 990031, ExchangeCode, InstrumentType, Status, Symbol, isBlankRow FROM PortfolioDetails WHERE Token = 990039");
+                }
                 watch.ShowMe(main);
                 Assert.Equal("MKT Renamed Portfolio", watch.Text);
-                LiveQuotes(watch, "NSE!MKTSCRIPAEQ", "NSE!MKTSCRIPA~F:28-JAN-27");
+                LiveQuotes(watch, "NSE!MKTSCRIPA~F:28-JAN-27", "NSE!MKTSCRIPAEQ");
             }
             finally
             {

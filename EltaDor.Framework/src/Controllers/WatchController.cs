@@ -3793,9 +3793,9 @@ namespace EltaDor.Framework.Controllers
                     {
                         return null;
                     }
-                    // The array has lookup count plus blank count slots. Rows with no lookup
-                    // result stay null, and rows whose index falls past the end are skipped.
-                    returnMapKeys = new string[efs.Length + blankRowIdList.Count][];
+                    // The array has a slot for each row, in table order. Rows with no lookup
+                    // result are left out once it is filled.
+                    returnMapKeys = new string[dtScrips.Rows.Count][];
 
                     if (blankRowIdList.Count > 0)
                     {
@@ -3834,6 +3834,7 @@ namespace EltaDor.Framework.Controllers
                             }
                         }
                     }
+                    returnMapKeys = Array.FindAll(returnMapKeys, mapKey => mapKey != null);
                 }
             }
             return returnMapKeys;
