@@ -190,6 +190,8 @@ namespace EltaDor.Tests
                 MarketTests.MapContextMenus();
                 IMainController mainForm = (IMainController)feed.MainForm.GetTransparentProxy();
                 OrderBookTests.LogIn(trading, mainForm, FeedServerTests.NewController(), new ReportDataCache(), "J32DEALER");
+                // the default alerts turned on in the preferences after the login, which armed none of them
+                PreferencesController.IsDefaultSecurityAlert = true;
                 // the feed connects after the login, as the program connects it
                 feed.LogIn("secret");
                 MarketWatchForm watch = new MarketWatchForm();
@@ -204,6 +206,7 @@ namespace EltaDor.Tests
                     Condition(form, "J32UP", "0");
                     Assert.Contains("J32UP_J32ALERTEQ: File Successfully Saved", AnswerModal(Field<Button>(form, "btnSaveCondition").PerformClick));
                     Assert.True(SpinWait.SpinUntil(() => EltaDorApplication.ReportDataCache.GetFilteredDataTable("ALERTLOG", "AlertName = 'J32UP'")?.Rows.Count > 0, Timeout), "fired");
+                    PreferencesController.IsDefaultSecurityAlert = false;
                     // a stored alert of fewer parts fails on the next quotes; the scrip's alerts are not left locked, where another
                     // feed thread's quote would wait for them forever
                     ConcurrentDictionary<string, string> alerts = AlertServices.AlertCache["NSE!J32ALERTEQ"];
@@ -236,6 +239,7 @@ namespace EltaDor.Tests
                 finally
                 {
                     ConfigurationService.IsNoDownload = false;
+                    PreferencesController.IsDefaultSecurityAlert = false;
                     watch.Tag = "FORCECLOSE";
                     watch.Close();
                     ConcurrentDictionary<string, string> removed;

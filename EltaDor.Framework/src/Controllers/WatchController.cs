@@ -4153,7 +4153,7 @@ namespace EltaDor.Framework.Controllers
                                             message = originalString.Split('~')[0] + " triggered";
                                         }
                                         //Write Alert Log and show the broadcast message
-                                        if (!(string.IsNullOrEmpty(message)) && alertStatus.Equals("IsActive") && tmpDefaultAlertValues != null)
+                                        if (!(string.IsNullOrEmpty(message)) && alertStatus.Equals("IsActive"))
                                         {
                                             // The alert is rewritten to "IsDeactive" so it fires
                                             // once until it is re-armed.
