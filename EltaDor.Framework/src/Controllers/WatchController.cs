@@ -1018,10 +1018,14 @@ namespace EltaDor.Framework.Controllers
 
                             if (!dictUnderlyingPriceTP.ContainsKey(strKey))
                             {
-                                dictUnderlyingPriceTP.Add(strKey, "0|0");
-                                if(dictTPValue!= null && dictTPValue.Count>0 && dictTPValue.ContainsKey(strKey))
+                                // the feed's ticks read and write the map under this lock
+                                lock (this.objUpdateDataCollection)
                                 {
-                                    dictUnderlyingPriceTP[strKey] = dictTPValue[strKey].ToString();
+                                    dictUnderlyingPriceTP.Add(strKey, "0|0");
+                                    if(dictTPValue!= null && dictTPValue.Count>0 && dictTPValue.ContainsKey(strKey))
+                                    {
+                                        dictUnderlyingPriceTP[strKey] = dictTPValue[strKey].ToString();
+                                    }
                                 }
                                 EltaDorApplication.WatchController.AddScrip(EltaDorApplication.ReportDataCache.GetStaticMWatchVirtualGrid(),
                                 row["Exchange"].ToString(), row["ScripCode"].ToString(), row["UMC"].ToString(), row["ShortName"].ToString(), row["LongName"].ToString());
