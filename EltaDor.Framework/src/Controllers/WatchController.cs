@@ -2054,7 +2054,8 @@ namespace EltaDor.Framework.Controllers
                                             {
                                                 if (dictUnderlyingPriceTP.ContainsKey(key))
                                                 {
-                                                    if (!string.IsNullOrEmpty((pkt as QuotePacket).getFieldValue(this._ltpFieldKey)))
+                                                    // A tick whose traded quantity is unchanged carries no new trade.
+                                                    if (!string.IsNullOrEmpty((pkt as QuotePacket).getFieldValue(this._ltpFieldKey)) && (pkt as QuotePacket).CompareCurrentPrev("TTQ", "Number") != "=")
                                                     {
                                                         string strTP = dictUnderlyingPriceTP[key];
                                                         double volume = Convert.ToDouble((pkt as QuotePacket).getFieldValue("LTQ"));
