@@ -97,6 +97,24 @@ namespace EltaDor.Tests
             }
         }
 
+        /// <summary>A security master the download folder cannot take (a folder holds its name) is not reported downloaded</summary>
+        [Fact]
+        public void SecurityMasterNotWrittenIsNotReportedDownloaded()
+        {
+            System.IO.File.WriteAllText(System.IO.Path.Combine(_served, "Security.zip"), "J5 masters");
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(ConfigurationService.getDownLoadFolder(), "Security.zip"));
+            try
+            {
+                EltaDor.Framework.Services.DownLoadFile download = new EltaDor.Framework.Services.DownLoadFile();
+                download.DownLoadFtpFile("ALL");
+                Assert.False(download.IsFileDownLoaded);
+            }
+            finally
+            {
+                System.IO.Directory.Delete(ConfigurationService.getDownLoadFolder(), true);
+            }
+        }
+
         /// <summary>Download Masters from FTP fetches the combined security master file (ALL) into the download folder and unpacks it there</summary>
         [Fact]
         public void SecurityMastersAreDownloadedAndUnpacked()

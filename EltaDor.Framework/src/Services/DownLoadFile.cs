@@ -351,6 +351,7 @@ namespace EltaDor.Framework.Services
                 }
 
                 string filePathToDownload = dirInfo.ToString();
+                _isFileDownLoaded = true;
                 foreach (String partialRequest in exchg)
                 {
                     strRequestString = ConfigurationService.getFtpServer();
@@ -435,7 +436,6 @@ namespace EltaDor.Framework.Services
                         ErrorLogger.Errorlog(ex.Message);
                         _isFileDownLoaded = false;
                     }
-                    _isFileDownLoaded = true;
                 }
                 if (!string.IsNullOrEmpty(fileNotFound))
                 {
