@@ -291,6 +291,12 @@ namespace EltaDor.Framework.Trading
                         _filteredDataRefreshCount[packet.MapKey] = 0;
                     }
                 }
+                else if (this._filterExpression.Contains("BSE"))
+                {
+                    // A field filter is applied again to all the rows, so the new packet is shown
+                    // only when it matches.
+                    ApplyFilter(this._filterExpression, null);
+                }
                 else if (this._filterExpression != null && this._filterExpression.Length > 0 && ExpressionEvaluator.ParseEquation(this._filterExpression, packet).ToUpper().Equals("TRUE"))
                 {
                     lock (_filteredData)
@@ -848,6 +854,7 @@ namespace EltaDor.Framework.Trading
                 // joined by '&'.
                 if (filterExpression.Contains("BSE"))
                 {
+                    this._filterExpression = filterExpression;
                     // The expression must be at least four characters long here, otherwise Remove
                     // throws.
                     string filterBseExpression = filterExpression.Remove(0, 4);
@@ -942,8 +949,8 @@ namespace EltaDor.Framework.Trading
                 }
                 else
                 {
-                    // This path stores the expression, so later packets from AddComplete are
-                    // tested against it; the field-filter path above does not store it.
+                    // This path stores the expression too, so later packets from AddComplete are
+                    // tested against it.
                     this._filterExpression = filterExpression;
 
                     if (_data != null && _data.Count > 0)

@@ -144,9 +144,12 @@ namespace EltaDor.Framework.Trading
                 }
                 else
                 {
-                    // A packet is kept only when the filter expression evaluates to the text
-                    // "TRUE", compared without regard to case.
-                    if (_filterExpression != null && _filterExpression.Length > 0 && EltaDor.Framework.Services.ExpressionEvaluator.ParseEquation(_filterExpression, packet).ToUpper().Equals("TRUE"))
+                    // A field filter is applied again to all the rows, so the new packet is shown
+                    // only when it matches. Under any other filter a packet is kept only when the
+                    // filter expression evaluates to the text "TRUE", compared without regard to case.
+                    if (_filterExpression.Contains("BSE"))
+                        ApplyFilter(_filterExpression, null);
+                    else if (_filterExpression != null && _filterExpression.Length > 0 && EltaDor.Framework.Services.ExpressionEvaluator.ParseEquation(_filterExpression, packet).ToUpper().Equals("TRUE"))
                     {
                         lock (_filteredData)
                         {
@@ -558,6 +561,7 @@ namespace EltaDor.Framework.Trading
                 // "name=value" pairs joined by '&'.
                 if (filterExpression.Contains("BSE"))
                 {
+                    _filterExpression = filterExpression;
                     string stringIgnored = filterExpression.Remove(0, 4);
                     string[] arrstringIgnored = stringIgnored.Split('&');
                     // The flag is reset for each packet, and the first failed condition ends the
@@ -646,8 +650,8 @@ namespace EltaDor.Framework.Trading
                 else
                 {
 
-                    // Only expressions without "BSE" are stored. AddComplete uses the stored
-                    // expression to filter packets that arrive later.
+                    // The expression is stored, as it is for a field filter. AddComplete uses the
+                    // stored expression to filter packets that arrive later.
                     _filterExpression = filterExpression;
                     if (_data != null && _data.Count > 0)
                     {
