@@ -872,10 +872,11 @@ namespace EltaDor.Framework.Trading
 
                                 foreach (QuotePacket quote in _data.OfType<QuotePacket>())
                                 {
-                                    // Each pair overwrites the match flag, so only the last
-                                    // recognised pair decides whether a row is kept, and unknown
-                                    // names leave the previous result in place.
-                                    for (int exp = 0; exp < exprSplitsSpecific.Length; exp++)
+                                    // The flag is reset for each packet, and the first failed
+                                    // pair ends the check, so every recognised pair must match
+                                    // for a row to be kept; unknown names are skipped.
+                                    isCompareValue = true;
+                                    for (int exp = 0; isCompareValue && exp < exprSplitsSpecific.Length; exp++)
                                     {
                                         string[] subExpSpecific = exprSplitsSpecific[exp].Split(new char[] { '=' });
 
