@@ -238,10 +238,18 @@ namespace EltaDor.Framework.Trading
                          break;
 
                     case BASKET_FIELD_MARKETCAPITAL:
-                         // Market capital is LTP times issued capital. ISSUEDCAPITAL has no case
-                         // here, so GetValue supplies 0 for it.
+                         // Market capital is LTP times issued capital.
                          columnExpression = "{" + GetValue(BASKET_FIELD_MARKETPRICE) + " * " + GetValue(BASKET_FIELD_ISSUEDCAPITAL) + "}";
                         break;//mulitMarketPrice * issuedCapital
+
+                    case BASKET_FIELD_ISSUEDCAPITAL:
+                         // Issued capital is the scrip master's IssueCapital; a scrip without one
+                         // gets 0 from GetValue.
+                         if (_lookupFields != null && _lookupFields.GetFieldValue("IssueCapital").ToString().Length > 0)
+                         {
+                             return _lookupFields.GetFieldValue("IssueCapital");
+                         }
+                         break;
 
                     case BASKET_FIELD_WEIGHTAGE:
                          return Weightage = Weightage;
