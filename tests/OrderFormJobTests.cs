@@ -155,6 +155,8 @@ namespace EltaDor.Tests
         public void EquityBuyAndSellWindowsPlaceOrders()
         {
             EquityScrip();
+            // a dealer of OFS too
+            EltaDorApplication.DealerInfo.ExchangeList.Add("OFSNSE");
             Form buy = Open(Commands.Cmd_NEWORDER_NEW, BuyOrSellType.Buy);
             try
             {
@@ -166,11 +168,15 @@ namespace EltaDor.Tests
                 Answer(() => Submit(buy, "btnSubmit"));
                 Assert.Equal("BSE RELIANCE B 10", Accepted("J1C1"));
                 Confirmation(" B RELIANCE 10 @ 101.50 accepted and sent to BSE, ORE Order id ");
+                // switched to OFS before closing: the quote timer started for BSE stops with the window
+                Enter(buy, "cboExchange", "OFSNSE");
             }
             finally
             {
+                EltaDorApplication.DealerInfo.ExchangeList.Remove("OFSNSE");
                 buy.Close();
             }
+            Assert.False(((System.Timers.Timer)Find(buy, "tmr")).Enabled);
             Form sell = Open(Commands.Cmd_NEWORDER_NEW, BuyOrSellType.Sell);
             try
             {

@@ -131,15 +131,13 @@ namespace EltaDor.UI.Forms.Orders
                 {
                     // The timer is unhooked from GetLTPInfofromServiceServer_Timer before it is
                     // disposed, so a pending tick does not run against a closed form. Any failure
-                    // here is ignored so that the view below is still disposed.
-                    if (cboExchange.Text.Equals("BSE") || cboExchange.Text.Equals("NSE"))
-                    {
-                        tmr.Enabled = false;
-                        tmr.Stop();
-                        tmr.Elapsed -= new ElapsedEventHandler(GetLTPInfofromServiceServer_Timer);
-                        tmr.Dispose();
-
-                    }
+                    // here is ignored so that the view below is still disposed. It is released
+                    // whatever the exchange now shows, which may no longer be the one it was
+                    // started for.
+                    tmr.Enabled = false;
+                    tmr.Stop();
+                    tmr.Elapsed -= new ElapsedEventHandler(GetLTPInfofromServiceServer_Timer);
+                    tmr.Dispose();
 
                 }
                 catch

@@ -346,17 +346,14 @@ namespace EltaDor.UI.Forms.Orders
                 //GetLTPInfofromServiceServer_Timer
                 try
                 {
-                    // This must match the condition under which the timer was started. The handler
-                    // is removed before Dispose so no pending Elapsed callback can reach this
-                    // closed form.
-                    if (cboExchange.Text.Equals("BSE") || cboExchange.Text.Equals("NSE"))
-                    {
-                        this.tmr.Enabled = false;
-                        this.tmr.Stop();
-                        this.tmr.Elapsed -= new System.Timers.ElapsedEventHandler(GetLTPInfofromServiceServer_Timer);
+                    // The timer is released whatever the exchange now shows, which may no longer
+                    // be the one it was started for. The handler is removed before Dispose so no
+                    // pending Elapsed callback can reach this closed form.
+                    this.tmr.Enabled = false;
+                    this.tmr.Stop();
+                    this.tmr.Elapsed -= new System.Timers.ElapsedEventHandler(GetLTPInfofromServiceServer_Timer);
 
-                        this.tmr.Dispose();
-                    }
+                    this.tmr.Dispose();
                 }
                 catch
                 { }

@@ -1060,15 +1060,12 @@ namespace EltaDor.UI.Forms.Orders
             {
                 try
                 {
-                    // The timer is released only when the exchange is BSE or NSE, the same
-                    // condition under which it can be started.
-                    if (cboExchange.Text.Equals("BSE") || cboExchange.Text.Equals("NSE"))
-                    {
-                        tmr.Enabled = false;
-                        tmr.Stop();
-                        tmr.Elapsed -= new ElapsedEventHandler(GetLTPInfofromServiceServer_Timer);
-                        tmr.Dispose();
-                    }
+                    // The timer is released whatever the exchange now shows: it may have been
+                    // started for BSE or NSE before the user switched to another exchange.
+                    tmr.Enabled = false;
+                    tmr.Stop();
+                    tmr.Elapsed -= new ElapsedEventHandler(GetLTPInfofromServiceServer_Timer);
+                    tmr.Dispose();
                 }
                 catch
                 {
