@@ -218,6 +218,7 @@ namespace EltaDor.Framework.Trading
                 case ("EXCHANGELISTDERIVATIVE"): return ListService.GetListValue("EXCHANGELISTDERIVATIVE");
                 case ("FREQUENCYLIST"): _frequencyList = EltaDorApplication.MainFormController.FrequencyList; return (IList)_frequencyList;
                 case ("FA_FADExchangeListNotANY"): return ListService.GetListValue("FA_FADExchangeListNotANY");
+                case ("INSTRUMENTNAME"):
                 case ("DELIVERYTERMS"): break;
                 default: throw new Exception("No List");
             }
