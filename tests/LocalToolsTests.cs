@@ -112,8 +112,15 @@ namespace EltaDor.Tests
             EltaDorApplication.MainFormController = (IMainController)new MainWindow().GetTransparentProxy();
             PreferencesController.GetPreferencesDetail();
             int minutes = PreferencesController.LockWorkStationTimeInMinute == 7 ? 8 : 7;
+            // a type A client's empty M2M BPL value loads as unticked, and the load goes on
+            EltaDorApplication.DealerInfo.SetClientType("A");
+            using (DatabaseHelper db = new DatabaseHelper())
+                db.ExecuteNonQuery("UPDATE PreferencesSetting SET PreferenceValue = '' WHERE PreferenceKey = 'IsDisplayM2MBPL'");
             PTPreferences form = new PTPreferences();
-            form.Show();
+            string loadError = AnswerMessageBox(form.Show);
+            EltaDorApplication.DealerInfo.SetClientType("");
+            Assert.Null(loadError);
+            Assert.False(Field<CheckBox>(form, "chkDisplayM2MBPL").Checked);
             Field<CheckBox>(form, "chkAutoLockWorkstation").Checked = true;
             Field<TextBox>(form, "txtMinutes").Text = "0";
             Assert.Equal("PowerTrade", AnswerMessageBox(Field<Button>(form, "btnOK").PerformClick));
@@ -144,7 +151,7 @@ namespace EltaDor.Tests
             {
                 // the default alerts would fire on every other test's quotes; net positions and in-memory books as shipped
                 using (DatabaseHelper db = new DatabaseHelper())
-                    db.ExecuteNonQuery("UPDATE PreferencesSetting SET PreferenceValue = '0' WHERE PreferenceKey IN ('IsDefaultSecurityAlert', 'IsAutoOnlineBackUponlogout', 'IsLoadNetPosition', 'InMemoryOrderAndTrade')");
+                    db.ExecuteNonQuery("UPDATE PreferencesSetting SET PreferenceValue = '0' WHERE PreferenceKey IN ('IsDefaultSecurityAlert', 'IsAutoOnlineBackUponlogout', 'IsLoadNetPosition', 'InMemoryOrderAndTrade', 'IsDisplayM2MBPL')");
                 PreferencesController.IsDefaultSecurityAlert = PreferencesController.IsAutoOnlineBackUponlogout = false;
             }
         }

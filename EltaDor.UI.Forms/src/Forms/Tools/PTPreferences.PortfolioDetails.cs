@@ -384,9 +384,8 @@ namespace EltaDor.UI.Forms.Tools
                                         }
                                         else
                                         {
-                                            // This is reached only for an empty value, where
-                                            // Convert.ToInt32 of an empty string throws.
-                                            chkDisplayM2MBPL.Checked = Convert.ToInt32(dr["PreferenceValue"]) > 0 ? true : false;
+                                            // An empty value leaves the option off.
+                                            chkDisplayM2MBPL.Checked = false;
                                         }
                                         else
                                         {
