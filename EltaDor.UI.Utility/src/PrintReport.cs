@@ -197,6 +197,7 @@ namespace EltaDor.UI.Utility
             private int _headerHeight;
             private int _footerHeight;
             private int _pageNo;
+            private int _pageCount;
             #endregion
 
             public GridPrintAtLocDocument(GridControlBase grid, bool printPreview)
@@ -248,10 +249,8 @@ namespace EltaDor.UI.Utility
                 _format.Alignment = StringAlignment.Center;
                 // Write the text
                 string _textBold = string.Format("{0}", _formName);
-                // PrinterSettings.MaximumPage is the printer setting, not a count of the pages the
-                // grid produces, so the "of" total may not match the number of pages actually
-                // printed.
-                string _textNormal = string.Format("Page No : {0}/{1}", _pageNo, PrinterSettings.MaximumPage);
+                // The "of" total is the count of pages OnBeginPrint laid out.
+                string _textNormal = string.Format("Page No : {0}/{1}", _pageNo, _pageCount);
                 string _profile = string.Format("Profile : {0}", _profileName);
                 // The timestamp uses a 12-hour clock with an AM/PM marker.
                 string _date = string.Format("As On {0}", DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss tt"));
@@ -290,7 +289,7 @@ namespace EltaDor.UI.Utility
                 _format.Alignment = StringAlignment.Center;
 
                 // Write the text
-                _textNormal = String.Format("Page {0} of {1}", _pageNo, PrinterSettings.MaximumPage);
+                _textNormal = String.Format("Page {0} of {1}", _pageNo, _pageCount);
                 ev.Graphics.DrawString(_textNormal, _fontNormal, Brushes.Black, new RectangleF(_left, _top - 40, _width, _height), _format);
                 _fontNormal.Dispose();
                 _fontUnderline.Dispose();
@@ -303,6 +302,24 @@ namespace EltaDor.UI.Utility
                 // Reset so that a second print or preview of the same document numbers its pages
                 // from 1 again.
                 _pageNo = 0;
+                // The pages are laid out once without being printed to count them, then the base
+                // class is reset to print them from the first row.
+                _pageCount = 0;
+                Rectangle _bounds = DefaultPageSettings.Bounds;
+                Margins _margins = DefaultPageSettings.Margins;
+                Rectangle _marginBounds = new Rectangle(_margins.Left, _margins.Top, _bounds.Width - _margins.Left - _margins.Right, _bounds.Height - _margins.Top - _margins.Bottom);
+                using (Bitmap _bitmap = new Bitmap(1, 1))
+                using (Graphics _graphics = Graphics.FromImage(_bitmap))
+                {
+                    PrintPageEventArgs _page;
+                    do
+                    {
+                        _page = new PrintPageEventArgs(_graphics, _marginBounds, _bounds, DefaultPageSettings);
+                        base.OnPrintPage(_page);
+                        _pageCount++;
+                    } while (_page.HasMorePages);
+                }
+                base.OnBeginPrint(ev);
             }
         }
         #endregion
