@@ -571,16 +571,7 @@ namespace EltaDor.Utility
                 }
                 else
                 {
-                    string exponentialValString;
-                    if (exponentialVal.ToString().Contains("E"))
-                    {
-                        exponentialValString = exponentialVal.ToString();
-                        return Math.Round(Convert.ToDouble(exponentialValString) * 10000.0) / 10000.0;
-                    }
-                    else
-                    {
-                        return Math.Round(exponentialVal * 10000.0) / 10000.0;
-                    }
+                    return Math.Round(exponentialVal * 10000.0) / 10000.0;
                 }
             }
             catch (Exception ex)
